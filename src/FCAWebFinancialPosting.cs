@@ -1,0 +1,464 @@
+using FCAIntUtility;
+using System;
+using System.Collections.Generic;
+
+namespace SyreZa
+{
+    internal static partial class FCAWebFinancialPosting
+    {
+        #region Financial Posting : Invetory Sale Purchase
+        /// <summary>
+        /// Builds the ledger grid for one stock or inventory document and hands it to
+        /// FinalizePostingGrid. Each detail line gives one row, in a debit or credit mode fixed by
+        /// VType, whose contra ledger is then passed with it to AddContraRow. Any early return
+        /// means nothing is finalized.
+        /// </summary>
+        internal static FCAServiceRetObject SaveFinancialPosting_MaterialReceiptIssue(APIExtendedData apiData, FCAWebMaterialReceiptIssueInfo info, List<SetDataInfo> lstSetData)
+        {
+            string errorMessage = "";
+
+            if (info == null)
+            {
+                return new FCAServiceRetObject(FCAServiceError.ErrorPosting, "data is NULL");
+            }
+
+            // A document type not integrated with finance returns FinancialAccountNotDefined with
+            // an empty message; the reason in errorMessage is not passed on.
+            if (!FCAWebGenericUtility.IsIntegratedWithFinance(apiData, info.CommonInfo.VType, out errorMessage))
+            {
+                return new FCAServiceRetObject(FCAServiceError.FinancialAccountNotDefined, "");
+            }
+
+            //chk common
+            FCANCompanyDivisionSetup objDiv = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out errorMessage);
+            // The division setup supplies the base currency below, so a lookup error stops here
+            // before any row is built.
+            if (!string.IsNullOrWhiteSpace(errorMessage))
+            {
+                return new FCAServiceRetObject(FCAServiceError.ErrorPosting, errorMessage);
+            }
+            Dictionary<FCADefaultLedger, FCALedger> dicDefaultAccount = FCAWebServiceStaticData.GetDefaultAccount(apiData, out errorMessage);
+
+            List<FinPostingInfo> grid = new List<FinPostingInfo>();
+            FinPostingInfo r = null;
+            // Rows default to the division's base currency.
+            Guid partyCurrencyID = FCAConvert.ToGuid(objDiv.General.BaseCurrencyID);
+            string partyCurrencyName = objDiv.General.BaseCurrencyName;
+            // A rate of 0 is taken as "not supplied" and falls back to 1, so every
+            // SetFinGridAmount call below gets a non-zero rate.
+            double convRate = info.ConvRate != 0 ? info.ConvRate : 1;
+
+            // The document currency replaces it only when its id is a valid GUID. Id and name are
+            // replaced together so the two never disagree.
+            if (FCAValidateData.IsValidGUID(info.Currency.id))
+            {
+                partyCurrencyID = FCAConvert.ToGuid(info.Currency.id);
+                partyCurrencyName = info.Currency.name;
+            }
+
+
+            // Filled by each GetFinGridRowWith call and passed straight to SetFinGridAmount for
+            // that row.
+            int rowNo = -1;
+
+            // The party ledger is resolved once and shared by every line as posting or contra
+            // ledger.
+            FCALedger ledgerPartyGLSL = GetPartyLedger(apiData, info.Party, info.SubParty, out errorMessage);
+
+            // Reassigned in every case before use. The same list must go to GetFinGridRowWith and
+            // SetCommonAttributeInRow so the row and its attributes agree.
+            List<FCAApplicationClass.CommonAttribute> objCommonAttributeList = null;
+
+
+            // One row plus its contra per detail line. An empty Detail list still goes on to
+            // FinalizePostingGrid with no rows.
+            foreach (FCAWebDocItemMaterialDetail detail in info.Detail)
+            {
+                // Ledgers are rebuilt for every line, so one line's GL/SL never carries over to
+                // the next.
+                FCALedger dtlLedgerGLSL = new FCALedger();
+                dtlLedgerGLSL.CopyFrom(detail.LineLevelPostingGL.InventoryGL, detail.LineLevelPostingGL.InventorySL);
+                FCALedger dtlLedgerGLSlBin = new FCALedger();
+                dtlLedgerGLSlBin.CopyFrom(detail.LineLevelPostingGL.FourthGL, detail.LineLevelPostingGL.FourthSL);
+                FCALedger ledgerCOGSOrMiscGLSL = new FCALedger();
+                dtlLedgerGLSlBin.CopyFrom(detail.LineLevelPostingGL.COGSGL, detail.LineLevelPostingGL.COGSSL);
+
+                double amount = 0;
+
+                // VTypes not listed here add no rows for the line. A document whose type matches
+                // no case reaches FinalizePostingGrid with an empty grid.
+                switch (info.CommonInfo.VType)
+                {
+
+                    case FCAMenuMaster.CommercialMaterialReceiptAcceptance:
+                    case FCAMenuMaster.CommercialMaterialReceiptAcceptance_Lite:
+
+                        #region comm. mmr
+
+
+                        amount = detail.Amount;
+
+                        // Attributes are looked up for the same ledger that this row posts to. If
+                        // the posted ledger in a case changes, change this argument with it.
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        // Bank fields are set to empty strings, not left unset, on every row this
+                        // method builds.
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        // ContraLedger and attributes are set before AddContraRow so the row is
+                        // complete when it is handed over.
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSlBin);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+
+                    case FCAMenuMaster.CommercialMaterialIssueVoucher:
+                    case FCAMenuMaster.CommercialMaterialIssueVoucher_Lite:
+                        #region comm miv
+
+                        // Issues are valued at document quantity times cost price, not at
+                        // detail.Amount; e.g. DocQty 10 at ItemCostPrice 2.5 posts 25.
+                        amount = detail.DocQty * detail.ItemCostPrice;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.CommercialIncomeVoucher:
+                        #region comm income voucher
+
+                        if (FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
+                        {
+                            // This return stops the whole document, not just this line. Rows
+                            // already built for earlier lines are dropped because
+                            // FinalizePostingGrid is never reached.
+                            return new FCAServiceRetObject(FCAServiceError.ErrorPosting, "Inventory Ledger Missing");
+                        }
+                        amount = detail.Amount;
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        // Income voucher: debit the inventory ledger, party as contra.
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerPartyGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        #endregion
+                        break;
+                    case FCAMenuMaster.CommercialExpenseVoucher:
+                        #region comm expense voucher
+
+                        if (FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
+                        {
+                            // Same all-or-nothing rule as the income voucher: one line without an
+                            // inventory ledger leaves the whole document unposted.
+                            return new FCAServiceRetObject(FCAServiceError.ErrorPosting, "Inventory Ledger Missing");
+                        }
+                        amount = detail.Amount;
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        // Expense voucher mirrors the income voucher: the inventory ledger is
+                        // credited, party as contra.
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerPartyGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo:
+                        #region for debit/credit invoice
+
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        // Debit the party, inventory ledger as contra.
+                        r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo_Purc:
+                        #region for debit/credit invoice
+
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        // Purchase memo: debit the ledger built from FourthGL/FourthSL, party as
+                        // contra.
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerPartyGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo_Sale:
+                        #region for debit/credit note
+
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        // Sale memo is the purchase memo's mirror: credit the FourthGL/FourthSL
+                        // ledger, party as contra.
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerPartyGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo_Sale_Without_Dtl:
+                        #region for debit/credit invoice
+
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        // Without detail, the party is the posted side: debit the party here,
+                        // FourthGL/FourthSL ledger as contra.
+                        r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSlBin);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo_Purc_Without_Dtl:
+                        #region for debit/credit note
+
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        // The purchase counterpart credits the party instead, same contra as the
+                        // sale case.
+                        r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSlBin);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo_Sale_Without_Dtl_With_SepStkTrans:
+                    case FCAMenuMaster.DebitCreditMemo_Purc_Without_Dtl_With_SepStkTrans:
+                    case FCAMenuMaster.DebitCreditMemo_Purc_Lite_Without_Dtl_With_SepStkTrans:
+                        #region for debit/credit note
+
+                        // These three memo types value the line at stock quantity times cost
+                        // price, e.g. StkQty 4 at 12.5 gives 50. Detail.Amount is ignored.
+                        amount = detail.StkQty * detail.ItemCostPrice;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerCOGSOrMiscGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, ledgerCOGSOrMiscGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.DebitCreditMemo_Sale_Lite_Without_Dtl_With_SepStkTrans:
+                        #region for debit/credit note
+
+                        // Unlike the other separate-stock-transaction memo types, this one uses
+                        // detail.Amount and credits the inventory ledger.
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerCOGSOrMiscGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.PhySt_SrAdj:
+                        #region for physical stock sur advj
+                        amount = detail.StkQty * detail.ItemCostPrice;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerCOGSOrMiscGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        r = GetFinGridRowWith(grid, ledgerCOGSOrMiscGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        // A surplus credits ledgerCOGSOrMiscGLSL with the inventory ledger as
+                        // contra.
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(dtlLedgerGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        #endregion
+                        break;
+                    case FCAMenuMaster.PhySt_DedAdj:
+                        #region for physical stock ded advj
+                        amount = detail.StkQty * detail.ItemCostPrice;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        // A deduction flips the surplus posting: the inventory ledger is debited
+                        // and ledgerCOGSOrMiscGLSL is the contra. Both are valued at StkQty times
+                        // ItemCostPrice.
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerCOGSOrMiscGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        #endregion
+                        break;
+                    case FCAMenuMaster.CostCenterTransactionJournalBetweenLedger:
+                        #region Cost Center Transaction Journal
+
+                        amount = detail.Amount;
+
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+                        // Cost centre journals debit the inventory ledger at detail.Amount, contra
+                        // ledgerCOGSOrMiscGLSL.
+                        r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
+
+                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
+
+                        r.ChequeNo = string.Empty;
+                        r.ReferalBank = string.Empty;
+                        r.Benificiery = string.Empty;
+
+                        r.ContraLedger.CopyFrom(ledgerCOGSOrMiscGLSL);
+                        r.SetCommonAttributeInRow(objCommonAttributeList);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+
+
+                        #endregion
+                        break;
+
+                }
+            }
+
+            // All lines' rows are finalized together in one call, so this is the only point where
+            // the document's posting is completed.
+            return FinalizePostingGrid(apiData, info.CommonInfo, grid, lstSetData);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,115 @@
+namespace SyreZa
+{
+    using FCADBQueries;
+    using FCAIntUtility;
+    using Integration;
+    using Newtonsoft.Json;
+    using System;
+    using System.IO;
+    using System.Reflection;
+
+    public partial class FWConfigurationService : IFWConfigurationInterface
+    {
+        public FCAServiceRetObject Update_Integration_ConfigStatus(string bank_id, string user_id, AbIntegrationType IntType, string Status)
+        {
+            FCAServiceRetObject obj2 = new FCAServiceRetObject(FCAServiceError.ERROR, "Error");
+            try
+            {
+                APIExtendedData extendedData = APIExtendedData.GetExtendedData(obj2);
+                if (extendedData == null)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(obj2);
+                }
+                return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.FCA, FCASetQuerySubType.UpdateIntegrationConfigStatus, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, extendedData.division_id, 0), new QueryParamML(ParamTypeML.INT, bank_id, 0), new QueryParamML(ParamTypeML.INT, user_id, 0), new QueryParamML(ParamTypeML.TINYINT, IntType.GetHashCode(), 0), new QueryParamML(ParamTypeML.STRING, FCAICICI_Text.IntegrationConfig.ToString(), 0), new QueryParamML(ParamTypeML.STRING, Status, 0) })));
+            }
+            catch (Exception exception)
+            {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERROR, exception.Message));
+            }
+        }
+
+        public FCAServiceRetObject SaveGridImportFormat(FCAWebGridImportFormatInfo info)
+        {
+            FCAServiceRetObject obj2 = new FCAServiceRetObject(FCAServiceError.ERROR, "Error");
+            if (APIExtendedData.GetExtendedData(obj2) == null)
+            {
+                return FWUtilityFunction.ReturnWithQuery(obj2);
+            }
+            try
+            {
+                return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.FCA, FCASetQuerySubType.SaveConImportData, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, info.FormatID, 0), new QueryParamML(ParamTypeML.STRING, info.GridName, 0), new QueryParamML(ParamTypeML.STRING, info.FormatName, 0), new QueryParamML(ParamTypeML.STRING, info.FormatString, 0), new QueryParamML(ParamTypeML.TINYINT, 2, 0), new QueryParamML(ParamTypeML.STRING, info.EvaluationField, 0) })));
+            }
+            catch (Exception exception)
+            {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERROR, exception.Message));
+            }
+        }
+
+        public FCAServiceRetObject TransferDataFromSQLToMySQL(FCASQLConnectionInfo SQLInfo, FCAMySQLConnectionInfo MySQLInfo)
+        {
+            return FWUtilityFunction.TransferDataFromSQLToMySQL(SQLInfo, MySQLInfo);
+        }
+
+        public FCAServiceRetObject UpdateStructure(bool UpdateCompany, bool UpdateData, bool UpdateStatic)
+        {
+            FCAServiceRetObject returnObject = new FCAServiceRetObject(FCAServiceError.ERROR, "Error");
+            APIExtendedData extendedData = APIExtendedData.GetExtendedData(returnObject);
+            if (extendedData == null)
+            {
+                return FWUtilityFunction.ReturnWithQuery(returnObject);
+            }
+            if (UpdateCompany)
+            {
+                returnObject = UpdateCompanyDB.Update();
+                if (returnObject.ReturnCode != FCAServiceError.OK)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(returnObject);
+                }
+            }
+            if (UpdateStatic)
+            {
+                returnObject = UpdateMenu.Update();
+                if (returnObject.ReturnCode != FCAServiceError.OK)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(returnObject);
+                }
+                returnObject = UpdateGridColumns.Update();
+                if (returnObject.ReturnCode != FCAServiceError.OK)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(returnObject);
+                }
+                returnObject = UpdateList.Update();
+                if (returnObject.ReturnCode != FCAServiceError.OK)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(returnObject);
+                }
+                returnObject = UpdateReports.Update();
+                if (returnObject.ReturnCode != FCAServiceError.OK)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(returnObject);
+                }
+            }
+            if (UpdateData)
+            {
+                returnObject = UpdateDataDB.Update(extendedData);
+                if (returnObject.ReturnCode != FCAServiceError.OK)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(returnObject);
+                }
+            }
+            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.OK, ""));
+        }
+
+        public FCAServiceRetObject GetServiceInfo()
+        {
+            FCAServiceRetObject obj2 = new FCAServiceRetObject(FCAServiceError.OK, "");
+            string str = "";
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
+            FileInfo info = new FileInfo(executingAssembly.Location);
+            str = str + "Location: " + executingAssembly.Location + Environment.NewLine;
+            str = str + "Dated: " + info.CreationTime.ToString("dd/MM/yyyy hh:mm:ss tt");
+            obj2.JsonDataTable = str;
+            return obj2;
+        }
+    }
+}

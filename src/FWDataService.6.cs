@@ -1,0 +1,518 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Security;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Web;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Script.Serialization;
+using FCAIntUtility;
+using MySql.Data.MySqlClient;
+
+namespace SyreZa
+{
+    public class FWDataService : IFWDataInterface
+    {
+        #region Market Place Payment
+
+        /// <summary>
+        /// Saves a marketplace payment; the false flag means a real save, whereas GetFinancePosting
+        /// passes true to preview postings through the same routine.
+        /// </summary>
+        public FCAServiceRetObject SaveUpdate_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            // When no extended request data is available, ret is returned unchanged with its
+            // generic Failure code.
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_MarketPlacePayment(ext, info, false));
+        }
+
+        public FCAServiceRetObject GetFinancePosting_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_MarketPlacePayment(ext, info, true));
+        }
+
+        public FCAServiceRetObject Display_MarketPlacePayment(string ID, bool CopyDocumentMode)
+        {
+            if (ID == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+            }
+            string warningMessage = string.Empty;
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            try {
+                APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+                if (ext == null) {
+                    return FWUtilityFunction.ReturnWithQuery(ret);
+                }
+                FCAWebMarketPlacePaymentInfo info = FWDataFunctions.Display_MarketPlacePayment(ext, ID, CopyDocumentMode, out warningMessage);
+                // A null result is also reported as Failure; its message may then be empty if the
+                // lookup gave no warning.
+                if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                ret.JsonDataTable = FCAConvert.ClassToJson(info);
+                return FCAWebGenericFunction.ReturnOK(ret);
+            }
+            catch (Exception ex) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+            }
+        }
+        #endregion Market Place Payment
+
+        #region ENQUIRY
+        public FCAServiceRetObject SaveUpdate_Enquiry(FCAWebEnquiryInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_Enquiry(ext, info));
+        }
+
+        public FCAServiceRetObject Display_Enquiry(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        {
+            if (ID == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+            }
+            string warningMessage = string.Empty;
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            try {
+                APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+                if (ext == null) {
+                    return FWUtilityFunction.ReturnWithQuery(ret);
+                }
+                FCAWebEnquiryInfo info = FWDataFunctions.Display_Enquiry(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
+                if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                // Enquiries alone are normalised with defaults before serialisation; other display
+                // methods return the object as loaded.
+                info.SetDefaultValuesAndCleanData();
+                ret.JsonDataTable = FCAConvert.ClassToJson(info);
+                return FCAWebGenericFunction.ReturnOK(ret);
+            }
+            catch (Exception ex) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+            }
+        }
+        #endregion ENQUIRY
+
+        #region PDC Received..
+
+        public FCAServiceRetObject SaveUpdate_PDCReceived(FCAWebPDCReceivedInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_PDCReceived(ext, info));
+        }
+
+        public FCAServiceRetObject Display_PDCReceived(string ID, bool CopyDocumentMode)
+        {
+            if (ID == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+            }
+            string warningMessage = string.Empty;
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            try {
+                APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+                if (ext == null) {
+                    return FWUtilityFunction.ReturnWithQuery(ret);
+                }
+                FCAWebPDCReceivedInfo info = FWDataFunctions.Display_PDCReceived(ext, ID, CopyDocumentMode, out warningMessage);
+                if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                ret.JsonDataTable = FCAConvert.ClassToJson(info);
+                return FCAWebGenericFunction.ReturnOK(ret);
+            }
+            catch (Exception ex) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+            }
+        }
+        #endregion PDC Received..
+
+        #region Material Requisition
+
+        public FCAServiceRetObject SaveUpdate_MaterialRequisition(FCAWebMaterialRequisitionInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_MaterialRequisition(ext, info));
+        }
+
+        /// <summary>
+        /// Builds the material requisition view here rather than in FWDataFunctions; any warning
+        /// from a step returns a Failure with that message and no partial document.
+        /// </summary>
+        public FCAServiceRetObject Display_MaterialRequisition(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        {
+            if (ID == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+            }
+            string warningMessage = string.Empty;
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            try {
+                APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+                if (ext == null) {
+                    return FWUtilityFunction.ReturnWithQuery(ret);
+                }
+                // Division setup supplies the item-rate decimal places used when rates are rounded
+                // for each line.
+                FCANCompanyDivisionSetup divisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(ext, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                DataSet data = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                // An empty or missing result set is reported as "Data Not Exist" rather than an
+                // empty document.
+                if (FCAValidateData.IsNotValidDataSet(data)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, "Data Not Exist"));
+                }
+
+                FCAWebMaterialRequisitionInfo info = new FCAWebMaterialRequisitionInfo();
+                // The query returns header fields repeated on every detail row, so the first row
+                // serves as the header and every row, including the first, becomes a line item.
+                DataRow header = data.Tables[0].Rows[0];
+                Guid currencyID = Guid.Empty;
+                // info was just constructed, so ConvRate is normally its default; if that is zero
+                // the rate falls back to 1, keeping the rate and amount conversions below from
+                // dividing or multiplying by zero.
+                double convRate = info.ConvRate != 0d ? info.ConvRate : 1d;
+
+                info.CommonInfo.ID = ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Division.SetValue(FCAConvert.ToString(header["DivisionID"]), FCAConvert.ToString(header["DivisionName"]));
+                info.CommonInfo.Branch.SetValue(FCAConvert.ToString(header["BranchID"]), FCAConvert.ToString(header["BranchName"]));
+                info.Department.SetValue(FCAConvert.ToString(header["DeptID"]), FCAConvert.ToString(header["DeptName"]));
+                info.Party.SetValue(FCAConvert.ToString(header["PartyID"]), FCAConvert.ToString(header["PartyName"]));
+                // The suggested vendor is filled from the same party columns, so it always shows
+                // the requisition's party.
+                info.SuggestedVendor.SetValue(FCAConvert.ToString(header["PartyID"]), FCAConvert.ToString(header["PartyName"]));
+                info.OnBranch.SetValue(FCAConvert.ToString(header["ToBranchID"]), FCAConvert.ToString(header["ToBranchName"]));
+                info.Currency.SetValue(FCAConvert.ToString(header["CurID"]), FCAConvert.ToString(header["CurName"]));
+                currencyID = FCAConvert.ToGuid((object)info.Currency.id);
+                info.Brand.SetValue(FCAConvert.ToString(header["BrandID"]), FCAConvert.ToString(header["BrandName"]));
+                info.Godown.SetValue(FCAConvert.ToString(header["GodownID"]));
+                info.CommonInfo.VNo.Display(header);
+                info.CommonInfo.VDate = FCAConvert.ToDateTimeString(header["VDate"]);
+                info.CommonInfo.ReferenceNo = FCAConvert.ToString(header["RefDocNo"]);
+                info.CommonInfo.ReferenceDate = FCAConvert.ToDateTimeString(header["RefDate"]);
+                info.RequisitionBy.SetValue(FCAConvert.ToString(header["UserID"]), FCAConvert.ToString(header["UserName"]));
+                info.ConvRate = convRate;
+                info.CommonInfo.Narration = FCAConvert.ToString(header["Narration"]);
+
+                info.DocumentExtin = FCAWebSaveDisplayCommonFunction.DisplayDocumentExtin(ext, info.CommonInfo, info.DocumentUDF, info.LogisticInfo, info.PartyInfo, (FCAWebBillingCharges)null, (FCAWebDocumentCenvatInfo)null, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+
+                FCAItemRateDecimal rateDecimal = divisionSetup.Inventory.ItemRateDecimal;
+                DataTable multiDetail;
+                foreach (DataRow row in data.Tables[0].Rows) {
+                    FCAWebDocItemDetail item = new FCAWebDocItemDetail();
+                    item.ID = FCAConvert.ToString(row["DetailID"]);
+                    item.Item.SetValue(FCAConvert.ToString(row["ItemID"]), FCAConvert.ToString(row["ItemName"]));
+                    item.DocUnit.SetValue(FCAConvert.ToString(row["UnitID"]), FCAConvert.ToString(row["UnitName"]));
+                    item.SubItem.SetValue(FCAConvert.ToString(row["SubItemID"]), FCAConvert.ToString(row["SubItemName"]));
+                    item.ItemUIProperty = FCAWebGetItemInfo.DisplayItemUIProperty(ext, Vtype, item.Item.id, item.SubItem.id, out warningMessage);
+                    if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                        return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    }
+                    item.UPC.SetValue(FCAConvert.ToString(row["UPCID"]), FCAConvert.ToString(row["UPCName"]));
+                    // Both document and stock quantity come from StockQty, so the displayed
+                    // document quantity is in stock units.
+                    item.DocQty = FCAConvert.ToDouble(row["StockQty"]);
+                    item.StkQty = FCAConvert.ToDouble(row["StockQty"]);
+                    item.GPackQty = FCAConvert.ToDouble(row["GPQty"]);
+                    item.PackQty = FCAConvert.ToDouble(row["PackQty"]);
+                    item.ForceCloseQty = FCAConvert.ToDouble(row["ForceCloseQty"]);
+                    // Rates and amounts are stored in base currency and converted back with
+                    // convRate and the header currency; for example a stored amount of 100 at rate
+                    // 1 shows as 100.
+                    item.Rate = FCAConvert.ToRate(rateDecimal, FCAConvert.ToDouble(row["Rate"]), convRate, currencyID);
+                    item.Amount = FCAConvert.ToTransCurrency(FCAConvert.ToDouble(row["ItemValue"]), convRate, currencyID);
+                    item.Godown.SetValue(FCAConvert.ToString(row["DetGodownID"]), FCAConvert.ToString(row["DetGodownName"]));
+                    item.ItemDetailCustomFields.POItemID = FCAConvert.ToString(row["POItemID"]);
+                    item.ItemDetailCustomFields.ProcessRemark = FCAConvert.ToString(row["ProcessRemark"]);
+                    item.ItemDetailCustomFields.ProcessStatus = FCAConvert.ToInt32(row["ProcessStatus"]);
+                    item.ItemDetailCustomFields.ProcessDate = FCAConvert.ToDateTimeString(row["ProcessDate"]);
+                    item.ItemDetailCustomFields.ProcessBy.id = FCAConvert.ToString(row["ProcessBy"]);
+                    item.ItemDetailCustomFields.AgainstRMIssue.id = FCAConvert.ToString(row["ParentReqDetID"]);
+                    item.ItemDetailCustomFields.GarBuyerOrderID = FCAConvert.ToString(row["GarBuyerOrderID"]);
+                    item.ItemDetailCustomFields.CostSheetCurrency.id = FCAConvert.ToString(row["CS_CurrencyID"]);
+                    item.ItemDetailCustomFields.CostSheetConvRate = FCAConvert.ToDouble(row["CS_ConvRate"]);
+                    item.ItemDetailCustomFields.CostSheetRate = FCAConvert.ToDouble(row["CS_CurRate"]);
+                    item.ItemDetailCustomFields.CostSheetCDPer = FCAConvert.ToDouble(row["CS_CDPer"]);
+                    item.ItemDetailCustomFields.MainItemID = FCAConvert.ToString(row["GarMainItemID"]);
+                    item.ItemDetailCustomFields.MainSubItemID = FCAConvert.ToString(row["GarMainSubItemID"]);
+                    item.ItemDetailCustomFields.ProcessID = FCAConvert.ToString(row["GarProcessID"]);
+                    item.ItemDetailCustomFields.ProcessRate = FCAConvert.ToDouble(row["GarProcessRate"]);
+                    item.ItemDetailCustomFields.MainQty = FCAConvert.ToDouble(row["GarMainQty"]);
+                    item.RowStatus = (FCADocumentStatus)FCAConvert.ToInt32(row["RowStatus"]);
+                    info.Detail.Add(item);
+                }
+
+                // The multi-detail table is kept because DisplayRawFinishDetail needs it later;
+                // the order of these display steps matters since later ones read what earlier ones
+                // filled into info.Detail.
+                multiDetail = FCAWebSaveDisplayCommonFunction.DisplayMultiDetail(ext, ID, Vtype, CopyDocumentMode, info.Detail, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                FCAWebSaveDisplayCommonFunction.DisplayLinkage(ext, ID, Vtype, FCAServiceInOutType.In, CopyDocumentMode, info.Detail, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                FCAWebSaveDisplayCommonFunction.DisplayLinkageProcessedQty(ext, ID, Vtype, CopyDocumentMode, info.Detail, info.CommonInfo.VoucherStatusInfo, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                FCAWebSaveDisplayCommonFunction.DisplayLineItemExtinDetail(ext, Vtype, ID, convRate, currencyID, info.Detail, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                FCAWebSaveDisplayCommonFunction.DisplayRawFinishDetail(ext, ID, multiDetail, info.Detail, out warningMessage);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                // Voucher status and authorization are filled last, after linkage has set
+                // processed quantities on the voucher status info.
+                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(ext, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out warningMessage, false);
+                if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+
+                ret.JsonDataTable = FCAConvert.ClassToJson(info);
+                return FCAWebGenericFunction.ReturnOK(ret);
+            }
+            catch (Exception ex) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+            }
+        }
+        #endregion Material Requisition..
+
+        #region JOURNAL VOUCHER
+
+        public FCAServiceRetObject SaveUpdate_JournalVoucher(FCAWebJournalVoucherInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_JournalVoucher(ext, info, false));
+        }
+
+        /// <summary>
+        /// Finance-posting preview shares the save routine with the preview flag set, so both paths
+        /// stay in step.
+        /// </summary>
+        public FCAServiceRetObject GetFinancePosting_JournalVoucher(FCAWebJournalVoucherInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_JournalVoucher(ext, info, true));
+        }
+
+        public FCAServiceRetObject Display_JournalVoucher(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        {
+            if (ID == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+            }
+            string warningMessage = string.Empty;
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            try {
+                APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+                if (ext == null) {
+                    return FWUtilityFunction.ReturnWithQuery(ret);
+                }
+                FCAWebJournalVoucherInfo info = FWDataFunctions.Display_JournalVoucher(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
+                if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
+                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                }
+                ret.JsonDataTable = FCAConvert.ClassToJson(info);
+                return FCAWebGenericFunction.ReturnOK(ret);
+            }
+            catch (Exception ex) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+            }
+        }
+        #endregion JOURNAL VOUCHER
+
+        #region COMMON
+
+        /// <summary>
+        /// Validates one ledger line against the given input; both arguments are required and null
+        /// either one returns InvalidInput naming it.
+        /// </summary>
+        public FCAServiceRetObject LedgerDetailInputIsValid(FCAInputFor_LedgerDetailValidation input, FCAWebDocLedgerDetail detail)
+        {
+            if (input == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: input"));
+            }
+            if (detail == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: detail"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.LedgerDetailInputIsValid(ext, input, detail));
+        }
+        #endregion COMMON
+        /// <summary>
+        /// Creates and posts a bank payment voucher for a statement line during reconciliation,
+        /// then links its bank-ledger transactions to the statement and marks its detail as
+        /// cleared.
+        /// </summary>
+        public FCAServiceRetObject SaveRecoAdditionalVoucher(FCABankStatementVoucherInfo info)
+        {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            string warningMessage = "";
+            FCAServiceRetObject stat = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(stat);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(stat);
+            }
+            FCAWebCashBankVoucherInfo VI = new FCAWebCashBankVoucherInfo();
+            VI.CommonInfo.ID = Guid.NewGuid().ToString();
+            VI.CommonInfo.Division.id = ext.division_id;
+            // The branch comes from the user's default data rights, not from the statement; if
+            // that lookup reports a warning the method stops before anything is saved.
+            VI.CommonInfo.Branch.id = FCAWebServiceStaticData.GetUserDataRights(ext, out warningMessage).DefaultBranchID;
+            if (!string.IsNullOrWhiteSpace(warningMessage)) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+            }
+            VI.CommonInfo.VType = FCAMenuMaster.BankPaymentVoucher;
+            VI.CommonInfo.NewMode = true;
+            VI.CommonInfo.VDate = info.vdate;
+            // A fresh, empty number object with NewMode set leaves numbering to the save routine.
+            VI.CommonInfo.VNo = new FCAWebVoucherNumberInfo();
+            VI.CommonInfo.Narration = "Bank Payment Auto Generated Through Bank Statement";
+            VI.CBLedger.id = info.bank_gl_id;
+            VI.CBSubLedger.id = info.bank_sl_id;
+            // On-behalf-of branch and division mirror the voucher's own, so the payment is booked
+            // to the posting user's default branch and current division.
+            VI.OnBehalfOfBranch.id = VI.CommonInfo.Branch.id;
+            VI.OnBehalfOfDivision.id = VI.CommonInfo.Division.id;
+            VI.BankPosting = FCAPostingOption.normal;
+            VI.PaymentVoucherType = FCAPaymentVoucherType.Payment;
+
+            FCAWebDocLedgerDetail detail = new FCAWebDocLedgerDetail();
+            detail.Party.id = info.party_id;
+            detail.SubParty.id = info.sub_party_id;
+            detail.Ledger.id = info.ledger_id;
+            detail.DebitCredit = info.debit_credit;
+            detail.ChequeNo = info.cheque_no;
+            detail.FCAmount = info.amount;
+            // A single-line voucher: the whole foreign-currency amount goes to one side chosen by
+            // debit_credit; any mode other than Debit is treated as Credit.
+            if (detail.DebitCredit == FCADebitCreditMode.Debit) {
+                detail.DebitAmount = detail.FCAmount;
+            }
+            else {
+                detail.CreditAmount = detail.FCAmount;
+            }
+            VI.Detail.Add(detail);
+
+            // The reconciliation voucher reuses the normal cash/bank save path with preview off,
+            // so it is validated and posted exactly like a user-entered bank payment.
+            stat = FWDataFunctions.SaveUpdate_CashBankVoucher(ext, VI, false);
+
+            if (stat.ReturnCode != FCAServiceError.Success) {
+                return FWUtilityFunction.ReturnWithQuery(stat);
+            }
+
+            List<SetDataInfo> sd = new List<SetDataInfo>();
+            // The voucher ID is generated here rather than returned by the save, so these updates
+            // find the new rows by the same ID; the GLID filter limits the clearing stamp to the
+            // bank ledger's posting lines, leaving the party side untouched.
+            sd.Add(new SetDataInfo(DatabaseType.MySql, "Update EtTransactionMaster Set BankStatementID = '" + SqlText(info.statement_id) + "', ClearingDate = VDate Where VID = '" + SqlText(VI.CommonInfo.ID) + "' And GLID = '" + SqlText(info.bank_gl_id) + "' "));
+            // Runs only after the save returned Success, so a failed save never marks detail rows;
+            // the status is written as the enum's integer via GetHashCode, which for an enum
+            // equals its underlying value.
+            sd.Add(new SetDataInfo(DatabaseType.MySql, "Update EtCBVoucherDetail Set PaymentStatus = " + FCAPaymentStatus.Cheque_ClearingInvoiced.GetHashCode() + " Where VID = '" + SqlText(VI.CommonInfo.ID) + "' "));
+
+            // Both updates go to SetData as one list; whether they commit together depends on
+            // SetData, and the voucher itself is already saved by this point either way.
+            return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(ext, sd));
+        }
+
+        /// <summary>
+        /// Escapes a value for embedding inside single-quoted MySQL literals; null becomes an empty
+        /// string, which then matches no real ID in the WHERE clauses above.
+        /// </summary>
+        private static string SqlText(object value)
+        {
+            return value == null ? string.Empty : MySqlHelper.EscapeString(value.ToString());
+        }
+
+        #region CASH BANK Voucher.
+
+        /// <summary>
+        /// Plain save with preview off; reconciliation vouchers also go through this same data
+        /// function.
+        /// </summary>
+        public FCAServiceRetObject SaveUpdate_CashBankVoucher(FCAWebCashBankVoucherInfo info) {
+            if (info == null) {
+                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+            }
+            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
+            if (ext == null) {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+            return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_CashBankVoucher(ext, info, false));
+        }
+        #endregion CASH BANK Voucher.
+    }
+}

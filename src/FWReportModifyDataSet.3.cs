@@ -1,0 +1,405 @@
+using FCAIntUtility;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace SyreZa
+{
+
+    internal partial class FWReportModifyDataSet {
+
+        #region Global variables
+
+        DataSet m_dsToModify;
+        APIExtendedData m_apiData;
+        FCAWebReportFilter m_Filter;
+
+        #endregion
+
+        #region InsertOpeningRow
+
+        /// <summary>
+        /// Adds one "Opening" row per ledger to the first table of the report data set, holding the
+        /// signed total of postings dated before the report's from-date. Returns the data error
+        /// text if the query fails, otherwise an empty string. Rows are added only when the query
+        /// returns data.
+        /// </summary>
+        private string InsertOpeningRow_GeneralLedger(out string strErrorInfo)
+        {
+            strErrorInfo = "";
+            DataTable dtData = m_dsToModify.Tables[0];
+            FCADataReportParameterInfo oBranchInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.BranchIDs);
+            FCADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DivisionIDs);
+            FCADataReportParameterInfo oGLGroupInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.GLGroupIDs);
+            FCADataReportParameterInfo oEmpInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.EmployeeIDs);
+            FCADataReportParameterInfo oAttrib1Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute1IDs);
+            FCADataReportParameterInfo oAttrib2Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute2IDs);
+            FCADataReportParameterInfo oAttrib3Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute3IDs);
+            FCADataReportParameterInfo oAttrib4Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute4IDs);
+            FCADataReportParameterInfo oAttrib5Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute5IDs);
+            FCADataReportParameterInfo oAttrib6Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute6IDs);
+            FCADataReportParameterInfo oAttrib7Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute7IDs);
+            FCADataReportParameterInfo oAttrib8Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute8IDs);
+            FCADataReportParameterInfo oAttrib9Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute9IDs);
+            FCADataReportParameterInfo oAttrib10Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute10IDs);
+            FCADataReportParameterInfo oLedgerInfo = null;
+            FCADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ReportSummaryDetails);
+            DateTime dtStartDate = FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
+            Guid gReportID = FCAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
+            string strWhereCond = string.Empty;
+            // Every CommaSeperatedIDs call adds its IDs to this list and moves the counter on. The
+            // list is passed to GetData in the same order, so the order in which the filters are
+            // appended has to match the order of the placeholders in the query.
+            List<string> lsOracleParams = new List<string>();
+            int iOracleParamCount = 0;
+            // When every branch is selected, no branch filter is added, which keeps the parameter
+            // list shorter. The setup call writes strErrorInfo, but the value checked later comes
+            // from GetData.
+            if (oBranchInfo.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+            {
+                strWhereCond += @" And EtTransactionMaster.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.BranchIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            // In the ledger report the division filter is always applied, whether or not the
+            // division parameter is visible.
+            strWhereCond += @" And EtTransactionMaster.DivisionID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.DivisionIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            oLedgerInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.LedgerIDs);
+            // AllExceptText means no restriction on the list, so no IN clause is added for it.
+            if (oGLGroupInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And MstLedger.GLGroupID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.GLGroupIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+
+            // Employee and attribute filters apply only when the parameter is shown on the report
+            // and also restricts the list.
+            if (oEmpInfo.Visible && oEmpInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.EmpID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.EmployeeIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oLedgerInfo.ListState != FCADataReportListStateEnum.AllExceptText) {
+                strWhereCond += @" And GLID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.LedgerIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib1Info.Visible && oAttrib1Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID1 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute1IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib2Info.Visible && oAttrib2Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID2 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute2IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib3Info.Visible && oAttrib3Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID3 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute3IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib4Info.Visible && oAttrib4Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID4 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute4IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib5Info.Visible && oAttrib5Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID5 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute5IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib6Info.Visible && oAttrib6Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID6 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute6IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib7Info.Visible && oAttrib7Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID7 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute7IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib8Info.Visible && oAttrib8Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID8 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute8IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib9Info.Visible && oAttrib9Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID9 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute9IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            if (oAttrib10Info.Visible && oAttrib10Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And EtTransactionMaster.GLAttribID10 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute10IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            string[] strDBQueryParams = null;
+            string strQuery = string.Empty;
+            // Only these report IDs use the month-style layout. For them the opening label goes
+            // into TMonth and VTypeHeading instead of ContraLedgerName, and the query always
+            // groups by currency whatever summary option is chosen.
+            bool isShowIndisease = gReportID.ToString().ToUpper() == "5F8B4B2C-11F4-4FBE-AB12-FABCA38E981B".ToUpper() || gReportID.ToString().ToUpper() == "4B4FDC49-31A3-42FD-898D-BB26B6DBEC17".ToUpper();
+            // When the user is working in the combined division, balances are kept apart per
+            // division. Division name and ID are then added to both the select list and the
+            // group-by.
+            bool isAccountingWithCombinedDivision = m_apiData.division_id == FCAGuidConstants.DefCombinedDivisionID.ToString();
+            string strDivField = isAccountingWithCombinedDivision ? " MstDivision.Name as DivisionName, EtTransactionMaster.DivisionID, " : "";
+            // This starts with a comma because it is appended after the last fixed group-by
+            // column. When it is empty the group-by ends on that fixed column.
+            string strGroupBy = isAccountingWithCombinedDivision ? " ,MstDivision.Name, EtTransactionMaster.DivisionID " : "";
+            if ((FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise) || isShowIndisease)
+            {
+                // Rows dated on or after the start date still fall inside the WHERE, but the CASE
+                // counts them as 0. An account that has postings only inside the period therefore
+                // still gets an opening row, with a balance of 0. DebitCredit = 0 counts as a
+                // debit and anything else is subtracted. Example: 500 debit and 200 credit before
+                // the start gives Amount = 300.
+                strQuery = @" Select EtTransactionMaster.GLID, MstLedger.Name as GLName, '" + Guid.Empty + @"' as SLID, '' as SLName, EtTransactionMaster.CurID, MstCurrency.Name as CurName, " + strDivField +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
+                                  @" From EtTransactionMaster " +
+                                  @"  LEFT OUTER JOIN MstLedger ON MstLedger.ID = EtTransactionMaster.GLID " +
+                                  @" LEFT OUTER JOIN MstCurrency ON MstCurrency.ID = EtTransactionMaster.CurID " +
+                                  @" LEFT OUTER JOIN MstDivision ON MstDivision.ID = EtTransactionMaster.DivisionID " +
+                                  @" Where ISNULL(Exclude,0) = 0 And EtTransactionMaster.GLID IS NOT NULL " + strWhereCond +
+                                  @" Group By EtTransactionMaster.GLID, MstLedger.Name, EtTransactionMaster.CurID, MstCurrency.Name " + strGroupBy;
+            }
+            else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.ConsolidateAll)
+            {
+                // Guid.Empty and '' stand in for the sub-ledger and currency columns. This keeps
+                // the column names the same in every summary mode, so the loop below can read them
+                // without checks.
+                strQuery = @" Select EtTransactionMaster.GLID, MstLedger.Name as GLName, '" + Guid.Empty + @"' as SLID, '' as SLName, '" + Guid.Empty + @"' as CurID, '' as CurName, " + strDivField +
+                             @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                             @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
+                             @" From EtTransactionMaster " +
+                             @"  LEFT OUTER JOIN MstLedger ON MstLedger.ID = EtTransactionMaster.GLID " +
+                             @" LEFT OUTER JOIN MstDivision ON MstDivision.ID = EtTransactionMaster.DivisionID " +
+                             @" Where ISNULL(Exclude,0) = 0 And EtTransactionMaster.GLID IS NOT NULL " + strWhereCond +
+                             @" Group By EtTransactionMaster.GLID, MstLedger.Name " + strGroupBy;
+            }
+            else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
+            {
+                // Sub-ledger mode groups by GLID and SLID. Each ledger can yield several opening
+                // rows, one per sub-ledger, including one for postings with no sub-ledger.
+                strQuery = @" Select EtTransactionMaster.GLID, MstLedger.Name as GLName, EtTransactionMaster.SLID as SLID, MstSubLedger.Name as SLName, '" + Guid.Empty + @"' as CurID, '' as CurName, " + strDivField +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
+                                  @" From EtTransactionMaster " +
+                                  @"  LEFT OUTER JOIN MstLedger ON MstLedger.ID = EtTransactionMaster.GLID " +
+                                  @" LEFT OUTER JOIN MstSubLedger ON MstSubLedger.ID = EtTransactionMaster.SLID " +
+                                  @" LEFT OUTER JOIN MstDivision ON MstDivision.ID = EtTransactionMaster.DivisionID " +
+                                  @" Where ISNULL(Exclude,0) = 0 And EtTransactionMaster.GLID IS NOT NULL " + strWhereCond +
+                                  @" Group By EtTransactionMaster.GLID, MstLedger.Name, EtTransactionMaster.SLID, MstSubLedger.Name " + strGroupBy;
+            }
+
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
+                                strQuery);
+            DataSet ds = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo))
+            {
+                return strErrorInfo;
+            }
+
+            // An empty or missing result is not an error. Nothing is added, and the data set is
+            // left unchanged.
+            if (FCAValidateData.IsNotValidDataSet(ds))
+            {
+                return "";
+            }
+
+            DataRow dr = null;
+            Double dbOpeningBalance = 0, dbOpeningBalanceFC = 0;
+
+            foreach (DataRow drOpening in ds.Tables[0].Rows)
+            {
+                dbOpeningBalance = FCAConvert.ToDouble(drOpening["Amount"]);
+                dbOpeningBalanceFC = FCAConvert.ToDouble(drOpening["CurAmount"]);
+                dr = dtData.NewRow();
+                UpdateColumn(dr, "FGLID", drOpening["GLID"]);
+                UpdateColumn(dr, "LedgerName", drOpening["GLName"]);
+                // The opening row is dated on the from-date itself, so it lines up with the first
+                // day of the period.
+                UpdateColumn(dr, "VDate", dtStartDate);
+                if (isShowIndisease)
+                {
+                    UpdateColumn(dr, "TMonth", "   Opening");
+                    UpdateColumn(dr, "VTypeHeading", "   Opening");
+                }
+                else
+                {
+                    UpdateColumn(dr, "ContraLedgerName", "   Opening");
+                }
+                // The signed opening balance seeds the running balance columns that follow it. The
+                // debit and credit columns receive only the absolute value.
+                UpdateColumn(dr, "FCARunningBalance", dbOpeningBalance);
+                UpdateColumn(dr, "FCARunningBalanceFC", dbOpeningBalanceFC);
+
+                // A zero balance is shown as a zero debit. Example: Amount = -250 gives
+                // CreditAmount = 250 and FCARunningBalance = -250. The foreign-currency amount is
+                // negated together with the base amount, so it follows the sign of the base amount
+                // rather than its own.
+                if (dbOpeningBalance >= 0)
+                {
+                    UpdateColumn(dr, "DebitAmount", dbOpeningBalance);
+                    UpdateColumn(dr, "FCDebitAmount", dbOpeningBalanceFC);
+                }
+                else
+                {
+                    UpdateColumn(dr, "CreditAmount", -dbOpeningBalance);
+                    UpdateColumn(dr, "FCCreditAmount", -dbOpeningBalanceFC);
+                }
+
+                if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
+                {
+                    UpdateColumn(dr, "FSLID", drOpening["SLID"]);
+                    UpdateColumn(dr, "SubLedgerName", drOpening["SLName"]);
+                }
+                else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise)
+                {
+                    UpdateColumn(dr, "FCurID", drOpening["CurID"]);
+                    UpdateColumn(dr, "CurrencyName", drOpening["CurName"]);
+                }
+
+                if (isAccountingWithCombinedDivision)
+                {
+                    UpdateColumn(dr, "FDivisionID", drOpening["DivisionID"]);
+                    UpdateColumn(dr, "DivisionName", drOpening["DivisionName"]);
+                }
+
+                dtData.Rows.Add(dr);
+            }
+            // Called once after every opening row has been added, rather than once per row.
+            UpdateDataset(dtData, "");
+            return "";
+        }
+
+
+        /// <summary>
+        /// Works the same way as the ledger version, but per sub-ledger. Postings without an SLID
+        /// are excluded by the query, so only sub-ledger balances become opening rows.
+        /// </summary>
+        private string InsertOpeningRow_SubLedger(out string strErrorInfo)
+        {
+            strErrorInfo = "";
+            DataTable dtData = m_dsToModify.Tables[0];
+            FCADataReportParameterInfo oBranchInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.BranchIDs);
+            FCADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DivisionIDs);
+            FCADataReportParameterInfo oSLInfo = null;
+            FCADataReportParameterInfo oLedgerInfo = null;
+            DateTime dtStartDate = FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
+            FCADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ReportSummaryDetails);
+            Guid gReportID = FCAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
+            // These report IDs use the month-style layout and force grouping by currency, in the
+            // same way as in the ledger version.
+            bool isShowIndisease = gReportID.ToString().ToUpper() == "D69A5DC2-9200-4386-A77F-54597DD10A3C".ToUpper() || gReportID.ToString().ToUpper() == "DCAA3748-4EA9-49CB-A9FC-358F9085BDEB".ToUpper();
+            string strWhereCond = string.Empty;
+            List<string> lsOracleParams = new List<string>();
+            int iOracleParamCount = 0;
+            if (oBranchInfo.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+            {
+                // Here the filters take the raw parameter values rather than the filter's ID
+                // lists. The division filter is applied only when that parameter is visible.
+                strWhereCond += @" And TM.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(oBranchInfo.Value, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+
+            if (oDivInfo.Visible)
+            {
+                strWhereCond += @" And TM.DivisionID IN (" + FCADBQueries.CommaSeperatedIDs(oDivInfo.Value, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+            oSLInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.SLIDs);
+            oLedgerInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.LedgerIDs);
+            if (oLedgerInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                strWhereCond += @" And TM.GLID IN (" + FCADBQueries.CommaSeperatedIDs(oLedgerInfo.Value, ref iOracleParamCount, lsOracleParams) + @") ";
+            }
+
+            if (oSLInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            {
+                // A posting with a null SLID is compared as Guid.Empty, so the IN list can match
+                // it.
+                strWhereCond += @" And ISNULL(TM.SLID, '" + Guid.Empty +  @"') IN (" + FCADBQueries.CommaSeperatedIDs(oSLInfo.Value, ref iOracleParamCount, lsOracleParams)  + @") ";
+            }
+
+            string[] strDBQueryParams = null;
+            string strQuery = string.Empty;
+
+            // Summary value 1 selects grouping by currency. The same literal value is checked
+            // again when the currency columns are filled below.
+            if (FCAConvert.ToInt32(oSummaryInfo.Value) == 1 || isShowIndisease)
+            {
+                strQuery = @" Select TM.SLID, MstSubLedger.Name as SLName, TM.CurID, MstCurrency.Name as CurName, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount " +
+                                  @" From EtTransactionMaster TM " +
+                                @" LEFT OUTER JOIN MstSubLedger ON MstSubLedger.ID = TM.SLID " +
+                                  @" LEFT OUTER JOIN MstCurrency ON MstCurrency.ID = TM.CurID " +
+                                  @" Where ISNULL(Exclude,0) = 0 And TM.SLID IS NOT NULL " + strWhereCond +
+                                  @" Group By TM.SLID, MstSubLedger.Name, TM.CurID, MstCurrency.Name "; 
+            }
+            else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.ConsolidateAll)
+            {
+                // Consolidated mode gives one balance per sub-ledger across all currencies. It
+                // selects no currency columns, and the loop does not read any.
+                strQuery = @" Select TM.SLID, MstSubLedger.Name as SLName, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount " +
+                                  @" From EtTransactionMaster TM " +
+                                @" LEFT OUTER JOIN MstSubLedger ON MstSubLedger.ID = TM.SLID " +
+                                  @" Where ISNULL(Exclude,0) = 0 And TM.SLID IS NOT NULL " + strWhereCond +
+                                  @" Group By TM.SLID, MstSubLedger.Name "; 
+            }
+
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
+                                strQuery);
+            DataSet ds = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo))
+            {
+                return strErrorInfo;
+            }
+
+            if (FCAValidateData.IsNotValidDataSet(ds))
+            {
+                return "";
+            }
+
+            DataRow dr = null;
+            Double dbOpeningBalance = 0, dbOpeningBalanceFC = 0;
+
+            foreach (DataRow drOpening in ds.Tables[0].Rows)
+            {
+                dbOpeningBalance = FCAConvert.ToDouble(drOpening["Amount"]);
+                dbOpeningBalanceFC = FCAConvert.ToDouble(drOpening["CurAmount"]);
+                dr = dtData.NewRow();
+                UpdateColumn(dr, "FSLID", drOpening["SLID"]);
+                UpdateColumn(dr, "SubLedgerName", drOpening["SLName"]);
+                UpdateColumn(dr, "VDate", dtStartDate);
+                if (isShowIndisease)
+                {
+                    UpdateColumn(dr, "TMonth", "   Opening");
+                    UpdateColumn(dr, "VTypeHeading", "   Opening");
+                }
+                else
+                {
+                    UpdateColumn(dr, "ContraLedgerName", "   Opening");
+                }
+                UpdateColumn(dr, "FCARunningBalance", dbOpeningBalance);
+                UpdateColumn(dr, "FCARunningBalanceFC", dbOpeningBalanceFC);
+
+                if (dbOpeningBalance >= 0)
+                {
+                    UpdateColumn(dr, "DebitAmount", dbOpeningBalance);
+                    UpdateColumn(dr, "FCDebitAmount", dbOpeningBalanceFC);
+                }
+                else
+                {
+                    UpdateColumn(dr, "CreditAmount", -dbOpeningBalance);
+                    UpdateColumn(dr, "FCCreditAmount", -dbOpeningBalanceFC);
+                }
+
+                // This checks the summary value only, not the month-style report flag. A
+                // month-style report with another summary value keeps the currency columns empty,
+                // even though its query grouped by currency.
+                if (FCAConvert.ToInt32(oSummaryInfo.Value) == 1)
+                {
+                    UpdateColumn(dr, "FCurID", drOpening["CurID"]);
+                    UpdateColumn(dr, "CurrencyName", drOpening["CurName"]);
+                }
+
+                dtData.Rows.Add(dr);
+            }
+            UpdateDataset(dtData, "");
+            return "";
+        }
+
+        #endregion
+    }
+
+
+}
