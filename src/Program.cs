@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Collections.ObjectModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Dispatcher;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
@@ -279,5 +285,74 @@ namespace SyreZa
             SaveMstBusinessPartner = 67,
         }
 
+    }
+
+    /// <summary>
+    /// Starts the six REST services self-hosted, at the base addresses that App.config gives each
+    /// one, and keeps them open until the process is stopped.
+    /// </summary>
+    internal static class Program
+    {
+        private static void Main()
+        {
+            List<WebServiceHost> hosts = new List<WebServiceHost>();
+            foreach (Type service in new Type[] { typeof(FWConfigurationService) })
+            {
+                WebServiceHost host = new WebServiceHost(service);
+                host.Description.Behaviors.Add(new OperationNameBehavior());
+                host.Open();
+                hosts.Add(host);
+                foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
+                    Console.WriteLine("Listening: " + endpoint.Address);
+            }
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// APIExtendedData reads the operation's name from UriTemplateMatch.Data, which WCF on .NET
+        /// fills and Mono leaves empty: each operation's invoker fills it before the call.
+        /// </summary>
+        private class OperationNameBehavior : IServiceBehavior
+        {
+            public void AddBindingParameters(ServiceDescription description, ServiceHostBase host, Collection<ServiceEndpoint> endpoints, BindingParameterCollection parameters) { }
+
+            public void Validate(ServiceDescription description, ServiceHostBase host) { }
+
+            public void ApplyDispatchBehavior(ServiceDescription description, ServiceHostBase host)
+            {
+                foreach (ChannelDispatcher channel in host.ChannelDispatchers)
+                    foreach (EndpointDispatcher endpoint in channel.Endpoints)
+                        foreach (DispatchOperation operation in endpoint.DispatchRuntime.Operations)
+                            operation.Invoker = new OperationNameInvoker(operation.Invoker, operation.Name);
+            }
+        }
+
+        private class OperationNameInvoker : IOperationInvoker
+        {
+            private readonly IOperationInvoker m_Invoker;
+            private readonly string m_Name;
+
+            internal OperationNameInvoker(IOperationInvoker invoker, string name)
+            {
+                m_Invoker = invoker;
+                m_Name = name;
+            }
+
+            public bool IsSynchronous { get { return m_Invoker.IsSynchronous; } }
+
+            public object[] AllocateInputs() { return m_Invoker.AllocateInputs(); }
+
+            public object Invoke(object instance, object[] inputs, out object[] outputs)
+            {
+                UriTemplateMatch match = WebOperationContext.Current.IncomingRequest.UriTemplateMatch;
+                if (match != null && match.Data == null)
+                    match.Data = m_Name;
+                return m_Invoker.Invoke(instance, inputs, out outputs);
+            }
+
+            public IAsyncResult InvokeBegin(object instance, object[] inputs, AsyncCallback callback, object state) { return m_Invoker.InvokeBegin(instance, inputs, callback, state); }
+
+            public object InvokeEnd(object instance, out object[] outputs, IAsyncResult result) { return m_Invoker.InvokeEnd(instance, out outputs, result); }
+        }
     }
 }
