@@ -1,6 +1,6 @@
 // Stand-in for DevExpress: the grid, pivot grid and tree list that the report views are built on, as far
 // as the program sets them up for printing: data binding, columns from the bound table, print options.
-// They are plain objects, not window controls.
+// They are window controls, as the views that host them are placed on a form.
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -10,7 +10,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
-    public class GridControl
+    public class GridControl : System.Windows.Forms.Control
     {
         public GridControl()
         {
@@ -137,7 +137,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.XtraPivotGrid
 {
-    public class PivotGridControl
+    public class PivotGridControl : System.Windows.Forms.Control
     {
         public PivotGridControl()
         {
@@ -155,7 +155,7 @@ namespace DevExpress.XtraPivotGrid
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeList
+    public class TreeList : System.Windows.Forms.Control
     {
         public TreeList()
         {
