@@ -45,6 +45,10 @@ CREATE TABLE IF NOT EXISTS public.sqlserver_names (lower_name text PRIMARY KEY, 
 DO $$ BEGIN CREATE DOMAIN sqlbit AS smallint; EXCEPTION WHEN duplicate_object THEN NULL; END $$;
 DO $$ BEGIN CREATE DOMAIN sqltinyint AS smallint CHECK (VALUE BETWEEN 0 AND 255); EXCEPTION WHEN duplicate_object THEN NULL; END $$;
 DO $$ BEGIN CREATE OPERATOR + (leftarg = text, rightarg = text, function = textcat); EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL; END $$;
+CREATE OR REPLACE FUNCTION timestamp_add_days(timestamp, integer) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT $1 + $2 * interval ''1 day''';
+CREATE OR REPLACE FUNCTION timestamp_sub_days(timestamp, integer) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT $1 - $2 * interval ''1 day''';
+DO $$ BEGIN CREATE OPERATOR + (leftarg = timestamp, rightarg = integer, function = timestamp_add_days); EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL; END $$;
+DO $$ BEGIN CREATE OPERATOR - (leftarg = timestamp, rightarg = integer, function = timestamp_sub_days); EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL; END $$;
 CREATE OR REPLACE FUNCTION isnull(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
 CREATE OR REPLACE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT localtimestamp(3)';
 CREATE OR REPLACE FUNCTION newid() RETURNS uuid LANGUAGE sql VOLATILE AS 'SELECT gen_random_uuid()';
@@ -242,7 +246,7 @@ $f$;
                 catch (PostgresException ex)
                 {
                     throw new SqlError(ex.SqlState == "23505" ? 2627 : ex.SqlState == "23503" ? 547 : ex.SqlState == "42P01" ? 208 : 50000,
-                        ex.MessageText + (ex.Detail != null ? " " + ex.Detail : "") + " [PostgreSQL " + ex.SqlState + "]");
+                        ex.MessageText + " [PostgreSQL " + ex.SqlState + "]");
                 }
                 catch (NpgsqlException ex)
                 {
@@ -289,6 +293,17 @@ $f$;
             if (first == "SET")
             {
                 if (second == "NOCOUNT") { noCount = stmt.Count > 2 && stmt[2].Upper == "ON"; }
+                if (second == "IDENTITY_INSERT" && stmt[stmt.Count - 1].Upper == "OFF")
+                {
+                    // rows were inserted with their own identity values: move the identity sequences past them
+                    string table = string.Join("", stmt.Skip(2).Take(stmt.Count - 3).Select(x => x.Text)).ToLowerInvariant().Replace("dbo.", "");
+                    string quoted = table.Replace("'", "''");
+                    object column = Scalar("SELECT attname FROM pg_attribute WHERE attrelid = '" + quoted + "'::regclass AND attidentity <> ''");
+                    if (column != null)
+                    {
+                        Run("SELECT setval(pg_get_serial_sequence('" + quoted + "', '" + column + "'), (SELECT max(\"" + column + "\") FROM " + table + "))");
+                    }
+                }
                 outcomes.Add(new Outcome());   // SET options of SQL Server: nothing to do in PostgreSQL
                 return;
             }

@@ -174,9 +174,9 @@ namespace SqlServerStandIn
                     if ((first == "INSERT" || first == "WITH") && !selectSeen) { return false; }
                     return true;
                 case "INSERT": case "UPDATE": case "DELETE":
-                    return !prev.Is("ON") && !prev.Is("THEN") && !prev.Is("FOR") && !prev.IsPunct(",") && first != "MERGE";
+                    return !(prev.Is("ON") && (first == "CREATE" || first == "ALTER")) && !prev.Is("THEN") && !prev.Is("FOR") && !prev.IsPunct(",") && first != "MERGE";
                 case "SET":
-                    return first != "UPDATE" && first != "ALTER" && first != "MERGE" && !prev.Is("ON") && !prev.Is("DELETE") && !prev.Is("UPDATE");
+                    return first != "UPDATE" && first != "ALTER" && first != "MERGE" && !(first == "CREATE" && (prev.Is("DELETE") || prev.Is("UPDATE")));
                 case "ALTER": case "DROP":
                     return first != "ALTER";
                 case "WITH":
@@ -329,6 +329,11 @@ namespace SqlServerStandIn
                         o.Add(P(","));
                         bool dateArg = k.Is("DATEDIFF") || j == 2 && k.Is("DATEADD") || k.Is("DATEPART");
                         if (dateArg && a[j].Count == 1 && a[j][0].Kind == TokenKind.Number && a[j][0].Text == "0") { o.Add(Raw("'1900-01-01'::timestamp")); }
+                        else if (dateArg && a[j].Count > 0 && a[j][0].Is("DATEDIFF"))
+                        {
+                            // a day number (DATEADD(d, 0, DATEDIFF(d, 0, x)) strips the time) counts from 1900-01-01
+                            o.Add(Raw("'1900-01-01'::timestamp + interval '1 day' *")); o.Add(P("(")); o.AddRange(Rewrite(a[j], parameters)); o.Add(P(")"));
+                        }
                         else { o.AddRange(Rewrite(a[j], parameters)); }
                     }
                     o.Add(P(")"));
@@ -381,7 +386,7 @@ namespace SqlServerStandIn
                 else if (k.IsPunct(")")) { depth--; }
                 if (k.Is("CLUSTERED") || k.Is("NONCLUSTERED")) { continue; }
                 if (create && table && (k.Is("ASC") || k.Is("DESC"))) { continue; }
-                if ((k.Is("ON") || k.Is("TEXTIMAGE_ON")) && i + 1 < t.Count && (t[i + 1].Is("PRIMARY") || t[i + 1].Kind == TokenKind.Quoted) && !(i + 2 < t.Count && t[i + 2].Is("KEY")))
+                if ((k.Is("ON") || k.Is("TEXTIMAGE_ON")) && i + 1 < t.Count && t[i + 1].Text.Equals("PRIMARY", StringComparison.OrdinalIgnoreCase) && !(i + 2 < t.Count && t[i + 2].Is("KEY")))
                 {
                     i++;
                     continue;
