@@ -120,6 +120,7 @@ $f$;
 ";
 
         private readonly NpgsqlConnection connection;
+        private readonly string loginDatabase;
         private NpgsqlTransaction transaction;
         private bool noCount;
         public string Database;
@@ -150,6 +151,7 @@ $f$;
                 connection.Open();
                 Run("SET DateStyle = 'ISO, DMY'");
                 Use(database);
+                loginDatabase = database;
             }
             catch (Exception ex) when (!(ex is SqlError))
             {
@@ -177,6 +179,14 @@ $f$;
             Run("CREATE SCHEMA IF NOT EXISTS " + Schema(database));
             Run("SET search_path TO " + Schema(database) + ", public");
             Database = database;
+        }
+
+        /// <summary>sp_reset_connection: back to the login's database and options, no open transaction.</summary>
+        public void Reset()
+        {
+            if (transaction != null) { Rollback(); }
+            noCount = false;
+            if (Database != loginDatabase) { Use(loginDatabase); }
         }
 
         #region Transactions
@@ -328,7 +338,7 @@ $f$;
             }
             string sql = TSql.ToPostgres(stmt, parameters, Database);
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, connection, transaction))
-            using (NpgsqlDataReader reader = cmd.ExecuteReader())
+            using (NpgsqlDataReader reader = ExecuteReader(cmd))
             {
                 if (reader.FieldCount > 0)
                 {
@@ -350,6 +360,19 @@ $f$;
 
         // (table oid, column number) -> domain name (sqlbit, sqltinyint) or "" for a column of a plain type
         private static readonly Dictionary<string, string> Domains = new Dictionary<string, string>();
+
+        private static NpgsqlDataReader ExecuteReader(NpgsqlCommand cmd)
+        {
+            try
+            {
+                return cmd.ExecuteReader();
+            }
+            catch (PostgresException ex)
+            {
+                Console.Error.WriteLine("failed (" + ex.SqlState + " " + ex.MessageText + "): " + cmd.CommandText);
+                throw;
+            }
+        }
 
         private void KeepSpellings(Dictionary<string, string> spellings)
         {

@@ -33,8 +33,10 @@ namespace SqlServerStandIn
                 while (true)
                 {
                     byte type;
-                    byte[] msg = ReadMessage(out type);
+                    bool reset;
+                    byte[] msg = ReadMessage(out type, out reset);
                     if (msg == null) { break; }
+                    if (reset && session != null) { session.Reset(); }   // a pooled connection taken again
                     MemoryStream reply = new MemoryStream();
                     switch (type)
                     {
@@ -60,15 +62,17 @@ namespace SqlServerStandIn
         }
 
         #region Packets
-        private byte[] ReadMessage(out byte type)
+        private byte[] ReadMessage(out byte type, out bool reset)
         {
             type = 0;
+            reset = false;
             MemoryStream body = new MemoryStream();
             byte[] header = new byte[8];
             while (true)
             {
                 if (!ReadExactly(header, 8)) { return null; }
                 type = header[0];
+                reset |= (header[1] & 0x18) != 0;   // RESETCONNECTION / RESETCONNECTIONSKIPTRAN
                 int length = (header[2] << 8) | header[3];
                 byte[] data = new byte[length - 8];
                 if (!ReadExactly(data, data.Length)) { return null; }
