@@ -28,7 +28,7 @@ namespace SqlServerStandIn
 
         // words PostgreSQL reserves that SQL Server code may use as plain column names
         private static readonly HashSet<string> PgReserved = new HashSet<string> {
-            "LIMIT", "OFFSET", "ONLY", "ANALYSE", "ANALYZE", "ARRAY", "BOTH", "LEADING", "TRAILING", "LATERAL", "WINDOW", "PLACING",
+            "LIMIT", "ONLY", "ANALYSE", "ANALYZE", "ARRAY", "BOTH", "LEADING", "TRAILING", "LATERAL", "WINDOW", "PLACING",
             "RETURNING", "VARIADIC", "DO", "SYMMETRIC", "ASYMMETRIC", "INITIALLY", "DEFERRABLE", "LOCALTIME", "LOCALTIMESTAMP" };
 
         private static readonly HashSet<string> TableHints = new HashSet<string> {
@@ -262,7 +262,36 @@ namespace SqlServerStandIn
             if (first == "CREATE" || first == "ALTER") { t = Ddl(t); }
             if (first == "INSERT" && t.Count > 1 && !t[1].Is("INTO")) { t.Insert(1, new Token(TokenKind.Word, "INTO")); }
             if (first == "DELETE" && t.Count > 1 && !t[1].Is("FROM")) { t.Insert(1, new Token(TokenKind.Word, "FROM")); }
-            return Emit(t, parameters);
+            return Emit(NullOrder(t), parameters);
+        }
+
+        /// <summary>ORDER BY items get SQL Server's NULL order: NULLs first going up, last going down.</summary>
+        private static List<Token> NullOrder(List<Token> t)
+        {
+            List<Token> o = new List<Token>();
+            Stack<int> orderDepths = new Stack<int>();
+            int depth = 0;
+            for (int i = 0; i <= t.Count; i++)
+            {
+                Token k = i < t.Count ? t[i] : null;
+                bool ends = k == null || k.IsPunct(")") && depth == (orderDepths.Count > 0 ? orderDepths.Peek() : -1)
+                    || k.Kind == TokenKind.Word && depth == (orderDepths.Count > 0 ? orderDepths.Peek() : -1)
+                        && (k.Is("UNION") || k.Is("EXCEPT") || k.Is("INTERSECT") || k.Is("OFFSET") || k.Is("FOR") || k.Is("LIMIT"));
+                bool next = k != null && k.IsPunct(",") && orderDepths.Count > 0 && orderDepths.Peek() == depth;
+                while ((ends || next) && orderDepths.Count > 0 && orderDepths.Peek() == depth)
+                {
+                    o.Add(Raw(o[o.Count - 1].Is("DESC") ? "NULLS LAST" : "NULLS FIRST"));
+                    if (next) { break; }
+                    orderDepths.Pop();
+                }
+                if (k == null) { break; }
+                if (k.IsPunct("(")) { depth++; }
+                else if (k.IsPunct(")")) { depth--; }
+                o.Add(k);
+                if (k.Is("BY") && i > 0 && t[i - 1].Is("ORDER")) { orderDepths.Push(depth); }
+            }
+            while (orderDepths.Count > 0) { orderDepths.Pop(); }
+            return o;
         }
 
         /// <summary>Function-level rewrites: CONVERT, CAST, DATEADD/DATEDIFF/DATEPART units, Db..Table, GetRowsINList lists, hints.</summary>
