@@ -41,6 +41,7 @@ namespace SqlServerStandIn
         // Functions and types PostgreSQL lacks, defined once in schema public (search_path is "<database>, public").
         private const string SetupSql = @"
 CREATE EXTENSION IF NOT EXISTS citext;
+CREATE SEQUENCE IF NOT EXISTS public.sqlserver_rowversion;
 CREATE TABLE IF NOT EXISTS public.sqlserver_names (lower_name text PRIMARY KEY, name text NOT NULL);
 DO $$ BEGIN CREATE DOMAIN sqlbit AS smallint; EXCEPTION WHEN duplicate_object THEN NULL; END $$;
 DO $$ BEGIN CREATE DOMAIN sqltinyint AS smallint CHECK (VALUE BETWEEN 0 AND 255); EXCEPTION WHEN duplicate_object THEN NULL; END $$;
@@ -258,7 +259,7 @@ $f$;
                     throw new SqlError(ex.SqlState == "23505" ? 2627 : ex.SqlState == "23503" ? 547 : ex.SqlState == "42P01" ? 208 : 50000,
                         ex.MessageText + " [PostgreSQL " + ex.SqlState + "]");
                 }
-                catch (NpgsqlException ex)
+                catch (Exception ex) when (!(ex is SqlError))
                 {
                     throw new SqlError(50000, ex.Message);
                 }
@@ -297,6 +298,11 @@ $f$;
             if (first == "CREATE" && second == "DATABASE")
             {
                 Run("CREATE SCHEMA IF NOT EXISTS " + Schema(stmt[2].Name));
+                outcomes.Add(new Outcome());
+                return;
+            }
+            if (first == "PRINT")
+            {
                 outcomes.Add(new Outcome());
                 return;
             }

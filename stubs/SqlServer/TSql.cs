@@ -464,6 +464,10 @@ namespace SqlServerStandIn
                 {
                     int len = TypeLength(t, i);
                     string type = MapType(t.GetRange(i, len));
+                    if (type == "bytea" && (k.Text.Equals("TIMESTAMP", StringComparison.OrdinalIgnoreCase) || k.Text.Equals("ROWVERSION", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        type = "bigint DEFAULT nextval('public.sqlserver_rowversion')";   // only its order is used: a growing number
+                    }
                     if (type != null)
                     {
                         if (!create && o[o.Count - 2].IsPunct(",")) { o.Insert(o.Count - 1, new Token(TokenKind.Word, "ADD")); }

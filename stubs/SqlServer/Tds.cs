@@ -43,7 +43,10 @@ namespace SqlServerStandIn
                         case 0x12: PreLogin(reply); break;
                         case 0x10: Login(msg, reply); break;
                         case 0x01: Batch(msg, reply); break;
-                        case 0x03: Rpc(msg, reply); break;
+                        case 0x03:
+                            try { Rpc(msg, reply); }
+                            catch (SqlError ex) { Error(reply, ex.Number, ex.Message); Done(reply, 0x0002, 0); }
+                            break;
                         case 0x0E: TransactionRequest(msg, reply); break;
                         case 0x06: Done(reply, 0x0020, 0); break;   // attention: acknowledge
                         default: Error(reply, 50000, "TDS packet type " + type + " is not supported by the SQL Server stand-in"); Done(reply, 0x0002, 0); break;
