@@ -340,7 +340,7 @@ $f$;
             Dictionary<string, string> spellings = new Dictionary<string, string>();
             foreach (Token t in stmt)
             {
-                if (t.Kind == TokenKind.Word || t.Kind == TokenKind.Quoted) { spellings[t.Name.ToLowerInvariant()] = t.Name; }
+                if ((t.Kind == TokenKind.Word || t.Kind == TokenKind.Quoted) && !spellings.ContainsKey(t.Name.ToLowerInvariant())) { spellings[t.Name.ToLowerInvariant()] = t.Name; }
             }
             string sql = TSql.ToPostgres(stmt, parameters, Database);
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, connection, transaction))

@@ -389,6 +389,8 @@ namespace SqlServerStandIn
                         continue;
                     }
                 }
+                // COLLATE x: text is citext, compared case-insensitively already
+                if (k.Is("COLLATE") && i + 1 < t.Count) { i++; continue; }
                 // table hints: WITH (NOLOCK)
                 if (k.Is("WITH") && call && i + 2 < t.Count && TableHints.Contains(t[i + 2].Upper))
                 {
