@@ -438,7 +438,9 @@ namespace SqlServerStandIn
                 case SqlType.Decimal:
                     {
                         decimal d = Math.Round(Convert.ToDecimal(value), column.Scale);
-                        System.Numerics.BigInteger n = new System.Numerics.BigInteger(Math.Abs(d) * Pow10(column.Scale));
+                        int[] bits = decimal.GetBits(d);
+                        System.Numerics.BigInteger n = ((System.Numerics.BigInteger)(uint)bits[2] << 64) | ((System.Numerics.BigInteger)(uint)bits[1] << 32) | (uint)bits[0];
+                        n *= System.Numerics.BigInteger.Pow(10, column.Scale - ((bits[3] >> 16) & 0xFF));
                         byte[] magnitude = new byte[16];
                         byte[] raw = n.ToByteArray();
                         Buffer.BlockCopy(raw, 0, magnitude, 0, Math.Min(raw.Length, 16));
@@ -451,7 +453,7 @@ namespace SqlServerStandIn
                     {
                         DateTime dt = (DateTime)value;
                         int days = (int)(dt.Date - Base1900).TotalDays;
-                        long ticks = (long)Math.Round(dt.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond);
+                        long ticks = Math.Min((long)Math.Round(dt.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond), 300L * 86400 - 1);
                         s.WriteByte(8);
                         s.Write(BitConverter.GetBytes(days), 0, 4);
                         s.Write(BitConverter.GetBytes((uint)ticks), 0, 4);
@@ -477,12 +479,6 @@ namespace SqlServerStandIn
             }
         }
 
-        private static decimal Pow10(int n)
-        {
-            decimal r = 1;
-            for (int i = 0; i < n; i++) { r *= 10; }
-            return r;
-        }
     }
 
     /// <summary>Reads the RPC parameter stream (TYPE_INFO and value) into CLR values.</summary>
