@@ -1,0 +1,32 @@
+using Xunit;
+
+namespace SyreZa.Tests
+{
+    /// <summary>
+    /// APIExtendedData.GetExtendedData: every operation starts by checking the request headers.
+    /// </summary>
+    [Collection("host")]
+    public class CoreTests
+    {
+        private const int ApiKeyMissingOrInvalid = 8003;
+        private readonly HostFixture m_Host;
+
+        public CoreTests(HostFixture host)
+        {
+            m_Host = host;
+        }
+
+        [Theory]
+        [InlineData("apikey", null, "InvalidHeader - apikey")]
+        [InlineData("company_id", "5a7e0000-0000-4000-8000-0000000000ff", "InvalidHeader - company_id")]
+        [InlineData("session_id", "5a7e0000-0000-4000-8000-0000000000ff", "InvalidHeader - session_id")]
+        [InlineData("user_id", null, "InvalidHeader - user_id")]
+        public void A_request_with_a_bad_header_is_refused(string header, string value, string message)
+        {
+            var ret = m_Host.Call("FWConfigurationService", "GetAllCompanyList", headers: Headers.Seeded().With(header, value));
+
+            Assert.Equal(ApiKeyMissingOrInvalid, (int)ret["ReturnCode"]);
+            Assert.Equal(message, (string)ret["Message"]);
+        }
+    }
+}
