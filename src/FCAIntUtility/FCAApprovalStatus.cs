@@ -1,0 +1,10 @@
+using System;
+
+namespace FCAIntUtility
+{
+    public enum FCAApprovalStatus
+    {
+        Approved = 1,
+        ApprovalInProcess = 2
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace FCAIntUtility
+{
+    public enum FCABillSetupRateMapping
+    {
+        OtherChargesDetail = 1,
+        DiscountExpenseDetail = 2
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace FCAIntUtility
+{
+    public enum FCATransportationCharges
+    {
+        SeparateInvoice = 1
+    }
+}

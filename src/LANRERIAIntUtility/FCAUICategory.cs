@@ -1,0 +1,20 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum FCAUICategory
+    {
+        AuthorizationMaster = 1,
+        Vouchers = 2,
+        SaveOnMasterUnsecured = 3,
+        SaveOnMasterSecured = 4,
+        MasterImport = 5,
+        Master = 6,
+        Setup = 7,
+        W_Report_Designer = 8,
+        Voucher = 9,
+        Reports = 10,
+        Transaction = 11,
+        InventoryChallan = 12
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIABlockDocumentForChange
+    {
+        Modification = 1,
+        Full = 2
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAControlNames
+    {
+        CC = 1,
+        Date = 2,
+        CH = 3,
+        ShippingPoint = 4,
+        CostCenter = 5,
+        Warehouse = 6,
+        Dealer = 7,
+        SalesMan = 8,
+        PartyGroupName = 9,
+        REqBy = 10,
+        POA = 11,
+        Classification = 12,
+        Currency = 13,
+        ER = 14,
+        VisitDate = 15,
+        PaymentMode = 16,
+        EMINo = 17,
+        DueDate = 18,
+        NameAsApplyInChequeVoucher = 19,
+        ChequeNo = 20,
+        ChequeDate = 21,
+        BankName = 22,
+        BankBranch = 23,
+        BankAccountNo = 24,
+        POAddress1 = 25,
+        POAddress2 = 26,
+        POAddress3 = 27,
+        POCity = 28,
+        POCountry = 29,
+        POPhone = 30,
+        POFax = 31,
+        PoState = 32,
+        POPinCode = 33,
+        POEmail = 34,
+        POContactPerson = 35,
+        ReferenceNo = 36,
+        ReferenceDate = 37,
+        DeliveryTerms = 38,
+        PaymentTerms = 39,
+        TransportMode = 40,
+        VehicleNo = 41,
+        Remarks = 42
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAControlType
+    {
+        Date = 1,
+        DateTimePicker = 2
+    }
+}

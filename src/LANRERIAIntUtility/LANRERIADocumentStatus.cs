@@ -1,0 +1,29 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIADocumentStatus
+    {
+        NA = 0,
+        OPEN = 1,
+        PROCESSED = 2,
+        PARTIALLY_PROCESSED = 3,
+        Normal = 4,
+        Saved = 5,
+        NotApplicable = 6,
+        Cancel = 7,
+        Short_Close = 8,
+        Approved = 9,
+        Checked = 10,
+        Temporary = 11,
+        Cancelled = 12,
+        Unspecified = 13,
+        Closed = 14,
+        Opened = 15,
+        PartiallyClosed = 16,
+        PartiallyCancelled = 17,
+        Provisional = 18,
+        CLOSED = Closed,
+        PARTIALLY_CLOSED = PartiallyClosed
+    }
+}

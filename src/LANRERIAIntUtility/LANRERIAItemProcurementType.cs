@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAItemProcurementType
+    {
+        eExternalVendorMachining = 1,
+        eOwnManufacturing = 2
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAMasterType
+    {
+        Branch = 1,
+        ptItemLedGroup = 2,
+        ptInvItem = 3
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAPartyCreditDaysCheckingBasedOn
+    {
+        None = 0,
+        FIFO = 1
+    }
+}

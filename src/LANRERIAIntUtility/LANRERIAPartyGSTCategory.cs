@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAPartyGSTCategory
+    {
+        Exports = 1,
+        Import = 2
+    }
+}

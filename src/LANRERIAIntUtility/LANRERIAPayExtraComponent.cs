@@ -1,0 +1,50 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAPayExtraComponent
+    {
+        EarnedAllowanceOne = 1,
+        EarnedAllowanceTwo = 2,
+        EarnedAllowanceThree = 3,
+        EarnedAllowanceFour = 4,
+        EarnedAllowanceFive = 5,
+        EarnedAllowanceSix = 6,
+        EarnedAllowanceSeven = 7,
+        EarnedAllowanceEight = 8,
+        EarnedAllowanceNine = 9,
+        EarnedAllowanceTen = 10,
+        EarnedAllowanceEleven = 11,
+        EarnedAllowanceTwelve = 12,
+        EarnedAllowanceThirteen = 13,
+        EarnedAllowanceFourteen = 14,
+        EarnedAllowanceFifteen = 15,
+        EarnedAllowanceSixteen = 16,
+        EarnedAllowanceSeventeen = 17,
+        EarnedAllowanceEighteen = 18,
+        EarnedAllowanceNineteen = 19,
+        EarnedAllowanceTwenty = 20,
+        Incentive = 21,
+        LeaveMoney1 = 22,
+        LeaveMoney2 = 23,
+        OTAmount = 24,
+        WelfareFundDeductionEmp = 25,
+        WelfareFundEmployer = 26,
+        ProfessionalTaxDeduction = 27,
+        TaxDeductionAtSource = 28,
+        LoanPayableDeduction = 29,
+        ESICContribution = 30,
+        PFContribution = 31,
+        ESICDeduction = 32,
+        PFDeduction = 33,
+        AddDrDeduction = 34,
+        NetSalary = 35,
+        EmployerESI = 36,
+        EmployerPF = 37,
+        LeaveProvisionManual = 38,
+        Escrow_Deposit = 39,
+        GeneralKnockOff = 40,
+        PfYr = 41,
+        PayTDS = 42
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAPayPostingGLBasedOn
+    {
+        Branch = 1,
+        Division = 2,
+        Department = 3
+    }
+}

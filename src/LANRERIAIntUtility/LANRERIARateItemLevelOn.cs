@@ -1,0 +1,12 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIARateItemLevelOn
+    {
+        Item = 1,
+        All_Level = 2,
+        SubItem = 3,
+        UPC = 4
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIARatePrefrence
+    {
+        Branch_Item_NoParty = 1,
+        Branch_Item_Party = 2
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAReasonForIssueNote
+    {
+        ShortSupply = 1,
+        Others = 2
+    }
+}

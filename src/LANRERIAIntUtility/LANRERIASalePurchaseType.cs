@@ -1,0 +1,11 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIASalePurchaseType
+    {
+        TaxInvoice = 1,
+        Sale = 2,
+        SALE = Sale
+    }
+}

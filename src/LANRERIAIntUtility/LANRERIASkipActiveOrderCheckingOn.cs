@@ -1,0 +1,11 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIASkipActiveOrderCheckingOn
+    {
+        None = 0,
+        Both = 1,
+        Transaction = 2
+    }
+}
