@@ -5,11 +5,6 @@ namespace SyreZa
 {
     public partial class FCADBQueries
     {
-        #region Member Variables        
-        static Dictionary<LANRERIAGetQuerySubType, LANRERIAQuery> m_ListGetSubQuery;
-        internal static Dictionary<LANRERIASetQuerySubType, LANRERIAQuery> m_ListSetSubQuery;
-        #endregion
-
         #region Public Methods
         /// <summary>
         /// Return query to get DB values
@@ -21,7 +16,7 @@ namespace SyreZa
             params object[] objParameters)
         {
             // An absent subtype key throws KeyNotFoundException.
-            return LANRERIAQueryUtility.BuildQuery(string.Empty, DatabaseMode == LANRERIADatabaseMode.SQL
+            return LANRERIAQueryUtility.BuildQuery(string.Empty, DatabaseMode == LANRERIADatabaseMode.MSSQL
                 ? m_ListGetSubQuery[getQuerySubType].SQLQuery
                 : m_ListGetSubQuery[getQuerySubType].MySQLQuery, out inSearchParams, objParameters);
         }
@@ -36,7 +31,7 @@ namespace SyreZa
         {
             // Set queries report no IN-search parameters, so this output is discarded.
             string[] temp = null;
-            return LANRERIAQueryUtility.BuildQuery(DatabaseMode == LANRERIADatabaseMode.SQL
+            return LANRERIAQueryUtility.BuildQuery(DatabaseMode == LANRERIADatabaseMode.MSSQL
                 ? m_ListSetSubQuery[setQuerySubType].SQLQuery
                 : m_ListSetSubQuery[setQuerySubType].MySQLQuery, string.Empty, out temp, objParameters);
         }
@@ -71,11 +66,5 @@ namespace SyreZa
                    index + ")";
         }
         #endregion
-
-        public static LANRERIADatabaseMode DatabaseMode
-        {
-            // Always returns SQL, so the MySQL branches in GetQuery are never taken.
-            get { return LANRERIAIntUtility.LANRERIADatabaseMode.SQL; }
-        }
     }
 }

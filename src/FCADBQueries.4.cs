@@ -1,6 +1,5 @@
 using System;
 
-using SiGLA;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -8,7 +7,6 @@ using LANRERIAIntUtility;
 using System.Data.SqlClient;
 using CR2emb;
 using StackExchange.Redis;
-using LANRERIAIntDBService;
 
 namespace SyreZa
 {

@@ -10,10 +10,10 @@ namespace SyreZa
         internal static Dictionary<LANRERIASetQuerySubType, LANRERIAQuery> m_ListSetSubQuery = new Dictionary<LANRERIASetQuerySubType, LANRERIAQuery>();
 
         /// <summary>
-        /// Read on every access, not cached; only the exact string "1" selects Virtual, so a
-        /// missing, empty or other value falls back to Physical.
+        /// Read on every access, not cached; only the exact string "1" selects MySQL, so a
+        /// missing, empty or other value falls back to MSSQL.
         /// </summary>
-        public static LANRERIADatabaseMode DatabaseMode { get { return ConfigurationManager.AppSettings["dbmode"] == "1" ? LANRERIADatabaseMode.Virtual : LANRERIADatabaseMode.Physical; } }
+        public static LANRERIADatabaseMode DatabaseMode { get { return ConfigurationManager.AppSettings["dbmode"] == "1" ? LANRERIADatabaseMode.MySQL : LANRERIADatabaseMode.MSSQL; } }
 
         /// <summary>
         /// Runs once before first use, filling both catalogs for the lifetime of the process.

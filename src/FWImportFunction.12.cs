@@ -46,7 +46,7 @@ namespace SyreZa
                     data.CommonInfo.VType = master_type;
                     data.CommonInfo.NewMode = true;
                     retObject = FWDataFunctions.SaveUpdate_Invoice(apiData, data, false, false, true, false);
-                    if (retObject == null || (int)retObject.ReturnCode != (int)LANRERIAServiceError.No_Error)
+                    if (retObject == null || (int)retObject.ReturnCode != (int)LANRERIAServiceError.NoError)
                     {
                         LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, import_dynamic_object[iIndex].Name, retObject.Message);
                     }
@@ -56,7 +56,7 @@ namespace SyreZa
             }
             // The call reports No_Error even when rows failed. Callers read dtFailed and
             // success_count for the outcome.
-            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.No_Error, ""));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ""));
         }
         #endregion
 
@@ -159,7 +159,7 @@ namespace SyreZa
             string newCode = Guid.NewGuid().ToString();
             parent = "";
             retObject = CreateNewMaster(apiData, newCode, MasterType, value, parent);
-            if (retObject.ReturnCode != LANRERIAServiceError.No_Error)
+            if (retObject.ReturnCode != LANRERIAServiceError.NoError)
             {
                 strErrorInfo = retObject.Message;
                 return string.Empty;

@@ -1456,7 +1456,7 @@ namespace SyreZa
 
             if (FromDate != LANRERIAConvert.DBMinimumDate)
             {
-                if (FCADBQueries.DatabaseMode == LANRERIAIntUtility.LANRERIADatabaseMode.MySql)
+                if (FCADBQueries.DatabaseMode == LANRERIAIntUtility.LANRERIADatabaseMode.MySQL)
                 {
                     additionalCriteria += "  And " + LANRERIAConvert.ToString(configInfo.TableName) + ".VDate >= " + "'" + FromDate.Year + "-" + FromDate.Month.ToString("D2") + "-" + FromDate.Day.ToString("D2") + " 00:00:00' ";
                 }
@@ -1467,7 +1467,7 @@ namespace SyreZa
             }
             if (ToDate != LANRERIAConvert.DBMinimumDate)
             {
-                if (FCADBQueries.DatabaseMode == LANRERIAIntUtility.LANRERIADatabaseMode.MySql)
+                if (FCADBQueries.DatabaseMode == LANRERIAIntUtility.LANRERIADatabaseMode.MySQL)
                 {
                     additionalCriteria += "  And " + LANRERIAConvert.ToString(configInfo.TableName) + ".VDate <= " + "'" + ToDate.Year + "-" + ToDate.Month.ToString("D2") + "-" + ToDate.Day.ToString("D2") + " 23:59:59' ";
                 }

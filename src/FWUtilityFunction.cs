@@ -1,4 +1,4 @@
-using System; using System.Data; using System.Linq; using System.Drawing; using System.Text; using System.Security; using System.Reflection; using System.Collections.Generic; using FCAIntUtility; using MySqlCon = FCADB.FCADBConnanceMySQL; 
+using System; using System.Data; using System.Linq; using System.Drawing; using System.Text; using System.Security; using System.Reflection; using System.Collections.Generic; using FCAIntUtility; using LANRERIAIntUtility; 
 
 namespace SyreZa
 {
@@ -8,7 +8,7 @@ namespace SyreZa
         /// Attaches the logged queries to the result so the caller can see them. A null result
         /// passes through unchanged.
         /// </summary>
-        internal static FCAServiceRetObject ReturnWithQuery(FCAServiceRetObject retObject)
+        internal static LANRERIAServiceRetObject ReturnWithQuery(LANRERIAServiceRetObject retObject)
         {
             if (retObject != null)
             {
@@ -21,9 +21,9 @@ namespace SyreZa
         /// emptied and then refilled row by row. Row errors are collected, and copying continues
         /// after them.
         /// </summary>
-        internal static FCAServiceRetObject TransferDataFromSQLToMySQL(FCASQLConnectionInfo SQLInfo, FCAMySQLConnectionInfo MySQLInfo)
+        internal static LANRERIAServiceRetObject TransferDataFromSQLToMySQL(FCASQLConnectionInfo SQLInfo, FCAMySQLConnectionInfo MySQLInfo)
         {
-            FCAServiceRetObject retObj = new FCAServiceRetObject(FCAServiceError.Error);
+            LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject(LANRERIAServiceError.Error);
             // SqlCon and MySqlCon are static, so these settings replace any connection state held
             // for other calls.
             SqlCon.ServerAddress = SQLInfo.ServerName;
@@ -32,7 +32,7 @@ namespace SyreZa
             SqlCon.DBName = SQLInfo.DBName;
             if (!SqlCon.SetConnectionObject(true))
             {
-                return new FCAServiceRetObject(FCAServiceError.Error, "Unable to connect with SQL");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Unable to connect with SQL");
             }
             MySqlCon.ServerAddress = MySQLInfo.ServerName;
             MySqlCon.UserName = MySQLInfo.UserName;
@@ -41,7 +41,7 @@ namespace SyreZa
             MySqlCon.Port = MySQLInfo.Port;
             if (!MySqlCon.SetConnectionObject(true))
             {
-                return new FCAServiceRetObject(FCAServiceError.Error, "Unable to connect with MySQL");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Unable to connect with MySQL");
             }
 
             string strErrorInfo = "";
@@ -63,14 +63,14 @@ namespace SyreZa
 
             foreach (DataRow drw in dst.Tables[0].Rows)
             {
-                string strTableName = FCAConvert.ToString(drw["table_name"]);
+                string strTableName = LANRERIAConvert.ToString(drw["table_name"]);
                 if (lstTablesDone.Contains(strTableName)) { continue; }
                 lstTablesDone.Add(strTableName);
 
                 DataSet dsSave = SqlCon.GetData("Select * from " + strTableName, out strErrorInfo);
                 // Tables that return no rows are skipped before the delete, so their MySQL copies
                 // keep their old data.
-                if (FCAValidateData.IsNotValidDataSet(dsSave)) { continue; }
+                if (LANRERIAValidateData.IsNotValidDataSet(dsSave)) { continue; }
 
                 // Takes the column rows for this table from the metadata already loaded, rather
                 // than running another query.
@@ -81,7 +81,7 @@ namespace SyreZa
 
                 foreach (DataRow dRow in dRows)
                 {
-                    string cc = "`" + FCAConvert.ToString(dRow["column_name"]) + "`";
+                    string cc = "`" + LANRERIAConvert.ToString(dRow["column_name"]) + "`";
                     strMySQLDestFields = strMySQLDestFields + cc + ",";
                     // Parameters are numbered @0, @1 and so on, in column order. For three columns
                     // the list is @0,@1,@2.
@@ -104,7 +104,7 @@ namespace SyreZa
                         // The MySQL parameter type comes from the SQL Server xtype code. Codes not
                         // listed in GetParamType are sent as strings.
                         MySqlCon.QueryParamML par = new MySqlCon.QueryParamML(GetParamType(
-                            FCAConvert.ToInt32(dwRow["xtype"])), dtblSourceRow[FCAConvert.ToString(dwRow["column_name"])], 0);
+                            LANRERIAConvert.ToInt32(dwRow["xtype"])), dtblSourceRow[LANRERIAConvert.ToString(dwRow["column_name"])], 0);
                         lstSQLParams.Add(par);
                     }
 
@@ -115,13 +115,13 @@ namespace SyreZa
             // On failure, the collected error messages are returned as JSON in JsonDataTable.
             if (lstErrorList.Count > 0)
             {
-                retObj.ReturnCode = FCAServiceError.Error;
-                retObj.JsonDataTable = FCAConvert.ClassToJson(lstErrorList);
+                retObj.ReturnCode = LANRERIAServiceError.Error;
+                retObj.JsonDataTable = LANRERIAConvert.ClassToJson(lstErrorList);
             }
             else
             {
                 retObj.Message = "";
-                retObj.ReturnCode = FCAServiceError.NoError;
+                retObj.ReturnCode = LANRERIAServiceError.NoError;
             }
             return retObj;
         }
@@ -130,7 +130,7 @@ namespace SyreZa
             // SQL Server uses style 103, dd/MM/yyyy, while MySQL takes the ISO text yyyy-MM-dd
             // HH:mm:ss.
             string strDT = "convert(datetime, '" + dt.ToString("dd/MM/yyyy HH:mm:ss") + "', 103)";
-            if (FCADBQueries.DatabaseMode == FCADatabaseMode.MySQL)
+            if (FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MySQL)
             {
                 strDT = "'" + dt.ToString("yyyy-MM-dd HH:mm:ss") + "'";
             }

@@ -128,7 +128,7 @@ namespace SyreZa
                             {
                                 "sa",
                                 "<DB_PASSWORD>",
-                                "203.0.113.10",
+                                System.Configuration.ConfigurationManager.AppSettings["LANRERIASupportServer"],
                                 strDBName
                              });
                         }
@@ -384,7 +384,7 @@ namespace SyreZa
                         LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "Error");
                         if (lstSetDataInfo == null || lstSetDataInfo.Count <= 0)
                         {
-                                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "Query List is empty");
+                                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Query List is empty");
                         }
 
                         //Set Culture for current thread of processing
@@ -396,18 +396,18 @@ namespace SyreZa
 
                         foreach (var item in lstSetDataInfo)
                         {
-                                string strQuery = item.setServerQuerySubType != LANRERIAServerQueries.LANRERIAGetServerQuerySubType.None ? LANRERIAServerQueries.GetServerSubQueryForSet(item.setServerQuerySubType) : FCADBQueries.m_ListSetSubQuery[item.setQuerySubType].SQLQuery;
+                                string strQuery = item.setServerQuerySubType != LANRERIAServerQueries.LANRERIASetServerQuerySubType.None ? LANRERIAServerQueries.GetServerSubQueryForSet(item.setServerQuerySubType) : FCADBQueries.m_ListSetSubQuery[item.setQuerySubType].SQLQuery;
                                 if (string.IsNullOrWhiteSpace(strQuery))
                                 {
                                         LANRERIAMessageLogger.LogMessage("SetData", retObject.Message, EventLogEntryType.Error);
-                                        return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "Empty Query for " + item.setQuerySubType.ToString());
+                                        return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Empty Query for " + item.setQuerySubType.ToString());
                                 }
 
                                 int iRetval = CheckAndModifyParametersForQuery(item.objParameters);
                                 if (iRetval != 0)
                                 {
                                         LANRERIAMessageLogger.LogMessage("SetData", retObject.Message, EventLogEntryType.Error);
-                                        return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "Problem with input parameters for " + item.setQuerySubType.ToString() + ", Seq: " + iRetval);
+                                        return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Problem with input parameters for " + item.setQuerySubType.ToString() + ", Seq: " + iRetval);
                                 }
 
                                 if (!DBWiseQuery.ContainsKey(item.dbType))
@@ -437,7 +437,7 @@ namespace SyreZa
                                         if (coReportDB == null)
                                         {
                                                 LANRERIAMessageLogger.LogMessage("SetData", retObject.Message, EventLogEntryType.Error);
-                                                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "Unable to connect to data base " + item.dbType.ToString());
+                                                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Unable to connect to data base " + item.dbType.ToString());
                                         }
 
                                         DBWiseQuery[item.dbType].connection = coReportDB;
@@ -461,7 +461,7 @@ namespace SyreZa
                                 {
                                         foreach (var itemQueryWithParams in DBWiseQuery[item].lstSetDataInfo)
                                         {
-                                                strExecutedQuery = itemQueryWithParams.setServerQuerySubType != LANRERIAServerQueries.LANRERIAGetServerQuerySubType.None ? LANRERIAServerQueries.GetServerSubQueryForSet(itemQueryWithParams.setServerQuerySubType) : FCADBQueries.m_ListSetSubQuery[itemQueryWithParams.setQuerySubType].SQLQuery;
+                                                strExecutedQuery = itemQueryWithParams.setServerQuerySubType != LANRERIAServerQueries.LANRERIASetServerQuerySubType.None ? LANRERIAServerQueries.GetServerSubQueryForSet(itemQueryWithParams.setServerQuerySubType) : FCADBQueries.m_ListSetSubQuery[itemQueryWithParams.setQuerySubType].SQLQuery;
                                                 strExecutedQuery = ConvertQueryAsPerNewSystem(strExecutedQuery);
                                                 strExecutedQuery = ChangeQueryAsPerDBMode(strExecutedQuery);
                                                 subQueryTypeExecuted = itemQueryWithParams.setQuerySubType;
@@ -581,7 +581,7 @@ namespace SyreZa
                                         strError = strError + Environment.NewLine + " Stack Trace: " + ex.StackTrace;
                                 }
                                 LANRERIAMessageLogger.LogMessageException("SetData", ex);
-                                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, strError);
+                                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError);
                         }
                         finally
                         {

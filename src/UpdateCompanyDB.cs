@@ -20,9 +20,9 @@ namespace SyreZa
             {
                 // Each query has separate SQL Server and MySQL text, chosen by the current
                 // database mode.
-                string strQuery = FCADBQueries.DatabaseMode == LANRERIADatabaseMode.SQL ? item.SQLQuery : item.MySQLQuery;
+                string strQuery = FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MSSQL ? item.SQLQuery : item.MySQLQuery;
 
-                if (FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MYSQL)
+                if (FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MySQL)
                 {
                     strQuery = UpdateDataDB.ChangeMySQLDataType(strQuery);
                 }
@@ -31,7 +31,7 @@ namespace SyreZa
                 SetData(null, new SetDataInfo(DatabaseType.COMMON, strQuery));
             }
 
-            return new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.NO_ERROR, "");
+            return new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.NoError, "");
         }
     }
 }

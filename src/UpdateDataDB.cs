@@ -27,9 +27,9 @@ namespace SyreZa
 
             foreach (var item in lstQuery)
             {
-                string strQuery = FCADBQueries.DatabaseMode == LANRERIADatabaseMode.SQL ? item.SQLQuery : item.MySQLQuery;
+                string strQuery = FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MSSQL ? item.SQLQuery : item.MySQLQuery;
 
-                if(FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MYSQL)
+                if(FCADBQueries.DatabaseMode == LANRERIADatabaseMode.MySQL)
                 {
                     // Turns SQL Server type names into MySQL types, for example float into
                     // double(20, 3).
@@ -40,7 +40,7 @@ namespace SyreZa
                 SetData(apiData, new SetDataInfo(DatabaseType.SPECIFIC, strQuery));
             }
 
-            return new LANRERIAServiceRetObject(LANRERIAServiceError.NO_ERROR, "");
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
         }
     }
 }
