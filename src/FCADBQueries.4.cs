@@ -1649,6 +1649,15 @@ namespace SyreZa
             /// </summary>
             MobileSaveCustomer,
             #endregion
+            // Kinds the FCA-spelled callers name (FCADBQueries.LANRERIASetQuerySubType, now pointed here).
+            DeleteAllDepenentMappingsBasedOnTypeAndMasterID,
+            DeleteAllDepenentMappingsBasedOnTypeWithVID,
+            DeleteDynamicQuery,
+            DeleteExportDependentMappingsBasedOnType,
+            DeleteMappingsBasedOnTypeAndMapCode,
+            DeleteMappingsBasedOnTypeAndParentID,
+            DeleteOrderTransferToPlanning,
+            DeleteOrderTransferToPlanningDetail,
         }
         #endregion
     }

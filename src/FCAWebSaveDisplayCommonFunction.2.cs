@@ -54,7 +54,7 @@ namespace SyreZa
             // through GetHashCode. Several text values carry an explicit length, such as 30 for
             // DocumentThrough and Destination, 50 for the document numbers and 200 for
             // DeliveryAddress.
-            lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, FCASetQuerySubType.SaveEtDocumentExtin,
+            lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, LANRERIASetQuerySubType.SaveEtDocumentExtin,
             new QueryParamML[]
             {
                         new QueryParamML(ParamTypeML.Guid,        Info.VID),
@@ -287,7 +287,7 @@ namespace SyreZa
             // document's old custom-field row is removed before the new one is written. Swapping
             // the two would remove the row that was just saved. Keeping them as a pair turns this
             // step into a replace, so saving the same document twice leaves one row, not two.
-            lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, FCASetQuerySubType.DeleteEtDocumentUDF,
+            lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, LANRERIASetQuerySubType.DeleteEtDocumentUDF,
             new QueryParamML[]
             {
                         new QueryParamML(ParamTypeML.Guid,        Info.VID),
@@ -299,7 +299,7 @@ namespace SyreZa
             // to 20 further down. Any change to a field's mapping therefore has to be made in both
             // places. Here too a null DocumentUDF, PartyUDF or DocLedgerAttributes group is
             // written as empty strings.
-            lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, FCASetQuerySubType.SaveEtDocumentUDF,
+            lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, LANRERIASetQuerySubType.SaveEtDocumentUDF,
             new QueryParamML[]
             {
                         new QueryParamML(ParamTypeML.Guid,        Info.VID),
@@ -407,7 +407,7 @@ namespace SyreZa
                 // This entry is keyed by the same VID as the header. A record with only a name, or
                 // with only a valid state id, still passes the condition above. The remaining
                 // fields are then passed exactly as received.
-                lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, FCASetQuerySubType.SaveEtOnlineCustomerInfo,
+                lstSetData.Add(new SetDataInfo(DatabaseType.ForTransaction, LANRERIASetQuerySubType.SaveEtOnlineCustomerInfo,
                 new QueryParamML[]
                 {
                         new QueryParamML(ParamTypeML.Guid,       (Info.VID)),

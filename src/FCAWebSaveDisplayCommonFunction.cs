@@ -33,7 +33,7 @@ namespace SyreZa
             {
                 // Always queued for each RM row, before the optional issue and child-part rows
                 // that are keyed by the same OrderItemID.
-                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveProductionOrderDetailRMRequisition
+                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveProductionOrderDetailRMRequisition
                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                         , new QueryParamML(ParamTypeML.Guid, Info.CommonInfo.ID, 0)
                         , new QueryParamML(ParamTypeML.Guid, item.OrderItemID, 0)
@@ -89,7 +89,7 @@ namespace SyreZa
                     // The issue row's amount is Qty times Rate. For example, 4 units at 12.5 give
                     // 50. Its date is the voucher date moved forward by the row's LeadDays, so 3
                     // lead days on a voucher dated the 10th give the 13th.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtStockTrans
+                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtStockTrans
                                                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                                                         , new QueryParamML(ParamTypeML.Guid, Info.CommonInfo.ID, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.OrderItemID, 0)
@@ -154,7 +154,7 @@ namespace SyreZa
                 {
                     // The production order's ID and number fill both the voucher and the order
                     // reference, and the sale-order link is carried over from the RM row.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveChildPartProductionProcess
+                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveChildPartProductionProcess
                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                         , new QueryParamML(ParamTypeML.Guid, Info.CommonInfo.ID, 0)
                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VType.GetHashCode(), 0)
@@ -224,7 +224,7 @@ namespace SyreZa
                     }
                     // The branch stored on the row comes from the entry only in branch-godown
                     // mode. Otherwise it is the document's branch.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtOrderScheduling
+                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtOrderScheduling
                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                         , new QueryParamML(ParamTypeML.Guid, CommonInfo.VID, 0)
                         , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
@@ -243,7 +243,7 @@ namespace SyreZa
             {
                 // This single row takes the full line quantity with no godown, and both dates are
                 // the voucher date. Manual schedule types get no row here.
-                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtOrderScheduling
+                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtOrderScheduling
                                , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                                , new QueryParamML(ParamTypeML.Guid, CommonInfo.VID, 0)
                                , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
@@ -293,7 +293,7 @@ namespace SyreZa
                         // The IDs build up as a quoted, comma-separated list. For IDs a and b this
                         // gives 'a','b', and the trailing comma is dropped before use.
                         DetailId += "'" + rawrow.ID + "',";
-                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtRawFinishDetail
+                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtRawFinishDetail
                                         , new QueryParamML(ParamTypeML.Guid, rawrow.ID, 0)
                                         , new QueryParamML(ParamTypeML.Guid, Info.VID, 0)
                                         , new QueryParamML(ParamTypeML.Guid, item.ID, 0)
@@ -347,7 +347,7 @@ namespace SyreZa
                             // Each multi-detail row gets a new ID and is tied to its sub-line
                             // through rawrow.ID.
                             Guid MultiDetailId = Guid.NewGuid();
-                            lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtMultiDetail
+                            lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtMultiDetail
                                             , new QueryParamML(ParamTypeML.Guid, MultiDetailId, 0)
                                             , new QueryParamML(ParamTypeML.Guid, Info.VID, 0)
                                             , new QueryParamML(ParamTypeML.Guid, rawrow.ID, 0)
@@ -389,7 +389,7 @@ namespace SyreZa
                     if (!string.IsNullOrWhiteSpace(DetailId))
                     {
                         DetailId = DetailId.Remove(DetailId.Length - 1);
-                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.DeleteEtRawFinishDetail
+                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.DeleteEtRawFinishDetail
                                             , new QueryParamML(ParamTypeML.Guid, item.ID, 0)
                                             , new QueryParamML(ParamTypeML.StringList, DetailId, 0)
                                             , new QueryParamML(ParamTypeML.Int32, ind.GetHashCode(), 0)));

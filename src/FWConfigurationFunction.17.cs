@@ -38,7 +38,7 @@ namespace SyreZa
 				foreach (FCAWebMailDistributionDetail detail in info.Detail)
 					strBuild.Append(detail.Name + "|" + detail.MobileNo + "|" + detail.Email + "|" + detail.Fax + "|" + detail.ID + "|" + detail.Type.GetHashCode() + "#");
 
-				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.SaveDistributionList
+				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, info.ID, 0)
 																								  , new QueryParamML(ParamTypeML.String, info.Name, 0)
 																								  , new QueryParamML(ParamTypeML.String, strBuild.ToString(), 0)
@@ -71,7 +71,7 @@ namespace SyreZa
 				// The configuration row always gets a new Guid, and it is keyed to the division of
 				// the calling session (apiData.division_id). The enum values are sent as their
 				// integer values.
-				ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveConMobileConfig
+				ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileConfig
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, apiData.division_id, 0)
 																								  , new QueryParamML(ParamTypeML.Int, info.TrackingTimeMinute, 0)
@@ -91,7 +91,7 @@ namespace SyreZa
 					// The delete is added to the list first. That way, when SetData runs the list
 					// in order, it removes the old rows for this device before the new ones are
 					// inserted. This makes a resave a full replacement rather than a merge.
-					listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.DeleteConMobileDeviceData
+					listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.DeleteConMobileDeviceData
 																		 , new QueryParamML(ParamTypeML.UserDefinedID, info.DeviceID, 0)
 											));
 
@@ -110,7 +110,7 @@ namespace SyreZa
 
 							// One assignment row per user. Every row repeats the same device
 							// settings and gets its own new Guid.
-							listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.SaveConMobileDeviceData
+							listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
 														   , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 														   , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 														   , new QueryParamML(ParamTypeML.UserDefinedID, apiData.company_id, 0)
@@ -135,7 +135,7 @@ namespace SyreZa
 					// If no usable user ID was found, one row with a null user is still written.
 					// This keeps the device's settings stored after the delete above.
 					if (!isUserAdded)
-						listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.SaveConMobileDeviceData
+						listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
 																				 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																				 , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 																				 , new QueryParamML(ParamTypeML.UserDefinedID, apiData.company_id, 0)
@@ -197,11 +197,11 @@ namespace SyreZa
 				// are saved again. Detail rows are deleted only for the IDs listed in DeleteIDs.
 				if (!NewMode)
 				{
-					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.DeleteOpeningDDBReceivableSecondary
+					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningDDBReceivableSecondary
 								 , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 								 ));
 					if (!string.IsNullOrWhiteSpace(info.DeleteIDs))
-						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.DeleteOpeningDDBReceivableDetail
+						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningDDBReceivableDetail
 									 , new QueryParamML(ParamTypeML.UserDefinedID, info.DeleteIDs, 0)
 									 ));
 				}
@@ -225,7 +225,7 @@ namespace SyreZa
 				double total = 0;
 				foreach (FCAWebOpeningDDBReceivableDetail detail in info.Detail)
 				{
-					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveEtDDBOpening
+					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtDDBOpening
 															   , new QueryParamML(ParamTypeML.UserDefinedID, detail.ID, 0)
 															   , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 															   , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.Division.id, 0)
@@ -253,7 +253,7 @@ namespace SyreZa
 						// The duty-drawback default ledger is given as the counter ledger. The
 						// amount is in base currency with the multiply conversion, so the
 						// converted amount equals detail.Amount.
-						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveEtTransactionMaster
+						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtTransactionMaster
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, detail.ID, 0)
@@ -335,7 +335,7 @@ namespace SyreZa
 
 				if (BankLedger2 != Guid.Empty)
 				{
-					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveEtTransactionMaster
+					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtTransactionMaster
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0)

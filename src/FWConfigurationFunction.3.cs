@@ -268,7 +268,7 @@ namespace SyreZa
                     // Each row carries a fixed leading value, the numeric setting type, the stored
                     // text, the type's enum name as a readable key, and the division from the
                     // extended data.
-                    sis.Add(new SetDataInfo(DatabaseType.Local, FCADBQueries.FCASetQuerySubType.SaveCompanyDivisionSetup,
+                    sis.Add(new SetDataInfo(DatabaseType.Local, FCADBQueries.LANRERIASetQuerySubType.SaveCompanyDivisionSetup,
                         new QueryParamML(ParamTypeML.Int, 100, 0),
                         new QueryParamML(ParamTypeML.Int, (int)f, 0),
                         new QueryParamML(ParamTypeML.String, dicParam[f], 0),

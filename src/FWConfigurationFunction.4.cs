@@ -23,7 +23,7 @@ namespace SyreZa
             {
                 // Enum GetHashCode yields the underlying integer value, so the enum is stored as
                 // its number.
-                setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.SaveIntegrationConfig, new QueryParamML[]{ new QueryParamML(ParamTypeML.String, apiData.division_id),
+                setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.SaveIntegrationConfig, new QueryParamML[]{ new QueryParamML(ParamTypeML.String, apiData.division_id),
                                                                                                                                     new QueryParamML(ParamTypeML.String, bank_id),
                                                                                                                                     new QueryParamML(ParamTypeML.String, user_id),
                                                                                                                                     new QueryParamML(ParamTypeML.Integer, IntType.GetHashCode()),
@@ -71,14 +71,14 @@ namespace SyreZa
                 // DefaultGLDivisionWise is not Yes, the clause is empty and the delete is not
                 // limited to the division. Single quotes are doubled because the id is spliced
                 // into SQL text.
-                setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.DeleteMapDefaultGLMapping, new QueryParamML[] { new QueryParamML(ParamTypeML.Unknown, whereDivisionClause) }));
+                setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeleteMapDefaultGLMapping, new QueryParamML[] { new QueryParamML(ParamTypeML.Unknown, whereDivisionClause) }));
 
                 foreach (FCAWebDefaultGLSetupInfo info in info_list)
                 {
                     // Each row is normalised before its ids are read into the parameters.
                     info.SetDefaultValuesAndCleanData();
 
-                    setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.SaveDefaultGL, new QueryParamML[]{new QueryParamML(ParamTypeML.String, Guid.Empty),
+                    setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.SaveDefaultGL, new QueryParamML[]{new QueryParamML(ParamTypeML.String, Guid.Empty),
                                                                                                                                     new QueryParamML(ParamTypeML.String, Guid.Empty),
                                                                                                                                     new QueryParamML(ParamTypeML.String, info.GL.id),
                                                                                                                                     new QueryParamML(ParamTypeML.String, info.SL.id),
@@ -149,7 +149,7 @@ namespace SyreZa
                     whereClause += " And DivisionID = '" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
 
-                DataSet sourceData = FCAWebDataUtility.GetData(FCAGetQuerySubType.DisplayMapItemSPGL, apiData.db_name, new object[] { strEnums, whereClause }, false, out strErrorInfo, true);
+                DataSet sourceData = FCAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayMapItemSPGL, apiData.db_name, new object[] { strEnums, whereClause }, false, out strErrorInfo, true);
 
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
@@ -203,7 +203,7 @@ namespace SyreZa
                 Dictionary<FCAMiscCharges, FCANBillingSetupRow> data = new Dictionary<FCAMiscCharges, FCANBillingSetupRow>();
 
                 // The document type is matched by its integer enum value.
-                DataSet sourceData = FCAWebDataUtility.GetData(FCAGetQuerySubType.DisplayBillingDetails, apiData.db_name, new object[] { apiData.division_id, " And ConBillingSetup.Type = " + DocumentType.GetHashCode() }, false, out strErrorInfo, true);
+                DataSet sourceData = FCAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayBillingDetails, apiData.db_name, new object[] { apiData.division_id, " And ConBillingSetup.Type = " + DocumentType.GetHashCode() }, false, out strErrorInfo, true);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
                     // Null means failure. After an exception strErrorInfo stays empty, so callers
@@ -272,11 +272,11 @@ namespace SyreZa
 
                 // All rows for this division and document type are removed first, then the list is
                 // re-inserted in order.
-                setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.DeleteConBillingSetup, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id), new QueryParamML(ParamTypeML.Integer, DocumentType.GetHashCode()) }));
+                setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeleteConBillingSetup, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id), new QueryParamML(ParamTypeML.Integer, DocumentType.GetHashCode()) }));
                 int count = 0;
                 foreach (FCANBillingSetupRow row in setup)
                 {
-                    setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.SaveConBillingSetup, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
+                    setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.SaveConBillingSetup, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.String, apiData.division_id),
                                                                                                                                         new QueryParamML(ParamTypeML.Integer, DocumentType.GetHashCode()),
                                                                                                                                         new QueryParamML(ParamTypeML.CharN, DocumentType.ToString()),
@@ -349,7 +349,7 @@ namespace SyreZa
 
                 // This write goes to the Common database, not Transaction. Nothing is deleted
                 // first, and every call inserts a new row under a fresh Guid.
-                setList.Add(new SetDataInfo(DatabaseType.Common, FCASetQuerySubType.SavePrintSetting, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
+                setList.Add(new SetDataInfo(DatabaseType.Common, LANRERIASetQuerySubType.SavePrintSetting, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ViewID),
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ReportID),
                                                                                                                                         new QueryParamML(ParamTypeML.Integer, info.AutoFitToPagesWidth),
@@ -399,7 +399,7 @@ namespace SyreZa
                 // The salary structure is replaced wholesale: the delete runs first, then each row
                 // is re-inserted. An empty or null SalaryStructure leaves the division with no
                 // structure rows.
-                setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.DeletePayConSalaryStructure, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id) }));
+                setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeletePayConSalaryStructure, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id) }));
 
                 // Sequence numbers start at 1 and follow list order, so the saved order is the
                 // order the client sent.
@@ -408,7 +408,7 @@ namespace SyreZa
                 {
                     foreach (FCANCompanyPayrollSetup.FCASalarySetupRow row in CompanyPayrollSetup.SalaryStructure)
                     {
-                        setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.SavePaySalaryStructure, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
+                        setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.SavePaySalaryStructure, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.CharN, row.Description),
                                                                                                                                         new QueryParamML(ParamTypeML.CharN, row.Alias),
                                                                                                                                         new QueryParamML(ParamTypeML.CharN, row.Calculation),
@@ -513,7 +513,7 @@ namespace SyreZa
                 // All payroll config rows for the division are deleted before the section rows
                 // below are queued. The batch runs in list order, so this delete must stay ahead
                 // of them or fresh rows would be removed.
-                setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.DeletePayConSetup, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id) }));
+                setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeletePayConSetup, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id) }));
 
                 // Each section becomes one row for the division, keyed by its FCAPayConSetup
                 // value: General, OverTime, ESI, PF and NPS.

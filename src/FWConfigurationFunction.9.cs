@@ -20,7 +20,7 @@ namespace SyreZa
             {
                 FCANUserInfo userInfo = new FCANUserInfo();
                 object[] Param1 = { UserID };
-                DataSet mySet = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayUserInfo,
+                DataSet mySet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayUserInfo,
                     FCAWebServerConfiguration.GetCompanyDBName(), Param1, false, out strErrorInfo, true);
 
                 // A query error is passed back unchanged, so the caller sees the data layer's
@@ -258,12 +258,12 @@ namespace SyreZa
 
                 if (MasterType == FCAMenuMaster.UserMaster)
                 {
-                    mySet = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SeletCompanyListForUser, FCAWebServerConfiguration.GetCompanyDBName(),
+                    mySet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletCompanyListForUser, FCAWebServerConfiguration.GetCompanyDBName(),
                                                       new object[] { UserCompanyID }, false, out strErrorinfo, true);
                 }
                 else 
                 {
-                    mySet = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SeletUserListForCompany, FCAWebServerConfiguration.GetCompanyDBName(),
+                    mySet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletUserListForCompany, FCAWebServerConfiguration.GetCompanyDBName(),
                                                      new object[] { UserCompanyID }, false, out strErrorinfo, true);
                 }
 
@@ -348,13 +348,13 @@ namespace SyreZa
                 if (MasterType == FCAMenuMaster.UserMaster)
                 {
                     mySet.Add(new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.FCASetQuerySubType.DeleteUserCompanyPermission,
+                    FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermission,
                         new QueryParamML[] { new QueryParamML(ParamTypeML.String, ListPermissionPeriod[0].User.id, 0) }));
                 }
                 else 
                 {
                     mySet.Add(new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.FCASetQuerySubType.DeleteUserCompanyPermissionByCompany,
+                    FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermissionByCompany,
                         new QueryParamML[] { new QueryParamML(ParamTypeML.String, ListPermissionPeriod[0].Company.id, 0) }));
                 }
 
@@ -363,7 +363,7 @@ namespace SyreZa
                 foreach (PermissionPeriodInfo permissionpeiodInfo in ListPermissionPeriod)
                 {
                     mySet.Add(new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.FCASetQuerySubType.SaveUserCompanyPermissions,
+                    FCADBQueries.LANRERIASetQuerySubType.SaveUserCompanyPermissions,
                        new QueryParamML[]
                         { 
                             new QueryParamML(ParamTypeML.String, permissionpeiodInfo.Company.id, 0),
@@ -510,19 +510,19 @@ namespace SyreZa
                 if (new_mode)
                 {
                     mySet.Add(new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.FCASetQuerySubType.SaveUserMaster, myParam));
+                    FCADBQueries.LANRERIASetQuerySubType.SaveUserMaster, myParam));
                 }
                 else
                 {
                     mySet.Add(new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.FCASetQuerySubType.UpdateUserDetails, myParam));
+                    FCADBQueries.LANRERIASetQuerySubType.UpdateUserDetails, myParam));
 
                     // Resetting login attempts runs only on edit and only when Unlock is set, in
                     // the same batch as the update.
                     if (userInfo.Basic.Unlock)
                     {
                         mySet.Add(new SetDataInfo(DatabaseType.Database,
-                        FCADBQueries.FCASetQuerySubType.UpdateLoginAttempt,
+                        FCADBQueries.LANRERIASetQuerySubType.UpdateLoginAttempt,
                             new QueryParamML[] { new QueryParamML(ParamTypeML.String, userInfo.Basic.ID, 0) }));
                     }
                 }
@@ -543,7 +543,7 @@ namespace SyreZa
 
                     result = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData,
                         new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.FCASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, FCAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, FCAConvert.EncryptString(userInfo.Basic.Password), 0) })));
+                    FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, FCAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, FCAConvert.EncryptString(userInfo.Basic.Password), 0) })));
                     if (result.ReturnCode != FCAServiceError.APISuccess) { return result; }
                 }
 

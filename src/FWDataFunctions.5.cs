@@ -50,11 +50,11 @@ namespace SyreZa
         // the transaction variant.
         if (menuItemProperty.UICategory == FCAUICategory.SaveOnMasterUnsecured || menuItemProperty.UICategory == FCAUICategory.SaveOnMasterSecured)
         {
-            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTablesForMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTablesForMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
         }
         else
         {
-            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTablesForTransaction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTablesForTransaction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
         }
         // Steps are only queued in this switch; nothing is executed until both lists are complete.
         // A MasterType that matches no case queues only the common cleanup from above.
@@ -64,18 +64,18 @@ namespace SyreZa
             // extension data and item-party links before the partner row itself. The detail
             // attachments keyed by the same ID are removed last.
             case "MstBusinessPartner":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                     new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseDocSequenceSetup.GetHashCode() }}));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                     new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseAlerts.GetHashCode() }}));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                     new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseDocCustomization.GetHashCode() }}));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBusinessPartnerExtin, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteItemPartyMappingBasedOnPartyID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBusinessPartner, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteDetailAttachmentByDocID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBusinessPartnerExtin, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteItemPartyMappingBasedOnPartyID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBusinessPartner, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteDetailAttachmentByDocID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 break;
             case "EtOrderFile":
                 // Sales-order processing rows exist only for these two order types, so other order
@@ -83,16 +83,16 @@ namespace SyreZa
                 if (MasterType == FCAMenuMaster.SalesOrderVoyager || MasterType == FCAMenuMaster.SalesOrderNavigator)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
-                       FCADBQueries.FCASetQuerySubType.DeleteSalesOrderProcessing, new QueryParamML[] {
+                       FCADBQueries.LANRERIASetQuerySubType.DeleteSalesOrderProcessing, new QueryParamML[] {
                             new QueryParamML{ paramType = ParamTypeML.Text, param1 = selectedId }}));
                 }
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 // The secondary and primary order deletes also receive the MasterType code. This
                 // lets one table hold several order types keyed by that code.
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 // Because of the && operator, the document setup is read only for the three
                 // sales-order types. Only when AutoGenerateProductionOrder is Yes are the
                 // production-order steps added.
@@ -101,118 +101,118 @@ namespace SyreZa
                     // The four production-order steps below are keyed by an empty Guid, not by
                     // selectedId.
                     Guid id = Guid.Empty;
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = id } }));
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = id } }));
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
-                        FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] {
+                        FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] {
                             new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }}));
                     // The planning detail and header deletes are scoped to the ProductionOrder
                     // type code, with the detail row first.
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
-                        FCADBQueries.FCASetQuerySubType.DeleteOrderTransferToPlanningDetail, new QueryParamML[] {
+                        FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanningDetail, new QueryParamML[] {
                             new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() } }));
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
-                        FCADBQueries.FCASetQuerySubType.DeleteOrderTransferToPlanning, new QueryParamML[] {
+                        FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanning, new QueryParamML[] {
                             new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() } }));
                 }
                 break;
             // Requisitions clear the common tables, then the secondary rows, then the primary row.
             case "EtRequisition":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtRequisitionSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtRequisitionPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtRequisitionSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtRequisitionPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 break;
             case "MstBranchWarehouse":
                 // This subtype is chosen inside the Branch and Warehouse cases and is used as the
                 // final step for this table.
-                FCADBQueries.FCASetQuerySubType _deleteBranchWarehouseMaster = FCADBQueries.FCASetQuerySubType.None;
+                FCADBQueries.LANRERIASetQuerySubType _deleteBranchWarehouseMaster = FCADBQueries.LANRERIASetQuerySubType.None;
                 // User-right mappings are removed for the current user_id together with the
                 // MasterType code.
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 switch (MasterType)
                 {
                     case FCAMenuMaster.Branch:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseHR.GetHashCode() }}));
-                        _deleteBranchWarehouseMaster = FCADBQueries.FCASetQuerySubType.DeleteMstBranchWarehouse;
+                        _deleteBranchWarehouseMaster = FCADBQueries.LANRERIASetQuerySubType.DeleteMstBranchWarehouse;
                         break;
                     case FCAMenuMaster.Warehouse:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseStock.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseTransPrefixSuffix.GetHashCode() }}));
-                        _deleteBranchWarehouseMaster = FCADBQueries.FCASetQuerySubType.DeleteMstWarehouse;
+                        _deleteBranchWarehouseMaster = FCADBQueries.LANRERIASetQuerySubType.DeleteMstWarehouse;
                         break;
                 }
                 // The second parameter is typed None with an empty value; it is passed exactly as
                 // the query expects.
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapTaxCodeItemBranchMapMasterWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapItemGLMapMasterWiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapTaxCodeItemBranchMapMasterWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapItemGLMapMasterWiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 // The branch or warehouse row is deleted last, after all of its mappings and
                 // attribute rows.
                 setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, _deleteBranchWarehouseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 break;
             case "EtBillFile":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtInvoiceSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtInvoicePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoiceSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoicePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 // Only an import-invoice goods inward updates an asset depreciation status after
                 // its invoice rows are deleted.
                 if (MasterType == FCAMenuMaster.GoodsInwardUsingImportInvoice)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.UpdateStatusInAssetDepericiation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.UpdateStatusInAssetDepericiation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 }
                 break;
             case "EtMaterialReceiptIssue":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtMaterialRecIssueSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtMaterialRecIssuePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteJwlEtDismantling, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMaterialRecIssueSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMaterialRecIssuePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteJwlEtDismantling, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 break;
             case "EtCBVoucherMaster":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtCashBankVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtCashBankVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCashBankVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCashBankVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 break;
             case "EtJournalVoucher":
                 // Inter-branch journals use the ForBranch variants and do not queue
                 // DeleteCommonTables in this branch.
                 if (MasterType == FCAMenuMaster.InterBranchJournalVoucher)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtJournalVoucherSecondaryForBranch, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtJournalVoucherSecondaryForBranch, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
                     }));
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtJournalVoucherPrimaryForBranch, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtJournalVoucherPrimaryForBranch, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
                     }));
                 }
                 else
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                     }));
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtJournalVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtJournalVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
                     }));
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtJournalVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtJournalVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
                     }));
                 }
                 break;
             case "EtGateEntry":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtGateEntrySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtGateEntryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtGateEntrySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtGateEntryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 break;
             case "EtDelivery":
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtDeliveryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDeliveryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 break;
             case "MstCommon":
                 // The MstCommon row is deleted first. The type-specific mapping cleanup for that
                 // record follows it.
-                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstCommon, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCommon, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 if (MasterType == FCAMenuMaster.GST)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.GSTTaxCode.GetHashCode() }
@@ -223,14 +223,14 @@ namespace SyreZa
                     // A Function parameter is appended to the query as extra filter text. It
                     // renders as " And ItemID is null And Type in (x,y)", where x and y are the
                     // integer codes of the two GL mapping types.
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteDynamicQuery,
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteDynamicQuery,
                         new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML() { paramType = ParamTypeML.Function, param1 = " And ItemID is null And Type in (" + FCAGLMappingTypes.SalaryConfiguration.GetHashCode() +
                      "," + FCAGLMappingTypes.EarnigsAllowances.GetHashCode() + ")" }}));
                 }
                 else if (MasterType == FCAMenuMaster.LedgerAttributeMaster)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CustomerTypeDefault.GetHashCode() }
@@ -238,7 +238,7 @@ namespace SyreZa
                 }
                 else if (MasterType == FCAMenuMaster.AgencyCommissionSetup)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CommissionSetup.GetHashCode() }
@@ -246,7 +246,7 @@ namespace SyreZa
                 }
                 else if (MasterType == FCAMenuMaster.AccroditationMaster)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.RateMasterAccrodition.GetHashCode() }
@@ -254,7 +254,7 @@ namespace SyreZa
                 }
                 else if (MasterType == FCAMenuMaster.POSTraderDailyReward)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.IncentiveRealizationLevel.GetHashCode() }
@@ -262,7 +262,7 @@ namespace SyreZa
                 }
                 else if (MasterType == FCAMenuMaster.CommissionOnTenderOnOrderMapping)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PosTenderWiseCommission.GetHashCode() }
@@ -270,7 +270,7 @@ namespace SyreZa
                 }
                 else if (MasterType == FCAMenuMaster.ProductionLine)
                 {
-                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstProductionLineDetail, new QueryParamML[]
+                    setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProductionLineDetail, new QueryParamML[]
                    {
                         new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                    }));
@@ -282,47 +282,47 @@ namespace SyreZa
                 {
                     case FCAMenuMaster.FMDispatchInstruction:
                     case FCAMenuMaster.FMJobAllocation:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteWDEtWDFMSPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteWDEtWDFMSPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CustomSeal:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtCustomSealSecondary, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCustomSealSecondary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtCustomSeal, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCustomSeal, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
                     case FCAMenuMaster.MarineInsurance:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtMarineInsurance, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMarineInsurance, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.VehicleExpense:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtVehicleExpenseSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtVehicleExpense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtVehicleExpenseSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtVehicleExpense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.OrderRecovery:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         // Here the MasterType code is passed as Text, while the EtOrderFile case
                         // passes the same code as Int.
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.TransporterBill:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtInvoiceSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtTransporterBillDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtInvoicePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoiceSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtTransporterBillDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoicePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FPCPurchase:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtEtFPCPurchase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtEtFPCPurchase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FullAndFinalSettlement:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteFullAndFinalSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteFullAndFinal, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFullAndFinalSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFullAndFinal, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.EmployeeRegionTermination:
                         // EmpID and ReleivingDate are read before the termination row is deleted,
@@ -332,22 +332,22 @@ namespace SyreZa
                         if (!FCAValidateData.IsNotValidDataSet(setDealerCodeData_DataSet))
                         {
                             string empId = FCAConvert.ToString(setDealerCodeData_DataSet.Tables[0].Rows[0]["EmpID"]);
-                            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEmployeeRegionTermination,
+                            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEmployeeRegionTermination,
                                 new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId }}));
                             // The employee's release date is set back to null once the termination
                             // is removed.
-                            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.UpdateReleaseDate,
+                            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.UpdateReleaseDate,
                                 new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = empId},
                                 new QueryParamML() { paramType = ParamTypeML.Date, param1 = null },
                                 new QueryParamML() { paramType = ParamTypeML.None, param1 = string.Empty }}));
                             // Leave entries created for the term/release event are removed for
                             // that employee.
-                            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteLeaveOnExtraEvent,
+                            setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteLeaveOnExtraEvent,
                                 new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = empId },
                                 new QueryParamML() { paramType = ParamTypeML.Int, param1 = FCALeavePeriodType.TermOrRelease.GetHashCode() }}));
                             // The user account's valid-upto date is written in the user DB using
                             // the relieving date read above. It runs in the second batch.
-                            UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.UpdateUserValidUpto, new QueryParamML[]
+                            UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.UpdateUserValidUpto, new QueryParamML[]
                            {
                                 new QueryParamML{ paramType = ParamTypeML.Text, param1 = empId },
                                 new QueryParamML{ paramType = ParamTypeML.DateTime, param1 = FCAConvert.ToDateTime(setDealerCodeData_DataSet.Tables[0].Rows[0]["ReleivingDate"]) }
@@ -357,195 +357,195 @@ namespace SyreZa
                     case FCAMenuMaster.ESIChallan:
                     case FCAMenuMaster.PFChallan:
                     case FCAMenuMaster.TDSChallan:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtESI_PF_TDSChallan,
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtESI_PF_TDSChallan,
                             new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML() { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.PerquisiteClaim:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtPerquisiteClaimPrimary,
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPerquisiteClaimPrimary,
                             new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML() { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.ExpencesBudgetRequest:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExpencesBudgetRequestPrimary, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExpencesBudgetRequestPrimary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
                     case FCAMenuMaster.EmployeeEvaluation:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEmployeeEvaluation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEmployeeEvaluation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ReceiveFixedAssetMovement:
                     case FCAMenuMaster.IssueFixedAssetMovement:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtAssetSecondary, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtAssetSecondary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtAssetPrimary, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtAssetPrimary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
                     case FCAMenuMaster.FixedAssetIssue:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtAssetIssueSecondary, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtAssetIssueSecondary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtAssetIssuePrimary, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtAssetIssuePrimary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
                     case FCAMenuMaster.VehicleDocumentRenewal:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtVehicleDocumentRenewal, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtVehicleDocumentRenewal, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.EmployeeGatePass:
                     case FCAMenuMaster.EmployeeTravelTicket:
                     case FCAMenuMaster.EmployeeTour:
                     case FCAMenuMaster.EmployeeTourClaim:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEmpGP_TT_Tour, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEmpGP_TT_Tour, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.EmployeeLoan:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtLoanDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtLoan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLoanDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLoan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LeaveAdjustment:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteLeaveAdjustment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteLeaveAdjustment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CandidateAppointment:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCandidateAppointment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCandidateAppointment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RecruitEvaluation:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtRecruitEvaluation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtRecruitEvaluation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RecruitAction:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtRecruitAction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtRecruitAction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RecruitCandidate:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteRecruitCandidate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteRecruitCandidate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RecruitVacancy:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtRecruitVacancy, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtRecruitVacancy, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LeaveApplication:
                     case FCAMenuMaster.LeaveSanction:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtLeaveSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayEtLeavePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLeaveSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLeavePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CashRefund:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtCashRefundSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtCashRefund, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCashRefundSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCashRefund, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CustomerFeedback:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSCustomerFeedback, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSCustomerFeedback, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.GVPrepaidCard:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = FCAMappingType.GVPrepaidCardAllocation.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = FCAMappingType.POSGVPrepaidCardSecondary.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSGVPrepaidCardSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSGVPrepaidCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCardSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.GVPrepaidEncash:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = FCAMappingType.GVPrepaidCardEncashment.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = FCAMappingType.POSGVPrepaidEncashSecondary.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSGVPrepaidCardSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSGVPrepaidCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCardSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TenderHandover:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSPOSEtTenderHandover, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSPOSEtTenderHandover, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.AlterationDelivery:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtAlterationDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtAlterationDelivery, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlterationDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlterationDelivery, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Alteration:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtAlterationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtAlteration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlterationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlteration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExecutionOrder:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtExecutionOrderBOMDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtExecutionOrderSerialNoDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtExecutionOrder, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderBOMDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderSerialNoDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrder, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RepairSalesExecutionOrder:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtExecutionOrderBOMDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtExecutionOrderSerialNoDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtExecutionOrder, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderBOMDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderSerialNoDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrder, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CounterStart:
                     case FCAMenuMaster.CounterEnd:
                     case FCAMenuMaster.CounterHandover:
                     case FCAMenuMaster.CounterHandoverReceipt:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtCounterStartEnd, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCounterStartEnd, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.EPGCLicenseMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstEPGCLicenseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstEPGCLicenseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ROSCTLLicenseMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstROSCTLLicenseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstROSCTLLicenseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TradingPromotion:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTradingPromtionDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTradingPromtion, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTradingPromtionDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTradingPromtion, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.UserRestrictConfig:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteRestrictDivisionFromID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteRestrictDivisionFromID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ImportData:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteConImportData, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConImportData, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.StandardOperatingGuideline:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstStandardOperatingGuideline, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstStandardOperatingGuideline, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.AuthorizationGroup:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteConAuthorizationGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConAuthorizationGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.UserMaster:
                     case FCAMenuMaster.UserProfile:
                     case FCAMenuMaster.ChangePassword:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteUser, new QueryParamML[] { new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUser, new QueryParamML[] { new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.UserGroupMaster:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteUserGroup, new QueryParamML[] { new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUserGroup, new QueryParamML[] { new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.GSTAdjustment:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGSTAdjustment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGSTAdjustment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CreditCardRealization:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtCreditCardRealizationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSEtCreditCardRealization, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCreditCardRealizationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCreditCardRealization, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LogisticRequest:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtLogisticRequestSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtLogisticRequestPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtLogisticRequestSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtLogisticRequestPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TestCertificate:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeWithVID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeWithVID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.TestCertificate.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.PDCCheque:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtPDCCheque, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPDCCheque, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FixDepositEncash:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtFixDepositeEncashSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtFixDepositEncash, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositeEncashSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositEncash, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FixDeposit:
                         // A fixed deposit is refused while any LC limit sanction or encashment
@@ -557,17 +557,17 @@ namespace SyreZa
                         {
                             return new FCAServiceRetObject(FCAServiceError.Err, "Reference Exist, cannot delete");
                         }
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtFixDepositeSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtFixDeposit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositeSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDeposit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.BankGuarantee:
                     case FCAMenuMaster.BankGuaranteeRecord:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtBankGuarantee, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtBankGuarantee, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ChequeReceipt:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtChequeRecieptsecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtChequeRecieptPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtChequeRecieptsecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtChequeRecieptPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.CompanyMaster:
                         // The company the caller is logged into cannot be deleted. Both values are
@@ -580,117 +580,117 @@ namespace SyreZa
                         // Company, user, group, scheduler, lock-period, shortcut, server-config
                         // and contact records live in the user DB. They go only to the second
                         // batch.
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteCompanyMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCompanyMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.OnlineMarketPlacePayment:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtMarketPlacePayment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMarketPlacePayment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.AccessoriesInspection:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGarAccessoriesInspectionPlan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarAccessoriesInspectionPlan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.NewOpeningStock:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOpeningStockByVIDNew, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningStockByVIDNew, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.InterBranchJournalVoucher:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOpeningFinancial, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningFinancial, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FabricInspection:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGarFabricInspectionPlan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarFabricInspectionPlan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SalesTeamMappingNew:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteSalesTeamMappingNew, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSalesTeamMappingNew, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FabricShrinkage:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGarFabricShrinkage, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarFabricShrinkage, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SpreadingCuttingQualityControl:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGarSpreadingCuttingQualityControl, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarSpreadingCuttingQualityControl, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExpencesClaim:
                     case FCAMenuMaster.ExpencesClaimSettlement:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExpencesClaimSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExpencesClaimPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExpencesClaimSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExpencesClaimPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.Enquiry:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtEnquirySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtEnquiryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtEnquirySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtEnquiryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TimeSheet:
                     case FCAMenuMaster.StageTimeSheet:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePMEtTimeSheetPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePMEtTimeSheetPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.MachineMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.GarmentMachineWiseSequence.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstMachine, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstMachine, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RestrictDivisionMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteRestrictDivision, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteRestrictDivision, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SecondarySalesUpload:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtSecondarySalesUploadDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtSecondarySalesUpload, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSecondarySalesUploadDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSecondarySalesUpload, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SchedulerMaster:
                     case FCAMenuMaster.SchedulerMasterVoyager:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteSchSchedulerDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteSchSchedulerMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSchSchedulerDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSchSchedulerMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Ledger:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.LedgerwiseExtendedDate.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedger, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedger, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SubLedger:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.SubLedgerwiseExtendedDate.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteSubLedger, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSubLedger, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Country:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstCountry, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCountry, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.State:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstState, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstState, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Currency:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstCurrency, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCurrency, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TaxCode:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTaxCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTaxCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.City:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstCity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.InactiveItem:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteInactiveItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteInactiveItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.License:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLicense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLicense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.StorageTank:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstStorageTank, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstStorageTank, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Vehicle:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstVehicle, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstVehicle, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TargetTemplateMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteTargetTemplateMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteTargetTemplateMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.MobileTestingStages:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdMstMobileTestingStages, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdMstMobileTestingStages, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FreezePayroll:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteFreezePayroll, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFreezePayroll, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PermitITDeclaration:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePermitITDeclaration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePermitITDeclaration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ESIDispensary:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstESIDispensary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstESIDispensary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CommonPay:
                     case FCAMenuMaster.LopCode:
@@ -704,146 +704,146 @@ namespace SyreZa
                     case FCAMenuMaster.PerquisiteType:
                     case FCAMenuMaster.EmployeeWorkingHours:
                     case FCAMenuMaster.EmployeeWeeklyOff:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayMstCommon, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstCommon, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SKU:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMStItemMainGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMStItemMainGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Territory:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTerritory, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTerritory, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Unit:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteItemUnit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteItemUnit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ItemTariff:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemTariff, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemTariff, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ReferenceBank:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteReferenceBank, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteReferenceBank, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Narration:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteNarration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteNarration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LedgerGroup:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.AdminExpenses:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstAdminExpenses, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstAdminExpenses, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.BudgetTemplateNew:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteBudgetTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteBudgetTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ShortCutKeys:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteUserShortCutKeys, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUserShortCutKeys, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Briefcase:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteConBriefcase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConBriefcase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TDSSection:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTDSSection, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTDSSection, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PayShift:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayMstShift, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstShift, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.StandardNarration:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteNarration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteNarration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Barcode:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapItemBarcode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapItemBarcode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ItemSerialNoPrefixMapping:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdMstItemSerialNoPrefixMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdMstItemSerialNoPrefixMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LockPeriod:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteCompLockPeriod, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCompLockPeriod, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.AuthorityOverride:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAuthorityOverride, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAuthorityOverride, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ItemUnitConversion:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemUnitConversion, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemUnitConversion, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SizeSet:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteSizeSetMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSizeSetMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SubItem:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteSubItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSubItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ServerConfig:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteCommServerConfig, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommServerConfig, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.GenricContactName:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.FCASetQuerySubType.DeleteGenricContact, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGenricContact, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LoanSchemeMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteLoanScheme, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteLoanScheme, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ITDeduction:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteITDeduction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteITDeduction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TimeActivity:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTimeActivity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTimeActivity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PartyWiseCarton:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePartyWiseCarton, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePartyWiseCarton, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.MobileVersion:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdMobileVersionMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdMobileVersionMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LineStyleCapacity:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGarMstLineStyleCapacity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarMstLineStyleCapacity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SalesTeamMapping:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteSalesTeamMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSalesTeamMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ProfessionalSlab:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteProfessionalSlab, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteProfessionalSlab, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Holiday:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteHolidays, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteHolidays, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.UPCItem:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteUPCItemMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUPCItemMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TaxCodeOverride:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteTaxCodeOverride, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteTaxCodeOverride, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CreditLimitTransfer:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCreditLimit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCreditLimit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SalesTeamSupervisor:
                     case FCAMenuMaster.Distributor:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstSalesTeam, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstSalesTeam, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Customer:
                     case FCAMenuMaster.Vendor:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.BranchUDFMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBranchUDFMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBranchUDFMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ItemAttribute:
                     case FCAMenuMaster.SCItemAttribute:
                     case FCAMenuMaster.RepairItemAttribute:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ItemGroup:
                     case FCAMenuMaster.ServiceItemGroup:
                     case FCAMenuMaster.AssetItemGroup:
                     case FCAMenuMaster.RawMaterialGroup:
                     case FCAMenuMaster.ChemicalItemGroup:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.DocSequenceSetup.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMappingsBasedOnTypeAndMapCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMappingsBasedOnTypeAndMapCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.DocSequenceSetup.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.ProductionOrder:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOrderTransferToPlanningDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanningDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOrderTransferToPlanning, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanning, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.ItemSubGroup:
@@ -851,9 +851,9 @@ namespace SyreZa
                     case FCAMenuMaster.AssetItemSubGroup:
                     case FCAMenuMaster.RawMaterialSubGroup:
                     case FCAMenuMaster.ChemicalItemSubGroup:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.SubGroupDocSequenceSetup.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMappingsBasedOnTypeAndParentID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMappingsBasedOnTypeAndParentID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.DocSequenceSetup.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.Item:
@@ -865,21 +865,21 @@ namespace SyreZa
                         // The division-mapping delete text is built up front and queued as a
                         // Function parameter of SaveMiscQuery. selectedId must convert to a Guid
                         // for this step.
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.SaveMiscQuery, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[]
                         {
                             new QueryParamML   {  paramType = ParamTypeML.Function,
                                 param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, FCAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseItemDivision) }
                         }));
                         // Tax-code and item-GL mappings are removed item-wise before the item row.
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapTaxCodeItemBranchItemWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapItemGLItemiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteItemPartyMappingBasedOnItemID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapTaxCodeItemBranchItemWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapItemGLItemiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteItemPartyMappingBasedOnItemID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         // The item row is deleted after all of its mappings. Detail attachments
                         // for the same ID follow it.
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteDetailAttachmentByDocID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteDetailAttachmentByDocID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RateMaster:
                     case FCAMenuMaster.SalesRate:
@@ -892,164 +892,164 @@ namespace SyreZa
                     case FCAMenuMaster.ItemAgeingRateMaster:
                     case FCAMenuMaster.ITCRate:
                     case FCAMenuMaster.RateNonRecoverable:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstRate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstRate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Project:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.ProjectWiseBranchGodown.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstProject, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProject, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ProjectBOM:
                     case FCAMenuMaster.BenificiaryBOMMaster:
                     case FCAMenuMaster.JobCardBOMMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBomDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBom, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBomDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBom, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.CampaignMaster:
                     case FCAMenuMaster.TaylorMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CampaignItemLink.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CampaignBranchLink.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CampaignRateLink.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCampaignMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCampaignMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.POSCardType:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCardType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePOSCardExclusionPeriod, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCardType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSCardExclusionPeriod, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PosCardTypeWiseSalesman.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PosCardTypeWiseCategory.GetHashCode() }}));
                         break;
                     case FCAMenuMaster.CashDiscountMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstCashDiscount, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCashDiscount, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ComponentLedgerMapping:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteComponentLedgerMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteComponentLedgerMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Counter:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchCounterAccessMaster.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstCounter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCounter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Die:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteWDMstDie, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteWDMstDie, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.RepairBOM:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBomDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstBom, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBomDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBom, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.FinalGrading:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.FabricGradingElement.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.FabricGradingDefect.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.FabricGradingCritical.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteGarmentFabricElementWithDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarmentFabricElementWithDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Bolnigar:
                     case FCAMenuMaster.PanaGodown:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SBCTaxCode:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstGSTTaxCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstGSTTaxCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.HSNCode:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstHSNCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstHSNCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.MarkUpMarkDownSetup:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMarkUpMarkDown, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMarkUpMarkDown, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Employee:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayMstEmployeeLeave, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstEmployee, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstEmployeeLeave, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstEmployee, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PurchaseRateUpdation:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtPurchaseIMEIDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtPurchaseIMEI, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPurchaseIMEIDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPurchaseIMEI, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.LateRule:
                     case FCAMenuMaster.EarlyGoingRule:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePayMstLateRule, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstLateRule, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Leave:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLeave, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLeave, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PickAndPack:
                     case FCAMenuMaster.PickAndPackVoyager:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePickAndPack, new QueryParamML[] {
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePickAndPack, new QueryParamML[] {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.TradingCardMaster:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteKittyDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteKittyMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteKittyDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteKittyMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ProjectBOQ:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstProjectBOQ, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProjectBOQ, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ProjectSite:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstProjectSite, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProjectSite, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PromotionItem:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePosPromotionItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePosPromotionItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Promotion:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeletePromotionMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePromotionMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ReverseServiceCharges:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteReverseServiceType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteReverseServiceType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SlabDiscount:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstSlabDiscount, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstSlabDiscount, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Specification:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstSpecification, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstSpecification, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PartyDivision:
                         // The party's division mappings are cleared in the same way as for items,
                         // but with the customer-division mapping type.
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.SaveMiscQuery, new QueryParamML[]
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[]
                         {
                             new QueryParamML   {  paramType = ParamTypeML.Function,
                                 param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, FCAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseCustomerDivision) }
                         }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PartyDivision.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteSubParty, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSubParty, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TenderType:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTenderType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTenderType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.QualityParameter:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstQualityParameter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstQualityParameter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.QualityParameterTemplate:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstQualityParameterTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstQualityParameterTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.TimeActionActivityTemplate:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstTimeActionActivityTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTimeActionActivityTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.Division:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapTaxCodeItemBranchMapMasterWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMapItemGLMapMasterWiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstDivision, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapTaxCodeItemBranchMapMasterWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapItemGLMapMasterWiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstDivision, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.IndentOrder:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.DebitNote:
                     case FCAMenuMaster.CreditNote:
@@ -1057,72 +1057,72 @@ namespace SyreZa
                     case FCAMenuMaster.SalesJournal:
                     case FCAMenuMaster.ExpenseJournal:
                     case FCAMenuMaster.IncomeJournal:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtSpJournalVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtSpJournalVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSpJournalVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSpJournalVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.DeliveryChallan:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtDeliveryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDeliveryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
                     case FCAMenuMaster.ExportCoveringLetter:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.preAdviceDetail.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExportCoveringLetter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportCoveringLetter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExportBRC:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExportBRC, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportBRC, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExportBillOfExchange:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BillOfExchangeDetail.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExportBillOfExchange, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportBillOfExchange, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExportLogisticExpense:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExportLogisticExpense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportLogisticExpense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExportIncentive:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExportIncentive, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportIncentive, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExportIndividualDispatchDetail:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtExportIndividualDispatchDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportIndividualDispatchDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ExportMasterDispatchDetail:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.MasterDispatchDetail.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCRTextEtMasterDispatchDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCRTextEtMasterDispatchDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.SelfSealContainer:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtCRTextSelfSealContainer, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCRTextSelfSealContainer, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ShipmentInsurance:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCRTextEtShipmentInsurance, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCRTextEtShipmentInsurance, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ShippingDetail:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.ShippingContainerDetail.GetHashCode() }}));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteCRTextEtShippingDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCRTextEtShippingDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ShippingPacking:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtShippingPacking, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtShippingPacking, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.PrePlannedPacking:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtPrePlannedPacking, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPrePlannedPacking, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ForwardersCargoReceipt:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtForwardersCargoReceipt, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtForwardersCargoReceipt, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ShippingInvoice:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteEtShippingInvoice, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtShippingInvoice, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ProductionJobCard:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtProductionJobCardDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtProductionJobCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtProductionJobCardDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtProductionJobCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ReceivedInSFG:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtReceivedInSFGDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtReceivedInSFG, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtReceivedInSFGDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtReceivedInSFG, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.MasterCartonCreation:
                         // The carton number is read before any delete. With no matching production
@@ -1145,14 +1145,14 @@ namespace SyreZa
                             return new FCAServiceRetObject(FCAServiceError.Err, "Carton Already Transfered to Finish vide Document No : " + FCAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CombinedVNo"]), FCASubErrorCode.None);
                         }
                         // Only the carton-creation detail rows are deleted for this type.
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtMasterCartonCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtMasterCartonCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.BinCreation:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtBinCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtBinCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case FCAMenuMaster.ChildPartTRCAction:
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtChildPartTRCActionDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.FCASetQuerySubType.DeleteMobPrdEtChildPartTRCAction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtChildPartTRCActionDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtChildPartTRCAction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                 }
                 break;

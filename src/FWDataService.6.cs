@@ -196,7 +196,7 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
                 }
-                DataSet data = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
+                DataSet data = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
                 }

@@ -7,7 +7,7 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
 using static FCAIntUtility.TellaLinAPIRRLibrary;
-using EC = FCAIntUtility.FCADBQueries.FCAGetQuerySubType;
+using EC = FCAIntUtility.FCADBQueries.LANRERIAGetQuerySubType;
 
 namespace SyreZa
 {

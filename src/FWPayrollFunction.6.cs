@@ -65,7 +65,7 @@ namespace SyreZa
                     {
                         // The delete goes ahead of the save in the list, so a detail ID that is
                         // both removed and re-sent is written back by the later detail save.
-                        lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.DeletePMEtTimeSheetDetailID,
+                        lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.DeletePMEtTimeSheetDetailID,
                         new QueryParamML(ParamTypeML.Varchar, info.CommonInfo.GetDeleteIDs()) ));
                     }                    
                 }
@@ -73,7 +73,7 @@ namespace SyreZa
                 // The master row is added after the optional delete and before its detail rows.
                 // The whole list goes to SaveVoucher as one database save, so the list order is
                 // the order the writes run in.
-                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.SavePMEtTimesheet,
+                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePMEtTimesheet,
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id),
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.Division.id),
@@ -94,7 +94,7 @@ namespace SyreZa
                 {
                     // Hours go to the database as given. TotalHours is passed through and not
                     // recomputed from NormalHours and OTHours here.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.SavePMEtTimesheetDetail,
+                    lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePMEtTimesheetDetail,
                         new QueryParamML(ParamTypeML.Int, fcawts.ID),
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Employee.id),
@@ -160,7 +160,7 @@ namespace SyreZa
                 info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
 
                 //Save the perquisiteClaim master
-                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.SaveEtPerquisiteClaim,
+                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaim,
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.Division.id),
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id),
@@ -179,7 +179,7 @@ namespace SyreZa
                 // All claim detail rows for this master ID are deleted on every save, and the rows
                 // below are written again. A detail with no amount is skipped, so it drops out of
                 // the document once saved again.
-                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.DeleteEtPerquisiteClaimdetail,
+                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.DeleteEtPerquisiteClaimdetail,
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
                 ));
 
@@ -188,7 +188,7 @@ namespace SyreZa
                     // A zero or negative amount means nothing was claimed for that perquisite, so
                     // no row is kept for it.
                     if (fcawPCDetail.Amount <= 0d) { continue; }//dont save as there is no amount claimed 
-                    lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.SaveEtPerquisiteClaimDetail,
+                    lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaimDetail,
                         new QueryParamML(ParamTypeML.Int, fcawPCDetail.ID),
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VType.GetHashCode()),
@@ -234,7 +234,7 @@ namespace SyreZa
                 // ESI and TDS challans share one query with a fixed positional parameter list. The
                 // count and order must match the query exactly. The TDS-specific amount slots are
                 // zero for ESI, and the bank location slot is sent empty.
-                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.SavePayEtESI_PF_TDSChallan,
+                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePayEtESI_PF_TDSChallan,
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
                     , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id)
                     , new QueryParamML(ParamTypeML.Int, apiData.division_id)
@@ -307,7 +307,7 @@ namespace SyreZa
                 // This is the same shared challan query as the ESI save. The TDS components fill
                 // the first amount slots, while the ESI wage and percentage slots get zero and the
                 // cheque number gets null. Keep the positions in step with SaveUpdate_ESIChallan.
-                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, FCASetQuerySubType.SavePayEtESI_PF_TDSChallan,
+                lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePayEtESI_PF_TDSChallan,
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
                     , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id)
                     , new QueryParamML(ParamTypeML.Int, apiData.division_id)

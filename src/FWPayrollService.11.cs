@@ -25,7 +25,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayPayETLoan,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayETLoan,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
@@ -144,7 +144,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
                                                 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayEmp_TT_Tour,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEmp_TT_Tour,
                     extendedData.db_name,
                     new object[] { ID, (int)VType, }, false, out strErrorMsg, true);
 
@@ -223,7 +223,7 @@ namespace SyreZa
 
                 sqlCollection.Add(
                         new SetDataInfo(DatabaseType.MySQL,
-                        FCADBQueries.FCASetQuerySubType.DeleteEmployeeAttendanceForDay,
+                        FCADBQueries.LANRERIASetQuerySubType.DeleteEmployeeAttendanceForDay,
                         new QueryParamML[] {
                                 new QueryParamML(ParamTypeML.STR, info.Employee.id),
                                 new QueryParamML(ParamTypeML.DTM, info.Date),
@@ -234,7 +234,7 @@ namespace SyreZa
 
                 sqlCollection.Add(
                         new SetDataInfo(DatabaseType.MySQL,
-                        FCADBQueries.FCASetQuerySubType.SaveEtAttendance,
+                        FCADBQueries.LANRERIASetQuerySubType.SaveEtAttendance,
                         new QueryParamML[] {
                                 new QueryParamML(ParamTypeML.STR, Guid.NewGuid()),
                                 new QueryParamML(ParamTypeML.STR, info.Employee.id)
@@ -409,7 +409,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayEtPerquisiteClaim,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtPerquisiteClaim,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
@@ -522,7 +522,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 

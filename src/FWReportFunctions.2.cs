@@ -211,7 +211,7 @@ namespace SyreZa
                 strCritein += " And ST.DivisionID IN (" + FCADBQueries.CommaSeperatedIDs(divisionIDs, ref Parameternumber, arParameter) + ")";
             }
             string[] strTableNames;
-            string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemStcok, out strTableNames, strCritein);
+            string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemStcok, out strTableNames, strCritein);
             DataSet dsItemStock = FCAWebDataUtility.GetData(strQuery, apiData.db_name, arParameter.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
@@ -240,7 +240,7 @@ namespace SyreZa
                     string strCrit = string.Empty;
                     strCrit = "And RITag = 0 and Vtype not in (" + FCAWebGetItemInfo.GetExcludeVTypeForValuation(apiData, out strErrorInfo) + ")";
                     strCrit += " And ISNULL(MstGodown.SkipForValuation,0) = 0 ";
-                    dsItemRateFromStock = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, apiData.db_name, new object[] { strCrit, FCAWebGetItemInfo.GetExtraCostCrit(apiData, out strErrorInfo) }, true, out strErrorInfo, true);
+                    dsItemRateFromStock = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, apiData.db_name, new object[] { strCrit, FCAWebGetItemInfo.GetExtraCostCrit(apiData, out strErrorInfo) }, true, out strErrorInfo, true);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;
@@ -251,12 +251,12 @@ namespace SyreZa
                 // taxes loaded here.
                 if ((StkValuation == FCAStockValuation.WeightedAvg) || (StkValuation == FCAStockValuation.EOQ))
                 {
-                    dsItemRateMasterBased = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemRate, apiData.db_name, new object[] { dtAsOn, "" }, true, out strErrorInfo, true);
+                    dsItemRateMasterBased = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, apiData.db_name, new object[] { dtAsOn, "" }, true, out strErrorInfo, true);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;
                     }
-                    dsItemTaxMasterBased = FCAWebDataUtility.GetData( FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemTax, apiData.db_name, new object[] { dtAsOn, "" }, true , out strErrorInfo, true );
+                    dsItemTaxMasterBased = FCAWebDataUtility.GetData( FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, apiData.db_name, new object[] { dtAsOn, "" }, true , out strErrorInfo, true );
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;

@@ -189,7 +189,7 @@ namespace SyreZa
             {
                 strQuery += " Order By VDate, CombinedVNo, ST.RowVersion ";
             }
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out _dbTableNames, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out _dbTableNames, strQuery);
             DataSet dsTransactionData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             // On a query error or an empty result the table stays cleared, so the report prints no
             // rows.
@@ -500,7 +500,7 @@ namespace SyreZa
  Order By DebitCredit, VDate ";
 
             String[] _dbTableName = null;
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out _dbTableName, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out _dbTableName, strQuery);
             DataSet dsTransactionData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -597,7 +597,7 @@ namespace SyreZa
  LEFT OUTER JOIN GarMstStyleElementDetail SD ON SD.ID = F.DetailID 
  Where 1=1 " + strBPIDs + @") ";
 
-            strProdQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out _dbTableNames, strProdQuery);
+            strProdQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out _dbTableNames, strProdQuery);
             DataSet dsProduction = FCAWebDataUtility.GetData(strProdQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;

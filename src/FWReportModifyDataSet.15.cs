@@ -71,7 +71,7 @@ namespace SyreZa
                 strQuery += " And ISNULL((Select Top 1 Release From GarKNPDetail Where POItemID = PODet.ID Order By RowVersion Desc),0) = 1 ";
             }
             strQuery += " Order By StyleCode, PONo ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             DataSet dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             // On a query error the method stops and leaves the table filled only up to this point.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -124,7 +124,7 @@ namespace SyreZa
             // Ordering by ColorName is required. The loop below starts a new shade row only when
             // the color changes, so rows of one color must be consecutive.
             strQuery += " Order By ColorName, Sequence ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -282,7 +282,7 @@ namespace SyreZa
                                            " Where EtProductionOrder.ID = Ext.SubDetAttribID2 Order By GarKNPDetail.RowVersion Desc),0) = 1 " +
                                            whereClause + " Group By MstItem.Name, MstItem.Code, MstItemSub.Name, Ext.JwlMetalWeight, MstItemUnit.Name,  " +
                                 " (Case When ISNULL(Ext.UrgencyLevel, 0) = 1 then 'Imported' else 'Indian' End), Ext.Remark, MstSource.Name, MstColor.Name, MstSize.Name, Req.GarIndianPer, Req.GarImportedPer ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -363,7 +363,7 @@ namespace SyreZa
                                 " LEFT OUTER JOIN MstBusinessPartner MstBuyer ON MstBuyer.ID = PODet.PartyID " +
                                 " Where ISNULL(PO.Status,0) Not In (" + (int)FCADocumentStatus.Cancelled + ", " + (int)FCADocumentStatus.Closed + ") " + whereClause1 + " Order By OrderNo ";
 
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             DataSet dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -395,7 +395,7 @@ namespace SyreZa
                        " LEFT OUTER JOIN MstCommon MstShade ON MstShade.ID = KNP.YarnShadeID " +
                        " LEFT OUTER JOIN GarMstStyleElementDetail E ON E.ID = KNP.ElementDetID " +
                        " Where 1=1 " + whereClause1 + " Group By MstStyle.Name, MstStyle.Code, MstYarnType.Name, MstCount.Name, MstBlend.Name, MstShade.Name, E.KnitType ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -445,7 +445,7 @@ namespace SyreZa
                        " LEFT OUTER JOIN MstCommon MstElement ON MstElement.ID = E.ElementID " +
                        " Where 1=1 " + whereClause1 + " Group By MstStyle.Name, MstStyle.Code,(case when isnull(MstFabricYarnType.Name,'')='' then  MstYarnType.Name else MstFabricYarnType.Name end ),(case when isnull(MstFabricShade.Name,'')='' then  MstShade.Name else MstFabricShade.Name end), MstElement.Name, E.KnitType, " +
                        " (Case When  E.KnitType= " + (int)FCAGarmentKnitType.Knit + " then 'KG' else 'Mtr' end ) ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -489,7 +489,7 @@ namespace SyreZa
                        " LEFT OUTER JOIN MstCommon MstElement ON MstElement.ID = E.ElementID " +
                        " Where 1=1 " + whereClause1 + " Group By MstStyle.Name, MstStyle.Code, (case when isnull(MstFabricYarnType.Name,'')='' then  MstYarnType.Name else MstFabricYarnType.Name end ), MstShade.Name, MstElement.Name, E.KnitType, " +
                        " (Case When  E.KnitType= " + (int)FCAGarmentKnitType.Knit + " then 'KG' else 'Mtr' end ) ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -525,7 +525,7 @@ namespace SyreZa
                        " LEFT OUTER JOIN MstItem MstStyle ON MstStyle.ID = MD.ItemID " +
                        " LEFT OUTER JOIN MstCommon MstCombo ON MstCombo.ID = MD.MultiDetID2 " +
                        " Where MD.VType = " + (int)FCAMenuMaster.ProdOrder + whereClause2 + " Group By MstStyle.Name, MstStyle.Code, MstCombo.Name ";
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;

@@ -63,7 +63,7 @@ namespace SyreZa
                 exclVType_stk = " and Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ")";
 
                 exclVType_stk += " And ISNULL(MstGodown.SkipForValuation,0) = 0 ";
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And RITag =0 " + exclVType_stk, FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                 dsItemRateFromStock = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -76,7 +76,7 @@ namespace SyreZa
                     // This second query keeps only stock-journal vouchers and leaves out the
                     // RITag, voucher-type exclusion and godown filters of the main query. It
                     // reuses the item filter and the same parameter list.
-                    strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                    strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                     dsItemRateFromStockVType22 = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -120,7 +120,7 @@ namespace SyreZa
                 }
 
                 string[] querysubtype;
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
                                                         AsOn, strFilter);
 
                 dsItemRateMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -150,7 +150,7 @@ namespace SyreZa
                 }
 
                 querysubtype = null;
-                strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
+                strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
                                                         AsOn, strFilter);
 
                 dsItemTaxMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -261,7 +261,7 @@ namespace SyreZa
 
                 string[] querysubtype;
 
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And RITag =0 And Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ") And ISNULL(MstGodown.SkipForValuation,0) = 0 ", FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                 dsItemRateFromStock = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -269,7 +269,7 @@ namespace SyreZa
                     return;
                 if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased || FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
                 {
-                    strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                    strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                     dsItemRateFromStockVType22 = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -308,7 +308,7 @@ namespace SyreZa
                 }
 
                 string[] querysubtype;
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
                                                         AsOn, strFilter);
 
                 dsItemRateMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -333,7 +333,7 @@ namespace SyreZa
                 }
 
                 querysubtype = null;
-                strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
+                strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
                                                         AsOn, strFilter);
 
                 dsItemTaxMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
@@ -522,7 +522,7 @@ namespace SyreZa
 
             if (bIncludeChequeInHand)
             {
-                dsReceipt = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SelectPendingChequesInHand,
+                dsReceipt = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingChequesInHand,
                                                      m_apiData.db_name, null, true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
@@ -564,7 +564,7 @@ namespace SyreZa
             {
                 // Post-dated cheques are read as on the report date. This block uses the same
                 // include-cheque flag as the block above, so both kinds are added together.
-                DataSet dsReceiptNew = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SelectPendingPDCNew,
+                DataSet dsReceiptNew = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingPDCNew,
                                                       m_apiData.db_name, new object[] { asOnDate }, true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;

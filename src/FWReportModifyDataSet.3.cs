@@ -179,7 +179,7 @@ namespace SyreZa
                                   @" Group By EtTransactionMaster.GLID, MstLedger.Name, EtTransactionMaster.SLID, MstSubLedger.Name " + strGroupBy;
             }
 
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
                                 strQuery);
             DataSet ds = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -336,7 +336,7 @@ namespace SyreZa
                                   @" Group By TM.SLID, MstSubLedger.Name "; 
             }
 
-            strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
+            strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
                                 strQuery);
             DataSet ds = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))

@@ -66,7 +66,7 @@ namespace SyreZa
                 // foreign-language name is sent only when the company setup enables multiple
                 // languages, otherwise an empty string. Enum values go through GetHashCode, which
                 // for an int-based enum gives its numeric value.
-                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveMstTerritory,
+                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstTerritory,
                     new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Name),
@@ -124,7 +124,7 @@ namespace SyreZa
 
                 //NO Number Generation System
 
-                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveReferenceBank,
+                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveReferenceBank,
                     new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Name),
@@ -201,7 +201,7 @@ namespace SyreZa
                 info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
 
                 // Positional parameters for SaveMstCountry. ISID is sent as an int here.
-                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveMstCountry,
+                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstCountry,
                     new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Name),
@@ -266,7 +266,7 @@ namespace SyreZa
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
 
-                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveMstState,
+                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstState,
                     new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Name),
@@ -344,7 +344,7 @@ namespace SyreZa
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
 
-                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveMstCity,
+                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstCity,
                     new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Name),
@@ -403,7 +403,7 @@ namespace SyreZa
                 FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
 
-                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveCurrencyDetails,
+                lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveCurrencyDetails,
                     new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Name),
@@ -453,7 +453,7 @@ namespace SyreZa
         {
             object[] obj = new object[] { Guid.NewGuid(), (int)mappingType, mappingType.ToString(), FirstID, SecondID, Sequence, Misc1, Misc2, Misc3 };
 
-            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.FCASetQuerySubType.SaveMapCommon, obj));
+            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.SaveMapCommon, obj));
 
             // One null is added for each query so that lstArrImageData grows in step with
             // listQuery.
@@ -469,7 +469,7 @@ namespace SyreZa
         /// </summary>
         internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0)
         {
-            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveMapCommon,
+            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommon,
                 new QueryParamML[] {
                     new QueryParamML(ParamTypeML.Guid, Guid.NewGuid()),
                     new QueryParamML(ParamTypeML.Int, (int)mappingType),
@@ -490,7 +490,7 @@ namespace SyreZa
         {
             object[] obj = new object[] { (int)mappingType, mappingType.ToString(), FirstID, SecondID };
 
-            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.FCASetQuerySubType.SaveMapCommonTransaction, obj));
+            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.SaveMapCommonTransaction, obj));
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace SyreZa
         /// </summary>
         internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
         {
-            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.FCASetQuerySubType.DeleteMapCommon, new object[] { FirstID, (int)mappingType }));
+            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon, new object[] { FirstID, (int)mappingType }));
 
             if (String.IsNullOrWhiteSpace(SecondIDs))
             {
@@ -525,7 +525,7 @@ namespace SyreZa
         /// </summary>
         internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
         {
-            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.DeleteMapCommon,
+            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
                 new QueryParamML[] {
                     new QueryParamML(ParamTypeML.Guid, FirstID),
                     new QueryParamML(ParamTypeML.Int, (int)mappingType)
@@ -580,7 +580,7 @@ namespace SyreZa
         /// </summary>
         internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
         {
-            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.FCASetQuerySubType.DeleteTransactionMapping, new object[] { FirstID, (int)mappingType }));
+            listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteTransactionMapping, new object[] { FirstID, (int)mappingType }));
 
             if (String.IsNullOrWhiteSpace(SecondIDs))
             {
@@ -606,7 +606,7 @@ namespace SyreZa
         /// </summary>
         internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
         {
-            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.DeleteTransactionMapping,
+            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.DeleteTransactionMapping,
                 new QueryParamML[] {
                     new QueryParamML(ParamTypeML.Guid, FirstID),
                     new QueryParamML(ParamTypeML.Int, (int)mappingType)
@@ -632,7 +632,7 @@ namespace SyreZa
 
         internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData)
         {
-            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.FCASetQuerySubType.SaveMapCommonTransaction,
+            lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommonTransaction,
                 new QueryParamML[] {
                     new QueryParamML(ParamTypeML.Int, (int)mappingType),
                     new QueryParamML(ParamTypeML.Int, mappingType.ToString()),

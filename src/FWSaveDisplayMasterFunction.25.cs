@@ -55,7 +55,7 @@ namespace SyreZa
                 // SaveMstBusinessPartnerNew query exactly. The two address blocks carry the same
                 // values, and the trailing markers such as 8, 14, 19, 25 and 30 count parameters
                 // to help keep that alignment when editing.
-                lstSetData.Add(new SetDataInfo(DatabaseType.Company, FCADBQueries.FCASetQuerySubType.SaveMstBusinessPartnerNew,
+                lstSetData.Add(new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.SaveMstBusinessPartnerNew,
                     new QueryParamML[] { new QueryParamML(ParamTypeML.Guid,info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Int, ((int)info.RetailerType)),
                          new QueryParamML(ParamTypeML.String, info.RetailerType.ToString()),
@@ -215,7 +215,7 @@ namespace SyreZa
         {
             // Builds the query text for deleting every mapping of ID1 of the given type; the
             // type's enum hash code is its integer value.
-            return FCADBQueries.GetQuery(FCADBQueries.FCASetQuerySubType.DeleteMapCommon,
+            return FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
                             new object[] { ID1, MappingType.GetHashCode() });
         }
 
@@ -223,7 +223,7 @@ namespace SyreZa
         internal static SetDataInfo DeleteMapping(Guid ID1, FCAMappingType MappingType)
         {
             // Same delete as a parameterised SetDataInfo, for use in a queued batch.
-            return new SetDataInfo(DatabaseType.Company, FCADBQueries.FCASetQuerySubType.DeleteMapCommon,
+            return new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
             new QueryParamML[] { new QueryParamML(ParamTypeML.Guid, ID1),
                                 new QueryParamML(ParamTypeML.Int, MappingType.GetHashCode())
                         });
@@ -291,7 +291,7 @@ namespace SyreZa
                 // combined division are deleted, so mappings other divisions own survive.
                 strExTraCrit = " And ID2 IN ('" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
             }
-            lstSetData.Add(new SetDataInfo(DatabaseType.Company, FCADBQueries.FCASetQuerySubType.DeleteDivisionMapping,
+            lstSetData.Add(new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.DeleteDivisionMapping,
                             new QueryParamML[] { 
                             new QueryParamML(ParamTypeML.Guid, masterID),
                                 new QueryParamML(ParamTypeML.Int, MappingType.GetHashCode()),
@@ -322,7 +322,7 @@ namespace SyreZa
             {
                 strExTraCrit = " And ID2 IN ('" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
             }
-            return FCADBQueries.GetQuery(FCADBQueries.FCASetQuerySubType.DeleteDivisionMapping,
+            return FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteDivisionMapping,
                 new object[] { masterID, MappingType.GetHashCode(), strExTraCrit });
         }
         #endregion
@@ -340,7 +340,7 @@ namespace SyreZa
             try
             {
                 //Get data from DB
-                DataSet dSet = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayMstCurrency, apiData.db_name,
+                DataSet dSet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayMstCurrency, apiData.db_name,
                      new object[] { ID, FCAWebServerConfiguration.GetCompanyDBName() }, false, out strErrorInfo, true);
                 // A database error ends the load with null, leaving the message in strErrorInfo.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return null; }

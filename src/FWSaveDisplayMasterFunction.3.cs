@@ -76,7 +76,7 @@ namespace SyreZa
                 // image string goes through Convert.FromBase64String: an empty value gives an
                 // empty byte array, and text that is not Base64 throws FormatException, which the
                 // catch turns into an error return.
-                sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveMstItem
+                sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMstItem
                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                     , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Inactive ? 1 : 0)
                     , new QueryParamML(ParamTypeML.String, info.CommonInfo.Name)
@@ -187,7 +187,7 @@ namespace SyreZa
                 // These parameters are also positional. The ten attributes, the sub-detail and
                 // multi-detail flags, UDF1–10, the warranty fields and UDF11–20 must keep this
                 // exact sequence to match SaveMstItemExtin.
-                sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveMstItemExtin
+                sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMstItemExtin
                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                     , new QueryParamML(ParamTypeML.Guid, info.ItemAttribute.Attribute1.id)
                     , new QueryParamML(ParamTypeML.Guid, info.ItemAttribute.Attribute2.id)
@@ -253,7 +253,7 @@ namespace SyreZa
                 // replaces the set instead of adding to it. This runs even when neither flag is
                 // set, so clearing both flags removes the item's earlier customer and vendor
                 // mappings.
-                sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.DeleteItemPartyMappingBasedOnItemID, new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
+                sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteItemPartyMappingBasedOnItemID, new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
 
                 // Shared by the customer and vendor loops. An ID repeated inside one list, or
                 // listed as both customer and vendor, is queued only once; the first list to
@@ -282,7 +282,7 @@ namespace SyreZa
                             lstMapped.Add(s);
                             // Each mapping row gets a new ID on every save. Because the earlier
                             // rows were deleted above, mapping IDs do not persist across saves.
-                            sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveItemPartyMapping
+                            sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveItemPartyMapping
                                                       , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
                                                       , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID) // itemid
                                                       , new QueryParamML(ParamTypeML.Guid, s) // customer vendor erquipmentid
@@ -306,7 +306,7 @@ namespace SyreZa
                                 continue;
 
                             lstMapped.Add(s);
-                            sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveItemPartyMapping
+                            sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveItemPartyMapping
                                                       , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
                                                       , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID) // itemid
                                                       , new QueryParamML(ParamTypeML.Guid, s) // customer vendor erquipmentid
@@ -330,7 +330,7 @@ namespace SyreZa
                             if (string.IsNullOrWhiteSpace(s))
                                 continue;
 
-                            sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveItemPartyMapping
+                            sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveItemPartyMapping
                                                       , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
                                                       , new QueryParamML(ParamTypeML.String, info.Contract.MappedProjectIDs)
                                                       , new QueryParamML(ParamTypeML.Guid, s) // customer vendor erquipmentid
@@ -362,7 +362,7 @@ namespace SyreZa
 
                         // The item's old BOM under this menu is removed before the two new rows
                         // are queued, so a re-save does not leave duplicate lines.
-                        sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.DeleteBom
+                        sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteBom
                                         , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                                         , new QueryParamML(ParamTypeML.Int, mnubom.GetHashCode())));
 
@@ -370,7 +370,7 @@ namespace SyreZa
                         // item's inventory unit. Together with the next row it forms the ratio 1 :
                         // AlternateQty. For example, with AlternateQty 2.5, one unit of the item
                         // pairs with 2.5 of the alternate.
-                        sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveBom
+                        sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveBom
                                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
                                         , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                                         , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
@@ -423,7 +423,7 @@ namespace SyreZa
                         // own master, not from this item, so the quantity is in the alternate
                         // item's inventory unit. The name is cut to 100 characters to match the
                         // header row.
-                        sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveBom
+                        sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveBom
                                          , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
                                          , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                                          , new QueryParamML(ParamTypeML.Guid, info.MiscInfo.AlternateItem.id)
@@ -489,7 +489,7 @@ namespace SyreZa
                 {
                     // Existing size mappings are cleared first. If the size set has no rows, the
                     // item ends up with no size mappings.
-                    sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.DeleteMapCommon
+                    sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon
                                                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                                                     , new QueryParamML(ParamTypeML.Int, FCAMappingType.ItmItemSize.GetHashCode())));
 
@@ -509,7 +509,7 @@ namespace SyreZa
                     }
                     // A default colour mapping is added only when the item has no colour mapping
                     // yet, so colours that were set up earlier are kept on re-save.
-                    sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.SaveMiscQuery
+                    sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery
                                                     , new QueryParamML(ParamTypeML.Text, " If Not Exists (Select ID From MapCommon Where Type = " + FCAMappingType.ItmItemColor.GetHashCode() + " And ID1 = '" + FCAConvert.ToGuid(info.CommonInfo.ID) + "' ) "
                                                         + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + FCAMappingType.ItmItemColor.GetHashCode() + ", '" + FCAMappingType.ItmItemColor.ToString() + "', '" + FCAConvert.ToGuid(info.CommonInfo.ID) + "', '" + FCAGuidConstants.DefGarColor_Assort + "', 1) ")));
                 }
@@ -532,7 +532,7 @@ namespace SyreZa
                 // above stay saved.
                 if (ds.Garment.GenerateMultiDetailUPC == FCAYesNo.Yes)
                 {
-                    sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.FCASetQuerySubType.UpdateGarMstMultiDetailUPCCode
+                    sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateGarMstMultiDetailUPCCode
                                                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
 
                     // On this path the result of the UPC update is returned directly.
