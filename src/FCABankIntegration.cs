@@ -144,7 +144,7 @@ namespace SyreZa
         internal static APIExtendedData GetAPIData(string ClientAccountNo, out string str_info)
         {
             APIExtendedData apiData = new APIExtendedData();
-            string strCompanyDBName = FCALicenseSessionManager.GetCompanyDBName();
+            string strCompanyDBName = LANRERIAWebServerConfiguration.GetCompanyDBName();
             DataSet ds = FWDataFunctions.GetMiscData(" Select TOP 1 UserMaster.UserName, " +
                     " (SELECT TOP 1 ApplicationObjects.Password "
                     + " FROM ApplicationObjects Where ApplicationObjects.UserID = UserMaster.ID ORDER BY ApplicationObjects.CreationDate DESC Limit 1) as Password "

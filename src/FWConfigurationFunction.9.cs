@@ -417,7 +417,7 @@ namespace SyreZa
 
                 // The check excludes the user's own ID so an edit may keep its name. Single quotes
                 // are doubled because the values are placed inside the SQL text.
-                System.Data.DataSet Ds = FWDataFunctions.GetMiscData("Select ID From UserMaster Where UserName = '" + (userInfo.Basic.Name ?? string.Empty).Replace("'", "''") + "' And ID <> '" + (userInfo.Basic.ID ?? string.Empty).Replace("'", "''") + "'", FCALicenseSessionManager.GetCompanyDBName(), out strErrorinfo, true);
+                System.Data.DataSet Ds = FWDataFunctions.GetMiscData("Select ID From UserMaster Where UserName = '" + (userInfo.Basic.Name ?? string.Empty).Replace("'", "''") + "' And ID <> '" + (userInfo.Basic.ID ?? string.Empty).Replace("'", "''") + "'", LANRERIAWebServerConfiguration.GetCompanyDBName(), out strErrorinfo, true);
                 // Any returned row means another user already has this name.
                 if (!FCAValidateData.IsNotValidDataSet(Ds))
                 {

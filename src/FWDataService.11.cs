@@ -77,7 +77,7 @@ namespace SyreZa
                               + " LEFT OUTER JOIN MstItemAttribute A10 ON A10.ID = Ext.SubDetAttribID10 "
                               + " LEFT OUTER JOIN MstItemUnit ON MstItemUnit.ID = ReqDet.UnitID "
                               + " LEFT OUTER JOIN MstBusinessPartner MstParty ON MstParty.ID = Req.PartyID "
-                              + " LEFT OUTER JOIN " + LANRERIALicenseSessionManager.GetCompanyDBName() + "..UserMaster U ON U.ID = ReqDet.ProcessBy "
+                              + " LEFT OUTER JOIN " + LANRERIAWebServerConfiguration.GetCompanyDBName() + "..UserMaster U ON U.ID = ReqDet.ProcessBy "
 
                               + " Where Req.VType = " + LANRERIAMenuMaster.Requisition.GetHashCode() + " And Req.DivisionID = '" + api.division_id + "' And "
                               + " Req.VDate >= Convert(DateTime, '" + LANRERIAConvert.ToDateTimeFromString(filter.FromDate) + "', 103) And Req.VDate <= Convert(DateTime, '" + LANRERIAConvert.ToDateTimeFromString(filter.ToDate) + "', 103) "

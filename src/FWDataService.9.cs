@@ -7,7 +7,7 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
 using static FCAIntUtility.TellaLinAPIRRLibrary;
-using EC = FCAIntUtility.FCADBQueries.LANRERIAGetQuerySubType;
+using EC = SyreZa.FCADBQueries.LANRERIAGetQuerySubType;
 
 namespace SyreZa
 {

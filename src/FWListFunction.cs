@@ -821,7 +821,7 @@ namespace SyreZa
             }
             DataSet DS_UserMst = FWDataFunctions.GetMiscData(
                 " select MstSalesTeam.ID as SalesmanID " +
-                " from " + LANRERIALicenseSessionManager.GetCompanyDBName() + "..UserMaster u " +
+                " from " + LANRERIAWebServerConfiguration.GetCompanyDBName() + "..UserMaster u " +
                 " LEFT OUTER JOIN MstSalesTeam ON (MstSalesTeam.PhoneNo = u.Phone And ISNULL(MstSalesTeam.PhoneNo, '') <> '')" +
                 " where u.id = " + "'" + apiData.user_id + "'", apiData.db_name, out curErr, true);
 

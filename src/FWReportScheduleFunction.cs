@@ -18,7 +18,7 @@ namespace SyreZa
                        " From ConSchedulerMaster S " +
                        " LEFT OUTER JOIN ConSchedulerDetail SD ON SD.SchedulerID = S.ID " +
                        " Where SD.ID = '" + DetailID + "' ";
-            DataSet ds1 = FWDataFunctions.GetMiscData(strsql, FCALicenseSessionManager.GetCompanyDBName(), out strmsg, true);
+            DataSet ds1 = FWDataFunctions.GetMiscData(strsql, LANRERIAWebServerConfiguration.GetCompanyDBName(), out strmsg, true);
             if (FCAValidateData.IsNotValidDataSet(ds1))//Validation for DataSet
             {
                 return false;

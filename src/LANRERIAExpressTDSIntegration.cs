@@ -246,7 +246,7 @@ namespace SyreZa
                 string strErr = "";
                 // Rows to post for the period; an empty or invalid set is treated as nothing to do
                 // and reported as success.
-                DataSet ds2 = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.ExpressTDS_AddTransaction, apiData.db_name, new object[] { LANRERIALicenseSessionManager.GetCompanyDBName(), apiData.company_id, from_date, to_date }, false, out strErr, true);
+                DataSet ds2 = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.ExpressTDS_AddTransaction, apiData.db_name, new object[] { LANRERIAWebServerConfiguration.GetCompanyDBName(), apiData.company_id, from_date, to_date }, false, out strErr, true);
                 if (LANRERIAValidateData.IsNotValidDataSet(ds2))
                 {
                     return new LANRERIAServiceRetObject(LANRERIAServiceError.Success, "");

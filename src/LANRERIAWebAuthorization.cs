@@ -556,7 +556,7 @@ namespace SyreZa
                     dsSalesmanReportTo = FWDataFunctions.GetMiscData(
                         "Select U.ID as UserID " +
                         " from MstSalesTeam S " +
-                        " LEFT OUTER JOIN " + LANRERIALicenseSessionManager.GetCompanyDBName() + "..UserMaster U ON U.Phone = S.PhoneNo " +
+                        " LEFT OUTER JOIN " + LANRERIAWebServerConfiguration.GetCompanyDBName() + "..UserMaster U ON U.Phone = S.PhoneNo " +
                         " Where S.ID = '" + LANRERIAConvert.ToGuid(VoucherAuthorizationInfo.Salesman.id) + "' " +
                         " And U.ID IS NOT NULL ", apiData.db_name, out strErrorInfo);
 

@@ -317,7 +317,7 @@ namespace SyreZa
 
             // The UNION tags each row with its source table, so the same id can be resolved as
             // either a user or a group. Only the first row is read.
-            DataSet dsUserType = FWDataFunctions.GetMiscData("Select UserType, 'User' as Type From UserMaster Where ID = '"+strSafeUserID+ "' UNION ALL Select UserType, 'Group' as Type From UserGroupMaster Where ID = '" + strSafeUserID + "'", LANRERIALicenseSessionManager.GetCompanyDBName(), out strErrorInfo, true);
+            DataSet dsUserType = FWDataFunctions.GetMiscData("Select UserType, 'User' as Type From UserMaster Where ID = '"+strSafeUserID+ "' UNION ALL Select UserType, 'Group' as Type From UserGroupMaster Where ID = '" + strSafeUserID + "'", LANRERIAWebServerConfiguration.GetCompanyDBName(), out strErrorInfo, true);
             bool blnIsUserGroup = false;
             if (!LANRERIAValidateData.IsNotValidDataSet(dsUserType))
             {

@@ -426,7 +426,7 @@ namespace SyreZa
                                         }
                                         else if (item.dbType == DatabaseType.CompanyDatabase)
                                         {
-                                                strDBName = LANRERIALicenseSessionManager.GetCompanyDBName();
+                                                strDBName = LANRERIAWebServerConfiguration.GetCompanyDBName();
                                         }
                                         else if(item.dbType == DatabaseType.IPDatabase)
                                         {

@@ -126,7 +126,7 @@ namespace SyreZa
 
                 // The lookup result is kept in ds because it tells both the insert/update choice
                 // below and whether default permissions are needed.
-                var ds = FWDataFunctions.GetMiscData("Select ID From ObjectMaster Where ID = " + Index, LANRERIALicenseSessionManager.GetCompanyDBName(), out strSQL, true);
+                var ds = FWDataFunctions.GetMiscData("Select ID From ObjectMaster Where ID = " + Index, LANRERIAWebServerConfiguration.GetCompanyDBName(), out strSQL, true);
                 if (LANRERIAValidateData.IsNotValidDataSet(ds))
                 {
                     // HHDApp, UI, ShowModel, StockInOrOut and SaleOrPurchase are always written as

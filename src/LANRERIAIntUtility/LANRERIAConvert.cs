@@ -473,7 +473,12 @@ namespace LANRERIAIntUtility
             {
                 return ds;
             }
-            ds.Tables.Add(rows.CopyToDataTable());
+            DataTable table = rows[0].Table.Clone();
+            foreach (DataRow row in rows)
+            {
+                table.ImportRow(row);
+            }
+            ds.Tables.Add(table);
             return ds;
         }
 
