@@ -1,4 +1,4 @@
-using DevExpress.Data.Filtering;
+using DevExpress.Data.Filtering; using LANRERIAIntUtility;
 using System;
 
 namespace SyreZa
@@ -78,14 +78,14 @@ namespace SyreZa
             {
                 return string.Empty;
             }
-            string tagNo = FCAIntUtility.FCAConvert.ToString(operands[0]);
+            string tagNo = LANRERIAIntUtility.LANRERIAConvert.ToString(operands[0]);
             // Blank or whitespace tag numbers return early, so the service is not called.
             if (string.IsNullOrWhiteSpace(tagNo))
             {
                 return string.Empty;
             }
-            FCAIntUtility.FCAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(FCAIntUtility.ReportCustomFunctionType.PackageDetailTagImage, new System.Collections.Generic.List<string> {
-                FCAIntUtility.FCAConvert.ToString(operands[0])
+            LANRERIAIntUtility.LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(FCAIntUtility.ReportCustomFunctionType.PackageDetailTagImage, new System.Collections.Generic.List<string> {
+                LANRERIAIntUtility.LANRERIAConvert.ToString(operands[0])
             });
             // Any non-success return code gives an empty result, so a failed lookup still lets the
             // report render.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using static FCAIntUtility.FCAApplicationClass;
 
 namespace SyreZa
@@ -14,22 +14,22 @@ namespace SyreZa
         /// pair and any provisional expenses follow, and FinalizePostingGrid builds the result. A
         /// voucher type not named in the switch adds no per-line rows.
         /// </summary>
-        internal static FCAServiceRetObject SaveFinancialPosting_Challan(APIExtendedData apiData, FCAWebChallanInfo info, List<SetDataInfo> lstSetData)
+        internal static LANRERIAServiceRetObject SaveFinancialPosting_Challan(APIExtendedData apiData, FCAWebChallanInfo info, List<SetDataInfo> lstSetData)
         {
             string errMsg = "";
             // A null document is rejected before any setup lookup.
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.DataError, "data is NULL");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, "data is NULL");
             }
 
-            FCAServiceRetObject objRetVal = new FCAServiceRetObject(FCAServiceError.DataError, "Error");
+            LANRERIAServiceRetObject objRetVal = new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, "Error");
             FCANCompanyDivisionSetup info_CompanyDivisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out errMsg);
             // Only a failure to read the company setup stops here. The error text from the later
             // default-ledger and document-setup reads is not examined.
             if (!string.IsNullOrWhiteSpace(errMsg))
             {
-                return new FCAServiceRetObject(FCAServiceError.DataError, errMsg);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, errMsg);
             }
 
             Dictionary<FCADefaultLedger, FCALedger> dicDefLedger = FCAWebServiceStaticData.GetDefaultAccount(apiData, out errMsg);
@@ -38,7 +38,7 @@ namespace SyreZa
             List<FinPostingInfo> targetList = new List<FinPostingInfo>();
 
             FinPostingInfo oPostingInfo = null;
-            Guid oCurrencyId = FCAConvert.ToGuid(info_CompanyDivisionSetup.General.BaseCurrencyID);
+            Guid oCurrencyId = LANRERIAConvert.ToGuid(info_CompanyDivisionSetup.General.BaseCurrencyID);
             string oCurrencyName = info_CompanyDivisionSetup.General.BaseCurrencyName;
 
             // A conversion rate of 0 means no rate was given, so 1 is used. Every SetFinGridAmount
@@ -48,21 +48,21 @@ namespace SyreZa
             // The base currency from the company setup is the default. A document currency
             // replaces it only when its id is a valid GUID. Every row gets the same currency, so a
             // document never mixes currencies.
-            if (FCAValidateData.IsValidGUID(info.Currency.id))
+            if (LANRERIAValidateData.IsValidGUID(info.Currency.id))
             {
-                oCurrencyId = FCAConvert.ToGuid(info.Currency.id);
+                oCurrencyId = LANRERIAConvert.ToGuid(info.Currency.id);
                 oCurrencyName = info.Currency.name;
             }
 
             int rowIndex = -1;
-            FCADebitCreditMode oDrCrForInventory = FCAConvert.GetPartyDebitCreditForInventoryVouchers(info.CommonInfo.VType);
+            FCADebitCreditMode oDrCrForInventory = LANRERIAConvert.GetPartyDebitCreditForInventoryVouchers(info.CommonInfo.VType);
 
             bool postTransportationChargeSeparately = false;
             // A transport charge is posted on its own only for ChallanIn. Both default transport
             // ledgers must be non-empty, the charge must be invoiced separately, and the amount
             // must be non-zero. Inventory_Production_FG_In never qualifies, even though it shares
             // the ChallanIn posting path.
-            if (info.CommonInfo.VType == FCAMenuMaster.ChallanIn && FCAConvert.ToGuid(dicDefLedger[FCADefaultLedger.TransportationExpense].Ledger.id) != Guid.Empty && FCAConvert.ToGuid(dicDefLedger[FCADefaultLedger.TransportationSupplierAdditional].Ledger.id) != Guid.Empty &&
+            if (info.CommonInfo.VType == FCAMenuMaster.ChallanIn && LANRERIAConvert.ToGuid(dicDefLedger[FCADefaultLedger.TransportationExpense].Ledger.id) != Guid.Empty && LANRERIAConvert.ToGuid(dicDefLedger[FCADefaultLedger.TransportationSupplierAdditional].Ledger.id) != Guid.Empty &&
                 info.LogisticInfo.TransportationChargesType == FCATransportationCharges.SeparateInvoice && info.LogisticInfo.TransportationAmount != 0)
             {
                 postTransportationChargeSeparately = true;
@@ -73,7 +73,7 @@ namespace SyreZa
             // nothing is posted. When it does not, the lines still follow the company flag.
             if (info_DocSetup.PostFinancialsForInventory == FCAYesNo.No && !postTransportationChargeSeparately)
             {
-                return new FCAServiceRetObject(FCAServiceError.FinancialPostingForDocStopped, "");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.FinancialPostingForDocStopped, "");
             }
 
 
@@ -106,7 +106,7 @@ namespace SyreZa
                         contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ContraLedger]);
                         dAmount = saleAmount;
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         // rowIndex comes out of this call and must be what SetFinGridAmount
                         // receives, so the amount lands on the row that was returned.
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
@@ -121,7 +121,7 @@ namespace SyreZa
                         oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                         oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -140,7 +140,7 @@ namespace SyreZa
                             // against a sale of 60 leaves the two pairs with different amounts.
                             dAmount = eachItem.StkQty * eachItem.ItemCostPrice;
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -150,7 +150,7 @@ namespace SyreZa
                             oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                             oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -171,7 +171,7 @@ namespace SyreZa
                         contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ContraLedger]);
                         dAmount = saleAmount;
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -181,7 +181,7 @@ namespace SyreZa
                         oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                         oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -197,7 +197,7 @@ namespace SyreZa
                             contraLedger.CopyFrom(eachItem.LineLevelPostingGL.InventoryGL, eachItem.LineLevelPostingGL.InventorySL);
                             dAmount = eachItem.StkQty * eachItem.ItemCostPrice;
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -207,7 +207,7 @@ namespace SyreZa
                             oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                             oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -234,7 +234,7 @@ namespace SyreZa
                             // debited to the line's posting ledger.
                             dAmount = eachItem.StkQty * eachItem.EffectiveRate;
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -253,7 +253,7 @@ namespace SyreZa
                                 dAmount = saleAmount;
                             }
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -267,13 +267,13 @@ namespace SyreZa
                             // ChallanOut_Process parent and the line carries a valid linked detail
                             // id. It is valued at the sale/purchase value, not the rate-based
                             // amount.
-                            if (info.ParentDocumentOnUI == FCAMenuMaster.ChallanOut_Process && FCAValidateData.IsValidGUID(eachItem.LinkageInfo.DetailID))
+                            if (info.ParentDocumentOnUI == FCAMenuMaster.ChallanOut_Process && LANRERIAValidateData.IsValidGUID(eachItem.LinkageInfo.DetailID))
                             {
                                 eachPostingLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ProcessPairParty].Ledger, null, info.Party, info.SubParty);
                                 contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ProcessParty]);
                                 dAmount = saleAmount;
 
-                                lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                                lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                                 oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                                 oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                                 oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -283,7 +283,7 @@ namespace SyreZa
                                 oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                                 oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                                lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                                lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                                 oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                                 oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                                 oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -308,7 +308,7 @@ namespace SyreZa
                             // when ShortExcess is 0.
                             dAmount = (eachItem.StkQty - eachItem.ShortExcess) * eachItem.EffectiveRate;
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -323,7 +323,7 @@ namespace SyreZa
                                 dAmount = saleAmount;
                             }
 
-                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                            lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                             oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -355,7 +355,7 @@ namespace SyreZa
                         contraLedger.CopyFrom(eachItem.LineLevelPostingGL.PostingGL, eachItem.LineLevelPostingGL.PostingSL);
                         dAmount = eachItem.Amount;
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -365,7 +365,7 @@ namespace SyreZa
                         oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                         oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -385,7 +385,7 @@ namespace SyreZa
                         contraLedger.CopyFrom(eachItem.LineLevelPostingGL.FourthGL, eachItem.LineLevelPostingGL.FourthSL);
                         dAmount = eachItem.StkQty * eachItem.ItemCostPrice;
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(eachPostingLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
@@ -395,7 +395,7 @@ namespace SyreZa
                         oPostingInfo.ContraLedger.CopyFrom(contraLedger);
                         oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(contraLedger.Ledger.id), FCAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
                         oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);

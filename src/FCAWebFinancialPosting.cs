@@ -1,4 +1,4 @@
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 
@@ -13,20 +13,20 @@ namespace SyreZa
         /// VType, whose contra ledger is then passed with it to AddContraRow. Any early return
         /// means nothing is finalized.
         /// </summary>
-        internal static FCAServiceRetObject SaveFinancialPosting_MaterialReceiptIssue(APIExtendedData apiData, FCAWebMaterialReceiptIssueInfo info, List<SetDataInfo> lstSetData)
+        internal static LANRERIAServiceRetObject SaveFinancialPosting_MaterialReceiptIssue(APIExtendedData apiData, FCAWebMaterialReceiptIssueInfo info, List<SetDataInfo> lstSetData)
         {
             string errorMessage = "";
 
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.ErrorPosting, "data is NULL");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrorPosting, "data is NULL");
             }
 
             // A document type not integrated with finance returns FinancialAccountNotDefined with
             // an empty message; the reason in errorMessage is not passed on.
             if (!FCAWebGenericUtility.IsIntegratedWithFinance(apiData, info.CommonInfo.VType, out errorMessage))
             {
-                return new FCAServiceRetObject(FCAServiceError.FinancialAccountNotDefined, "");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.FinancialAccountNotDefined, "");
             }
 
             //chk common
@@ -35,14 +35,14 @@ namespace SyreZa
             // before any row is built.
             if (!string.IsNullOrWhiteSpace(errorMessage))
             {
-                return new FCAServiceRetObject(FCAServiceError.ErrorPosting, errorMessage);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrorPosting, errorMessage);
             }
             Dictionary<FCADefaultLedger, FCALedger> dicDefaultAccount = FCAWebServiceStaticData.GetDefaultAccount(apiData, out errorMessage);
 
             List<FinPostingInfo> grid = new List<FinPostingInfo>();
             FinPostingInfo r = null;
             // Rows default to the division's base currency.
-            Guid partyCurrencyID = FCAConvert.ToGuid(objDiv.General.BaseCurrencyID);
+            Guid partyCurrencyID = LANRERIAConvert.ToGuid(objDiv.General.BaseCurrencyID);
             string partyCurrencyName = objDiv.General.BaseCurrencyName;
             // A rate of 0 is taken as "not supplied" and falls back to 1, so every
             // SetFinGridAmount call below gets a non-zero rate.
@@ -50,9 +50,9 @@ namespace SyreZa
 
             // The document currency replaces it only when its id is a valid GUID. Id and name are
             // replaced together so the two never disagree.
-            if (FCAValidateData.IsValidGUID(info.Currency.id))
+            if (LANRERIAValidateData.IsValidGUID(info.Currency.id))
             {
-                partyCurrencyID = FCAConvert.ToGuid(info.Currency.id);
+                partyCurrencyID = LANRERIAConvert.ToGuid(info.Currency.id);
                 partyCurrencyName = info.Currency.name;
             }
 
@@ -100,7 +100,7 @@ namespace SyreZa
 
                         // Attributes are looked up for the same ledger that this row posts to. If
                         // the posted ledger in a case changes, change this argument with it.
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -117,7 +117,7 @@ namespace SyreZa
                         // complete when it is handed over.
                         r.ContraLedger.CopyFrom(dtlLedgerGLSlBin);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -131,7 +131,7 @@ namespace SyreZa
                         // detail.Amount; e.g. DocQty 10 at ItemCostPrice 2.5 posts 25.
                         amount = detail.DocQty * detail.ItemCostPrice;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -144,7 +144,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(dtlLedgerGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -152,15 +152,15 @@ namespace SyreZa
                     case FCAMenuMaster.CommercialIncomeVoucher:
                         #region comm income voucher
 
-                        if (FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
+                        if (LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
                         {
                             // This return stops the whole document, not just this line. Rows
                             // already built for earlier lines are dropped because
                             // FinalizePostingGrid is never reached.
-                            return new FCAServiceRetObject(FCAServiceError.ErrorPosting, "Inventory Ledger Missing");
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrorPosting, "Inventory Ledger Missing");
                         }
                         amount = detail.Amount;
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -174,20 +174,20 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerPartyGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         #endregion
                         break;
                     case FCAMenuMaster.CommercialExpenseVoucher:
                         #region comm expense voucher
 
-                        if (FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
+                        if (LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
                         {
                             // Same all-or-nothing rule as the income voucher: one line without an
                             // inventory ledger leaves the whole document unposted.
-                            return new FCAServiceRetObject(FCAServiceError.ErrorPosting, "Inventory Ledger Missing");
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrorPosting, "Inventory Ledger Missing");
                         }
                         amount = detail.Amount;
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -202,7 +202,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerPartyGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         #endregion
                         break;
                     case FCAMenuMaster.DebitCreditMemo:
@@ -210,7 +210,7 @@ namespace SyreZa
 
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         // Debit the party, inventory ledger as contra.
                         r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
@@ -224,7 +224,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(dtlLedgerGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -234,7 +234,7 @@ namespace SyreZa
 
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         // Purchase memo: debit the ledger built from FourthGL/FourthSL, party as
                         // contra.
@@ -249,7 +249,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerPartyGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -259,7 +259,7 @@ namespace SyreZa
 
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSlBin.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -274,7 +274,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerPartyGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         #endregion
                         break;
@@ -283,7 +283,7 @@ namespace SyreZa
 
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         // Without detail, the party is the posted side: debit the party here,
                         // FourthGL/FourthSL ledger as contra.
@@ -298,7 +298,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(dtlLedgerGLSlBin);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -308,7 +308,7 @@ namespace SyreZa
 
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(ledgerPartyGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         // The purchase counterpart credits the party instead, same contra as the
                         // sale case.
@@ -323,7 +323,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(dtlLedgerGLSlBin);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -337,7 +337,7 @@ namespace SyreZa
                         // price, e.g. StkQty 4 at 12.5 gives 50. Detail.Amount is ignored.
                         amount = detail.StkQty * detail.ItemCostPrice;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerCOGSOrMiscGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(ledgerCOGSOrMiscGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, ledgerCOGSOrMiscGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -350,7 +350,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(dtlLedgerGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -362,7 +362,7 @@ namespace SyreZa
                         // detail.Amount and credits the inventory ledger.
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -375,7 +375,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerCOGSOrMiscGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion
@@ -384,7 +384,7 @@ namespace SyreZa
                         #region for physical stock sur advj
                         amount = detail.StkQty * detail.ItemCostPrice;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(ledgerCOGSOrMiscGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(ledgerCOGSOrMiscGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         r = GetFinGridRowWith(grid, ledgerCOGSOrMiscGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
@@ -399,7 +399,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(dtlLedgerGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         #endregion
                         break;
@@ -407,7 +407,7 @@ namespace SyreZa
                         #region for physical stock ded advj
                         amount = detail.StkQty * detail.ItemCostPrice;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         // A deduction flips the surplus posting: the inventory ledger is debited
                         // and ledgerCOGSOrMiscGLSL is the contra. Both are valued at StkQty times
@@ -423,7 +423,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerCOGSOrMiscGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         #endregion
                         break;
                     case FCAMenuMaster.CostCenterTransactionJournalBetweenLedger:
@@ -431,7 +431,7 @@ namespace SyreZa
 
                         amount = detail.Amount;
 
-                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, FCAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        objCommonAttributeList = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id), LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
                         // Cost centre journals debit the inventory ledger at detail.Amount, contra
                         // ledgerCOGSOrMiscGLSL.
@@ -446,7 +446,7 @@ namespace SyreZa
 
                         r.ContraLedger.CopyFrom(ledgerCOGSOrMiscGLSL);
                         r.SetCommonAttributeInRow(objCommonAttributeList);
-                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, FCAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
+                        AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
 
 
                         #endregion

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Xml.Serialization;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -28,15 +28,15 @@ namespace SyreZa
 
             DataSet dsBillInfo = FWDataFunctions.GetMiscData(strQuery, apiData.db_name, out strErrorInfo, true);
 
-            if (FCAValidateData.IsNotValidDataSet(dsBillInfo))
+            if (LANRERIAValidateData.IsNotValidDataSet(dsBillInfo))
                 return null;
 
             // The export port table is loaded in full and passed along with the bill rows.
             EWayBillUploadMain EWayBillUpload = new EWayBillUploadMain(dsBillInfo.Tables[0], FWDataFunctions.GetMiscData("Select * from ConExportPort", apiData.db_name, out strErrorInfo, true));
             DataRow dBillInfo = dsBillInfo.Tables[0].Rows[0];
 
-            fca_eway_user_name = FCAConvert.ToString(dBillInfo["EWayUserName"]);
-            fca_eway_password = FCAConvert.ToString(dBillInfo["EWayPassword"]);
+            fca_eway_user_name = LANRERIAConvert.ToString(dBillInfo["EWayUserName"]);
+            fca_eway_password = LANRERIAConvert.ToString(dBillInfo["EWayPassword"]);
 
             return EWayBillUpload;
         }
@@ -163,13 +163,13 @@ namespace SyreZa
 
             DataSet dsBillInfo = FWDataFunctions.GetMiscData(strQuery, apiData.db_name, out strErrorInfo, true);
 
-            if (FCAValidateData.IsNotValidDataSet(dsBillInfo))
+            if (LANRERIAValidateData.IsNotValidDataSet(dsBillInfo))
                 return null;
             List<EInvoiceUploadMain> lstEInvoice = new List<EInvoiceUploadMain>();
             List<string> lstDone = new List<string>();
             foreach (DataRow dBillInfo in dsBillInfo.Tables[0].Rows)
             {
-                string bill_id = FCAConvert.ToString(dBillInfo["id"]);
+                string bill_id = LANRERIAConvert.ToString(dBillInfo["id"]);
 
                 // Later rows of a bill that was already built are skipped, because the bill was
                 // handled as a whole from all of its rows.
@@ -179,9 +179,9 @@ namespace SyreZa
                 // A POS bill is taken only when the counter preferences allow electronic billing.
                 // This is a substring test, so the preference's digits only need to appear
                 // somewhere in the string.
-                if (FCAConvert.ToInt32(dBillInfo["vtype"]) == (int)FCAMenuMaster.pos_sales_voucher)
+                if (LANRERIAConvert.ToInt32(dBillInfo["vtype"]) == (int)FCAMenuMaster.pos_sales_voucher)
                 {
-                    string counterPreferences = FCAConvert.ToString(dBillInfo["CounterPreferences"]);
+                    string counterPreferences = LANRERIAConvert.ToString(dBillInfo["CounterPreferences"]);
                     if (!counterPreferences.Contains(((int)FCACounterPreferences.AllowGSTElectronicCommerceBillingGeneration).ToString()))
                         continue;
                 }
@@ -199,33 +199,33 @@ namespace SyreZa
 
                 DataRow dd = drBillInfo[0];
 
-                user_gstin = FCAConvert.ToString(dd["location_gst_no"]);
-                SalesGSTType gst_type = (SalesGSTType)FCAConvert.ToInt32(dd["gst_type"]);
-                FCAMenuMaster vtype = (FCAMenuMaster)FCAConvert.ToInt32(dd["vtype"]);
+                user_gstin = LANRERIAConvert.ToString(dd["location_gst_no"]);
+                SalesGSTType gst_type = (SalesGSTType)LANRERIAConvert.ToInt32(dd["gst_type"]);
+                FCAMenuMaster vtype = (FCAMenuMaster)LANRERIAConvert.ToInt32(dd["vtype"]);
 
-                fca_einv_user_name = FCAConvert.ToString(dBillInfo["EInvUserName"]);
-                fca_einv_password = FCAConvert.ToString(dBillInfo["EInvPassword"]);
+                fca_einv_user_name = LANRERIAConvert.ToString(dBillInfo["EInvUserName"]);
+                fca_einv_password = LANRERIAConvert.ToString(dBillInfo["EInvPassword"]);
 
-                string refNo = FCAConvert.ToString(dd["CombinedVNo"]);
+                string refNo = LANRERIAConvert.ToString(dd["CombinedVNo"]);
 
                 // Export bills use the stored reference document number instead of the combined
                 // voucher number. That number is also the one shown in error messages.
                 if (gst_type == SalesGSTType.export_goods_without_payment || gst_type == SalesGSTType.export_goods_upon_payment)
                 {
-                    refNo = FCAConvert.ToString(dd["ExpInvNo"]);
+                    refNo = LANRERIAConvert.ToString(dd["ExpInvNo"]);
                 }
 
                 EInvoiceUploadMain EInvoiceUpload = new EInvoiceUploadMain();
 
                 EInvoiceUpload.Version = "1.0";
 
-                EInvoiceUpload.bill_id = FCAConvert.ToString(dd["ID"]);
+                EInvoiceUpload.bill_id = LANRERIAConvert.ToString(dd["ID"]);
 
-                EInvoiceUpload.Irn = FCAConvert.ToString(dd["Irn"]);
+                EInvoiceUpload.Irn = LANRERIAConvert.ToString(dd["Irn"]);
 
                 // An IRN with no cancel date means a live e-invoice already exists. A cancelled
                 // one, with its date set, may be generated again.
-                if(!string.IsNullOrWhiteSpace(EInvoiceUpload.Irn) && FCAConvert.ToDateTime(dd["cancel_dt"]) == FCAConvert.DBMinimumDate )
+                if(!string.IsNullOrWhiteSpace(EInvoiceUpload.Irn) && LANRERIAConvert.ToDateTime(dd["cancel_dt"]) == LANRERIAConvert.DBMinimumDate )
                 {
                     errorString = errorString + "EInvoice No. Already Generated" + System.Environment.NewLine;      
                     // The bill is reported with only this message, because the loop continues
@@ -234,7 +234,7 @@ namespace SyreZa
                     continue;
                 }
 
-                if (FCAConvert.ToInt32(dd["ApprovalStatus"]) != (int)FCAApprovalStatus.Approved)
+                if (LANRERIAConvert.ToInt32(dd["ApprovalStatus"]) != (int)FCAApprovalStatus.Approved)
                 {
                     errorString = errorString + "Invoice not approved" + System.Environment.NewLine;
                 }
@@ -245,7 +245,7 @@ namespace SyreZa
                 // and every other GST type, including B2C large, is sent as B2B.
                 if (gst_type == SalesGSTType.export_goods_without_payment || gst_type == SalesGSTType.export_goods_upon_payment)
                 {
-                    if (FCAConvert.ToInt32(dd["gst_category"]) == (int)FCAPartyGSTCategory.SEZ)
+                    if (LANRERIAConvert.ToInt32(dd["gst_category"]) == (int)FCAPartyGSTCategory.SEZ)
                     {
                         if (gst_type == SalesGSTType.export_goods_without_payment)
                         {
@@ -273,7 +273,7 @@ namespace SyreZa
                     EInvoiceUpload.TranDtls.SupTyp = "B2B";
                 }
 
-                if (FCAConvert.ToInt32(dd["RCMApplicable"]) == 1)
+                if (LANRERIAConvert.ToInt32(dd["RCMApplicable"]) == 1)
                 {
                     EInvoiceUpload.TranDtls.RegRev = "Y";
                 }
@@ -286,7 +286,7 @@ namespace SyreZa
                 // blank, but if given it must be 15 characters.
                 if (gst_type == SalesGSTType.B2C_large)
                 {
-                    EInvoiceUpload.TranDtls.EcmGstin = FCAConvert.ToString(dd["party_gst_no"]);
+                    EInvoiceUpload.TranDtls.EcmGstin = LANRERIAConvert.ToString(dd["party_gst_no"]);
                     if (!string.IsNullOrWhiteSpace(EInvoiceUpload.TranDtls.EcmGstin) && EInvoiceUpload.TranDtls.EcmGstin.Length != 15)
                     {
                         errorString = errorString + "ECommPartyGST No. Length should be 15 only" + System.Environment.NewLine;
@@ -338,24 +338,24 @@ namespace SyreZa
                     errorString = errorString + "Bill No Length should not exceed 16 digits " + System.Environment.NewLine;
                 }
 
-                EInvoiceUpload.DocDtls.Dt = FCAConvert.ToDateTime(dd["VDate"]).ToString("dd/MM/yyyy");
+                EInvoiceUpload.DocDtls.Dt = LANRERIAConvert.ToDateTime(dd["VDate"]).ToString("dd/MM/yyyy");
 
-                EInvoiceUpload.SellerDtls.Gstin = FCAConvert.ToString(dd["location_gst_no"]);
+                EInvoiceUpload.SellerDtls.Gstin = LANRERIAConvert.ToString(dd["location_gst_no"]);
 
                 if (EInvoiceUpload.SellerDtls.Gstin.Length != 15)
                 {
                     errorString = errorString + "Location GSTIN length should be 15 only " + System.Environment.NewLine;
                 }
 
-                EInvoiceUpload.SellerDtls.LglNm = FCAConvert.ToString(dd["location_name"]);
-                EInvoiceUpload.SellerDtls.TrdNm = FCAConvert.ToString(dd["location_name"]);
+                EInvoiceUpload.SellerDtls.LglNm = LANRERIAConvert.ToString(dd["location_name"]);
+                EInvoiceUpload.SellerDtls.TrdNm = LANRERIAConvert.ToString(dd["location_name"]);
 
                 if (EInvoiceUpload.SellerDtls.LglNm.Length < 3 || EInvoiceUpload.SellerDtls.LglNm.Length > 100)
                 {
                     errorString = errorString + "Location Print name length should between 3 to 100 only " + System.Environment.NewLine;
                 }
 
-                EInvoiceUpload.SellerDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["location_address_1"]), 100);
+                EInvoiceUpload.SellerDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["location_address_1"]), 100);
 
                 if (EInvoiceUpload.SellerDtls.Addr1.Length < 3 || EInvoiceUpload.SellerDtls.Addr1.Length > 100)
                 {
@@ -365,21 +365,21 @@ namespace SyreZa
                 // Address line 2 joins lines 2 and 3 and the city with spaces, cut to 100
                 // characters. When all are blank the result is just spaces, which the whitespace
                 // test below turns into null.
-                EInvoiceUpload.SellerDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["location_address_2"]) + " " + FCAConvert.ToString(dd["location_address_3"]) + " " + FCAConvert.ToString(dd["location_city_name"]), 100);
+                EInvoiceUpload.SellerDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["location_address_2"]) + " " + LANRERIAConvert.ToString(dd["location_address_3"]) + " " + LANRERIAConvert.ToString(dd["location_city_name"]), 100);
 
                 if (string.IsNullOrWhiteSpace(EInvoiceUpload.SellerDtls.Addr2))
                 {
                     EInvoiceUpload.SellerDtls.Addr2 = null;
                 }
 
-                EInvoiceUpload.SellerDtls.Loc = FCAConvert.ToString(dd["location_state_name"]);
+                EInvoiceUpload.SellerDtls.Loc = LANRERIAConvert.ToString(dd["location_state_name"]);
 
                 if (EInvoiceUpload.SellerDtls.Loc.Length < 3 || EInvoiceUpload.SellerDtls.Loc.Length > 50)
                 {
                     errorString = errorString + "Location State Name length should between 3 to 50 only " + System.Environment.NewLine;
                 }
 
-                EInvoiceUpload.SellerDtls.Pin = FCAConvert.ToInt32(dd["location_pin"]);
+                EInvoiceUpload.SellerDtls.Pin = LANRERIAConvert.ToInt32(dd["location_pin"]);
 
                 // The PIN must have six digits. A missing PIN converts to 0 and fails this check.
                 if (EInvoiceUpload.SellerDtls.Pin < 100000 || EInvoiceUpload.SellerDtls.Pin > 999999)
@@ -388,13 +388,13 @@ namespace SyreZa
                 }
 
                 // The state code is padded to two digits. Example: 7 becomes "07".
-                EInvoiceUpload.SellerDtls.Stcd = FCAConvert.ToInt32(dd["location_state_code"]).ToString("D2");
-                if (FCAConvert.ToInt32(dd["location_state_code"]) == 0)
+                EInvoiceUpload.SellerDtls.Stcd = LANRERIAConvert.ToInt32(dd["location_state_code"]).ToString("D2");
+                if (LANRERIAConvert.ToInt32(dd["location_state_code"]) == 0)
                 {
                     errorString = errorString + "Location State Code cannot be zero " + System.Environment.NewLine;
                 }
 
-                EInvoiceUpload.SellerDtls.Ph = FCAConvert.ToString(dd["location_phone"]);
+                EInvoiceUpload.SellerDtls.Ph = LANRERIAConvert.ToString(dd["location_phone"]);
 
                 if (!string.IsNullOrWhiteSpace(EInvoiceUpload.SellerDtls.Ph) && (EInvoiceUpload.SellerDtls.Ph.Length < 6 || EInvoiceUpload.SellerDtls.Ph.Length > 12))
                 {
@@ -405,7 +405,7 @@ namespace SyreZa
                     EInvoiceUpload.SellerDtls.Ph = null;
                 }
 
-                EInvoiceUpload.SellerDtls.Em = FCAConvert.ToString(dd["location_email"]);
+                EInvoiceUpload.SellerDtls.Em = LANRERIAConvert.ToString(dd["location_email"]);
 
                 if (!string.IsNullOrWhiteSpace(EInvoiceUpload.SellerDtls.Em) && (EInvoiceUpload.SellerDtls.Em.Length < 6 || EInvoiceUpload.SellerDtls.Em.Length > 100))
                 {
@@ -418,62 +418,62 @@ namespace SyreZa
 
                 // The buyer is chosen in this order: the e-commerce operator for B2C large bills
                 // with its GSTIN, then a non-cash sub party, then the bill's party.
-                if (gst_type == SalesGSTType.B2C_large && !string.IsNullOrWhiteSpace(FCAConvert.ToString(dd["ecomm_gst_no"])))
+                if (gst_type == SalesGSTType.B2C_large && !string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dd["ecomm_gst_no"])))
                 {
-                    EInvoiceUpload.BuyerDtls.Gstin = FCAConvert.ToString(dd["ecomm_gst_no"]);
+                    EInvoiceUpload.BuyerDtls.Gstin = LANRERIAConvert.ToString(dd["ecomm_gst_no"]);
 
-                    EInvoiceUpload.BuyerDtls.LglNm = FCAConvert.ToString(dd["ecomm_name"]);
-                    EInvoiceUpload.BuyerDtls.TrdNm = FCAConvert.ToString(dd["ecomm_name"]);
+                    EInvoiceUpload.BuyerDtls.LglNm = LANRERIAConvert.ToString(dd["ecomm_name"]);
+                    EInvoiceUpload.BuyerDtls.TrdNm = LANRERIAConvert.ToString(dd["ecomm_name"]);
 
-                    EInvoiceUpload.BuyerDtls.Pos = FCAConvert.ToInt32(dd["ecomm_state_code"]).ToString("D2");
+                    EInvoiceUpload.BuyerDtls.Pos = LANRERIAConvert.ToInt32(dd["ecomm_state_code"]).ToString("D2");
 
-                    EInvoiceUpload.BuyerDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["ecomm_address1"]), 100);
-                    EInvoiceUpload.BuyerDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["ecomm_address2"]), 100);
-                    EInvoiceUpload.BuyerDtls.Loc = FCAConvert.ToString(dd["ecomm_state_name"]);
+                    EInvoiceUpload.BuyerDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["ecomm_address1"]), 100);
+                    EInvoiceUpload.BuyerDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["ecomm_address2"]), 100);
+                    EInvoiceUpload.BuyerDtls.Loc = LANRERIAConvert.ToString(dd["ecomm_state_name"]);
 
-                    EInvoiceUpload.BuyerDtls.Pin = FCAConvert.ToInt32(dd["ecomm_pin"]);
+                    EInvoiceUpload.BuyerDtls.Pin = LANRERIAConvert.ToInt32(dd["ecomm_pin"]);
 
-                    EInvoiceUpload.BuyerDtls.Stcd = FCAConvert.ToInt32(dd["ecomm_state_code"]).ToString("D2");
+                    EInvoiceUpload.BuyerDtls.Stcd = LANRERIAConvert.ToInt32(dd["ecomm_state_code"]).ToString("D2");
                     EInvoiceUpload.BuyerDtls.Ph = "";
                     EInvoiceUpload.BuyerDtls.Em = "";
                 }
-                else if (FCAValidateData.IsValidGUID(dd["SubPartyID"]) && FCAConvert.ToInt32(dd["SubPartyType"]) != (int)FCASubPartyType.Cash)
+                else if (LANRERIAValidateData.IsValidGUID(dd["SubPartyID"]) && LANRERIAConvert.ToInt32(dd["SubPartyType"]) != (int)FCASubPartyType.Cash)
                 {
-                    EInvoiceUpload.BuyerDtls.Gstin = FCAConvert.ToString(dd["subparty_gst_no"]);
+                    EInvoiceUpload.BuyerDtls.Gstin = LANRERIAConvert.ToString(dd["subparty_gst_no"]);
 
-                    EInvoiceUpload.BuyerDtls.LglNm = FCAConvert.ToString(dd["subparty_name"]);
-                    EInvoiceUpload.BuyerDtls.TrdNm = FCAConvert.ToString(dd["subparty_name"]);
+                    EInvoiceUpload.BuyerDtls.LglNm = LANRERIAConvert.ToString(dd["subparty_name"]);
+                    EInvoiceUpload.BuyerDtls.TrdNm = LANRERIAConvert.ToString(dd["subparty_name"]);
 
-                    EInvoiceUpload.BuyerDtls.Pos = FCAConvert.ToInt32(dd["subparty_Bill_state_code"]).ToString("D2");
+                    EInvoiceUpload.BuyerDtls.Pos = LANRERIAConvert.ToInt32(dd["subparty_Bill_state_code"]).ToString("D2");
 
-                    EInvoiceUpload.BuyerDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["subparty_Bill_address_1"]), 100);
-                    EInvoiceUpload.BuyerDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["subparty_Bill_address_2"]) + " " + FCAConvert.ToString(dd["subparty_Bill_address_3"]) + " " + FCAConvert.ToString(dd["subparty_bill_city"]), 100);
-                    EInvoiceUpload.BuyerDtls.Loc = FCAConvert.ToString(dd["subparty_Bill_state_name"]);
+                    EInvoiceUpload.BuyerDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["subparty_Bill_address_1"]), 100);
+                    EInvoiceUpload.BuyerDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["subparty_Bill_address_2"]) + " " + LANRERIAConvert.ToString(dd["subparty_Bill_address_3"]) + " " + LANRERIAConvert.ToString(dd["subparty_bill_city"]), 100);
+                    EInvoiceUpload.BuyerDtls.Loc = LANRERIAConvert.ToString(dd["subparty_Bill_state_name"]);
 
-                    EInvoiceUpload.BuyerDtls.Pin = FCAConvert.ToInt32(dd["subparty_Bill_pin"]);
-                    EInvoiceUpload.BuyerDtls.Stcd = FCAConvert.ToInt32(dd["subparty_Bill_state_code"]).ToString("D2");
+                    EInvoiceUpload.BuyerDtls.Pin = LANRERIAConvert.ToInt32(dd["subparty_Bill_pin"]);
+                    EInvoiceUpload.BuyerDtls.Stcd = LANRERIAConvert.ToInt32(dd["subparty_Bill_state_code"]).ToString("D2");
 
-                    EInvoiceUpload.BuyerDtls.Ph = FCAConvert.ToString(dd["subparty_Bill_phone"]);
-                    EInvoiceUpload.BuyerDtls.Em = FCAConvert.ToString(dd["subparty_Bill_email"]);
+                    EInvoiceUpload.BuyerDtls.Ph = LANRERIAConvert.ToString(dd["subparty_Bill_phone"]);
+                    EInvoiceUpload.BuyerDtls.Em = LANRERIAConvert.ToString(dd["subparty_Bill_email"]);
                 }
                 else
                 {
-                    EInvoiceUpload.BuyerDtls.Gstin = FCAConvert.ToString(dd["party_gst_no"]);
+                    EInvoiceUpload.BuyerDtls.Gstin = LANRERIAConvert.ToString(dd["party_gst_no"]);
 
-                    EInvoiceUpload.BuyerDtls.LglNm = FCAConvert.ToString(dd["party_name"]);
-                    EInvoiceUpload.BuyerDtls.TrdNm = FCAConvert.ToString(dd["party_name"]);
+                    EInvoiceUpload.BuyerDtls.LglNm = LANRERIAConvert.ToString(dd["party_name"]);
+                    EInvoiceUpload.BuyerDtls.TrdNm = LANRERIAConvert.ToString(dd["party_name"]);
 
-                    EInvoiceUpload.BuyerDtls.Pos = FCAConvert.ToInt32(dd["party_Bill_state_code"]).ToString("D2");
+                    EInvoiceUpload.BuyerDtls.Pos = LANRERIAConvert.ToInt32(dd["party_Bill_state_code"]).ToString("D2");
 
-                    EInvoiceUpload.BuyerDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["party_Bill_address_1"]), 100);
-                    EInvoiceUpload.BuyerDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["party_Bill_address_2"]) + " " + FCAConvert.ToString(dd["party_Bill_address_3"]) + " " + FCAConvert.ToString(dd["party_bill_city"]), 100);
-                    EInvoiceUpload.BuyerDtls.Loc = FCAConvert.ToString(dd["party_Bill_state_name"]);
+                    EInvoiceUpload.BuyerDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["party_Bill_address_1"]), 100);
+                    EInvoiceUpload.BuyerDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["party_Bill_address_2"]) + " " + LANRERIAConvert.ToString(dd["party_Bill_address_3"]) + " " + LANRERIAConvert.ToString(dd["party_bill_city"]), 100);
+                    EInvoiceUpload.BuyerDtls.Loc = LANRERIAConvert.ToString(dd["party_Bill_state_name"]);
 
-                    EInvoiceUpload.BuyerDtls.Pin = FCAConvert.ToInt32(dd["party_Bill_pin"]);
-                    EInvoiceUpload.BuyerDtls.Stcd = FCAConvert.ToInt32(dd["party_Bill_state_code"]).ToString("D2");
+                    EInvoiceUpload.BuyerDtls.Pin = LANRERIAConvert.ToInt32(dd["party_Bill_pin"]);
+                    EInvoiceUpload.BuyerDtls.Stcd = LANRERIAConvert.ToInt32(dd["party_Bill_state_code"]).ToString("D2");
 
-                    EInvoiceUpload.BuyerDtls.Ph = FCAConvert.ToString(dd["party_Bill_phone"]);
-                    EInvoiceUpload.BuyerDtls.Em = FCAConvert.ToString(dd["party_Bill_email"]);
+                    EInvoiceUpload.BuyerDtls.Ph = LANRERIAConvert.ToString(dd["party_Bill_phone"]);
+                    EInvoiceUpload.BuyerDtls.Em = LANRERIAConvert.ToString(dd["party_Bill_email"]);
                 }
 
                 if (EInvoiceUpload.BuyerDtls.LglNm.Length < 3 || EInvoiceUpload.BuyerDtls.LglNm.Length > 100)
@@ -540,101 +540,101 @@ namespace SyreZa
                         errorString = errorString + "Party Pin is not correct " + System.Environment.NewLine;
                     }
 
-                    if (FCAConvert.ToInt32(EInvoiceUpload.BuyerDtls.Stcd) == 0)
+                    if (LANRERIAConvert.ToInt32(EInvoiceUpload.BuyerDtls.Stcd) == 0)
                     {
                         errorString = errorString + "Party State Code cannot be zero " + System.Environment.NewLine;
                     }
                 }
 
-                EInvoiceUpload.DispDtls.Nm = FCAConvert.ToString(dd["location_name"]);
-                EInvoiceUpload.DispDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["location_address_1"]), 100);
-                EInvoiceUpload.DispDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["location_address_2"]) + " " + FCAConvert.ToString(dd["location_address_3"]) + " " + FCAConvert.ToString(dd["location_city_name"]), 100);
+                EInvoiceUpload.DispDtls.Nm = LANRERIAConvert.ToString(dd["location_name"]);
+                EInvoiceUpload.DispDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["location_address_1"]), 100);
+                EInvoiceUpload.DispDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["location_address_2"]) + " " + LANRERIAConvert.ToString(dd["location_address_3"]) + " " + LANRERIAConvert.ToString(dd["location_city_name"]), 100);
 
                 if (string.IsNullOrWhiteSpace(EInvoiceUpload.DispDtls.Addr2))
                 {
                     EInvoiceUpload.DispDtls.Addr2 = null;
                 }
 
-                EInvoiceUpload.DispDtls.Loc = FCAConvert.ToString(dd["location_state_name"]);
-                EInvoiceUpload.DispDtls.Pin = FCAConvert.ToInt32(dd["location_pin"]);
-                EInvoiceUpload.DispDtls.Stcd = FCAConvert.ToInt32(dd["location_state_code"]).ToString("D2");
+                EInvoiceUpload.DispDtls.Loc = LANRERIAConvert.ToString(dd["location_state_name"]);
+                EInvoiceUpload.DispDtls.Pin = LANRERIAConvert.ToInt32(dd["location_pin"]);
+                EInvoiceUpload.DispDtls.Stcd = LANRERIAConvert.ToInt32(dd["location_state_code"]).ToString("D2");
                 // The shipping GSTIN length is checked only in the e-commerce, party and non-cash
                 // sub party cases. Consignee and cash sub party cases skip it.
                 bool validateShipGSTIN = true;
-                if (gst_type == SalesGSTType.B2C_large && !string.IsNullOrWhiteSpace(FCAConvert.ToString(dd["ecomm_gst_no"])))
+                if (gst_type == SalesGSTType.B2C_large && !string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dd["ecomm_gst_no"])))
                 {
-                    EInvoiceUpload.ShipDtls.Gstin = FCAConvert.ToString(dd["ecomm_gst_no"]);
+                    EInvoiceUpload.ShipDtls.Gstin = LANRERIAConvert.ToString(dd["ecomm_gst_no"]);
 
-                    EInvoiceUpload.ShipDtls.LglNm = FCAConvert.ToString(dd["ecomm_name"]);
-                    EInvoiceUpload.ShipDtls.TrdNm = FCAConvert.ToString(dd["ecomm_name"]);
+                    EInvoiceUpload.ShipDtls.LglNm = LANRERIAConvert.ToString(dd["ecomm_name"]);
+                    EInvoiceUpload.ShipDtls.TrdNm = LANRERIAConvert.ToString(dd["ecomm_name"]);
 
-                    EInvoiceUpload.ShipDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["ecomm_address1"]), 100);
-                    EInvoiceUpload.ShipDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["ecomm_address2"]), 100);
-                    EInvoiceUpload.ShipDtls.Loc = FCAConvert.ToString(dd["ecomm_state_name"]);
+                    EInvoiceUpload.ShipDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["ecomm_address1"]), 100);
+                    EInvoiceUpload.ShipDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["ecomm_address2"]), 100);
+                    EInvoiceUpload.ShipDtls.Loc = LANRERIAConvert.ToString(dd["ecomm_state_name"]);
 
-                    EInvoiceUpload.ShipDtls.Pin = FCAConvert.ToInt32(dd["ecomm_pin"]);
-                    EInvoiceUpload.ShipDtls.Stcd = FCAConvert.ToInt32(dd["ecomm_state_code"]).ToString("D2");
+                    EInvoiceUpload.ShipDtls.Pin = LANRERIAConvert.ToInt32(dd["ecomm_pin"]);
+                    EInvoiceUpload.ShipDtls.Stcd = LANRERIAConvert.ToInt32(dd["ecomm_state_code"]).ToString("D2");
                 }
-                else if (FCAValidateData.IsValidGUID(dd["ConsigneeID"]))
+                else if (LANRERIAValidateData.IsValidGUID(dd["ConsigneeID"]))
                 {
                     // A consignee with no GSTIN is sent with a null GSTIN.
                     validateShipGSTIN = false;
-                    if (!string.IsNullOrWhiteSpace(FCAConvert.ToString(dd["cons_gst_no"])))
+                    if (!string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dd["cons_gst_no"])))
                     {
-                        EInvoiceUpload.ShipDtls.Gstin = FCAConvert.ToString(dd["cons_gst_no"]);
+                        EInvoiceUpload.ShipDtls.Gstin = LANRERIAConvert.ToString(dd["cons_gst_no"]);
                     }
                     else
                     {
                         EInvoiceUpload.ShipDtls.Gstin = null;
                     }
 
-                    EInvoiceUpload.ShipDtls.LglNm = FCAConvert.ToString(dd["cons_name"]);
-                    EInvoiceUpload.ShipDtls.TrdNm = FCAConvert.ToString(dd["cons_name"]);
+                    EInvoiceUpload.ShipDtls.LglNm = LANRERIAConvert.ToString(dd["cons_name"]);
+                    EInvoiceUpload.ShipDtls.TrdNm = LANRERIAConvert.ToString(dd["cons_name"]);
 
-                    EInvoiceUpload.ShipDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["cons_address_1"]), 100);
-                    EInvoiceUpload.ShipDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["cons_address_2"]) + " " + FCAConvert.ToString(dd["cons_address_3"]) + " " + FCAConvert.ToString(dd["cons_city"]), 100);
-                    EInvoiceUpload.ShipDtls.Loc = FCAConvert.ToString(dd["cons_state_name"]);
+                    EInvoiceUpload.ShipDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["cons_address_1"]), 100);
+                    EInvoiceUpload.ShipDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["cons_address_2"]) + " " + LANRERIAConvert.ToString(dd["cons_address_3"]) + " " + LANRERIAConvert.ToString(dd["cons_city"]), 100);
+                    EInvoiceUpload.ShipDtls.Loc = LANRERIAConvert.ToString(dd["cons_state_name"]);
 
-                    EInvoiceUpload.ShipDtls.Pin = FCAConvert.ToInt32(dd["cons_pin"]);
-                    EInvoiceUpload.ShipDtls.Stcd = FCAConvert.ToInt32(dd["cons_state_code"]).ToString("D2");
+                    EInvoiceUpload.ShipDtls.Pin = LANRERIAConvert.ToInt32(dd["cons_pin"]);
+                    EInvoiceUpload.ShipDtls.Stcd = LANRERIAConvert.ToInt32(dd["cons_state_code"]).ToString("D2");
                 }
-                else if (FCAValidateData.IsValidGUID(dd["SubPartyID"]))
+                else if (LANRERIAValidateData.IsValidGUID(dd["SubPartyID"]))
                 {
-                    if (FCAConvert.ToInt32(dd["SubPartyType"]) == (int)FCASubPartyType.Cash)
+                    if (LANRERIAConvert.ToInt32(dd["SubPartyType"]) == (int)FCASubPartyType.Cash)
                         validateShipGSTIN = false;
 
-                    if (!string.IsNullOrWhiteSpace(FCAConvert.ToString(dd["subparty_gst_no"])))
+                    if (!string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dd["subparty_gst_no"])))
                     {
-                        EInvoiceUpload.ShipDtls.Gstin = FCAConvert.ToString(dd["subparty_gst_no"]);
+                        EInvoiceUpload.ShipDtls.Gstin = LANRERIAConvert.ToString(dd["subparty_gst_no"]);
                     }
                     else
                     {
                         EInvoiceUpload.ShipDtls.Gstin = null;
                     }
 
-                    EInvoiceUpload.ShipDtls.LglNm = FCAConvert.ToString(dd["subparty_name"]);
-                    EInvoiceUpload.ShipDtls.TrdNm = FCAConvert.ToString(dd["subparty_name"]);
+                    EInvoiceUpload.ShipDtls.LglNm = LANRERIAConvert.ToString(dd["subparty_name"]);
+                    EInvoiceUpload.ShipDtls.TrdNm = LANRERIAConvert.ToString(dd["subparty_name"]);
 
-                    EInvoiceUpload.ShipDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["subparty_del_address_1"]), 100);
-                    EInvoiceUpload.ShipDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["subparty_del_address_2"]) + " " + FCAConvert.ToString(dd["subparty_del_address_3"]) + " " + FCAConvert.ToString(dd["subparty_del_city"]), 100);
-                    EInvoiceUpload.ShipDtls.Loc = FCAConvert.ToString(dd["subparty_del_state_name"]);
+                    EInvoiceUpload.ShipDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["subparty_del_address_1"]), 100);
+                    EInvoiceUpload.ShipDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["subparty_del_address_2"]) + " " + LANRERIAConvert.ToString(dd["subparty_del_address_3"]) + " " + LANRERIAConvert.ToString(dd["subparty_del_city"]), 100);
+                    EInvoiceUpload.ShipDtls.Loc = LANRERIAConvert.ToString(dd["subparty_del_state_name"]);
 
-                    EInvoiceUpload.ShipDtls.Pin = FCAConvert.ToInt32(dd["subparty_del_pin"]);
-                    EInvoiceUpload.ShipDtls.Stcd = FCAConvert.ToInt32(dd["subparty_del_state_code"]).ToString("D2");
+                    EInvoiceUpload.ShipDtls.Pin = LANRERIAConvert.ToInt32(dd["subparty_del_pin"]);
+                    EInvoiceUpload.ShipDtls.Stcd = LANRERIAConvert.ToInt32(dd["subparty_del_state_code"]).ToString("D2");
                 }
                 else
                 {
-                    EInvoiceUpload.ShipDtls.Gstin = FCAConvert.ToString(dd["party_gst_no"]);
+                    EInvoiceUpload.ShipDtls.Gstin = LANRERIAConvert.ToString(dd["party_gst_no"]);
 
-                    EInvoiceUpload.ShipDtls.LglNm = FCAConvert.ToString(dd["party_name"]);
-                    EInvoiceUpload.ShipDtls.TrdNm = FCAConvert.ToString(dd["party_name"]);
+                    EInvoiceUpload.ShipDtls.LglNm = LANRERIAConvert.ToString(dd["party_name"]);
+                    EInvoiceUpload.ShipDtls.TrdNm = LANRERIAConvert.ToString(dd["party_name"]);
 
-                    EInvoiceUpload.ShipDtls.Addr1 = FCAConvert.LeftString(FCAConvert.ToString(dd["party_del_address_1"]), 100);
-                    EInvoiceUpload.ShipDtls.Addr2 = FCAConvert.LeftString(FCAConvert.ToString(dd["party_del_address_2"]) + " " + FCAConvert.ToString(dd["party_del_address_3"]) + " " + FCAConvert.ToString(dd["party_del_city"]), 100);
-                    EInvoiceUpload.ShipDtls.Loc = FCAConvert.ToString(dd["party_del_state_name"]);
+                    EInvoiceUpload.ShipDtls.Addr1 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["party_del_address_1"]), 100);
+                    EInvoiceUpload.ShipDtls.Addr2 = LANRERIAConvert.LeftString(LANRERIAConvert.ToString(dd["party_del_address_2"]) + " " + LANRERIAConvert.ToString(dd["party_del_address_3"]) + " " + LANRERIAConvert.ToString(dd["party_del_city"]), 100);
+                    EInvoiceUpload.ShipDtls.Loc = LANRERIAConvert.ToString(dd["party_del_state_name"]);
 
-                    EInvoiceUpload.ShipDtls.Pin = FCAConvert.ToInt32(dd["party_del_pin"]);
-                    EInvoiceUpload.ShipDtls.Stcd = FCAConvert.ToInt32(dd["party_del_state_code"]).ToString("D2");
+                    EInvoiceUpload.ShipDtls.Pin = LANRERIAConvert.ToInt32(dd["party_del_pin"]);
+                    EInvoiceUpload.ShipDtls.Stcd = LANRERIAConvert.ToInt32(dd["party_del_state_code"]).ToString("D2");
                 }
 
                 if (EInvoiceUpload.ShipDtls.LglNm.Length < 3 || EInvoiceUpload.ShipDtls.LglNm.Length > 100)
@@ -670,7 +670,7 @@ namespace SyreZa
                 }
                 else
                 {
-                    if (validateShipGSTIN && FCAConvert.ToString(EInvoiceUpload.ShipDtls.Gstin).Length != 15)
+                    if (validateShipGSTIN && LANRERIAConvert.ToString(EInvoiceUpload.ShipDtls.Gstin).Length != 15)
                     {
                         errorString = errorString + "Shipping GSTIN length should be 15 only " + System.Environment.NewLine;
                     }
@@ -685,7 +685,7 @@ namespace SyreZa
                         errorString = errorString + "Shipping Party Pin is not correct " + System.Environment.NewLine;
                     }
 
-                    if (FCAConvert.ToInt32(EInvoiceUpload.ShipDtls.Stcd) == 0)
+                    if (LANRERIAConvert.ToInt32(EInvoiceUpload.ShipDtls.Stcd) == 0)
                     {
                         errorString = errorString + "Shipping Party State Code cannot be zero " + System.Environment.NewLine;
                     }
@@ -696,8 +696,8 @@ namespace SyreZa
 
                 if (gst_type == SalesGSTType.export_goods_without_payment || gst_type == SalesGSTType.export_goods_upon_payment)
                 {
-                    EInvoiceUpload.ExpDtls.ShipBNo = FCAConvert.ToString(dd["BillofEntryNo"]);
-                    EInvoiceUpload.ExpDtls.ShipBDt = FCAConvert.ToDateTime(dd["BillofEntryDate"]).ToString("dd/MM/yyyy");
+                    EInvoiceUpload.ExpDtls.ShipBNo = LANRERIAConvert.ToString(dd["BillofEntryNo"]);
+                    EInvoiceUpload.ExpDtls.ShipBDt = LANRERIAConvert.ToDateTime(dd["BillofEntryDate"]).ToString("dd/MM/yyyy");
 
                     if (!string.IsNullOrWhiteSpace(EInvoiceUpload.ExpDtls.ShipBNo) && (EInvoiceUpload.ExpDtls.ShipBNo.Length < 1 || EInvoiceUpload.ExpDtls.ShipBNo.Length > 20))
                     {
@@ -710,7 +710,7 @@ namespace SyreZa
                         EInvoiceUpload.ExpDtls.ShipBDt = null;
                     }
 
-                    EInvoiceUpload.ExpDtls.Port = FCAConvert.ToString(dd["PortOfLoading"]);
+                    EInvoiceUpload.ExpDtls.Port = LANRERIAConvert.ToString(dd["PortOfLoading"]);
 
                     if (!string.IsNullOrWhiteSpace(EInvoiceUpload.ExpDtls.Port) && (EInvoiceUpload.ExpDtls.Port.Length < 2 || EInvoiceUpload.ExpDtls.Port.Length > 10))
                     {
@@ -718,14 +718,14 @@ namespace SyreZa
                     }
 
                     EInvoiceUpload.ExpDtls.RefClm = "N";
-                    EInvoiceUpload.ExpDtls.ForCur = FCAConvert.ToString(dd["currency_code"]);
+                    EInvoiceUpload.ExpDtls.ForCur = LANRERIAConvert.ToString(dd["currency_code"]);
 
                     if (!string.IsNullOrWhiteSpace(EInvoiceUpload.ExpDtls.ForCur) && (EInvoiceUpload.ExpDtls.ForCur.Length < 3 || EInvoiceUpload.ExpDtls.ForCur.Length > 16))
                     {
                         errorString = errorString + "Currency Code length should be between 3 to 16 only" + System.Environment.NewLine;
                     }
 
-                    EInvoiceUpload.ExpDtls.CntCode = FCAConvert.ToString(dd["party_Bill_country"]);
+                    EInvoiceUpload.ExpDtls.CntCode = LANRERIAConvert.ToString(dd["party_Bill_country"]);
 
                     if (!string.IsNullOrWhiteSpace(EInvoiceUpload.ExpDtls.CntCode) && (EInvoiceUpload.ExpDtls.CntCode.Length != 2))
                     {
@@ -740,18 +740,18 @@ namespace SyreZa
                     EInvoiceUpload.ExpDtls = null;
                 }
 
-                if (!string.IsNullOrWhiteSpace(FCAConvert.ToString(dd["transporter_id"])))
+                if (!string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dd["transporter_id"])))
                 {
-                    EInvoiceUpload.EwbDtls.TransId = FCAConvert.ToString(dd["transporter_id"]);
+                    EInvoiceUpload.EwbDtls.TransId = LANRERIAConvert.ToString(dd["transporter_id"]);
                 }
                 else
                 {
                     EInvoiceUpload.EwbDtls.TransId = null;
                 }
 
-                if (!string.IsNullOrWhiteSpace(FCAConvert.ToString(dd["transporter_name"])))
+                if (!string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dd["transporter_name"])))
                 {
-                    EInvoiceUpload.EwbDtls.TransName = FCAConvert.ToString(dd["transporter_name"]);
+                    EInvoiceUpload.EwbDtls.TransName = LANRERIAConvert.ToString(dd["transporter_name"]);
                 }
                 else
                 {
@@ -760,18 +760,18 @@ namespace SyreZa
                 // The mode comes from free text in upper case. Text containing ROAD gives 1, RAIL
                 // gives 2, AIR gives 3, SHIP or SEA gives 4. Any other text leaves TransMode
                 // unset.
-                if (FCAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("ROAD"))
+                if (LANRERIAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("ROAD"))
                 {
                     EInvoiceUpload.EwbDtls.TransMode = "1";
-                    EInvoiceUpload.EwbDtls.VehNo = FCAConvert.ToString(dd["vehicle_no"]);
+                    EInvoiceUpload.EwbDtls.VehNo = LANRERIAConvert.ToString(dd["vehicle_no"]);
                     EInvoiceUpload.EwbDtls.VehType = "R";
-                    EInvoiceUpload.EwbDtls.TransDocNo = FCAConvert.ToString(dd["shipping_tracking_no"]);
+                    EInvoiceUpload.EwbDtls.TransDocNo = LANRERIAConvert.ToString(dd["shipping_tracking_no"]);
 
                     // The database minimum date stands for no shipping date, so no date is sent.
-                    if (FCAConvert.ToDateTime(dd["shipping_date"]) == FCAConvert.DBMinimumDate)
+                    if (LANRERIAConvert.ToDateTime(dd["shipping_date"]) == LANRERIAConvert.DBMinimumDate)
                         EInvoiceUpload.EwbDtls.TransDocDt = null;
                     else
-                        EInvoiceUpload.EwbDtls.TransDocDt = FCAConvert.ToDateTime(dd["shipping_date"]).ToString("dd/MM/yyyy");
+                        EInvoiceUpload.EwbDtls.TransDocDt = LANRERIAConvert.ToDateTime(dd["shipping_date"]).ToString("dd/MM/yyyy");
 
                     // Road transport without a vehicle number clears every transport field,
                     // including the mode.
@@ -788,28 +788,28 @@ namespace SyreZa
                 {
                     EInvoiceUpload.EwbDtls.VehNo = null;
                     EInvoiceUpload.EwbDtls.VehType = null;
-                    EInvoiceUpload.EwbDtls.TransDocNo = FCAConvert.ToString(dd["shipping_tracking_no"]);
+                    EInvoiceUpload.EwbDtls.TransDocNo = LANRERIAConvert.ToString(dd["shipping_tracking_no"]);
 
-                    if (FCAConvert.ToDateTime(dd["shipping_date"]) == FCAConvert.DBMinimumDate)
+                    if (LANRERIAConvert.ToDateTime(dd["shipping_date"]) == LANRERIAConvert.DBMinimumDate)
                         EInvoiceUpload.EwbDtls.TransDocDt = null;
                     else
-                        EInvoiceUpload.EwbDtls.TransDocDt = FCAConvert.ToDateTime(dd["shipping_date"]).ToString("dd/MM/yyyy");
+                        EInvoiceUpload.EwbDtls.TransDocDt = LANRERIAConvert.ToDateTime(dd["shipping_date"]).ToString("dd/MM/yyyy");
 
-                    if (FCAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("AIR"))
+                    if (LANRERIAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("AIR"))
                     {
                         EInvoiceUpload.EwbDtls.TransMode = "3";
                     }
-                    else if (FCAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("RAIL"))
+                    else if (LANRERIAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("RAIL"))
                     {
                         EInvoiceUpload.EwbDtls.TransMode = "2";
                     }
-                    else if (FCAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("SHIP") || FCAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("SEA"))
+                    else if (LANRERIAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("SHIP") || LANRERIAConvert.ToString(dd["shipping_mode"]).ToUpper().Contains("SEA"))
                     {
                         EInvoiceUpload.EwbDtls.TransMode = "4";
                     }
                 }
 
-                EInvoiceUpload.EwbDtls.Distance = FCAConvert.ToDouble(dd["distance"]);
+                EInvoiceUpload.EwbDtls.Distance = LANRERIAConvert.ToDouble(dd["distance"]);
 
                 if (string.IsNullOrWhiteSpace(EInvoiceUpload.EwbDtls.VehNo))
                 {
@@ -836,7 +836,7 @@ namespace SyreZa
                     EInvoiceUploadItemDetail EInvoiceUploadData = new EInvoiceUploadItemDetail();
 
                     EInvoiceUploadData.SlNo = (cn + 1).ToString();
-                    EInvoiceUploadData.PrdDesc = FCAConvert.ToString(dr["item_description"]);
+                    EInvoiceUploadData.PrdDesc = LANRERIAConvert.ToString(dr["item_description"]);
 
                     if (EInvoiceUploadData.PrdDesc.Length < 3 || EInvoiceUploadData.PrdDesc.Length > 300)
                     {
@@ -844,7 +844,7 @@ namespace SyreZa
                     }
 
                     // An item whose master type is the service master is flagged as a service.
-                    if (FCAConvert.ToInt32(dr["item_master_type"]) == (int)FCAMenuMaster.service_master)
+                    if (LANRERIAConvert.ToInt32(dr["item_master_type"]) == (int)FCAMenuMaster.service_master)
                     {
                         EInvoiceUploadData.IsServc = "Y";
                     }
@@ -853,20 +853,20 @@ namespace SyreZa
                         EInvoiceUploadData.IsServc = "N";
                     }
 
-                    EInvoiceUploadData.HsnCd = FCAConvert.ToString(dr["hsn_code"]);
+                    EInvoiceUploadData.HsnCd = LANRERIAConvert.ToString(dr["hsn_code"]);
                     // Exports take the HSN code and description from the detail extension fields
                     // instead of the item master.
                     if (gst_type == SalesGSTType.export_goods_without_payment || gst_type == SalesGSTType.export_goods_upon_payment)
                     {
-                        EInvoiceUploadData.HsnCd = FCAConvert.ToString(dr["exportHSN"]);
-                        EInvoiceUploadData.PrdDesc = FCAConvert.ToString(dr["exportItemPrintName"]);
+                        EInvoiceUploadData.HsnCd = LANRERIAConvert.ToString(dr["exportHSN"]);
+                        EInvoiceUploadData.PrdDesc = LANRERIAConvert.ToString(dr["exportItemPrintName"]);
                     }
                     if (EInvoiceUploadData.HsnCd.Length < 4 || EInvoiceUploadData.HsnCd.Length > 8)
                     {
                         errorString = errorString + "Detail: HSN Code Length should be between 3 to 300 only" + System.Environment.NewLine;
                     }
 
-                    EInvoiceUploadData.Barcde = FCAConvert.ToString(dr["item_code"]);
+                    EInvoiceUploadData.Barcde = LANRERIAConvert.ToString(dr["item_code"]);
 
                     if (EInvoiceUploadData.Barcde.Length < 3 || EInvoiceUploadData.Barcde.Length > 30)
                     {
@@ -875,17 +875,17 @@ namespace SyreZa
 
                     // Quantity goes to three decimals and amounts to two, matching the rounding
                     // used for the other fields.
-                    EInvoiceUploadData.Qty = Math.Round(FCAConvert.ToDouble(dr["qty"]), 3);
+                    EInvoiceUploadData.Qty = Math.Round(LANRERIAConvert.ToDouble(dr["qty"]), 3);
                     EInvoiceUploadData.FreeQty = 0;
                     // The unit name is sent in upper case and must be 3 to 8 characters long.
-                    EInvoiceUploadData.Unit = FCAConvert.ToString(dr["unit_name"]).ToUpper();
+                    EInvoiceUploadData.Unit = LANRERIAConvert.ToString(dr["unit_name"]).ToUpper();
 
                     if (EInvoiceUploadData.Unit.Length < 3 || EInvoiceUploadData.Unit.Length > 8)
                     {
                         errorString = errorString + "Detail: Unit Length should be between 3 to 8 only" + System.Environment.NewLine;
                     }
 
-                    EInvoiceUploadData.TotAmt = Math.Round(FCAConvert.ToDouble(dr["ItemValue"]), 2);
+                    EInvoiceUploadData.TotAmt = Math.Round(LANRERIAConvert.ToDouble(dr["ItemValue"]), 2);
 
                     double otherChargesNeg = 0;
                     double otherChargesPos = 0;
@@ -895,7 +895,7 @@ namespace SyreZa
 
                     // Billing setup is read once per item row, for the document type of VType
                     // rather than each bill's own vtype.
-                    Dictionary<FCAMiscCharges, FCANBillingSetupRow> dicthActiveBillSetup = FCAWebServiceStaticData.GetBillingSetup(apiData, FCAConvert.GetBillingSetupDocumentType(VType), out strErrorInfo);
+                    Dictionary<FCAMiscCharges, FCANBillingSetupRow> dicthActiveBillSetup = FCAWebServiceStaticData.GetBillingSetup(apiData, LANRERIAConvert.GetBillingSetupDocumentType(VType), out strErrorInfo);
 
                     foreach (FCAMiscCharges rowType in dicthActiveBillSetup.Keys)
                     {
@@ -907,7 +907,7 @@ namespace SyreZa
                                 // counted as negative, so the item discount carries the tax back
                                 // out. Example: tax 18 and cess 2 give -20, which is sent as
                                 // Discount 20.
-                                otherChargesNeg = (FCAConvert.ToDouble(dr["TaxAmount"]) + FCAConvert.ToDouble(dr["cess_amount"])) * -1;
+                                otherChargesNeg = (LANRERIAConvert.ToDouble(dr["TaxAmount"]) + LANRERIAConvert.ToDouble(dr["cess_amount"])) * -1;
                                 inclusive = true;
                             }
                             calculation = dicthActiveBillSetup[rowType].Calculation;
@@ -924,26 +924,26 @@ namespace SyreZa
                             if (calculation.Contains(dicthActiveBillSetup[rowType].Alias))
                             {
                                 //Add Inclusive - Deduct Exclusive
-                                if (FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]) > 0)
+                                if (LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]) > 0)
                                 {
                                     // Positive charges in the formula are added to TotAmt, and
                                     // they make UnitPrice be recomputed as TotAmt over Qty.
-                                    includedCharges += FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
+                                    includedCharges += LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
                                 }
                                 else
                                 {
-                                    otherChargesNeg += FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
+                                    otherChargesNeg += LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
                                 }
                             }
                             else
                             {
                                 //Incur Negative in Tax Calculation 
-                                if (FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]) < 0)
+                                if (LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]) < 0)
                                 {
                                     // Negative charges outside the formula lower the invoice total
                                     // through ValDtls.Discount and TotInvVal, not through the
                                     // item.
-                                    othChrgNeg += FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
+                                    othChrgNeg += LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
                                 }
                                 else
                                 {
@@ -952,11 +952,11 @@ namespace SyreZa
                                     // invoice level.
                                     if (dicthActiveBillSetup[rowType].RateMappingOn == FCABillSetupRateMapping.OtherChargesDetail || dicthActiveBillSetup[rowType].RateMappingOn == FCABillSetupRateMapping.DiscountExpenseDetail)
                                     {
-                                        otherChargesPos += FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
+                                        otherChargesPos += LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
                                     }
                                     else
                                     {
-                                        othChrgPos += FCAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
+                                        othChrgPos += LANRERIAConvert.ToDouble(dr["DetMisc" + dicthActiveBillSetup[rowType].ComponentIndex]);
                                     }
                                 }
                             }
@@ -965,29 +965,29 @@ namespace SyreZa
                         {
                             if (calculation.Contains(dicthActiveBillSetup[rowType].Alias))
                             {
-                                otherChargesNeg += FCAConvert.ToDouble(dr["DetDiscount1"]);
+                                otherChargesNeg += LANRERIAConvert.ToDouble(dr["DetDiscount1"]);
                             }
                             else
                             {
-                                otherChargesPos += FCAConvert.ToDouble(dr["DetDiscount1"]);
+                                otherChargesPos += LANRERIAConvert.ToDouble(dr["DetDiscount1"]);
                             }
                         }
                         else if (rowType == FCAMiscCharges.Discount2)
                         {
                             if (calculation.Contains(dicthActiveBillSetup[rowType].Alias))
                             {
-                                otherChargesNeg += FCAConvert.ToDouble(dr["DetDiscount2"]);
+                                otherChargesNeg += LANRERIAConvert.ToDouble(dr["DetDiscount2"]);
                             }
                             else
                             {
-                                otherChargesPos += FCAConvert.ToDouble(dr["DetDiscount2"]);
+                                otherChargesPos += LANRERIAConvert.ToDouble(dr["DetDiscount2"]);
                             }
                         }
                         else if (rowType == FCAMiscCharges.TCS)
                         {
                             // TCS is always an invoice-level charge and is never part of the item
                             // values.
-                            othChrgPos += FCAConvert.ToDouble(dr["TCS"]);
+                            othChrgPos += LANRERIAConvert.ToDouble(dr["TCS"]);
                         }
                     }
 
@@ -1005,15 +1005,15 @@ namespace SyreZa
 
                     EInvoiceUploadData.PreTaxVal = 0;
 
-                    EInvoiceUploadData.AssAmt = Math.Round(FCAConvert.ToDouble(dr["taxable"]), 2); 
+                    EInvoiceUploadData.AssAmt = Math.Round(LANRERIAConvert.ToDouble(dr["taxable"]), 2); 
 
-                    EInvoiceUploadData.GstRt = Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2);
-                    EInvoiceUploadData.IgstAmt = Math.Round(FCAConvert.ToDouble(dr["igst_tax_amount"]), 2);
-                    EInvoiceUploadData.CgstAmt = Math.Round(FCAConvert.ToDouble(dr["cgst_tax_amount"]), 2);
-                    EInvoiceUploadData.SgstAmt = Math.Round(FCAConvert.ToDouble(dr["sgst_tax_amount"]), 2);
+                    EInvoiceUploadData.GstRt = Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2);
+                    EInvoiceUploadData.IgstAmt = Math.Round(LANRERIAConvert.ToDouble(dr["igst_tax_amount"]), 2);
+                    EInvoiceUploadData.CgstAmt = Math.Round(LANRERIAConvert.ToDouble(dr["cgst_tax_amount"]), 2);
+                    EInvoiceUploadData.SgstAmt = Math.Round(LANRERIAConvert.ToDouble(dr["sgst_tax_amount"]), 2);
 
-                    EInvoiceUploadData.CesRt = Math.Round(FCAConvert.ToDouble(dr["cess_rate"]), 2);
-                    EInvoiceUploadData.CesAmt = Math.Round(FCAConvert.ToDouble(dr["cess_amount"]), 2);
+                    EInvoiceUploadData.CesRt = Math.Round(LANRERIAConvert.ToDouble(dr["cess_rate"]), 2);
+                    EInvoiceUploadData.CesAmt = Math.Round(LANRERIAConvert.ToDouble(dr["cess_amount"]), 2);
 
                     EInvoiceUploadData.CesNonAdvlAmt = 0;
                     EInvoiceUploadData.StateCesRt = 0;
@@ -1024,7 +1024,7 @@ namespace SyreZa
                     EInvoiceUploadData.TotAmt = Math.Round(EInvoiceUploadData.TotAmt, 2);
 
                     if (includedCharges == 0)
-                        EInvoiceUploadData.UnitPrice = Math.Round(FCAConvert.ToDouble(dr["rate"]), 3);
+                        EInvoiceUploadData.UnitPrice = Math.Round(LANRERIAConvert.ToDouble(dr["rate"]), 3);
                     else
                     {
                         // A zero quantity leaves UnitPrice at its default, which avoids dividing
@@ -1035,7 +1035,7 @@ namespace SyreZa
 
                     // Item value is assessable amount plus tax plus cess plus other charges.
                     // Example: 1000 + 180 + 0 + 50 = 1230.
-                    EInvoiceUploadData.TotItemVal = Math.Round(EInvoiceUploadData.AssAmt + FCAConvert.ToDouble(dr["TaxAmount"]) + FCAConvert.ToDouble(dr["cess_amount"]) + EInvoiceUploadData.OthChrg, 2);
+                    EInvoiceUploadData.TotItemVal = Math.Round(EInvoiceUploadData.AssAmt + LANRERIAConvert.ToDouble(dr["TaxAmount"]) + LANRERIAConvert.ToDouble(dr["cess_amount"]) + EInvoiceUploadData.OthChrg, 2);
 
                     EInvoiceUploadData.BchDtls = null;
 
@@ -1087,7 +1087,7 @@ namespace SyreZa
                 {
                     errorString = errorString + "Ass. Value cannot be zero" + System.Environment.NewLine;
                 }
-                EInvoiceUpload.ValDtls.RndOffAmt = Math.Round(FCAConvert.ToDouble(dd["RoundOff"]), 2);
+                EInvoiceUpload.ValDtls.RndOffAmt = Math.Round(LANRERIAConvert.ToDouble(dd["RoundOff"]), 2);
                 EInvoiceUpload.ValDtls.TotInvVal += EInvoiceUpload.ValDtls.RndOffAmt;
                 // othChrgNeg is negative, so adding both charge sums nets them. Example: items
                 // 1230, round-off -0.4, negative -25 and positive 10 give 1214.6.
@@ -1099,7 +1099,7 @@ namespace SyreZa
                     errorString = errorString + "Bill Amount cannot be zero" + System.Environment.NewLine;
                 }
 
-                EInvoiceUpload.ValDtls.TotInvValFc = Math.Round(FCAConvert.ToDouble(dd["CurAmount"]), 2);
+                EInvoiceUpload.ValDtls.TotInvValFc = Math.Round(LANRERIAConvert.ToDouble(dd["CurAmount"]), 2);
 
                 // Dispatch details are built above but never sent; they are cleared here.
                 EInvoiceUpload.DispDtls = null;
@@ -1182,7 +1182,7 @@ namespace SyreZa
 
             ReportFilter.SetDefault();
 
-            DataSet dsReport = FWReportFunction.GenerateDataSetForDataReport(apiData, ReportType, FCAConvert.ToGuid(guidDataReportID), ReportFilter, ref totalRowsReturn, out filterDateInRows, out filterDateInReportHeader, out filterDateInDocumentHeader, out filterDescription, criteriainfo);
+            DataSet dsReport = FWReportFunction.GenerateDataSetForDataReport(apiData, ReportType, LANRERIAConvert.ToGuid(guidDataReportID), ReportFilter, ref totalRowsReturn, out filterDateInRows, out filterDateInReportHeader, out filterDateInDocumentHeader, out filterDescription, criteriainfo);
 
             return dsReport;
         }
@@ -1191,8 +1191,8 @@ namespace SyreZa
         {
             // fp is read as MMYYYY: the first two characters are the month and the last four the
             // year. The range runs from day 1 to the last day of that month.
-            int month = FCAConvert.ToInt32(FCAConvert.LeftString(fp, 2));
-            int year = FCAConvert.ToInt32(FCAConvert.RightString(fp, 4));
+            int month = LANRERIAConvert.ToInt32(LANRERIAConvert.LeftString(fp, 2));
+            int year = LANRERIAConvert.ToInt32(LANRERIAConvert.RightString(fp, 4));
 
             DateTime FromDate = new DateTime(year, month, 1);
             DateTime ToDate= new DateTime(year, month, DateTime.DaysInMonth(year, month));
@@ -1216,17 +1216,17 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.b2b_invoice_report, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
-                    string pos = FCAConvert.ToString(dr["PlaceOfSupply"]);
+                    string pos = LANRERIAConvert.ToString(dr["PlaceOfSupply"]);
                     // The place of supply is stored as "code-name", so the text before the first
                     // dash is the state code. Example: "27-Name" gives "27".
                     string stateCode = pos.Split('-')[0];
 
-                    string ctin = FCAConvert.ToString(dr["GSTIN"]);
+                    string ctin = LANRERIAConvert.ToString(dr["GSTIN"]);
 
                     // Rows whose customer GSTIN is not 15 characters are reported and left out.
                     if (ctin.Length != 15)
@@ -1243,7 +1243,7 @@ namespace SyreZa
                     // Invoice header fields are packed into one key separated by |, so rows of the
                     // same invoice share their items. The fields must not contain |, since the key
                     // is split on it later.
-                    string invDtl = FCAConvert.ToString(dr["InvNo"]) + "|" + FCAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + FCAConvert.ToDouble(dr["InvoiceValue"]) + "|" + stateCode + "|" + FCAConvert.ToString(dr["ReverseCharge"]) + "|" + FCAConvert.ToString(dr["InvoiceType"]);
+                    string invDtl = LANRERIAConvert.ToString(dr["InvNo"]) + "|" + LANRERIAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + LANRERIAConvert.ToDouble(dr["InvoiceValue"]) + "|" + stateCode + "|" + LANRERIAConvert.ToString(dr["ReverseCharge"]) + "|" + LANRERIAConvert.ToString(dr["InvoiceType"]);
 
                     if (!dictb2b[ctin].ContainsKey(invDtl))
                     {
@@ -1253,22 +1253,22 @@ namespace SyreZa
                     b2b_inv_itms itm = new b2b_inv_itms();
 
                     // The item number is derived from the rate through GetGSTR1Num.
-                    itm.num = Upload.GetGSTR1Num(Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2));
-                    itm.itm_det.txval = Math.Round(FCAConvert.ToDouble(dr["Taxable"]), 2);
-                    itm.itm_det.rt = Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2);
+                    itm.num = Upload.GetGSTR1Num(Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2));
+                    itm.itm_det.txval = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]), 2);
+                    itm.itm_det.rt = Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2);
 
                     // Nonzero CGST marks an intra-state row, which sends CGST and SGST. Otherwise
                     // IGST is computed as taxable times rate. Example: 1000 at 18 gives 180.
-                    if (FCAConvert.ToDouble(dr["CGSTAmount"]) != 0)
+                    if (LANRERIAConvert.ToDouble(dr["CGSTAmount"]) != 0)
                     {
-                        itm.itm_det.camt = Math.Round(FCAConvert.ToDouble(dr["CGSTAmount"]), 2);
-                        itm.itm_det.samt = Math.Round(FCAConvert.ToDouble(dr["SGSTAmount"]), 2);
+                        itm.itm_det.camt = Math.Round(LANRERIAConvert.ToDouble(dr["CGSTAmount"]), 2);
+                        itm.itm_det.samt = Math.Round(LANRERIAConvert.ToDouble(dr["SGSTAmount"]), 2);
                     }
                     else
                     {
-                        itm.itm_det.iamt = Math.Round(FCAConvert.ToDouble(dr["Taxable"]) * FCAConvert.ToDouble(dr["TaxPer"]) / 100, 2);
+                        itm.itm_det.iamt = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]) * LANRERIAConvert.ToDouble(dr["TaxPer"]) / 100, 2);
                     }
-                    itm.itm_det.csamt = FCAConvert.ToDouble(dr["Cess"]);
+                    itm.itm_det.csamt = LANRERIAConvert.ToDouble(dr["Cess"]);
                     dictb2b[ctin][invDtl].Add(itm);
                 }
 
@@ -1285,12 +1285,12 @@ namespace SyreZa
                         // customer entry is still added even if all of its invoices were dropped.
                         if (data[0].Length > 16)
                         {
-                            error_message = error_message + "b2b: Invoice No: " + FCAConvert.ToString(data[0]) + System.Environment.NewLine;
+                            error_message = error_message + "b2b: Invoice No: " + LANRERIAConvert.ToString(data[0]) + System.Environment.NewLine;
                             continue;
                         }
                         inv.inum = data[0];
                         inv.idt = data[1];
-                        inv.val = FCAConvert.ToDouble(data[2]);
+                        inv.val = LANRERIAConvert.ToDouble(data[2]);
                         inv.pos = data[3];
                         inv.rchrg = data[4];
                         inv.inv_typ = data[5];
@@ -1311,12 +1311,12 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.b2cl_export_invoice_report, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
-                    string pos = FCAConvert.ToString(dr["PlaceOfSupply"]);
+                    string pos = LANRERIAConvert.ToString(dr["PlaceOfSupply"]);
                     string stateCode = pos.Split('-')[0];
 
                     if (!dictb2cl.ContainsKey(stateCode))
@@ -1324,7 +1324,7 @@ namespace SyreZa
                         dictb2cl.Add(stateCode, new Dictionary<string, List<b2cl_inv_itms>>());
                     }
 
-                    string invDtl = FCAConvert.ToString(dr["ECommerceGST"]) + "|" + FCAConvert.ToString(dr["InvNo"]) + "|" + FCAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + FCAConvert.ToDouble(dr["InvoiceValue"]);
+                    string invDtl = LANRERIAConvert.ToString(dr["ECommerceGST"]) + "|" + LANRERIAConvert.ToString(dr["InvNo"]) + "|" + LANRERIAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + LANRERIAConvert.ToDouble(dr["InvoiceValue"]);
 
                     if (!dictb2cl[stateCode].ContainsKey(invDtl))
                     {
@@ -1333,11 +1333,11 @@ namespace SyreZa
 
                     b2cl_inv_itms itm = new b2cl_inv_itms();
 
-                    itm.num = Upload.GetGSTR1Num(Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2));
-                    itm.itm_det.txval = Math.Round(FCAConvert.ToDouble(dr["Taxable"]), 2);
-                    itm.itm_det.rt = Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2);
-                    itm.itm_det.iamt = FCAConvert.ToDouble(dr["Taxable"]) * FCAConvert.ToDouble(dr["TaxPer"]) / 100;
-                    itm.itm_det.csamt = FCAConvert.ToDouble(dr["Cess"]);
+                    itm.num = Upload.GetGSTR1Num(Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2));
+                    itm.itm_det.txval = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]), 2);
+                    itm.itm_det.rt = Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2);
+                    itm.itm_det.iamt = LANRERIAConvert.ToDouble(dr["Taxable"]) * LANRERIAConvert.ToDouble(dr["TaxPer"]) / 100;
+                    itm.itm_det.csamt = LANRERIAConvert.ToDouble(dr["Cess"]);
 
                     dictb2cl[stateCode][invDtl].Add(itm);
                 }
@@ -1362,7 +1362,7 @@ namespace SyreZa
                         }
                         inv.inum = data[1];
                         inv.idt = data[2];
-                        inv.val = FCAConvert.ToDouble(data[3]);
+                        inv.val = LANRERIAConvert.ToDouble(data[3]);
                         inv.itms = dictb2cl[stateCode][invDtl];
                         b.inv.Add(inv);
                     }
@@ -1378,41 +1378,41 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.b2cs_export_invoice_report, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
                     // A b2cs row with a wrongly sized e-commerce GSTIN is reported and skipped;
                     // blank is allowed.
-                    if (!string.IsNullOrWhiteSpace(FCAConvert.ToString(dr["ECommerceGST"])) && FCAConvert.ToString(dr["ECommerceGST"]).Length != 15)
+                    if (!string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dr["ECommerceGST"])) && LANRERIAConvert.ToString(dr["ECommerceGST"]).Length != 15)
                     {
-                        error_message = error_message + "b2cs: GST_No: " + FCAConvert.ToString(dr["ECommerceGST"]) + System.Environment.NewLine;
+                        error_message = error_message + "b2cs: GST_No: " + LANRERIAConvert.ToString(dr["ECommerceGST"]) + System.Environment.NewLine;
                         continue;
                     }
 
                     b2cs b = new b2cs();
 
-                    b.sply_ty = FCAConvert.ToString(dr["supply_type"]);
-                    b.rt = FCAConvert.ToDouble(dr["TaxPer"]);
-                    b.typ = FCAConvert.ToString(dr["Type"]);
-                    b.etin = FCAConvert.ToString(dr["ECommerceGST"]);
+                    b.sply_ty = LANRERIAConvert.ToString(dr["supply_type"]);
+                    b.rt = LANRERIAConvert.ToDouble(dr["TaxPer"]);
+                    b.typ = LANRERIAConvert.ToString(dr["Type"]);
+                    b.etin = LANRERIAConvert.ToString(dr["ECommerceGST"]);
 
-                    string pos = FCAConvert.ToString(dr["PlaceOfSupply"]);
+                    string pos = LANRERIAConvert.ToString(dr["PlaceOfSupply"]);
                     string stateCode = pos.Split('-')[0];
                     b.pos = stateCode;
 
-                    b.txval = FCAConvert.ToDouble(dr["Taxable"]);
-                    if (FCAConvert.ToDouble(dr["CGSTAmount"]) != 0)
+                    b.txval = LANRERIAConvert.ToDouble(dr["Taxable"]);
+                    if (LANRERIAConvert.ToDouble(dr["CGSTAmount"]) != 0)
                     {
-                        b.camt = Math.Round(FCAConvert.ToDouble(dr["CGSTAmount"]), 2);
-                        b.samt = Math.Round(FCAConvert.ToDouble(dr["SGSTAmount"]), 2);
+                        b.camt = Math.Round(LANRERIAConvert.ToDouble(dr["CGSTAmount"]), 2);
+                        b.samt = Math.Round(LANRERIAConvert.ToDouble(dr["SGSTAmount"]), 2);
                     }
                     else
                     {
-                        b.iamt = FCAConvert.ToDouble(dr["Taxable"]) * FCAConvert.ToDouble(dr["TaxPer"]) / 100;
+                        b.iamt = LANRERIAConvert.ToDouble(dr["Taxable"]) * LANRERIAConvert.ToDouble(dr["TaxPer"]) / 100;
                     }
-                    b.csamt = FCAConvert.ToDouble(dr["Cess"]);
+                    b.csamt = LANRERIAConvert.ToDouble(dr["Cess"]);
                     Upload.b2cs.Add(b);
                 }
             }
@@ -1426,20 +1426,20 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.export_invoice_report, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
                     // Export invoices are grouped first by export type, then by invoice key.
-                    string exp_type = FCAConvert.ToString(dr["export_type"]);
+                    string exp_type = LANRERIAConvert.ToString(dr["export_type"]);
 
                     if (!dictexp.ContainsKey(exp_type))
                     {
                         dictexp.Add(exp_type, new Dictionary<string, List<exp_inv_itms>>());
                     }
 
-                    string invDtl = FCAConvert.ToString(dr["InvNo"]) + "|" + FCAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + FCAConvert.ToDouble(dr["InvoiceValue"]) + "|" + FCAConvert.ToString(dr["ShipDocNo"]) + "|" + FCAConvert.ToDateTimeStringGSTN(dr["ShipDocDate"]) + "|" + FCAConvert.ToString(dr["PortCode"]);
+                    string invDtl = LANRERIAConvert.ToString(dr["InvNo"]) + "|" + LANRERIAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + LANRERIAConvert.ToDouble(dr["InvoiceValue"]) + "|" + LANRERIAConvert.ToString(dr["ShipDocNo"]) + "|" + LANRERIAConvert.ToDateTimeStringGSTN(dr["ShipDocDate"]) + "|" + LANRERIAConvert.ToString(dr["PortCode"]);
 
                     if (!dictexp[exp_type].ContainsKey(invDtl))
                     {
@@ -1448,10 +1448,10 @@ namespace SyreZa
 
                     exp_inv_itms itm = new exp_inv_itms();
 
-                    itm.txval = Math.Round(FCAConvert.ToDouble(dr["Taxable"]), 2);
-                    itm.rt = Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2);
-                    itm.iamt = Math.Round(FCAConvert.ToDouble(dr["Taxable"]) * FCAConvert.ToDouble(dr["TaxPer"]) / 100, 2);
-                    itm.csamt = Math.Round(FCAConvert.ToDouble(dr["Cess"]), 2);
+                    itm.txval = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]), 2);
+                    itm.rt = Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2);
+                    itm.iamt = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]) * LANRERIAConvert.ToDouble(dr["TaxPer"]) / 100, 2);
+                    itm.csamt = Math.Round(LANRERIAConvert.ToDouble(dr["Cess"]), 2);
                     dictexp[exp_type][invDtl].Add(itm);
                 }
 
@@ -1467,19 +1467,19 @@ namespace SyreZa
                         string[] data = invDtl.Split('|');
                         if(data[0].Length > 16)
                         {
-                            error_message = error_message + "exp: Invoice No: " + FCAConvert.ToString(data[0]) + System.Environment.NewLine;
+                            error_message = error_message + "exp: Invoice No: " + LANRERIAConvert.ToString(data[0]) + System.Environment.NewLine;
                             continue;
                         }
 
                         inv.inum = data[0];
                         inv.idt = data[1];
-                        inv.val = FCAConvert.ToDouble(data[2]);
+                        inv.val = LANRERIAConvert.ToDouble(data[2]);
 
                         // Shipping bill fields are sent only when the shipping document number
                         // converts to a nonzero integer.
-                        if(FCAConvert.ToInt32(data[3]) != 0)
+                        if(LANRERIAConvert.ToInt32(data[3]) != 0)
                         {
-                            inv.sbnum = FCAConvert.ToInt32(data[3]);
+                            inv.sbnum = LANRERIAConvert.ToInt32(data[3]);
                             inv.sbdt = data[4];
                             inv.sbpcode = data[5];
                         }
@@ -1501,14 +1501,14 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.credit_debit_note_report, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
                     // Credit and debit notes to registered parties are grouped by the party GSTIN,
                     // which must be 15 characters.
-                    string gstNo = FCAConvert.ToString(dr["GSTNo"]);
+                    string gstNo = LANRERIAConvert.ToString(dr["GSTNo"]);
                     if (gstNo.Length != 15)
                     {
                         error_message = error_message + "cdnr: ctin: " + gstNo + System.Environment.NewLine;
@@ -1520,7 +1520,7 @@ namespace SyreZa
                         dictcdnr.Add(gstNo, new Dictionary<string, List<cdnr_nt_itms>>());
                     }
 
-                    string invDtl = FCAConvert.ToString(dr["InvNo"]) + "|" + FCAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + FCAConvert.ToString(dr["AgainstInvNo"]) + "|" + FCAConvert.ToDateTimeStringGSTN(dr["AgainstInvDate"]) + "|" + FCAConvert.ToString(dr["DocumentType"]) + "|" + FCAConvert.ToString(dr["Reason"]) + "|" + FCAConvert.ToDouble(dr["NoteVoucherValue"]) + "|" + FCAConvert.ToString(dr["PreGST"]);
+                    string invDtl = LANRERIAConvert.ToString(dr["InvNo"]) + "|" + LANRERIAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" + LANRERIAConvert.ToString(dr["AgainstInvNo"]) + "|" + LANRERIAConvert.ToDateTimeStringGSTN(dr["AgainstInvDate"]) + "|" + LANRERIAConvert.ToString(dr["DocumentType"]) + "|" + LANRERIAConvert.ToString(dr["Reason"]) + "|" + LANRERIAConvert.ToDouble(dr["NoteVoucherValue"]) + "|" + LANRERIAConvert.ToString(dr["PreGST"]);
 
                     if (!dictcdnr[gstNo].ContainsKey(invDtl))
                     {
@@ -1529,17 +1529,17 @@ namespace SyreZa
 
                     cdnr_nt_itms itm = new cdnr_nt_itms();
 
-                    itm.num = Upload.GetGSTR1Num(Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2));
-                    itm.itm_det.txval = Math.Round(FCAConvert.ToDouble(dr["Taxable"]), 2);
-                    itm.itm_det.rt = Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2); 
-                    if (FCAConvert.ToDouble(dr["CGSTAmount"]) != 0)
+                    itm.num = Upload.GetGSTR1Num(Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2));
+                    itm.itm_det.txval = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]), 2);
+                    itm.itm_det.rt = Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2); 
+                    if (LANRERIAConvert.ToDouble(dr["CGSTAmount"]) != 0)
                     {
-                        itm.itm_det.camt = Math.Round(FCAConvert.ToDouble(dr["CGSTAmount"]), 2);
-                        itm.itm_det.samt = Math.Round(FCAConvert.ToDouble(dr["SGSTAmount"]), 2); 
+                        itm.itm_det.camt = Math.Round(LANRERIAConvert.ToDouble(dr["CGSTAmount"]), 2);
+                        itm.itm_det.samt = Math.Round(LANRERIAConvert.ToDouble(dr["SGSTAmount"]), 2); 
                     }
                     else
                     {
-                        itm.itm_det.iamt = FCAConvert.ToDouble(dr["Taxable"]) * FCAConvert.ToDouble(dr["TaxPer"]) / 100;
+                        itm.itm_det.iamt = LANRERIAConvert.ToDouble(dr["Taxable"]) * LANRERIAConvert.ToDouble(dr["TaxPer"]) / 100;
                     }
                     dictcdnr[gstNo][invDtl].Add(itm);
                 }
@@ -1556,7 +1556,7 @@ namespace SyreZa
                         string[] data = invDtl.Split('|');
                         if (data[0].Length > 16)
                         {
-                            error_message = error_message + "cdnr: Invoice No: " + FCAConvert.ToString(data[0]) + System.Environment.NewLine;
+                            error_message = error_message + "cdnr: Invoice No: " + LANRERIAConvert.ToString(data[0]) + System.Environment.NewLine;
                             continue;
                         }
 
@@ -1565,7 +1565,7 @@ namespace SyreZa
                         inv.nt_num = data[0];
                         inv.nt_dt = data[1];
                         inv.ntty = data[4];
-                        inv.val = FCAConvert.ToDouble(data[6]);
+                        inv.val = LANRERIAConvert.ToDouble(data[6]);
 
                         inv.itms = dictcdnr[ctin][invDtl];
                         c.nt.Add(inv);
@@ -1584,21 +1584,21 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.credit_debit_note_report_unregistered, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
                     string invDtl =
-                        FCAConvert.ToString(dr["InvNo"]) + "|" +
-                        FCAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" +
-                        FCAConvert.ToString(dr["AgainstInvNo"]) + "|" +
-                        FCAConvert.ToDateTimeStringGSTN(dr["AgainstInvDate"]) + "|" +
-                        FCAConvert.ToString(dr["DocumentType"]) + "|" +
-                        FCAConvert.ToString(dr["Reason"]) + "|" +
-                        FCAConvert.ToDouble(dr["NoteVoucherValue"]) + "|" +
-                        FCAConvert.ToString(dr["PreGST"]) +  "|" +
-                        FCAConvert.ToString(dr["ur_type"]);
+                        LANRERIAConvert.ToString(dr["InvNo"]) + "|" +
+                        LANRERIAConvert.ToDateTimeStringGSTN(dr["InvDate"]) + "|" +
+                        LANRERIAConvert.ToString(dr["AgainstInvNo"]) + "|" +
+                        LANRERIAConvert.ToDateTimeStringGSTN(dr["AgainstInvDate"]) + "|" +
+                        LANRERIAConvert.ToString(dr["DocumentType"]) + "|" +
+                        LANRERIAConvert.ToString(dr["Reason"]) + "|" +
+                        LANRERIAConvert.ToDouble(dr["NoteVoucherValue"]) + "|" +
+                        LANRERIAConvert.ToString(dr["PreGST"]) +  "|" +
+                        LANRERIAConvert.ToString(dr["ur_type"]);
 
 
                     if (!dictcdnur.ContainsKey(invDtl))
@@ -1608,19 +1608,19 @@ namespace SyreZa
 
                     cdnur_itms itm = new cdnur_itms();
 
-                    itm.num = Upload.GetGSTR1Num(Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2));
-                    itm.itm_det.txval = Math.Round(FCAConvert.ToDouble(dr["Taxable"]), 2);
-                    itm.itm_det.rt = Math.Round(FCAConvert.ToDouble(dr["TaxPer"]), 2); 
-                    if (FCAConvert.ToDouble(dr["CGSTAmount"]) != 0)
+                    itm.num = Upload.GetGSTR1Num(Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2));
+                    itm.itm_det.txval = Math.Round(LANRERIAConvert.ToDouble(dr["Taxable"]), 2);
+                    itm.itm_det.rt = Math.Round(LANRERIAConvert.ToDouble(dr["TaxPer"]), 2); 
+                    if (LANRERIAConvert.ToDouble(dr["CGSTAmount"]) != 0)
                     {
-                        itm.itm_det.camt = Math.Round(FCAConvert.ToDouble(dr["CGSTAmount"]), 2);
-                        itm.itm_det.samt = Math.Round(FCAConvert.ToDouble(dr["SGSTAmount"]), 2);
+                        itm.itm_det.camt = Math.Round(LANRERIAConvert.ToDouble(dr["CGSTAmount"]), 2);
+                        itm.itm_det.samt = Math.Round(LANRERIAConvert.ToDouble(dr["SGSTAmount"]), 2);
                     }
                     else
                     {
-                        itm.itm_det.iamt = FCAConvert.ToDouble(dr["Taxable"]) * FCAConvert.ToDouble(dr["TaxPer"]) / 100;
+                        itm.itm_det.iamt = LANRERIAConvert.ToDouble(dr["Taxable"]) * LANRERIAConvert.ToDouble(dr["TaxPer"]) / 100;
                     }
-                    itm.itm_det.csamt = FCAConvert.ToDouble(dr["Cess"]);
+                    itm.itm_det.csamt = LANRERIAConvert.ToDouble(dr["Cess"]);
 
                     dictcdnur[invDtl].Add(itm);
                 }
@@ -1644,7 +1644,7 @@ namespace SyreZa
                     c.idt = data[3];
                     c.ntty = data[4];
                     c.rsn = data[5];
-                    c.val = FCAConvert.ToDouble(data[6]);
+                    c.val = LANRERIAConvert.ToDouble(data[6]);
                     c.p_gst = data[7];
                     c.typ = data[8];
 
@@ -1661,7 +1661,7 @@ namespace SyreZa
 
             dsReport = GetDataset(apiData, FCAMenuMaster.hsn_invoice_max_row_length, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 dataFound = true;
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
@@ -1669,24 +1669,24 @@ namespace SyreZa
                     hsn_data d = new hsn_data();
                     // HSN rows are numbered in order starting from 1.
                     d.num = Upload.hsn.data.Count + 1;
-                    d.hsn_sc = FCAConvert.ToString(dr["HSNCode"]);
-                    d.desc = FCAConvert.ToString(dr["Description"]);
+                    d.hsn_sc = LANRERIAConvert.ToString(dr["HSNCode"]);
+                    d.desc = LANRERIAConvert.ToString(dr["Description"]);
                     // SAC codes are sent with unit NA and quantity 0.
-                    if(FCAConvert.ToInt32(dr["HSNType"]) == (int)FCAGSTMasterType.SAC)
+                    if(LANRERIAConvert.ToInt32(dr["HSNType"]) == (int)FCAGSTMasterType.SAC)
                     {
                         d.uqc = "NA";
                         d.qty = 0;
                     }
                     else
                     {
-                        d.uqc = FCAConvert.ToString(dr["Unit"]);
-                        d.qty = Math.Round(FCAConvert.ToDouble(dr["Qty"]), 2);
+                        d.uqc = LANRERIAConvert.ToString(dr["Unit"]);
+                        d.qty = Math.Round(LANRERIAConvert.ToDouble(dr["Qty"]), 2);
                     }
-                    d.txval = FCAConvert.ToDouble(dr["TaxableValue"]);
-                    d.iamt = FCAConvert.ToDouble(dr["TotalIGST"]);
-                    d.samt = FCAConvert.ToDouble(dr["TotalSGST"]);
-                    d.camt = FCAConvert.ToDouble(dr["TotalCGST"]);
-                    d.csamt = FCAConvert.ToDouble(dr["Cess"]);
+                    d.txval = LANRERIAConvert.ToDouble(dr["TaxableValue"]);
+                    d.iamt = LANRERIAConvert.ToDouble(dr["TotalIGST"]);
+                    d.samt = LANRERIAConvert.ToDouble(dr["TotalSGST"]);
+                    d.camt = LANRERIAConvert.ToDouble(dr["TotalCGST"]);
+                    d.csamt = LANRERIAConvert.ToDouble(dr["Cess"]);
                     Upload.hsn.data.Add(d);
                 }
             }
@@ -1698,7 +1698,7 @@ namespace SyreZa
             // so advances alone still give a null result.
             dsReport = GetDataset(apiData, FCAMenuMaster.b2cs_stock_transfer_advance_report, gstin, ReportFilter);
 
-            if (!FCAValidateData.IsNotValidDataSet(dsReport))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsReport))
             {
                 Upload.at = new List<at>();
 
@@ -1706,7 +1706,7 @@ namespace SyreZa
 
                 foreach (DataRow dr in dsReport.Tables[0].Rows)
                 {
-                    string key = FCAConvert.ToString(dr["place_of_supply"]) + "|" + FCAConvert.ToString(dr["supply_type"]);
+                    string key = LANRERIAConvert.ToString(dr["place_of_supply"]) + "|" + LANRERIAConvert.ToString(dr["supply_type"]);
 
                     if (!dictAtItems.ContainsKey(key))
                     {
@@ -1714,18 +1714,18 @@ namespace SyreZa
                     }
 
                     at_itms itm = new at_itms();
-                    itm.rt = FCAConvert.ToDouble(dr["tax_rate"]);
-                    itm.ad_amt = Math.Round(FCAConvert.ToDouble(dr["taxable"]), 2);
-                    itm.csamt = FCAConvert.ToDouble(dr["cess"]);
+                    itm.rt = LANRERIAConvert.ToDouble(dr["tax_rate"]);
+                    itm.ad_amt = Math.Round(LANRERIAConvert.ToDouble(dr["taxable"]), 2);
+                    itm.csamt = LANRERIAConvert.ToDouble(dr["cess"]);
 
-                    if (FCAConvert.ToDouble(dr["cgst"]) != 0)
+                    if (LANRERIAConvert.ToDouble(dr["cgst"]) != 0)
                     {
-                        itm.camt = FCAConvert.ToDouble(dr["cgst"]);
-                        itm.samt = FCAConvert.ToDouble(dr["sgst"]);
+                        itm.camt = LANRERIAConvert.ToDouble(dr["cgst"]);
+                        itm.samt = LANRERIAConvert.ToDouble(dr["sgst"]);
                     }
                     else
                     {
-                        itm.iamt = FCAConvert.ToDouble(dr["igst"]);
+                        itm.iamt = LANRERIAConvert.ToDouble(dr["igst"]);
                     }
 
                     dictAtItems[key].Add(itm);

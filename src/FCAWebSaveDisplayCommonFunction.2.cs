@@ -6,7 +6,7 @@ using System.Web.Script.Serialization;
 
 using FCADBQueries;
 
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -27,21 +27,21 @@ namespace SyreZa
 
             // VDate sets the date part of every time stamp built below, and it is also sent on its
             // own as a Date parameter in the header.
-            DateTime vDate = FCAConvert.ToDateTimeFromString(Info.VDate);
+            DateTime vDate = LANRERIAConvert.ToDateTimeFromString(Info.VDate);
             // This keeps the calendar day from VDate and takes only the hour, minute and second
             // from TimeOfInvoice. The date part of TimeOfInvoice is discarded. For example, if
             // VDate parses to day D and TimeOfInvoice parses to any day at 14:35:20, the value
             // stored is day D at 14:35:20. Milliseconds are dropped.
             DateTime TimeOfInvoice = new DateTime(vDate.Year, vDate.Month, vDate.Day,
-                FCAConvert.ToDateTimeFromString(Info.TimeOfInvoice).Hour,
-                FCAConvert.ToDateTimeFromString(Info.TimeOfInvoice).Minute,
-                FCAConvert.ToDateTimeFromString(Info.TimeOfInvoice).Second);
+                LANRERIAConvert.ToDateTimeFromString(Info.TimeOfInvoice).Hour,
+                LANRERIAConvert.ToDateTimeFromString(Info.TimeOfInvoice).Minute,
+                LANRERIAConvert.ToDateTimeFromString(Info.TimeOfInvoice).Second);
             // This is built the same way as TimeOfInvoice. The removal time always falls on the
             // voucher's own day, even when TimeOfRemoval carries a different date.
             DateTime TimeOfRemoval = new DateTime(vDate.Year, vDate.Month, vDate.Day,
-                FCAConvert.ToDateTimeFromString(Info.TimeOfRemoval).Hour,
-                FCAConvert.ToDateTimeFromString(Info.TimeOfRemoval).Minute,
-                FCAConvert.ToDateTimeFromString(Info.TimeOfRemoval).Second);
+                LANRERIAConvert.ToDateTimeFromString(Info.TimeOfRemoval).Hour,
+                LANRERIAConvert.ToDateTimeFromString(Info.TimeOfRemoval).Minute,
+                LANRERIAConvert.ToDateTimeFromString(Info.TimeOfRemoval).Second);
 
             // The header parameters are positional, so their order and their types must match the
             // placeholders of the SaveEtDocumentExtin query one for one. Adding, removing or
@@ -108,37 +108,37 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.String,  Info.EWayBillNo),
                         new QueryParamML(ParamTypeML.String,  string.Empty),
                         new QueryParamML(ParamTypeML.String,  string.Empty),
-                        new QueryParamML(ParamTypeML.Date,  FCAConvert.DBMinimumDate),
+                        new QueryParamML(ParamTypeML.Date,  LANRERIAConvert.DBMinimumDate),
                         new QueryParamML(ParamTypeML.DateTime,  TimeOfInvoice),
                         new QueryParamML(ParamTypeML.DateTime,  TimeOfRemoval),
 
                         new QueryParamML(ParamTypeML.String,  Info.TransporterRecpNo),
-                        new QueryParamML(ParamTypeML.Date,  FCAConvert.ToDateTimeFromString(Info.TransporterRecpDate)),
+                        new QueryParamML(ParamTypeML.Date,  LANRERIAConvert.ToDateTimeFromString(Info.TransporterRecpDate)),
                         new QueryParamML(ParamTypeML.Guid,  Info.TransporterID),
                         new QueryParamML(ParamTypeML.String,  Info.Vehicle),
                         new QueryParamML(ParamTypeML.String,  Info.DocumentThrough,30),
                         new QueryParamML(ParamTypeML.String,  Info.Destination,30),
 
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute1.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute1.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute2.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute2.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute3.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute3.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute4.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute4.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute5.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute5.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute6.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute6.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute7.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute7.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute8.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute8.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute9.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute9.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                            FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute10.id)),
+                            LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute10.id)),
                         
                         new QueryParamML(ParamTypeML.Int,  Info.VType.GetHashCode()),
                         new QueryParamML(ParamTypeML.Double,  Info.ClaimedPercentage),
@@ -192,7 +192,7 @@ namespace SyreZa
                         
                         new QueryParamML(ParamTypeML.Guid,  string.Empty),
                         new QueryParamML(ParamTypeML.String,  string.Empty),
-                        new QueryParamML(ParamTypeML.Date,  FCAConvert.DBMinimumDate),
+                        new QueryParamML(ParamTypeML.Date,  LANRERIAConvert.DBMinimumDate),
                         new QueryParamML(ParamTypeML.String,  string.Empty),
                         new QueryParamML(ParamTypeML.Int,  Info.TransportationChargesType.GetHashCode()),
                         new QueryParamML(ParamTypeML.Double,  Info.TransportationAmount),
@@ -231,7 +231,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Double,  0),
                         new QueryParamML(ParamTypeML.Int,  Info.CreditDaysBasedOn.GetHashCode()), 
                         new QueryParamML(ParamTypeML.String,  Info.DispatchMode),
-                        new QueryParamML(ParamTypeML.Guid,  FCAConvert.ToGuid(Info.GuarantorID)),
+                        new QueryParamML(ParamTypeML.Guid,  LANRERIAConvert.ToGuid(Info.GuarantorID)),
                         new QueryParamML(ParamTypeML.Date,  vDate),
                         new QueryParamML(ParamTypeML.Guid,  Info.ExportLicenseID),
                         new QueryParamML(ParamTypeML.Int,  Info.MultiPartPayTerms == null ? 0:Info.MultiPartPayTerms.RetentionOthers.CreditDays),
@@ -239,17 +239,17 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Int,  Info.MultiPartPayTerms == null ? 0:Info.MultiPartPayTerms.RetentionPAC.RetDueDays),
                         new QueryParamML(ParamTypeML.Int,  Info.MultiPartPayTerms == null ? 0:Info.MultiPartPayTerms.RetentionFAC.RetDueDays),
                         new QueryParamML(ParamTypeML.Int,  Info.MultiPartPayTerms == null ? 0:Info.MultiPartPayTerms.RetentionOthers.RetDueDays),
-                        new QueryParamML(ParamTypeML.Guid,  FCAConvert.ToGuid(Info.LCID)),
-                        new QueryParamML(ParamTypeML.Date,  FCAConvert.ToDateTimeFromString(Info.LCDate)),
-                        new QueryParamML(ParamTypeML.Guid,  FCAConvert.ToGuid(Info.ContactPersonID)),
-                        new QueryParamML(ParamTypeML.Guid,  FCAConvert.ToGuid(Info.PrintFormatID)),
-                        new QueryParamML(ParamTypeML.Guid,  FCAConvert.ToGuid(Info.SubGuarantorID)),
+                        new QueryParamML(ParamTypeML.Guid,  LANRERIAConvert.ToGuid(Info.LCID)),
+                        new QueryParamML(ParamTypeML.Date,  LANRERIAConvert.ToDateTimeFromString(Info.LCDate)),
+                        new QueryParamML(ParamTypeML.Guid,  LANRERIAConvert.ToGuid(Info.ContactPersonID)),
+                        new QueryParamML(ParamTypeML.Guid,  LANRERIAConvert.ToGuid(Info.PrintFormatID)),
+                        new QueryParamML(ParamTypeML.Guid,  LANRERIAConvert.ToGuid(Info.SubGuarantorID)),
                         new QueryParamML(ParamTypeML.Double,  Info.TotalNetWeight),
                         new QueryParamML(ParamTypeML.Double,  Info.FocusLicenseValue),
                         new QueryParamML(ParamTypeML.Guid,      Info.RateListID),
                         new QueryParamML(ParamTypeML.String,  Info.PayTerms),
                         new QueryParamML(ParamTypeML.String,  Info.BillOfEntryNo),
-                        new QueryParamML(ParamTypeML.Date,  FCAConvert.ToDateTimeFromString(Info.BillOfEntryDate)),
+                        new QueryParamML(ParamTypeML.Date,  LANRERIAConvert.ToDateTimeFromString(Info.BillOfEntryDate)),
                         new QueryParamML(ParamTypeML.Double,  Info.BillOfEntryValue),
                         new QueryParamML(ParamTypeML.Guid,  Info.PlaceOfSupply.id),
                         new QueryParamML(ParamTypeML.Double,  Info.CessValue),
@@ -369,25 +369,25 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid,        Info.DocLedgerAttributes == null ? string.Empty :
                         Info.DocLedgerAttributes.Employee.id),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute1.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute1.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute2.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute2.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute3.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute3.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute4.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute4.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute5.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute5.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute6.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute6.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute7.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute7.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute8.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute8.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute9.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute9.id)),
                         new QueryParamML(ParamTypeML.Guid,  Info.DocLedgerAttributes == null ? string.Empty :
-                        FCAIntUtility.FCAConvert.ToString(Info.DocLedgerAttributes.Attribute10.id)),
+                        LANRERIAIntUtility.LANRERIAConvert.ToString(Info.DocLedgerAttributes.Attribute10.id)),
             }));
 
             // The end customer's details are saved only when all three conditions hold. First,
@@ -400,7 +400,7 @@ namespace SyreZa
             if (Info.PartyEndUserDetail != null
                 && FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.VType, out strErrorInfo).InputEndUserDetailForMarketPlaceBilling == FCAYesNo.Yes
                 && (!string.IsNullOrWhiteSpace(Info.PartyEndUserDetail.Name)
-                        || FCAValidateData.IsValidGUID(Info.PartyEndUserDetail.State.id)
+                        || LANRERIAValidateData.IsValidGUID(Info.PartyEndUserDetail.State.id)
                     )
                 )
             {

@@ -1,5 +1,5 @@
 using FCADBQueries;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -22,12 +22,12 @@ namespace SyreZa
 
             // If the document setup says NONE, nothing is queued at all, including the auto issue
             // and the child-part rows further down.
-            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)FCAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
+            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
             if (AutoRawMaterialDetailBasedOn == FCASaveRawMaterialReqBasedOn.NONE)
                 return;
             // The godown is read once from the header, and every auto-issue row and rate lookup
             // below uses it.
-            Guid GodownID = FCAConvert.ToGuid(Info.Godown.id);
+            Guid GodownID = LANRERIAConvert.ToGuid(Info.Godown.id);
 
             foreach (var item in Info.RMDetail)
             {
@@ -66,21 +66,21 @@ namespace SyreZa
 
                 // Auto issue is on only when the setting converts to exactly 1. Any other value,
                 // including a missing one, skips the stock issue.
-                if (FCAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
+                if (LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
                 {
                     // The rate is valued for this branch, division and godown, as of the voucher
                     // date and in the company's base currency.
                     FCAItemRateValuationInput fCAItemRateValuationInput = new FCAItemRateValuationInput()
                     {
-                        ItemID = FCAConvert.ToGuid(item.Item.id),
-                        SubItemID = FCAConvert.ToGuid(item.SubItem.id),
-                        UPCID = FCAConvert.ToGuid(item.UPCID.id),
-                        BranchID = FCAConvert.ToGuid(Info.CommonInfo.Branch.id),
-                        VoucherID = FCAConvert.ToGuid(Info.CommonInfo.ID),
-                        DivisionID = FCAConvert.ToGuid(Info.CommonInfo.Division.id),
+                        ItemID = LANRERIAConvert.ToGuid(item.Item.id),
+                        SubItemID = LANRERIAConvert.ToGuid(item.SubItem.id),
+                        UPCID = LANRERIAConvert.ToGuid(item.UPCID.id),
+                        BranchID = LANRERIAConvert.ToGuid(Info.CommonInfo.Branch.id),
+                        VoucherID = LANRERIAConvert.ToGuid(Info.CommonInfo.ID),
+                        DivisionID = LANRERIAConvert.ToGuid(Info.CommonInfo.Division.id),
                         GodownID = GodownID,
-                        EffectiveFrom = FCAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
-                        CurrencyID = FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
+                        EffectiveFrom = LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
+                        CurrencyID = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
                     };
                     // Whatever this returns is used as the rate in the issue row below, even if
                     // the lookup reports an error through strErrorInfo.
@@ -98,9 +98,9 @@ namespace SyreZa
                                                         , new QueryParamML(ParamTypeML.String, Info.CommonInfo.VNo.Prefix, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VNo.Num, 0)
                                                         , new QueryParamML(ParamTypeML.String, Info.CommonInfo.VNo.Suffix, 0)
-                                                        , new QueryParamML(ParamTypeML.Date, FCAConvert.ToDateTimeFromString(Info.CommonInfo.VDate).AddDays(FCAConvert.ToInt32(item.LeadDays)), 0)
+                                                        , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate).AddDays(LANRERIAConvert.ToInt32(item.LeadDays)), 0)
                                                         , new QueryParamML(ParamTypeML.String, string.Empty, 0)
-                                                        , new QueryParamML(ParamTypeML.Date, FCAConvert.DBMinimumDate, 0)
+                                                        , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.DBMinimumDate, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VType, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, (int)FCAReceiptIssue.ISSUE, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.Item.id, 0)
@@ -149,8 +149,8 @@ namespace SyreZa
                 }
                 // A child-part production request is queued only when the setting is 1 and the
                 // item master marks the raw item as made in-house. Purchased items never get one.
-                if (FCAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
-                    FCAWebServiceStaticData.GetItemMasterInfo(apiData, FCAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
+                if (LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
+                    FCAWebServiceStaticData.GetItemMasterInfo(apiData, LANRERIAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
                 {
                     // The production order's ID and number fill both the voucher and the order
                     // reference, and the sale-order link is carried over from the RM row.
@@ -208,14 +208,14 @@ namespace SyreZa
                 {
                     // Both dates default to the voucher date. Modes not named in the switch, such
                     // as branch-godown, keep those defaults.
-                    DateTime fromDate = FCAConvert.ToDateTimeFromString(CommonInfo.VDate), toDate = FCAConvert.ToDateTimeFromString(CommonInfo.VDate);
+                    DateTime fromDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate), toDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
                     switch (OrderScheduling)
                     {
                         case FCAOrderScheduling.USE_SCHEDULING:
                             // Use-scheduling makes both ends of the range the entry's own schedule
                             // date.
-                            fromDate = FCAConvert.ToDateTimeFromString(item.ScheduleDate);
-                            toDate = FCAConvert.ToDateTimeFromString(item.ScheduleDate);
+                            fromDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
+                            toDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
                             break;
                         case FCAOrderScheduling.USE_MONTHWISE:
                             fromDate = new DateTime(item.Year, item.Month, 1).AddMonths(1).AddDays(-1);
@@ -250,7 +250,7 @@ namespace SyreZa
                                , new QueryParamML(ParamTypeML.Int32, CommonInfo.VType.GetHashCode(), 0)
                                , new QueryParamML(ParamTypeML.Guid, DetailID, 0)
                                , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
-                               , new QueryParamML(ParamTypeML.Guid, (OrderScheduling == FCAOrderScheduling.USE_INDENT_BRANCH && (FCAConvert.ToGuid(CommonInfo.ToBranchID) != Guid.Empty)) ? CommonInfo.ToBranchID : CommonInfo.BranchID, 0)
+                               , new QueryParamML(ParamTypeML.Guid, (OrderScheduling == FCAOrderScheduling.USE_INDENT_BRANCH && (LANRERIAConvert.ToGuid(CommonInfo.ToBranchID) != Guid.Empty)) ? CommonInfo.ToBranchID : CommonInfo.BranchID, 0)
                                , new QueryParamML(ParamTypeML.Guid, Guid.Empty, 0)
                                , new QueryParamML(ParamTypeML.Guid, CommonInfo.DivisionID, 0)
                                , new QueryParamML(ParamTypeML.Dec, rowQuantity, 0)

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -19,14 +19,14 @@ namespace SyreZa
 		/// Saves a mail distribution list as one row. All of its detail lines are packed into a
 		/// single string parameter.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, FCAWebMailDistributionListInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, FCAWebMailDistributionListInfo info)
 		{
 			// A null info is rejected before any query is built. A null info.Detail is not checked
 			// here; the exception it raises is caught and returned as an Error result.
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 
 			try
 			{
@@ -48,7 +48,7 @@ namespace SyreZa
 			{
 				// Exceptions are not rethrown. The message goes back to the caller as an Error
 				// result.
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
@@ -58,12 +58,12 @@ namespace SyreZa
 		/// Saves the division-wide mobile configuration first. Only if that succeeds does it
 		/// replace the device's user assignments.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, FCAWebMobileDeviceDataInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, FCAWebMobileDeviceDataInfo info)
 		{
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 			string strError = string.Empty;
 
 			try
@@ -158,11 +158,11 @@ namespace SyreZa
 					return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, listInfo));
 				}
 
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
@@ -175,12 +175,12 @@ namespace SyreZa
 		/// entry for the sum of all details is written at the end. NewMode false means an existing
 		/// document is being edited.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, FCAWebOpeningDDBReceivableInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, FCAWebOpeningDDBReceivableInfo info)
 		{
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 			List<SetDataInfo> listInfo = new List<SetDataInfo>();
 			string strError = string.Empty;
 
@@ -188,7 +188,7 @@ namespace SyreZa
 			// Failing to load it ends the call before anything is queued.
 			FCANCompanyDivisionSetup infoStup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strError);
 			if (!string.IsNullOrWhiteSpace(strError))
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 			try
 			{
@@ -210,13 +210,13 @@ namespace SyreZa
 				// LedgerIndex is 1-based and selects which of the ten attribute slots carries the
 				// detail ID; 0 means none. A value above 10 would throw on the list index and be
 				// returned as an Error result.
-				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, FCAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
+				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 				Dictionary<FCAMenuMaster, FCAWebGenericUtility.ApplicableAttribute> dicAttribute = FCAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 				// These are ten slots that map one-to-one to the ten attribute parameters of the
 				// debit entry. They start empty.
@@ -242,11 +242,11 @@ namespace SyreZa
 
 					// The debit entry is only written when a default duty-drawback ledger is
 					// configured.
-					Guid BankLedger = FCAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+					Guid BankLedger = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 					if (BankLedger != Guid.Empty)
 					{
 						if (LedgerIndex != 0)
-							listAttribute[LedgerIndex - 1] = FCAConvert.ToGuid(detail.ID);
+							listAttribute[LedgerIndex - 1] = LANRERIAConvert.ToGuid(detail.ID);
 
 						#region Tranans Bank
 						// Debit leg: the receivable GL/SL is debited with this detail's amount.
@@ -322,7 +322,7 @@ namespace SyreZa
 						attributeSaveAs.MasterType = FCAMenuMaster.CModuleOpeningDDBReceivableND_NM;
 						FCAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
 						if (!string.IsNullOrWhiteSpace(strError))
-							return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+							return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 					}
 				}
 
@@ -331,7 +331,7 @@ namespace SyreZa
 				// ledger. It is linked to the document but not to any detail, since the detail ID
 				// is Guid.Empty. With an empty Detail list, it is still added with a total of 0
 				// when the ledger is configured.
-				Guid BankLedger2 = FCAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+				Guid BankLedger2 = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 
 				if (BankLedger2 != Guid.Empty)
 				{
@@ -393,7 +393,7 @@ namespace SyreZa
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion

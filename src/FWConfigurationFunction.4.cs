@@ -1,4 +1,4 @@
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using FCADBQueries;
 using System;
 using System.Collections.Generic;
@@ -13,9 +13,9 @@ namespace SyreZa
         /// The integration JSON is stored per division, bank and integration type. Failures are
         /// returned as a result object rather than thrown.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Integration_Config(APIExtendedData apiData, string bank_id, string user_id, AbIntegrationType IntType, string JSONData)
+        internal static LANRERIAServiceRetObject SaveUpdate_Integration_Config(APIExtendedData apiData, string bank_id, string user_id, AbIntegrationType IntType, string JSONData)
         {
-            FCAServiceRetObject returnObj = new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "Error");
+            LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
             List<SetDataInfo> setList = new List<SetDataInfo>();
             string strErrorInfo = string.Empty;
 
@@ -35,7 +35,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, ex.Message));
             }
         }
 
@@ -43,21 +43,21 @@ namespace SyreZa
         /// Replaces the default GL mapping with info_list. A null list is rejected before any
         /// database work.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_DefaultGLSetup(APIExtendedData apiData, List<FCAWebDefaultGLSetupInfo> info_list)
+        internal static LANRERIAServiceRetObject SaveUpdate_DefaultGLSetup(APIExtendedData apiData, List<FCAWebDefaultGLSetupInfo> info_list)
         {
             if (info_list == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list");
             }
 
-            FCAServiceRetObject returnObj = new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "Error");
+            LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
             List<SetDataInfo> setList = new List<SetDataInfo>();
             string strErrorInfo = string.Empty;
             FCANCompanyDivisionSetup divSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
 
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, strErrorInfo));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, strErrorInfo));
             }
 
             try
@@ -65,7 +65,7 @@ namespace SyreZa
                 string whereDivisionClause = string.Empty;
                 if (divSetup.Taxation.DefaultGLDivisionWise == FCAYesNo.Yes)
                 {
-                    whereDivisionClause = " And DivisionID = '" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
+                    whereDivisionClause = " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
                 // Existing default GL mappings are deleted before re-insert. When
                 // DefaultGLDivisionWise is not Yes, the clause is empty and the delete is not
@@ -94,40 +94,40 @@ namespace SyreZa
                 returnObj = FCAWebDataUtility.SetData(apiData, setList);
                 // The change log and the cache clear happen only on a successful save. The log
                 // call's error output is not checked, so a logging failure still returns success.
-                if (returnObj.ReturnCode == FCAServiceError.SucessSaveData)
+                if (returnObj.ReturnCode == LANRERIAServiceError.SucessSaveData)
                 {
 
                     FCAInputFor_NewEditDeleteLog nwEditDelInpt = new FCAInputFor_NewEditDeleteLog();
                     nwEditDelInpt.CombineVoucherNumber = "Default GL Setup";
-                    nwEditDelInpt.DisplayJSON = FCAConvert.ClassToJson(info_list);
+                    nwEditDelInpt.DisplayJSON = LANRERIAConvert.ClassToJson(info_list);
                     nwEditDelInpt.DivisionID = apiData.division_id;
-                    nwEditDelInpt.VDate = FCAConvert.ToDateTimeString(DateTime.Now);
+                    nwEditDelInpt.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                     nwEditDelInpt.VID = FCAGuidConstants.Document_DefaultGLSetup.ToString();
                     nwEditDelInpt.VType = FCAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
                     FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
                     // The cached default accounts are cleared so later lookups see the new
                     // mapping.
                     FCAWebServiceStaticData.ClearDefaultAccount();
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.SucessSaveData, ""));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
                 }
                 else
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, strErrorInfo));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, strErrorInfo));
                 }
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, ex.Message));
             }
         }
 
         /// <summary>
         /// Builds the default GL list for display as JSON in JsonDataTable.
         /// </summary>
-        internal static FCAServiceRetObject Display_DefaultGLSetup(APIExtendedData apiData, FCAYesNo DefaultGLDivisionWise)
+        internal static LANRERIAServiceRetObject Display_DefaultGLSetup(APIExtendedData apiData, FCAYesNo DefaultGLDivisionWise)
         {
             string strErrorInfo = string.Empty;
-            FCAServiceRetObject returnObj = new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "Error");
+            LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
 
             try
             {
@@ -146,21 +146,21 @@ namespace SyreZa
                 string whereClause = " And MapItemGL.ItemID is null And MapItemGL.MapMasterID is null ";
                 if (DefaultGLDivisionWise == FCAYesNo.Yes)
                 {
-                    whereClause += " And DivisionID = '" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
+                    whereClause += " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
 
                 DataSet sourceData = FCAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayMapItemSPGL, apiData.db_name, new object[] { strEnums, whereClause }, false, out strErrorInfo, true);
 
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, strErrorInfo));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, strErrorInfo));
                 }
 
-                if (FCAValidateData.IsNotValidDataSet(sourceData))
+                if (LANRERIAValidateData.IsNotValidDataSet(sourceData))
                 {
                     // An empty result is reported as success with no JsonDataTable set, so callers
                     // must handle missing data.
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.SucessSaveData, ""));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
                 }
 
                 List<FCAWebDefaultGLSetupInfo> GLList = new List<FCAWebDefaultGLSetupInfo>();
@@ -176,18 +176,18 @@ namespace SyreZa
                     DataRow[] foundRows = sourceData.Tables[0].Select("Type = " + glType.GetHashCode());
                     if (foundRows != null && foundRows.Length > 0)
                     {
-                        info.GL.SetValue(FCAConvert.ToString(foundRows[0]["GLID"]), FCAConvert.ToString(foundRows[0]["GLName"]));
-                        info.SL.SetValue(FCAConvert.ToString(foundRows[0]["SLID"]), FCAConvert.ToString(foundRows[0]["SLName"]));
+                        info.GL.SetValue(LANRERIAConvert.ToString(foundRows[0]["GLID"]), LANRERIAConvert.ToString(foundRows[0]["GLName"]));
+                        info.SL.SetValue(LANRERIAConvert.ToString(foundRows[0]["SLID"]), LANRERIAConvert.ToString(foundRows[0]["SLName"]));
                     }
                     GLList.Add(info);
                 }
 
-                returnObj.JsonDataTable = FCAConvert.ClassToJson(GLList);
-                return FCAWebGenericFunction.ReturnOK(returnObj);
+                returnObj.JsonDataTable = LANRERIAConvert.ClassToJson(GLList);
+                return LANRERIAWebGenericFunction.ReturnOK(returnObj);
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, ex.Message));
             }
         }
 
@@ -210,30 +210,30 @@ namespace SyreZa
                     // should test for null rather than for the message.
                     return null;
                 }
-                if (!FCAValidateData.IsNotValidDataSet(sourceData))
+                if (!LANRERIAValidateData.IsNotValidDataSet(sourceData))
                 {
                     foreach (DataRow row in sourceData.Tables[0].Rows)
                     {
                         FCANBillingSetupRow r = new FCANBillingSetupRow();
-                        r.Description = FCAConvert.ToString(row["Description"]);
-                        r.Component = FCAConvert.ToString(row["Component"]);
-                        r.Alias = FCAConvert.ToString(row["CompAlias"]);
-                        r.ComponentIndex = (FCAMiscCharges)FCAConvert.ToInt32(row["CompIndex"]);
-                        r.RateMappingOn = (FCABillSetupRateMapping)FCAConvert.ToInt32(row["ItemWise"]);
-                        r.RoundOff = (FCABillSetupRoundOff)FCAConvert.ToInt32(row["RoundOff"]);
-                        r.RateDecimal = (FCABillSetupRoundOff)FCAConvert.ToInt32(row["RateDecimal"]);
-                        r.DefaultRate = FCAConvert.ToDouble(row["DefRate"]);
-                        r.Calculation = FCAConvert.ToString(row["Calculation"]);
-                        r.AddDeduct = (FCABillSetupAddDeduct)FCAConvert.ToInt32(row["AddDeduct"]);
-                        r.QtyAmount = (FCAQuantityAmount)FCAConvert.ToInt32(row["QtyAmt"]);
+                        r.Description = LANRERIAConvert.ToString(row["Description"]);
+                        r.Component = LANRERIAConvert.ToString(row["Component"]);
+                        r.Alias = LANRERIAConvert.ToString(row["CompAlias"]);
+                        r.ComponentIndex = (FCAMiscCharges)LANRERIAConvert.ToInt32(row["CompIndex"]);
+                        r.RateMappingOn = (FCABillSetupRateMapping)LANRERIAConvert.ToInt32(row["ItemWise"]);
+                        r.RoundOff = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RoundOff"]);
+                        r.RateDecimal = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RateDecimal"]);
+                        r.DefaultRate = LANRERIAConvert.ToDouble(row["DefRate"]);
+                        r.Calculation = LANRERIAConvert.ToString(row["Calculation"]);
+                        r.AddDeduct = (FCABillSetupAddDeduct)LANRERIAConvert.ToInt32(row["AddDeduct"]);
+                        r.QtyAmount = (FCAQuantityAmount)LANRERIAConvert.ToInt32(row["QtyAmt"]);
                         // Only the stored value 1 maps to true. Any other value maps to false.
-                        r.InclusiveInRate = (FCAConvert.ToInt32(row["InclusiveInRate"]) == 1) ? true : false;
-                        r.SeperateLedger = (FCAYesNo)FCAConvert.ToInt32(row["SepLedger"]);
-                        r.ApplyUserRights = (FCAYesNo)FCAConvert.ToInt32(row["UserWiseChange"]);
-                        r.PostingLedger.Ledger.SetValue(FCAConvert.ToString(row["GLID"]), FCAConvert.ToString(row["Ledger"]));
-                        r.PostingLedger.Party_SubLedger.SetValue(FCAConvert.ToString(row["SLID"]), FCAConvert.ToString(row["SubLedger"]));
-                        r.CapitalGoodsLedger.Ledger.SetValue(FCAConvert.ToString(row["CapitalGoodsGLID"]), FCAConvert.ToString(row["CapitalGoodsGLName"]));
-                        r.CapitalGoodsLedger.Party_SubLedger.SetValue(FCAConvert.ToString(row["CapitalGoodsSLID"]), FCAConvert.ToString(row["CapitalGoodsSLName"]));
+                        r.InclusiveInRate = (LANRERIAConvert.ToInt32(row["InclusiveInRate"]) == 1) ? true : false;
+                        r.SeperateLedger = (FCAYesNo)LANRERIAConvert.ToInt32(row["SepLedger"]);
+                        r.ApplyUserRights = (FCAYesNo)LANRERIAConvert.ToInt32(row["UserWiseChange"]);
+                        r.PostingLedger.Ledger.SetValue(LANRERIAConvert.ToString(row["GLID"]), LANRERIAConvert.ToString(row["Ledger"]));
+                        r.PostingLedger.Party_SubLedger.SetValue(LANRERIAConvert.ToString(row["SLID"]), LANRERIAConvert.ToString(row["SubLedger"]));
+                        r.CapitalGoodsLedger.Ledger.SetValue(LANRERIAConvert.ToString(row["CapitalGoodsGLID"]), LANRERIAConvert.ToString(row["CapitalGoodsGLName"]));
+                        r.CapitalGoodsLedger.Party_SubLedger.SetValue(LANRERIAConvert.ToString(row["CapitalGoodsSLID"]), LANRERIAConvert.ToString(row["CapitalGoodsSLName"]));
                         // Dictionary.Add throws on a duplicate CompIndex, and the catch below then
                         // returns null for the whole setup.
                         data.Add(r.ComponentIndex, r);
@@ -251,13 +251,13 @@ namespace SyreZa
         /// <summary>
         /// Replaces the billing setup for one document type in the current division.
         /// </summary>
-        internal static FCAServiceRetObject Save_BillingSetup(FCABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup)
+        internal static LANRERIAServiceRetObject Save_BillingSetup(FCABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup)
         {
             if (setup == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: setup");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: setup");
             }
-            FCAServiceRetObject returnObj = new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "Error");
+            LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
 
             try
             {
@@ -307,9 +307,9 @@ namespace SyreZa
 
                 returnObj = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
 
-                if (returnObj.ReturnCode != FCAServiceError.SucessSaveData)
+                if (returnObj.ReturnCode != LANRERIAServiceError.SucessSaveData)
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, strErrorInfo));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, strErrorInfo));
                 }
                 else
                 {
@@ -320,22 +320,22 @@ namespace SyreZa
             }
             catch (Exception e)
             {
-                return new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "API: Save_BillingSetup " + Environment.NewLine + e.Message.ToString());
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "API: Save_BillingSetup " + Environment.NewLine + e.Message.ToString());
             }
 
-            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.SucessSaveData, ""));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
         }
 
         /// <summary>
         /// Saves one report print setting row.
         /// </summary>
-        internal static FCAServiceRetObject SaveReportPrintSetting(FCAReportPrintSetting info)
+        internal static LANRERIAServiceRetObject SaveReportPrintSetting(FCAReportPrintSetting info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
-            FCAServiceRetObject returnObj = new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "Error");
+            LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
 
             try
             {
@@ -361,30 +361,30 @@ namespace SyreZa
 
                 returnObj = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
 
-                if (returnObj.ReturnCode != FCAServiceError.SucessSaveData)
+                if (returnObj.ReturnCode != LANRERIAServiceError.SucessSaveData)
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, strErrorInfo));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, strErrorInfo));
                 }
             }
             catch (Exception e)
             {
-                return new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "API: SaveReportPrintSetting " + Environment.NewLine + e.Message.ToString());
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "API: SaveReportPrintSetting " + Environment.NewLine + e.Message.ToString());
             }
 
-            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.SucessSaveData, ""));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
         }
 
         /// <summary>
         /// Replaces the salary structure and all payroll config rows for the current division in a
         /// single batch.
         /// </summary>
-        internal static FCAServiceRetObject Save_CompanyPayrollSetup(FCANCompanyPayrollSetup CompanyPayrollSetup)
+        internal static LANRERIAServiceRetObject Save_CompanyPayrollSetup(FCANCompanyPayrollSetup CompanyPayrollSetup)
         {
             if (CompanyPayrollSetup == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: CompanyPayrollSetup");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: CompanyPayrollSetup");
             }
-            FCAServiceRetObject returnObj = new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "Error");
+            LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
 
             try
             {
@@ -543,9 +543,9 @@ namespace SyreZa
 
                 returnObj = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
 
-                if (returnObj.ReturnCode != FCAServiceError.SucessSaveData)
+                if (returnObj.ReturnCode != LANRERIAServiceError.SucessSaveData)
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, strErrorInfo));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, strErrorInfo));
                 }
                 else
                 {
@@ -556,10 +556,10 @@ namespace SyreZa
             }
             catch (Exception e)
             {
-                return new FCAServiceRetObject(FCAServiceError.ServiceRetStatusFailure, "API: Save_CompanyPayrollSetup " + Environment.NewLine + e.Message.ToString());
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "API: Save_CompanyPayrollSetup " + Environment.NewLine + e.Message.ToString());
             }
 
-            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.SucessSaveData, ""));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -29,16 +29,16 @@ namespace SyreZa
 
                 // An empty result means no user with this ID, which is reported to the caller as
                 // an invalid name.
-                if (FCAValidateData.IsNotValidDataSet(mySet))
+                if (LANRERIAValidateData.IsNotValidDataSet(mySet))
                 {
                     strErrorInfo = "Invalid user name";
                     return null;
                 }
                 DataRow dr = mySet.Tables[0].Rows[0];
 
-                string strPassword = FCAConvert.ToString(dr["Password"]);
-                DateTime serverDate = FCAConvert.ToDateTime(dr["ServerDate"]);
-                char[] WeekDays = FCAConvert.ToString(dr["WeekDays"]).ToCharArray();
+                string strPassword = LANRERIAConvert.ToString(dr["Password"]);
+                DateTime serverDate = LANRERIAConvert.ToDateTime(dr["ServerDate"]);
+                char[] WeekDays = LANRERIAConvert.ToString(dr["WeekDays"]).ToCharArray();
 
                 // FromDisplay skips every login rule, so an inactive, expired or out-of-hours user
                 // can still be loaded for viewing or editing. The checks run in this order and the
@@ -46,13 +46,13 @@ namespace SyreZa
                 if (!FromDisplay)
                 {
                     #region User Name & Password
-                    if (FCAConvert.ToInt32(dr["UserGroupStatus"]) != 1)
+                    if (LANRERIAConvert.ToInt32(dr["UserGroupStatus"]) != 1)
                     {
                         strErrorInfo = "User group not active";
                         return null;
                     }
 
-                    if (FCAConvert.ToInt32(dr["Status"]) != 1)
+                    if (LANRERIAConvert.ToInt32(dr["Status"]) != 1)
                     {
                         strErrorInfo = "User not active";
                         return null;
@@ -61,14 +61,14 @@ namespace SyreZa
                     // DayOfWeek is cast to its number (Sunday 0 ... Saturday 6) and used as an
                     // index into the stored day flags. Only the character '1' permits login on
                     // that day.
-                    if (FCAConvert.ToString(WeekDays[FCAConvert.ToInt32(serverDate.DayOfWeek)]) != "1")
+                    if (LANRERIAConvert.ToString(WeekDays[LANRERIAConvert.ToInt32(serverDate.DayOfWeek)]) != "1")
                     {
                         strErrorInfo = "User not Permitted for the day";
                         return null;
                     }
 
-                    TimeSpan toTime = FCAConvert.ToDateTime(dr["ToTime"]).TimeOfDay;
-                    TimeSpan fromTime = FCAConvert.ToDateTime(dr["FromTime"]).TimeOfDay;
+                    TimeSpan toTime = LANRERIAConvert.ToDateTime(dr["ToTime"]).TimeOfDay;
+                    TimeSpan fromTime = LANRERIAConvert.ToDateTime(dr["FromTime"]).TimeOfDay;
 
                     // The slot is compared against the web server's local clock, while the weekday
                     // and expiry checks use ServerDate from the database row. Both ends are
@@ -81,7 +81,7 @@ namespace SyreZa
 
                     // Only the date parts are compared, so the user can still log in on the
                     // ValidUpto day itself and is refused from the next day.
-                    if (FCAConvert.ToDateTime(dr["ValidUpto"]).Date < serverDate.Date)
+                    if (LANRERIAConvert.ToDateTime(dr["ValidUpto"]).Date < serverDate.Date)
                     {
                         strErrorInfo = "User login expired";
                         return null;
@@ -89,31 +89,31 @@ namespace SyreZa
                     #endregion
                 }
 
-                userInfo.Basic.ID = FCAConvert.ToString(dr["ID"]);
-                userInfo.Basic.Name = FCAConvert.ToString(dr["UserName"]);
-                userInfo.Basic.FullName = FCAConvert.ToString(dr["FullName"]);
-                userInfo.Basic.UserGroupID = FCAConvert.ToString(dr["UserGroupID"]);
-                userInfo.Basic.UserType = (FCAServiceUserType)FCAConvert.ToInt32(dr["UserType"]);
-                userInfo.Basic.AutoLaunchUI = FCAConvert.IntToMenuMaster(FCAConvert.ToInt(dr["AutoLaunchUIID"]));
-                userInfo.Basic.EmployeeCVID = FCAConvert.ToString(dr["EmpCVID"]);
-                userInfo.Basic.Address.Address1 = FCAConvert.ToString(dr["Address1"]);
-                userInfo.Basic.Address.Address2 = FCAConvert.ToString(dr["Address2"]);
-                userInfo.Basic.Address.Address3 = FCAConvert.ToString(dr["Address3"]);
-                userInfo.Basic.Address.Cell = FCAConvert.ToString(dr["CellNo"]);
-                userInfo.Basic.Address.City.name = FCAConvert.ToString(dr["City"]);
-                userInfo.Basic.Address.State.id = FCAConvert.ToString(dr["StateID"]);
-                userInfo.Basic.Address.Country.id = FCAConvert.ToString(dr["CountryID"]);
-                userInfo.Basic.Address.Email = FCAConvert.ToString(dr["EmailID"]);
-                userInfo.Basic.Address.Phone = FCAConvert.ToString(dr["Phone"]);
-                userInfo.Basic.DefCompanyID = FCAConvert.ToString(dr["DefCompany"]);
-                userInfo.Basic.TimeFrom = FCAConvert.ToDateTimeString(dr["FromTime"]);
-                userInfo.Basic.TimeTo = FCAConvert.ToDateTimeString(dr["ToTime"]);
-                userInfo.Basic.LoginAttempt = FCAConvert.ToInt32(dr["LoginAttempt"]);
+                userInfo.Basic.ID = LANRERIAConvert.ToString(dr["ID"]);
+                userInfo.Basic.Name = LANRERIAConvert.ToString(dr["UserName"]);
+                userInfo.Basic.FullName = LANRERIAConvert.ToString(dr["FullName"]);
+                userInfo.Basic.UserGroupID = LANRERIAConvert.ToString(dr["UserGroupID"]);
+                userInfo.Basic.UserType = (FCAServiceUserType)LANRERIAConvert.ToInt32(dr["UserType"]);
+                userInfo.Basic.AutoLaunchUI = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["AutoLaunchUIID"]));
+                userInfo.Basic.EmployeeCVID = LANRERIAConvert.ToString(dr["EmpCVID"]);
+                userInfo.Basic.Address.Address1 = LANRERIAConvert.ToString(dr["Address1"]);
+                userInfo.Basic.Address.Address2 = LANRERIAConvert.ToString(dr["Address2"]);
+                userInfo.Basic.Address.Address3 = LANRERIAConvert.ToString(dr["Address3"]);
+                userInfo.Basic.Address.Cell = LANRERIAConvert.ToString(dr["CellNo"]);
+                userInfo.Basic.Address.City.name = LANRERIAConvert.ToString(dr["City"]);
+                userInfo.Basic.Address.State.id = LANRERIAConvert.ToString(dr["StateID"]);
+                userInfo.Basic.Address.Country.id = LANRERIAConvert.ToString(dr["CountryID"]);
+                userInfo.Basic.Address.Email = LANRERIAConvert.ToString(dr["EmailID"]);
+                userInfo.Basic.Address.Phone = LANRERIAConvert.ToString(dr["Phone"]);
+                userInfo.Basic.DefCompanyID = LANRERIAConvert.ToString(dr["DefCompany"]);
+                userInfo.Basic.TimeFrom = LANRERIAConvert.ToDateTimeString(dr["FromTime"]);
+                userInfo.Basic.TimeTo = LANRERIAConvert.ToDateTimeString(dr["ToTime"]);
+                userInfo.Basic.LoginAttempt = LANRERIAConvert.ToInt32(dr["LoginAttempt"]);
 
                 // Language is not read from the row; every loaded user gets English.
                 userInfo.Basic.LanguageID = FCALanguageType.English;
-                userInfo.Basic.Theme = FCAConvert.IntToMenuMaster(FCAConvert.ToInt(dr["ThemeID"]));
-                userInfo.Basic.FontName = FCAConvert.ToString(dr["FontName"]);
+                userInfo.Basic.Theme = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["ThemeID"]));
+                userInfo.Basic.FontName = LANRERIAConvert.ToString(dr["FontName"]);
                 // An empty stored font falls back to the default in "name,size" form, the same
                 // form the save path stores.
                 if (string.IsNullOrWhiteSpace(userInfo.Basic.FontName))
@@ -131,20 +131,20 @@ namespace SyreZa
                 userInfo.Basic.DaysAllowed.Friday = WeekDays.Length > 5 ? (WeekDays[5] == '1') : false;
                 userInfo.Basic.DaysAllowed.Saturday = WeekDays.Length > 6 ? (WeekDays[6] == '1') : false;
 
-                userInfo.Basic.Active = FCAConvert.ToInt32(dr["Status"]) == 1;
-                userInfo.Basic.Fixed = FCAConvert.ToInt32(dr["IsFixed"]) == 1;
-                userInfo.Basic.WebAccess = FCAConvert.ToInt32(dr["WebAccess"]) == 1;
-                userInfo.Basic.DesktopAccess = FCAConvert.ToInt32(dr["DTAccess"]) == 1;
-                userInfo.Basic.MobileAccess = FCAConvert.ToInt32(dr["MobileAccess"]) == 1;
-                userInfo.Basic.PasswordExpiredInDays = FCAConvert.ToInt32(dr["PassExpDays"]);
-                userInfo.Basic.UserValidUpto = FCAConvert.ToDateString(dr["ValidUpto"]);
+                userInfo.Basic.Active = LANRERIAConvert.ToInt32(dr["Status"]) == 1;
+                userInfo.Basic.Fixed = LANRERIAConvert.ToInt32(dr["IsFixed"]) == 1;
+                userInfo.Basic.WebAccess = LANRERIAConvert.ToInt32(dr["WebAccess"]) == 1;
+                userInfo.Basic.DesktopAccess = LANRERIAConvert.ToInt32(dr["DTAccess"]) == 1;
+                userInfo.Basic.MobileAccess = LANRERIAConvert.ToInt32(dr["MobileAccess"]) == 1;
+                userInfo.Basic.PasswordExpiredInDays = LANRERIAConvert.ToInt32(dr["PassExpDays"]);
+                userInfo.Basic.UserValidUpto = LANRERIAConvert.ToDateString(dr["ValidUpto"]);
                 // The "as" cast gives null for DBNull or any non-binary value instead of throwing,
                 // so a missing image does not abort the load.
-                userInfo.Basic.UserImage = FCAConvert.ToBase64String(dr["UserImage"] as byte[]);
-                userInfo.Basic.UserSignature = FCAConvert.ToBase64String(dr["SignatureImage"] as byte[]);
+                userInfo.Basic.UserImage = LANRERIAConvert.ToBase64String(dr["UserImage"] as byte[]);
+                userInfo.Basic.UserSignature = LANRERIAConvert.ToBase64String(dr["SignatureImage"] as byte[]);
 
                 #region Authority Setup
-                string AuthoritySetup = FCAConvert.ToString(dr["AuthoritySetup"]);
+                string AuthoritySetup = LANRERIAConvert.ToString(dr["AuthoritySetup"]);
                 string[] AuthorityChaild = AuthoritySetup.Split("|".ToCharArray());
 
                 // Each position is guarded by the array length, so a shorter stored string leaves
@@ -152,77 +152,77 @@ namespace SyreZa
                 // gives one empty element, which parses as position 0 only.
                 if (AuthorityChaild.Length > 0)
                 {
-                    userInfo.Authorization.AllowBackDateEntry = FCAConvert.ToInt(AuthorityChaild[0]);
+                    userInfo.Authorization.AllowBackDateEntry = LANRERIAConvert.ToInt(AuthorityChaild[0]);
                 }
 
                 if (AuthorityChaild.Length > 1)
                 {
-                    userInfo.Authorization.AllowPostDateEntry = FCAConvert.ToInt(AuthorityChaild[1]);
+                    userInfo.Authorization.AllowPostDateEntry = LANRERIAConvert.ToInt(AuthorityChaild[1]);
                 }
 
                 if (AuthorityChaild.Length > 2)
                 {
-                    userInfo.Authorization.AllowCreditLimitsExceed = FCAConvert.ToDouble(AuthorityChaild[2]);
+                    userInfo.Authorization.AllowCreditLimitsExceed = LANRERIAConvert.ToDouble(AuthorityChaild[2]);
                 }
 
                 if (AuthorityChaild.Length > 3)
                 {
-                    userInfo.Authorization.AllowCreditDaysExceed = FCAConvert.ToInt32(AuthorityChaild[3]);
+                    userInfo.Authorization.AllowCreditDaysExceed = LANRERIAConvert.ToInt32(AuthorityChaild[3]);
                 }
 
                 if (AuthorityChaild.Length > 4)
                 {
-                    userInfo.Authorization.AllowRecurringPosting = (FCAYesNo)FCAConvert.ToInt(AuthorityChaild[4]);
+                    userInfo.Authorization.AllowRecurringPosting = (FCAYesNo)LANRERIAConvert.ToInt(AuthorityChaild[4]);
                 }
 
                 if (AuthorityChaild.Length > 5)
                 {
-                    userInfo.Authorization.PendingActivityAlertDuration = (FCAYesNo)FCAConvert.ToInt(AuthorityChaild[5]);
+                    userInfo.Authorization.PendingActivityAlertDuration = (FCAYesNo)LANRERIAConvert.ToInt(AuthorityChaild[5]);
                 }
 
                 if (AuthorityChaild.Length > 6)
                 {
-                    userInfo.Authorization.NegativeStock = (FCARestrictAction)FCAConvert.ToInt(AuthorityChaild[6]);
+                    userInfo.Authorization.NegativeStock = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[6]);
                 }
 
                 if (AuthorityChaild.Length > 7)
                 {
-                    userInfo.Authorization.NegativeCashBalance = (FCARestrictAction)FCAConvert.ToInt(AuthorityChaild[7]);
+                    userInfo.Authorization.NegativeCashBalance = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[7]);
                 }
 
                 if (AuthorityChaild.Length > 8)
                 {
-                    userInfo.Authorization.NegativeBankBalance = (FCANegativeBankAction)FCAConvert.ToInt(AuthorityChaild[8]);
+                    userInfo.Authorization.NegativeBankBalance = (FCANegativeBankAction)LANRERIAConvert.ToInt(AuthorityChaild[8]);
                 }
 
                 if (AuthorityChaild.Length > 9)
                 {
-                    userInfo.Authorization.BudgetExceed = (FCARestrictAction)FCAConvert.ToInt(AuthorityChaild[9]);
+                    userInfo.Authorization.BudgetExceed = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[9]);
                 }
 
                 if (AuthorityChaild.Length > 10)
                 {
-                    userInfo.Authorization.AllowAutoRequisition = (FCAYesNo)FCAConvert.ToInt(AuthorityChaild[10]);
+                    userInfo.Authorization.AllowAutoRequisition = (FCAYesNo)LANRERIAConvert.ToInt(AuthorityChaild[10]);
                 }
                 if (AuthorityChaild.Length > 11)
                 {
-                    userInfo.Authorization.AllowPOSCounter = (FCAAllowPOSCounter)FCAConvert.ToInt(AuthorityChaild[11]);
+                    userInfo.Authorization.AllowPOSCounter = (FCAAllowPOSCounter)LANRERIAConvert.ToInt(AuthorityChaild[11]);
                 }
                 #endregion
 
                 #region Communication
 
-                userInfo.CommunicationGroup.MailServer = FCAConvert.ToString(dr["MailServer"]);
-                userInfo.CommunicationGroup.SMSServer = FCAConvert.ToString(dr["SMSServer"]);
+                userInfo.CommunicationGroup.MailServer = LANRERIAConvert.ToString(dr["MailServer"]);
+                userInfo.CommunicationGroup.SMSServer = LANRERIAConvert.ToString(dr["SMSServer"]);
                 // SenderID comes from the same EmailID column as the user's address email, so both
                 // always show the same value.
-                userInfo.CommunicationGroup.SenderID = FCAConvert.ToString(dr["EmailID"]);
-                userInfo.CommunicationGroup.MailPassword = FCAConvert.ToString(dr["EmailPassword"]);
-                userInfo.CommunicationGroup.MailHost = FCAConvert.ToString(dr["MailServerURL"]);
-                userInfo.CommunicationGroup.MailPort = FCAConvert.ToInt32(dr["PortNo"]);
-                userInfo.CommunicationGroup.MailSSLRequired = FCAConvert.ToInt32(dr["SSLRequired"]) == 1;
-                userInfo.CommunicationGroup.MailTimeOut = FCAConvert.ToInt32(dr["TimeOut"]);
-                userInfo.CommunicationGroup.SMSUrl = FCAConvert.ToString(dr["SMSURL"]);
+                userInfo.CommunicationGroup.SenderID = LANRERIAConvert.ToString(dr["EmailID"]);
+                userInfo.CommunicationGroup.MailPassword = LANRERIAConvert.ToString(dr["EmailPassword"]);
+                userInfo.CommunicationGroup.MailHost = LANRERIAConvert.ToString(dr["MailServerURL"]);
+                userInfo.CommunicationGroup.MailPort = LANRERIAConvert.ToInt32(dr["PortNo"]);
+                userInfo.CommunicationGroup.MailSSLRequired = LANRERIAConvert.ToInt32(dr["SSLRequired"]) == 1;
+                userInfo.CommunicationGroup.MailTimeOut = LANRERIAConvert.ToInt32(dr["TimeOut"]);
+                userInfo.CommunicationGroup.SMSUrl = LANRERIAConvert.ToString(dr["SMSURL"]);
 
                 #endregion
 
@@ -247,9 +247,9 @@ namespace SyreZa
         /// Lists permission periods for one user across companies, or for one company across users,
         /// depending on MasterType. Any type other than UserMaster is treated as company mode.
         /// </summary>
-        internal static FCAServiceRetObject Display_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, string UserCompanyID)
+        internal static LANRERIAServiceRetObject Display_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, string UserCompanyID)
         {
-            FCAServiceRetObject result = new FCAServiceRetObject(FCAServiceError.APINotFail, "Error");
+            LANRERIAServiceRetObject result = new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "Error");
             string strErrorinfo = string.Empty;
 
             try
@@ -269,12 +269,12 @@ namespace SyreZa
 
                 if (!string.IsNullOrWhiteSpace(strErrorinfo))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.APINotFail, strErrorinfo));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, strErrorinfo));
                 }
-                else if (FCAValidateData.IsNotValidDataSet(mySet))
+                else if (LANRERIAValidateData.IsNotValidDataSet(mySet))
                 {
                     // No rows is a success with no data, not an error.
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.APISuccess, string.Empty));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.APISuccess, string.Empty));
                 }
 
                 System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod = new System.Collections.Generic.List<PermissionPeriodInfo>();
@@ -288,35 +288,35 @@ namespace SyreZa
                         // The fixed side is set from the request; the other side comes from the
                         // row.
                         permissionpeiodInfo.User.id = UserCompanyID;
-                        permissionpeiodInfo.Company.SetValue(FCAConvert.ToString(dr["ID"]), FCAConvert.ToString(dr["Name"]));
+                        permissionpeiodInfo.Company.SetValue(LANRERIAConvert.ToString(dr["ID"]), LANRERIAConvert.ToString(dr["Name"]));
                     }
                     else 
                     {
                         permissionpeiodInfo.Company.id = UserCompanyID;
-                        permissionpeiodInfo.User.SetValue(FCAConvert.ToString(dr["ID"]), FCAConvert.ToString(dr["Name"]));
+                        permissionpeiodInfo.User.SetValue(LANRERIAConvert.ToString(dr["ID"]), LANRERIAConvert.ToString(dr["Name"]));
                     }
                     
-                    permissionpeiodInfo.BookPeriod.from_period = FCAConvert.ToDateTimeString(dr["BookPerFrom"]);
-                    permissionpeiodInfo.BookPeriod.to_period = FCAConvert.ToDateTimeString(dr["BookPerTo"]);
-                    permissionpeiodInfo.PermissionPeriod.from_period = FCAConvert.ToDateTimeString(dr["PermissionFrom"]);
-                    permissionpeiodInfo.PermissionPeriod.to_period = FCAConvert.ToDateTimeString(dr["PermissionTo"]);
-                    permissionpeiodInfo.ReportPeriod.from_period = FCAConvert.ToDateTimeString(dr["ReportFrom"]);
-                    permissionpeiodInfo.ReportPeriod.to_period = FCAConvert.ToDateTimeString(dr["ReportTo"]);
+                    permissionpeiodInfo.BookPeriod.from_period = LANRERIAConvert.ToDateTimeString(dr["BookPerFrom"]);
+                    permissionpeiodInfo.BookPeriod.to_period = LANRERIAConvert.ToDateTimeString(dr["BookPerTo"]);
+                    permissionpeiodInfo.PermissionPeriod.from_period = LANRERIAConvert.ToDateTimeString(dr["PermissionFrom"]);
+                    permissionpeiodInfo.PermissionPeriod.to_period = LANRERIAConvert.ToDateTimeString(dr["PermissionTo"]);
+                    permissionpeiodInfo.ReportPeriod.from_period = LANRERIAConvert.ToDateTimeString(dr["ReportFrom"]);
+                    permissionpeiodInfo.ReportPeriod.to_period = LANRERIAConvert.ToDateTimeString(dr["ReportTo"]);
 
                     // Rows appear for every candidate whether mapped or not. Allowed is true only
                     // when a mapping row exists, shown by a valid MapID GUID.
-                    permissionpeiodInfo.Allowed = FCAValidateData.IsValidGUID(dr["MapID"]);
+                    permissionpeiodInfo.Allowed = LANRERIAValidateData.IsValidGUID(dr["MapID"]);
 
                     ListPermissionPeriod.Add(permissionpeiodInfo);
                 }
 
-                result.JsonDataTable = FCAConvert.ClassToJson(ListPermissionPeriod);
+                result.JsonDataTable = LANRERIAConvert.ClassToJson(ListPermissionPeriod);
 
-                return FCAWebGenericFunction.ReturnOK(result);
+                return LANRERIAWebGenericFunction.ReturnOK(result);
             }
             catch (Exception e)
             {
-                return new FCAServiceRetObject(FCAServiceError.APINotFail, "API: Display_UserCompanyMapping " + Environment.NewLine + e.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "API: Display_UserCompanyMapping " + Environment.NewLine + e.Message);
             }
         }
         #endregion
@@ -327,16 +327,16 @@ namespace SyreZa
         /// Replaces all permission periods for the user or the company named by the first entry. It
         /// deletes first, then re-inserts every entry in the same SetData batch.
         /// </summary>
-        internal static FCAServiceRetObject Save_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod)
+        internal static LANRERIAServiceRetObject Save_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod)
         {
             // A null or empty list is rejected, which also guarantees that element 0 exists for
             // the delete key below.
             if (!(ListPermissionPeriod != null && ListPermissionPeriod.Count > 0))
             {
-                return new FCAServiceRetObject(FCAServiceError.ParameterInvalid, "InvalidInput: ListPermissionPeriod");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ParameterInvalid, "InvalidInput: ListPermissionPeriod");
             }
 
-            FCAServiceRetObject result = new FCAServiceRetObject(FCAServiceError.APINotFail, "Error");
+            LANRERIAServiceRetObject result = new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "Error");
 
             try
             {
@@ -379,7 +379,7 @@ namespace SyreZa
 
                 // A failed batch is reported with the data layer's message and skips clearing the
                 // cache.
-                if (result.ReturnCode != FCAServiceError.APISuccess) { return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.APINotFail, result.Message)); }
+                if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, result.Message)); }
 
                 // The cached user info is cleared only after a successful write, so later loads
                 // re-read the new permissions.
@@ -387,10 +387,10 @@ namespace SyreZa
             }
             catch (Exception e)
             {
-                return new FCAServiceRetObject(FCAServiceError.APINotFail, "API: Save_UserCompanyMapping " + Environment.NewLine + e.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "API: Save_UserCompanyMapping " + Environment.NewLine + e.Message);
             }
 
-            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.APISuccess, string.Empty));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.APISuccess, string.Empty));
         }
         #endregion
 
@@ -400,11 +400,11 @@ namespace SyreZa
         /// Inserts a new user or updates an existing one. On insert it also stores the password,
         /// and in both modes it saves attachments and writes an audit log entry.
         /// </summary>
-        internal static FCAServiceRetObject Save_UserInfo(FCANUserInfo userInfo, bool new_mode)
+        internal static LANRERIAServiceRetObject Save_UserInfo(FCANUserInfo userInfo, bool new_mode)
         {
-            if (userInfo == null) { return new FCAServiceRetObject(FCAServiceError.ParameterInvalid, "InvalidInput: userInfo"); }
+            if (userInfo == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.ParameterInvalid, "InvalidInput: userInfo"); }
 
-            FCAServiceRetObject result = new FCAServiceRetObject(FCAServiceError.APINotFail, "Error");
+            LANRERIAServiceRetObject result = new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "Error");
 
             try
             {
@@ -419,9 +419,9 @@ namespace SyreZa
                 // are doubled because the values are placed inside the SQL text.
                 System.Data.DataSet Ds = FWDataFunctions.GetMiscData("Select ID From UserMaster Where UserName = '" + (userInfo.Basic.Name ?? string.Empty).Replace("'", "''") + "' And ID <> '" + (userInfo.Basic.ID ?? string.Empty).Replace("'", "''") + "'", LANRERIAWebServerConfiguration.GetCompanyDBName(), out strErrorinfo, true);
                 // Any returned row means another user already has this name.
-                if (!FCAValidateData.IsNotValidDataSet(Ds))
+                if (!LANRERIAValidateData.IsNotValidDataSet(Ds))
                 {
-                    return new FCAServiceRetObject(FCAServiceError.APINotFail, "Name already exist");
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "Name already exist");
                 }
                 
 
@@ -503,8 +503,8 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.Int, userInfo.Basic.AutoLaunchUI.GetHashCode(), 0),
                     new QueryParamML(ParamTypeML.Int, 0, 0),
                     new QueryParamML(ParamTypeML.IntBool, userInfo.Basic.OTPBasedLogin, 0),
-                    new QueryParamML(ParamTypeML.Image, Convert.FromBase64String(FCAConvert.ToString(userInfo.Basic.UserSignature)), 0),
-                    new QueryParamML(ParamTypeML.Image, Convert.FromBase64String(FCAConvert.ToString(userInfo.Basic.UserImage)), 0),
+                    new QueryParamML(ParamTypeML.Image, Convert.FromBase64String(LANRERIAConvert.ToString(userInfo.Basic.UserSignature)), 0),
+                    new QueryParamML(ParamTypeML.Image, Convert.FromBase64String(LANRERIAConvert.ToString(userInfo.Basic.UserImage)), 0),
                 };
 
                 if (new_mode)
@@ -531,7 +531,7 @@ namespace SyreZa
 
                 // A failed insert or update stops the save before any password, attachment or log
                 // work.
-                if (result.ReturnCode != FCAServiceError.APISuccess) { return result; }
+                if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
 
                 // The password is stored only for new users and only after the user row exists,
                 // because the update is keyed by that user ID. It is checked against the policy
@@ -539,12 +539,12 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(userInfo.Basic.Password) && new_mode)
                 {
                     result = VerifyPasswordAsPerPolicy(userInfo.Basic.Password);
-                    if(result.ReturnCode != FCAServiceError.APISuccess) { return result; }
+                    if(result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
 
                     result = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData,
                         new SetDataInfo(DatabaseType.Database,
-                    FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, FCAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, FCAConvert.EncryptString(userInfo.Basic.Password), 0) })));
-                    if (result.ReturnCode != FCAServiceError.APISuccess) { return result; }
+                    FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));
+                    if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
                 }
 
                 #region Attachment
@@ -555,7 +555,7 @@ namespace SyreZa
                 // ID as the voucher ID.
                 inSaveAttachment.CombineVoucherNumber = userInfo.Basic.Name;
                 inSaveAttachment.AttachmentDetail = userInfo.Basic.AttachmentDetail;
-                inSaveAttachment.VDate = FCAConvert.ToDateTimeString(DateTime.Now);
+                inSaveAttachment.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                 inSaveAttachment.VID = userInfo.Basic.ID;
                 inSaveAttachment.VType = FCAMenuMaster.UserMaster;
 
@@ -576,14 +576,14 @@ namespace SyreZa
                 {
                     userInfo.Basic.Password = null;
                     userInfo.CommunicationGroup.MailPassword = null;
-                    inNewEditDeleteLog.DisplayJSON = FCAConvert.ClassToJson(userInfo);
+                    inNewEditDeleteLog.DisplayJSON = LANRERIAConvert.ClassToJson(userInfo);
                 }
                 finally
                 {
                     userInfo.Basic.Password = userPassword;
                     userInfo.CommunicationGroup.MailPassword = mailPassword;
                 }
-                inNewEditDeleteLog.VDate = FCAConvert.ToDateTimeString(DateTime.Now);
+                inNewEditDeleteLog.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                 inNewEditDeleteLog.VID = userInfo.Basic.ID;
                 inNewEditDeleteLog.VType = FCAMenuMaster.UserMaster;
 
@@ -598,10 +598,10 @@ namespace SyreZa
             }
             catch (Exception e)
             {
-                return new FCAServiceRetObject(FCAServiceError.APINotFail, "API: Save_UserInfo " + Environment.NewLine + e.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "API: Save_UserInfo " + Environment.NewLine + e.Message);
             }
 
-            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.APISuccess, string.Empty));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.APISuccess, string.Empty));
         }
 
         #endregion

@@ -1,7 +1,7 @@
 namespace SyreZa
 {
     using FCADBQueries;
-    using FCAIntUtility;
+    using FCAIntUtility; using LANRERIAIntUtility;
     using Integration;
     using Newtonsoft.Json;
     using System;
@@ -10,9 +10,9 @@ namespace SyreZa
 
     public partial class FWConfigurationService : IFWConfigurationInterface
     {
-        public FCAServiceRetObject Update_Integration_ConfigStatus(string bank_id, string user_id, AbIntegrationType IntType, string Status)
+        public LANRERIAServiceRetObject Update_Integration_ConfigStatus(string bank_id, string user_id, AbIntegrationType IntType, string Status)
         {
-            FCAServiceRetObject obj2 = new FCAServiceRetObject(FCAServiceError.ERROR, "Error");
+            LANRERIAServiceRetObject obj2 = new LANRERIAServiceRetObject(LANRERIAServiceError.ERROR, "Error");
             try
             {
                 APIExtendedData extendedData = APIExtendedData.GetExtendedData(obj2);
@@ -24,13 +24,13 @@ namespace SyreZa
             }
             catch (Exception exception)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERROR, exception.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ERROR, exception.Message));
             }
         }
 
-        public FCAServiceRetObject SaveGridImportFormat(FCAWebGridImportFormatInfo info)
+        public LANRERIAServiceRetObject SaveGridImportFormat(FCAWebGridImportFormatInfo info)
         {
-            FCAServiceRetObject obj2 = new FCAServiceRetObject(FCAServiceError.ERROR, "Error");
+            LANRERIAServiceRetObject obj2 = new LANRERIAServiceRetObject(LANRERIAServiceError.ERROR, "Error");
             if (APIExtendedData.GetExtendedData(obj2) == null)
             {
                 return FWUtilityFunction.ReturnWithQuery(obj2);
@@ -41,18 +41,18 @@ namespace SyreZa
             }
             catch (Exception exception)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERROR, exception.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ERROR, exception.Message));
             }
         }
 
-        public FCAServiceRetObject TransferDataFromSQLToMySQL(FCASQLConnectionInfo SQLInfo, FCAMySQLConnectionInfo MySQLInfo)
+        public LANRERIAServiceRetObject TransferDataFromSQLToMySQL(FCASQLConnectionInfo SQLInfo, FCAMySQLConnectionInfo MySQLInfo)
         {
             return FWUtilityFunction.TransferDataFromSQLToMySQL(SQLInfo, MySQLInfo);
         }
 
-        public FCAServiceRetObject UpdateStructure(bool UpdateCompany, bool UpdateData, bool UpdateStatic)
+        public LANRERIAServiceRetObject UpdateStructure(bool UpdateCompany, bool UpdateData, bool UpdateStatic)
         {
-            FCAServiceRetObject returnObject = new FCAServiceRetObject(FCAServiceError.ERROR, "Error");
+            LANRERIAServiceRetObject returnObject = new LANRERIAServiceRetObject(LANRERIAServiceError.ERROR, "Error");
             APIExtendedData extendedData = APIExtendedData.GetExtendedData(returnObject);
             if (extendedData == null)
             {
@@ -61,7 +61,7 @@ namespace SyreZa
             if (UpdateCompany)
             {
                 returnObject = UpdateCompanyDB.Update();
-                if (returnObject.ReturnCode != FCAServiceError.OK)
+                if (returnObject.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return FWUtilityFunction.ReturnWithQuery(returnObject);
                 }
@@ -69,22 +69,22 @@ namespace SyreZa
             if (UpdateStatic)
             {
                 returnObject = UpdateMenu.Update();
-                if (returnObject.ReturnCode != FCAServiceError.OK)
+                if (returnObject.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return FWUtilityFunction.ReturnWithQuery(returnObject);
                 }
                 returnObject = UpdateGridColumns.Update();
-                if (returnObject.ReturnCode != FCAServiceError.OK)
+                if (returnObject.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return FWUtilityFunction.ReturnWithQuery(returnObject);
                 }
                 returnObject = UpdateList.Update();
-                if (returnObject.ReturnCode != FCAServiceError.OK)
+                if (returnObject.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return FWUtilityFunction.ReturnWithQuery(returnObject);
                 }
                 returnObject = UpdateReports.Update();
-                if (returnObject.ReturnCode != FCAServiceError.OK)
+                if (returnObject.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return FWUtilityFunction.ReturnWithQuery(returnObject);
                 }
@@ -92,17 +92,17 @@ namespace SyreZa
             if (UpdateData)
             {
                 returnObject = UpdateDataDB.Update(extendedData);
-                if (returnObject.ReturnCode != FCAServiceError.OK)
+                if (returnObject.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return FWUtilityFunction.ReturnWithQuery(returnObject);
                 }
             }
-            return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.OK, ""));
+            return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OK, ""));
         }
 
-        public FCAServiceRetObject GetServiceInfo()
+        public LANRERIAServiceRetObject GetServiceInfo()
         {
-            FCAServiceRetObject obj2 = new FCAServiceRetObject(FCAServiceError.OK, "");
+            LANRERIAServiceRetObject obj2 = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "");
             string str = "";
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
             FileInfo info = new FileInfo(executingAssembly.Location);

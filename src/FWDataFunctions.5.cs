@@ -1,26 +1,26 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
     internal static partial class FWDataFunctions
     {
-        internal static FCAServiceRetObject Delete_Document(APIExtendedData apiData, FCAMenuMaster MasterType, string selectedId, string vdate, string branch_id)
+        internal static LANRERIAServiceRetObject Delete_Document(APIExtendedData apiData, FCAMenuMaster MasterType, string selectedId, string vdate, string branch_id)
 {
     // None is refused before any lookup, so table-name resolution never sees it.
     if (MasterType == FCAMenuMaster.None)
-        return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: MasterType");
+        return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: MasterType");
 
     // Only null is refused. An empty or whitespace ID passes and is used as the key for every
     // step.
     if (selectedId == null)
-        return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID");
+        return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID");
 
     // This placeholder is replaced only when a batch runs. The success path returns a fresh
     // object, so its text never reaches the caller on success.
-    FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Err, "Error");
+    LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Error");
 
     // The table name selects the outer case below. Any name not listed falls to the default case,
     // which dispatches on MasterType instead.
@@ -43,7 +43,7 @@ namespace SyreZa
         // read here.
         if (IsTransactionExist(apiData, MasterType, selectedId, out strError))
         {
-            return new FCAServiceRetObject(FCAServiceError.Err, "Transaction Exist");
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Transaction Exist");
         }
         // Every delete first queues one common-table cleanup. Masters saved with the SaveOnMaster
         // UI categories use the master variant. Every other category, including documents, uses
@@ -329,9 +329,9 @@ namespace SyreZa
                         // because the later steps depend on them. Only the first row is used. When
                         // no row is found, nothing is queued for this type.
                         DataSet setDealerCodeData_DataSet = GetMiscData("Select EmpID, ReleivingDate From PayEtEmpResignTermination Where ID = '" + selectedId + "'", apiData.db_name, out strError, true);
-                        if (!FCAValidateData.IsNotValidDataSet(setDealerCodeData_DataSet))
+                        if (!LANRERIAValidateData.IsNotValidDataSet(setDealerCodeData_DataSet))
                         {
-                            string empId = FCAConvert.ToString(setDealerCodeData_DataSet.Tables[0].Rows[0]["EmpID"]);
+                            string empId = LANRERIAConvert.ToString(setDealerCodeData_DataSet.Tables[0].Rows[0]["EmpID"]);
                             setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEmployeeRegionTermination,
                                 new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId }}));
                             // The employee's release date is set back to null once the termination
@@ -350,7 +350,7 @@ namespace SyreZa
                             UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.UpdateUserValidUpto, new QueryParamML[]
                            {
                                 new QueryParamML{ paramType = ParamTypeML.Text, param1 = empId },
-                                new QueryParamML{ paramType = ParamTypeML.DateTime, param1 = FCAConvert.ToDateTime(setDealerCodeData_DataSet.Tables[0].Rows[0]["ReleivingDate"]) }
+                                new QueryParamML{ paramType = ParamTypeML.DateTime, param1 = LANRERIAConvert.ToDateTime(setDealerCodeData_DataSet.Tables[0].Rows[0]["ReleivingDate"]) }
                            }));
                         }
                         break;
@@ -552,10 +552,10 @@ namespace SyreZa
                         // refers to it. A lookup error is returned before the row check.
                         DataSet dataSetMisc = GetMiscData(" Select ID from EtLCLimitSanctionDetail where FDID = '" + selectedId + "'"
                             + " Union " + " select ID from EtFixDepositEncash where FDID = '" + selectedId + "'", apiData.db_name, out strError, true);
-                        if (!string.IsNullOrWhiteSpace(strError)) return new FCAServiceRetObject(FCAServiceError.Err, strError);
-                        if (!FCAValidateData.IsNotValidDataSet(dataSetMisc))
+                        if (!string.IsNullOrWhiteSpace(strError)) return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, strError);
+                        if (!LANRERIAValidateData.IsNotValidDataSet(dataSetMisc))
                         {
-                            return new FCAServiceRetObject(FCAServiceError.Err, "Reference Exist, cannot delete");
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Reference Exist, cannot delete");
                         }
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositeSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDeposit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
@@ -573,9 +573,9 @@ namespace SyreZa
                         // The company the caller is logged into cannot be deleted. Both values are
                         // compared as Guids, so a difference in letter case alone does not bypass
                         // the check.
-                        if (FCAConvert.ToGuid(selectedId) == FCAConvert.ToGuid(apiData.company_id))
+                        if (LANRERIAConvert.ToGuid(selectedId) == LANRERIAConvert.ToGuid(apiData.company_id))
                         {
-                            return new FCAServiceRetObject(FCAServiceError.Err, FCAResourceUtility.GetStringValue("", "MsgYouCannotDeleteSelectedCompany", StringType.Message.ToString()));
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, FCAResourceUtility.GetStringValue("", "MsgYouCannotDeleteSelectedCompany", StringType.Message.ToString()));
                         }
                         // Company, user, group, scheduler, lock-period, shortcut, server-config
                         // and contact records live in the user DB. They go only to the second
@@ -868,7 +868,7 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[]
                         {
                             new QueryParamML   {  paramType = ParamTypeML.Function,
-                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, FCAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseItemDivision) }
+                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, LANRERIAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseItemDivision) }
                         }));
                         // Tax-code and item-GL mappings are removed item-wise before the item row.
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapTaxCodeItemBranchItemWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
@@ -1017,7 +1017,7 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[]
                         {
                             new QueryParamML   {  paramType = ParamTypeML.Function,
-                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, FCAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseCustomerDivision) }
+                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, LANRERIAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseCustomerDivision) }
                         }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PartyDivision.GetHashCode() }}));
@@ -1128,21 +1128,21 @@ namespace SyreZa
                         // The carton number is read before any delete. With no matching production
                         // row, the method returns strError, which may be empty.
                         DataSet cartonDataSet = GetMiscData(" Select MobPrdEtTransferToFinishDetail.cartonNo as CartonNo  from MobPrdEtTransferToFinishDetail left outer join MobPrdEtMobileProduction on MobPrdEtTransferToFinishDetail.VID = MobPrdEtMobileProduction.ID  where MobPrdEtMobileProduction.id =  '" + selectedId + "'", apiData.db_name, out strError, true);
-                        if (!FCAValidateData.IsValidDataSet(cartonDataSet))
+                        if (!LANRERIAValidateData.IsValidDataSet(cartonDataSet))
                         {
-                            return new FCAServiceRetObject(FCAServiceError.Err, strError);
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, strError);
                         }
                         // Only the first row's carton number is checked.
-                        string cartonNo = FCAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CartonNo"]);
+                        string cartonNo = LANRERIAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CartonNo"]);
                         // Apostrophes in the carton number are doubled so the text stays one SQL
                         // literal. For example, O'12 becomes O''12.
                         string cartonQuery = " Select MobPrdEtMobileProduction.CombinedVNo ,MobPrdEtMobileProduction.VDate  From MobPrdEtTransferToFinishDetail left outer join MobPrdEtMobileProduction on MobPrdEtTransferToFinishDetail.VID = MobPrdEtMobileProduction.ID  Where MobPrdEtTransferToFinishDetail.cartonNo = '" + cartonNo.Replace("'", "''") + "'";
                         cartonDataSet = GetMiscData(cartonQuery, apiData.db_name, out strError, true);
                         // Any row found means the carton has a transfer-to-finish record. The
                         // delete is refused and the first document number is shown in the message.
-                        if (!FCAValidateData.IsNotValidDataSet(cartonDataSet))
+                        if (!LANRERIAValidateData.IsNotValidDataSet(cartonDataSet))
                         {
-                            return new FCAServiceRetObject(FCAServiceError.Err, "Carton Already Transfered to Finish vide Document No : " + FCAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CombinedVNo"]), FCASubErrorCode.None);
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Carton Already Transfered to Finish vide Document No : " + LANRERIAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CombinedVNo"]), FCASubErrorCode.None);
                         }
                         // Only the carton-creation detail rows are deleted for this type.
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtMasterCartonCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
@@ -1164,18 +1164,18 @@ namespace SyreZa
         if (setData_ArrList.Count > 0)
         {
             ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setData_ArrList));
-            if (ret.ReturnCode != FCAServiceError.None)
+            if (ret.ReturnCode != LANRERIAServiceError.None)
             {
                 // An error text containing "REFERENCE", such as a database reference-constraint
                 // message, is reported as "Transaction Exist." so callers see the same wording as
                 // the pre-check. Any other error text is passed through unchanged.
                 if (ret.Message.Contains("REFERENCE"))
                 {
-                    return new FCAServiceRetObject(FCAServiceError.Err, "Transaction Exist.");
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Transaction Exist.");
                 }
                 else
                 {
-                    return new FCAServiceRetObject(FCAServiceError.Err, ret.Message);
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, ret.Message);
                 }
             }
         }
@@ -1185,17 +1185,17 @@ namespace SyreZa
         if (UserDBsetData_ArrList.Count > 0)
         {
             ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, UserDBsetData_ArrList));
-            if (ret.ReturnCode != FCAServiceError.None)
+            if (ret.ReturnCode != LANRERIAServiceError.None)
             {
                 // Same mapping as for the master batch: a "REFERENCE" message becomes "Transaction
                 // Exist." and any other message is returned as is.
                 if (ret.Message.Contains("REFERENCE"))
                 {
-                    return new FCAServiceRetObject(FCAServiceError.Err, "Transaction Exist.");
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Transaction Exist.");
                 }
                 else
                 {
-                    return new FCAServiceRetObject(FCAServiceError.Err, ret.Message);
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, ret.Message);
                 }
             }
         }
@@ -1211,14 +1211,14 @@ namespace SyreZa
         // checked, so a logging failure still returns success. The constant 2 is passed through as
         // given.
         FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, saveDataInfoLog.InputFor_NewEditDeleteLog(), 2, out strError);
-        return new FCAServiceRetObject(FCAServiceError.None, string.Empty);
+        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, string.Empty);
     }
     catch (Exception ex)
     {
         // Any exception, including one from a lookup or from the log call, becomes an Err result
         // that names the API and the MasterType. Steps already sent to the database are not undone
         // here.
-        return new FCAServiceRetObject(FCAServiceError.Err, "API: Delete_Document, MasterType: " + MasterType + " " + ex.Message);
+        return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "API: Delete_Document, MasterType: " + MasterType + " " + ex.Message);
     }
 }
     }

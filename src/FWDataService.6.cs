@@ -9,7 +9,7 @@ using System.ServiceModel.Web;
 using System.Data.SqlClient;
 using System.Web;
 using System.Web.Script.Serialization;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using MySql.Data.MySqlClient;
 
 namespace SyreZa
@@ -22,12 +22,12 @@ namespace SyreZa
         /// Saves a marketplace payment; the false flag means a real save, whereas GetFinancePosting
         /// passes true to preview postings through the same routine.
         /// </summary>
-        public FCAServiceRetObject SaveUpdate_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             // When no extended request data is available, ret is returned unchanged with its
             // generic Failure code.
@@ -37,12 +37,12 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_MarketPlacePayment(ext, info, false));
         }
 
-        public FCAServiceRetObject GetFinancePosting_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
+        public LANRERIAServiceRetObject GetFinancePosting_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -50,13 +50,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_MarketPlacePayment(ext, info, true));
         }
 
-        public FCAServiceRetObject Display_MarketPlacePayment(string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_MarketPlacePayment(string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
             }
             string warningMessage = string.Empty;
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             try {
                 APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
                 if (ext == null) {
@@ -66,24 +66,24 @@ namespace SyreZa
                 // A null result is also reported as Failure; its message may then be empty if the
                 // lookup gave no warning.
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                ret.JsonDataTable = FCAConvert.ClassToJson(info);
-                return FCAWebGenericFunction.ReturnOK(ret);
+                ret.JsonDataTable = LANRERIAConvert.ClassToJson(info);
+                return LANRERIAWebGenericFunction.ReturnOK(ret);
             }
             catch (Exception ex) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, ex.Message));
             }
         }
         #endregion Market Place Payment
 
         #region ENQUIRY
-        public FCAServiceRetObject SaveUpdate_Enquiry(FCAWebEnquiryInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_Enquiry(FCAWebEnquiryInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -91,13 +91,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_Enquiry(ext, info));
         }
 
-        public FCAServiceRetObject Display_Enquiry(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_Enquiry(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
             }
             string warningMessage = string.Empty;
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             try {
                 APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
                 if (ext == null) {
@@ -105,28 +105,28 @@ namespace SyreZa
                 }
                 FCAWebEnquiryInfo info = FWDataFunctions.Display_Enquiry(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 // Enquiries alone are normalised with defaults before serialisation; other display
                 // methods return the object as loaded.
                 info.SetDefaultValuesAndCleanData();
-                ret.JsonDataTable = FCAConvert.ClassToJson(info);
-                return FCAWebGenericFunction.ReturnOK(ret);
+                ret.JsonDataTable = LANRERIAConvert.ClassToJson(info);
+                return LANRERIAWebGenericFunction.ReturnOK(ret);
             }
             catch (Exception ex) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, ex.Message));
             }
         }
         #endregion ENQUIRY
 
         #region PDC Received..
 
-        public FCAServiceRetObject SaveUpdate_PDCReceived(FCAWebPDCReceivedInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_PDCReceived(FCAWebPDCReceivedInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -134,13 +134,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_PDCReceived(ext, info));
         }
 
-        public FCAServiceRetObject Display_PDCReceived(string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_PDCReceived(string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
             }
             string warningMessage = string.Empty;
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             try {
                 APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
                 if (ext == null) {
@@ -148,25 +148,25 @@ namespace SyreZa
                 }
                 FCAWebPDCReceivedInfo info = FWDataFunctions.Display_PDCReceived(ext, ID, CopyDocumentMode, out warningMessage);
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                ret.JsonDataTable = FCAConvert.ClassToJson(info);
-                return FCAWebGenericFunction.ReturnOK(ret);
+                ret.JsonDataTable = LANRERIAConvert.ClassToJson(info);
+                return LANRERIAWebGenericFunction.ReturnOK(ret);
             }
             catch (Exception ex) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, ex.Message));
             }
         }
         #endregion PDC Received..
 
         #region Material Requisition
 
-        public FCAServiceRetObject SaveUpdate_MaterialRequisition(FCAWebMaterialRequisitionInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_MaterialRequisition(FCAWebMaterialRequisitionInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -178,13 +178,13 @@ namespace SyreZa
         /// Builds the material requisition view here rather than in FWDataFunctions; any warning
         /// from a step returns a Failure with that message and no partial document.
         /// </summary>
-        public FCAServiceRetObject Display_MaterialRequisition(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_MaterialRequisition(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
             }
             string warningMessage = string.Empty;
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             try {
                 APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
                 if (ext == null) {
@@ -194,16 +194,16 @@ namespace SyreZa
                 // for each line.
                 FCANCompanyDivisionSetup divisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(ext, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 DataSet data = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 // An empty or missing result set is reported as "Data Not Exist" rather than an
                 // empty document.
-                if (FCAValidateData.IsNotValidDataSet(data)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, "Data Not Exist"));
+                if (LANRERIAValidateData.IsNotValidDataSet(data)) {
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Data Not Exist"));
                 }
 
                 FCAWebMaterialRequisitionInfo info = new FCAWebMaterialRequisitionInfo();
@@ -218,74 +218,74 @@ namespace SyreZa
 
                 info.CommonInfo.ID = ID;
                 info.CommonInfo.VType = Vtype;
-                info.CommonInfo.Division.SetValue(FCAConvert.ToString(header["DivisionID"]), FCAConvert.ToString(header["DivisionName"]));
-                info.CommonInfo.Branch.SetValue(FCAConvert.ToString(header["BranchID"]), FCAConvert.ToString(header["BranchName"]));
-                info.Department.SetValue(FCAConvert.ToString(header["DeptID"]), FCAConvert.ToString(header["DeptName"]));
-                info.Party.SetValue(FCAConvert.ToString(header["PartyID"]), FCAConvert.ToString(header["PartyName"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(header["DivisionID"]), LANRERIAConvert.ToString(header["DivisionName"]));
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(header["BranchID"]), LANRERIAConvert.ToString(header["BranchName"]));
+                info.Department.SetValue(LANRERIAConvert.ToString(header["DeptID"]), LANRERIAConvert.ToString(header["DeptName"]));
+                info.Party.SetValue(LANRERIAConvert.ToString(header["PartyID"]), LANRERIAConvert.ToString(header["PartyName"]));
                 // The suggested vendor is filled from the same party columns, so it always shows
                 // the requisition's party.
-                info.SuggestedVendor.SetValue(FCAConvert.ToString(header["PartyID"]), FCAConvert.ToString(header["PartyName"]));
-                info.OnBranch.SetValue(FCAConvert.ToString(header["ToBranchID"]), FCAConvert.ToString(header["ToBranchName"]));
-                info.Currency.SetValue(FCAConvert.ToString(header["CurID"]), FCAConvert.ToString(header["CurName"]));
-                currencyID = FCAConvert.ToGuid((object)info.Currency.id);
-                info.Brand.SetValue(FCAConvert.ToString(header["BrandID"]), FCAConvert.ToString(header["BrandName"]));
-                info.Godown.SetValue(FCAConvert.ToString(header["GodownID"]));
+                info.SuggestedVendor.SetValue(LANRERIAConvert.ToString(header["PartyID"]), LANRERIAConvert.ToString(header["PartyName"]));
+                info.OnBranch.SetValue(LANRERIAConvert.ToString(header["ToBranchID"]), LANRERIAConvert.ToString(header["ToBranchName"]));
+                info.Currency.SetValue(LANRERIAConvert.ToString(header["CurID"]), LANRERIAConvert.ToString(header["CurName"]));
+                currencyID = LANRERIAConvert.ToGuid((object)info.Currency.id);
+                info.Brand.SetValue(LANRERIAConvert.ToString(header["BrandID"]), LANRERIAConvert.ToString(header["BrandName"]));
+                info.Godown.SetValue(LANRERIAConvert.ToString(header["GodownID"]));
                 info.CommonInfo.VNo.Display(header);
-                info.CommonInfo.VDate = FCAConvert.ToDateTimeString(header["VDate"]);
-                info.CommonInfo.ReferenceNo = FCAConvert.ToString(header["RefDocNo"]);
-                info.CommonInfo.ReferenceDate = FCAConvert.ToDateTimeString(header["RefDate"]);
-                info.RequisitionBy.SetValue(FCAConvert.ToString(header["UserID"]), FCAConvert.ToString(header["UserName"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(header["VDate"]);
+                info.CommonInfo.ReferenceNo = LANRERIAConvert.ToString(header["RefDocNo"]);
+                info.CommonInfo.ReferenceDate = LANRERIAConvert.ToDateTimeString(header["RefDate"]);
+                info.RequisitionBy.SetValue(LANRERIAConvert.ToString(header["UserID"]), LANRERIAConvert.ToString(header["UserName"]));
                 info.ConvRate = convRate;
-                info.CommonInfo.Narration = FCAConvert.ToString(header["Narration"]);
+                info.CommonInfo.Narration = LANRERIAConvert.ToString(header["Narration"]);
 
                 info.DocumentExtin = FCAWebSaveDisplayCommonFunction.DisplayDocumentExtin(ext, info.CommonInfo, info.DocumentUDF, info.LogisticInfo, info.PartyInfo, (FCAWebBillingCharges)null, (FCAWebDocumentCenvatInfo)null, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
 
                 FCAItemRateDecimal rateDecimal = divisionSetup.Inventory.ItemRateDecimal;
                 DataTable multiDetail;
                 foreach (DataRow row in data.Tables[0].Rows) {
                     FCAWebDocItemDetail item = new FCAWebDocItemDetail();
-                    item.ID = FCAConvert.ToString(row["DetailID"]);
-                    item.Item.SetValue(FCAConvert.ToString(row["ItemID"]), FCAConvert.ToString(row["ItemName"]));
-                    item.DocUnit.SetValue(FCAConvert.ToString(row["UnitID"]), FCAConvert.ToString(row["UnitName"]));
-                    item.SubItem.SetValue(FCAConvert.ToString(row["SubItemID"]), FCAConvert.ToString(row["SubItemName"]));
+                    item.ID = LANRERIAConvert.ToString(row["DetailID"]);
+                    item.Item.SetValue(LANRERIAConvert.ToString(row["ItemID"]), LANRERIAConvert.ToString(row["ItemName"]));
+                    item.DocUnit.SetValue(LANRERIAConvert.ToString(row["UnitID"]), LANRERIAConvert.ToString(row["UnitName"]));
+                    item.SubItem.SetValue(LANRERIAConvert.ToString(row["SubItemID"]), LANRERIAConvert.ToString(row["SubItemName"]));
                     item.ItemUIProperty = FCAWebGetItemInfo.DisplayItemUIProperty(ext, Vtype, item.Item.id, item.SubItem.id, out warningMessage);
                     if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                        return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                        return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                     }
-                    item.UPC.SetValue(FCAConvert.ToString(row["UPCID"]), FCAConvert.ToString(row["UPCName"]));
+                    item.UPC.SetValue(LANRERIAConvert.ToString(row["UPCID"]), LANRERIAConvert.ToString(row["UPCName"]));
                     // Both document and stock quantity come from StockQty, so the displayed
                     // document quantity is in stock units.
-                    item.DocQty = FCAConvert.ToDouble(row["StockQty"]);
-                    item.StkQty = FCAConvert.ToDouble(row["StockQty"]);
-                    item.GPackQty = FCAConvert.ToDouble(row["GPQty"]);
-                    item.PackQty = FCAConvert.ToDouble(row["PackQty"]);
-                    item.ForceCloseQty = FCAConvert.ToDouble(row["ForceCloseQty"]);
+                    item.DocQty = LANRERIAConvert.ToDouble(row["StockQty"]);
+                    item.StkQty = LANRERIAConvert.ToDouble(row["StockQty"]);
+                    item.GPackQty = LANRERIAConvert.ToDouble(row["GPQty"]);
+                    item.PackQty = LANRERIAConvert.ToDouble(row["PackQty"]);
+                    item.ForceCloseQty = LANRERIAConvert.ToDouble(row["ForceCloseQty"]);
                     // Rates and amounts are stored in base currency and converted back with
                     // convRate and the header currency; for example a stored amount of 100 at rate
                     // 1 shows as 100.
-                    item.Rate = FCAConvert.ToRate(rateDecimal, FCAConvert.ToDouble(row["Rate"]), convRate, currencyID);
-                    item.Amount = FCAConvert.ToTransCurrency(FCAConvert.ToDouble(row["ItemValue"]), convRate, currencyID);
-                    item.Godown.SetValue(FCAConvert.ToString(row["DetGodownID"]), FCAConvert.ToString(row["DetGodownName"]));
-                    item.ItemDetailCustomFields.POItemID = FCAConvert.ToString(row["POItemID"]);
-                    item.ItemDetailCustomFields.ProcessRemark = FCAConvert.ToString(row["ProcessRemark"]);
-                    item.ItemDetailCustomFields.ProcessStatus = FCAConvert.ToInt32(row["ProcessStatus"]);
-                    item.ItemDetailCustomFields.ProcessDate = FCAConvert.ToDateTimeString(row["ProcessDate"]);
-                    item.ItemDetailCustomFields.ProcessBy.id = FCAConvert.ToString(row["ProcessBy"]);
-                    item.ItemDetailCustomFields.AgainstRMIssue.id = FCAConvert.ToString(row["ParentReqDetID"]);
-                    item.ItemDetailCustomFields.GarBuyerOrderID = FCAConvert.ToString(row["GarBuyerOrderID"]);
-                    item.ItemDetailCustomFields.CostSheetCurrency.id = FCAConvert.ToString(row["CS_CurrencyID"]);
-                    item.ItemDetailCustomFields.CostSheetConvRate = FCAConvert.ToDouble(row["CS_ConvRate"]);
-                    item.ItemDetailCustomFields.CostSheetRate = FCAConvert.ToDouble(row["CS_CurRate"]);
-                    item.ItemDetailCustomFields.CostSheetCDPer = FCAConvert.ToDouble(row["CS_CDPer"]);
-                    item.ItemDetailCustomFields.MainItemID = FCAConvert.ToString(row["GarMainItemID"]);
-                    item.ItemDetailCustomFields.MainSubItemID = FCAConvert.ToString(row["GarMainSubItemID"]);
-                    item.ItemDetailCustomFields.ProcessID = FCAConvert.ToString(row["GarProcessID"]);
-                    item.ItemDetailCustomFields.ProcessRate = FCAConvert.ToDouble(row["GarProcessRate"]);
-                    item.ItemDetailCustomFields.MainQty = FCAConvert.ToDouble(row["GarMainQty"]);
-                    item.RowStatus = (FCADocumentStatus)FCAConvert.ToInt32(row["RowStatus"]);
+                    item.Rate = LANRERIAConvert.ToRate(rateDecimal, LANRERIAConvert.ToDouble(row["Rate"]), convRate, currencyID);
+                    item.Amount = LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(row["ItemValue"]), convRate, currencyID);
+                    item.Godown.SetValue(LANRERIAConvert.ToString(row["DetGodownID"]), LANRERIAConvert.ToString(row["DetGodownName"]));
+                    item.ItemDetailCustomFields.POItemID = LANRERIAConvert.ToString(row["POItemID"]);
+                    item.ItemDetailCustomFields.ProcessRemark = LANRERIAConvert.ToString(row["ProcessRemark"]);
+                    item.ItemDetailCustomFields.ProcessStatus = LANRERIAConvert.ToInt32(row["ProcessStatus"]);
+                    item.ItemDetailCustomFields.ProcessDate = LANRERIAConvert.ToDateTimeString(row["ProcessDate"]);
+                    item.ItemDetailCustomFields.ProcessBy.id = LANRERIAConvert.ToString(row["ProcessBy"]);
+                    item.ItemDetailCustomFields.AgainstRMIssue.id = LANRERIAConvert.ToString(row["ParentReqDetID"]);
+                    item.ItemDetailCustomFields.GarBuyerOrderID = LANRERIAConvert.ToString(row["GarBuyerOrderID"]);
+                    item.ItemDetailCustomFields.CostSheetCurrency.id = LANRERIAConvert.ToString(row["CS_CurrencyID"]);
+                    item.ItemDetailCustomFields.CostSheetConvRate = LANRERIAConvert.ToDouble(row["CS_ConvRate"]);
+                    item.ItemDetailCustomFields.CostSheetRate = LANRERIAConvert.ToDouble(row["CS_CurRate"]);
+                    item.ItemDetailCustomFields.CostSheetCDPer = LANRERIAConvert.ToDouble(row["CS_CDPer"]);
+                    item.ItemDetailCustomFields.MainItemID = LANRERIAConvert.ToString(row["GarMainItemID"]);
+                    item.ItemDetailCustomFields.MainSubItemID = LANRERIAConvert.ToString(row["GarMainSubItemID"]);
+                    item.ItemDetailCustomFields.ProcessID = LANRERIAConvert.ToString(row["GarProcessID"]);
+                    item.ItemDetailCustomFields.ProcessRate = LANRERIAConvert.ToDouble(row["GarProcessRate"]);
+                    item.ItemDetailCustomFields.MainQty = LANRERIAConvert.ToDouble(row["GarMainQty"]);
+                    item.RowStatus = (FCADocumentStatus)LANRERIAConvert.ToInt32(row["RowStatus"]);
                     info.Detail.Add(item);
                 }
 
@@ -294,48 +294,48 @@ namespace SyreZa
                 // filled into info.Detail.
                 multiDetail = FCAWebSaveDisplayCommonFunction.DisplayMultiDetail(ext, ID, Vtype, CopyDocumentMode, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 FCAWebSaveDisplayCommonFunction.DisplayLinkage(ext, ID, Vtype, FCAServiceInOutType.In, CopyDocumentMode, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 FCAWebSaveDisplayCommonFunction.DisplayLinkageProcessedQty(ext, ID, Vtype, CopyDocumentMode, info.Detail, info.CommonInfo.VoucherStatusInfo, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 FCAWebSaveDisplayCommonFunction.DisplayLineItemExtinDetail(ext, Vtype, ID, convRate, currencyID, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 FCAWebSaveDisplayCommonFunction.DisplayRawFinishDetail(ext, ID, multiDetail, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 // Voucher status and authorization are filled last, after linkage has set
                 // processed quantities on the voucher status info.
                 FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(ext, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out warningMessage, false);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
 
-                ret.JsonDataTable = FCAConvert.ClassToJson(info);
-                return FCAWebGenericFunction.ReturnOK(ret);
+                ret.JsonDataTable = LANRERIAConvert.ClassToJson(info);
+                return LANRERIAWebGenericFunction.ReturnOK(ret);
             }
             catch (Exception ex) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, ex.Message));
             }
         }
         #endregion Material Requisition..
 
         #region JOURNAL VOUCHER
 
-        public FCAServiceRetObject SaveUpdate_JournalVoucher(FCAWebJournalVoucherInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_JournalVoucher(FCAWebJournalVoucherInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -347,12 +347,12 @@ namespace SyreZa
         /// Finance-posting preview shares the save routine with the preview flag set, so both paths
         /// stay in step.
         /// </summary>
-        public FCAServiceRetObject GetFinancePosting_JournalVoucher(FCAWebJournalVoucherInfo info)
+        public LANRERIAServiceRetObject GetFinancePosting_JournalVoucher(FCAWebJournalVoucherInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -360,13 +360,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_JournalVoucher(ext, info, true));
         }
 
-        public FCAServiceRetObject Display_JournalVoucher(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_JournalVoucher(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
             }
             string warningMessage = string.Empty;
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             try {
                 APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
                 if (ext == null) {
@@ -374,13 +374,13 @@ namespace SyreZa
                 }
                 FCAWebJournalVoucherInfo info = FWDataFunctions.Display_JournalVoucher(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                ret.JsonDataTable = FCAConvert.ClassToJson(info);
-                return FCAWebGenericFunction.ReturnOK(ret);
+                ret.JsonDataTable = LANRERIAConvert.ClassToJson(info);
+                return LANRERIAWebGenericFunction.ReturnOK(ret);
             }
             catch (Exception ex) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, ex.Message));
             }
         }
         #endregion JOURNAL VOUCHER
@@ -391,15 +391,15 @@ namespace SyreZa
         /// Validates one ledger line against the given input; both arguments are required and null
         /// either one returns InvalidInput naming it.
         /// </summary>
-        public FCAServiceRetObject LedgerDetailInputIsValid(FCAInputFor_LedgerDetailValidation input, FCAWebDocLedgerDetail detail)
+        public LANRERIAServiceRetObject LedgerDetailInputIsValid(FCAInputFor_LedgerDetailValidation input, FCAWebDocLedgerDetail detail)
         {
             if (input == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: input"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: input"));
             }
             if (detail == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: detail"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: detail"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);
@@ -412,13 +412,13 @@ namespace SyreZa
         /// then links its bank-ledger transactions to the statement and marks its detail as
         /// cleared.
         /// </summary>
-        public FCAServiceRetObject SaveRecoAdditionalVoucher(FCABankStatementVoucherInfo info)
+        public LANRERIAServiceRetObject SaveRecoAdditionalVoucher(FCABankStatementVoucherInfo info)
         {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
             string warningMessage = "";
-            FCAServiceRetObject stat = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject stat = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(stat);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(stat);
@@ -430,7 +430,7 @@ namespace SyreZa
             // that lookup reports a warning the method stops before anything is saved.
             VI.CommonInfo.Branch.id = FCAWebServiceStaticData.GetUserDataRights(ext, out warningMessage).DefaultBranchID;
             if (!string.IsNullOrWhiteSpace(warningMessage)) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Failure, warningMessage));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
             }
             VI.CommonInfo.VType = FCAMenuMaster.BankPaymentVoucher;
             VI.CommonInfo.NewMode = true;
@@ -468,7 +468,7 @@ namespace SyreZa
             // so it is validated and posted exactly like a user-entered bank payment.
             stat = FWDataFunctions.SaveUpdate_CashBankVoucher(ext, VI, false);
 
-            if (stat.ReturnCode != FCAServiceError.Success) {
+            if (stat.ReturnCode != LANRERIAServiceError.Success) {
                 return FWUtilityFunction.ReturnWithQuery(stat);
             }
 
@@ -502,11 +502,11 @@ namespace SyreZa
         /// Plain save with preview off; reconciliation vouchers also go through this same data
         /// function.
         /// </summary>
-        public FCAServiceRetObject SaveUpdate_CashBankVoucher(FCAWebCashBankVoucherInfo info) {
+        public LANRERIAServiceRetObject SaveUpdate_CashBankVoucher(FCAWebCashBankVoucherInfo info) {
             if (info == null) {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Failure, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Error");
             APIExtendedData ext = APIExtendedData.GetExtendedData(ret);
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(ret);

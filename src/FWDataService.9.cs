@@ -1,4 +1,4 @@
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -21,13 +21,13 @@ namespace SyreZa
 			return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
 		}
 
-		public FCAServiceRetObject Display_ItemTariff(string ID)
+		public LANRERIAServiceRetObject Display_ItemTariff(string ID)
 		{
 			if (ID == null) 
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: ID"));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
 
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -36,46 +36,46 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstTariff, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				var info = new FCAWebItemTariffMasterInfo();
 
 				DataRow drow = ds.Tables[0].Rows[0];
 				info.CommonInfo.ID = ID;
-				info.CommonInfo.Name = FCAConvert.ToString(drow["TariffName"]);
-				info.SubHeading = FCAConvert.ToString(drow["SubHeading"]);
-				info.Description = FCAConvert.ToString(drow["Description"]);
-				info.CommonInfo.Inactive = FCAConvert.ToBoolean(drow["Inactive"]);
+				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["TariffName"]);
+				info.SubHeading = LANRERIAConvert.ToString(drow["SubHeading"]);
+				info.Description = LANRERIAConvert.ToString(drow["Description"]);
+				info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(drow["Inactive"]);
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(info);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(info);
 
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_ExportLicenseMaster(FCAWebExportLicenseMasterInfo info)
+		public LANRERIAServiceRetObject SaveUpdate_ExportLicenseMaster(FCAWebExportLicenseMasterInfo info)
         {
             if (info == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
             return FWUtilityFunction.ReturnWithQuery(FWSaveDisplayMasterFunction.SaveUpdate_ExportLicenseMaster(dr, info));
         }
 
-		public FCAServiceRetObject Display_ExportLicenseMaster(string ID)
+		public LANRERIAServiceRetObject Display_ExportLicenseMaster(string ID)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -84,54 +84,54 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstLicenseMaster, dr.db_name, new object[] { " And ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
 				var info = new FCAWebExportLicenseMasterInfo();
-				info.CommonInfo.ID = FCAConvert.ToString(drow["ID"]);
-				info.CommonInfo.Name = FCAConvert.ToString(drow["Name"]);
+				info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
+				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["Name"]);
 				info.CommonInfo.Code.Display(drow);
-				info.CommonInfo.FLName = FCAConvert.ToString(drow["FLName"]);
-				info.CommonInfo.Inactive = FCAConvert.ToBoolean(drow["Inactive"]);
-				info.LicDate = FCAConvert.ToDateTimeString(drow["LicDate"]);
-				info.FileNo = FCAConvert.ToString(drow["FileNo"]);
-				info.Amount = FCAConvert.ToDouble(drow["Amount"]);
-				info.PortNo = FCAConvert.ToString(drow["PortNo"]);
-				info.SaleStatus = (FCAExportLicenseSalesStatus)FCAConvert.ToInt32(drow["SaleStatus"]);
+				info.CommonInfo.FLName = LANRERIAConvert.ToString(drow["FLName"]);
+				info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(drow["Inactive"]);
+				info.LicDate = LANRERIAConvert.ToDateTimeString(drow["LicDate"]);
+				info.FileNo = LANRERIAConvert.ToString(drow["FileNo"]);
+				info.Amount = LANRERIAConvert.ToDouble(drow["Amount"]);
+				info.PortNo = LANRERIAConvert.ToString(drow["PortNo"]);
+				info.SaleStatus = (FCAExportLicenseSalesStatus)LANRERIAConvert.ToInt32(drow["SaleStatus"]);
 				FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(info);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(info);
 
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_EPGCLicenseMaster(FCAEPGCLicenseMaster info)
+		public LANRERIAServiceRetObject SaveUpdate_EPGCLicenseMaster(FCAEPGCLicenseMaster info)
         {
             if (info == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
 			return FWUtilityFunction.ReturnWithQuery(FWSaveDisplayMasterFunction.SaveUpdate_EPGCLicenseMaster(dr, info));
 		}
 
-		public FCAServiceRetObject Display_EPGCLicenseMaster(string ID)
+		public LANRERIAServiceRetObject Display_EPGCLicenseMaster(string ID)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -140,57 +140,57 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMst_EPGCLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
 				var info = new FCAEPGCLicenseMaster();
-				info.CommonInfo.ID = FCAConvert.ToString(drow["ID"]);
-				info.CommonInfo.Name = FCAConvert.ToString(drow["Name"]);
-				info.CommonInfo.Inactive = FCAConvert.ToBoolean(drow["Inactive"]);
-				info.LicDate = FCAConvert.ToDateTimeString(drow["LicDate"]);
-				info.AuthorisationDate = FCAConvert.ToDateTimeString(drow["AuthorisationDate"]);
-				info.ValidUptoDate = FCAConvert.ToDateTimeString(drow["LicValidUpto"]);
-				info.AuthorisationNo = FCAConvert.ToString(drow["AuthorisationNo"]);
-				info.DutySaveValueINR = FCAConvert.ToDouble(drow["DutySavedValueINR"]);
-				info.DutySaveValueForeign = FCAConvert.ToDouble(drow["DutySavedValueForeign"]);
-				info.PortNo = FCAConvert.ToString(drow["PortName"]);
-				info.Remark = FCAConvert.ToString(drow["Remark"]);
-				info.Status = (FCAEPGCLicStatus)FCAConvert.ToInt32(drow["LicStatus"]);
-				info.Type = (FCAEPGCLicType)FCAConvert.ToInt32(drow["LicType"]);
+				info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
+				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["Name"]);
+				info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(drow["Inactive"]);
+				info.LicDate = LANRERIAConvert.ToDateTimeString(drow["LicDate"]);
+				info.AuthorisationDate = LANRERIAConvert.ToDateTimeString(drow["AuthorisationDate"]);
+				info.ValidUptoDate = LANRERIAConvert.ToDateTimeString(drow["LicValidUpto"]);
+				info.AuthorisationNo = LANRERIAConvert.ToString(drow["AuthorisationNo"]);
+				info.DutySaveValueINR = LANRERIAConvert.ToDouble(drow["DutySavedValueINR"]);
+				info.DutySaveValueForeign = LANRERIAConvert.ToDouble(drow["DutySavedValueForeign"]);
+				info.PortNo = LANRERIAConvert.ToString(drow["PortName"]);
+				info.Remark = LANRERIAConvert.ToString(drow["Remark"]);
+				info.Status = (FCAEPGCLicStatus)LANRERIAConvert.ToInt32(drow["LicStatus"]);
+				info.Type = (FCAEPGCLicType)LANRERIAConvert.ToInt32(drow["LicType"]);
 				FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(info);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(info);
 
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_ROSLicenseMaster(FCAROSLicenseMaster info)
+		public LANRERIAServiceRetObject SaveUpdate_ROSLicenseMaster(FCAROSLicenseMaster info)
         {
             if (info == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
 			return FWUtilityFunction.ReturnWithQuery(FWSaveDisplayMasterFunction.SaveUpdate_ROSLicenseMaster(dr, info));
 		}
 
-		public FCAServiceRetObject Display_ROSLicenseMaster(string ID)
+		public LANRERIAServiceRetObject Display_ROSLicenseMaster(string ID)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -199,53 +199,53 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMst_ROSCTLLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
 				var info = new FCAROSLicenseMaster();
-				info.CommonInfo.ID = FCAConvert.ToString(drow["ID"]);
-				info.CommonInfo.Name = FCAConvert.ToString(drow["Name"]);
-				info.CommonInfo.Inactive = FCAConvert.ToBoolean(drow["Inactive"]);
-				info.LicDate = FCAConvert.ToDateTimeString(drow["LicDate"]);
-				info.FileNo = FCAConvert.ToString(drow["FileNo"]);
-				info.DutySaveValueINR = FCAConvert.ToDouble(drow["DutySavedValueINR"]);
-				info.DutySaveValueForeign = FCAConvert.ToDouble(drow["DutySavedValueForeign"]);
-				info.PortNo = FCAConvert.ToString(drow["PortName"]);
-				info.Status = (FCAROSCTLLicStatus)FCAConvert.ToInt32(drow["LicStatus"]);
+				info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
+				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["Name"]);
+				info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(drow["Inactive"]);
+				info.LicDate = LANRERIAConvert.ToDateTimeString(drow["LicDate"]);
+				info.FileNo = LANRERIAConvert.ToString(drow["FileNo"]);
+				info.DutySaveValueINR = LANRERIAConvert.ToDouble(drow["DutySavedValueINR"]);
+				info.DutySaveValueForeign = LANRERIAConvert.ToDouble(drow["DutySavedValueForeign"]);
+				info.PortNo = LANRERIAConvert.ToString(drow["PortName"]);
+				info.Status = (FCAROSCTLLicStatus)LANRERIAConvert.ToInt32(drow["LicStatus"]);
 				FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(info);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(info);
 
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_TermsAndConditions(FCAWebTermsAndConditionsInfo info)
+		public LANRERIAServiceRetObject SaveUpdate_TermsAndConditions(FCAWebTermsAndConditionsInfo info)
         {
             if(info == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
             return FWUtilityFunction.ReturnWithQuery(FWSaveDisplayMasterFunction.SaveUpdate_TermsAndConditions(dr, info));
         }
 
-		public FCAServiceRetObject Display_TermsAndConditions(string ID)
+		public LANRERIAServiceRetObject Display_TermsAndConditions(string ID)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -254,43 +254,43 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { FCAMenuMaster.TERMSANDCONDITION.GetHashCode(), FCAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
 				var info = new FCAWebTermsAndConditionsInfo();
-				info.CommonInfo.ID = FCAConvert.ToString(drow["ID"]);
-				info.CommonInfo.Name = FCAConvert.ToString(drow["Name"]);
-				info.CommonInfo.Inactive = FCAConvert.ToBoolean(drow["Inactive"]);
+				info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
+				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["Name"]);
+				info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(drow["Inactive"]);
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(info);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(info);
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_GenericContact(FCAWebGenericContactsInfo info)
+		public LANRERIAServiceRetObject SaveUpdate_GenericContact(FCAWebGenericContactsInfo info)
         {
             if (info == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_GenericContacts(dr, info));
         }
 
-		public FCAServiceRetObject Display_GenericContact(string ID)
+		public LANRERIAServiceRetObject Display_GenericContact(string ID)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -299,32 +299,32 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.SelectConEmailIDs, FCAWebServerConfiguration.GetCompanyDBName(), new object[] { " and id = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
 				var info = new FCAWebGenericContactsInfo();
-				info.ID = FCAConvert.ToString(drow["ID"]);
-				info.Name = FCAConvert.ToString(drow["Name"]);
-				info.EmailID = FCAConvert.ToString(drow["EmailID"]);
-				info.MobileNo = FCAConvert.ToString(drow["MobileNo"]);
+				info.ID = LANRERIAConvert.ToString(drow["ID"]);
+				info.Name = LANRERIAConvert.ToString(drow["Name"]);
+				info.EmailID = LANRERIAConvert.ToString(drow["EmailID"]);
+				info.MobileNo = LANRERIAConvert.ToString(drow["MobileNo"]);
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(info);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(info);
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject Display_GenericContacts()
+		public LANRERIAServiceRetObject Display_GenericContacts()
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -333,49 +333,49 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.SelectConEmailIDs, FCAWebServerConfiguration.GetCompanyDBName(), new object[] { "" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				List<FCAWebGenericContactsInfo> list = new List<FCAWebGenericContactsInfo>();
 
 				foreach (DataRow drow in ds.Tables[0].Rows)
 				{
 					var info = new FCAWebGenericContactsInfo();
-					info.ID = FCAConvert.ToString(drow["ID"]);
-					info.Name = FCAConvert.ToString(drow["Name"]);
-					info.EmailID = FCAConvert.ToString(drow["EmailID"]);
-					info.MobileNo = FCAConvert.ToString(drow["MobileNo"]);
+					info.ID = LANRERIAConvert.ToString(drow["ID"]);
+					info.Name = LANRERIAConvert.ToString(drow["Name"]);
+					info.EmailID = LANRERIAConvert.ToString(drow["EmailID"]);
+					info.MobileNo = LANRERIAConvert.ToString(drow["MobileNo"]);
 
 					list.Add(info);
 				}
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(list);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(list);
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_BudgetTemplate(List<FCAWebBudgetTemplateInfo> info_list)
+		public LANRERIAServiceRetObject SaveUpdate_BudgetTemplate(List<FCAWebBudgetTemplateInfo> info_list)
         {
             if (info_list == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
             return FWUtilityFunction.ReturnWithQuery(FWSaveDisplayMasterFunction.SaveUpdate_BudgetTemplate(dr, info_list));
         }
 
-		public FCAServiceRetObject Display_BudgetTemplate(string ID)
+		public LANRERIAServiceRetObject Display_BudgetTemplate(string ID)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -384,34 +384,34 @@ namespace SyreZa
 
 				List<FCAWebBudgetTemplateInfo> list = FWDataFunctions.Display_BudgetTemplate(dr, ID, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(list);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(list);
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_TaxCodeOverride(string StateID, int OverrideType, List<FCAWebTaxCodeOverrideInfo> info_list)
+		public LANRERIAServiceRetObject SaveUpdate_TaxCodeOverride(string StateID, int OverrideType, List<FCAWebTaxCodeOverrideInfo> info_list)
         {
             if (info_list == null)
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
 
-            var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+            var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
             APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
             if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 
             return FWUtilityFunction.ReturnWithQuery(FWSaveDisplayMasterFunction.SaveUpdate_TaxCodeOverride(dr, StateID, OverrideType, info_list));
         }
 
-		public FCAServiceRetObject Display_TaxCodeOverride(string StateID, int OverrideType)
+		public LANRERIAServiceRetObject Display_TaxCodeOverride(string StateID, int OverrideType)
 		{
 			string msg = string.Empty;
-			FCAServiceRetObject obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			LANRERIAServiceRetObject obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			try
 			{
 				APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
@@ -420,46 +420,46 @@ namespace SyreZa
 
 				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstTaxCodeOverride, dr.db_name, new object[] { StateID, OverrideType }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, msg));
-				if (FCAValidateData.IsNotValidDataSet(ds))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, "Data Not Exist"));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
+				if (LANRERIAValidateData.IsNotValidDataSet(ds))
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
 				List<FCAWebTaxCodeOverrideInfo> list = new List<FCAWebTaxCodeOverrideInfo>();
 				foreach (DataRow drow in ds.Tables[0].Rows)
 				{
 					var info = new FCAWebTaxCodeOverrideInfo();
-					info.CommonInfo.ID = FCAConvert.ToString(drow["ID"]);
-					info.Item.SetValue(FCAConvert.ToString(drow["ItemID"]), FCAConvert.ToString(drow["ItemName"]));
-					info.SlabFrom = FCAConvert.ToInt32(drow["SlabFrom"]);
-					info.SlabTo = FCAConvert.ToInt32(drow["SlabTo"]);
-					info.CST.SetValue(FCAConvert.ToString(drow["CSTTaxCodeID"]), FCAConvert.ToString(drow["CSTName"]));
-					info.VAT.SetValue(FCAConvert.ToString(drow["VATTaxCodeID"]), FCAConvert.ToString(drow["VATName"]));
-					info.CSTWithForm.SetValue(FCAConvert.ToString(drow["CSTWithFormTaxCodeID"]), FCAConvert.ToString(drow["CSTWithFormName"]));
-					info.VATWithForm.SetValue(FCAConvert.ToString(drow["VATWithFormTaxCodeID"]), FCAConvert.ToString(drow["VATWithFormName"]));
-					info.IBTLocal.SetValue(FCAConvert.ToString(drow["IBTLocalTaxCodeID"]), FCAConvert.ToString(drow["IBTLocalTaxCodeName"]));
-					info.IBTCentral.SetValue(FCAConvert.ToString(drow["IBTCentralTaxCodeID"]), FCAConvert.ToString(drow["IBTCentralTaxCodeName"]));
-					info.ImportExport.SetValue(FCAConvert.ToString(drow["ImportExportTaxCodeID"]), FCAConvert.ToString(drow["ImportExportTaxCodeName"]));
+					info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
+					info.Item.SetValue(LANRERIAConvert.ToString(drow["ItemID"]), LANRERIAConvert.ToString(drow["ItemName"]));
+					info.SlabFrom = LANRERIAConvert.ToInt32(drow["SlabFrom"]);
+					info.SlabTo = LANRERIAConvert.ToInt32(drow["SlabTo"]);
+					info.CST.SetValue(LANRERIAConvert.ToString(drow["CSTTaxCodeID"]), LANRERIAConvert.ToString(drow["CSTName"]));
+					info.VAT.SetValue(LANRERIAConvert.ToString(drow["VATTaxCodeID"]), LANRERIAConvert.ToString(drow["VATName"]));
+					info.CSTWithForm.SetValue(LANRERIAConvert.ToString(drow["CSTWithFormTaxCodeID"]), LANRERIAConvert.ToString(drow["CSTWithFormName"]));
+					info.VATWithForm.SetValue(LANRERIAConvert.ToString(drow["VATWithFormTaxCodeID"]), LANRERIAConvert.ToString(drow["VATWithFormName"]));
+					info.IBTLocal.SetValue(LANRERIAConvert.ToString(drow["IBTLocalTaxCodeID"]), LANRERIAConvert.ToString(drow["IBTLocalTaxCodeName"]));
+					info.IBTCentral.SetValue(LANRERIAConvert.ToString(drow["IBTCentralTaxCodeID"]), LANRERIAConvert.ToString(drow["IBTCentralTaxCodeName"]));
+					info.ImportExport.SetValue(LANRERIAConvert.ToString(drow["ImportExportTaxCodeID"]), LANRERIAConvert.ToString(drow["ImportExportTaxCodeName"]));
 
 					list.Add(info);
 				}
 
-				obj.JsonDataTable = FCAConvert.ClassToJson(list);
+				obj.JsonDataTable = LANRERIAConvert.ClassToJson(list);
 
 
-				return FCAWebGenericFunction.ReturnOK(obj);
+				return LANRERIAWebGenericFunction.ReturnOK(obj);
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Generic, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, ex.Message));
 			}
 		}
 
-		public FCAServiceRetObject SaveUpdate_BPCreditLimitAlter(string PartyID, string SubPartyID, List<FCAWebBPCreditLimitAlterInfo> info_list)
+		public LANRERIAServiceRetObject SaveUpdate_BPCreditLimitAlter(string PartyID, string SubPartyID, List<FCAWebBPCreditLimitAlterInfo> info_list)
         {
 			if (info_list == null)
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list"));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
 
-			var obj = new FCAServiceRetObject(FCAServiceError.OK, "Error");
+			var obj = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Error");
 			APIExtendedData dr = APIExtendedData.GetExtendedData(obj);
 			if (dr == null) return FWUtilityFunction.ReturnWithQuery(obj);
 

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -11,13 +11,13 @@ namespace SyreZa
         /// that UserType may show, and marks each with that user's saved choice. UserType alone
         /// decides what is offered, and UserID is used only to look up the saved choices.
         /// </summary>
-        public FCAServiceRetObject Display_UserDashboardMapping(string UserID, FCAServiceUserType UserType)
+        public LANRERIAServiceRetObject Display_UserDashboardMapping(string UserID, FCAServiceUserType UserType)
         {
             // Validate Session
             string ReturnMessage = string.Empty;
             // Starts as an error so that every early return reports a failure by default. It is
             // only turned into a success by ReturnOK at the end.
-            FCAServiceRetObject RetObject = new FCAServiceRetObject(FCAServiceError.ERR_ERROROCCURRED, "Error");
+            LANRERIAServiceRetObject RetObject = new LANRERIAServiceRetObject(LANRERIAServiceError.ERR_ERROROCCURRED, "Error");
             // The extended data is read from RetObject, which at this point still holds the
             // generic error. When nothing is found, that error object is what gets returned.
             APIExtendedData EData = APIExtendedData.GetExtendedData(RetObject);
@@ -33,7 +33,7 @@ namespace SyreZa
             // returned, and the reply carries that message instead of the generic "Error" text.
             if (!string.IsNullOrWhiteSpace(ReturnMessage))
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERR_ERROROCCURRED, ReturnMessage));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ERR_ERROROCCURRED, ReturnMessage));
             }
             // A null mapping is replaced by a new empty one so that the key figure and widget
             // lookups below run against an object rather than null. The user then sees every
@@ -417,11 +417,11 @@ namespace SyreZa
             // built above and returns only the error message.
             if (!string.IsNullOrWhiteSpace(ReturnMessage))
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERR_ERROROCCURRED, ReturnMessage));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ERR_ERROROCCURRED, ReturnMessage));
             }
             // If the data set is judged invalid or empty, no custom widgets are added and the
             // configuration built so far is returned as it is.
-            if (!FCAValidateData.IsNotValidDataSet(DS_CustomWidgetList))
+            if (!LANRERIAValidateData.IsNotValidDataSet(DS_CustomWidgetList))
             {
                 // Only the first table of the data set is read.
                 foreach (DataRow DR_Widget in DS_CustomWidgetList.Tables[0].Rows)
@@ -430,8 +430,8 @@ namespace SyreZa
                     // number equals a predefined type picks up that type's saved DataType and
                     // Sequence from the dictionary. A number with no enum member still casts
                     // without error and simply finds no saved entry.
-                    FWType = (FCADashboardWidgetType)FCAConvert.ToInt32(DR_Widget["WidgetType"]);
-                    UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, FCAConvert.ToString(DR_Widget["Title"]),
+                    FWType = (FCADashboardWidgetType)LANRERIAConvert.ToInt32(DR_Widget["WidgetType"]);
+                    UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, LANRERIAConvert.ToString(DR_Widget["Title"]),
                     PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].DataType : FCADashboardWidgetDataType.NONE, PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].Sequence : 0));
                 }
             }
@@ -441,8 +441,8 @@ namespace SyreZa
 
             // The whole configuration is serialized as JSON into the return object that was
             // created at the start, and that object is then marked OK.
-            RetObject.JsonDataTable = FCAConvert.ClassToJson(UserDashboardConfiguration);
-            return FCAWebGenericFunction.ReturnOK(RetObject);
+            RetObject.JsonDataTable = LANRERIAConvert.ClassToJson(UserDashboardConfiguration);
+            return LANRERIAWebGenericFunction.ReturnOK(RetObject);
         }
     }
 }

@@ -1,5 +1,5 @@
 using DevExpress.XtraReports.UI;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using FCAIntUtility.ExportClasses;
 using Newtonsoft.Json;
 using SendGrid;
@@ -11,13 +11,13 @@ using System.Net.Http.Headers;
 using System.ServiceModel.Channels;
 using System.Web;
 using static SyreZa.FWUtilityFunction;
-using static FCAIntUtility.FCAValidateData;
+using static LANRERIAIntUtility.LANRERIAValidateData;
 
 namespace SyreZa
 {
     internal static partial class FWImportFunction
     {
-        internal static FCAServiceRetObject Import_CashBankVoucher(APIExtendedData apiData, FCAMenuMaster vtype, Dictionary<String, String> dicExcelColumnMapping, DataTable dtData, ref int success_count, DataTable dtFailed)
+        internal static LANRERIAServiceRetObject Import_CashBankVoucher(APIExtendedData apiData, FCAMenuMaster vtype, Dictionary<String, String> dicExcelColumnMapping, DataTable dtData, ref int success_count, DataTable dtFailed)
         {
 
             String cmdTxt = "";
@@ -26,28 +26,28 @@ namespace SyreZa
             // returned.
             if (!String.IsNullOrWhiteSpace(cmdTxt))
             {
-                return ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.UNSPECIFIED, cmdTxt));
+                return ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.UNSPECIFIED, cmdTxt));
             }
 
             FCANCompanyInfo companyInfoData = FCAWebServiceStaticData.GetCompanyInfo(apiData, out cmdTxt);
             if (!String.IsNullOrWhiteSpace(cmdTxt))
             {
-                return ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.UNSPECIFIED, cmdTxt));
+                return ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.UNSPECIFIED, cmdTxt));
             }
             // VoucherNo is needed both in the mapping and in the sheet because rows are grouped by
             // it; either gap stops the import before any row is read.
             if (!dicExcelColumnMapping.ContainsKey("VoucherNo"))
             {
-                return new FCAServiceRetObject(FCAIntUtility.FCAServiceError.COLUMN_NOT_FOUND, "VoucherNo Column Not Defined in Format Mapping");
+                return new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.COLUMN_NOT_FOUND, "VoucherNo Column Not Defined in Format Mapping");
             }
 
             if (!dtData.Columns.Contains(dicExcelColumnMapping["VoucherNo"]))
             {
-                return new FCAServiceRetObject(FCAIntUtility.FCAServiceError.COLUMN_NOT_FOUND, "VoucherNo not exist ");
+                return new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.COLUMN_NOT_FOUND, "VoucherNo not exist ");
             }
             // Stays as this placeholder error only when no voucher was built; otherwise it holds
             // the result of the last save attempted.
-            FCAServiceRetObject retObject = new FCAServiceRetObject(FCAIntUtility.FCAServiceError.UNSPECIFIED, "Error");
+            LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.UNSPECIFIED, "Error");
             Dictionary<String, FCAWebCashBankVoucherInfo> dicVoucherInfo = new Dictionary<string, FCAWebCashBankVoucherInfo>();
             FCANDocumentSetupForUse docSetupData = FCAWebServiceStaticData.GetDocumentSetup(apiData, vtype, out cmdTxt);
             FCAWebDocumentNumberingSetupInfo documentNumberingSetupInfoData = FCAWebServiceStaticData.GetDocumentNumberingSetup(apiData, vtype, out cmdTxt);
@@ -65,10 +65,10 @@ namespace SyreZa
                 // skipped rather than saved as its own voucher.
                 if (dr[dicExcelColumnMapping["VoucherNo"]] == null || dr.IsNull(dicExcelColumnMapping["VoucherNo"]))
                 {
-                    FCAWebGenericFunction.AddInFail(dtFailed, i, "", "VoucherNo cannot be left blank");
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, i, "", "VoucherNo cannot be left blank");
                     continue;
                 }
-                String strvcNo = FCAConvert.ToString(dr[dicExcelColumnMapping["VoucherNo"]]);
+                String strvcNo = LANRERIAConvert.ToString(dr[dicExcelColumnMapping["VoucherNo"]]);
                 // The first row seen for a voucher number supplies the header fields; later rows
                 // with the same number only add detail lines, so header values on those rows are
                 // ignored.
@@ -84,13 +84,13 @@ namespace SyreZa
                     dataToSave.CommonInfo.NewMode = true;
                     dataToSave.CommonInfo.Branch.id = GetID(apiData, FCAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "Branch"), out cmdTxt);
                     dataToSave.CommonInfo.Division.id = apiData.division_id;
-                    dataToSave.CommonInfo.VDate = FCAConvert.ToDateTimeString(FCAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "Date")));
+                    dataToSave.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "Date")));
                     dataToSave.CommonInfo.VNo.Prefix = GetValue(dr, dicExcelColumnMapping, "Prefix");
                     dataToSave.CommonInfo.VNo.Suffix = GetValue(dr, dicExcelColumnMapping, "Suffix");
-                    dataToSave.CommonInfo.VNo.Num = FCAConvert.ToInt32(GetValue(dr, dicExcelColumnMapping, "VNo"));
+                    dataToSave.CommonInfo.VNo.Num = LANRERIAConvert.ToInt32(GetValue(dr, dicExcelColumnMapping, "VNo"));
                     dataToSave.CommonInfo.Classification.id = GetID(apiData, FCAMenuMaster.FFM_V_CLASSIFICATIONS, GetValue(dr, dicExcelColumnMapping, "ClassificationCode"), out cmdTxt);
                     dataToSave.CommonInfo.ReferenceNo = GetValue(dr, dicExcelColumnMapping, "PartyRefNo");
-                    dataToSave.CommonInfo.ReferenceDate = FCAConvert.ToDateTimeString(FCAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "PartyRefDate")));
+                    dataToSave.CommonInfo.ReferenceDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "PartyRefDate")));
                     dataToSave.CBLedger.id = GetID(apiData, FCAMenuMaster.MM_CBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankLedger"), out cmdTxt);
                     dataToSave.CBSubLedger.id = GetID(apiData, FCAMenuMaster.MM_SUBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankSubLedger"), out cmdTxt);
                     dataToSave.OnBehalfOfBranch.id = GetID(apiData, FCAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfBranch"), out cmdTxt);
@@ -109,9 +109,9 @@ namespace SyreZa
                 getLedgerInfoInput.VDate = dicVoucherInfo[strvcNo].CommonInfo.VDate;
                 // A row whose ledger code does not resolve to a valid GUID is failed and left out;
                 // its voucher is still saved with the remaining rows.
-                if(!FCAIntUtility.FCAValidateData.IsValidGUID(getLedgerInfoInput.LedgerID))
+                if(!LANRERIAIntUtility.LANRERIAValidateData.IsValidGUID(getLedgerInfoInput.LedgerID))
                 {
-                    FCAWebGenericFunction.AddInFail(dtFailed, i, "", "Ledger Not Proper");
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, i, "", "Ledger Not Proper");
                     continue;
                 }
                 FCAWebDocLedgerDetail detail = GetLedgerDetail(apiData, vtype, dr, dicExcelColumnMapping, docSetupData, getLedgerInfoInput, InvoiceType.Cr, 1, 0, 0, out cmdTxt);
@@ -138,11 +138,11 @@ namespace SyreZa
                 FCAWebVoucherNumberInfo vcnoData = FCAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, input, out cmdTxt);
                 dicVoucherInfo[key].CommonInfo.VNo.CopyFrom(vcnoData);
                 retObject = FWDataFunctions.SaveUpdate_CashBankVoucher(apiData, dicVoucherInfo[key], false);
-                if (retObject==null ||retObject.ReturnCode != FCAServiceError.DATA_SAVED)
+                if (retObject==null ||retObject.ReturnCode != LANRERIAServiceError.DATA_SAVED)
                 {
                     // Voucher-level failures are recorded with the combined voucher number so they
                     // can be told apart from row failures.
-                    FCAWebGenericFunction.AddInFail(dtFailed, 1, dicVoucherInfo[key].CommonInfo.VNo.CombineVoucherNumber, retObject.Message);
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, 1, dicVoucherInfo[key].CommonInfo.VNo.CombineVoucherNumber, retObject.Message);
                 }
 
                 else
@@ -150,8 +150,8 @@ namespace SyreZa
             }
             // The caller gets the failed rows as JSON together with the last save result, and
             // ReturnOK is used even when some vouchers failed.
-            retObject.JsonDataTable = FCAConvert.DataTableToJSon(dtFailed);
-            return FCAWebGenericFunction.ReturnOK(retObject);
+            retObject.JsonDataTable = LANRERIAConvert.DataTableToJSon(dtFailed);
+            return LANRERIAWebGenericFunction.ReturnOK(retObject);
 
         }
 

@@ -1,7 +1,7 @@
 using DevExpress.Data.Helpers;
 using FCADBQueries;
 using SyreZa;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using FCAIntUserControl;
 using Integration;
 using Newtonsoft.Json;
@@ -27,10 +27,10 @@ namespace SyreZa
         /// number, authorize, snapshot, then one save. Only a null info is caught before the try
         /// block.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Timesheet(APIExtendedData apiData, FCAWebTimesheetInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Timesheet(APIExtendedData apiData, FCAWebTimesheetInfo info)
         {
-            if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
-            FCAServiceRetObject retObj = new FCAServiceRetObject();
+            if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
+            LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
             string sSerialNo = string.Empty;
@@ -40,10 +40,10 @@ namespace SyreZa
                 retObj = FCAWebDocumentValidation.ValidateTimeSheet(apiData, info);
                 // Any failure from validation is returned unchanged. No number is assigned and
                 // nothing is written.
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
                 retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
                 // Authorization runs after numbering so that it sees the assigned voucher number.
                 // It also sets the document and approval status that the master row below writes.
@@ -53,7 +53,7 @@ namespace SyreZa
                 // status have been set. The stored snapshot then carries the final number and
                 // status. Moving this line earlier would store the values as they were before
                 // numbering.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // Removed detail rows are deleted only when an existing timesheet is edited. A new
                 // timesheet has no stored detail rows yet.
@@ -125,7 +125,7 @@ namespace SyreZa
             {
                 // Any exception inside the try, including a failed SaveVoucher call, is returned
                 // as an Error result carrying only the exception message.
-                return new FCAServiceRetObject(FCAServiceError.Error, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
             }
         }
         #endregion
@@ -135,14 +135,14 @@ namespace SyreZa
         /// Saves a perquisite claim. The detail rows are replaced as a whole rather than merged
         /// with the stored ones.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_PerquisiteClaim(APIExtendedData apiData, FCAWebPerquisiteClaimInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_PerquisiteClaim(APIExtendedData apiData, FCAWebPerquisiteClaimInfo info)
         {
-            if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
-            FCAServiceRetObject retObj = new FCAServiceRetObject();
+            if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
+            LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
             // IsValid runs outside the try block. An exception thrown in it, or from reading
             // CommonInfo.VType, reaches the caller instead of becoming an Error result.
             retObj = info.IsValid(info.CommonInfo.VType);
-            if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+            if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
             string sSerialNo = string.Empty;
@@ -150,14 +150,14 @@ namespace SyreZa
             {
                 //Validate the inputs for save
                 retObj = FCAWebDocumentValidation.ValidatePerquisiteClaim(apiData, info);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
                 retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
                 FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 //Save the perquisiteClaim master
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaim,
@@ -201,7 +201,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new FCAServiceRetObject(FCAServiceError.Error, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
             }
         }
         #endregion
@@ -209,12 +209,12 @@ namespace SyreZa
         /// <summary>
         /// Saves an ESI challan as a single master row with no detail rows.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_ESIChallan(APIExtendedData apiData, FCAWebESIChallanInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_ESIChallan(APIExtendedData apiData, FCAWebESIChallanInfo info)
         {
-            if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
-            FCAServiceRetObject retObj = new FCAServiceRetObject();
+            if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
+            LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
             retObj = info.IsValid(info.CommonInfo.VType);
-            if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+            if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
             string sSerialNo = string.Empty;
@@ -222,14 +222,14 @@ namespace SyreZa
             {
                 //Validate the inputs for save
                 retObj = FCAWebDocumentValidation.ValidateESIChallan(apiData, info);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
                 retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
                 FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // ESI and TDS challans share one query with a fixed positional parameter list. The
                 // count and order must match the query exactly. The TDS-specific amount slots are
@@ -274,7 +274,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new FCAServiceRetObject(FCAServiceError.Error, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
             }
         }
         #endregion
@@ -282,12 +282,12 @@ namespace SyreZa
         /// <summary>
         /// Saves a TDS challan as a single master row with no detail rows.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_TDSChallan(APIExtendedData apiData, FCAWebTDSChallanInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_TDSChallan(APIExtendedData apiData, FCAWebTDSChallanInfo info)
         {
-            if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
-            FCAServiceRetObject retObj = new FCAServiceRetObject();
+            if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
+            LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
             retObj = info.IsValid(info.CommonInfo.VType);
-            if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+            if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
             string sSerialNo = string.Empty;
@@ -295,14 +295,14 @@ namespace SyreZa
             {
                 //Validate the inputs for save
                 retObj = FCAWebDocumentValidation.ValidateTDSChallan(apiData, info);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
                 retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
-                if (retObj.ReturnCode != FCAServiceError.Success) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
                 FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // This is the same shared challan query as the ESI save. The TDS components fill
                 // the first amount slots, while the ESI wage and percentage slots get zero and the
@@ -350,7 +350,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new FCAServiceRetObject(FCAServiceError.Error, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
             }
         }
         #endregion

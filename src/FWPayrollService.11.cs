@@ -2,19 +2,19 @@ using System.Collections.Generic;
 using System.Data;
 using System;
 
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
     public partial class FWPayrollService
     {
-        public FCAServiceRetObject Display_LoanApplication(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_LoanApplication(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (object.Equals(ID, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: " + "ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
 
             string strErrorMsg = string.Empty;
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             try
             {
@@ -32,14 +32,14 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
-                if (FCAValidateData.IsNotValidDataSet(ds))
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
                 FCAWebLoanApplicationInfo data = new FCAWebLoanApplicationInfo();
@@ -49,42 +49,42 @@ namespace SyreZa
                 data.CommonInfo.ID                  = ID;
                 data.CommonInfo.VType               = Vtype;
 
-                data.Employee.SetValue(FCAConvert.ToString(drow["EmpID"]), FCAConvert.ToString(drow["EmpName"]));
-                data.LoanType.SetValue(FCAConvert.ToString(drow["LoanID"]), FCAConvert.ToString(drow["LoanName"]));
+                data.Employee.SetValue(LANRERIAConvert.ToString(drow["EmpID"]), LANRERIAConvert.ToString(drow["EmpName"]));
+                data.LoanType.SetValue(LANRERIAConvert.ToString(drow["LoanID"]), LANRERIAConvert.ToString(drow["LoanName"]));
                 
-                data.CommonInfo.VDate           = FCAConvert.ToDateTimeString(drow["VDate"]);
+                data.CommonInfo.VDate           = LANRERIAConvert.ToDateTimeString(drow["VDate"]);
                 data.CommonInfo.VNo.Display(drow);
-                data.CommonInfo.Division.SetValue(FCAConvert.ToString(drow["DivisionID"]), FCAConvert.ToString(drow["DivisionName"]));
-                data.CommonInfo.Branch.SetValue(FCAConvert.ToString(drow["BranchID"]), FCAConvert.ToString(drow["BranchName"]));
+                data.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(drow["DivisionID"]), LANRERIAConvert.ToString(drow["DivisionName"]));
+                data.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(drow["BranchID"]), LANRERIAConvert.ToString(drow["BranchName"]));
 
-                data.Amount                     = FCAConvert.ToDouble(drow["Amount"]);
-                data.ApprovedAmount             = FCAConvert.ToDouble(drow["ApprovedAmount"]);
-                data.ForMonths                  = FCAConvert.ToInt32(drow["Period"]);
-                data.InterestType               = (FCALoanInterestType)FCAConvert.ToInt32(drow["InterestType"]);
-                data.InterestRate               = FCAConvert.ToDouble(drow["InterestRate"]);
-                data.InterestAmount             = FCAConvert.ToDouble(drow["InterestAmount"]);
-                data.TotalAmount                = FCAConvert.ToDouble(drow["TotalAmount"]);
-                data.NoofInstallment            = FCAConvert.ToInt32(drow["NoofInst"]);
-                data.Payable                    = (LoanPayable)FCAConvert.ToInt32(drow["Payable"]);
-                data.InstallmentAmount          = FCAConvert.ToDouble(drow["InstAmount"]);
-                data.PayOption                  = (LoanPayoption)FCAConvert.ToInt32(drow["PayOption"]);
-                data.FirstInstallmentDate       = FCAConvert.ToDateTimeString(drow["FirstInstallment"]);
-                data.Purpose                    = FCAConvert.ToString(drow["Purpose"]);
+                data.Amount                     = LANRERIAConvert.ToDouble(drow["Amount"]);
+                data.ApprovedAmount             = LANRERIAConvert.ToDouble(drow["ApprovedAmount"]);
+                data.ForMonths                  = LANRERIAConvert.ToInt32(drow["Period"]);
+                data.InterestType               = (FCALoanInterestType)LANRERIAConvert.ToInt32(drow["InterestType"]);
+                data.InterestRate               = LANRERIAConvert.ToDouble(drow["InterestRate"]);
+                data.InterestAmount             = LANRERIAConvert.ToDouble(drow["InterestAmount"]);
+                data.TotalAmount                = LANRERIAConvert.ToDouble(drow["TotalAmount"]);
+                data.NoofInstallment            = LANRERIAConvert.ToInt32(drow["NoofInst"]);
+                data.Payable                    = (LoanPayable)LANRERIAConvert.ToInt32(drow["Payable"]);
+                data.InstallmentAmount          = LANRERIAConvert.ToDouble(drow["InstAmount"]);
+                data.PayOption                  = (LoanPayoption)LANRERIAConvert.ToInt32(drow["PayOption"]);
+                data.FirstInstallmentDate       = LANRERIAConvert.ToDateTimeString(drow["FirstInstallment"]);
+                data.Purpose                    = LANRERIAConvert.ToString(drow["Purpose"]);
 
-                data.PaidBy                     = (CashCheque)FCAConvert.ToInt32(drow["PaidBy"]);
-                data.ChequeDate                 = FCAConvert.ToDateTimeString(drow["ChequeDate"]);
-                data.ChequeNo                   = FCAConvert.ToString(drow["ChequeNo"]);
-                data.Bank.SetValue(FCAConvert.ToString(drow["BankID"]), FCAConvert.ToString(drow["BankName"]));
+                data.PaidBy                     = (CashCheque)LANRERIAConvert.ToInt32(drow["PaidBy"]);
+                data.ChequeDate                 = LANRERIAConvert.ToDateTimeString(drow["ChequeDate"]);
+                data.ChequeNo                   = LANRERIAConvert.ToString(drow["ChequeNo"]);
+                data.Bank.SetValue(LANRERIAConvert.ToString(drow["BankID"]), LANRERIAConvert.ToString(drow["BankName"]));
 
-                data.CommonInfo.VoucherStatusInfo.ApprovalStatus = (FCAApprovalStatus)FCAConvert.ToInt32(drow["LoanStatus"]);
+                data.CommonInfo.VoucherStatusInfo.ApprovalStatus = (FCAApprovalStatus)LANRERIAConvert.ToInt32(drow["LoanStatus"]);
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
                     FCAWebLoanApplicationDetail temp    = new FCAWebLoanApplicationDetail();
-                    temp.ID                             = FCAConvert.ToString(drowDetail["detailID"]);
-                    temp.Date                           = FCAConvert.ToDateTimeString(drowDetail["Date"]);
-                    temp.Amount                         = FCAConvert.ToDouble(drowDetail["DetailAmount"]);
-                    temp.InstallmentNo                  = FCAConvert.ToInt32(drowDetail["InstNo"]);
+                    temp.ID                             = LANRERIAConvert.ToString(drowDetail["detailID"]);
+                    temp.Date                           = LANRERIAConvert.ToDateTimeString(drowDetail["Date"]);
+                    temp.Amount                         = LANRERIAConvert.ToDouble(drowDetail["DetailAmount"]);
+                    temp.InstallmentNo                  = LANRERIAConvert.ToInt32(drowDetail["InstNo"]);
 
                     data.Detail.Add(temp);
                 }
@@ -98,25 +98,25 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
                 retobj.JsonDataTable = data.ClassToJson();
-                return FCAWebGenericFunction.ReturnOK(retobj);
+                return LANRERIAWebGenericFunction.ReturnOK(retobj);
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Unexpected, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, ex.Message));
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_EmployeeTroubleTicket(FCAWebEmployeeTroubleTicketInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_EmployeeTroubleTicket(FCAWebEmployeeTroubleTicketInfo info)
         {
             if (object.Equals(info, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             APIExtendedData extendedData = APIExtendedData.GetExtendedData(retobj);
             if (extendedData == null)
@@ -127,13 +127,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_EmployeeTroubleTicket(extendedData, info));
         }
 
-        public FCAServiceRetObject Display_EmployeeTroubleTicket(string ID, FCAMenuMaster VType)
+        public LANRERIAServiceRetObject Display_EmployeeTroubleTicket(string ID, FCAMenuMaster VType)
         {
             if (object.Equals(ID, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: " + "ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
 
             string strErrorMsg = string.Empty;
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             try
             {
@@ -151,14 +151,14 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
-                if (FCAValidateData.IsNotValidDataSet(ds))
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
                 FCAWebEmployeeTroubleTicketInfo data = new FCAWebEmployeeTroubleTicketInfo();
@@ -168,14 +168,14 @@ namespace SyreZa
                 data.CommonInfo.ID = ID;
                 data.CommonInfo.VType = VType;
 
-                data.CommonInfo.Branch.id = FCAConvert.ToString(drow["BranchID"]);
-                data.Employee.id = FCAConvert.ToString(drow["EmpID"]);
+                data.CommonInfo.Branch.id = LANRERIAConvert.ToString(drow["BranchID"]);
+                data.Employee.id = LANRERIAConvert.ToString(drow["EmpID"]);
 
                 data.CommonInfo.VNo.Display(drow);
-                data.CommonInfo.VDate = FCAConvert.ToDateTimeString(drow["VDate"]);
-                data.IssueCategory.id = FCAConvert.ToString(drow["IssueCategoryID"]);
-                data.IssueReported = FCAConvert.ToString(drow["Reason_Issue"]);
-                data.HRUpdate = FCAConvert.ToString(drow["HRUpdate"]);
+                data.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(drow["VDate"]);
+                data.IssueCategory.id = LANRERIAConvert.ToString(drow["IssueCategoryID"]);
+                data.IssueReported = LANRERIAConvert.ToString(drow["Reason_Issue"]);
+                data.HRUpdate = LANRERIAConvert.ToString(drow["HRUpdate"]);
 
                 FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
@@ -186,25 +186,25 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
                 retobj.JsonDataTable = data.ClassToJson();
-                return FCAWebGenericFunction.ReturnOK(retobj);
+                return LANRERIAWebGenericFunction.ReturnOK(retobj);
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Unexpected, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, ex.Message));
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_DailyAttendanceSingleEmployee(FCAWebDailyAttendanceSingleEmployeeInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_DailyAttendanceSingleEmployee(FCAWebDailyAttendanceSingleEmployeeInfo info)
         {
             if (object.Equals(info, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             retobj = info.IsValid(FCAMenuMaster.eAA00082);
             if (retobj.ReturnCode != FCAReturnCodes.SaveSuccessfull)
@@ -262,18 +262,18 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Unexpected, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, ex.Message));
             }
         }
 
-        public FCAServiceRetObject Display_DailyAttendanceSingleEmployee(string emp_id, string for_date)
+        public LANRERIAServiceRetObject Display_DailyAttendanceSingleEmployee(string emp_id, string for_date)
         {
             DateTime parsedForDate;
             if (object.Equals(for_date, null) || !DateTime.TryParse(for_date, out parsedForDate))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: " + "for_date"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "for_date"));
 
             string strErrorMsg = string.Empty;
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             try
             {
@@ -322,66 +322,66 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
-                if (FCAValidateData.IsNotValidDataSet(ds))
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
                 FCAWebDailyAttendanceSingleEmployeeInfo data = new FCAWebDailyAttendanceSingleEmployeeInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
-                data.Employee.SetValue(FCAConvert.ToString(drow["EmpID"]), FCAConvert.ToString(drow["EmpName"]));
+                data.Employee.SetValue(LANRERIAConvert.ToString(drow["EmpID"]), LANRERIAConvert.ToString(drow["EmpName"]));
                 data.Date = for_date;
-                data.LeaveCodeID = FCAConvert.ToString(drow["LeaveCodeID"]);
-                data.TourID = FCAConvert.ToString(drow["TourID"]);
-                data.Employee_Code = FCAConvert.ToString(drow["EmpCode"]);
+                data.LeaveCodeID = LANRERIAConvert.ToString(drow["LeaveCodeID"]);
+                data.TourID = LANRERIAConvert.ToString(drow["TourID"]);
+                data.Employee_Code = LANRERIAConvert.ToString(drow["EmpCode"]);
 
-                if (FCAValidateData.IsValidGUID(data.LeaveCodeID))
+                if (LANRERIAValidateData.IsValidGUID(data.LeaveCodeID))
                 {
                     data.DayType = FCAPresence.OnLeave;
                 }
-                else if (FCAConvert.ToInt32(drow["WeekOff"]) != 0)
+                else if (LANRERIAConvert.ToInt32(drow["WeekOff"]) != 0)
                 {
                     data.DayType = FCAPresence.WeekOff;
                 }
-                else if (FCAValidateData.IsValidGUID(data.TourID))
+                else if (LANRERIAValidateData.IsValidGUID(data.TourID))
                 {
                     data.DayType = FCAPresence.OnTour;
                 }
                 
-                data.in_info.date_time = FCAConvert.ToDateTimeString(drow["InDateTime"]);
-                data.in_info.shift_time = FCAConvert.ToDateTimeString(drow["ShiftInTime"]);
-                data.in_info.longitude = FCAConvert.ToString(drow["InLongitude"]);
-                data.in_info.latitude = FCAConvert.ToString(drow["InLatitude"]);
-                data.in_info.location = FCAConvert.ToString(drow["InLocation"]);
+                data.in_info.date_time = LANRERIAConvert.ToDateTimeString(drow["InDateTime"]);
+                data.in_info.shift_time = LANRERIAConvert.ToDateTimeString(drow["ShiftInTime"]);
+                data.in_info.longitude = LANRERIAConvert.ToString(drow["InLongitude"]);
+                data.in_info.latitude = LANRERIAConvert.ToString(drow["InLatitude"]);
+                data.in_info.location = LANRERIAConvert.ToString(drow["InLocation"]);
 
-                data.out_info.date_time = FCAConvert.ToDateTimeString(drow["OutDateTime"]);
-                data.out_info.shift_time = FCAConvert.ToDateTimeString(drow["ShiftOutTime"]);
-                data.out_info.longitude = FCAConvert.ToString(drow["OutLongitude"]);
-                data.out_info.latitude = FCAConvert.ToString(drow["OutLatitude"]);
-                data.out_info.location = FCAConvert.ToString(drow["OutLocation"]);
+                data.out_info.date_time = LANRERIAConvert.ToDateTimeString(drow["OutDateTime"]);
+                data.out_info.shift_time = LANRERIAConvert.ToDateTimeString(drow["ShiftOutTime"]);
+                data.out_info.longitude = LANRERIAConvert.ToString(drow["OutLongitude"]);
+                data.out_info.latitude = LANRERIAConvert.ToString(drow["OutLatitude"]);
+                data.out_info.location = LANRERIAConvert.ToString(drow["OutLocation"]);
                 
                 retobj.JsonDataTable = data.ClassToJson();
-                return FCAWebGenericFunction.ReturnOK(retobj);
+                return LANRERIAWebGenericFunction.ReturnOK(retobj);
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Unexpected, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, ex.Message));
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_PerquisiteClaim(FCAWebPerquisiteClaimInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_PerquisiteClaim(FCAWebPerquisiteClaimInfo info)
         {
             if (object.Equals(info, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             APIExtendedData extendedData = APIExtendedData.GetExtendedData(retobj);
             if (extendedData == null)
@@ -392,13 +392,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_PerquisiteClaim(extendedData, info));
         }
 
-        public FCAServiceRetObject Display_PerquisiteClaim(string ID)
+        public LANRERIAServiceRetObject Display_PerquisiteClaim(string ID)
         {
             if (object.Equals(ID, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: " + "ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
 
             string strErrorMsg = string.Empty;
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             try
             {
@@ -416,14 +416,14 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
-                if (FCAValidateData.IsNotValidDataSet(ds))
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
                 FCAWebPerquisiteClaimInfo data = new FCAWebPerquisiteClaimInfo();
@@ -432,21 +432,21 @@ namespace SyreZa
 
                 data.CommonInfo.ID                  = ID;
                 data.CommonInfo.VType               = FCAMenuMaster.eAC00128;
-                data.CommonInfo.Division.id         = FCAConvert.ToString(drow["DivisionID"]);
-                data.CommonInfo.Branch.id           = FCAConvert.ToString(drow["BranchID"]);
+                data.CommonInfo.Division.id         = LANRERIAConvert.ToString(drow["DivisionID"]);
+                data.CommonInfo.Branch.id           = LANRERIAConvert.ToString(drow["BranchID"]);
 
                 data.CommonInfo.VNo.Display(drow);
-                data.CommonInfo.VDate               = FCAConvert.ToDateTimeString(drow["VDate"]);
-                data.Employee.id                    = FCAConvert.ToString(drow["EmpID"]);
-                data.Month                          = FCAConvert.ToInt32(drow["Month"]);
-                data.Year                           = FCAConvert.ToInt32(drow["Year"]);
+                data.CommonInfo.VDate               = LANRERIAConvert.ToDateTimeString(drow["VDate"]);
+                data.Employee.id                    = LANRERIAConvert.ToString(drow["EmpID"]);
+                data.Month                          = LANRERIAConvert.ToInt32(drow["Month"]);
+                data.Year                           = LANRERIAConvert.ToInt32(drow["Year"]);
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
                     FCAWebPerquisiteClaimDetail temp    = new FCAWebPerquisiteClaimDetail();
-                    temp.ID                             = FCAConvert.ToString(drowDetail["DetailID"]);
-                    temp.PerqIndex                      = FCAConvert.ToInt32(drowDetail["PerqIndex"]);
-                    temp.Amount                         = FCAConvert.ToDouble(drowDetail["Amount"]);
+                    temp.ID                             = LANRERIAConvert.ToString(drowDetail["DetailID"]);
+                    temp.PerqIndex                      = LANRERIAConvert.ToInt32(drowDetail["PerqIndex"]);
+                    temp.Amount                         = LANRERIAConvert.ToDouble(drowDetail["Amount"]);
 
                     data.lstDetail.Add(temp);
                 }
@@ -460,25 +460,25 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
                 retobj.JsonDataTable = data.ClassToJson();
-                return FCAWebGenericFunction.ReturnOK(retobj);
+                return LANRERIAWebGenericFunction.ReturnOK(retobj);
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Unexpected, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, ex.Message));
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_PaySalaryCalculator(FCAMenuMaster MasterType, string GradeID, List<FCAWebPaySalaryCalculatorInfo> info_list)
+        public LANRERIAServiceRetObject SaveUpdate_PaySalaryCalculator(FCAMenuMaster MasterType, string GradeID, List<FCAWebPaySalaryCalculatorInfo> info_list)
         {
             if (object.Equals(info_list, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
 
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             APIExtendedData extendedData = APIExtendedData.GetExtendedData(retobj);
             if (extendedData == null)
@@ -489,12 +489,12 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_PaySalaryCalculator(extendedData, MasterType, GradeID, info_list));
         }
 
-        public FCAServiceRetObject SaveUpdate_ESIChallan(FCAWebESIChallanInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_ESIChallan(FCAWebESIChallanInfo info)
         {
             if (object.Equals(info, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             APIExtendedData extendedData = APIExtendedData.GetExtendedData(retobj);
             if (extendedData == null)
@@ -505,13 +505,13 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_ESIChallan(extendedData, info));
         }
 
-        public FCAServiceRetObject Display_ESIChallan(string ID)
+        public LANRERIAServiceRetObject Display_ESIChallan(string ID)
         {
             if (object.Equals(ID, null))
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: " + "ID"));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
 
             string strErrorMsg = string.Empty;
-            FCAServiceRetObject retobj = new FCAServiceRetObject(FCAServiceError.Unexpected, "Error");
+            LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
             try
             {
@@ -529,14 +529,14 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
-                if (FCAValidateData.IsNotValidDataSet(ds))
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
                 FCAWebESIChallanInfo data = new FCAWebESIChallanInfo();
@@ -545,26 +545,26 @@ namespace SyreZa
 
                 data.CommonInfo.ID                  = ID;
                 data.CommonInfo.VType               = FCAMenuMaster.eFW00024;
-                data.CommonInfo.Branch.id           = FCAConvert.ToString(drow["BranchID"]);
+                data.CommonInfo.Branch.id           = LANRERIAConvert.ToString(drow["BranchID"]);
 
                 data.CommonInfo.VNo.Display(drow);
-                data.CommonInfo.VDate               = FCAConvert.ToDateTimeString(drow["VDate"]);
+                data.CommonInfo.VDate               = LANRERIAConvert.ToDateTimeString(drow["VDate"]);
 
-                data.Bank.id                        = FCAConvert.ToString(drow["BankID"]);
-                data.Month                          = FCAConvert.ToInt32(drow["Month"]);
-                data.Year                           = FCAConvert.ToInt32(drow["Year"]);
-                data.SerialNo                       = FCAConvert.ToString(drow["ChallanSNo"]);
-                data.PaymentMode                    = (CashCheque)FCAConvert.ToInt32(drow["PaidBy"]);
-                data.Total                          = FCAConvert.ToDouble(drow["Total"]);
+                data.Bank.id                        = LANRERIAConvert.ToString(drow["BankID"]);
+                data.Month                          = LANRERIAConvert.ToInt32(drow["Month"]);
+                data.Year                           = LANRERIAConvert.ToInt32(drow["Year"]);
+                data.SerialNo                       = LANRERIAConvert.ToString(drow["ChallanSNo"]);
+                data.PaymentMode                    = (CashCheque)LANRERIAConvert.ToInt32(drow["PaidBy"]);
+                data.Total                          = LANRERIAConvert.ToDouble(drow["Total"]);
 
-                data.NoOfEmployee                   = FCAConvert.ToInt32(drow["TotalNos"]);
-                data.TotalWages                     = FCAConvert.ToDouble(drow["TotalWages"]);
-                data.EmployeePer                    = FCAConvert.ToDouble(drow["EmpPer"]);
-                data.EmployeeAmount                 = FCAConvert.ToDouble(drow["EmpAmount"]);
-                data.EmployerPer                    = FCAConvert.ToDouble(drow["EmployerPer"]);
-                data.EmployerAmount                 = FCAConvert.ToDouble(drow["EmployerAmount"]);
+                data.NoOfEmployee                   = LANRERIAConvert.ToInt32(drow["TotalNos"]);
+                data.TotalWages                     = LANRERIAConvert.ToDouble(drow["TotalWages"]);
+                data.EmployeePer                    = LANRERIAConvert.ToDouble(drow["EmpPer"]);
+                data.EmployeeAmount                 = LANRERIAConvert.ToDouble(drow["EmpAmount"]);
+                data.EmployerPer                    = LANRERIAConvert.ToDouble(drow["EmployerPer"]);
+                data.EmployerAmount                 = LANRERIAConvert.ToDouble(drow["EmployerAmount"]);
 
-                data.ChequeNo                       = FCAConvert.ToString(drow["ChequeNo"]);
+                data.ChequeNo                       = LANRERIAConvert.ToString(drow["ChequeNo"]);
 
                 FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
@@ -575,16 +575,16 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorMsg))
                 {
                     return FWUtilityFunction.ReturnWithQuery(
-                        new FCAServiceRetObject(FCAServiceError.Unexpected, strErrorMsg)
+                        new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, strErrorMsg)
                         );
                 }
 
                 retobj.JsonDataTable = data.ClassToJson();
-                return FCAWebGenericFunction.ReturnOK(retobj);
+                return LANRERIAWebGenericFunction.ReturnOK(retobj);
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Unexpected, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, ex.Message));
             }
         }
     }

@@ -16,7 +16,7 @@ using Integration.BusinessInfo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using DevExpress.XtraReports.UI;
 using Integration.BusinessLogic.BusinessController;
 using StackExchange.Redis;
@@ -59,16 +59,16 @@ namespace SyreZa
                 Guid ID = Guid.Empty;
 
                 // These dates may be replaced below for reports that build their own range.
-                DateTime FromDate = FCAConvert.ToDateTimeFromString(Filter.FromDate);
-                DateTime ToDate = FCAConvert.ToDateTimeFromString(Filter.ToDate);
+                DateTime FromDate = LANRERIAConvert.ToDateTimeFromString(Filter.FromDate);
+                DateTime ToDate = LANRERIAConvert.ToDateTimeFromString(Filter.ToDate);
 
                 string strTempIDs = string.Empty;
                 string strUnionPart = string.Empty;
                 string strOrderBy = string.Empty;
                 string strGetSelectPart = string.Empty;
 
-                DateTime PeriodStartDate = FCAConvert.ToDateTimeFromString(CompanyInfo.AccountingPeriod.from_period);
-                DateTime PeriodEndDate = FCAConvert.ToDateTimeFromString(CompanyInfo.AccountingPeriod.to_period);
+                DateTime PeriodStartDate = LANRERIAConvert.ToDateTimeFromString(CompanyInfo.AccountingPeriod.from_period);
+                DateTime PeriodEndDate = LANRERIAConvert.ToDateTimeFromString(CompanyInfo.AccountingPeriod.to_period);
 
                 /* Get Default Account And Party Setup */
                 Dictionary<FCADefaultLedger, FCALedger> DefAccountsAndPartySetup = FCAWebServiceStaticData.GetDefaultAccount(apiData, out strErrorInfo);
@@ -121,7 +121,7 @@ namespace SyreZa
                     case FCAMenuMaster.ReportBatchRegisterBTRM:
                         // The text box is converted to an integer before it is placed in the
                         // query.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " " + FCAConvert.ToInt32(Filter.MiscTextBox1) + " ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " " + LANRERIAConvert.ToInt32(Filter.MiscTextBox1) + " ");
                         break;
 
                     case FCAMenuMaster.ReportItemBarCodesRegister:
@@ -202,8 +202,8 @@ namespace SyreZa
 
                         // The text boxes are converted to integers before they are placed in the
                         // query.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM8", FCAConvert.ToInt32(Filter.MiscTextBox1).ToString());
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM9", FCAConvert.ToInt32(Filter.MiscTextBox2).ToString());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM8", LANRERIAConvert.ToInt32(Filter.MiscTextBox1).ToString());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM9", LANRERIAConvert.ToInt32(Filter.MiscTextBox2).ToString());
                         break;
 
                     case FCAMenuMaster.ReportSalesOrderPendingWt:
@@ -239,8 +239,8 @@ namespace SyreZa
                         
                         // Combo1 0 filters on the operation the stage is for. Any other value
                         // filters on the operation it comes from.
-                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And T.RITag = 1 And T.ForOperationID = '" + FCAConvert.ToGuid(Filter.Misc3IDs) + "'"); }
-                        else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And T.RITag = 0 And T.FromOperationID = '" + FCAConvert.ToGuid(Filter.Misc3IDs) + "' "); }
+                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And T.RITag = 1 And T.ForOperationID = '" + LANRERIAConvert.ToGuid(Filter.Misc3IDs) + "'"); }
+                        else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And T.RITag = 0 And T.FromOperationID = '" + LANRERIAConvert.ToGuid(Filter.Misc3IDs) + "' "); }
 
                         if (Filter.Combo2 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And PODet.RowStatus = 0 "); }
                         else if (Filter.Combo2 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And PODet.RowStatus = 1 "); }
@@ -357,10 +357,10 @@ namespace SyreZa
 
                     case FCAMenuMaster.MonthwiseQuantityStatusSrule1:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", FCAConvert.ToInt32(Filter.Misc1IDs).ToString());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", LANRERIAConvert.ToInt32(Filter.Misc1IDs).ToString());
                         // Misc1IDs is read as a menu number. When no attachment table is known for
                         // it, the bill attachment table is used.
-                        string strTableName = FCAQueryUtility.GetTableName((FCAMenuMaster)FCAConvert.ToInt32(Filter.Misc1IDs), FCARetrievalInfoType.Attachment);
+                        string strTableName = FCAQueryUtility.GetTableName((FCAMenuMaster)LANRERIAConvert.ToInt32(Filter.Misc1IDs), FCARetrievalInfoType.Attachment);
                         if (string.IsNullOrWhiteSpace(strTableName))
                         {
                             strTableName = "EtBillFile";
@@ -423,7 +423,7 @@ namespace SyreZa
 
                             DataSet DSAssignedStyle = FCAWebDataUtility.GetData(strQuery1, apiData.db_name, null, true, out strErrorInfo, true);
                             if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return ""; }
-                            if (!FCAValidateData.IsNotValidDataSet(DSAssignedStyle))
+                            if (!LANRERIAValidateData.IsNotValidDataSet(DSAssignedStyle))
                             {
                                 strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And MstItem.ID IN (" + strQuery1 + ") ");
                             }
@@ -502,12 +502,12 @@ namespace SyreZa
                     case FCAMenuMaster.SalesProformaInvoiceIndicator:
                         // The three sales in-transit ledgers are read from the default-account
                         // setup. A missing ledger key throws and is caught below.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "') ");
                         break;
 
                     case FCAMenuMaster.PurchaseProformaInvoiceIndicator:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
                         break;
 
                     case FCAMenuMaster.ReportItemListByIDs:
@@ -655,7 +655,7 @@ namespace SyreZa
                         // "Top 1" within its first 20 characters. The union is appended before the
                         // date and FCA_REPORT_PARAM3 replacements below, so its own tokens are
                         // filled as well.
-                        if (!FCAConvert.LeftString(strQuery.Trim(), 20).Contains("Top 1"))
+                        if (!LANRERIAConvert.LeftString(strQuery.Trim(), 20).Contains("Top 1"))
                         {
                             strQuery = strQuery + strUnionPart + strOrderBy;
                         }
@@ -722,63 +722,63 @@ namespace SyreZa
                         // Both the two-digit tokens and the one-digit tokens are replaced here.
                         // The one-digit ones are replaced after, so a longer token is not broken
                         // apart by a shorter one first.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM22", " And GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM33", " And GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM44", " And GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM22", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM33", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM44", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "', '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')");
                         break;
 
                     case FCAMenuMaster.ReportGainLossDueToWeightChargableToCustomer:
 
                         // This token covers all the weight gain and loss ledgers together. The
                         // tokens after it cover each ledger or group on its own.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
                         // The lettered tokens repeat the filter against EtTransactionMaster for
                         // queries that do not use the TM alias.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM7", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_E", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM8", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_F", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM7", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_E", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM8", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_F", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
 
                         break;
 
                     // Supplier Reports.
                     case FCAMenuMaster.ReportExcessDiscountAllowed:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
 
                         break;
 
                     case FCAMenuMaster.ReportGainLossDueToWeightChargableToSupplier:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "',  '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
                         break;
 
                     // Rate Deviation.
@@ -829,12 +829,12 @@ namespace SyreZa
 
                     case FCAMenuMaster.ReportStockIssueNormRatio:
 
-                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (Case When A.InQty <> 0 then (A.OutQty / A.InQty) Else 0 End) <= " + FCAConvert.ToDouble(Filter.MiscTextBox1)); }
-                        else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (Case When A.InQty <> 0 then (A.OutQty / A.InQty) Else 0 End) > " + FCAConvert.ToDouble(Filter.MiscTextBox1)); }
+                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (Case When A.InQty <> 0 then (A.OutQty / A.InQty) Else 0 End) <= " + LANRERIAConvert.ToDouble(Filter.MiscTextBox1)); }
+                        else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (Case When A.InQty <> 0 then (A.OutQty / A.InQty) Else 0 End) > " + LANRERIAConvert.ToDouble(Filter.MiscTextBox1)); }
                         break;
 
                     case FCAMenuMaster.ReportPaymentCheque:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.BankExpenses].Ledger.id) + "'");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.BankExpenses].Ledger.id) + "'");
                         break;
 
                     case FCAMenuMaster.ReportLedgerBalance:
@@ -860,33 +860,33 @@ namespace SyreZa
                         break;
 
                     case FCAMenuMaster.SalesReturnAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesReturnAccount].Ledger.id) + "'");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesReturnAccount].Ledger.id) + "'");
                         break;
 
                     case FCAMenuMaster.PurchaseReturnAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.PurchaseReturnAccount].Ledger.id) + "'");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.PurchaseReturnAccount].Ledger.id) + "'");
                         break;
 
                     case FCAMenuMaster.SalesAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesAccount].Ledger.id) + "'");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesAccount].Ledger.id) + "'");
                         break;
 
                     case FCAMenuMaster.PurchaseAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.PurchaseAccount].Ledger.id) + "'");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.PurchaseAccount].Ledger.id) + "'");
                         break;
 
                     case FCAMenuMaster.SalesInTransitionRegister:
 
-                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "'"); }
+                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "'"); }
                         break;
 
                     case FCAMenuMaster.PurchaseInTransitionRegister:
 
-                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + FCAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "'"); }
+                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "'"); }
                         break;
 
                     case FCAMenuMaster.MappingRegister:
@@ -1043,7 +1043,7 @@ namespace SyreZa
                                 // position. For example, "0,2" gives "1B1DEFG", and the lines
                                 // below make it "1010000". An index outside 0..6 makes Substring
                                 // throw, which the outer catch logs.
-                                strDays = strDays.Replace(strDays.Substring(FCAConvert.ToInt32(strGVoucherTypeID), 1), "1");
+                                strDays = strDays.Replace(strDays.Substring(LANRERIAConvert.ToInt32(strGVoucherTypeID), 1), "1");
                             }
 
                             // Letters that were not chosen become "0", giving a seven-character
@@ -1153,12 +1153,12 @@ namespace SyreZa
 
                         // The RentalStockStatement case below uses MiscTextBox1 as a number of
                         // days.
-                        if (FCAConvert.ToInt32(Filter.MiscTextBox1) >= 0)
+                        if (LANRERIAConvert.ToInt32(Filter.MiscTextBox1) >= 0)
                         {
                             // The text box is a day count added to ToDate. A count of 5 with
                             // ToDate 10/01 gives 15/01. A negative count leaves strIDs empty, and
                             // the token is removed.
-                            strIDs = "  OR LastDate <= convert(datetime,'" + ToDate.AddDays(FCAConvert.ToInt32(Filter.MiscTextBox1)).ToString("dd/MM/yyyy") + "',103) ";
+                            strIDs = "  OR LastDate <= convert(datetime,'" + ToDate.AddDays(LANRERIAConvert.ToInt32(Filter.MiscTextBox1)).ToString("dd/MM/yyyy") + "',103) ";
                         }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
@@ -1167,7 +1167,7 @@ namespace SyreZa
 
                         // The day offset is added to ToDate in the same way as in the rental
                         // statement.
-                        strIDs = "  And Latest.RenewUpTo <= convert(datetime,'" + ToDate.AddDays(FCAConvert.ToInt32(Filter.MiscTextBox1)).ToString("dd/MM/yyyy") + "',103) ";
+                        strIDs = "  And Latest.RenewUpTo <= convert(datetime,'" + ToDate.AddDays(LANRERIAConvert.ToInt32(Filter.MiscTextBox1)).ToString("dd/MM/yyyy") + "',103) ";
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System.ServiceModel.Activation;
 using System.ServiceModel;
 using FCAIntUserControl;
@@ -108,14 +108,14 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (FCAConvert.LeftString(strParameterName, 16) == "txtItemSubDetail")
+            else if (LANRERIAConvert.LeftString(strParameterName, 16) == "txtItemSubDetail")
             {
-                if ((setup.Inventory.SetItemSubDetailAttributeAtLevel == FCAItemPropertyAtLevel.None) || (MaxSubDetailAttribute < FCAConvert.ToInt32(strParameterName.Substring(16))))
+                if ((setup.Inventory.SetItemSubDetailAttributeAtLevel == FCAItemPropertyAtLevel.None) || (MaxSubDetailAttribute < LANRERIAConvert.ToInt32(strParameterName.Substring(16))))
                 {
                     return false;
                 }
             }
-            else if (FCAConvert.LeftString(strParameterName, 16) == "txtItemAttribute")
+            else if (LANRERIAConvert.LeftString(strParameterName, 16) == "txtItemAttribute")
             {
                 // On these menus, item attribute parameters are always allowed, whatever the setup
                 // or maximum.
@@ -129,7 +129,7 @@ namespace SyreZa
                     case FCAMenuMaster.ItemStockQuery:
                         break;
                     default:
-                        if ((setup.Inventory.SetItemAttributeAtLevel == FCAItemPropertyAtLevel.None) || (MaxItemAttribute < FCAConvert.ToInt32(strParameterName.Substring(16))))
+                        if ((setup.Inventory.SetItemAttributeAtLevel == FCAItemPropertyAtLevel.None) || (MaxItemAttribute < LANRERIAConvert.ToInt32(strParameterName.Substring(16))))
                         {
                             return false;
                         }
@@ -229,7 +229,7 @@ namespace SyreZa
 
             FCAStockValuation StkValuation = setup.Inventory.StockValuationMethod;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsItemStock))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsItemStock))
             {
                 // Transaction-based rates are loaded only for the methods that read rates from
                 // stock movements; other methods leave this dataset null. RITag = 0, the excluded
@@ -268,23 +268,23 @@ namespace SyreZa
                 // calculation is the total for the whole key, not the quantity in the current row.
                 Dictionary<string, double> exactStockValuationRate = new Dictionary<string, double>();
                 Dictionary<string, double> exactStockValuationQuantity = new Dictionary<string, double>();
-                DateTime dtToday = FCAConvert.DBMinimumDate;
+                DateTime dtToday = LANRERIAConvert.DBMinimumDate;
 
                 foreach (DataRow drItem in dsItemStock.Tables[0].Rows)
                 {
                     FCAItemRateValuationInput valuationInput = new FCAItemRateValuationInput();
-                    valuationInput.BranchID = FCAConvert.ToGuid(drItem["BranchID"]);
-                    valuationInput.CurrencyID = FCAConvert.ToGuid(setup.General.BaseCurrencyID);
-                    valuationInput.DivisionID = FCAConvert.ToGuid(drItem["DivisionID"]);
+                    valuationInput.BranchID = LANRERIAConvert.ToGuid(drItem["BranchID"]);
+                    valuationInput.CurrencyID = LANRERIAConvert.ToGuid(setup.General.BaseCurrencyID);
+                    valuationInput.DivisionID = LANRERIAConvert.ToGuid(drItem["DivisionID"]);
                     valuationInput.DsItemRateFromStock = dsItemRateFromStock;
                     valuationInput.DsItemRateMasterBased = dsItemRateMasterBased;
                     valuationInput.DsItemTaxMasterBased = dsItemTaxMasterBased;
                     valuationInput.EffectiveFrom = dtAsOn;
-                    valuationInput.GodownID = FCAConvert.ToGuid(drItem["GodownID"]);
-                    valuationInput.ItemID = FCAConvert.ToGuid(drItem["ItemID"]);
+                    valuationInput.GodownID = LANRERIAConvert.ToGuid(drItem["GodownID"]);
+                    valuationInput.ItemID = LANRERIAConvert.ToGuid(drItem["ItemID"]);
                     valuationInput.PartyID = Guid.Empty;
-                    valuationInput.SubItemID = FCAConvert.ToGuid(drItem["SubItemID"]);
-                    valuationInput.UPCID = FCAConvert.ToGuid(drItem["UPCID"]);
+                    valuationInput.SubItemID = LANRERIAConvert.ToGuid(drItem["SubItemID"]);
+                    valuationInput.UPCID = LANRERIAConvert.ToGuid(drItem["UPCID"]);
                     double itemRateAsPerValuation = 0;
                     double itemBalance = 0;
                     // The error output from key building is not checked here; an empty key reaches
@@ -310,21 +310,21 @@ namespace SyreZa
                     // Value is the row's own closing stock times the key's rate. For example, 4
                     // units at a key rate of 12.5 add 50 to the row's group and to the grand
                     // total.
-                    double totalStockValue = FCAConvert.ToDouble(drItem["ClosingStock"]) * itemRateAsPerValuation;
-                    quantity += FCAConvert.ToDouble(drItem["ClosingStock"]);
+                    double totalStockValue = LANRERIAConvert.ToDouble(drItem["ClosingStock"]) * itemRateAsPerValuation;
+                    quantity += LANRERIAConvert.ToDouble(drItem["ClosingStock"]);
                     string key = string.Empty;
                     // The grouping key is the text form of the id, so a null or empty BrandID or
                     // BranchID gathers its rows under the empty-Guid key.
                     if (StockatLevel == StockValuationLevelinProfitLoss.Brand)
                     {
-                        key = FCAConvert.ToGuid(drItem["BrandID"]).ToString();
+                        key = LANRERIAConvert.ToGuid(drItem["BrandID"]).ToString();
                     }
                     else if (StockatLevel == StockValuationLevelinProfitLoss.Branch) {
-                        key = FCAConvert.ToGuid(drItem["BranchID"]).ToString();
+                        key = LANRERIAConvert.ToGuid(drItem["BranchID"]).ToString();
                     }
                     else
                     {
-                        key = FCAConvert.ToGuid(drItem["ItemID"]).ToString();
+                        key = LANRERIAConvert.ToGuid(drItem["ItemID"]).ToString();
                     }
                     if (!stockInfo.dicStockValuation.ContainsKey(key))
                     {
@@ -422,7 +422,7 @@ namespace SyreZa
             double quantity = 0;
             foreach (DataRow drs_item in drs)
             {
-                quantity += FCAConvert.ToDouble(drs_item["ClosingStock"]);
+                quantity += LANRERIAConvert.ToDouble(drs_item["ClosingStock"]);
             }
             return quantity;
         }
@@ -435,9 +435,9 @@ namespace SyreZa
         /// message shows where it failed. When ExportToFile returns false, or the view type matches
         /// none of the branches, the method falls through to GenericFail.
         /// </summary>
-        internal static FCAServiceRetObject ExportReport(APIExtendedData apiData, FCAWebReportExportInfo info)
+        internal static LANRERIAServiceRetObject ExportReport(APIExtendedData apiData, FCAWebReportExportInfo info)
         {
-            FCAServiceRetObject retObject = new FCAServiceRetObject(FCAServiceError.None, "Error");
+            LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.None, "Error");
             string strErrorInfo = "";
             double step = 1;
             try
@@ -447,14 +447,14 @@ namespace SyreZa
                 {
                     if (!FCAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Export))
                     {
-                        return new FCAServiceRetObject(FCAServiceError.None, FCAResourceUtility.GetStringValue("MsgUserHasNoPermissionToExportThisReport"));
+                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, FCAResourceUtility.GetStringValue("MsgUserHasNoPermissionToExportThisReport"));
                     }
                 }
                 else if (info.fileType == FCAFileTypes.Print)
                 {
                     if (!FCAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Print))
                     {
-                        return new FCAServiceRetObject(FCAServiceError.None, FCAResourceUtility.GetStringValue("MsgUserHasNoPermissionToPrintThisReport"));
+                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, FCAResourceUtility.GetStringValue("MsgUserHasNoPermissionToPrintThisReport"));
                     }
                 }
                 step = 2;
@@ -478,25 +478,25 @@ namespace SyreZa
                 // When the report or view id is empty, the default is looked up and written back
                 // into info, so the caller's object is changed.
                 info.Filter.SetDefault();
-                if (FCAConvert.ToGuid(info.ReportID) == Guid.Empty)
+                if (LANRERIAConvert.ToGuid(info.ReportID) == Guid.Empty)
                 {
                     info.ReportID = GetDefaultReportID(apiData, info.MenuMaster, out strErrorInfo).ToString();
                 }
 
                 // The error from GetReportConfiguration is overwritten by the next call before it
                 // is checked.
-                FCAWebReportConfigInfo reportConfig = FCAWebServiceStaticData.GetReportConfiguration(apiData, info.MenuMaster, FCAConvert.ToGuid(info.ReportID), out strErrorInfo);
+                FCAWebReportConfigInfo reportConfig = FCAWebServiceStaticData.GetReportConfiguration(apiData, info.MenuMaster, LANRERIAConvert.ToGuid(info.ReportID), out strErrorInfo);
                 FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
                 if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 {
-                    return new FCAServiceRetObject(FCAServiceError.None, strErrorInfo);
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.None, strErrorInfo);
                 }
                 step = 4;
                 {
-                    DataSet dsVoiceWise = GenerateDataSetForDataReport(apiData, info.MenuMaster, FCAConvert.ToGuid(info.ReportID), info.Filter, ref intTimeToken, out strColumnHeading, out strFilterString, out strTokenString, out strErrorInfo, strErrorMsgInReport);
+                    DataSet dsVoiceWise = GenerateDataSetForDataReport(apiData, info.MenuMaster, LANRERIAConvert.ToGuid(info.ReportID), info.Filter, ref intTimeToken, out strColumnHeading, out strFilterString, out strTokenString, out strErrorInfo, strErrorMsgInReport);
                     if (!String.IsNullOrWhiteSpace(strErrorInfo))
                     {
-                        return new FCAServiceRetObject(FCAServiceError.None, strErrorInfo);
+                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, strErrorInfo);
                     }
                     step = 5;
                     FCAReportCommon.FCAReportPrintDetails printInfo = SetReportPrintDetail(apiData, info.Filter, out strErrorInfo);
@@ -506,9 +506,9 @@ namespace SyreZa
                     printInfo.HeadingLine4 = strTokenString;
                     MemoryStream stream = null;
 
-                    if (FCAConvert.ToGuid(info.ViewID) == Guid.Empty)
+                    if (LANRERIAConvert.ToGuid(info.ViewID) == Guid.Empty)
                     {
-                        info.ViewID = GetDefaultReportViewID(apiData, FCAConvert.ToGuid(info.ReportID), out strErrorInfo).ToString();
+                        info.ViewID = GetDefaultReportViewID(apiData, LANRERIAConvert.ToGuid(info.ReportID), out strErrorInfo).ToString();
                     }
                     //Check if view is having template
                     bool blnTemplateEnabled = false;
@@ -519,18 +519,18 @@ namespace SyreZa
                         stream = new MemoryStream(arrByteLayout);
                     }
                     step = 6.0500;
-                    Dictionary<string, FCAReportColumnConfiguration> dicColumnConfiguration = FCAConvert.ToFCAReportColumnConfiguration(reportConfig.ColumnDetail);
+                    Dictionary<string, FCAReportColumnConfiguration> dicColumnConfiguration = LANRERIAConvert.ToFCAReportColumnConfiguration(reportConfig.ColumnDetail);
                     step = 6.051;
                     string fmt = string.Empty;
-                    if (FCAConvert.IsDateMaskFormatInDDMMYYYY(info.MenuMaster))
+                    if (LANRERIAConvert.IsDateMaskFormatInDDMMYYYY(info.MenuMaster))
                     {
                         step = 6.052;
-                        fmt = FCAConvert.GetDateMaskFormat(FCADateTimeType.SqlFormat, FCADateMaskSeperator.Slash);
+                        fmt = LANRERIAConvert.GetDateMaskFormat(FCADateTimeType.SqlFormat, FCADateMaskSeperator.Slash);
                     }
                     else
                     {
                         step = 6.053;
-                        fmt = FCAConvert.GetDateMaskFormat(setup.General.ReportDateFormat, setup.General.DateSeparator);
+                        fmt = LANRERIAConvert.GetDateMaskFormat(setup.General.ReportDateFormat, setup.General.DateSeparator);
                     }
                     object oPlaceHolderEx = null;
                     step = 6.054;
@@ -545,7 +545,7 @@ namespace SyreZa
                         FCAReportGridView ucReportGridView = FCAUserControlUtility.CreateGridviewObjectForReport(reportConfig.Basic.ViewClientType, out errorInfo);
                         if (!string.IsNullOrWhiteSpace(errorInfo))
                         {
-                            return new FCAServiceRetObject(FCAServiceError.None, errorInfo);
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.None, errorInfo);
                         }
                         frmReport.Controls.Add(ucReportGridView);
                         step = 6.2000;
@@ -561,7 +561,7 @@ namespace SyreZa
                             customizingparameters.Add(CustomizingParameters.AgeingList, info.Filter.AgeingList);
                         }
                         step = 6.4000;
-                        ucReportGridView.GenerateReportFCA(info.MenuMaster, info.Filter.ViewClientType, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, FCAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, customizingparameters);
+                        ucReportGridView.GenerateReportFCA(info.MenuMaster, info.Filter.ViewClientType, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, customizingparameters);
                         step = 6.5000;
                         DevExpress.XtraGrid.Views.Grid.GridView grdView = ucReportGridView.GridView as DevExpress.XtraGrid.Views.Grid.GridView;
                         // Print fonts fall back to Segoe UI 8.25 when no font name or size is
@@ -599,7 +599,7 @@ namespace SyreZa
                         FCAReportPivotChart ucReportPivotChart = FCAUserControlUtility.CreatePivotviewObjectForReport();
                         frmReport.Controls.Add(ucReportPivotChart);
                         ucReportPivotChart.PivotGridControl.OptionsPrint.PrintHeadersOnEveryPage = true;
-                        ucReportPivotChart.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, FCAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream);
+                        ucReportPivotChart.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream);
                         oPlaceHolderEx = ucReportPivotChart;
                     }
                     else if ((reportConfig.Basic.ViewClientType == FCADataReportViewClientType.ITreeView))
@@ -607,7 +607,7 @@ namespace SyreZa
                         FCAReportTreeView ucReportTreeView = FCAUserControlUtility.CreateTreeviewObjectForReport();
                         frmReport.Controls.Add(ucReportTreeView);
                         ucReportTreeView.TreeList.OptionsPrint.UsePrintStyles = false;
-                        ucReportTreeView.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, FCAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, null, info.Filter);
+                        ucReportTreeView.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, null, info.Filter);
                         oPlaceHolderEx = ucReportTreeView;
                     }
                     step = 7;
@@ -616,25 +616,25 @@ namespace SyreZa
                     {
                         step = 8;
                         bool ActualFileExist = false;
-                        retObject.DocumentFile = FCAConvert.FileToByteArray(filePath, 0, out ActualFileExist);
+                        retObject.DocumentFile = LANRERIAConvert.FileToByteArray(filePath, 0, out ActualFileExist);
                         retObject.JsonDataTable = filePath;
                         step = 9;
                         // JsonDataTableExtn is "1" when the report returned usable data and "0"
                         // otherwise, so callers can tell an empty report from a failed one.
-                        if (!FCAValidateData.IsNotValidDataSet(dsVoiceWise)) { retObject.JsonDataTableExtn = "1"; }
+                        if (!LANRERIAValidateData.IsNotValidDataSet(dsVoiceWise)) { retObject.JsonDataTableExtn = "1"; }
                         else { retObject.JsonDataTableExtn = "0"; }
 
-                        return FCAWebGenericFunction.ReturnOK(retObject);
+                        return LANRERIAWebGenericFunction.ReturnOK(retObject);
                     }
                 }
             }
             catch (Exception ex)
             {
-                // Exceptions are returned with FCAServiceError.None and the step number in the
+                // Exceptions are returned with LANRERIAServiceError.None and the step number in the
                 // message, not rethrown.
-                return new FCAServiceRetObject(FCAServiceError.None, "Exception in ExportReport (" + step + "): " + ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.None, "Exception in ExportReport (" + step + "): " + ex.Message);
             }
-            return new FCAServiceRetObject(FCAServiceError.GenericFail, "");
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.GenericFail, "");
         }
         #endregion
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -27,9 +27,9 @@ namespace SyreZa
 
             foreach (DataRow iTempRow in dt.Rows)
             {
-                if (FCAConvert.ToGuid(iTempRow["ID"]) != PID)
+                if (LANRERIAConvert.ToGuid(iTempRow["ID"]) != PID)
                 {
-                    PID = FCAConvert.ToGuid(iTempRow["ID"]);
+                    PID = LANRERIAConvert.ToGuid(iTempRow["ID"]);
 
                     dr = m_dsToModify.Tables[0].NewRow();           //Add New Row
                     dr.ItemArray = iTempRow.ItemArray;
@@ -49,9 +49,9 @@ namespace SyreZa
 
                 // LID is not reset when the ID changes, so a layer card detail ID that repeats
                 // across consecutive IDs gets no new detail row.
-                if (FCAConvert.ToGuid(iTempRow["LayerCardDetailID"]) != LID)
+                if (LANRERIAConvert.ToGuid(iTempRow["LayerCardDetailID"]) != LID)
                 {
-                    LID = FCAConvert.ToGuid(iTempRow["LayerCardDetailID"]);
+                    LID = LANRERIAConvert.ToGuid(iTempRow["LayerCardDetailID"]);
 
                     dr = m_dsToModify.Tables[0].NewRow();                           //Add New Row
                     dr.ItemArray = iTempRow.ItemArray;
@@ -64,7 +64,7 @@ namespace SyreZa
                 // into the last row added, and a size matching no slot is dropped.
                 for (int i = 1; i <= 20; i++)
                 {
-                    if (FCAConvert.ToGuid(iTempRow["SizeID"]) == FCAConvert.ToGuid(iTempRow["SizeID" + i]))
+                    if (LANRERIAConvert.ToGuid(iTempRow["SizeID"]) == LANRERIAConvert.ToGuid(iTempRow["SizeID" + i]))
                     {
                         dr["SizeCol" + i] = iTempRow["Qty"];                            //SizeCol1,2.. Value Update In Respective Size
                     }
@@ -76,7 +76,7 @@ namespace SyreZa
         /// </summary>
         void Customize_StockValuationDetail(out string strErrorInfo)
         {
-            DateTime vEffectiveFrom = FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.EffectiveFrom));
+            DateTime vEffectiveFrom = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.EffectiveFrom));
             FCADataReportParameterInfo vParam_ItemGroup = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemGroup);
             FCADataReportParameterInfo vParam_ItemSubGroup = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemSubGroup);
             FCADataReportParameterInfo vParam_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemName);
@@ -195,24 +195,24 @@ namespace SyreZa
             // rows.
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;
-            if (FCAValidateData.IsNotValidDataSet(dsTransactionData))
+            if (LANRERIAValidateData.IsNotValidDataSet(dsTransactionData))
                 return;
 
             Dictionary<Guid, List<double>> pDictPartyWiseTotal = new Dictionary<Guid, List<double>>();
 
             foreach (DataRow r in dtValuation.Rows)
             {
-                Guid pItemID = FCAConvert.ToGuid(r["ItemID"]);
+                Guid pItemID = LANRERIAConvert.ToGuid(r["ItemID"]);
 
                 FCAItemRateValuationInput pValuationKey = new FCAItemRateValuationInput();
-                pValuationKey.BranchID = FCAConvert.ToGuid(r["BranchID"]);
-                pValuationKey.CurrencyID = FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
-                pValuationKey.DivisionID = FCAConvert.ToGuid(r["DivisionID"]);
+                pValuationKey.BranchID = LANRERIAConvert.ToGuid(r["BranchID"]);
+                pValuationKey.CurrencyID = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                pValuationKey.DivisionID = LANRERIAConvert.ToGuid(r["DivisionID"]);
                 pValuationKey.EffectiveFrom = vEffectiveFrom;
-                pValuationKey.GodownID = FCAConvert.ToGuid(r["GodownID"]);
+                pValuationKey.GodownID = LANRERIAConvert.ToGuid(r["GodownID"]);
                 pValuationKey.ItemID = pItemID;
-                pValuationKey.SubItemID = FCAConvert.ToGuid(r["SubItemID"]);
-                pValuationKey.UPCID = FCAConvert.ToGuid(r["UPCID"]);
+                pValuationKey.SubItemID = LANRERIAConvert.ToGuid(r["SubItemID"]);
+                pValuationKey.UPCID = LANRERIAConvert.ToGuid(r["UPCID"]);
                 // The key is also used as the Select filter on the transaction table, so it has to
                 // be a valid DataTable filter expression.
                 string strValuationKey = FWReportFunction.GetStockValuationKey(m_apiData, pValuationKey, out strErrorInfo);
@@ -256,7 +256,7 @@ namespace SyreZa
                         // The first transaction reuses the row already added for the item while
                         // its VNo is still empty. Each later transaction gets a copy of the source
                         // row.
-                        if (string.IsNullOrWhiteSpace(FCAConvert.ToString(drToAdd["VNo"])))
+                        if (string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(drToAdd["VNo"])))
                         {
                             drTransaction = drToAdd;
                         }
@@ -269,21 +269,21 @@ namespace SyreZa
                             m_dsToModify.Tables[0].Rows.Add(drTransaction);
                         }
 
-                        double dTransactionQty = FCAConvert.ToDouble(dataRow["StockQty"]);
+                        double dTransactionQty = LANRERIAConvert.ToDouble(dataRow["StockQty"]);
                         // A receipt that fits fully into the balance keeps its full value.
                         // Otherwise value and extra cost are prorated, e.g. balance 5 of a receipt
                         // of 8 takes 5/8 of each.
                         if (dBalance >= dTransactionQty)
                         {
                             drTransaction["Qty"] = dTransactionQty;
-                            drTransaction["ItemValue"] = FCAConvert.ToDouble(dataRow["ItemValue"]);
-                            drTransaction["ExtraCost"] = FCAConvert.ToDouble(dataRow["ExtraCost"]);
+                            drTransaction["ItemValue"] = LANRERIAConvert.ToDouble(dataRow["ItemValue"]);
+                            drTransaction["ExtraCost"] = LANRERIAConvert.ToDouble(dataRow["ExtraCost"]);
                         }
                         else
                         {
                             drTransaction["Qty"] = dBalance;
-                            drTransaction["ItemValue"] = (dBalance / dTransactionQty) * FCAConvert.ToDouble(dataRow["ItemValue"]);
-                            drTransaction["ExtraCost"] = (dBalance / dTransactionQty) * FCAConvert.ToDouble(dataRow["ExtraCost"]);
+                            drTransaction["ItemValue"] = (dBalance / dTransactionQty) * LANRERIAConvert.ToDouble(dataRow["ItemValue"]);
+                            drTransaction["ExtraCost"] = (dBalance / dTransactionQty) * LANRERIAConvert.ToDouble(dataRow["ExtraCost"]);
                         }
                         drTransaction["VNo"] = dataRow["CombinedVNo"];
                         drTransaction["VDate"] = dataRow["VDate"];
@@ -297,8 +297,8 @@ namespace SyreZa
                             pDictPartyWiseTotal.Add(pItemID, new List<double>() { 0, 0 });
                         }
 
-                        pDictPartyWiseTotal[pItemID][0] += FCAConvert.ToDouble(drTransaction["ItemValue"]) + FCAConvert.ToDouble(drTransaction["ExtraCost"]);
-                        pDictPartyWiseTotal[pItemID][1] += FCAConvert.ToDouble(drTransaction["Qty"]);
+                        pDictPartyWiseTotal[pItemID][0] += LANRERIAConvert.ToDouble(drTransaction["ItemValue"]) + LANRERIAConvert.ToDouble(drTransaction["ExtraCost"]);
+                        pDictPartyWiseTotal[pItemID][1] += LANRERIAConvert.ToDouble(drTransaction["Qty"]);
 
                         // The full receipt quantity is taken off, so the balance can end below
                         // zero after a partial receipt; the check below stops the loop either way.
@@ -316,7 +316,7 @@ namespace SyreZa
             // value 160 over qty 15 gives a rate of about 10.67.
             foreach (DataRow pdr in m_dsToModify.Tables[0].Rows)
             {
-                Guid pItemID = FCAConvert.ToGuid(pdr["ItemID"]);
+                Guid pItemID = LANRERIAConvert.ToGuid(pdr["ItemID"]);
 
                 if (pDictPartyWiseTotal.ContainsKey(pItemID))
                 {
@@ -344,8 +344,8 @@ namespace SyreZa
 
             foreach (DataRow r in dtProdReg.Rows)
             {
-                string strProdOrderID = FCAConvert.ToString(r["ID"]);
-                string strKey = strProdOrderID + "|" + FCAConvert.ToString(r["ColorID"]);
+                string strProdOrderID = LANRERIAConvert.ToString(r["ID"]);
+                string strKey = strProdOrderID + "|" + LANRERIAConvert.ToString(r["ColorID"]);
 
                 if (!pDictRelCat.ContainsKey(strKey))
                 {
@@ -368,7 +368,7 @@ namespace SyreZa
                     pDictOrderWiseTotal[strProdOrderID].Add(dr2);
                 }
 
-                int iSizeSeq = FCAConvert.ToInt32(r["Sequence"]);
+                int iSizeSeq = LANRERIAConvert.ToInt32(r["Sequence"]);
 
                 // Only size sequences 1 to 12 fill columns S1..S12. Rows with other sequences
                 // still create their order and colour entries but add no quantity.
@@ -378,12 +378,12 @@ namespace SyreZa
                     pDictOrderWiseTotal[strProdOrderID][0]["S" + iSizeSeq] = r["SizeName"];
                     // The first source row of each order and colour is kept as the accumulator, so
                     // its own ForTheDay is added into the S column, not substituted.
-                    pDictRelCat[strKey]["S" + iSizeSeq] = FCAConvert.ToDouble(pDictRelCat[strKey]["S" + iSizeSeq]) + FCAConvert.ToDouble(r["ForTheDay"]);
-                    pDictRelCat[strKey]["ColorTotal"] = FCAConvert.ToDouble(pDictRelCat[strKey]["ColorTotal"]) + FCAConvert.ToDouble(r["ForTheDay"]);
+                    pDictRelCat[strKey]["S" + iSizeSeq] = LANRERIAConvert.ToDouble(pDictRelCat[strKey]["S" + iSizeSeq]) + LANRERIAConvert.ToDouble(r["ForTheDay"]);
+                    pDictRelCat[strKey]["ColorTotal"] = LANRERIAConvert.ToDouble(pDictRelCat[strKey]["ColorTotal"]) + LANRERIAConvert.ToDouble(r["ForTheDay"]);
 
                     //Total
-                    pDictOrderWiseTotal[strProdOrderID][1]["S" + iSizeSeq] = FCAConvert.ToDouble(pDictOrderWiseTotal[strProdOrderID][1]["S" + iSizeSeq]) + FCAConvert.ToDouble(r["ForTheDay"]);
-                    pDictOrderWiseTotal[strProdOrderID][1]["ColorTotal"] = FCAConvert.ToDouble(pDictOrderWiseTotal[strProdOrderID][1]["ColorTotal"]) + FCAConvert.ToDouble(r["ForTheDay"]);
+                    pDictOrderWiseTotal[strProdOrderID][1]["S" + iSizeSeq] = LANRERIAConvert.ToDouble(pDictOrderWiseTotal[strProdOrderID][1]["S" + iSizeSeq]) + LANRERIAConvert.ToDouble(r["ForTheDay"]);
+                    pDictOrderWiseTotal[strProdOrderID][1]["ColorTotal"] = LANRERIAConvert.ToDouble(pDictOrderWiseTotal[strProdOrderID][1]["ColorTotal"]) + LANRERIAConvert.ToDouble(r["ForTheDay"]);
                 }
             }
 
@@ -394,7 +394,7 @@ namespace SyreZa
             // label row.
             foreach (String strKey in pDictRelCat.Keys)
             {
-                string strProdOrderID = FCAConvert.ToString(pDictRelCat[strKey]["ID"]);
+                string strProdOrderID = LANRERIAConvert.ToString(pDictRelCat[strKey]["ID"]);
                 if (strProdOrderID != strPrevID)
                 {
                     //Whenever Production Order is change, total row will be added.
@@ -444,8 +444,8 @@ namespace SyreZa
             {
                 // Cartons are counted per division, branch and godown together. The same carton
                 // number in two godowns counts once in each.
-                strKey = FCAConvert.ToGuid(dr["DivisionID"]) + "|" + FCAConvert.ToGuid(dr["BranchID"]) + "|" + FCAConvert.ToGuid(dr["GodownID"]);
-                strCartonNo = FCAConvert.ToString(dr["CartonNo"]);
+                strKey = LANRERIAConvert.ToGuid(dr["DivisionID"]) + "|" + LANRERIAConvert.ToGuid(dr["BranchID"]) + "|" + LANRERIAConvert.ToGuid(dr["GodownID"]);
+                strCartonNo = LANRERIAConvert.ToString(dr["CartonNo"]);
                 
                 if (!pDictCartonCount.ContainsKey(strKey))
                 {
@@ -462,7 +462,7 @@ namespace SyreZa
 
             foreach (DataRow dr in m_dsToModify.Tables[0].Rows)
             {
-                strKey = FCAConvert.ToGuid(dr["DivisionID"]) + "|" + FCAConvert.ToGuid(dr["BranchID"]) + "|" + FCAConvert.ToGuid(dr["GodownID"]);
+                strKey = LANRERIAConvert.ToGuid(dr["DivisionID"]) + "|" + LANRERIAConvert.ToGuid(dr["BranchID"]) + "|" + LANRERIAConvert.ToGuid(dr["GodownID"]);
                 if (pDictCartonCount.ContainsKey(strKey))
                 {
                     // Every row of a godown gets the same count of distinct cartons.
@@ -486,7 +486,7 @@ namespace SyreZa
             string strItemParam = string.Empty;
             int iCounter = 0;
             FCADataReportParameterInfo vParam_Party = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PartyName);
-            DateTime vAsOnDate = FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.EffectiveFrom));
+            DateTime vAsOnDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.EffectiveFrom));
 
             if (vParam_Party.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
             {
@@ -504,7 +504,7 @@ namespace SyreZa
             DataSet dsTransactionData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;
-            if (FCAValidateData.IsNotValidDataSet(dsTransactionData))
+            if (LANRERIAValidateData.IsNotValidDataSet(dsTransactionData))
                 return;
 
             foreach (DataRow r in m_dsToModify.Tables[0].Rows)
@@ -513,26 +513,26 @@ namespace SyreZa
 
                 // A row with a sub-party is matched on sub-party alone. Other rows are matched on
                 // party, across all of its sub-parties.
-                if (FCAConvert.ToGuid(r["SubPartyID"]) != Guid.Empty)
+                if (LANRERIAConvert.ToGuid(r["SubPartyID"]) != Guid.Empty)
                 {
-                    strItemParam = "ISNULL(SubPartyID, '" + Guid.Empty + "') = '" + FCAConvert.ToGuid(r["SubPartyID"]) + "'";
+                    strItemParam = "ISNULL(SubPartyID, '" + Guid.Empty + "') = '" + LANRERIAConvert.ToGuid(r["SubPartyID"]) + "'";
                 }
                 else
                 {
-                    strItemParam = "PartyID = '" + FCAConvert.ToGuid(r["PartyID"]) + "'";
+                    strItemParam = "PartyID = '" + LANRERIAConvert.ToGuid(r["PartyID"]) + "'";
                 }
 
                 _rowsToConsume = dsTransactionData.Tables[0].Select(strItemParam + " And DebitCredit = 1 ");
 
                 // Credit entries (DebitCredit 1) widen the room under the limit, and debits are
                 // then taken off in date order.
-                double dNetCrLmt = FCAConvert.ToDouble(r["CreditLimit"]);
+                double dNetCrLmt = LANRERIAConvert.ToDouble(r["CreditLimit"]);
 
                 if (_rowsToConsume != null && _rowsToConsume.Length > 0)
                 {
                     foreach (DataRow dataRow in _rowsToConsume)
                     {
-                        dNetCrLmt += FCAConvert.ToDouble(dataRow["Amount"]);
+                        dNetCrLmt += LANRERIAConvert.ToDouble(dataRow["Amount"]);
                     }
                 }
 
@@ -546,14 +546,14 @@ namespace SyreZa
 
                 foreach (DataRow dataRow in _rowsToConsume)
                 {
-                    dNetCrLmt -= FCAConvert.ToDouble(dataRow["Amount"]);
+                    dNetCrLmt -= LANRERIAConvert.ToDouble(dataRow["Amount"]);
 
                     // The days are counted from the debit that first takes the balance below zero.
                     // Example: limit 1000 plus credit 200, then debits of 700 and 600; the second
                     // brings it to -100, so days run from its date to the as-on date.
                     if (dNetCrLmt < 0)
                     {
-                        r["DaysExceedCredit"] = vAsOnDate.Subtract(FCAConvert.ToDateTime(dataRow["VDate"])).Days;
+                        r["DaysExceedCredit"] = vAsOnDate.Subtract(LANRERIAConvert.ToDateTime(dataRow["VDate"])).Days;
                         break;
                     }
                 }
@@ -566,7 +566,7 @@ namespace SyreZa
         void Customize_GarStyleKNPStatusReport(out string strErrorInfo)
         {
             strErrorInfo = "";
-            if (FCAValidateData.IsNotValidDataSet(m_dsToModify))
+            if (LANRERIAValidateData.IsNotValidDataSet(m_dsToModify))
             {
                 return;
             }
@@ -601,7 +601,7 @@ namespace SyreZa
             DataSet dsProduction = FCAWebDataUtility.GetData(strProdQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;
-            if (FCAValidateData.IsNotValidDataSet(dsProduction))
+            if (LANRERIAValidateData.IsNotValidDataSet(dsProduction))
                 return;
 
             #endregion
@@ -620,7 +620,7 @@ namespace SyreZa
                 {
                     foreach (DataRow dataRow in _mRows)
                     {
-                        strPerc = strPerc + FCAConvert.ToString(dataRow["Name"]) + ", ";
+                        strPerc = strPerc + LANRERIAConvert.ToString(dataRow["Name"]) + ", ";
                     }
                 }
 
@@ -642,7 +642,7 @@ namespace SyreZa
                 {
                     foreach (DataRow dataRow in _mRows)
                     {
-                        strShade = strShade + FCAConvert.ToString(dataRow["Name"]) + " / ";
+                        strShade = strShade + LANRERIAConvert.ToString(dataRow["Name"]) + " / ";
                     }
                 }
 
@@ -660,7 +660,7 @@ namespace SyreZa
         /// </summary>
         void Customize_ServiceTaxServiceTaxRegister()
         {
-            if (FCAValidateData.IsNotValidDataSet(m_dsToModify))
+            if (LANRERIAValidateData.IsNotValidDataSet(m_dsToModify))
                 return;
 
             double dServiceTax_Opening = 0, dEduCess_Opening = 0, dSheCess_Opening = 0;
@@ -668,9 +668,9 @@ namespace SyreZa
 
             // The register runs in row order: only the first row's openings are used, and each
             // row's closing becomes the next row's opening.
-            dServiceTax_Opening = FCAConvert.ToDouble(m_dsToModify.Tables[0].Rows[0]["ServiceTax_Opening"]);
-            dEduCess_Opening = FCAConvert.ToDouble(m_dsToModify.Tables[0].Rows[0]["EduCess_Opening"]);
-            dSheCess_Opening = FCAConvert.ToDouble(m_dsToModify.Tables[0].Rows[0]["SheCess_Opening"]);
+            dServiceTax_Opening = LANRERIAConvert.ToDouble(m_dsToModify.Tables[0].Rows[0]["ServiceTax_Opening"]);
+            dEduCess_Opening = LANRERIAConvert.ToDouble(m_dsToModify.Tables[0].Rows[0]["EduCess_Opening"]);
+            dSheCess_Opening = LANRERIAConvert.ToDouble(m_dsToModify.Tables[0].Rows[0]["SheCess_Opening"]);
 
             foreach (DataRow r in m_dsToModify.Tables[0].Rows)
             {
@@ -680,13 +680,13 @@ namespace SyreZa
 
                 // Credits add to the balance and debits reduce it. Example: opening 100, credit
                 // 50, debit 30 gives available credit 150 and closing 120.
-                dServiceTax_Balance = dServiceTax_Opening + FCAConvert.ToDouble(r["ServiceTax_Credit"]) - FCAConvert.ToDouble(r["ServiceTax_Debit"]);
-                dEduCess_Balance = dEduCess_Opening + FCAConvert.ToDouble(r["EduCess_Credit"]) - FCAConvert.ToDouble(r["EduCess_Debit"]);
-                dSheCess_Balance = dSheCess_Opening + FCAConvert.ToDouble(r["SheCess_Credit"]) - FCAConvert.ToDouble(r["SheCess_Debit"]);
+                dServiceTax_Balance = dServiceTax_Opening + LANRERIAConvert.ToDouble(r["ServiceTax_Credit"]) - LANRERIAConvert.ToDouble(r["ServiceTax_Debit"]);
+                dEduCess_Balance = dEduCess_Opening + LANRERIAConvert.ToDouble(r["EduCess_Credit"]) - LANRERIAConvert.ToDouble(r["EduCess_Debit"]);
+                dSheCess_Balance = dSheCess_Opening + LANRERIAConvert.ToDouble(r["SheCess_Credit"]) - LANRERIAConvert.ToDouble(r["SheCess_Debit"]);
 
-                r["ServiceTax_AvailableCredit"] = dServiceTax_Opening + FCAConvert.ToDouble(r["ServiceTax_Credit"]);
-                r["EduCess_AvailableCredit"] = dEduCess_Opening + FCAConvert.ToDouble(r["EduCess_Credit"]);
-                r["SheCess_AvailableCredit"] = dSheCess_Opening + FCAConvert.ToDouble(r["SheCess_Credit"]);
+                r["ServiceTax_AvailableCredit"] = dServiceTax_Opening + LANRERIAConvert.ToDouble(r["ServiceTax_Credit"]);
+                r["EduCess_AvailableCredit"] = dEduCess_Opening + LANRERIAConvert.ToDouble(r["EduCess_Credit"]);
+                r["SheCess_AvailableCredit"] = dSheCess_Opening + LANRERIAConvert.ToDouble(r["SheCess_Credit"]);
 
                 r["ServiceTax_Closing"] = dServiceTax_Balance;
                 r["EduCess_Closing"] = dEduCess_Balance;
@@ -702,7 +702,7 @@ namespace SyreZa
         /// </summary>
         void Customize_UserMasterAndPrivileges()
         {
-            if (FCAValidateData.IsNotValidDataSet(m_dsToModify))
+            if (LANRERIAValidateData.IsNotValidDataSet(m_dsToModify))
                 return;
 
             foreach (DataRow r in m_dsToModify.Tables[0].Rows)
@@ -710,7 +710,7 @@ namespace SyreZa
                 // AuthoritySetup is pipe-separated by fixed position, so the field order must
                 // match the writer of that setting. Missing trailing fields leave their columns
                 // unchanged.
-                string[] _arrSpl = FCAConvert.ToString(r["AuthoritySetup"]).Split("|".ToCharArray());
+                string[] _arrSpl = LANRERIAConvert.ToString(r["AuthoritySetup"]).Split("|".ToCharArray());
 
                 // Splitting an empty string still gives one empty element, so AllowBackDate is
                 // always written.
@@ -724,25 +724,25 @@ namespace SyreZa
                 { r["CreditDays"] = _arrSpl[3]; }
                 // Any value other than Yes prints as "No", including text that does not parse.
                 if (_arrSpl.Length > 4)
-                { r["AllowRecuringPosting"] = FCAConvert.ToInt32(_arrSpl[4]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
+                { r["AllowRecuringPosting"] = LANRERIAConvert.ToInt32(_arrSpl[4]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
                 if (_arrSpl.Length > 5)
-                { r["PendingActivityAlert"] = FCAConvert.ToInt32(_arrSpl[5]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
+                { r["PendingActivityAlert"] = LANRERIAConvert.ToInt32(_arrSpl[5]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
                 // A value that is neither AllowWithMessage nor Allow prints as "Don't Allow".
                 if (_arrSpl.Length > 6)
-                { r["NegStock"] = FCAConvert.ToInt32(_arrSpl[6]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : FCAConvert.ToInt32(_arrSpl[6]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
+                { r["NegStock"] = LANRERIAConvert.ToInt32(_arrSpl[6]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : LANRERIAConvert.ToInt32(_arrSpl[6]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
                 if (_arrSpl.Length > 7)
-                { r["NegCashBalance"] = FCAConvert.ToInt32(_arrSpl[7]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : FCAConvert.ToInt32(_arrSpl[7]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
+                { r["NegCashBalance"] = LANRERIAConvert.ToInt32(_arrSpl[7]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : LANRERIAConvert.ToInt32(_arrSpl[7]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
                 // Bank balance uses its own enum: OverLimit means beyond the overdraft limit, and
                 // WithinLimit means up to it.
                 if (_arrSpl.Length > 8)
-                { r["NegBankBalance"] = FCAConvert.ToInt32(_arrSpl[8]) == (int)FCANegativeBankBalncHandling.OverLimit ? "Beyond OD Limit" : FCAConvert.ToInt32(_arrSpl[8]) == (int)FCANegativeBankBalncHandling.WithinLimit ? "Upto OD Limit" : "Don't Allow"; }
+                { r["NegBankBalance"] = LANRERIAConvert.ToInt32(_arrSpl[8]) == (int)FCANegativeBankBalncHandling.OverLimit ? "Beyond OD Limit" : LANRERIAConvert.ToInt32(_arrSpl[8]) == (int)FCANegativeBankBalncHandling.WithinLimit ? "Upto OD Limit" : "Don't Allow"; }
                 if (_arrSpl.Length > 9)
-                { r["BudgetExceed"] = FCAConvert.ToInt32(_arrSpl[9]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : FCAConvert.ToInt32(_arrSpl[9]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
+                { r["BudgetExceed"] = LANRERIAConvert.ToInt32(_arrSpl[9]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : LANRERIAConvert.ToInt32(_arrSpl[9]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
                 if (_arrSpl.Length > 10)
-                { r["AllowAutoReqBasedOnLevel"] = FCAConvert.ToInt32(_arrSpl[10]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
+                { r["AllowAutoReqBasedOnLevel"] = LANRERIAConvert.ToInt32(_arrSpl[10]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
                 // Any value other than Store prints as "Machine".
                 if (_arrSpl.Length > 11)
-                { r["POSCounter"] = FCAConvert.ToInt32(_arrSpl[11]) == (int)FCACounterType.Store ? "Store" : "Machine"; }
+                { r["POSCounter"] = LANRERIAConvert.ToInt32(_arrSpl[11]) == (int)FCACounterType.Store ? "Store" : "Machine"; }
             }
         }
     }

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -48,7 +48,7 @@ namespace SyreZa
             int fromArrayIndex = 0;
             // The style filter is always applied. The PO filter is added only when the user picked
             // specific orders; otherwise all orders of the style are included.
-            whereClause += " And PODet.ItemID = '" + FCAConvert.ToGuid(ParamStyleItem.Value) + "' ";
+            whereClause += " And PODet.ItemID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
             if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
             {
                 // CommaSeperatedIDs appends the values to dbParamValuesList and moves
@@ -77,7 +77,7 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 foreach (DataRow row in dsData.Tables[0].Rows)
                 {
@@ -103,7 +103,7 @@ namespace SyreZa
             // receives only its own values.
             dbParamValuesList = new List<string>();
             fromArrayIndex = 0;
-            whereClause += " And MD.ItemID = '" + FCAConvert.ToGuid(ParamStyleItem.Value) + "' ";
+            whereClause += " And MD.ItemID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
             if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
             {
                 whereClause += " And MD.DocDetailID IN (" + FCADBQueries.CommaSeperatedIDs(ParamPOs.Value, ref fromArrayIndex, dbParamValuesList) + ") ";
@@ -136,7 +136,7 @@ namespace SyreZa
             Dictionary<string, double> dictGarmentQty = new Dictionary<string, double>();
             Dictionary<string, double> dictWithExtraQty = new Dictionary<string, double>();
             double totQty;
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 // Col1 holds the shade name and Col20 the row total, so sizes take Col2 upward.
                 // They are numbered in order of first appearance, which follows Sequence within
@@ -146,11 +146,11 @@ namespace SyreZa
                 {
                     // Sizes are deduplicated by name, so two size IDs with the same name share one
                     // column.
-                    if (!dictColStSz.ContainsKey(FCAConvert.ToString(row["SizeName"])))
+                    if (!dictColStSz.ContainsKey(LANRERIAConvert.ToString(row["SizeName"])))
                     {
-                        dictColStSz.Add(FCAConvert.ToString(row["SizeName"]), colIndex);
-                        dictGarmentQty.Add(FCAConvert.ToString(row["SizeName"]), 0);
-                        dictWithExtraQty.Add(FCAConvert.ToString(row["SizeName"]), 0);
+                        dictColStSz.Add(LANRERIAConvert.ToString(row["SizeName"]), colIndex);
+                        dictGarmentQty.Add(LANRERIAConvert.ToString(row["SizeName"]), 0);
+                        dictWithExtraQty.Add(LANRERIAConvert.ToString(row["SizeName"]), 0);
                         colIndex += 1;
                     }
                 }
@@ -169,30 +169,30 @@ namespace SyreZa
                 {
                     // When the color changes, a new shade row is started. Later rows for the same
                     // color keep adding to this dr.
-                    if (FCAConvert.ToString(row["ColorName"]) != prevColorName)
+                    if (LANRERIAConvert.ToString(row["ColorName"]) != prevColorName)
                     {
                         dr = dtbl.NewRow();
-                        dr["Col1"] = FCAConvert.ToString(row["ColorName"]);
+                        dr["Col1"] = LANRERIAConvert.ToString(row["ColorName"]);
                         dtbl.Rows.Add(dr);
                     }
 
                     // Adds the quantity to the cell rather than assigning it, because the same
                     // shade and size can come from several PO lines. An empty cell is read as 0
                     // first.
-                    dr["Col" + dictColStSz[FCAConvert.ToString(row["SizeName"])]] = FCAConvert.ToDouble(dr["Col" + dictColStSz[FCAConvert.ToString(row["SizeName"])]]) + FCAConvert.ToDouble(row["DocQty"]);
-                    dr["Col20"] = FCAConvert.ToDouble(dr["Col20"]) + FCAConvert.ToDouble(row["DocQty"]);
+                    dr["Col" + dictColStSz[LANRERIAConvert.ToString(row["SizeName"])]] = LANRERIAConvert.ToDouble(dr["Col" + dictColStSz[LANRERIAConvert.ToString(row["SizeName"])]]) + LANRERIAConvert.ToDouble(row["DocQty"]);
+                    dr["Col20"] = LANRERIAConvert.ToDouble(dr["Col20"]) + LANRERIAConvert.ToDouble(row["DocQty"]);
 
-                    dictGarmentQty[FCAConvert.ToString(row["SizeName"])] += FCAConvert.ToDouble(row["DocQty"]);
+                    dictGarmentQty[LANRERIAConvert.ToString(row["SizeName"])] += LANRERIAConvert.ToDouble(row["DocQty"]);
 
                     // The style's smallest non-zero ExtraCutting wins. The PO line's
                     // ExtraTolerencePer is used only when the style has none. For example, DocQty
                     // 100 with an extra of 5 adds 105 to the "With Extra" total.
-                    double extraPer = FCAConvert.ToDouble(row["ExtraCutting"]);
+                    double extraPer = LANRERIAConvert.ToDouble(row["ExtraCutting"]);
                     if (extraPer == 0)
-                        extraPer = FCAConvert.ToDouble(row["ExtraTolerencePer"]);
-                    dictWithExtraQty[FCAConvert.ToString(row["SizeName"])] += FCAConvert.ToDouble(row["DocQty"]) * (1 + (extraPer / 100));
+                        extraPer = LANRERIAConvert.ToDouble(row["ExtraTolerencePer"]);
+                    dictWithExtraQty[LANRERIAConvert.ToString(row["SizeName"])] += LANRERIAConvert.ToDouble(row["DocQty"]) * (1 + (extraPer / 100));
 
-                    prevColorName = FCAConvert.ToString(row["ColorName"]);
+                    prevColorName = LANRERIAConvert.ToString(row["ColorName"]);
 
                 }
             }
@@ -254,7 +254,7 @@ namespace SyreZa
             // For accessory requisitions, SubDetAttribID1 holds the style and SubDetAttribID2 the
             // production order. Selected PO lines are therefore mapped to their order IDs before
             // filtering.
-            whereClause += " And Ext.SubDetAttribID1 = '" + FCAConvert.ToGuid(ParamStyleItem.Value) + "' ";
+            whereClause += " And Ext.SubDetAttribID1 = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
             if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
             {
                 whereClause += " And Ext.SubDetAttribID2 IN (Select OrderID From EtProductionOrderDetail Where ID IN (" + FCADBQueries.CommaSeperatedIDs(ParamPOs.Value, ref fromArrayIndex, dbParamValuesList) + ")) ";
@@ -287,7 +287,7 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 // The SN column numbers accessory lines from 1 in query order. No Order By is
                 // given, so that order is whatever the database returns.
@@ -308,7 +308,7 @@ namespace SyreZa
                     dr["Col11"] = row["MadeIn"];
                     // MadeIn is "Imported" only when UrgencyLevel is 1. Otherwise it is "Indian",
                     // and the Indian extra percentage from the requisition is shown.
-                    dr["Col12"] = FCAConvert.ToString(row["MadeIn"]) == "Imported" ? row["GarImportedPer"] : row["GarIndianPer"];
+                    dr["Col12"] = LANRERIAConvert.ToString(row["MadeIn"]) == "Imported" ? row["GarImportedPer"] : row["GarIndianPer"];
                     dr["Col13"] = row["Remark"];
 
                     dtbl.Rows.Add(dr);
@@ -339,8 +339,8 @@ namespace SyreZa
             string whereClause1 = string.Empty, whereClause2 = string.Empty;
             List<string> dbParamValuesList = new List<string>();
             int fromArrayIndex = 0;
-            whereClause1 += " And MstStyle.ID = '" + FCAConvert.ToGuid(ParamStyleItem.Value) + "' ";
-            whereClause2 += " And MstStyle.ID = '" + FCAConvert.ToGuid(ParamStyleItem.Value) + "' ";
+            whereClause1 += " And MstStyle.ID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
+            whereClause2 += " And MstStyle.ID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
             if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
             {
                 // The ID list is built once and used in both filters. The parameters are added to
@@ -368,12 +368,12 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 foreach (DataRow row in dsData.Tables[0].Rows)
                 {
                     dr = dtbl.NewRow();
-                    dr["StyleName"] = FCAConvert.ToString(row["StyleCode"]) + " : " + FCAConvert.ToString(row["StyleName"]);
+                    dr["StyleName"] = LANRERIAConvert.ToString(row["StyleCode"]) + " : " + LANRERIAConvert.ToString(row["StyleName"]);
                     dr["OrderNo"] = row["OrderNo"];
                     dr["BuyerPONo"] = row["BuyerPONo"];
                     dr["BuyerName"] = row["BuyerName"];
@@ -400,7 +400,7 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 int i = 1;
                 foreach (DataRow row in dsData.Tables[0].Rows)
@@ -416,13 +416,13 @@ namespace SyreZa
                         dtbl.Rows.Add(dr);
                     }
 
-                    dr["StyleName"] = FCAConvert.ToString(row["StyleCode"]) + " : " + FCAConvert.ToString(row["StyleName"]);
+                    dr["StyleName"] = LANRERIAConvert.ToString(row["StyleCode"]) + " : " + LANRERIAConvert.ToString(row["StyleName"]);
                     dr["YarnType"] = row["YarnTypeName"];
                     dr["YarnCount"] = row["CountName"];
                     dr["YarnBlend"] = row["BlendName"];
                     dr["YarnShade"] = row["ShadeName"];
                     // Yarn requirement is rounded to 2 decimals for display only, after summing.
-                    dr["YarnReq"] = FCAConvert.ToFCARound(FCAConvert.ToDouble(row["Qty"]), 2);
+                    dr["YarnReq"] = LANRERIAConvert.ToLANRERIARound(LANRERIAConvert.ToDouble(row["Qty"]), 2);
 
                     i++;
                 }
@@ -450,7 +450,7 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 int i = 1;
                 foreach (DataRow row in dsData.Tables[0].Rows)
@@ -463,13 +463,13 @@ namespace SyreZa
                         dtbl.Rows.Add(dr);
                     }
 
-                    dr["StyleName"] = FCAConvert.ToString(row["StyleCode"]) + " : " + FCAConvert.ToString(row["StyleName"]);
+                    dr["StyleName"] = LANRERIAConvert.ToString(row["StyleCode"]) + " : " + LANRERIAConvert.ToString(row["StyleName"]);
                     dr["GreighType"] = row["YarnTypeName"];
                     dr["GreighCombo"] = row["ComboName"];
                     // Element name and unit are joined, for example an element shown with "KG",
                     // because the unit differs from row to row.
-                    dr["GreighKnitFab"] = FCAConvert.ToString(row["ElementName"]) + " " + FCAConvert.ToString(row["Unit"]);
-                    dr["GreighGrossReq"] = FCAConvert.ToFCARound(FCAConvert.ToDouble(row["Qty"]), 2);
+                    dr["GreighKnitFab"] = LANRERIAConvert.ToString(row["ElementName"]) + " " + LANRERIAConvert.ToString(row["Unit"]);
+                    dr["GreighGrossReq"] = LANRERIAConvert.ToLANRERIARound(LANRERIAConvert.ToDouble(row["Qty"]), 2);
 
                     i++;
                 }
@@ -494,7 +494,7 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 int i = 1;
                 foreach (DataRow row in dsData.Tables[0].Rows)
@@ -507,11 +507,11 @@ namespace SyreZa
                         dtbl.Rows.Add(dr);
                     }
 
-                    dr["StyleName"] = FCAConvert.ToString(row["StyleCode"]) + " : " + FCAConvert.ToString(row["StyleName"]);
+                    dr["StyleName"] = LANRERIAConvert.ToString(row["StyleCode"]) + " : " + LANRERIAConvert.ToString(row["StyleName"]);
                     dr["ProFabType"] = row["YarnTypeName"];
                     dr["ProFabCombo"] = row["ComboName"];
-                    dr["ProFabKnitFab"] = FCAConvert.ToString(row["ElementName"]) + " " + FCAConvert.ToString(row["Unit"]);
-                    dr["ProFabGrossReq"] = FCAConvert.ToFCARound(FCAConvert.ToDouble(row["Qty"]), 2);
+                    dr["ProFabKnitFab"] = LANRERIAConvert.ToString(row["ElementName"]) + " " + LANRERIAConvert.ToString(row["Unit"]);
+                    dr["ProFabGrossReq"] = LANRERIAConvert.ToLANRERIARound(LANRERIAConvert.ToDouble(row["Qty"]), 2);
 
                     i++;
                 }
@@ -530,7 +530,7 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
-            if (!FCAValidateData.IsNotValidDataSet(dsData))
+            if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
                 int i = 1;
                 foreach (DataRow row in dsData.Tables[0].Rows)
@@ -543,7 +543,7 @@ namespace SyreZa
                         dtbl.Rows.Add(dr);
                     }
 
-                    dr["StyleName"] = FCAConvert.ToString(row["StyleCode"]) + " : " + FCAConvert.ToString(row["StyleName"]);
+                    dr["StyleName"] = LANRERIAConvert.ToString(row["StyleCode"]) + " : " + LANRERIAConvert.ToString(row["StyleName"]);
                     dr["GarmentCombo"] = row["ComboName"];
                     // The quantity is the unrounded sum of DocQty per combo.
                     dr["GarmentQty"] = row["Qty"];

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -26,7 +26,7 @@ namespace SyreZa
         {
             strErrorInfo = "";
             DataTable dt = m_dsToModify.Tables[0];
-            DateTime AsOn = FCAIntUtility.FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
+            DateTime AsOn = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
             DataSet dsItemRateFromStock = null;
             DataSet dsItemRateMaster = null;
             DataSet dsItemTaxMaster = null;
@@ -167,15 +167,15 @@ namespace SyreZa
                 FCAStockValuation rowValuationMethod = valuationMethod;
                 if (valuationMethod == FCAStockValuation.ItemMasterBased)
                 {
-                    rowValuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, FCAIntUtility.FCAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
+                    rowValuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return strErrorInfo;
                 }
 
                 FCAItemRateValuationInput input = new FCAItemRateValuationInput();
-                input.BranchID = FCAIntUtility.FCAConvert.ToGuid(dr["BranchID"]);
-                input.CurrencyID = FCAIntUtility.FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
-                input.DivisionID = FCAIntUtility.FCAConvert.ToGuid(dr["DivisionID"]);
+                input.BranchID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["BranchID"]);
+                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["DivisionID"]);
 
                 // Input for VType = 22
                 if (rowValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
@@ -186,11 +186,11 @@ namespace SyreZa
                 input.DsItemRateMasterBased = dsItemRateMaster;
                 input.DsItemTaxMasterBased = dsItemTaxMaster;
                 input.EffectiveFrom = AsOn;
-                input.GodownID = FCAIntUtility.FCAConvert.ToGuid(dr["GodownID"]);
-                input.ItemID = FCAIntUtility.FCAConvert.ToGuid(dr["ItemID"]);
+                input.GodownID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["GodownID"]);
+                input.ItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["ItemID"]);
                 input.PartyID = Guid.Empty;
-                input.SubItemID = FCAIntUtility.FCAConvert.ToGuid(dr["SubItemID"]);
-                input.UPCID = FCAIntUtility.FCAConvert.ToGuid(dr["UPCID"]);
+                input.SubItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["SubItemID"]);
+                input.UPCID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["UPCID"]);
 
                 double rate = 0;
                 double balance = 0;
@@ -218,7 +218,7 @@ namespace SyreZa
                 dr["Rate"] = rate;
                 // Amount is closing quantity times rate. For example, 12.5 units at a rate of 40
                 // gives 500.
-                dr["Amount"] = FCAIntUtility.FCAConvert.ToDouble(dr["ClosingStock"]) * rate;
+                dr["Amount"] = LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr["ClosingStock"]) * rate;
             }
             return "";
         }
@@ -350,16 +350,16 @@ namespace SyreZa
                 // for the row.
                 if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased)
                 {
-                    valuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, FCAIntUtility.FCAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
+                    valuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                 }
 
 
                 FCAItemRateValuationInput input = new FCAItemRateValuationInput();
-                input.BranchID = FCAIntUtility.FCAConvert.ToGuid(dr["BranchID"]);
-                input.CurrencyID = FCAIntUtility.FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                input.BranchID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["BranchID"]);
+                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
                 // Division comes from the request, and godown and UPC are left empty. As a result,
                 // the valuation key groups rows across godowns and UPCs.
-                input.DivisionID = FCAIntUtility.FCAConvert.ToGuid(m_apiData.division_id);
+                input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(m_apiData.division_id);
                 if (valuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
                     input.DsItemRateFromStock = dsItemRateFromStockVType22;
                 else
@@ -368,9 +368,9 @@ namespace SyreZa
                 input.DsItemTaxMasterBased = dsItemTaxMaster;
                 input.EffectiveFrom = AsOn;
                 input.GodownID = Guid.Empty;
-                input.ItemID = FCAIntUtility.FCAConvert.ToGuid(dr["ItemID"]);
+                input.ItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["ItemID"]);
                 input.PartyID = Guid.Empty;
-                input.SubItemID = FCAIntUtility.FCAConvert.ToGuid(dr["SubItemID"]);
+                input.SubItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["SubItemID"]);
                 input.UPCID = Guid.Empty;
 
                 double rate = 0;
@@ -391,7 +391,7 @@ namespace SyreZa
                 }
                 // Stock value is closing quantity times the cached or computed rate. For example,
                 // 8 units at 15 gives 120.
-                dr["StockValue"] = FCAIntUtility.FCAConvert.ToDouble(dr["ClosingStock"]) * rate;
+                dr["StockValue"] = LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr["ClosingStock"]) * rate;
             }
         }
 
@@ -417,15 +417,15 @@ namespace SyreZa
             List<Guid> partyIDs = new List<Guid>();
             Guid partyID = Guid.Empty;
 
-            DateTime asOnDate = FCAIntUtility.FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
+            DateTime asOnDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
             FCADataReportParameterInfo par_SubLedger = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_PARTY);
             FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
             FCADataReportParameterInfo par_Ledger = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_LEDGER);
-            int iCalculateDays = FCAIntUtility.FCAConvert.ToInt32(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_CALCULATEDAYS_ON));
+            int iCalculateDays = LANRERIAIntUtility.LANRERIAConvert.ToInt32(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_CALCULATEDAYS_ON));
             bool bHasPartyDate = dt.Columns.Contains("PartyDate");
             foreach (DataRow dr in dt.Rows)
             {
-                partyID = FCAIntUtility.FCAConvert.ToGuid(dr["PartyID"]);
+                partyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["PartyID"]);
 
                 // Party IDs are collected before the outstanding check. This way, parties with
                 // nothing outstanding still get their ledger balance and cheque rows. Each party
@@ -438,7 +438,7 @@ namespace SyreZa
 
                 // Rows with zero or negative outstanding keep whatever Days value they already
                 // had.
-                if (FCAIntUtility.FCAConvert.ToDouble(dr["OSAmt"]) <= 0)
+                if (LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr["OSAmt"]) <= 0)
                 {
                     continue;
                 }
@@ -448,11 +448,11 @@ namespace SyreZa
                     // TimeSpan.Days counts whole days only and goes negative when the date falls
                     // after the as-on date. For example, a bill dated the 1st gives 30 as on the
                     // 31st.
-                    iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["BillDate"])).Days;
+                    iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["BillDate"])).Days;
                 }
                 else if (iCalculateDays == (int)FCADaysCalculationON.DueDate)
                 {
-                    iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["DueDate"])).Days;
+                    iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["DueDate"])).Days;
                 }
                 else if (iCalculateDays == (int)FCADaysCalculationON.PartyDate)
                 {
@@ -460,9 +460,9 @@ namespace SyreZa
                     {
                         // When the report has no PartyDate column, bill date is used in its place.
                         if (bHasPartyDate)
-                            iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["PartyDate"])).Days;
+                            iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["PartyDate"])).Days;
                         else
-                            iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["BillDate"])).Days;
+                            iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["BillDate"])).Days;
                     }
                 }
 
@@ -492,7 +492,7 @@ namespace SyreZa
                 strBranchIds = "'" + strBranchIds.Replace("'", "''").Replace(",", "','") + "'";
             }
 
-            bool bLedgerBalance = FCAIntUtility.FCAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_PARTY_LEDGERBALANCE));
+            bool bLedgerBalance = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_PARTY_LEDGERBALANCE));
             if (bLedgerBalance)
             {
                 Dictionary<Guid, double> dicLedgerBalnaces = FWDataFunctions.GetLedgerBalance(m_apiData,
@@ -507,9 +507,9 @@ namespace SyreZa
                                                                     );
                 foreach (DataRow dr in dt.Rows)
                 {
-                    partyID = FCAIntUtility.FCAConvert.ToGuid(dr["PartyID"]);
+                    partyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["PartyID"]);
                     // Parties with no entry in the balance map show a balance of 0.
-                    dr["PartyName"] = FCAIntUtility.FCAConvert.ToString(dr["PartyName"])
+                    dr["PartyName"] = LANRERIAIntUtility.LANRERIAConvert.ToString(dr["PartyName"])
                         + "  - Ledger Balance: "
                         + GetFormatedCurrency(dicLedgerBalnaces.ContainsKey(partyID) ? dicLedgerBalnaces[partyID] : 0, out strErrorInfo);
                 }
@@ -517,7 +517,7 @@ namespace SyreZa
 
             // Add Pendng Cheques In Hand
 
-            bool bIncludeChequeInHand = FCAIntUtility.FCAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND));
+            bool bIncludeChequeInHand = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND));
             DataSet dsReceipt = null;
 
             if (bIncludeChequeInHand)
@@ -528,7 +528,7 @@ namespace SyreZa
                     return;
 
                 // A dataset that fails validation is treated as having no pending cheques.
-                if (FCAValidateData.IsNotValidDataSet(dsReceipt))
+                if (LANRERIAValidateData.IsNotValidDataSet(dsReceipt))
                     dsReceipt = null;
 
                 if (dsReceipt != null)
@@ -560,7 +560,7 @@ namespace SyreZa
             }
             // PDC In Hand
 
-            if (FCAIntUtility.FCAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND)))
+            if (LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND)))
             {
                 // Post-dated cheques are read as on the report date. This block uses the same
                 // include-cheque flag as the block above, so both kinds are added together.
@@ -569,7 +569,7 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
 
-                if (!FCAValidateData.IsNotValidDataSet(dsReceiptNew))
+                if (!LANRERIAValidateData.IsNotValidDataSet(dsReceiptNew))
                 {
                     foreach (Guid partyId in partyIDs)
                     {

@@ -1,4 +1,4 @@
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -45,8 +45,8 @@ namespace SyreZa
             FCADataReportParameterInfo oAttrib10Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute10IDs);
             FCADataReportParameterInfo oLedgerInfo = null;
             FCADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ReportSummaryDetails);
-            DateTime dtStartDate = FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
-            Guid gReportID = FCAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
+            DateTime dtStartDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
+            Guid gReportID = LANRERIAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
             string strWhereCond = string.Empty;
             // Every CommaSeperatedIDs call adds its IDs to this list and moves the counter on. The
             // list is passed to GetData in the same order, so the order in which the filters are
@@ -133,7 +133,7 @@ namespace SyreZa
             // This starts with a comma because it is appended after the last fixed group-by
             // column. When it is empty the group-by ends on that fixed column.
             string strGroupBy = isAccountingWithCombinedDivision ? " ,MstDivision.Name, EtTransactionMaster.DivisionID " : "";
-            if ((FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise) || isShowIndisease)
+            if ((LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise) || isShowIndisease)
             {
                 // Rows dated on or after the start date still fall inside the WHERE, but the CASE
                 // counts them as 0. An account that has postings only inside the period therefore
@@ -150,7 +150,7 @@ namespace SyreZa
                                   @" Where ISNULL(Exclude,0) = 0 And EtTransactionMaster.GLID IS NOT NULL " + strWhereCond +
                                   @" Group By EtTransactionMaster.GLID, MstLedger.Name, EtTransactionMaster.CurID, MstCurrency.Name " + strGroupBy;
             }
-            else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.ConsolidateAll)
+            else if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.ConsolidateAll)
             {
                 // Guid.Empty and '' stand in for the sub-ledger and currency columns. This keeps
                 // the column names the same in every summary mode, so the loop below can read them
@@ -164,7 +164,7 @@ namespace SyreZa
                              @" Where ISNULL(Exclude,0) = 0 And EtTransactionMaster.GLID IS NOT NULL " + strWhereCond +
                              @" Group By EtTransactionMaster.GLID, MstLedger.Name " + strGroupBy;
             }
-            else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
+            else if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
             {
                 // Sub-ledger mode groups by GLID and SLID. Each ledger can yield several opening
                 // rows, one per sub-ledger, including one for postings with no sub-ledger.
@@ -189,7 +189,7 @@ namespace SyreZa
 
             // An empty or missing result is not an error. Nothing is added, and the data set is
             // left unchanged.
-            if (FCAValidateData.IsNotValidDataSet(ds))
+            if (LANRERIAValidateData.IsNotValidDataSet(ds))
             {
                 return "";
             }
@@ -199,8 +199,8 @@ namespace SyreZa
 
             foreach (DataRow drOpening in ds.Tables[0].Rows)
             {
-                dbOpeningBalance = FCAConvert.ToDouble(drOpening["Amount"]);
-                dbOpeningBalanceFC = FCAConvert.ToDouble(drOpening["CurAmount"]);
+                dbOpeningBalance = LANRERIAConvert.ToDouble(drOpening["Amount"]);
+                dbOpeningBalanceFC = LANRERIAConvert.ToDouble(drOpening["CurAmount"]);
                 dr = dtData.NewRow();
                 UpdateColumn(dr, "FGLID", drOpening["GLID"]);
                 UpdateColumn(dr, "LedgerName", drOpening["GLName"]);
@@ -236,12 +236,12 @@ namespace SyreZa
                     UpdateColumn(dr, "FCCreditAmount", -dbOpeningBalanceFC);
                 }
 
-                if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
+                if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
                 {
                     UpdateColumn(dr, "FSLID", drOpening["SLID"]);
                     UpdateColumn(dr, "SubLedgerName", drOpening["SLName"]);
                 }
-                else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise)
+                else if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise)
                 {
                     UpdateColumn(dr, "FCurID", drOpening["CurID"]);
                     UpdateColumn(dr, "CurrencyName", drOpening["CurName"]);
@@ -273,9 +273,9 @@ namespace SyreZa
             FCADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DivisionIDs);
             FCADataReportParameterInfo oSLInfo = null;
             FCADataReportParameterInfo oLedgerInfo = null;
-            DateTime dtStartDate = FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
+            DateTime dtStartDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
             FCADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ReportSummaryDetails);
-            Guid gReportID = FCAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
+            Guid gReportID = LANRERIAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
             // These report IDs use the month-style layout and force grouping by currency, in the
             // same way as in the ledger version.
             bool isShowIndisease = gReportID.ToString().ToUpper() == "D69A5DC2-9200-4386-A77F-54597DD10A3C".ToUpper() || gReportID.ToString().ToUpper() == "DCAA3748-4EA9-49CB-A9FC-358F9085BDEB".ToUpper();
@@ -312,7 +312,7 @@ namespace SyreZa
 
             // Summary value 1 selects grouping by currency. The same literal value is checked
             // again when the currency columns are filled below.
-            if (FCAConvert.ToInt32(oSummaryInfo.Value) == 1 || isShowIndisease)
+            if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == 1 || isShowIndisease)
             {
                 strQuery = @" Select TM.SLID, MstSubLedger.Name as SLName, TM.CurID, MstCurrency.Name as CurName, " +
                                 @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
@@ -323,7 +323,7 @@ namespace SyreZa
                                   @" Where ISNULL(Exclude,0) = 0 And TM.SLID IS NOT NULL " + strWhereCond +
                                   @" Group By TM.SLID, MstSubLedger.Name, TM.CurID, MstCurrency.Name "; 
             }
-            else if (FCAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.ConsolidateAll)
+            else if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.ConsolidateAll)
             {
                 // Consolidated mode gives one balance per sub-ledger across all currencies. It
                 // selects no currency columns, and the loop does not read any.
@@ -344,7 +344,7 @@ namespace SyreZa
                 return strErrorInfo;
             }
 
-            if (FCAValidateData.IsNotValidDataSet(ds))
+            if (LANRERIAValidateData.IsNotValidDataSet(ds))
             {
                 return "";
             }
@@ -354,8 +354,8 @@ namespace SyreZa
 
             foreach (DataRow drOpening in ds.Tables[0].Rows)
             {
-                dbOpeningBalance = FCAConvert.ToDouble(drOpening["Amount"]);
-                dbOpeningBalanceFC = FCAConvert.ToDouble(drOpening["CurAmount"]);
+                dbOpeningBalance = LANRERIAConvert.ToDouble(drOpening["Amount"]);
+                dbOpeningBalanceFC = LANRERIAConvert.ToDouble(drOpening["CurAmount"]);
                 dr = dtData.NewRow();
                 UpdateColumn(dr, "FSLID", drOpening["SLID"]);
                 UpdateColumn(dr, "SubLedgerName", drOpening["SLName"]);
@@ -386,7 +386,7 @@ namespace SyreZa
                 // This checks the summary value only, not the month-style report flag. A
                 // month-style report with another summary value keeps the currency columns empty,
                 // even though its query grouped by currency.
-                if (FCAConvert.ToInt32(oSummaryInfo.Value) == 1)
+                if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == 1)
                 {
                     UpdateColumn(dr, "FCurID", drOpening["CurID"]);
                     UpdateColumn(dr, "CurrencyName", drOpening["CurName"]);

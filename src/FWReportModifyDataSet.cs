@@ -1,5 +1,5 @@
 using CR2emb;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -87,11 +87,11 @@ namespace SyreZa
                     case FCAMenuMaster.GarTrackingDashboard:
                         // The specific report GUIDs pick the variant; any other report under this
                         // menu gets no customisation.
-                        if (reportID == FCAConvert.ToGuid(("c97d31fc-7d57-418b-95be-1a7b91ff53f3")))
+                        if (reportID == LANRERIAConvert.ToGuid(("c97d31fc-7d57-418b-95be-1a7b91ff53f3")))
                         {
                             Customize_PartyMaterialStatus_OrderWise();
                         }
-                        else if (reportID == FCAConvert.ToGuid(("adc888db-c617-4e13-bc12-c6ac8bb0485a")))
+                        else if (reportID == LANRERIAConvert.ToGuid(("adc888db-c617-4e13-bc12-c6ac8bb0485a")))
                         {
                             Customize_PartyMaterialStatus();
                         }
@@ -106,7 +106,7 @@ namespace SyreZa
                         Customize_GarIssueToCutterRegister();
                         break;
                     case FCAMenuMaster.GarRIBasedProdutionRegisterAPI:
-                        if (reportID != FCAConvert.ToGuid(("41db2939-49c7-489a-9935-6571de8b4275")))
+                        if (reportID != LANRERIAConvert.ToGuid(("41db2939-49c7-489a-9935-6571de8b4275")))
                             Customize_GarRIBasedProdutionRegister();
                         break;
                     case FCAMenuMaster.GarStockValuationDetailAPI:
@@ -427,7 +427,7 @@ namespace SyreZa
                         {
                             foreach (DataRow dr in dtReport.Rows)
                             {
-                                FCAMenuMaster mnuVType = FCAConvert.IntToMenuMaster(FCAConvert.ToInt(dr["FvType"]));
+                                FCAMenuMaster mnuVType = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["FvType"]));
                                 // Rows of these voucher types have their configured numeric
                                 // columns rewritten. Rows of any other type keep their values.
                                 if (mnuVType == FCAMenuMaster.SalesReturn || mnuVType == FCAMenuMaster.Purchase ||
@@ -444,7 +444,7 @@ namespace SyreZa
                                             // 1500 becomes -1500.
                                             if (colInfo.DataType == FCADataReportColumnDataType.Number || colInfo.DataType == FCADataReportColumnDataType.Double)
                                             {
-                                                dr[dc] = (-1 * FCAConvert.ToDouble(dr[dc]));
+                                                dr[dc] = (-1 * LANRERIAConvert.ToDouble(dr[dc]));
                                             }
 
                                             // Integer columns are negated only for Purchase and
@@ -452,7 +452,7 @@ namespace SyreZa
                                             // are set to 0.
                                             if ((mnuVType == FCAMenuMaster.Purchase || mnuVType == FCAMenuMaster.POSSalesReturn) && colInfo.DataType == FCADataReportColumnDataType.Integer)
                                             {
-                                                dr[dc] = (-1 * FCAConvert.ToDouble(dr[dc]));
+                                                dr[dc] = (-1 * LANRERIAConvert.ToDouble(dr[dc]));
                                             }
                                             else if (colInfo.DataType == FCADataReportColumnDataType.Integer)
                                             {
@@ -554,18 +554,18 @@ namespace SyreZa
             int iIntPeriodDays = 0;
             // Rates are percentages per annum. A negative Amount uses the credit rate, and zero or
             // positive uses the debit rate.
-            double dIntPerAnumDbt = FCAConvert.ToDouble(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DebitInterPerAnum).Value);
-            double dIntPerAnumCrd = FCAConvert.ToDouble(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.CreditInterPerAnum).Value);
-            DateTime dtTemp = FCAConvert.DBMinimumDate;
-            DateTime dtTemp2 = FCAConvert.DBMinimumDate;
+            double dIntPerAnumDbt = LANRERIAConvert.ToDouble(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DebitInterPerAnum).Value);
+            double dIntPerAnumCrd = LANRERIAConvert.ToDouble(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.CreditInterPerAnum).Value);
+            DateTime dtTemp = LANRERIAConvert.DBMinimumDate;
+            DateTime dtTemp2 = LANRERIAConvert.DBMinimumDate;
             double dActInterest = 0;
 
             // Starting at 1 means row intRow-1 is filled only once the following row's date is
             // known. When the loop ends, intRow equals Rows.Count, so intRow-1 is the last row.
             for (intRow = 1; intRow < dt.Rows.Count; intRow++)
             {
-                dtTemp = FCAConvert.ToDateTime(dt.Rows[intRow]["VDate"]);
-                dtTemp2 = FCAConvert.ToDateTime(dt.Rows[intRow-1]["VDate"]);
+                dtTemp = LANRERIAConvert.ToDateTime(dt.Rows[intRow]["VDate"]);
+                dtTemp2 = LANRERIAConvert.ToDateTime(dt.Rows[intRow-1]["VDate"]);
 
                 // TimeSpan.Days counts whole days only; any time-of-day remainder is dropped.
                 iIntPeriodDays = dtTemp.Subtract(dtTemp2).Days;
@@ -573,37 +573,37 @@ namespace SyreZa
 
                 // DrCr and the rate must be read from the signed Amount before it is overwritten
                 // with its absolute value below.
-                dt.Rows[intRow - 1]["DrCr"] = FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]) < 0 ? "Credit" : "Debit"; 
+                dt.Rows[intRow - 1]["DrCr"] = LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]) < 0 ? "Credit" : "Debit"; 
 
 
-                dActInterest = FCAConvert.ToDouble(dt.Rows[intRow-1]["Amount"]) < 0 ? dIntPerAnumCrd : dIntPerAnumDbt;
+                dActInterest = LANRERIAConvert.ToDouble(dt.Rows[intRow-1]["Amount"]) < 0 ? dIntPerAnumCrd : dIntPerAnumDbt;
 
 
-                dt.Rows[intRow - 1]["Amount"] = Math.Abs(FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]));
+                dt.Rows[intRow - 1]["Amount"] = Math.Abs(LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]));
 
                 // Simple interest on a 365-day year. For example, an Amount of -10000 at a 6%
                 // credit rate over 30 days gives 10000 × 6 / 100 × 30 / 365 ≈ 49.32.
-                dt.Rows[intRow - 1]["InterPerAnum"] = ((FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"])) * dActInterest / 100) * ((FCAConvert.ToDouble(iIntPeriodDays) / 365));
+                dt.Rows[intRow - 1]["InterPerAnum"] = ((LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"])) * dActInterest / 100) * ((LANRERIAConvert.ToDouble(iIntPeriodDays) / 365));
 
             }
             // The last balance earns interest up to the report's to-date.
-            dtTemp = FCAConvert.ToDateTimeFromString(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.T_ToDate).Value);
-            dtTemp2 = FCAConvert.ToDateTime(dt.Rows[intRow - 1]["VDate"]);
+            dtTemp = LANRERIAConvert.ToDateTimeFromString(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.T_ToDate).Value);
+            dtTemp2 = LANRERIAConvert.ToDateTime(dt.Rows[intRow - 1]["VDate"]);
 
             iIntPeriodDays = dtTemp.Subtract(dtTemp2).Days;
             dt.Rows[intRow - 1]["Days"] = iIntPeriodDays;
 
             // Same order as in the loop: sign first, then the absolute value.
-            dt.Rows[intRow - 1]["DrCr"] = FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]) < 0 ? "Credit" : "Debit";
+            dt.Rows[intRow - 1]["DrCr"] = LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]) < 0 ? "Credit" : "Debit";
 
-            dActInterest = FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]) < 0 ? dIntPerAnumCrd : dIntPerAnumDbt;
+            dActInterest = LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]) < 0 ? dIntPerAnumCrd : dIntPerAnumDbt;
 
 
-            dt.Rows[intRow - 1]["Amount"] = Math.Abs(FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]));
+            dt.Rows[intRow - 1]["Amount"] = Math.Abs(LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"]));
 
             // For example, a 20000 debit at 12% over 15 days gives 20000 × 12 / 100 × 15 / 365 ≈
             // 98.63.
-            dt.Rows[intRow - 1]["InterPerAnum"] = ( (FCAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"])) * dActInterest / 100) * ((FCAConvert.ToDouble(iIntPeriodDays)/  365));
+            dt.Rows[intRow - 1]["InterPerAnum"] = ( (LANRERIAConvert.ToDouble(dt.Rows[intRow - 1]["Amount"])) * dActInterest / 100) * ((LANRERIAConvert.ToDouble(iIntPeriodDays)/  365));
 
             #endregion
         }

@@ -1,4 +1,4 @@
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,25 +19,25 @@ namespace SyreZa
                        " LEFT OUTER JOIN ConSchedulerDetail SD ON SD.SchedulerID = S.ID " +
                        " Where SD.ID = '" + DetailID + "' ";
             DataSet ds1 = FWDataFunctions.GetMiscData(strsql, LANRERIAWebServerConfiguration.GetCompanyDBName(), out strmsg, true);
-            if (FCAValidateData.IsNotValidDataSet(ds1))//Validation for DataSet
+            if (LANRERIAValidateData.IsNotValidDataSet(ds1))//Validation for DataSet
             {
                 return false;
             }
 
             // Only the first row is read. Valid data is assumed to guarantee at least one row.
             DataRow dr = ds1.Tables[0].Rows[0];
-            strcontactnos = FCAConvert.ToString(dr["CellNos"]);
-            strMessage = FCAConvert.ToString(dr["Message"]);
-            string SendToField = FCAConvert.ToString(dr["SendToField"]);
-            string strquery = FCAConvert.ToString(dr["Query"]);
+            strcontactnos = LANRERIAConvert.ToString(dr["CellNos"]);
+            strMessage = LANRERIAConvert.ToString(dr["Message"]);
+            string SendToField = LANRERIAConvert.ToString(dr["SendToField"]);
+            string strquery = LANRERIAConvert.ToString(dr["Query"]);
 
             // The stored query holds these literal dates as markers. They are swapped for the
             // schedule detail's period bounds, and style 103 reads them as day/month/year.
-            strquery = strquery.Replace("'01/01/1753'", "Convert(DateTime, '" + FCAConvert.ToDateTime(dr["PeriodFrom"]) + "', 103)");
-            strquery = strquery.Replace("'01/01/1754'", "Convert(DateTime, '" + FCAConvert.ToDateTime(dr["PeriodTo"]) + "', 103)");
+            strquery = strquery.Replace("'01/01/1753'", "Convert(DateTime, '" + LANRERIAConvert.ToDateTime(dr["PeriodFrom"]) + "', 103)");
+            strquery = strquery.Replace("'01/01/1754'", "Convert(DateTime, '" + LANRERIAConvert.ToDateTime(dr["PeriodTo"]) + "', 103)");
 
-            DataSet ds2 = FWDataFunctions.GetMiscData(strquery, FCAConvert.ToString(dr["DBName"]), out strmsg, true);
-            if (FCAValidateData.IsNotValidDataSet(ds2))//Validation for DataSet
+            DataSet ds2 = FWDataFunctions.GetMiscData(strquery, LANRERIAConvert.ToString(dr["DBName"]), out strmsg, true);
+            if (LANRERIAValidateData.IsNotValidDataSet(ds2))//Validation for DataSet
             {
                 return false;
             }
@@ -67,7 +67,7 @@ namespace SyreZa
                 {
                     foreach (DataColumn col in ds2.Tables[0].Columns)
                     {
-                        MsgReport += FCAConvert.ToString(row[col.ColumnName]) + " * ";
+                        MsgReport += LANRERIAConvert.ToString(row[col.ColumnName]) + " * ";
                     }
                     MsgReport = MsgReport.Remove(MsgReport.Length - 3);
                     MsgReport = MsgReport + "; " + Environment.NewLine;
@@ -86,7 +86,7 @@ namespace SyreZa
                 {
                     // The key joins the row's send-to value and the fixed numbers with a comma, so
                     // rows sharing a value build one message.
-                    string strKey = FCAConvert.ToString(row[SendToField]) + "," + strcontactnos;
+                    string strKey = LANRERIAConvert.ToString(row[SendToField]) + "," + strcontactnos;
                     // The first row for a key seeds it with the header. Later rows only append
                     // their line.
                     if (!CellNoWiseMessage.ContainsKey(strKey))
@@ -99,7 +99,7 @@ namespace SyreZa
                     {
                         if (col.ColumnName != SendToField)
                         {
-                            MsgReport += FCAConvert.ToString(row[col.ColumnName]) + " * ";
+                            MsgReport += LANRERIAConvert.ToString(row[col.ColumnName]) + " * ";
                         }
                     }
                     MsgReport = MsgReport.Remove(MsgReport.Length - 3);

@@ -1,4 +1,4 @@
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 
@@ -15,14 +15,14 @@ namespace SyreZa
         /// snapshot to JSON, then queue the insert and hand it to SaveMaster. A non-success result
         /// from any step is returned as is and nothing is saved.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Territory(APIExtendedData apiData, FCAWebTerritoryMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Territory(APIExtendedData apiData, FCAWebTerritoryMasterInfo info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
 
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.InternalServerError, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, "Error");
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
 
@@ -33,7 +33,7 @@ namespace SyreZa
             FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
             if (!String.IsNullOrWhiteSpace(message))
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
             }
 
             try
@@ -42,7 +42,7 @@ namespace SyreZa
                 // even though nothing has been written yet. Any other code is passed back to the
                 // caller unchanged.
                 ret = FCAWebDocumentValidation.ValidateTerritoryMaster(apiData, info);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
@@ -50,7 +50,7 @@ namespace SyreZa
                 // built, because CombineVoucherNumber, Prefix and Num are read from that object
                 // below.
                 ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
@@ -60,7 +60,7 @@ namespace SyreZa
                 // The snapshot is taken after numbering and authorisation so the stored JSON
                 // carries the assigned code and authorisation state. Moving this line earlier
                 // would store the record without them.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // Parameters are positional and must match the order SaveMstTerritory expects. The
                 // foreign-language name is sent only when the company setup enables multiple
@@ -85,7 +85,7 @@ namespace SyreZa
             }
             catch (Exception ex2)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, ex2.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, ex2.Message));
             }
         }
 
@@ -97,18 +97,18 @@ namespace SyreZa
         /// Saves a reference bank. Unlike the other masters, it has no validation, no numbering, no
         /// authorisation and no DisplayJSON snapshot. Code is saved exactly as supplied.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_ReferenceBank(APIExtendedData apiData, FCAWebReferenceBankMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_ReferenceBank(APIExtendedData apiData, FCAWebReferenceBankMasterInfo info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
 
             // Runs before anything else reads info, so every value below is the defaulted and
             // cleaned one.
             info.SetDefaultValuesAndCleanData();
 
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.InternalServerError, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, "Error");
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
 
@@ -119,7 +119,7 @@ namespace SyreZa
                 FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, message));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
                 //NO Number Generation System
@@ -152,7 +152,7 @@ namespace SyreZa
             }
             catch (Exception ex2)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, ex2.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, ex2.Message));
             }
         }
         #endregion
@@ -163,14 +163,14 @@ namespace SyreZa
         /// Saves a country master, in the same order as the territory save. The setup read is
         /// inside the try block, so a failure there becomes an InternalServerError result.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Country(APIExtendedData apiData, FCAWebCountryMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Country(APIExtendedData apiData, FCAWebCountryMasterInfo info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
 
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.InternalServerError, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, "Error");
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
 
@@ -181,24 +181,24 @@ namespace SyreZa
                 FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, message));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
                 ret = FCAWebDocumentValidation.ValidateCountryMaster(apiData, info);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
                 ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // Positional parameters for SaveMstCountry. ISID is sent as an int here.
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstCountry,
@@ -217,7 +217,7 @@ namespace SyreZa
             }
             catch (Exception ex2)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, ex2.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, ex2.Message));
             }
         }
 
@@ -229,14 +229,14 @@ namespace SyreZa
         /// Saves a state master, then drops the cached state entry for this ID, but only after a
         /// successful save.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_State(APIExtendedData apiData, FCAWebStateMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_State(APIExtendedData apiData, FCAWebStateMasterInfo info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
 
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.InternalServerError, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, "Error");
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
 
@@ -247,24 +247,24 @@ namespace SyreZa
                 FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, message));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
                 ret = FCAWebDocumentValidation.ValidateStateMaster(apiData, info);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
                 ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstState,
                     new QueryParamML[] {
@@ -284,7 +284,7 @@ namespace SyreZa
                 // only on success.
                 ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
 
-                if (ret.ReturnCode == FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
                     // Clearing after the save means later reads pick up the new values. A failed
                     // save leaves the cached entry untouched.
@@ -295,7 +295,7 @@ namespace SyreZa
             }
             catch (Exception ex2)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, ex2.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, ex2.Message));
             }
         }
 
@@ -307,14 +307,14 @@ namespace SyreZa
         /// Saves a city master, linked to a state through info.State.id. No cache entry is cleared
         /// afterwards.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_City(APIExtendedData apiData, FCAWebCityMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_City(APIExtendedData apiData, FCAWebCityMasterInfo info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
 
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.InternalServerError, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, "Error");
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
 
@@ -325,24 +325,24 @@ namespace SyreZa
                 FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, message));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
                 ret = FCAWebDocumentValidation.ValidateCityMaster(apiData, info);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
                 ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMstCity,
                     new QueryParamML[] {
@@ -360,7 +360,7 @@ namespace SyreZa
             }
             catch (Exception ex2)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, ex2.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, ex2.Message));
             }
         }
 
@@ -373,14 +373,14 @@ namespace SyreZa
         /// whatever the multi-language setting. ISID is sent as text, unlike country and state. The
         /// cached currency entry is cleared only after a successful save.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Currency(APIExtendedData apiData, FCAWebCurrencyMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Currency(APIExtendedData apiData, FCAWebCurrencyMasterInfo info)
         {
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
 
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.InternalServerError, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, "Error");
 
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
 
@@ -389,19 +389,19 @@ namespace SyreZa
             try
             {
                 ret = FCAWebDocumentValidation.ValidateCurrencyMaster(apiData, info);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
                 ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if (ret.ReturnCode != FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveCurrencyDetails,
                     new QueryParamML[] {
@@ -427,7 +427,7 @@ namespace SyreZa
                 // The result is kept so the cache can be cleared only on success.
                 ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
 
-                if (ret.ReturnCode == FCAServiceError.RequestedResourceSaved)
+                if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
                     // A failed save leaves the cached currency entry in place.
                     FCAWebServiceStaticData.ClearCurrencyMasterInfo(info.CommonInfo.ID);
@@ -437,7 +437,7 @@ namespace SyreZa
             }
             catch (Exception ex2)
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InternalServerError, ex2.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, ex2.Message));
             }
         }
 
@@ -516,7 +516,7 @@ namespace SyreZa
                     continue;
                 }
 
-                SaveMapping(mappingType, FirstID, FCAConvert.ToGuid(itemSecondID), listQuery);
+                SaveMapping(mappingType, FirstID, LANRERIAConvert.ToGuid(itemSecondID), listQuery);
             }
         }
 
@@ -545,7 +545,7 @@ namespace SyreZa
                     continue;
                 }
 
-                SaveMapping(mappingType, FirstID, FCAConvert.ToGuid(itemSecondID), lstSetData);
+                SaveMapping(mappingType, FirstID, LANRERIAConvert.ToGuid(itemSecondID), lstSetData);
             }
         }
 
@@ -560,7 +560,7 @@ namespace SyreZa
             String message = "";
             System.Data.DataSet ds = FWDataFunctions.GetMiscData("Select ID2 From EtDocumentMapping Where Type = " + (int)mappingType + " And ID1 = '" + FirstID + "'", apiData.db_name, out message, true);
 
-            if (FCAValidateData.IsNotValidDataSet(ds))
+            if (LANRERIAValidateData.IsNotValidDataSet(ds))
             {
                 return String.Empty;
             }
@@ -568,7 +568,7 @@ namespace SyreZa
             string arrTrans = string.Empty;
             foreach (System.Data.DataRow row in ds.Tables[0].Rows)
             {
-                arrTrans += FCAConvert.ToString(row["ID2"]) + ",";
+                arrTrans += LANRERIAConvert.ToString(row["ID2"]) + ",";
             }
 
             return arrTrans;
@@ -596,7 +596,7 @@ namespace SyreZa
                     continue;
                 }
 
-                SaveMappingTransaction(mappingType, FirstID, FCAConvert.ToGuid(itemSecondID), listQuery);
+                SaveMappingTransaction(mappingType, FirstID, LANRERIAConvert.ToGuid(itemSecondID), listQuery);
             }
         }
 
@@ -626,7 +626,7 @@ namespace SyreZa
                     continue;
                 }
 
-                SaveMappingTransaction(mappingType, FirstID, FCAConvert.ToGuid(itemSecondID), lstSetData);
+                SaveMappingTransaction(mappingType, FirstID, LANRERIAConvert.ToGuid(itemSecondID), lstSetData);
             }
         }
 

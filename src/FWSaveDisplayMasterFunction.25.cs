@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraReports.UI;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System.Data;
 using MySql.Data.MySqlClient;
 using DevExpress.PivotGrid;
@@ -21,15 +21,15 @@ namespace SyreZa
         /// queues the business partner row and its group, category and division mappings so
         /// SaveMaster writes them together.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_RetailerMaster(APIExtendedData apiData, FCAWebRetailerMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_RetailerMaster(APIExtendedData apiData, FCAWebRetailerMasterInfo info)
         {
             // A null info is rejected before anything else, because every later step reads
             // info.CommonInfo.
             if (info == null)
             {
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
             }
-            FCAServiceRetObject retObj = new FCAServiceRetObject(FCAServiceError.Error);
+            LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject(LANRERIAServiceError.Error);
             List<SetDataInfo> lstSetData = new List<SetDataInfo>();
             string strMasterAuthCode = string.Empty;
             try
@@ -37,18 +37,18 @@ namespace SyreZa
                 // Validation runs before numbering, so a rejected record never takes a master
                 // number.
                 retObj = FCAWebDocumentValidation.ValidateRetailerMaster(apiData, info);
-                if (retObj.ReturnCode != FCAServiceError.NoError) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
                 // Any non-NoError result from numbering stops the save and is returned to the
                 // caller unchanged.
                 retObj = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if (retObj.ReturnCode != FCAServiceError.NoError) { return retObj; }
+                if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
                 FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 // strMasterAuthCode is filled here but not read again in this method; authInfo is
                 // what goes on to SaveMaster.
                 FCAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strMasterAuthCode);
                 // The JSON snapshot is taken after numbering and authorization have updated info,
                 // so it holds the assigned code.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
 
                 // Parameters are positional, so their order must match the
@@ -147,9 +147,9 @@ namespace SyreZa
                 new QueryParamML(ParamTypeML.Double,  0 ),
 
                 //Co-ordinates
-                new QueryParamML(ParamTypeML.String,  FCAConvert.ToDouble(info.Address.Latitude)),
+                new QueryParamML(ParamTypeML.String,  LANRERIAConvert.ToDouble(info.Address.Latitude)),
                 new QueryParamML(ParamTypeML.Double, 0),
-                new QueryParamML(ParamTypeML.String,  FCAConvert.ToDouble(info.Address.Longitude)),
+                new QueryParamML(ParamTypeML.String,  LANRERIAConvert.ToDouble(info.Address.Longitude)),
 
                 new QueryParamML(ParamTypeML.Double,  0 ),
                 new QueryParamML(ParamTypeML.Double,  0 ),
@@ -191,21 +191,21 @@ namespace SyreZa
                         }));
                 // The old group mapping is deleted before the new one is queued, so a retailer
                 // stays linked to only the one group in info.Party.
-                lstSetData.Add(DeleteMapping(FCAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.RetailerGroupMapping));
-                SaveMapping(FCAMappingType.RetailerGroupMapping, FCAConvert.ToGuid(info.CommonInfo.ID), FCAConvert.ToGuid(info.Party.id), lstSetData, 0);
+                lstSetData.Add(DeleteMapping(LANRERIAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.RetailerGroupMapping));
+                SaveMapping(FCAMappingType.RetailerGroupMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAConvert.ToGuid(info.Party.id), lstSetData, 0);
 
                 // Category mappings come from the category_ids list.
-                SaveMapping(FCAMappingType.RetailerCategoryMapping, FCAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
+                SaveMapping(FCAMappingType.RetailerCategoryMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
 
                 // Division mappings are added last; that method also adds the combined division
                 // and the caller's division.
-                SaveDivisionMapping(apiData, FCAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
+                SaveDivisionMapping(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
 
                 // All queued statements go to SaveMaster in the order they were added, with
                 // deletes ahead of their inserts.
                 return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, authInfo, lstSetData);
             }
-            catch (Exception ex) { return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message)); }
+            catch (Exception ex) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message)); }
         }
 
 
@@ -264,7 +264,7 @@ namespace SyreZa
         internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType, string DivisionIDs, List<string> listQuery)
         {
             listQuery.Add(DeleteDivisionMapping(apiData, masterID, MappingType));
-            DivisionIDs = FCAConvert.ToString(DivisionIDs);
+            DivisionIDs = LANRERIAConvert.ToString(DivisionIDs);
             // Contains is a plain substring test, so an ID is only appended when its text is not
             // already in the list.
             if (!DivisionIDs.Contains(FCAGuidConstants.DefCombinedDivisionID.ToString())) { DivisionIDs = DivisionIDs + ", " + FCAGuidConstants.DefCombinedDivisionID; }
@@ -274,7 +274,7 @@ namespace SyreZa
             {
                 // Blank entries come from empty input or trailing commas and are skipped.
                 if (string.IsNullOrWhiteSpace(strDivisionID)) { continue; }
-                SaveMapping(MappingType, masterID, FCAConvert.ToGuid(strDivisionID), listQuery, 0);
+                SaveMapping(MappingType, masterID, LANRERIAConvert.ToGuid(strDivisionID), listQuery, 0);
             }
         }
 
@@ -285,11 +285,11 @@ namespace SyreZa
         {
             string strExTraCrit = string.Empty;
             //当分公司时 只能保存下面2个分公司
-            if (FCAConvert.ToGuid(apiData.division_id) != FCAGuidConstants.DefCombinedDivisionID)
+            if (LANRERIAConvert.ToGuid(apiData.division_id) != FCAGuidConstants.DefCombinedDivisionID)
             {
                 // Outside the combined division, only mappings for the caller's division and the
                 // combined division are deleted, so mappings other divisions own survive.
-                strExTraCrit = " And ID2 IN ('" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
+                strExTraCrit = " And ID2 IN ('" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
             }
             lstSetData.Add(new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.DeleteDivisionMapping,
                             new QueryParamML[] { 
@@ -298,7 +298,7 @@ namespace SyreZa
                                 new QueryParamML(ParamTypeML.Criteria, strExTraCrit)
                         }));
             // A null DivisionIDs becomes a string here, so the Contains checks below can run.
-            DivisionIDs = FCAConvert.ToString(DivisionIDs);
+            DivisionIDs = LANRERIAConvert.ToString(DivisionIDs);
             if (!DivisionIDs.Contains(FCAGuidConstants.DefCombinedDivisionID.ToString())) { DivisionIDs = DivisionIDs + ", " + FCAGuidConstants.DefCombinedDivisionID; }
             if (!DivisionIDs.Contains(apiData.division_id)) { DivisionIDs = DivisionIDs + ", " + apiData.division_id; }
             // Splitting "x, y" leaves a leading space on y; ToGuid is given the entry untrimmed.
@@ -306,7 +306,7 @@ namespace SyreZa
             foreach (string strDivisionID in strDivisionIDs)
             {
                 if (string.IsNullOrWhiteSpace(strDivisionID)) { continue; }
-                SaveMapping(MappingType, masterID, FCAConvert.ToGuid(strDivisionID), lstSetData, 0);
+                SaveMapping(MappingType, masterID, LANRERIAConvert.ToGuid(strDivisionID), lstSetData, 0);
             }
         }
 
@@ -318,9 +318,9 @@ namespace SyreZa
         {
             //when branch,Only satutory entities of Branch is allowed to save 2 branches below
             string strExTraCrit = string.Empty;
-            if (FCAConvert.ToGuid(apiData.division_id) != FCAGuidConstants.DefCombinedDivisionID)
+            if (LANRERIAConvert.ToGuid(apiData.division_id) != FCAGuidConstants.DefCombinedDivisionID)
             {
-                strExTraCrit = " And ID2 IN ('" + FCAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
+                strExTraCrit = " And ID2 IN ('" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
             }
             return FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteDivisionMapping,
                 new object[] { masterID, MappingType.GetHashCode(), strExTraCrit });
@@ -335,7 +335,7 @@ namespace SyreZa
         {
             strErrorInfo = string.Empty;
             //Create object of return
-            FCAServiceRetObject retObject = new FCAServiceRetObject(FCAServiceError.Error);
+            LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.Error);
             FCAWebCurrencyMasterInfo info = new FCAWebCurrencyMasterInfo();
             try
             {
@@ -345,27 +345,27 @@ namespace SyreZa
                 // A database error ends the load with null, leaving the message in strErrorInfo.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return null; }
                 //No data if no table or no rows
-                if (FCAValidateData.IsNotValidDataSet(dSet)) { return null; }
+                if (LANRERIAValidateData.IsNotValidDataSet(dSet)) { return null; }
                 //Fill data into classess
                 DataRow dRow = dSet.Tables[0].Rows[0];
-                info.CommonInfo.Name = FCAConvert.ToString(dRow["Name"]);
+                info.CommonInfo.Name = LANRERIAConvert.ToString(dRow["Name"]);
                 info.CommonInfo.MasterType = FCAMenuMaster.CurrencyMaster;
                 // Reads the code prefix and number from the same row.
                 info.CommonInfo.Code.Display(dRow);
-                info.HunderedName = FCAConvert.ToString(dRow["HunderedName"]);
-                info.DecimalPoint = FCAConvert.ToInt32(dRow["DecimalPoint"]);
-                info.ISID = FCAConvert.ToString(dRow["Currency"]);
-                info.DecimalSymbol = FCAConvert.ToString(dRow["DecimalSymbol"]);
-                info.DigitGroupingSymbol = FCAConvert.ToString(dRow["DigitGroupingSymbol"]);
+                info.HunderedName = LANRERIAConvert.ToString(dRow["HunderedName"]);
+                info.DecimalPoint = LANRERIAConvert.ToInt32(dRow["DecimalPoint"]);
+                info.ISID = LANRERIAConvert.ToString(dRow["Currency"]);
+                info.DecimalSymbol = LANRERIAConvert.ToString(dRow["DecimalSymbol"]);
+                info.DigitGroupingSymbol = LANRERIAConvert.ToString(dRow["DigitGroupingSymbol"]);
                 // DigitGrouping and CurrencyWordFormat are stored as integers and cast back to
                 // their enums without a range check.
-                info.DigitGrouping = (FCACurrencyStyle)FCAConvert.ToInt32(dRow["DigitGrouping"]);
-                info.CurrencySymbol = FCAConvert.ToString(dRow["CurrencySymbol"]);
-                info.CurrencyWordFormat = (FCACurrencyWordMapping)FCAConvert.ToInt32(dRow["CurrencyWordFormat"]);
+                info.DigitGrouping = (FCACurrencyStyle)LANRERIAConvert.ToInt32(dRow["DigitGrouping"]);
+                info.CurrencySymbol = LANRERIAConvert.ToString(dRow["CurrencySymbol"]);
+                info.CurrencyWordFormat = (FCACurrencyWordMapping)LANRERIAConvert.ToInt32(dRow["CurrencyWordFormat"]);
 
-                info.CommonInfo.FLName = FCAConvert.ToString(dRow["FLName"]);
-                info.CommonInfo.Inactive = FCAConvert.ToBoolean(dRow["Inactive"]);
-                info.ShowSymbolInAllCurrency = FCAConvert.ToBoolean(dRow["ShowSymbolInAllCurrency"]);
+                info.CommonInfo.FLName = LANRERIAConvert.ToString(dRow["FLName"]);
+                info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(dRow["Inactive"]);
+                info.ShowSymbolInAllCurrency = LANRERIAConvert.ToBoolean(dRow["ShowSymbolInAllCurrency"]);
 
                 //Fill common screen data
                 FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(apiData, info.CommonInfo, out strErrorInfo);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -19,14 +19,14 @@ namespace SyreZa
         /// by one call. The multi-detail UPC refresh runs as a second, separate call afterwards.
         /// Returns NoError, or the first error met; a null info is rejected before any lookup.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Item(APIExtendedData apiData,FCAWebItemMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Item(APIExtendedData apiData,FCAWebItemMasterInfo info)
         {
             if (info == null)
-                return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
             // Starts as a generic error so that any path that returns ret without setting it
             // reports failure rather than success.
-            FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
             // Writes collect here in the order they are added. The delete steps below are queued
             // ahead of their inserts, so that order must be kept.
             List<SetDataInfo> sqlDataSetQuery = new List<SetDataInfo>();
@@ -41,13 +41,13 @@ namespace SyreZa
                 // stops the save before anything is queued.
                 FCANCompanyDivisionSetup ds = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErr);
                 if (!string.IsNullOrWhiteSpace(strErr))
-                    return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject (FCAServiceError.Error, strErr));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject (LANRERIAServiceError.Error, strErr));
 
                 //cr20210405_1612 - validation moved into validation function.
                 ret = FCAWebDocumentValidation.ValidateItemMaster(apiData, info);
                 // Validation must pass before numbering, so a rejected item never reaches
                 // SetMasterNumber.
-                if (ret.ReturnCode != FCAServiceError.NoError)
+                if (ret.ReturnCode != LANRERIAServiceError.NoError)
                     return ret;
 
 
@@ -55,7 +55,7 @@ namespace SyreZa
                 ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 // Numbering runs before the insert is built, because the Prefix, Num and
                 // CombineVoucherNumber of the code are written into SaveMstItem below.
-                if(ret.ReturnCode != FCAServiceError.NoError)
+                if(ret.ReturnCode != LANRERIAServiceError.NoError)
                     return ret;
 
                 //cr20210405_1614 - clean-up code. Moved out to new funtion
@@ -68,7 +68,7 @@ namespace SyreZa
                 // The JSON snapshot is taken after numbering and the authorization step. It
                 // therefore holds whatever those calls set on info, and it is taken before the
                 // queries read the same fields.
-                info.CommonInfo.DisplayJSON = FCAConvert.ClassToJson(info);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // Parameters are positional and must stay in the order SaveMstItem expects.
                 // Adding, removing or reordering one shifts every later column. The
@@ -179,7 +179,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Int, 0)
                     , new QueryParamML(ParamTypeML.Bool, info.Properties.BatchApplicable)
                     , new QueryParamML(ParamTypeML.Bool, info.Properties.BatchwiseRate)
-                    , new QueryParamML(ParamTypeML.Image, Convert.FromBase64String(FCAConvert.ToString(info.ItemImage)))
+                    , new QueryParamML(ParamTypeML.Image, Convert.FromBase64String(LANRERIAConvert.ToString(info.ItemImage)))
                     ));
 
                 #region Save Extra Info
@@ -245,7 +245,7 @@ namespace SyreZa
 
                 // Division mapping is queued into the same list, so it is saved or rejected
                 // together with the item rows.
-                SaveDivisionMapping(apiData, info.CommonInfo.ID.ToGuid(), FCAMappingType.ItemUnderDivision, FCAConvert.ToString(info.Properties.UnderDivisionIDs), sqlDataSetQuery);
+                SaveDivisionMapping(apiData, info.CommonInfo.ID.ToGuid(), FCAMappingType.ItemUnderDivision, LANRERIAConvert.ToString(info.Properties.UnderDivisionIDs), sqlDataSetQuery);
 
                 #region Item Customer Vendor Mapping
 
@@ -276,7 +276,7 @@ namespace SyreZa
                         {
                             // Entries that are not valid GUIDs are dropped silently, so a partly
                             // bad list still saves its good entries.
-                            if (!FCAValidateData.IsValidGUID(s) || lstMapped.Contains(s))
+                            if (!LANRERIAValidateData.IsValidGUID(s) || lstMapped.Contains(s))
                                 continue;
 
                             lstMapped.Add(s);
@@ -302,7 +302,7 @@ namespace SyreZa
                         string[] custs = vendorids.Split(",".ToArray());
                         foreach (string s in custs)
                         {
-                            if (!FCAValidateData.IsValidGUID(s) || lstMapped.Contains(s))
+                            if (!LANRERIAValidateData.IsValidGUID(s) || lstMapped.Contains(s))
                                 continue;
 
                             lstMapped.Add(s);
@@ -349,7 +349,7 @@ namespace SyreZa
                 // existing BOM stays as it is.
                 if (info.Properties.BillOfMaterialOption == FCABillOfMaterialOption.BillOfMaterial)
                 {
-                    if (FCAValidateData.IsValidGUID(info.MiscInfo.AlternateItem.id) && info.MiscInfo.AlternateQty != 0)
+                    if (LANRERIAValidateData.IsValidGUID(info.MiscInfo.AlternateItem.id) && info.MiscInfo.AlternateQty != 0)
                     {
                         // The same menu value is used for both the delete and the saves, so the
                         // rows removed are the ones this block writes.
@@ -408,7 +408,7 @@ namespace SyreZa
                                         , new QueryParamML(ParamTypeML.Guid, null) // udf1
                                         , new QueryParamML(ParamTypeML.Guid, null) // udf2
                                         , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)// stdbomformsg
-                                        , new QueryParamML(ParamTypeML.Date, FCAConvert.DBMinimumDate)
+                                        , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.DBMinimumDate)
                                         , new QueryParamML(ParamTypeML.Double, 0.0) // prodqty
                                         , new QueryParamML(ParamTypeML.Double, 0.0) // productionyield
                                         , new QueryParamML(ParamTypeML.Double, 1.0) // cost ratio
@@ -461,7 +461,7 @@ namespace SyreZa
                                          , new QueryParamML(ParamTypeML.Guid, null) // udf1
                                          , new QueryParamML(ParamTypeML.Guid, null) // udf2
                                          , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID) // stdbomformsg
-                                         , new QueryParamML(ParamTypeML.Date, FCAConvert.DBMinimumDate)
+                                         , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.DBMinimumDate)
                                          , new QueryParamML(ParamTypeML.Double, 0.0) // prodqty
                                          , new QueryParamML(ParamTypeML.Double, 0.0) // productionyield
                                          , new QueryParamML(ParamTypeML.Double, 1.0) // cost ratio
@@ -484,7 +484,7 @@ namespace SyreZa
                 // have a size set and the WelvoRix customization. All four conditions must hold.
                 if (info.CommonInfo.MasterType == FCAMasterType.Item
                     && (ds.General.BusinessVertical == FCABusinessVertical.Garment || ds.General.BusinessVertical == FCABusinessVertical.Liquor)
-                    && FCAConvert.ToGuid(info.Garment.SizeSet.id) != Guid.Empty
+                    && LANRERIAConvert.ToGuid(info.Garment.SizeSet.id) != Guid.Empty
                     && ds.General.CustomizationFor == FCACustomizationFor.WelvoRix)
                 {
                     // Existing size mappings are cleared first. If the size set has no rows, the
@@ -495,23 +495,23 @@ namespace SyreZa
 
                     // Sizes are read now, outside the queued batch, so that their order by
                     // Sequence can be copied into the mapping rows.
-                    DataSet dsTmp = FWDataFunctions.GetMiscData("Select * from GarMstSizeSet Where MasterID = '" + FCAConvert.ToGuid(info.Garment.SizeSet.id) + "' order by MasterID, Sequence", apiData.db_name, out strErr, true);
+                    DataSet dsTmp = FWDataFunctions.GetMiscData("Select * from GarMstSizeSet Where MasterID = '" + LANRERIAConvert.ToGuid(info.Garment.SizeSet.id) + "' order by MasterID, Sequence", apiData.db_name, out strErr, true);
                     // A read failure returns before SaveMaster, so nothing queued so far is saved.
                     if (!string.IsNullOrWhiteSpace(strErr))
-                        return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strErr));
+                        return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErr));
 
-                    if (!FCAValidateData.IsNotValidDataSet(dsTmp))
+                    if (!LANRERIAValidateData.IsNotValidDataSet(dsTmp))
                     {
                         // Each size keeps the Sequence it has in the size set, so display order
                         // follows the set.
                         foreach (DataRow dtrow in dsTmp.Tables[0].Rows)
-                            SaveMapping(FCAMappingType.ItmItemSize, info.CommonInfo.ID.ToGuid(), FCAConvert.ToGuid(dtrow["SizeID"]), sqlDataSetQuery, FCAConvert.ToInt32(dtrow["Sequence"]));
+                            SaveMapping(FCAMappingType.ItmItemSize, info.CommonInfo.ID.ToGuid(), LANRERIAConvert.ToGuid(dtrow["SizeID"]), sqlDataSetQuery, LANRERIAConvert.ToInt32(dtrow["Sequence"]));
                     }
                     // A default colour mapping is added only when the item has no colour mapping
                     // yet, so colours that were set up earlier are kept on re-save.
                     sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery
-                                                    , new QueryParamML(ParamTypeML.Text, " If Not Exists (Select ID From MapCommon Where Type = " + FCAMappingType.ItmItemColor.GetHashCode() + " And ID1 = '" + FCAConvert.ToGuid(info.CommonInfo.ID) + "' ) "
-                                                        + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + FCAMappingType.ItmItemColor.GetHashCode() + ", '" + FCAMappingType.ItmItemColor.ToString() + "', '" + FCAConvert.ToGuid(info.CommonInfo.ID) + "', '" + FCAGuidConstants.DefGarColor_Assort + "', 1) ")));
+                                                    , new QueryParamML(ParamTypeML.Text, " If Not Exists (Select ID From MapCommon Where Type = " + FCAMappingType.ItmItemColor.GetHashCode() + " And ID1 = '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "' ) "
+                                                        + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + FCAMappingType.ItmItemColor.GetHashCode() + ", '" + FCAMappingType.ItmItemColor.ToString() + "', '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "', '" + FCAGuidConstants.DefGarColor_Assort + "', 1) ")));
                 }
 
                 #endregion Item Size Standard Mapping
@@ -519,7 +519,7 @@ namespace SyreZa
                 //cr20210405_1619 - clean-up logic to save details. Please refer to FCAWebSaveDisplayCommonFunction.SaveMaster() function
                 ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, auth, sqlDataSetQuery);
                 // On failure the UPC refresh is skipped and the cached master is not cleared.
-                if (ret.ReturnCode != FCAServiceError.NoError)
+                if (ret.ReturnCode != LANRERIAServiceError.NoError)
                     return ret;
 
                 // The first batch has already been saved. The list is emptied so that reusing it
@@ -544,13 +544,13 @@ namespace SyreZa
                 // The cached master for this item is dropped so that later reads load the saved
                 // values.
                 FCAWebServiceStaticData.ClearItemMasterInfo(info.CommonInfo.ID);
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.NoError, ""));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ""));
             }
             catch (Exception ex)
             {
                 // Any exception is returned as an error carrying only its message. If it is thrown
                 // after SaveMaster, the first batch is already saved.
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
             }
 
         }

@@ -259,6 +259,17 @@ namespace LANRERIAIntUtility
             return dtValue.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The date alone, dd/MM/yyyy; no date gives "".</summary>
+        public static string ToDateString(object value)
+        {
+            DateTime dtValue = ToDateTime(value);
+            if (dtValue == DBMinimumDate || dtValue == DateTime.MinValue)
+            {
+                return string.Empty;
+            }
+            return dtValue.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+        }
+
         public static DateTime ToDateTime_DayStart(object value)
         {
             return ToDateTime(value).Date;
@@ -366,6 +377,17 @@ namespace LANRERIAIntUtility
                 return IsNull(value) ? string.Empty : Convert.ToBase64String(Encoding.UTF8.GetBytes(ToString(value)));
             }
             return Convert.ToBase64String(bytes);
+        }
+
+        /// <summary>A trace line in the day's log file.</summary>
+        public static void TempLog(string message)
+        {
+            LANRERIAMessageLogger.LogMessage("TempLog", message, System.Diagnostics.EventLogEntryType.Information, true);
+        }
+
+        public static FCAIntUtility.FCAMenuMaster IntToMenuMaster(int value)
+        {
+            return (FCAIntUtility.FCAMenuMaster)value;
         }
         #endregion
 

@@ -177,6 +177,27 @@ namespace LANRERIAIntUtility
         dataNotFound = 8137,
         data_not_exists = 8138,
         e_ExceptionOccured = 8139,
-        error = 8140
+        error = 8140,
+        APISuccess = NoError,
+        DATA_SAVED = NoError,
+        ERR_Ok = NoError,
+        RequestedResourceSaved = NoError,
+        SucessSaveData = NoError,
+        APINotFail = 8141,
+        COLUMN_NOT_FOUND = 8142,
+        DataError = 8143,
+        ERR_ERROROCCURRED = 8144,
+        Err = 8145,
+        ErrorPosting = 8146,
+        Failure = 8147,
+        FinancialAccountNotDefined = 8148,
+        FinancialPostingForDocStopped = 8149,
+        Generic = 8150,
+        GenericFail = 8151,
+        InternalServerError = 8152,
+        ParameterInvalid = 8153,
+        ServiceRetStatusFailure = 8154,
+        UNSPECIFIED = 8155,
+        Unexpected = 8156
     }
 }
