@@ -22,14 +22,14 @@ namespace SyreZa
 
         internal static LANRERIAServiceRetObject SaveBankReceipt_FromBank(APIExtendedData apiData, INT.BankIntegration.ICICI.Deposite_Callback_input input)
         {
-            FCAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "API Start: " + LANRERIAConvert.ClassToJson(input), global::System.Diagnostics.EventLogEntryType.Information, false);
+            LANRERIAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "API Start: " + LANRERIAConvert.ClassToJson(input), global::System.Diagnostics.EventLogEntryType.Information, false);
             if (input == null)
             {
                 return new LANRERIAServiceRetObject(default(LANRERIAServiceError), "Invalid Input: input");
             }
 
             LANRERIAServiceRetObject retArr = new LANRERIAServiceRetObject(default(LANRERIAServiceError), "Error");
-            FCAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "After API Data", global::System.Diagnostics.EventLogEntryType.Information, false);
+            LANRERIAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "After API Data", global::System.Diagnostics.EventLogEntryType.Information, false);
 
             string str_info = string.Empty;
             try
@@ -68,10 +68,10 @@ namespace SyreZa
                 webObj.CommonInfo.Branch.id = LANRERIAConvert.ToString(dr["BranchID"]);
                 webObj.CommonInfo.VType = FCAMenuMaster.Bank_Receipt;
                 webObj.CommonInfo.NewMode = true;
-                FCAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "input.PayerPaymentDate: " + input.PayerPaymentDate, EventLogEntryType.Information, false);
+                LANRERIAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "input.PayerPaymentDate: " + input.PayerPaymentDate, EventLogEntryType.Information, false);
                 webObj.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTimeFrom_DDMMYYYY(input.PayerPaymentDate));
                 webObj.CommonInfo.VNo = new FCAWebVoucherNumberInfo();
-                FCAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "VDate: " + webObj.CommonInfo.VDate, EventLogEntryType.Information, false);
+                LANRERIAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "VDate: " + webObj.CommonInfo.VDate, EventLogEntryType.Information, false);
                 webObj.CommonInfo.Narration = "Auto Payment Posted from Bank";
 
                 webObj.CBLedger.id = LANRERIAConvert.ToString(dr["BankLedgerID"]);
@@ -92,7 +92,7 @@ namespace SyreZa
                 ws_Ledger.LedgerUIProperty = FWDataFunctions.GetLedgerProperty(apiData, ws_Ledger.Ledger.id, out str_info);
                 if (LANRERIAConvert.ToGuid(dr["BrandID"]) != Guid.Empty)
                 {
-                    List<FCAWebGLAttributeSetupInfo> att = FCAWebServiceStaticData.GetLedgerAttributeSetup(apiData, out str_info);
+                    List<FCAWebGLAttributeSetupInfo> att = LANRERIAWebServiceStaticData.GetLedgerAttributeSetup(apiData, out str_info);
                     if (att != null)
                     {
                         foreach (FCAWebGLAttributeSetupInfo ws_attr in att)
@@ -106,7 +106,7 @@ namespace SyreZa
                 }
                 ws_Ledger.ChequeNo = input.UTR;
                 ws_Ledger.ChequeDate = webObj.CommonInfo.VDate;
-                ws_Ledger.Currency.id = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out str_info).General.BaseCurrencyID;
+                ws_Ledger.Currency.id = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out str_info).General.BaseCurrencyID;
                 ws_Ledger.ConversionRate = 1;
                 ws_Ledger.DebitCredit = FCADebitCreditMode.Credit_Cr;
                 ws_Ledger.DebitAmount = 0;
@@ -121,7 +121,7 @@ namespace SyreZa
                 webObj.Detail = new List<FCAWebDocLedgerDetail> { ws_Ledger };
                 #endregion
 
-                FCAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "Before Save: " + LANRERIAConvert.ClassToJson(webObj), EventLogEntryType.Information, false);
+                LANRERIAMessageLogger.LogMessage("SaveBankReceipt_FromICICI", "Before Save: " + LANRERIAConvert.ClassToJson(webObj), EventLogEntryType.Information, false);
                 retArr = FWDataFunctions.SaveUpdate_CashBankVoucher(apiData, webObj);
                 if (retArr.ReturnCode != LANRERIAServiceError.ERR_Ok)
                 {
@@ -149,7 +149,7 @@ namespace SyreZa
                     " (SELECT TOP 1 ApplicationObjects.Password "
                     + " FROM ApplicationObjects Where ApplicationObjects.UserID = UserMaster.ID ORDER BY ApplicationObjects.CreationDate DESC Limit 1) as Password "
                     + " FROM UserMaster "
-                    + " WHERE UserMaster.ID = '" + FCAGuidConstants.DefSuperAdminID + "'",
+                    + " WHERE UserMaster.ID = '" + LANRERIAGuidConstants.DefSuperAdminID + "'",
                     strCompanyDBName,
                     out str_info);
 
@@ -167,7 +167,7 @@ namespace SyreZa
             apiData.user_id = resLogin.ID;
             apiData.company_id = resLogin.DefCompany.id;
             apiData.division_id = resLogin.Division.id;
-            apiData.api_key = FCAGuidConstants.InternalDesktopAPI_Key.ToString();
+            apiData.api_key = LANRERIAGuidConstants.InternalDesktopAPI_Key.ToString();
             apiData.username = resLogin.Name;
             apiData.session_id = resLogin.DataServiceSessionID;
             apiData.user_type = resLogin.UserType;
@@ -285,53 +285,53 @@ namespace SyreZa
             {
                 string str_info = string.Empty;
 
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info received: " + LANRERIAConvert.ClassToJson(info), global::System.Diagnostics.EventLogEntryType.Information, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info received: " + LANRERIAConvert.ClassToJson(info), global::System.Diagnostics.EventLogEntryType.Information, false);
                 if (info == null)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info is null", global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info is null", global::System.Diagnostics.EventLogEntryType.Error, false);
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
                 }
                 String DecryptKeyUsingPrivateKey_Result = INT.BankIntegration.ICICI.DecryptUsingCertificate(info.encryptedKey, INT.BankIntegration.ICICI.EncryptionMode.ECB);
                 str_info = INT.BankIntegration.ICICI.AESDecrypt(info.encryptedData, DecryptKeyUsingPrivateKey_Result, info.iv).JsonDataTable;
 
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info after decrypt: " + LANRERIAConvert.ToString(str_info), global::System.Diagnostics.EventLogEntryType.Information, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info after decrypt: " + LANRERIAConvert.ToString(str_info), global::System.Diagnostics.EventLogEntryType.Information, false);
                 INT.BankIntegration.ICICI.Deposite_Callback_input decrypted_info = LANRERIAConvert.JsonToClass(typeof(INT.BankIntegration.ICICI.Deposite_Callback_input), str_info) as INT.BankIntegration.ICICI.Deposite_Callback_input;
                 if (decrypted_info == null)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Unable to cast in class", global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Unable to cast in class", global::System.Diagnostics.EventLogEntryType.Error, false);
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
                 }
                 decrypted_info.PayerPaymentDate = LANRERIAConvert.ToString(decrypted_info.PayerPaymentDate.Replace("/", "-"));
                 string[] arrDateTime = decrypted_info.PayerPaymentDate.Split('-');
                 decrypted_info.PayerPaymentDate = arrDateTime[0] + "-" + arrDateTime[1] + "-" + arrDateTime[2];
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Class conversion: " + LANRERIAConvert.ClassToJson(decrypted_info), global::System.Diagnostics.EventLogEntryType.Error, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Class conversion: " + LANRERIAConvert.ClassToJson(decrypted_info), global::System.Diagnostics.EventLogEntryType.Error, false);
                 APIExtendedData apiData = GetAPIData(decrypted_info.ClientAccountNo, out str_info);
                 if (!string.IsNullOrWhiteSpace(str_info))
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, str_info, global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, str_info, global::System.Diagnostics.EventLogEntryType.Error, false);
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
                 }
                 LANRERIAServiceRetObject retObject = SaveBankReceipt_FromBank(apiData, decrypted_info);
                 if (retObject == null)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Response is null from SaveBankReceipt_FromICICI", global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Response is null from SaveBankReceipt_FromICICI", global::System.Diagnostics.EventLogEntryType.Error, false);
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
                 }
                 if (retObject.ReturnCode != LANRERIAServiceError.ERR_Ok)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, retObject.Message, global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, retObject.Message, global::System.Diagnostics.EventLogEntryType.Error, false);
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
                 }
 
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "retObject.JsonDataTable: " + retObject.JsonDataTable, global::System.Diagnostics.EventLogEntryType.Error, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "retObject.JsonDataTable: " + retObject.JsonDataTable, global::System.Diagnostics.EventLogEntryType.Error, false);
                 INT.BankIntegration.ICICI.Deposite_response_to_icici vForResponseToICICI = LANRERIAConvert.JsonToClass(typeof(INT.BankIntegration.ICICI.Deposite_response_to_icici), retObject.JsonDataTable) as INT.BankIntegration.ICICI.Deposite_response_to_icici;
                 if (vForResponseToICICI == null)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Response from fca, not able to cast in icici response", global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Response from fca, not able to cast in icici response", global::System.Diagnostics.EventLogEntryType.Error, false);
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
                 }
 
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "retObject.JsonDataTable casted: " + retObject.JsonDataTable, global::System.Diagnostics.EventLogEntryType.Error, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "retObject.JsonDataTable casted: " + retObject.JsonDataTable, global::System.Diagnostics.EventLogEntryType.Error, false);
                 if (vForResponseToICICI.Code != "11")
                 {
                     return INT.BankIntegration.ICICI.Deposite_ReturnDuplicate();
@@ -396,32 +396,32 @@ namespace SyreZa
             {
                 string str_info = string.Empty;
 
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info after decrypt: " + LANRERIAConvert.ToString(DecryptedRequest), global::System.Diagnostics.EventLogEntryType.Information, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "info after decrypt: " + LANRERIAConvert.ToString(DecryptedRequest), global::System.Diagnostics.EventLogEntryType.Information, false);
                 INT.BankIntegration.ICICI.Deposite_Callback_input decrypted_info = LANRERIAConvert.JsonToClass(typeof(INT.BankIntegration.ICICI.Deposite_Callback_input), DecryptedRequest) as INT.BankIntegration.ICICI.Deposite_Callback_input;
                 if (decrypted_info == null)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Unable to cast in class", global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Unable to cast in class", global::System.Diagnostics.EventLogEntryType.Error, false);
                     return new AxisResponse("Unable to cast in class", "06");
                 }
                 decrypted_info.PayerPaymentDate = LANRERIAConvert.ToString(decrypted_info.PayerPaymentDate.Replace("/", "-"));
                 string[] arrDateTime = decrypted_info.PayerPaymentDate.Split('-');
                 decrypted_info.PayerPaymentDate = arrDateTime[0] + "-" + arrDateTime[1] + "-" + arrDateTime[2];
-                FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Class conversion: " + LANRERIAConvert.ClassToJson(decrypted_info), global::System.Diagnostics.EventLogEntryType.Error, false);
+                LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Class conversion: " + LANRERIAConvert.ClassToJson(decrypted_info), global::System.Diagnostics.EventLogEntryType.Error, false);
                 APIExtendedData apiData = GetAPIData(decrypted_info.ClientAccountNo, out str_info);
                 if (!string.IsNullOrWhiteSpace(str_info))
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, str_info, global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, str_info, global::System.Diagnostics.EventLogEntryType.Error, false);
                     return new AxisResponse(str_info, "06");
                 }
                 LANRERIAServiceRetObject retObject = SaveBankReceipt_FromBank(apiData, decrypted_info);
                 if (retObject == null)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Response is null from SaveBankReceipt_FromICICI", global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, "Response is null from SaveBankReceipt_FromICICI", global::System.Diagnostics.EventLogEntryType.Error, false);
                     return new AxisResponse("Response is null from SaveBankReceipt_FromICICI", "06");
                 }
                 if (retObject.ReturnCode != LANRERIAServiceError.ERR_Ok)
                 {
-                    FCAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, retObject.Message, global::System.Diagnostics.EventLogEntryType.Error, false);
+                    LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, retObject.Message, global::System.Diagnostics.EventLogEntryType.Error, false);
                     return new AxisResponse(retObject.Message, "06");
                 }
 

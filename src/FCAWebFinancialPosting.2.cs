@@ -24,7 +24,7 @@ namespace SyreZa
             }
 
             LANRERIAServiceRetObject objRetVal = new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, "Error");
-            FCANCompanyDivisionSetup info_CompanyDivisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out errMsg);
+            FCANCompanyDivisionSetup info_CompanyDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out errMsg);
             // Only a failure to read the company setup stops here. The error text from the later
             // default-ledger and document-setup reads is not examined.
             if (!string.IsNullOrWhiteSpace(errMsg))
@@ -32,8 +32,8 @@ namespace SyreZa
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, errMsg);
             }
 
-            Dictionary<FCADefaultLedger, FCALedger> dicDefLedger = FCAWebServiceStaticData.GetDefaultAccount(apiData, out errMsg);
-            FCANDocumentSetupForUse info_DocSetup = FCAWebServiceStaticData.GetDocumentSetup(apiData, info.CommonInfo.VType, out errMsg);
+            Dictionary<FCADefaultLedger, FCALedger> dicDefLedger = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out errMsg);
+            FCANDocumentSetupForUse info_DocSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, info.CommonInfo.VType, out errMsg);
 
             List<FinPostingInfo> targetList = new List<FinPostingInfo>();
 

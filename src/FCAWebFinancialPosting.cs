@@ -24,20 +24,20 @@ namespace SyreZa
 
             // A document type not integrated with finance returns FinancialAccountNotDefined with
             // an empty message; the reason in errorMessage is not passed on.
-            if (!FCAWebGenericUtility.IsIntegratedWithFinance(apiData, info.CommonInfo.VType, out errorMessage))
+            if (!LANRERIAWebGenericUtility.IsIntegratedWithFinance(apiData, info.CommonInfo.VType, out errorMessage))
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.FinancialAccountNotDefined, "");
             }
 
             //chk common
-            FCANCompanyDivisionSetup objDiv = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out errorMessage);
+            FCANCompanyDivisionSetup objDiv = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out errorMessage);
             // The division setup supplies the base currency below, so a lookup error stops here
             // before any row is built.
             if (!string.IsNullOrWhiteSpace(errorMessage))
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrorPosting, errorMessage);
             }
-            Dictionary<FCADefaultLedger, FCALedger> dicDefaultAccount = FCAWebServiceStaticData.GetDefaultAccount(apiData, out errorMessage);
+            Dictionary<FCADefaultLedger, FCALedger> dicDefaultAccount = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out errorMessage);
 
             List<FinPostingInfo> grid = new List<FinPostingInfo>();
             FinPostingInfo r = null;

@@ -895,7 +895,7 @@ namespace SyreZa
 
                     // Billing setup is read once per item row, for the document type of VType
                     // rather than each bill's own vtype.
-                    Dictionary<FCAMiscCharges, FCANBillingSetupRow> dicthActiveBillSetup = FCAWebServiceStaticData.GetBillingSetup(apiData, LANRERIAConvert.GetBillingSetupDocumentType(VType), out strErrorInfo);
+                    Dictionary<FCAMiscCharges, FCANBillingSetupRow> dicthActiveBillSetup = LANRERIAWebServiceStaticData.GetBillingSetup(apiData, LANRERIAConvert.GetBillingSetupDocumentType(VType), out strErrorInfo);
 
                     foreach (FCAMiscCharges rowType in dicthActiveBillSetup.Keys)
                     {

@@ -398,7 +398,7 @@ namespace SyreZa
             // strErrorInfo takes whatever GetDocumentSetup puts in its out parameter, which
             // replaces the empty string set at the start.
             if (Info.PartyEndUserDetail != null
-                && FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.VType, out strErrorInfo).InputEndUserDetailForMarketPlaceBilling == FCAYesNo.Yes
+                && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.VType, out strErrorInfo).InputEndUserDetailForMarketPlaceBilling == FCAYesNo.Yes
                 && (!string.IsNullOrWhiteSpace(Info.PartyEndUserDetail.Name)
                         || LANRERIAValidateData.IsValidGUID(Info.PartyEndUserDetail.State.id)
                     )

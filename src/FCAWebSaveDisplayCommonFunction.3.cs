@@ -19,7 +19,7 @@ namespace SyreZa
             strErrorInfo = string.Empty;
             // The voucher ID is converted to a Guid before it is passed as the only query
             // parameter.
-            DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtDocumentExtin, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtDocumentExtin, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return null;
@@ -175,7 +175,7 @@ namespace SyreZa
 
             // The second query overwrites ds and strErrorInfo. If it fails, the method returns
             // null, but the header values already copied from the first query stay on the header.
-            ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
+            ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return null;
@@ -217,7 +217,7 @@ namespace SyreZa
             strErrorInfo = "";
             // Unlike the extra-details queries above, Id is passed as the string it arrives in,
             // not converted to a Guid.
-            DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtProvisionalExpense, apiData.db_name, new object[] { Id }, true, out strErrorInfo, true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtProvisionalExpense, apiData.db_name, new object[] { Id }, true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return null;

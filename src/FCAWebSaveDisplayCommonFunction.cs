@@ -22,7 +22,7 @@ namespace SyreZa
 
             // If the document setup says NONE, nothing is queued at all, including the auto issue
             // and the child-part rows further down.
-            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
+            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
             if (AutoRawMaterialDetailBasedOn == FCASaveRawMaterialReqBasedOn.NONE)
                 return;
             // The godown is read once from the header, and every auto-issue row and rate lookup
@@ -66,7 +66,7 @@ namespace SyreZa
 
                 // Auto issue is on only when the setting converts to exactly 1. Any other value,
                 // including a missing one, skips the stock issue.
-                if (LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
+                if (LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
                 {
                     // The rate is valued for this branch, division and godown, as of the voucher
                     // date and in the company's base currency.
@@ -80,7 +80,7 @@ namespace SyreZa
                         DivisionID = LANRERIAConvert.ToGuid(Info.CommonInfo.Division.id),
                         GodownID = GodownID,
                         EffectiveFrom = LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
-                        CurrencyID = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
+                        CurrencyID = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
                     };
                     // Whatever this returns is used as the rate in the issue row below, even if
                     // the lookup reports an error through strErrorInfo.
@@ -149,8 +149,8 @@ namespace SyreZa
                 }
                 // A child-part production request is queued only when the setting is 1 and the
                 // item master marks the raw item as made in-house. Purchased items never get one.
-                if (LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
-                    FCAWebServiceStaticData.GetItemMasterInfo(apiData, LANRERIAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
+                if (LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
+                    LANRERIAWebServiceStaticData.GetItemMasterInfo(apiData, LANRERIAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
                 {
                     // The production order's ID and number fill both the voucher and the order
                     // reference, and the sale-order link is carried over from the RM row.
@@ -194,10 +194,10 @@ namespace SyreZa
             strErrorInfo = "";
             // Sales and purchase orders carry on even when the setup is NONE. Every other voucher
             // type stops here when scheduling is NONE.
-            if (CommonInfo.VType != FCAVoucherType.SALES_ORDER && CommonInfo.VType != FCAVoucherType.PURCHASE_ORDER && FCAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling == FCAOrderScheduling.NONE)
+            if (CommonInfo.VType != FCAVoucherType.SALES_ORDER && CommonInfo.VType != FCAVoucherType.PURCHASE_ORDER && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling == FCAOrderScheduling.NONE)
                 return;
 
-            FCAOrderScheduling OrderScheduling = FCAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling;
+            FCAOrderScheduling OrderScheduling = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling;
             // With indent scheduling, this document never stores a schedule of its own.
             if (OrderScheduling == FCAOrderScheduling.USE_INDENT_SCHEDULING) return;
             // Per-entry rows are used only for the other scheduling modes, and only when entries
@@ -266,7 +266,7 @@ namespace SyreZa
         internal static void SaveRawFinishDetail(APIExtendedData apiData, FCAInputFor_SaveInRawFinish Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
         {
             strErrorInfo = "";
-            FCANCompanyDivisionSetup CompanyDivisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup CompanyDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             // A failed setup lookup stops everything before any row is queued.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;

@@ -38,7 +38,7 @@ namespace SyreZa
 				foreach (FCAWebMailDistributionDetail detail in info.Detail)
 					strBuild.Append(detail.Name + "|" + detail.MobileNo + "|" + detail.Email + "|" + detail.Fax + "|" + detail.ID + "|" + detail.Type.GetHashCode() + "#");
 
-				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
+				return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, info.ID, 0)
 																								  , new QueryParamML(ParamTypeML.String, info.Name, 0)
 																								  , new QueryParamML(ParamTypeML.String, strBuild.ToString(), 0)
@@ -71,7 +71,7 @@ namespace SyreZa
 				// The configuration row always gets a new Guid, and it is keyed to the division of
 				// the calling session (apiData.division_id). The enum values are sent as their
 				// integer values.
-				ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileConfig
+				ret = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileConfig
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, apiData.division_id, 0)
 																								  , new QueryParamML(ParamTypeML.Int, info.TrackingTimeMinute, 0)
@@ -155,7 +155,7 @@ namespace SyreZa
 																				 ));
 
 					// The delete and all inserts go to SetData as one list in a single call.
-					return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, listInfo));
+					return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, listInfo));
 				}
 
 				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
@@ -186,7 +186,7 @@ namespace SyreZa
 
 			// The company/division setup supplies the base currency for the ledger entries.
 			// Failing to load it ends the call before anything is queued.
-			FCANCompanyDivisionSetup infoStup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strError);
+			FCANCompanyDivisionSetup infoStup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strError);
 			if (!string.IsNullOrWhiteSpace(strError))
 				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
@@ -214,7 +214,7 @@ namespace SyreZa
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
-				Dictionary<FCAMenuMaster, FCAWebGenericUtility.ApplicableAttribute> dicAttribute = FCAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
+				Dictionary<FCAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dicAttribute = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
@@ -242,7 +242,7 @@ namespace SyreZa
 
 					// The debit entry is only written when a default duty-drawback ledger is
 					// configured.
-					Guid BankLedger = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+					Guid BankLedger = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 					if (BankLedger != Guid.Empty)
 					{
 						if (LedgerIndex != 0)
@@ -280,8 +280,8 @@ namespace SyreZa
 									 , new QueryParamML(ParamTypeML.Int, (int)CurrencyConversionType.Multiply, 0)
 									 , new QueryParamML(ParamTypeML.Float, detail.Amount, 0)
 									 , new QueryParamML(ParamTypeML.Int, (int)TransactionADProcess.None, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Department
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Cost Center
 									 , new QueryParamML(ParamTypeML.UserDefinedID, null, 0) // Cost Category
@@ -331,7 +331,7 @@ namespace SyreZa
 				// ledger. It is linked to the document but not to any detail, since the detail ID
 				// is Guid.Empty. With an empty Detail list, it is still added with a total of 0
 				// when the ledger is configured.
-				Guid BankLedger2 = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+				Guid BankLedger2 = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 
 				if (BankLedger2 != Guid.Empty)
 				{
@@ -347,8 +347,8 @@ namespace SyreZa
 								 , new QueryParamML(ParamTypeML.Int, (int)TransactionModificationType.Original, 0)
 								 , new QueryParamML(ParamTypeML.String, string.Empty, 0)
 								 , new QueryParamML(ParamTypeML.DateTime, info.CommonInfo.VDate, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref Ledger
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref SubLedger
 								 , new QueryParamML(ParamTypeML.Float, total, 0)
@@ -389,7 +389,7 @@ namespace SyreZa
 
 				// The deletes, detail rows and ledger entries are all sent in queue order in one
 				// SetData call. A return before this point sends none of them.
-				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, listInfo));
+				return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, listInfo));
 			}
 			catch (Exception ex)
 			{

@@ -279,7 +279,7 @@ namespace SyreZa
                 string errormessage = string.Empty;
                 // All rows are handed over in a single SetData call. The reply status then
                 // replaces the initial error object.
-                objReturn = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(extendedData, sis));
+                objReturn = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, sis));
                 // Any code other than NoError stops here, so the cache is left untouched when the
                 // save did not succeed.
                 if (objReturn.ReturnCode != LANRERIAServiceError.NoError)
@@ -289,7 +289,7 @@ namespace SyreZa
 
                 // The cache is cleared only after the rows are written. Clearing it earlier could
                 // let a read in between reload the old values into the cache.
-                FCAWebServiceStaticData.ClearCompanyDivisionSetup(extendedData);
+                LANRERIAWebServiceStaticData.ClearCompanyDivisionSetup(extendedData);
             }
             catch (Exception ex)
             {

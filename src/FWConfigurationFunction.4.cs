@@ -31,7 +31,7 @@ namespace SyreZa
                                                                                                                                     new QueryParamML(ParamTypeML.CharN, JSONData)
                 }));
 
-                return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, setList));
             }
             catch (Exception ex)
             {
@@ -53,7 +53,7 @@ namespace SyreZa
             LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
             List<SetDataInfo> setList = new List<SetDataInfo>();
             string strErrorInfo = string.Empty;
-            FCANCompanyDivisionSetup divSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup divSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
 
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
@@ -91,7 +91,7 @@ namespace SyreZa
                     }));
                 }
 
-                returnObj = FCAWebDataUtility.SetData(apiData, setList);
+                returnObj = LANRERIAWebDataUtility.SetData(apiData, setList);
                 // The change log and the cache clear happen only on a successful save. The log
                 // call's error output is not checked, so a logging failure still returns success.
                 if (returnObj.ReturnCode == LANRERIAServiceError.SucessSaveData)
@@ -102,12 +102,12 @@ namespace SyreZa
                     nwEditDelInpt.DisplayJSON = LANRERIAConvert.ClassToJson(info_list);
                     nwEditDelInpt.DivisionID = apiData.division_id;
                     nwEditDelInpt.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
-                    nwEditDelInpt.VID = FCAGuidConstants.Document_DefaultGLSetup.ToString();
+                    nwEditDelInpt.VID = LANRERIAGuidConstants.Document_DefaultGLSetup.ToString();
                     nwEditDelInpt.VType = FCAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
                     FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
                     // The cached default accounts are cleared so later lookups see the new
                     // mapping.
-                    FCAWebServiceStaticData.ClearDefaultAccount();
+                    LANRERIAWebServiceStaticData.ClearDefaultAccount();
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
                 }
                 else
@@ -149,7 +149,7 @@ namespace SyreZa
                     whereClause += " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
 
-                DataSet sourceData = FCAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayMapItemSPGL, apiData.db_name, new object[] { strEnums, whereClause }, false, out strErrorInfo, true);
+                DataSet sourceData = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayMapItemSPGL, apiData.db_name, new object[] { strEnums, whereClause }, false, out strErrorInfo, true);
 
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
@@ -170,7 +170,7 @@ namespace SyreZa
                 {
                     FCAWebDefaultGLSetupInfo info = new FCAWebDefaultGLSetupInfo();
                     info.GLType = glType;
-                    info.GLTypeName = FCAResourceUtility.GetStringValue("", glType.ToString(), "");
+                    info.GLTypeName = LANRERIAResourceUtility.GetStringValue("", glType.ToString(), "");
 
                     // When several rows share a Type, only the first one is used.
                     DataRow[] foundRows = sourceData.Tables[0].Select("Type = " + glType.GetHashCode());
@@ -203,7 +203,7 @@ namespace SyreZa
                 Dictionary<FCAMiscCharges, FCANBillingSetupRow> data = new Dictionary<FCAMiscCharges, FCANBillingSetupRow>();
 
                 // The document type is matched by its integer enum value.
-                DataSet sourceData = FCAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayBillingDetails, apiData.db_name, new object[] { apiData.division_id, " And ConBillingSetup.Type = " + DocumentType.GetHashCode() }, false, out strErrorInfo, true);
+                DataSet sourceData = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayBillingDetails, apiData.db_name, new object[] { apiData.division_id, " And ConBillingSetup.Type = " + DocumentType.GetHashCode() }, false, out strErrorInfo, true);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
                     // Null means failure. After an exception strErrorInfo stays empty, so callers
@@ -305,7 +305,7 @@ namespace SyreZa
 
                 string strErrorInfo = string.Empty;
 
-                returnObj = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
+                returnObj = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, setList));
 
                 if (returnObj.ReturnCode != LANRERIAServiceError.SucessSaveData)
                 {
@@ -315,7 +315,7 @@ namespace SyreZa
                 {
                     // The billing cache for this document type is cleared only after a successful
                     // save.
-                    FCAWebServiceStaticData.ClearBillingSetup(apiData, DocumentType);
+                    LANRERIAWebServiceStaticData.ClearBillingSetup(apiData, DocumentType);
                 }
             }
             catch (Exception e)
@@ -359,7 +359,7 @@ namespace SyreZa
 
                 string strErrorInfo = string.Empty;
 
-                returnObj = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
+                returnObj = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, setList));
 
                 if (returnObj.ReturnCode != LANRERIAServiceError.SucessSaveData)
                 {
@@ -541,7 +541,7 @@ namespace SyreZa
                 }
                 string strErrorInfo = string.Empty;
 
-                returnObj = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setList));
+                returnObj = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, setList));
 
                 if (returnObj.ReturnCode != LANRERIAServiceError.SucessSaveData)
                 {
@@ -551,7 +551,7 @@ namespace SyreZa
                 {
                     // The cached payroll setup is dropped only after a successful write, so the
                     // next read reloads it from the database.
-                    FCAWebServiceStaticData.ClearCompanyPayrollSetup(apiData);
+                    LANRERIAWebServiceStaticData.ClearCompanyPayrollSetup(apiData);
                 }
             }
             catch (Exception e)

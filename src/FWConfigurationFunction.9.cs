@@ -20,8 +20,8 @@ namespace SyreZa
             {
                 FCANUserInfo userInfo = new FCANUserInfo();
                 object[] Param1 = { UserID };
-                DataSet mySet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayUserInfo,
-                    FCAWebServerConfiguration.GetCompanyDBName(), Param1, false, out strErrorInfo, true);
+                DataSet mySet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayUserInfo,
+                    LANRERIAWebServerConfiguration.GetCompanyDBName(), Param1, false, out strErrorInfo, true);
 
                 // A query error is passed back unchanged, so the caller sees the data layer's
                 // message rather than "Invalid user name".
@@ -93,7 +93,7 @@ namespace SyreZa
                 userInfo.Basic.Name = LANRERIAConvert.ToString(dr["UserName"]);
                 userInfo.Basic.FullName = LANRERIAConvert.ToString(dr["FullName"]);
                 userInfo.Basic.UserGroupID = LANRERIAConvert.ToString(dr["UserGroupID"]);
-                userInfo.Basic.UserType = (FCAServiceUserType)LANRERIAConvert.ToInt32(dr["UserType"]);
+                userInfo.Basic.UserType = (LANRERIAServiceUserType)LANRERIAConvert.ToInt32(dr["UserType"]);
                 userInfo.Basic.AutoLaunchUI = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["AutoLaunchUIID"]));
                 userInfo.Basic.EmployeeCVID = LANRERIAConvert.ToString(dr["EmpCVID"]);
                 userInfo.Basic.Address.Address1 = LANRERIAConvert.ToString(dr["Address1"]);
@@ -118,7 +118,7 @@ namespace SyreZa
                 // form the save path stores.
                 if (string.IsNullOrWhiteSpace(userInfo.Basic.FontName))
                 {
-                    userInfo.Basic.FontName = FCAGuidConstants.DefaultFontName + "," + FCAGuidConstants.DefaultFontSize;
+                    userInfo.Basic.FontName = LANRERIAGuidConstants.DefaultFontName + "," + LANRERIAGuidConstants.DefaultFontSize;
                 }
 
                 // A stored day string shorter than seven characters reads the missing days as not
@@ -258,12 +258,12 @@ namespace SyreZa
 
                 if (MasterType == FCAMenuMaster.UserMaster)
                 {
-                    mySet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletCompanyListForUser, FCAWebServerConfiguration.GetCompanyDBName(),
+                    mySet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletCompanyListForUser, LANRERIAWebServerConfiguration.GetCompanyDBName(),
                                                       new object[] { UserCompanyID }, false, out strErrorinfo, true);
                 }
                 else 
                 {
-                    mySet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletUserListForCompany, FCAWebServerConfiguration.GetCompanyDBName(),
+                    mySet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletUserListForCompany, LANRERIAWebServerConfiguration.GetCompanyDBName(),
                                                      new object[] { UserCompanyID }, false, out strErrorinfo, true);
                 }
 
@@ -375,7 +375,7 @@ namespace SyreZa
                         }));
                 }
 
-                result = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, mySet));
+                result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, mySet));
 
                 // A failed batch is reported with the data layer's message and skips clearing the
                 // cache.
@@ -383,7 +383,7 @@ namespace SyreZa
 
                 // The cached user info is cleared only after a successful write, so later loads
                 // re-read the new permissions.
-                FCAWebServiceStaticData.ClearUserInfo(apiData);
+                LANRERIAWebServiceStaticData.ClearUserInfo(apiData);
             }
             catch (Exception e)
             {
@@ -527,7 +527,7 @@ namespace SyreZa
                     }
                 }
 
-                result = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, mySet));
+                result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, mySet));
 
                 // A failed insert or update stops the save before any password, attachment or log
                 // work.
@@ -541,7 +541,7 @@ namespace SyreZa
                     result = VerifyPasswordAsPerPolicy(userInfo.Basic.Password);
                     if(result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
 
-                    result = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData,
+                    result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData,
                         new SetDataInfo(DatabaseType.Database,
                     FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));
                     if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
@@ -594,7 +594,7 @@ namespace SyreZa
                 #endregion
 
                 // The cache is cleared so the next login or display reads the saved values.
-                FCAWebServiceStaticData.ClearUserInfo(apiData);
+                LANRERIAWebServiceStaticData.ClearUserInfo(apiData);
             }
             catch (Exception e)
             {

@@ -24,7 +24,7 @@ namespace SyreZa
 
     // The table name selects the outer case below. Any name not listed falls to the default case,
     // which dispatches on MasterType instead.
-    string tableName = FCAQueryUtility.GetTableName(MasterType);
+    string tableName = LANRERIAQueryUtility.GetTableName(MasterType);
     string strError = string.Empty;
 
     try
@@ -37,7 +37,7 @@ namespace SyreZa
         List<SetDataInfo> setData_ArrList = new List<SetDataInfo>();
         List<SetDataInfo> UserDBsetData_ArrList = new List<SetDataInfo>();
 
-        FCADocumentProperty menuItemProperty = FCAWebServiceStaticData.GetMenuItemProperty(MasterType);
+        FCADocumentProperty menuItemProperty = LANRERIAWebServiceStaticData.GetMenuItemProperty(MasterType);
         // This check runs before any delete step is queued. A referenced record is refused with
         // "Transaction Exist" and nothing is changed. strError is filled by the check but is not
         // read here.
@@ -96,7 +96,7 @@ namespace SyreZa
                 // Because of the && operator, the document setup is read only for the three
                 // sales-order types. Only when AutoGenerateProductionOrder is Yes are the
                 // production-order steps added.
-                if ((MasterType == FCAMenuMaster.SalesOrderVoyager || MasterType == FCAMenuMaster.SalesOrderNavigator || MasterType == FCAMenuMaster.SalesOrderSailor) && FCAWebServiceStaticData.GetDocumentSetup(apiData, MasterType, out strError).AutoGenerateProductionOrder == FCAYesNo.Yes)
+                if ((MasterType == FCAMenuMaster.SalesOrderVoyager || MasterType == FCAMenuMaster.SalesOrderNavigator || MasterType == FCAMenuMaster.SalesOrderSailor) && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, MasterType, out strError).AutoGenerateProductionOrder == FCAYesNo.Yes)
                 {
                     // The four production-order steps below are keyed by an empty Guid, not by
                     // selectedId.
@@ -575,7 +575,7 @@ namespace SyreZa
                         // the check.
                         if (LANRERIAConvert.ToGuid(selectedId) == LANRERIAConvert.ToGuid(apiData.company_id))
                         {
-                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, FCAResourceUtility.GetStringValue("", "MsgYouCannotDeleteSelectedCompany", StringType.Message.ToString()));
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, LANRERIAResourceUtility.GetStringValue("", "MsgYouCannotDeleteSelectedCompany", StringType.Message.ToString()));
                         }
                         // Company, user, group, scheduler, lock-period, shortcut, server-config
                         // and contact records live in the user DB. They go only to the second
@@ -1163,7 +1163,7 @@ namespace SyreZa
         // come before the primary or master row, so the header goes last.
         if (setData_ArrList.Count > 0)
         {
-            ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, setData_ArrList));
+            ret = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, setData_ArrList));
             if (ret.ReturnCode != LANRERIAServiceError.None)
             {
                 // An error text containing "REFERENCE", such as a database reference-constraint
@@ -1184,7 +1184,7 @@ namespace SyreZa
         // call have already been issued.
         if (UserDBsetData_ArrList.Count > 0)
         {
-            ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, UserDBsetData_ArrList));
+            ret = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, UserDBsetData_ArrList));
             if (ret.ReturnCode != LANRERIAServiceError.None)
             {
                 // Same mapping as for the master batch: a "REFERENCE" message becomes "Transaction

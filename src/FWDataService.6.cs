@@ -192,11 +192,11 @@ namespace SyreZa
                 }
                 // Division setup supplies the item-rate decimal places used when rates are rounded
                 // for each line.
-                FCANCompanyDivisionSetup divisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(ext, out warningMessage);
+                FCANCompanyDivisionSetup divisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(ext, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                DataSet data = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
+                DataSet data = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
@@ -428,7 +428,7 @@ namespace SyreZa
             VI.CommonInfo.Division.id = ext.division_id;
             // The branch comes from the user's default data rights, not from the statement; if
             // that lookup reports a warning the method stops before anything is saved.
-            VI.CommonInfo.Branch.id = FCAWebServiceStaticData.GetUserDataRights(ext, out warningMessage).DefaultBranchID;
+            VI.CommonInfo.Branch.id = LANRERIAWebServiceStaticData.GetUserDataRights(ext, out warningMessage).DefaultBranchID;
             if (!string.IsNullOrWhiteSpace(warningMessage)) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
             }
@@ -484,7 +484,7 @@ namespace SyreZa
 
             // Both updates go to SetData as one list; whether they commit together depends on
             // SetData, and the voucher itself is already saved by this point either way.
-            return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(ext, sd));
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(ext, sd));
         }
 
         /// <summary>

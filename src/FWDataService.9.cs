@@ -34,7 +34,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstTariff, dr.db_name, new object[] { ID }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstTariff, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -82,7 +82,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstLicenseMaster, dr.db_name, new object[] { " And ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstLicenseMaster, dr.db_name, new object[] { " And ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -138,7 +138,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMst_EPGCLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMst_EPGCLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -197,7 +197,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMst_ROSCTLLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMst_ROSCTLLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -252,7 +252,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { FCAMenuMaster.TERMSANDCONDITION.GetHashCode(), FCAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { FCAMenuMaster.TERMSANDCONDITION.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -297,7 +297,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.SelectConEmailIDs, FCAWebServerConfiguration.GetCompanyDBName(), new object[] { " and id = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.SelectConEmailIDs, LANRERIAWebServerConfiguration.GetCompanyDBName(), new object[] { " and id = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -331,7 +331,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.SelectConEmailIDs, FCAWebServerConfiguration.GetCompanyDBName(), new object[] { "" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.SelectConEmailIDs, LANRERIAWebServerConfiguration.GetCompanyDBName(), new object[] { "" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -418,7 +418,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstTaxCodeOverride, dr.db_name, new object[] { StateID, OverrideType }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstTaxCodeOverride, dr.db_name, new object[] { StateID, OverrideType }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))

@@ -21,7 +21,7 @@ namespace SyreZa
         {
 
             String cmdTxt = "";
-            FCANCompanyDivisionSetup dsData = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out cmdTxt);
+            FCANCompanyDivisionSetup dsData = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out cmdTxt);
             // A non-blank cmdTxt marks a failed setup lookup; its text becomes the error message
             // returned.
             if (!String.IsNullOrWhiteSpace(cmdTxt))
@@ -29,7 +29,7 @@ namespace SyreZa
                 return ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.UNSPECIFIED, cmdTxt));
             }
 
-            FCANCompanyInfo companyInfoData = FCAWebServiceStaticData.GetCompanyInfo(apiData, out cmdTxt);
+            FCANCompanyInfo companyInfoData = LANRERIAWebServiceStaticData.GetCompanyInfo(apiData, out cmdTxt);
             if (!String.IsNullOrWhiteSpace(cmdTxt))
             {
                 return ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.UNSPECIFIED, cmdTxt));
@@ -49,8 +49,8 @@ namespace SyreZa
             // the result of the last save attempted.
             LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.UNSPECIFIED, "Error");
             Dictionary<String, FCAWebCashBankVoucherInfo> dicVoucherInfo = new Dictionary<string, FCAWebCashBankVoucherInfo>();
-            FCANDocumentSetupForUse docSetupData = FCAWebServiceStaticData.GetDocumentSetup(apiData, vtype, out cmdTxt);
-            FCAWebDocumentNumberingSetupInfo documentNumberingSetupInfoData = FCAWebServiceStaticData.GetDocumentNumberingSetup(apiData, vtype, out cmdTxt);
+            FCANDocumentSetupForUse docSetupData = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, vtype, out cmdTxt);
+            FCAWebDocumentNumberingSetupInfo documentNumberingSetupInfoData = LANRERIAWebServiceStaticData.GetDocumentNumberingSetup(apiData, vtype, out cmdTxt);
             // Without a numbering setup a default one is built, so the loop below always has a
             // setup object to work with.
             if (documentNumberingSetupInfoData == null)

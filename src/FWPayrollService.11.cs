@@ -25,7 +25,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayETLoan,
+                DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayETLoan,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
@@ -144,7 +144,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
                                                 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEmp_TT_Tour,
+                DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEmp_TT_Tour,
                     extendedData.db_name,
                     new object[] { ID, (int)VType, }, false, out strErrorMsg, true);
 
@@ -258,7 +258,7 @@ namespace SyreZa
                         })
                     );
 
-                return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(extendedData, sqlCollection));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, sqlCollection));
             }
             catch (Exception ex)
             {
@@ -286,7 +286,7 @@ namespace SyreZa
 
                 string safeEmpID = (emp_id ?? string.Empty).Replace("'", "''");
 
-                DataSet ds = FWDataFunctions.GetMiscData(" Select " + FCAGuidConstants.strEmpColumn +
+                DataSet ds = FWDataFunctions.GetMiscData(" Select " + LANRERIAGuidConstants.strEmpColumn +
 
                     " Att.ID as ID, Att.InDateTime, Att.OutDateTime, PayMstShift.SworkTime as ShiftInTime, " +
                     "PayMstShift.EWorkTime as ShiftOutTime,   " +
@@ -308,7 +308,7 @@ namespace SyreZa
 
                     " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = " +
                     "(Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID Order By EffectiveFrom Desc Limit 1) " +
-                    FCAGuidConstants.strEmpJoining +
+                    LANRERIAGuidConstants.strEmpJoining +
 
                     " LEFT OUTER JOIN PayMstShift ON PayMstShift.ID = Posting.ShiftID " +
                     " LEFT OUTER JOIN PayEtAttendenceDaily Att ON (Att.EmpID = Emp.ID And ForDate = FCA_QUERY_FORMATDATE(" +
@@ -409,7 +409,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtPerquisiteClaim,
+                DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtPerquisiteClaim,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
@@ -522,7 +522,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan,
+                DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 

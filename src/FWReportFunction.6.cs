@@ -48,11 +48,11 @@ namespace SyreZa
             {
 
                 /* Get Company Business Setup */
-                FCANCompanyDivisionSetup CompanyDivisonSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+                FCANCompanyDivisionSetup CompanyDivisonSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
                 // An error loading setup returns an empty query. The caller reads strErrorInfo.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return ""; }
 
-                FCANCompanyInfo CompanyInfo = FCAWebServiceStaticData.GetCompanyInfo(apiData, out strErrorInfo);
+                FCANCompanyInfo CompanyInfo = LANRERIAWebServiceStaticData.GetCompanyInfo(apiData, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return ""; }
 
                 string strIDs = string.Empty;
@@ -71,7 +71,7 @@ namespace SyreZa
                 DateTime PeriodEndDate = LANRERIAConvert.ToDateTimeFromString(CompanyInfo.AccountingPeriod.to_period);
 
                 /* Get Default Account And Party Setup */
-                Dictionary<FCADefaultLedger, FCALedger> DefAccountsAndPartySetup = FCAWebServiceStaticData.GetDefaultAccount(apiData, out strErrorInfo);
+                Dictionary<FCADefaultLedger, FCALedger> DefAccountsAndPartySetup = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out strErrorInfo);
 
                 switch (menuMaster)
                 {
@@ -360,7 +360,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", LANRERIAConvert.ToInt32(Filter.Misc1IDs).ToString());
                         // Misc1IDs is read as a menu number. When no attachment table is known for
                         // it, the bill attachment table is used.
-                        string strTableName = FCAQueryUtility.GetTableName((FCAMenuMaster)LANRERIAConvert.ToInt32(Filter.Misc1IDs), FCARetrievalInfoType.Attachment);
+                        string strTableName = LANRERIAQueryUtility.GetTableName((FCAMenuMaster)LANRERIAConvert.ToInt32(Filter.Misc1IDs), FCARetrievalInfoType.Attachment);
                         if (string.IsNullOrWhiteSpace(strTableName))
                         {
                             strTableName = "EtBillFile";
@@ -410,8 +410,8 @@ namespace SyreZa
                         }
 
                         strIDs = string.Empty;
-                        string strUserID = FCAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.ID;
-                        Guid SuperAdminID = FCAGuidConstants.DefSuperAdminID;
+                        string strUserID = LANRERIAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.ID;
+                        Guid SuperAdminID = LANRERIAGuidConstants.DefSuperAdminID;
 
                         // Users other than the super admin see only styles they design. If they
                         // design none, they see only milestones they are responsible for.
@@ -419,9 +419,9 @@ namespace SyreZa
                         {
                             string strQuery1 = "Select MstStyle.ID as StyleID " +
                                                " From MstItem MstStyle " +
-                                               " Where ISNULL(MstStyle.SKUDesignerID, '" + Guid.Empty + "') = '" + FCAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.ID + "' ";
+                                               " Where ISNULL(MstStyle.SKUDesignerID, '" + Guid.Empty + "') = '" + LANRERIAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.ID + "' ";
 
-                            DataSet DSAssignedStyle = FCAWebDataUtility.GetData(strQuery1, apiData.db_name, null, true, out strErrorInfo, true);
+                            DataSet DSAssignedStyle = LANRERIAWebDataUtility.GetData(strQuery1, apiData.db_name, null, true, out strErrorInfo, true);
                             if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return ""; }
                             if (!LANRERIAValidateData.IsNotValidDataSet(DSAssignedStyle))
                             {
@@ -429,7 +429,7 @@ namespace SyreZa
                             }
                             else
                             {
-                                strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TNA.ResponsibilityID = '" + FCAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.ID + "'");
+                                strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TNA.ResponsibilityID = '" + LANRERIAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.ID + "'");
                             }
                         }
 
@@ -605,27 +605,27 @@ namespace SyreZa
 
                         // Each level fills the columns it does not group by with empty names and
                         // Guid.Empty values, so every level returns the same column set.
-                        if (ReportID == FCAGuidConstants.RptDataRG1GroupLevel)
+                        if (ReportID == LANRERIAGuidConstants.RptDataRG1GroupLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " '00000000-0000-0000-0000-000000000000' as ItemID, '' as TariffName, '00000000-0000-0000-0000-000000000000' as TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, '' as ItemName, '' as Item_SubGroupName, MstItemGroup.Name as Item_SubGroup_GroupName, '' as UnitName, '' as SubGroupName, '00000000-0000-0000-0000-000000000000' as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1SubGroupLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1SubGroupLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID, SubGroupName , SubGroupID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " '00000000-0000-0000-0000-000000000000' as ItemID, '' as TariffName, '00000000-0000-0000-0000-000000000000' as TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, '' as ItemName, '' as Item_SubGroupName, ( MstItemSubGroup.Name + ' - ' + MstItemGroup.Name) as Item_SubGroup_GroupName, '' as UnitName, MstItemSubGroup.Name as SubGroupName, MstItemSubGroup.ID as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1ItemTariffLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemTariffLevel)
                         {
                             strOrderBy = " Order By TariffName , TarrifID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " '00000000-0000-0000-0000-000000000000' as ItemID, MstItemTariff.Name as TariffName, MstItem.TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, '' as ItemName, '' as Item_SubGroupName, '' as Item_SubGroup_GroupName, '' as UnitName, '' as SubGroupName, '00000000-0000-0000-0000-000000000000' as SubGroupID, '' as GroupName, '00000000-0000-0000-0000-000000000000' as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1ItemLevel || ReportID == Guid.Empty)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemLevel || ReportID == Guid.Empty)
                         {
                             strOrderBy = " Order By GroupName , GroupID, SubGroupName , SubGroupID,ItemName,ItemID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " MstItem.ID as ItemID, MstItemTariff.Name as TariffName, MstItem.TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, MstItem.Name as ItemName, (MstItem.Name + ' - ' + MstItemSubGroup.Name) as Item_SubGroupName, ( MstItemGroup.Name + ' - ' + MstItemSubGroup.Name + ' - ' + MstItem.Name) as Item_SubGroup_GroupName, MstItemUnit.Name as UnitName,  MstItemSubGroup.Name as SubGroupName, MstItemSubGroup.ID as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1SubItemLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1SubItemLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID, SubGroupName , SubGroupID,ItemName,ItemID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " MstItem.ID as ItemID, MstItemTariff.Name as TariffName, MstItem.TarrifID, MstItemSub.Name as SubItemName, MstItemSub.ID as SubItemID, MstItem.Name as ItemName, (MstItem.Name + ' - ' + MstItemSubGroup.Name) as Item_SubGroupName, (MstItemGroup.Name + ' - ' + MstItemSubGroup.Name + ' - ' + MstItem.Name) as Item_SubGroup_GroupName, MstItemUnit.Name as UnitName,  MstItemSubGroup.Name as SubGroupName, MstItemSubGroup.ID as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
@@ -665,36 +665,36 @@ namespace SyreZa
 
                         // The opening subquery is linked to the outer row at the level the report
                         // groups by.
-                        if (ReportID == FCAGuidConstants.RptDataRG1ItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.ItemID = MstItem.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1SubGroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.SubGroupID = MstItemSubGroup.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1GroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STSubGroup.GroupID = MstItemGroup.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1SubItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.SubItemID = MstItemSub.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG1ItemTariffLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.TarrifID = MstItem.TarrifID "); }
+                        if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.ItemID = MstItem.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1SubGroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.SubGroupID = MstItemSubGroup.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1GroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STSubGroup.GroupID = MstItemGroup.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1SubItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.SubItemID = MstItemSub.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemTariffLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.TarrifID = MstItem.TarrifID "); }
                         break;
 
                     case FCAMenuMaster.RG23APart1Register:
 
-                        if (ReportID == FCAGuidConstants.RptDataRG23APart1GroupLevel)
+                        if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1GroupLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID, Type,VDate,RITag, VNo ";
                             strGetSelectPart = " '00000000-0000-0000-0000-000000000000' as ItemID, '' as TariffName, '00000000-0000-0000-0000-000000000000' as TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, '' as ItemName, '' as Item_SubGroupName, MstItemGroup.Name as Item_SubGroup_GroupName, '' as UnitName, '' as SubGroupName, '00000000-0000-0000-0000-000000000000' as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1SubGroupLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1SubGroupLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID, SubGroupName , SubGroupID, Type,VDate,RITag, VNo ";
                             strGetSelectPart = " '00000000-0000-0000-0000-000000000000' as ItemID, '' as TariffName, '00000000-0000-0000-0000-000000000000' as TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, '' as ItemName, '' as Item_SubGroupName, ( MstItemSubGroup.Name + ' - ' + MstItemGroup.Name) as Item_SubGroup_GroupName, '' as UnitName, MstItemSubGroup.Name as SubGroupName, MstItemSubGroup.ID as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1ItemTariffLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1ItemTariffLevel)
                         {
                             strOrderBy = " Order By TariffName , TarrifID, Type,VDate,RITag, VNo ";
                             strGetSelectPart = " '00000000-0000-0000-0000-000000000000' as ItemID, MstItemTariff.Name as TariffName, MstItem.TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, '' as ItemName, '' as Item_SubGroupName, '' as Item_SubGroup_GroupName, '' as UnitName, '' as SubGroupName, '00000000-0000-0000-0000-000000000000' as SubGroupID, '' as GroupName, '00000000-0000-0000-0000-000000000000' as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1ItemLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1ItemLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID, SubGroupName , SubGroupID,ItemName,ItemID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " MstItem.ID as ItemID, MstItemTariff.Name as TariffName, MstItem.TarrifID, '' as SubItemName, '00000000-0000-0000-0000-000000000000' as SubItemID, MstItem.Name as ItemName, (MstItem.Name + ' - ' + MstItemSubGroup.Name) as Item_SubGroupName, (MstItem.Name + ' - ' + MstItemSubGroup.Name + ' - ' + MstItemGroup.Name) as Item_SubGroup_GroupName, MstItemUnit.Name as UnitName,  MstItemSubGroup.Name as SubGroupName, MstItemSubGroup.ID as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
                         }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1SubItemLevel)
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1SubItemLevel)
                         {
                             strOrderBy = " Order By GroupName , GroupID, SubGroupName , SubGroupID,ItemName,ItemID,SubItemName,SubItemID,Type, VDate,RITag, VNo ";
                             strGetSelectPart = " MstItem.ID as ItemID, MstItemTariff.Name as TariffName, MstItem.TarrifID, MstItemSub.Name as SubItemName, MstItemSub.ID as SubItemID, MstItem.Name as ItemName, (MstItem.Name + ' - ' + MstItemSubGroup.Name) as Item_SubGroupName, (MstItem.Name + ' - ' + MstItemSubGroup.Name + ' - ' + MstItemGroup.Name) as Item_SubGroup_GroupName, MstItemUnit.Name as UnitName,  MstItemSubGroup.Name as SubGroupName, MstItemSubGroup.ID as SubGroupID, MstItemGroup.Name as GroupName, MstItemGroup.ID as GroupID, ";
@@ -709,11 +709,11 @@ namespace SyreZa
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + FromDate.ToString("dd/MM/yyyy") + "',103)");
                         strQuery = strQuery.Replace("'01/01/1754'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
 
-                        if (ReportID == FCAGuidConstants.RptDataRG23APart1ItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.ItemID = MstItem.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1SubGroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.SubGroupID = MstItemSubGroup.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1GroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STSubGroup.GroupID = MstItemGroup.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1SubItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.SubItemID = MstItemSub.ID "); }
-                        else if (ReportID == FCAGuidConstants.RptDataRG23APart1ItemTariffLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.TarrifID = MstItem.TarrifID "); }
+                        if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1ItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.ItemID = MstItem.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1SubGroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.SubGroupID = MstItemSubGroup.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1GroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STSubGroup.GroupID = MstItemGroup.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1SubItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.SubItemID = MstItemSub.ID "); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1ItemTariffLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.TarrifID = MstItem.TarrifID "); }
                         break;
 
                     // Customer Reports.
@@ -786,8 +786,8 @@ namespace SyreZa
                     case FCAMenuMaster.PurchaseRateDeviation:
                         // Rate reports compare the billed and proposed rates. Discount reports
                         // compare either of the two discounts.
-                        if (ReportID == FCAGuidConstants.RptDataSalesRateDeviation || ReportID == FCAGuidConstants.RptDataPurchaseRateDeviation) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ISNULL(A.BillingRate,0) <> ISNULL(A.ProposedRate,0)"); }
-                        else if (ReportID == FCAGuidConstants.RptDataSalesDiscountDeviation || ReportID == FCAGuidConstants.RptDataPurchaseDiscountDeviation) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And (ISNULL(A.BillingDiscount1,0) <> ISNULL(A.ProposedDisc1,0) OR ISNULL(A.BillingDiscount2,0) <> ISNULL(A.ProposedDisc2,0))"); }
+                        if (ReportID == LANRERIAGuidConstants.RptDataSalesRateDeviation || ReportID == LANRERIAGuidConstants.RptDataPurchaseRateDeviation) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ISNULL(A.BillingRate,0) <> ISNULL(A.ProposedRate,0)"); }
+                        else if (ReportID == LANRERIAGuidConstants.RptDataSalesDiscountDeviation || ReportID == LANRERIAGuidConstants.RptDataPurchaseDiscountDeviation) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And (ISNULL(A.BillingDiscount1,0) <> ISNULL(A.ProposedDisc1,0) OR ISNULL(A.BillingDiscount2,0) <> ISNULL(A.ProposedDisc2,0))"); }
                         break;
 
                     case FCAMenuMaster.PaymentRegister:
@@ -1286,8 +1286,8 @@ namespace SyreZa
                         if (strQuery.Contains("FCA_REPORT_PARAM8"))
                         {
                             strIDs = string.Empty;
-                            if (ReportID == FCAGuidConstants.RptDataCustomerAgeingFifoBasedDetail || ReportID == FCAGuidConstants.RptDataCustomerAgeingFifoBasedSummary) { strIDs = " And A.Nature = " + GLNatureType.Debtors.GetHashCode(); }
-                            else if (ReportID == FCAGuidConstants.RptDataVendorAgeingFifoBasedDetail || ReportID == FCAGuidConstants.RptDataVendorAgeingFifoBasedSummary) { strIDs = " And A.Nature = " + GLNatureType.Creditors.GetHashCode(); }
+                            if (ReportID == LANRERIAGuidConstants.RptDataCustomerAgeingFifoBasedDetail || ReportID == LANRERIAGuidConstants.RptDataCustomerAgeingFifoBasedSummary) { strIDs = " And A.Nature = " + GLNatureType.Debtors.GetHashCode(); }
+                            else if (ReportID == LANRERIAGuidConstants.RptDataVendorAgeingFifoBasedDetail || ReportID == LANRERIAGuidConstants.RptDataVendorAgeingFifoBasedSummary) { strIDs = " And A.Nature = " + GLNatureType.Creditors.GetHashCode(); }
 
                             // Skip-zero keeps only positive amounts. Otherwise any nonzero amount
                             // is kept.
@@ -1498,7 +1498,7 @@ namespace SyreZa
 
             catch (Exception ex)
             {
-                FCAMessageLogger.LogMessageException("CustomizeDataQuery", ex, true);
+                LANRERIAMessageLogger.LogMessageException("CustomizeDataQuery", ex, true);
             }
             return strQuery;
         }

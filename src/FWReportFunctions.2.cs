@@ -36,13 +36,13 @@ namespace SyreZa
             // setup lookup error hides it, and the caller sees the reason in strErrorInfo.
             // Parameters not listed below are always allowed.
             strErrorInfo = "";
-            FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return false;
             }
 
-            FCANCompanyInfo companyInfo = FCAWebServiceStaticData.GetCompanyInfo(apiData, out strErrorInfo);
+            FCANCompanyInfo companyInfo = LANRERIAWebServiceStaticData.GetCompanyInfo(apiData, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return false;
@@ -152,7 +152,7 @@ namespace SyreZa
             {
                 if ((menuMaster == FCAMenuMaster.Billing) || (menuMaster == FCAMenuMaster.CreditNote))
                 {
-                    if (((menuMaster == FCAMenuMaster.Billing) && ((FCAWebServiceStaticData.GetDocumentSetup(apiData, FCAMenuMaster.SalesInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing == (FCAYesNo.Yes)))) || ((menuMaster == FCAMenuMaster.CreditNote) && ((FCAWebServiceStaticData.GetDocumentSetup(apiData, FCAMenuMaster.PurchaseInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing) == FCAYesNo.Yes)))
+                    if (((menuMaster == FCAMenuMaster.Billing) && ((LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, FCAMenuMaster.SalesInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing == (FCAYesNo.Yes)))) || ((menuMaster == FCAMenuMaster.CreditNote) && ((LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, FCAMenuMaster.PurchaseInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing) == FCAYesNo.Yes)))
                     {
                         return true;
                     }
@@ -212,13 +212,13 @@ namespace SyreZa
             }
             string[] strTableNames;
             string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemStcok, out strTableNames, strCritein);
-            DataSet dsItemStock = FCAWebDataUtility.GetData(strQuery, apiData.db_name, arParameter.ToArray(), true, out strErrorInfo, true);
+            DataSet dsItemStock = LANRERIAWebDataUtility.GetData(strQuery, apiData.db_name, arParameter.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return stockInfo;
             }
             double grandTotalStockValue = 0;
-            FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return stockInfo;
@@ -240,7 +240,7 @@ namespace SyreZa
                     string strCrit = string.Empty;
                     strCrit = "And RITag = 0 and Vtype not in (" + FCAWebGetItemInfo.GetExcludeVTypeForValuation(apiData, out strErrorInfo) + ")";
                     strCrit += " And ISNULL(MstGodown.SkipForValuation,0) = 0 ";
-                    dsItemRateFromStock = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, apiData.db_name, new object[] { strCrit, FCAWebGetItemInfo.GetExtraCostCrit(apiData, out strErrorInfo) }, true, out strErrorInfo, true);
+                    dsItemRateFromStock = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, apiData.db_name, new object[] { strCrit, FCAWebGetItemInfo.GetExtraCostCrit(apiData, out strErrorInfo) }, true, out strErrorInfo, true);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;
@@ -251,12 +251,12 @@ namespace SyreZa
                 // taxes loaded here.
                 if ((StkValuation == FCAStockValuation.WeightedAvg) || (StkValuation == FCAStockValuation.EOQ))
                 {
-                    dsItemRateMasterBased = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, apiData.db_name, new object[] { dtAsOn, "" }, true, out strErrorInfo, true);
+                    dsItemRateMasterBased = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, apiData.db_name, new object[] { dtAsOn, "" }, true, out strErrorInfo, true);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;
                     }
-                    dsItemTaxMasterBased = FCAWebDataUtility.GetData( FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, apiData.db_name, new object[] { dtAsOn, "" }, true , out strErrorInfo, true );
+                    dsItemTaxMasterBased = LANRERIAWebDataUtility.GetData( FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, apiData.db_name, new object[] { dtAsOn, "" }, true , out strErrorInfo, true );
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;
@@ -353,12 +353,12 @@ namespace SyreZa
         internal static string GetStockValuationKey(APIExtendedData apiData, FCAItemRateValuationInput itemRateValuationInput, out string strErrorInfo)
         {
             strErrorInfo = "";
-            FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return "";
             }
-            FCANCompanyInfo CompanySetup = FCAWebServiceStaticData.GetCompanyInfo(apiData, out strErrorInfo);
+            FCANCompanyInfo CompanySetup = LANRERIAWebServiceStaticData.GetCompanyInfo(apiData, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return "";
@@ -445,16 +445,16 @@ namespace SyreZa
                 //Check Permission
                 if ((info.fileType == FCAFileTypes.HTML) || (info.fileType == FCAFileTypes.PDF) || (info.fileType == FCAFileTypes.COMPACTHTML))
                 {
-                    if (!FCAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Export))
+                    if (!LANRERIAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Export))
                     {
-                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, FCAResourceUtility.GetStringValue("MsgUserHasNoPermissionToExportThisReport"));
+                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, LANRERIAResourceUtility.GetStringValue("MsgUserHasNoPermissionToExportThisReport"));
                     }
                 }
                 else if (info.fileType == FCAFileTypes.Print)
                 {
-                    if (!FCAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Print))
+                    if (!LANRERIAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Print))
                     {
-                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, FCAResourceUtility.GetStringValue("MsgUserHasNoPermissionToPrintThisReport"));
+                        return new LANRERIAServiceRetObject(LANRERIAServiceError.None, LANRERIAResourceUtility.GetStringValue("MsgUserHasNoPermissionToPrintThisReport"));
                     }
                 }
                 step = 2;
@@ -462,7 +462,7 @@ namespace SyreZa
                 // The file name holds a 12-hour timestamp with no AM/PM marker, so two exports of
                 // the same menu twelve hours apart in the same second would get the same name. A
                 // file type with no extension gets an empty path.
-                string filePath = (FCAResourceUtility.GetPath(FCAPath.InternalFolder)) + "\\" + info.MenuMaster + "_" + (DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss")) + ext;
+                string filePath = (LANRERIAResourceUtility.GetPath(LANRERIAPath.InternalFolder)) + "\\" + info.MenuMaster + "_" + (DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss")) + ext;
                 if (string.IsNullOrWhiteSpace(ext))
                 {
                     filePath = string.Empty;
@@ -485,8 +485,8 @@ namespace SyreZa
 
                 // The error from GetReportConfiguration is overwritten by the next call before it
                 // is checked.
-                FCAWebReportConfigInfo reportConfig = FCAWebServiceStaticData.GetReportConfiguration(apiData, info.MenuMaster, LANRERIAConvert.ToGuid(info.ReportID), out strErrorInfo);
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+                FCAWebReportConfigInfo reportConfig = LANRERIAWebServiceStaticData.GetReportConfiguration(apiData, info.MenuMaster, LANRERIAConvert.ToGuid(info.ReportID), out strErrorInfo);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
                 if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 {
                     return new LANRERIAServiceRetObject(LANRERIAServiceError.None, strErrorInfo);

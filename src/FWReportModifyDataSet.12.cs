@@ -121,7 +121,7 @@ namespace SyreZa
 
             // The branch filter is left out when every branch is selected, so the query does not
             // carry a full branch list as parameters.
-            if (vParam_Branch.Visible && vParam_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+            if (vParam_Branch.Visible && vParam_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
             {
                 strItemParam += " And ST.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_Branch.Value, ref iCounter, lstDBParams) + ") ";
             }
@@ -145,7 +145,7 @@ namespace SyreZa
             // When the goods receipt updates stock, extra cost is booked on purchase invoice lines
             // linked to the receipt line. It is therefore found through EtLinkage rather than on
             // the stock line itself.
-            if (FCAWebServiceStaticData.GetDocumentSetup(m_apiData, FCAMenuMaster.GoodReceipt, out strErrorInfo).UpdateStock == FCAYesNo.Yes)
+            if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, FCAMenuMaster.GoodReceipt, out strErrorInfo).UpdateStock == FCAYesNo.Yes)
             {
                 strExtraCost += " And DocumentDetailID in (Select DetailID From EtLinkage Where VType = " + FCAMenuMaster.PurchaseInvoice.GetHashCode() + " And DeliveryItemID = ST.VDetailID) ";
             }
@@ -190,7 +190,7 @@ namespace SyreZa
                 strQuery += " Order By VDate, CombinedVNo, ST.RowVersion ";
             }
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out _dbTableNames, strQuery);
-            DataSet dsTransactionData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
+            DataSet dsTransactionData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             // On a query error or an empty result the table stays cleared, so the report prints no
             // rows.
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
@@ -206,7 +206,7 @@ namespace SyreZa
 
                 FCAItemRateValuationInput pValuationKey = new FCAItemRateValuationInput();
                 pValuationKey.BranchID = LANRERIAConvert.ToGuid(r["BranchID"]);
-                pValuationKey.CurrencyID = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                pValuationKey.CurrencyID = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
                 pValuationKey.DivisionID = LANRERIAConvert.ToGuid(r["DivisionID"]);
                 pValuationKey.EffectiveFrom = vEffectiveFrom;
                 pValuationKey.GodownID = LANRERIAConvert.ToGuid(r["GodownID"]);
@@ -501,7 +501,7 @@ namespace SyreZa
 
             String[] _dbTableName = null;
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out _dbTableName, strQuery);
-            DataSet dsTransactionData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
+            DataSet dsTransactionData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;
             if (LANRERIAValidateData.IsNotValidDataSet(dsTransactionData))
@@ -598,7 +598,7 @@ namespace SyreZa
  Where 1=1 " + strBPIDs + @") ";
 
             strProdQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out _dbTableNames, strProdQuery);
-            DataSet dsProduction = FCAWebDataUtility.GetData(strProdQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
+            DataSet dsProduction = LANRERIAWebDataUtility.GetData(strProdQuery, m_apiData.db_name, lstDBParams.ToArray(), true, out strErrorInfo, true);
             if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 return;
             if (LANRERIAValidateData.IsNotValidDataSet(dsProduction))

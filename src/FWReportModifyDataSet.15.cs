@@ -62,7 +62,7 @@ namespace SyreZa
                                 " LEFT OUTER JOIN MstItem MstStyle ON MstStyle.ID = PODet.ItemID " +
                                 " LEFT OUTER JOIN MstBusinessPartner MstBuyer ON MstBuyer.ID = PODet.PartyID " +
                                 " Where 1=1 " + whereClause;
-            CompanyDivisionSetup cDivSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo);
+            CompanyDivisionSetup cDivSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo);
             // With KNP in use, only PO lines whose latest KNP detail (highest RowVersion) has
             // Release = 1 are listed. A PO line with no KNP detail counts as unreleased and is
             // left out.
@@ -72,7 +72,7 @@ namespace SyreZa
             }
             strQuery += " Order By StyleCode, PONo ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            DataSet dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            DataSet dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             // On a query error the method stops and leaves the table filled only up to this point.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -125,7 +125,7 @@ namespace SyreZa
             // the color changes, so rows of one color must be consecutive.
             strQuery += " Order By ColorName, Sequence ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
@@ -283,7 +283,7 @@ namespace SyreZa
                                            whereClause + " Group By MstItem.Name, MstItem.Code, MstItemSub.Name, Ext.JwlMetalWeight, MstItemUnit.Name,  " +
                                 " (Case When ISNULL(Ext.UrgencyLevel, 0) = 1 then 'Imported' else 'Indian' End), Ext.Remark, MstSource.Name, MstColor.Name, MstSize.Name, Req.GarIndianPer, Req.GarImportedPer ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
@@ -364,7 +364,7 @@ namespace SyreZa
                                 " Where ISNULL(PO.Status,0) Not In (" + (int)FCADocumentStatus.Cancelled + ", " + (int)FCADocumentStatus.Closed + ") " + whereClause1 + " Order By OrderNo ";
 
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            DataSet dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            DataSet dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
@@ -396,7 +396,7 @@ namespace SyreZa
                        " LEFT OUTER JOIN GarMstStyleElementDetail E ON E.ID = KNP.ElementDetID " +
                        " Where 1=1 " + whereClause1 + " Group By MstStyle.Name, MstStyle.Code, MstYarnType.Name, MstCount.Name, MstBlend.Name, MstShade.Name, E.KnitType ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
@@ -446,7 +446,7 @@ namespace SyreZa
                        " Where 1=1 " + whereClause1 + " Group By MstStyle.Name, MstStyle.Code,(case when isnull(MstFabricYarnType.Name,'')='' then  MstYarnType.Name else MstFabricYarnType.Name end ),(case when isnull(MstFabricShade.Name,'')='' then  MstShade.Name else MstFabricShade.Name end), MstElement.Name, E.KnitType, " +
                        " (Case When  E.KnitType= " + (int)FCAGarmentKnitType.Knit + " then 'KG' else 'Mtr' end ) ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
@@ -490,7 +490,7 @@ namespace SyreZa
                        " Where 1=1 " + whereClause1 + " Group By MstStyle.Name, MstStyle.Code, (case when isnull(MstFabricYarnType.Name,'')='' then  MstYarnType.Name else MstFabricYarnType.Name end ), MstShade.Name, MstElement.Name, E.KnitType, " +
                        " (Case When  E.KnitType= " + (int)FCAGarmentKnitType.Knit + " then 'KG' else 'Mtr' end ) ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 
@@ -526,7 +526,7 @@ namespace SyreZa
                        " LEFT OUTER JOIN MstCommon MstCombo ON MstCombo.ID = MD.MultiDetID2 " +
                        " Where MD.VType = " + (int)FCAMenuMaster.ProdOrder + whereClause2 + " Group By MstStyle.Name, MstStyle.Code, MstCombo.Name ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
-            dsData = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
+            dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
 

@@ -34,7 +34,7 @@ namespace SyreZa
             // Separater dataset for VType = 22
             DataSet dsItemRateFromStockVType22 = null;
 
-            FCAStockValuation valuationMethod = FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
+            FCAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
             // Stock-based rates are fetched for every method except StandardCost,
             // SalesItemMasterBased and PurchaseItemMasterBased. ItemMasterBased is included
             // because each item may name a stock-based method of its own.
@@ -66,7 +66,7 @@ namespace SyreZa
                 string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And RITag =0 " + exclVType_stk, FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                dsItemRateFromStock = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return strErrorInfo;
 
@@ -79,7 +79,7 @@ namespace SyreZa
                     strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                    dsItemRateFromStockVType22 = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                    dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return strErrorInfo;
                 }
@@ -99,7 +99,7 @@ namespace SyreZa
 
                 // The branch filter is added only when some, but not all, branches are selected.
                 // Selecting every branch is treated the same as selecting none.
-                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And MstBranch.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -123,7 +123,7 @@ namespace SyreZa
                 string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemRateMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return strErrorInfo;
 
@@ -153,7 +153,7 @@ namespace SyreZa
                 strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemTaxMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemTaxMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return strErrorInfo;
             }
@@ -167,14 +167,14 @@ namespace SyreZa
                 FCAStockValuation rowValuationMethod = valuationMethod;
                 if (valuationMethod == FCAStockValuation.ItemMasterBased)
                 {
-                    rowValuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
+                    rowValuationMethod = LANRERIAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return strErrorInfo;
                 }
 
                 FCAItemRateValuationInput input = new FCAItemRateValuationInput();
                 input.BranchID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["BranchID"]);
-                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
                 input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["DivisionID"]);
 
                 // Input for VType = 22
@@ -237,10 +237,10 @@ namespace SyreZa
             DataSet dsItemRateMaster = null;
             DataSet dsItemTaxMaster = null;
             DataSet dsItemRateFromStockVType22 = null;
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
-                || (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.StandardCost
-                    && FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.SalesItemMasterBased
-                    && FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.PurchaseItemMasterBased))
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
+                || (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.StandardCost
+                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.SalesItemMasterBased
+                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.PurchaseItemMasterBased))
             {
                 //item master based doesm't require this Dataset but this modifier shouldn't be unnecessarily
                 //divert from the mainstream
@@ -250,7 +250,7 @@ namespace SyreZa
                 FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
                 FCADataReportParameterInfo par_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_ITEM);
 
-                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And EtStockTransFile.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -264,23 +264,23 @@ namespace SyreZa
                 string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And RITag =0 And Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ") And ISNULL(MstGodown.SkipForValuation,0) = 0 ", FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                dsItemRateFromStock = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
-                if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased || FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
+                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
                 {
                     strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                    dsItemRateFromStockVType22 = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                    dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return;
 
                 }
             }
 
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
-                || FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.PurchaseItemMasterBased)
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
+                || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.PurchaseItemMasterBased)
             {
                 string strFilter = string.Empty;
                 List<string> arrLocalParams = new List<string>();
@@ -290,7 +290,7 @@ namespace SyreZa
                 FCADataReportParameterInfo par_SubCategory = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_SUBCATEGORY);
                 FCADataReportParameterInfo par_Category = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_CATEGORY);
 
-                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And MstBranch.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -311,7 +311,7 @@ namespace SyreZa
                 string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemRateMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
 
@@ -336,27 +336,27 @@ namespace SyreZa
                 strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemTaxMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemTaxMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
             }
 
-            FCAStockValuation valuationMethod = FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
+            FCAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
             Dictionary<string, double> dicRates = new Dictionary<string, double>();
             Dictionary<string, double> dicBalances = new Dictionary<string, double>();
             foreach (DataRow dr in dt.Rows)
             {
                 // As in stock valuation, an item-master-based company takes each item's own method
                 // for the row.
-                if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased)
+                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased)
                 {
-                    valuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
+                    valuationMethod = LANRERIAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                 }
 
 
                 FCAItemRateValuationInput input = new FCAItemRateValuationInput();
                 input.BranchID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["BranchID"]);
-                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
                 // Division comes from the request, and godown and UPC are left empty. As a result,
                 // the valuation key groups rows across godowns and UPCs.
                 input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(m_apiData.division_id);
@@ -522,7 +522,7 @@ namespace SyreZa
 
             if (bIncludeChequeInHand)
             {
-                dsReceipt = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingChequesInHand,
+                dsReceipt = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingChequesInHand,
                                                      m_apiData.db_name, null, true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
@@ -564,7 +564,7 @@ namespace SyreZa
             {
                 // Post-dated cheques are read as on the report date. This block uses the same
                 // include-cheque flag as the block above, so both kinds are added together.
-                DataSet dsReceiptNew = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingPDCNew,
+                DataSet dsReceiptNew = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingPDCNew,
                                                       m_apiData.db_name, new object[] { asOnDate }, true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
@@ -597,13 +597,13 @@ namespace SyreZa
         {
             strErrorInfo = "";
             // If company settings to reverse Debit and Credit
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.Reverse)
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.Reverse)
                 amount = -amount;
             string strResult = amount.ToString();
 
             // The parentheses wrap the text as already formatted, so the minus sign stays inside.
             // For example, -250 becomes "(-250)".
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.InParantheses
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.InParantheses
                 && amount < 0)
             {
                 // Negative balances should be completed in paranthesis
@@ -640,7 +640,7 @@ namespace SyreZa
             {
                 // A document type is excluded only when its own document setup marks its stock as
                 // excluded from valuation. Types not in arrExclude are never excluded here.
-                if (FCAWebServiceStaticData.GetDocumentSetup(m_apiData, item, out strErrorInfo).ExcludeStockInFormThisInStockValuation == FCAYesNo.Yes)
+                if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, item, out strErrorInfo).ExcludeStockInFormThisInStockValuation == FCAYesNo.Yes)
                 {
                     // For an enum, GetHashCode yields its underlying integer, so the voucher type
                     // goes into the SQL list as a number.

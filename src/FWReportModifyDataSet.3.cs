@@ -56,7 +56,7 @@ namespace SyreZa
             // When every branch is selected, no branch filter is added, which keeps the parameter
             // list shorter. The setup call writes strErrorInfo, but the value checked later comes
             // from GetData.
-            if (oBranchInfo.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+            if (oBranchInfo.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
             {
                 strWhereCond += @" And EtTransactionMaster.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.BranchIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
@@ -128,7 +128,7 @@ namespace SyreZa
             // When the user is working in the combined division, balances are kept apart per
             // division. Division name and ID are then added to both the select list and the
             // group-by.
-            bool isAccountingWithCombinedDivision = m_apiData.division_id == FCAGuidConstants.DefCombinedDivisionID.ToString();
+            bool isAccountingWithCombinedDivision = m_apiData.division_id == LANRERIAGuidConstants.DefCombinedDivisionID.ToString();
             string strDivField = isAccountingWithCombinedDivision ? " MstDivision.Name as DivisionName, EtTransactionMaster.DivisionID, " : "";
             // This starts with a comma because it is appended after the last fixed group-by
             // column. When it is empty the group-by ends on that fixed column.
@@ -181,7 +181,7 @@ namespace SyreZa
 
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
                                 strQuery);
-            DataSet ds = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return strErrorInfo;
@@ -282,7 +282,7 @@ namespace SyreZa
             string strWhereCond = string.Empty;
             List<string> lsOracleParams = new List<string>();
             int iOracleParamCount = 0;
-            if (oBranchInfo.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+            if (oBranchInfo.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
             {
                 // Here the filters take the raw parameter values rather than the filter's ID
                 // lists. The division filter is applied only when that parameter is visible.
@@ -338,7 +338,7 @@ namespace SyreZa
 
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out strDBQueryParams,
                                 strQuery);
-            DataSet ds = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, lsOracleParams.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return strErrorInfo;

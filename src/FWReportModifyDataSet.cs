@@ -70,7 +70,7 @@ namespace SyreZa
                     case FCAMenuMaster.TrialBalanceBooking:
                         // The grid adjustment is skipped when the call comes from the internal
                         // desktop key.
-                        if (apiData.api_key != FCAGuidConstants.InternalDesktopAPI_Key.ToString())
+                        if (apiData.api_key != LANRERIAGuidConstants.InternalDesktopAPI_Key.ToString())
                             Customize_TrialBalanceForGridCase();
                         break;
 
@@ -231,13 +231,13 @@ namespace SyreZa
                     case FCAMenuMaster.RptDataHaryanaVATReportsonSalesLS_9B_WithForm:
                         // These report IDs get no customisation; any other report under these two
                         // menus goes to the shared sales and purchase handler.
-                        if(reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9A_WithoutForm.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9B_WithForm.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9C_ToConsumer.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9D_LocalSalesSummary.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLP_7_PartA_WithoutForm.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLP_7_PartB_WithForm.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataHaryanaVATReportsonSalesLP_7_PartD_WithoutTaz.ToString().ToUpper())
+                        if(reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9A_WithoutForm.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9B_WithForm.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9C_ToConsumer.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9D_LocalSalesSummary.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLP_7_PartA_WithoutForm.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLP_7_PartB_WithForm.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLP_7_PartD_WithoutTaz.ToString().ToUpper())
                         { }
                         else
                             Customize_HaryanaVATReports_SalesPurchase(out strErrorInfo);
@@ -264,7 +264,7 @@ namespace SyreZa
                         Customize_BusinessAbstract(out strErrorInfo);
                         break;
                     case FCAMenuMaster.PLStatement:
-                        if (reportID.ToString().ToUpper() == FCAGuidConstants.RptGPRatioAnalyses_DataStockValuationMethod.ToString().ToUpper())
+                        if (reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptGPRatioAnalyses_DataStockValuationMethod.ToString().ToUpper())
                         {
                             Customize_GrossProfitRatioAnalyses_StockValuation(out strErrorInfo);
                         }
@@ -302,9 +302,9 @@ namespace SyreZa
                         // others, the flag is true only for the unbilled, retention and advance
                         // receivable reports.
                         if (reportID.ToString().ToUpper() != "887a1072-27d7-4df5-8f5f-40a589fff221".ToUpper())
-                            Customize_UnbilledReceivable(reportID.ToString().ToUpper() == FCAGuidConstants.RptDataUnbilledReceivableDetail.ToString().ToUpper() ||
-                                reportID.ToString().ToUpper() == FCAGuidConstants.RptDataRetentionReceivableDetail.ToString().ToUpper() ||
-                                reportID.ToString().ToUpper() == FCAGuidConstants.RptDataAdvanceReceivedDetail.ToString().ToUpper());
+                            Customize_UnbilledReceivable(reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataUnbilledReceivableDetail.ToString().ToUpper() ||
+                                reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataRetentionReceivableDetail.ToString().ToUpper() ||
+                                reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataAdvanceReceivedDetail.ToString().ToUpper());
                         else
                             Customize_AdvanceReceived();
                         break;
@@ -313,9 +313,9 @@ namespace SyreZa
                     case FCAMenuMaster.RptDataBillsDueFromVendorDetail_AdjustmentDetailAPI:
                     case FCAMenuMaster.RptDataBillsDueFromVendorDetail_FCATaskDetailAPI:
                         if (reportID.ToString().ToUpper() != "6AE1E538-2EC8-4851-A575-623053718CA7".ToUpper())
-                            Customize_BillDueFromVendor(m_ReportID.ToString().ToUpper() == FCAGuidConstants.RptDataRetentionPayableDetail.ToString().ToUpper() ||
-                                        reportID.ToString().ToUpper() == FCAGuidConstants.RptDataAdvanceToVendorDetail.ToString().ToUpper() ||
-                                        reportID.ToString().ToUpper() == FCAGuidConstants.RptDataBillsDueFromVendorDetail.ToString().ToUpper());
+                            Customize_BillDueFromVendor(m_ReportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataRetentionPayableDetail.ToString().ToUpper() ||
+                                        reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataAdvanceToVendorDetail.ToString().ToUpper() ||
+                                        reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataBillsDueFromVendorDetail.ToString().ToUpper());
                         else
                             Customize_AdvanceReceived();
                         break;
@@ -325,17 +325,17 @@ namespace SyreZa
 
                     case FCAMenuMaster.CustomerVendorReceivableAndPayableAgingSummary:
                     case FCAMenuMaster.FIFO_TaskViserPartyAgingSummary:
-                        if (reportID.ToString().ToUpper() == FCAGuidConstants.RptDataCustomerAgeingSummary.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataVendorAgeingSummary.ToString().ToUpper())
+                        if (reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataCustomerAgeingSummary.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataVendorAgeingSummary.ToString().ToUpper())
                             Customize_AgeingSummary(menuMaster);
-                        else if (reportID.ToString().ToUpper() == FCAGuidConstants.RptDataCustomerAgeingAnalysis_CustomerAgeingFifoBasedDetail.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataCustomerAgeingFifoBasedSummary.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataVendorAgeingFifoBasedDetail.ToString().ToUpper() ||
-                            reportID.ToString().ToUpper() == FCAGuidConstants.RptDataVendorAgeingFifoBasedSummary.ToString().ToUpper())
+                        else if (reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataCustomerAgeingAnalysis_CustomerAgeingFifoBasedDetail.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataCustomerAgeingFifoBasedSummary.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataVendorAgeingFifoBasedDetail.ToString().ToUpper() ||
+                            reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataVendorAgeingFifoBasedSummary.ToString().ToUpper())
                             Customize_AgeingFifoBasedDetail(menuMaster, out strErrorInfo);
-                        else if (reportID.ToString().ToUpper() == FCAGuidConstants.RptDataCustomerAgeingInvoiceTypeWise.ToString().ToUpper() ||
-                                    reportID.ToString().ToUpper() == FCAGuidConstants.RptDataVendorAgeingInvoiceTypeWise.ToString().ToUpper())
-                            Customize_AgeingInvoiceTypeWise(reportID.ToString().ToUpper() == FCAGuidConstants.RptDataCustomerAgeingInvoiceTypeWise.ToString().ToUpper(), out strErrorInfo);
+                        else if (reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataCustomerAgeingInvoiceTypeWise.ToString().ToUpper() ||
+                                    reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataVendorAgeingInvoiceTypeWise.ToString().ToUpper())
+                            Customize_AgeingInvoiceTypeWise(reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataCustomerAgeingInvoiceTypeWise.ToString().ToUpper(), out strErrorInfo);
                         else
                         {
                             Customize_AgeingAnalysis(out strErrorInfo);
@@ -343,7 +343,7 @@ namespace SyreZa
                         break;
 
                     case FCAMenuMaster.StockAgeingBasedonsrialNosAPI:
-                        Customize_StockAgeingBasedOnSerialNo(m_ReportID.ToString().ToUpper() == FCAGuidConstants.RptDataStockAgeingBasedOnSerialNo_Detail.ToString().ToUpper());
+                        Customize_StockAgeingBasedOnSerialNo(m_ReportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataStockAgeingBasedOnSerialNo_Detail.ToString().ToUpper());
                         break;
                     case FCAMenuMaster.ItemWiseStockAgeingAnalysisAPI:
                         // Guid.ToString yields lower case, so this literal must stay lower case to
@@ -478,7 +478,7 @@ namespace SyreZa
             }
             catch (Exception er)
             {
-                FCAMessageLogger.LogMessageException("ModifyDataSet", er, true);
+                LANRERIAMessageLogger.LogMessageException("ModifyDataSet", er, true);
             }
         }
 

@@ -30,7 +30,7 @@ namespace SyreZa
             // This setup read sits outside the try block, so an exception thrown here is not
             // turned into an InternalServerError result. A non-blank message alone counts as
             // failure and stops the save before validation.
-            FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+            FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
             if (!String.IsNullOrWhiteSpace(message))
             {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -116,7 +116,7 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -178,7 +178,7 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -244,7 +244,7 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -288,7 +288,7 @@ namespace SyreZa
                 {
                     // Clearing after the save means later reads pick up the new values. A failed
                     // save leaves the cached entry untouched.
-                    FCAWebServiceStaticData.ClearStateMasterInfo(info.CommonInfo.ID);
+                    LANRERIAWebServiceStaticData.ClearStateMasterInfo(info.CommonInfo.ID);
                 }
 
                 return ret;
@@ -322,7 +322,7 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -430,7 +430,7 @@ namespace SyreZa
                 if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
                     // A failed save leaves the cached currency entry in place.
-                    FCAWebServiceStaticData.ClearCurrencyMasterInfo(info.CommonInfo.ID);
+                    LANRERIAWebServiceStaticData.ClearCurrencyMasterInfo(info.CommonInfo.ID);
                 }
 
                 return ret;

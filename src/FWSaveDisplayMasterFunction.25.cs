@@ -238,8 +238,8 @@ namespace SyreZa
         {
             string strCrit = string.Empty;
             string strCSSV = string.Empty;
-            strCrit += FCAWebGenericUtility.AddFilter("MapMasterID", Filter.MasterIDs);
-            if (!string.IsNullOrWhiteSpace(Filter.ItemIDs)) { strCrit += FCAWebGenericUtility.AddFilter("ItemID", Filter.ItemIDs); }
+            strCrit += LANRERIAWebGenericUtility.AddFilter("MapMasterID", Filter.MasterIDs);
+            if (!string.IsNullOrWhiteSpace(Filter.ItemIDs)) { strCrit += LANRERIAWebGenericUtility.AddFilter("ItemID", Filter.ItemIDs); }
             else if (!string.IsNullOrWhiteSpace(Filter.ItemSubGroupIDs))
             {
                 strCSSV = Filter.ItemSubGroupIDs;
@@ -267,7 +267,7 @@ namespace SyreZa
             DivisionIDs = LANRERIAConvert.ToString(DivisionIDs);
             // Contains is a plain substring test, so an ID is only appended when its text is not
             // already in the list.
-            if (!DivisionIDs.Contains(FCAGuidConstants.DefCombinedDivisionID.ToString())) { DivisionIDs = DivisionIDs + ", " + FCAGuidConstants.DefCombinedDivisionID; }
+            if (!DivisionIDs.Contains(LANRERIAGuidConstants.DefCombinedDivisionID.ToString())) { DivisionIDs = DivisionIDs + ", " + LANRERIAGuidConstants.DefCombinedDivisionID; }
             if (!DivisionIDs.Contains(apiData.division_id)) { DivisionIDs = DivisionIDs + ", " + apiData.division_id; }
             string[] strDivisionIDs = DivisionIDs.Split(",".ToCharArray());
             foreach (string strDivisionID in strDivisionIDs)
@@ -285,11 +285,11 @@ namespace SyreZa
         {
             string strExTraCrit = string.Empty;
             //当分公司时 只能保存下面2个分公司
-            if (LANRERIAConvert.ToGuid(apiData.division_id) != FCAGuidConstants.DefCombinedDivisionID)
+            if (LANRERIAConvert.ToGuid(apiData.division_id) != LANRERIAGuidConstants.DefCombinedDivisionID)
             {
                 // Outside the combined division, only mappings for the caller's division and the
                 // combined division are deleted, so mappings other divisions own survive.
-                strExTraCrit = " And ID2 IN ('" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
+                strExTraCrit = " And ID2 IN ('" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + LANRERIAGuidConstants.DefCombinedDivisionID + "') ";
             }
             lstSetData.Add(new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.DeleteDivisionMapping,
                             new QueryParamML[] { 
@@ -299,7 +299,7 @@ namespace SyreZa
                         }));
             // A null DivisionIDs becomes a string here, so the Contains checks below can run.
             DivisionIDs = LANRERIAConvert.ToString(DivisionIDs);
-            if (!DivisionIDs.Contains(FCAGuidConstants.DefCombinedDivisionID.ToString())) { DivisionIDs = DivisionIDs + ", " + FCAGuidConstants.DefCombinedDivisionID; }
+            if (!DivisionIDs.Contains(LANRERIAGuidConstants.DefCombinedDivisionID.ToString())) { DivisionIDs = DivisionIDs + ", " + LANRERIAGuidConstants.DefCombinedDivisionID; }
             if (!DivisionIDs.Contains(apiData.division_id)) { DivisionIDs = DivisionIDs + ", " + apiData.division_id; }
             // Splitting "x, y" leaves a leading space on y; ToGuid is given the entry untrimmed.
             string[] strDivisionIDs = DivisionIDs.Split(",".ToCharArray());
@@ -318,9 +318,9 @@ namespace SyreZa
         {
             //when branch,Only satutory entities of Branch is allowed to save 2 branches below
             string strExTraCrit = string.Empty;
-            if (LANRERIAConvert.ToGuid(apiData.division_id) != FCAGuidConstants.DefCombinedDivisionID)
+            if (LANRERIAConvert.ToGuid(apiData.division_id) != LANRERIAGuidConstants.DefCombinedDivisionID)
             {
-                strExTraCrit = " And ID2 IN ('" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + FCAGuidConstants.DefCombinedDivisionID + "') ";
+                strExTraCrit = " And ID2 IN ('" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "', '" + LANRERIAGuidConstants.DefCombinedDivisionID + "') ";
             }
             return FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteDivisionMapping,
                 new object[] { masterID, MappingType.GetHashCode(), strExTraCrit });
@@ -340,8 +340,8 @@ namespace SyreZa
             try
             {
                 //Get data from DB
-                DataSet dSet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayMstCurrency, apiData.db_name,
-                     new object[] { ID, FCAWebServerConfiguration.GetCompanyDBName() }, false, out strErrorInfo, true);
+                DataSet dSet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayMstCurrency, apiData.db_name,
+                     new object[] { ID, LANRERIAWebServerConfiguration.GetCompanyDBName() }, false, out strErrorInfo, true);
                 // A database error ends the load with null, leaving the message in strErrorInfo.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return null; }
                 //No data if no table or no rows

@@ -39,7 +39,7 @@ namespace SyreZa
                 // The division setup drives several branches below: multi-language names, business
                 // vertical, customization and UPC generation. It is read first, and a lookup error
                 // stops the save before anything is queued.
-                FCANCompanyDivisionSetup ds = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErr);
+                FCANCompanyDivisionSetup ds = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErr);
                 if (!string.IsNullOrWhiteSpace(strErr))
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject (LANRERIAServiceError.Error, strErr));
 
@@ -447,7 +447,7 @@ namespace SyreZa
                                          , new QueryParamML(ParamTypeML.Guid, null)
                                          , new QueryParamML(ParamTypeML.String, string.Empty)
                                          , new QueryParamML(ParamTypeML.Double, 0)
-                                         , new QueryParamML(ParamTypeML.Guid, FCAWebServiceStaticData.GetItemMasterInfo(apiData, info.MiscInfo.AlternateItem.id, out strErr).Properties.InventoryUnit.id)
+                                         , new QueryParamML(ParamTypeML.Guid, LANRERIAWebServiceStaticData.GetItemMasterInfo(apiData, info.MiscInfo.AlternateItem.id, out strErr).Properties.InventoryUnit.id)
                                          , new QueryParamML(ParamTypeML.String, "BOM Generated From Item Master(Single BOM Case)") // filter 2
                                          , new QueryParamML(ParamTypeML.Int, 0) // nature of bom
                                          , new QueryParamML(ParamTypeML.Double, 0) // bomlevel
@@ -511,7 +511,7 @@ namespace SyreZa
                     // yet, so colours that were set up earlier are kept on re-save.
                     sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery
                                                     , new QueryParamML(ParamTypeML.Text, " If Not Exists (Select ID From MapCommon Where Type = " + FCAMappingType.ItmItemColor.GetHashCode() + " And ID1 = '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "' ) "
-                                                        + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + FCAMappingType.ItmItemColor.GetHashCode() + ", '" + FCAMappingType.ItmItemColor.ToString() + "', '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "', '" + FCAGuidConstants.DefGarColor_Assort + "', 1) ")));
+                                                        + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + FCAMappingType.ItmItemColor.GetHashCode() + ", '" + FCAMappingType.ItmItemColor.ToString() + "', '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "', '" + LANRERIAGuidConstants.DefGarColor_Assort + "', 1) ")));
                 }
 
                 #endregion Item Size Standard Mapping
@@ -536,14 +536,14 @@ namespace SyreZa
                                                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
 
                     // On this path the result of the UPC update is returned directly.
-                    return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, sqlDataSetQuery));
+                    return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, sqlDataSetQuery));
                 }
 
                 #endregion Garment
 
                 // The cached master for this item is dropped so that later reads load the saved
                 // values.
-                FCAWebServiceStaticData.ClearItemMasterInfo(info.CommonInfo.ID);
+                LANRERIAWebServiceStaticData.ClearItemMasterInfo(info.CommonInfo.ID);
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ""));
             }
             catch (Exception ex)

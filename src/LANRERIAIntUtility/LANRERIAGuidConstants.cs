@@ -53,5 +53,53 @@ namespace LANRERIAIntUtility
         public static readonly Guid RptDataRG23APart1SubItemLevel = new Guid("2336e1b3-04d1-5962-8873-ae762de2cba7");
         public static readonly Guid RptDataVendorAgeingFifoBasedDetail = new Guid("5d71e132-20c2-543c-ae72-273932155d83");
         public static readonly Guid RptDataVendorAgeingFifoBasedSummary = new Guid("cc15b6aa-8f8c-58c0-8521-b5296e4900b0");
+        public static readonly Guid DefGarColor_Assort = new Guid("7896cd7f-7df5-59e3-a9e6-763fb5de22e8");
+        public static readonly Guid Document_DefaultGLSetup = new Guid("d5374792-827b-5a68-ac3d-38f0b5d8e5b8");
+        public static readonly Guid RptDataAdvanceReceivedDetail = new Guid("b8475991-1d9b-5859-964d-55bf8052a3bf");
+        public static readonly Guid RptDataBillsDueFromVendorDetail = new Guid("df5722bb-6519-55b4-a259-73684de3b18e");
+        public static readonly Guid RptDataCustomerAgeingFifoBasedDetail = new Guid("0e9b21f0-7297-5718-a5c0-504f39028c34");
+        public static readonly Guid RptDataCustomerAgeingFifoBasedSummary = new Guid("6ef48957-de41-5bf8-9fdc-e75902076844");
+        public static readonly Guid RptDataCustomerAgeingInvoiceTypeWise = new Guid("1ab9aa57-e668-5ac9-b693-bde0dd6d256f");
+        public static readonly Guid RptDataCustomerAgeingSummary = new Guid("48c1ad24-064a-56f7-8593-0f79ce2ffa13");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLP_7_PartA_WithoutForm = new Guid("6c245aa7-d352-5afb-b75d-b39639213900");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLP_7_PartB_WithForm = new Guid("9df917ba-a4ac-5204-83fe-ebcfa7ab6d40");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLP_7_PartD_WithoutTaz = new Guid("39d4a4ef-f8c2-54a0-b640-b5fe959b8ade");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLS_9A_WithoutForm = new Guid("18381200-da16-5390-99d9-daf4d51b3078");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLS_9B_WithForm = new Guid("84e91b6b-aae0-53d7-882a-7407ee9296da");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLS_9C_ToConsumer = new Guid("dce0b8ea-28ce-5989-b364-150955181987");
+        public static readonly Guid RptDataHaryanaVATReportsonSalesLS_9D_LocalSalesSummary = new Guid("a3af2bc7-5e80-532f-b846-bd941e273189");
+        public static readonly Guid RptDataPurchaseDiscountDeviation = new Guid("cfb3a7e4-9e16-538d-80fe-0b56e028c760");
+        public static readonly Guid RptDataPurchaseRateDeviation = new Guid("f0d77428-d1fa-57b0-a9f7-d59d570581fa");
+        public static readonly Guid RptDataRetentionPayableDetail = new Guid("c5e09735-2865-55ef-afd2-5870b3492eca");
+        public static readonly Guid RptDataRetentionReceivableDetail = new Guid("0cccad0a-5e65-5547-b204-b244f29b9f7b");
+        public static readonly Guid RptDataSalesDiscountDeviation = new Guid("21518738-6430-5a70-bd4e-d6fa6cc3b7e9");
+        public static readonly Guid RptDataSalesRateDeviation = new Guid("a4fad5e5-c69a-5c1d-8329-4dc55d6615be");
+        public static readonly Guid RptDataStockAgeingBasedOnSerialNo_Detail = new Guid("e3d825d8-6f48-5507-99a7-b77f4398046e");
+        public static readonly Guid RptDataUnbilledReceivableDetail = new Guid("af765c1a-5d94-50ba-9d9c-e7260e30bc71");
+        public static readonly Guid RptDataVendorAgeingInvoiceTypeWise = new Guid("cf1758a3-fea6-5bd3-a4d6-e29ba95da8c5");
+        public static readonly Guid RptDataVendorAgeingSummary = new Guid("e2f240d7-d3be-5cae-8bf2-17cc762ba0f7");
+        public static readonly Guid RptGPRatioAnalyses_DataStockValuationMethod = new Guid("859f85a4-1bc4-5aec-a4ac-18884dde352e");
+
+        /// <summary>The font a new user's screens start with.</summary>
+        public const string DefaultFontName = "Tahoma";
+        public const string DefaultFontSize = "8.25";
+
+        /// <summary>
+        /// The employee's common columns (read by FWPayrollFunction.DisplayForEmployeeColumn), for a query on
+        /// PayMstEmployee Emp with its current PayMstEmployeePosting Posting and strEmpJoining; ends with ", ".
+        /// </summary>
+        public const string strEmpColumn = " Emp.ID as EmpID, Emp.Code as EmpCode, Emp.Title as EmpTitle, Emp.Name as EmpName, Emp.CardNo, Emp.MappingCode, Emp.ESINo, Emp.PFNo, "
+            + " Emp.JoiningDate, Emp.ConfirmationDate, Posting.DeptID, Dept.Name as DeptName, Posting.DesigID, Desig.Name as DesigName, "
+            + " Posting.CategoryID, Cat.Name as CategoryName, Posting.GradeID, Grade.Name as GradeName, Posting.BranchID, MstBranch.Name as BranchName, "
+            + " Posting.DivisionID, Division.Name as DivisionName, Posting.ReportingTo as ReportingToID, RepTo.Name as ReportingToName, ";
+
+        /// <summary>The joins strEmpColumn reads from, after the join of the employee's current posting (Posting).</summary>
+        public const string strEmpJoining = " LEFT OUTER JOIN PayMstCommon Dept ON Dept.ID = Posting.DeptID "
+            + " LEFT OUTER JOIN PayMstCommon Desig ON Desig.ID = Posting.DesigID "
+            + " LEFT OUTER JOIN PayMstCommon Cat ON Cat.ID = Posting.CategoryID "
+            + " LEFT OUTER JOIN PayMstCommon Grade ON Grade.ID = Posting.GradeID "
+            + " LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = Posting.BranchID "
+            + " LEFT OUTER JOIN MstDivision Division ON Division.ID = Posting.DivisionID "
+            + " LEFT OUTER JOIN PayMstEmployee RepTo ON RepTo.ID = Posting.ReportingTo ";
     }
 }

@@ -15,6 +15,7 @@ namespace LANRERIAIntUtility
         FolderReports = 5,
         RootPathExcelImportFormat = 6,
         WebAmazonFolder = 7,
-        FCAGSTFilingLogFolderPath = 8
+        FCAGSTFilingLogFolderPath = 8,
+        InternalFolder = 9
     }
 }

@@ -40,6 +40,7 @@ namespace LANRERIAIntUtility
                 case LANRERIAPath.RootPathExcelImportFormat: return "ExcelImportFormat";
                 case LANRERIAPath.WebAmazonFolder: return "WebAmazon";
                 case LANRERIAPath.FCAGSTFilingLogFolderPath: return "GSTFilingLog";
+                case LANRERIAPath.InternalFolder: return "Internal";
             }
             return path.ToString();
         }

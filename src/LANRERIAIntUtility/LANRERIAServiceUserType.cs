@@ -21,14 +21,18 @@ namespace LANRERIAIntUtility
         ERPEmployee = Employee,
         Admin = 4,
         Administrator = Admin,
+        ADMIN = Admin,
         User = 5,
         AccessOnlyUser = 6,
         CustomerGroup = 7,
         BackOfficeSales = 8,
         Sales = 9,
         Salesman = 10,
+        SALES_PERSON = Salesman,
         Finance = 11,
         Fields_Iphon = 12,
-        Party = 13
+        Party = 13,
+        HR = 14,
+        PURCHASE = 15
     }
 }
