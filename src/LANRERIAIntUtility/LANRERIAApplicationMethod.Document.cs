@@ -89,3 +89,83 @@ namespace LANRERIAIntUtility
         }
     }
 }
+
+namespace LANRERIAIntUtility
+{
+    public static partial class LANRERIAApplicationMethod
+    {
+        /// <summary>
+        /// Whether an authorisation group's user (its detail row dr) may authorise a document with these attribute
+        /// values. The group assigns users by up to three attributes: dr["UserAssignedBasedOn1".."3"] (a
+        /// LANRERIAAuthorizationAttribute value, 0 for none) with dr["Attribute1All".."3"] set when the user takes
+        /// every value; otherwise the user's mapping rows (rows, columns "AttributeType" and "AttributeID") must
+        /// hold the document's value for that attribute.
+        /// </summary>
+        public static bool IsValidUser(System.Data.DataRow dr, System.Data.DataRow[] rows, Guid branchID, Guid divisionID, Guid brandID,
+            Guid departmentID, Guid projectID, Guid classificationID, Guid itemGroupID, Guid godownID)
+        {
+            if (dr == null)
+            {
+                return false;
+            }
+            // The attribute values as LANRERIAAuthorizationAttribute numbers them (Branch = 1 ... Classification = 8).
+            Guid[] documentValues = new Guid[] { Guid.Empty, branchID, divisionID, departmentID, godownID, brandID, projectID, itemGroupID, classificationID };
+            for (int i = 1; i <= 3; i++)
+            {
+                string strTypeColumn = "UserAssignedBasedOn" + i;
+                if (!dr.Table.Columns.Contains(strTypeColumn))
+                {
+                    continue;
+                }
+                int iAttribute = LANRERIAConvert.ToInt32(dr[strTypeColumn]);
+                if (iAttribute <= 0 || iAttribute >= documentValues.Length)
+                {
+                    continue;
+                }
+                string strAllColumn = "Attribute" + i + "All";
+                if (dr.Table.Columns.Contains(strAllColumn) && LANRERIAConvert.ToBoolean(dr[strAllColumn]))
+                {
+                    continue;
+                }
+                Guid documentValue = documentValues[iAttribute];
+                bool bMapped = rows != null && rows.Any(row => row.Table.Columns.Contains("AttributeType") && row.Table.Columns.Contains("AttributeID")
+                    && LANRERIAConvert.ToInt32(row["AttributeType"]) == iAttribute && LANRERIAConvert.ToGuid(row["AttributeID"]) == documentValue);
+                if (!bMapped)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Readies the menu for the screen: each menu row gets its text (column "DisplayName") from the message
+        /// texts by its name (column "Name"), unless a text is already there.
+        /// </summary>
+        public static void ModifyApplicationMenuDataset(System.Data.DataSet ds)
+        {
+            if (ds == null)
+            {
+                return;
+            }
+            foreach (System.Data.DataTable table in ds.Tables)
+            {
+                if (!table.Columns.Contains("Name"))
+                {
+                    continue;
+                }
+                if (!table.Columns.Contains("DisplayName"))
+                {
+                    table.Columns.Add("DisplayName", typeof(string));
+                }
+                foreach (System.Data.DataRow row in table.Rows)
+                {
+                    if (string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(row["DisplayName"])))
+                    {
+                        row["DisplayName"] = LANRERIAResourceUtility.GetStringValue(LANRERIAConvert.ToString(row["Name"]));
+                    }
+                }
+            }
+        }
+    }
+}

@@ -69,8 +69,11 @@ namespace SyreZa
             return GetMaxConcurrentUsers<LANRERIAServiceUserType>(userType, license);
         }
 
-        /// <summary>The limit of the licence entry whose Kind names the same kind (any of its spellings).</summary>
-        private static int GetMaxConcurrentUsers<T>(T kind, LANRERIALicense license) where T : struct
+        /// <summary>
+        /// The limit of the licence entry whose Kind names the same kind of user or client (any of its spellings),
+        /// e.g. LANRERIAServiceClientType.Web.
+        /// </summary>
+        internal static int GetMaxConcurrentUsers<T>(T kind, LANRERIALicense license) where T : struct
         {
             license = GetLicense(license);
             if (license == null || license.ConcurrentUsers == null)
