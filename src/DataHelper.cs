@@ -25,7 +25,7 @@ namespace SyreZa
             setServerQuerySubType = set_server_query_subType;
             objParameters = obj_Parameters;
         }
-        public SetDataInfo(LANRERIAIntUtility.DatabaseType db_type, FCADBQueries.LANRERIASetQuerySubType set_query_subType, QueryParamML[] obj_Parameters)
+        public SetDataInfo(LANRERIAIntUtility.DatabaseType db_type, FCADBQueries.LANRERIASetQuerySubType set_query_subType, params QueryParamML[] obj_Parameters)
         {
             dbType = db_type;
             setQuerySubType = set_query_subType;

@@ -131,7 +131,7 @@ namespace SyreZa
                                 strParameter = strParameter.Trim();
                             }
 
-                            if (intIndex < intNoOfParameters)
+                            if (intIndex < intNoOfParameters && IsQuotedPlaceholder(strTempQuery, intIndex))
                             {
                                 strParameter = EscapeStringLiteral(strParameter);
                             }
@@ -195,6 +195,15 @@ namespace SyreZa
             }
 
             return value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// A placeholder written inside a string literal ('{0}', '%{0}%') takes a value, whose quotes are doubled; a
+        /// bare one ({0}) takes a piece of SQL the caller built (a filter), which goes in as it is.
+        /// </summary>
+        private static bool IsQuotedPlaceholder(string query, int index)
+        {
+            return Regex.IsMatch(query, @"['%]\{" + index + @"(:[^}]*)?\}|\{" + index + @"(:[^}]*)?\}['%]");
         }
 
         /// <summary>
