@@ -169,3 +169,31 @@ namespace LANRERIAIntUtility
         }
     }
 }
+
+namespace LANRERIAIntUtility
+{
+    public static partial class LANRERIAApplicationMethod
+    {
+        /// <summary>How lines link to a parent document of this kind, worked out from the kind's names.</summary>
+        public static LinkageParentMode GetDocumentMode(LANRERIAMenuMaster parent)
+        {
+            if (Convert.ToInt32(parent) == 0)
+            {
+                return LinkageParentMode.None;
+            }
+            string strName = string.Join("|", Enum.GetNames(typeof(LANRERIAMenuMaster))
+                .Where(name => Convert.ToInt32(Enum.Parse(typeof(LANRERIAMenuMaster), name)) == Convert.ToInt32(parent))).Replace("_", "").ToLowerInvariant();
+            if (strName.Contains("dagp") && strName.Contains("indent")) return LinkageParentMode.DAGPIndentLinkage;
+            if (strName.Contains("indent")) return LinkageParentMode.IndentLinkage;
+            if (strName.Contains("approval")) return LinkageParentMode.ApprovalLinkage;
+            if (strName.Contains("notification")) return LinkageParentMode.NotificationLinkage;
+            if (strName.Contains("returnable") || strName.Contains("gatepass")) return LinkageParentMode.GateReturnable;
+            if (strName.Contains("materialrequisition")) return LinkageParentMode.LANRERIAMaterialRequisition;
+            if (strName.Contains("materialissue")) return LinkageParentMode.LANRERIAMaterialIssue;
+            if (strName.Contains("deliverynote") || strName.Contains("deliverychallan")) return LinkageParentMode.LANRERIADeliveryNote;
+            if (strName.Contains("salesorder")) return LinkageParentMode.LANRERIASalesOrder;
+            if (strName.Contains("salesinvoice")) return LinkageParentMode.LANRERIASalesInvoice;
+            return LinkageParentMode.ParentTransaction;
+        }
+    }
+}
