@@ -2586,6 +2586,9 @@ namespace LANRERIAIntUtility
         journalvoucher = JournalVoucher,
         none = None,
         sales_invoice = SalesInvoice,
-        state = State
+        state = State,
+        ItemAttribute = 2513,
+        LedgerAttribute = 2514,
+        integration_source = 2515
     }
 }

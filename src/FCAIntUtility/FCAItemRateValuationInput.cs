@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using LANRERIAIntUtility;
+
+namespace FCAIntUtility
+{
+    [DataContract]
+    public partial class FCAItemRateValuationInput
+    {
+        [DataMember]
+        public Guid ItemID;
+        [DataMember]
+        public Guid SubItemID;
+        [DataMember]
+        public Guid UPCID;
+        [DataMember]
+        public Guid BranchID;
+        [DataMember]
+        public Guid VoucherID;
+        [DataMember]
+        public Guid DivisionID;
+        [DataMember]
+        public Guid GodownID;
+        [DataMember]
+        public string EffectiveFrom = string.Empty;
+        [DataMember]
+        public Guid CurrencyID;
+        [DataMember]
+        public string DsItemRateFromStock = string.Empty;
+        [DataMember]
+        public string DsItemRateMasterBased = string.Empty;
+        [DataMember]
+        public string DsItemTaxMasterBased = string.Empty;
+        [DataMember]
+        public Guid PartyID;
+        [DataMember]
+        public string balance = string.Empty;
+    }
+}

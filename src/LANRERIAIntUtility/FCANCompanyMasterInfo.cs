@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class FCANCompanyMasterInfo
+    {
+        [DataMember]
+        public LANRERIABasic Basic = new LANRERIABasic();
+        [DataMember]
+        public LANRERIAStatutory Statutory = new LANRERIAStatutory();
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class FCAUIControlValidationInfo
+    {
+        [DataMember]
+        public string ControlName = string.Empty;
+        [DataMember]
+        public string action = string.Empty;
+        [DataMember]
+        public int AllowBlank;
+        [DataMember]
+        public int TabStop;
+        [DataMember]
+        public string MinDate = string.Empty;
+        [DataMember]
+        public string MaxDate = string.Empty;
+        [DataMember]
+        public double MinValue;
+        [DataMember]
+        public double MaxValue;
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIABillingInfo
+    {
+        [DataMember]
+        public string Taxable = string.Empty;
+        [DataMember]
+        public IDName TaxCode = new IDName();
+        [DataMember]
+        public double TaxAmount;
+        [DataMember]
+        public double TaxRate;
+        [DataMember]
+        public double Discount1Value;
+        [DataMember]
+        public double Discount2Value;
+        [DataMember]
+        public double Misc1Value;
+        [DataMember]
+        public double Misc2Value;
+        [DataMember]
+        public double Misc3Value;
+        [DataMember]
+        public double Misc4Value;
+        [DataMember]
+        public double Misc5Value;
+        [DataMember]
+        public double Misc6Value;
+        [DataMember]
+        public double Misc7Value;
+        [DataMember]
+        public double Misc8Value;
+        [DataMember]
+        public double Misc9Value;
+        [DataMember]
+        public double Misc10Value;
+        [DataMember]
+        public double TCSValue;
+        [DataMember]
+        public double AssessibleValue;
+        [DataMember]
+        public double Discount1Percent;
+        [DataMember]
+        public double Discount2Percent;
+        [DataMember]
+        public double Misc1Percent;
+        [DataMember]
+        public double Misc2Percent;
+        [DataMember]
+        public double Misc3Percent;
+        [DataMember]
+        public double Misc4Percent;
+        [DataMember]
+        public double Misc5Percent;
+        [DataMember]
+        public double Misc6Percent;
+        [DataMember]
+        public double Misc7Percent;
+        [DataMember]
+        public double Misc8Percent;
+        [DataMember]
+        public double Misc9Percent;
+        [DataMember]
+        public double Misc10Percent;
+        [DataMember]
+        public double TCSPercentage;
+        [DataMember]
+        public double ClaimedAmount;
+        [DataMember]
+        public double ClaimedPercentage;
+        [DataMember]
+        public double AdvanceAmount;
+        [DataMember]
+        public double AdvancePercentage;
+        [DataMember]
+        public double Retention1Amount;
+        [DataMember]
+        public double Retention1Per;
+        [DataMember]
+        public double Retention2Amount;
+        [DataMember]
+        public double RoundOffValue;
+        [DataMember]
+        public double Retention2Per;
+        [DataMember]
+        public double PromDiscount1;
+        [DataMember]
+        public double PromDiscount1Percent;
+        [DataMember]
+        public double CardDiscount;
+        [DataMember]
+        public double CardDiscountPercentage;
+        [DataMember]
+        public string RetentionOther = string.Empty;
+        [DataMember]
+        public double RetentionOtherPer;
+        [DataMember]
+        public double CGSTRate;
+        [DataMember]
+        public double CGSTAmount;
+        [DataMember]
+        public double SGSTRate;
+        [DataMember]
+        public double SGSTAmount;
+        [DataMember]
+        public double IGSTRate;
+        [DataMember]
+        public double IGSTAmount;
+        [DataMember]
+        public double CessRate;
+        [DataMember]
+        public double CessValue;
+        [DataMember]
+        public double SaleValue;
+        [DataMember]
+        public string CalculateTaxable = string.Empty;
+        [DataMember]
+        public double CalculateBillAmount;
+        [DataMember]
+        public double GetAmount;
+        [DataMember]
+        public double BillNetAmount;
+        [DataMember]
+        public double BillAmount;
+        [DataMember]
+        public double SetPercentage;
+        [DataMember]
+        public double SetAmount;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIACashDiscount
+    {
+        [DataMember]
+        public IDName PostingGL = new IDName();
+        [DataMember]
+        public IDName PostingSL = new IDName();
+        [DataMember]
+        public double Ded_Amount;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIAContract
+    {
+        [DataMember]
+        public string ProjectGroup = string.Empty;
+        [DataMember]
+        public string ProjectSpecific = string.Empty;
+        [DataMember]
+        public string MappedProjectIDs = string.Empty;
+    }
+}

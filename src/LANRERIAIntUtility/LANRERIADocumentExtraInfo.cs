@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIADocumentExtraInfo
+    {
+        [DataMember]
+        public string AgDocNo = string.Empty;
+        [DataMember]
+        public string AgDocDate = string.Empty;
+        [DataMember]
+        public string AgGENo = string.Empty;
+        [DataMember]
+        public string AgGEDate = string.Empty;
+        [DataMember]
+        public string AgGE = string.Empty;
+        [DataMember]
+        public string AgAlertNo = string.Empty;
+        [DataMember]
+        public string AgAlertDate = string.Empty;
+        [DataMember]
+        public string AgAlert = string.Empty;
+        [DataMember]
+        public string PostingOption = string.Empty;
+        [DataMember]
+        public string KanTransportationMode = string.Empty;
+        [DataMember]
+        public string KanVehicleType = string.Empty;
+        [DataMember]
+        public string KanDestination = string.Empty;
+        [DataMember]
+        public string DocumentGateEntry = string.Empty;
+        [DataMember]
+        public string RateList = string.Empty;
+        [DataMember]
+        public string DiscountCategory = string.Empty;
+        [DataMember]
+        public double TotalDocQty;
+        [DataMember]
+        public double TotalStkQty;
+        [DataMember]
+        public double TotalPackQty;
+        [DataMember]
+        public double TotalGPackQty;
+        [DataMember]
+        public string Press = string.Empty;
+        [DataMember]
+        public string AutoExpiryDate = string.Empty;
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIAIntegration
+    {
+        [DataMember]
+        public string UpdateSalesInAlignBooks = string.Empty;
+        [DataMember]
+        public string BajajFinanceSecuritykey = string.Empty;
+        [DataMember]
+        public string WebServiceURL = string.Empty;
+        [DataMember]
+        public string WhatsAppURL = string.Empty;
+        [DataMember]
+        public string WhatsAppUserName = string.Empty;
+        [DataMember]
+        public string WhatsAppPassword = string.Empty;
+        [DataMember]
+        public string google_api_key = string.Empty;
+        [DataMember]
+        public string google_api_key_attendance = string.Empty;
+        [DataMember]
+        public string tracking_timer = string.Empty;
+        [DataMember]
+        public string AlignBooksIntegration = string.Empty;
+        [DataMember]
+        public string MobiKwickProcessURL = string.Empty;
+        [DataMember]
+        public string MobiKwickMID = string.Empty;
+        [DataMember]
+        public string MobiKwickMerchantName = string.Empty;
+        [DataMember]
+        public string MobiKwickSecretKey = string.Empty;
+        [DataMember]
+        public string MobiKwickSIEnabled = string.Empty;
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIAItemDetailCustomFields
+    {
+        [DataMember]
+        public string ProcessRemark = string.Empty;
+        [DataMember]
+        public string ProcessStatus = string.Empty;
+        [DataMember]
+        public string ProcessDate = string.Empty;
+        [DataMember]
+        public string ProcessBy = string.Empty;
+        [DataMember]
+        public string GarProcessLoss = string.Empty;
+        [DataMember]
+        public string GarGrossWeight = string.Empty;
+        [DataMember]
+        public string GarRateOnGross = string.Empty;
+        [DataMember]
+        public string CostSheet = string.Empty;
+        [DataMember]
+        public IDName CostSheetCurrency = new IDName();
+        [DataMember]
+        public string AssetNo = string.Empty;
+        [DataMember]
+        public IDName PurchaseItem = new IDName();
+        [DataMember]
+        public IDName GRNShortageItem = new IDName();
+        [DataMember]
+        public double AssetGrossValue;
+        [DataMember]
+        public string AssetDepericiation = string.Empty;
+        [DataMember]
+        public string JobCardNo = string.Empty;
+        [DataMember]
+        public string AgainstActivity = string.Empty;
+        [DataMember]
+        public string AgainstRMIssue = string.Empty;
+        [DataMember]
+        public string PackingType = string.Empty;
+        [DataMember]
+        public double WDMetalRate;
+        [DataMember]
+        public double WDFabRate;
+        [DataMember]
+        public string MultiDetailRatio = string.Empty;
+        [DataMember]
+        public double WDInsRate;
+        [DataMember]
+        public double StructureRate;
+        [DataMember]
+        public string CompositeParent = string.Empty;
+        [DataMember]
+        public string BodycareMultiDetailInputType = string.Empty;
+        [DataMember]
+        public string SellerexAutoRateList = string.Empty;
+        [DataMember]
+        public string TelrerexRateCalculateOn = string.Empty;
+        [DataMember]
+        public string ProductionProcess = string.Empty;
+        [DataMember]
+        public string GarBuyerOrderID = string.Empty;
+        [DataMember]
+        public string MainItemID = string.Empty;
+        [DataMember]
+        public string MainSubItemID = string.Empty;
+        [DataMember]
+        public double MainQty;
+        [DataMember]
+        public string ProcessID = string.Empty;
+        [DataMember]
+        public double ProcessRate;
+        [DataMember]
+        public double CostSheetConvRate;
+        [DataMember]
+        public double CostSheetRate;
+        [DataMember]
+        public double CostSheetCDPer;
+        [DataMember]
+        public string POItemID = string.Empty;
+        [DataMember]
+        public string POID = string.Empty;
+        [DataMember]
+        public string LorvetroMultiDetailInputType = string.Empty;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIAMobileProduction
+    {
+        [DataMember]
+        public string IssueSFGOnPackagingLine = string.Empty;
+        [DataMember]
+        public string KitBasedMaterialHandling = string.Empty;
+        [DataMember]
+        public string SkipActiveOrderCheckingOn = string.Empty;
+    }
+}

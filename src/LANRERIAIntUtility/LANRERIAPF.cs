@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    // Part of the document/setup classes that hold it (one shape for every holder).
+    [DataContract]
+    public partial class LANRERIAPF
+    {
+        [DataMember]
+        public IDName PostingGL = new IDName();
+        [DataMember]
+        public IDName PostingSL = new IDName();
+        [DataMember]
+        public double GrossAmount;
+        [DataMember]
+        public double Rate;
+        [DataMember]
+        public double Ded_Amount;
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebBranchIssueRequestInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public IDName SubParty = new IDName();
+        [DataMember]
+        public LANRERIAPartyInfo PartyInfo = new LANRERIAPartyInfo();
+        [DataMember]
+        public double ConvRate;
+        [DataMember]
+        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public IDName ToBranch = new IDName();
+        [DataMember]
+        public IDName Brand = new IDName();
+        [DataMember]
+        public string Advance = string.Empty;
+        [DataMember]
+        public IDName Godown = new IDName();
+        [DataMember]
+        public List<object> TenderDetail = new List<object>();
+        [DataMember]
+        public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
+        [DataMember]
+        public string DocumentPostingGL = string.Empty;
+        [DataMember]
+        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebCRMCustomerComplaint
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public string PartyType = string.Empty;
+        [DataMember]
+        public IDName SubParty = new IDName();
+        [DataMember]
+        public IDName Retailer = new IDName();
+        [DataMember]
+        public string ContactPerson = string.Empty;
+        [DataMember]
+        public string PhoneNo = string.Empty;
+        [DataMember]
+        public string Email = string.Empty;
+        [DataMember]
+        public string Designation = string.Empty;
+        [DataMember]
+        public string Complaint = string.Empty;
+        [DataMember]
+        public IDName AssignedTo = new IDName();
+        [DataMember]
+        public IDName TaskCategory = new IDName();
+        [DataMember]
+        public List<object> Detail = new List<object>();
+    }
+}

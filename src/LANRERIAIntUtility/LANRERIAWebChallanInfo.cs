@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebChallanInfo
+    {
+        [DataMember]
+        public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
+        [DataMember]
+        public LANRERIAMenuMaster ParentDocumentOnUI;
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public string ProvisionalExpenseList = string.Empty;
+        [DataMember]
+        public IDName Godown = new IDName();
+        [DataMember]
+        public IDName ToBranch = new IDName();
+        [DataMember]
+        public IDName ToGodown = new IDName();
+        [DataMember]
+        public IDName Brand = new IDName();
+        [DataMember]
+        public LANRERIAPartyInfo PartyInfo = new LANRERIAPartyInfo();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public IDName SubParty = new IDName();
+        [DataMember]
+        public int GSTType;
+        [DataMember]
+        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        [DataMember]
+        public LANRERIADocumentPostingGL DocumentPostingGL = new LANRERIADocumentPostingGL();
+        [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public double ConvRate;
+        [DataMember]
+        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        [DataMember]
+        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
+        [DataMember]
+        public string DocumentExtraInfo = string.Empty;
+    }
+}

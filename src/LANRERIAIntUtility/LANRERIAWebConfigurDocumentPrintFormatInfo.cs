@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebConfigurDocumentPrintFormatInfo
+    {
+        [DataMember]
+        public Guid ReportID;
+        [DataMember]
+        public string ReportName = string.Empty;
+        [DataMember]
+        public string FileName = string.Empty;
+        [DataMember]
+        public string ObjectType = string.Empty;
+        [DataMember]
+        public bool IsDefault;
+        [DataMember]
+        public string ReportHeading = string.Empty;
+        [DataMember]
+        public string ReportSubHeading = string.Empty;
+        [DataMember]
+        public bool Inactive;
+        [DataMember]
+        public int DefaultNoOfCopies;
+        [DataMember]
+        public bool LineItemBased;
+        [DataMember]
+        public string NextAutoCall = string.Empty;
+        [DataMember]
+        public bool IsFreezed;
+        [DataMember]
+        public LANRERIABusinessVertical BusinessVertical;
+        [DataMember]
+        public int FixLineInDetail;
+        [DataMember]
+        public bool AuthorizationDefault;
+        [DataMember]
+        public List<object> QueryDetail = new List<object>();
+        [DataMember]
+        public bool Predefined;
+    }
+}

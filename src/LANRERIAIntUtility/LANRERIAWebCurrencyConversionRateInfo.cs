@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebCurrencyConversionRateInfo
+    {
+        [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public double Rate;
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebDocumentNumberingSetupInfo
+    {
+        [DataMember]
+        public LANRERIACodeAutoMannual CodeAutoMannual;
+        [DataMember]
+        public int NoOfDigits;
+        [DataMember]
+        public string PrefixReq = string.Empty;
+        [DataMember]
+        public string Suffixreq = string.Empty;
+        [DataMember]
+        public LANRERIAYesNo AllowChangeInPrefix;
+        [DataMember]
+        public string ReinitializationType = string.Empty;
+        [DataMember]
+        public string DocumentID = string.Empty;
+        [DataMember]
+        public int Startfrom;
+        [DataMember]
+        public LANRERIAMenuMaster SeriesDocument;
+        [DataMember]
+        public List<LANRERIAWebDocumentNumberingSetupInfo.PrefixSuffixMannualMasterDetail> MasterPrefixDetail = new List<LANRERIAWebDocumentNumberingSetupInfo.PrefixSuffixMannualMasterDetail>();
+        [DataMember]
+        public List<LANRERIAWebDocumentNumberingSetupInfo.PrefixSuffixMannualMasterDetail> MasterSuffixDetail = new List<LANRERIAWebDocumentNumberingSetupInfo.PrefixSuffixMannualMasterDetail>();
+
+        [DataContract]
+        public partial class PrefixSuffixMannualMasterDetail
+        {
+        }
+    }
+}

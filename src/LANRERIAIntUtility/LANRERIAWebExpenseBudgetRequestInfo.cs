@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebExpenseBudgetRequestInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public double ConvRate;
+        [DataMember]
+        public IDName RequestedBy = new IDName();
+        [DataMember]
+        public string PaymentMode = string.Empty;
+        [DataMember]
+        public int CreditDays;
+        [DataMember]
+        public string Advance = string.Empty;
+        [DataMember]
+        public List<object> Detail = new List<object>();
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebFabricInspection
+    {
+        [DataMember]
+        public List<object> Detail = new List<object>();
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Godown = new IDName();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public IDName Style = new IDName();
+        [DataMember]
+        public IDName Fabric = new IDName();
+        [DataMember]
+        public IDName Shade = new IDName();
+        [DataMember]
+        public string LotNo = string.Empty;
+        [DataMember]
+        public string TotalRoll = string.Empty;
+        [DataMember]
+        public string InspectedRoll = string.Empty;
+        [DataMember]
+        public double TotalQty;
+        [DataMember]
+        public double InspectedQty;
+        [DataMember]
+        public string ReqWidth = string.Empty;
+        [DataMember]
+        public string ReqGSM = string.Empty;
+        [DataMember]
+        public string ReqInch = string.Empty;
+        [DataMember]
+        public string YarnFabAvg = string.Empty;
+    }
+}

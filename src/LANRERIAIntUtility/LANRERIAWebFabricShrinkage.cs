@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebFabricShrinkage
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Godown = new IDName();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public IDName Style = new IDName();
+        [DataMember]
+        public IDName Fabric = new IDName();
+        [DataMember]
+        public IDName Shade = new IDName();
+        [DataMember]
+        public string LotNo = string.Empty;
+        [DataMember]
+        public string TotalRoll = string.Empty;
+        [DataMember]
+        public string InspectedRoll = string.Empty;
+        [DataMember]
+        public double TotalQty;
+        [DataMember]
+        public string FabricQuality = string.Empty;
+        [DataMember]
+        public List<object> lstDetail = new List<object>();
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebItemMultiDetailAttributeSetupInfo
+    {
+        [DataMember]
+        public List<LANRERIAWebItemMultiDetailAttributeSetupDetail> Detail = new List<LANRERIAWebItemMultiDetailAttributeSetupDetail>();
+        [DataMember]
+        public int Length;
+        [DataMember]
+        public string MultiDetailOption = string.Empty;
+        [DataMember]
+        public string OutwardSelection = string.Empty;
+    }
+}

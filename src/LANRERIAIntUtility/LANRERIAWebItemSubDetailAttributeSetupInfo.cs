@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebItemSubDetailAttributeSetupInfo
+    {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public string ParentID = string.Empty;
+        [DataMember]
+        public int Sequence;
+        [DataMember]
+        public string Description = string.Empty;
+        [DataMember]
+        public bool AllowBlank;
+        [DataMember]
+        public string DependentType = string.Empty;
+        [DataMember]
+        public LANRERIAApplicableForItem ApplicableFor;
+        [DataMember]
+        public LANRERIADocumentBased DocumentType;
+        [DataMember]
+        public string MasterListType_SubType = string.Empty;
+        [DataMember]
+        public bool PartOfUPC;
+        [DataMember]
+        public LANRERIAMasterListType FilterBasedOn;
+    }
+}

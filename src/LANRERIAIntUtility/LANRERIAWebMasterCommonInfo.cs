@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebMasterCommonInfo
+    {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public bool NewMode;
+        [DataMember]
+        public string DisplayJSON = string.Empty;
+        [DataMember]
+        public LANRERIAProcessVariables ProcessVariables = new LANRERIAProcessVariables();
+        [DataMember]
+        public LANRERIAVoucherStatusInfo VoucherStatusInfo = new LANRERIAVoucherStatusInfo();
+        [DataMember]
+        public LANRERIACode Code = new LANRERIACode();
+        [DataMember]
+        public LANRERIAMenuMaster MasterType;
+        [DataMember]
+        public string Name = string.Empty;
+        [DataMember]
+        public string AttachmentDetail = string.Empty;
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebOrderInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public IDName SubParty = new IDName();
+        [DataMember]
+        public LANRERIAPartyInfo PartyInfo = new LANRERIAPartyInfo();
+        [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public double ConvRate;
+        [DataMember]
+        public IDName ForBranch = new IDName();
+        [DataMember]
+        public IDName Godown = new IDName();
+        [DataMember]
+        public IDName FromGodown = new IDName();
+        [DataMember]
+        public IDName Brand = new IDName();
+        [DataMember]
+        public string WorkOrderDescription = string.Empty;
+        [DataMember]
+        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        [DataMember]
+        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        [DataMember]
+        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
+        [DataMember]
+        public int GSTType;
+        [DataMember]
+        public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
+        [DataMember]
+        public string TenderDetail = string.Empty;
+        [DataMember]
+        public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
+        [DataMember]
+        public int Advance;
+        [DataMember]
+        public string DomesticForeign = string.Empty;
+        [DataMember]
+        public string ScheduleType = string.Empty;
+        [DataMember]
+        public LANRERIAOrderStock OrderStock;
+        [DataMember]
+        public IDName SampleType = new IDName();
+        [DataMember]
+        public string SampleBillable = string.Empty;
+        [DataMember]
+        public string PDCChequeNo = string.Empty;
+        [DataMember]
+        public string DocumentPostingGL = string.Empty;
+        [DataMember]
+        public LANRERIAMenuMaster ParentDocumentOnUI;
+    }
+}

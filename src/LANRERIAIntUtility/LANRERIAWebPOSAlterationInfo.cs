@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebPOSAlterationInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Counter = new IDName();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public IDName FromWarehouse = new IDName();
+        [DataMember]
+        public IDName AlterWarehouse = new IDName();
+        [DataMember]
+        public IDName Merchandiser = new IDName();
+        [DataMember]
+        public IDName Master = new IDName();
+        [DataMember]
+        public string DeliveryDate = string.Empty;
+        [DataMember]
+        public string TrialDate = string.Empty;
+        [DataMember]
+        public string DeliveryDescription = string.Empty;
+        [DataMember]
+        public IDName Salesman = new IDName();
+        [DataMember]
+        public FCAPOSAlterationType AlterationType;
+        [DataMember]
+        public FCAPOSAlterationBasedOn BasedOn;
+        [DataMember]
+        public string AlterationDetailID = string.Empty;
+        [DataMember]
+        public IDName Item = new IDName();
+        [DataMember]
+        public string SerialNo = string.Empty;
+        [DataMember]
+        public string Charges = string.Empty;
+        [DataMember]
+        public string Advance = string.Empty;
+        [DataMember]
+        public string ChargedInBill = string.Empty;
+        [DataMember]
+        public List<object> TenderDetail = new List<object>();
+        [DataMember]
+        public List<object> MeasurementDetail = new List<object>();
+        [DataMember]
+        public IDName SubItem = new IDName();
+        [DataMember]
+        public string SDAttribute = string.Empty;
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebPrintingPressCartageRateDetailInfo
+    {
+        [DataMember]
+        public IDName Press = new IDName();
+        [DataMember]
+        public double Rate;
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebReportSchedulerInfo
+    {
+        [DataMember]
+        public LANRERIASchedulerFrequencyTypeEnum FrequencyType;
+        [DataMember]
+        public List<object> Weekdays = new List<object>();
+        [DataMember]
+        public List<object> MonthDays = new List<object>();
+        [DataMember]
+        public string SingleScheduleTime = string.Empty;
+        [DataMember]
+        public List<object> SchedulerDateTimes = new List<object>();
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public string Date = string.Empty;
+        [DataMember]
+        public string Description = string.Empty;
+        [DataMember]
+        public string Inactive = string.Empty;
+        [DataMember]
+        public LANRERIAMenuMaster ReportMenu;
+        [DataMember]
+        public IDName Report = new IDName();
+        [DataMember]
+        public IDName View = new IDName();
+        [DataMember]
+        public string StartDate = string.Empty;
+        [DataMember]
+        public string EndDate = string.Empty;
+        [DataMember]
+        public string SendToMails = string.Empty;
+        [DataMember]
+        public string PeriodType = string.Empty;
+        [DataMember]
+        public double LessDays;
+        [DataMember]
+        public double Days;
+        [DataMember]
+        public string Subject = string.Empty;
+        [DataMember]
+        public string Body = string.Empty;
+        [DataMember]
+        public string ReportParameter = string.Empty;
+        [DataMember]
+        public LANRERIAFileTypes AttachmentType;
+        [DataMember]
+        public string SchedulerType = string.Empty;
+        [DataMember]
+        public string DistributionIDs = string.Empty;
+    }
+}

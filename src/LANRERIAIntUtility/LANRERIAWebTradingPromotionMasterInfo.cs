@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebTradingPromotionMasterInfo
+    {
+        [DataMember]
+        public string PromotionType = string.Empty;
+        [DataMember]
+        public string AmountType = string.Empty;
+        [DataMember]
+        public string QuantityType = string.Empty;
+        [DataMember]
+        public string AreaIDs = string.Empty;
+        [DataMember]
+        public string PartyTypeIDs = string.Empty;
+        [DataMember]
+        public LANRERIAItemSetSelectedItemOption ItemType;
+        [DataMember]
+        public LANRERIAItemSetID ItemSetID = new LANRERIAItemSetID();
+        [DataMember]
+        public string ConsiderReturn = string.Empty;
+        [DataMember]
+        public string ConsiderShortSupply = string.Empty;
+        [DataMember]
+        public string PromotionFor = string.Empty;
+        [DataMember]
+        public string ReduceBillDiscount = string.Empty;
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+        [DataMember]
+        public string Name = string.Empty;
+        [DataMember]
+        public string Date = string.Empty;
+        [DataMember]
+        public string PeriodFrom = string.Empty;
+        [DataMember]
+        public string PeriodTo = string.Empty;
+        [DataMember]
+        public string IncentiveTerms = string.Empty;
+        [DataMember]
+        public IDName SchemeItem = new IDName();
+        [DataMember]
+        public string BranchIDs = string.Empty;
+        [DataMember]
+        public string DivisionIDs = string.Empty;
+        [DataMember]
+        public List<object> Detail = new List<object>();
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebTransactionCommonInfo
+    {
+        [DataMember]
+        public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
+        [DataMember]
+        public LANRERIAVoucherStatusInfo VoucherStatusInfo = new LANRERIAVoucherStatusInfo();
+        [DataMember]
+        public LANRERIAMenuMaster VType;
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public LANRERIAVNo VNo = new LANRERIAVNo();
+        [DataMember]
+        public string VDate = string.Empty;
+        [DataMember]
+        public IDName Division = new IDName();
+        [DataMember]
+        public IDName Branch = new IDName();
+        [DataMember]
+        public string AttachmentDetail = string.Empty;
+        [DataMember]
+        public LANRERIAPostingGLLedgerAttributes PostingGLLedgerAttributes = new LANRERIAPostingGLLedgerAttributes();
+        [DataMember]
+        public IDName Classification = new IDName();
+        [DataMember]
+        public string NewMode = string.Empty;
+        [DataMember]
+        public string ReferenceNo = string.Empty;
+        [DataMember]
+        public string ReferenceDate = string.Empty;
+    }
+}

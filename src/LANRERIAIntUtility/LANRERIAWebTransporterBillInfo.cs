@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebTransporterBillInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        [DataMember]
+        public string GSTType = string.Empty;
+        [DataMember]
+        public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
+        [DataMember]
+        public List<LANRERIAWebTransporterBillDetail> Detail = new List<LANRERIAWebTransporterBillDetail>();
+        [DataMember]
+        public IDName Transporter = new IDName();
+        [DataMember]
+        public string PostingGL = string.Empty;
+        [DataMember]
+        public string PostingSL = string.Empty;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using FCAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public partial class LANRERIAWebVehicleExpenseInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName CashBankGL = new IDName();
+        [DataMember]
+        public IDName DebitGL = new IDName();
+        [DataMember]
+        public string DebitSL = string.Empty;
+        [DataMember]
+        public string CashBankSL = string.Empty;
+        [DataMember]
+        public string TotalCost = string.Empty;
+    }
+}
