@@ -90,8 +90,8 @@ namespace LANRERIAIntUtility
         /// </summary>
         public const string strEmpColumn = " Emp.ID as EmpID, Emp.Code as EmpCode, Emp.Title as EmpTitle, Emp.Name as EmpName, Emp.CardNo, Emp.MappingCode, Emp.ESINo, Emp.PFNo, "
             + " Emp.JoiningDate, Emp.ConfirmationDate, Posting.DeptID, Dept.Name as DeptName, Posting.DesigID, Desig.Name as DesigName, "
-            + " Posting.CategoryID, Cat.Name as CategoryName, Posting.GradeID, Grade.Name as GradeName, Posting.BranchID, MstBranch.Name as BranchName, "
-            + " Posting.DivisionID, Division.Name as DivisionName, Posting.ReportingTo as ReportingToID, RepTo.Name as ReportingToName, ";
+            + " Posting.CategoryID, Cat.Name as CategoryName, Posting.GradeID, Grade.Name as GradeName, Posting.BranchID, MstBranch.Name as BranchName, MstBranch.StateID, "
+            + " Posting.DivisionID, Division.Name as DivisionName, Posting.ParentID as ReportingToID, RepTo.Name as ReportingToName, ";
 
         /// <summary>The joins strEmpColumn reads from, after the join of the employee's current posting (Posting).</summary>
         public const string strEmpJoining = " LEFT OUTER JOIN PayMstCommon Dept ON Dept.ID = Posting.DeptID "
@@ -100,6 +100,6 @@ namespace LANRERIAIntUtility
             + " LEFT OUTER JOIN PayMstCommon Grade ON Grade.ID = Posting.GradeID "
             + " LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = Posting.BranchID "
             + " LEFT OUTER JOIN MstDivision Division ON Division.ID = Posting.DivisionID "
-            + " LEFT OUTER JOIN PayMstEmployee RepTo ON RepTo.ID = Posting.ReportingTo ";
+            + " LEFT OUTER JOIN PayMstEmployee RepTo ON RepTo.ID = Posting.ParentID ";
     }
 }
