@@ -8,5 +8,13 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class FCANDocumentDefaultSDAttribute
     {
+        [DataMember]
+        public IDName group = new IDName();
+        [DataMember]
+        public IDName attribute = new IDName();
+        [DataMember]
+        public int attribute_index;
+        [DataMember]
+        public int skip;
     }
 }

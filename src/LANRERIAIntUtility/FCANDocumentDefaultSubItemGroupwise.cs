@@ -8,5 +8,9 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class FCANDocumentDefaultSubItemGroupwise
     {
+        [DataMember]
+        public IDName group = new IDName();
+        [DataMember]
+        public IDName subitem = new IDName();
     }
 }

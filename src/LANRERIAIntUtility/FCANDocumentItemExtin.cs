@@ -8,5 +8,9 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class FCANDocumentItemExtin
     {
+        [DataMember]
+        public string group_id = string.Empty;
+        [DataMember]
+        public int index;
     }
 }

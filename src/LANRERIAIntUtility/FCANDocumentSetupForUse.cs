@@ -484,5 +484,7 @@ namespace LANRERIAIntUtility
         public string MobProdTestResultFileAlternatePath = string.Empty;
         [DataMember]
         public string MobProdIMEIDataBasedOn = string.Empty;
+        [DataMember]
+        public string ComplaintBasedOn = string.Empty;
     }
 }

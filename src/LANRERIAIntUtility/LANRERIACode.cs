@@ -10,6 +10,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIACode
     {
         [DataMember]
+        public string Display = string.Empty;
+        [DataMember]
         public string CombineVoucherNumber = string.Empty;
         [DataMember]
         public string Num = string.Empty;

@@ -65,5 +65,7 @@ namespace LANRERIAIntUtility
         public string WarrantyTerms = string.Empty;
         [DataMember]
         public string WarrantyServiceType = string.Empty;
+        [DataMember]
+        public double Length;
     }
 }

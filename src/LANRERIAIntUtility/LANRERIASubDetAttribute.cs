@@ -10,6 +10,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIASubDetAttribute
     {
         [DataMember]
+        public IDName Attribute10 = new IDName();
+        [DataMember]
         public IDName Attribute1 = new IDName();
         [DataMember]
         public IDName Attribute2 = new IDName();
@@ -27,7 +29,5 @@ namespace LANRERIAIntUtility
         public IDName Attribute8 = new IDName();
         [DataMember]
         public IDName Attribute9 = new IDName();
-        [DataMember]
-        public IDName Attribute10 = new IDName();
     }
 }

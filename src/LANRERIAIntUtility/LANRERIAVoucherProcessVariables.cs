@@ -15,5 +15,15 @@ namespace LANRERIAIntUtility
         public string FinancialExcludeStatus = string.Empty;
         [DataMember]
         public string StockExcludeStatus = string.Empty;
+        [DataMember]
+        public double ConsolConvRate;
+        [DataMember]
+        public string VoucherDebitCredit = string.Empty;
+        [DataMember]
+        public bool IGSTCase;
+        [DataMember]
+        public bool IsStockUpdate;
+        [DataMember]
+        public double CreditLimitExceedPercentage;
     }
 }

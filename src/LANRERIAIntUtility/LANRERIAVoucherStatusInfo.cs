@@ -12,8 +12,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ApprovalStatus = string.Empty;
         [DataMember]
-        public string ApprovalStatusString = string.Empty;
-        [DataMember]
         public string isDocumentReadOnly = string.Empty;
         [DataMember]
         public string ReadOnlyReason = string.Empty;
@@ -21,5 +19,7 @@ namespace LANRERIAIntUtility
         public string DocumentStatus = string.Empty;
         [DataMember]
         public string DocumentStatusString = string.Empty;
+        [DataMember]
+        public string ApprovalStatusString = string.Empty;
     }
 }

@@ -9,6 +9,50 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebBillingCharges
     {
         [DataMember]
+        public string Taxable = string.Empty;
+        [DataMember]
+        public IDName TaxCode = new IDName();
+        [DataMember]
+        public double TaxAmount;
+        [DataMember]
+        public string PromDiscount1 = string.Empty;
+        [DataMember]
+        public string CardDiscount = string.Empty;
+        [DataMember]
+        public double Discount1Value;
+        [DataMember]
+        public double Discount2Value;
+        [DataMember]
+        public double Misc1Value;
+        [DataMember]
+        public double Misc2Value;
+        [DataMember]
+        public double Misc3Value;
+        [DataMember]
+        public double Misc4Value;
+        [DataMember]
+        public double Misc5Value;
+        [DataMember]
+        public double Misc6Value;
+        [DataMember]
+        public double Misc7Value;
+        [DataMember]
+        public double Misc8Value;
+        [DataMember]
+        public double Misc9Value;
+        [DataMember]
+        public double Misc10Value;
+        [DataMember]
+        public double AssessibleValue;
+        [DataMember]
+        public double TCSValue;
+        [DataMember]
+        public double BillAmount;
+        [DataMember]
+        public double RoundOffValue;
+        [DataMember]
+        public double BillNetAmount;
+        [DataMember]
         public double SaleValue;
         [DataMember]
         public double ClaimedAmount;

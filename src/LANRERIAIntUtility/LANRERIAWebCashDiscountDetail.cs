@@ -8,5 +8,9 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebCashDiscountDetail
     {
+        [DataMember]
+        public int UptoDays;
+        [DataMember]
+        public double DiscountPercentage;
     }
 }

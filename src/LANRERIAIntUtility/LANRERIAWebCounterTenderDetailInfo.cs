@@ -8,5 +8,15 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebCounterTenderDetailInfo
     {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public IDName Tender = new IDName();
+        [DataMember]
+        public double MinValue;
+        [DataMember]
+        public double MaxValue;
+        [DataMember]
+        public string Seq = string.Empty;
     }
 }

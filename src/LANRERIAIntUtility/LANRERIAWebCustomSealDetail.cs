@@ -8,5 +8,15 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebCustomSealDetail
     {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public string Prefix = string.Empty;
+        [DataMember]
+        public int NoOfSeal;
+        [DataMember]
+        public int FromNo;
+        [DataMember]
+        public int ToNo;
     }
 }

@@ -34,6 +34,18 @@ namespace LANRERIAIntUtility
         [DataContract]
         public partial class PrefixSuffixMannualMasterDetail
         {
+            [DataMember]
+            public string ID = string.Empty;
+            [DataMember]
+            public string Prefix = string.Empty;
+            [DataMember]
+            public IDName Division = new IDName();
+            [DataMember]
+            public IDName Branch = new IDName();
+            [DataMember]
+            public IDName Godown = new IDName();
+            [DataMember]
+            public bool IsDefault;
         }
     }
 }

@@ -8,5 +8,7 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebGSTAdjustmentDetail
     {
+        [DataMember]
+        public string RowType = string.Empty;
     }
 }

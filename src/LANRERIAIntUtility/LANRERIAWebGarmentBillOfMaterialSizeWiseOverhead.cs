@@ -8,5 +8,11 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebGarmentBillOfMaterialSizeWiseOverhead
     {
+        [DataMember]
+        public IDName Size = new IDName();
+        [DataMember]
+        public double OverheadPercentageOnRMCost;
+        [DataMember]
+        public double FixCostPerUnit;
     }
 }

@@ -8,5 +8,29 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebItemMultiDetailAttributeSetupDetail
     {
+        [DataMember]
+        public LANRERIAApplicableForItem ApplicableFor;
+        [DataMember]
+        public int Sequence;
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public string ParentID = string.Empty;
+        [DataMember]
+        public string Description = string.Empty;
+        [DataMember]
+        public bool AllowBlank;
+        [DataMember]
+        public string DependentType = string.Empty;
+        [DataMember]
+        public LANRERIADocumentBased DocumentType;
+        [DataMember]
+        public string MasterListType_SubType = string.Empty;
+        [DataMember]
+        public string Axis = string.Empty;
+        [DataMember]
+        public int ControlWidth;
+        [DataMember]
+        public LANRERIAMasterListType FilterBasedOn;
     }
 }

@@ -8,5 +8,21 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebListViewConfigurationColumnDetail
     {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public string Name = string.Empty;
+        [DataMember]
+        public string Caption = string.Empty;
+        [DataMember]
+        public int Width;
+        [DataMember]
+        public string Alignment = string.Empty;
+        [DataMember]
+        public string ColumnType = string.Empty;
+        [DataMember]
+        public string Decimal = string.Empty;
+        [DataMember]
+        public LANRERIARowStatus RowStatus;
     }
 }

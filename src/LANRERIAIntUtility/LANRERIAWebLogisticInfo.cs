@@ -9,6 +9,16 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebLogisticInfo
     {
         [DataMember]
+        public string EWayValidUpto = string.Empty;
+        [DataMember]
+        public int Distance;
+        [DataMember]
+        public string DutyDrawBack = string.Empty;
+        [DataMember]
+        public IDName MarineInsurance = new IDName();
+        [DataMember]
+        public string CustomSealNo = string.Empty;
+        [DataMember]
         public IDName OriginCountry = new IDName();
         [DataMember]
         public IDName DestinationCountry = new IDName();

@@ -8,5 +8,47 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebMarketPlacePaymentDetailInfo
     {
+        [DataMember]
+        public Guid ID;
+        [DataMember]
+        public string OrderID = string.Empty;
+        [DataMember]
+        public string InvoiceNo = string.Empty;
+        [DataMember]
+        public string DetailDate = string.Empty;
+        [DataMember]
+        public double SettlementAmount;
+        [DataMember]
+        public double BillAmount;
+        [DataMember]
+        public string TotalCharges = string.Empty;
+        [DataMember]
+        public double SelfOfferValue;
+        [DataMember]
+        public double MPOfferValue;
+        [DataMember]
+        public string Reimbursement = string.Empty;
+        [DataMember]
+        public string FAFee = string.Empty;
+        [DataMember]
+        public string MarketingFee = string.Empty;
+        [DataMember]
+        public string CollectionFee = string.Empty;
+        [DataMember]
+        public string CourierFee = string.Empty;
+        [DataMember]
+        public string Commission = string.Empty;
+        [DataMember]
+        public string Misc = string.Empty;
+        [DataMember]
+        public string TDSReimbursement = string.Empty;
+        [DataMember]
+        public string TCS = string.Empty;
+        [DataMember]
+        public string Remark = string.Empty;
+        [DataMember]
+        public string PaymentType = string.Empty;
+        [DataMember]
+        public string FAType = string.Empty;
     }
 }

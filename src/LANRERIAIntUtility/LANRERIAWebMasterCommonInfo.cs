@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMasterCommonInfo
     {
         [DataMember]
+        public bool Inactive;
+        [DataMember]
+        public string FLName = string.Empty;
+        [DataMember]
         public string ID = string.Empty;
         [DataMember]
         public bool NewMode;

@@ -8,5 +8,17 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebMobProductionAssemblingDetail
     {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public IDName Item = new IDName();
+        [DataMember]
+        public IDName SubItem = new IDName();
+        [DataMember]
+        public string ChildPartSerialNo = string.Empty;
+        [DataMember]
+        public string Sequence = string.Empty;
+        [DataMember]
+        public string ProcessComplete = string.Empty;
     }
 }

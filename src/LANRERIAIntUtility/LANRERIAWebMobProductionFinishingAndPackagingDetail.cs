@@ -8,5 +8,17 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebMobProductionFinishingAndPackagingDetail
     {
+        [DataMember]
+        public string ID = string.Empty;
+        [DataMember]
+        public IDName Item = new IDName();
+        [DataMember]
+        public IDName SubItem = new IDName();
+        [DataMember]
+        public string ChildPartSerialNo = string.Empty;
+        [DataMember]
+        public string Seq = string.Empty;
+        [DataMember]
+        public string LastStep = string.Empty;
     }
 }

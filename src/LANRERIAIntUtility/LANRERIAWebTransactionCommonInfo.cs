@@ -9,6 +9,22 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebTransactionCommonInfo
     {
         [DataMember]
+        public string DetailDeleteIDs = string.Empty;
+        [DataMember]
+        public string Narration = string.Empty;
+        [DataMember]
+        public string Name = string.Empty;
+        [DataMember]
+        public LANRERIACode Code = new LANRERIACode();
+        [DataMember]
+        public string FLName = string.Empty;
+        [DataMember]
+        public bool Inactive;
+        [DataMember]
+        public string DisplayJSON = string.Empty;
+        [DataMember]
+        public string MasterType = string.Empty;
+        [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
         public LANRERIAVoucherStatusInfo VoucherStatusInfo = new LANRERIAVoucherStatusInfo();

@@ -8,5 +8,13 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIAWebTransporterBillDetail
     {
+        [DataMember]
+        public LANRERIATransportationCharges TransportationChargesType;
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public double Amount;
+        [DataMember]
+        public string SubParty = string.Empty;
     }
 }
