@@ -1,6 +1,5 @@
 using System;
 
-using SiGLA;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -8,7 +7,6 @@ using LANRERIAIntUtility;
 using System.Data.SqlClient;
 using CR2emb;
 using StackExchange.Redis;
-using LANRERIAIntDBService;
 
 namespace SyreZa
 {
@@ -1651,6 +1649,15 @@ namespace SyreZa
             /// </summary>
             MobileSaveCustomer,
             #endregion
+            // Kinds the FCA-spelled callers name (FCADBQueries.LANRERIASetQuerySubType, now pointed here).
+            DeleteAllDepenentMappingsBasedOnTypeAndMasterID,
+            DeleteAllDepenentMappingsBasedOnTypeWithVID,
+            DeleteDynamicQuery,
+            DeleteExportDependentMappingsBasedOnType,
+            DeleteMappingsBasedOnTypeAndMapCode,
+            DeleteMappingsBasedOnTypeAndParentID,
+            DeleteOrderTransferToPlanning,
+            DeleteOrderTransferToPlanningDetail,
         }
         #endregion
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -26,7 +26,7 @@ namespace SyreZa
         {
             strErrorInfo = "";
             DataTable dt = m_dsToModify.Tables[0];
-            DateTime AsOn = FCAIntUtility.FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
+            DateTime AsOn = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
             DataSet dsItemRateFromStock = null;
             DataSet dsItemRateMaster = null;
             DataSet dsItemTaxMaster = null;
@@ -34,7 +34,7 @@ namespace SyreZa
             // Separater dataset for VType = 22
             DataSet dsItemRateFromStockVType22 = null;
 
-            FCAStockValuation valuationMethod = FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
+            FCAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
             // Stock-based rates are fetched for every method except StandardCost,
             // SalesItemMasterBased and PurchaseItemMasterBased. ItemMasterBased is included
             // because each item may name a stock-based method of its own.
@@ -63,10 +63,10 @@ namespace SyreZa
                 exclVType_stk = " and Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ")";
 
                 exclVType_stk += " And ISNULL(MstGodown.SkipForValuation,0) = 0 ";
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And RITag =0 " + exclVType_stk, FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                dsItemRateFromStock = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return strErrorInfo;
 
@@ -76,10 +76,10 @@ namespace SyreZa
                     // This second query keeps only stock-journal vouchers and leaves out the
                     // RITag, voucher-type exclusion and godown filters of the main query. It
                     // reuses the item filter and the same parameter list.
-                    strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                    strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                    dsItemRateFromStockVType22 = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                    dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return strErrorInfo;
                 }
@@ -99,7 +99,7 @@ namespace SyreZa
 
                 // The branch filter is added only when some, but not all, branches are selected.
                 // Selecting every branch is treated the same as selecting none.
-                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And MstBranch.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -120,10 +120,10 @@ namespace SyreZa
                 }
 
                 string[] querysubtype;
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemRateMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return strErrorInfo;
 
@@ -150,10 +150,10 @@ namespace SyreZa
                 }
 
                 querysubtype = null;
-                strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
+                strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemTaxMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemTaxMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return strErrorInfo;
             }
@@ -167,15 +167,15 @@ namespace SyreZa
                 FCAStockValuation rowValuationMethod = valuationMethod;
                 if (valuationMethod == FCAStockValuation.ItemMasterBased)
                 {
-                    rowValuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, FCAIntUtility.FCAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
+                    rowValuationMethod = LANRERIAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return strErrorInfo;
                 }
 
                 FCAItemRateValuationInput input = new FCAItemRateValuationInput();
-                input.BranchID = FCAIntUtility.FCAConvert.ToGuid(dr["BranchID"]);
-                input.CurrencyID = FCAIntUtility.FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
-                input.DivisionID = FCAIntUtility.FCAConvert.ToGuid(dr["DivisionID"]);
+                input.BranchID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["BranchID"]);
+                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["DivisionID"]);
 
                 // Input for VType = 22
                 if (rowValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
@@ -186,11 +186,11 @@ namespace SyreZa
                 input.DsItemRateMasterBased = dsItemRateMaster;
                 input.DsItemTaxMasterBased = dsItemTaxMaster;
                 input.EffectiveFrom = AsOn;
-                input.GodownID = FCAIntUtility.FCAConvert.ToGuid(dr["GodownID"]);
-                input.ItemID = FCAIntUtility.FCAConvert.ToGuid(dr["ItemID"]);
+                input.GodownID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["GodownID"]);
+                input.ItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["ItemID"]);
                 input.PartyID = Guid.Empty;
-                input.SubItemID = FCAIntUtility.FCAConvert.ToGuid(dr["SubItemID"]);
-                input.UPCID = FCAIntUtility.FCAConvert.ToGuid(dr["UPCID"]);
+                input.SubItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["SubItemID"]);
+                input.UPCID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["UPCID"]);
 
                 double rate = 0;
                 double balance = 0;
@@ -218,7 +218,7 @@ namespace SyreZa
                 dr["Rate"] = rate;
                 // Amount is closing quantity times rate. For example, 12.5 units at a rate of 40
                 // gives 500.
-                dr["Amount"] = FCAIntUtility.FCAConvert.ToDouble(dr["ClosingStock"]) * rate;
+                dr["Amount"] = LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr["ClosingStock"]) * rate;
             }
             return "";
         }
@@ -237,10 +237,10 @@ namespace SyreZa
             DataSet dsItemRateMaster = null;
             DataSet dsItemTaxMaster = null;
             DataSet dsItemRateFromStockVType22 = null;
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
-                || (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.StandardCost
-                    && FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.SalesItemMasterBased
-                    && FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.PurchaseItemMasterBased))
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
+                || (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.StandardCost
+                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.SalesItemMasterBased
+                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.PurchaseItemMasterBased))
             {
                 //item master based doesm't require this Dataset but this modifier shouldn't be unnecessarily
                 //divert from the mainstream
@@ -250,7 +250,7 @@ namespace SyreZa
                 FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
                 FCADataReportParameterInfo par_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_ITEM);
 
-                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And EtStockTransFile.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -261,26 +261,26 @@ namespace SyreZa
 
                 string[] querysubtype;
 
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And RITag =0 And Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ") And ISNULL(MstGodown.SkipForValuation,0) = 0 ", FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                dsItemRateFromStock = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
-                if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased || FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
+                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
                 {
-                    strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
+                    strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
                                                         strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
-                    dsItemRateFromStockVType22 = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                    dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return;
 
                 }
             }
 
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
-                || FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.PurchaseItemMasterBased)
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
+                || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.PurchaseItemMasterBased)
             {
                 string strFilter = string.Empty;
                 List<string> arrLocalParams = new List<string>();
@@ -290,7 +290,7 @@ namespace SyreZa
                 FCADataReportParameterInfo par_SubCategory = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_SUBCATEGORY);
                 FCADataReportParameterInfo par_Category = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_CATEGORY);
 
-                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
+                if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And MstBranch.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -308,10 +308,10 @@ namespace SyreZa
                 }
 
                 string[] querysubtype;
-                string strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
+                string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemRateMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemRateMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
 
@@ -333,33 +333,33 @@ namespace SyreZa
                 }
 
                 querysubtype = null;
-                strQuery = FCADBQueries.GetQuery(FCADBQueries.FCAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
+                strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemTax, out querysubtype,
                                                         AsOn, strFilter);
 
-                dsItemTaxMaster = FCAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
+                dsItemTaxMaster = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
             }
 
-            FCAStockValuation valuationMethod = FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
+            FCAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
             Dictionary<string, double> dicRates = new Dictionary<string, double>();
             Dictionary<string, double> dicBalances = new Dictionary<string, double>();
             foreach (DataRow dr in dt.Rows)
             {
                 // As in stock valuation, an item-master-based company takes each item's own method
                 // for the row.
-                if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased)
+                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased)
                 {
-                    valuationMethod = FCAWebServiceStaticData.GetItemMasterInfo(m_apiData, FCAIntUtility.FCAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
+                    valuationMethod = LANRERIAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                 }
 
 
                 FCAItemRateValuationInput input = new FCAItemRateValuationInput();
-                input.BranchID = FCAIntUtility.FCAConvert.ToGuid(dr["BranchID"]);
-                input.CurrencyID = FCAIntUtility.FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
+                input.BranchID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["BranchID"]);
+                input.CurrencyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BaseCurrencyID);
                 // Division comes from the request, and godown and UPC are left empty. As a result,
                 // the valuation key groups rows across godowns and UPCs.
-                input.DivisionID = FCAIntUtility.FCAConvert.ToGuid(m_apiData.division_id);
+                input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(m_apiData.division_id);
                 if (valuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
                     input.DsItemRateFromStock = dsItemRateFromStockVType22;
                 else
@@ -368,9 +368,9 @@ namespace SyreZa
                 input.DsItemTaxMasterBased = dsItemTaxMaster;
                 input.EffectiveFrom = AsOn;
                 input.GodownID = Guid.Empty;
-                input.ItemID = FCAIntUtility.FCAConvert.ToGuid(dr["ItemID"]);
+                input.ItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["ItemID"]);
                 input.PartyID = Guid.Empty;
-                input.SubItemID = FCAIntUtility.FCAConvert.ToGuid(dr["SubItemID"]);
+                input.SubItemID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["SubItemID"]);
                 input.UPCID = Guid.Empty;
 
                 double rate = 0;
@@ -391,7 +391,7 @@ namespace SyreZa
                 }
                 // Stock value is closing quantity times the cached or computed rate. For example,
                 // 8 units at 15 gives 120.
-                dr["StockValue"] = FCAIntUtility.FCAConvert.ToDouble(dr["ClosingStock"]) * rate;
+                dr["StockValue"] = LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr["ClosingStock"]) * rate;
             }
         }
 
@@ -417,15 +417,15 @@ namespace SyreZa
             List<Guid> partyIDs = new List<Guid>();
             Guid partyID = Guid.Empty;
 
-            DateTime asOnDate = FCAIntUtility.FCAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
+            DateTime asOnDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
             FCADataReportParameterInfo par_SubLedger = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_PARTY);
             FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
             FCADataReportParameterInfo par_Ledger = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_LEDGER);
-            int iCalculateDays = FCAIntUtility.FCAConvert.ToInt32(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_CALCULATEDAYS_ON));
+            int iCalculateDays = LANRERIAIntUtility.LANRERIAConvert.ToInt32(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_CALCULATEDAYS_ON));
             bool bHasPartyDate = dt.Columns.Contains("PartyDate");
             foreach (DataRow dr in dt.Rows)
             {
-                partyID = FCAIntUtility.FCAConvert.ToGuid(dr["PartyID"]);
+                partyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["PartyID"]);
 
                 // Party IDs are collected before the outstanding check. This way, parties with
                 // nothing outstanding still get their ledger balance and cheque rows. Each party
@@ -438,7 +438,7 @@ namespace SyreZa
 
                 // Rows with zero or negative outstanding keep whatever Days value they already
                 // had.
-                if (FCAIntUtility.FCAConvert.ToDouble(dr["OSAmt"]) <= 0)
+                if (LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr["OSAmt"]) <= 0)
                 {
                     continue;
                 }
@@ -448,11 +448,11 @@ namespace SyreZa
                     // TimeSpan.Days counts whole days only and goes negative when the date falls
                     // after the as-on date. For example, a bill dated the 1st gives 30 as on the
                     // 31st.
-                    iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["BillDate"])).Days;
+                    iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["BillDate"])).Days;
                 }
                 else if (iCalculateDays == (int)FCADaysCalculationON.DueDate)
                 {
-                    iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["DueDate"])).Days;
+                    iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["DueDate"])).Days;
                 }
                 else if (iCalculateDays == (int)FCADaysCalculationON.PartyDate)
                 {
@@ -460,9 +460,9 @@ namespace SyreZa
                     {
                         // When the report has no PartyDate column, bill date is used in its place.
                         if (bHasPartyDate)
-                            iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["PartyDate"])).Days;
+                            iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["PartyDate"])).Days;
                         else
-                            iDays = asOnDate.Subtract(FCAIntUtility.FCAConvert.ToDateTime(dr["BillDate"])).Days;
+                            iDays = asOnDate.Subtract(LANRERIAIntUtility.LANRERIAConvert.ToDateTime(dr["BillDate"])).Days;
                     }
                 }
 
@@ -492,7 +492,7 @@ namespace SyreZa
                 strBranchIds = "'" + strBranchIds.Replace("'", "''").Replace(",", "','") + "'";
             }
 
-            bool bLedgerBalance = FCAIntUtility.FCAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_PARTY_LEDGERBALANCE));
+            bool bLedgerBalance = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_PARTY_LEDGERBALANCE));
             if (bLedgerBalance)
             {
                 Dictionary<Guid, double> dicLedgerBalnaces = FWDataFunctions.GetLedgerBalance(m_apiData,
@@ -507,9 +507,9 @@ namespace SyreZa
                                                                     );
                 foreach (DataRow dr in dt.Rows)
                 {
-                    partyID = FCAIntUtility.FCAConvert.ToGuid(dr["PartyID"]);
+                    partyID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["PartyID"]);
                     // Parties with no entry in the balance map show a balance of 0.
-                    dr["PartyName"] = FCAIntUtility.FCAConvert.ToString(dr["PartyName"])
+                    dr["PartyName"] = LANRERIAIntUtility.LANRERIAConvert.ToString(dr["PartyName"])
                         + "  - Ledger Balance: "
                         + GetFormatedCurrency(dicLedgerBalnaces.ContainsKey(partyID) ? dicLedgerBalnaces[partyID] : 0, out strErrorInfo);
                 }
@@ -517,18 +517,18 @@ namespace SyreZa
 
             // Add Pendng Cheques In Hand
 
-            bool bIncludeChequeInHand = FCAIntUtility.FCAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND));
+            bool bIncludeChequeInHand = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND));
             DataSet dsReceipt = null;
 
             if (bIncludeChequeInHand)
             {
-                dsReceipt = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SelectPendingChequesInHand,
+                dsReceipt = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingChequesInHand,
                                                      m_apiData.db_name, null, true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
 
                 // A dataset that fails validation is treated as having no pending cheques.
-                if (FCAValidateData.IsNotValidDataSet(dsReceipt))
+                if (LANRERIAValidateData.IsNotValidDataSet(dsReceipt))
                     dsReceipt = null;
 
                 if (dsReceipt != null)
@@ -560,16 +560,16 @@ namespace SyreZa
             }
             // PDC In Hand
 
-            if (FCAIntUtility.FCAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND)))
+            if (LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND)))
             {
                 // Post-dated cheques are read as on the report date. This block uses the same
                 // include-cheque flag as the block above, so both kinds are added together.
-                DataSet dsReceiptNew = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.SelectPendingPDCNew,
+                DataSet dsReceiptNew = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPendingPDCNew,
                                                       m_apiData.db_name, new object[] { asOnDate }, true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
 
-                if (!FCAValidateData.IsNotValidDataSet(dsReceiptNew))
+                if (!LANRERIAValidateData.IsNotValidDataSet(dsReceiptNew))
                 {
                     foreach (Guid partyId in partyIDs)
                     {
@@ -597,13 +597,13 @@ namespace SyreZa
         {
             strErrorInfo = "";
             // If company settings to reverse Debit and Credit
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.Reverse)
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.Reverse)
                 amount = -amount;
             string strResult = amount.ToString();
 
             // The parentheses wrap the text as already formatted, so the minus sign stays inside.
             // For example, -250 becomes "(-250)".
-            if (FCAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.InParantheses
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.InParantheses
                 && amount < 0)
             {
                 // Negative balances should be completed in paranthesis
@@ -640,7 +640,7 @@ namespace SyreZa
             {
                 // A document type is excluded only when its own document setup marks its stock as
                 // excluded from valuation. Types not in arrExclude are never excluded here.
-                if (FCAWebServiceStaticData.GetDocumentSetup(m_apiData, item, out strErrorInfo).ExcludeStockInFormThisInStockValuation == FCAYesNo.Yes)
+                if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, item, out strErrorInfo).ExcludeStockInFormThisInStockValuation == FCAYesNo.Yes)
                 {
                     // For an enum, GetHashCode yields its underlying integer, so the voucher type
                     // goes into the SQL list as a number.
