@@ -123,7 +123,7 @@ namespace SyreZa.Tests
         public const string DivisionID = "5a7e0000-0000-4000-8000-000000000002";
         public const string UserID = "5a7e0000-0000-4000-8000-000000000003";
         public const string SessionID = "5a7e0000-0000-4000-8000-000000000004";
-        public const string DBName = "SyreZaTest";
+        public const string DBName = "LANRERIAData";
 
         public readonly System.Collections.Generic.Dictionary<string, string> Values = new System.Collections.Generic.Dictionary<string, string>();
 
