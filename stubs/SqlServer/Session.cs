@@ -136,6 +136,8 @@ $f$;
             {
                 c.Open();
                 using (NpgsqlCommand cmd = new NpgsqlCommand(SetupSql, c)) { cmd.ExecuteNonQuery(); }
+                // citext may have just been created: its type is unknown to the connections' type cache until reloaded
+                c.ReloadTypes();
                 using (NpgsqlCommand cmd = new NpgsqlCommand("SELECT lower_name, name FROM public.sqlserver_names", c))
                 using (NpgsqlDataReader r = cmd.ExecuteReader())
                 {
