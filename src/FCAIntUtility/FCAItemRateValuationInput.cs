@@ -27,11 +27,11 @@ namespace FCAIntUtility
         [DataMember]
         public Guid CurrencyID;
         [DataMember]
-        public string DsItemRateFromStock = string.Empty;
+        public System.Data.DataSet DsItemRateFromStock;
         [DataMember]
-        public string DsItemRateMasterBased = string.Empty;
+        public System.Data.DataSet DsItemRateMasterBased;
         [DataMember]
-        public string DsItemTaxMasterBased = string.Empty;
+        public System.Data.DataSet DsItemTaxMasterBased;
         [DataMember]
         public Guid PartyID;
         [DataMember]

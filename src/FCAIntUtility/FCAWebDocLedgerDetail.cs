@@ -35,7 +35,7 @@ namespace FCAIntUtility
         [DataMember]
         public string Benificiery = string.Empty;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName Ledger = new IDName();
         [DataMember]

@@ -19,19 +19,19 @@ namespace FCAIntUtility
         [DataMember]
         public IDName ChkCombo1Values = new IDName();
         [DataMember]
-        public string Combo1 = string.Empty;
+        public int Combo1;
         [DataMember]
-        public string Month = string.Empty;
+        public int Month;
         [DataMember]
-        public string Year = string.Empty;
+        public int Year;
         [DataMember]
         public string MiscTextBox1 = string.Empty;
         [DataMember]
-        public double SkipZeroBalance;
+        public bool SkipZeroBalance;
         [DataMember]
         public string Combo2 = string.Empty;
         [DataMember]
-        public string Check1 = string.Empty;
+        public bool Check1;
         [DataMember]
         public IDName DivisionIDs = new IDName();
         [DataMember]

@@ -29,6 +29,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Status = string.Empty;
         [DataMember]
-        public string Type = string.Empty;
+        public int Type;
     }
 }

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class FCANBillingSetupRow
     {
         [DataMember]
-        public string ItemWise = string.Empty;
+        public bool ItemWise;
         [DataMember]
         public bool InclusiveInRate;
         [DataMember]

@@ -35,6 +35,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAServerMail ServerMail = new LANRERIAServerMail();
         [DataMember]
-        public string ListLockPeriod = string.Empty;
+        public List<LANRERIAPeriodString> ListLockPeriod = new List<LANRERIAPeriodString>();
     }
 }

@@ -15,6 +15,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int attribute_index;
         [DataMember]
-        public int skip;
+        public bool skip;
     }
 }

@@ -9,13 +9,13 @@ namespace LANRERIAIntUtility
     public partial class FCAUIControlValidationInfo
     {
         [DataMember]
-        public string ControlName = string.Empty;
+        public LANRERIAControlNames ControlName;
         [DataMember]
         public string action = string.Empty;
         [DataMember]
-        public int AllowBlank;
+        public bool AllowBlank;
         [DataMember]
-        public int TabStop;
+        public bool TabStop;
         [DataMember]
         public string MinDate = string.Empty;
         [DataMember]

@@ -25,16 +25,16 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAMenuMaster> ParentDocumentList = new List<LANRERIAMenuMaster>();
         [DataMember]
-        public string SalePurchaseType = string.Empty;
+        public LANRERIASalePurchaseType SalePurchaseType;
         [DataMember]
         public string DocumentName = string.Empty;
         [DataMember]
-        public string VoucherPartyDebitCreditMode = string.Empty;
+        public LANRERIADebitCreditMode VoucherPartyDebitCreditMode;
         [DataMember]
         public bool IsEWayBillApplicable;
         [DataMember]
         public string GridType = string.Empty;
         [DataMember]
-        public string SalePurchaseJournal = string.Empty;
+        public bool SalePurchaseJournal;
     }
 }

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIADebitCreditMode VoucherDrCr;
         [DataMember]
-        public string VType = string.Empty;
+        public LANRERIAMenuMaster VType;
         [DataMember]
         public string PartyID = string.Empty;
         [DataMember]
@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string VID = string.Empty;
         [DataMember]
-        public string DetailID = string.Empty;
+        public Guid DetailID;
         [DataMember]
         public string CombineVoucherNumber = string.Empty;
         [DataMember]

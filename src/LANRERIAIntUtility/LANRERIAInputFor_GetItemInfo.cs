@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string EffectiveFrom = string.Empty;
         [DataMember]
-        public string EntryType = string.Empty;
+        public LANRERIAMenuMaster EntryType;
         [DataMember]
         public string ItemID = string.Empty;
         [DataMember]
@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SubPartyID = string.Empty;
         [DataMember]
-        public string VoucherID = string.Empty;
+        public Guid VoucherID;
         [DataMember]
         public string TaxCodeID = string.Empty;
     }

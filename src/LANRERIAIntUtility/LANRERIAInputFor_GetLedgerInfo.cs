@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string VDate = string.Empty;
         [DataMember]
-        public string VoucherID = string.Empty;
+        public Guid VoucherID;
     }
 }

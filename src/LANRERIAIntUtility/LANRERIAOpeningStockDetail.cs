@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ItemCostPrice;
         [DataMember]
-        public double EffectiveRate;
+        public string EffectiveRate = string.Empty;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]

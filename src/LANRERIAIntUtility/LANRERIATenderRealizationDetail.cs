@@ -11,11 +11,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Realization = string.Empty;
         [DataMember]
-        public string Charges = string.Empty;
+        public double Charges;
         [DataMember]
-        public string GL = string.Empty;
+        public IDName GL = new IDName();
         [DataMember]
-        public string SL = string.Empty;
+        public IDName SL = new IDName();
         [DataMember]
         public IDName Store = new IDName();
         [DataMember]

@@ -11,13 +11,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
-        public string DebitGL = string.Empty;
+        public IDName DebitGL = new IDName();
         [DataMember]
-        public string DebitSL = string.Empty;
+        public IDName DebitSL = new IDName();
         [DataMember]
-        public string ChargesGL = string.Empty;
+        public IDName ChargesGL = new IDName();
         [DataMember]
-        public string ChargesSL = string.Empty;
+        public IDName ChargesSL = new IDName();
         [DataMember]
         public List<LANRERIATenderRealizationDetail> Detail = new List<LANRERIATenderRealizationDetail>();
     }

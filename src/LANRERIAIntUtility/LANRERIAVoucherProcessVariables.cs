@@ -18,7 +18,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ConsolConvRate;
         [DataMember]
-        public string VoucherDebitCredit = string.Empty;
+        public LANRERIADebitCreditMode VoucherDebitCredit;
         [DataMember]
         public bool IGSTCase;
         [DataMember]

@@ -13,11 +13,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FileName = string.Empty;
         [DataMember]
-        public string Attachment = string.Empty;
+        public byte[] Attachment;
         [DataMember]
         public string ID = string.Empty;
         [DataMember]
-        public string DetailID = string.Empty;
+        public Guid DetailID;
         [DataMember]
         public IDName DocumentCategory = new IDName();
     }

@@ -12,11 +12,5 @@ namespace LANRERIAIntUtility
         public string ID = string.Empty;
         [DataMember]
         public string GroupName = string.Empty;
-        [DataMember]
-        public string UserAssignedBasedOn1 = string.Empty;
-        [DataMember]
-        public string UserAssignedBasedOn2 = string.Empty;
-        [DataMember]
-        public string UserAssignedBasedOn3 = string.Empty;
     }
 }

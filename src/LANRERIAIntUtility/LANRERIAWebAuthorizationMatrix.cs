@@ -9,8 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorizationMatrix
     {
         [DataMember]
-        public string ObjectID = string.Empty;
+        public LANRERIAMenuMaster ObjectID;
         [DataMember]
-        public string MatrixOption = string.Empty;
+        public LANRERIAAuthorizationRequiredOption MatrixOption;
     }
 }

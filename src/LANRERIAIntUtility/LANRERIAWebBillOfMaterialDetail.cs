@@ -47,6 +47,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
     }
 }

@@ -15,9 +15,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TaxAmount;
         [DataMember]
-        public string PromDiscount1 = string.Empty;
+        public double PromDiscount1;
         [DataMember]
-        public string CardDiscount = string.Empty;
+        public int CardDiscount;
         [DataMember]
         public double Discount1Value;
         [DataMember]
@@ -63,7 +63,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Retention2Amount;
         [DataMember]
-        public string RetentionOther = string.Empty;
+        public int RetentionOther;
         [DataMember]
         public double TaxRate;
         [DataMember]

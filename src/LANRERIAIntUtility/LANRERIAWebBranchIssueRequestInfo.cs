@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Brand = new IDName();
         [DataMember]
-        public string Advance = string.Empty;
+        public double Advance;
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]
@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
-        public string DocumentPostingGL = string.Empty;
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
     }

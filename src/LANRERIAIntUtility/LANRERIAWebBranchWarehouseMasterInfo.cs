@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<object> UnderDivisionIDs = new List<object>();
         [DataMember]
-        public string UnderBranchIDs = string.Empty;
+        public Guid UnderBranchIDs;
         [DataMember]
         public string UserIDs = string.Empty;
         [DataMember]

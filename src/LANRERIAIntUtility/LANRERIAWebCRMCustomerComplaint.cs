@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Retailer = new IDName();
         [DataMember]
-        public string ContactPerson = string.Empty;
+        public IDName ContactPerson = new IDName();
         [DataMember]
         public string PhoneNo = string.Empty;
         [DataMember]

@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName OnBehalfOfDivision = new IDName();
         [DataMember]
-        public string CBSubLedger = string.Empty;
+        public IDName CBSubLedger = new IDName();
         [DataMember]
         public LANRERIAPostingOption BankPosting;
         [DataMember]

@@ -35,15 +35,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
         [DataMember]
-        public LANRERIADocumentPostingGL DocumentPostingGL = new LANRERIADocumentPostingGL();
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public IDName Currency = new IDName();
         [DataMember]
         public double ConvRate;
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
-        [DataMember]
-        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
         [DataMember]
         public string DocumentExtraInfo = string.Empty;
     }

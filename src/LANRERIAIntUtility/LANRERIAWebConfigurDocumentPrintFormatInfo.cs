@@ -9,13 +9,13 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebConfigurDocumentPrintFormatInfo
     {
         [DataMember]
-        public Guid ReportID;
+        public string ReportID = string.Empty;
         [DataMember]
         public string ReportName = string.Empty;
         [DataMember]
         public string FileName = string.Empty;
         [DataMember]
-        public string ObjectType = string.Empty;
+        public LANRERIAMenuMaster ObjectType;
         [DataMember]
         public bool IsDefault;
         [DataMember]

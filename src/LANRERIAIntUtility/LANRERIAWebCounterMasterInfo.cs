@@ -11,13 +11,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
-        public string Salesman = string.Empty;
+        public IDName Salesman = new IDName();
         [DataMember]
         public string FootFallStartTime = string.Empty;
         [DataMember]
         public string IntervalMinutes = string.Empty;
         [DataMember]
-        public string WarehouseIDs = string.Empty;
+        public Guid WarehouseIDs;
         [DataMember]
         public List<LANRERIAWebCounterTenderDetailInfo> TenderDetail = new List<LANRERIAWebCounterTenderDetailInfo>();
         [DataMember]
@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName DefaultBrand = new IDName();
         [DataMember]
-        public string LookupLength = string.Empty;
+        public int LookupLength;
         [DataMember]
         public string MaxDiscount = string.Empty;
         [DataMember]
@@ -45,6 +45,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrintCopies = string.Empty;
         [DataMember]
-        public string PrintFormat = string.Empty;
+        public IDName PrintFormat = new IDName();
     }
 }

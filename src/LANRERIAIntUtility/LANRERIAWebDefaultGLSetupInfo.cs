@@ -9,10 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDefaultGLSetupInfo
     {
         [DataMember]
-        public string GLType = string.Empty;
+        public LANRERIADefaultLedger GLType;
         [DataMember]
-        public string GL = string.Empty;
+        public IDName GL = new IDName();
         [DataMember]
-        public string SL = string.Empty;
+        public IDName SL = new IDName();
     }
 }

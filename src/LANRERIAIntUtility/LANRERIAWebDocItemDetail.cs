@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SchedulingDetail = string.Empty;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALineLevelPostingGL LineLevelPostingGL = new LANRERIALineLevelPostingGL();
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
         public double DocQty;
         [DataMember]
@@ -77,7 +77,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrintName = string.Empty;
         [DataMember]
-        public double EffectiveRate;
+        public string EffectiveRate = string.Empty;
         [DataMember]
         public double ItemCostPrice;
         [DataMember]

@@ -57,7 +57,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ItemCostPrice;
         [DataMember]
-        public double EffectiveRate;
+        public string EffectiveRate = string.Empty;
         [DataMember]
         public string UniqueSerialNo = string.Empty;
         [DataMember]

@@ -59,7 +59,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
         public string ClearingDate = string.Empty;
         [DataMember]

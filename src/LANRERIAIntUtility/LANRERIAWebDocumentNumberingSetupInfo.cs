@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ReinitializationType = string.Empty;
         [DataMember]
-        public string DocumentID = string.Empty;
+        public LANRERIAMenuMaster DocumentID;
         [DataMember]
         public int Startfrom;
         [DataMember]

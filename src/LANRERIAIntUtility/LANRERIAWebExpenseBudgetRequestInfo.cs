@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int CreditDays;
         [DataMember]
-        public string Advance = string.Empty;
+        public double Advance;
         [DataMember]
         public List<object> Detail = new List<object>();
     }

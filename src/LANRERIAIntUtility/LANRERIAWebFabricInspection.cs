@@ -33,12 +33,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double InspectedQty;
         [DataMember]
-        public string ReqWidth = string.Empty;
+        public double ReqWidth;
         [DataMember]
-        public string ReqGSM = string.Empty;
+        public double ReqGSM;
         [DataMember]
-        public string ReqInch = string.Empty;
+        public double ReqInch;
         [DataMember]
-        public string YarnFabAvg = string.Empty;
+        public double YarnFabAvg;
     }
 }

@@ -15,17 +15,17 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName FDGL = new IDName();
         [DataMember]
-        public string FDSL = string.Empty;
+        public IDName FDSL = new IDName();
         [DataMember]
-        public string BankSL = string.Empty;
+        public IDName BankSL = new IDName();
         [DataMember]
-        public string TDSGL = string.Empty;
+        public IDName TDSGL = new IDName();
         [DataMember]
-        public string TDSSL = string.Empty;
+        public IDName TDSSL = new IDName();
         [DataMember]
-        public string InterestGL = string.Empty;
+        public IDName InterestGL = new IDName();
         [DataMember]
-        public string InterestSL = string.Empty;
+        public IDName InterestSL = new IDName();
         [DataMember]
         public double MaturityAmount;
         [DataMember]

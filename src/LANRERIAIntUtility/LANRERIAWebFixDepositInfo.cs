@@ -17,9 +17,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName FDGL = new IDName();
         [DataMember]
-        public string FDSL = string.Empty;
+        public IDName FDSL = new IDName();
         [DataMember]
-        public string BankSL = string.Empty;
+        public IDName BankSL = new IDName();
         [DataMember]
         public double Amount;
     }

@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
-        public string UnderDepartmentIDs = string.Empty;
+        public Guid UnderDepartmentIDs;
         [DataMember]
         public LANRERIARowStatus RowStatus;
     }

@@ -19,6 +19,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ImageData = string.Empty;
         [DataMember]
-        public int Inactive;
+        public bool Inactive;
     }
 }

@@ -15,8 +15,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
         [DataMember]
-        public string DocumentUDF = string.Empty;
-        [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
         public IDName Brand = new IDName();

@@ -41,17 +41,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
-        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
-        [DataMember]
         public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
         [DataMember]
         public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
         [DataMember]
-        public string BillAdjustmentDetail = string.Empty;
-        [DataMember]
         public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
-        public LANRERIADocumentPostingGL DocumentPostingGL = new LANRERIADocumentPostingGL();
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public List<LANRERIAWebProvisionalExpenseInfo> ProvisionalExpenseList = new List<LANRERIAWebProvisionalExpenseInfo>();
         [DataMember]

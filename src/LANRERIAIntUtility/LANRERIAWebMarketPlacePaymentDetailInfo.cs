@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMarketPlacePaymentDetailInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string OrderID = string.Empty;
         [DataMember]
@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double BillAmount;
         [DataMember]
-        public string TotalCharges = string.Empty;
+        public double TotalCharges;
         [DataMember]
         public double SelfOfferValue;
         [DataMember]
@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Reimbursement = string.Empty;
         [DataMember]
-        public string FAFee = string.Empty;
+        public int FAFee;
         [DataMember]
         public string MarketingFee = string.Empty;
         [DataMember]
@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TDSReimbursement = string.Empty;
         [DataMember]
-        public string TCS = string.Empty;
+        public double TCS;
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]

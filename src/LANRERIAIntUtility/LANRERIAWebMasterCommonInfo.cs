@@ -29,6 +29,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
-        public string AttachmentDetail = string.Empty;
+        public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
     }
 }

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrefixReq = string.Empty;
         [DataMember]
-        public string DocumentID = string.Empty;
+        public LANRERIAMenuMaster DocumentID;
         [DataMember]
         public int Startfrom;
         [DataMember]

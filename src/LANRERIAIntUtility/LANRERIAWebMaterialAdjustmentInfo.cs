@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebDocItemMaterialDetail> Detail = new List<LANRERIAWebDocItemMaterialDetail>();
         [DataMember]
-        public LANRERIADocumentPostingGL DocumentPostingGL = new LANRERIADocumentPostingGL();
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public IDName Currency = new IDName();
         [DataMember]
@@ -28,7 +28,5 @@ namespace LANRERIAIntUtility
         public IDName Brand = new IDName();
         [DataMember]
         public LANRERIAProductionInfo ProductionInfo = new LANRERIAProductionInfo();
-        [DataMember]
-        public string DocumentUDF = string.Empty;
     }
 }

@@ -39,8 +39,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
         [DataMember]
-        public string DocumentUDF = string.Empty;
-        [DataMember]
         public IDName Brand = new IDName();
         [DataMember]
         public IDName Godown = new IDName();

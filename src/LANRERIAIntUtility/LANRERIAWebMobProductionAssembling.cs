@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebMobProductionAssemblingDetail> Detail = new List<LANRERIAWebMobProductionAssemblingDetail>();
         [DataMember]
-        public string HandSetTransferToTRC = string.Empty;
+        public bool HandSetTransferToTRC;
     }
 }

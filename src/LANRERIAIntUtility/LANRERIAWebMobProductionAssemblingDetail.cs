@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ChildPartSerialNo = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
         public string ProcessComplete = string.Empty;
     }

@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName ExecOrder = new IDName();
         [DataMember]
-        public string HandSetTransferToTRC = string.Empty;
+        public bool HandSetTransferToTRC;
         [DataMember]
         public List<object> AlreadyScanned = new List<object>();
     }

@@ -19,6 +19,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public int Inactive;
+        public bool Inactive;
     }
 }

@@ -17,6 +17,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SuffixReq = string.Empty;
         [DataMember]
-        public string AutoPrefixChangable = string.Empty;
+        public bool AutoPrefixChangable;
     }
 }

@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public string DrCr = string.Empty;
+        public int DrCr;
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]

@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string RefDate = string.Empty;
         [DataMember]
-        public string DrCr = string.Empty;
+        public int DrCr;
         [DataMember]
         public IDName Salesman = new IDName();
         [DataMember]

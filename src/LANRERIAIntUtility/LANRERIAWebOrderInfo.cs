@@ -35,8 +35,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
         [DataMember]
-        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
-        [DataMember]
         public int GSTType;
         [DataMember]
         public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
@@ -47,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Advance;
         [DataMember]
-        public string DomesticForeign = string.Empty;
+        public int DomesticForeign;
         [DataMember]
         public string ScheduleType = string.Empty;
         [DataMember]
@@ -59,7 +57,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PDCChequeNo = string.Empty;
         [DataMember]
-        public string DocumentPostingGL = string.Empty;
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;
     }

@@ -41,11 +41,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SerialNo = string.Empty;
         [DataMember]
-        public string Charges = string.Empty;
+        public double Charges;
         [DataMember]
-        public string Advance = string.Empty;
+        public double Advance;
         [DataMember]
-        public string ChargedInBill = string.Empty;
+        public double ChargedInBill;
         [DataMember]
         public List<object> TenderDetail = new List<object>();
         [DataMember]

@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public FCAPOSCashCredit CashCredit;
         [DataMember]
-        public string SaleMode = string.Empty;
+        public FCAPOSSaleMode SaleMode;
         [DataMember]
         public IDName Counter = new IDName();
         [DataMember]

@@ -41,20 +41,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SampleType = new IDName();
         [DataMember]
-        public int SampleBillable;
+        public bool SampleBillable;
         [DataMember]
         public string PDCChequeNo = string.Empty;
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public string DocumentUDF = string.Empty;
-        [DataMember]
         public string DocumentExtraInfo = string.Empty;
         [DataMember]
-        public string LogisticInfo = string.Empty;
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
-        public string ParentDocumentOnUI = string.Empty;
+        public LANRERIAMenuMaster ParentDocumentOnUI;
     }
 }

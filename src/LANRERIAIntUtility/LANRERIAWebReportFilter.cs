@@ -9,17 +9,17 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebReportFilter
     {
         [DataMember]
-        public string Check1 = string.Empty;
+        public bool Check1;
         [DataMember]
-        public string AgeingList = string.Empty;
+        public List<LANRERIA_DecimalFromTo> AgeingList = new List<LANRERIA_DecimalFromTo>();
         [DataMember]
         public string printAddress = string.Empty;
         [DataMember]
-        public string Year = string.Empty;
+        public int Year;
         [DataMember]
         public IDName Misc1IDs = new IDName();
         [DataMember]
-        public string Month = string.Empty;
+        public int Month;
         [DataMember]
         public IDName BranchIDs = new IDName();
         [DataMember]
@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ToDate = string.Empty;
         [DataMember]
-        public string Combo1 = string.Empty;
+        public int Combo1;
         [DataMember]
         public string Misc3IDs = string.Empty;
         [DataMember]

@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string Inactive = string.Empty;
+        public bool Inactive;
         [DataMember]
         public LANRERIAMenuMaster ReportMenu;
         [DataMember]
@@ -49,12 +49,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Body = string.Empty;
         [DataMember]
-        public string ReportParameter = string.Empty;
+        public LANRERIAWebReportFilter ReportParameter = new LANRERIAWebReportFilter();
         [DataMember]
         public LANRERIAFileTypes AttachmentType;
         [DataMember]
         public string SchedulerType = string.Empty;
         [DataMember]
-        public string DistributionIDs = string.Empty;
+        public Guid DistributionIDs;
     }
 }

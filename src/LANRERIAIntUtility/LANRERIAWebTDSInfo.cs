@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebTDSInfo
     {
         [DataMember]
-        public string TotalTDS = string.Empty;
+        public double TotalTDS;
         [DataMember]
         public IDName Section = new IDName();
         [DataMember]
@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName TDSSubLedger = new IDName();
         [DataMember]
-        public string Advance = string.Empty;
+        public double Advance;
         [DataMember]
         public double NetAmount;
         [DataMember]

@@ -11,9 +11,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double NetAmount;
         [DataMember]
-        public string Taken = string.Empty;
+        public double Taken;
         [DataMember]
-        public string Given = string.Empty;
+        public double Given;
         [DataMember]
         public string TenderMasterID = string.Empty;
         [DataMember]

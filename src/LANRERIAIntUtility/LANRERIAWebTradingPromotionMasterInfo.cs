@@ -23,9 +23,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAItemSetID ItemSetID = new LANRERIAItemSetID();
         [DataMember]
-        public string ConsiderReturn = string.Empty;
+        public bool ConsiderReturn;
         [DataMember]
-        public string ConsiderShortSupply = string.Empty;
+        public bool ConsiderShortSupply;
         [DataMember]
         public string PromotionFor = string.Empty;
         [DataMember]

@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayJSON = string.Empty;
         [DataMember]
-        public string MasterType = string.Empty;
+        public LANRERIAMenuMaster MasterType;
         [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
@@ -41,13 +41,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Branch = new IDName();
         [DataMember]
-        public string AttachmentDetail = string.Empty;
+        public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
         [DataMember]
         public LANRERIAPostingGLLedgerAttributes PostingGLLedgerAttributes = new LANRERIAPostingGLLedgerAttributes();
         [DataMember]
         public IDName Classification = new IDName();
         [DataMember]
-        public string NewMode = string.Empty;
+        public bool NewMode;
         [DataMember]
         public string ReferenceNo = string.Empty;
         [DataMember]

@@ -15,6 +15,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public string SubParty = string.Empty;
+        public IDName SubParty = new IDName();
     }
 }

@@ -21,8 +21,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Transporter = new IDName();
         [DataMember]
-        public string PostingGL = string.Empty;
+        public IDName PostingGL = new IDName();
         [DataMember]
-        public string PostingSL = string.Empty;
+        public IDName PostingSL = new IDName();
     }
 }

@@ -15,9 +15,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName DebitGL = new IDName();
         [DataMember]
-        public string DebitSL = string.Empty;
+        public IDName DebitSL = new IDName();
         [DataMember]
-        public string CashBankSL = string.Empty;
+        public IDName CashBankSL = new IDName();
         [DataMember]
         public string TotalCost = string.Empty;
     }

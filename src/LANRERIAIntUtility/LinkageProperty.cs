@@ -9,9 +9,9 @@ namespace LANRERIAIntUtility
     public partial class LinkageProperty
     {
         [DataMember]
-        public string DetailID = string.Empty;
+        public Guid DetailID;
         [DataMember]
-        public string VoucherID = string.Empty;
+        public Guid VoucherID;
         [DataMember]
         public string VoucherNo = string.Empty;
         [DataMember]

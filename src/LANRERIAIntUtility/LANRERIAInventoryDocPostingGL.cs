@@ -7,7 +7,7 @@ namespace LANRERIAIntUtility
 {
     // Part of the document/setup classes that hold it (one shape for every holder).
     [DataContract]
-    public partial class LANRERIADocumentPostingGL
+    public partial class LANRERIAInventoryDocPostingGL
     {
         [DataMember]
         public IDName PostingGL = new IDName();
