@@ -12,14 +12,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName PostingGL = new IDName();
         [DataMember]
-        public IDName PostingSL = new IDName();
+        public string PostingSL = string.Empty;
         [DataMember]
         public IDName InventoryGL = new IDName();
         [DataMember]
-        public IDName InventorySL = new IDName();
+        public string InventorySL = string.Empty;
         [DataMember]
         public IDName COGSGL = new IDName();
         [DataMember]
-        public IDName COGSSL = new IDName();
+        public string COGSSL = string.Empty;
+        [DataMember]
+        public IDName FourthGL = new IDName();
+        [DataMember]
+        public string FourthSL = string.Empty;
     }
 }
