@@ -1,12 +1,260 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
-using FCAIntUtility;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.Net.Mail;
+using System.Text;
+using SyreZa;
 
 namespace LANRERIAIntUtility
 {
-    [DataContract]
-    public partial class LANRERIAWebEmailUtility
+    /// <summary>
+    /// Mail and SMS the services send (alerts of a save, approval requests, OTPs). Mail goes through
+    /// the server that the company-division communication-server settings name (ServerMail: host,
+    /// port, SSL, time-out, sender and password), with System.Net.Mail.SmtpClient; SMS through the
+    /// SMS server URL of the same settings.
+    /// </summary>
+    public static class LANRERIAWebEmailUtility
     {
+        /// <summary>
+        /// Sends one message: by mail to every recipient with an e-mail ID, by SMS to every one with
+        /// a mobile number. The detail is the caller's EmailSMSMessageDetails (MessageSubject,
+        /// MessageBody, MessageRecipients with EmailID / MobileNo, AttachmentFilePaths).
+        /// </summary>
+        internal static bool SendEmailSMS(APIExtendedData apiData, dynamic EmailSMSDetail, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            if (EmailSMSDetail == null)
+            {
+                strErrorInfo = "No message to send";
+                return false;
+            }
+
+            List<string> lstEmail = new List<string>();
+            List<string> lstMobile = new List<string>();
+            if (EmailSMSDetail.MessageRecipients != null)
+            {
+                foreach (dynamic recipient in EmailSMSDetail.MessageRecipients)
+                {
+                    string email = LANRERIAConvert.ToString(GetMember(recipient, "EmailID"));
+                    string mobile = LANRERIAConvert.ToString(GetMember(recipient, "MobileNo"));
+                    if (!string.IsNullOrWhiteSpace(email)) lstEmail.Add(email.Trim());
+                    if (!string.IsNullOrWhiteSpace(mobile)) lstMobile.Add(mobile.Trim());
+                }
+            }
+
+            List<string> lstAttachment = new List<string>();
+            object attachments = GetMember(EmailSMSDetail, "AttachmentFilePaths");
+            if (attachments is IEnumerable<string>)
+                lstAttachment.AddRange((IEnumerable<string>)attachments);
+
+            string subject = LANRERIAConvert.ToString(GetMember(EmailSMSDetail, "MessageSubject"));
+            string body = LANRERIAConvert.ToString(GetMember(EmailSMSDetail, "MessageBody"));
+
+            bool bSent = true;
+            if (lstEmail.Count > 0)
+                bSent = SendEmail(apiData, lstEmail, subject, body, lstAttachment, out strErrorInfo);
+            if (bSent && lstMobile.Count > 0)
+            {
+                foreach (string mobile in lstMobile)
+                {
+                    if (!SendSMS(apiData, mobile, body, out strErrorInfo))
+                    {
+                        bSent = false;
+                        break;
+                    }
+                }
+            }
+            return bSent;
+        }
+
+        /// <summary>
+        /// Sends a mail through the communication server of the company-division setup.
+        /// </summary>
+        internal static bool SendEmail(APIExtendedData apiData, List<string> lstTo, string subject, string body, List<string> lstAttachment, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            LANRERIAServerMail server = GetServerMail(apiData, out strErrorInfo);
+            if (server == null) return false;
+            if (string.IsNullOrWhiteSpace(server.MailHost))
+            {
+                strErrorInfo = "Mail server is not configured";
+                return false;
+            }
+
+            try
+            {
+                using (MailMessage message = new MailMessage())
+                {
+                    message.From = new MailAddress(string.IsNullOrWhiteSpace(server.SenderID) ? "noreply@localhost" : server.SenderID);
+                    foreach (string to in lstTo)
+                        message.To.Add(to);
+                    message.Subject = subject ?? string.Empty;
+                    message.Body = body ?? string.Empty;
+                    message.IsBodyHtml = (body ?? string.Empty).TrimStart().StartsWith("<");
+                    if (lstAttachment != null)
+                    {
+                        foreach (string path in lstAttachment)
+                        {
+                            if (!string.IsNullOrWhiteSpace(path) && File.Exists(path))
+                                message.Attachments.Add(new Attachment(path));
+                        }
+                    }
+
+                    using (SmtpClient client = new SmtpClient(server.MailHost))
+                    {
+                        int port = LANRERIAConvert.ToInt32(server.MailPort);
+                        if (port > 0) client.Port = port;
+                        client.EnableSsl = LANRERIAConvert.ToString(server.MailSSLRequired).Equals("true", StringComparison.OrdinalIgnoreCase) || LANRERIAConvert.ToString(server.MailSSLRequired) == "1";
+                        int timeOut = LANRERIAConvert.ToInt32(server.MailTimeOut);
+                        if (timeOut > 0) client.Timeout = timeOut * 1000;
+                        if (!string.IsNullOrWhiteSpace(server.MailPassword))
+                            client.Credentials = new NetworkCredential(server.SenderID, server.MailPassword);
+                        client.Send(message);
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = "Mail not sent: " + ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Sends an SMS through the SMS server URL of the communication-server settings. The URL may
+        /// hold {0} for the mobile number, {1} for the text and {2} for the sender; otherwise the three
+        /// are added as query parameters mobile, message and sender.
+        /// </summary>
+        internal static bool SendSMS(APIExtendedData apiData, string mobileNo, string text, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            LANRERIAServerMail server = GetServerMail(apiData, out strErrorInfo);
+            if (server == null) return false;
+            if (string.IsNullOrWhiteSpace(server.SMSUrl))
+            {
+                strErrorInfo = "SMS server is not configured";
+                return false;
+            }
+
+            string url = server.SMSUrl;
+            string mobile = Uri.EscapeDataString(mobileNo ?? string.Empty);
+            string message = Uri.EscapeDataString(text ?? string.Empty);
+            string sender = Uri.EscapeDataString(server.SenderID ?? string.Empty);
+            if (url.Contains("{0}"))
+                url = string.Format(url, mobile, message, sender);
+            else
+                url += (url.Contains("?") ? "&" : "?") + "mobile=" + mobile + "&message=" + message + "&sender=" + sender;
+
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Encoding = Encoding.UTF8;
+                    client.DownloadString(url);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = "SMS not sent: " + ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Makes a six-digit one-time password, sends it by SMS to the mobile number and by mail to the
+        /// e-mail ID (whichever are given) and returns it; the caller keeps it for the check.
+        /// </summary>
+        internal static string SendOTP(string MobileNo, APIExtendedData apiData, string EmailID, string UserName, FCAOTPType OTPType, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            byte[] bytes = new byte[4];
+            using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(bytes);
+            }
+            string otp = ((BitConverter.ToUInt32(bytes, 0) % 900000) + 100000).ToString();
+
+            string purpose;
+            switch (OTPType)
+            {
+                case FCAOTPType.ChangePasswordOTP:
+                    purpose = "to change your password";
+                    break;
+                case FCAOTPType.InfluencerResgistration:
+                    purpose = "to complete your registration";
+                    break;
+                default:
+                    purpose = "to sign in";
+                    break;
+            }
+            string text = "Dear " + (string.IsNullOrWhiteSpace(UserName) ? "User" : UserName) + ", " + otp + " is your OTP " + purpose + ".";
+
+            if (!string.IsNullOrWhiteSpace(MobileNo))
+            {
+                if (!SendSMS(apiData, MobileNo, text, out strErrorInfo)) return otp;
+            }
+            if (!string.IsNullOrWhiteSpace(EmailID))
+            {
+                SendEmail(apiData, new List<string>() { EmailID }, "OTP", text, null, out strErrorInfo);
+            }
+            if (string.IsNullOrWhiteSpace(MobileNo) && string.IsNullOrWhiteSpace(EmailID))
+                strErrorInfo = "No mobile number or e-mail ID to send the OTP to";
+            return otp;
+        }
+
+        /// <summary>
+        /// Sends a push message to a mobile device token through the push service that the
+        /// appSetting "MobilePushURL" names (a JSON POST of token and message).
+        /// </summary>
+        internal static bool SendMobilePushMessage(string MobileToken, string Message)
+        {
+            string url = ConfigurationManager.AppSettings["MobilePushURL"];
+            if (string.IsNullOrWhiteSpace(url) || string.IsNullOrWhiteSpace(MobileToken)) return false;
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Encoding = Encoding.UTF8;
+                    client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                    client.UploadString(url, "POST", Newtonsoft.Json.JsonConvert.SerializeObject(new { to = MobileToken, message = Message }));
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LANRERIAMessageLogger.LogMessageException("SendMobilePushMessage", ex);
+                return false;
+            }
+        }
+
+        private static LANRERIAServerMail GetServerMail(APIExtendedData apiData, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            if (apiData == null)
+            {
+                strErrorInfo = "No company to read the communication server from";
+                return null;
+            }
+            FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            if (setup == null)
+            {
+                if (string.IsNullOrWhiteSpace(strErrorInfo)) strErrorInfo = "Company division setup not found";
+                return null;
+            }
+            return setup.ServerMail ?? new LANRERIAServerMail();
+        }
+
+        private static object GetMember(object obj, string name)
+        {
+            if (obj == null) return null;
+            System.Reflection.FieldInfo field = obj.GetType().GetField(name);
+            if (field != null) return field.GetValue(obj);
+            System.Reflection.PropertyInfo prop = obj.GetType().GetProperty(name);
+            return prop != null ? prop.GetValue(obj, null) : null;
+        }
     }
 }
