@@ -56,6 +56,17 @@ namespace LANRERIAIntUtility
             name = source.name;
         }
 
+        public void Clear()
+        {
+            id = string.Empty;
+            name = string.Empty;
+        }
+
+        public IDName Clone()
+        {
+            return new IDName(id, name);
+        }
+
         public override string ToString()
         {
             return name;

@@ -121,4 +121,31 @@ namespace LANRERIAIntUtility
             VType = MasterType;
         }
     }
+
+    public partial class LANRERIAWebVoucherNumberInfo
+    {
+        public void CopyFrom(LANRERIAWebVoucherNumberInfo source)
+        {
+            LANRERIAInfoCleaner.CopyMatching(source ?? new LANRERIAWebVoucherNumberInfo(), this);
+        }
+
+        /// <summary>
+        /// Fills the number from a document row: VNo is the combined number; the parts are read
+        /// where the row has them (Prefix/VPrefix, Num/VNum, Suffix/VSuffix).
+        /// </summary>
+        public void Display(System.Data.DataRow row)
+        {
+            if (row == null) return;
+            System.Data.DataColumnCollection cols = row.Table.Columns;
+            if (cols.Contains("VNo")) CombineVoucherNumber = LANRERIAConvert.ToString(row["VNo"]);
+            else if (cols.Contains("Code")) CombineVoucherNumber = LANRERIAConvert.ToString(row["Code"]);
+            if (cols.Contains("Prefix")) Prefix = LANRERIAConvert.ToString(row["Prefix"]);
+            else if (cols.Contains("VPrefix")) Prefix = LANRERIAConvert.ToString(row["VPrefix"]);
+            if (cols.Contains("Num")) Num = LANRERIAConvert.ToInt32(row["Num"]);
+            else if (cols.Contains("VNum")) Num = LANRERIAConvert.ToInt32(row["VNum"]);
+            if (cols.Contains("Suffix")) Suffix = LANRERIAConvert.ToString(row["Suffix"]);
+            else if (cols.Contains("VSuffix")) Suffix = LANRERIAConvert.ToString(row["VSuffix"]);
+            if (string.IsNullOrWhiteSpace(DirectAlphaNumericNumber)) DirectAlphaNumericNumber = CombineVoucherNumber;
+        }
+    }
 }

@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAVoucherStatusInfo VoucherStatusInfo = new LANRERIAVoucherStatusInfo();
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public LANRERIAMenuMaster MasterType;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ID = string.Empty;
         [DataMember]
-        public LANRERIAVNo VNo = new LANRERIAVNo();
+        public LANRERIAWebVoucherNumberInfo VNo = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string VDate = string.Empty;
         [DataMember]
