@@ -45,7 +45,7 @@ namespace SyreZa
         }
     }
     //parameter info used by queries
-    internal class QueryParamML
+    internal partial class QueryParamML
     {
         internal LANRERIAIntUtility.ParamTypeML m_ParamType = LANRERIAIntUtility.ParamTypeML.None;
         internal String m_ParamName = String.Empty;

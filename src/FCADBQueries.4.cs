@@ -1658,6 +1658,10 @@ namespace SyreZa
             DeleteMappingsBasedOnTypeAndParentID,
             DeleteOrderTransferToPlanning,
             DeleteOrderTransferToPlanningDetail,
+            // Kinds the parts' saves name (their catalog entries are in FCADBQueries.<Part>.cs).
+            SaveMstProjectGroup,
+            InsertTaxpro_GSTR2A,
+            SaveOrderExecutionActivities,
         }
         #endregion
     }

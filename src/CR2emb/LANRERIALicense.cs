@@ -17,6 +17,12 @@ namespace CR2emb
         public int MaxBranches = 0;
         /// <summary>The modules (numbers) the licence switches on.</summary>
         public List<int> SwitchedOnModules = new List<int>();
+        /// <summary>The same modules as one comma-separated text.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public string switchedOnModules
+        {
+            get { return SwitchedOnModules == null ? string.Empty : string.Join(",", SwitchedOnModules); }
+        }
         /// <summary>Concurrent users allowed, per kind of user or client (the kind's name).</summary>
         public List<LANRERIALicenseUserLimit> ConcurrentUsers = new List<LANRERIALicenseUserLimit>();
     }

@@ -52,7 +52,7 @@ namespace LANRERIAIntUtility
             return MenuHas(menu, "payment", "bankreceipt", "cashreceipt", "chequesreceipt", "journal", "contra", "banktransfer");
         }
 
-        public static FCAUICategory GetMainMenuType(this LANRERIAMenuMaster menu)
+        public static FCAUICategory GetMainMenuType(LANRERIAMenuMaster menu)
         {
             if (MenuHas(menu, "designer"))
             {

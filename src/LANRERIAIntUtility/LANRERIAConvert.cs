@@ -85,7 +85,7 @@ namespace LANRERIAIntUtility
             return 0;
         }
 
-        public static int ToInt32(this object value)
+        public static int ToInt32(object value)
         {
             if (IsNull(value))
             {
@@ -140,7 +140,7 @@ namespace LANRERIAIntUtility
             return ToDouble(value) != 0;
         }
 
-        public static Guid ToGuid(this object value)
+        public static Guid ToGuid(object value)
         {
             if (IsNull(value))
             {
@@ -223,7 +223,7 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>The date as the services send and store it: dd/MM/yyyy HH:mm:ss; no date gives "".</summary>
-        public static string ToDateTimeString(this object value)
+        public static string ToDateTimeString(object value)
         {
             if (IsNull(value))
             {
@@ -332,7 +332,7 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>Keeps letters, digits, blanks and a few harmless marks; drops every other symbol.</summary>
-        public static string RemoveSpecialSymbols(this string value)
+        public static string RemoveSpecialSymbols(string value)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -350,7 +350,7 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>Turns symbols that arrive encoded (HTML entities, escaped line breaks) back into the symbols.</summary>
-        public static string ApplySpecialSymbol(this string value)
+        public static string ApplySpecialSymbol(string value)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -439,7 +439,7 @@ namespace LANRERIAIntUtility
         #endregion
 
         #region JSON and data sets
-        public static string ClassToJson(this object value)
+        public static string ClassToJson(object value)
         {
             return JsonConvert.SerializeObject(value);
         }
@@ -470,7 +470,7 @@ namespace LANRERIAIntUtility
             return JsonConvert.DeserializeObject(json);
         }
 
-        public static string DataTableToJSon(this DataTable table)
+        public static string DataTableToJSon(DataTable table)
         {
             if (table == null)
             {
@@ -505,7 +505,7 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>The data set as XML, with its schema when asked.</summary>
-        public static string DataSetToString(this DataSet ds, bool withSchema)
+        public static string DataSetToString(DataSet ds, bool withSchema)
         {
             if (ds == null)
             {
@@ -540,7 +540,7 @@ namespace LANRERIAIntUtility
         /// <summary>
         /// Reads a file; when maxLength is above 0 and the file is longer, nothing is read and isFileSizeExceeded is set.
         /// </summary>
-        public static byte[] FileToByteArray(this string filePath, int maxLength, out bool isFileSizeExceeded)
+        public static byte[] FileToByteArray(string filePath, int maxLength, out bool isFileSizeExceeded)
         {
             isFileSizeExceeded = false;
             if (string.IsNullOrWhiteSpace(filePath) || !File.Exists(filePath))
@@ -557,7 +557,7 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>The stream's bytes from its start.</summary>
-        public static byte[] MemoryStreamToByteArray(this Stream stream)
+        public static byte[] MemoryStreamToByteArray(Stream stream)
         {
             if (stream == null)
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Runtime.Serialization;
 
 namespace LANRERIAIntUtility
@@ -25,6 +26,21 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string JsonDataTableExtn = string.Empty;
 
+        /// <summary>Further result tables of a job (e.g. a report's column and grand totals).</summary>
+        [DataMember]
+        public string JsonDataTableExtn2 = string.Empty;
+
+        [DataMember]
+        public string JsonDataTableExtn3 = string.Empty;
+
+        /// <summary>The ID (or name, number) a job made or found: a saved record's ID, a file name, a count.</summary>
+        [DataMember]
+        public string IDValue = string.Empty;
+
+        /// <summary>The XML schema of a result data set, so a caller can lay out its columns when no rows came back.</summary>
+        [DataMember]
+        public string DatasetSchema = string.Empty;
+
         [DataMember]
         public string Queries = string.Empty;
 
@@ -33,6 +49,11 @@ namespace LANRERIAIntUtility
 
         [DataMember]
         public List<byte[]> ListDocumentFile = null;
+
+        public void WriteDatasetSchema(DataSet ds)
+        {
+            DatasetSchema = ds == null ? string.Empty : ds.GetXmlSchema();
+        }
 
         public LANRERIAServiceRetObject()
         {

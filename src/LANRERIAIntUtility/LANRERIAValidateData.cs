@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
             return ds != null && ds.Tables.Count > 0 && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0;
         }
 
-        public static bool IsNotValidDataSet(this DataSet ds)
+        public static bool IsNotValidDataSet(DataSet ds)
         {
             return !IsValidDataSet(ds);
         }
@@ -26,7 +26,7 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>A GUID is valid when it parses and is not the empty GUID.</summary>
-        public static bool IsValidGUID(this object value)
+        public static bool IsValidGUID(object value)
         {
             return LANRERIAConvert.ToGuid(value) != Guid.Empty;
         }
