@@ -7,3 +7,15 @@
 -- Each part's db/<part>.sql starts its tables with the USE of the database they live in.
 USE LANRERIACompany
 GO
+
+-- Extra cost (freight, duty ...) booked on a stock line's document line; stock valuation adds it to the line's value
+-- (DebitCredit 0 adds, 1 takes off).
+USE LANRERIAData;
+CREATE TABLE EtStockTransFileExtraCost (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DocumentDetailID uniqueidentifier NULL,
+    VDate datetime NULL,
+    DebitCredit int NULL,
+    ExtraCost decimal(18, 4) NULL
+);
