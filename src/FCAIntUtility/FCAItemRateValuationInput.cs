@@ -17,13 +17,13 @@ namespace FCAIntUtility
         [DataMember]
         public Guid BranchID;
         [DataMember]
-        public Guid VoucherID;
+        public string VoucherID = string.Empty;
         [DataMember]
         public Guid DivisionID;
         [DataMember]
         public Guid GodownID;
         [DataMember]
-        public string EffectiveFrom = string.Empty;
+        public DateTime EffectiveFrom;
         [DataMember]
         public Guid CurrencyID;
         [DataMember]

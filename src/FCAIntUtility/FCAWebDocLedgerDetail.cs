@@ -35,7 +35,7 @@ namespace FCAIntUtility
         [DataMember]
         public string Benificiery = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Ledger = new IDName();
         [DataMember]

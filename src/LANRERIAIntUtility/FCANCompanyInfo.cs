@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAAccountingPeriod AccountingPeriod = new LANRERIAAccountingPeriod();
         [DataMember]
-        public int DivisionApplicable;
+        public bool DivisionApplicable;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string VID = string.Empty;
         [DataMember]
-        public Guid DetailID;
+        public string DetailID = string.Empty;
         [DataMember]
         public string CombineVoucherNumber = string.Empty;
         [DataMember]

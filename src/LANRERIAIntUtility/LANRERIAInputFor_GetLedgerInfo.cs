@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string VDate = string.Empty;
         [DataMember]
-        public Guid VoucherID;
+        public string VoucherID = string.Empty;
     }
 }

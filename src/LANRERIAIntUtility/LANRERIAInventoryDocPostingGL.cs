@@ -12,15 +12,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName PostingGL = new IDName();
         [DataMember]
-        public string PostingSL = string.Empty;
+        public IDName PostingSL = new IDName();
         [DataMember]
         public IDName InventoryGL = new IDName();
         [DataMember]
-        public string InventorySL = string.Empty;
+        public IDName InventorySL = new IDName();
         [DataMember]
         public IDName COGSGL = new IDName();
         [DataMember]
-        public string COGSSL = string.Empty;
+        public IDName COGSSL = new IDName();
         [DataMember]
         public IDName FourthGL = new IDName();
         [DataMember]

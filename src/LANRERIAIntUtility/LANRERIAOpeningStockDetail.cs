@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ItemCostPrice;
         [DataMember]
-        public string EffectiveRate = string.Empty;
+        public double EffectiveRate;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]

@@ -15,9 +15,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public byte[] Attachment;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
-        public Guid DetailID;
+        public string DetailID = string.Empty;
         [DataMember]
         public IDName DocumentCategory = new IDName();
     }

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorityOverrideInfo
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName FromUser = new IDName();
         [DataMember]

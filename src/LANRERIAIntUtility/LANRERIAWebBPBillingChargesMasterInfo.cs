@@ -19,11 +19,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CurrencyID = string.Empty;
         [DataMember]
-        public string EffectiveFrom = string.Empty;
+        public DateTime EffectiveFrom;
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]
-        public string BranchIDs = string.Empty;
+        public Guid BranchIDs;
         [DataMember]
         public string PartyIDs = string.Empty;
         [DataMember]

@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CostAllocation;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]

@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
-        public string EffectiveFrom = string.Empty;
+        public DateTime EffectiveFrom;
         [DataMember]
         public List<LANRERIAWebGarmentBillOfMaterialSizeWiseOverhead> SizeWiseOverhead = new List<LANRERIAWebGarmentBillOfMaterialSizeWiseOverhead>();
         [DataMember]

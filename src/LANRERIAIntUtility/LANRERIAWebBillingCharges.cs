@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebBillingCharges
     {
         [DataMember]
-        public string Taxable = string.Empty;
+        public double Taxable;
         [DataMember]
         public IDName TaxCode = new IDName();
         [DataMember]
@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TCSValue;
         [DataMember]
-        public double BillAmount;
+        public string BillAmount = string.Empty;
         [DataMember]
         public double RoundOffValue;
         [DataMember]

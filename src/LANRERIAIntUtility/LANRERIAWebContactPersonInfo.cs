@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebContactPersonInfo
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

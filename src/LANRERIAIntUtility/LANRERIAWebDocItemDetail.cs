@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SchedulingDetail = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Sequence;
         [DataMember]
-        public double DocQty;
+        public string DocQty = string.Empty;
         [DataMember]
         public LANRERIAItemDetailCustomFields ItemDetailCustomFields = new LANRERIAItemDetailCustomFields();
         [DataMember]
@@ -77,7 +77,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrintName = string.Empty;
         [DataMember]
-        public string EffectiveRate = string.Empty;
+        public double EffectiveRate;
         [DataMember]
         public double ItemCostPrice;
         [DataMember]

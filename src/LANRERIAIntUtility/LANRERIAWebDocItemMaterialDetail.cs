@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
-        public double DocQty;
+        public string DocQty = string.Empty;
         [DataMember]
         public double GPackQty;
         [DataMember]
@@ -57,7 +57,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ItemCostPrice;
         [DataMember]
-        public string EffectiveRate = string.Empty;
+        public double EffectiveRate;
         [DataMember]
         public string UniqueSerialNo = string.Empty;
         [DataMember]

@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAChequeReceipt ChequeReceipt = new LANRERIAChequeReceipt();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Ledger = new IDName();
         [DataMember]

@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Attibute3 = new IDName();
         [DataMember]
-        public double DocQty;
+        public string DocQty = string.Empty;
         [DataMember]
         public double StkQty;
         [DataMember]
@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double GPackQty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public double GrossWt;
         [DataMember]

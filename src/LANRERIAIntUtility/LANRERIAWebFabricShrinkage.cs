@@ -23,9 +23,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string LotNo = string.Empty;
         [DataMember]
-        public string TotalRoll = string.Empty;
+        public int TotalRoll;
         [DataMember]
-        public string InspectedRoll = string.Empty;
+        public int InspectedRoll;
         [DataMember]
         public double TotalQty;
         [DataMember]

@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ManualSuffix = string.Empty;
         [DataMember]
-        public string ManualNo = string.Empty;
+        public int ManualNo;
         [DataMember]
         public string PartyID = string.Empty;
         [DataMember]

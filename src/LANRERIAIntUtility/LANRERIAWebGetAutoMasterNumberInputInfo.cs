@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebGetAutoMasterNumberInputInfo
     {
         [DataMember]
-        public LANRERIAMenuMaster MasterType;
+        public LANRERIAMasterType MasterType;
         [DataMember]
         public string ManualPrefix = string.Empty;
         [DataMember]

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemAttributeSetupInfo
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Sequence;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemSubDetailAttributeSetupInfo
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]

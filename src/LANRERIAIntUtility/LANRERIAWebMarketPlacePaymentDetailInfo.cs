@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMarketPlacePaymentDetailInfo
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string OrderID = string.Empty;
         [DataMember]
@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double SettlementAmount;
         [DataMember]
-        public double BillAmount;
+        public string BillAmount = string.Empty;
         [DataMember]
         public double TotalCharges;
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public bool NewMode;
         [DataMember]
@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
-        public LANRERIAMenuMaster MasterType;
+        public LANRERIAMasterType MasterType;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName InvItem = new IDName();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]

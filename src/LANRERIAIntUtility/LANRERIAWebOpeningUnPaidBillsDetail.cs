@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string BillDate = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]

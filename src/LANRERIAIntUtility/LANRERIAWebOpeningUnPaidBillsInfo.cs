@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DeleteIDs = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
     }
 }

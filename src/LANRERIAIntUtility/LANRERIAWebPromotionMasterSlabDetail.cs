@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebPromotionMasterSlabDetail
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public double FromValue;
         [DataMember]

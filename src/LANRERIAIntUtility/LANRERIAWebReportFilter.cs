@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName BranchIDs = new IDName();
         [DataMember]
-        public string UserType = string.Empty;
+        public LANRERIAServiceUserType UserType;
         [DataMember]
         public IDName PartyIDs = new IDName();
         [DataMember]

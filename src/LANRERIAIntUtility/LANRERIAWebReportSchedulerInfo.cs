@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<object> SchedulerDateTimes = new List<object>();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string Date = string.Empty;
         [DataMember]

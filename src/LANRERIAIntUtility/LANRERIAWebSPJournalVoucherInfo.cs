@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SubParty = new IDName();
         [DataMember]
-        public double BillAmount;
+        public string BillAmount = string.Empty;
         [DataMember]
         public List<LANRERIAWebDocLedgerDetail> Detail = new List<LANRERIAWebDocLedgerDetail>();
         [DataMember]

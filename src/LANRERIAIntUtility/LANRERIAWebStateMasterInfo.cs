@@ -15,6 +15,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string WayBill = string.Empty;
         [DataMember]
-        public string CountryID = string.Empty;
+        public int CountryID;
     }
 }

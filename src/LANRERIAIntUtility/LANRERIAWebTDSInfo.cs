@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Section = new IDName();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public double GrossAmount;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Level1 = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

@@ -15,9 +15,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string QuantityType = string.Empty;
         [DataMember]
-        public string AreaIDs = string.Empty;
+        public Guid AreaIDs;
         [DataMember]
-        public string PartyTypeIDs = string.Empty;
+        public Guid PartyTypeIDs;
         [DataMember]
         public LANRERIAItemSetSelectedItemOption ItemType;
         [DataMember]
@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SchemeItem = new IDName();
         [DataMember]
-        public string BranchIDs = string.Empty;
+        public Guid BranchIDs;
         [DataMember]
         public string DivisionIDs = string.Empty;
         [DataMember]

@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayJSON = string.Empty;
         [DataMember]
-        public LANRERIAMenuMaster MasterType;
+        public LANRERIAMasterType MasterType;
         [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
@@ -31,7 +31,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAMenuMaster VType;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public LANRERIAWebVoucherNumberInfo VNo = new LANRERIAWebVoucherNumberInfo();
         [DataMember]

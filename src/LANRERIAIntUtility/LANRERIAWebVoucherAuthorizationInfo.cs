@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public int currentLevel;
+        public string currentLevel = string.Empty;
         [DataMember]
         public string CombineVoucherNumber = string.Empty;
         [DataMember]

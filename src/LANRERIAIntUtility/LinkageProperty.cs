@@ -9,9 +9,9 @@ namespace LANRERIAIntUtility
     public partial class LinkageProperty
     {
         [DataMember]
-        public Guid DetailID;
+        public string DetailID = string.Empty;
         [DataMember]
-        public Guid VoucherID;
+        public string VoucherID = string.Empty;
         [DataMember]
         public string VoucherNo = string.Empty;
         [DataMember]
