@@ -12,6 +12,15 @@ namespace SyreZa
                 + "EtStockTransFile.DivisionID, EtStockTransFile.GodownID, EtStockTransFile.VID, EtStockTransFile.VType, EtStockTransFile.VDate, EtStockTransFile.RITag, EtStockTransFile.StockQty, "
                 + "EtStockTransFile.Rate, EtStockTransFile.ItemValue, ISNULL((Select Sum(Case When DebitCredit = 0 Then ExtraCost Else -ExtraCost End) From EtStockTransFileExtraCost Where 1 = 1 {1}), 0) As ExtraCost "
                 + "From EtStockTransFile Left Join MstBranchWarehouse MstGodown On MstGodown.ID = EtStockTransFile.GodownID Where 1 = 1 {0} Order By EtStockTransFile.VDate, EtStockTransFile.SNo "));
+            // Stock in hand: receipts (RITag 0) less issues ({0}: condition).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemBalance, new LANRERIAQuery(" Select ISNULL(Sum(Case When RITag = 0 Then StockQty Else -StockQty End), 0) As Balance From EtStockTransFile Where 1 = 1 {0} "));
+            // A tax code by ID ({0}).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetTaxCodeInfo, new LANRERIAQuery(" Select ID, Name, TaxRate From MstTaxCode Where ID = '{0}' "));
+            // An item's tax code for a party ({0}: item, {1}: party): the row for the party's state first, then the one for no state.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetItemTaxCode, new LANRERIAQuery(" Select Top 1 MstTaxCode.ID, MstTaxCode.Name, MstTaxCode.TaxRate From MstTaxCodeOverride "
+                + "Inner Join MstTaxCode On MstTaxCode.ID = ISNULL(MstTaxCodeOverride.VATTaxCodeID, MstTaxCodeOverride.CSTTaxCodeID) "
+                + "Where MstTaxCodeOverride.ItemID = '{0}' And (MstTaxCodeOverride.StateID Is Null Or MstTaxCodeOverride.StateID = (Select StateID From MstBusinessPartner Where ID = '{1}')) "
+                + "Order By Case When MstTaxCodeOverride.StateID Is Null Then 1 Else 0 End "));
             // An item's inventory unit, group and sub-group ({0}: item ID).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemInfoPanel, new LANRERIAQuery(" Select MstItem.ID, MstItem.Name, MstItem.Code, MstItem.InventoryUnitID, MstItemUnit.Name As InventoryUnitName, "
                 + "MstItemGroup.Name As ItemGroup, MstItemSubGroup.Name As ItemSubGroup From MstItem Left Join MstItemUnit On MstItemUnit.ID = MstItem.InventoryUnitID "

@@ -203,5 +203,104 @@ namespace SyreZa
             property.ItemSubGroup = LANRERIAConvert.ToString(dr["ItemSubGroup"]);
             return property;
         }
+        /// <summary>
+        /// What a document line takes from the item: the stock in hand (receipts less issues, RITag 0 being a receipt)
+        /// at the branch and warehouse as of the document date, leaving out the document itself; and the tax code, the
+        /// line's own when it has one, else the item's for the party.
+        /// </summary>
+        internal static LANRERIAOutputFor_GetItemInfo GetItemInfoProperty(APIExtendedData apiData, LANRERIAInputFor_GetItemInfo input, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            LANRERIAOutputFor_GetItemInfo output = new LANRERIAOutputFor_GetItemInfo();
+            if (input == null || !LANRERIAValidateData.IsValidGUID(input.ItemID))
+            {
+                return output;
+            }
+            DateTime asOn = LANRERIAConvert.ToDateTime(input.EffectiveFrom);
+            if (asOn == LANRERIAConvert.DBMinimumDate)
+            {
+                asOn = DateTime.Now;
+            }
+
+            string strCrit = " And ItemID = '" + LANRERIAConvert.ToGuid(input.ItemID) + "' And VDate <= '" + LANRERIAConvert.ToDateTimeString(asOn.Date.AddDays(1).AddSeconds(-1)) + "'";
+            if (LANRERIAValidateData.IsValidGUID(input.SubItemID)) strCrit += " And SubItemID = '" + LANRERIAConvert.ToGuid(input.SubItemID) + "'";
+            if (LANRERIAValidateData.IsValidGUID(input.BranchID)) strCrit += " And BranchID = '" + LANRERIAConvert.ToGuid(input.BranchID) + "'";
+            if (LANRERIAValidateData.IsValidGUID(input.WarehouseID)) strCrit += " And GodownID = '" + LANRERIAConvert.ToGuid(input.WarehouseID) + "'";
+            if (LANRERIAConvert.ToGuid(input.VoucherID) != Guid.Empty) strCrit += " And VID <> '" + LANRERIAConvert.ToGuid(input.VoucherID) + "'";
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectItemBalance, apiData.db_name, new object[] { strCrit }, false, out strErrorInfo);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo))
+            {
+                return output;
+            }
+            if (!LANRERIAValidateData.IsNotValidDataSet(ds))
+            {
+                output.StockBalance = LANRERIAConvert.ToDouble(ds.Tables[0].Rows[0]["Balance"]);
+            }
+
+            LANRERIAItemTaxcodeInfo taxCode = null;
+            if (LANRERIAValidateData.IsValidGUID(input.TaxCodeID))
+            {
+                taxCode = GetTaxCodeInfo(apiData, LANRERIAConvert.ToGuid(input.TaxCodeID), out strErrorInfo);
+            }
+            else
+            {
+                taxCode = GetItemTaxCodeInfo(apiData, LANRERIAConvert.ToGuid(input.ItemID), LANRERIAConvert.ToGuid(input.PartyID), asOn, out strErrorInfo);
+            }
+            if (taxCode != null)
+            {
+                output.TaxcodeInfo.Taxcode = TaxcodeValue(output.TaxcodeInfo.Taxcode, taxCode.Taxcode);
+                output.TaxcodeInfo.TaxRate = taxCode.TaxRate;
+            }
+            return output;
+        }
+
+        private static string TaxcodeValue(string current, IDName taxCode)
+        {
+            return taxCode.id;
+        }
+
+        private static IDName TaxcodeValue(IDName current, IDName taxCode)
+        {
+            IDName value = current ?? new IDName();
+            value.SetValue(taxCode);
+            return value;
+        }
+
+        /// <summary>
+        /// The item's tax code for a party: the item's tax code row for the party's state (else the one for no state),
+        /// its local (VAT/intra-state) code, else its central one.
+        /// </summary>
+        internal static LANRERIAItemTaxcodeInfo GetItemTaxCodeInfo(APIExtendedData apiData, Guid ItemID, Guid PartyID, DateTime VoucherDate, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            if (ItemID == Guid.Empty)
+            {
+                return null;
+            }
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.GetItemTaxCode, apiData.db_name, new object[] { ItemID, PartyID }, false, out strErrorInfo);
+            if (LANRERIAValidateData.IsNotValidDataSet(ds))
+            {
+                return null;
+            }
+            return TaxCodeFromRow(ds.Tables[0].Rows[0]);
+        }
+
+        private static LANRERIAItemTaxcodeInfo GetTaxCodeInfo(APIExtendedData apiData, Guid TaxCodeID, out string strErrorInfo)
+        {
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.GetTaxCodeInfo, apiData.db_name, new object[] { TaxCodeID }, false, out strErrorInfo);
+            if (LANRERIAValidateData.IsNotValidDataSet(ds))
+            {
+                return null;
+            }
+            return TaxCodeFromRow(ds.Tables[0].Rows[0]);
+        }
+
+        private static LANRERIAItemTaxcodeInfo TaxCodeFromRow(DataRow dr)
+        {
+            LANRERIAItemTaxcodeInfo info = new LANRERIAItemTaxcodeInfo();
+            info.Taxcode.SetValue(LANRERIAConvert.ToString(dr["ID"]), LANRERIAConvert.ToString(dr["Name"]));
+            info.TaxRate = LANRERIAConvert.ToDouble(dr["TaxRate"]);
+            return info;
+        }
     }
 }
