@@ -21,8 +21,8 @@ namespace SyreZa
                 + "Inner Join MstTaxCode On MstTaxCode.ID = ISNULL(MstTaxCodeOverride.VATTaxCodeID, MstTaxCodeOverride.CSTTaxCodeID) "
                 + "Where MstTaxCodeOverride.ItemID = '{0}' And (MstTaxCodeOverride.StateID Is Null Or MstTaxCodeOverride.StateID = (Select StateID From MstBusinessPartner Where ID = '{1}')) "
                 + "Order By Case When MstTaxCodeOverride.StateID Is Null Then 1 Else 0 End "));
-            // An item's inventory unit, group and sub-group ({0}: item ID).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemInfoPanel, new LANRERIAQuery(" Select MstItem.ID, MstItem.Name, MstItem.Code, MstItem.InventoryUnitID, MstItemUnit.Name As InventoryUnitName, "
+            // An item's kind, category, stock flags, inventory unit, group and sub-group ({0}: item ID).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemInfoPanel, new LANRERIAQuery(" Select MstItem.ID, MstItem.Name, MstItem.Code, MstItem.MasterType, MstItem.Category, MstItem.SkipStockChecking, MstItem.NonInventory, MstItem.InventoryUnitID, MstItemUnit.Name As InventoryUnitName, "
                 + "MstItemGroup.Name As ItemGroup, MstItemSubGroup.Name As ItemSubGroup From MstItem Left Join MstItemUnit On MstItemUnit.ID = MstItem.InventoryUnitID "
                 + "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID Left Join MstItemGroup On MstItemGroup.ID = MstItemSubGroup.GroupID Where MstItem.ID = '{0}' "));
         }
