@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName RequestedBy = new IDName();
         [DataMember]
-        public string PaymentMode = string.Empty;
+        public CashCheque PaymentMode;
         [DataMember]
         public int CreditDays;
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public string GSTType = string.Empty;
+        public PurchaseGSTType GSTType;
         [DataMember]
         public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
         [DataMember]
