@@ -146,6 +146,11 @@ namespace LANRERIAIntUtility
         CustomerProductBrand = 140,
         C_ItemVsSubstituteItem = 141,
         ExpressTDS_DB_Deductee = 142,
-        Salesman = 143
+        Salesman = 143,
+        RetailerGroupMapping = 144,
+        RetailerCategoryMapping = 145,
+        SetOfBusinessUnitMaster = 146,
+        GroupWiseItemDivision = 147,
+        GroupWiseCustomerDivision = 148
     }
 }

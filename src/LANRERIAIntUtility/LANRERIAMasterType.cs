@@ -2,10 +2,14 @@ using System;
 
 namespace LANRERIAIntUtility
 {
-    public enum LANRERIAMasterType
+    /// <summary>
+    /// The master kinds that code compares a master's CommonInfo.MasterType with; MasterType is a LANRERIAMenuMaster,
+    /// so these are the menu entries of those masters.
+    /// </summary>
+    public static class LANRERIAMasterType
     {
-        Branch = 1,
-        ptItemLedGroup = 2,
-        ptInvItem = 3
+        public const LANRERIAMenuMaster Branch = LANRERIAMenuMaster.Branch;
+        public const LANRERIAMenuMaster ptItemLedGroup = LANRERIAMenuMaster.ItemLedgerGroup;
+        public const LANRERIAMenuMaster ptInvItem = LANRERIAMenuMaster.InventoryItem;
     }
 }

@@ -2589,6 +2589,23 @@ namespace LANRERIAIntUtility
         state = State,
         ItemAttribute = 2513,
         LedgerAttribute = 2514,
-        integration_source = 2515
+        integration_source = 2515,
+        ItemLedgerGroup = 2516,
+        CModuleOpeningDDBReceivableND_NM = 2517,
+        ACCOUNTS_ME_DEFAULT_GL_SETUP = 2518,
+        Rate = 2519,
+        RateInPurchase = 2520,
+        RateOutwardPH = 2521,
+        RateOutwardPO = 2522,
+        RateOutwardSO = 2523,
+        ProcessRate = M_ProcessRateMaster,
+        MM_BRANCH = Branch,
+        MM_PARTY = Party,
+        MM_SUBPARTY = SubParty,
+        MM_SUBLEDGER = SubLedger,
+        MM_CBLEDGER = Ledger,
+        FFM_V_CLASSIFICATIONS = Classification,
+        UserMaster = User,
+        TERMSANDCONDITION = TermsandConditionMaster
     }
 }

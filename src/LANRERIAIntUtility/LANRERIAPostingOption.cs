@@ -8,6 +8,7 @@ namespace LANRERIAIntUtility
         BankAndContra = 1,
         Consolidated = 2,
         ONLY_PARTY_ACCOUNT = 3,
-        EACH_AGAINST_REF = 4
+        EACH_AGAINST_REF = 4,
+        normal = NA
     }
 }

@@ -8,6 +8,7 @@ namespace LANRERIAIntUtility
         BOM = 1,
         ProdSpecificationBOM = 2,
         ProdSpecification = 3,
-        ProdSpecificationHistory = 4
+        ProdSpecificationHistory = 4,
+        NONE = NA
     }
 }

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebGetAutoMasterNumberInputInfo
     {
         [DataMember]
-        public LANRERIAMasterType MasterType;
+        public LANRERIAMasterType MasterType = new LANRERIAMasterType();
         [DataMember]
         public string ManualPrefix = string.Empty;
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public bool NewMode;
         [DataMember]
@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
-        public LANRERIAMasterType MasterType;
+        public LANRERIAMenuMaster MasterType;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

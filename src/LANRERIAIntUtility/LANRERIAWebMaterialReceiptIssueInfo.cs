@@ -21,13 +21,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName ToBranch = new IDName();
         [DataMember]
-        public string IssueMode = string.Empty;
+        public LANRERIAMaterialIssueMode IssueMode;
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;
         [DataMember]
         public IDName Employee = new IDName();
         [DataMember]
-        public string MaterialType = string.Empty;
+        public LANRERIAMaterialType MaterialType;
         [DataMember]
         public string ReturnableDate = string.Empty;
         [DataMember]

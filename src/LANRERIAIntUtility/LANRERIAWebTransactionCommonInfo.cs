@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayJSON = string.Empty;
         [DataMember]
-        public LANRERIAMasterType MasterType;
+        public LANRERIAMenuMaster MasterType;
         [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
@@ -31,7 +31,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAMenuMaster VType;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public LANRERIAWebVoucherNumberInfo VNo = new LANRERIAWebVoucherNumberInfo();
         [DataMember]

@@ -1,0 +1,9 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAMaterialIssueMode
+    {
+        MIN = 0
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAMaterialType
+    {
+        Raw = 0
+    }
+}
