@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Alias = string.Empty;
         [DataMember]
-        public FCAMiscCharges ComponentIndex;
+        public LANRERIAMiscCharges ComponentIndex;
         [DataMember]
         public LANRERIABillSetupRateMapping RateMappingOn;
         [DataMember]
@@ -31,15 +31,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double DefaultRate;
         [DataMember]
-        public string AddDeduct = string.Empty;
+        public LANRERIABillSetupAddDeduct AddDeduct;
         [DataMember]
         public LANRERIAQuantityAmount QtyAmount;
         [DataMember]
         public LANRERIAYesNo SeperateLedger;
         [DataMember]
-        public FCAYesNo ApplyUserRights;
+        public LANRERIAYesNo ApplyUserRights;
         [DataMember]
-        public LANRERIAPostingLedger PostingLedger = new LANRERIAPostingLedger();
+        public LANRERIALedger PostingLedger = new LANRERIALedger();
         [DataMember]
         public LANRERIACapitalGoodsLedger CapitalGoodsLedger = new LANRERIACapitalGoodsLedger();
         [DataMember]

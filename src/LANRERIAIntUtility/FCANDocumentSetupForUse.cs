@@ -71,43 +71,43 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string UserWise_ExtraQtyOption = string.Empty;
         [DataMember]
-        public string UserWise_AllowToChangeItemAttribute = string.Empty;
+        public LANRERIAYesNo UserWise_AllowToChangeItemAttribute;
         [DataMember]
-        public string UserWise_AllowToChangePostingGL = string.Empty;
+        public LANRERIAYesNo UserWise_AllowToChangePostingGL;
         [DataMember]
-        public string UserWise_AllowToChangeTax = string.Empty;
+        public LANRERIAYesNo UserWise_AllowToChangeTax;
         [DataMember]
-        public double UserWise_AllowToChangeRate;
+        public LANRERIAYesNo UserWise_AllowToChangeRate;
         [DataMember]
-        public string UserWise_AllowToChangeBillCharges = string.Empty;
+        public LANRERIAYesNo UserWise_AllowToChangeBillCharges;
         [DataMember]
-        public string UserWise_AllowToChangeItemCharges = string.Empty;
+        public LANRERIAYesNo UserWise_AllowToChangeItemCharges;
         [DataMember]
-        public double UserWise_AllowToChangeAttributeTotalQty;
+        public LANRERIAYesNo UserWise_AllowToChangeAttributeTotalQty;
         [DataMember]
-        public string UserWise_AllowToChangeUIControlValidation = string.Empty;
+        public LANRERIAYesNo UserWise_AllowToChangeUIControlValidation;
         [DataMember]
-        public string UserWise_AllowDataTransfer = string.Empty;
+        public LANRERIAYesNo UserWise_AllowDataTransfer;
         [DataMember]
-        public string UserWise_AllowNarrationConfiguration = string.Empty;
+        public LANRERIAYesNo UserWise_AllowNarrationConfiguration;
         [DataMember]
-        public string UserWise_AllowFinancialReposting = string.Empty;
+        public LANRERIAYesNo UserWise_AllowFinancialReposting;
         [DataMember]
-        public double UserWise_AllowZeroItemRate;
+        public LANRERIAYesNo UserWise_AllowZeroItemRate;
         [DataMember]
         public string UserWise_RateDeviationAllowed = string.Empty;
         [DataMember]
-        public string UserWise_DashboardAlertForNew = string.Empty;
+        public LANRERIAYesNo UserWise_DashboardAlertForNew;
         [DataMember]
-        public string UserWise_DashboardAlertForEdit = string.Empty;
+        public LANRERIAYesNo UserWise_DashboardAlertForEdit;
         [DataMember]
-        public string UserWise_ExtraQtyAllowed = string.Empty;
+        public double UserWise_ExtraQtyAllowed;
         [DataMember]
-        public string UserWise_RMConsumptionAdditionalItem = string.Empty;
+        public LANRERIAYesNo UserWise_RMConsumptionAdditionalItem;
         [DataMember]
-        public string UserWise_RMConsumptionQtyPositiveVariance = string.Empty;
+        public double UserWise_RMConsumptionQtyPositiveVariance;
         [DataMember]
-        public string UserWise_RMConsumptionQtyNegativeVariance = string.Empty;
+        public double UserWise_RMConsumptionQtyNegativeVariance;
         [DataMember]
         public string ListAttributeSetup = string.Empty;
         [DataMember]

@@ -10,27 +10,27 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAAuthorization
     {
         [DataMember]
-        public string AllowBackDateEntry = string.Empty;
+        public int AllowBackDateEntry;
         [DataMember]
-        public string AllowPostDateEntry = string.Empty;
+        public int AllowPostDateEntry;
         [DataMember]
-        public string AllowCreditLimitsExceed = string.Empty;
+        public double AllowCreditLimitsExceed;
         [DataMember]
-        public string AllowCreditDaysExceed = string.Empty;
+        public int AllowCreditDaysExceed;
         [DataMember]
-        public string AllowRecurringPosting = string.Empty;
+        public FCAYesNo AllowRecurringPosting;
         [DataMember]
-        public string PendingActivityAlertDuration = string.Empty;
+        public FCAYesNo PendingActivityAlertDuration;
         [DataMember]
-        public string NegativeStock = string.Empty;
+        public LANRERIARestrictAction NegativeStock;
         [DataMember]
-        public string NegativeCashBalance = string.Empty;
+        public LANRERIARestrictAction NegativeCashBalance;
         [DataMember]
         public string NegativeBankBalance = string.Empty;
         [DataMember]
-        public string BudgetExceed = string.Empty;
+        public LANRERIARestrictAction BudgetExceed;
         [DataMember]
-        public string AllowAutoRequisition = string.Empty;
+        public FCAYesNo AllowAutoRequisition;
         [DataMember]
         public string AllowPOSCounter = string.Empty;
     }

@@ -24,13 +24,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string AccountType = string.Empty;
         [DataMember]
-        public string BankOnlinePayment = string.Empty;
+        public LANRERIABankOnlinePayment BankOnlinePayment;
         [DataMember]
-        public string Limit = string.Empty;
+        public double Limit;
         [DataMember]
-        public string ROI = string.Empty;
+        public double ROI;
         [DataMember]
-        public string IsLoan = string.Empty;
+        public bool IsLoan;
         [DataMember]
         public string ChequeFormat = string.Empty;
     }

@@ -20,27 +20,27 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TimeTo = string.Empty;
         [DataMember]
-        public string LoginAttempt = string.Empty;
+        public int LoginAttempt;
         [DataMember]
         public string LanguageID = string.Empty;
         [DataMember]
-        public string Theme = string.Empty;
+        public FCAMenuMaster Theme;
         [DataMember]
         public string FontName = string.Empty;
         [DataMember]
         public string DaysAllowed = string.Empty;
         [DataMember]
-        public string Active = string.Empty;
+        public bool Active;
         [DataMember]
-        public string Fixed = string.Empty;
+        public bool Fixed;
         [DataMember]
-        public string WebAccess = string.Empty;
+        public bool WebAccess;
         [DataMember]
-        public string DesktopAccess = string.Empty;
+        public bool DesktopAccess;
         [DataMember]
-        public string MobileAccess = string.Empty;
+        public bool MobileAccess;
         [DataMember]
-        public string PasswordExpiredInDays = string.Empty;
+        public int PasswordExpiredInDays;
         [DataMember]
         public string UserValidUpto = string.Empty;
         [DataMember]
@@ -48,7 +48,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string UserSignature = string.Empty;
         [DataMember]
-        public string AttachmentDetail = string.Empty;
+        public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
         [DataMember]
         public string ID = string.Empty;
         [DataMember]
@@ -56,15 +56,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FullName = string.Empty;
         [DataMember]
-        public string UserType = string.Empty;
+        public LANRERIAServiceUserType UserType;
         [DataMember]
         public string EmployeeCVID = string.Empty;
         [DataMember]
-        public string AutoLaunchUI = string.Empty;
+        public FCAMenuMaster AutoLaunchUI;
         [DataMember]
         public string OTPBasedLogin = string.Empty;
         [DataMember]
-        public string Unlock = string.Empty;
+        public bool Unlock;
         [DataMember]
         public string Password = string.Empty;
         [DataMember]
@@ -74,7 +74,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrintName = string.Empty;
         [DataMember]
-        public string Localization = string.Empty;
+        public int Localization;
         [DataMember]
         public string Address1 = string.Empty;
         [DataMember]
@@ -86,9 +86,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PIN = string.Empty;
         [DataMember]
-        public string StateID = string.Empty;
+        public int StateID;
         [DataMember]
-        public string CountryID = string.Empty;
+        public int CountryID;
         [DataMember]
         public string Phone = string.Empty;
         [DataMember]
@@ -104,7 +104,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string BookPeriodTo = string.Empty;
         [DataMember]
-        public string DivisionApplicable = string.Empty;
+        public LANRERIAYesNo DivisionApplicable;
         [DataMember]
         public string image = string.Empty;
         [DataMember]
@@ -126,7 +126,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string MappingCode = string.Empty;
         [DataMember]
-        public string FirmType = string.Empty;
+        public LANRERIAFirmType FirmType;
         [DataMember]
         public string Priority = string.Empty;
         [DataMember]

@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIABillingInfo
     {
         [DataMember]
-        public string Taxable = string.Empty;
+        public double Taxable;
         [DataMember]
         public IDName TaxCode = new IDName();
         [DataMember]
@@ -98,7 +98,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CardDiscountPercentage;
         [DataMember]
-        public string RetentionOther = string.Empty;
+        public double RetentionOther;
         [DataMember]
         public double RetentionOtherPer;
         [DataMember]

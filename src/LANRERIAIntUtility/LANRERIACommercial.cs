@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string BankName = string.Empty;
         [DataMember]
-        public IDName Branch = new IDName();
+        public string Branch = string.Empty;
         [DataMember]
         public string RTGSCode = string.Empty;
         [DataMember]
@@ -22,7 +22,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CashDiscount;
         [DataMember]
-        public string DailySalesLimit = string.Empty;
+        public bool DailySalesLimit;
         [DataMember]
         public string PriceCategory = string.Empty;
         [DataMember]
@@ -32,9 +32,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DiscountCategoryBasedOn = string.Empty;
         [DataMember]
-        public string AllowSalesReturn = string.Empty;
+        public bool AllowSalesReturn;
         [DataMember]
-        public string SkipBillToBillOS = string.Empty;
+        public bool SkipBillToBillOS;
         [DataMember]
         public string CommissionTemplate = string.Empty;
         [DataMember]
@@ -44,9 +44,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string RatePolicy = string.Empty;
         [DataMember]
-        public string CDOnPayment = string.Empty;
+        public bool CDOnPayment;
         [DataMember]
-        public string BankGuaranteeApplicable = string.Empty;
+        public bool BankGuaranteeApplicable;
         [DataMember]
         public string Bank = string.Empty;
         [DataMember]
@@ -56,18 +56,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ExpiryDate = string.Empty;
         [DataMember]
-        public string CreditLimit = string.Empty;
+        public double CreditLimit;
         [DataMember]
         public string CreditDaysBasedOn = string.Empty;
         [DataMember]
-        public string MaxCredit = string.Empty;
+        public double MaxCredit;
         [DataMember]
-        public string CreditDays = string.Empty;
+        public int CreditDays;
         [DataMember]
-        public string GracePeriod = string.Empty;
+        public int GracePeriod;
         [DataMember]
-        public string Interest = string.Empty;
+        public double Interest;
         [DataMember]
-        public string CreditLimitBasedOn = string.Empty;
+        public LANRERIACreditLimitBasedOn CreditLimitBasedOn;
     }
 }

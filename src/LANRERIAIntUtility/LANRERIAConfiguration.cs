@@ -10,47 +10,47 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAConfiguration
     {
         [DataMember]
-        public string LoanDeductionApplicable = string.Empty;
+        public LANRERIAYesNo LoanDeductionApplicable;
         [DataMember]
-        public string FinanceDedApplicable = string.Empty;
+        public LANRERIAYesNo FinanceDedApplicable;
         [DataMember]
-        public string IncentiveApplicable = string.Empty;
+        public LANRERIAYesNo IncentiveApplicable;
         [DataMember]
-        public string LeaveSlabBenifit = string.Empty;
+        public LANRERIAYesNo LeaveSlabBenifit;
         [DataMember]
-        public string OverTimeApplicable = string.Empty;
+        public LANRERIAYesNo OverTimeApplicable;
         [DataMember]
-        public string AttendanceSystem = string.Empty;
+        public LANRERIAAttendance AttendanceSystem;
         [DataMember]
-        public string AutoResumeStatusAfterLeave = string.Empty;
+        public LANRERIAYesNo AutoResumeStatusAfterLeave;
         [DataMember]
-        public string LeaveDeductionBasedOn = string.Empty;
+        public LANRERIALeaveDeductionBasedOn LeaveDeductionBasedOn;
         [DataMember]
-        public string NoOfFixedDays = string.Empty;
+        public int NoOfFixedDays;
         [DataMember]
         public string SuppressHolidayWOffFor = string.Empty;
         [DataMember]
-        public string PostingGLBasedOn = string.Empty;
+        public LANRERIAPayPostingGLBasedOn PostingGLBasedOn;
         [DataMember]
         public string TimeSheetAttribute = string.Empty;
         [DataMember]
-        public string PayrollCutoffDate = string.Empty;
+        public int PayrollCutoffDate;
         [DataMember]
         public string LeaveBenefit1 = string.Empty;
         [DataMember]
         public string LeaveBenefit2 = string.Empty;
         [DataMember]
-        public string SameRuleForLateInEarlyOut = string.Empty;
+        public LANRERIAYesNo SameRuleForLateInEarlyOut;
         [DataMember]
         public string CommonWeeklyOff = string.Empty;
         [DataMember]
-        public string ManageManpowerPlanning = string.Empty;
+        public LANRERIAYesNo ManageManpowerPlanning;
         [DataMember]
-        public string ManpowerKeyComponents = string.Empty;
+        public List<LANRERIAMenuMaster> ManpowerKeyComponents;
         [DataMember]
-        public string RecruitmentReviewLevel = string.Empty;
+        public int RecruitmentReviewLevel;
         [DataMember]
-        public string ChildLabourAge = string.Empty;
+        public int ChildLabourAge;
         [DataMember]
         public string OverTime = string.Empty;
         [DataMember]

@@ -12,7 +12,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ProjectGroup = string.Empty;
         [DataMember]
-        public string ProjectSpecific = string.Empty;
+        public bool ProjectSpecific;
         [DataMember]
         public string MappedProjectIDs = string.Empty;
     }

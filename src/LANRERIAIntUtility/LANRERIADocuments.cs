@@ -12,7 +12,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SalesTeamReportingRequired = string.Empty;
         [DataMember]
-        public string UseRollingMillProduction = string.Empty;
+        public LANRERIAYesNo UseRollingMillProduction;
         [DataMember]
         public string VehicleGateEntry = string.Empty;
         [DataMember]
@@ -24,6 +24,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string AllowSameSeriesInMultipleDocument = string.Empty;
         [DataMember]
-        public string ManageSecondarySales = string.Empty;
+        public LANRERIAYesNo ManageSecondarySales;
     }
 }

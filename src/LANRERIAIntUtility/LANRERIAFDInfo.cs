@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]
-        public string RateOfInterest = string.Empty;
+        public double RateOfInterest;
         [DataMember]
         public double Amount;
     }

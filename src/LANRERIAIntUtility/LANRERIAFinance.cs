@@ -10,15 +10,15 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAFinance
     {
         [DataMember]
-        public string PostFinancialsForInventory = string.Empty;
+        public LANRERIAYesNo PostFinancialsForInventory;
         [DataMember]
         public string ManageExpenseBudget = string.Empty;
         [DataMember]
-        public string PostUnAuthorizedFinancial = string.Empty;
+        public LANRERIAYesNo PostUnAuthorizedFinancial;
         [DataMember]
-        public string PartyCreditDaysCheckingBasedOn = string.Empty;
+        public LANRERIAPartyCreditDaysCheckingBasedOn PartyCreditDaysCheckingBasedOn;
         [DataMember]
-        public string UseBankReceiptPaymentAsJournal = string.Empty;
+        public LANRERIAYesNo UseBankReceiptPaymentAsJournal;
         [DataMember]
         public string PartyAdvanceControlThroughOrder = string.Empty;
         [DataMember]
@@ -32,11 +32,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TemplateBasedDiscountStructureInSales = string.Empty;
         [DataMember]
-        public string ReduceRateByTaxRateInSales = string.Empty;
+        public LANRERIAReduceRate ReduceRateByTaxRateInSales;
         [DataMember]
-        public string ReduceRateByTaxRateInPurchase = string.Empty;
+        public LANRERIAReduceRate ReduceRateByTaxRateInPurchase;
         [DataMember]
-        public string TDSApplicable = string.Empty;
+        public LANRERIAYesNo TDSApplicable;
         [DataMember]
         public string TCSTaxApplicable = string.Empty;
         [DataMember]

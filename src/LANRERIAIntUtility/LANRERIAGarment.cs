@@ -16,7 +16,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string UseLayerCard = string.Empty;
         [DataMember]
-        public string BuyerOrderBasedStock = string.Empty;
+        public LANRERIAYesNo BuyerOrderBasedStock;
         [DataMember]
         public string GenerateMultiDetailUPC = string.Empty;
         [DataMember]
@@ -32,9 +32,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PackingType = string.Empty;
         [DataMember]
-        public string NoOfColors = string.Empty;
+        public double NoOfColors;
         [DataMember]
-        public string GarmentItemType = string.Empty;
+        public LANRERIAGarmentItemType GarmentItemType;
         [DataMember]
         public string CustomerBrand = string.Empty;
     }

@@ -18,15 +18,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayUserDetailWithDocument = string.Empty;
         [DataMember]
-        public string ManageDocumentHistory = string.Empty;
+        public LANRERIAManageDocumentHistory ManageDocumentHistory;
         [DataMember]
-        public string MultiLanguageApplicable = string.Empty;
+        public LANRERIAYesNo MultiLanguageApplicable;
         [DataMember]
-        public string BusinessVertical = string.Empty;
+        public LANRERIABusinessVertical BusinessVertical;
         [DataMember]
-        public string CustomizationFor = string.Empty;
+        public LANRERIACustomizationFor CustomizationFor;
         [DataMember]
-        public IDName MultipleCurrency = new IDName();
+        public LANRERIAYesNo MultipleCurrency;
         [DataMember]
         public IDName ConsolidationCurrency = new IDName();
         [DataMember]
@@ -38,10 +38,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string UseNegativeAmountForReverseEntry = string.Empty;
         [DataMember]
-        public string SeperateDBForLog = string.Empty;
+        public LANRERIAYesNo SeperateDBForLog;
         [DataMember]
-        public string ApplyPartyTypeWiseUserRight = string.Empty;
+        public LANRERIAYesNo ApplyPartyTypeWiseUserRight;
         [DataMember]
-        public string ManageSystemPerformanceLog = string.Empty;
+        public LANRERIAYesNo ManageSystemPerformanceLog;
     }
 }

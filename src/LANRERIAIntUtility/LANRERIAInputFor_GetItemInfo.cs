@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PartyID = string.Empty;
         [DataMember]
-        public DateTime EffectiveFrom;
+        public string EffectiveFrom = string.Empty;
         [DataMember]
         public LANRERIAMenuMaster EntryType;
         [DataMember]
@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SubItemID = string.Empty;
         [DataMember]
-        public LANRERIASDAttribute SDAttribute = new LANRERIASDAttribute();
+        public LANRERIAItemSDAttributes SDAttribute = new LANRERIAItemSDAttributes();
         [DataMember]
         public string UPCID = string.Empty;
         [DataMember]
@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SubPartyID = string.Empty;
         [DataMember]
-        public string VoucherID = string.Empty;
+        public Guid VoucherID;
         [DataMember]
         public string TaxCodeID = string.Empty;
     }

@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAInventory
     {
         [DataMember]
-        public string UseMultiDetailAsSerialNumber = string.Empty;
+        public LANRERIAYesNo UseMultiDetailAsSerialNumber;
         [DataMember]
         public string SetItemSubDetailAttributeAtLevel = string.Empty;
         [DataMember]
@@ -40,7 +40,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SalesGLAccountsBy = string.Empty;
         [DataMember]
-        public string PurchaseGLAccountsBy = string.Empty;
+        public LANRERIARateItemLevelOn PurchaseGLAccountsBy;
         [DataMember]
         public string MinimunReorderLocationLevel = string.Empty;
         [DataMember]
@@ -50,13 +50,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string OutwardRateItemLevel = string.Empty;
         [DataMember]
-        public string BrandWiseDocument = string.Empty;
+        public LANRERIAYesNo BrandWiseDocument;
         [DataMember]
         public string ItemBalanceString = string.Empty;
         [DataMember]
         public string LookupLength = string.Empty;
         [DataMember]
-        public string PostUnAuthorizedStockTransaction = string.Empty;
+        public LANRERIAYesNo PostUnAuthorizedStockTransaction;
         [DataMember]
         public string ManageChronologyInSerialIMEIIssue = string.Empty;
         [DataMember]
@@ -64,13 +64,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PackVsStockConversion = string.Empty;
         [DataMember]
-        public string ItemRateDecimal = string.Empty;
+        public LANRERIAItemRateDecimal ItemRateDecimal;
         [DataMember]
         public string WHGroupRequired = string.Empty;
         [DataMember]
         public string CustomerItemGroupBrandBinding = string.Empty;
         [DataMember]
-        public IDName UseWarehouse = new IDName();
+        public LANRERIAYesNo UseWarehouse;
         [DataMember]
         public string BarcodeDefaultSuffixCharacter = string.Empty;
         [DataMember]
@@ -78,7 +78,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TransporterRateQty;
         [DataMember]
-        public string BatchwiseInventory = string.Empty;
+        public LANRERIAYesNo BatchwiseInventory;
         [DataMember]
         public string BatchMfgExpDateFormat = string.Empty;
         [DataMember]
@@ -86,7 +86,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SetItemAttributeAtLevel = string.Empty;
         [DataMember]
-        public string SetItemMultiDetailAttributeAtLevel = string.Empty;
+        public LANRERIAItemPropertyAtLevel SetItemMultiDetailAttributeAtLevel;
         [DataMember]
         public string ItemBalanceDisplayConfig = string.Empty;
         [DataMember]

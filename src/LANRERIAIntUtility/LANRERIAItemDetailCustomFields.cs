@@ -12,13 +12,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ProcessRemark = string.Empty;
         [DataMember]
-        public string ProcessStatus = string.Empty;
+        public int ProcessStatus;
         [DataMember]
         public string ProcessDate = string.Empty;
         [DataMember]
         public string ProcessBy = string.Empty;
         [DataMember]
-        public string GarProcessLoss = string.Empty;
+        public double GarProcessLoss;
         [DataMember]
         public string GarGrossWeight = string.Empty;
         [DataMember]
@@ -36,7 +36,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double AssetGrossValue;
         [DataMember]
-        public string AssetDepericiation = string.Empty;
+        public double AssetDepericiation;
         [DataMember]
         public string JobCardNo = string.Empty;
         [DataMember]
@@ -62,7 +62,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SellerexAutoRateList = string.Empty;
         [DataMember]
-        public string TelrerexRateCalculateOn = string.Empty;
+        public LANRERIATelrerexRateCalculateOn TelrerexRateCalculateOn;
         [DataMember]
         public string ProductionProcess = string.Empty;
         [DataMember]

@@ -10,10 +10,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIALedgerUIProperty
     {
         [DataMember]
-        public IDName IsParty = new IDName();
+        public bool IsParty;
         [DataMember]
         public string LedgerGroupNature = string.Empty;
         [DataMember]
-        public string LedgerType = string.Empty;
+        public LANRERIALedgerType LedgerType;
     }
 }

@@ -30,7 +30,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string EWayValidUpto = string.Empty;
         [DataMember]
-        public string Distance = string.Empty;
+        public int Distance;
         [DataMember]
         public string TransportationChargesType = string.Empty;
         [DataMember]

@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ProcessValue;
         [DataMember]
-        public string ItemUIProperty = string.Empty;
+        public LANRERIAItemUIProperty ItemUIProperty = new LANRERIAItemUIProperty();
         [DataMember]
         public string Description = string.Empty;
         [DataMember]

@@ -27,9 +27,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double FixCostPerUnit;
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
-        public DateTime EffectiveFrom;
+        public string EffectiveFrom = string.Empty;
         [DataMember]
         public List<LANRERIAWebGarmentBillOfMaterialSizeWiseOverhead> SizeWiseOverhead = new List<LANRERIAWebGarmentBillOfMaterialSizeWiseOverhead>();
         [DataMember]

@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TCSValue;
         [DataMember]
-        public string BillAmount = string.Empty;
+        public double BillAmount;
         [DataMember]
         public double RoundOffValue;
         [DataMember]

@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ConvRate;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public IDName Currency = new IDName();
         [DataMember]

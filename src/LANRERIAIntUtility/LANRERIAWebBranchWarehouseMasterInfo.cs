@@ -25,9 +25,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool SkipForValuation;
         [DataMember]
-        public List<object> UnderDivisionIDs = new List<object>();
+        public string UnderDivisionIDs = string.Empty;
         [DataMember]
-        public Guid UnderBranchIDs;
+        public string UnderBranchIDs = string.Empty;
         [DataMember]
         public string UserIDs = string.Empty;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
-        public string ProvisionalExpenseList = string.Empty;
+        public List<LANRERIAWebProvisionalExpenseInfo> ProvisionalExpenseList = new List<LANRERIAWebProvisionalExpenseInfo>();
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]

@@ -9,11 +9,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebCurrencyMasterInfo
     {
         [DataMember]
-        public string CurrencyWordFormat = string.Empty;
+        public LANRERIACurrencyWordMapping CurrencyWordFormat;
         [DataMember]
         public string HunderedName = string.Empty;
         [DataMember]
-        public string DecimalPoint = string.Empty;
+        public int DecimalPoint;
         [DataMember]
         public string DecimalSymbol = string.Empty;
         [DataMember]

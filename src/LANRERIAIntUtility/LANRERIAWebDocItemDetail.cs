@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Sequence;
         [DataMember]
-        public string DocQty = string.Empty;
+        public double DocQty;
         [DataMember]
         public LANRERIAItemDetailCustomFields ItemDetailCustomFields = new LANRERIAItemDetailCustomFields();
         [DataMember]

@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Attibute3 = new IDName();
         [DataMember]
-        public string DocQty = string.Empty;
+        public int DocQty;
         [DataMember]
         public double StkQty;
         [DataMember]

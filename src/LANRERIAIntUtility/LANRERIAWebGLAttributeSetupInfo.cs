@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIADocumentBased DocumentType;
         [DataMember]
-        public string MasterListType_SubType = string.Empty;
+        public LANRERIAMasterListType_SubType MasterListType_SubType = new LANRERIAMasterListType_SubType();
         [DataMember]
         public LANRERIAMasterListType FilterBasedOn;
         [DataMember]

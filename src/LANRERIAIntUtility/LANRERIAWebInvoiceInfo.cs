@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool RCMApplicable;
         [DataMember]
-        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
+        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
         public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]

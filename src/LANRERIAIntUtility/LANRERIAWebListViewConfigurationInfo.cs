@@ -35,6 +35,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebListViewConfigurationColumnDetail> ColumnDetail = new List<LANRERIAWebListViewConfigurationColumnDetail>();
         [DataMember]
-        public string MasterList_EditList = string.Empty;
+        public int MasterList_EditList;
     }
 }
