@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]
-        public string Status = string.Empty;
+        public FCAEPGCLicStatus Status;
         [DataMember]
         public int Type;
     }

@@ -25,9 +25,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Component = string.Empty;
         [DataMember]
-        public string RoundOff = string.Empty;
+        public FCABillSetupRoundOff RoundOff;
         [DataMember]
-        public string RateDecimal = string.Empty;
+        public FCABillSetupRoundOff RateDecimal;
         [DataMember]
         public double DefaultRate;
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<FCANDocumentItemExtin> ItemExtinList = new List<FCANDocumentItemExtin>();
         [DataMember]
-        public string AttributeBehaviour = string.Empty;
+        public FCASDAttributeBehaviourForUI AttributeBehaviour;
         [DataMember]
         public List<FCANDocumentDefaultSDAttribute> DefaultSDAttributeList_forGroup = new List<FCANDocumentDefaultSDAttribute>();
         [DataMember]

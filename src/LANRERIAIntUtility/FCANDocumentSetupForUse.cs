@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo MultipleBOMforSameItem;
         [DataMember]
-        public string MobProdTRCReplacementFrom = string.Empty;
+        public FCATRCReplacementFrom MobProdTRCReplacementFrom;
         [DataMember]
         public LANRERIAYesNo MobProdMessageIfDetailNotValid;
         [DataMember]
@@ -37,9 +37,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo PerquisiteOnAccrualBasis;
         [DataMember]
-        public string BillingChargesPreference = string.Empty;
+        public LANRERIAOtherChargesPreference BillingChargesPreference;
         [DataMember]
-        public string CartonPrefixBasedOn = string.Empty;
+        public LANRERIACartonPrefixBasedOn CartonPrefixBasedOn;
         [DataMember]
         public double SneakerProcessRate;
         [DataMember]
@@ -55,7 +55,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double AllowedGateEntryWeightVarianceWeight;
         [DataMember]
-        public string DiscountPreference = string.Empty;
+        public LANRERIADiscountPreference DiscountPreference;
         [DataMember]
         public LANRERIAYesNo LinkMaterialIssueReceiptForGSTT04;
         [DataMember]
@@ -67,9 +67,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo InputProductionAttribute;
         [DataMember]
-        public string UserWise_AllowExtraItem = string.Empty;
+        public LANRERIAAdditionalItemOption UserWise_AllowExtraItem;
         [DataMember]
-        public string UserWise_ExtraQtyOption = string.Empty;
+        public LANRERIAUserWise_AllowedExtraQty UserWise_ExtraQtyOption;
         [DataMember]
         public LANRERIAYesNo UserWise_AllowToChangeItemAttribute;
         [DataMember]
@@ -95,7 +95,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo UserWise_AllowZeroItemRate;
         [DataMember]
-        public string UserWise_RateDeviationAllowed = string.Empty;
+        public LANRERIARateDeviation UserWise_RateDeviationAllowed;
         [DataMember]
         public LANRERIAYesNo UserWise_DashboardAlertForNew;
         [DataMember]
@@ -109,7 +109,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double UserWise_RMConsumptionQtyNegativeVariance;
         [DataMember]
-        public string ListAttributeSetup = string.Empty;
+        public List<FCANDocumentSetupAttributeConfigRow> ListAttributeSetup = new List<FCANDocumentSetupAttributeConfigRow>();
         [DataMember]
         public LANRERIAYesNo PaymentTermsBasedPartialInvoicing;
         [DataMember]
@@ -121,7 +121,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo PostFinancialForUnBilled;
         [DataMember]
-        public string TaxPrefrences = string.Empty;
+        public LANRERIATaxPrefrence TaxPrefrences;
         [DataMember]
         public string AllowedItemCategory = string.Empty;
         [DataMember]
@@ -131,27 +131,27 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo InputTender;
         [DataMember]
-        public string ItemDetailLevelInGateEntry = string.Empty;
+        public LANRERIAItemDetailOptionType ItemDetailLevelInGateEntry;
         [DataMember]
         public LANRERIAYesNo InputItemLevelRemark;
         [DataMember]
-        public string AutoCarryParentDocumentInformation = string.Empty;
+        public LANRERIARetrievalDocInfoType AutoCarryParentDocumentInformation;
         [DataMember]
         public LANRERIACreditLimitApply CreditLimitBasedRestriction;
         [DataMember]
         public LANRERIAYesNo AllowChangeInHeaderIfDetailExist;
         [DataMember]
-        public string RoundOffOption = string.Empty;
+        public LANRERIARoundOffOption RoundOffOption;
         [DataMember]
         public string DefaultNarration = string.Empty;
         [DataMember]
-        public string GateEntryBinding = string.Empty;
+        public LANRERIALinkageOptionType GateEntryBinding;
         [DataMember]
-        public string PreAlertBinding = string.Empty;
+        public LANRERIALinkageOptionType PreAlertBinding;
         [DataMember]
         public LANRERIABranchWarehouseLevel WareHouseInputOption;
         [DataMember]
-        public string LinkPaymentWithPaymentAdvice = string.Empty;
+        public LANRERIALinkWithPaymentAdvicePDC LinkPaymentWithPaymentAdvice;
         [DataMember]
         public LANRERIAYesNo LinkPaymentWithExpenseClaimForm;
         [DataMember]
@@ -161,7 +161,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DefaultTaxCode = string.Empty;
         [DataMember]
-        public string SingleOrMultipleParentPerLine = string.Empty;
+        public LANRERIAParentLinkagePerLineItemType SingleOrMultipleParentPerLine;
         [DataMember]
         public LANRERIAYesNo BrandWiseDocument;
         [DataMember]
@@ -169,7 +169,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo UsePickAndPack;
         [DataMember]
-        public string InputPhysicalDocumentReceivingEntryNo = string.Empty;
+        public LANRERIADocumentGateEntry InputPhysicalDocumentReceivingEntryNo;
         [DataMember]
         public LANRERIAYesNo RequisitionProcessRequired;
         [DataMember]
@@ -183,7 +183,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABlockDocumentForChange BlockDocumentForChange;
         [DataMember]
-        public string DefaultPrintType = string.Empty;
+        public LANRERIADefaultPriningBasedOn DefaultPrintType;
         [DataMember]
         public LANRERIAYesNo ValidateVATForm;
         [DataMember]
@@ -199,15 +199,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo AllowChangeInPrefix;
         [DataMember]
-        public string ParentDocumentSelection = string.Empty;
+        public LANRERIADocumentSelection ParentDocumentSelection;
         [DataMember]
         public LANRERIAYesNo AllowDuplicateItem;
         [DataMember]
-        public string RawMaterialRateBasedOn = string.Empty;
+        public FCARMFinishRateBasedOn RawMaterialRateBasedOn;
         [DataMember]
-        public string FinishGoodsRateBasedOn = string.Empty;
+        public FCARMFinishRateBasedOn FinishGoodsRateBasedOn;
         [DataMember]
-        public string RawFinishDetailInput = string.Empty;
+        public LANRERIARawFinishDetailOption RawFinishDetailInput;
         [DataMember]
         public LANRERIAYesNo OrderBasedToleranceInput;
         [DataMember]
@@ -229,15 +229,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo InputPackingType;
         [DataMember]
-        public string SubItemCreationLevel = string.Empty;
+        public FCABOMAttributeOption SubItemCreationLevel;
         [DataMember]
-        public string InBOMCaptureUPCFor = string.Empty;
+        public FCABOMAttributeOption InBOMCaptureUPCFor;
         [DataMember]
-        public string InBOMCaptureAttributeFor = string.Empty;
+        public FCABOMAttributeOption InBOMCaptureAttributeFor;
         [DataMember]
         public LANRERIAYesNo InputItemRateAmount;
         [DataMember]
-        public string ItemValueRoundOff = string.Empty;
+        public LANRERIARoundOffOption ItemValueRoundOff;
         [DataMember]
         public int MaximumLinesInDetail;
         [DataMember]
@@ -247,15 +247,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo DefaultYarnItem;
         [DataMember]
-        public string ManpowerSelectionBasedOn = string.Empty;
+        public LANRERIAManpowerSelectionBasedOn ManpowerSelectionBasedOn;
         [DataMember]
-        public string ProductionProcessType = string.Empty;
+        public LANRERIAProductionType ProductionProcessType;
         [DataMember]
-        public string AutoCostSheetDetailBasedOn = string.Empty;
+        public LANRERIACostSheetDetailFillOption AutoCostSheetDetailBasedOn;
         [DataMember]
         public LANRERIASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn;
         [DataMember]
-        public string TimeSheetToBeEnteredBy = string.Empty;
+        public LANRERIATimeSheetEnteredBy TimeSheetToBeEnteredBy;
         [DataMember]
         public LANRERIAYesNo InputExpectedRequiredDateAtLineInOrder;
         [DataMember]
@@ -265,9 +265,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo PaymentThroughGuarantor;
         [DataMember]
-        public string InputPackingDetail = string.Empty;
+        public LANRERIAInputPackingDetail InputPackingDetail;
         [DataMember]
-        public string ValidateRMAvailabilityInProductionPlanning = string.Empty;
+        public FCARMAvailableValidity ValidateRMAvailabilityInProductionPlanning;
         [DataMember]
         public LANRERIAYesNo UseItemLookup;
         [DataMember]
@@ -281,23 +281,23 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo InBOMCaptureRMLeadDays;
         [DataMember]
-        public string SpecificationMasterBasedOn = string.Empty;
+        public LANRERIASpecificationBasedOn SpecificationMasterBasedOn;
         [DataMember]
         public LANRERIAYesNo InputImportDutyDetailAtItemLevel;
         [DataMember]
         public LANRERIAYesNo SkipBranchFilterOnParentDocument;
         [DataMember]
-        public string ApplyStyleFilterOnItemList = string.Empty;
+        public LANRERIAStyleFilterOption ApplyStyleFilterOnItemList;
         [DataMember]
         public LANRERIAYesNo AutoGenerateProductionOrder;
         [DataMember]
-        public string ItemSelectionHierarchy = string.Empty;
+        public LANRERIAItemSelection ItemSelectionHierarchy;
         [DataMember]
         public LANRERIAYesNo ConsignmentTransferWithMinRateBinding;
         [DataMember]
-        public string BOMBasedAutoRMConsumption = string.Empty;
+        public FCABOMBasedAutoRMConsumption BOMBasedAutoRMConsumption;
         [DataMember]
-        public string ServiceInvoiceSRNLinkage = string.Empty;
+        public LANRERIAServiceInvoiceSRNLinkage ServiceInvoiceSRNLinkage;
         [DataMember]
         public string SecondarySalesDBName = string.Empty;
         [DataMember]
@@ -315,15 +315,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo SaveConfirmationInput;
         [DataMember]
-        public string CostSheetItemSelectionBasedOn = string.Empty;
+        public LANRERIACostSheetItemSelectionBasedOn CostSheetItemSelectionBasedOn;
         [DataMember]
-        public string CostSheetBuyerAttributeIndex = string.Empty;
+        public LANRERIACostSheetBuyerAttributeIndex CostSheetBuyerAttributeIndex;
         [DataMember]
         public LANRERIAYesNo ProductionOrderAutoRelease;
         [DataMember]
         public LANRERIAUniqueCreationBasedOn ItemUniqueValidationBasedOn;
         [DataMember]
-        public string TransportationOnCartonOrDocument = string.Empty;
+        public LANRERIATransportationSelectionBasedOn TransportationOnCartonOrDocument;
         [DataMember]
         public string TNAApplicableItemCategory = string.Empty;
         [DataMember]
@@ -331,21 +331,21 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo SelectPrintFormatInDocument;
         [DataMember]
-        public string TaxOverrideMappingBasedOn = string.Empty;
+        public LANRERIATaxCodeOverrideBaseOn TaxOverrideMappingBasedOn;
         [DataMember]
-        public double InputGrossTareWeight;
+        public LANRERIAGrossWeightOption InputGrossTareWeight;
         [DataMember]
         public LANRERIAYesNo TaxCodeOverrideApplicable;
         [DataMember]
-        public string ItemSpecificForCustomer = string.Empty;
+        public LANRERIACustomerVendorSpecification ItemSpecificForCustomer;
         [DataMember]
-        public string ItemSpecificForVendor = string.Empty;
+        public LANRERIACustomerVendorSpecification ItemSpecificForVendor;
         [DataMember]
         public LANRERIAYesNo CheckStockBalanceOnOrder;
         [DataMember]
         public LANRERIAYesNo SampleOrderTypeApplicable;
         [DataMember]
-        public string AvoidNewLineForSameItem = string.Empty;
+        public LANRERIAUpdateQtyForSameItemOption AvoidNewLineForSameItem;
         [DataMember]
         public LANRERIAYesNo ReserveStockOnSalesOrder;
         [DataMember]
@@ -357,7 +357,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double AdditionalItemAmountLimit;
         [DataMember]
-        public string RevalidateStockBalanceOnSave = string.Empty;
+        public LANRERIARevalidateBalanceOnSave RevalidateStockBalanceOnSave;
         [DataMember]
         public LANRERIAYesNo UpdateRateInSRNIfServiceOrderChanged;
         [DataMember]
@@ -365,9 +365,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ApplicableWarehouseForAutoOrderScheduling = string.Empty;
         [DataMember]
-        public string ServiceRequisitionAutoFillFrom = string.Empty;
+        public LANRERIAServiceRequisitionAutoFillBasedOn ServiceRequisitionAutoFillFrom;
         [DataMember]
-        public string GarmentRequisitionLineKeyLevel = string.Empty;
+        public LANRERIAAutoFillRequisitionLevel GarmentRequisitionLineKeyLevel;
         [DataMember]
         public string UPCCodePrefix = string.Empty;
         [DataMember]
@@ -385,7 +385,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo POSDisAllowReturnWithoutSalesReference;
         [DataMember]
-        public string CarryMultiDetailFromParentDocument = string.Empty;
+        public LANRERIACarryMultiDetailInfoFromParent CarryMultiDetailFromParentDocument;
         [DataMember]
         public double AutoGrossWeightPercentageOverNetWeight;
         [DataMember]
@@ -409,7 +409,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo GarmentServiceInRateOnNetQty;
         [DataMember]
-        public string AutoDebitOnPurchaseFor = string.Empty;
+        public LANRERIAAutoDebitNoteFor AutoDebitOnPurchaseFor;
         [DataMember]
         public LANRERIAYesNo AllowTransactionInLockedPeriod;
         [DataMember]
@@ -417,7 +417,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo GarmentDefaultKnittingActivity;
         [DataMember]
-        public string ItemUseCodeCalculator = string.Empty;
+        public LANRERIACodeCalculatorBasedOn ItemUseCodeCalculator;
         [DataMember]
         public LANRERIAYesNo InputEndUserDetailForMarketPlaceBilling;
         [DataMember]
@@ -449,7 +449,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo WayFormApplicable;
         [DataMember]
-        public string BankReceiptPaymentLinkWithPDC = string.Empty;
+        public LANRERIALinkWithPaymentAdvicePDC BankReceiptPaymentLinkWithPDC;
         [DataMember]
         public LANRERIAYesNo ExcludeStockInFormThisInStockValuation;
         [DataMember]
@@ -471,7 +471,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo TrackWeighment;
         [DataMember]
-        public string GarmentJobworkingBillingRateBasedOn = string.Empty;
+        public LANRERIABillingLevel GarmentJobworkingBillingRateBasedOn;
         [DataMember]
         public LANRERIAYesNo MobProdAutoLabelPrintOnFinalStage;
         [DataMember]
@@ -479,11 +479,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo MobProdSkipLineCheckingProdTRC;
         [DataMember]
-        public string MobProdQtyValidationLevel = string.Empty;
+        public FCARMVerificationLevel MobProdQtyValidationLevel;
         [DataMember]
         public string MobProdTestResultFileAlternatePath = string.Empty;
         [DataMember]
-        public string MobProdIMEIDataBasedOn = string.Empty;
+        public FCAIMEIDataBankBasedOn MobProdIMEIDataBasedOn;
         [DataMember]
         public string ComplaintBasedOn = string.Empty;
     }

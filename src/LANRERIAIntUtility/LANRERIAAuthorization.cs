@@ -26,12 +26,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIARestrictAction NegativeCashBalance;
         [DataMember]
-        public string NegativeBankBalance = string.Empty;
+        public LANRERIANegativeBankAction NegativeBankBalance;
         [DataMember]
         public LANRERIARestrictAction BudgetExceed;
         [DataMember]
         public FCAYesNo AllowAutoRequisition;
         [DataMember]
-        public string AllowPOSCounter = string.Empty;
+        public FCAAllowPOSCounter AllowPOSCounter;
     }
 }

@@ -22,7 +22,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Address3 = string.Empty;
         [DataMember]
-        public string AccountType = string.Empty;
+        public LedgerBankAccountType AccountType;
         [DataMember]
         public LANRERIABankOnlinePayment BankOnlinePayment;
         [DataMember]

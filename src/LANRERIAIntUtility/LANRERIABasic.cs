@@ -22,7 +22,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int LoginAttempt;
         [DataMember]
-        public string LanguageID = string.Empty;
+        public FCALanguageType LanguageID;
         [DataMember]
         public FCAMenuMaster Theme;
         [DataMember]
@@ -136,7 +136,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]
-        public string EndUserReseller = string.Empty;
+        public LANRERIACustomerType EndUserReseller;
         [DataMember]
         public string UnderBranchIDs = string.Empty;
         [DataMember]

@@ -28,9 +28,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DiscountCategory = string.Empty;
         [DataMember]
-        public string PriceCategoryBasedOn = string.Empty;
+        public LANRERIAPrice_DiscountCategoryBasedOn PriceCategoryBasedOn;
         [DataMember]
-        public string DiscountCategoryBasedOn = string.Empty;
+        public LANRERIAPrice_DiscountCategoryBasedOn DiscountCategoryBasedOn;
         [DataMember]
         public bool AllowSalesReturn;
         [DataMember]
@@ -40,9 +40,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CommissionRate;
         [DataMember]
-        public string CommissionType = string.Empty;
+        public LANRERIACommissionType CommissionType;
         [DataMember]
-        public string RatePolicy = string.Empty;
+        public LANRERIARatePolicy RatePolicy;
         [DataMember]
         public bool CDOnPayment;
         [DataMember]
@@ -58,7 +58,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CreditLimit;
         [DataMember]
-        public string CreditDaysBasedOn = string.Empty;
+        public LANRERIACreditDaysBasedOn CreditDaysBasedOn;
         [DataMember]
         public double MaxCredit;
         [DataMember]

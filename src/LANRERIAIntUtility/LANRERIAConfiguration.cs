@@ -28,7 +28,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfFixedDays;
         [DataMember]
-        public string SuppressHolidayWOffFor = string.Empty;
+        public LANRERIAPaySuppressHolidayWOffFor SuppressHolidayWOffFor;
         [DataMember]
         public LANRERIAPayPostingGLBasedOn PostingGLBasedOn;
         [DataMember]
@@ -42,7 +42,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo SameRuleForLateInEarlyOut;
         [DataMember]
-        public string CommonWeeklyOff = string.Empty;
+        public LANRERIACommonWeeklyOff CommonWeeklyOff;
         [DataMember]
         public LANRERIAYesNo ManageManpowerPlanning;
         [DataMember]

@@ -28,9 +28,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PostingOption = string.Empty;
         [DataMember]
-        public string KanTransportationMode = string.Empty;
+        public ZennorexTransportationMode KanTransportationMode;
         [DataMember]
-        public string KanVehicleType = string.Empty;
+        public ZennorexVehicleType KanVehicleType;
         [DataMember]
         public string KanDestination = string.Empty;
         [DataMember]

@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool IsEWayBillApplicable;
         [DataMember]
-        public string GridType = string.Empty;
+        public FCAUIGrid GridType;
         [DataMember]
         public bool SalePurchaseJournal;
     }

@@ -10,19 +10,19 @@ namespace LANRERIAIntUtility
     public partial class LANRERIADocuments
     {
         [DataMember]
-        public string SalesTeamReportingRequired = string.Empty;
+        public LANRERIAYesNo SalesTeamReportingRequired;
         [DataMember]
         public LANRERIAYesNo UseRollingMillProduction;
         [DataMember]
-        public string VehicleGateEntry = string.Empty;
+        public LANRERIAVehicleGateEntry VehicleGateEntry;
         [DataMember]
-        public string SecondarySalesRegistration = string.Empty;
+        public LANRERIASecondarySaleRegistration SecondarySalesRegistration;
         [DataMember]
-        public string UseWarrantySystem = string.Empty;
+        public LANRERIAYesNo UseWarrantySystem;
         [DataMember]
-        public string IQCBasedOn = string.Empty;
+        public FCAIQCBasedOn IQCBasedOn;
         [DataMember]
-        public string AllowSameSeriesInMultipleDocument = string.Empty;
+        public LANRERIAYesNo AllowSameSeriesInMultipleDocument;
         [DataMember]
         public LANRERIAYesNo ManageSecondarySales;
     }

@@ -12,7 +12,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo PostFinancialsForInventory;
         [DataMember]
-        public string ManageExpenseBudget = string.Empty;
+        public LANRERIABudgetConfiguration ManageExpenseBudget;
         [DataMember]
         public LANRERIAYesNo PostUnAuthorizedFinancial;
         [DataMember]
@@ -20,17 +20,17 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo UseBankReceiptPaymentAsJournal;
         [DataMember]
-        public string PartyAdvanceControlThroughOrder = string.Empty;
+        public LANRERIAPartyAdvanceControlThroughOrder PartyAdvanceControlThroughOrder;
         [DataMember]
-        public string ManagePartyReconciliation = string.Empty;
+        public LANRERIAYesNo ManagePartyReconciliation;
         [DataMember]
-        public string ManageRevenueBudget = string.Empty;
+        public LANRERIABudgetConfiguration ManageRevenueBudget;
         [DataMember]
-        public string UseLCForCustomer = string.Empty;
+        public LANRERIAYesNo UseLCForCustomer;
         [DataMember]
-        public string UseLCForVendor = string.Empty;
+        public LANRERIAYesNo UseLCForVendor;
         [DataMember]
-        public string TemplateBasedDiscountStructureInSales = string.Empty;
+        public LANRERIAYesNo TemplateBasedDiscountStructureInSales;
         [DataMember]
         public LANRERIAReduceRate ReduceRateByTaxRateInSales;
         [DataMember]
@@ -38,24 +38,24 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo TDSApplicable;
         [DataMember]
-        public string TCSTaxApplicable = string.Empty;
+        public LANRERIAYesNo TCSTaxApplicable;
         [DataMember]
-        public string TDSRoundOff = string.Empty;
+        public LANRERIARoundOFF TDSRoundOff;
         [DataMember]
-        public string PurchaseExtraCostAllocationMethod = string.Empty;
+        public LANRERIAPurchaseExtraCostAllocationMethod PurchaseExtraCostAllocationMethod;
         [DataMember]
-        public string BillWiseOutstanding = string.Empty;
+        public LANRERIADocWiseOutstanding BillWiseOutstanding;
         [DataMember]
-        public string DisplayBalanceWith = string.Empty;
+        public LANRERIABalanceFigure DisplayBalanceWith;
         [DataMember]
-        public string BillWiseOutstandingAt = string.Empty;
+        public LANRERIAPartyWiseOutstanding BillWiseOutstandingAt;
         [DataMember]
-        public string BillsOSAllowNegativeAdjustment = string.Empty;
+        public LANRERIAYesNo BillsOSAllowNegativeAdjustment;
         [DataMember]
-        public string MaxCashPayment = string.Empty;
+        public double MaxCashPayment;
         [DataMember]
-        public string CashDiscountOnBill = string.Empty;
+        public LANRERIACashDiscountOnBill CashDiscountOnBill;
         [DataMember]
-        public string BankReconciallationOption = string.Empty;
+        public LANRERIABankReconciallationOption BankReconciallationOption;
     }
 }

@@ -10,19 +10,19 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAGarment
     {
         [DataMember]
-        public string CartonWiseIssueDetail = string.Empty;
+        public LANRERIAYesNo CartonWiseIssueDetail;
         [DataMember]
-        public string UseKNP = string.Empty;
+        public LANRERIAYesNo UseKNP;
         [DataMember]
-        public string UseLayerCard = string.Empty;
+        public LANRERIAYesNo UseLayerCard;
         [DataMember]
         public LANRERIAYesNo BuyerOrderBasedStock;
         [DataMember]
-        public string GenerateMultiDetailUPC = string.Empty;
+        public LANRERIAYesNo GenerateMultiDetailUPC;
         [DataMember]
-        public string StyleDetailAtComponentLevel = string.Empty;
+        public LANRERIAYesNo StyleDetailAtComponentLevel;
         [DataMember]
-        public string FinishAttributeInBOMMatrix = string.Empty;
+        public LANRERIAGarBOMBasedOnStyle FinishAttributeInBOMMatrix;
         [DataMember]
         public string GarmentType = string.Empty;
         [DataMember]
@@ -30,7 +30,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SizeSet = string.Empty;
         [DataMember]
-        public string PackingType = string.Empty;
+        public LANRERIAPackingType PackingType;
         [DataMember]
         public double NoOfColors;
         [DataMember]

@@ -14,9 +14,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string BaseCurrencyName = string.Empty;
         [DataMember]
-        public string BranchCount = string.Empty;
+        public int BranchCount;
         [DataMember]
-        public string DisplayUserDetailWithDocument = string.Empty;
+        public LANRERIAYesNo DisplayUserDetailWithDocument;
         [DataMember]
         public LANRERIAManageDocumentHistory ManageDocumentHistory;
         [DataMember]
@@ -28,15 +28,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo MultipleCurrency;
         [DataMember]
-        public IDName ConsolidationCurrency = new IDName();
+        public string ConsolidationCurrency = string.Empty;
         [DataMember]
-        public string TimeFormat = string.Empty;
+        public LANRERIATimeFormat TimeFormat;
         [DataMember]
-        public string ReportDateFormat = string.Empty;
+        public LANRERIADateTimeType ReportDateFormat;
         [DataMember]
-        public string DateSeparator = string.Empty;
+        public LANRERIADateMaskSeperator DateSeparator;
         [DataMember]
-        public string UseNegativeAmountForReverseEntry = string.Empty;
+        public LANRERIAYesNo UseNegativeAmountForReverseEntry;
         [DataMember]
         public LANRERIAYesNo SeperateDBForLog;
         [DataMember]

@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAIntegration
     {
         [DataMember]
-        public string UpdateSalesInAlignBooks = string.Empty;
+        public LANRERIAYesNo UpdateSalesInAlignBooks;
         [DataMember]
         public string BajajFinanceSecuritykey = string.Empty;
         [DataMember]
@@ -26,7 +26,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string google_api_key_attendance = string.Empty;
         [DataMember]
-        public string tracking_timer = string.Empty;
+        public int tracking_timer;
         [DataMember]
         public string AlignBooksIntegration = string.Empty;
         [DataMember]
@@ -38,6 +38,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string MobiKwickSecretKey = string.Empty;
         [DataMember]
-        public string MobiKwickSIEnabled = string.Empty;
+        public bool MobiKwickSIEnabled;
     }
 }

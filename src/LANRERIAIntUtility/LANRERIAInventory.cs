@@ -12,63 +12,63 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo UseMultiDetailAsSerialNumber;
         [DataMember]
-        public string SetItemSubDetailAttributeAtLevel = string.Empty;
+        public LANRERIAItemPropertyAtLevel SetItemSubDetailAttributeAtLevel;
         [DataMember]
-        public string InventoryLevel = string.Empty;
+        public LANRERIAInventoryLevel InventoryLevel;
         [DataMember]
         public string LookupPriority = string.Empty;
         [DataMember]
-        public string UseUPC = string.Empty;
+        public LANRERIAYesNo UseUPC;
         [DataMember]
-        public string StockCostingLocationLevel = string.Empty;
+        public LANRERIAConsolidationLevel StockCostingLocationLevel;
         [DataMember]
-        public string StockBalanceCheckingLocationLevel = string.Empty;
+        public LANRERIAConsolidationLevel StockBalanceCheckingLocationLevel;
         [DataMember]
-        public string StockBalanceCheckingItemLevel = string.Empty;
+        public LANRERIAStockCheckingItemLevel StockBalanceCheckingItemLevel;
         [DataMember]
-        public string InventoryGLAccountsBy = string.Empty;
+        public LANRERIALedgerMappingBasedOn InventoryGLAccountsBy;
         [DataMember]
-        public string COGsGLAccountsBy = string.Empty;
+        public LANRERIALedgerMappingBasedOn COGsGLAccountsBy;
         [DataMember]
-        public string ServiceInwardGLAccountsBy = string.Empty;
+        public LANRERIALedgerMappingBasedOn ServiceInwardGLAccountsBy;
         [DataMember]
-        public string ServiceOutwardGLAccountsBy = string.Empty;
+        public LANRERIALedgerMappingBasedOn ServiceOutwardGLAccountsBy;
         [DataMember]
-        public string ServiceInwardType = string.Empty;
+        public LANRERIAServiceInOutTypeOnSetup ServiceInwardType;
         [DataMember]
-        public string ServiceOutwardType = string.Empty;
+        public LANRERIAServiceInOutTypeOnSetup ServiceOutwardType;
         [DataMember]
-        public string SalesGLAccountsBy = string.Empty;
+        public LANRERIALedgerMappingBasedOn SalesGLAccountsBy;
         [DataMember]
-        public LANRERIARateItemLevelOn PurchaseGLAccountsBy;
+        public LANRERIALedgerMappingBasedOn PurchaseGLAccountsBy;
         [DataMember]
-        public string MinimunReorderLocationLevel = string.Empty;
+        public LANRERIAMinimumReOrderLevel MinimunReorderLocationLevel;
         [DataMember]
-        public string MinimunReorderItemLevel = string.Empty;
+        public LANRERIAMinimumReOrderItemLevel MinimunReorderItemLevel;
         [DataMember]
-        public string InwardRateItemLevel = string.Empty;
+        public LANRERIARateItemLevelOn InwardRateItemLevel;
         [DataMember]
-        public string OutwardRateItemLevel = string.Empty;
+        public LANRERIARateItemLevelOn OutwardRateItemLevel;
         [DataMember]
         public LANRERIAYesNo BrandWiseDocument;
         [DataMember]
         public string ItemBalanceString = string.Empty;
         [DataMember]
-        public string LookupLength = string.Empty;
+        public int LookupLength;
         [DataMember]
         public LANRERIAYesNo PostUnAuthorizedStockTransaction;
         [DataMember]
-        public string ManageChronologyInSerialIMEIIssue = string.Empty;
+        public LANRERIAChronologyInBatchIssue ManageChronologyInSerialIMEIIssue;
         [DataMember]
-        public string StockValuationMethod = string.Empty;
+        public LANRERIAStockValuation StockValuationMethod;
         [DataMember]
-        public string PackVsStockConversion = string.Empty;
+        public LANRERIAQuantityConversion PackVsStockConversion;
         [DataMember]
         public LANRERIAItemRateDecimal ItemRateDecimal;
         [DataMember]
-        public string WHGroupRequired = string.Empty;
+        public LANRERIAYesNo WHGroupRequired;
         [DataMember]
-        public string CustomerItemGroupBrandBinding = string.Empty;
+        public LANRERIACustomerItemGroupBrandBinding CustomerItemGroupBrandBinding;
         [DataMember]
         public LANRERIAYesNo UseWarehouse;
         [DataMember]
@@ -76,15 +76,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TransporterRateAttributes = string.Empty;
         [DataMember]
-        public double TransporterRateQty;
+        public LANRERIATransportationQtyBasedOn TransporterRateQty;
         [DataMember]
         public LANRERIAYesNo BatchwiseInventory;
         [DataMember]
-        public string BatchMfgExpDateFormat = string.Empty;
+        public LANRERIABatchMfgExpDateFormat BatchMfgExpDateFormat;
         [DataMember]
-        public string SetItemExtraFieldAtLevel = string.Empty;
+        public LANRERIAItemPropertyAtLevel SetItemExtraFieldAtLevel;
         [DataMember]
-        public string SetItemAttributeAtLevel = string.Empty;
+        public LANRERIAItemPropertyAtLevel SetItemAttributeAtLevel;
         [DataMember]
         public LANRERIAItemPropertyAtLevel SetItemMultiDetailAttributeAtLevel;
         [DataMember]

@@ -88,6 +88,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string POID = string.Empty;
         [DataMember]
-        public string LorvetroMultiDetailInputType = string.Empty;
+        public LANRERIALorveTroInputQty LorvetroMultiDetailInputType;
     }
 }

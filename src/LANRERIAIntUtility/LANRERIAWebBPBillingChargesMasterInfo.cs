@@ -19,11 +19,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CurrencyID = string.Empty;
         [DataMember]
-        public DateTime EffectiveFrom;
+        public string EffectiveFrom = string.Empty;
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]
-        public Guid BranchIDs;
+        public string BranchIDs = string.Empty;
         [DataMember]
         public string PartyIDs = string.Empty;
         [DataMember]

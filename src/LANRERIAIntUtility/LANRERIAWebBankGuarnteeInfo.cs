@@ -33,6 +33,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAFDInfo FDInfo = new LANRERIAFDInfo();
         [DataMember]
-        public string GuaranteeAgainst = string.Empty;
+        public LANRERIABankGuaranteeAgainst GuaranteeAgainst;
     }
 }

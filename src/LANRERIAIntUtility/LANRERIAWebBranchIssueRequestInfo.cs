@@ -31,7 +31,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]
-        public List<object> TenderDetail = new List<object>();
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]

@@ -27,13 +27,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string IDName = string.Empty;
         [DataMember]
-        public string LedgerNature = string.Empty;
+        public GLNatureType LedgerNature;
         [DataMember]
         public IDName GL = new IDName();
         [DataMember]
         public string DisplayGLID = string.Empty;
         [DataMember]
-        public string PartyType = string.Empty;
+        public LANRERIAPartyType PartyType;
         [DataMember]
         public bool SubPartyApplicable;
         [DataMember]

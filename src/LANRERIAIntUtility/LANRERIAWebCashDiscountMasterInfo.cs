@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Code = string.Empty;
         [DataMember]
-        public string DiscountOn = string.Empty;
+        public LANRERIACashDiscountOn DiscountOn;
         [DataMember]
         public List<LANRERIAWebCashDiscountDetail> Detail = new List<LANRERIAWebCashDiscountDetail>();
     }

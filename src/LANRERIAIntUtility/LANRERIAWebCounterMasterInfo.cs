@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]
-        public string Exchange = string.Empty;
+        public LANRERIACounterExchange Exchange;
         [DataMember]
         public string PrintCopies = string.Empty;
         [DataMember]

@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DigitGroupingSymbol = string.Empty;
         [DataMember]
-        public string DigitGrouping = string.Empty;
+        public LANRERIACurrencyStyle DigitGrouping;
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
     }

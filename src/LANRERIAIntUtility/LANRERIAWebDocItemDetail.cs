@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
-        public string SchedulingDetail = string.Empty;
+        public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
         public Guid ID;
         [DataMember]

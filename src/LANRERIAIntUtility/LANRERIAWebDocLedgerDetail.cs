@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Salesman = new IDName();
         [DataMember]
-        public LANRERIAAttribute Attribute = new LANRERIAAttribute();
+        public LANRERIAWebAttributes Attribute = new LANRERIAWebAttributes();
         [DataMember]
         public IDName ReversalBranch = new IDName();
         [DataMember]

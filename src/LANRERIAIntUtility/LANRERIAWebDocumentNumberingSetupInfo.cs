@@ -13,13 +13,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfDigits;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
-        public string Suffixreq = string.Empty;
+        public LANRERIAAutoManual Suffixreq;
         [DataMember]
         public LANRERIAYesNo AllowChangeInPrefix;
         [DataMember]
-        public string ReinitializationType = string.Empty;
+        public LANRERIAReinitializationType ReinitializationType;
         [DataMember]
         public LANRERIAMenuMaster DocumentID;
         [DataMember]

@@ -15,9 +15,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string AttributeType = string.Empty;
+        public LANRERIAGlAttributeType AttributeType;
         [DataMember]
-        public string ApplicableFor = string.Empty;
+        public LANRERIAApplicableForGL ApplicableFor;
         [DataMember]
         public LANRERIADocumentBased DocumentType;
         [DataMember]

@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAMasterListType_SubType MasterListType_SubType = new LANRERIAMasterListType_SubType();
         [DataMember]
-        public string FilterBasedOn = string.Empty;
+        public LANRERIAItemAttributeParentListType FilterBasedOn;
     }
 }

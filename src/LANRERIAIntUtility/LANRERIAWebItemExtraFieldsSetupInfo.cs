@@ -19,8 +19,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AllowBlank;
         [DataMember]
-        public string FieldType = string.Empty;
+        public LANRERIAFieldType FieldType;
         [DataMember]
-        public string AskInDoc = string.Empty;
+        public LANRERIAItemExtinAskIn AskInDoc;
     }
 }

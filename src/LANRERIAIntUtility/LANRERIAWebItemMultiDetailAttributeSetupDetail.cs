@@ -21,13 +21,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AllowBlank;
         [DataMember]
-        public string DependentType = string.Empty;
+        public LANRERIAItemMDAttributeTypeNew DependentType;
         [DataMember]
         public LANRERIADocumentBased DocumentType;
         [DataMember]
         public LANRERIAMasterListType_SubType MasterListType_SubType = new LANRERIAMasterListType_SubType();
         [DataMember]
-        public string Axis = string.Empty;
+        public LANRERIAAxis Axis;
         [DataMember]
         public int ControlWidth;
         [DataMember]

@@ -13,8 +13,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Length;
         [DataMember]
-        public string MultiDetailOption = string.Empty;
+        public LANRERIAMultiDetailOption MultiDetailOption;
         [DataMember]
-        public string OutwardSelection = string.Empty;
+        public LANRERIAMultiDetailOutwardSelectionOption OutwardSelection;
     }
 }

@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AllowBlank;
         [DataMember]
-        public string DependentType = string.Empty;
+        public LANRERIAItemSDAttributeType DependentType;
         [DataMember]
         public LANRERIAApplicableForItem ApplicableFor;
         [DataMember]

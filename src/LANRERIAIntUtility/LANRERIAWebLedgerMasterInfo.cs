@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName UnderGroup = new IDName();
         [DataMember]
-        public string MainGroupType = string.Empty;
+        public GLMainGroupType MainGroupType;
         [DataMember]
         public bool LinkWithEmployee;
         [DataMember]
@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABank Bank = new LANRERIABank();
         [DataMember]
-        public string LedgerGroupNature = string.Empty;
+        public GLNatureType LedgerGroupNature;
         [DataMember]
         public bool SubLedger;
     }

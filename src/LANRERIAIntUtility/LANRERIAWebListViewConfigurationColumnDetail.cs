@@ -17,11 +17,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Width;
         [DataMember]
-        public string Alignment = string.Empty;
+        public LANRERIAColumnAlignment Alignment;
         [DataMember]
-        public string ColumnType = string.Empty;
+        public LANRERIAWebGridColumnType ColumnType;
         [DataMember]
-        public string Decimal = string.Empty;
+        public LANRERIAWebGridSubColumnType Decimal;
         [DataMember]
         public LANRERIARowStatus RowStatus;
     }

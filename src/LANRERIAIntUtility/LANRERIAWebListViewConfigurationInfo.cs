@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public Guid ID;
         [DataMember]
-        public string ListType = string.Empty;
+        public int ListType;
         [DataMember]
         public string IDColumn = string.Empty;
         [DataMember]
