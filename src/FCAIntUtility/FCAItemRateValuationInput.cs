@@ -23,7 +23,7 @@ namespace FCAIntUtility
         [DataMember]
         public Guid GodownID;
         [DataMember]
-        public DateTime EffectiveFrom;
+        public string EffectiveFrom = string.Empty;
         [DataMember]
         public Guid CurrencyID;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public byte[] Attachment;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string DetailID = string.Empty;
         [DataMember]

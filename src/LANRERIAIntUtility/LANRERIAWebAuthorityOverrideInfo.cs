@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorityOverrideInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName FromUser = new IDName();
         [DataMember]

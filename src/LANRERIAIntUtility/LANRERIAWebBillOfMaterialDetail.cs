@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CostAllocation;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]

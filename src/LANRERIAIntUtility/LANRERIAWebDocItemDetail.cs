@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]

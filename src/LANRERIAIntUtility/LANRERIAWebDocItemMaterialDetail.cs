@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
-        public string DocQty = string.Empty;
+        public double DocQty;
         [DataMember]
         public double GPackQty;
         [DataMember]

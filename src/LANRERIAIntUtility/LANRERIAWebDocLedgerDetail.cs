@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAChequeReceipt ChequeReceipt = new LANRERIAChequeReceipt();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName Ledger = new IDName();
         [DataMember]

@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double GPackQty;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public double GrossWt;
         [DataMember]

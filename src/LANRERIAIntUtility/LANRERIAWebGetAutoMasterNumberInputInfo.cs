@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebGetAutoMasterNumberInputInfo
     {
         [DataMember]
-        public LANRERIAMasterType MasterType = new LANRERIAMasterType();
+        public LANRERIAMenuMaster MasterType;
         [DataMember]
         public string ManualPrefix = string.Empty;
         [DataMember]

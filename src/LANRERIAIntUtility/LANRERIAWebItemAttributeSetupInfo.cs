@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemAttributeSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Sequence;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]

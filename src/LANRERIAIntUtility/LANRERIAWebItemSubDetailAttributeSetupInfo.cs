@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemSubDetailAttributeSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]
