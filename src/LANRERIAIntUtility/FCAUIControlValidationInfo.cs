@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAControlNames ControlName;
         [DataMember]
-        public string action = string.Empty;
+        public ControlAction action;
         [DataMember]
         public bool AllowBlank;
         [DataMember]

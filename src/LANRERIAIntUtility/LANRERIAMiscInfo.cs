@@ -10,9 +10,9 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAMiscInfo
     {
         [DataMember]
-        public string AutoRequisitionOnLevel = string.Empty;
+        public bool AutoRequisitionOnLevel;
         [DataMember]
-        public string Stage = string.Empty;
+        public LANRERIAFinishItemStage Stage;
         [DataMember]
         public IDName AlternateItem = new IDName();
         [DataMember]
@@ -20,51 +20,51 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PalletPrefix = string.Empty;
         [DataMember]
-        public string Height = string.Empty;
+        public double Height;
         [DataMember]
-        public string Width = string.Empty;
+        public double Width;
         [DataMember]
-        public string Volume = string.Empty;
+        public double Volume;
         [DataMember]
-        public string Weight = string.Empty;
+        public double Weight;
         [DataMember]
-        public string WeightCBM = string.Empty;
+        public double WeightCBM;
         [DataMember]
-        public string MinWeight = string.Empty;
+        public double MinWeight;
         [DataMember]
-        public string DepreciationMonth = string.Empty;
+        public int DepreciationMonth;
         [DataMember]
         public double BundleQty;
         [DataMember]
         public double GSTTaxOverrideAmount;
         [DataMember]
-        public string GSTTaxOverride = string.Empty;
+        public IDName GSTTaxOverride = new IDName();
         [DataMember]
-        public string LotSize = string.Empty;
+        public double LotSize;
         [DataMember]
-        public string SampleSize = string.Empty;
+        public double SampleSize;
         [DataMember]
-        public string ProductionStage = string.Empty;
+        public FCARMProductionType ProductionStage;
         [DataMember]
-        public string Process = string.Empty;
+        public IDName Process = new IDName();
         [DataMember]
-        public string VendorSpecific = string.Empty;
+        public bool VendorSpecific;
         [DataMember]
-        public string CustomerSpecific = string.Empty;
+        public bool CustomerSpecific;
         [DataMember]
         public string MappedCustomerIDs = string.Empty;
         [DataMember]
         public string MappedVendorIDs = string.Empty;
         [DataMember]
-        public string WarrantyApplicable = string.Empty;
+        public bool WarrantyApplicable;
         [DataMember]
-        public string WarrantyPeriod = string.Empty;
+        public int WarrantyPeriod;
         [DataMember]
-        public string WarrantyType = string.Empty;
+        public IDName WarrantyType = new IDName();
         [DataMember]
         public string WarrantyTerms = string.Empty;
         [DataMember]
-        public string WarrantyServiceType = string.Empty;
+        public LANRERIAWarrantyServiceType WarrantyServiceType;
         [DataMember]
         public double Length;
     }

@@ -10,6 +10,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAMobile
     {
         [DataMember]
-        public string IMEIBankType = string.Empty;
+        public IDName IMEIBankType = new IDName();
     }
 }

@@ -10,9 +10,9 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAMobileProduction
     {
         [DataMember]
-        public string IssueSFGOnPackagingLine = string.Empty;
+        public LANRERIAYesNo IssueSFGOnPackagingLine;
         [DataMember]
-        public string KitBasedMaterialHandling = string.Empty;
+        public LANRERIAYesNo KitBasedMaterialHandling;
         [DataMember]
         public string SkipActiveOrderCheckingOn = string.Empty;
     }

@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
-        public string ItemUIProperty = string.Empty;
+        public LANRERIAItemUIProperty ItemUIProperty;
         [DataMember]
         public IDName Unit = new IDName();
         [DataMember]

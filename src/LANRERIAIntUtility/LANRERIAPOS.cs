@@ -10,27 +10,27 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAPOS
     {
         [DataMember]
-        public string POSOrderBooking = string.Empty;
+        public LANRERIAYesNo POSOrderBooking;
         [DataMember]
-        public string MarkupRateRoundOff = string.Empty;
+        public LANRERIARoundOFF MarkupRateRoundOff;
         [DataMember]
         public string POSPartyLookupPriority = string.Empty;
         [DataMember]
-        public string POSMarkup = string.Empty;
+        public FCAPOSMarkup POSMarkup;
         [DataMember]
         public string GetPartyLookupPriority = string.Empty;
         [DataMember]
-        public string Gender = string.Empty;
+        public LANRERIAGender Gender;
         [DataMember]
-        public string IDProof = string.Empty;
+        public FCAIDProof IDProof;
         [DataMember]
-        public string MaritalStatus = string.Empty;
+        public LANRERIAMaritalStatus MaritalStatus;
         [DataMember]
-        public string Occupation = string.Empty;
+        public LANRERIAOccupation Occupation;
         [DataMember]
-        public string PreferredAddress = string.Empty;
+        public LANRERIAPreferredAddress PreferredAddress;
         [DataMember]
-        public string ResidentStatus = string.Empty;
+        public LANRERIAResidentStatus ResidentStatus;
         [DataMember]
         public string FatherName = string.Empty;
         [DataMember]
@@ -40,11 +40,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CompanyName = string.Empty;
         [DataMember]
-        public string Nationality = string.Empty;
+        public IDName Nationality = new IDName();
         [DataMember]
-        public string BodyCurve = string.Empty;
+        public LANRERIABodyCurve BodyCurve;
         [DataMember]
-        public string POSCardType = string.Empty;
+        public IDName POSCardType = new IDName();
         [DataMember]
         public string PaymentMode = string.Empty;
         [DataMember]

@@ -12,7 +12,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double PromotionAppliedValue;
         [DataMember]
-        public string POSSalesReturn = string.Empty;
+        public FCAPOSSaleMode POSSalesReturn;
         [DataMember]
         public string POSRowType = string.Empty;
         [DataMember]
@@ -22,7 +22,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string MarkDownDifference = string.Empty;
         [DataMember]
-        public string POSKittyType = string.Empty;
+        public IDName POSKittyType = new IDName();
         [DataMember]
         public string POSAgainstInvoice = string.Empty;
     }

@@ -5,46 +5,17 @@ using FCAIntUtility;
 
 namespace LANRERIAIntUtility
 {
-    // Part of the document/setup classes that hold it (one shape for every holder).
+    // A document's party section: the LANRERIAWebPartyDocInfo (bank, print format, pay terms, addresses, end user ...)
+    // with the document's due date, salesman and agent.
     [DataContract]
-    public partial class LANRERIAPartyInfo
+    public partial class LANRERIAPartyInfo : LANRERIAWebPartyDocInfo
     {
         [DataMember]
         public string DueDate = string.Empty;
         [DataMember]
-        public string Salesman = string.Empty;
+        public IDName Salesman = new IDName();
         [DataMember]
-        public string Agent = string.Empty;
-        [DataMember]
-        public string PartyEndUserDetail = string.Empty;
-        [DataMember]
-        public string MultiPartPayTerms = string.Empty;
-        [DataMember]
-        public string PartyUDF = string.Empty;
-        [DataMember]
-        public string Address = string.Empty;
-        [DataMember]
-        public string DeliveryAddress = string.Empty;
-        [DataMember]
-        public string Guarantor = string.Empty;
-        [DataMember]
-        public string SubGuarantor = string.Empty;
-        [DataMember]
-        public string ContactPerson = string.Empty;
-        [DataMember]
-        public string PlaceOfSupply = string.Empty;
-        [DataMember]
-        public string LCDate = string.Empty;
-        [DataMember]
-        public string LC = string.Empty;
-        [DataMember]
-        public string PayTerms = string.Empty;
-        [DataMember]
-        public string PaymentMode = string.Empty;
-        [DataMember]
-        public string PrintFormat = string.Empty;
-        [DataMember]
-        public string PartyBank = string.Empty;
+        public IDName Agent = new IDName();
         [DataMember]
         public string PartyGSTNo = string.Empty;
         [DataMember]

@@ -10,6 +10,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAProceeVariable
     {
         [DataMember]
-        public string SubItemLevel = string.Empty;
+        public LANRERIASubItemLevel SubItemLevel;
     }
 }

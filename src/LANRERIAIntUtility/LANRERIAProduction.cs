@@ -10,10 +10,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAProduction
     {
         [DataMember]
-        public string PlantCapacityPerDayBasedOn = string.Empty;
+        public LANRERIAPlantCapacityPerDayBasedOn PlantCapacityPerDayBasedOn;
         [DataMember]
-        public string UseBinQC = string.Empty;
+        public LANRERIAYesNo UseBinQC;
         [DataMember]
-        public string QualityParameterBasedOn = string.Empty;
+        public LANRERIAItemPropertyAtLevel QualityParameterBasedOn;
     }
 }

@@ -10,12 +10,12 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAProductionInfo
     {
         [DataMember]
-        public string Supervisor = string.Empty;
+        public IDName Supervisor = new IDName();
         [DataMember]
-        public string Operator = string.Empty;
+        public IDName Operator = new IDName();
         [DataMember]
-        public string Machine = string.Empty;
+        public IDName Machine = new IDName();
         [DataMember]
-        public string Shift = string.Empty;
+        public IDName Shift = new IDName();
     }
 }

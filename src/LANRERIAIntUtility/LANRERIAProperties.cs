@@ -12,29 +12,29 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName InventoryUnit = new IDName();
         [DataMember]
-        public string AdditionalPerAllowed = string.Empty;
+        public double AdditionalPerAllowed;
         [DataMember]
-        public string BillOfMaterialOption = string.Empty;
+        public LANRERIABillOfMaterialOption BillOfMaterialOption;
         [DataMember]
-        public string GenerateUniqueSerialNo = string.Empty;
+        public bool GenerateUniqueSerialNo;
         [DataMember]
-        public string SkipStockChecking = string.Empty;
+        public bool SkipStockChecking;
         [DataMember]
-        public double AllowChangeInRate;
+        public bool AllowChangeInRate;
         [DataMember]
-        public string RateInclusiveOfTax = string.Empty;
+        public bool RateInclusiveOfTax;
         [DataMember]
-        public string GrossTareApplicable = string.Empty;
+        public bool GrossTareApplicable;
         [DataMember]
-        public string BatchApplicable = string.Empty;
+        public bool BatchApplicable;
         [DataMember]
-        public double BatchwiseRate;
+        public bool BatchwiseRate;
         [DataMember]
-        public string IsNonInventory = string.Empty;
+        public bool IsNonInventory;
         [DataMember]
-        public IDName IsCompositeItem = new IDName();
+        public bool IsCompositeItem;
         [DataMember]
-        public string RequiredENCode = string.Empty;
+        public bool RequiredENCode;
         [DataMember]
         public string ENCode = string.Empty;
         [DataMember]
@@ -42,9 +42,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Category = string.Empty;
         [DataMember]
-        public string ServiceType = string.Empty;
+        public LANRERIAItemServiceType ServiceType;
         [DataMember]
-        public double AllowZeroRate;
+        public LANRERIAItemAllowZeroRate AllowZeroRate;
         [DataMember]
         public IDName GrandPackUnit = new IDName();
         [DataMember]
@@ -58,74 +58,74 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName PurchaseUnit = new IDName();
         [DataMember]
-        public string RateFactor = string.Empty;
+        public double RateFactor;
         [DataMember]
-        public string ProcurementType = string.Empty;
+        public LANRERIAItemProcurementType ProcurementType;
         [DataMember]
-        public string ValuationMethod = string.Empty;
+        public LANRERIAStockValuation ValuationMethod;
         [DataMember]
-        public string DefaultLeadTime = string.Empty;
+        public int DefaultLeadTime;
         [DataMember]
-        public string OrderMultiple = string.Empty;
+        public int OrderMultiple;
         [DataMember]
         public double MinRate;
         [DataMember]
         public double MaxRate;
         [DataMember]
-        public string HSNCode = string.Empty;
+        public IDName HSNCode = new IDName();
         [DataMember]
-        public string SalesReturnDays = string.Empty;
+        public int SalesReturnDays;
         [DataMember]
-        public string Brand = string.Empty;
+        public IDName Brand = new IDName();
         [DataMember]
-        public string SubItemApplicable = string.Empty;
+        public bool SubItemApplicable;
         [DataMember]
-        public string QuantityInput = string.Empty;
+        public LANRERIAQuantityInput QuantityInput;
         [DataMember]
-        public string ItemType = string.Empty;
+        public IDName ItemType = new IDName();
         [DataMember]
-        public string ReverseInputNotApplicable = string.Empty;
+        public bool ReverseInputNotApplicable;
         [DataMember]
-        public string UPCApplicable = string.Empty;
+        public bool UPCApplicable;
         [DataMember]
-        public string PackVsStock = string.Empty;
+        public double PackVsStock;
         [DataMember]
-        public string GPackVsPack = string.Empty;
+        public double GPackVsPack;
         [DataMember]
-        public string MultiDetLength = string.Empty;
+        public int MultiDetLength;
         [DataMember]
-        public string QualtityParameterTemplate = string.Empty;
+        public IDName QualtityParameterTemplate = new IDName();
         [DataMember]
         public string UnderDivisionIDs = string.Empty;
         [DataMember]
-        public string SubDetailAttribute1Applicable = string.Empty;
+        public bool SubDetailAttribute1Applicable;
         [DataMember]
-        public string SubDetailAttribute2Applicable = string.Empty;
+        public bool SubDetailAttribute2Applicable;
         [DataMember]
-        public string SubDetailAttribute3Applicable = string.Empty;
+        public bool SubDetailAttribute3Applicable;
         [DataMember]
-        public string SubDetailAttribute4Applicable = string.Empty;
+        public bool SubDetailAttribute4Applicable;
         [DataMember]
-        public string SubDetailAttribute5Applicable = string.Empty;
+        public bool SubDetailAttribute5Applicable;
         [DataMember]
-        public string SubDetailAttribute6Applicable = string.Empty;
+        public bool SubDetailAttribute6Applicable;
         [DataMember]
-        public string SubDetailAttribute7Applicable = string.Empty;
+        public bool SubDetailAttribute7Applicable;
         [DataMember]
-        public string SubDetailAttribute8Applicable = string.Empty;
+        public bool SubDetailAttribute8Applicable;
         [DataMember]
-        public string SubDetailAttribute9Applicable = string.Empty;
+        public bool SubDetailAttribute9Applicable;
         [DataMember]
-        public string SubDetailAttribute10Applicable = string.Empty;
+        public bool SubDetailAttribute10Applicable;
         [DataMember]
-        public string MultiDetailAttribute1Applicable = string.Empty;
+        public bool MultiDetailAttribute1Applicable;
         [DataMember]
-        public string MultiDetailAttribute2Applicable = string.Empty;
+        public bool MultiDetailAttribute2Applicable;
         [DataMember]
-        public string MultiDetailAttribute3Applicable = string.Empty;
+        public bool MultiDetailAttribute3Applicable;
         [DataMember]
-        public string MultiDetailAttribute4Applicable = string.Empty;
+        public bool MultiDetailAttribute4Applicable;
         [DataMember]
-        public string MultiDetailAttribute5Applicable = string.Empty;
+        public bool MultiDetailAttribute5Applicable;
     }
 }

@@ -10,14 +10,14 @@ namespace LANRERIAIntUtility
     public partial class LANRERIARealEstate
     {
         [DataMember]
-        public string ServiceTaxAreaExceedFrom = string.Empty;
+        public double ServiceTaxAreaExceedFrom;
         [DataMember]
-        public string ServiceTaxAmountExceedFrom = string.Empty;
+        public double ServiceTaxAmountExceedFrom;
         [DataMember]
-        public string VATAreaExceedFrom = string.Empty;
+        public double VATAreaExceedFrom;
         [DataMember]
-        public string VATAmountExceedFrom = string.Empty;
+        public double VATAmountExceedFrom;
         [DataMember]
-        public string PostFinancialOnDue = string.Empty;
+        public LANRERIAYesNo PostFinancialOnDue;
     }
 }

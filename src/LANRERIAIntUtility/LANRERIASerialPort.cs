@@ -14,18 +14,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PortName = string.Empty;
         [DataMember]
-        public string Parity = string.Empty;
+        public System.IO.Ports.Parity Parity;
         [DataMember]
-        public string DataBits = string.Empty;
+        public int DataBits;
         [DataMember]
-        public string StopBits = string.Empty;
+        public System.IO.Ports.StopBits StopBits;
         [DataMember]
-        public string ReadTimeout = string.Empty;
+        public int ReadTimeout;
         [DataMember]
-        public string WriteTimeout = string.Empty;
+        public int WriteTimeout;
         [DataMember]
-        public string RtsEnable = string.Empty;
+        public bool RtsEnable;
         [DataMember]
-        public string DtrEnable = string.Empty;
+        public bool DtrEnable;
     }
 }

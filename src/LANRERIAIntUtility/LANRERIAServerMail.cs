@@ -14,11 +14,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string MailHost = string.Empty;
         [DataMember]
-        public string MailPort = string.Empty;
+        public int MailPort;
         [DataMember]
-        public string MailSSLRequired = string.Empty;
+        public bool MailSSLRequired;
         [DataMember]
-        public string MailTimeOut = string.Empty;
+        public int MailTimeOut;
         [DataMember]
         public string SMSServer = string.Empty;
         [DataMember]

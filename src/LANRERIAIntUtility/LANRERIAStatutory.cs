@@ -10,21 +10,21 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAStatutory
     {
         [DataMember]
-        public string LWFApplicable = string.Empty;
+        public LANRERIAYesNo LWFApplicable;
         [DataMember]
-        public string ProfessionalTaxApplicable = string.Empty;
+        public LANRERIAYesNo ProfessionalTaxApplicable;
         [DataMember]
         public string TDSApplicable = string.Empty;
         [DataMember]
-        public string ESIApplicable = string.Empty;
+        public LANRERIAYesNo ESIApplicable;
         [DataMember]
-        public string PFApplicable = string.Empty;
+        public LANRERIAYesNo PFApplicable;
         [DataMember]
         public string ProfessionalTax = string.Empty;
         [DataMember]
-        public string TDSRoundOff = string.Empty;
+        public LANRERIARoundOFF TDSRoundOff;
         [DataMember]
-        public string NPSApplicable = string.Empty;
+        public LANRERIAYesNo NPSApplicable;
         [DataMember]
         public string ESI = string.Empty;
         [DataMember]
@@ -70,18 +70,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CINNo = string.Empty;
         [DataMember]
-        public string GSTCategory = string.Empty;
+        public LANRERIAPartyGSTCategory GSTCategory;
         [DataMember]
-        public string TCSApplicable = string.Empty;
+        public bool TCSApplicable;
         [DataMember]
-        public string WCTApplicable = string.Empty;
+        public bool WCTApplicable;
         [DataMember]
-        public string ESI_PFApplicable = string.Empty;
+        public bool ESI_PFApplicable;
         [DataMember]
         public string Distance = string.Empty;
         [DataMember]
         public string GSTEffectiveFrom = string.Empty;
         [DataMember]
-        public string TDSSection = string.Empty;
+        public IDName TDSSection = new IDName();
     }
 }

@@ -12,36 +12,36 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string GSTEffectiveFrom = string.Empty;
         [DataMember]
-        public string SurchargeApplicable = string.Empty;
+        public LANRERIAYesNo SurchargeApplicable;
         [DataMember]
-        public string SalesTaxCodeMappingBasedOn = string.Empty;
+        public LANRERIATaxMappingBasedOn SalesTaxCodeMappingBasedOn;
         [DataMember]
-        public string PurchaseTaxCodeMappingBasedOn = string.Empty;
+        public LANRERIATaxMappingBasedOn PurchaseTaxCodeMappingBasedOn;
         [DataMember]
-        public string AdditionalTaxRateComponent = string.Empty;
+        public int AdditionalTaxRateComponent;
         [DataMember]
-        public string ServiceInTaxCodeMappingBasedOn = string.Empty;
+        public LANRERIATaxMappingBasedOn ServiceInTaxCodeMappingBasedOn;
         [DataMember]
-        public string ServiceOutTaxCodeMappingBasedOn = string.Empty;
+        public LANRERIATaxMappingBasedOn ServiceOutTaxCodeMappingBasedOn;
         [DataMember]
-        public string POSSalesTaxCodeMappingBasedOn = string.Empty;
+        public LANRERIATaxMappingBasedOn POSSalesTaxCodeMappingBasedOn;
         [DataMember]
-        public string ExiceApplicable = string.Empty;
+        public LANRERIAYesNo ExiceApplicable;
         [DataMember]
-        public string ExiceType = string.Empty;
+        public LANRERIAExciseType ExiceType;
         [DataMember]
-        public string ServiceTaxApplicable = string.Empty;
+        public LANRERIAYesNo ServiceTaxApplicable;
         [DataMember]
-        public string ReduceRateByExciseRateInSales = string.Empty;
+        public LANRERIAReduceRate ReduceRateByExciseRateInSales;
         [DataMember]
-        public string ReduceRateByExciseRateInPurchase = string.Empty;
+        public LANRERIAReduceRate ReduceRateByExciseRateInPurchase;
         [DataMember]
-        public string SwachBharatCessComponent = string.Empty;
+        public int SwachBharatCessComponent;
         [DataMember]
-        public string KrishiVikasCessComponent = string.Empty;
+        public int KrishiVikasCessComponent;
         [DataMember]
-        public string DefaultGLDivisionWise = string.Empty;
+        public LANRERIAYesNo DefaultGLDivisionWise;
         [DataMember]
-        public string ExiceItemWise = string.Empty;
+        public LANRERIADocMovement ExiceItemWise;
     }
 }

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIATenderRealizationDetail
     {
         [DataMember]
-        public string Realization = string.Empty;
+        public double Realization;
         [DataMember]
         public double Charges;
         [DataMember]

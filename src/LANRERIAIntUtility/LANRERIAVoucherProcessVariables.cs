@@ -12,9 +12,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string AuthorizationApplicable = string.Empty;
         [DataMember]
-        public string FinancialExcludeStatus = string.Empty;
+        public LANRERIAYesNo FinancialExcludeStatus;
         [DataMember]
-        public string StockExcludeStatus = string.Empty;
+        public LANRERIAYesNo StockExcludeStatus;
         [DataMember]
         public double ConsolConvRate;
         [DataMember]

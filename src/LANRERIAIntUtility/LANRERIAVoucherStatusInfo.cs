@@ -5,18 +5,17 @@ using FCAIntUtility;
 
 namespace LANRERIAIntUtility
 {
-    // Part of the document/setup classes that hold it (one shape for every holder).
+    // A document's status as its common info holds it: the LANRERIAWebVoucherStatusInfo that the display code takes
+    // (DocumentStatus), with the approval and read-only state beside it.
     [DataContract]
-    public partial class LANRERIAVoucherStatusInfo
+    public partial class LANRERIAVoucherStatusInfo : LANRERIAWebVoucherStatusInfo
     {
         [DataMember]
-        public string ApprovalStatus = string.Empty;
+        public LANRERIAApprovalStatus ApprovalStatus;
         [DataMember]
-        public string isDocumentReadOnly = string.Empty;
+        public bool isDocumentReadOnly;
         [DataMember]
         public string ReadOnlyReason = string.Empty;
-        [DataMember]
-        public string DocumentStatus = string.Empty;
         [DataMember]
         public string DocumentStatusString = string.Empty;
         [DataMember]

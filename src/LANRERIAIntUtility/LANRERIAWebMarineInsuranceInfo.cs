@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Company = new IDName();
         [DataMember]
-        public string InsuranceType = string.Empty;
+        public LANRERIAMarineInsuranceType InsuranceType;
         [DataMember]
         public string PolicyNo = string.Empty;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrefixReq = string.Empty;
         [DataMember]
-        public string SuffixReq = string.Empty;
+        public LANRERIAAutoManual SuffixReq;
         [DataMember]
         public bool AutoPrefixChangable;
     }

@@ -53,7 +53,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SampleType = new IDName();
         [DataMember]
-        public string SampleBillable = string.Empty;
+        public bool SampleBillable;
         [DataMember]
         public string PDCChequeNo = string.Empty;
         [DataMember]

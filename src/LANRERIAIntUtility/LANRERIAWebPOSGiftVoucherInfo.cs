@@ -15,13 +15,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName UnderItem = new IDName();
         [DataMember]
-        public string ValidityFromType = string.Empty;
+        public CardValidityType ValidityFromType;
         [DataMember]
         public string ValidFrom = string.Empty;
         [DataMember]
         public int ValidFromDays;
         [DataMember]
-        public string ValidityUptoType = string.Empty;
+        public CardValidityType ValidityUptoType;
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]

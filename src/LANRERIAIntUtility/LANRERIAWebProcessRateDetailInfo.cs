@@ -13,6 +13,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Rate;
         [DataMember]
-        public bool ConsumableInclusive;
+        public int ConsumableInclusive;
     }
 }

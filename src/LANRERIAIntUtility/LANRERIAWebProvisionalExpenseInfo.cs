@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SubParty = new IDName();
         [DataMember]
-        public string DebitCredit = string.Empty;
+        public LANRERIADebitCreditMode DebitCredit;
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]

@@ -29,6 +29,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Taxcode = new IDName();
         [DataMember]
-        public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
+        public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
     }
 }

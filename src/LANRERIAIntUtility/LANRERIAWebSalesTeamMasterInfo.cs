@@ -19,11 +19,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Rate;
         [DataMember]
-        public string CommissionType = string.Empty;
+        public LANRERIACommissionType CommissionType;
         [DataMember]
         public IDName CommissionTemplate = new IDName();
         [DataMember]
-        public string SalesmanType = string.Empty;
+        public LANRERIASalesmanType SalesmanType;
         [DataMember]
         public IDName Zone = new IDName();
         [DataMember]

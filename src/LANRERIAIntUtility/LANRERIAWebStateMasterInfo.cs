@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int ISID;
         [DataMember]
-        public string WayBill = string.Empty;
+        public LANRERIAStateWiseWayBill WayBill;
         [DataMember]
         public int CountryID;
     }

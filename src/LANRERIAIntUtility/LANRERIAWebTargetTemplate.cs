@@ -9,11 +9,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebTargetTemplate
     {
         [DataMember]
-        public string Periodicity = string.Empty;
+        public LANRERIATargetComponentPeriodicity Periodicity;
         [DataMember]
-        public string Level2 = string.Empty;
+        public LANRERIATargetComponentLevel Level2;
         [DataMember]
-        public string Level1 = string.Empty;
+        public LANRERIATargetComponentLevel Level1;
         [DataMember]
         public Guid ID;
         [DataMember]

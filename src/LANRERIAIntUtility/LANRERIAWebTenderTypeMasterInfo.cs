@@ -27,11 +27,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int CardMaxDigit;
         [DataMember]
-        public string ReconciliationLevel = string.Empty;
+        public LANRERIATenderReconciliationLevel ReconciliationLevel;
         [DataMember]
         public bool PineLabVerification;
         [DataMember]
-        public string FinanceOption = string.Empty;
+        public LANRERIATenderFinanceOption FinanceOption;
         [DataMember]
         public double AllowedDbdPer;
         [DataMember]

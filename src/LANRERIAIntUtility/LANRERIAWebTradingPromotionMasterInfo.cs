@@ -9,15 +9,15 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebTradingPromotionMasterInfo
     {
         [DataMember]
-        public string PromotionType = string.Empty;
+        public LANRERIAPromotionType PromotionType;
         [DataMember]
-        public string AmountType = string.Empty;
+        public LANRERIAPromotionAmountType AmountType;
         [DataMember]
-        public string QuantityType = string.Empty;
+        public LANRERIAPromotionQuantityType QuantityType;
         [DataMember]
-        public Guid AreaIDs;
+        public string AreaIDs = string.Empty;
         [DataMember]
-        public Guid PartyTypeIDs;
+        public string PartyTypeIDs = string.Empty;
         [DataMember]
         public LANRERIAItemSetSelectedItemOption ItemType;
         [DataMember]
@@ -27,9 +27,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool ConsiderShortSupply;
         [DataMember]
-        public string PromotionFor = string.Empty;
+        public LANRERIAPromotionFor PromotionFor;
         [DataMember]
-        public string ReduceBillDiscount = string.Empty;
+        public LANRERIAPromotionReduceBillComponent ReduceBillDiscount;
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PeriodTo = string.Empty;
         [DataMember]
-        public string IncentiveTerms = string.Empty;
+        public int IncentiveTerms;
         [DataMember]
         public IDName SchemeItem = new IDName();
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public PurchaseGSTType GSTType;
         [DataMember]
-        public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
+        public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
         [DataMember]
         public List<LANRERIAWebTransporterBillDetail> Detail = new List<LANRERIAWebTransporterBillDetail>();
         [DataMember]

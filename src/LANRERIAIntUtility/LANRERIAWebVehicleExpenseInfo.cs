@@ -19,6 +19,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName CashBankSL = new IDName();
         [DataMember]
-        public string TotalCost = string.Empty;
+        public double TotalCost;
     }
 }

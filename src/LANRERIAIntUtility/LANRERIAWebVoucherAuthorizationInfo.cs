@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public string currentLevel = string.Empty;
+        public int currentLevel;
         [DataMember]
         public string CombineVoucherNumber = string.Empty;
         [DataMember]

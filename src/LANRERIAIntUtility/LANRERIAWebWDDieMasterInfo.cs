@@ -39,7 +39,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]
-        public string SizeFor = string.Empty;
+        public LANRERIADieSizeFor SizeFor;
         [DataMember]
         public double SizeObtainedWidth;
         [DataMember]
