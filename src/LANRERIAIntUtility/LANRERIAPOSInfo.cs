@@ -14,13 +14,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public FCAPOSSaleMode POSSalesReturn;
         [DataMember]
-        public string POSRowType = string.Empty;
+        public FCAPOSRowType POSRowType;
         [DataMember]
-        public string PromotionApplied = string.Empty;
+        public List<clsPromotionInfo> PromotionApplied = new List<clsPromotionInfo>();
         [DataMember]
-        public string Campaign = string.Empty;
+        public IDName Campaign = new IDName();
         [DataMember]
-        public string MarkDownDifference = string.Empty;
+        public double MarkDownDifference;
         [DataMember]
         public IDName POSKittyType = new IDName();
         [DataMember]

@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMasterNumberingSetupInfo
     {
         [DataMember]
+        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoPrefixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
+        [DataMember]
         public LANRERIACodeAutoMannual CodeAutoMannual;
         [DataMember]
         public string PrefixReq = string.Empty;

@@ -9,6 +9,12 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebProvisionalExpenseInfo
     {
         [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public double ConvRate;
+        [DataMember]
+        public double FCAmount;
+        [DataMember]
         public double CreditAmount;
         [DataMember]
         public double DebitAmount;
