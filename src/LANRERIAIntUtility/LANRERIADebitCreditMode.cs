@@ -2,16 +2,19 @@ using System;
 
 namespace LANRERIAIntUtility
 {
+    // Stored as a number (EtTransactionMaster.DebitCredit and the detail tables): 0 is debit and 1 credit,
+    // as the report SQL reads it.
     public enum LANRERIADebitCreditMode
     {
-        SalesAdvance = 1,
-        Debit = 2,
-        Credit = 3,
-        Auto = 4,
-        DebitEntry = 5,
-        DebitGiven = 6,
-        CreditGiven = 7,
+        Debit = 0,
+        Credit = 1,
+        SalesAdvance = 2,
+        Auto = 3,
+        DebitEntry = 4,
+        DebitGiven = 5,
+        CreditGiven = 6,
         CREDIT = Credit,
-        DEBIT = Debit
+        DEBIT = Debit,
+        DebitMode = Debit
     }
 }

@@ -94,6 +94,7 @@ namespace LANRERIAIntUtility
         BarterIssue = 88,
         InventoryCostAccount = 89,
         POSAdvance = 90,
-        PartyTenderLedger = 91
+        PartyTenderLedger = 91,
+        DutyDrawBack_Ledger = 92
     }
 }

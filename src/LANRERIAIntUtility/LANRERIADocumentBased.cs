@@ -89,6 +89,7 @@ namespace LANRERIAIntUtility
         SAP_GL = 82,
         SalesPurchaseDetail = 83,
         POSOrder = 84,
+        DDBReceivable = 85,
         NONE = None
     }
 }

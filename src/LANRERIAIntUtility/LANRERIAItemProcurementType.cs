@@ -5,6 +5,7 @@ namespace LANRERIAIntUtility
     public enum LANRERIAItemProcurementType
     {
         eExternalVendorMachining = 1,
-        eOwnManufacturing = 2
+        eOwnManufacturing = 2,
+        INHOUSE = eOwnManufacturing
     }
 }

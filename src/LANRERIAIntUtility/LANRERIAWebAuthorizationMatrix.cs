@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorizationMatrix
     {
         [DataMember]
+        public List<LANRERIAWebAuthorizationMatrixDetail> Detail = new List<LANRERIAWebAuthorizationMatrixDetail>();
+        [DataMember]
         public LANRERIAMenuMaster ObjectID;
         [DataMember]
         public LANRERIAAuthorizationRequiredOption MatrixOption;

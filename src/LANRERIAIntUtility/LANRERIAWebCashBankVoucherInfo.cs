@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebCashBankVoucherInfo
     {
         [DataMember]
+        public FCAPaymentVoucherType PaymentVoucherType;
+        [DataMember]
+        public IDName ChequePrintFormat = new IDName();
+        [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
         public List<LANRERIAWebDocLedgerDetail> Detail = new List<LANRERIAWebDocLedgerDetail>();

@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebChallanInfo
     {
         [DataMember]
+        public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
+        [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;

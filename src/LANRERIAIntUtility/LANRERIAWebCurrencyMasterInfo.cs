@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebCurrencyMasterInfo
     {
         [DataMember]
+        public string ISID = string.Empty;
+        [DataMember]
+        public bool ShowSymbolInAllCurrency;
+        [DataMember]
         public LANRERIACurrencyWordMapping CurrencyWordFormat;
         [DataMember]
         public string HunderedName = string.Empty;

@@ -9,6 +9,13 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDefaultGLSetupInfo
     {
         [DataMember]
+        public string GLTypeName = string.Empty;
+
+        public void SetDefaultValuesAndCleanData()
+        {
+            LANRERIAInfoCleaner.Clean(this);
+        }
+        [DataMember]
         public LANRERIADefaultLedger GLType;
         [DataMember]
         public IDName GL = new IDName();

@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocItemDetail
     {
         [DataMember]
+        public LANRERIAWebDocItemRawFinInfo RawFinInfo;
+        [DataMember]
         public IDName Item = new IDName();
         [DataMember]
         public IDName SubItem = new IDName();

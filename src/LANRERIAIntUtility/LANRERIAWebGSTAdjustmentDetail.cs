@@ -9,6 +9,22 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebGSTAdjustmentDetail
     {
         [DataMember]
-        public string RowType = string.Empty;
+        public GSTAdjustmentRowType RowType;
+        [DataMember]
+        public double IntegratedTax;
+        [DataMember]
+        public double CentralTax;
+        [DataMember]
+        public double StateTax;
+        [DataMember]
+        public double Cess;
+        [DataMember]
+        public double Interest;
+        [DataMember]
+        public double LateFee;
+        [DataMember]
+        public double PaidInCash;
+        [DataMember]
+        public double TotalAdjusted;
     }
 }

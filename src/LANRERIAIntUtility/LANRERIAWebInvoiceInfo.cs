@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebInvoiceInfo
     {
         [DataMember]
+        public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
+        [DataMember]
+        public List<LANRERIAWebBillAdjustmentDetail> BillAdjustmentDetail = new List<LANRERIAWebBillAdjustmentDetail>();
+        [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
         public IDName Godown = new IDName();
