@@ -14,6 +14,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo KitBasedMaterialHandling;
         [DataMember]
-        public string SkipActiveOrderCheckingOn = string.Empty;
+        public LANRERIASkipActiveOrderCheckingOn SkipActiveOrderCheckingOn;
     }
 }

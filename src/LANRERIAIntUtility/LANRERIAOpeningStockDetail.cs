@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAOpeningStockDetail
     {
         [DataMember]
-        public LANRERIAItemSDAttributes ItemSDAttributes = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public double Qty;
         [DataMember]
@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
-        public List<object> MultiDetail = new List<object>();
+        public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
         public List<object> OpeningBatchDetail = new List<object>();
         [DataMember]

@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIARoundOFF MarkupRateRoundOff;
         [DataMember]
-        public string POSPartyLookupPriority = string.Empty;
+        public List<LANRERIAPartyLookupPriority> POSPartyLookupPriority = new List<LANRERIAPartyLookupPriority>();
         [DataMember]
         public FCAPOSMarkup POSMarkup;
         [DataMember]

@@ -10,6 +10,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAProcessVariables
     {
         [DataMember]
-        public string AuthorizationApplicable = string.Empty;
+        public bool AuthorizationApplicable;
     }
 }

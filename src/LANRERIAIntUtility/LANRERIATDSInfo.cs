@@ -9,5 +9,7 @@ namespace LANRERIAIntUtility
     [DataContract]
     public partial class LANRERIATDSInfo : LANRERIAWebTDSInfo
     {
+        [DataMember]
+        public double TDSNetAmount;
     }
 }

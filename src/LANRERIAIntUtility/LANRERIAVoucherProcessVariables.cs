@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAVoucherProcessVariables
     {
         [DataMember]
-        public string AuthorizationApplicable = string.Empty;
+        public bool AuthorizationApplicable;
         [DataMember]
         public LANRERIAYesNo FinancialExcludeStatus;
         [DataMember]

@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double SettlementAmount;
         [DataMember]
-        public string BillAmount = string.Empty;
+        public double BillAmount;
         [DataMember]
         public double TotalCharges;
         [DataMember]
@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]
-        public string PaymentType = string.Empty;
+        public FCAPOSPaymentType PaymentType;
         [DataMember]
         public string FAType = string.Empty;
     }

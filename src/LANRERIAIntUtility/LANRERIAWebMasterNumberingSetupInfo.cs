@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIACodeAutoMannual CodeAutoMannual;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
         public LANRERIAMenuMaster DocumentID;
         [DataMember]

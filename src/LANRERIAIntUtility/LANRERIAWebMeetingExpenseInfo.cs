@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string VillageName = string.Empty;
         [DataMember]
-        public string PartyType = string.Empty;
+        public LANRERIAWebRetailerCustomerType PartyType;
         [DataMember]
         public List<object> Detail = new List<object>();
     }

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfDigits;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
         public LANRERIAAutoManual SuffixReq;
         [DataMember]

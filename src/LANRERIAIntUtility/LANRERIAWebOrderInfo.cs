@@ -39,7 +39,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
         [DataMember]
-        public string TenderDetail = string.Empty;
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]

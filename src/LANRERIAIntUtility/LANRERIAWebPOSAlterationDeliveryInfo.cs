@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ReceivedNow;
         [DataMember]
-        public List<object> TenderDetail = new List<object>();
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]

@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ChargedInBill;
         [DataMember]
-        public List<object> TenderDetail = new List<object>();
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<object> MeasurementDetail = new List<object>();
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]
-        public string PartyType = string.Empty;
+        public LANRERIAWebRetailerCustomerType PartyType;
         [DataMember]
         public IDName SubParty = new IDName();
         [DataMember]

@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName ForBranch = new IDName();
         [DataMember]
-        public List<object> TenderDetail = new List<object>();
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public double AdvanceAmount;
         [DataMember]

@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName CreditNote = new IDName();
         [DataMember]
-        public string PaymentType = string.Empty;
+        public FCAPOSPaymentType PaymentType;
         [DataMember]
         public IDName Ledger = new IDName();
         [DataMember]

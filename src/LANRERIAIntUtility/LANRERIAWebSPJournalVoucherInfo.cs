@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SubParty = new IDName();
         [DataMember]
-        public string BillAmount = string.Empty;
+        public double BillAmount;
         [DataMember]
         public List<LANRERIAWebDocLedgerDetail> Detail = new List<LANRERIAWebDocLedgerDetail>();
         [DataMember]

@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIATenderType TenderType;
         [DataMember]
-        public string CardType = string.Empty;
+        public CardTypeEnum CardType;
         [DataMember]
         public List<object> AdvanceOrderDetail = new List<object>();
         [DataMember]
