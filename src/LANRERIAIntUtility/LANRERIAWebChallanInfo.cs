@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ConvRate;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public string DocumentExtraInfo = string.Empty;
     }

@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public double GrossWt;
         [DataMember]

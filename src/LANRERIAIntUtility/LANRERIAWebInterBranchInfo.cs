@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public LANRERIAPartyInfo PartyInfo = new LANRERIAPartyInfo();
         [DataMember]
