@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string MobileProductionInfo = string.Empty;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public IDName Brand = new IDName();
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ConvRate;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public IDName Brand = new IDName();
         [DataMember]

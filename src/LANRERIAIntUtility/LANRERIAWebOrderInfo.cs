@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public int GSTType;
         [DataMember]

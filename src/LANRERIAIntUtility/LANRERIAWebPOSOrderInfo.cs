@@ -39,6 +39,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double AdvanceAmount;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
     }
 }

@@ -31,6 +31,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Circle = new IDName();
         [DataMember]
-        public Guid BranchIDs;
+        public string BranchIDs = string.Empty;
     }
 }

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIATargetComponentLevel Level1;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SchemeItem = new IDName();
         [DataMember]
-        public Guid BranchIDs;
+        public string BranchIDs = string.Empty;
         [DataMember]
         public string DivisionIDs = string.Empty;
         [DataMember]
