@@ -240,5 +240,68 @@ namespace LANRERIAIntUtility
                 case LANRERIAMiscCharges.Misc10: Misc10Percent = Value; break;
             }
         }
+        // Charges that are results of the calculation, not inputs to the taxable value.
+        private static bool IsTotalCharge(LANRERIAMiscCharges Charge)
+        {
+            return Charge == LANRERIAMiscCharges.TaxableAmount || Charge == LANRERIAMiscCharges.TaxAmount || Charge == LANRERIAMiscCharges.TotalTax
+                || Charge == LANRERIAMiscCharges.BillAmount || Charge == LANRERIAMiscCharges.RoundOff || Charge == LANRERIAMiscCharges.TCS;
+        }
+
+        /// <summary>
+        /// The line's taxable value: its amount (the sale value), with each charge of the bill setup that
+        /// carries a percentage worked out on the sale value, the additions added and the deductions taken
+        /// off; then the tax at the tax rate.
+        /// </summary>
+        public void CalculateTaxable(Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> BillingSetup, LANRERIAMenuMaster VType, InvoiceType InvoiceType,
+            double ConvRate, double DocQty, double PackQty, double GPackQty, double Amount, double MRP, double AdditionalTaxable,
+            LANRERIAYesNo PaymentTermsBasedPartialInvoicing, LANRERIAYesNo TaxCodeOverrideApplicable)
+        {
+            SaleValue = Amount;
+            double taxable = Amount + AdditionalTaxable;
+            if (BillingSetup != null)
+            {
+                foreach (FCANBillingSetupRow row in BillingSetup.Values)
+                {
+                    if (row == null || IsTotalCharge(row.ComponentIndex) || row.InclusiveInRate) continue;
+                    double percentage = GetPercentage(row.ComponentIndex);
+                    if (percentage != 0) SetAmount(row.ComponentIndex, Math.Round(SaleValue * percentage / 100, 2));
+                    taxable += ChargeSign(row) * GetAmount(row.ComponentIndex);
+                }
+            }
+            Taxable = Math.Round(taxable, 2);
+            AssessibleValue = Taxable;
+            TaxAmount = Math.Round(Taxable * TaxRate / 100, 2);
+        }
+
+        /// <summary>
+        /// The bill amount: taxable value, tax and TCS (at its percentage of the taxable value with tax);
+        /// at document level the bill is rounded as the document setup says (whole amounts unless the
+        /// option is None) and the difference kept as the round-off.
+        /// </summary>
+        public void CalculateBillAmount(Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> BillingSetup, LANRERIAMenuMaster VType, InvoiceType InvoiceType,
+            LANRERIASalePurchaseType SalePurchaseType, int GSTType, LANRERIATaxMappingBasedOn TaxMappingBasedOn, double ConvRate, bool CalculateTCS,
+            LANRERIARoundOffOption RoundOffOption, LANRERIAYesNo PaymentTermsBasedPartialInvoicing, DateTime GSTEffectiveFrom, bool DocumentLevel)
+        {
+            if (CalculateTCS && TCSPercentage != 0)
+            {
+                TCSValue = Math.Round((Taxable + TaxAmount) * TCSPercentage / 100, 2);
+            }
+            BillNetAmount = Math.Round(Taxable + TaxAmount + TCSValue, 2);
+            if (DocumentLevel)
+            {
+                BillAmount = RoundOffOption == LANRERIARoundOffOption.None ? BillNetAmount : Math.Round(BillNetAmount, 0, MidpointRounding.AwayFromZero);
+                RoundOffValue = Math.Round(BillAmount - BillNetAmount, 2);
+            }
+            else
+            {
+                BillAmount = BillNetAmount;
+                RoundOffValue = 0;
+            }
+        }
+
+        private static int ChargeSign(FCANBillingSetupRow Row)
+        {
+            return (Row.AddDeduct == LANRERIABillSetupAddDeduct.Deduction || Row.AddDeduct == LANRERIABillSetupAddDeduct.Deduct) ? -1 : 1;
+        }
     }
 }

@@ -20,5 +20,17 @@ namespace LANRERIAIntUtility
         public double ParentPendingQty;
         [DataMember]
         public double ParentTotalQty;
+
+        /// <summary>Takes every value of another linkage (a copy, not a reference to it).</summary>
+        public void CopyFrom(LinkageProperty Source)
+        {
+            if (Source == null) return;
+            DetailID = Source.DetailID;
+            VoucherID = Source.VoucherID;
+            VoucherNo = Source.VoucherNo;
+            VoucherDate = Source.VoucherDate;
+            ParentPendingQty = Source.ParentPendingQty;
+            ParentTotalQty = Source.ParentTotalQty;
+        }
     }
 }
