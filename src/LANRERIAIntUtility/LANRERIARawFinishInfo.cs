@@ -10,8 +10,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIARawFinishInfo
     {
         [DataMember]
-        public string RawMaterialDetails = string.Empty;
+        public List<LANRERIAWebDocItemMaterialDetail> RawMaterialDetails = new List<LANRERIAWebDocItemMaterialDetail>();
         [DataMember]
-        public string FinishDetails = string.Empty;
+        public List<LANRERIAWebDocItemMaterialDetail> FinishDetails = new List<LANRERIAWebDocItemMaterialDetail>();
     }
 }

@@ -78,7 +78,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool ESI_PFApplicable;
         [DataMember]
-        public string Distance = string.Empty;
+        public int Distance;
         [DataMember]
         public string GSTEffectiveFrom = string.Empty;
         [DataMember]

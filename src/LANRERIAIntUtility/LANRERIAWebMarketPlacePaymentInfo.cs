@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TotalBillAmount;
         [DataMember]
-        public string ProvisionalExpenseList = string.Empty;
+        public List<LANRERIAWebProvisionalExpenseInfo> ProvisionalExpenseList = new List<LANRERIAWebProvisionalExpenseInfo>();
     }
 }

@@ -25,6 +25,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool HandSetTransferToTRC;
         [DataMember]
-        public List<object> AlreadyScanned = new List<object>();
+        public List<LANRERIAWebMobProductionFinishingAndPackagingDetail> AlreadyScanned = new List<LANRERIAWebMobProductionFinishingAndPackagingDetail>();
     }
 }

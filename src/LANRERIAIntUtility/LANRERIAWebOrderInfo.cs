@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int GSTType;
         [DataMember]
-        public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
         [DataMember]
         public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int DomesticForeign;
         [DataMember]
-        public string ScheduleType = string.Empty;
+        public LANRERIAScheduleType ScheduleType;
         [DataMember]
         public LANRERIAOrderStock OrderStock;
         [DataMember]

@@ -33,6 +33,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string StoreIDs = string.Empty;
         [DataMember]
-        public List<object> CardNos = new List<object>();
+        public List<IDName> CardNos = new List<IDName>();
     }
 }

@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int DomesticForeign;
         [DataMember]
-        public string ScheduleType = string.Empty;
+        public LANRERIAScheduleType ScheduleType;
         [DataMember]
         public double Advance;
         [DataMember]
@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public string DocumentExtraInfo = string.Empty;
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
         [DataMember]
         public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]

@@ -39,6 +39,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ChequeDate = string.Empty;
         [DataMember]
-        public LANRERIAGLAttributes GLAttributes = new LANRERIAGLAttributes();
+        public LANRERIAWebAttributes GLAttributes = new LANRERIAWebAttributes();
     }
 }

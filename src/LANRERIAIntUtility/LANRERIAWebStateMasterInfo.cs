@@ -15,6 +15,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAStateWiseWayBill WayBill;
         [DataMember]
-        public int CountryID;
+        public string CountryID = string.Empty;
     }
 }

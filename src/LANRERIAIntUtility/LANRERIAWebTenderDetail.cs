@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TransID = string.Empty;
         [DataMember]
-        public List<object> GiftVouchers = new List<object>();
+        public List<LANRERIAWebGiftVoucherDetail> GiftVouchers = new List<LANRERIAWebGiftVoucherDetail>();
         [DataMember]
         public List<LANRERIAWebTenderBajajFinDetail> BajajFinDetail = new List<LANRERIAWebTenderBajajFinDetail>();
         [DataMember]

@@ -49,6 +49,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DivisionIDs = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebTradingPromotionDetailInfo> Detail = new List<LANRERIAWebTradingPromotionDetailInfo>();
     }
 }

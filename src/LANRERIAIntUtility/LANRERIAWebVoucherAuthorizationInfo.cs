@@ -57,6 +57,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName RequestedUser = new IDName();
         [DataMember]
-        public string MoveBackLevel = string.Empty;
+        public int MoveBackLevel;
     }
 }
