@@ -2598,6 +2598,7 @@ namespace LANRERIAIntUtility
         RateOutwardPH = 2521,
         RateOutwardPO = 2522,
         RateOutwardSO = 2523,
+        ESIChallan = 2524,
         ProcessRate = M_ProcessRateMaster,
         MM_BRANCH = Branch,
         MM_PARTY = Party,

@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
         [DataMember]
-        public LANRERIAPostingGLLedgerAttributes PostingGLLedgerAttributes = new LANRERIAPostingGLLedgerAttributes();
+        public LANRERIAWebAttributes PostingGLLedgerAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public IDName Classification = new IDName();
         [DataMember]

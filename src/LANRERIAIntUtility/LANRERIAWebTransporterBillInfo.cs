@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public LANRERIATaxType GSTType;
+        public PurchaseGSTType GSTType;
         [DataMember]
         public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
         [DataMember]
