@@ -29,6 +29,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public FCAEPGCLicStatus Status;
         [DataMember]
-        public int Type;
+        public FCAEPGCLicType Type;
     }
 }

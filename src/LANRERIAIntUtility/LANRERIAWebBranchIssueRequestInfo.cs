@@ -37,6 +37,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
     }
 }

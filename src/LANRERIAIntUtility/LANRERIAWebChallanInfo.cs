@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int GSTType;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]

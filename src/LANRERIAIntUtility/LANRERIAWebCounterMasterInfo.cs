@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string IntervalMinutes = string.Empty;
         [DataMember]
-        public Guid WarehouseIDs;
+        public string WarehouseIDs = string.Empty;
         [DataMember]
         public List<LANRERIAWebCounterTenderDetailInfo> TenderDetail = new List<LANRERIAWebCounterTenderDetailInfo>();
         [DataMember]

@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Attibute3 = new IDName();
         [DataMember]
-        public int DocQty;
+        public double DocQty;
         [DataMember]
         public double StkQty;
         [DataMember]

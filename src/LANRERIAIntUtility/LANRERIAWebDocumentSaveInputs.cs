@@ -342,9 +342,10 @@ namespace LANRERIAIntUtility
             input.Discount1Percent = BillingInfo.Discount1Percent;
             input.Discount2Percent = BillingInfo.Discount2Percent;
             input.TCSPercentage = BillingInfo.TCSPercentage;
+            input.EWayBillNo = LogisticInfo.EWayBillNo;
             input.TransporterRecpNo = LogisticInfo.TransporterRecpNo;
             input.TransporterRecpDate = LogisticInfo.TransporterRecpDate;
-            input.TransporterID = LogisticInfo.Transporter;
+            input.TransporterID = LogisticInfo.Transporter.id;
             input.Vehicle = LogisticInfo.Vehicle;
             input.DocumentThrough = LogisticInfo.DocumentThrough;
             input.Destination = LogisticInfo.Destination;
@@ -358,8 +359,10 @@ namespace LANRERIAIntUtility
             input.PromDiscount1Percent = BillingInfo.PromDiscount1Percent;
             input.CardDiscountPercentage = BillingInfo.CardDiscountPercentage;
             input.TransportationAmount = LogisticInfo.TransportationAmount;
+            input.NoOfBoxes_Packets = LogisticInfo.NoOfBoxes_Packets;
             input.DispatchMode = LogisticInfo.DispatchMode;
             input.RetentionOtherPer = BillingInfo.RetentionOtherPer;
+            input.TotalNetWeight = LogisticInfo.TotalNetWeight;
             input.FocusLicenseValue = LogisticInfo.FocusLicenseValue;
             input.BillOfEntryNo = LogisticInfo.BillOfEntryNo;
             input.BillOfEntryDate = LogisticInfo.BillOfEntryDate;
@@ -370,6 +373,8 @@ namespace LANRERIAIntUtility
             input.EWayValidUpto = LogisticInfo.EWayValidUpto;
             input.PortOfLoading = LogisticInfo.PortOfLoading;
             input.INCOPlace = LogisticInfo.INCOPlace;
+            input.TotalCBM = LogisticInfo.TotalCBM;
+            input.VolumeWeight = LogisticInfo.VolumeWeight;
             input.TotalGrossWt = LogisticInfo.TotalGrossWt;
             input.Marka = LogisticInfo.Marka;
             return input;
@@ -378,9 +383,11 @@ namespace LANRERIAIntUtility
         public LANRERIAInputFor_SaveTransportation InputFor_SaveTransportation()
         {
             LANRERIAInputFor_SaveTransportation input = new LANRERIAInputFor_SaveTransportation();
-            input.TransporterID = LogisticInfo.Transporter;
+            input.TransporterID = LogisticInfo.Transporter.id;
+            input.TransportationChargesType = LogisticInfo.TransportationChargesType;
             input.VType = CommonInfo.VType;
             input.VID = CommonInfo.ID;
+            input.NoOfBoxes_Packets = LogisticInfo.NoOfBoxes_Packets;
             input.BranchID = CommonInfo.Branch.id;
             input.Destination = LogisticInfo.Destination;
             input.PartyID = Party.id;

@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
-        public Guid UnderDepartmentIDs;
+        public string UnderDepartmentIDs = string.Empty;
         [DataMember]
         public LANRERIARowStatus RowStatus;
     }

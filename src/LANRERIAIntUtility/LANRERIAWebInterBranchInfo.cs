@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAPartyInfo PartyInfo = new LANRERIAPartyInfo();
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
