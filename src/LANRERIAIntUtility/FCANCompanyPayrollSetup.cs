@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<object> SalaryStructure = new List<object>();
         [DataMember]
-        public LANRERIAStatutory Statutory = new LANRERIAStatutory();
+        public LANRERIAPayrollStatutory Statutory = new LANRERIAPayrollStatutory();
         [DataMember]
         public LANRERIAConfiguration Configuration = new LANRERIAConfiguration();
         [DataMember]

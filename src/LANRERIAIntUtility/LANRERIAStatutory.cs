@@ -26,12 +26,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo NPSApplicable;
         [DataMember]
-        public ESIInfo ESI = new ESIInfo();
-        [DataMember]
-        public NPSInfo NPS = new NPSInfo();
-        [DataMember]
-        public ProvidentFundInfo ProvidentFund = new ProvidentFundInfo();
-        [DataMember]
         public string PANNo = string.Empty;
         [DataMember]
         public string PANCircle = string.Empty;
@@ -83,71 +77,5 @@ namespace LANRERIAIntUtility
         public string GSTEffectiveFrom = string.Empty;
         [DataMember]
         public IDName TDSSection = new IDName();
-
-        /// <summary>The payroll setup's ESI rates: employee and employer share, wage limits, how it is worked out and rounded.</summary>
-        [DataContract]
-        public class ESIInfo
-        {
-            [DataMember]
-            public double EmployeeRate;
-            [DataMember]
-            public double EmployerRate;
-            [DataMember]
-            public double MaxAmount;
-            [DataMember]
-            public double MinAmount;
-            [DataMember]
-            public string Calculation = string.Empty;
-            [DataMember]
-            public LANRERIARoundOFF RoundOff;
-        }
-
-        /// <summary>The payroll setup's NPS rates.</summary>
-        [DataContract]
-        public class NPSInfo
-        {
-            [DataMember]
-            public double EmployeeRate;
-            [DataMember]
-            public double EmployerRate;
-            [DataMember]
-            public string Calculation = string.Empty;
-            [DataMember]
-            public LANRERIARoundOFF RoundOff;
-        }
-
-        /// <summary>The payroll setup's provident fund rates by account (A/c 1, 2, 10, 21, 22) and their minimum amounts.</summary>
-        [DataContract]
-        public class ProvidentFundInfo
-        {
-            [DataMember]
-            public double AC1_EmployeePer;
-            [DataMember]
-            public double AC1_EmployerPer;
-            [DataMember]
-            public double AC2_EmployerPer;
-            [DataMember]
-            public double AC10_EmployerPer;
-            [DataMember]
-            public double AC21_EmployerPer;
-            [DataMember]
-            public double AC22_EmployerPer;
-            [DataMember]
-            public double MaxAmount;
-            [DataMember]
-            public double AC1_MinAmount;
-            [DataMember]
-            public double AC2_MinAmount;
-            [DataMember]
-            public double AC10_MinAmount;
-            [DataMember]
-            public double AC21_MinAmount;
-            [DataMember]
-            public double AC22_MinAmount;
-            [DataMember]
-            public string Calculation = string.Empty;
-            [DataMember]
-            public LANRERIARoundOFF RoundOff;
-        }
     }
 }
