@@ -21,6 +21,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PortNo = string.Empty;
         [DataMember]
-        public string Status = string.Empty;
+        public FCAROSCTLLicStatus Status;
     }
 }

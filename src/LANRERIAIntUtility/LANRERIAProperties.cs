@@ -40,7 +40,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CostSheetID = string.Empty;
         [DataMember]
-        public string Category = string.Empty;
+        public LANRERIAItemMasterCategory Category;
         [DataMember]
         public LANRERIAItemServiceType ServiceType;
         [DataMember]

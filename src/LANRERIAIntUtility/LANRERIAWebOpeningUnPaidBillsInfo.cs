@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DeleteIDs = string.Empty;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
     }
 }
