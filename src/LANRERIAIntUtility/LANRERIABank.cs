@@ -32,6 +32,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool IsLoan;
         [DataMember]
-        public string ChequeFormat = string.Empty;
+        public IDName ChequeFormat = new IDName();
     }
 }

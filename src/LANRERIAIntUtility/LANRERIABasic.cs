@@ -12,7 +12,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string UserGroupID = string.Empty;
         [DataMember]
-        public string Address = string.Empty;
+        public LANRERIAAddress Address = new LANRERIAAddress();
         [DataMember]
         public string DefCompanyID = string.Empty;
         [DataMember]
@@ -28,7 +28,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FontName = string.Empty;
         [DataMember]
-        public string DaysAllowed = string.Empty;
+        public LANRERIADaysAllowed DaysAllowed = new LANRERIADaysAllowed();
         [DataMember]
         public bool Active;
         [DataMember]
@@ -82,7 +82,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Address3 = string.Empty;
         [DataMember]
-        public string City = string.Empty;
+        public IDName City = new IDName();
         [DataMember]
         public string PIN = string.Empty;
         [DataMember]
@@ -110,29 +110,29 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DBPath = string.Empty;
         [DataMember]
-        public string Country = string.Empty;
+        public IDName Country = new IDName();
         [DataMember]
-        public string State = string.Empty;
+        public IDName State = new IDName();
         [DataMember]
-        public string DelAddress = string.Empty;
+        public LANRERIAAddress DelAddress = new LANRERIAAddress();
         [DataMember]
         public IDName PrimaryBranch = new IDName();
         [DataMember]
-        public string Category = string.Empty;
+        public IDName Category = new IDName();
         [DataMember]
-        public string Territory = string.Empty;
+        public IDName Territory = new IDName();
         [DataMember]
-        public string Transporter = string.Empty;
+        public IDName Transporter = new IDName();
         [DataMember]
         public string MappingCode = string.Empty;
         [DataMember]
         public LANRERIAFirmType FirmType;
         [DataMember]
-        public string Priority = string.Empty;
+        public IDName Priority = new IDName();
         [DataMember]
-        public string Salesman = string.Empty;
+        public IDName Salesman = new IDName();
         [DataMember]
-        public string Agent = string.Empty;
+        public IDName Agent = new IDName();
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]

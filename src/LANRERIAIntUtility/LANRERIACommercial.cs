@@ -24,9 +24,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool DailySalesLimit;
         [DataMember]
-        public string PriceCategory = string.Empty;
+        public IDName PriceCategory = new IDName();
         [DataMember]
-        public string DiscountCategory = string.Empty;
+        public IDName DiscountCategory = new IDName();
         [DataMember]
         public LANRERIAPrice_DiscountCategoryBasedOn PriceCategoryBasedOn;
         [DataMember]
@@ -36,7 +36,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool SkipBillToBillOS;
         [DataMember]
-        public string CommissionTemplate = string.Empty;
+        public IDName CommissionTemplate = new IDName();
         [DataMember]
         public double CommissionRate;
         [DataMember]
@@ -48,9 +48,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool BankGuaranteeApplicable;
         [DataMember]
-        public string Bank = string.Empty;
+        public IDName Bank = new IDName();
         [DataMember]
-        public string PartyBank = string.Empty;
+        public IDName PartyBank = new IDName();
         [DataMember]
         public double GuaranteeAmount;
         [DataMember]

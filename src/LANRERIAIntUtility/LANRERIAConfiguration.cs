@@ -32,7 +32,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAPayPostingGLBasedOn PostingGLBasedOn;
         [DataMember]
-        public string TimeSheetAttribute = string.Empty;
+        public List<int> TimeSheetAttribute = new List<int>();
         [DataMember]
         public int PayrollCutoffDate;
         [DataMember]
@@ -52,7 +52,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int ChildLabourAge;
         [DataMember]
-        public string OverTime = string.Empty;
+        public LANRERIAOverTimeSetup OverTime = new LANRERIAOverTimeSetup();
         [DataMember]
         public string PayrollLockUpto = string.Empty;
     }

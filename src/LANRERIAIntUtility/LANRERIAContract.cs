@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAContract
     {
         [DataMember]
-        public string ProjectGroup = string.Empty;
+        public IDName ProjectGroup = new IDName();
         [DataMember]
         public bool ProjectSpecific;
         [DataMember]

@@ -20,11 +20,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Address3 = string.Empty;
         [DataMember]
-        public string City = string.Empty;
+        public IDName City = new IDName();
         [DataMember]
-        public string State = string.Empty;
+        public IDName State = new IDName();
         [DataMember]
-        public string Country = string.Empty;
+        public IDName Country = new IDName();
         [DataMember]
         public string PIN = string.Empty;
         [DataMember]

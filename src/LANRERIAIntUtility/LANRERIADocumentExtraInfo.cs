@@ -38,7 +38,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string RateList = string.Empty;
         [DataMember]
-        public string DiscountCategory = string.Empty;
+        public IDName DiscountCategory = new IDName();
         [DataMember]
         public double TotalDocQty;
         [DataMember]
@@ -48,7 +48,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TotalGPackQty;
         [DataMember]
-        public string Press = string.Empty;
+        public IDName Press = new IDName();
         [DataMember]
         public string AutoExpiryDate = string.Empty;
     }

@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAFDInfo
     {
         [DataMember]
-        public string AccountNo = string.Empty;
+        public IDName AccountNo = new IDName();
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]

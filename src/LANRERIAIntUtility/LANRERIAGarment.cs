@@ -24,11 +24,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAGarBOMBasedOnStyle FinishAttributeInBOMMatrix;
         [DataMember]
-        public string GarmentType = string.Empty;
+        public IDName GarmentType = new IDName();
         [DataMember]
-        public string SKUDesigner = string.Empty;
+        public IDName SKUDesigner = new IDName();
         [DataMember]
-        public string SizeSet = string.Empty;
+        public IDName SizeSet = new IDName();
         [DataMember]
         public LANRERIAPackingType PackingType;
         [DataMember]
@@ -36,6 +36,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAGarmentItemType GarmentItemType;
         [DataMember]
-        public string CustomerBrand = string.Empty;
+        public IDName CustomerBrand = new IDName();
     }
 }

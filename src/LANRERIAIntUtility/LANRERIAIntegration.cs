@@ -28,7 +28,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int tracking_timer;
         [DataMember]
-        public string AlignBooksIntegration = string.Empty;
+        public LANRERIAAlignBooksIntegration AlignBooksIntegration = new LANRERIAAlignBooksIntegration();
         [DataMember]
         public string MobiKwickProcessURL = string.Empty;
         [DataMember]

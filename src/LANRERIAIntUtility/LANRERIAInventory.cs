@@ -16,7 +16,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAInventoryLevel InventoryLevel;
         [DataMember]
-        public string LookupPriority = string.Empty;
+        public List<LANRERIALookupPriority> LookupPriority = new List<LANRERIALookupPriority>();
         [DataMember]
         public LANRERIAYesNo UseUPC;
         [DataMember]
@@ -88,14 +88,34 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAItemPropertyAtLevel SetItemMultiDetailAttributeAtLevel;
         [DataMember]
-        public string ItemBalanceDisplayConfig = string.Empty;
-        [DataMember]
-        public string GetLookupPriority = string.Empty;
-        [DataMember]
-        public string GetItemBalanceDisplayString = string.Empty;
-        [DataMember]
-        public string GetItemBalanceDisplayConfig = string.Empty;
+        public List<ItemBalanceDisplayLevel> ItemBalanceDisplayConfig = new List<ItemBalanceDisplayLevel>();
         [DataMember]
         public string SkipActiveOrderCheckingOn = string.Empty;
+
+        /// <summary>The lookup priority as it is stored: the enum numbers, comma-separated, in order.</summary>
+        public string GetLookupPriority()
+        {
+            List<string> values = new List<string>();
+            foreach (LANRERIALookupPriority priority in LookupPriority) values.Add(((int)priority).ToString());
+            return string.Join(",", values);
+        }
+
+        /// <summary>The item balance display levels as they are stored: "location,itemLevel,qtyLevel" entries separated by "#".</summary>
+        public string GetItemBalanceDisplayConfig()
+        {
+            List<string> values = new List<string>();
+            foreach (ItemBalanceDisplayLevel level in ItemBalanceDisplayConfig)
+                values.Add((int)level.Location + "," + (int)level.ItemLevel + "," + (int)level.QtyLevel);
+            return string.Join("#", values);
+        }
+
+        /// <summary>The item balance display levels in words ("location / item level / quantity level", comma-separated).</summary>
+        public string GetItemBalanceDisplayString()
+        {
+            List<string> values = new List<string>();
+            foreach (ItemBalanceDisplayLevel level in ItemBalanceDisplayConfig)
+                values.Add(level.Location + " / " + level.ItemLevel + " / " + level.QtyLevel);
+            return string.Join(", ", values);
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ProcessDate = string.Empty;
         [DataMember]
-        public string ProcessBy = string.Empty;
+        public IDName ProcessBy = new IDName();
         [DataMember]
         public double GarProcessLoss;
         [DataMember]
@@ -24,11 +24,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string GarRateOnGross = string.Empty;
         [DataMember]
-        public string CostSheet = string.Empty;
+        public IDName CostSheet = new IDName();
         [DataMember]
         public IDName CostSheetCurrency = new IDName();
         [DataMember]
-        public string AssetNo = string.Empty;
+        public IDName AssetNo = new IDName();
         [DataMember]
         public IDName PurchaseItem = new IDName();
         [DataMember]
@@ -40,11 +40,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string JobCardNo = string.Empty;
         [DataMember]
-        public string AgainstActivity = string.Empty;
+        public IDName AgainstActivity = new IDName();
         [DataMember]
-        public string AgainstRMIssue = string.Empty;
+        public IDName AgainstRMIssue = new IDName();
         [DataMember]
-        public string PackingType = string.Empty;
+        public IDName PackingType = new IDName();
         [DataMember]
         public double WDMetalRate;
         [DataMember]
@@ -56,15 +56,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double StructureRate;
         [DataMember]
-        public string CompositeParent = string.Empty;
+        public IDName CompositeParent = new IDName();
         [DataMember]
         public string BodycareMultiDetailInputType = string.Empty;
         [DataMember]
-        public string SellerexAutoRateList = string.Empty;
+        public IDName SellerexAutoRateList = new IDName();
         [DataMember]
         public LANRERIATelrerexRateCalculateOn TelrerexRateCalculateOn;
         [DataMember]
-        public string ProductionProcess = string.Empty;
+        public IDName ProductionProcess = new IDName();
         [DataMember]
         public string GarBuyerOrderID = string.Empty;
         [DataMember]

@@ -12,8 +12,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName InventoryUnit = new IDName();
         [DataMember]
-        public string ItemGroup = string.Empty;
+        public IDName ItemGroup = new IDName();
         [DataMember]
-        public string ItemSubGroup = string.Empty;
+        public IDName ItemSubGroup = new IDName();
     }
 }

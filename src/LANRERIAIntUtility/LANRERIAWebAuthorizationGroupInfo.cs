@@ -9,14 +9,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorizationGroupInfo
     {
         [DataMember]
-        public LANRERIAAuthorizationAttribute UserAssignedBasedOn1;
-        [DataMember]
-        public LANRERIAAuthorizationAttribute UserAssignedBasedOn2;
-        [DataMember]
-        public LANRERIAAuthorizationAttribute UserAssignedBasedOn3;
-        [DataMember]
-        public List<LANRERIAWebAuthorizationGroupDetail> Detail = new List<LANRERIAWebAuthorizationGroupDetail>();
-        [DataMember]
         public Guid ID;
         [DataMember]
         public string GroupName = string.Empty;

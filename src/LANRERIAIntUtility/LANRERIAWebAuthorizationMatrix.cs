@@ -9,8 +9,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorizationMatrix
     {
         [DataMember]
-        public List<LANRERIAWebAuthorizationMatrixDetail> Detail = new List<LANRERIAWebAuthorizationMatrixDetail>();
-        [DataMember]
         public LANRERIAMenuMaster ObjectID;
         [DataMember]
         public LANRERIAAuthorizationRequiredOption MatrixOption;

@@ -9,10 +9,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocumentNumberingSetupInfo
     {
         [DataMember]
-        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoPrefixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
-        [DataMember]
-        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoSuffixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
-        [DataMember]
         public LANRERIACodeAutoMannual CodeAutoMannual;
         [DataMember]
         public int NoOfDigits;

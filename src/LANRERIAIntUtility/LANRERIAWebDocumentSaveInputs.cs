@@ -89,7 +89,7 @@ namespace LANRERIAIntUtility
             input.VDate = CommonInfo.VDate;
             input.VType = CommonInfo.VType;
             input.SubPartyID = SubParty.id;
-            input.ConvRate = LANRERIAConvert.ToString(ConvRate);
+            input.ConvRate = ConvRate;
             input.BranchID = CommonInfo.Branch.id;
             input.DivisionID = CommonInfo.Division.id;
             return input;
