@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using FCAIntUtility;
 
@@ -17,8 +18,6 @@ namespace LANRERIAIntUtility
         public List<LANRERIAPartyLookupPriority> POSPartyLookupPriority = new List<LANRERIAPartyLookupPriority>();
         [DataMember]
         public FCAPOSMarkup POSMarkup;
-        [DataMember]
-        public string GetPartyLookupPriority = string.Empty;
         [DataMember]
         public LANRERIAGender Gender;
         [DataMember]
@@ -49,5 +48,11 @@ namespace LANRERIAIntUtility
         public string PaymentMode = string.Empty;
         [DataMember]
         public double MarkupRatePer;
+
+        /// <summary>The POS party lookup order as it is stored: the priorities' numbers, comma-separated, in order.</summary>
+        public string GetPartyLookupPriority()
+        {
+            return string.Join(",", POSPartyLookupPriority.Select(x => ((int)x).ToString()));
+        }
     }
 }

@@ -1,12 +1,11 @@
 using System;
-using System.Collections.Generic;
-using System.Runtime.Serialization;
-using FCAIntUtility;
 
 namespace LANRERIAIntUtility
 {
-    [DataContract]
-    public partial class LANRERIAPrefixSuffixType
+    /// <summary>Which part of a voucher number a manual prefix/suffix row is (stored as its number).</summary>
+    public enum LANRERIAPrefixSuffixType
     {
+        Prefix = 0,
+        Suffix = 1
     }
 }

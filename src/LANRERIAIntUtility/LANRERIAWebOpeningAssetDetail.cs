@@ -15,18 +15,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName InvItem = new IDName();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
         public IDName Unit = new IDName();
         [DataMember]
-        public string Quantity = string.Empty;
+        public double Quantity;
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]
-        public string SubDetAttribute = string.Empty;
+        public LANRERIAWebAttributes SubDetAttribute = new LANRERIAWebAttributes();
         [DataMember]
-        public string MultiDetail = string.Empty;
+        public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
     }
 }

@@ -53,6 +53,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
-        public string SDAttribute = string.Empty;
+        public LANRERIAWebAttributes SDAttribute = new LANRERIAWebAttributes();
     }
 }

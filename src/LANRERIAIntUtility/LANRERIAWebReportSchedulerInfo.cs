@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SingleScheduleTime = string.Empty;
         [DataMember]
-        public List<object> SchedulerDateTimes = new List<object>();
+        public List<SchedulerDateTime> SchedulerDateTimes = new List<SchedulerDateTime>();
         [DataMember]
         public Guid ID;
         [DataMember]
@@ -56,5 +56,15 @@ namespace LANRERIAIntUtility
         public string SchedulerType = string.Empty;
         [DataMember]
         public Guid DistributionIDs;
+
+        /// <summary>One run of the schedule: its date (for a single run) and time of day.</summary>
+        [DataContract]
+        public class SchedulerDateTime
+        {
+            [DataMember]
+            public string Date = string.Empty;
+            [DataMember]
+            public string Time = string.Empty;
+        }
     }
 }

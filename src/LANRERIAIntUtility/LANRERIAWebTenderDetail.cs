@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public CardTypeEnum CardType;
         [DataMember]
-        public List<object> AdvanceOrderDetail = new List<object>();
+        public List<LANRERIAWebAdvanceOrderDetail> AdvanceOrderDetail = new List<LANRERIAWebAdvanceOrderDetail>();
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]
