@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAInventory Inventory = new LANRERIAInventory();
         [DataMember]
-        public LANRERIATaxation Taxation = new LANRERIATaxation();
+        public TaxationInfo Taxation = new TaxationInfo();
         [DataMember]
         public LANRERIAProduction Production = new LANRERIAProduction();
         [DataMember]
@@ -36,5 +36,11 @@ namespace LANRERIAIntUtility
         public LANRERIAServerMail ServerMail = new LANRERIAServerMail();
         [DataMember]
         public List<LANRERIAPeriodString> ListLockPeriod = new List<LANRERIAPeriodString>();
+
+        /// <summary>The taxation section under the name the setup's callers give it (the members are LANRERIATaxation's).</summary>
+        [DataContract]
+        public partial class TaxationInfo : LANRERIATaxation
+        {
+        }
     }
 }

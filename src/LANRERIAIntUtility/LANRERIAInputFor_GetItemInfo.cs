@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SubItemID = string.Empty;
         [DataMember]
-        public LANRERIAItemSDAttributes SDAttribute = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes SDAttribute = new LANRERIAWebAttributes();
         [DataMember]
         public string UPCID = string.Empty;
         [DataMember]

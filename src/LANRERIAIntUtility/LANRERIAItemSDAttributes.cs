@@ -1,35 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.Runtime.Serialization;
-using FCAIntUtility;
 
 namespace LANRERIAIntUtility
 {
-    // Part of the document/setup classes that hold it (one shape for every holder).
-    [DataContract]
-    public partial class LANRERIAItemSDAttributes
+    // The same ten analysis attributes as LANRERIAWebAttributes (the name the product's code uses for a line's
+    // sub-detail attributes); kept as a name for the callers that write it this way.
+    public partial class LANRERIAItemSDAttributes : LANRERIAWebAttributes
     {
-        [DataMember]
-        public IDName Attribute1 = new IDName();
-        [DataMember]
-        public IDName Attribute2 = new IDName();
-        [DataMember]
-        public IDName Attribute3 = new IDName();
-        [DataMember]
-        public IDName Attribute4 = new IDName();
-        [DataMember]
-        public IDName Attribute5 = new IDName();
-        [DataMember]
-        public IDName Attribute6 = new IDName();
-        [DataMember]
-        public IDName Attribute7 = new IDName();
-        [DataMember]
-        public IDName Attribute8 = new IDName();
-        [DataMember]
-        public IDName Attribute9 = new IDName();
-        [DataMember]
-        public IDName Attribute10 = new IDName();
-        [DataMember]
-        public string CopyFrom = string.Empty;
     }
 }

@@ -41,5 +41,15 @@ namespace LANRERIAIntUtility
             Party_SubLedger.SetValue(party_SubLedger);
             SubParty.SetValue(subParty);
         }
+
+        /// <summary>
+        /// A ledger with its sub-ledger or party: the party goes in Party_SubLedger when it is a valid one,
+        /// the sub-ledger otherwise.
+        /// </summary>
+        public void CopyFrom(IDName ledger, IDName subLedger, IDName party, IDName subParty)
+        {
+            IDName partySubLedger = (party != null && LANRERIAValidateData.IsValidGUID(party.id)) ? party : subLedger;
+            CopyFrom(ledger, partySubLedger, subParty);
+        }
     }
 }

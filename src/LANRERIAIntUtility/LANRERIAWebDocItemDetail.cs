@@ -69,7 +69,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAItemExtin ItemExtin = new LANRERIAItemExtin();
         [DataMember]
-        public LANRERIAItemSDAttributes ItemSDAttributes = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]

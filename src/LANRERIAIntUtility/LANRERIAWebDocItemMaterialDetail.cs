@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PrintName = string.Empty;
         [DataMember]
-        public LANRERIAItemSDAttributes ItemSDAttributes = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public LANRERIAItemExtin ItemExtin = new LANRERIAItemExtin();
         [DataMember]
