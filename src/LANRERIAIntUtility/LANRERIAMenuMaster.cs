@@ -2599,6 +2599,7 @@ namespace LANRERIAIntUtility
         RateOutwardPO = 2522,
         RateOutwardSO = 2523,
         ESIChallan = 2524,
+        PayrollTransactionMultiple = 2525,
         ProcessRate = M_ProcessRateMaster,
         MM_BRANCH = Branch,
         MM_PARTY = Party,

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Section = new IDName();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public double GrossAmount;
         [DataMember]
