@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAConfiguration Configuration = new LANRERIAConfiguration();
         [DataMember]
-        public List<object> PerquisiteList = new List<object>();
+        public List<LANRERIAPerquisiteSetupRow> PerquisiteList = NewPerquisiteList();
 
         /// <summary>One component of the salary structure, in the structure's order.</summary>
         [DataContract]
@@ -39,6 +39,24 @@ namespace LANRERIAIntUtility
             public LANRERIABillSetupAddDeduct AddDeduct;
             [DataMember]
             public LANRERIASalaryComoponentType ComoponentType;
+        }
+
+        /// <summary>One of the twenty perquisite slots of the payroll setup (stored as "Description|||Taxable").</summary>
+        [DataContract]
+        public partial class LANRERIAPerquisiteSetupRow
+        {
+            [DataMember]
+            public string Description = string.Empty;
+            [DataMember]
+            public double Taxable;
+        }
+
+        // The setup always holds its twenty perquisite slots; the stored values are read into them by slot.
+        private static List<LANRERIAPerquisiteSetupRow> NewPerquisiteList()
+        {
+            List<LANRERIAPerquisiteSetupRow> list = new List<LANRERIAPerquisiteSetupRow>();
+            for (int i = 0; i < 20; i++) list.Add(new LANRERIAPerquisiteSetupRow());
+            return list;
         }
     }
 }
