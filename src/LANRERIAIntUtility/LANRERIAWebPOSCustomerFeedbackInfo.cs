@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Retailer = new IDName();
         [DataMember]
-        public IDName ContactPerson = new IDName();
+        public string ContactPerson = string.Empty;
         [DataMember]
         public string PhoneNo = string.Empty;
         [DataMember]
