@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Net;
 using System.Net.Mail;
 using System.Text;
+using System.Threading;
 using SyreZa;
 
 namespace LANRERIAIntUtility
@@ -255,6 +257,77 @@ namespace LANRERIAIntUtility
             if (field != null) return field.GetValue(obj);
             System.Reflection.PropertyInfo prop = obj.GetType().GetProperty(name);
             return prop != null ? prop.GetValue(obj, null) : null;
+        }
+
+        /// <summary>
+        /// The mails and SMS of a document: its message templates (the one asked for, else the ones the
+        /// document sends on its own), each to the fixed contacts the template names. An e-mail template
+        /// goes to the contacts' e-mail IDs, an SMS template to their mobile numbers, an e-mail/SMS one to both.
+        /// </summary>
+        internal static List<EmailSMSMessageDetails> CreateEmailSMSListForDocument(APIExtendedData apiData, LANRERIAMenuMaster VType, Guid VID,
+            LANRERIAEmailSMSFireFrom FireFrom, Guid TemplateID, LANRERIAFileTypes FileType, Guid ReportID, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            List<EmailSMSMessageDetails> lstMessages = new List<EmailSMSMessageDetails>();
+            string filter = " And ObjectID = " + VType.GetHashCode() + (TemplateID != Guid.Empty ? " And ID = '" + TemplateID + "'" : " And IsAuto = 1");
+            DataSet dsTemplate = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectMessageTemplate, apiData.db_name, new object[] { filter }, false, out strErrorInfo);
+            if (LANRERIAValidateData.IsNotValidDataSet(dsTemplate)) return lstMessages;
+
+            foreach (DataRow drTemplate in dsTemplate.Tables[0].Rows)
+            {
+                // Type 0 is e-mail, 1 SMS, any other both.
+                int type = LANRERIAConvert.ToInt32(drTemplate["Type"]);
+                EmailSMSMessageDetails message = new EmailSMSMessageDetails();
+                message.EmailSMS = type == 1 ? LANRERIAWebMessageType.SMS : LANRERIAWebMessageType.Email;
+                message.MessageSubject = LANRERIAConvert.ToString(drTemplate["Subject"]);
+                message.MessageBody = LANRERIAConvert.ToString(drTemplate["Message"]);
+                message.SMSBody = type == 0 ? string.Empty : message.MessageBody;
+                if (message.AttachmentFilePaths == null) message.AttachmentFilePaths = new List<string>();
+                if (message.MessageRecipients == null) message.MessageRecipients = new List<EmailSMSRecipientDetails>();
+
+                foreach (string contactID in LANRERIAConvert.ToString(drTemplate["SendToFixIDs"]).Split(','))
+                {
+                    string id = contactID.Trim().Trim('\'');
+                    if (!LANRERIAValidateData.IsValidGUID(id)) continue;
+                    string msg;
+                    DataSet dsContact = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectConEmailIDs, LANRERIAWebServerConfiguration.GetCompanyDBName(),
+                        new object[] { " and id = '" + LANRERIAConvert.ToGuid(id) + "'" }, false, out msg);
+                    if (LANRERIAValidateData.IsNotValidDataSet(dsContact)) continue;
+                    DataRow drContact = dsContact.Tables[0].Rows[0];
+                    EmailSMSRecipientDetails recipient = new EmailSMSRecipientDetails();
+                    recipient.EmailID = type == 1 ? string.Empty : LANRERIAConvert.ToString(drContact["EmailID"]);
+                    recipient.MobileNo = type == 0 ? string.Empty : LANRERIAConvert.ToString(drContact["MobileNo"]);
+                    message.MessageRecipients.Add(recipient);
+                }
+                if (message.MessageRecipients.Count > 0) lstMessages.Add(message);
+            }
+            return lstMessages;
+        }
+
+        /// <summary>
+        /// Sends the mails and SMS of a document (CreateEmailSMSListForDocument). By default they go out on a
+        /// pool thread, so the save that fires them does not wait; with InBackground false they are sent
+        /// before the call returns and a failure comes back in strErrorInfo.
+        /// </summary>
+        internal static bool SendEmailSMSForVoucher(APIExtendedData apiData, LANRERIAMenuMaster VType, Guid VID, LANRERIAEmailSMSFireFrom FireFrom,
+            LANRERIAFileTypes FileType, out string strErrorInfo, bool InBackground = true)
+        {
+            List<EmailSMSMessageDetails> lstMessages = CreateEmailSMSListForDocument(apiData, VType, VID, FireFrom, Guid.Empty, FileType, Guid.Empty, out strErrorInfo);
+            if (lstMessages.Count == 0) return true;
+            if (InBackground)
+            {
+                ThreadPool.QueueUserWorkItem(delegate
+                {
+                    string err;
+                    foreach (EmailSMSMessageDetails message in lstMessages) SendEmailSMS(apiData, message, out err);
+                });
+                return true;
+            }
+            foreach (EmailSMSMessageDetails message in lstMessages)
+            {
+                if (!SendEmailSMS(apiData, message, out strErrorInfo)) return false;
+            }
+            return true;
         }
     }
 }
