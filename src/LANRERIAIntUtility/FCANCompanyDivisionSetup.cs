@@ -11,9 +11,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAGeneral General = new LANRERIAGeneral();
         [DataMember]
-        public LANRERIAFinance Finance = new LANRERIAFinance();
+        public FinanceSetup Finance = new FinanceSetup();
         [DataMember]
-        public LANRERIAInventory Inventory = new LANRERIAInventory();
+        public InventorySetup Inventory = new InventorySetup();
         [DataMember]
         public TaxationInfo Taxation = new TaxationInfo();
         [DataMember]
@@ -36,6 +36,18 @@ namespace LANRERIAIntUtility
         public LANRERIAServerMail ServerMail = new LANRERIAServerMail();
         [DataMember]
         public List<LANRERIAPeriodString> ListLockPeriod = new List<LANRERIAPeriodString>();
+
+        /// <summary>The finance section under the name the setup's callers give it (the members are LANRERIAFinance's).</summary>
+        [DataContract]
+        public partial class FinanceSetup : LANRERIAFinance
+        {
+        }
+
+        /// <summary>The inventory section under the name the setup's callers give it (the members are LANRERIAInventory's).</summary>
+        [DataContract]
+        public partial class InventorySetup : LANRERIAInventory
+        {
+        }
 
         /// <summary>The taxation section under the name the setup's callers give it (the members are LANRERIATaxation's).</summary>
         [DataContract]

@@ -20,7 +20,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SwiftCode = string.Empty;
         [DataMember]
-        public double CashDiscount;
+        public IDName CashDiscount = new IDName();
         [DataMember]
         public bool DailySalesLimit;
         [DataMember]
