@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class FCANCompanyInfo
     {
         [DataMember]
-        public LANRERIAAccountingPeriod AccountingPeriod = new LANRERIAAccountingPeriod();
+        public LANRERIAPeriodString AccountingPeriod = new LANRERIAPeriodString();
         [DataMember]
         public bool DivisionApplicable;
         [DataMember]
@@ -19,11 +19,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int StateISID;
         [DataMember]
-        public LANRERIABookPeriod BookPeriod = new LANRERIABookPeriod();
+        public LANRERIAPeriodString BookPeriod = new LANRERIAPeriodString();
         [DataMember]
-        public LANRERIAPermissionPeriod PermissionPeriod = new LANRERIAPermissionPeriod();
+        public LANRERIAPeriodString PermissionPeriod = new LANRERIAPeriodString();
         [DataMember]
-        public LANRERIAReportPeriod ReportPeriod = new LANRERIAReportPeriod();
+        public LANRERIAPeriodString ReportPeriod = new LANRERIAPeriodString();
         [DataMember]
         public IDName DefaultDivision = new IDName();
         [DataMember]

@@ -55,6 +55,13 @@ namespace LANRERIAIntUtility
                 return date.Date >= FromDate.Date && date.Date <= ToDate.Date;
             return date >= FromDate && date <= ToDate;
         }
+
+        /// <summary>Whether the whole of the other period lies inside this one; by date only when bDateOnly.</summary>
+        public bool IsCover(LANRERIAPeriod period, bool bDateOnly = true)
+        {
+            if (period == null) return false;
+            return IsCover(period.FromDate, bDateOnly) && IsCover(period.ToDate, bDateOnly);
+        }
     }
 
     /// <summary>
