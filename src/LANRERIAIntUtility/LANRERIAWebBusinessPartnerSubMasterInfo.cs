@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebBusinessPartnerSubMasterInfo
     {
         [DataMember]
-        public List<object> lstDetail = new List<object>();
+        public List<LANRERIAWebBusinessPartnerSubMasterDetailInfo> lstDetail = new List<LANRERIAWebBusinessPartnerSubMasterDetailInfo>();
         [DataMember]
         public string PartyID = string.Empty;
 
@@ -45,11 +45,27 @@ namespace LANRERIAIntUtility
             [DataMember]
             public string Distance = string.Empty;
             [DataMember]
-            public List<object> UnderDivisionIDs = new List<object>();
+            public string UnderDivisionIDs = string.Empty;
             [DataMember]
-            public List<object> CurrencyIDs = new List<object>();
+            public string CurrencyIDs = string.Empty;
             [DataMember]
             public string IDName = string.Empty;
+
+            public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+            {
+                LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+                input.MasterType = CommonInfo.MasterType;
+                input.VID = LANRERIAConvert.ToString(CommonInfo.ID);
+                input.NewMode = CommonInfo.NewMode;
+                input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
+                input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+                return input;
+            }
+
+            public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+            {
+                return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+            }
         }
     }
 }
