@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int LeadDays;
         [DataMember]
-        public List<LANRERIAWebGarmentFinishAttributeWiseSubItemDetail> GarmentInfo = new List<LANRERIAWebGarmentFinishAttributeWiseSubItemDetail>();
+        public LANRERIAWebBOMGarmentInfo GarmentInfo = new LANRERIAWebBOMGarmentInfo();
         [DataMember]
         public IDName AlternateItemFor = new IDName();
         [DataMember]

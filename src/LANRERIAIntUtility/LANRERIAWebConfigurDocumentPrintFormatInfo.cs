@@ -39,7 +39,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AuthorizationDefault;
         [DataMember]
-        public List<object> QueryDetail = new List<object>();
+        public List<LANRERIAWebConfigurDocumentPrintFormatQueryDetail> QueryDetail = new List<LANRERIAWebConfigurDocumentPrintFormatQueryDetail>();
         [DataMember]
         public bool Predefined;
     }

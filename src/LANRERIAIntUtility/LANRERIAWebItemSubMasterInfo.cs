@@ -9,13 +9,28 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemSubMasterInfo
     {
         [DataMember]
-        public List<object> SubItemDetail = new List<object>();
+        public List<LANRERIAWebItemSubMasterDetail> SubItemDetail = new List<LANRERIAWebItemSubMasterDetail>();
         [DataMember]
         public string ItemID = string.Empty;
 
         [DataContract]
         public partial class LANRERIAWebItemSubMasterDetail
         {
+            public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+            {
+                LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+                input.MasterType = CommonInfo.MasterType;
+                input.VID = LANRERIAConvert.ToString(CommonInfo.ID);
+                input.NewMode = CommonInfo.NewMode;
+                input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
+                input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+                return input;
+            }
+
+            public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+            {
+                return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+            }
             [DataMember]
             public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
             [DataMember]
