@@ -5,13 +5,9 @@ using FCAIntUtility;
 
 namespace LANRERIAIntUtility
 {
-    // Part of the document/setup classes that hold it (one shape for every holder).
+    // A posting GL of a document or line (ledger and party/sub-ledger): the LANRERIALedger the posting code takes.
     [DataContract]
-    public partial class LANRERIAPostingLedger
+    public partial class LANRERIAPostingLedger : LANRERIALedger
     {
-        [DataMember]
-        public IDName Ledger = new IDName();
-        [DataMember]
-        public IDName Party_SubLedger = new IDName();
     }
 }

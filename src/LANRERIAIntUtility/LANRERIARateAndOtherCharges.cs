@@ -10,6 +10,6 @@ namespace LANRERIAIntUtility
     public partial class LANRERIARateAndOtherCharges
     {
         [DataMember]
-        public string Misc = string.Empty;
+        public double[] Misc = new double[10];
     }
 }

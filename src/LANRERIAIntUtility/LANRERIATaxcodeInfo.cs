@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIATaxcodeInfo
     {
         [DataMember]
-        public string Taxcode = string.Empty;
+        public IDName Taxcode = new IDName();
         [DataMember]
         public double TaxRate;
     }

@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebRetailerCustomerType PartyType;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebMeetingExpenseDetail> Detail = new List<LANRERIAWebMeetingExpenseDetail>();
     }
 }

@@ -27,6 +27,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Designation = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebPOSCustomerFeedbackDetail> Detail = new List<LANRERIAWebPOSCustomerFeedbackDetail>();
     }
 }

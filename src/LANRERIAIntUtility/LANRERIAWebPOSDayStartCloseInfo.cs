@@ -15,6 +15,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string time = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebPOSDayStartCloseDetail> Detail = new List<LANRERIAWebPOSDayStartCloseDetail>();
     }
 }

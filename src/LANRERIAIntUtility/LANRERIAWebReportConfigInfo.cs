@@ -9,16 +9,16 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebReportConfigInfo
     {
         [DataMember]
-        public LANRERIABasic Basic = new LANRERIABasic();
+        public LANRERIAWebReportConfig_BasicInfo Basic = new LANRERIAWebReportConfig_BasicInfo();
         [DataMember]
-        public List<object> ReportDetail = new List<object>();
+        public List<LANRERIAWebReportConfig_ReportDetailInfo> ReportDetail = new List<LANRERIAWebReportConfig_ReportDetailInfo>();
         [DataMember]
-        public List<object> ColumnDetail = new List<object>();
+        public List<LANRERIAWebReportConfig_ColumnDetailInfo> ColumnDetail = new List<LANRERIAWebReportConfig_ColumnDetailInfo>();
         [DataMember]
-        public List<object> FilterDetail = new List<object>();
+        public List<LANRERIAWebReportConfig_FilterDetailInfo> FilterDetail = new List<LANRERIAWebReportConfig_FilterDetailInfo>();
         [DataMember]
-        public List<object> DrillDetail = new List<object>();
+        public List<LANRERIAWebReportConfig_DrillDetailInfo> DrillDetail = new List<LANRERIAWebReportConfig_DrillDetailInfo>();
         [DataMember]
-        public List<object> LANRERIAPivot = new List<object>();
+        public LANRERIAWebReportConfig_PivotInfo LANRERIAPivot = new LANRERIAWebReportConfig_PivotInfo();
     }
 }

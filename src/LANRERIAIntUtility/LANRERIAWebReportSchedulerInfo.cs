@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SingleScheduleTime = string.Empty;
         [DataMember]
-        public List<SchedulerDateTime> SchedulerDateTimes = new List<SchedulerDateTime>();
+        public List<LANRERIAWebReportSchedulerDateTimeDetail> SchedulerDateTimes = new List<LANRERIAWebReportSchedulerDateTimeDetail>();
         [DataMember]
         public Guid ID;
         [DataMember]
@@ -39,11 +39,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SendToMails = string.Empty;
         [DataMember]
-        public string PeriodType = string.Empty;
+        public LANRERIASchedulerReportPeriodType PeriodType;
         [DataMember]
-        public double LessDays;
+        public int LessDays;
         [DataMember]
-        public double Days;
+        public int Days;
         [DataMember]
         public string Subject = string.Empty;
         [DataMember]
@@ -53,18 +53,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAFileTypes AttachmentType;
         [DataMember]
-        public string SchedulerType = string.Empty;
+        public LANRERIASchedulerType SchedulerType;
         [DataMember]
         public Guid DistributionIDs;
-
-        /// <summary>One run of the schedule: its date (for a single run) and time of day.</summary>
-        [DataContract]
-        public class SchedulerDateTime
-        {
-            [DataMember]
-            public string Date = string.Empty;
-            [DataMember]
-            public string Time = string.Empty;
-        }
     }
 }

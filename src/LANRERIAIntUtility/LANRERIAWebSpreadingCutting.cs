@@ -9,9 +9,9 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebSpreadingCutting
     {
         [DataMember]
-        public List<object> SpreadingDefactList = new List<object>();
+        public List<LANRERIAWebSpreadingDefact> SpreadingDefactList = new List<LANRERIAWebSpreadingDefact>();
         [DataMember]
-        public List<object> SpreadingCuttingDefactList = new List<object>();
+        public List<LANRERIAWebSpreadingCuttingDefact> SpreadingCuttingDefactList = new List<LANRERIAWebSpreadingCuttingDefact>();
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
