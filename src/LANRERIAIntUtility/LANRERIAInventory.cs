@@ -90,7 +90,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<ItemBalanceDisplayLevel> ItemBalanceDisplayConfig = new List<ItemBalanceDisplayLevel>();
         [DataMember]
-        public string SkipActiveOrderCheckingOn = string.Empty;
+        public LANRERIASkipActiveOrderCheckingOn SkipActiveOrderCheckingOn;
 
         /// <summary>The lookup priority as it is stored: the enum numbers, comma-separated, in order.</summary>
         public string GetLookupPriority()

@@ -27,6 +27,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAPostingOption BankPosting;
         [DataMember]
-        public string CBAttribute = string.Empty;
+        public LANRERIAWebAttributes CBAttribute = new LANRERIAWebAttributes();
     }
 }

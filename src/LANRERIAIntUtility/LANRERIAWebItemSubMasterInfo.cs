@@ -16,6 +16,10 @@ namespace LANRERIAIntUtility
         [DataContract]
         public partial class LANRERIAWebItemSubMasterDetail
         {
+            [DataMember]
+            public IDName InventoryGL = new IDName();
+            [DataMember]
+            public IDName InventorySL = new IDName();
             public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
             {
                 LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
@@ -64,7 +68,7 @@ namespace LANRERIAIntUtility
             [DataMember]
             public double PurchaseRate;
             [DataMember]
-            public int RequiredENCode;
+            public bool RequiredENCode;
             [DataMember]
             public string ENCode = string.Empty;
             [DataMember]
