@@ -45,6 +45,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
-        public string DocumentExtraInfo = string.Empty;
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
     }
 }
