@@ -485,6 +485,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public FCAIMEIDataBankBasedOn MobProdIMEIDataBasedOn;
         [DataMember]
-        public string ComplaintBasedOn = string.Empty;
+        public LANRERIAComplaintBasedOn ComplaintBasedOn;
     }
 }

@@ -37,7 +37,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SubPartyID = string.Empty;
         [DataMember]
-        public Guid VoucherID;
+        public string VoucherID = string.Empty;
         [DataMember]
         public string TaxCodeID = string.Empty;
     }

@@ -9,11 +9,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebLedgerMasterInfo
     {
         [DataMember]
-        public List<object> AttributeApplicable = new List<object>();
+        public bool[] AttributeApplicable = new bool[10];
         [DataMember]
         public LANRERIALedgerType LedgerType;
         [DataMember]
-        public List<object> MDAttributeApplicable = new List<object>();
+        public bool[] MDAttributeApplicable = new bool[5];
         [DataMember]
         public string CurrencyIDs = string.Empty;
         [DataMember]
