@@ -27,8 +27,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]
-        public string Status = string.Empty;
+        public FCAEPGCLicStatus Status;
         [DataMember]
-        public string Type = string.Empty;
+        public FCAEPGCLicType Type;
     }
 }

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class FCANBillingSetupRow
     {
         [DataMember]
-        public string ItemWise = string.Empty;
+        public bool ItemWise;
         [DataMember]
         public bool InclusiveInRate;
         [DataMember]
@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Alias = string.Empty;
         [DataMember]
-        public FCAMiscCharges ComponentIndex;
+        public LANRERIAMiscCharges ComponentIndex;
         [DataMember]
         public LANRERIABillSetupRateMapping RateMappingOn;
         [DataMember]
@@ -25,21 +25,21 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Component = string.Empty;
         [DataMember]
-        public string RoundOff = string.Empty;
+        public FCABillSetupRoundOff RoundOff;
         [DataMember]
-        public string RateDecimal = string.Empty;
+        public FCABillSetupRoundOff RateDecimal;
         [DataMember]
         public double DefaultRate;
         [DataMember]
-        public string AddDeduct = string.Empty;
+        public LANRERIABillSetupAddDeduct AddDeduct;
         [DataMember]
         public LANRERIAQuantityAmount QtyAmount;
         [DataMember]
         public LANRERIAYesNo SeperateLedger;
         [DataMember]
-        public FCAYesNo ApplyUserRights;
+        public LANRERIAYesNo ApplyUserRights;
         [DataMember]
-        public LANRERIAPostingLedger PostingLedger = new LANRERIAPostingLedger();
+        public LANRERIALedger PostingLedger = new LANRERIALedger();
         [DataMember]
         public LANRERIACapitalGoodsLedger CapitalGoodsLedger = new LANRERIACapitalGoodsLedger();
         [DataMember]

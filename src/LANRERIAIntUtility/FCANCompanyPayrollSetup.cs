@@ -9,12 +9,54 @@ namespace LANRERIAIntUtility
     public partial class FCANCompanyPayrollSetup
     {
         [DataMember]
-        public List<object> SalaryStructure = new List<object>();
+        public List<LANRERIASalarySetupRow> SalaryStructure = new List<LANRERIASalarySetupRow>();
         [DataMember]
-        public LANRERIAStatutory Statutory = new LANRERIAStatutory();
+        public LANRERIAPayrollStatutory Statutory = new LANRERIAPayrollStatutory();
         [DataMember]
         public LANRERIAConfiguration Configuration = new LANRERIAConfiguration();
         [DataMember]
-        public List<object> PerquisiteList = new List<object>();
+        public List<LANRERIAPerquisiteSetupRow> PerquisiteList = NewPerquisiteList();
+
+        /// <summary>One component of the salary structure, in the structure's order.</summary>
+        [DataContract]
+        public partial class LANRERIASalarySetupRow
+        {
+            [DataMember]
+            public string Description = string.Empty;
+            [DataMember]
+            public string Alias = string.Empty;
+            [DataMember]
+            public string Calculation = string.Empty;
+            [DataMember]
+            public LANRERIARoundOFF RoundOff;
+            [DataMember]
+            public LANRERIAYesNo Editable;
+            [DataMember]
+            public LANRERIAYesNo Taxable;
+            [DataMember]
+            public LANRERIAYesNo PresenceDependent;
+            [DataMember]
+            public LANRERIABillSetupAddDeduct AddDeduct;
+            [DataMember]
+            public LANRERIASalaryComoponentType ComoponentType;
+        }
+
+        /// <summary>One of the twenty perquisite slots of the payroll setup (stored as "Description|||Taxable").</summary>
+        [DataContract]
+        public partial class LANRERIAPerquisiteSetupRow
+        {
+            [DataMember]
+            public string Description = string.Empty;
+            [DataMember]
+            public double Taxable;
+        }
+
+        // The setup always holds its twenty perquisite slots; the stored values are read into them by slot.
+        private static List<LANRERIAPerquisiteSetupRow> NewPerquisiteList()
+        {
+            List<LANRERIAPerquisiteSetupRow> list = new List<LANRERIAPerquisiteSetupRow>();
+            for (int i = 0; i < 20; i++) list.Add(new LANRERIAPerquisiteSetupRow());
+            return list;
+        }
     }
 }

@@ -9,13 +9,13 @@ namespace LANRERIAIntUtility
     public partial class LANRERIATenderRealizationDetail
     {
         [DataMember]
-        public string Realization = string.Empty;
+        public double Realization;
         [DataMember]
-        public string Charges = string.Empty;
+        public double Charges;
         [DataMember]
-        public string GL = string.Empty;
+        public IDName GL = new IDName();
         [DataMember]
-        public string SL = string.Empty;
+        public IDName SL = new IDName();
         [DataMember]
         public IDName Store = new IDName();
         [DataMember]

@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FileName = string.Empty;
         [DataMember]
-        public string Attachment = string.Empty;
+        public byte[] Attachment;
         [DataMember]
         public string ID = string.Empty;
         [DataMember]

@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int LeadDays;
         [DataMember]
-        public List<LANRERIAWebGarmentFinishAttributeWiseSubItemDetail> GarmentInfo = new List<LANRERIAWebGarmentFinishAttributeWiseSubItemDetail>();
+        public LANRERIAWebBOMGarmentInfo GarmentInfo = new LANRERIAWebBOMGarmentInfo();
         [DataMember]
         public IDName AlternateItemFor = new IDName();
         [DataMember]
@@ -43,10 +43,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ProcessValue;
         [DataMember]
-        public string ItemUIProperty = string.Empty;
+        public LANRERIAItemUIProperty ItemUIProperty = new LANRERIAItemUIProperty();
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
     }
 }

@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double FixCostPerUnit;
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
         public string EffectiveFrom = string.Empty;
         [DataMember]

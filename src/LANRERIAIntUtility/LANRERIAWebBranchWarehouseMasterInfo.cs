@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool SkipForValuation;
         [DataMember]
-        public List<object> UnderDivisionIDs = new List<object>();
+        public string UnderDivisionIDs = string.Empty;
         [DataMember]
         public string UnderBranchIDs = string.Empty;
         [DataMember]

@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebCashBankVoucherInfo
     {
         [DataMember]
+        public FCAPaymentVoucherType PaymentVoucherType;
+        [DataMember]
+        public IDName ChequePrintFormat = new IDName();
+        [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
         public List<LANRERIAWebDocLedgerDetail> Detail = new List<LANRERIAWebDocLedgerDetail>();
@@ -19,10 +23,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName OnBehalfOfDivision = new IDName();
         [DataMember]
-        public string CBSubLedger = string.Empty;
+        public IDName CBSubLedger = new IDName();
         [DataMember]
         public LANRERIAPostingOption BankPosting;
         [DataMember]
-        public string CBAttribute = string.Empty;
+        public LANRERIAWebAttributes CBAttribute = new LANRERIAWebAttributes();
     }
 }

@@ -13,15 +13,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfDigits;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
-        public string Suffixreq = string.Empty;
+        public LANRERIAAutoManual Suffixreq;
         [DataMember]
         public LANRERIAYesNo AllowChangeInPrefix;
         [DataMember]
-        public string ReinitializationType = string.Empty;
+        public LANRERIAReinitializationType ReinitializationType;
         [DataMember]
-        public string DocumentID = string.Empty;
+        public LANRERIAMenuMaster DocumentID;
         [DataMember]
         public int Startfrom;
         [DataMember]

@@ -17,11 +17,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName RequestedBy = new IDName();
         [DataMember]
-        public string PaymentMode = string.Empty;
+        public CashCheque PaymentMode;
         [DataMember]
         public int CreditDays;
         [DataMember]
-        public string Advance = string.Empty;
+        public double Advance;
         [DataMember]
         public List<object> Detail = new List<object>();
     }

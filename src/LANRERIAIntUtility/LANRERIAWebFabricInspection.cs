@@ -25,20 +25,20 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string LotNo = string.Empty;
         [DataMember]
-        public string TotalRoll = string.Empty;
+        public int TotalRoll;
         [DataMember]
-        public string InspectedRoll = string.Empty;
+        public int InspectedRoll;
         [DataMember]
         public double TotalQty;
         [DataMember]
         public double InspectedQty;
         [DataMember]
-        public string ReqWidth = string.Empty;
+        public double ReqWidth;
         [DataMember]
-        public string ReqGSM = string.Empty;
+        public double ReqGSM;
         [DataMember]
-        public string ReqInch = string.Empty;
+        public double ReqInch;
         [DataMember]
-        public string YarnFabAvg = string.Empty;
+        public double YarnFabAvg;
     }
 }

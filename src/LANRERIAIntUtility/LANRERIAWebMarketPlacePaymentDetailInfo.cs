@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double BillAmount;
         [DataMember]
-        public string TotalCharges = string.Empty;
+        public double TotalCharges;
         [DataMember]
         public double SelfOfferValue;
         [DataMember]
@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Reimbursement = string.Empty;
         [DataMember]
-        public string FAFee = string.Empty;
+        public int FAFee;
         [DataMember]
         public string MarketingFee = string.Empty;
         [DataMember]
@@ -43,11 +43,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TDSReimbursement = string.Empty;
         [DataMember]
-        public string TCS = string.Empty;
+        public double TCS;
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]
-        public string PaymentType = string.Empty;
+        public FCAPOSPaymentType PaymentType;
         [DataMember]
         public string FAType = string.Empty;
     }

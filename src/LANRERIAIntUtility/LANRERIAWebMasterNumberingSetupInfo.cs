@@ -9,11 +9,13 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMasterNumberingSetupInfo
     {
         [DataMember]
+        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoPrefixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
+        [DataMember]
         public LANRERIACodeAutoMannual CodeAutoMannual;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
-        public string DocumentID = string.Empty;
+        public LANRERIAMenuMaster DocumentID;
         [DataMember]
         public int Startfrom;
         [DataMember]

@@ -21,12 +21,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Unit = new IDName();
         [DataMember]
-        public string Quantity = string.Empty;
+        public double Quantity;
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]
-        public string SubDetAttribute = string.Empty;
+        public LANRERIAWebAttributes SubDetAttribute = new LANRERIAWebAttributes();
         [DataMember]
-        public string MultiDetail = string.Empty;
+        public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
     }
 }

@@ -13,11 +13,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
-        public string DocumentExtraInfo = string.Empty;
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
         [DataMember]
         public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
         public IDName Brand = new IDName();
         [DataMember]
@@ -27,7 +27,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public FCAPOSCashCredit CashCredit;
         [DataMember]
-        public string SaleMode = string.Empty;
+        public FCAPOSSaleMode SaleMode;
         [DataMember]
         public IDName Counter = new IDName();
         [DataMember]

@@ -11,17 +11,17 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double NetAmount;
         [DataMember]
-        public string Taken = string.Empty;
+        public double Taken;
         [DataMember]
-        public string Given = string.Empty;
+        public double Given;
         [DataMember]
         public string TenderMasterID = string.Empty;
         [DataMember]
         public LANRERIATenderType TenderType;
         [DataMember]
-        public string CardType = string.Empty;
+        public CardTypeEnum CardType;
         [DataMember]
-        public List<object> AdvanceOrderDetail = new List<object>();
+        public List<LANRERIAWebAdvanceOrderDetail> AdvanceOrderDetail = new List<LANRERIAWebAdvanceOrderDetail>();
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]
@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TransID = string.Empty;
         [DataMember]
-        public List<object> GiftVouchers = new List<object>();
+        public List<LANRERIAWebGiftVoucherDetail> GiftVouchers = new List<LANRERIAWebGiftVoucherDetail>();
         [DataMember]
         public List<LANRERIAWebTenderBajajFinDetail> BajajFinDetail = new List<LANRERIAWebTenderBajajFinDetail>();
         [DataMember]

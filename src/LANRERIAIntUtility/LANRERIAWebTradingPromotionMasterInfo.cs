@@ -9,11 +9,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebTradingPromotionMasterInfo
     {
         [DataMember]
-        public string PromotionType = string.Empty;
+        public LANRERIAPromotionType PromotionType;
         [DataMember]
-        public string AmountType = string.Empty;
+        public LANRERIAPromotionAmountType AmountType;
         [DataMember]
-        public string QuantityType = string.Empty;
+        public LANRERIAPromotionQuantityType QuantityType;
         [DataMember]
         public string AreaIDs = string.Empty;
         [DataMember]
@@ -23,13 +23,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAItemSetID ItemSetID = new LANRERIAItemSetID();
         [DataMember]
-        public string ConsiderReturn = string.Empty;
+        public bool ConsiderReturn;
         [DataMember]
-        public string ConsiderShortSupply = string.Empty;
+        public bool ConsiderShortSupply;
         [DataMember]
-        public string PromotionFor = string.Empty;
+        public LANRERIAPromotionFor PromotionFor;
         [DataMember]
-        public string ReduceBillDiscount = string.Empty;
+        public LANRERIAPromotionReduceBillComponent ReduceBillDiscount;
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PeriodTo = string.Empty;
         [DataMember]
-        public string IncentiveTerms = string.Empty;
+        public int IncentiveTerms;
         [DataMember]
         public IDName SchemeItem = new IDName();
         [DataMember]
@@ -49,6 +49,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DivisionIDs = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebTradingPromotionDetailInfo> Detail = new List<LANRERIAWebTradingPromotionDetailInfo>();
     }
 }

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayJSON = string.Empty;
         [DataMember]
-        public string MasterType = string.Empty;
+        public LANRERIAMenuMaster MasterType;
         [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ID = string.Empty;
         [DataMember]
-        public LANRERIAVNo VNo = new LANRERIAVNo();
+        public LANRERIAWebVoucherNumberInfo VNo = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string VDate = string.Empty;
         [DataMember]
@@ -41,13 +41,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Branch = new IDName();
         [DataMember]
-        public string AttachmentDetail = string.Empty;
+        public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
         [DataMember]
-        public LANRERIAPostingGLLedgerAttributes PostingGLLedgerAttributes = new LANRERIAPostingGLLedgerAttributes();
+        public LANRERIAWebAttributes PostingGLLedgerAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public IDName Classification = new IDName();
         [DataMember]
-        public string NewMode = string.Empty;
+        public bool NewMode;
         [DataMember]
         public string ReferenceNo = string.Empty;
         [DataMember]

@@ -7,7 +7,7 @@ namespace LANRERIAIntUtility
 {
     // Part of the document/setup classes that hold it (one shape for every holder).
     [DataContract]
-    public partial class LANRERIADocumentPostingGL
+    public partial class LANRERIAInventoryDocPostingGL
     {
         [DataMember]
         public IDName PostingGL = new IDName();
@@ -21,5 +21,9 @@ namespace LANRERIAIntUtility
         public IDName COGSGL = new IDName();
         [DataMember]
         public IDName COGSSL = new IDName();
+        [DataMember]
+        public IDName FourthGL = new IDName();
+        [DataMember]
+        public string FourthSL = string.Empty;
     }
 }
