@@ -1,0 +1,57 @@
+-- Configuration service: the company tables of the company database.
+USE FWCompany;
+
+-- One row per company; DBName names the company's data database.
+CREATE TABLE CompanyMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    CompanyName nvarchar(200) NOT NULL,
+    DBName nvarchar(100) NOT NULL,
+    Alias nvarchar(100) NULL,
+    PrnHeader nvarchar(200) NULL,
+    LCountry int NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    City nvarchar(100) NULL,
+    PIN nvarchar(20) NULL,
+    StateID int NULL,
+    CountryID int NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    HomePage nvarchar(200) NULL,
+    BookPerFrom datetime NULL,
+    BookPerTo datetime NULL,
+    DivisionApplicable int NULL,
+    PAN nvarchar(50) NULL,
+    PANCircle nvarchar(100) NULL,
+    PANWard nvarchar(100) NULL,
+    PANAssessOfficer nvarchar(100) NULL,
+    TAN nvarchar(50) NULL,
+    TDSPerson nvarchar(100) NULL,
+    ExempNo nvarchar(50) NULL,
+    BusiNature nvarchar(100) NULL,
+    EcoActCode nvarchar(50) NULL,
+    MftCode nvarchar(50) NULL,
+    CustomLicNo nvarchar(50) NULL,
+    CustomSecBondNo nvarchar(50) NULL,
+    CustomWHLicNo nvarchar(50) NULL,
+    CustomGreenCard nvarchar(50) NULL,
+    EstCode nvarchar(50) NULL,
+    ESINo nvarchar(50) NULL,
+    PFNo nvarchar(50) NULL,
+    LogoImage varbinary(max) NULL,
+    deductor_id nvarchar(50) NULL
+);
+
+-- The companies a user may open, with the user's permission and report periods.
+CREATE TABLE Mapping_User_Company (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    CompanyID uniqueidentifier NOT NULL,
+    UserID uniqueidentifier NOT NULL,
+    PermissionFrom datetime NULL,
+    PermissionTo datetime NULL,
+    ReportFrom datetime NULL,
+    ReportTo datetime NULL
+);
