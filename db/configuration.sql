@@ -1,5 +1,5 @@
 -- Configuration service: the company tables of the company database.
-USE FWCompany;
+USE LANRERIACompany;
 
 -- One row per company; DBName names the company's data database.
 CREATE TABLE CompanyMaster (

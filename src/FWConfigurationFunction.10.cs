@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Data;
 using System.Transactions;
-using Generic = LANRERIAIntUtility.LANRERIAGenericFunction;
 
 namespace SyreZa
 {

@@ -9,7 +9,7 @@ using System.Net.Http.Headers;
 
 namespace SyreZa
 {
-    internal static class FWConfigurationFunction
+    internal static partial class FWConfigurationFunction
     {
         /// <summary>
         /// Returns the ID and name pairs that can be chosen for a document setup type. It returns

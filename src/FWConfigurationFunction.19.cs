@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace SyreZa
 {
-    internal static class FWConfigurationFunction
+    internal static partial class FWConfigurationFunction
     {
         #region Display_Attribute
 

@@ -2,13 +2,9 @@ using System;
 using System.IO.Ports;
 using System.Linq;
 using LANRERIAIntUtility;
-using static LANRERIAIntUtility.LANRERIAIntUtilEnum;
 using static LANRERIAIntUtility.FCANCompanyDivisionSetup;
-using static LANRERIAIntUtility.FCANCompanyGLPostingSetup;
-using LANRERIAIntUtility.DBCon;
 using MySql.Data.MySqlClient;
 using System.Data;
-using Integration.ADService;
 namespace SyreZa
 {
     internal static partial class FWConfigurationFunction

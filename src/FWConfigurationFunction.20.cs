@@ -7,7 +7,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    internal static class FWConfigurationFunction
+    internal static partial class FWConfigurationFunction
     {
         /// <summary>
         /// Builds three independent posting choices for a document type: the document's own GL

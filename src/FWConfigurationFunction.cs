@@ -5,7 +5,7 @@ using System.Data;
 using LANRERIAIntUtility;
 namespace SyreZa
 {
-    internal static class FWConfigurationFunction
+    internal static partial class FWConfigurationFunction
     {
         internal static LANRERIAServiceRetObject Display_CompanyInfo( APIExtendedData apiData, string ID)
         {

@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient;
 
 namespace SyreZa
 {
-    public class FWConfigurationService : IFWConfigurationInterface
+    public partial class FWConfigurationService : IFWConfigurationInterface
     {
         /// <summary>
         /// Builds one flat table of every master-list kind and every menu screen for the

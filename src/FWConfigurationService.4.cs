@@ -16,7 +16,7 @@ using LANRERIAWebSqlUtility;
 
 namespace SyreZa
 {
-    public class FWConfigurationService : IFWConfigurationInterface
+    public partial class FWConfigurationService : IFWConfigurationInterface
     {
         public LANRERIAServiceRetObject Display_PasswordAdministration()
         {

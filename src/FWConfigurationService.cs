@@ -4,11 +4,10 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using LANRERIAIntUtility;
-using Integration.BL.Organization;
 
 namespace SyreZa
 {
-    public class FWConfigurationService : IFWConfigurationInterface
+    public partial class FWConfigurationService : IFWConfigurationInterface
     {
         public LANRERIAServiceRetObject Display_CompanyInfo(string ID)
         {

@@ -28,7 +28,7 @@ using System.Windows.Forms.VisualStyles;
 
 namespace SyreZa
 {
-    public class FWConfigurationService : IFWConfigurationInterface
+    public partial class FWConfigurationService : IFWConfigurationInterface
     {
         #region Edit List Service
         /// <summary>
