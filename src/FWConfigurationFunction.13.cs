@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using LANRERIAIntUtility.Services;
-using LANRERIAIntUtility.ExtendedData;
 using static LANRERIAIntUtility.FCANDocumentSetupUserRow;
 using static LANRERIAIntUtility.FCANDocumentSetupReportLauncherRow;
 

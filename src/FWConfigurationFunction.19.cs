@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Web.Configuration;
 using System.Data;
 using Integration;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Linq;
 
 namespace SyreZa

@@ -1,4 +1,5 @@
 using FCAIntUtility;
+using LANRERIAIntUtility;
 using static SyreZa.FCADBQueries;
 using System;
 using System.Collections.Generic;
@@ -43,7 +44,7 @@ namespace SyreZa
         /// Replaces the default GL mapping with info_list. A null list is rejected before any
         /// database work.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_DefaultGLSetup(APIExtendedData apiData, List<FCAWebDefaultGLSetupInfo> info_list)
+        internal static FCAServiceRetObject SaveUpdate_DefaultGLSetup(APIExtendedData apiData, List<LANRERIAWebDefaultGLSetupInfo> info_list)
         {
             if (info_list == null)
             {
@@ -73,7 +74,7 @@ namespace SyreZa
                 // into SQL text.
                 setList.Add(new SetDataInfo(DatabaseType.Transaction, FCASetQuerySubType.DeleteMapDefaultGLMapping, new QueryParamML[] { new QueryParamML(ParamTypeML.Unknown, whereDivisionClause) }));
 
-                foreach (FCAWebDefaultGLSetupInfo info in info_list)
+                foreach (LANRERIAWebDefaultGLSetupInfo info in info_list)
                 {
                     // Each row is normalised before its ids are read into the parameters.
                     info.SetDefaultValuesAndCleanData();
@@ -163,12 +164,12 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.SucessSaveData, ""));
                 }
 
-                List<FCAWebDefaultGLSetupInfo> GLList = new List<FCAWebDefaultGLSetupInfo>();
+                List<LANRERIAWebDefaultGLSetupInfo> GLList = new List<LANRERIAWebDefaultGLSetupInfo>();
                 // The result holds one entry per enum value, even without a saved mapping. Those
                 // entries keep default GL and SL values.
                 foreach (FCADefaultLedger glType in enumValues)
                 {
-                    FCAWebDefaultGLSetupInfo info = new FCAWebDefaultGLSetupInfo();
+                    LANRERIAWebDefaultGLSetupInfo info = new LANRERIAWebDefaultGLSetupInfo();
                     info.GLType = glType;
                     info.GLTypeName = FCAResourceUtility.GetStringValue("", glType.ToString(), "");
 
@@ -194,13 +195,13 @@ namespace SyreZa
         /// <summary>
         /// Reads the billing components for one document type, keyed by component index.
         /// </summary>
-        internal static Dictionary<FCAMiscCharges, FCANBillingSetupRow> Display_BillingSetup(APIExtendedData apiData, FCABillSetupDocumentType DocumentType, out string strErrorInfo)
+        internal static Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> Display_BillingSetup(APIExtendedData apiData, LANRERIABillSetupDocumentType DocumentType, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
             try
             {
 
-                Dictionary<FCAMiscCharges, FCANBillingSetupRow> data = new Dictionary<FCAMiscCharges, FCANBillingSetupRow>();
+                Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> data = new Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow>();
 
                 // The document type is matched by its integer enum value.
                 DataSet sourceData = FCAWebDataUtility.GetData(FCAGetQuerySubType.DisplayBillingDetails, apiData.db_name, new object[] { apiData.division_id, " And ConBillingSetup.Type = " + DocumentType.GetHashCode() }, false, out strErrorInfo, true);
@@ -218,7 +219,7 @@ namespace SyreZa
                         r.Description = FCAConvert.ToString(row["Description"]);
                         r.Component = FCAConvert.ToString(row["Component"]);
                         r.Alias = FCAConvert.ToString(row["CompAlias"]);
-                        r.ComponentIndex = (FCAMiscCharges)FCAConvert.ToInt32(row["CompIndex"]);
+                        r.ComponentIndex = (LANRERIAMiscCharges)FCAConvert.ToInt32(row["CompIndex"]);
                         r.RateMappingOn = (FCABillSetupRateMapping)FCAConvert.ToInt32(row["ItemWise"]);
                         r.RoundOff = (FCABillSetupRoundOff)FCAConvert.ToInt32(row["RoundOff"]);
                         r.RateDecimal = (FCABillSetupRoundOff)FCAConvert.ToInt32(row["RateDecimal"]);
@@ -251,7 +252,7 @@ namespace SyreZa
         /// <summary>
         /// Replaces the billing setup for one document type in the current division.
         /// </summary>
-        internal static FCAServiceRetObject Save_BillingSetup(FCABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup)
+        internal static FCAServiceRetObject Save_BillingSetup(LANRERIABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup)
         {
             if (setup == null)
             {
@@ -329,7 +330,7 @@ namespace SyreZa
         /// <summary>
         /// Saves one report print setting row.
         /// </summary>
-        internal static FCAServiceRetObject SaveReportPrintSetting(FCAReportPrintSetting info)
+        internal static FCAServiceRetObject SaveReportPrintSetting(LANRERIAReportPrintSetting info)
         {
             if (info == null)
             {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using static FCADBQueries;
+using static SyreZa.FCADBQueries;
 namespace SyreZa
 {
     internal static partial class FWConfigurationFunction

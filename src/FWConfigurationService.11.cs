@@ -1,6 +1,6 @@
 namespace SyreZa
 {
-    using FCADBQueries;
+    using static FCADBQueries;
     using FCAIntUtility;
     using Integration;
     using Newtonsoft.Json;

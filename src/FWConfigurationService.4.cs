@@ -1,9 +1,7 @@
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
-using SyreZaOperation;
-using LANRERIAWebDataUtility;
-using LANRERIAWebServerConfiguration;
-using LANRERIAWebUtility;
+using static SyreZa.LANRERIAWebDataUtility;
+using static SyreZa.LANRERIAWebServerConfiguration;
 using Integration;
 using System;
 using System.Collections.Generic;
@@ -12,7 +10,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
-using LANRERIAWebSqlUtility;
 
 namespace SyreZa
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
 
-using SyreZa.FWSystem.Function;
 
 using LANRERIAIntUtility;
 

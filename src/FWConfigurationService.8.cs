@@ -1,5 +1,4 @@
-using LANRERIACommonSchema;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;

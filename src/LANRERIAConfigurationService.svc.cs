@@ -3,7 +3,7 @@ using System.Linq;
 using System;
 using System.Net.Mail;
 using LANRERIAIntUtility;
-using SyreZa.FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Data;
 using System.Collections.Concurrent;
 using System.Web;
@@ -15,15 +15,8 @@ using Newtonsoft.Json.Linq;
 using System.Runtime.CompilerServices;
 using StackExchange.Redis;
 using System.Transactions;
-using SendGrid.Helpers.Mail;
 using MySql.Data.MySqlClient;
-using SyreZa.InvoiceEmart;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraPrinting;
-using SyreZa.Report;
-using DevExpress.PivotGrid;
 using System.Xml.Serialization;
-using DevExpress.XtraGrid;
 using System.Windows.Forms.VisualStyles;
 
 namespace SyreZa

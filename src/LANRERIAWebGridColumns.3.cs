@@ -1,4 +1,3 @@
-using LANRERIAIntInterface;
 using LANRERIAIntUtility;
 using Newtonsoft.Json;
 using System;
