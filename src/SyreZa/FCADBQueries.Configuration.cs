@@ -8,7 +8,7 @@ namespace SyreZa
     /// </summary>
     public partial class FCADBQueries
     {
-        internal static void PopulateConfigurationGetSubQueries()
+        static partial void AddGetQueriesConfiguration()
         {
             #region Company
             // {0} company id, {1} user id: the company row with the user's permission and report periods.
@@ -38,10 +38,6 @@ namespace SyreZa
 
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectNoOfDistinctCompanies, new LANRERIAQuery(" Select Count(Distinct ID) As NoOfCompanies From CompanyMaster "));
             #endregion
-        }
-
-        internal static void PopulateConfigurationSetSubQueries()
-        {
         }
     }
 }
