@@ -5,6 +5,7 @@ using System.Text;
 using System.Web;
 
 using FCAIntUtility;
+using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -19,7 +20,7 @@ namespace SyreZa
 		/// Saves a mail distribution list as one row. All of its detail lines are packed into a
 		/// single string parameter.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, FCAWebMailDistributionListInfo info)
+		internal static FCAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, LANRERIAWebMailDistributionListInfo info)
 		{
 			// A null info is rejected before any query is built. A null info.Detail is not checked
 			// here; the exception it raises is caught and returned as an Error result.
@@ -35,7 +36,7 @@ namespace SyreZa
 				// the enum's integer value. The separators are not escaped, so a '|' or '#' inside
 				// a field changes how the string splits. For example, two details give
 				// "A|1|a@x|f|id1|0#B|2|b@x|f|id2|1#". An empty Detail sends an empty string.
-				foreach (FCAWebMailDistributionDetail detail in info.Detail)
+				foreach (LANRERIAWebMailDistributionDetail detail in info.Detail)
 					strBuild.Append(detail.Name + "|" + detail.MobileNo + "|" + detail.Email + "|" + detail.Fax + "|" + detail.ID + "|" + detail.Type.GetHashCode() + "#");
 
 				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
@@ -58,7 +59,7 @@ namespace SyreZa
 		/// Saves the division-wide mobile configuration first. Only if that succeeds does it
 		/// replace the device's user assignments.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, FCAWebMobileDeviceDataInfo info)
+		internal static FCAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, LANRERIAWebMobileDeviceDataInfo info)
 		{
 			if (info == null)
 				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
@@ -175,7 +176,7 @@ namespace SyreZa
 		/// entry for the sum of all details is written at the end. NewMode false means an existing
 		/// document is being edited.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, FCAWebOpeningDDBReceivableInfo info)
+		internal static FCAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, LANRERIAWebOpeningDDBReceivableInfo info)
 		{
 			if (info == null)
 				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
@@ -223,7 +224,7 @@ namespace SyreZa
 				List<Guid> listAttribute = new List<Guid>() { Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty };
 
 				double total = 0;
-				foreach (FCAWebOpeningDDBReceivableDetail detail in info.Detail)
+				foreach (LANRERIAWebOpeningDDBReceivableDetail detail in info.Detail)
 				{
 					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtDDBOpening
 															   , new QueryParamML(ParamTypeML.UserDefinedID, detail.ID, 0)
