@@ -1,7 +1,8 @@
 namespace LANRERIAIntUtility
 {
     /// <summary>
-    /// The families of document grids, each with its own default column layout.
+    /// The families of document grids. The default column layouts name them RawFinish, RMMaterial and
+    /// Voucher; the setup adjustments grid_Item, grid_ItemMaterial and grid_Finance: one family each.
     /// </summary>
     public enum FCAUIMainGridType
     {
@@ -9,8 +10,8 @@ namespace LANRERIAIntUtility
         grid_Item = 1,
         grid_ItemMaterial = 2,
         grid_Finance = 3,
-        RawFinish = 4,
-        RMMaterial = 5,
-        Voucher = 6
+        RawFinish = grid_Item,
+        RMMaterial = grid_ItemMaterial,
+        Voucher = grid_Finance
     }
 }
