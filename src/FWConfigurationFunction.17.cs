@@ -4,8 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 
-using FCAIntUtility;
-using LANRERIAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -13,21 +12,21 @@ namespace SyreZa
 	/// Save routines for configuration screens. Each one builds its queries as SetDataInfo entries
 	/// and returns the SetData result through FWUtilityFunction.ReturnWithQuery.
 	/// </summary>
-	internal static partial class FWConfigurationFunction
+	internal static class FWConfigurationFunction
 	{
 		#region Mail Distribution
 		/// <summary>
 		/// Saves a mail distribution list as one row. All of its detail lines are packed into a
 		/// single string parameter.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, LANRERIAWebMailDistributionListInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, LANRERIAWebMailDistributionListInfo info)
 		{
 			// A null info is rejected before any query is built. A null info.Detail is not checked
 			// here; the exception it raises is caught and returned as an Error result.
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 
 			try
 			{
@@ -39,7 +38,7 @@ namespace SyreZa
 				foreach (LANRERIAWebMailDistributionDetail detail in info.Detail)
 					strBuild.Append(detail.Name + "|" + detail.MobileNo + "|" + detail.Email + "|" + detail.Fax + "|" + detail.ID + "|" + detail.Type.GetHashCode() + "#");
 
-				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
+				return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, info.ID, 0)
 																								  , new QueryParamML(ParamTypeML.String, info.Name, 0)
 																								  , new QueryParamML(ParamTypeML.String, strBuild.ToString(), 0)
@@ -49,7 +48,7 @@ namespace SyreZa
 			{
 				// Exceptions are not rethrown. The message goes back to the caller as an Error
 				// result.
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
@@ -59,12 +58,12 @@ namespace SyreZa
 		/// Saves the division-wide mobile configuration first. Only if that succeeds does it
 		/// replace the device's user assignments.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, LANRERIAWebMobileDeviceDataInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, LANRERIAWebMobileDeviceDataInfo info)
 		{
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 			string strError = string.Empty;
 
 			try
@@ -72,7 +71,7 @@ namespace SyreZa
 				// The configuration row always gets a new Guid, and it is keyed to the division of
 				// the calling session (apiData.division_id). The enum values are sent as their
 				// integer values.
-				ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileConfig
+				ret = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileConfig
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, apiData.division_id, 0)
 																								  , new QueryParamML(ParamTypeML.Int, info.TrackingTimeMinute, 0)
@@ -156,14 +155,14 @@ namespace SyreZa
 																				 ));
 
 					// The delete and all inserts go to SetData as one list in a single call.
-					return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, listInfo));
+					return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, listInfo));
 				}
 
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
@@ -176,20 +175,20 @@ namespace SyreZa
 		/// entry for the sum of all details is written at the end. NewMode false means an existing
 		/// document is being edited.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, LANRERIAWebOpeningDDBReceivableInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, LANRERIAWebOpeningDDBReceivableInfo info)
 		{
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 			List<SetDataInfo> listInfo = new List<SetDataInfo>();
 			string strError = string.Empty;
 
 			// The company/division setup supplies the base currency for the ledger entries.
 			// Failing to load it ends the call before anything is queued.
-			FCANCompanyDivisionSetup infoStup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strError);
+			FCANCompanyDivisionSetup infoStup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strError);
 			if (!string.IsNullOrWhiteSpace(strError))
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 			try
 			{
@@ -211,13 +210,13 @@ namespace SyreZa
 				// LedgerIndex is 1-based and selects which of the ten attribute slots carries the
 				// detail ID; 0 means none. A value above 10 would throw on the list index and be
 				// returned as an Error result.
-				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, FCAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
+				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
-				Dictionary<FCAMenuMaster, FCAWebGenericUtility.ApplicableAttribute> dicAttribute = FCAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
+				Dictionary<FCAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dicAttribute = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 				// These are ten slots that map one-to-one to the ten attribute parameters of the
 				// debit entry. They start empty.
@@ -243,11 +242,11 @@ namespace SyreZa
 
 					// The debit entry is only written when a default duty-drawback ledger is
 					// configured.
-					Guid BankLedger = FCAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+					Guid BankLedger = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 					if (BankLedger != Guid.Empty)
 					{
 						if (LedgerIndex != 0)
-							listAttribute[LedgerIndex - 1] = FCAConvert.ToGuid(detail.ID);
+							listAttribute[LedgerIndex - 1] = LANRERIAConvert.ToGuid(detail.ID);
 
 						#region Tranans Bank
 						// Debit leg: the receivable GL/SL is debited with this detail's amount.
@@ -281,8 +280,8 @@ namespace SyreZa
 									 , new QueryParamML(ParamTypeML.Int, (int)CurrencyConversionType.Multiply, 0)
 									 , new QueryParamML(ParamTypeML.Float, detail.Amount, 0)
 									 , new QueryParamML(ParamTypeML.Int, (int)TransactionADProcess.None, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Department
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Cost Center
 									 , new QueryParamML(ParamTypeML.UserDefinedID, null, 0) // Cost Category
@@ -323,7 +322,7 @@ namespace SyreZa
 						attributeSaveAs.MasterType = FCAMenuMaster.CModuleOpeningDDBReceivableND_NM;
 						FCAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
 						if (!string.IsNullOrWhiteSpace(strError))
-							return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+							return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 					}
 				}
 
@@ -332,7 +331,7 @@ namespace SyreZa
 				// ledger. It is linked to the document but not to any detail, since the detail ID
 				// is Guid.Empty. With an empty Detail list, it is still added with a total of 0
 				// when the ledger is configured.
-				Guid BankLedger2 = FCAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+				Guid BankLedger2 = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 
 				if (BankLedger2 != Guid.Empty)
 				{
@@ -348,8 +347,8 @@ namespace SyreZa
 								 , new QueryParamML(ParamTypeML.Int, (int)TransactionModificationType.Original, 0)
 								 , new QueryParamML(ParamTypeML.String, string.Empty, 0)
 								 , new QueryParamML(ParamTypeML.DateTime, info.CommonInfo.VDate, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref Ledger
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref SubLedger
 								 , new QueryParamML(ParamTypeML.Float, total, 0)
@@ -390,11 +389,11 @@ namespace SyreZa
 
 				// The deletes, detail rows and ledger entries are all sent in queue order in one
 				// SetData call. A return before this point sends none of them.
-				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, listInfo));
+				return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, listInfo));
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -11,13 +11,13 @@ namespace SyreZa
         /// that UserType may show, and marks each with that user's saved choice. UserType alone
         /// decides what is offered, and UserID is used only to look up the saved choices.
         /// </summary>
-        public FCAServiceRetObject Display_UserDashboardMapping(string UserID, FCAServiceUserType UserType)
+        public LANRERIAServiceRetObject Display_UserDashboardMapping(string UserID, LANRERIAServiceUserType UserType)
         {
             // Validate Session
             string ReturnMessage = string.Empty;
             // Starts as an error so that every early return reports a failure by default. It is
             // only turned into a success by ReturnOK at the end.
-            FCAServiceRetObject RetObject = new FCAServiceRetObject(FCAServiceError.ERR_ERROROCCURRED, "Error");
+            LANRERIAServiceRetObject RetObject = new LANRERIAServiceRetObject(LANRERIAServiceError.ERR_ERROROCCURRED, "Error");
             // The extended data is read from RetObject, which at this point still holds the
             // generic error. When nothing is found, that error object is what gets returned.
             APIExtendedData EData = APIExtendedData.GetExtendedData(RetObject);
@@ -33,7 +33,7 @@ namespace SyreZa
             // returned, and the reply carries that message instead of the generic "Error" text.
             if (!string.IsNullOrWhiteSpace(ReturnMessage))
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERR_ERROROCCURRED, ReturnMessage));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ERR_ERROROCCURRED, ReturnMessage));
             }
             // A null mapping is replaced by a new empty one so that the key figure and widget
             // lookups below run against an object rather than null. The user then sees every
@@ -52,15 +52,15 @@ namespace SyreZa
             // user's saved list contains it. A user type with no branch here, for example one that
             // is not SALES_PERSON, PURCHASE, ADMIN or HR, gets an empty key figure list. Saved key
             // figures outside the role's set are left out.
-            if (UserType == FCAServiceUserType.SALES_PERSON)
+            if (UserType == LANRERIAServiceUserType.SALES_PERSON)
             {
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.SALES, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.SALES)));
             }
-            else if (UserType == FCAServiceUserType.PURCHASE)
+            else if (UserType == LANRERIAServiceUserType.PURCHASE)
             {
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.PURCHASE, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.PURCHASE)));
             }
-            else if (UserType == FCAServiceUserType.ADMIN)
+            else if (UserType == LANRERIAServiceUserType.ADMIN)
             {
                 // ADMIN is offered Sales, Purchase and Finance in that order. HR is not part of
                 // this set, since HR has its own branch.
@@ -68,7 +68,7 @@ namespace SyreZa
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.PURCHASE, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.PURCHASE)));
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.FINANCE, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.FINANCE)));
             }
-            else if (UserType == FCAServiceUserType.HR)
+            else if (UserType == LANRERIAServiceUserType.HR)
             {
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.HR, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.HR)));
             }
@@ -98,7 +98,7 @@ namespace SyreZa
             }
 
             // Generic
-            if (UserType == FCAServiceUserType.SALES_PERSON)
+            if (UserType == LANRERIAServiceUserType.SALES_PERSON)
             {
                 // The group string is sent to the client as it is. The same text must be used in
                 // every branch so that widgets group together consistently.
@@ -146,7 +146,7 @@ namespace SyreZa
                 UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, "Sales Ageing Summary",
                     PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].DataType : FCADashboardWidgetDataType.NONE, PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].Sequence : 0));
             }
-            else if (UserType == FCAServiceUserType.PURCHASE)
+            else if (UserType == LANRERIAServiceUserType.PURCHASE)
             {
                 WidgetGroup = "Purchase";
 
@@ -183,7 +183,7 @@ namespace SyreZa
                 UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, "Purchase Ageing Summary",
                     PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].DataType : FCADashboardWidgetDataType.NONE, PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].Sequence : 0));
             }
-            else if (UserType == FCAServiceUserType.HR)
+            else if (UserType == LANRERIAServiceUserType.HR)
             {
                 WidgetGroup = "Generic";
 
@@ -412,16 +412,16 @@ namespace SyreZa
             WidgetGroup = "Custom";
             // Reads every row of ConDashboard from the company database. The rows are not filtered
             // by user or role, so each caller sees the same custom widgets.
-            DataSet DS_CustomWidgetList = FWDataFunctions.GetMiscData("Select * from ConDashboard", FCAWebServerConfiguration.GetCompanyDBName(null), out ReturnMessage, true);
+            DataSet DS_CustomWidgetList = FWDataFunctions.GetMiscData("Select * from ConDashboard", LANRERIAWebServerConfiguration.GetCompanyDBName(null), out ReturnMessage, true);
             // An error while reading the custom widgets discards the role-based configuration
             // built above and returns only the error message.
             if (!string.IsNullOrWhiteSpace(ReturnMessage))
             {
-                return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.ERR_ERROROCCURRED, ReturnMessage));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ERR_ERROROCCURRED, ReturnMessage));
             }
             // If the data set is judged invalid or empty, no custom widgets are added and the
             // configuration built so far is returned as it is.
-            if (!FCAValidateData.IsNotValidDataSet(DS_CustomWidgetList))
+            if (!LANRERIAValidateData.IsNotValidDataSet(DS_CustomWidgetList))
             {
                 // Only the first table of the data set is read.
                 foreach (DataRow DR_Widget in DS_CustomWidgetList.Tables[0].Rows)
@@ -430,8 +430,8 @@ namespace SyreZa
                     // number equals a predefined type picks up that type's saved DataType and
                     // Sequence from the dictionary. A number with no enum member still casts
                     // without error and simply finds no saved entry.
-                    FWType = (FCADashboardWidgetType)FCAConvert.ToInt32(DR_Widget["WidgetType"]);
-                    UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, FCAConvert.ToString(DR_Widget["Title"]),
+                    FWType = (FCADashboardWidgetType)LANRERIAConvert.ToInt32(DR_Widget["WidgetType"]);
+                    UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, LANRERIAConvert.ToString(DR_Widget["Title"]),
                     PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].DataType : FCADashboardWidgetDataType.NONE, PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].Sequence : 0));
                 }
             }
@@ -441,8 +441,8 @@ namespace SyreZa
 
             // The whole configuration is serialized as JSON into the return object that was
             // created at the start, and that object is then marked OK.
-            RetObject.JsonDataTable = FCAConvert.ClassToJson(UserDashboardConfiguration);
-            return FCAWebGenericFunction.ReturnOK(RetObject);
+            RetObject.JsonDataTable = LANRERIAConvert.ClassToJson(UserDashboardConfiguration);
+            return LANRERIAWebGenericFunction.ReturnOK(RetObject);
         }
     }
 }
