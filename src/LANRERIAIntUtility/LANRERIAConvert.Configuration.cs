@@ -111,5 +111,24 @@ namespace LANRERIAIntUtility
             }
             return menus;
         }
+
+        /// <summary>
+        /// The kind of input a document control takes: the date controls are dates, every other
+        /// control is text or a number (the default kind).
+        /// </summary>
+        public static LANRERIAControlType GetControlType(LANRERIAControlNames controlName)
+        {
+            switch (controlName)
+            {
+                case LANRERIAControlNames.Date:
+                case LANRERIAControlNames.VisitDate:
+                case LANRERIAControlNames.DueDate:
+                case LANRERIAControlNames.ChequeDate:
+                case LANRERIAControlNames.ReferenceDate:
+                    return LANRERIAControlType.Date;
+                default:
+                    return default(LANRERIAControlType);
+            }
+        }
     }
 }
