@@ -479,7 +479,7 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(lanreRiaServiceRetObject);
             }
-            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, blank: false));
+            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, UsedAtServiceSide: false));
         }
 
         public LANRERIAServiceRetObject DisplayListviewConfiguration(LANRERIAMasterListType listViewType)
@@ -490,7 +490,7 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(lanreRiaServiceRetObject);
             }
-            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, blank: true));
+            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, UsedAtServiceSide: true));
         }
     }
 }
