@@ -55,3 +55,14 @@ CREATE TABLE Mapping_User_Company (
     ReportFrom datetime NULL,
     ReportTo datetime NULL
 );
+
+-- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
+-- e.g. the default division's ID).
+USE LANRERIAData;
+
+CREATE TABLE Map_UserOtherData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    UserID uniqueidentifier NOT NULL,
+    Type int NOT NULL,
+    ControlValue nvarchar(100) NULL
+);

@@ -38,6 +38,16 @@ namespace SyreZa
 
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectNoOfDistinctCompanies, new LANRERIAQuery(" Select Count(Distinct ID) As NoOfCompanies From CompanyMaster "));
             #endregion
+
+            #region User defaults
+            // {0} user id, {1} the user's group id (or the user id again): the user's defaults (UserWiseSetup
+            // Type with its ControlValue), with the names of the default division and branch.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetLoginOtherInfo, new LANRERIAQuery(" Select M.UserID, M.Type, M.ControlValue, D.Name As DivisionName, B.Name As BranchName "
+                + " From Map_UserOtherData M "
+                + " Left Outer Join MstDivision D On Convert(nvarchar(50), D.ID) = M.ControlValue "
+                + " Left Outer Join MstBranch B On Convert(nvarchar(50), B.ID) = M.ControlValue "
+                + " Where M.UserID In ('{0}', '{1}') "));
+            #endregion
         }
     }
 }
