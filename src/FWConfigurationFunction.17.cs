@@ -12,7 +12,7 @@ namespace SyreZa
 	/// Save routines for configuration screens. Each one builds its queries as SetDataInfo entries
 	/// and returns the SetData result through FWUtilityFunction.ReturnWithQuery.
 	/// </summary>
-	internal static class FWConfigurationFunction
+	internal static partial class FWConfigurationFunction
 	{
 		#region Mail Distribution
 		/// <summary>
