@@ -515,13 +515,13 @@ namespace SyreZa
                 // of them or fresh rows would be removed.
                 setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeletePayConSetup, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id) }));
 
-                // Each section becomes one row for the division, keyed by its FCAPayConSetup
+                // Each section becomes one row for the division, keyed by its LANRERIAPayConSetup
                 // value: General, OverTime, ESI, PF and NPS.
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.General, Statutory, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.OverTime, Overtime, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.ESI, ESI, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.PF, PF, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.NPS, NPS, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.General, Statutory, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.OverTime, Overtime, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.ESI, ESI, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.PF, PF, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.NPS, NPS, setList);
 
                 // Exactly 20 perquisite slots are written on every save, so PerquisiteList must
                 // hold at least 20 entries. A shorter list throws here, and the catch below turns
@@ -534,10 +534,10 @@ namespace SyreZa
                     Perquisite += "|";
                     Perquisite += "|";
                     Perquisite += CompanyPayrollSetup.PerquisiteList[i].Taxable;
-                    // The key is derived as PerquisiteAlias plus i, so FCAPayConSetup must keep 20
+                    // The key is derived as PerquisiteAlias plus i, so LANRERIAPayConSetup must keep 20
                     // consecutive values starting at PerquisiteAlias. For example, i = 3 gives
                     // PerquisiteAlias + 3.
-                    SavePayrollDivisionConfig(apiData.division_id, (FCAPayConSetup)(FCAPayConSetup.PerquisiteAlias.GetHashCode() + i), Perquisite, setList);
+                    SavePayrollDivisionConfig(apiData.division_id, (LANRERIAPayConSetup)(LANRERIAPayConSetup.PerquisiteAlias.GetHashCode() + i), Perquisite, setList);
                 }
                 string strErrorInfo = string.Empty;
 

@@ -1,0 +1,15 @@
+namespace LANRERIAIntUtility
+{
+    /// <summary>
+    /// Kind of a stored sub-detail attribute behaviour row (SetupType).
+    /// </summary>
+    public enum LANRERIAAttributeBehaviourSetupType
+    {
+        None = 0,
+        DefaultAllGroups = 1,
+        OrderEntrySkipOrDefaultSDAttributesForAllGroups = 2,
+        Hidden = 3,
+        CustomlySet = 4,
+        AsPerMaster = 5
+    }
+}

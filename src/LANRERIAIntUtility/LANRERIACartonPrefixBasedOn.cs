@@ -1,0 +1,10 @@
+namespace LANRERIAIntUtility
+{
+    /// <summary>
+    /// Option of a document setup property (stored by value in the document setup string).
+    /// </summary>
+    public enum LANRERIACartonPrefixBasedOn
+    {
+        None = 0
+    }
+}

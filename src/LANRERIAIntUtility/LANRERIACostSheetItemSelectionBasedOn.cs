@@ -1,0 +1,10 @@
+namespace LANRERIAIntUtility
+{
+    /// <summary>
+    /// Option of a document setup property (stored by value in the document setup string).
+    /// </summary>
+    public enum LANRERIACostSheetItemSelectionBasedOn
+    {
+        None = 0
+    }
+}

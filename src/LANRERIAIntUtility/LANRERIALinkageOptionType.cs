@@ -1,0 +1,11 @@
+namespace LANRERIAIntUtility
+{
+    /// <summary>
+    /// Option of a document setup property (stored by value in the document setup string).
+    /// </summary>
+    public enum LANRERIALinkageOptionType
+    {
+        None = 0,
+        Head = 1
+    }
+}
