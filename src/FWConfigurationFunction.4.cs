@@ -97,7 +97,7 @@ namespace SyreZa
                 if (returnObj.ReturnCode == LANRERIAServiceError.SucessSaveData)
                 {
 
-                    FCAInputFor_NewEditDeleteLog nwEditDelInpt = new FCAInputFor_NewEditDeleteLog();
+                    LANRERIAInputFor_NewEditDeleteLog nwEditDelInpt = new LANRERIAInputFor_NewEditDeleteLog();
                     nwEditDelInpt.CombineVoucherNumber = "Default GL Setup";
                     nwEditDelInpt.DisplayJSON = LANRERIAConvert.ClassToJson(info_list);
                     nwEditDelInpt.DivisionID = apiData.division_id;

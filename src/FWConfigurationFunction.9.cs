@@ -565,7 +565,7 @@ namespace SyreZa
 
                 #region Audit log
 
-                FCAInputFor_NewEditDeleteLog inNewEditDeleteLog = new FCAInputFor_NewEditDeleteLog();
+                LANRERIAInputFor_NewEditDeleteLog inNewEditDeleteLog = new LANRERIAInputFor_NewEditDeleteLog();
                 inNewEditDeleteLog.CombineVoucherNumber = userInfo.Basic.Name;
                 // Both passwords are removed from the object before it is serialized into the
                 // audit log, so they never appear in the logged JSON. The finally block puts them

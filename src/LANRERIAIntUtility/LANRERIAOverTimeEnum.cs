@@ -1,0 +1,10 @@
+namespace LANRERIAIntUtility
+{
+    /// <summary>
+    /// Option of a company/division setup value (stored by value).
+    /// </summary>
+    public enum LANRERIAOverTimeEnum
+    {
+        None = 0
+    }
+}
