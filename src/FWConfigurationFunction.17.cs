@@ -210,7 +210,7 @@ namespace SyreZa
 				// LedgerIndex is 1-based and selects which of the ten attribute slots carries the
 				// detail ID; 0 means none. A value above 10 would throw on the list index and be
 				// returned as an Error result.
-				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
+				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, LANRERIADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 

@@ -224,8 +224,8 @@ namespace SyreZa
                         r.RateDecimal = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RateDecimal"]);
                         r.DefaultRate = LANRERIAConvert.ToDouble(row["DefRate"]);
                         r.Calculation = LANRERIAConvert.ToString(row["Calculation"]);
-                        r.AddDeduct = (FCABillSetupAddDeduct)LANRERIAConvert.ToInt32(row["AddDeduct"]);
-                        r.QtyAmount = (FCAQuantityAmount)LANRERIAConvert.ToInt32(row["QtyAmt"]);
+                        r.AddDeduct = (LANRERIABillSetupAddDeduct)LANRERIAConvert.ToInt32(row["AddDeduct"]);
+                        r.QtyAmount = (LANRERIAQuantityAmount)LANRERIAConvert.ToInt32(row["QtyAmt"]);
                         // Only the stored value 1 maps to true. Any other value maps to false.
                         r.InclusiveInRate = (LANRERIAConvert.ToInt32(row["InclusiveInRate"]) == 1) ? true : false;
                         r.SeperateLedger = (FCAYesNo)LANRERIAConvert.ToInt32(row["SepLedger"]);

@@ -182,12 +182,12 @@ namespace SyreZa
 
                 if (AuthorityChaild.Length > 6)
                 {
-                    userInfo.Authorization.NegativeStock = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[6]);
+                    userInfo.Authorization.NegativeStock = (LANRERIARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[6]);
                 }
 
                 if (AuthorityChaild.Length > 7)
                 {
-                    userInfo.Authorization.NegativeCashBalance = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[7]);
+                    userInfo.Authorization.NegativeCashBalance = (LANRERIARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[7]);
                 }
 
                 if (AuthorityChaild.Length > 8)
@@ -197,7 +197,7 @@ namespace SyreZa
 
                 if (AuthorityChaild.Length > 9)
                 {
-                    userInfo.Authorization.BudgetExceed = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[9]);
+                    userInfo.Authorization.BudgetExceed = (LANRERIARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[9]);
                 }
 
                 if (AuthorityChaild.Length > 10)
