@@ -130,5 +130,75 @@ namespace LANRERIAIntUtility
                     return default(LANRERIAControlType);
             }
         }
+            /// <summary>
+        /// The viewer screen a report opens in for its view client type (as the report designer
+        /// saves it: pivot, tree, document, Gantt, else the plain report viewer).
+        /// </summary>
+        public static string GetReportViewerUIName(LANRERIADataReportViewClientType viewClientType)
+        {
+            switch (viewClientType)
+            {
+                case LANRERIADataReportViewClientType.LANRERIAPivot:
+                    return "PivotReportViewer";
+                case LANRERIADataReportViewClientType.LANRERIATreeList:
+                    return "TreeReportViewer";
+                case LANRERIADataReportViewClientType.DXDocumentFormat:
+                    return "DocReportViewer";
+                case LANRERIADataReportViewClientType.Gantt:
+                case LANRERIADataReportViewClientType.SyncfusionWebGantt:
+                    return "GanttReportViewer";
+                default:
+                    return "ReportViewer";
+            }
+        }
+
+        /// <summary>
+        /// The document whose user-defined fields a document uses: its own.
+        /// </summary>
+        public static LANRERIAMenuMaster GetDocumentUDFBasedOnMenuItem(LANRERIAMenuMaster documentType)
+        {
+            return documentType;
+        }
+
+        /// <summary>
+        /// The item categories a document is restricted to: the comma-separated category numbers of
+        /// its RestrictItemCategory setting (none when the setting is empty).
+        /// </summary>
+        public static List<LANRERIAItemMasterCategory> GetItemMasterCategoryForDocument(LANRERIAMenuMaster documentType, string value)
+        {
+            List<LANRERIAItemMasterCategory> categories = new List<LANRERIAItemMasterCategory>();
+            foreach (string part in (value ?? string.Empty).Split(new[] { ',', '|', ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                int category;
+                if (int.TryParse(part.Trim(), out category) && !categories.Contains((LANRERIAItemMasterCategory)category))
+                {
+                    categories.Add((LANRERIAItemMasterCategory)category);
+                }
+            }
+            return categories;
+        }
+
+        /// <summary>
+        /// The master list an attribute based on a document base looks its values up in: the
+        /// department, section, employee, project and brand masters; any other base has no list.
+        /// </summary>
+        public static LANRERIAMasterListType_SubType GetListTypeForDocumentType(LANRERIADocumentBased documentBased)
+        {
+            switch (documentBased)
+            {
+                case LANRERIADocumentBased.DEPARTMENT:
+                    return new LANRERIAMasterListType_SubType(LANRERIAMasterListType.MLT_Department, LANRERIAMasterListSubType.None);
+                case LANRERIADocumentBased.DEPTSECTION:
+                    return new LANRERIAMasterListType_SubType(LANRERIAMasterListType.MLT_DepartmentSection, LANRERIAMasterListSubType.None);
+                case LANRERIADocumentBased.EMPLOYEE:
+                    return new LANRERIAMasterListType_SubType(LANRERIAMasterListType.Employee, LANRERIAMasterListSubType.None);
+                case LANRERIADocumentBased.PROJECT:
+                    return new LANRERIAMasterListType_SubType(LANRERIAMasterListType.Project, LANRERIAMasterListSubType.None);
+                case LANRERIADocumentBased.Brand:
+                    return new LANRERIAMasterListType_SubType(LANRERIAMasterListType.Brand, LANRERIAMasterListSubType.None);
+                default:
+                    return new LANRERIAMasterListType_SubType();
+            }
+        }
     }
 }
