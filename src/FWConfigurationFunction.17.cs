@@ -314,7 +314,7 @@ namespace SyreZa
 					// code. If any one of them fails, the whole call returns before SetData runs.
 					if (dicAttribute.Count > 0)
 					{
-						FCAInputFor_SaveAsAttribute attributeSaveAs = new FCAInputFor_SaveAsAttribute();
+						LANRERIAInputFor_SaveAsAttribute attributeSaveAs = new LANRERIAInputFor_SaveAsAttribute();
 						attributeSaveAs.DutyDrawBack = detail.DDBNo;
 						attributeSaveAs.AttributeID = detail.ID;
 						attributeSaveAs.AttributeName = detail.DDBNo;

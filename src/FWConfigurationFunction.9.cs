@@ -192,7 +192,7 @@ namespace SyreZa
 
                 if (AuthorityChaild.Length > 8)
                 {
-                    userInfo.Authorization.NegativeBankBalance = (FCANegativeBankAction)LANRERIAConvert.ToInt(AuthorityChaild[8]);
+                    userInfo.Authorization.NegativeBankBalance = (LANRERIANegativeBankAction)LANRERIAConvert.ToInt(AuthorityChaild[8]);
                 }
 
                 if (AuthorityChaild.Length > 9)
@@ -550,7 +550,7 @@ namespace SyreZa
                 #region Attachment
 
                 string ErrorCode = "";
-                FCAInputFor_SaveAttachment inSaveAttachment = new FCAInputFor_SaveAttachment();
+                LANRERIAInputFor_SaveAttachment inSaveAttachment = new LANRERIAInputFor_SaveAttachment();
                 // Attachments are filed under the user's name as the voucher number and the user
                 // ID as the voucher ID.
                 inSaveAttachment.CombineVoucherNumber = userInfo.Basic.Name;

@@ -1,0 +1,10 @@
+namespace LANRERIAIntUtility
+{
+    /// <summary>
+    /// Option of a configuration setting (stored by value).
+    /// </summary>
+    public enum FCALanguageType
+    {
+        English = 0
+    }
+}
