@@ -69,7 +69,7 @@ namespace SyreZa
                     //statutory    
                     companyInfo.Statutory.BusiNature = LANRERIAConvert.ToString(drCompany["BusiNature"]);
                     companyInfo.Statutory.EcoActCode = LANRERIAConvert.ToString(drCompany["EcoActCode"]);
-                    companyInfo.Statutory.ExempNo = LANRERIAConvert.ToString(drCompany["FaxNo"]);
+                    companyInfo.Statutory.ExempNo = LANRERIAConvert.ToString(drCompany["ExempNo"]);
                     companyInfo.Statutory.PANAssessOfficer = LANRERIAConvert.ToString(drCompany["PANAssessOfficer"]);
                     companyInfo.Statutory.PANCircle = LANRERIAConvert.ToString(drCompany["PANCircle"]);
                     companyInfo.Statutory.PANNo = LANRERIAConvert.ToString(drCompany["PAN"]);                    

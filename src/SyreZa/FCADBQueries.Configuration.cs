@@ -49,5 +49,24 @@ namespace SyreZa
                 + " Where M.UserID In ('{0}', '{1}') "));
             #endregion
         }
+
+        static partial void AddSetQueriesConfiguration()
+        {
+            #region Company
+            // Save_CompanyInfo: {0} ID ... {49} PFNo in the order of CompanyMaster's columns; the logo is the one
+            // binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCompanyMaster, new LANRERIAQuery(" Insert Into CompanyMaster (ID, CompanyName, DBName, Alias, PrnHeader, LCountry, Address1, Address2, Address3, City, PIN, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, BookPerFrom, BookPerTo, DivisionApplicable, PAN, PANCircle, PANWard, PANAssessOfficer, TAN, TDSPerson, ExempNo, BusiNature, EcoActCode, COD, C, ExD, ExE, ExF, ExW, MedE, MedNeE, Stax, GST1, Int1, ExpCust, MftCode, CustomLicNo, CustomSecBondNo, CustomWHLicNo, CustomGreenCard, EstCode, ESINo, PFNo, LogoImage) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, {36}, {37}, {38}, {39}, {40}, {41}, {42}, {43}, {44}, {45}, {46}, {47}, {48}, {49}, @bin0) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateCompanyMaster, new LANRERIAQuery(" Update CompanyMaster Set CompanyName = {1}, DBName = {2}, Alias = {3}, PrnHeader = {4}, LCountry = {5}, Address1 = {6}, Address2 = {7}, Address3 = {8}, City = {9}, PIN = {10}, StateID = {11}, CountryID = {12}, PhoneNo = {13}, CellNo = {14}, FaxNo = {15}, Email = {16}, HomePage = {17}, BookPerFrom = {18}, BookPerTo = {19}, DivisionApplicable = {20}, PAN = {21}, PANCircle = {22}, PANWard = {23}, PANAssessOfficer = {24}, TAN = {25}, TDSPerson = {26}, ExempNo = {27}, BusiNature = {28}, EcoActCode = {29}, COD = {30}, C = {31}, ExD = {32}, ExE = {33}, ExF = {34}, ExW = {35}, MedE = {36}, MedNeE = {37}, Stax = {38}, GST1 = {39}, Int1 = {40}, ExpCust = {41}, MftCode = {42}, CustomLicNo = {43}, CustomSecBondNo = {44}, CustomWHLicNo = {45}, CustomGreenCard = {46}, EstCode = {47}, ESINo = {48}, PFNo = {49}, LogoImage = @bin0 "
+                + " Where ID = {0} "));
+
+            // The data database of a new company ({0} its name; {1} the folder of its files).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.CreateDataDB, new LANRERIAQuery(" Create Database [{0}] "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.CreateDataDBWithPath, new LANRERIAQuery(" Create Database [{0}] On Primary (Name = N'{0}', FileName = N'{1}\\{0}.mdf') Log On (Name = N'{0}_log', FileName = N'{1}\\{0}_log.ldf') "));
+
+            // {0}: a statement built by the caller (e.g. CreateDataDB's), run as it is.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMiscQuery, new LANRERIAQuery("{0}"));
+            #endregion
+        }
     }
 }
