@@ -68,6 +68,14 @@ CREATE TABLE Mapping_User_Company (
     ReportTo datetime NULL
 );
 
+-- Company-wide configuration rows (configType: LANRERIACompanyConfigType; e.g. the password policy, its
+-- values '|'-separated).
+CREATE TABLE ConfigMaster (
+    configType int NOT NULL PRIMARY KEY,
+    configValue nvarchar(max) NULL,
+    Description nvarchar(200) NULL
+);
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
@@ -77,4 +85,15 @@ CREATE TABLE Map_UserOtherData (
     UserID uniqueidentifier NOT NULL,
     Type int NOT NULL,
     ControlValue nvarchar(100) NULL
+);
+
+-- Company and division setup values: Type 100 is the division setup, Subtype its setting
+-- (LANRERIACompanyDivisionSetupType), LANRERIAValue the stored text.
+CREATE TABLE CompanySetup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    Type int NOT NULL,
+    Subtype int NOT NULL,
+    LANRERIAValue nvarchar(max) NULL,
+    Description nvarchar(200) NULL,
+    DivisionID uniqueidentifier NULL
 );

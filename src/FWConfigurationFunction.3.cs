@@ -273,7 +273,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Int, (int)f, 0),
                         new QueryParamML(ParamTypeML.String, dicParam[f], 0),
                         new QueryParamML(ParamTypeML.String, f.ToString(), 0),
-                        new QueryParamML(ParamTypeML.Numeric, extendedData.division_id, 0)));
+                        new QueryParamML(ParamTypeML.Guid, extendedData.division_id, 0)));
                 }
                 // Stays empty, so a failed save returns UnknownError with empty text.
                 string errormessage = string.Empty;

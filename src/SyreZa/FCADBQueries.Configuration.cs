@@ -48,6 +48,20 @@ namespace SyreZa
                 + " Left Outer Join MstBranch B On Convert(nvarchar(50), B.ID) = M.ControlValue "
                 + " Where M.UserID In ('{0}', '{1}') "));
             #endregion
+
+            #region Company and division setup
+            // {0}, {1}: filters the caller builds (" And Type = 100 And DivisionID = '...' "); one row per setting.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanySetup, new LANRERIAQuery(" Select ID, Type, Subtype, LANRERIAValue, Description, DivisionID "
+                + " From CompanySetup "
+                + " Where 1 = 1 {0} {1} "
+                + " Order By Subtype "));
+
+            // {0} division id: the division's locked periods.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
+
+            // {0}: a filter the caller builds (" And configType = n ").
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConfigMaster, new LANRERIAQuery(" Select configType, configValue, Description From ConfigMaster Where 1 = 1 {0} "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -66,6 +80,17 @@ namespace SyreZa
 
             // {0}: a statement built by the caller (e.g. CreateDataDB's), run as it is.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMiscQuery, new LANRERIAQuery("{0}"));
+            #endregion
+
+            #region Company and division setup
+            // {0} Type (100: division setup), {1} Subtype (LANRERIACompanyDivisionSetupType), {2} value,
+            // {3} the setting's name, {4} division id: one row per setting and division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCompanyDivisionSetup, new LANRERIAQuery(" Delete From CompanySetup Where Type = {0} And Subtype = {1} And DivisionID = {4}; "
+                + " Insert Into CompanySetup (ID, Type, Subtype, LANRERIAValue, Description, DivisionID) Values (NEWID(), {0}, {1}, {2}, {3}, {4}) "));
+
+            // {0} configType, {1} value, {2} description: one row per kind.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateConfigMaster, new LANRERIAQuery(" Delete From ConfigMaster Where configType = {0}; "
+                + " Insert Into ConfigMaster (configType, configValue, Description) Values ({0}, {1}, {2}) "));
             #endregion
         }
     }
