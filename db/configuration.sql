@@ -76,6 +76,16 @@ CREATE TABLE ConfigMaster (
     Description nvarchar(200) NULL
 );
 
+-- The query whose columns message templates of a table may name.
+CREATE TABLE ConMessageQuery (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    TableName nvarchar(200) NOT NULL,
+    Query nvarchar(max) NULL,
+    WhereInClause nvarchar(max) NULL,
+    IDColumn nvarchar(100) NULL,
+    IsFreezed bit NULL
+);
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
@@ -95,5 +105,54 @@ CREATE TABLE CompanySetup (
     Subtype int NOT NULL,
     LANRERIAValue nvarchar(max) NULL,
     Description nvarchar(200) NULL,
+    DivisionID uniqueidentifier NULL
+);
+
+-- E-mail/SMS message templates of the documents (Type 0 e-mail, 1 SMS).
+CREATE TABLE ConMessageTemplate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    Name nvarchar(200) NULL,
+    Subject nvarchar(500) NULL,
+    Message nvarchar(max) NULL,
+    Type int NULL,
+    IsAuto int NULL,
+    ConditionField nvarchar(200) NULL,
+    ConditionOperator nvarchar(20) NULL,
+    ConditionValue float NULL,
+    IsDefault bit NULL,
+    SendToObjects nvarchar(500) NULL,
+    SendToFixIDs nvarchar(max) NULL,
+    AttachDocReportID uniqueidentifier NULL,
+    AttachFormat int NULL,
+    AuthDefault bit NULL,
+    AdditionalCondition nvarchar(max) NULL,
+    WithDigitalSignature bit NULL,
+    DLTApprovalID nvarchar(100) NULL
+);
+
+-- UI control validation of the documents: one row per control, property and division.
+CREATE TABLE ConUIControlValidation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ControlName nvarchar(100) NOT NULL,
+    PropertyType int NOT NULL,
+    PropertyValue nvarchar(100) NULL,
+    MinDate datetime NULL,
+    MaxDate datetime NULL,
+    DivisionID uniqueidentifier NULL,
+    PropertyName nvarchar(100) NULL,
+    Misc1 nvarchar(100) NULL,
+    Misc2 nvarchar(100) NULL
+);
+
+-- Document setup rows: settings, user-wise settings (UserID), UDF, label and narration rows of a document
+-- (Type: LANRERIADocumentControlType) per division.
+CREATE TABLE ConDocumentSetup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ObjectID int NOT NULL,
+    Type int NOT NULL,
+    Value nvarchar(max) NULL,
+    UserID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL
 );

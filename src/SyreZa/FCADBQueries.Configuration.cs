@@ -62,6 +62,24 @@ namespace SyreZa
             // {0}: a filter the caller builds (" And configType = n ").
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConfigMaster, new LANRERIAQuery(" Select configType, configValue, Description From ConfigMaster Where 1 = 1 {0} "));
             #endregion
+
+            #region Message templates
+            // {0}: a filter the caller builds (" And ID = '...' And ObjectID = n ").
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMessageTemplate, new LANRERIAQuery(" Select ID, ObjectID, Name, Subject, Message, Type, IsAuto, ConditionField, ConditionOperator, ConditionValue, IsDefault, "
+                + " SendToObjects, SendToFixIDs, AttachDocReportID, AttachFormat, AuthDefault, AdditionalCondition, WithDigitalSignature, DLTApprovalID "
+                + " From ConMessageTemplate Where 1 = 1 {0} "));
+
+            // {0}: a filter the caller builds (" And TableName = '...' "): the query whose columns a template may name.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMessageQuery, new LANRERIAQuery(" Select ID, TableName, Query, WhereInClause, IDColumn, IsFreezed From ConMessageQuery Where 1 = 1 {0} "));
+            #endregion
+
+            #region UI control validation
+            // {0} document (LANRERIAMenuMaster), {1} division id: one row per control and property.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUIControlValidation, new LANRERIAQuery(" Select ID, ObjectID, ControlName, PropertyType, PropertyValue, MinDate, MaxDate, PropertyName "
+                + " From ConUIControlValidation "
+                + " Where ObjectID = {0} And DivisionID = '{1}' "
+                + " Order By ControlName, PropertyType "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -91,6 +109,45 @@ namespace SyreZa
             // {0} configType, {1} value, {2} description: one row per kind.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateConfigMaster, new LANRERIAQuery(" Delete From ConfigMaster Where configType = {0}; "
                 + " Insert Into ConfigMaster (configType, configValue, Description) Values ({0}, {1}, {2}) "));
+            #endregion
+
+            #region Message templates
+            // {0} ID, {1} document, {2} name, {3} subject, {4} message, {5} type (e-mail/SMS), {6} sent automatically,
+            // {7} condition field, {8} operator, {9} value, {10} default, {11} send-to kinds, {12} fixed recipients,
+            // {13} attached report, {14} attachment format, {15} authorisation default, {16} additional condition,
+            // {17} digital signature, {18} DLT approval id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMEssageTemplate, new LANRERIAQuery(" Delete From ConMessageTemplate Where ID = {0}; "
+                + " Insert Into ConMessageTemplate (ID, ObjectID, Name, Subject, Message, Type, IsAuto, ConditionField, ConditionOperator, ConditionValue, IsDefault, "
+                + " SendToObjects, SendToFixIDs, AttachDocReportID, AttachFormat, AuthDefault, AdditionalCondition, WithDigitalSignature, DLTApprovalID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}) "));
+
+            // {0} ID, {1} 1 when it is the default, {2} document, {3} type: a default template is the only default
+            // of its document and type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateIsDefaultOFMessageTemplate, new LANRERIAQuery(" Update ConMessageTemplate Set IsDefault = 0 "
+                + " Where {1} = 1 And ObjectID = {2} And Type = {3} And ID <> {0} "));
+
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMessageTemplate, new LANRERIAQuery(" Delete From ConMessageTemplate Where ID = {0} "));
+
+            // {0} ID, {1} table, {2} query, {3} filter, {4} ID column, {5} frozen: one query per table.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMessageQuery, new LANRERIAQuery(" Delete From ConMessageQuery Where TableName = {1}; "
+                + " Insert Into ConMessageQuery (ID, TableName, Query, WhereInClause, IDColumn, IsFreezed) Values (ISNULL({0}, NEWID()), {1}, {2}, {3}, {4}, {5}) "));
+            #endregion
+
+            #region UI control validation
+            // {0} document, {1} division id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUIControlValidation, new LANRERIAQuery(" Delete From ConUIControlValidation Where ObjectID = {0} And DivisionID = {1} "));
+
+            // {0} ID, {1} document, {2} control, {3} property (ControlPropertyType), {4} value, {5} min date, {6} max date,
+            // {7} division id, {8} the property's name, {9}, {10} spare texts.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUIControlValidation, new LANRERIAQuery(" Insert Into ConUIControlValidation (ID, ObjectID, ControlName, PropertyType, PropertyValue, MinDate, MaxDate, DivisionID, PropertyName, Misc1, Misc2) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}) "));
+            #endregion
+
+            #region Document setup
+            // {0} document, {1} row kind (LANRERIADocumentControlType.Narration), {2} narration, {3} division id: the
+            // document's narration row.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateNarrationConfig, new LANRERIAQuery(" Delete From ConDocumentSetup Where ObjectID = {0} And Type = {1} And DivisionID = {3}; "
+                + " Insert Into ConDocumentSetup (ID, ObjectID, Type, Value, UserID, DivisionID) Values (NEWID(), {0}, {1}, {2}, '00000000-0000-0000-0000-000000000000', {3}) "));
             #endregion
         }
     }
