@@ -86,6 +86,72 @@ CREATE TABLE ConMessageQuery (
     IsFreezed bit NULL
 );
 
+-- The application menu (written by UpdateMenu): groups, objects, the licensed modules of each object and the
+-- rights of each user group.
+CREATE TABLE ObjectGroupMaster (
+    ID int NOT NULL PRIMARY KEY,
+    StringID nvarchar(200) NULL,
+    ParentID int NULL,
+    image nvarchar(200) NULL,
+    Type int NULL,
+    Sequence int NULL,
+    UpdatedAt datetime NULL
+);
+
+CREATE TABLE ObjectMaster (
+    ID int NOT NULL PRIMARY KEY,
+    StringID nvarchar(200) NULL,
+    Sequence int NULL,
+    Remark nvarchar(500) NULL,
+    ParentID int NULL,
+    MainGroupID int NULL,
+    TypeName nvarchar(100) NULL,
+    Type int NULL,
+    image nvarchar(200) NULL,
+    UI nvarchar(200) NULL,
+    ShowModel int NULL,
+    ToolTip nvarchar(500) NULL,
+    DTApp bit NULL,
+    HHDApp bit NULL,
+    LTypeCustomer bit NULL,
+    LTypeEmp bit NULL,
+    LTypeUser bit NULL,
+    LTypeVendor bit NULL,
+    MobApp bit NULL,
+    WebApp bit NULL,
+    StockInOrOut int NULL,
+    SaleOrPurchase int NULL,
+    UIString nvarchar(200) NULL,
+    UpdatedAt datetime NULL
+);
+
+CREATE TABLE Mapping_ObjectModule (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ModuleID int NOT NULL,
+    ObjectID int NOT NULL,
+    UpdatedAt datetime NULL
+);
+
+-- User groups; a group owned by another (OwnerShipID) gets at most its owner's rights.
+CREATE TABLE UserGroupMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    StringID nvarchar(200) NOT NULL,
+    Description nvarchar(500) NULL,
+    UserType int NULL,
+    Active bit NULL,
+    IsAdmin bit NULL,
+    OwnerShipID uniqueidentifier NULL
+);
+
+CREATE TABLE PermissionMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    UserGroupID uniqueidentifier NOT NULL,
+    ObjectID int NOT NULL,
+    PermissionTypeID int NOT NULL,
+    AcessAllowed bit NULL,
+    UpdatedAt datetime NULL
+);
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
@@ -155,4 +221,13 @@ CREATE TABLE ConDocumentSetup (
     Value nvarchar(max) NULL,
     UserID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL
+);
+
+-- A user's own (custom) menu.
+CREATE TABLE UserObject (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ObjectID int NOT NULL,
+    StringID nvarchar(200) NULL,
+    UserID uniqueidentifier NOT NULL,
+    Sequence int NULL
 );

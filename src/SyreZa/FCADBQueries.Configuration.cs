@@ -80,6 +80,35 @@ namespace SyreZa
                 + " Where ObjectID = {0} And DivisionID = '{1}' "
                 + " Order By ControlName, PropertyType "));
             #endregion
+
+            #region Menus and group permissions
+            // {0} user group, {1} "(licensed module ids)", {2} a filter the caller builds (" And ObjectMaster.DTApp = 1 "),
+            // {3} user id: the menu objects the group may open, in menu order.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMenuObject, new LANRERIAQuery(" Select ObjectMaster.ID, ObjectMaster.StringID As Name, ObjectMaster.UIString, ObjectMaster.ParentID, ObjectMaster.MainGroupID, "
+                + " ObjectMaster.Type, ObjectMaster.TypeName, ObjectMaster.image As ImageName, ObjectMaster.ToolTip, ObjectMaster.Remark, ObjectMaster.Sequence "
+                + " From ObjectMaster "
+                + " Where Exists (Select 1 From PermissionMaster Where PermissionMaster.ObjectID = ObjectMaster.ID And PermissionMaster.UserGroupID = '{0}' And PermissionMaster.AcessAllowed = 1) "
+                + " And (Not Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID) "
+                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In {1})) "
+                + " {2} "
+                + " Order By ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence "));
+
+            // {0} "(licensed module ids)", {1} menu group, {2} user group, {3} a filter the caller builds: the group's
+            // rights on each object of the menu group (one row per right), with its owner group's right.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAllUserGroupPermissionNew, new LANRERIAQuery(" Select ObjectMaster.ID, ObjectMaster.StringID, ObjectGroupMaster.StringID As ParentID, "
+                + " PermissionMaster.PermissionTypeID As RightTypeID, PermissionMaster.AcessAllowed, UserGroupMaster.OwnerShipID, ISNULL(OwnerPermission.AcessAllowed, 0) As ParentAcessAllowed "
+                + " From PermissionMaster "
+                + " Inner Join ObjectMaster On ObjectMaster.ID = PermissionMaster.ObjectID "
+                + " Inner Join UserGroupMaster On UserGroupMaster.ID = PermissionMaster.UserGroupID "
+                + " Left Outer Join ObjectGroupMaster On ObjectGroupMaster.ID = ObjectMaster.ParentID "
+                + " Left Outer Join PermissionMaster OwnerPermission On OwnerPermission.UserGroupID = UserGroupMaster.OwnerShipID "
+                + "      And OwnerPermission.ObjectID = PermissionMaster.ObjectID And OwnerPermission.PermissionTypeID = PermissionMaster.PermissionTypeID "
+                + " Where PermissionMaster.UserGroupID = '{2}' And ObjectMaster.MainGroupID = {1} "
+                + " And (Not Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID) "
+                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In {0})) "
+                + " {3} "
+                + " Order By ObjectMaster.ID, PermissionMaster.PermissionTypeID "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -148,6 +177,20 @@ namespace SyreZa
             // document's narration row.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateNarrationConfig, new LANRERIAQuery(" Delete From ConDocumentSetup Where ObjectID = {0} And Type = {1} And DivisionID = {3}; "
                 + " Insert Into ConDocumentSetup (ID, ObjectID, Type, Value, UserID, DivisionID) Values (NEWID(), {0}, {1}, {2}, '00000000-0000-0000-0000-000000000000', {3}) "));
+            #endregion
+
+            #region Menus and group permissions
+            // {0} user group, {1} menu group: the group's rights on that menu group's objects.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserGroupPermission, new LANRERIAQuery(" Delete From PermissionMaster Where UserGroupID = {0} "
+                + " And ObjectID In (Select ID From ObjectMaster Where MainGroupID = {1}) "));
+
+            // {0} user group, {1} object, {2} right (LANRERIARightTypeMaster), {3} allowed.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveNewGroupPermission, new LANRERIAQuery(" Insert Into PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed, UpdatedAt) "
+                + " Values (NEWID(), {0}, {1}, {2}, {3}, GETDATE()) "));
+
+            // The user's own (custom) menu: {0} user id; then {0} object, {1} its name, {2} user id, {3} sequence.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserObject, new LANRERIAQuery(" Delete From UserObject Where UserID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUserObject, new LANRERIAQuery(" Insert Into UserObject (ID, ObjectID, StringID, UserID, Sequence) Values (NEWID(), {0}, {1}, {2}, {3}) "));
             #endregion
         }
     }
