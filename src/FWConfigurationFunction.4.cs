@@ -63,7 +63,7 @@ namespace SyreZa
             try
             {
                 string whereDivisionClause = string.Empty;
-                if (divSetup.Taxation.DefaultGLDivisionWise == FCAYesNo.Yes)
+                if (divSetup.Taxation.DefaultGLDivisionWise == LANRERIAYesNo.Yes)
                 {
                     whereDivisionClause = " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
@@ -124,7 +124,7 @@ namespace SyreZa
         /// <summary>
         /// Builds the default GL list for display as JSON in JsonDataTable.
         /// </summary>
-        internal static LANRERIAServiceRetObject Display_DefaultGLSetup(APIExtendedData apiData, FCAYesNo DefaultGLDivisionWise)
+        internal static LANRERIAServiceRetObject Display_DefaultGLSetup(APIExtendedData apiData, LANRERIAYesNo DefaultGLDivisionWise)
         {
             string strErrorInfo = string.Empty;
             LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
@@ -144,7 +144,7 @@ namespace SyreZa
                 // Only general rows are kept here, meaning those with no ItemID and no
                 // MapMasterID.
                 string whereClause = " And MapItemGL.ItemID is null And MapItemGL.MapMasterID is null ";
-                if (DefaultGLDivisionWise == FCAYesNo.Yes)
+                if (DefaultGLDivisionWise == LANRERIAYesNo.Yes)
                 {
                     whereClause += " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
@@ -219,7 +219,7 @@ namespace SyreZa
                         r.Component = LANRERIAConvert.ToString(row["Component"]);
                         r.Alias = LANRERIAConvert.ToString(row["CompAlias"]);
                         r.ComponentIndex = (LANRERIAMiscCharges)LANRERIAConvert.ToInt32(row["CompIndex"]);
-                        r.RateMappingOn = (FCABillSetupRateMapping)LANRERIAConvert.ToInt32(row["ItemWise"]);
+                        r.RateMappingOn = (LANRERIABillSetupRateMapping)LANRERIAConvert.ToInt32(row["ItemWise"]);
                         r.RoundOff = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RoundOff"]);
                         r.RateDecimal = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RateDecimal"]);
                         r.DefaultRate = LANRERIAConvert.ToDouble(row["DefRate"]);
@@ -228,8 +228,8 @@ namespace SyreZa
                         r.QtyAmount = (LANRERIAQuantityAmount)LANRERIAConvert.ToInt32(row["QtyAmt"]);
                         // Only the stored value 1 maps to true. Any other value maps to false.
                         r.InclusiveInRate = (LANRERIAConvert.ToInt32(row["InclusiveInRate"]) == 1) ? true : false;
-                        r.SeperateLedger = (FCAYesNo)LANRERIAConvert.ToInt32(row["SepLedger"]);
-                        r.ApplyUserRights = (FCAYesNo)LANRERIAConvert.ToInt32(row["UserWiseChange"]);
+                        r.SeperateLedger = (LANRERIAYesNo)LANRERIAConvert.ToInt32(row["SepLedger"]);
+                        r.ApplyUserRights = (LANRERIAYesNo)LANRERIAConvert.ToInt32(row["UserWiseChange"]);
                         r.PostingLedger.Ledger.SetValue(LANRERIAConvert.ToString(row["GLID"]), LANRERIAConvert.ToString(row["Ledger"]));
                         r.PostingLedger.Party_SubLedger.SetValue(LANRERIAConvert.ToString(row["SLID"]), LANRERIAConvert.ToString(row["SubLedger"]));
                         r.CapitalGoodsLedger.Ledger.SetValue(LANRERIAConvert.ToString(row["CapitalGoodsGLID"]), LANRERIAConvert.ToString(row["CapitalGoodsGLName"]));
@@ -406,7 +406,7 @@ namespace SyreZa
                 int count = 1;
                 if (CompanyPayrollSetup.SalaryStructure != null && CompanyPayrollSetup.SalaryStructure.Count > 0)
                 {
-                    foreach (FCANCompanyPayrollSetup.FCASalarySetupRow row in CompanyPayrollSetup.SalaryStructure)
+                    foreach (FCANCompanyPayrollSetup.LANRERIASalarySetupRow row in CompanyPayrollSetup.SalaryStructure)
                     {
                         setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.SavePaySalaryStructure, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.CharN, row.Description),
