@@ -46,6 +46,34 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>
+        /// The item or ledger grid a document shows (the inverse of GetMenuFromGridType); None when the
+        /// document has no configurable grid.
+        /// </summary>
+        public static FCAUIGrid GetGridType(LANRERIAMenuMaster documentType)
+        {
+            switch (documentType)
+            {
+                case LANRERIAMenuMaster.PurchaseOrder:
+                    return FCAUIGrid.PO;
+                case LANRERIAMenuMaster.Sales:
+                case LANRERIAMenuMaster.SalesOrder:
+                    return FCAUIGrid.Grid_Sales;
+                case LANRERIAMenuMaster.SalesChallan:
+                case LANRERIAMenuMaster.DeliveryChallan:
+                    return FCAUIGrid.Grid_SalesChallan;
+                case LANRERIAMenuMaster.SalesReturn:
+                    return FCAUIGrid.Grid_SalesReturn;
+                case LANRERIAMenuMaster.BOM:
+                case LANRERIAMenuMaster.BillOfMaterial:
+                    return FCAUIGrid.Grid_Bom;
+                case LANRERIAMenuMaster.Journal:
+                    return FCAUIGrid.Ledger;
+                default:
+                    return FCAUIGrid.None;
+            }
+        }
+
+        /// <summary>
         /// The document whose setup shapes a grid when the caller names none.
         /// </summary>
         public static LANRERIAMenuMaster GetMenuFromGridType(FCAUIGrid gridType)
