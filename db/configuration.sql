@@ -231,3 +231,31 @@ CREATE TABLE UserObject (
     UserID uniqueidentifier NOT NULL,
     Sequence int NULL
 );
+
+-- Billing charges of each document kind (Type: LANRERIABillSetupDocumentType) per division, with the ledgers
+-- they post to (ledger ids as text: a charge may have none).
+CREATE TABLE ConBillingSetup (
+    ID nvarchar(50) NOT NULL PRIMARY KEY,
+    DivisionID nvarchar(50) NOT NULL,
+    Type int NOT NULL,
+    TypeName nvarchar(100) NULL,
+    Sequence int NULL,
+    Component nvarchar(200) NULL,
+    CompAlias nvarchar(100) NULL,
+    CompIndex int NULL,
+    ItemWise int NULL,
+    RoundOff int NULL,
+    DefRate float NULL,
+    Calculation nvarchar(500) NULL,
+    AddDeduct int NULL,
+    SepLedger int NULL,
+    GLID nvarchar(50) NULL,
+    SLID nvarchar(50) NULL,
+    QtyAmt int NULL,
+    UserWiseChange int NULL,
+    RateDecimal int NULL,
+    Description nvarchar(500) NULL,
+    CapitalGoodsGLID nvarchar(50) NULL,
+    CapitalGoodsSLID nvarchar(50) NULL,
+    InclusiveInRate int NULL
+);

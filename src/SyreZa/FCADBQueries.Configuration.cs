@@ -109,6 +109,23 @@ namespace SyreZa
                 + " {3} "
                 + " Order By ObjectMaster.ID, PermissionMaster.PermissionTypeID "));
             #endregion
+
+            #region Billing setup
+            // {0} division id, {1} a filter the caller builds (" And ConBillingSetup.Type = n "): the document's charges,
+            // with the names of their posting ledgers.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBillingDetails, new LANRERIAQuery(" Select ConBillingSetup.ID, ConBillingSetup.Type, ConBillingSetup.Sequence, ConBillingSetup.Description, ConBillingSetup.Component, "
+                + " ConBillingSetup.CompAlias, ConBillingSetup.CompIndex, ConBillingSetup.ItemWise, ConBillingSetup.RoundOff, ConBillingSetup.RateDecimal, ConBillingSetup.DefRate, "
+                + " ConBillingSetup.Calculation, ConBillingSetup.AddDeduct, ConBillingSetup.QtyAmt, ConBillingSetup.InclusiveInRate, ConBillingSetup.SepLedger, ConBillingSetup.UserWiseChange, "
+                + " ConBillingSetup.GLID, GL.Name As Ledger, ConBillingSetup.SLID, SL.Name As SubLedger, "
+                + " ConBillingSetup.CapitalGoodsGLID, CGL.Name As CapitalGoodsGLName, ConBillingSetup.CapitalGoodsSLID, CSL.Name As CapitalGoodsSLName "
+                + " From ConBillingSetup "
+                + " Left Outer Join MstLedger GL On Convert(nvarchar(50), GL.ID) = ConBillingSetup.GLID "
+                + " Left Outer Join MstSubLedger SL On Convert(nvarchar(50), SL.ID) = ConBillingSetup.SLID "
+                + " Left Outer Join MstLedger CGL On Convert(nvarchar(50), CGL.ID) = ConBillingSetup.CapitalGoodsGLID "
+                + " Left Outer Join MstSubLedger CSL On Convert(nvarchar(50), CSL.ID) = ConBillingSetup.CapitalGoodsSLID "
+                + " Where ConBillingSetup.DivisionID = '{0}' {1} "
+                + " Order By ConBillingSetup.Sequence "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -191,6 +208,19 @@ namespace SyreZa
             // The user's own (custom) menu: {0} user id; then {0} object, {1} its name, {2} user id, {3} sequence.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserObject, new LANRERIAQuery(" Delete From UserObject Where UserID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUserObject, new LANRERIAQuery(" Insert Into UserObject (ID, ObjectID, StringID, UserID, Sequence) Values (NEWID(), {0}, {1}, {2}, {3}) "));
+            #endregion
+
+            #region Billing setup
+            // {0} division id, {1} document (LANRERIABillSetupDocumentType).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConBillingSetup, new LANRERIAQuery(" Delete From ConBillingSetup Where DivisionID = {0} And Type = {1} "));
+
+            // {0} ID, {1} division id, {2} document, {3} its name, {4} sequence, {5} component, {6} alias, {7} charge
+            // (LANRERIAMiscCharges), {8} rate mapping, {9} round-off, {10} default rate, {11} calculation, {12} add/deduct,
+            // {13} separate ledger, {14} GL, {15} SL, {16} quantity/amount, {17} user may change, {18} rate decimals,
+            // {19} description, {20} capital goods GL, {21} capital goods SL, {22} inclusive in rate.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBillingSetup, new LANRERIAQuery(" Insert Into ConBillingSetup (ID, DivisionID, Type, TypeName, Sequence, Component, CompAlias, CompIndex, ItemWise, RoundOff, "
+                + " DefRate, Calculation, AddDeduct, SepLedger, GLID, SLID, QtyAmt, UserWiseChange, RateDecimal, Description, CapitalGoodsGLID, CapitalGoodsSLID, InclusiveInRate) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             #endregion
         }
     }
