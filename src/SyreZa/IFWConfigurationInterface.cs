@@ -35,8 +35,12 @@ namespace SyreZa
         LANRERIAServiceRetObject Save_CompanyDivisionSetup(FCANCompanyDivisionSetup companyDivisionSetup);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "Display_BillingSetup", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "Display_BillingSetup?DocumentType={DocumentType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject Display_BillingSetup(LANRERIABillSetupDocumentType DocumentType);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", UriTemplate = "Save_BillingSetup?DocumentType={DocumentType}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        LANRERIAServiceRetObject Save_BillingSetup(LANRERIABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup);
 
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "SaveUpdate_DefaultGLSetup", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
@@ -79,15 +83,19 @@ namespace SyreZa
         LANRERIAServiceRetObject SaveCustomMenu(List<LANRERIAMenuMaster> lstMenu);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "GetControlList_UIControlValidation", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "GetControlList_UIControlValidation?ObjectType={ObjectType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject GetControlList_UIControlValidation(LANRERIAMenuMaster ObjectType);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "Display_UIControlValidation", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebInvoke(Method = "POST", UriTemplate = "SaveUpdate_UIControlValidation?ObjectType={ObjectType}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        LANRERIAServiceRetObject SaveUpdate_UIControlValidation(LANRERIAMenuMaster ObjectType, List<FCAUIControlValidationInfo> ValidationDetail);
+
+        [OperationContract]
+        [WebGet(UriTemplate = "Display_UIControlValidation?ObjectType={ObjectType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject Display_UIControlValidation(LANRERIAMenuMaster ObjectType);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "SaveUpdate_NarrationConfiguration?Narration={Narration}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "SaveUpdate_NarrationConfiguration?VType={VType}&Narration={Narration}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject SaveUpdate_NarrationConfiguration(LANRERIAMenuMaster VType, string Narration);
 
         [OperationContract]
@@ -95,11 +103,11 @@ namespace SyreZa
         LANRERIAServiceRetObject SaveUpdate_ListViewConfiguration(LANRERIAWebListViewConfigurationInfo info);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "GetListviewConfiguration", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "GetListviewConfiguration?listViewType={listViewType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject GetListviewConfiguration(LANRERIAMasterListType listViewType);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "DisplayListviewConfiguration", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "DisplayListviewConfiguration?listViewType={listViewType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject DisplayListviewConfiguration(LANRERIAMasterListType listViewType);
 
         [OperationContract]
@@ -119,11 +127,11 @@ namespace SyreZa
         LANRERIAServiceRetObject SaveUpdate_MessageTemplate(LANRERIAWebMessageTemplateInfo info);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "GetMessageTemplateList", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "GetMessageTemplateList?ObjectID={ObjectID}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject GetMessageTemplateList(LANRERIAMenuMaster ObjectID);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "Display_MessageTemplate?ID={ID}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "Display_MessageTemplate?ID={ID}&ObjectID={ObjectID}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject Display_MessageTemplate(string ID, LANRERIAMenuMaster ObjectID);
 
         [OperationContract]
