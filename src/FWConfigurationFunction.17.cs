@@ -58,7 +58,7 @@ namespace SyreZa
 		/// Saves the division-wide mobile configuration first. Only if that succeeds does it
 		/// replace the device's user assignments.
 		/// </summary>
-		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, LANRERIAWebMobileDeviceDataInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebMobileDeviceDataInfo info)
 		{
 			if (info == null)
 				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
@@ -175,7 +175,7 @@ namespace SyreZa
 		/// entry for the sum of all details is written at the end. NewMode false means an existing
 		/// document is being edited.
 		/// </summary>
-		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, LANRERIAWebOpeningDDBReceivableInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, LANRERIAMenuMaster MasterType, bool NewMode, LANRERIAWebOpeningDDBReceivableInfo info)
 		{
 			if (info == null)
 				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
@@ -214,7 +214,7 @@ namespace SyreZa
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
-				Dictionary<FCAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dicAttribute = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
+				Dictionary<LANRERIAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dicAttribute = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, LANRERIAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
@@ -242,7 +242,7 @@ namespace SyreZa
 
 					// The debit entry is only written when a default duty-drawback ledger is
 					// configured.
-					Guid BankLedger = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+					Guid BankLedger = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 					if (BankLedger != Guid.Empty)
 					{
 						if (LedgerIndex != 0)
@@ -280,8 +280,8 @@ namespace SyreZa
 									 , new QueryParamML(ParamTypeML.Int, (int)CurrencyConversionType.Multiply, 0)
 									 , new QueryParamML(ParamTypeML.Float, detail.Amount, 0)
 									 , new QueryParamML(ParamTypeML.Int, (int)TransactionADProcess.None, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Department
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Cost Center
 									 , new QueryParamML(ParamTypeML.UserDefinedID, null, 0) // Cost Category
@@ -319,7 +319,7 @@ namespace SyreZa
 						attributeSaveAs.AttributeID = detail.ID;
 						attributeSaveAs.AttributeName = detail.DDBNo;
 						attributeSaveAs.AttributeCode = detail.DDBNo;
-						attributeSaveAs.MasterType = FCAMenuMaster.CModuleOpeningDDBReceivableND_NM;
+						attributeSaveAs.MasterType = LANRERIAMenuMaster.CModuleOpeningDDBReceivableND_NM;
 						FCAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
 						if (!string.IsNullOrWhiteSpace(strError))
 							return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
@@ -331,7 +331,7 @@ namespace SyreZa
 				// ledger. It is linked to the document but not to any detail, since the detail ID
 				// is Guid.Empty. With an empty Detail list, it is still added with a total of 0
 				// when the ledger is configured.
-				Guid BankLedger2 = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+				Guid BankLedger2 = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 
 				if (BankLedger2 != Guid.Empty)
 				{
@@ -347,8 +347,8 @@ namespace SyreZa
 								 , new QueryParamML(ParamTypeML.Int, (int)TransactionModificationType.Original, 0)
 								 , new QueryParamML(ParamTypeML.String, string.Empty, 0)
 								 , new QueryParamML(ParamTypeML.DateTime, info.CommonInfo.VDate, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref Ledger
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref SubLedger
 								 , new QueryParamML(ParamTypeML.Float, total, 0)

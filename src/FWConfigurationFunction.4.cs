@@ -103,7 +103,7 @@ namespace SyreZa
                     nwEditDelInpt.DivisionID = apiData.division_id;
                     nwEditDelInpt.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                     nwEditDelInpt.VID = LANRERIAGuidConstants.Document_DefaultGLSetup.ToString();
-                    nwEditDelInpt.VType = FCAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
+                    nwEditDelInpt.VType = LANRERIAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
                     FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
                     // The cached default accounts are cleared so later lookups see the new
                     // mapping.
@@ -131,11 +131,11 @@ namespace SyreZa
 
             try
             {
-                // All FCADefaultLedger values are joined as a comma list of their integer values.
+                // All LANRERIADefaultLedger values are joined as a comma list of their integer values.
                 // For example, values 1, 2 and 3 give "1,2,3" after the trailing comma is removed.
-                Array enumValues = Enum.GetValues(typeof(FCADefaultLedger));
+                Array enumValues = Enum.GetValues(typeof(LANRERIADefaultLedger));
                 string strEnums = string.Empty;
-                foreach (FCADefaultLedger val in enumValues)
+                foreach (LANRERIADefaultLedger val in enumValues)
                 {
                     strEnums += val.GetHashCode() + ",";
                 }
@@ -166,7 +166,7 @@ namespace SyreZa
                 List<LANRERIAWebDefaultGLSetupInfo> GLList = new List<LANRERIAWebDefaultGLSetupInfo>();
                 // The result holds one entry per enum value, even without a saved mapping. Those
                 // entries keep default GL and SL values.
-                foreach (FCADefaultLedger glType in enumValues)
+                foreach (LANRERIADefaultLedger glType in enumValues)
                 {
                     LANRERIAWebDefaultGLSetupInfo info = new LANRERIAWebDefaultGLSetupInfo();
                     info.GLType = glType;

@@ -247,7 +247,7 @@ namespace SyreZa
         /// Lists permission periods for one user across companies, or for one company across users,
         /// depending on MasterType. Any type other than UserMaster is treated as company mode.
         /// </summary>
-        internal static LANRERIAServiceRetObject Display_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, string UserCompanyID)
+        internal static LANRERIAServiceRetObject Display_UserCompanyMapping(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string UserCompanyID)
         {
             LANRERIAServiceRetObject result = new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "Error");
             string strErrorinfo = string.Empty;
@@ -256,7 +256,7 @@ namespace SyreZa
             {
                 DataSet mySet = null;
 
-                if (MasterType == FCAMenuMaster.UserMaster)
+                if (MasterType == LANRERIAMenuMaster.UserMaster)
                 {
                     mySet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletCompanyListForUser, LANRERIAWebServerConfiguration.GetCompanyDBName(),
                                                       new object[] { UserCompanyID }, false, out strErrorinfo, true);
@@ -283,7 +283,7 @@ namespace SyreZa
                 {
                     var permissionpeiodInfo = new PermissionPeriodInfo();
               
-                    if (MasterType == FCAMenuMaster.UserMaster)
+                    if (MasterType == LANRERIAMenuMaster.UserMaster)
                     {
                         // The fixed side is set from the request; the other side comes from the
                         // row.
@@ -327,7 +327,7 @@ namespace SyreZa
         /// Replaces all permission periods for the user or the company named by the first entry. It
         /// deletes first, then re-inserts every entry in the same SetData batch.
         /// </summary>
-        internal static LANRERIAServiceRetObject Save_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod)
+        internal static LANRERIAServiceRetObject Save_UserCompanyMapping(APIExtendedData apiData, LANRERIAMenuMaster MasterType, System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod)
         {
             // A null or empty list is rejected, which also guarantees that element 0 exists for
             // the delete key below.
@@ -345,7 +345,7 @@ namespace SyreZa
                 // The delete is keyed only on the first entry's user or company, so every entry is
                 // expected to share that same key. Entries for another key would be inserted
                 // without clearing that key's old rows.
-                if (MasterType == FCAMenuMaster.UserMaster)
+                if (MasterType == LANRERIAMenuMaster.UserMaster)
                 {
                     mySet.Add(new SetDataInfo(DatabaseType.Database,
                     FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermission,
@@ -557,7 +557,7 @@ namespace SyreZa
                 inSaveAttachment.AttachmentDetail = userInfo.Basic.AttachmentDetail;
                 inSaveAttachment.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                 inSaveAttachment.VID = userInfo.Basic.ID;
-                inSaveAttachment.VType = FCAMenuMaster.UserMaster;
+                inSaveAttachment.VType = LANRERIAMenuMaster.UserMaster;
 
                 FCAWebSaveDisplayCommonFunction.SaveAttachment(apiData, inSaveAttachment, out ErrorCode);
 
@@ -585,7 +585,7 @@ namespace SyreZa
                 }
                 inNewEditDeleteLog.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                 inNewEditDeleteLog.VID = userInfo.Basic.ID;
-                inNewEditDeleteLog.VType = FCAMenuMaster.UserMaster;
+                inNewEditDeleteLog.VType = LANRERIAMenuMaster.UserMaster;
 
                 // The log is tagged New or Edit from the same flag that chose insert or update.
                 FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, inNewEditDeleteLog,
