@@ -26,5 +26,28 @@ namespace LANRERIAIntUtility
         [DataMember] public string Email = string.Empty;
         [DataMember] public string EmailPassword = string.Empty;
         [DataMember] public string UserImage = string.Empty;
+        [DataMember] public IDName MailServer = new IDName();
+        [DataMember] public IDName SMSServer = new IDName();
+        [DataMember] public LANRERIAWebUserCVInfo CVInfo = new LANRERIAWebUserCVInfo();
+    }
+
+    /// <summary>
+    /// The statutory, bank and user-defined details of the customer or vendor a self-service user is.
+    /// </summary>
+    [DataContract]
+    public class LANRERIAWebUserCVInfo
+    {
+        [DataMember] public string PAN = string.Empty;
+        [DataMember] public string GSTIN = string.Empty;
+        [DataMember] public string BankAcNo = string.Empty;
+        [DataMember] public string BankName = string.Empty;
+        [DataMember] public string Branch = string.Empty;
+        [DataMember] public string RTGSCode = string.Empty;
+        [DataMember] public string SwiftCode = string.Empty;
+        [DataMember] public string UDF1 = string.Empty;
+        [DataMember] public string UDF2 = string.Empty;
+        [DataMember] public string UDF3 = string.Empty;
+        [DataMember] public string UDF4 = string.Empty;
+        [DataMember] public string UDF5 = string.Empty;
     }
 }
