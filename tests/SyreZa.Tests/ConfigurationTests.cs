@@ -11,6 +11,10 @@ namespace SyreZa.Tests
     {
         private const int NoError = 8000;
         private const string Service = "FWConfigurationService";
+        // LANRERIAMenuMaster.Sales / .Purchase and LANRERIAControlNames.Date, as a JSON body carries them.
+        private const int Sales = 744;
+        private const int Purchase = 743;
+        private const int DateControl = 2;
         private readonly HostFixture m_Host;
 
         public ConfigurationTests(HostFixture host)
@@ -73,6 +77,59 @@ namespace SyreZa.Tests
 
             Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
             Assert.StartsWith("Invalid CompanyID", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void A_message_template_is_saved_listed_and_deleted()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var template = new { ID = id, DocumentID = Sales, Name = "Order received", Subject = "Your order", Message = "Thank you.", MessageType = 0, SendTo = new int[0], SendToFix = new string[0], DivisionIDs = "" };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MessageTemplate", body: template)["ReturnCode"]);
+            Assert.Contains(Rows(m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales")), t => (string)t["Name"] == "Order received");
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Delete_MessageTemplate", "ID=" + id)["ReturnCode"]);
+            JObject after = m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales");
+            Assert.DoesNotContain(JArray.Parse((string)after["JsonDataTable"] ?? "[]"), t => (string)t["Name"] == "Order received");
+        }
+
+        [Fact]
+        public void UI_control_validation_is_saved_and_displayed()
+        {
+            var rule = new[] { new { ControlName = DateControl, action = 0, AllowBlank = false, TabStop = true, MinDate = "", MaxDate = "", MinValue = 0.0, MaxValue = 0.0 } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UIControlValidation", "ObjectType=Sales", rule)["ReturnCode"]);
+
+            JArray rules = Rows(m_Host.Call(Service, "Display_UIControlValidation", "ObjectType=Sales"));
+            Assert.Contains(rules, r => (int)r["ControlName"] == DateControl && (bool)r["TabStop"]);
+        }
+
+        [Fact]
+        public void The_narration_of_a_document_is_saved()
+        {
+            JObject ret = m_Host.Call(Service, "SaveUpdate_NarrationConfiguration", "VType=Sales&Narration=Goods%20sold");
+
+            Assert.Equal(NoError, (int)ret["ReturnCode"]);
+        }
+
+        [Fact]
+        public void The_division_setup_comes_back_as_saved()
+        {
+            JObject shown = m_Host.Call(Service, "Display_CompanyDivisionSetup");
+            Assert.True((int)shown["ReturnCode"] == NoError, (string)shown["Message"]);
+            JObject setup = JObject.Parse((string)shown["JsonDataTable"]);
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
+            JObject again = JObject.Parse((string)m_Host.Call(Service, "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            Assert.Equal(setup.ToString(), again.ToString());
+        }
+
+        [Fact]
+        public void The_custom_menu_is_saved()
+        {
+            JObject ret = m_Host.Call(Service, "SaveCustomMenu", body: new[] { Sales, Purchase });
+
+            Assert.Equal(NoError, (int)ret["ReturnCode"]);
         }
     }
 }
