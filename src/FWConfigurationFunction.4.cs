@@ -354,7 +354,7 @@ namespace SyreZa
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ReportID),
                                                                                                                                         new QueryParamML(ParamTypeML.Integer, info.AutoFitToPagesWidth),
                                                                                                                                         new QueryParamML(ParamTypeML.Numeric, info.ScaleFactor),
-                                                                                                                                        new QueryParamML(ParamTypeML.VarN, info.data)
+                                                                                                                                        new QueryParamML(ParamTypeML.Binary, info.data)
                 }));
 
                 string strErrorInfo = string.Empty;

@@ -126,6 +126,19 @@ namespace SyreZa
                 + " Where ConBillingSetup.DivisionID = '{0}' {1} "
                 + " Order By ConBillingSetup.Sequence "));
             #endregion
+
+            #region List views
+            // {0} the list (LANRERIAMasterListType, or the document for an edit list), {1} its kind (LANRERIAListType):
+            // the layout with one row per column.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectListViewConfigNew, new LANRERIAQuery(" Select ConListView.ID, ConListView.Type, ConListView.Name, ConListView.IDColumn, ConListView.AllColumn, ConListView.TableName, "
+                + " ConListView.FromClause, ConListView.WhereClause, ConListView.OrderByClause, ConListView.SearchColumn, ConListView.TransferColumn, ConListView.IsCompDB, ConListView.IsFreezed, "
+                + " ConListViewColumn.ID As ColID, ConListViewColumn.Name As ColName, ConListViewColumn.Caption, ConListViewColumn.Width, ConListViewColumn.Alignment, "
+                + " ConListViewColumn.ColType, ConListViewColumn.DecimalDigits "
+                + " From ConListView "
+                + " Inner Join ConListViewColumn On ConListViewColumn.ListViewID = ConListView.ID "
+                + " Where ConListView.Type = {0} And ConListView.ListKind = {1} "
+                + " Order By ConListViewColumn.Sequence "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -221,6 +234,37 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBillingSetup, new LANRERIAQuery(" Insert Into ConBillingSetup (ID, DivisionID, Type, TypeName, Sequence, Component, CompAlias, CompIndex, ItemWise, RoundOff, "
                 + " DefRate, Calculation, AddDeduct, SepLedger, GLID, SLID, QtyAmt, UserWiseChange, RateDecimal, Description, CapitalGoodsGLID, CapitalGoodsSLID, InclusiveInRate) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            #endregion
+
+            #region List views and grid columns
+            // {0} kind (1 master list, else edit list), {1} the list or document, {2} ID, {3} its name, {4} ID column,
+            // {5} all columns, {6} spare, {7} from, {8} where, {9} order by, {10} search column, {11} transfer column,
+            // {12} read from the company database, {13} table, {14} frozen: the layout's head.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveListViewUI, new LANRERIAQuery(" Delete From ConListView Where ID = {2} Or (Type = {1} And ListKind = {0}); "
+                + " Insert Into ConListView (ID, ListKind, Type, Name, IDColumn, AllColumn, Remark, FromClause, WhereClause, OrderByClause, SearchColumn, TransferColumn, IsCompDB, TableName, IsFreezed) "
+                + " Values ({2}, {0}, {1}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
+
+            // {0} column ID, {1} layout ID.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteListViewColumn, new LANRERIAQuery(" Delete From ConListViewColumn Where ID = {0} And ListViewID = {1} "));
+
+            // {0} column ID, {1} layout ID, {2} name, {3} caption, {4} width, {5} alignment, {6} kind, {7} number format, {8} sequence.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveListViewColumn, new LANRERIAQuery(" Delete From ConListViewColumn Where ID = {0}; "
+                + " Insert Into ConListViewColumn (ID, ListViewID, Name, Caption, Width, Alignment, ColType, DecimalDigits, Sequence) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
+
+            // {0} grid (FCAUIGrid): its saved columns.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConGridViewColumn, new LANRERIAQuery(" Delete From ConGridViewColumn Where GridType = {0} "));
+
+            // {0} ID, {1} grid, {2} sequence, {3} kind, {4} name, {5} caption ("band|caption"), {6} width, {7} percentage,
+            // {8} alignment, {9} editable, {10} grid name, {11} data bound, {12} number format, {13} frozen, {14} decimals.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConGridViewColumn, new LANRERIAQuery(" Insert Into ConGridViewColumn (ID, GridType, Sequence, ColumnType, Name, Caption, Width, IsPercentage, Alignment, Editable, GridName, DataBind, SubColumnType, IsFreezed, DecimalDigit) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
+            #endregion
+
+            #region Report print settings
+            // {0} ID, {1} view, {2} report, {3} fit to page width, {4} scale; the page setup is the binary parameter (@bin0):
+            // one setting per report view.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePrintSetting, new LANRERIAQuery(" Delete From ConReportPrintSetting Where ReportID = {2} And ViewID = {1}; "
+                + " Insert Into ConReportPrintSetting (ID, ViewID, ReportID, AutoFitToPagesWidth, ScaleFactor, BinaryData) Values ({0}, {1}, {2}, {3}, {4}, @bin0) "));
             #endregion
         }
     }
