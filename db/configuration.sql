@@ -152,6 +152,67 @@ CREATE TABLE PermissionMaster (
     UpdatedAt datetime NULL
 );
 
+-- Saved layouts of the master lists and edit lists (ListKind 1 master list, 2 edit list; Type the list or
+-- document) and their columns.
+CREATE TABLE ConListView (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ListKind int NOT NULL,
+    Type int NOT NULL,
+    Name nvarchar(200) NULL,
+    IDColumn nvarchar(200) NULL,
+    AllColumn nvarchar(max) NULL,
+    Remark nvarchar(500) NULL,
+    FromClause nvarchar(max) NULL,
+    WhereClause nvarchar(max) NULL,
+    OrderByClause nvarchar(max) NULL,
+    SearchColumn nvarchar(200) NULL,
+    TransferColumn nvarchar(200) NULL,
+    IsCompDB int NULL,
+    TableName nvarchar(200) NULL,
+    IsFreezed bit NULL
+);
+
+CREATE TABLE ConListViewColumn (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ListViewID uniqueidentifier NOT NULL,
+    Name nvarchar(200) NULL,
+    Caption nvarchar(200) NULL,
+    Width int NULL,
+    Alignment int NULL,
+    ColType int NULL,
+    DecimalDigits int NULL,
+    Sequence int NULL
+);
+
+-- Saved columns of the document grids (GridType: FCAUIGrid).
+CREATE TABLE ConGridViewColumn (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    GridType int NOT NULL,
+    Sequence int NULL,
+    ColumnType int NULL,
+    Name nvarchar(200) NULL,
+    Caption nvarchar(400) NULL,
+    Width int NULL,
+    IsPercentage bit NULL,
+    Alignment int NULL,
+    Editable int NULL,
+    GridName nvarchar(100) NULL,
+    DataBind int NULL,
+    SubColumnType int NULL,
+    IsFreezed int NULL,
+    DecimalDigit int NULL
+);
+
+-- Print settings of the report views.
+CREATE TABLE ConReportPrintSetting (
+    ID nvarchar(50) NOT NULL PRIMARY KEY,
+    ViewID nvarchar(50) NULL,
+    ReportID nvarchar(50) NULL,
+    AutoFitToPagesWidth int NULL,
+    ScaleFactor float NULL,
+    BinaryData varbinary(max) NULL
+);
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
@@ -258,65 +319,4 @@ CREATE TABLE ConBillingSetup (
     CapitalGoodsGLID nvarchar(50) NULL,
     CapitalGoodsSLID nvarchar(50) NULL,
     InclusiveInRate int NULL
-);
-
--- Saved layouts of the master lists and edit lists (ListKind 1 master list, 2 edit list; Type the list or
--- document) and their columns.
-CREATE TABLE ConListView (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    ListKind int NOT NULL,
-    Type int NOT NULL,
-    Name nvarchar(200) NULL,
-    IDColumn nvarchar(200) NULL,
-    AllColumn nvarchar(max) NULL,
-    Remark nvarchar(500) NULL,
-    FromClause nvarchar(max) NULL,
-    WhereClause nvarchar(max) NULL,
-    OrderByClause nvarchar(max) NULL,
-    SearchColumn nvarchar(200) NULL,
-    TransferColumn nvarchar(200) NULL,
-    IsCompDB int NULL,
-    TableName nvarchar(200) NULL,
-    IsFreezed bit NULL
-);
-
-CREATE TABLE ConListViewColumn (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    ListViewID uniqueidentifier NOT NULL,
-    Name nvarchar(200) NULL,
-    Caption nvarchar(200) NULL,
-    Width int NULL,
-    Alignment int NULL,
-    ColType int NULL,
-    DecimalDigits int NULL,
-    Sequence int NULL
-);
-
--- Saved columns of the document grids (GridType: FCAUIGrid).
-CREATE TABLE ConGridViewColumn (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    GridType int NOT NULL,
-    Sequence int NULL,
-    ColumnType int NULL,
-    Name nvarchar(200) NULL,
-    Caption nvarchar(400) NULL,
-    Width int NULL,
-    IsPercentage bit NULL,
-    Alignment int NULL,
-    Editable int NULL,
-    GridName nvarchar(100) NULL,
-    DataBind int NULL,
-    SubColumnType int NULL,
-    IsFreezed int NULL,
-    DecimalDigit int NULL
-);
-
--- Print settings of the report views.
-CREATE TABLE ConReportPrintSetting (
-    ID nvarchar(50) NOT NULL PRIMARY KEY,
-    ViewID nvarchar(50) NULL,
-    ReportID nvarchar(50) NULL,
-    AutoFitToPagesWidth int NULL,
-    ScaleFactor float NULL,
-    BinaryData varbinary(max) NULL
 );

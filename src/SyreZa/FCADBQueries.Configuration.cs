@@ -138,6 +138,10 @@ namespace SyreZa
                 + " Inner Join ConListViewColumn On ConListViewColumn.ListViewID = ConListView.ID "
                 + " Where ConListView.Type = {0} And ConListView.ListKind = {1} "
                 + " Order By ConListViewColumn.Sequence "));
+            // {0} grid (FCAUIGrid): the saved columns that replace the grid's default ones.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGridInfo_FreezedOnly, new LANRERIAQuery(" Select ID, GridType, Sequence, ColumnType, Name, Caption, Width, IsPercentage, Alignment, Editable, GridName, "
+                + " DataBind, SubColumnType, IsFreezed, DecimalDigit "
+                + " From ConGridViewColumn Where GridType = {0} Order By Sequence "));
             #endregion
         }
 
