@@ -213,6 +213,61 @@ CREATE TABLE ConReportPrintSetting (
     BinaryData varbinary(max) NULL
 );
 
+-- Users (the company database keeps them for every company; Mapping_User_Company says which companies each
+-- may open). Times are the allowed login hours, WeekDays one flag per day.
+CREATE TABLE UserMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserName nvarchar(100) NOT NULL,
+    FullName nvarchar(200) NULL,
+    Password nvarchar(500) NULL,
+    UserGroupID uniqueidentifier NULL,
+    UserType int NULL,
+    AutoLaunchUIID int NULL,
+    EmpCVID uniqueidentifier NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    CellNo nvarchar(50) NULL,
+    City nvarchar(100) NULL,
+    StateID int NULL,
+    CountryID int NULL,
+    EmailID nvarchar(200) NULL,
+    EmailPassword nvarchar(200) NULL,
+    Phone nvarchar(50) NULL,
+    DefCompany uniqueidentifier NULL,
+    FromTime datetime NULL,
+    ToTime datetime NULL,
+    LoginAttempt int NULL,
+    ThemeID int NULL,
+    FontName nvarchar(100) NULL,
+    WeekDays nvarchar(20) NULL,
+    Status int NULL,
+    ValidUpto datetime NULL,
+    PassExpDays int NULL,
+    WebAccess int NULL,
+    DTAccess int NULL,
+    MobileAccess int NULL,
+    IsFixed int NULL,
+    AuthoritySetup nvarchar(500) NULL,
+    UserImage varbinary(max) NULL,
+    SignatureImage varbinary(max) NULL,
+    MailServer nvarchar(50) NULL,
+    SMSServer nvarchar(50) NULL,
+    OTPBasedLogin tinyint NULL
+);
+
+-- The e-mail and SMS servers the company sends through.
+CREATE TABLE ConCommServerConfig (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ServerDescription nvarchar(200) NULL,
+    ServerName_URL nvarchar(500) NULL,
+    PortNo nvarchar(20) NULL,
+    ServerType int NULL,
+    ServerTypeName nvarchar(50) NULL,
+    SSLRequired bit NULL,
+    TimeOut int NULL
+);
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;

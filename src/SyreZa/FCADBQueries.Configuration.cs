@@ -143,6 +143,32 @@ namespace SyreZa
                 + " DataBind, SubColumnType, IsFreezed, DecimalDigit "
                 + " From ConGridViewColumn Where GridType = {0} Order By Sequence "));
             #endregion
+
+            #region Users and communication servers
+            // {0} user id: the user with its group's state, its mail and SMS servers and the server's date.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.FullName, UserMaster.Password, UserMaster.UserGroupID, UserMaster.UserType, "
+                + " UserMaster.AutoLaunchUIID, UserMaster.EmpCVID, UserMaster.Address1, UserMaster.Address2, UserMaster.Address3, UserMaster.CellNo, UserMaster.City, UserMaster.StateID, "
+                + " UserMaster.CountryID, UserMaster.EmailID, UserMaster.EmailPassword, UserMaster.Phone, UserMaster.DefCompany, UserMaster.FromTime, UserMaster.ToTime, UserMaster.LoginAttempt, "
+                + " UserMaster.ThemeID, UserMaster.FontName, UserMaster.WeekDays, UserMaster.Status, UserMaster.ValidUpto, UserMaster.PassExpDays, UserMaster.WebAccess, UserMaster.DTAccess, "
+                + " UserMaster.MobileAccess, UserMaster.IsFixed, UserMaster.AuthoritySetup, UserMaster.UserImage, UserMaster.SignatureImage, UserMaster.OTPBasedLogin, "
+                + " UserMaster.MailServer, MailServer.ServerName_URL As MailServerURL, MailServer.PortNo, MailServer.SSLRequired, MailServer.TimeOut, "
+                + " UserMaster.SMSServer, SMSServer.ServerName_URL As SMSURL, "
+                + " ISNULL(UserGroupMaster.Active, 0) As UserGroupStatus, GETDATE() As ServerDate "
+                + " From UserMaster "
+                + " Left Outer Join UserGroupMaster On UserGroupMaster.ID = UserMaster.UserGroupID "
+                + " Left Outer Join ConCommServerConfig MailServer On Convert(nvarchar(50), MailServer.ID) = UserMaster.MailServer "
+                + " Left Outer Join ConCommServerConfig SMSServer On Convert(nvarchar(50), SMSServer.ID) = UserMaster.SMSServer "
+                + " Where UserMaster.ID = '{0}' "));
+
+            // {0} user name: the user, his group and his default company's database.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.LoadUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.UserGroupID, UserMaster.UserType, UserMaster.DefCompany, CompanyMaster.DBName "
+                + " From UserMaster "
+                + " Left Outer Join CompanyMaster On CompanyMaster.ID = UserMaster.DefCompany "
+                + " Where UserMaster.UserName = '{0}' "));
+
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayCommunicationConfig, new LANRERIAQuery(" Select ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut "
+                + " From ConCommServerConfig Order By ServerDescription "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -269,6 +295,14 @@ namespace SyreZa
             // one setting per report view.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePrintSetting, new LANRERIAQuery(" Delete From ConReportPrintSetting Where ReportID = {2} And ViewID = {1}; "
                 + " Insert Into ConReportPrintSetting (ID, ViewID, ReportID, AutoFitToPagesWidth, ScaleFactor, BinaryData) Values ({0}, {1}, {2}, {3}, {4}, @bin0) "));
+            #endregion
+
+            #region Communication servers
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCommServerConfigNew, new LANRERIAQuery(" Delete From ConCommServerConfig "));
+
+            // {0} ID, {1} description, {2} server name or URL, {3} port, {4} kind (ServerType), {5} its name, {6} SSL, {7} time-out.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCommServerConfigNew, new LANRERIAQuery(" Insert Into ConCommServerConfig (ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) "));
             #endregion
         }
     }
