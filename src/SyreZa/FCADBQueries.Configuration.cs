@@ -11,12 +11,14 @@ namespace SyreZa
         static partial void AddGetQueriesConfiguration()
         {
             #region Company
-            // {0} company id, {1} user id: the company row with the user's permission and report periods.
+            // {0} company id, {1} user id: the company row with the user's permission and report periods (the book
+            // period where the user's mapping sets none).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanyDetailforCompany, new LANRERIAQuery(" Select CM.ID, CM.CompanyName, CM.DBName, CM.Alias, CM.PrnHeader, CM.LCountry, CM.Address1, CM.Address2, CM.Address3, "
                 + " CM.City As CityName, CM.PIN, CM.StateID, CM.CountryID, Cast(Null As nvarchar(100)) As StateName, Cast(Null As nvarchar(100)) As CountryName, CM.PhoneNo, CM.CellNo, CM.FaxNo, CM.Email, CM.HomePage, "
                 + " CM.BookPerFrom, CM.BookPerTo, CM.DivisionApplicable, CM.PAN, CM.PANCircle, CM.PANWard, CM.PANAssessOfficer, CM.TAN, CM.TDSPerson, CM.ExempNo, "
                 + " CM.BusiNature, CM.EcoActCode, CM.MftCode, CM.CustomLicNo, CM.CustomSecBondNo, CM.CustomWHLicNo, CM.CustomGreenCard, CM.EstCode, CM.ESINo, CM.PFNo, CM.LogoImage, "
-                + " MUC.PermissionFrom As PermissionPerFrom, MUC.PermissionTo As PermissionPerTo, MUC.ReportFrom, MUC.ReportTo "
+                + " ISNULL(MUC.PermissionFrom, CM.BookPerFrom) As PermissionPerFrom, ISNULL(MUC.PermissionTo, CM.BookPerTo) As PermissionPerTo, "
+                + " ISNULL(MUC.ReportFrom, CM.BookPerFrom) As ReportFrom, ISNULL(MUC.ReportTo, CM.BookPerTo) As ReportTo "
                 + " From CompanyMaster CM "
                 + " Left Outer Join Mapping_User_Company MUC On MUC.CompanyID = CM.ID And MUC.UserID = '{1}' "
                 + " Where CM.ID = '{0}' "));

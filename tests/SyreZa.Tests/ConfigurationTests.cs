@@ -131,5 +131,15 @@ namespace SyreZa.Tests
 
             Assert.Equal(NoError, (int)ret["ReturnCode"]);
         }
+
+        [Fact]
+        public void The_financial_years_of_the_book_period_are_listed()
+        {
+            JArray years = JArray.Parse((string)m_Host.Call(Service, "GetFinancialPeriodList")["JsonDataTable"]);
+
+            JToken year = Assert.Single(years);
+            Assert.StartsWith("01/04/2026", (string)year["from_period"]);
+            Assert.StartsWith("31/03/2027", (string)year["to_period"]);
+        }
     }
 }
