@@ -173,7 +173,7 @@ namespace SyreZa
                 if (apiData == null) { return objRet; }
 
                 List<SetDataInfo> lstSQuery = new List<SetDataInfo>();
-                lstSQuery.Add(new SetDataInfo(DatabaseType.XSql, LANRERIASetQuerySubType.DeleteUserGroupPermission, new QueryParamML(ParamTypeML.Id, UserGroupID), new QueryParamML(ParamTypeML.Int, ObjectGroupID)));
+                lstSQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.DeleteUserGroupPermission, new QueryParamML(ParamTypeML.Id, UserGroupID), new QueryParamML(ParamTypeML.Int, ObjectGroupID)));
 
                 foreach (FCANUserGroupPermission Permission in lstPermission)
                 {
@@ -208,7 +208,7 @@ namespace SyreZa
 
                     foreach (LANRERIARightTypeMaster RightType in lstAccessPermission)
                     {
-                        lstSQuery.Add(new SetDataInfo(DatabaseType.XSql, LANRERIASetQuerySubType.SaveNewGroupPermission, new QueryParamML(ParamTypeML.Id, UserGroupID), new QueryParamML(ParamTypeML.Int, Permission.ObjectID.GetHashCode()), new QueryParamML(ParamTypeML.Int, RightType.GetHashCode()), new QueryParamML(ParamTypeML.Int, 1)));
+                        lstSQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveNewGroupPermission, new QueryParamML(ParamTypeML.Id, UserGroupID), new QueryParamML(ParamTypeML.Int, Permission.ObjectID.GetHashCode()), new QueryParamML(ParamTypeML.Int, RightType.GetHashCode()), new QueryParamML(ParamTypeML.Int, 1)));
                     }
                 }
 
@@ -228,7 +228,7 @@ namespace SyreZa
             {
                 String strConValue = info.MinimumLength + "|" + info.MinimumUcaseChar + "|" + info.MinimumLcaseChar + "|" + info.MinimumNoOfDigits + "|" + info.MaxLoginAttempts;
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData,
-                    new SetDataInfo(DatabaseType.XSql, LANRERIASetQuerySubType.UpdateConfigMaster, new QueryParamML(ParamTypeML.Int, LANRERIACompanyConfigType.PasswordPolicy.GetHashCode()), new QueryParamML(ParamTypeML.String, strConValue), new QueryParamML(ParamTypeML.String, "Password Policy"))));
+                    new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateConfigMaster, new QueryParamML(ParamTypeML.Int, LANRERIACompanyConfigType.PasswordPolicy.GetHashCode()), new QueryParamML(ParamTypeML.String, strConValue), new QueryParamML(ParamTypeML.String, "Password Policy"))));
             }
             catch (Exception ex)
             {
@@ -240,7 +240,7 @@ namespace SyreZa
             if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.INVINPUT, "InvalidInput: info"); }
             try
             {
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.XSql, LANRERIASetQuerySubType.UpdateUserProfile, new QueryParamML(ParamTypeML.Id, apiData.user_id), new QueryParamML(ParamTypeML.String, info.Address1), new QueryParamML(ParamTypeML.String, info.Address2), new QueryParamML(ParamTypeML.String, info.Address3), new QueryParamML(ParamTypeML.String, info.CityName), new QueryParamML(ParamTypeML.Int, info.StateISID), new QueryParamML(ParamTypeML.Int, info.CountryISID), new QueryParamML(ParamTypeML.String, info.Phone), new QueryParamML(ParamTypeML.String, info.Cell), new QueryParamML(ParamTypeML.String, info.Email), new QueryParamML(ParamTypeML.String, info.EmailPassword), new QueryParamML(ParamTypeML.ByteArrr, Convert.FromBase64String(LANRERIAConvert.ToString(info.UserImage))))));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateUserProfile, new QueryParamML(ParamTypeML.Id, apiData.user_id), new QueryParamML(ParamTypeML.String, info.Address1), new QueryParamML(ParamTypeML.String, info.Address2), new QueryParamML(ParamTypeML.String, info.Address3), new QueryParamML(ParamTypeML.String, info.CityName), new QueryParamML(ParamTypeML.Int, info.StateISID), new QueryParamML(ParamTypeML.Int, info.CountryISID), new QueryParamML(ParamTypeML.String, info.Phone), new QueryParamML(ParamTypeML.String, info.Cell), new QueryParamML(ParamTypeML.String, info.Email), new QueryParamML(ParamTypeML.String, info.EmailPassword), new QueryParamML(ParamTypeML.ByteArrr, Convert.FromBase64String(LANRERIAConvert.ToString(info.UserImage))))));
             }
             catch (Exception ex)
             {
@@ -320,7 +320,7 @@ namespace SyreZa
                     strTableName = LANRERIAQueryUtility.GetTableName(info.DocumentID, LANRERIARetrievalInfoType.Transaction);
                     if (!String.IsNullOrWhiteSpace(info.Query) && !String.IsNullOrWhiteSpace(strTableName))
                     {
-                        FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.XSql, LANRERIASetQuerySubType.SaveMessageQuery, new QueryParamML(ParamTypeML.Id, info.QueryID), new QueryParamML(ParamTypeML.String, strTableName), new QueryParamML(ParamTypeML.String, info.Query), new QueryParamML(ParamTypeML.String, info.WhereClause), new QueryParamML(ParamTypeML.String, info.IDColumn), new QueryParamML(ParamTypeML.Bool, info.IsFreezed))));
+                        FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMessageQuery, new QueryParamML(ParamTypeML.Id, info.QueryID), new QueryParamML(ParamTypeML.String, strTableName), new QueryParamML(ParamTypeML.String, info.Query), new QueryParamML(ParamTypeML.String, info.WhereClause), new QueryParamML(ParamTypeML.String, info.IDColumn), new QueryParamML(ParamTypeML.Bool, info.IsFreezed))));
                     }
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OK, ""));
                 }

@@ -479,7 +479,7 @@ namespace SyreZa
 
                 // The delete is queued first so it runs before the inserts within the same SetData
                 // call.
-                setQueries.Add(new SetDataInfo(DatabaseType.Cloud, LANRERIASetQuerySubType.DeleteCommServerConfigNew));
+                setQueries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.DeleteCommServerConfigNew));
 
 
                 foreach (LANRERIAWebCommunicationServerConfigurationInfo INFO in info_list)
@@ -487,7 +487,7 @@ namespace SyreZa
                     // Defaults are applied before the values are bound as parameters.
                     INFO.SetDefaultValuesAndCleanData();
 
-                    setQueries.Add(new SetDataInfo(DatabaseType.Cloud, LANRERIASetQuerySubType.SaveCommServerConfigNew,
+                    setQueries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveCommServerConfigNew,
                         new QueryParamML(ParamTypeML.ID, INFO.ID),
                         new QueryParamML(ParamTypeML.Varchar, INFO.ServerDescription),
                         new QueryParamML(ParamTypeML.Varchar, INFO.ServerName_URL),

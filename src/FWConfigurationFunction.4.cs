@@ -349,7 +349,7 @@ namespace SyreZa
 
                 // This write goes to the Common database, not Transaction. Nothing is deleted
                 // first, and every call inserts a new row under a fresh Guid.
-                setList.Add(new SetDataInfo(DatabaseType.Common, LANRERIASetQuerySubType.SavePrintSetting, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
+                setList.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SavePrintSetting, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ViewID),
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ReportID),
                                                                                                                                         new QueryParamML(ParamTypeML.Integer, info.AutoFitToPagesWidth),

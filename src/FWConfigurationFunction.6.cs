@@ -256,7 +256,7 @@ namespace SyreZa
             try
             {
                 data_list.Add(new SetDataInfo(
-                    DatabaseType.LocalDB,
+                    DatabaseType.CompanyDatabase,
                     LANRERIASetQuerySubType.DeleteConGridViewColumn,
                     new QueryParamML(ParamTypeML.Int, GridType.GetHashCode(), 0)
                 ));
@@ -278,7 +278,7 @@ namespace SyreZa
                     }
 
                     data_list.Add(new SetDataInfo(
-                        DatabaseType.LocalDB,
+                        DatabaseType.CompanyDatabase,
                         LANRERIASetQuerySubType.SaveConGridViewColumn,
                         new QueryParamML(ParamTypeML.Guid, LANRERIAValidateData.IsValidGUID(childInfo.ID) ? childInfo.ID : Guid.NewGuid().ToString(), 0),
                         new QueryParamML(ParamTypeML.Int, (int)GridType, 0),
@@ -323,7 +323,7 @@ namespace SyreZa
             try
             {
                 data_list.Add(new SetDataInfo(
-                    DatabaseType.LocalDB,
+                    DatabaseType.CompanyDatabase,
                     LANRERIASetQuerySubType.SaveListViewUI,
                     new QueryParamML(ParamTypeML.Int, info.MasterList_EditList, 0),
                     new QueryParamML(ParamTypeML.Int, info.ListType, 0),
@@ -348,7 +348,7 @@ namespace SyreZa
                     if (childInfo.RowStatus == LANRERIARowStatus.Deleted)
                     {
                         data_list.Add(new SetDataInfo(
-                            DatabaseType.LocalDB,
+                            DatabaseType.CompanyDatabase,
                             LANRERIASetQuerySubType.DeleteListViewColumn,
                             new QueryParamML(ParamTypeML.Guid, childInfo.ID, 0),
                             new QueryParamML(ParamTypeML.Guid, info.ID, 0)
@@ -358,7 +358,7 @@ namespace SyreZa
                     }
 
                     data_list.Add(new SetDataInfo(
-                        DatabaseType.LocalDB,
+                        DatabaseType.CompanyDatabase,
                         LANRERIASetQuerySubType.SaveListViewColumn,
                         new QueryParamML(ParamTypeML.Guid, childInfo.ID, 0),
                         new QueryParamML(ParamTypeML.Guid, info.ID, 0),

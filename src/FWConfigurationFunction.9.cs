@@ -347,13 +347,13 @@ namespace SyreZa
                 // without clearing that key's old rows.
                 if (MasterType == LANRERIAMenuMaster.UserMaster)
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermission,
                         new QueryParamML[] { new QueryParamML(ParamTypeML.String, ListPermissionPeriod[0].User.id, 0) }));
                 }
                 else 
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermissionByCompany,
                         new QueryParamML[] { new QueryParamML(ParamTypeML.String, ListPermissionPeriod[0].Company.id, 0) }));
                 }
@@ -362,7 +362,7 @@ namespace SyreZa
                 // written.
                 foreach (PermissionPeriodInfo permissionpeiodInfo in ListPermissionPeriod)
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.SaveUserCompanyPermissions,
                        new QueryParamML[]
                         { 
@@ -509,19 +509,19 @@ namespace SyreZa
 
                 if (new_mode)
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.SaveUserMaster, myParam));
                 }
                 else
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.UpdateUserDetails, myParam));
 
                     // Resetting login attempts runs only on edit and only when Unlock is set, in
                     // the same batch as the update.
                     if (userInfo.Basic.Unlock)
                     {
-                        mySet.Add(new SetDataInfo(DatabaseType.Database,
+                        mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                         FCADBQueries.LANRERIASetQuerySubType.UpdateLoginAttempt,
                             new QueryParamML[] { new QueryParamML(ParamTypeML.String, userInfo.Basic.ID, 0) }));
                     }
@@ -542,7 +542,7 @@ namespace SyreZa
                     if(result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
 
                     result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData,
-                        new SetDataInfo(DatabaseType.Database,
+                        new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));
                     if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
                 }

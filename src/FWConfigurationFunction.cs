@@ -310,11 +310,11 @@ namespace SyreZa
                 if (!new_mode)
                 {
 
-                    dataInfo.Add(new SetDataInfo(DatabaseType.Program, FCADBQueries.LANRERIASetQuerySubType.UpdateCompanyMaster, para));
+                    dataInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateCompanyMaster, para));
                 } 
                 else
                 {
-                    dataInfo.Add(new SetDataInfo(DatabaseType.Program, FCADBQueries.LANRERIASetQuerySubType.SaveCompanyMaster, para));
+                    dataInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveCompanyMaster, para));
 
                     if (string.IsNullOrWhiteSpace(companyInfo.Basic.DBPath))
                     {
@@ -332,7 +332,7 @@ namespace SyreZa
                 }
                 else if (new_mode)
                 {
-                    LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Program, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[] { new QueryParamML(ParamTypeML.NoEval, strInput,0) }));
+                    LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[] { new QueryParamML(ParamTypeML.NoEval, strInput,0) }));
                 }
 
                 LANRERIAWebServiceStaticData.ClearCompanyInfo(apiData);//for clearing company information in cache

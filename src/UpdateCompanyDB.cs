@@ -28,7 +28,7 @@ namespace SyreZa
                 }
 
                 // Null apiData with COMMON targets the shared database, not a per-company one.
-                SetData(null, new SetDataInfo(DatabaseType.COMMON, strQuery));
+                SetData(null, new SetDataInfo(DatabaseType.CompanyDatabase, strQuery));
             }
 
             return new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.NoError, "");
