@@ -459,7 +459,7 @@ namespace SyreZa
                             row = new FCANDocumentSetupReportLauncherRow();
                             row.Name = LANRERIAConvert.ToString(dr["LauncherName"]);
                             row.TargetObject = (LANRERIAMenuMaster)LANRERIAConvert.ToInt32(dr["TargetObjectID"]);
-                            row.TargetObjectName = LANRERIAResourceUtility.GetStringValue("", row.TargetObject.ToString());
+                            row.TargetObjectName = LANRERIAResourceUtility.GetStringValue("", row.TargetObject.ToString(), "");
                             row.TargetReport.SetValue(LANRERIAConvert.ToString(dr["TargetReportID"]), LANRERIAConvert.ToString(dr["TargetReportName"]));
                             row.TargetView.SetValue(LANRERIAConvert.ToString(dr["TargetViewID"]), LANRERIAConvert.ToString(dr["TargetViewName"]));
                             uiDocumentSetup.ListReportLauncherSetup.Add(row);
