@@ -253,7 +253,8 @@ CREATE TABLE UserMaster (
     SignatureImage varbinary(max) NULL,
     MailServer nvarchar(50) NULL,
     SMSServer nvarchar(50) NULL,
-    OTPBasedLogin tinyint NULL
+    OTPBasedLogin tinyint NULL,
+    BackgroundImage varbinary(max) NULL
 );
 
 -- The e-mail and SMS servers the company sends through.

@@ -138,7 +138,7 @@ namespace SyreZa
                             null,
                             new SetDataInfo
                             (
-                                DatabaseType.Master,
+                                DatabaseType.CompanyDatabase,
                                 FCADBQueries.LANRERIASetQuerySubType.UpdateUserMasterBackgroundImage,
                                 new QueryParamML(ParamTypeML.String, ExtendedData.user_id),
                                 new QueryParamML(ParamTypeML.ByteArray, ImageData)

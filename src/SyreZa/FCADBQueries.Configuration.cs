@@ -306,6 +306,16 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCommServerConfigNew, new LANRERIAQuery(" Insert Into ConCommServerConfig (ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) "));
             #endregion
+
+            #region User profile
+            // {0} user id; the image is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserMasterBackgroundImage, new LANRERIAQuery(" Update UserMaster Set BackgroundImage = @bin0 Where ID = {0} "));
+
+            // {0} user id, {1}-{3} address, {4} city, {5} state, {6} country, {7} phone, {8} cell, {9} e-mail,
+            // {10} mail password; the picture is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserProfile, new LANRERIAQuery(" Update UserMaster Set Address1 = {1}, Address2 = {2}, Address3 = {3}, City = {4}, StateID = {5}, CountryID = {6}, "
+                + " Phone = {7}, CellNo = {8}, EmailID = {9}, EmailPassword = {10}, UserImage = @bin0 Where ID = {0} "));
+            #endregion
         }
     }
 }
