@@ -320,7 +320,7 @@ namespace SyreZa
 						attributeSaveAs.AttributeName = detail.DDBNo;
 						attributeSaveAs.AttributeCode = detail.DDBNo;
 						attributeSaveAs.MasterType = LANRERIAMenuMaster.CModuleOpeningDDBReceivableND_NM;
-						FCAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
+						LANRERIAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
 						if (!string.IsNullOrWhiteSpace(strError))
 							return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 					}

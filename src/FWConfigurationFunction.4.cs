@@ -104,7 +104,7 @@ namespace SyreZa
                     nwEditDelInpt.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                     nwEditDelInpt.VID = LANRERIAGuidConstants.Document_DefaultGLSetup.ToString();
                     nwEditDelInpt.VType = LANRERIAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
-                    FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
+                    LANRERIAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
                     // The cached default accounts are cleared so later lookups see the new
                     // mapping.
                     LANRERIAWebServiceStaticData.ClearDefaultAccount();

@@ -226,7 +226,7 @@ namespace SyreZa
 
                 #endregion
 
-                userInfo.Basic.AttachmentDetail = FCAWebSaveDisplayCommonFunction.GetDocumentAttachment(
+                userInfo.Basic.AttachmentDetail = LANRERIAWebSaveDisplayCommonFunction.GetDocumentAttachment(
                      apiData, userInfo.Basic.ID, out strErrorInfo);
 
                 return userInfo;
@@ -559,7 +559,7 @@ namespace SyreZa
                 inSaveAttachment.VID = userInfo.Basic.ID;
                 inSaveAttachment.VType = LANRERIAMenuMaster.UserMaster;
 
-                FCAWebSaveDisplayCommonFunction.SaveAttachment(apiData, inSaveAttachment, out ErrorCode);
+                LANRERIAWebSaveDisplayCommonFunction.SaveAttachment(apiData, inSaveAttachment, out ErrorCode);
 
                 #endregion
 
@@ -588,7 +588,7 @@ namespace SyreZa
                 inNewEditDeleteLog.VType = LANRERIAMenuMaster.UserMaster;
 
                 // The log is tagged New or Edit from the same flag that chose insert or update.
-                FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, inNewEditDeleteLog,
+                LANRERIAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, inNewEditDeleteLog,
                     (new_mode ? NewEditDeleteLogType.New : NewEditDeleteLogType.Edit), out ErrorCode);
 
                 #endregion
