@@ -376,3 +376,14 @@ CREATE TABLE ConBillingSetup (
     CapitalGoodsSLID nvarchar(50) NULL,
     InclusiveInRate int NULL
 );
+
+-- The objects each user keeps in his briefcase.
+CREATE TABLE ConBriefcase (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ObjectName nvarchar(200) NULL,
+    Caption nvarchar(200) NULL,
+    ImageName nvarchar(200) NULL,
+    ToolTipText nvarchar(500) NULL,
+    UserID uniqueidentifier NOT NULL
+);

@@ -171,6 +171,11 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayCommunicationConfig, new LANRERIAQuery(" Select ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut "
                 + " From ConCommServerConfig Order By ServerDescription "));
             #endregion
+
+            #region Briefcase
+            // {0} user id: the objects in the user's briefcase.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConBriefcase, new LANRERIAQuery(" Select ID, ObjectID, ObjectName, Caption, ImageName, ToolTipText From ConBriefcase Where UserID = '{0}' Order By Caption "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -315,6 +320,14 @@ namespace SyreZa
             // {10} mail password; the picture is the binary parameter (@bin0).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserProfile, new LANRERIAQuery(" Update UserMaster Set Address1 = {1}, Address2 = {2}, Address3 = {3}, City = {4}, StateID = {5}, CountryID = {6}, "
                 + " Phone = {7}, CellNo = {8}, EmailID = {9}, EmailPassword = {10}, UserImage = @bin0 Where ID = {0} "));
+            #endregion
+
+            #region Briefcase
+            // {0} user id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConBriefcaseNew, new LANRERIAQuery(" Delete From ConBriefcase Where UserID = {0} "));
+
+            // {0} ID, {1} object, {2} its name, {3} caption, {4} image, {5} tool tip, {6} user id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBriefcase, new LANRERIAQuery(" Insert Into ConBriefcase (ID, ObjectID, ObjectName, Caption, ImageName, ToolTipText, UserID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
             #endregion
         }
     }

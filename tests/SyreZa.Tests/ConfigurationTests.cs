@@ -141,5 +141,16 @@ namespace SyreZa.Tests
             Assert.StartsWith("01/04/2026", (string)year["from_period"]);
             Assert.StartsWith("31/03/2027", (string)year["to_period"]);
         }
+
+        [Fact]
+        public void The_briefcase_keeps_what_is_put_in_it()
+        {
+            var entries = new[] { new { CommonInfo = new { ID = System.Guid.NewGuid().ToString() }, ObjectType = Sales, Caption = "Sales", ImageName = "", ToolTipText = "Sales invoices" } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ConfigureBriefcase", "MasterType=Sales", entries)["ReturnCode"]);
+
+            JArray briefcase = Rows(m_Host.Call(Service, "Display_ConfigureBriefcase"));
+            Assert.Contains(briefcase, e => (int)e["ObjectType"] == Sales && (string)e["Caption"] == "Sales");
+        }
     }
 }
