@@ -1,5 +1,6 @@
 -- Configuration service: the company tables of the company database.
 USE LANRERIACompany;
+GO
 
 -- One row per company; DBName names the company's data database.
 CREATE TABLE CompanyMaster (
@@ -56,6 +57,7 @@ CREATE TABLE CompanyMaster (
     LogoImage varbinary(max) NULL,
     deductor_id nvarchar(50) NULL
 );
+GO
 
 -- The companies a user may open, with the user's permission and report periods.
 CREATE TABLE Mapping_User_Company (
@@ -67,6 +69,7 @@ CREATE TABLE Mapping_User_Company (
     ReportFrom datetime NULL,
     ReportTo datetime NULL
 );
+GO
 
 -- Company-wide configuration rows (configType: LANRERIACompanyConfigType; e.g. the password policy, its
 -- values '|'-separated).
@@ -75,6 +78,7 @@ CREATE TABLE ConfigMaster (
     configValue nvarchar(max) NULL,
     Description nvarchar(200) NULL
 );
+GO
 
 -- The query whose columns message templates of a table may name.
 CREATE TABLE ConMessageQuery (
@@ -85,6 +89,7 @@ CREATE TABLE ConMessageQuery (
     IDColumn nvarchar(100) NULL,
     IsFreezed bit NULL
 );
+GO
 
 -- The application menu (written by UpdateMenu): groups, objects, the licensed modules of each object and the
 -- rights of each user group.
@@ -97,6 +102,7 @@ CREATE TABLE ObjectGroupMaster (
     Sequence int NULL,
     UpdatedAt datetime NULL
 );
+GO
 
 CREATE TABLE ObjectMaster (
     ID int NOT NULL PRIMARY KEY,
@@ -124,6 +130,7 @@ CREATE TABLE ObjectMaster (
     UIString nvarchar(200) NULL,
     UpdatedAt datetime NULL
 );
+GO
 
 CREATE TABLE Mapping_ObjectModule (
     ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
@@ -131,6 +138,7 @@ CREATE TABLE Mapping_ObjectModule (
     ObjectID int NOT NULL,
     UpdatedAt datetime NULL
 );
+GO
 
 -- User groups; a group owned by another (OwnerShipID) gets at most its owner's rights.
 CREATE TABLE UserGroupMaster (
@@ -142,6 +150,7 @@ CREATE TABLE UserGroupMaster (
     IsAdmin bit NULL,
     OwnerShipID uniqueidentifier NULL
 );
+GO
 
 CREATE TABLE PermissionMaster (
     ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
@@ -151,6 +160,7 @@ CREATE TABLE PermissionMaster (
     AcessAllowed bit NULL,
     UpdatedAt datetime NULL
 );
+GO
 
 -- Saved layouts of the master lists and edit lists (ListKind 1 master list, 2 edit list; Type the list or
 -- document) and their columns.
@@ -171,6 +181,7 @@ CREATE TABLE ConListView (
     TableName nvarchar(200) NULL,
     IsFreezed bit NULL
 );
+GO
 
 CREATE TABLE ConListViewColumn (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -183,6 +194,7 @@ CREATE TABLE ConListViewColumn (
     DecimalDigits int NULL,
     Sequence int NULL
 );
+GO
 
 -- Saved columns of the document grids (GridType: FCAUIGrid).
 CREATE TABLE ConGridViewColumn (
@@ -202,6 +214,7 @@ CREATE TABLE ConGridViewColumn (
     IsFreezed int NULL,
     DecimalDigit int NULL
 );
+GO
 
 -- Print settings of the report views.
 CREATE TABLE ConReportPrintSetting (
@@ -212,6 +225,7 @@ CREATE TABLE ConReportPrintSetting (
     ScaleFactor float NULL,
     BinaryData varbinary(max) NULL
 );
+GO
 
 -- Users (the company database keeps them for every company; Mapping_User_Company says which companies each
 -- may open). Times are the allowed login hours, WeekDays one flag per day.
@@ -256,6 +270,7 @@ CREATE TABLE UserMaster (
     OTPBasedLogin tinyint NULL,
     BackgroundImage varbinary(max) NULL
 );
+GO
 
 -- The e-mail and SMS servers the company sends through.
 CREATE TABLE ConCommServerConfig (
@@ -268,10 +283,12 @@ CREATE TABLE ConCommServerConfig (
     SSLRequired bit NULL,
     TimeOut int NULL
 );
+GO
 
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
+GO
 
 CREATE TABLE Map_UserOtherData (
     ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
@@ -279,6 +296,7 @@ CREATE TABLE Map_UserOtherData (
     Type int NOT NULL,
     ControlValue nvarchar(100) NULL
 );
+GO
 
 -- Company and division setup values: Type 100 is the division setup, Subtype its setting
 -- (LANRERIACompanyDivisionSetupType), LANRERIAValue the stored text.
@@ -290,6 +308,7 @@ CREATE TABLE CompanySetup (
     Description nvarchar(200) NULL,
     DivisionID uniqueidentifier NULL
 );
+GO
 
 -- E-mail/SMS message templates of the documents (Type 0 e-mail, 1 SMS).
 CREATE TABLE ConMessageTemplate (
@@ -313,6 +332,7 @@ CREATE TABLE ConMessageTemplate (
     WithDigitalSignature bit NULL,
     DLTApprovalID nvarchar(100) NULL
 );
+GO
 
 -- UI control validation of the documents: one row per control, property and division.
 CREATE TABLE ConUIControlValidation (
@@ -328,6 +348,7 @@ CREATE TABLE ConUIControlValidation (
     Misc1 nvarchar(100) NULL,
     Misc2 nvarchar(100) NULL
 );
+GO
 
 -- Document setup rows: settings, user-wise settings (UserID), UDF, label and narration rows of a document
 -- (Type: LANRERIADocumentControlType) per division.
@@ -339,6 +360,7 @@ CREATE TABLE ConDocumentSetup (
     UserID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL
 );
+GO
 
 -- A user's own (custom) menu.
 CREATE TABLE UserObject (
@@ -348,6 +370,7 @@ CREATE TABLE UserObject (
     UserID uniqueidentifier NOT NULL,
     Sequence int NULL
 );
+GO
 
 -- Billing charges of each document kind (Type: LANRERIABillSetupDocumentType) per division, with the ledgers
 -- they post to (ledger ids as text: a charge may have none).
@@ -376,6 +399,7 @@ CREATE TABLE ConBillingSetup (
     CapitalGoodsSLID nvarchar(50) NULL,
     InclusiveInRate int NULL
 );
+GO
 
 -- The objects each user keeps in his briefcase.
 CREATE TABLE ConBriefcase (
@@ -387,3 +411,4 @@ CREATE TABLE ConBriefcase (
     ToolTipText nvarchar(500) NULL,
     UserID uniqueidentifier NOT NULL
 );
+GO
