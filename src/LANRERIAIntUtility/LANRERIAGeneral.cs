@@ -14,34 +14,34 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string BaseCurrencyName = string.Empty;
         [DataMember]
-        public string BranchCount = string.Empty;
+        public int BranchCount;
         [DataMember]
-        public string DisplayUserDetailWithDocument = string.Empty;
+        public LANRERIAYesNo DisplayUserDetailWithDocument;
         [DataMember]
-        public string ManageDocumentHistory = string.Empty;
+        public LANRERIAManageDocumentHistory ManageDocumentHistory;
         [DataMember]
-        public string MultiLanguageApplicable = string.Empty;
+        public LANRERIAYesNo MultiLanguageApplicable;
         [DataMember]
-        public string BusinessVertical = string.Empty;
+        public LANRERIABusinessVertical BusinessVertical;
         [DataMember]
-        public string CustomizationFor = string.Empty;
+        public LANRERIACustomizationFor CustomizationFor;
         [DataMember]
-        public IDName MultipleCurrency = new IDName();
+        public LANRERIAYesNo MultipleCurrency;
         [DataMember]
-        public IDName ConsolidationCurrency = new IDName();
+        public string ConsolidationCurrency = string.Empty;
         [DataMember]
-        public string TimeFormat = string.Empty;
+        public LANRERIATimeFormat TimeFormat;
         [DataMember]
-        public string ReportDateFormat = string.Empty;
+        public LANRERIADateTimeType ReportDateFormat;
         [DataMember]
-        public string DateSeparator = string.Empty;
+        public LANRERIADateMaskSeperator DateSeparator;
         [DataMember]
-        public string UseNegativeAmountForReverseEntry = string.Empty;
+        public LANRERIAYesNo UseNegativeAmountForReverseEntry;
         [DataMember]
-        public string SeperateDBForLog = string.Empty;
+        public LANRERIAYesNo SeperateDBForLog;
         [DataMember]
-        public string ApplyPartyTypeWiseUserRight = string.Empty;
+        public LANRERIAYesNo ApplyPartyTypeWiseUserRight;
         [DataMember]
-        public string ManageSystemPerformanceLog = string.Empty;
+        public LANRERIAYesNo ManageSystemPerformanceLog;
     }
 }

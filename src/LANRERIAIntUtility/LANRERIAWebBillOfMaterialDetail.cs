@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CostAllocation;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
@@ -43,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ProcessValue;
         [DataMember]
-        public string ItemUIProperty = string.Empty;
+        public LANRERIAItemUIProperty ItemUIProperty = new LANRERIAItemUIProperty();
         [DataMember]
         public string Description = string.Empty;
         [DataMember]

@@ -9,13 +9,15 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebChallanInfo
     {
         [DataMember]
+        public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
+        [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
-        public string ProvisionalExpenseList = string.Empty;
+        public List<LANRERIAWebProvisionalExpenseInfo> ProvisionalExpenseList = new List<LANRERIAWebProvisionalExpenseInfo>();
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]

@@ -9,15 +9,17 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocItemDetail
     {
         [DataMember]
+        public LANRERIAWebDocItemRawFinInfo RawFinInfo;
+        [DataMember]
         public IDName Item = new IDName();
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
         public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
-        public string SchedulingDetail = string.Empty;
+        public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
@@ -29,7 +31,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Sequence;
         [DataMember]
-        public string DocQty = string.Empty;
+        public double DocQty;
         [DataMember]
         public LANRERIAItemDetailCustomFields ItemDetailCustomFields = new LANRERIAItemDetailCustomFields();
         [DataMember]

@@ -9,17 +9,21 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocumentNumberingSetupInfo
     {
         [DataMember]
+        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoPrefixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
+        [DataMember]
+        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoSuffixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
+        [DataMember]
         public LANRERIACodeAutoMannual CodeAutoMannual;
         [DataMember]
         public int NoOfDigits;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
-        public string Suffixreq = string.Empty;
+        public LANRERIAAutoManual Suffixreq;
         [DataMember]
         public LANRERIAYesNo AllowChangeInPrefix;
         [DataMember]
-        public string ReinitializationType = string.Empty;
+        public LANRERIAReinitializationType ReinitializationType;
         [DataMember]
         public LANRERIAMenuMaster DocumentID;
         [DataMember]

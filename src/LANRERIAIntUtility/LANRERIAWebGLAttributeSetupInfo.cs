@@ -9,19 +9,19 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebGLAttributeSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public int Sequence;
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string AttributeType = string.Empty;
+        public LANRERIAGlAttributeType AttributeType;
         [DataMember]
-        public string ApplicableFor = string.Empty;
+        public LANRERIAApplicableForGL ApplicableFor;
         [DataMember]
         public LANRERIADocumentBased DocumentType;
         [DataMember]
-        public string MasterListType_SubType = string.Empty;
+        public LANRERIAMasterListType_SubType MasterListType_SubType = new LANRERIAMasterListType_SubType();
         [DataMember]
         public LANRERIAMasterListType FilterBasedOn;
         [DataMember]

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemSubDetailAttributeSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]
@@ -19,13 +19,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AllowBlank;
         [DataMember]
-        public string DependentType = string.Empty;
+        public LANRERIAItemSDAttributeType DependentType;
         [DataMember]
         public LANRERIAApplicableForItem ApplicableFor;
         [DataMember]
         public LANRERIADocumentBased DocumentType;
         [DataMember]
-        public string MasterListType_SubType = string.Empty;
+        public LANRERIAMasterListType_SubType MasterListType_SubType = new LANRERIAMasterListType_SubType();
         [DataMember]
         public bool PartOfUPC;
         [DataMember]

@@ -13,9 +13,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfDigits;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
-        public string SuffixReq = string.Empty;
+        public LANRERIAAutoManual SuffixReq;
         [DataMember]
         public bool AutoPrefixChangable;
     }
