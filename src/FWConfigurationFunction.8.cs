@@ -46,7 +46,7 @@ namespace SyreZa
                     // re-inserted, so the type ends up with no mappings.
                     lstSetDataInfo.Add(new SetDataInfo(DatabaseType.DataBase, LANRERIASetQuerySubType.DeleteMapObjectItemExtin,
                             new QueryParamML[] { new QueryParamML(ParamTypeML.Int32, DocumentType.GetHashCode(), 0) }));
-                    if (divisionsetupInfo.Inventory.SetItemExtraFieldAtLevel != ItemExtraFieldLevelType.None)
+                    if (divisionsetupInfo.Inventory.SetItemExtraFieldAtLevel != LANRERIAItemPropertyAtLevel.None)
                     {
                         foreach (FCANDocumentItemExtin document_item_extin in DocumentItemProperty.ItemExtinList)
                         {
@@ -331,7 +331,7 @@ namespace SyreZa
 
                 // Callers that are not Webpage users are looked up by their user group id instead
                 // of the passed UserID, so rights come from the group.
-                if (apiData.user_type != LANRERIAUserType.Webpage)
+                if (apiData.user_type != LANRERIAServiceUserType.User)
                 {
                     UserID = LANRERIAWebServiceStaticData.GetUserMasterInfo(apiData, out strErrorInfo).Basic.UserGroupID;
                 }

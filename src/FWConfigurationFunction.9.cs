@@ -589,7 +589,7 @@ namespace SyreZa
 
                 // The log is tagged New or Edit from the same flag that chose insert or update.
                 LANRERIAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, inNewEditDeleteLog,
-                    (new_mode ? NewEditDeleteLogType.New : NewEditDeleteLogType.Edit), out ErrorCode);
+                    (int)(new_mode ? NewEditDeleteLogType.New : NewEditDeleteLogType.Edit), out ErrorCode);
 
                 #endregion
 

@@ -199,7 +199,7 @@ namespace SyreZa
                     DocumentSetup == LANRERIADocumentSetupType.InventorySection||
                     DocumentSetup == LANRERIADocumentSetupType.SortOrderType)
                 {
-                    if (DocumentProperty.InOutType != LANRERIAInOutExText.NotApplicable)
+                    if (DocumentProperty.InOutType != LANRERIADocMovement.None)
                     {
                         ListToSend.Add(new LANRERIANewDocumentSetupConfig(PropertyItem));
                     }
