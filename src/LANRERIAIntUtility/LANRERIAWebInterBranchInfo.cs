@@ -11,11 +11,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public LANRERIAPartyInfo PartyInfo = new LANRERIAPartyInfo();
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]

@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public CardTypeEnum CardType;
         [DataMember]
-        public List<object> AdvanceOrderDetail = new List<object>();
+        public List<LANRERIAWebAdvanceOrderDetail> AdvanceOrderDetail = new List<LANRERIAWebAdvanceOrderDetail>();
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]
@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TransID = string.Empty;
         [DataMember]
-        public List<object> GiftVouchers = new List<object>();
+        public List<LANRERIAWebGiftVoucherDetail> GiftVouchers = new List<LANRERIAWebGiftVoucherDetail>();
         [DataMember]
         public List<LANRERIAWebTenderBajajFinDetail> BajajFinDetail = new List<LANRERIAWebTenderBajajFinDetail>();
         [DataMember]
