@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Retailer = new IDName();
         [DataMember]
-        public IDName ContactPerson = new IDName();
+        public string ContactPerson = string.Empty;
         [DataMember]
         public string PhoneNo = string.Empty;
         [DataMember]
@@ -27,6 +27,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Designation = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebPOSCustomerFeedbackDetail> Detail = new List<LANRERIAWebPOSCustomerFeedbackDetail>();
     }
 }
