@@ -182,22 +182,22 @@ namespace SyreZa
 
                 if (AuthorityChaild.Length > 6)
                 {
-                    userInfo.Authorization.NegativeStock = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[6]);
+                    userInfo.Authorization.NegativeStock = (LANRERIARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[6]);
                 }
 
                 if (AuthorityChaild.Length > 7)
                 {
-                    userInfo.Authorization.NegativeCashBalance = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[7]);
+                    userInfo.Authorization.NegativeCashBalance = (LANRERIARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[7]);
                 }
 
                 if (AuthorityChaild.Length > 8)
                 {
-                    userInfo.Authorization.NegativeBankBalance = (FCANegativeBankAction)LANRERIAConvert.ToInt(AuthorityChaild[8]);
+                    userInfo.Authorization.NegativeBankBalance = (LANRERIANegativeBankAction)LANRERIAConvert.ToInt(AuthorityChaild[8]);
                 }
 
                 if (AuthorityChaild.Length > 9)
                 {
-                    userInfo.Authorization.BudgetExceed = (FCARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[9]);
+                    userInfo.Authorization.BudgetExceed = (LANRERIARestrictAction)LANRERIAConvert.ToInt(AuthorityChaild[9]);
                 }
 
                 if (AuthorityChaild.Length > 10)
@@ -226,7 +226,7 @@ namespace SyreZa
 
                 #endregion
 
-                userInfo.Basic.AttachmentDetail = FCAWebSaveDisplayCommonFunction.GetDocumentAttachment(
+                userInfo.Basic.AttachmentDetail = LANRERIAWebSaveDisplayCommonFunction.GetDocumentAttachment(
                      apiData, userInfo.Basic.ID, out strErrorInfo);
 
                 return userInfo;
@@ -247,7 +247,7 @@ namespace SyreZa
         /// Lists permission periods for one user across companies, or for one company across users,
         /// depending on MasterType. Any type other than UserMaster is treated as company mode.
         /// </summary>
-        internal static LANRERIAServiceRetObject Display_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, string UserCompanyID)
+        internal static LANRERIAServiceRetObject Display_UserCompanyMapping(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string UserCompanyID)
         {
             LANRERIAServiceRetObject result = new LANRERIAServiceRetObject(LANRERIAServiceError.APINotFail, "Error");
             string strErrorinfo = string.Empty;
@@ -256,7 +256,7 @@ namespace SyreZa
             {
                 DataSet mySet = null;
 
-                if (MasterType == FCAMenuMaster.UserMaster)
+                if (MasterType == LANRERIAMenuMaster.UserMaster)
                 {
                     mySet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SeletCompanyListForUser, LANRERIAWebServerConfiguration.GetCompanyDBName(),
                                                       new object[] { UserCompanyID }, false, out strErrorinfo, true);
@@ -283,7 +283,7 @@ namespace SyreZa
                 {
                     var permissionpeiodInfo = new PermissionPeriodInfo();
               
-                    if (MasterType == FCAMenuMaster.UserMaster)
+                    if (MasterType == LANRERIAMenuMaster.UserMaster)
                     {
                         // The fixed side is set from the request; the other side comes from the
                         // row.
@@ -327,7 +327,7 @@ namespace SyreZa
         /// Replaces all permission periods for the user or the company named by the first entry. It
         /// deletes first, then re-inserts every entry in the same SetData batch.
         /// </summary>
-        internal static LANRERIAServiceRetObject Save_UserCompanyMapping(APIExtendedData apiData, FCAMenuMaster MasterType, System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod)
+        internal static LANRERIAServiceRetObject Save_UserCompanyMapping(APIExtendedData apiData, LANRERIAMenuMaster MasterType, System.Collections.Generic.List<PermissionPeriodInfo> ListPermissionPeriod)
         {
             // A null or empty list is rejected, which also guarantees that element 0 exists for
             // the delete key below.
@@ -345,15 +345,15 @@ namespace SyreZa
                 // The delete is keyed only on the first entry's user or company, so every entry is
                 // expected to share that same key. Entries for another key would be inserted
                 // without clearing that key's old rows.
-                if (MasterType == FCAMenuMaster.UserMaster)
+                if (MasterType == LANRERIAMenuMaster.UserMaster)
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermission,
                         new QueryParamML[] { new QueryParamML(ParamTypeML.String, ListPermissionPeriod[0].User.id, 0) }));
                 }
                 else 
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.DeleteUserCompanyPermissionByCompany,
                         new QueryParamML[] { new QueryParamML(ParamTypeML.String, ListPermissionPeriod[0].Company.id, 0) }));
                 }
@@ -362,7 +362,7 @@ namespace SyreZa
                 // written.
                 foreach (PermissionPeriodInfo permissionpeiodInfo in ListPermissionPeriod)
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.SaveUserCompanyPermissions,
                        new QueryParamML[]
                         { 
@@ -509,19 +509,19 @@ namespace SyreZa
 
                 if (new_mode)
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.SaveUserMaster, myParam));
                 }
                 else
                 {
-                    mySet.Add(new SetDataInfo(DatabaseType.Database,
+                    mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.UpdateUserDetails, myParam));
 
                     // Resetting login attempts runs only on edit and only when Unlock is set, in
                     // the same batch as the update.
                     if (userInfo.Basic.Unlock)
                     {
-                        mySet.Add(new SetDataInfo(DatabaseType.Database,
+                        mySet.Add(new SetDataInfo(DatabaseType.CompanyDatabase,
                         FCADBQueries.LANRERIASetQuerySubType.UpdateLoginAttempt,
                             new QueryParamML[] { new QueryParamML(ParamTypeML.String, userInfo.Basic.ID, 0) }));
                     }
@@ -542,7 +542,7 @@ namespace SyreZa
                     if(result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
 
                     result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData,
-                        new SetDataInfo(DatabaseType.Database,
+                        new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));
                     if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
                 }
@@ -550,22 +550,22 @@ namespace SyreZa
                 #region Attachment
 
                 string ErrorCode = "";
-                FCAInputFor_SaveAttachment inSaveAttachment = new FCAInputFor_SaveAttachment();
+                LANRERIAInputFor_SaveAttachment inSaveAttachment = new LANRERIAInputFor_SaveAttachment();
                 // Attachments are filed under the user's name as the voucher number and the user
                 // ID as the voucher ID.
                 inSaveAttachment.CombineVoucherNumber = userInfo.Basic.Name;
                 inSaveAttachment.AttachmentDetail = userInfo.Basic.AttachmentDetail;
                 inSaveAttachment.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                 inSaveAttachment.VID = userInfo.Basic.ID;
-                inSaveAttachment.VType = FCAMenuMaster.UserMaster;
+                inSaveAttachment.VType = LANRERIAMenuMaster.UserMaster;
 
-                FCAWebSaveDisplayCommonFunction.SaveAttachment(apiData, inSaveAttachment, out ErrorCode);
+                LANRERIAWebSaveDisplayCommonFunction.SaveAttachment(apiData, inSaveAttachment, out ErrorCode);
 
                 #endregion
 
                 #region Audit log
 
-                FCAInputFor_NewEditDeleteLog inNewEditDeleteLog = new FCAInputFor_NewEditDeleteLog();
+                LANRERIAInputFor_NewEditDeleteLog inNewEditDeleteLog = new LANRERIAInputFor_NewEditDeleteLog();
                 inNewEditDeleteLog.CombineVoucherNumber = userInfo.Basic.Name;
                 // Both passwords are removed from the object before it is serialized into the
                 // audit log, so they never appear in the logged JSON. The finally block puts them
@@ -585,11 +585,11 @@ namespace SyreZa
                 }
                 inNewEditDeleteLog.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                 inNewEditDeleteLog.VID = userInfo.Basic.ID;
-                inNewEditDeleteLog.VType = FCAMenuMaster.UserMaster;
+                inNewEditDeleteLog.VType = LANRERIAMenuMaster.UserMaster;
 
                 // The log is tagged New or Edit from the same flag that chose insert or update.
-                FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, inNewEditDeleteLog,
-                    (new_mode ? NewEditDeleteLogType.New : NewEditDeleteLogType.Edit), out ErrorCode);
+                LANRERIAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, inNewEditDeleteLog,
+                    (int)(new_mode ? NewEditDeleteLogType.New : NewEditDeleteLogType.Edit), out ErrorCode);
 
                 #endregion
 

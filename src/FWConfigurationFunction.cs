@@ -5,7 +5,7 @@ using System.Data;
 using LANRERIAIntUtility;
 namespace SyreZa
 {
-    internal static class FWConfigurationFunction
+    internal static partial class FWConfigurationFunction
     {
         internal static LANRERIAServiceRetObject Display_CompanyInfo( APIExtendedData apiData, string ID)
         {
@@ -69,7 +69,7 @@ namespace SyreZa
                     //statutory    
                     companyInfo.Statutory.BusiNature = LANRERIAConvert.ToString(drCompany["BusiNature"]);
                     companyInfo.Statutory.EcoActCode = LANRERIAConvert.ToString(drCompany["EcoActCode"]);
-                    companyInfo.Statutory.ExempNo = LANRERIAConvert.ToString(drCompany["FaxNo"]);
+                    companyInfo.Statutory.ExempNo = LANRERIAConvert.ToString(drCompany["ExempNo"]);
                     companyInfo.Statutory.PANAssessOfficer = LANRERIAConvert.ToString(drCompany["PANAssessOfficer"]);
                     companyInfo.Statutory.PANCircle = LANRERIAConvert.ToString(drCompany["PANCircle"]);
                     companyInfo.Statutory.PANNo = LANRERIAConvert.ToString(drCompany["PAN"]);                    
@@ -310,11 +310,11 @@ namespace SyreZa
                 if (!new_mode)
                 {
 
-                    dataInfo.Add(new SetDataInfo(DatabaseType.Program, FCADBQueries.LANRERIASetQuerySubType.UpdateCompanyMaster, para));
+                    dataInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateCompanyMaster, para));
                 } 
                 else
                 {
-                    dataInfo.Add(new SetDataInfo(DatabaseType.Program, FCADBQueries.LANRERIASetQuerySubType.SaveCompanyMaster, para));
+                    dataInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveCompanyMaster, para));
 
                     if (string.IsNullOrWhiteSpace(companyInfo.Basic.DBPath))
                     {
@@ -332,7 +332,7 @@ namespace SyreZa
                 }
                 else if (new_mode)
                 {
-                    LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Program, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[] { new QueryParamML(ParamTypeML.NoEval, strInput,0) }));
+                    LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[] { new QueryParamML(ParamTypeML.NoEval, strInput,0) }));
                 }
 
                 LANRERIAWebServiceStaticData.ClearCompanyInfo(apiData);//for clearing company information in cache

@@ -1,0 +1,414 @@
+-- Configuration service: the company tables of the company database.
+USE LANRERIACompany;
+GO
+
+-- One row per company; DBName names the company's data database.
+CREATE TABLE CompanyMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    CompanyName nvarchar(200) NOT NULL,
+    DBName nvarchar(100) NOT NULL,
+    Alias nvarchar(100) NULL,
+    PrnHeader nvarchar(200) NULL,
+    LCountry int NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    City nvarchar(100) NULL,
+    PIN nvarchar(20) NULL,
+    StateID int NULL,
+    CountryID int NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    HomePage nvarchar(200) NULL,
+    BookPerFrom datetime NULL,
+    BookPerTo datetime NULL,
+    DivisionApplicable int NULL,
+    PAN nvarchar(50) NULL,
+    PANCircle nvarchar(100) NULL,
+    PANWard nvarchar(100) NULL,
+    PANAssessOfficer nvarchar(100) NULL,
+    TAN nvarchar(50) NULL,
+    TDSPerson nvarchar(100) NULL,
+    ExempNo nvarchar(50) NULL,
+    BusiNature nvarchar(100) NULL,
+    EcoActCode nvarchar(50) NULL,
+    COD nvarchar(50) NULL,
+    C nvarchar(50) NULL,
+    ExD nvarchar(50) NULL,
+    ExE nvarchar(50) NULL,
+    ExF nvarchar(50) NULL,
+    ExW nvarchar(50) NULL,
+    MedE nvarchar(50) NULL,
+    MedNeE nvarchar(50) NULL,
+    Stax nvarchar(50) NULL,
+    GST1 nvarchar(50) NULL,
+    Int1 nvarchar(50) NULL,
+    ExpCust nvarchar(50) NULL,
+    MftCode nvarchar(50) NULL,
+    CustomLicNo nvarchar(50) NULL,
+    CustomSecBondNo nvarchar(50) NULL,
+    CustomWHLicNo nvarchar(50) NULL,
+    CustomGreenCard nvarchar(50) NULL,
+    EstCode nvarchar(50) NULL,
+    ESINo nvarchar(50) NULL,
+    PFNo nvarchar(50) NULL,
+    LogoImage varbinary(max) NULL,
+    deductor_id nvarchar(50) NULL
+);
+GO
+
+-- The companies a user may open, with the user's permission and report periods.
+CREATE TABLE Mapping_User_Company (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    CompanyID uniqueidentifier NOT NULL,
+    UserID uniqueidentifier NOT NULL,
+    PermissionFrom datetime NULL,
+    PermissionTo datetime NULL,
+    ReportFrom datetime NULL,
+    ReportTo datetime NULL
+);
+GO
+
+-- Company-wide configuration rows (configType: LANRERIACompanyConfigType; e.g. the password policy, its
+-- values '|'-separated).
+CREATE TABLE ConfigMaster (
+    configType int NOT NULL PRIMARY KEY,
+    configValue nvarchar(max) NULL,
+    Description nvarchar(200) NULL
+);
+GO
+
+-- The query whose columns message templates of a table may name.
+CREATE TABLE ConMessageQuery (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    TableName nvarchar(200) NOT NULL,
+    Query nvarchar(max) NULL,
+    WhereInClause nvarchar(max) NULL,
+    IDColumn nvarchar(100) NULL,
+    IsFreezed bit NULL
+);
+GO
+
+-- The application menu (written by UpdateMenu): groups, objects, the licensed modules of each object and the
+-- rights of each user group.
+CREATE TABLE ObjectGroupMaster (
+    ID int NOT NULL PRIMARY KEY,
+    StringID nvarchar(200) NULL,
+    ParentID int NULL,
+    image nvarchar(200) NULL,
+    Type int NULL,
+    Sequence int NULL,
+    UpdatedAt datetime NULL
+);
+GO
+
+CREATE TABLE ObjectMaster (
+    ID int NOT NULL PRIMARY KEY,
+    StringID nvarchar(200) NULL,
+    Sequence int NULL,
+    Remark nvarchar(500) NULL,
+    ParentID int NULL,
+    MainGroupID int NULL,
+    TypeName nvarchar(100) NULL,
+    Type int NULL,
+    image nvarchar(200) NULL,
+    UI nvarchar(200) NULL,
+    ShowModel int NULL,
+    ToolTip nvarchar(500) NULL,
+    DTApp bit NULL,
+    HHDApp bit NULL,
+    LTypeCustomer bit NULL,
+    LTypeEmp bit NULL,
+    LTypeUser bit NULL,
+    LTypeVendor bit NULL,
+    MobApp bit NULL,
+    WebApp bit NULL,
+    StockInOrOut int NULL,
+    SaleOrPurchase int NULL,
+    UIString nvarchar(200) NULL,
+    UpdatedAt datetime NULL
+);
+GO
+
+CREATE TABLE Mapping_ObjectModule (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ModuleID int NOT NULL,
+    ObjectID int NOT NULL,
+    UpdatedAt datetime NULL
+);
+GO
+
+-- User groups; a group owned by another (OwnerShipID) gets at most its owner's rights.
+CREATE TABLE UserGroupMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    StringID nvarchar(200) NOT NULL,
+    Description nvarchar(500) NULL,
+    UserType int NULL,
+    Active bit NULL,
+    IsAdmin bit NULL,
+    OwnerShipID uniqueidentifier NULL
+);
+GO
+
+CREATE TABLE PermissionMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    UserGroupID uniqueidentifier NOT NULL,
+    ObjectID int NOT NULL,
+    PermissionTypeID int NOT NULL,
+    AcessAllowed bit NULL,
+    UpdatedAt datetime NULL
+);
+GO
+
+-- Saved layouts of the master lists and edit lists (ListKind 1 master list, 2 edit list; Type the list or
+-- document) and their columns.
+CREATE TABLE ConListView (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ListKind int NOT NULL,
+    Type int NOT NULL,
+    Name nvarchar(200) NULL,
+    IDColumn nvarchar(200) NULL,
+    AllColumn nvarchar(max) NULL,
+    Remark nvarchar(500) NULL,
+    FromClause nvarchar(max) NULL,
+    WhereClause nvarchar(max) NULL,
+    OrderByClause nvarchar(max) NULL,
+    SearchColumn nvarchar(200) NULL,
+    TransferColumn nvarchar(200) NULL,
+    IsCompDB int NULL,
+    TableName nvarchar(200) NULL,
+    IsFreezed bit NULL
+);
+GO
+
+CREATE TABLE ConListViewColumn (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ListViewID uniqueidentifier NOT NULL,
+    Name nvarchar(200) NULL,
+    Caption nvarchar(200) NULL,
+    Width int NULL,
+    Alignment int NULL,
+    ColType int NULL,
+    DecimalDigits int NULL,
+    Sequence int NULL
+);
+GO
+
+-- Saved columns of the document grids (GridType: FCAUIGrid).
+CREATE TABLE ConGridViewColumn (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    GridType int NOT NULL,
+    Sequence int NULL,
+    ColumnType int NULL,
+    Name nvarchar(200) NULL,
+    Caption nvarchar(400) NULL,
+    Width int NULL,
+    IsPercentage bit NULL,
+    Alignment int NULL,
+    Editable int NULL,
+    GridName nvarchar(100) NULL,
+    DataBind int NULL,
+    SubColumnType int NULL,
+    IsFreezed int NULL,
+    DecimalDigit int NULL
+);
+GO
+
+-- Print settings of the report views.
+CREATE TABLE ConReportPrintSetting (
+    ID nvarchar(50) NOT NULL PRIMARY KEY,
+    ViewID nvarchar(50) NULL,
+    ReportID nvarchar(50) NULL,
+    AutoFitToPagesWidth int NULL,
+    ScaleFactor float NULL,
+    BinaryData varbinary(max) NULL
+);
+GO
+
+-- Users (the company database keeps them for every company; Mapping_User_Company says which companies each
+-- may open). Times are the allowed login hours, WeekDays one flag per day.
+CREATE TABLE UserMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserName nvarchar(100) NOT NULL,
+    FullName nvarchar(200) NULL,
+    Password nvarchar(500) NULL,
+    UserGroupID uniqueidentifier NULL,
+    UserType int NULL,
+    AutoLaunchUIID int NULL,
+    EmpCVID uniqueidentifier NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    CellNo nvarchar(50) NULL,
+    City nvarchar(100) NULL,
+    StateID int NULL,
+    CountryID int NULL,
+    EmailID nvarchar(200) NULL,
+    EmailPassword nvarchar(200) NULL,
+    Phone nvarchar(50) NULL,
+    DefCompany uniqueidentifier NULL,
+    FromTime datetime NULL,
+    ToTime datetime NULL,
+    LoginAttempt int NULL,
+    ThemeID int NULL,
+    FontName nvarchar(100) NULL,
+    WeekDays nvarchar(20) NULL,
+    Status int NULL,
+    ValidUpto datetime NULL,
+    PassExpDays int NULL,
+    WebAccess int NULL,
+    DTAccess int NULL,
+    MobileAccess int NULL,
+    IsFixed int NULL,
+    AuthoritySetup nvarchar(500) NULL,
+    UserImage varbinary(max) NULL,
+    SignatureImage varbinary(max) NULL,
+    MailServer nvarchar(50) NULL,
+    SMSServer nvarchar(50) NULL,
+    OTPBasedLogin tinyint NULL,
+    BackgroundImage varbinary(max) NULL
+);
+GO
+
+-- The e-mail and SMS servers the company sends through.
+CREATE TABLE ConCommServerConfig (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ServerDescription nvarchar(200) NULL,
+    ServerName_URL nvarchar(500) NULL,
+    PortNo nvarchar(20) NULL,
+    ServerType int NULL,
+    ServerTypeName nvarchar(50) NULL,
+    SSLRequired bit NULL,
+    TimeOut int NULL
+);
+GO
+
+-- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
+-- e.g. the default division's ID).
+USE LANRERIAData;
+GO
+
+CREATE TABLE Map_UserOtherData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    UserID uniqueidentifier NOT NULL,
+    Type int NOT NULL,
+    ControlValue nvarchar(100) NULL
+);
+GO
+
+-- Company and division setup values: Type 100 is the division setup, Subtype its setting
+-- (LANRERIACompanyDivisionSetupType), LANRERIAValue the stored text.
+CREATE TABLE CompanySetup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    Type int NOT NULL,
+    Subtype int NOT NULL,
+    LANRERIAValue nvarchar(max) NULL,
+    Description nvarchar(200) NULL,
+    DivisionID uniqueidentifier NULL
+);
+GO
+
+-- E-mail/SMS message templates of the documents (Type 0 e-mail, 1 SMS).
+CREATE TABLE ConMessageTemplate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    Name nvarchar(200) NULL,
+    Subject nvarchar(500) NULL,
+    Message nvarchar(max) NULL,
+    Type int NULL,
+    IsAuto int NULL,
+    ConditionField nvarchar(200) NULL,
+    ConditionOperator nvarchar(20) NULL,
+    ConditionValue float NULL,
+    IsDefault bit NULL,
+    SendToObjects nvarchar(500) NULL,
+    SendToFixIDs nvarchar(max) NULL,
+    AttachDocReportID uniqueidentifier NULL,
+    AttachFormat int NULL,
+    AuthDefault bit NULL,
+    AdditionalCondition nvarchar(max) NULL,
+    WithDigitalSignature bit NULL,
+    DLTApprovalID nvarchar(100) NULL
+);
+GO
+
+-- UI control validation of the documents: one row per control, property and division.
+CREATE TABLE ConUIControlValidation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ControlName nvarchar(100) NOT NULL,
+    PropertyType int NOT NULL,
+    PropertyValue nvarchar(100) NULL,
+    MinDate datetime NULL,
+    MaxDate datetime NULL,
+    DivisionID uniqueidentifier NULL,
+    PropertyName nvarchar(100) NULL,
+    Misc1 nvarchar(100) NULL,
+    Misc2 nvarchar(100) NULL
+);
+GO
+
+-- Document setup rows: settings, user-wise settings (UserID), UDF, label and narration rows of a document
+-- (Type: LANRERIADocumentControlType) per division.
+CREATE TABLE ConDocumentSetup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ObjectID int NOT NULL,
+    Type int NOT NULL,
+    Value nvarchar(max) NULL,
+    UserID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL
+);
+GO
+
+-- A user's own (custom) menu.
+CREATE TABLE UserObject (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ObjectID int NOT NULL,
+    StringID nvarchar(200) NULL,
+    UserID uniqueidentifier NOT NULL,
+    Sequence int NULL
+);
+GO
+
+-- Billing charges of each document kind (Type: LANRERIABillSetupDocumentType) per division, with the ledgers
+-- they post to (ledger ids as text: a charge may have none).
+CREATE TABLE ConBillingSetup (
+    ID nvarchar(50) NOT NULL PRIMARY KEY,
+    DivisionID nvarchar(50) NOT NULL,
+    Type int NOT NULL,
+    TypeName nvarchar(100) NULL,
+    Sequence int NULL,
+    Component nvarchar(200) NULL,
+    CompAlias nvarchar(100) NULL,
+    CompIndex int NULL,
+    ItemWise int NULL,
+    RoundOff int NULL,
+    DefRate float NULL,
+    Calculation nvarchar(500) NULL,
+    AddDeduct int NULL,
+    SepLedger int NULL,
+    GLID nvarchar(50) NULL,
+    SLID nvarchar(50) NULL,
+    QtyAmt int NULL,
+    UserWiseChange int NULL,
+    RateDecimal int NULL,
+    Description nvarchar(500) NULL,
+    CapitalGoodsGLID nvarchar(50) NULL,
+    CapitalGoodsSLID nvarchar(50) NULL,
+    InclusiveInRate int NULL
+);
+GO
+
+-- The objects each user keeps in his briefcase.
+CREATE TABLE ConBriefcase (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ObjectName nvarchar(200) NULL,
+    Caption nvarchar(200) NULL,
+    ImageName nvarchar(200) NULL,
+    ToolTipText nvarchar(500) NULL,
+    UserID uniqueidentifier NOT NULL
+);
+GO

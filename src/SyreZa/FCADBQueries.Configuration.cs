@@ -1,0 +1,334 @@
+using LANRERIAIntUtility;
+
+namespace SyreZa
+{
+    /// <summary>
+    /// Catalog queries of the configuration service (FWConfigurationService / FWConfigurationFunction).
+    /// Column names and aliases are the ones the calling code reads.
+    /// </summary>
+    public partial class FCADBQueries
+    {
+        static partial void AddGetQueriesConfiguration()
+        {
+            #region Company
+            // {0} company id, {1} user id: the company row with the user's permission and report periods (the book
+            // period where the user's mapping sets none).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanyDetailforCompany, new LANRERIAQuery(" Select CM.ID, CM.CompanyName, CM.DBName, CM.Alias, CM.PrnHeader, CM.LCountry, CM.Address1, CM.Address2, CM.Address3, "
+                + " CM.City As CityName, CM.PIN, CM.StateID, CM.CountryID, Cast(Null As nvarchar(100)) As StateName, Cast(Null As nvarchar(100)) As CountryName, CM.PhoneNo, CM.CellNo, CM.FaxNo, CM.Email, CM.HomePage, "
+                + " CM.BookPerFrom, CM.BookPerTo, CM.DivisionApplicable, CM.PAN, CM.PANCircle, CM.PANWard, CM.PANAssessOfficer, CM.TAN, CM.TDSPerson, CM.ExempNo, "
+                + " CM.BusiNature, CM.EcoActCode, CM.MftCode, CM.CustomLicNo, CM.CustomSecBondNo, CM.CustomWHLicNo, CM.CustomGreenCard, CM.EstCode, CM.ESINo, CM.PFNo, CM.LogoImage, "
+                + " ISNULL(MUC.PermissionFrom, CM.BookPerFrom) As PermissionPerFrom, ISNULL(MUC.PermissionTo, CM.BookPerTo) As PermissionPerTo, "
+                + " ISNULL(MUC.ReportFrom, CM.BookPerFrom) As ReportFrom, ISNULL(MUC.ReportTo, CM.BookPerTo) As ReportTo "
+                + " From CompanyMaster CM "
+                + " Left Outer Join Mapping_User_Company MUC On MUC.CompanyID = CM.ID And MUC.UserID = '{1}' "
+                + " Where CM.ID = '{0}' "));
+
+            // {0} user id: the companies mapped to the user.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetCompanyListforUser, new LANRERIAQuery(" Select CM.ID, CM.CompanyName, CM.Alias, CM.DBName, CM.BookPerFrom, CM.BookPerTo, CM.DivisionApplicable, "
+                + " MUC.PermissionFrom, MUC.PermissionTo, MUC.ReportFrom, MUC.ReportTo "
+                + " From CompanyMaster CM "
+                + " Inner Join Mapping_User_Company MUC On MUC.CompanyID = CM.ID "
+                + " Where MUC.UserID = '{0}' "
+                + " Order By CM.CompanyName "));
+
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanyAll, new LANRERIAQuery(" Select ID, CompanyName, Alias, DBName, BookPerFrom, BookPerTo, DivisionApplicable "
+                + " From CompanyMaster "
+                + " Order By CompanyName "));
+
+            // {0} database name: one row when the server holds that database.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAllDBNamefromServer, new LANRERIAQuery(" Select name From sys.databases Where name = '{0}' "));
+
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectNoOfDistinctCompanies, new LANRERIAQuery(" Select Count(Distinct ID) As NoOfCompanies From CompanyMaster "));
+            #endregion
+
+            #region User defaults
+            // {0} user id, {1} the user's group id (or the user id again): the user's defaults (UserWiseSetup
+            // Type with its ControlValue), with the names of the default division and branch.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetLoginOtherInfo, new LANRERIAQuery(" Select M.UserID, M.Type, M.ControlValue, D.Name As DivisionName, B.Name As BranchName "
+                + " From Map_UserOtherData M "
+                + " Left Outer Join MstDivision D On Convert(nvarchar(50), D.ID) = M.ControlValue "
+                + " Left Outer Join MstBranch B On Convert(nvarchar(50), B.ID) = M.ControlValue "
+                + " Where M.UserID In ('{0}', '{1}') "));
+            #endregion
+
+            #region Company and division setup
+            // {0}, {1}: filters the caller builds (" And Type = 100 And DivisionID = '...' "); one row per setting.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanySetup, new LANRERIAQuery(" Select ID, Type, Subtype, LANRERIAValue, Description, DivisionID "
+                + " From CompanySetup "
+                + " Where 1 = 1 {0} {1} "
+                + " Order By Subtype "));
+
+            // {0} division id: the division's locked periods.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
+
+            // {0}: a filter the caller builds (" And configType = n ").
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConfigMaster, new LANRERIAQuery(" Select configType, configValue, Description From ConfigMaster Where 1 = 1 {0} "));
+            #endregion
+
+            #region Message templates
+            // {0}: a filter the caller builds (" And ID = '...' And ObjectID = n ").
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMessageTemplate, new LANRERIAQuery(" Select ID, ObjectID, Name, Subject, Message, Type, IsAuto, ConditionField, ConditionOperator, ConditionValue, IsDefault, "
+                + " SendToObjects, SendToFixIDs, AttachDocReportID, AttachFormat, AuthDefault, AdditionalCondition, WithDigitalSignature, DLTApprovalID "
+                + " From ConMessageTemplate Where 1 = 1 {0} "));
+
+            // {0}: a filter the caller builds (" And TableName = '...' "): the query whose columns a template may name.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMessageQuery, new LANRERIAQuery(" Select ID, TableName, Query, WhereInClause, IDColumn, IsFreezed From ConMessageQuery Where 1 = 1 {0} "));
+            #endregion
+
+            #region UI control validation
+            // {0} document (LANRERIAMenuMaster), {1} division id: one row per control and property.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUIControlValidation, new LANRERIAQuery(" Select ID, ObjectID, ControlName, PropertyType, PropertyValue, MinDate, MaxDate, PropertyName "
+                + " From ConUIControlValidation "
+                + " Where ObjectID = {0} And DivisionID = '{1}' "
+                + " Order By ControlName, PropertyType "));
+            #endregion
+
+            #region Menus and group permissions
+            // {0} user group, {1} "(licensed module ids)", {2} a filter the caller builds (" And ObjectMaster.DTApp = 1 "),
+            // {3} user id: the menu objects the group may open, in menu order.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMenuObject, new LANRERIAQuery(" Select ObjectMaster.ID, ObjectMaster.StringID As Name, ObjectMaster.UIString, ObjectMaster.ParentID, ObjectMaster.MainGroupID, "
+                + " ObjectMaster.Type, ObjectMaster.TypeName, ObjectMaster.image As ImageName, ObjectMaster.ToolTip, ObjectMaster.Remark, ObjectMaster.Sequence "
+                + " From ObjectMaster "
+                + " Where Exists (Select 1 From PermissionMaster Where PermissionMaster.ObjectID = ObjectMaster.ID And PermissionMaster.UserGroupID = '{0}' And PermissionMaster.AcessAllowed = 1) "
+                + " And (Not Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID) "
+                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In {1})) "
+                + " {2} "
+                + " Order By ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence "));
+
+            // {0} "(licensed module ids)", {1} menu group, {2} user group, {3} a filter the caller builds: the group's
+            // rights on each object of the menu group (one row per right), with its owner group's right.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAllUserGroupPermissionNew, new LANRERIAQuery(" Select ObjectMaster.ID, ObjectMaster.StringID, ObjectGroupMaster.StringID As ParentID, "
+                + " PermissionMaster.PermissionTypeID As RightTypeID, PermissionMaster.AcessAllowed, UserGroupMaster.OwnerShipID, ISNULL(OwnerPermission.AcessAllowed, 0) As ParentAcessAllowed "
+                + " From PermissionMaster "
+                + " Inner Join ObjectMaster On ObjectMaster.ID = PermissionMaster.ObjectID "
+                + " Inner Join UserGroupMaster On UserGroupMaster.ID = PermissionMaster.UserGroupID "
+                + " Left Outer Join ObjectGroupMaster On ObjectGroupMaster.ID = ObjectMaster.ParentID "
+                + " Left Outer Join PermissionMaster OwnerPermission On OwnerPermission.UserGroupID = UserGroupMaster.OwnerShipID "
+                + "      And OwnerPermission.ObjectID = PermissionMaster.ObjectID And OwnerPermission.PermissionTypeID = PermissionMaster.PermissionTypeID "
+                + " Where PermissionMaster.UserGroupID = '{2}' And ObjectMaster.MainGroupID = {1} "
+                + " And (Not Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID) "
+                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In {0})) "
+                + " {3} "
+                + " Order By ObjectMaster.ID, PermissionMaster.PermissionTypeID "));
+            #endregion
+
+            #region Billing setup
+            // {0} division id, {1} a filter the caller builds (" And ConBillingSetup.Type = n "): the document's charges,
+            // with the names of their posting ledgers.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBillingDetails, new LANRERIAQuery(" Select ConBillingSetup.ID, ConBillingSetup.Type, ConBillingSetup.Sequence, ConBillingSetup.Description, ConBillingSetup.Component, "
+                + " ConBillingSetup.CompAlias, ConBillingSetup.CompIndex, ConBillingSetup.ItemWise, ConBillingSetup.RoundOff, ConBillingSetup.RateDecimal, ConBillingSetup.DefRate, "
+                + " ConBillingSetup.Calculation, ConBillingSetup.AddDeduct, ConBillingSetup.QtyAmt, ConBillingSetup.InclusiveInRate, ConBillingSetup.SepLedger, ConBillingSetup.UserWiseChange, "
+                + " ConBillingSetup.GLID, GL.Name As Ledger, ConBillingSetup.SLID, SL.Name As SubLedger, "
+                + " ConBillingSetup.CapitalGoodsGLID, CGL.Name As CapitalGoodsGLName, ConBillingSetup.CapitalGoodsSLID, CSL.Name As CapitalGoodsSLName "
+                + " From ConBillingSetup "
+                + " Left Outer Join MstLedger GL On Convert(nvarchar(50), GL.ID) = ConBillingSetup.GLID "
+                + " Left Outer Join MstSubLedger SL On Convert(nvarchar(50), SL.ID) = ConBillingSetup.SLID "
+                + " Left Outer Join MstLedger CGL On Convert(nvarchar(50), CGL.ID) = ConBillingSetup.CapitalGoodsGLID "
+                + " Left Outer Join MstSubLedger CSL On Convert(nvarchar(50), CSL.ID) = ConBillingSetup.CapitalGoodsSLID "
+                + " Where ConBillingSetup.DivisionID = '{0}' {1} "
+                + " Order By ConBillingSetup.Sequence "));
+            #endregion
+
+            #region List views
+            // {0} the list (LANRERIAMasterListType, or the document for an edit list), {1} its kind (LANRERIAListType):
+            // the layout with one row per column.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectListViewConfigNew, new LANRERIAQuery(" Select ConListView.ID, ConListView.Type, ConListView.Name, ConListView.IDColumn, ConListView.AllColumn, ConListView.TableName, "
+                + " ConListView.FromClause, ConListView.WhereClause, ConListView.OrderByClause, ConListView.SearchColumn, ConListView.TransferColumn, ConListView.IsCompDB, ConListView.IsFreezed, "
+                + " ConListViewColumn.ID As ColID, ConListViewColumn.Name As ColName, ConListViewColumn.Caption, ConListViewColumn.Width, ConListViewColumn.Alignment, "
+                + " ConListViewColumn.ColType, ConListViewColumn.DecimalDigits "
+                + " From ConListView "
+                + " Inner Join ConListViewColumn On ConListViewColumn.ListViewID = ConListView.ID "
+                + " Where ConListView.Type = {0} And ConListView.ListKind = {1} "
+                + " Order By ConListViewColumn.Sequence "));
+            // {0} grid (FCAUIGrid): the saved columns that replace the grid's default ones.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGridInfo_FreezedOnly, new LANRERIAQuery(" Select ID, GridType, Sequence, ColumnType, Name, Caption, Width, IsPercentage, Alignment, Editable, GridName, "
+                + " DataBind, SubColumnType, IsFreezed, DecimalDigit "
+                + " From ConGridViewColumn Where GridType = {0} Order By Sequence "));
+            #endregion
+
+            #region Users and communication servers
+            // {0} user id: the user with its group's state, its mail and SMS servers and the server's date.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.FullName, UserMaster.Password, UserMaster.UserGroupID, UserMaster.UserType, "
+                + " UserMaster.AutoLaunchUIID, UserMaster.EmpCVID, UserMaster.Address1, UserMaster.Address2, UserMaster.Address3, UserMaster.CellNo, UserMaster.City, UserMaster.StateID, "
+                + " UserMaster.CountryID, UserMaster.EmailID, UserMaster.EmailPassword, UserMaster.Phone, UserMaster.DefCompany, UserMaster.FromTime, UserMaster.ToTime, UserMaster.LoginAttempt, "
+                + " UserMaster.ThemeID, UserMaster.FontName, UserMaster.WeekDays, UserMaster.Status, UserMaster.ValidUpto, UserMaster.PassExpDays, UserMaster.WebAccess, UserMaster.DTAccess, "
+                + " UserMaster.MobileAccess, UserMaster.IsFixed, UserMaster.AuthoritySetup, UserMaster.UserImage, UserMaster.SignatureImage, UserMaster.OTPBasedLogin, "
+                + " UserMaster.MailServer, MailServer.ServerName_URL As MailServerURL, MailServer.PortNo, MailServer.SSLRequired, MailServer.TimeOut, "
+                + " UserMaster.SMSServer, SMSServer.ServerName_URL As SMSURL, "
+                + " ISNULL(UserGroupMaster.Active, 0) As UserGroupStatus, GETDATE() As ServerDate "
+                + " From UserMaster "
+                + " Left Outer Join UserGroupMaster On UserGroupMaster.ID = UserMaster.UserGroupID "
+                + " Left Outer Join ConCommServerConfig MailServer On Convert(nvarchar(50), MailServer.ID) = UserMaster.MailServer "
+                + " Left Outer Join ConCommServerConfig SMSServer On Convert(nvarchar(50), SMSServer.ID) = UserMaster.SMSServer "
+                + " Where UserMaster.ID = '{0}' "));
+
+            // {0} user name: the user, his group and his default company's database.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.LoadUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.UserGroupID, UserMaster.UserType, UserMaster.DefCompany, CompanyMaster.DBName "
+                + " From UserMaster "
+                + " Left Outer Join CompanyMaster On CompanyMaster.ID = UserMaster.DefCompany "
+                + " Where UserMaster.UserName = '{0}' "));
+
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayCommunicationConfig, new LANRERIAQuery(" Select ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut "
+                + " From ConCommServerConfig Order By ServerDescription "));
+            #endregion
+
+            #region Briefcase
+            // {0} user id: the objects in the user's briefcase.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConBriefcase, new LANRERIAQuery(" Select ID, ObjectID, ObjectName, Caption, ImageName, ToolTipText From ConBriefcase Where UserID = '{0}' Order By Caption "));
+            #endregion
+        }
+
+        static partial void AddSetQueriesConfiguration()
+        {
+            #region Company
+            // Save_CompanyInfo: {0} ID ... {49} PFNo in the order of CompanyMaster's columns; the logo is the one
+            // binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCompanyMaster, new LANRERIAQuery(" Insert Into CompanyMaster (ID, CompanyName, DBName, Alias, PrnHeader, LCountry, Address1, Address2, Address3, City, PIN, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, BookPerFrom, BookPerTo, DivisionApplicable, PAN, PANCircle, PANWard, PANAssessOfficer, TAN, TDSPerson, ExempNo, BusiNature, EcoActCode, COD, C, ExD, ExE, ExF, ExW, MedE, MedNeE, Stax, GST1, Int1, ExpCust, MftCode, CustomLicNo, CustomSecBondNo, CustomWHLicNo, CustomGreenCard, EstCode, ESINo, PFNo, LogoImage) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, {36}, {37}, {38}, {39}, {40}, {41}, {42}, {43}, {44}, {45}, {46}, {47}, {48}, {49}, @bin0) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateCompanyMaster, new LANRERIAQuery(" Update CompanyMaster Set CompanyName = {1}, DBName = {2}, Alias = {3}, PrnHeader = {4}, LCountry = {5}, Address1 = {6}, Address2 = {7}, Address3 = {8}, City = {9}, PIN = {10}, StateID = {11}, CountryID = {12}, PhoneNo = {13}, CellNo = {14}, FaxNo = {15}, Email = {16}, HomePage = {17}, BookPerFrom = {18}, BookPerTo = {19}, DivisionApplicable = {20}, PAN = {21}, PANCircle = {22}, PANWard = {23}, PANAssessOfficer = {24}, TAN = {25}, TDSPerson = {26}, ExempNo = {27}, BusiNature = {28}, EcoActCode = {29}, COD = {30}, C = {31}, ExD = {32}, ExE = {33}, ExF = {34}, ExW = {35}, MedE = {36}, MedNeE = {37}, Stax = {38}, GST1 = {39}, Int1 = {40}, ExpCust = {41}, MftCode = {42}, CustomLicNo = {43}, CustomSecBondNo = {44}, CustomWHLicNo = {45}, CustomGreenCard = {46}, EstCode = {47}, ESINo = {48}, PFNo = {49}, LogoImage = @bin0 "
+                + " Where ID = {0} "));
+
+            // The data database of a new company ({0} its name; {1} the folder of its files).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.CreateDataDB, new LANRERIAQuery(" Create Database [{0}] "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.CreateDataDBWithPath, new LANRERIAQuery(" Create Database [{0}] On Primary (Name = N'{0}', FileName = N'{1}\\{0}.mdf') Log On (Name = N'{0}_log', FileName = N'{1}\\{0}_log.ldf') "));
+
+            // {0}: a statement built by the caller (e.g. CreateDataDB's), run as it is.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMiscQuery, new LANRERIAQuery("{0}"));
+            #endregion
+
+            #region Company and division setup
+            // {0} Type (100: division setup), {1} Subtype (LANRERIACompanyDivisionSetupType), {2} value,
+            // {3} the setting's name, {4} division id: one row per setting and division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCompanyDivisionSetup, new LANRERIAQuery(" Delete From CompanySetup Where Type = {0} And Subtype = {1} And DivisionID = {4}; "
+                + " Insert Into CompanySetup (ID, Type, Subtype, LANRERIAValue, Description, DivisionID) Values (NEWID(), {0}, {1}, {2}, {3}, {4}) "));
+
+            // {0} configType, {1} value, {2} description: one row per kind.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateConfigMaster, new LANRERIAQuery(" Delete From ConfigMaster Where configType = {0}; "
+                + " Insert Into ConfigMaster (configType, configValue, Description) Values ({0}, {1}, {2}) "));
+            #endregion
+
+            #region Message templates
+            // {0} ID, {1} document, {2} name, {3} subject, {4} message, {5} type (e-mail/SMS), {6} sent automatically,
+            // {7} condition field, {8} operator, {9} value, {10} default, {11} send-to kinds, {12} fixed recipients,
+            // {13} attached report, {14} attachment format, {15} authorisation default, {16} additional condition,
+            // {17} digital signature, {18} DLT approval id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMEssageTemplate, new LANRERIAQuery(" Delete From ConMessageTemplate Where ID = {0}; "
+                + " Insert Into ConMessageTemplate (ID, ObjectID, Name, Subject, Message, Type, IsAuto, ConditionField, ConditionOperator, ConditionValue, IsDefault, "
+                + " SendToObjects, SendToFixIDs, AttachDocReportID, AttachFormat, AuthDefault, AdditionalCondition, WithDigitalSignature, DLTApprovalID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}) "));
+
+            // {0} ID, {1} 1 when it is the default, {2} document, {3} type: a default template is the only default
+            // of its document and type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateIsDefaultOFMessageTemplate, new LANRERIAQuery(" Update ConMessageTemplate Set IsDefault = 0 "
+                + " Where {1} = 1 And ObjectID = {2} And Type = {3} And ID <> {0} "));
+
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMessageTemplate, new LANRERIAQuery(" Delete From ConMessageTemplate Where ID = {0} "));
+
+            // {0} ID, {1} table, {2} query, {3} filter, {4} ID column, {5} frozen: one query per table.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMessageQuery, new LANRERIAQuery(" Delete From ConMessageQuery Where TableName = {1}; "
+                + " Insert Into ConMessageQuery (ID, TableName, Query, WhereInClause, IDColumn, IsFreezed) Values (ISNULL({0}, NEWID()), {1}, {2}, {3}, {4}, {5}) "));
+            #endregion
+
+            #region UI control validation
+            // {0} document, {1} division id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUIControlValidation, new LANRERIAQuery(" Delete From ConUIControlValidation Where ObjectID = {0} And DivisionID = {1} "));
+
+            // {0} ID, {1} document, {2} control, {3} property (ControlPropertyType), {4} value, {5} min date, {6} max date,
+            // {7} division id, {8} the property's name, {9}, {10} spare texts.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUIControlValidation, new LANRERIAQuery(" Insert Into ConUIControlValidation (ID, ObjectID, ControlName, PropertyType, PropertyValue, MinDate, MaxDate, DivisionID, PropertyName, Misc1, Misc2) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}) "));
+            #endregion
+
+            #region Document setup
+            // {0} document, {1} row kind (LANRERIADocumentControlType.Narration), {2} narration, {3} division id: the
+            // document's narration row.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateNarrationConfig, new LANRERIAQuery(" Delete From ConDocumentSetup Where ObjectID = {0} And Type = {1} And DivisionID = {3}; "
+                + " Insert Into ConDocumentSetup (ID, ObjectID, Type, Value, UserID, DivisionID) Values (NEWID(), {0}, {1}, {2}, '00000000-0000-0000-0000-000000000000', {3}) "));
+            #endregion
+
+            #region Menus and group permissions
+            // {0} user group, {1} menu group: the group's rights on that menu group's objects.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserGroupPermission, new LANRERIAQuery(" Delete From PermissionMaster Where UserGroupID = {0} "
+                + " And ObjectID In (Select ID From ObjectMaster Where MainGroupID = {1}) "));
+
+            // {0} user group, {1} object, {2} right (LANRERIARightTypeMaster), {3} allowed.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveNewGroupPermission, new LANRERIAQuery(" Insert Into PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed, UpdatedAt) "
+                + " Values (NEWID(), {0}, {1}, {2}, {3}, GETDATE()) "));
+
+            // The user's own (custom) menu: {0} user id; then {0} object, {1} its name, {2} user id, {3} sequence.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserObject, new LANRERIAQuery(" Delete From UserObject Where UserID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUserObject, new LANRERIAQuery(" Insert Into UserObject (ID, ObjectID, StringID, UserID, Sequence) Values (NEWID(), {0}, {1}, {2}, {3}) "));
+            #endregion
+
+            #region Billing setup
+            // {0} division id, {1} document (LANRERIABillSetupDocumentType).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConBillingSetup, new LANRERIAQuery(" Delete From ConBillingSetup Where DivisionID = {0} And Type = {1} "));
+
+            // {0} ID, {1} division id, {2} document, {3} its name, {4} sequence, {5} component, {6} alias, {7} charge
+            // (LANRERIAMiscCharges), {8} rate mapping, {9} round-off, {10} default rate, {11} calculation, {12} add/deduct,
+            // {13} separate ledger, {14} GL, {15} SL, {16} quantity/amount, {17} user may change, {18} rate decimals,
+            // {19} description, {20} capital goods GL, {21} capital goods SL, {22} inclusive in rate.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBillingSetup, new LANRERIAQuery(" Insert Into ConBillingSetup (ID, DivisionID, Type, TypeName, Sequence, Component, CompAlias, CompIndex, ItemWise, RoundOff, "
+                + " DefRate, Calculation, AddDeduct, SepLedger, GLID, SLID, QtyAmt, UserWiseChange, RateDecimal, Description, CapitalGoodsGLID, CapitalGoodsSLID, InclusiveInRate) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            #endregion
+
+            #region List views and grid columns
+            // {0} kind (1 master list, else edit list), {1} the list or document, {2} ID, {3} its name, {4} ID column,
+            // {5} all columns, {6} spare, {7} from, {8} where, {9} order by, {10} search column, {11} transfer column,
+            // {12} read from the company database, {13} table, {14} frozen: the layout's head.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveListViewUI, new LANRERIAQuery(" Delete From ConListView Where ID = {2} Or (Type = {1} And ListKind = {0}); "
+                + " Insert Into ConListView (ID, ListKind, Type, Name, IDColumn, AllColumn, Remark, FromClause, WhereClause, OrderByClause, SearchColumn, TransferColumn, IsCompDB, TableName, IsFreezed) "
+                + " Values ({2}, {0}, {1}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
+
+            // {0} column ID, {1} layout ID.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteListViewColumn, new LANRERIAQuery(" Delete From ConListViewColumn Where ID = {0} And ListViewID = {1} "));
+
+            // {0} column ID, {1} layout ID, {2} name, {3} caption, {4} width, {5} alignment, {6} kind, {7} number format, {8} sequence.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveListViewColumn, new LANRERIAQuery(" Delete From ConListViewColumn Where ID = {0}; "
+                + " Insert Into ConListViewColumn (ID, ListViewID, Name, Caption, Width, Alignment, ColType, DecimalDigits, Sequence) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
+
+            // {0} grid (FCAUIGrid): its saved columns.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConGridViewColumn, new LANRERIAQuery(" Delete From ConGridViewColumn Where GridType = {0} "));
+
+            // {0} ID, {1} grid, {2} sequence, {3} kind, {4} name, {5} caption ("band|caption"), {6} width, {7} percentage,
+            // {8} alignment, {9} editable, {10} grid name, {11} data bound, {12} number format, {13} frozen, {14} decimals.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConGridViewColumn, new LANRERIAQuery(" Insert Into ConGridViewColumn (ID, GridType, Sequence, ColumnType, Name, Caption, Width, IsPercentage, Alignment, Editable, GridName, DataBind, SubColumnType, IsFreezed, DecimalDigit) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
+            #endregion
+
+            #region Report print settings
+            // {0} ID, {1} view, {2} report, {3} fit to page width, {4} scale; the page setup is the binary parameter (@bin0):
+            // one setting per report view.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePrintSetting, new LANRERIAQuery(" Delete From ConReportPrintSetting Where ReportID = {2} And ViewID = {1}; "
+                + " Insert Into ConReportPrintSetting (ID, ViewID, ReportID, AutoFitToPagesWidth, ScaleFactor, BinaryData) Values ({0}, {1}, {2}, {3}, {4}, @bin0) "));
+            #endregion
+
+            #region Communication servers
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCommServerConfigNew, new LANRERIAQuery(" Delete From ConCommServerConfig "));
+
+            // {0} ID, {1} description, {2} server name or URL, {3} port, {4} kind (ServerType), {5} its name, {6} SSL, {7} time-out.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCommServerConfigNew, new LANRERIAQuery(" Insert Into ConCommServerConfig (ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) "));
+            #endregion
+
+            #region User profile
+            // {0} user id; the image is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserMasterBackgroundImage, new LANRERIAQuery(" Update UserMaster Set BackgroundImage = @bin0 Where ID = {0} "));
+
+            // {0} user id, {1}-{3} address, {4} city, {5} state, {6} country, {7} phone, {8} cell, {9} e-mail,
+            // {10} mail password; the picture is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserProfile, new LANRERIAQuery(" Update UserMaster Set Address1 = {1}, Address2 = {2}, Address3 = {3}, City = {4}, StateID = {5}, CountryID = {6}, "
+                + " Phone = {7}, CellNo = {8}, EmailID = {9}, EmailPassword = {10}, UserImage = @bin0 Where ID = {0} "));
+            #endregion
+
+            #region Briefcase
+            // {0} user id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConBriefcaseNew, new LANRERIAQuery(" Delete From ConBriefcase Where UserID = {0} "));
+
+            // {0} ID, {1} object, {2} its name, {3} caption, {4} image, {5} tool tip, {6} user id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBriefcase, new LANRERIAQuery(" Insert Into ConBriefcase (ID, ObjectID, ObjectName, Caption, ImageName, ToolTipText, UserID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
+            #endregion
+        }
+    }
+}
