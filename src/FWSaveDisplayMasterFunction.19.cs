@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace SyreZa
 {
-    internal static class FWSaveDisplayMasterFunction
+    internal static partial class FWSaveDisplayMasterFunction
     {
 
         #region FWSaveDisplayMasterFunction FOR BillOfMaterial

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 namespace SyreZa
 {
-    internal static class FWSaveDisplayMasterFunction
+    internal static partial class FWSaveDisplayMasterFunction
     {
         internal static LANRERIAServiceRetObject SaveUpdate_BusinessPartner(APIExtendedData apiData, LANRERIAWebBusinessPartnerMasterInfo info)
         {

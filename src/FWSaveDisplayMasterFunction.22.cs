@@ -15,7 +15,7 @@ using MySql.Data.MySqlClient;
 
 namespace SyreZa
 {
-    static class FWSaveDisplayMasterFunction
+    static partial class FWSaveDisplayMasterFunction
     {
         #region Save Master
 

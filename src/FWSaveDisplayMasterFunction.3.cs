@@ -10,7 +10,7 @@ namespace SyreZa
     /// Builds and saves an item master record together with its extra attributes, mappings and an
     /// optional single bill of materials.
     /// </summary>
-    internal static class FWSaveDisplayMasterFunction
+    internal static partial class FWSaveDisplayMasterFunction
     {
         
 

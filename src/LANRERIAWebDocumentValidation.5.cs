@@ -9,7 +9,7 @@ using MySql.Data.MySqlClient;
 
 namespace SyreZa
 {      
-    internal static class LANRERIAWebDocumentValidation
+    internal static partial class LANRERIAWebDocumentValidation
     {
         internal static LANRERIAServiceRetObject ValidateMobProductionBoxWeighment(APIExtendedData apiData, LANRERIAWebMobProductionBoxWeighmentInfo info)
         {

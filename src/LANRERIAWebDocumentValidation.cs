@@ -5,7 +5,7 @@ using FCADBQueries;
 
 namespace SyreZa
 {
-    static class LANRERIAWebDocumentValidation
+    static partial class LANRERIAWebDocumentValidation
     {
         internal static LANRERIAServiceRetObject DocumentCommonValidation(APIExtendedData apiData, LANRERIAMenuMaster VType, object data, LANRERIAWebTransactionCommonInfo CommonInfo, LANRERIAWebVoucherAuthorizationInfo VoucherAuthorizationInfo)
         {

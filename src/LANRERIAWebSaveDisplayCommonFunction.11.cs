@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace SyreZa
 {
-    internal static class LANRERIAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         /// <summary>
         /// Fills the lines in ListDetail in place from a single query for document Id, instead of

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Layout;
 
 namespace SyreZa
 {
-    internal static class LANRERIAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         internal static void DisplayLinkageProcessedQty(APIExtendedData apiData, string Id, LANRERIAMenuMaster VType,
             bool CopyDocumentMode, dynamic ListDetail, LANRERIAWebVoucherStatusInfo VoucherStatusInfo, out string strErrorInfo)

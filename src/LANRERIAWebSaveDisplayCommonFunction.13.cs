@@ -6,7 +6,7 @@ using System.Data;
 
 namespace SyreZa
 {
-    internal static class LANRERIAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         /// <summary>
         /// Copies each detail line's parent-document link and the parent's remaining quantity into

@@ -9,7 +9,7 @@ namespace SyreZa
     /// Shared helper that loads a saved document's extra details from the database so an
     /// integration service can display the document.
     /// </summary>
-    internal static class LANRERIAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         /// <summary>
         /// Fills the caller's UDF, logistic, party, billing, Cenvat and ledger attribute objects in

@@ -9,7 +9,7 @@ using LANRERIAIntAuthentication;
 
 namespace SyreZa
 {
-    internal static class LANRERIAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         /// <summary>
         /// Queues an update of the stored voucher date for this voucher type. The row is added to

@@ -1,0 +1,8 @@
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIACardPointSystem
+    {
+        FlatRate = 0,
+        Slab = 1
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebCampaignMasterInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public List<LANRERIAWebCampaignDetailInfo> Detail = new List<LANRERIAWebCampaignDetailInfo>();
+
+        [DataMember]
+        public string SunOn = string.Empty;
+
+        [DataMember]
+        public string MonOn = string.Empty;
+
+        [DataMember]
+        public string TueOn = string.Empty;
+
+        [DataMember]
+        public string WedOn = string.Empty;
+
+        [DataMember]
+        public string ThuOn = string.Empty;
+
+        [DataMember]
+        public string FriOn = string.Empty;
+
+        [DataMember]
+        public string SatOn = string.Empty;
+
+        [DataMember]
+        public string FromDate = string.Empty;
+
+        [DataMember]
+        public string ToDate = string.Empty;
+
+        [DataMember]
+        public string FromTime = string.Empty;
+
+        [DataMember]
+        public string ToTime = string.Empty;
+
+        [DataMember]
+        public int MarkDown;
+
+        [DataMember]
+        public int PromotionPriority;
+
+        [DataMember]
+        public string Description = string.Empty;
+
+        [DataMember]
+        public string Dated = string.Empty;
+
+        [DataMember]
+        public int CardTypeApplicable;
+
+        [DataMember]
+        public int CampaignType;
+
+        [DataMember]
+        public string StoreIDs = string.Empty;
+
+        [DataMember]
+        public string CardTypeIDs = string.Empty;
+
+        [DataMember]
+        public string BrandIDs = string.Empty;
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            return CommonInfo.InputFor_GetMasterNumber();
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

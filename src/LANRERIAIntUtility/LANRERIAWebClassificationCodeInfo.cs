@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebClassificationCodeInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public int ObjectType;
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            return CommonInfo.InputFor_GetMasterNumber();
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebDocumentExtraInfo
+    {
+        [DataMember]
+        public string AgDocNo = string.Empty;
+
+        [DataMember]
+        public string AgDocDate = string.Empty;
+
+        [DataMember]
+        public string AgGENo = string.Empty;
+
+        [DataMember]
+        public string AgGEDate = string.Empty;
+
+        [DataMember]
+        public string AgAlertNo = string.Empty;
+
+        [DataMember]
+        public string AgAlertDate = string.Empty;
+
+        [DataMember]
+        public string PostingOption = string.Empty;
+
+        [DataMember]
+        public string AutoExpiryDate = string.Empty;
+
+        [DataMember]
+        public IDName AgAlert = new IDName();
+
+        [DataMember]
+        public IDName AgGE = new IDName();
+
+        [DataMember]
+        public IDName AgBill = new IDName();
+
+        [DataMember]
+        public IDName DocumentGateEntry = new IDName();
+
+        [DataMember]
+        public IDName RateList = new IDName();
+
+        [DataMember]
+        public IDName DiscountCategory = new IDName();
+
+        [DataMember]
+        public string KanTransportationMode = string.Empty;
+
+        [DataMember]
+        public string KanVehicleType = string.Empty;
+
+        [DataMember]
+        public IDName KanDestination = new IDName();
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebExportShippingPackingListDetail
+    {
+        [DataMember]
+        public string OrderItem = string.Empty;
+
+        [DataMember]
+        public string OrderQty = string.Empty;
+
+        [DataMember]
+        public IDName Item = new IDName();
+
+        [DataMember]
+        public string ItemCode = string.Empty;
+
+        [DataMember]
+        public string ShipQty = string.Empty;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebFPCPurchaseInfo
+    {
+        [DataMember]
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+
+        [DataMember]
+        public IDName FPCPurchaseNo = new IDName();
+
+        [DataMember]
+        public string USDAmount = string.Empty;
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}
