@@ -4,7 +4,7 @@ using System.Data.Common;
 
 using System.Web.Script.Serialization;
 
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 using FCAIntUtility;
 

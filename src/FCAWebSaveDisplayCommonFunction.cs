@@ -1,4 +1,4 @@
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using FCAIntUtility;
 using System;
 using System.Collections.Generic;

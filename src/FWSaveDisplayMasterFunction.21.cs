@@ -1,4 +1,5 @@
 using FCAIntUtility;
+using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 
@@ -449,7 +450,7 @@ namespace SyreZa
         /// Queues one insert into the common mapping table, with a fresh row ID every time. Calling
         /// it twice with the same pair adds two rows.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0, List<byte[][]> lstArrImageData = null)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0, List<byte[][]> lstArrImageData = null)
         {
             object[] obj = new object[] { Guid.NewGuid(), (int)mappingType, mappingType.ToString(), FirstID, SecondID, Sequence, Misc1, Misc2, Misc3 };
 
@@ -467,7 +468,7 @@ namespace SyreZa
         /// Same insert as above, as a parameterised SetDataInfo. The mapping type is stored both as
         /// its number and as its name.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommon,
                 new QueryParamML[] {
@@ -486,7 +487,7 @@ namespace SyreZa
         /// <summary>
         /// Transaction mappings carry no row ID, sequence or misc values.
         /// </summary>
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery)
         {
             object[] obj = new object[] { (int)mappingType, mappingType.ToString(), FirstID, SecondID };
 
@@ -498,7 +499,7 @@ namespace SyreZa
         /// queued first, so a null or blank SecondIDs clears every existing mapping. Example:
         /// "a,,b," deletes, then inserts two rows, because blank entries are skipped.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
         {
             listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon, new object[] { FirstID, (int)mappingType }));
 
@@ -523,7 +524,7 @@ namespace SyreZa
         /// <summary>
         /// Parameterised form of the replace above, with the same delete-first rule.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
                 new QueryParamML[] {
@@ -555,7 +556,7 @@ namespace SyreZa
         /// comma is harmless when the list is fed back into SaveMappingTransaction, because blank
         /// entries are skipped there.
         /// </summary>
-        internal static String DisplayMappingTransaction(APIExtendedData apiData, FCAMappingType mappingType, Guid FirstID)
+        internal static String DisplayMappingTransaction(APIExtendedData apiData, LANRERIAMappingType mappingType, Guid FirstID)
         {
             String message = "";
             System.Data.DataSet ds = FWDataFunctions.GetMiscData("Select ID2 From EtDocumentMapping Where Type = " + (int)mappingType + " And ID1 = '" + FirstID + "'", apiData.db_name, out message, true);
@@ -578,7 +579,7 @@ namespace SyreZa
         /// Replaces every transaction mapping for FirstID and this type. The delete is queued even
         /// when SecondIDs is blank, which leaves no mappings.
         /// </summary>
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
         {
             listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteTransactionMapping, new object[] { FirstID, (int)mappingType }));
 
@@ -604,7 +605,7 @@ namespace SyreZa
         /// Parameterised form of the replace above, with the same delete-first and skip-blank
         /// rules.
         /// </summary>
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.DeleteTransactionMapping,
                 new QueryParamML[] {
@@ -630,7 +631,7 @@ namespace SyreZa
             }
         }
 
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommonTransaction,
                 new QueryParamML[] {

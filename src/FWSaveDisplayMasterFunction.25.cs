@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraReports.UI;
 using FCAIntUtility;
+using LANRERIAIntUtility;
 using System.Data;
 using MySql.Data.MySqlClient;
 using DevExpress.PivotGrid;
@@ -191,15 +192,15 @@ namespace SyreZa
                         }));
                 // The old group mapping is deleted before the new one is queued, so a retailer
                 // stays linked to only the one group in info.Party.
-                lstSetData.Add(DeleteMapping(FCAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.RetailerGroupMapping));
-                SaveMapping(FCAMappingType.RetailerGroupMapping, FCAConvert.ToGuid(info.CommonInfo.ID), FCAConvert.ToGuid(info.Party.id), lstSetData, 0);
+                lstSetData.Add(DeleteMapping(FCAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.RetailerGroupMapping));
+                SaveMapping(LANRERIAMappingType.RetailerGroupMapping, FCAConvert.ToGuid(info.CommonInfo.ID), FCAConvert.ToGuid(info.Party.id), lstSetData, 0);
 
                 // Category mappings come from the category_ids list.
-                SaveMapping(FCAMappingType.RetailerCategoryMapping, FCAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
+                SaveMapping(LANRERIAMappingType.RetailerCategoryMapping, FCAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
 
                 // Division mappings are added last; that method also adds the combined division
                 // and the caller's division.
-                SaveDivisionMapping(apiData, FCAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
+                SaveDivisionMapping(apiData, FCAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
 
                 // All queued statements go to SaveMaster in the order they were added, with
                 // deletes ahead of their inserts.
@@ -211,7 +212,7 @@ namespace SyreZa
 
         #region Generic
         //Common function used to delete the mapping of any master id
-        internal static string DeleteMapping(APIExtendedData apiData, Guid ID1, FCAMappingType MappingType)
+        internal static string DeleteMapping(APIExtendedData apiData, Guid ID1, LANRERIAMappingType MappingType)
         {
             // Builds the query text for deleting every mapping of ID1 of the given type; the
             // type's enum hash code is its integer value.
@@ -220,7 +221,7 @@ namespace SyreZa
         }
 
         //Common function used to delete the mapping of any master id
-        internal static SetDataInfo DeleteMapping(Guid ID1, FCAMappingType MappingType)
+        internal static SetDataInfo DeleteMapping(Guid ID1, LANRERIAMappingType MappingType)
         {
             // Same delete as a parameterised SetDataInfo, for use in a queued batch.
             return new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
@@ -234,7 +235,7 @@ namespace SyreZa
         /// subgroup filter, and a subgroup filter over a group filter; only one of the three is
         /// applied.
         /// </summary>
-        internal static string GetCritForSPGLSetting(FCAWebSPGLMappingFilter Filter)
+        internal static string GetCritForSPGLSetting(LANRERIAWebSPGLMappingFilter Filter)
         {
             string strCrit = string.Empty;
             string strCSSV = string.Empty;
@@ -261,7 +262,7 @@ namespace SyreZa
         /// String-query variant: queues the delete, then one mapping for each division, always
         /// including the combined division and the caller's own.
         /// </summary>
-        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType, string DivisionIDs, List<string> listQuery)
+        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, LANRERIAMappingType MappingType, string DivisionIDs, List<string> listQuery)
         {
             listQuery.Add(DeleteDivisionMapping(apiData, masterID, MappingType));
             DivisionIDs = FCAConvert.ToString(DivisionIDs);
@@ -281,7 +282,7 @@ namespace SyreZa
         /// <summary>
         /// Same as the string-query variant, but builds a SetDataInfo batch instead.
         /// </summary>
-        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType, string DivisionIDs, List<SetDataInfo> lstSetData)
+        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, LANRERIAMappingType MappingType, string DivisionIDs, List<SetDataInfo> lstSetData)
         {
             string strExTraCrit = string.Empty;
             //当分公司时 只能保存下面2个分公司
@@ -314,7 +315,7 @@ namespace SyreZa
         /// Returns the division-mapping delete query text, with the same branch restriction as the
         /// batch variant.
         /// </summary>
-        internal static string DeleteDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType)
+        internal static string DeleteDivisionMapping(APIExtendedData apiData, Guid masterID, LANRERIAMappingType MappingType)
         {
             //when branch,Only satutory entities of Branch is allowed to save 2 branches below
             string strExTraCrit = string.Empty;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {

@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Transactions;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Net.Mail;
 
 namespace SyreZa

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 using System.Collections.Concurrent;
 using StackExchange.Redis;
 using Newtonsoft.Json;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.ServiceModel.Web;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;

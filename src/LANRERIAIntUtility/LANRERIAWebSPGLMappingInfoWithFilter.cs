@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebSPGLMappingInfoWithFilter
     {
         [DataMember]
-        public LANRERIAWebInputForItemLevelMapping Filter = new LANRERIAWebInputForItemLevelMapping();
+        public LANRERIAWebSPGLMappingFilter Filter = new LANRERIAWebSPGLMappingFilter();
 
         [DataMember]
         public List<LANRERIAWebSPGLMappingInfo> info_list = new List<LANRERIAWebSPGLMappingInfo>();
