@@ -15,7 +15,7 @@ namespace SyreZa
         /// snapshot to JSON, then queue the insert and hand it to SaveMaster. A non-success result
         /// from any step is returned as is and nothing is saved.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Territory(APIExtendedData apiData, FCAWebTerritoryMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Territory(APIExtendedData apiData, LANRERIAWebTerritoryMasterInfo info)
         {
             if (info == null)
             {
@@ -30,7 +30,7 @@ namespace SyreZa
             // This setup read sits outside the try block, so an exception thrown here is not
             // turned into an InternalServerError result. A non-blank message alone counts as
             // failure and stops the save before validation.
-            FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+            FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
             if (!String.IsNullOrWhiteSpace(message))
             {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -41,7 +41,7 @@ namespace SyreZa
                 // Success from validation and numbering is signalled as RequestedResourceSaved,
                 // even though nothing has been written yet. Any other code is passed back to the
                 // caller unchanged.
-                ret = FCAWebDocumentValidation.ValidateTerritoryMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateTerritoryMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
@@ -49,14 +49,14 @@ namespace SyreZa
                 // Fills info.CommonInfo.Code in place. This must run before the parameter list is
                 // built, because CombineVoucherNumber, Prefix and Num are read from that object
                 // below.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 // The message written here is not checked, so the save goes on whatever it says.
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // The snapshot is taken after numbering and authorisation so the stored JSON
                 // carries the assigned code and authorisation state. Moving this line earlier
                 // would store the record without them.
@@ -81,7 +81,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, info.State.id)
                     }));
 
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -97,7 +97,7 @@ namespace SyreZa
         /// Saves a reference bank. Unlike the other masters, it has no validation, no numbering, no
         /// authorisation and no DisplayJSON snapshot. Code is saved exactly as supplied.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_ReferenceBank(APIExtendedData apiData, FCAWebReferenceBankMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_ReferenceBank(APIExtendedData apiData, LANRERIAWebReferenceBankMasterInfo info)
         {
             if (info == null)
             {
@@ -116,7 +116,7 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
@@ -148,7 +148,7 @@ namespace SyreZa
                     }));
 
                 // Passes null authorisation info, because none is built for this master.
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -163,7 +163,7 @@ namespace SyreZa
         /// Saves a country master, in the same order as the territory save. The setup read is
         /// inside the try block, so a failure there becomes an InternalServerError result.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Country(APIExtendedData apiData, FCAWebCountryMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Country(APIExtendedData apiData, LANRERIAWebCountryMasterInfo info)
         {
             if (info == null)
             {
@@ -178,25 +178,25 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
-                ret = FCAWebDocumentValidation.ValidateCountryMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateCountryMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -213,7 +213,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Code.Prefix),
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.Num)
                     }));
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -229,7 +229,7 @@ namespace SyreZa
         /// Saves a state master, then drops the cached state entry for this ID, but only after a
         /// successful save.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_State(APIExtendedData apiData, FCAWebStateMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_State(APIExtendedData apiData, LANRERIAWebStateMasterInfo info)
         {
             if (info == null)
             {
@@ -244,25 +244,25 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
-                ret = FCAWebDocumentValidation.ValidateStateMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateStateMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -282,13 +282,13 @@ namespace SyreZa
                     }));
                 // The result is kept rather than returned directly, so the cache can be cleared
                 // only on success.
-                ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                ret = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
 
                 if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
                     // Clearing after the save means later reads pick up the new values. A failed
                     // save leaves the cached entry untouched.
-                    FCAWebServiceStaticData.ClearStateMasterInfo(info.CommonInfo.ID);
+                    LANRERIAWebServiceStaticData.ClearStateMasterInfo(info.CommonInfo.ID);
                 }
 
                 return ret;
@@ -307,7 +307,7 @@ namespace SyreZa
         /// Saves a city master, linked to a state through info.State.id. No cache entry is cleared
         /// afterwards.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_City(APIExtendedData apiData, FCAWebCityMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_City(APIExtendedData apiData, LANRERIAWebCityMasterInfo info)
         {
             if (info == null)
             {
@@ -322,25 +322,25 @@ namespace SyreZa
 
             try
             {
-                FCANCompanyDivisionSetup setup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
+                FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out message);
                 if (!string.IsNullOrWhiteSpace(message))
                 {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
-                ret = FCAWebDocumentValidation.ValidateCityMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateCityMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -356,7 +356,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.Num),
                         new QueryParamML(ParamTypeML.Guid,info.State.id)
                     }));
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -373,7 +373,7 @@ namespace SyreZa
         /// whatever the multi-language setting. ISID is sent as text, unlike country and state. The
         /// cached currency entry is cleared only after a successful save.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Currency(APIExtendedData apiData, FCAWebCurrencyMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Currency(APIExtendedData apiData, LANRERIAWebCurrencyMasterInfo info)
         {
             if (info == null)
             {
@@ -388,19 +388,19 @@ namespace SyreZa
 
             try
             {
-                ret = FCAWebDocumentValidation.ValidateCurrencyMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateCurrencyMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveCurrencyDetails,
@@ -425,12 +425,12 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Int, info.CurrencyWordFormat.GetHashCode())
                     }));
                 // The result is kept so the cache can be cleared only on success.
-                ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                ret = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
 
                 if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
                     // A failed save leaves the cached currency entry in place.
-                    FCAWebServiceStaticData.ClearCurrencyMasterInfo(info.CommonInfo.ID);
+                    LANRERIAWebServiceStaticData.ClearCurrencyMasterInfo(info.CommonInfo.ID);
                 }
 
                 return ret;

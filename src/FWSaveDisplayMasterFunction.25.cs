@@ -6,7 +6,7 @@ using FCAIntUtility; using LANRERIAIntUtility;
 using System.Data;
 using MySql.Data.MySqlClient;
 using DevExpress.PivotGrid;
-using MySqlCon = FCADB.FCADBConnanceMySQL;
+using MySqlCon = SyreZa.MySqlCon;
 using System.Net.Mail;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -21,7 +21,7 @@ namespace SyreZa
         /// queues the business partner row and its group, category and division mappings so
         /// SaveMaster writes them together.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_RetailerMaster(APIExtendedData apiData, FCAWebRetailerMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_RetailerMaster(APIExtendedData apiData, LANRERIAWebRetailerMasterInfo info)
         {
             // A null info is rejected before anything else, because every later step reads
             // info.CommonInfo.
@@ -36,16 +36,16 @@ namespace SyreZa
             {
                 // Validation runs before numbering, so a rejected record never takes a master
                 // number.
-                retObj = FCAWebDocumentValidation.ValidateRetailerMaster(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateRetailerMaster(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
                 // Any non-NoError result from numbering stops the save and is returned to the
                 // caller unchanged.
-                retObj = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 // strMasterAuthCode is filled here but not read again in this method; authInfo is
                 // what goes on to SaveMaster.
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strMasterAuthCode);
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strMasterAuthCode);
                 // The JSON snapshot is taken after numbering and authorization have updated info,
                 // so it holds the assigned code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -191,19 +191,19 @@ namespace SyreZa
                         }));
                 // The old group mapping is deleted before the new one is queued, so a retailer
                 // stays linked to only the one group in info.Party.
-                lstSetData.Add(DeleteMapping(LANRERIAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.RetailerGroupMapping));
-                SaveMapping(FCAMappingType.RetailerGroupMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAConvert.ToGuid(info.Party.id), lstSetData, 0);
+                lstSetData.Add(DeleteMapping(LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.RetailerGroupMapping));
+                SaveMapping(LANRERIAMappingType.RetailerGroupMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAConvert.ToGuid(info.Party.id), lstSetData, 0);
 
                 // Category mappings come from the category_ids list.
-                SaveMapping(FCAMappingType.RetailerCategoryMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
+                SaveMapping(LANRERIAMappingType.RetailerCategoryMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
 
                 // Division mappings are added last; that method also adds the combined division
                 // and the caller's division.
-                SaveDivisionMapping(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
+                SaveDivisionMapping(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
 
                 // All queued statements go to SaveMaster in the order they were added, with
                 // deletes ahead of their inserts.
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message)); }
         }
@@ -238,8 +238,8 @@ namespace SyreZa
         {
             string strCrit = string.Empty;
             string strCSSV = string.Empty;
-            strCrit += FCAWebGenericUtility.AddFilter("MapMasterID", Filter.MasterIDs);
-            if (!string.IsNullOrWhiteSpace(Filter.ItemIDs)) { strCrit += FCAWebGenericUtility.AddFilter("ItemID", Filter.ItemIDs); }
+            strCrit += LANRERIAWebGenericUtility.AddFilter("MapMasterID", Filter.MasterIDs);
+            if (!string.IsNullOrWhiteSpace(Filter.ItemIDs)) { strCrit += LANRERIAWebGenericUtility.AddFilter("ItemID", Filter.ItemIDs); }
             else if (!string.IsNullOrWhiteSpace(Filter.ItemSubGroupIDs))
             {
                 strCSSV = Filter.ItemSubGroupIDs;
@@ -331,17 +331,17 @@ namespace SyreZa
         /// Loads one currency master by ID. It returns null on any error or when there are no rows,
         /// and the reason is put in strErrorInfo.
         /// </summary>
-        internal static FCAWebCurrencyMasterInfo Display_Currency(APIExtendedData apiData, string ID, out string strErrorInfo)
+        internal static LANRERIAWebCurrencyMasterInfo Display_Currency(APIExtendedData apiData, string ID, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
             //Create object of return
             LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.Error);
-            FCAWebCurrencyMasterInfo info = new FCAWebCurrencyMasterInfo();
+            LANRERIAWebCurrencyMasterInfo info = new LANRERIAWebCurrencyMasterInfo();
             try
             {
                 //Get data from DB
-                DataSet dSet = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayMstCurrency, apiData.db_name,
-                     new object[] { ID, FCAWebServerConfiguration.GetCompanyDBName() }, false, out strErrorInfo, true);
+                DataSet dSet = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayMstCurrency, apiData.db_name,
+                     new object[] { ID, LANRERIAWebServerConfiguration.GetCompanyDBName() }, false, out strErrorInfo, true);
                 // A database error ends the load with null, leaving the message in strErrorInfo.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return null; }
                 //No data if no table or no rows
@@ -368,7 +368,7 @@ namespace SyreZa
                 info.ShowSymbolInAllCurrency = LANRERIAConvert.ToBoolean(dRow["ShowSymbolInAllCurrency"]);
 
                 //Fill common screen data
-                FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(apiData, info.CommonInfo, out strErrorInfo);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayMasterCommon(apiData, info.CommonInfo, out strErrorInfo);
                 // The common master data can still fail after the currency fields are filled; that
                 // case also returns null.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return null; }

@@ -21,7 +21,13 @@ namespace LANRERIAIntUtility
 
         public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
         {
-            return CommonInfo.InputFor_GetMasterNumber();
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.VID = CommonInfo.ID;
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = CommonInfo.Code.Prefix;
+            input.Num = CommonInfo.Code.Num;
+            return input;
         }
 
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()

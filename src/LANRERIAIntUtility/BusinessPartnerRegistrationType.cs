@@ -1,0 +1,8 @@
+namespace LANRERIAIntUtility
+{
+    public enum BusinessPartnerRegistrationType
+    {
+        None = 0,
+        Player = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAComplaintBasedOn
+    {
+        None = 0,
+        Escalation = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAFreeBeePromotionDetailType
+    {
+        Promoted = 0,
+        Free = 1
+    }
+}
