@@ -8,10 +8,10 @@ namespace LANRERIAIntUtility
     public class LANRERIAInputFor_SaveInBatchDetail
     {
         [DataMember]
-        public double BatchInfo;
+        public LANRERIABatchInfo BatchInfo = new LANRERIABatchInfo();
 
         [DataMember]
-        public string ReceiptIssue = string.Empty;
+        public LANRERIAReceiptIssue ReceiptIssue;
 
         [DataMember]
         public string ID = string.Empty;

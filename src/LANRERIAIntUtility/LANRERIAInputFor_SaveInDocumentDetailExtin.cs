@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     public class LANRERIAInputFor_SaveInDocumentDetailExtin
     {
         [DataMember]
-        public int VID;
+        public string VID = string.Empty;
 
         [DataMember]
         public List<LANRERIAInputFor_SaveInDocumentDetailExtin_ItemInfo> lstDetail = new List<LANRERIAInputFor_SaveInDocumentDetailExtin_ItemInfo>();
@@ -17,12 +17,12 @@ namespace LANRERIAIntUtility
         public LANRERIAMenuMaster VType;
 
         [DataMember]
-        public int BranchID;
+        public string BranchID = string.Empty;
 
         [DataMember]
-        public int DivisionID;
+        public string DivisionID = string.Empty;
 
         [DataMember]
-        public string ConvRate = string.Empty;
+        public double ConvRate;
     }
 }

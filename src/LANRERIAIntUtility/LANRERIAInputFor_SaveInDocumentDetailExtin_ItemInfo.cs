@@ -8,10 +8,10 @@ namespace LANRERIAIntUtility
     public class LANRERIAInputFor_SaveInDocumentDetailExtin_ItemInfo
     {
         [DataMember]
-        public int ID;
+        public string ID = string.Empty;
 
         [DataMember]
-        public string ItemExtin = string.Empty;
+        public ItemExtinInfo ItemExtin = new ItemExtinInfo();
 
         [DataMember]
         public double TaxRate;
@@ -56,7 +56,7 @@ namespace LANRERIAIntUtility
         public double TCSPercentage;
 
         [DataMember]
-        public int ItemSDAttributes;
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
 
         [DataMember]
         public double ClaimedPercentage;
@@ -80,10 +80,10 @@ namespace LANRERIAIntUtility
         public string Remark = string.Empty;
 
         [DataMember]
-        public int GPackUnitID;
+        public string GPackUnitID = string.Empty;
 
         [DataMember]
-        public int PackUnitID;
+        public string PackUnitID = string.Empty;
 
         [DataMember]
         public string PrintName = string.Empty;
@@ -95,7 +95,7 @@ namespace LANRERIAIntUtility
         public double ItemCostPrice;
 
         [DataMember]
-        public int ItemDetailCustomFields;
+        public CustomFieldsInfo ItemDetailCustomFields = new CustomFieldsInfo();
 
         [DataMember]
         public string UniqueSerialNo = string.Empty;
@@ -113,10 +113,10 @@ namespace LANRERIAIntUtility
         public int UrgencyLevel;
 
         [DataMember]
-        public int RackID;
+        public string RackID = string.Empty;
 
         [DataMember]
-        public int BinID;
+        public string BinID = string.Empty;
 
         [DataMember]
         public double RetentionOtherPer;
@@ -144,5 +144,118 @@ namespace LANRERIAIntUtility
 
         [DataMember]
         public double CessValue;
+    
+        [DataContract]
+        public class ItemExtinInfo
+        {
+            [DataMember]
+            public string UDF1 = string.Empty;
+
+            [DataMember]
+            public string UDF2 = string.Empty;
+
+            [DataMember]
+            public string UDF3 = string.Empty;
+
+            [DataMember]
+            public string UDF4 = string.Empty;
+
+            [DataMember]
+            public string UDF5 = string.Empty;
+
+            [DataMember]
+            public string UDF6 = string.Empty;
+
+            [DataMember]
+            public string UDF7 = string.Empty;
+
+            [DataMember]
+            public string UDF8 = string.Empty;
+
+            [DataMember]
+            public string UDF9 = string.Empty;
+
+            [DataMember]
+            public string UDF10 = string.Empty;
+
+            [DataMember]
+            public string UDF11 = string.Empty;
+
+            [DataMember]
+            public string UDF12 = string.Empty;
+
+            [DataMember]
+            public string UDF13 = string.Empty;
+
+            [DataMember]
+            public string UDF14 = string.Empty;
+
+            [DataMember]
+            public string UDF15 = string.Empty;
+
+            [DataMember]
+            public string UDF16 = string.Empty;
+
+            [DataMember]
+            public string UDF17 = string.Empty;
+
+            [DataMember]
+            public string UDF18 = string.Empty;
+
+            [DataMember]
+            public string UDF19 = string.Empty;
+
+            [DataMember]
+            public string UDF20 = string.Empty;
+        }
+    
+        [DataContract]
+        public class CustomFieldsInfo
+        {
+            [DataMember]
+            public IDName AssetNo = new IDName();
+
+            [DataMember]
+            public string JobCardNo = string.Empty;
+
+            [DataMember]
+            public IDName AgainstActivity = new IDName();
+
+            [DataMember]
+            public IDName AgainstRMIssue = new IDName();
+
+            [DataMember]
+            public IDName ProductionProcess = new IDName();
+
+            [DataMember]
+            public IDName PackingType = new IDName();
+
+            [DataMember]
+            public double WDMetalRate;
+
+            [DataMember]
+            public double WDFabRate;
+
+            [DataMember]
+            public string MultiDetailRatio = string.Empty;
+
+            [DataMember]
+            public double WDInsRate;
+
+            [DataMember]
+            public double StructureRate;
+
+            [DataMember]
+            public IDName CompositeParent = new IDName();
+
+            [DataMember]
+            public int BodycareMultiDetailInputType;
+
+            [DataMember]
+            public int TelrerexRateCalculateOn;
+
+            [DataMember]
+            public IDName SellerexAutoRateList = new IDName();
+        }
     }
 }

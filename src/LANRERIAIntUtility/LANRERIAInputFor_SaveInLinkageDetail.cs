@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     public class LANRERIAInputFor_SaveInLinkageDetail
     {
         [DataMember]
-        public string LinkageInfo = string.Empty;
+        public LinkageProperty LinkageInfo = new LinkageProperty();
 
         [DataMember]
         public string ID = string.Empty;

@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         public string VID = string.Empty;
 
         [DataMember]
-        public LANRERIAMenuMaster VType;
+        public LANRERIAVoucherType VType;
 
         [DataMember]
         public string BranchID = string.Empty;

@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         public string VDate = string.Empty;
 
         [DataMember]
-        public string TransportationAmount = string.Empty;
+        public double TransportationAmount;
 
         [DataMember]
         public string CombineVoucherNumber = string.Empty;

@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         public BillTDSInfo TDSInfo = new BillTDSInfo();
 
         [DataMember]
-        public string BillDebitCredit = string.Empty;
+        public LANRERIADebitCreditMode BillDebitCredit;
 
         [DataMember]
         public string BillBranchID = string.Empty;

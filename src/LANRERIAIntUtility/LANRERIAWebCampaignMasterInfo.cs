@@ -14,25 +14,25 @@ namespace LANRERIAIntUtility
         public List<LANRERIAWebCampaignDetailInfo> Detail = new List<LANRERIAWebCampaignDetailInfo>();
 
         [DataMember]
-        public string SunOn = string.Empty;
+        public bool SunOn;
 
         [DataMember]
-        public string MonOn = string.Empty;
+        public bool MonOn;
 
         [DataMember]
-        public string TueOn = string.Empty;
+        public bool TueOn;
 
         [DataMember]
-        public string WedOn = string.Empty;
+        public bool WedOn;
 
         [DataMember]
-        public string ThuOn = string.Empty;
+        public bool ThuOn;
 
         [DataMember]
-        public string FriOn = string.Empty;
+        public bool FriOn;
 
         [DataMember]
-        public string SatOn = string.Empty;
+        public bool SatOn;
 
         [DataMember]
         public string FromDate = string.Empty;

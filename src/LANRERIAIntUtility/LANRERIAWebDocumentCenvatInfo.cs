@@ -8,31 +8,31 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebDocumentCenvatInfo
     {
         [DataMember]
-        public string CVDPercentage = string.Empty;
+        public double CVDPercentage;
 
         [DataMember]
-        public string SpecialCVDPercentage = string.Empty;
+        public double SpecialCVDPercentage;
 
         [DataMember]
-        public string EDUPercentage = string.Empty;
+        public double EDUPercentage;
 
         [DataMember]
-        public string SHECessPercentage = string.Empty;
+        public double SHECessPercentage;
 
         [DataMember]
-        public string BCDPercentage = string.Empty;
+        public double BCDPercentage;
 
         [DataMember]
-        public string SHECessCustomPercentage = string.Empty;
+        public double SHECessCustomPercentage;
 
         [DataMember]
-        public string EDUCustomPercentage = string.Empty;
+        public double EDUCustomPercentage;
 
         [DataMember]
-        public string TotalQty = string.Empty;
+        public double TotalQty;
 
         [DataMember]
-        public string BasicRate = string.Empty;
+        public double BasicRate;
 
         [DataMember]
         public IDName Manufacturer = new IDName();

@@ -26,7 +26,7 @@ namespace LANRERIAIntUtility
         public string AgAlertDate = string.Empty;
 
         [DataMember]
-        public string PostingOption = string.Empty;
+        public LANRERIAPostingOption PostingOption;
 
         [DataMember]
         public string AutoExpiryDate = string.Empty;

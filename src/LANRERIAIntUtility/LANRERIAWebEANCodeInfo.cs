@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         public int CodeNo;
 
         [DataMember]
-        public int GenerateNow;
+        public bool GenerateNow;
 
         [DataMember]
         public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();

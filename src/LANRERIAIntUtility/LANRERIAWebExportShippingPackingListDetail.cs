@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         public string OrderItem = string.Empty;
 
         [DataMember]
-        public string OrderQty = string.Empty;
+        public double OrderQty;
 
         [DataMember]
         public IDName Item = new IDName();
@@ -20,6 +20,6 @@ namespace LANRERIAIntUtility
         public string ItemCode = string.Empty;
 
         [DataMember]
-        public string ShipQty = string.Empty;
+        public double ShipQty;
     }
 }

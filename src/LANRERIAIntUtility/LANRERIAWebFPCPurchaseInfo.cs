@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         public IDName FPCPurchaseNo = new IDName();
 
         [DataMember]
-        public string USDAmount = string.Empty;
+        public double USDAmount;
 
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {

@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         public string IDName = string.Empty;
 
         [DataMember]
-        public string TaxDetail = string.Empty;
+        public List<TaxDetailInfo> TaxDetail = new List<TaxDetailInfo>();
 
         public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
         {
@@ -33,6 +33,19 @@ namespace LANRERIAIntUtility
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {
             return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    
+        [DataContract]
+        public class TaxDetailInfo
+        {
+            [DataMember]
+            public IDName Taxcode = new IDName();
+
+            [DataMember]
+            public string CessRate = string.Empty;
+
+            [DataMember]
+            public string EffectiveFrom = string.Empty;
         }
     }
 }

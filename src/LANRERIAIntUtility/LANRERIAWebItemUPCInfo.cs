@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         [DataMember]
-        public string EANCode = string.Empty;
+        public LANRERIAWebEANCodeInfo EANCode = new LANRERIAWebEANCodeInfo();
 
         [DataMember]
         public IDName Item = new IDName();

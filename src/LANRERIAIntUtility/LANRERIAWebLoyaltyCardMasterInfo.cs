@@ -72,7 +72,7 @@ namespace LANRERIAIntUtility
             public double AnniversarySpecialDiscount;
 
             [DataMember]
-            public int ItemWiseCardDiscount;
+            public bool ItemWiseCardDiscount;
 
             [DataMember]
             public IDName ItemSet = new IDName();

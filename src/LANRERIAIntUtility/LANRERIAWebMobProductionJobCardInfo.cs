@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     {
 
 
+
+
+
+
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
 
@@ -17,6 +21,14 @@ namespace LANRERIAIntUtility
             return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
         }
 
-        // TODO-METHOD GetDefaultNarration
+        /// <summary>
+        /// Narration for a document saved without one: the document setup's default narration,
+        /// with the voucher-number placeholder filled from this document's number.
+        /// </summary>
+        public string GetDefaultNarration(LANRERIAWebNumberingConfig NumberingConfig, string DefaultNarration)
+        {
+            if (string.IsNullOrWhiteSpace(DefaultNarration)) return string.Empty;
+            return DefaultNarration.Replace("LANRERIA_QUERY_SERVER_VOUCHER_NUMBER", CommonInfo.VNo.CombineVoucherNumber);
+        }
     }
 }

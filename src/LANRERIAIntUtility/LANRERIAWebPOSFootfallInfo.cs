@@ -27,6 +27,7 @@ namespace LANRERIAIntUtility
             Store = Store ?? new IDName();
             FromTime = FromTime ?? string.Empty;
             ToTime = ToTime ?? string.Empty;
+            Category = Category ?? new IDName();
         }
     }
 }

@@ -26,7 +26,7 @@ namespace LANRERIAIntUtility
         public string BrandID = string.Empty;
 
         [DataMember]
-        public string Detail = string.Empty;
+        public List<DetailInfo> Detail = new List<DetailInfo>();
 
         public void SetDefaultValuesAndCleanData()
         {
@@ -36,7 +36,38 @@ namespace LANRERIAIntUtility
             ValidFrom = ValidFrom ?? string.Empty;
             ValidUpto = ValidUpto ?? string.Empty;
             BrandID = BrandID ?? string.Empty;
-            Detail = Detail ?? string.Empty;
+            Detail = Detail ?? new List<DetailInfo>();
+        }
+    
+        [DataContract]
+        public class DetailInfo
+        {
+            [DataMember]
+            public LANRERIARowStatus RowStatus;
+
+            [DataMember]
+            public string ID = string.Empty;
+
+            [DataMember]
+            public IDName Item = new IDName();
+
+            [DataMember]
+            public IDName SubItem = new IDName();
+
+            [DataMember]
+            public IDName UPC = new IDName();
+
+            [DataMember]
+            public string SalesRate = string.Empty;
+
+            [DataMember]
+            public int Defective;
+
+            [DataMember]
+            public string Remark = string.Empty;
+
+            [DataMember]
+            public string IDMark1 = string.Empty;
         }
     }
 }

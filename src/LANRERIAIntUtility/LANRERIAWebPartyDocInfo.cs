@@ -20,7 +20,7 @@ namespace LANRERIAIntUtility
         public UDFInfo PartyUDF = new UDFInfo();
 
         [DataMember]
-        public AddressInfo Address = new AddressInfo();
+        public string Address = string.Empty;
 
         [DataMember]
         public string PaymentMode = string.Empty;
@@ -53,7 +53,7 @@ namespace LANRERIAIntUtility
         public string CreditDaysBasedOn = string.Empty;
 
         [DataMember]
-        public string CreditDays = string.Empty;
+        public int CreditDays;
 
         [DataMember]
         public EndUserDetail PartyEndUserDetail = new EndUserDetail();
@@ -93,27 +93,22 @@ namespace LANRERIAIntUtility
         }
 
         [DataContract]
-        public class AddressInfo
-        {
-        }
-
-        [DataContract]
         public class PayTermsInfo
         {
             [DataMember]
-            public string Advance = string.Empty;
+            public PayTerm Advance = new PayTerm();
 
             [DataMember]
-            public string Progressive = string.Empty;
+            public PayTerm Progressive = new PayTerm();
 
             [DataMember]
-            public string RetentionPAC = string.Empty;
+            public PayTerm RetentionPAC = new PayTerm();
 
             [DataMember]
-            public string RetentionOthers = string.Empty;
+            public PayTerm RetentionOthers = new PayTerm();
 
             [DataMember]
-            public string RetentionFAC = string.Empty;
+            public PayTerm RetentionFAC = new PayTerm();
         }
 
         [DataContract]
@@ -135,10 +130,20 @@ namespace LANRERIAIntUtility
             public string City = string.Empty;
 
             [DataMember]
-            public string State = string.Empty;
+            public IDName State = new IDName();
 
             [DataMember]
             public string PIN = string.Empty;
+        }
+
+        [DataContract]
+        public class PayTerm
+        {
+            [DataMember]
+            public int CreditDays;
+
+            [DataMember]
+            public int RetDueDays;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         public string Quantity = string.Empty;
 
         [DataMember]
-        public string SubDetAttribute = string.Empty;
+        public LANRERIAWebAttributes SubDetAttribute = new LANRERIAWebAttributes();
 
         [DataMember]
         public IDName Unit = new IDName();

@@ -8,6 +8,20 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebRateDetailInfo
     {
         [DataMember]
+        public IDName Item = new IDName();
+
+        [DataMember]
+        public IDName SubGroup = new IDName();
+
+        [DataMember]
+        public IDName Group = new IDName();
+
+        [DataMember]
+        public IDName SubItem = new IDName();
+
+        [DataMember]
+        public IDName UPC = new IDName();
+        [DataMember]
         public double Rate;
 
         [DataMember]

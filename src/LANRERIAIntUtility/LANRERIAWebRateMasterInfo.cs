@@ -35,17 +35,18 @@ namespace LANRERIAIntUtility
         public RateFilterInfo FilterInfo = new RateFilterInfo();
 
         [DataMember]
-        public string RateDetail = string.Empty;
+        public List<LANRERIAWebRateDetailInfo> RateDetail = new List<LANRERIAWebRateDetailInfo>();
 
         public void SetDefaultValuesAndCleanData()
         {
             CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
             Currency = Currency ?? new IDName();
+            MappingInfo = MappingInfo ?? new RateMappingInfo();
             PriceCategory = PriceCategory ?? new IDName();
             EffectiveFrom = EffectiveFrom ?? string.Empty;
             ValidUpto = ValidUpto ?? string.Empty;
-            FilterInfo = FilterInfo ?? string.Empty;
-            RateDetail = RateDetail ?? string.Empty;
+            FilterInfo = FilterInfo ?? new RateFilterInfo();
+            RateDetail = RateDetail ?? new List<LANRERIAWebRateDetailInfo>();
         }
 
         public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
@@ -68,10 +69,10 @@ namespace LANRERIAIntUtility
         public class RateMappingInfo
         {
             [DataMember]
-            public double PartyWise;
+            public bool PartyWise;
 
             [DataMember]
-            public double BranchWise;
+            public bool BranchWise;
 
             [DataMember]
             public string PartyIDs = string.Empty;

@@ -46,6 +46,7 @@ namespace LANRERIAIntUtility
 
         public void SetDefaultValuesAndCleanData()
         {
+            CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
             Branch = Branch ?? string.Empty;
             Swift = Swift ?? string.Empty;
             Beneficiary = Beneficiary ?? string.Empty;

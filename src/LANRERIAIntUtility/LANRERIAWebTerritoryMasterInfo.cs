@@ -8,6 +8,24 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebTerritoryMasterInfo
     {
         [DataMember]
+        public IDName Parent = new IDName();
+
+        [DataMember]
+        public int TerritoryType;
+
+        [DataMember]
+        public IDName State = new IDName();
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            return CommonInfo.InputFor_GetMasterNumber();
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+        [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
     }
 }

@@ -11,12 +11,25 @@ namespace LANRERIAIntUtility
         public string ItemID = string.Empty;
 
         [DataMember]
-        public string DetailList = string.Empty;
+        public List<DetailInfo> DetailList = new List<DetailInfo>();
 
         public void SetDefaultValuesAndCleanData()
         {
             ItemID = ItemID ?? string.Empty;
-            DetailList = DetailList ?? string.Empty;
+            DetailList = DetailList ?? new List<DetailInfo>();
+        }
+    
+        [DataContract]
+        public class DetailInfo
+        {
+            [DataMember]
+            public string Description = string.Empty;
+
+            [DataMember]
+            public string MinValue = string.Empty;
+
+            [DataMember]
+            public string MaxValue = string.Empty;
         }
     }
 }

@@ -8,6 +8,6 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebVoucherStatusInfo
     {
         [DataMember]
-        public string DocumentStatus = string.Empty;
+        public LANRERIADocumentStatus DocumentStatus;
     }
 }

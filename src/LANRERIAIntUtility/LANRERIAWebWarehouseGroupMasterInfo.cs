@@ -11,10 +11,10 @@ namespace LANRERIAIntUtility
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         [DataMember]
-        public int SkipGateOutForSame;
+        public bool SkipGateOutForSame;
 
         [DataMember]
-        public string SkipGateInForSame = string.Empty;
+        public bool SkipGateInForSame;
 
         [DataMember]
         public string UnderBranchIDs = string.Empty;
