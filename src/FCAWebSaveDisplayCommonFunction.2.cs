@@ -10,7 +10,7 @@ using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    internal static partial class FCAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         /// <summary>
         /// Queues the writes for one document's extended header without running them. Up to four
@@ -19,7 +19,7 @@ namespace SyreZa
         /// save. The caller owns the list and decides when and how it runs. Entries already in the
         /// list are kept, and nothing is removed.
         /// </summary>
-        internal static void SaveInDocumentExtin(APIExtendedData apiData, FCAInputFor_SaveInDocumentExtin Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
+        internal static void SaveInDocumentExtin(APIExtendedData apiData, LANRERIAInputFor_SaveInDocumentExtin Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
         {
             // This starts empty. It is changed only by the document-setup lookup in the
             // end-customer condition.
@@ -398,7 +398,7 @@ namespace SyreZa
             // strErrorInfo takes whatever GetDocumentSetup puts in its out parameter, which
             // replaces the empty string set at the start.
             if (Info.PartyEndUserDetail != null
-                && FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.VType, out strErrorInfo).InputEndUserDetailForMarketPlaceBilling == FCAYesNo.Yes
+                && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.VType, out strErrorInfo).InputEndUserDetailForMarketPlaceBilling == LANRERIAYesNo.Yes
                 && (!string.IsNullOrWhiteSpace(Info.PartyEndUserDetail.Name)
                         || LANRERIAValidateData.IsValidGUID(Info.PartyEndUserDetail.State.id)
                     )

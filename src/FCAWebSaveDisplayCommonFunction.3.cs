@@ -4,7 +4,7 @@ using System.Data;
 
 namespace SyreZa
 {
-    internal static partial class FCAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         #region Display Document Extra
 
@@ -14,18 +14,18 @@ namespace SyreZa
         /// When no row is found, it returns an empty extra and leaves the header as it was. Only
         /// the first row of each result is read.
         /// </summary>
-        internal static FCAWebDocumentExtraInfo DisplayDocumentExtin(APIExtendedData apiData, FCAWebLinkageHeader header, out string strErrorInfo)
+        internal static LANRERIAWebDocumentExtraInfo DisplayDocumentExtin(APIExtendedData apiData, LANRERIAWebLinkageHeader header, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
             // The voucher ID is converted to a Guid before it is passed as the only query
             // parameter.
-            DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtDocumentExtin, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtDocumentExtin, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return null;
             }
             
-            FCAWebDocumentExtraInfo extra = new FCAWebDocumentExtraInfo();
+            LANRERIAWebDocumentExtraInfo extra = new LANRERIAWebDocumentExtraInfo();
             // IsNotValidDataSet is negated, so this block runs only when the data set holds at
             // least one usable row.
             if (!LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -76,7 +76,7 @@ namespace SyreZa
                     header.LogisticInfo.Destination = LANRERIAConvert.ToString(dr["Destination"]);
                     // The stored integer is cast straight to the enum. A value with no matching
                     // member is kept as that number, with no exception.
-                    header.LogisticInfo.TransportationChargesType = (FCATransportationCharges)LANRERIAConvert.ToInt32(dr["TransportationCharges"]);
+                    header.LogisticInfo.TransportationChargesType = (LANRERIATransportationCharges)LANRERIAConvert.ToInt32(dr["TransportationCharges"]);
                     header.LogisticInfo.TransportationAmount = LANRERIAConvert.ToDouble(dr["Amount"]);
                     header.LogisticInfo.NoOfBoxes_Packets = LANRERIAConvert.ToDouble(dr["NoOfBoxes_Packets"]);
                     header.LogisticInfo.TotalGrossWt = LANRERIAConvert.ToDouble(dr["TotalGrossWt"]);
@@ -155,7 +155,7 @@ namespace SyreZa
                 extra.AgAlertDate = LANRERIAConvert.ToDateTimeString(dr["AgAlertDate"]);
                 // The same straight integer-to-enum cast applies to PostingOption and the two Kan
                 // enums below.
-                extra.PostingOption = (FCAPostingOption)LANRERIAConvert.ToInt32(dr["PostingOption"]);
+                extra.PostingOption = (LANRERIAPostingOption)LANRERIAConvert.ToInt32(dr["PostingOption"]);
                 extra.AutoExpiryDate = LANRERIAConvert.ToDateTimeString(dr["ExpiredOn"]);
                 // These three carry only an ID. Their names are set to empty strings because the
                 // row supplies no name columns for them.
@@ -175,7 +175,7 @@ namespace SyreZa
 
             // The second query overwrites ds and strErrorInfo. If it fails, the method returns
             // null, but the header values already copied from the first query stay on the header.
-            ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
+            ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, apiData.db_name, new object[] { LANRERIAConvert.ToGuid(header.VoucherID) }, false, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return null;
@@ -212,12 +212,12 @@ namespace SyreZa
         /// list when there are no rows. Callers can therefore tell a failure (null) from a document
         /// that has no entries (empty list).
         /// </summary>
-        internal static List<FCAWebProvisionalExpenseInfo> DisplayProvisionalExpenses(APIExtendedData apiData, string Id, out string strErrorInfo)
+        internal static List<LANRERIAWebProvisionalExpenseInfo> DisplayProvisionalExpenses(APIExtendedData apiData, string Id, out string strErrorInfo)
         {
             strErrorInfo = "";
             // Unlike the extra-details queries above, Id is passed as the string it arrives in,
             // not converted to a Guid.
-            DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtProvisionalExpense, apiData.db_name, new object[] { Id }, true, out strErrorInfo, true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtProvisionalExpense, apiData.db_name, new object[] { Id }, true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
             {
                 return null;
@@ -225,13 +225,13 @@ namespace SyreZa
             
             if (LANRERIAValidateData.IsNotValidDataSet(ds))
             {
-                return new List<FCAWebProvisionalExpenseInfo>();
+                return new List<LANRERIAWebProvisionalExpenseInfo>();
             }
 
-            List<FCAWebProvisionalExpenseInfo> provlist = new List<FCAWebProvisionalExpenseInfo>();
+            List<LANRERIAWebProvisionalExpenseInfo> provlist = new List<LANRERIAWebProvisionalExpenseInfo>();
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                FCAWebProvisionalExpenseInfo prov = new FCAWebProvisionalExpenseInfo();
+                LANRERIAWebProvisionalExpenseInfo prov = new LANRERIAWebProvisionalExpenseInfo();
                 prov.GL.SetValue(LANRERIAConvert.ToString(dr["GLID"]), LANRERIAConvert.ToString(dr["GLName"]));
                 prov.SL.SetValue(LANRERIAConvert.ToString(dr["SLID"]), LANRERIAConvert.ToString(dr["SLName"]));
                 prov.Party.SetValue(LANRERIAConvert.ToString(dr["PartyID"]), LANRERIAConvert.ToString(dr["PartyName"]));
@@ -239,12 +239,12 @@ namespace SyreZa
                 prov.Narration = LANRERIAConvert.ToString(dr["Narration"]);
                 // The column is turned into a string first and then into an Int32 before the cast
                 // to the debit/credit enum.
-                prov.DebitCredit = (FCADebitCreditMode)LANRERIAConvert.ToInt32(LANRERIAConvert.ToString(dr["DebitCredit"]));
+                prov.DebitCredit = (LANRERIADebitCreditMode)LANRERIAConvert.ToInt32(LANRERIAConvert.ToString(dr["DebitCredit"]));
                 // The single Amount column goes to only one side. Any mode other than DebitMode,
                 // including an undefined value, is treated as credit. For example, an Amount of
                 // 500 in debit mode sets DebitAmount to 500 and leaves CreditAmount at its
                 // default.
-                if(prov.DebitCredit == FCADebitCreditMode.DebitMode)
+                if(prov.DebitCredit == LANRERIADebitCreditMode.DebitMode)
                 {
                     prov.DebitAmount = LANRERIAConvert.ToDouble(dr["Amount"]);
                 }

@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 
 namespace SyreZa
 {
-    internal static partial class FCAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         #region Save function
         /// <summary>
@@ -16,14 +16,14 @@ namespace SyreZa
         /// is written here. Per row it may also queue a stock issue and a child-part production
         /// request, each switched on by document setup.
         /// </summary>
-        internal static void SaveRMRequisitionONProductionOrder(APIExtendedData apiData, FCAWebProductionOrderInfo Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
+        internal static void SaveRMRequisitionONProductionOrder(APIExtendedData apiData, LANRERIAWebProductionOrderInfo Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
 
             // If the document setup says NONE, nothing is queued at all, including the auto issue
             // and the child-part rows further down.
-            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
-            if (AutoRawMaterialDetailBasedOn == FCASaveRawMaterialReqBasedOn.NONE)
+            LANRERIASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (LANRERIASaveRawMaterialReqBasedOn)LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
+            if (AutoRawMaterialDetailBasedOn == LANRERIASaveRawMaterialReqBasedOn.NONE)
                 return;
             // The godown is read once from the header, and every auto-issue row and rate lookup
             // below uses it.
@@ -66,11 +66,11 @@ namespace SyreZa
 
                 // Auto issue is on only when the setting converts to exactly 1. Any other value,
                 // including a missing one, skips the stock issue.
-                if (LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
+                if (LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
                 {
                     // The rate is valued for this branch, division and godown, as of the voucher
                     // date and in the company's base currency.
-                    FCAItemRateValuationInput fCAItemRateValuationInput = new FCAItemRateValuationInput()
+                    LANRERIAItemRateValuationInput fCAItemRateValuationInput = new LANRERIAItemRateValuationInput()
                     {
                         ItemID = LANRERIAConvert.ToGuid(item.Item.id),
                         SubItemID = LANRERIAConvert.ToGuid(item.SubItem.id),
@@ -80,11 +80,11 @@ namespace SyreZa
                         DivisionID = LANRERIAConvert.ToGuid(Info.CommonInfo.Division.id),
                         GodownID = GodownID,
                         EffectiveFrom = LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
-                        CurrencyID = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
+                        CurrencyID = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
                     };
                     // Whatever this returns is used as the rate in the issue row below, even if
                     // the lookup reports an error through strErrorInfo.
-                    double Rate = FCAWebGetItemInfo.GetItemRateAsPerValuation(apiData, fCAItemRateValuationInput, out strErrorInfo);
+                    double Rate = LANRERIAWebGetItemInfo.GetItemRateAsPerValuation(apiData, fCAItemRateValuationInput, out strErrorInfo);
 
                     // The issue row's amount is Qty times Rate. For example, 4 units at 12.5 give
                     // 50. Its date is the voucher date moved forward by the row's LeadDays, so 3
@@ -102,13 +102,13 @@ namespace SyreZa
                                                         , new QueryParamML(ParamTypeML.String, string.Empty, 0)
                                                         , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.DBMinimumDate, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VType, 0)
-                                                        , new QueryParamML(ParamTypeML.Int32, (int)FCAReceiptIssue.ISSUE, 0)
+                                                        , new QueryParamML(ParamTypeML.Int32, (int)LANRERIAReceiptIssue.ISSUE, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.Item.id, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.UnitID.id, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.SubItem.id, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.UPCID.id, 0)
                                                         , new QueryParamML(ParamTypeML.Dec, item.Qty, 0)
-                                                        , new QueryParamML(ParamTypeML.Int32, (int)FCAReceiptIssue.ISSUE, 0)
+                                                        , new QueryParamML(ParamTypeML.Int32, (int)LANRERIAReceiptIssue.ISSUE, 0)
                                                         , new QueryParamML(ParamTypeML.Dec, 0, 0)
                                                         , new QueryParamML(ParamTypeML.Dec, 0, 0)
                                                         , new QueryParamML(ParamTypeML.Dec, Rate, 0)
@@ -145,12 +145,12 @@ namespace SyreZa
                                                         , new QueryParamML(ParamTypeML.Guid, string.Empty, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, null, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, null, 0)
-                                                        , new QueryParamML(ParamTypeML.Int32, (int)FCAStockPostingType.POSITIVE, 0)));
+                                                        , new QueryParamML(ParamTypeML.Int32, (int)LANRERIAStockPostingType.POSITIVE, 0)));
                 }
                 // A child-part production request is queued only when the setting is 1 and the
                 // item master marks the raw item as made in-house. Purchased items never get one.
-                if (LANRERIAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
-                    FCAWebServiceStaticData.GetItemMasterInfo(apiData, LANRERIAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
+                if (LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
+                    LANRERIAWebServiceStaticData.GetItemMasterInfo(apiData, LANRERIAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == LANRERIAItemProcurementType.INHOUSE)
                 {
                     // The production order's ID and number fill both the voucher and the order
                     // reference, and the sale-order link is carried over from the RM row.
@@ -189,20 +189,20 @@ namespace SyreZa
         /// Queues the delivery-schedule rows of one order line (DetailID). Either one row per entry
         /// in SchedulingDetail is queued, or a single row covering the whole rowQuantity, or none.
         /// </summary>
-        internal static void SaveOrderScheduling(APIExtendedData apiData, FCAInputFor_SaveOrderScheduling CommonInfo, List<FCAWebOrderScheduling> SchedulingDetail, string DetailID, FCAScheduleType OrderScheduleType, double rowQuantity, List<SetDataInfo> lstSetData, out string strErrorInfo)
+        internal static void SaveOrderScheduling(APIExtendedData apiData, LANRERIAInputFor_SaveOrderScheduling CommonInfo, List<LANRERIAWebOrderScheduling> SchedulingDetail, string DetailID, LANRERIAScheduleType OrderScheduleType, double rowQuantity, List<SetDataInfo> lstSetData, out string strErrorInfo)
         {
             strErrorInfo = "";
             // Sales and purchase orders carry on even when the setup is NONE. Every other voucher
             // type stops here when scheduling is NONE.
-            if (CommonInfo.VType != FCAVoucherType.SALES_ORDER && CommonInfo.VType != FCAVoucherType.PURCHASE_ORDER && FCAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling == FCAOrderScheduling.NONE)
+            if (CommonInfo.VType != LANRERIAMenuMaster.SalesOrder && CommonInfo.VType != LANRERIAMenuMaster.PurchaseOrder && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling == LANRERIAOrderScheduling.NONE)
                 return;
 
-            FCAOrderScheduling OrderScheduling = FCAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling;
+            LANRERIAOrderScheduling OrderScheduling = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling;
             // With indent scheduling, this document never stores a schedule of its own.
-            if (OrderScheduling == FCAOrderScheduling.USE_INDENT_SCHEDULING) return;
+            if (OrderScheduling == LANRERIAOrderScheduling.USE_INDENT_SCHEDULING) return;
             // Per-entry rows are used only for the other scheduling modes, and only when entries
             // were supplied. An empty or null list drops through to the single-row branch.
-            if (OrderScheduling != FCAOrderScheduling.USE_DOCUMENT_DATE && OrderScheduling != FCAOrderScheduling.USE_INDENT_BRANCH && SchedulingDetail?.Count > 0)
+            if (OrderScheduling != LANRERIAOrderScheduling.USE_DOCUMENT_DATE && OrderScheduling != LANRERIAOrderScheduling.USE_INDENT_BRANCH && SchedulingDetail?.Count > 0)
             {
                 foreach (var item in SchedulingDetail)
                 {
@@ -211,13 +211,13 @@ namespace SyreZa
                     DateTime fromDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate), toDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
                     switch (OrderScheduling)
                     {
-                        case FCAOrderScheduling.USE_SCHEDULING:
+                        case LANRERIAOrderScheduling.USE_SCHEDULING:
                             // Use-scheduling makes both ends of the range the entry's own schedule
                             // date.
                             fromDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
                             toDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
                             break;
-                        case FCAOrderScheduling.USE_MONTHWISE:
+                        case LANRERIAOrderScheduling.USE_MONTHWISE:
                             fromDate = new DateTime(item.Year, item.Month, 1).AddMonths(1).AddDays(-1);
                             toDate = fromDate.AddMonths(1).AddDays(-1);
                             break;
@@ -231,7 +231,7 @@ namespace SyreZa
                         , new QueryParamML(ParamTypeML.Int32, CommonInfo.VType.GetHashCode(), 0)
                         , new QueryParamML(ParamTypeML.Guid, DetailID, 0)
                         , new QueryParamML(ParamTypeML.Date, fromDate, 0)
-                        , new QueryParamML(ParamTypeML.Guid, OrderScheduling == FCAOrderScheduling.USE_BRANCH_GODOWN ? item.Branch.id : CommonInfo.BranchID, 0)
+                        , new QueryParamML(ParamTypeML.Guid, OrderScheduling == LANRERIAOrderScheduling.USE_BRANCH_GODOWN ? item.Branch.id : CommonInfo.BranchID, 0)
                         , new QueryParamML(ParamTypeML.Guid, item.Godown.id, 0)
                         , new QueryParamML(ParamTypeML.Guid, CommonInfo.DivisionID, 0)
                         , new QueryParamML(ParamTypeML.Dec, item.Qty, 0)
@@ -239,7 +239,7 @@ namespace SyreZa
                         , new QueryParamML(ParamTypeML.Date, toDate, 0)));
                 }
             }
-            else if (OrderScheduleType != FCAScheduleType.MANUAL)
+            else if (OrderScheduleType != LANRERIAScheduleType.MANUAL)
             {
                 // This single row takes the full line quantity with no godown, and both dates are
                 // the voucher date. Manual schedule types get no row here.
@@ -250,7 +250,7 @@ namespace SyreZa
                                , new QueryParamML(ParamTypeML.Int32, CommonInfo.VType.GetHashCode(), 0)
                                , new QueryParamML(ParamTypeML.Guid, DetailID, 0)
                                , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
-                               , new QueryParamML(ParamTypeML.Guid, (OrderScheduling == FCAOrderScheduling.USE_INDENT_BRANCH && (LANRERIAConvert.ToGuid(CommonInfo.ToBranchID) != Guid.Empty)) ? CommonInfo.ToBranchID : CommonInfo.BranchID, 0)
+                               , new QueryParamML(ParamTypeML.Guid, (OrderScheduling == LANRERIAOrderScheduling.USE_INDENT_BRANCH && (LANRERIAConvert.ToGuid(CommonInfo.ToBranchID) != Guid.Empty)) ? CommonInfo.ToBranchID : CommonInfo.BranchID, 0)
                                , new QueryParamML(ParamTypeML.Guid, Guid.Empty, 0)
                                , new QueryParamML(ParamTypeML.Guid, CommonInfo.DivisionID, 0)
                                , new QueryParamML(ParamTypeML.Dec, rowQuantity, 0)
@@ -263,14 +263,14 @@ namespace SyreZa
         /// Queues the raw-material and finished-goods sub-lines of every detail row, along with
         /// their multi-detail rows. After each group, it queues a delete call for that group.
         /// </summary>
-        internal static void SaveRawFinishDetail(APIExtendedData apiData, FCAInputFor_SaveInRawFinish Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
+        internal static void SaveRawFinishDetail(APIExtendedData apiData, LANRERIAInputFor_SaveInRawFinish Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
         {
             strErrorInfo = "";
-            FCANCompanyDivisionSetup CompanyDivisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup CompanyDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             // A failed setup lookup stops everything before any row is queued.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
-            FCAYesNo UseMultiDetailAsSerialNumber = CompanyDivisionSetup.Inventory.UseMultiDetailAsSerialNumber;
+            LANRERIAYesNo UseMultiDetailAsSerialNumber = CompanyDivisionSetup.Inventory.UseMultiDetailAsSerialNumber;
             foreach (var item in Info.Detail)
             {
                 // Detail rows without RawFinInfo have no sub-lines and are skipped.
@@ -281,7 +281,7 @@ namespace SyreZa
                 // groups apart.
                 for (int ind = 0; ind <= 1; ind++)
                 {
-                    List<FCAWebDocItemMaterialDetail> RawFinDetail = ind == 0 ? item.RawFinInfo.RawMaterialDetails : item.RawFinInfo.FinishDetails;
+                    List<LANRERIAWebDocItemMaterialDetail> RawFinDetail = ind == 0 ? item.RawFinInfo.RawMaterialDetails : item.RawFinInfo.FinishDetails;
 
                     // A null or empty group adds nothing, not even the delete call.
                     if (RawFinDetail == null || RawFinDetail.Count <= 0) continue;
@@ -337,12 +337,12 @@ namespace SyreZa
                                         , new QueryParamML(ParamTypeML.Guid, rawrow.LinkageInfo.ParentRFID, 0)
                                         , new QueryParamML(ParamTypeML.String, "", 0)
                                         , new QueryParamML(ParamTypeML.Int32, 0, 0)));
-                        foreach (FCAWebDocMultiDetail multirow in rawrow.MultiDetail)
+                        foreach (LANRERIAWebDocMultiDetail multirow in rawrow.MultiDetail)
                         {
                             // When multi-detail rows act as serial numbers, a zero quantity
                             // becomes 1, so each row counts as one unit. This changes the input
                             // object itself.
-                            if (multirow.DocQty == 0 && UseMultiDetailAsSerialNumber == FCAYesNo.YES)
+                            if (multirow.DocQty == 0 && UseMultiDetailAsSerialNumber == LANRERIAYesNo.YES)
                                 multirow.DocQty = 1;
                             // Each multi-detail row gets a new ID and is tied to its sub-line
                             // through rawrow.ID.

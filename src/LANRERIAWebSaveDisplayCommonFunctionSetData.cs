@@ -29,7 +29,7 @@ namespace SyreZa
             // strErrorInfo, but the result is dereferenced on the next line without checking it.
             // MyCardType ends up as Guid.Empty when the party's POS card type does not convert to
             // a Guid, and that turns off the loyalty-point rows below.
-            LANRERIAIntUtility.LANRERIAPartyMasterData oLANRERIAPartyMasterData = LANRERIAWebServiceStaticData.GetPartyMasterInfo(apiData, Info.PartyID, out strErrorInfo);
+            LANRERIAIntUtility.LANRERIAWebBusinessPartnerMasterInfo oLANRERIAPartyMasterData = LANRERIAWebServiceStaticData.GetPartyMasterInfo(apiData, Info.PartyID, out strErrorInfo);
             Guid MyCardType = LANRERIAIntUtility.LANRERIAConvert.ToGuid(oLANRERIAPartyMasterData.POS.POSCardType.id);
             foreach (LANRERIAIntUtility.LANRERIAWebTenderDetail fRow in TenderDetail)
             {

@@ -115,6 +115,11 @@ namespace LANRERIAIntUtility
         public class EndUserDetail
         {
             [DataMember]
+            public string Phone = string.Empty;
+
+            [DataMember]
+            public string Email = string.Empty;
+            [DataMember]
             public string Name = string.Empty;
 
             [DataMember]
