@@ -349,7 +349,7 @@ namespace SyreZa
                 //Fill data into classess
                 DataRow dRow = dSet.Tables[0].Rows[0];
                 info.CommonInfo.Name = LANRERIAConvert.ToString(dRow["Name"]);
-                info.CommonInfo.MasterType = FCAMenuMaster.CurrencyMaster;
+                info.CommonInfo.MasterType = LANRERIAMenuMaster.CurrencyMaster;
                 // Reads the code prefix and number from the same row.
                 info.CommonInfo.Code.Display(dRow);
                 info.HunderedName = LANRERIAConvert.ToString(dRow["HunderedName"]);
@@ -359,9 +359,9 @@ namespace SyreZa
                 info.DigitGroupingSymbol = LANRERIAConvert.ToString(dRow["DigitGroupingSymbol"]);
                 // DigitGrouping and CurrencyWordFormat are stored as integers and cast back to
                 // their enums without a range check.
-                info.DigitGrouping = (FCACurrencyStyle)LANRERIAConvert.ToInt32(dRow["DigitGrouping"]);
+                info.DigitGrouping = (LANRERIACurrencyStyle)LANRERIAConvert.ToInt32(dRow["DigitGrouping"]);
                 info.CurrencySymbol = LANRERIAConvert.ToString(dRow["CurrencySymbol"]);
-                info.CurrencyWordFormat = (FCACurrencyWordMapping)LANRERIAConvert.ToInt32(dRow["CurrencyWordFormat"]);
+                info.CurrencyWordFormat = (LANRERIACurrencyWordMapping)LANRERIAConvert.ToInt32(dRow["CurrencyWordFormat"]);
 
                 info.CommonInfo.FLName = LANRERIAConvert.ToString(dRow["FLName"]);
                 info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(dRow["Inactive"]);
