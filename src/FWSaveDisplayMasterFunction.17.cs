@@ -60,8 +60,8 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.String, string.Empty)
                     ));
                 //Save Branch Wise or Party wise
-                if ((info.CommonInfo.MasterType == MasterTypeML.RateInPurchase) || (info.CommonInfo.MasterType == MasterTypeML.RateOutwardPH) ||
-                    (info.CommonInfo.MasterType == MasterTypeML.RateOutwardPO) || info.CommonInfo.MasterType == MasterTypeML.ProcessRate || info.CommonInfo.MasterType == MasterTypeML.Rate)
+                if ((info.CommonInfo.MasterType == LANRERIAMenuMaster.RateInPurchase) || (info.CommonInfo.MasterType == LANRERIAMenuMaster.RateOutwardPH) ||
+                    (info.CommonInfo.MasterType == LANRERIAMenuMaster.RateOutwardPO) || info.CommonInfo.MasterType == LANRERIAMenuMaster.ProcessRate || info.CommonInfo.MasterType == LANRERIAMenuMaster.Rate)
                 {
                     string PartyIDs = info.MappingInfo.PartyIDs;
 
@@ -174,12 +174,12 @@ namespace SyreZa
                 LANRERIARateItemLevelOn riLevelOn = LANRERIARateItemLevelOn.Item;
                 DataSet dsI = null, dsUG = null, dsUP = null;
                 DataRow[] drs = null;
-                if ((info.CommonInfo.MasterType == MasterTypeML.RateOutwardPH) ||
-                    (info.CommonInfo.MasterType == MasterTypeML.RateOutwardPO) || (info.CommonInfo.MasterType == MasterTypeML.RateOutwardSO) || info.CommonInfo.MasterType == MasterTypeML.ProcessRate)
+                if ((info.CommonInfo.MasterType == LANRERIAMenuMaster.RateOutwardPH) ||
+                    (info.CommonInfo.MasterType == LANRERIAMenuMaster.RateOutwardPO) || (info.CommonInfo.MasterType == LANRERIAMenuMaster.RateOutwardSO) || info.CommonInfo.MasterType == LANRERIAMenuMaster.ProcessRate)
                 {
                     riLevelOn = setup.Inventory.OutwardRateItemLevel;
                 }
-                else if ((info.CommonInfo.MasterType == MasterTypeML.RateInPurchase) || (info.CommonInfo.MasterType == MasterTypeML.Rate))
+                else if ((info.CommonInfo.MasterType == LANRERIAMenuMaster.RateInPurchase) || (info.CommonInfo.MasterType == LANRERIAMenuMaster.Rate))
                 {
                     riLevelOn = setup.Inventory.InwardRateItemLevel;
                 }
