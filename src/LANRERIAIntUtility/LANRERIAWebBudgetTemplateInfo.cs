@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         public LANRERIARowStatus RowStatus;
 
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         [DataMember]
         public int YAxisLevel1;
@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
 
         public void SetDefaultValuesAndCleanData()
         {
-            CommonInfo = CommonInfo ?? new LANRERIAWebTransactionCommonInfo();
+            CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
         }
     }
 }

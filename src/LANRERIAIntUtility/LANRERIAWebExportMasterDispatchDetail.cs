@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebExportMasterDispatchDetail
     {
         [DataMember]
-        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
 
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {

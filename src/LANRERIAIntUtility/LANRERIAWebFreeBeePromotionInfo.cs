@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebFreeBeePromotionInfo
     {
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         [DataMember]
         public string Description = string.Empty;

@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebItemQualityParameterTemplateInfo
     {
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         [DataMember]
         public List<IDName> ParameterList = new List<IDName>();

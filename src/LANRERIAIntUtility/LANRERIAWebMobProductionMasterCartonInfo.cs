@@ -8,6 +8,6 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebMobProductionMasterCartonInfo
     {
         [DataMember]
-        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
     }
 }

@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
 
 
         [DataMember]
-        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
 
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {

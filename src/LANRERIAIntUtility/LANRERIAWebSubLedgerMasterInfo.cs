@@ -38,7 +38,13 @@ namespace LANRERIAIntUtility
 
             public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
             {
-                return CommonInfo.InputFor_GetMasterNumber();
+                LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.VID = CommonInfo.ID;
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
+            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            return input;
             }
 
             public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()

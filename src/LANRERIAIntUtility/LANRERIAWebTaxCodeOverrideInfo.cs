@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         public LANRERIARowStatus RowStatus;
 
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         [DataMember]
         public IDName Item = new IDName();
@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
 
         public void SetDefaultValuesAndCleanData()
         {
-            CommonInfo = CommonInfo ?? new LANRERIAWebTransactionCommonInfo();
+            CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
             Item = Item ?? new IDName();
             CST = CST ?? new IDName();
             VAT = VAT ?? new IDName();

@@ -8,11 +8,11 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebTermsAndConditionsInfo
     {
         [DataMember]
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
 
         public void SetDefaultValuesAndCleanData()
         {
-            CommonInfo = CommonInfo ?? new LANRERIAWebTransactionCommonInfo();
+            CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
         }
     }
 }

@@ -25,8 +25,8 @@ namespace LANRERIAIntUtility
             input.MasterType = CommonInfo.MasterType;
             input.VID = CommonInfo.ID;
             input.NewMode = CommonInfo.NewMode;
-            input.Prefix = CommonInfo.Code.Prefix;
-            input.Num = CommonInfo.Code.Num;
+            input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
+            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
             return input;
         }
 
