@@ -24,10 +24,30 @@ namespace SyreZa
                 "MstCurrency.DigitGroupingSymbol, MstCurrency.DigitGrouping, MstCurrency.CurrencySymbol, MstCurrency.CurrencyWordFormat, " +
                 "MstCurrency.ShowSymbolInAllCurrency, MstCurrency.Inactive " +
                 "From MstCurrency Where MstCurrency.ID = '{0}'"));
+
+            // DisplayVoucherCommon / DisplayMasterCommon: {0} the document's (master's) table, {1} its ID.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentStatus, new LANRERIAQuery(
+                "Select Status, ApprovalStatus From {0} Where ID = '{1}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentStatusMaster, new LANRERIAQuery(
+                "Select ApprovalStatus From {0} Where ID = '{1}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentStatusMasterBillOfMaterial, new LANRERIAQuery(
+                "Select ApprovalStatus From MstItemBillOfMaterial Where ID = '{0}'"));
+            // Who took the document to its approval status: {0} the document, {1} the status, {2} the company
+            // database (the user names).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectApprovedBy, new LANRERIAQuery(
+                "Select Top 1 ISNULL(U.ActualUserID, U.UserID) As UserID, UM.UserName, S.AuthLevel From ETAuthorizationStatus S " +
+                "Inner Join ETAuthorizationUserDetail U On U.MasterID = S.ID Left Outer Join {2}..UserMaster UM On UM.ID = ISNULL(U.ActualUserID, U.UserID) " +
+                "Where S.DocumentID = '{0}' And S.Status = {1} Order By S.AuthLevel Desc"));
         }
 
         static partial void AddSetQueriesMasters()
         {
+            // SaveMaster: the master-code counter of a type and prefix moves up to the number just saved.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateMasterNumberNever, new LANRERIAQuery(
+                "If Not Exists (Select ID From MstMasterNumber Where MasterType = {1} And Prefix = '{2}') " +
+                "Insert Into MstMasterNumber (ID, MasterType, Prefix, CodeNo) Values (NEWID(), {1}, '{2}', 0); " +
+                "Update MstMasterNumber Set CodeNo = {0} Where MasterType = {1} And Prefix = '{2}' And CodeNo < {0}"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
