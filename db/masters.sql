@@ -107,3 +107,70 @@ CREATE TABLE MstCurrency (
     Inactive bit NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- General ledger groups; Nature is the group's nature (asset, liability, income, expense).
+CREATE TABLE MstLedgerGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    FLName nvarchar(200) NULL,
+    UnderID uniqueidentifier NULL,
+    Nature int NULL,
+    MainGroupType int NULL,
+    Inactive bit NULL
+);
+
+-- Sub-ledgers of a ledger.
+CREATE TABLE MstSubLedger (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    LedgerID uniqueidentifier NULL,
+    Inactive bit NULL
+);
+
+-- Ledger master (SaveUpdate_Ledger / Display_Ledger).
+CREATE TABLE MstLedger (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Code nvarchar(50) NULL,
+    Name nvarchar(200) NOT NULL,
+    IDName nvarchar(200) NULL,
+    FLName nvarchar(200) NULL,
+    GLGroupID uniqueidentifier NULL,
+    Inactive bit NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    LinkWithEmp bit NULL,
+    SLApplicable bit NULL,
+    Nature int NULL,
+    Attribute1 bit NULL, Attribute2 bit NULL, Attribute3 bit NULL, Attribute4 bit NULL, Attribute5 bit NULL,
+    Attribute6 bit NULL, Attribute7 bit NULL, Attribute8 bit NULL, Attribute9 bit NULL, Attribute10 bit NULL,
+    MasterType int NULL,
+    MDAttribute1 bit NULL, MDAttribute2 bit NULL, MDAttribute3 bit NULL, MDAttribute4 bit NULL, MDAttribute5 bit NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    BranchName nvarchar(200) NULL,
+    AccountNo nvarchar(100) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    AccountType int NULL,
+    Limit decimal(18, 4) NULL,
+    ROI decimal(18, 4) NULL,
+    MainGroupType int NULL,
+    BudgetTemplateID uniqueidentifier NULL,
+    DepreciationGL uniqueidentifier NULL,
+    AccumulatedDepreciationGL uniqueidentifier NULL,
+    IsLoan bit NULL,
+    DepreciationSL uniqueidentifier NULL,
+    AccumulatedDepreciationSL uniqueidentifier NULL,
+    TDSapplicable bit NULL,
+    ChequeFormatID uniqueidentifier NULL,
+    IFSCCode nvarchar(50) NULL,
+    BankOnlinePayment int NULL
+);
+GO

@@ -38,6 +38,20 @@ namespace SyreZa
                 "Select Top 1 ISNULL(U.ActualUserID, U.UserID) As UserID, UM.UserName, S.AuthLevel From ETAuthorizationStatus S " +
                 "Inner Join ETAuthorizationUserDetail U On U.MasterID = S.ID Left Outer Join {2}..UserMaster UM On UM.ID = ISNULL(U.ActualUserID, U.UserID) " +
                 "Where S.DocumentID = '{0}' And S.Status = {1} Order By S.AuthLevel Desc"));
+
+            // Display_Ledger: the ledger with its group's nature and the names of its depreciation ledgers.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstLedger, new LANRERIAQuery(
+                "Select MstLedger.*, MstLedgerGroup.Nature As MstLedgerGroupNature, " +
+                "DepGL.Name As DepreciationGLName, DepSL.Name As DepreciationSLName, AccGL.Name As AccumulatedDepreciationGLName, AccSL.Name As AccumulatedDepreciationSLName " +
+                "From MstLedger Left Outer Join MstLedgerGroup On MstLedgerGroup.ID = MstLedger.GLGroupID " +
+                "Left Outer Join MstLedger DepGL On DepGL.ID = MstLedger.DepreciationGL Left Outer Join MstSubLedger DepSL On DepSL.ID = MstLedger.DepreciationSL " +
+                "Left Outer Join MstLedger AccGL On AccGL.ID = MstLedger.AccumulatedDepreciationGL Left Outer Join MstSubLedger AccSL On AccSL.ID = MstLedger.AccumulatedDepreciationSL " +
+                "Where MstLedger.ID = '{0}'"));
+
+            // CheckDuplicate: {0} the master's table, {2} the record itself (left out), {3} the " And column = value"
+            // conditions, {4} the key column; RecCount above zero means a duplicate.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectForDuplicate, new LANRERIAQuery(
+                "Select Count(*) As RecCount From {0} Where {4} <> '{2}' {3}"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -47,6 +61,29 @@ namespace SyreZa
                 "If Not Exists (Select ID From MstMasterNumber Where MasterType = {1} And Prefix = '{2}') " +
                 "Insert Into MstMasterNumber (ID, MasterType, Prefix, CodeNo) Values (NEWID(), {1}, '{2}', 0); " +
                 "Update MstMasterNumber Set CodeNo = {0} Where MasterType = {1} And Prefix = '{2}' And CodeNo < {0}"));
+
+            // SaveUpdate_Ledger: the ledger row, replaced as a whole on every save (parameters in the order of
+            // SaveUpdate_Ledger's list).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedger, new LANRERIAQuery(
+                "Delete From MstLedger Where ID = '{0}'; " +
+                "Insert Into MstLedger (" +
+                "ID, Code, Name, IDName, FLName, GLGroupID, Inactive, Type, " +
+                "TypeName, LinkWithEmp, SLApplicable, Nature, Attribute1, Attribute2, Attribute3, Attribute4, " +
+                "Attribute5, Attribute6, Attribute7, Attribute8, Attribute9, Attribute10, MasterType, MDAttribute1, " +
+                "MDAttribute2, MDAttribute3, MDAttribute4, MDAttribute5, Prefix, CodeNo, BranchName, AccountNo, " +
+                "Address1, Address2, Address3, AccountType, Limit, ROI, MainGroupType, BudgetTemplateID, " +
+                "DepreciationGL, AccumulatedDepreciationGL, IsLoan, DepreciationSL, AccumulatedDepreciationSL, TDSapplicable, ChequeFormatID, IFSCCode, " +
+                "BankOnlinePayment) " +
+                "Values (" +
+                "NULLIF('{0}', ''), N'{1}', N'{2}', N'{3}', N'{4}', NULLIF('{5}', ''), " +
+                "{6}, {7}, N'{8}', {9}, {10}, {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, " +
+                "{18}, {19}, {20}, {21}, {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, N'{28}', {29}, " +
+                "N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', {35}, " +
+                "{36}, {37}, {38}, NULLIF('{39}', ''), NULLIF('{40}', ''), NULLIF('{41}', ''), " +
+                "{42}, NULLIF('{43}', ''), NULLIF('{44}', ''), {45}, NULLIF('{46}', ''), N'{47}', " +
+                "{48})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
