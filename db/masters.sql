@@ -174,3 +174,29 @@ CREATE TABLE MstLedger (
     BankOnlinePayment int NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- States (UnderID is the country; ISID the state's code number; WayBill whether e-way bills apply).
+CREATE TABLE MstState (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    ISID int NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    WayBill int NULL,
+    UnderID uniqueidentifier NULL
+);
+
+-- Masters a user may work with (Type is the kind of master, MapMasterID the master).
+CREATE TABLE MapUserData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserID uniqueidentifier NOT NULL,
+    MapMasterID uniqueidentifier NOT NULL,
+    Type int NOT NULL
+);
+GO

@@ -52,6 +52,14 @@ namespace SyreZa
             // conditions, {4} the key column; RecCount above zero means a duplicate.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectForDuplicate, new LANRERIAQuery(
                 "Select Count(*) As RecCount From {0} Where {4} <> '{2}' {3}"));
+
+            // The users a master is given to: {0} the " And ..." condition on MapUserData.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.selectMapUserData, new LANRERIAQuery(
+                "Select ID, UserID, MapMasterID, Type From MapUserData Where 1 = 1 {0}"));
+
+            // Display_State: {0} the company database (the states are kept in the data database), {1} " And S.ID = ...".
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstState, new LANRERIAQuery(
+                "Select S.ID, S.Name, S.Code, S.Prefix, S.CodeNo, S.FLName, S.Inactive, S.ISID, S.WayBill, S.UnderID From MstState S Where 1 = 1 {1}"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -84,6 +92,19 @@ namespace SyreZa
                 "{36}, {37}, {38}, NULLIF('{39}', ''), NULLIF('{40}', ''), NULLIF('{41}', ''), " +
                 "{42}, NULLIF('{43}', ''), NULLIF('{44}', ''), {45}, NULLIF('{46}', ''), N'{47}', " +
                 "{48})"));
+
+            // Users of a master: user, master, kind of master; the delete takes a further " And ..." condition.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapUserData, new LANRERIAQuery(
+                "Insert Into MapUserData (ID, UserID, MapMasterID, Type) Values (NEWID(), '{0}', '{1}', {2})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapData, new LANRERIAQuery(
+                "Delete From MapUserData Where MapMasterID = '{0}' And Type = {1} {2}"));
+
+            // SaveUpdate_State: ID, name, code, foreign-language name, code number, inactive, master type, prefix,
+            // number, e-way bill, country.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstState, new LANRERIAQuery(
+                "Delete From MstState Where ID = '{0}'; " +
+                "Insert Into MstState (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo, WayBill, UnderID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8}, {9}, NULLIF('{10}', ''))"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
