@@ -83,14 +83,14 @@ namespace SyreZa
                 "DepreciationGL, AccumulatedDepreciationGL, IsLoan, DepreciationSL, AccumulatedDepreciationSL, TDSapplicable, ChequeFormatID, IFSCCode, " +
                 "BankOnlinePayment) " +
                 "Values (" +
-                "NULLIF('{0}', ''), N'{1}', N'{2}', N'{3}', N'{4}', NULLIF('{5}', ''), " +
+                "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
                 "{6}, {7}, N'{8}', {9}, {10}, {11}, " +
                 "{12}, {13}, {14}, {15}, {16}, {17}, " +
                 "{18}, {19}, {20}, {21}, {22}, {23}, " +
                 "{24}, {25}, {26}, {27}, N'{28}', {29}, " +
                 "N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', {35}, " +
-                "{36}, {37}, {38}, NULLIF('{39}', ''), NULLIF('{40}', ''), NULLIF('{41}', ''), " +
-                "{42}, NULLIF('{43}', ''), NULLIF('{44}', ''), {45}, NULLIF('{46}', ''), N'{47}', " +
+                "{36}, {37}, {38}, CAST(NULLIF('{39}', '') AS uniqueidentifier), CAST(NULLIF('{40}', '') AS uniqueidentifier), CAST(NULLIF('{41}', '') AS uniqueidentifier), " +
+                "{42}, CAST(NULLIF('{43}', '') AS uniqueidentifier), CAST(NULLIF('{44}', '') AS uniqueidentifier), {45}, CAST(NULLIF('{46}', '') AS uniqueidentifier), N'{47}', " +
                 "{48})"));
 
             // Users of a master: user, master, kind of master; the delete takes a further " And ..." condition.
@@ -104,7 +104,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstState, new LANRERIAQuery(
                 "Delete From MstState Where ID = '{0}'; " +
                 "Insert Into MstState (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo, WayBill, UnderID) " +
-                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8}, {9}, NULLIF('{10}', ''))"));
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
