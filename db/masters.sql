@@ -200,3 +200,59 @@ CREATE TABLE MapUserData (
     Type int NOT NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Tax codes that replace an item's own for a state (per slab of quantity).
+CREATE TABLE MstTaxCodeOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    StateID uniqueidentifier NULL,
+    OverrideType int NULL,
+    ItemID uniqueidentifier NULL,
+    SlabFrom int NULL,
+    SlabTo int NULL,
+    CSTTaxCodeID uniqueidentifier NULL,
+    VATTaxCodeID uniqueidentifier NULL,
+    CSTWithFormTaxCodeID uniqueidentifier NULL,
+    VATWithFormTaxCodeID uniqueidentifier NULL,
+    IBTLocalTaxCodeID uniqueidentifier NULL,
+    IBTCentralTaxCodeID uniqueidentifier NULL,
+    ImportExportTaxCodeID uniqueidentifier NULL
+);
+
+-- Conversion rates of a currency from a date on.
+CREATE TABLE MstCurrencyRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    CurrencyID uniqueidentifier NULL,
+    RateCurrencyID uniqueidentifier NULL,
+    Rate decimal(18, 6) NULL,
+    EffectiveFrom datetime NULL
+);
+
+-- Depreciation rates of a fixed-asset ledger from a date on (income-tax and companies-act, SLM and WDM).
+CREATE TABLE MstDepreciationRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    GLID uniqueidentifier NULL,
+    IncTaxSLM_Rate decimal(18, 4) NULL,
+    IncTaxWDM_Rate decimal(18, 4) NULL,
+    ComActSLM_Rate decimal(18, 4) NULL,
+    ComActWDM_Rate decimal(18, 4) NULL,
+    EffectiveFrom datetime NULL
+);
+
+-- Cash discount slabs of a cash discount master (MasterID), one row per slab.
+CREATE TABLE MstCashDiscount (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    Name nvarchar(200) NULL,
+    Code nvarchar(50) NULL,
+    UptoDays int NULL,
+    DiscountPer decimal(18, 4) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    DiscountOn int NULL
+);
+GO

@@ -106,6 +106,33 @@ namespace SyreZa
                 "Insert Into MstState (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo, WayBill, UnderID) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
 
+            // SaveUpdate_TaxCodeOverride: ID, state, override type, item, slab from/to, then the CST, VAT, CST-with-form,
+            // VAT-with-form, inter-branch local and central, and import/export tax codes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTaxCodeOverride, new LANRERIAQuery(
+                "Delete From MstTaxCodeOverride Where ID = '{0}'; " +
+                "Insert Into MstTaxCodeOverride (ID, StateID, OverrideType, ItemID, SlabFrom, SlabTo, CSTTaxCodeID, VATTaxCodeID, CSTWithFormTaxCodeID, VATWithFormTaxCodeID, IBTLocalTaxCodeID, IBTCentralTaxCodeID, ImportExportTaxCodeID) " +
+                "Values ('{0}', '{1}', {2}, '{3}', {4}, {5}, '{6}', '{7}', '{8}', '{9}', '{10}', '{11}', '{12}')"));
+
+            // SaveUpdate_CurrencyConversionRate: the rates of a currency from a date are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstCurrencyRate, new LANRERIAQuery(
+                "Delete From MstCurrencyRate Where CurrencyID = '{0}' And EffectiveFrom = '{1}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCurrencyRateMaster, new LANRERIAQuery(
+                "Insert Into MstCurrencyRate (ID, CurrencyID, RateCurrencyID, Rate, EffectiveFrom) Values ('{0}', '{1}', '{2}', {3}, '{4}')"));
+
+            // SaveUpdate_LedgerBasedDepreciationRate: the rates from a date are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstDepreciationRate, new LANRERIAQuery(
+                "Delete From MstDepreciationRate Where EffectiveFrom = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstDepreciationRate, new LANRERIAQuery(
+                "Insert Into MstDepreciationRate (ID, GLID, IncTaxSLM_Rate, IncTaxWDM_Rate, ComActSLM_Rate, ComActWDM_Rate, EffectiveFrom) " +
+                "Values ('{0}', '{1}', {2}, {3}, {4}, {5}, '{6}')"));
+
+            // SaveUpdate_CashDiscountMaster: the slabs of the master are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstCashDiscount, new LANRERIAQuery(
+                "Delete From MstCashDiscount Where MasterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCashDiscount, new LANRERIAQuery(
+                "Insert Into MstCashDiscount (ID, MasterID, Name, Code, UptoDays, DiscountPer, FLName, Inactive, MasterType, Prefix, CodeNo, DiscountOn) " +
+                "Values ('{0}', '{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, {8}, N'{9}', {10}, {11})"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
