@@ -256,3 +256,91 @@ CREATE TABLE MstCashDiscount (
     DiscountOn int NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- The single-line masters of many kinds (MasterType tells which): functions, warehouse groups, presses, ...
+CREATE TABLE MstCommon (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterType int NOT NULL,
+    Name nvarchar(200) NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    IDName nvarchar(200) NULL,
+    UnderID uniqueidentifier NULL,
+    Misc1 decimal(18, 4) NULL
+);
+
+-- Narrations and terms and conditions (Type is the document kind they are for).
+CREATE TABLE MstNarration (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterType int NULL,
+    Name nvarchar(max) NULL,
+    Inactive bit NULL,
+    Type int NULL
+);
+
+-- HSN tariff headings.
+CREATE TABLE MstItemTariff (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    SubHeading nvarchar(200) NULL,
+    Description nvarchar(500) NULL,
+    Inactive bit NULL,
+    MasterType int NULL
+);
+
+-- Budget templates: the axes a budget is entered on.
+CREATE TABLE MstBudgetTemplate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    YAxisLevel1 int NULL,
+    YAxisLevel2 int NULL,
+    XAxis int NULL,
+    BranchWise int NULL,
+    DivisionWise int NULL,
+    CarryOverBalance int NULL
+);
+
+-- Credit limits of a party (and sub-party, brand) over a period.
+CREATE TABLE MstBPBrandCreditLimit (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    CreditLimit decimal(18, 2) NULL,
+    MaxLimit decimal(18, 2) NULL,
+    CreditDays int NULL,
+    GraceDays int NULL,
+    DateFrom datetime NULL,
+    DateTo datetime NULL,
+    UserID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    UpdatedAt datetime NULL
+);
+
+-- Export licences (advance licence, EPCG, RoSCTL): MasterType tells which.
+CREATE TABLE MstLicense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    LicDate datetime NULL,
+    FileNo nvarchar(100) NULL,
+    Amount decimal(18, 2) NULL,
+    DutySaveValueForeign decimal(18, 2) NULL,
+    PortNo nvarchar(100) NULL,
+    Status int NULL
+);
+GO

@@ -133,6 +133,47 @@ namespace SyreZa
                 "Insert Into MstCashDiscount (ID, MasterID, Name, Code, UptoDays, DiscountPer, FLName, Inactive, MasterType, Prefix, CodeNo, DiscountOn) " +
                 "Values ('{0}', '{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, {8}, N'{9}', {10}, {11})"));
 
+            // Single-line masters: ID, master type, name, code, foreign-language name, inactive, type, type name, prefix,
+            // number, ID name, parent.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCommon, new LANRERIAQuery(
+                "Delete From MstCommon Where ID = '{0}'; " +
+                "Insert Into MstCommon (ID, MasterType, Name, Code, FLName, Inactive, Type, TypeName, Prefix, CodeNo, IDName, UnderID) " +
+                "Values ('{0}', {1}, N'{2}', N'{3}', N'{4}', {5}, {6}, N'{7}', N'{8}', {9}, N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
+            // SaveUpdate_PrintingPressCartageRate: the cartage rate of a press (a single-line master).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdatePressRate, new LANRERIAQuery(
+                "Update MstCommon Set Misc1 = {1} Where ID = '{0}'"));
+
+            // SaveUpdate_TermsAndConditions: ID, master type, text, inactive, document kind.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveNarration, new LANRERIAQuery(
+                "Delete From MstNarration Where ID = '{0}'; " +
+                "Insert Into MstNarration (ID, MasterType, Name, Inactive, Type) Values ('{0}', {1}, N'{2}', {3}, {4})"));
+
+            // SaveUpdate_ItemTariff: ID, name, sub-heading, description, inactive, master type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemTariff, new LANRERIAQuery(
+                "Delete From MstItemTariff Where ID = '{0}'; " +
+                "Insert Into MstItemTariff (ID, Name, SubHeading, Description, Inactive, MasterType) Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5})"));
+
+            // SaveUpdate_BudgetTemplate: ID, name, inactive, master type, the two row levels, the column axis, branch-wise,
+            // division-wise, carry-over of balance.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBudgetTemplate, new LANRERIAQuery(
+                "Delete From MstBudgetTemplate Where ID = '{0}'; " +
+                "Insert Into MstBudgetTemplate (ID, Name, Inactive, MasterType, YAxisLevel1, YAxisLevel2, XAxis, BranchWise, DivisionWise, CarryOverBalance) " +
+                "Values ('{0}', N'{1}', {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9})"));
+
+            // SaveUpdate_BPCreditLimitAlter: the limits of a party (and sub-party) are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCreditLimitForParty, new LANRERIAQuery(
+                "Delete From MstBPBrandCreditLimit Where PartyID = '{0}' And (SubPartyID = '{1}' Or ('{1}' Is Null And SubPartyID Is Null))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCreditLimit, new LANRERIAQuery(
+                "Insert Into MstBPBrandCreditLimit (ID, PartyID, SubPartyID, CreditLimit, MaxLimit, CreditDays, GraceDays, DateFrom, DateTo, UserID, BrandID, Remark, UpdatedAt) " +
+                "Values ('{0}', '{1}', '{2}', {3}, {4}, {5}, {6}, '{7}', '{8}', '{9}', '{10}', N'{11}', GETDATE())"));
+
+            // SaveUpdate_ExportLicenseMaster: ID, name, code, foreign-language name, inactive, master type, prefix, number,
+            // licence date, file number, amount, port, status.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLicense, new LANRERIAQuery(
+                "Delete From MstLicense Where ID = '{0}'; " +
+                "Insert Into MstLicense (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, LicDate, FileNo, Amount, PortNo, Status) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, '{8}', N'{9}', {10}, N'{11}', {12})"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
