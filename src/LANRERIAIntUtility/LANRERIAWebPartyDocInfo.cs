@@ -50,7 +50,7 @@ namespace LANRERIAIntUtility
         public IDName PlaceOfSupply = new IDName();
 
         [DataMember]
-        public string CreditDaysBasedOn = string.Empty;
+        public LANRERIACreditDaysBasedOn CreditDaysBasedOn;
 
         [DataMember]
         public int CreditDays;
