@@ -53,6 +53,14 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectForDuplicate, new LANRERIAQuery(
                 "Select Count(*) As RecCount From {0} Where {4} <> '{2}' {3}"));
 
+            // Leave application check: the employee's open leave (not yet resumed) other than this document.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsEmployeeAlreadyOnLeave, new LANRERIAQuery(
+                "Select Top 1 ID, ApprovalStatus From PayEtLeave Where EmpID = '{0}' And ID <> '{1}' And ResumeDate Is Null Order By VDate Desc"));
+
+            // Resignation check: another resignation of the employee in the given status ({1}), other than this document.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmployeeResign, new LANRERIAQuery(
+                "Select ID From PayEtEmpResignTermination Where EmpID = '{0}' And Acceptance = {1} And ID <> '{2}'"));
+
             // The users a master is given to: {0} the " And ..." condition on MapUserData.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.selectMapUserData, new LANRERIAQuery(
                 "Select ID, UserID, MapMasterID, Type From MapUserData Where 1 = 1 {0}"));
