@@ -344,3 +344,61 @@ CREATE TABLE MstLicense (
     Status int NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Divisions of the company (PartyID/SubPartyID: the party the division posts inter-division entries to).
+CREATE TABLE MstDivision (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    PrintName nvarchar(200) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    PIN nvarchar(20) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    HomePage nvarchar(200) NULL,
+    EstCode nvarchar(50) NULL,
+    ESINo nvarchar(50) NULL,
+    PFNo nvarchar(50) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    DivisionImage varbinary(max) NULL
+);
+
+-- Business partners (customers, vendors, ...): the columns the masters' displays and joins read so far.
+CREATE TABLE MstBusinessPartner (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    GLID uniqueidentifier NULL,
+    CategoryID uniqueidentifier NULL,
+    SalesmanID uniqueidentifier NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Inactive bit NULL
+);
+
+-- Sub-parties (delivery points, branches) of a business partner.
+CREATE TABLE MstBusinessPartnerSub (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PartyID uniqueidentifier NULL,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL
+);
+GO

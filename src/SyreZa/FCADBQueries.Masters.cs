@@ -53,6 +53,12 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectForDuplicate, new LANRERIAQuery(
                 "Select Count(*) As RecCount From {0} Where {4} <> '{2}' {3}"));
 
+            // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
+                "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
+                "Left Outer Join MstBusinessPartner P On P.ID = D.PartyID Left Outer Join MstBusinessPartnerSub SP On SP.ID = D.SubPartyID " +
+                "Left Outer Join MstLedger GL On GL.ID = P.GLID Where D.ID = '{0}'"));
+
             // Leave application check: the employee's open leave (not yet resumed) other than this document.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsEmployeeAlreadyOnLeave, new LANRERIAQuery(
                 "Select Top 1 ID, ApprovalStatus From PayEtLeave Where EmpID = '{0}' And ID <> '{1}' And ResumeDate Is Null Order By VDate Desc"));
@@ -181,6 +187,12 @@ namespace SyreZa
                 "Delete From MstLicense Where ID = '{0}'; " +
                 "Insert Into MstLicense (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, LicDate, FileNo, Amount, PortNo, Status) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, '{8}', N'{9}', {10}, N'{11}', {12})"));
+
+            // SaveUpdate_Division: the division row (parameters in SaveUpdate_Division's order, the logo last as binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDivisionMasterNew, new LANRERIAQuery(
+                "Delete From MstDivision Where ID = '{0}'; " +
+                "Insert Into MstDivision (ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, EstCode, ESINo, PFNo, Inactive, MasterType, PartyID, SubPartyID, Prefix, CodeNo, DivisionImage) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', '{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', {20}, {21}, '{22}', '{23}', N'{24}', {25}, BINARY_DATA_UPDATE_PARAMETERS0)"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
