@@ -402,3 +402,64 @@ CREATE TABLE MstBusinessPartnerSub (
     Inactive bit NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Branches and warehouses (WarehouseType tells which), with their posting party and analysis attributes.
+CREATE TABLE MstBranchWarehouse (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    PrintName nvarchar(200) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    PIN nvarchar(20) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    HomePage nvarchar(200) NULL,
+    UDF1 nvarchar(200) NULL, UDF2 nvarchar(200) NULL, UDF3 nvarchar(200) NULL, UDF4 nvarchar(200) NULL, UDF5 nvarchar(200) NULL,
+    UDF6 nvarchar(200) NULL, UDF7 nvarchar(200) NULL, UDF8 nvarchar(200) NULL, UDF9 nvarchar(200) NULL, UDF10 nvarchar(200) NULL,
+    EstCode nvarchar(50) NULL,
+    ESINo nvarchar(50) NULL,
+    PFNo nvarchar(50) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    WarehouseType int NULL,
+    WarehouseTypeName nvarchar(100) NULL,
+    RegionID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    SkipSerialBalance bit NULL,
+    WHGroupID uniqueidentifier NULL,
+    UDFID1 uniqueidentifier NULL, UDFID2 uniqueidentifier NULL, UDFID3 uniqueidentifier NULL, UDFID4 uniqueidentifier NULL, UDFID5 uniqueidentifier NULL,
+    UDFID6 uniqueidentifier NULL, UDFID7 uniqueidentifier NULL, UDFID8 uniqueidentifier NULL, UDFID9 uniqueidentifier NULL, UDFID10 uniqueidentifier NULL,
+    SkipChronology bit NULL,
+    SkipGateEntry bit NULL,
+    SkipForValuation bit NULL,
+    Remark nvarchar(200) NULL,
+    Latitude nvarchar(50) NULL,
+    Longitude nvarchar(50) NULL
+);
+
+-- GST registrations of a branch per division, with the e-way bill and e-invoice logins.
+CREATE TABLE MstBranchGSTIN (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NOT NULL,
+    DivisionID uniqueidentifier NULL,
+    GSTIN nvarchar(20) NULL,
+    EWayUserName nvarchar(100) NULL,
+    EWayPassword nvarchar(100) NULL,
+    GSTNUserName nvarchar(100) NULL,
+    EInvUserName nvarchar(100) NULL,
+    EInvPassword nvarchar(100) NULL
+);
+GO

@@ -53,6 +53,15 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectForDuplicate, new LANRERIAQuery(
                 "Select Count(*) As RecCount From {0} Where {4} <> '{2}' {3}"));
 
+            // Display_BranchWarehouse: the branch with its region, posting party, sub-party and the party's ledger; its
+            // GST registrations.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBranchWarehouse, new LANRERIAQuery(
+                "Select B.*, R.Name As RegionName, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstBranchWarehouse B " +
+                "Left Outer Join MstCommon R On R.ID = B.RegionID Left Outer Join MstBusinessPartner P On P.ID = B.PartyID " +
+                "Left Outer Join MstBusinessPartnerSub SP On SP.ID = B.SubPartyID Left Outer Join MstLedger GL On GL.ID = P.GLID Where B.ID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBranchGSTIN, new LANRERIAQuery(
+                "Select ID, BranchID, DivisionID, GSTIN, EWayUserName, EWayPassword, GSTNUserName, EInvUserName, EInvPassword From MstBranchGSTIN Where BranchID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -193,6 +202,30 @@ namespace SyreZa
                 "Delete From MstDivision Where ID = '{0}'; " +
                 "Insert Into MstDivision (ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, EstCode, ESINo, PFNo, Inactive, MasterType, PartyID, SubPartyID, Prefix, CodeNo, DivisionImage) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', '{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', {20}, {21}, '{22}', '{23}', N'{24}', {25}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // SaveUpdate_BranchWarehouse: the branch/warehouse row (parameters in SaveUpdate_BranchWarehouse's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBranchWarehouseMasterNew, new LANRERIAQuery(
+                "Delete From MstBranchWarehouse Where ID = '{0}'; " +
+                "Insert Into MstBranchWarehouse (" +
+                "ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, " +
+                "StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, UDF1, UDF2, UDF3, " +
+                "UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, EstCode, ESINo, PFNo, " +
+                "Inactive, MasterType, WarehouseType, WarehouseTypeName, RegionID, PartyID, SubPartyID, Prefix, CodeNo, SkipSerialBalance, " +
+                "WHGroupID, UDFID1, UDFID2, UDFID3, UDFID4, UDFID5, UDFID6, UDFID7, UDFID8, UDFID9, " +
+                "UDFID10, SkipChronology, SkipGateEntry, SkipForValuation, Remark, Latitude, Longitude) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', " +
+                "'{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', " +
+                "N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', " +
+                "{30}, {31}, {32}, N'{33}', '{34}', '{35}', '{36}', N'{37}', {38}, {39}, " +
+                "'{40}', '{41}', '{42}', '{43}', '{44}', '{45}', '{46}', '{47}', '{48}', '{49}', " +
+                "'{50}', {51}, {52}, {53}, N'{54}', N'{55}', N'{56}')"));
+            // The GST registrations of the branch are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBranchGSTIN, new LANRERIAQuery(
+                "Delete From MstBranchGSTIN Where BranchID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBranchGSTIN, new LANRERIAQuery(
+                "Insert Into MstBranchGSTIN (ID, BranchID, DivisionID, GSTIN, EWayUserName, EWayPassword, GSTNUserName, EInvUserName, EInvPassword) " +
+                "Values ('{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}')"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
