@@ -463,3 +463,40 @@ CREATE TABLE MstBranchGSTIN (
     EInvPassword nvarchar(100) NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- EPCG licences (export promotion capital goods): the duty saved and the export obligation's validity.
+CREATE TABLE MstEPGCLicense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    LicDate datetime NULL,
+    AuthorisationNo nvarchar(100) NULL,
+    AuthorisationDate datetime NULL,
+    DutySaveValueINR decimal(18, 2) NULL,
+    DutySaveValueForeign decimal(18, 2) NULL,
+    PortNo nvarchar(100) NULL,
+    Status int NULL,
+    Type int NULL,
+    ValidUptoDate datetime NULL,
+    Remark nvarchar(500) NULL,
+    Code nvarchar(50) NULL
+);
+
+-- RoSCTL licences (rebate of state and central taxes and levies).
+CREATE TABLE MstROSCTLLicense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    LicDate datetime NULL,
+    FileNo nvarchar(100) NULL,
+    DutySaveValueINR decimal(18, 2) NULL,
+    DutySaveValueForeign decimal(18, 2) NULL,
+    PortNo nvarchar(100) NULL,
+    Status int NULL,
+    Code nvarchar(50) NULL
+);
+GO

@@ -227,6 +227,19 @@ namespace SyreZa
                 "Insert Into MstBranchGSTIN (ID, BranchID, DivisionID, GSTIN, EWayUserName, EWayPassword, GSTNUserName, EInvUserName, EInvPassword) " +
                 "Values ('{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}')"));
 
+            // SaveUpdate_EPGCLicenseMaster: ID, licence number, inactive, master type, licence date, authorisation number and
+            // date, duty saved in rupees and in foreign currency, port, status, type, valid-upto date, remark, code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstEPGCLicenseMaster, new LANRERIAQuery(
+                "Delete From MstEPGCLicense Where ID = '{0}'; " +
+                "Insert Into MstEPGCLicense (ID, Name, Inactive, MasterType, LicDate, AuthorisationNo, AuthorisationDate, DutySaveValueINR, DutySaveValueForeign, PortNo, Status, Type, ValidUptoDate, Remark, Code) " +
+                "Values ('{0}', N'{1}', {2}, {3}, '{4}', N'{5}', '{6}', {7}, {8}, N'{9}', {10}, {11}, '{12}', N'{13}', N'{14}')"));
+            // SaveUpdate_ROSLicenseMaster: ID, licence number, inactive, master type, licence date, file number, duty saved in
+            // rupees and in foreign currency, port, status, code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstROSCTLLicenseMaster, new LANRERIAQuery(
+                "Delete From MstROSCTLLicense Where ID = '{0}'; " +
+                "Insert Into MstROSCTLLicense (ID, Name, Inactive, MasterType, LicDate, FileNo, DutySaveValueINR, DutySaveValueForeign, PortNo, Status, Code) " +
+                "Values ('{0}', N'{1}', {2}, {3}, '{4}', N'{5}', {6}, {7}, N'{8}', {9}, N'{10}')"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
