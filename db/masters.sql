@@ -500,3 +500,73 @@ CREATE TABLE MstROSCTLLicense (
     Code nvarchar(50) NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Items: the columns the first commit's SQL and the masters' displays read so far (the item save's full set is
+-- still to come).
+CREATE TABLE MstItem (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(300) NOT NULL,
+    Code nvarchar(50) NULL,
+    PrintName nvarchar(300) NULL,
+    FLName nvarchar(300) NULL,
+    MasterType int NULL,
+    SubGroupID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    TarrifID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    Category int NULL,
+    SalesUnitID uniqueidentifier NULL,
+    InventoryUnitID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    GrandPackUnitID uniqueidentifier NULL,
+    PackVsStock decimal(18, 4) NULL,
+    GPackVsPack decimal(18, 4) NULL,
+    SubItem int NULL,
+    Width decimal(18, 4) NULL,
+    Weight decimal(18, 4) NULL,
+    Volume decimal(18, 4) NULL,
+    Length decimal(18, 4) NULL,
+    Height decimal(18, 4) NULL,
+    Quantity decimal(18, 4) NULL,
+    MappingCode nvarchar(100) NULL,
+    ProjectGroupID uniqueidentifier NULL,
+    GarmentItemType int NULL,
+    Exisable int NULL,
+    CustomerSpecific int NULL,
+    AdditionalPerAllowed decimal(18, 4) NULL,
+    ItemImage varbinary(max) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Inactive bit NULL
+);
+
+-- POS promotions: the criterion (bill value, quantity ...) and the offer.
+CREATE TABLE POSMstPromotion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Criterion int NULL,
+    OfferType int NULL,
+    MasterType int NULL,
+    InActive bit NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    CampaignID uniqueidentifier NULL
+);
+
+-- Slabs of a promotion (MasterID): from/to value, offer, free item, validity days.
+CREATE TABLE POSMstPromotionDetails (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    FromValue decimal(18, 4) NULL,
+    ToValue decimal(18, 4) NULL,
+    OfferValue decimal(18, 4) NULL,
+    FreeItemID uniqueidentifier NULL,
+    ValidFromDays int NULL,
+    ValidUptoDays int NULL,
+    GapDays int NULL,
+    Nos int NULL
+);
+GO

@@ -62,6 +62,14 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBranchGSTIN, new LANRERIAQuery(
                 "Select ID, BranchID, DivisionID, GSTIN, EWayUserName, EWayPassword, GSTNUserName, EInvUserName, EInvPassword From MstBranchGSTIN Where BranchID = '{0}'"));
 
+            // Display_PromotionMaster: the promotion with its slabs and their free items.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPOSPromotionMaster, new LANRERIAQuery(
+                "Select P.ID, P.Name, P.Code, P.Prefix, P.CodeNo, P.Criterion, P.OfferType, P.MasterType, P.InActive, P.CampaignID, " +
+                "D.ID As MasterDetailsID, D.FromValue, D.ToValue, D.OfferValue, P.OfferType As Offer, D.FreeItemID, I.Name As FreeItemName, " +
+                "D.ValidFromDays, D.ValidUptoDays, D.GapDays, D.Nos From POSMstPromotion P " +
+                "Left Outer Join POSMstPromotionDetails D On D.MasterID = P.ID Left Outer Join MstItem I On I.ID = D.FreeItemID " +
+                "Where P.ID = '{0}' Order By D.FromValue"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -239,6 +247,18 @@ namespace SyreZa
                 "Delete From MstROSCTLLicense Where ID = '{0}'; " +
                 "Insert Into MstROSCTLLicense (ID, Name, Inactive, MasterType, LicDate, FileNo, DutySaveValueINR, DutySaveValueForeign, PortNo, Status, Code) " +
                 "Values ('{0}', N'{1}', {2}, {3}, '{4}', N'{5}', {6}, {7}, N'{8}', {9}, N'{10}')"));
+
+            // SaveUpdate_PromotionMaster: the slabs are replaced, then the promotion row and one row per slab (a promotion
+            // without slabs keeps one row of its own values under its own ID).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePOSPromotionDetailsForMasterID, new LANRERIAQuery(
+                "Delete From POSMstPromotionDetails Where MasterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionMaster, new LANRERIAQuery(
+                "Delete From POSMstPromotion Where ID = '{0}'; " +
+                "Insert Into POSMstPromotion (ID, Name, Code, Criterion, OfferType, MasterType, InActive, Prefix, CodeNo, CampaignID) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, N'{7}', {8}, '{9}')"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionDetails, new LANRERIAQuery(
+                "Insert Into POSMstPromotionDetails (ID, MasterID, FromValue, ToValue, OfferValue, FreeItemID, ValidFromDays, ValidUptoDays, GapDays, Nos) " +
+                "Values ('{0}', '{1}', {2}, {3}, {4}, '{5}', {6}, {7}, {8}, {9})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
