@@ -570,3 +570,63 @@ CREATE TABLE POSMstPromotionDetails (
     Nos int NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Salesmen and sales-team members (ParentID: the one they report to).
+CREATE TABLE MstSalesTeam (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    EmpId uniqueidentifier NULL,
+    ParentID uniqueidentifier NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    PIN nvarchar(20) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Rate decimal(18, 4) NULL,
+    CommissionType int NULL,
+    CommissionTemplateID uniqueidentifier NULL,
+    SalesmanType int NULL,
+    CircleID uniqueidentifier NULL,
+    ZoneID uniqueidentifier NULL,
+    LocationID uniqueidentifier NULL
+);
+
+-- Tender (payment mode) types of the point of sale and the ledgers they post to.
+CREATE TABLE POSMstTenderType (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL,
+    Description nvarchar(200) NOT NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    GLID2 uniqueidentifier NULL,
+    SLID2 uniqueidentifier NULL,
+    GLID3 uniqueidentifier NULL,
+    SLID3 uniqueidentifier NULL,
+    CardMaxDigit int NULL,
+    RecoLevel int NULL,
+    PineLabVerification int NULL,
+    IsFinance int NULL,
+    AllowedDBDPer decimal(18, 4) NULL,
+    DBDItemID uniqueidentifier NULL
+);
+GO

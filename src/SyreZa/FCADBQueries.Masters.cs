@@ -70,6 +70,15 @@ namespace SyreZa
                 "Left Outer Join POSMstPromotionDetails D On D.MasterID = P.ID Left Outer Join MstItem I On I.ID = D.FreeItemID " +
                 "Where P.ID = '{0}' Order By D.FromValue"));
 
+            // Display_SalesTeam: the salesman row.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstSalesTeam, new LANRERIAQuery(
+                "Select * From MstSalesTeam Where ID = '{0}'"));
+            // Display_TenderTypeMaster: the tender type with the names of its ledger, sub-ledger and item.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTenderType, new LANRERIAQuery(
+                "Select T.*, GL.Name As Ledger, SL.Name As SubLedger, I.Name As DBDItemName From POSMstTenderType T " +
+                "Left Outer Join MstLedger GL On GL.ID = T.GLID Left Outer Join MstSubLedger SL On SL.ID = T.SLID " +
+                "Left Outer Join MstItem I On I.ID = T.DBDItemID Where T.ID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -259,6 +268,21 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionDetails, new LANRERIAQuery(
                 "Insert Into POSMstPromotionDetails (ID, MasterID, FromValue, ToValue, OfferValue, FreeItemID, ValidFromDays, ValidUptoDays, GapDays, Nos) " +
                 "Values ('{0}', '{1}', {2}, {3}, {4}, '{5}', {6}, {7}, {8}, {9})"));
+
+            // SaveUpdate_SalesTeam: the salesman row (parameters in SaveUpdate_SalesTeam's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSalesTeam, new LANRERIAQuery(
+                "Delete From MstSalesTeam Where ID = '{0}'; " +
+                "Insert Into MstSalesTeam (ID, Name, Code, FLName, Inactive, EmpId, ParentID, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, " +
+                "PhoneNo, CellNo, FaxNo, Email, MasterType, Prefix, CodeNo, Rate, CommissionType, CommissionTemplateID, SalesmanType, CircleID, ZoneID, LocationID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, '{5}', '{6}', N'{7}', N'{8}', N'{9}', N'{10}', '{11}', '{12}', '{13}', " +
+                "N'{14}', N'{15}', N'{16}', N'{17}', {18}, N'{19}', {20}, {21}, {22}, '{23}', {24}, '{25}', '{26}', '{27}')"));
+
+            // SaveUpdate_TenderTypeMaster: the tender type row (parameters in SaveUpdate_TenderTypeMaster's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTenderType, new LANRERIAQuery(
+                "Delete From POSMstTenderType Where ID = '{0}'; " +
+                "Insert Into POSMstTenderType (ID, Code, Inactive, Description, Type, TypeName, GLID, SLID, MasterType, Prefix, CodeNo, GLID2, SLID2, GLID3, SLID3, " +
+                "CardMaxDigit, RecoLevel, PineLabVerification, IsFinance, AllowedDBDPer, DBDItemID) " +
+                "Values ('{0}', N'{1}', {2}, N'{3}', {4}, N'{5}', '{6}', '{7}', {8}, N'{9}', {10}, '{11}', '{12}', '{13}', '{14}', {15}, {16}, {17}, {18}, {19}, '{20}')"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
