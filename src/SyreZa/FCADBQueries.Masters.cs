@@ -79,6 +79,29 @@ namespace SyreZa
                 "Left Outer Join MstLedger GL On GL.ID = T.GLID Left Outer Join MstSubLedger SL On SL.ID = T.SLID " +
                 "Left Outer Join MstItem I On I.ID = T.DBDItemID Where T.ID = '{0}'"));
 
+            // DisplayDocumentExtin: the document's extension row with the names of the masters it refers to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtDocumentExtin, new LANRERIAQuery(
+                "Select E.*, ShipComp.Name As ShipCompName, VC.Name As VehicleCategoryName, DP.Name As DeliveryPriorityName, TVE.Name As TelrerexVehicleGateEntryName, " +
+                "Lic.Name As ExportLicenseName, Bank.Name As BankRefName, PF.Name As PrintFormatName, G.Name As GuarantorName, SG.Name As SubGuarantorName, " +
+                "CP.Name As ContactPersonName, CC.Name As ClassificationCodeName, RL.Name As RateListName, DC.Name As DiscountCategoryName, KD.Name As KanDestinationName, " +
+                "Emp.Name As EmpName, Manuf.Name As CenVatManufName, " +
+                "A1.Name As GLAttribName1, A2.Name As GLAttribName2, A3.Name As GLAttribName3, A4.Name As GLAttribName4, A5.Name As GLAttribName5, " +
+                "A6.Name As GLAttribName6, A7.Name As GLAttribName7, A8.Name As GLAttribName8, A9.Name As GLAttribName9, A10.Name As GLAttribName10 " +
+                "From EtDocumentExtin E " +
+                "Left Outer Join MstBusinessPartner ShipComp On ShipComp.ID = E.ShipCompID Left Outer Join MstCommon VC On VC.ID = E.VehicleCategoryID " +
+                "Left Outer Join MstCommon DP On DP.ID = E.DeliveryPriorityID Left Outer Join MstCommon TVE On TVE.ID = E.TelrerexVehicleGateEntryID " +
+                "Left Outer Join MstLicense Lic On Lic.ID = E.ExportLicenseID Left Outer Join MstCommon Bank On Bank.ID = E.BankRefID " +
+                "Left Outer Join MstCommon PF On PF.ID = E.PrintFormatID Left Outer Join MstBusinessPartner G On G.ID = E.GuarantorID " +
+                "Left Outer Join MstBusinessPartnerSub SG On SG.ID = E.SubGuarantorID Left Outer Join MstCommon CP On CP.ID = E.ContactPersonID " +
+                "Left Outer Join MstCommon CC On CC.ID = E.ClassificationCodeID Left Outer Join MstCommon RL On RL.ID = E.RateListID " +
+                "Left Outer Join MstCommon DC On DC.ID = E.DiscountCategoryID Left Outer Join MstCommon KD On KD.ID = E.KanDestination " +
+                "Left Outer Join PayMstEmployee Emp On Emp.ID = E.EmpID Left Outer Join MstBusinessPartner Manuf On Manuf.ID = E.CenVatManufID " +
+                "Left Outer Join MstCommon A1 On A1.ID = E.GLAttribID1 Left Outer Join MstCommon A2 On A2.ID = E.GLAttribID2 Left Outer Join MstCommon A3 On A3.ID = E.GLAttribID3 " +
+                "Left Outer Join MstCommon A4 On A4.ID = E.GLAttribID4 Left Outer Join MstCommon A5 On A5.ID = E.GLAttribID5 Left Outer Join MstCommon A6 On A6.ID = E.GLAttribID6 " +
+                "Left Outer Join MstCommon A7 On A7.ID = E.GLAttribID7 Left Outer Join MstCommon A8 On A8.ID = E.GLAttribID8 Left Outer Join MstCommon A9 On A9.ID = E.GLAttribID9 " +
+                "Left Outer Join MstCommon A10 On A10.ID = E.GLAttribID10 " +
+                "Where E.ID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -283,6 +306,45 @@ namespace SyreZa
                 "Insert Into POSMstTenderType (ID, Code, Inactive, Description, Type, TypeName, GLID, SLID, MasterType, Prefix, CodeNo, GLID2, SLID2, GLID3, SLID3, " +
                 "CardMaxDigit, RecoLevel, PineLabVerification, IsFinance, AllowedDBDPer, DBDItemID) " +
                 "Values ('{0}', N'{1}', {2}, N'{3}', {4}, N'{5}', '{6}', '{7}', {8}, N'{9}', {10}, '{11}', '{12}', '{13}', '{14}', {15}, {16}, {17}, {18}, {19}, '{20}')"));
+
+            // SaveInDocumentExtin: the document's extension row (UDFs, logistics, billing percentages, party details, ...),
+            // replaced as a whole; parameters in SaveInDocumentExtin's order (unnamed ones kept as ExtraN).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentExtin, new LANRERIAQuery(
+                "Delete From EtDocumentExtin Where ID = '{0}'; " +
+                "Insert Into EtDocumentExtin (" +
+                "ID, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, PartyUDF1, " +
+                "PartyUDF2, PartyUDF3, PartyUDF4, PartyUDF5, PartyUDF6, PartyUDF7, PartyUDF8, PartyUDF9, PartyUDF10, Address, TaxPer, Extra23, " +
+                "MiscPer1, MiscPer2, MiscPer3, MiscPer4, MiscPer5, MiscPer6, MiscPer7, MiscPer8, MiscPer9, MiscPer10, Disc1Per, Disc2Per, " +
+                "Extra36, Extra37, Extra38, Extra39, TCSPer, WayFormOrigin, Extra42, Extra43, Extra44, DTTimePreparation, DtTimeRemoval, ShipDocNo, " +
+                "ShipDocDate, ShipCompID, VehicleNo, DocumentThrough, Destination, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, " +
+                "GLAttribID8, GLAttribID9, GLAttribID10, VType, ClaimPer, AdvancePer, Retention1Per, Retention2Per, Extra68, Extra69, Extra70, Extra71, " +
+                "Extra72, Extra73, Extra74, BranchID, DivisionID, PromDisc1Per, PromDisc2Per, TotalDocQty, TotalStkQty, TotalGPackQty, TotalPackQty, Extra83, " +
+                "Extra84, Extra85, Extra86, Extra87, Extra88, Extra89, Extra90, Extra91, Extra92, AgGENo, AgGEDate, AgAlertNo, " +
+                "AgAlertDate, Extra97, Extra98, Extra99, AgGEID, AgAlertID, AgBillID, EmpID, Extra104, Extra105, Extra106, Extra107, " +
+                "Extra108, Extra109, TransportationCharges, Amount, DocGateEntryID, PostingOption, BankRefID, DeliveryAddress, ExpiredOn, AdvanceCreditDays, ProgressiveCreditDays, RetentionPACCreditDays, " +
+                "RetentionFACCreditDays, NoOfBoxes_Packets, UDF11, UDF12, UDF13, UDF14, UDF15, UDF16, UDF17, UDF18, UDF19, UDF20, " +
+                "ClassificationCodeID, Extra133, CreditDaysBasedOn, DispatchMode, GuarantorID, VDate, ExportLicenseID, RetentionOtherCreditDays, RetentionOtherPer, RetentionPACDueDays, RetentionFACDueDays, RetentionOthersDueDays, " +
+                "LCID, LCDate, ContactPersonID, PrintFormatID, SubGuarantorID, TotalNetWeight, FocusLicenseValue, RateListID, PayTerms, BillOfEntryNo, BillOfEntryDate, BillOfEntryValue, " +
+                "DeliveryStateID, CessAmountTotal, TelrerexVehicleGateEntryID, KanTransportationMode, KanVehicleType, KanDestination, DiscountCategoryID, PortOfDischarge, EWayBillDate, EWayValidUpto, Extra166, PortOfLoading, " +
+                "OriginCountryID, DestinationCountryID, ClearingForwardingAgentID, INCOTerms, INCOPlace, DeliveryStateName, PaymentMode, ShippingAgentID, TotalCBM, VolumeWeight, TotalGrossWt, Marka, " +
+                "CreditDays, AgDocNo, AgDocDate, VehicleCategoryID, DeliveryPriorityID, ConsigneeID) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, " +
+                "{36}, {37}, {38}, {39}, {40}, N'{41}', N'{42}', N'{43}', '{44}', '{45}', '{46}', N'{47}', " +
+                "'{48}', '{49}', N'{50}', N'{51}', N'{52}', '{53}', '{54}', '{55}', '{56}', '{57}', '{58}', '{59}', " +
+                "'{60}', '{61}', '{62}', {63}, {64}, {65}, {66}, {67}, {68}, {69}, {70}, {71}, " +
+                "{72}, {73}, {74}, '{75}', '{76}', {77}, {78}, {79}, {80}, {81}, {82}, N'{83}', " +
+                "'{84}', N'{85}', '{86}', N'{87}', '{88}', N'{89}', '{90}', N'{91}', '{92}', N'{93}', '{94}', N'{95}', " +
+                "'{96}', {97}, {98}, {99}, '{100}', '{101}', '{102}', '{103}', {104}, {105}, '{106}', N'{107}', " +
+                "'{108}', N'{109}', {110}, {111}, '{112}', {113}, '{114}', N'{115}', '{116}', {117}, {118}, {119}, " +
+                "{120}, {121}, N'{122}', N'{123}', N'{124}', N'{125}', N'{126}', N'{127}', N'{128}', N'{129}', N'{130}', N'{131}', " +
+                "'{132}', {133}, {134}, N'{135}', '{136}', '{137}', '{138}', {139}, {140}, {141}, {142}, {143}, " +
+                "'{144}', '{145}', '{146}', '{147}', '{148}', {149}, {150}, '{151}', N'{152}', N'{153}', '{154}', {155}, " +
+                "'{156}', {157}, '{158}', {159}, {160}, '{161}', '{162}', N'{163}', '{164}', '{165}', '{166}', N'{167}', " +
+                "'{168}', '{169}', '{170}', {171}, N'{172}', N'{173}', N'{174}', '{175}', {176}, {177}, {178}, N'{179}', " +
+                "{180}, N'{181}', '{182}', '{183}', '{184}', '{185}')"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
