@@ -102,6 +102,12 @@ namespace SyreZa
                 "Left Outer Join MstCommon A10 On A10.ID = E.GLAttribID10 " +
                 "Where E.ID = '{0}'"));
 
+            // DisplayLineItemExtinDetail: the extension rows of a document's lines with the names they refer to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayDocumentExtinDetailInfo, new LANRERIAQuery(
+                "Select D.*, AgainstActivity.Name As AgainstActivityName, AgainstRMIssue.Name As AgainstRMIssueName, Bin.Name As BinName, GPackUnit.Name As GPackUnitName, PackUnit.Name As PackUnitName, PackingType.Name As PackingTypeName, Rack.Name As RackName, SellerexAutoRateList.Name As SellerexAutoRateListName, Asset.Name As AssetNo, JC.Name As JwlJobCardNo, SA1.Name As SubDetAttribName1, SA2.Name As SubDetAttribName2, SA3.Name As SubDetAttribName3, SA4.Name As SubDetAttribName4, SA5.Name As SubDetAttribName5, SA6.Name As SubDetAttribName6, SA7.Name As SubDetAttribName7, SA8.Name As SubDetAttribName8, SA9.Name As SubDetAttribName9, SA10.Name As SubDetAttribName10 " +
+                "From EtDocumentDetailExtin D Left Outer Join MstCommon AgainstActivity On AgainstActivity.ID = D.AgainstActivityID Left Outer Join MstCommon AgainstRMIssue On AgainstRMIssue.ID = D.AgainstRMIssueID Left Outer Join MstCommon Bin On Bin.ID = D.BinID Left Outer Join MstCommon GPackUnit On GPackUnit.ID = D.GPackUnitID Left Outer Join MstCommon PackUnit On PackUnit.ID = D.PackUnitID Left Outer Join MstCommon PackingType On PackingType.ID = D.PackingTypeID Left Outer Join MstCommon Rack On Rack.ID = D.RackID Left Outer Join MstCommon SellerexAutoRateList On SellerexAutoRateList.ID = D.SellerexAutoRateListID Left Outer Join MstCommon Asset On Asset.ID = D.AssetID Left Outer Join MstCommon JC On JC.ID = D.JwlJobCardID Left Outer Join MstCommon SA1 On SA1.ID = D.SubDetAttribID1 Left Outer Join MstCommon SA2 On SA2.ID = D.SubDetAttribID2 Left Outer Join MstCommon SA3 On SA3.ID = D.SubDetAttribID3 Left Outer Join MstCommon SA4 On SA4.ID = D.SubDetAttribID4 Left Outer Join MstCommon SA5 On SA5.ID = D.SubDetAttribID5 Left Outer Join MstCommon SA6 On SA6.ID = D.SubDetAttribID6 Left Outer Join MstCommon SA7 On SA7.ID = D.SubDetAttribID7 Left Outer Join MstCommon SA8 On SA8.ID = D.SubDetAttribID8 Left Outer Join MstCommon SA9 On SA9.ID = D.SubDetAttribID9 Left Outer Join MstCommon SA10 On SA10.ID = D.SubDetAttribID10 " +
+                "Where D.VID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -345,6 +351,51 @@ namespace SyreZa
                 "'{156}', {157}, '{158}', {159}, {160}, '{161}', '{162}', N'{163}', '{164}', '{165}', '{166}', N'{167}', " +
                 "'{168}', '{169}', '{170}', {171}, N'{172}', N'{173}', N'{174}', '{175}', {176}, {177}, {178}, N'{179}', " +
                 "{180}, N'{181}', '{182}', '{183}', '{184}', '{185}')"));
+
+            // SaveInDocumentDetailExtin: one extension row per line (ID = the line), replaced as a whole; parameters in its order.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentDetailExtin, new LANRERIAQuery(
+                "Delete From EtDocumentDetailExtin Where ID = '{0}'; " +
+                "Insert Into EtDocumentDetailExtin (" +
+                "ID, VID, ItemUDF1, ItemUDF2, ItemUDF3, ItemUDF4, ItemUDF5, ItemUDF6, ItemUDF7, ItemUDF8, ItemUDF9, ItemUDF10, " +
+                "ItemUDF11, ItemUDF12, ItemUDF13, ItemUDF14, ItemUDF15, ItemUDF16, ItemUDF17, ItemUDF18, ItemUDF19, ItemUDF20, TaxPer, Extra23, " +
+                "MiscPer1, MiscPer2, MiscPer3, MiscPer4, MiscPer5, MiscPer6, MiscPer7, MiscPer8, MiscPer9, MiscPer10, Disc1Per, Disc2Per, " +
+                "Extra36, Extra37, Extra38, Extra39, TCSPer, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, " +
+                "SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, VType, ClaimPer, AdvancePer, Retention1Per, Retention2Per, Extra56, Extra57, Extra58, Extra59, " +
+                "PromDisc1Per, PromDisc2Per, BranchID, DivisionID, Remark, GPackUnitID, PackUnitID, PrintName, ConvRate, ItemCostPrice, Extra70, Extra71, " +
+                "Extra72, Extra73, Extra74, Extra75, Extra76, Extra77, AssetID, JobCardNo, AgainstActivityID, AgainstRMIssueID, JweleryLotCode, JweleryLotNo, " +
+                "Extra84, Extra85, Extra86, Extra87, Extra88, Extra89, Extra90, Extra91, Extra92, Extra93, Extra94, Extra95, " +
+                "Extra96, Extra97, Extra98, Extra99, Extra100, Extra101, Extra102, Extra103, Extra104, Extra105, Extra106, Extra107, " +
+                "Extra108, ProductionProcessID, Extra110, Extra111, Extra112, Extra113, Extra114, Extra115, Extra116, PackingTypeID, Extra118, Extra119, " +
+                "Extra120, ExpectedDeliveryDate, DeliveryRequiredBy, UrgencyLevel, RackID, BinID, WDMetalRate, WDFabRate, RetentionOtherPer, MultiDetailRatio, WDInsRate, StructureRate, " +
+                "CompositeParentID, BodycareMultiDetailInputType, CGSTRate, CGSTAmount, SGSTRate, SGSTAmount, IGSTRate, IGSTAmount, TelrerexRateCalculateOn, CessRate, CessAmount, SellerexAutoRateListID) " +
+                "Values (" +
+                "'{0}', '{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, " +
+                "{36}, {37}, {38}, {39}, {40}, '{41}', '{42}', '{43}', '{44}', '{45}', '{46}', '{47}', " +
+                "'{48}', '{49}', '{50}', {51}, {52}, {53}, {54}, {55}, {56}, {57}, {58}, {59}, " +
+                "{60}, {61}, '{62}', '{63}', N'{64}', '{65}', '{66}', N'{67}', {68}, {69}, {70}, {71}, " +
+                "{72}, {73}, {74}, {75}, {76}, {77}, '{78}', N'{79}', '{80}', '{81}', N'{82}', {83}, " +
+                "{84}, {85}, {86}, {87}, {88}, {89}, {90}, {91}, {92}, {93}, {94}, {95}, " +
+                "{96}, {97}, {98}, {99}, {100}, {101}, {102}, {103}, {104}, {105}, {106}, {107}, " +
+                "{108}, '{109}', {110}, {111}, {112}, {113}, {114}, {115}, {116}, '{117}', {118}, {119}, " +
+                "{120}, '{121}', '{122}', {123}, '{124}', '{125}', {126}, {127}, {128}, N'{129}', {130}, {131}, " +
+                "'{132}', {133}, {134}, {135}, {136}, {137}, {138}, {139}, {140}, {141}, {142}, '{143}')"));
+
+            // The document's line UDF rows are cleared once before the lines are written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtDocumentDetailUDF, new LANRERIAQuery(
+                "Delete From EtDocumentDetailUDF Where VID = '{0}'"));
+            // SaveInDocumentDetailExtin: the line's UDFs and analysis attributes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentDetailUDF, new LANRERIAQuery(
+                "Insert Into EtDocumentDetailUDF (" +
+                "ID, VID, VType, BranchID, DivisionID, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, " +
+                "UDF8, UDF9, UDF10, UDF11, UDF12, UDF13, UDF14, UDF15, UDF16, UDF17, UDF18, UDF19, " +
+                "UDF20, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10) " +
+                "Values (" +
+                "'{0}', '{1}', {2}, '{3}', '{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', N'{22}', N'{23}', " +
+                "N'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}')"));
+
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
