@@ -1035,3 +1035,64 @@ CREATE TABLE EtDocumentDetailUDF (
     SubDetAttribID10 uniqueidentifier NULL
 );
 GO
+
+
+USE LANRERIAData;
+
+-- Where each document line comes from: one row per line (DetailID) with the parent documents' line, document,
+-- date and number per slot, and the quantities taken over.
+CREATE TABLE EtLinkage (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DetailID uniqueidentifier NULL,
+    VID uniqueidentifier NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    ReqItemID uniqueidentifier NULL,
+    ReqID uniqueidentifier NULL,
+    ReqDate datetime NULL,
+    ReqNo nvarchar(500) NULL,
+    OrderItemID uniqueidentifier NULL,
+    OrderID uniqueidentifier NULL,
+    OrderDate datetime NULL,
+    OrderNo nvarchar(500) NULL,
+    MRIItemID uniqueidentifier NULL,
+    MRIID uniqueidentifier NULL,
+    MRIDate datetime NULL,
+    MRINo nvarchar(500) NULL,
+    DeliveryItemID uniqueidentifier NULL,
+    DeliveryID uniqueidentifier NULL,
+    DeliveryDate datetime NULL,
+    DeliveryNo nvarchar(500) NULL,
+    ParentItemID uniqueidentifier NULL,
+    ParentID uniqueidentifier NULL,
+    ParentDate datetime NULL,
+    ParentNo nvarchar(500) NULL,
+    BillItemID uniqueidentifier NULL,
+    BillID uniqueidentifier NULL,
+    BillDate datetime NULL,
+    BillNo nvarchar(500) NULL,
+    Extra29 uniqueidentifier NULL,
+    Extra30 uniqueidentifier NULL,
+    Extra31 datetime NULL,
+    Extra32 nvarchar(500) NULL,
+    Extra33 uniqueidentifier NULL,
+    Extra34 uniqueidentifier NULL,
+    Extra35 datetime NULL,
+    Extra36 nvarchar(500) NULL,
+    DocQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    IndentItemID uniqueidentifier NULL,
+    IndentID uniqueidentifier NULL,
+    IndentDate datetime NULL,
+    IndentNo nvarchar(500) NULL,
+    VDate datetime NULL,
+    Extra45 uniqueidentifier NULL,
+    Extra46 uniqueidentifier NULL,
+    ParentVType int NULL,
+    CancelFlag int NULL,
+    ConsumedQty decimal(18, 4) NULL,
+    ParentTotalQty decimal(18, 4) NULL
+);
+GO

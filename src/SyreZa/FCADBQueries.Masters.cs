@@ -108,6 +108,10 @@ namespace SyreZa
                 "From EtDocumentDetailExtin D Left Outer Join MstCommon AgainstActivity On AgainstActivity.ID = D.AgainstActivityID Left Outer Join MstCommon AgainstRMIssue On AgainstRMIssue.ID = D.AgainstRMIssueID Left Outer Join MstCommon Bin On Bin.ID = D.BinID Left Outer Join MstCommon GPackUnit On GPackUnit.ID = D.GPackUnitID Left Outer Join MstCommon PackUnit On PackUnit.ID = D.PackUnitID Left Outer Join MstCommon PackingType On PackingType.ID = D.PackingTypeID Left Outer Join MstCommon Rack On Rack.ID = D.RackID Left Outer Join MstCommon SellerexAutoRateList On SellerexAutoRateList.ID = D.SellerexAutoRateListID Left Outer Join MstCommon Asset On Asset.ID = D.AssetID Left Outer Join MstCommon JC On JC.ID = D.JwlJobCardID Left Outer Join MstCommon SA1 On SA1.ID = D.SubDetAttribID1 Left Outer Join MstCommon SA2 On SA2.ID = D.SubDetAttribID2 Left Outer Join MstCommon SA3 On SA3.ID = D.SubDetAttribID3 Left Outer Join MstCommon SA4 On SA4.ID = D.SubDetAttribID4 Left Outer Join MstCommon SA5 On SA5.ID = D.SubDetAttribID5 Left Outer Join MstCommon SA6 On SA6.ID = D.SubDetAttribID6 Left Outer Join MstCommon SA7 On SA7.ID = D.SubDetAttribID7 Left Outer Join MstCommon SA8 On SA8.ID = D.SubDetAttribID8 Left Outer Join MstCommon SA9 On SA9.ID = D.SubDetAttribID9 Left Outer Join MstCommon SA10 On SA10.ID = D.SubDetAttribID10 " +
                 "Where D.VID = '{0}'"));
 
+            // DisplayLinkage: the linkage rows of a document's lines.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtLinkage, new LANRERIAQuery(
+                "Select * From EtLinkage Where VID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -396,6 +400,21 @@ namespace SyreZa
                 "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', N'{22}', N'{23}', " +
                 "N'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}')"));
 
+
+            // SaveLinkage: one row per line (DetailID) naming the documents it comes from (requisition, order, receipt,
+            // delivery, direct parent, bill, indent slots as the parent mode fills them); replaced on every save.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtLinkage, new LANRERIAQuery(
+                "Delete From EtLinkage Where DetailID = '{0}'; " +
+                "Insert Into EtLinkage (ID, " +
+                "DetailID, VID, VType, BranchID, DivisionID, ReqItemID, ReqID, ReqDate, ReqNo, OrderItemID, OrderID, OrderDate, " +
+                "OrderNo, MRIItemID, MRIID, MRIDate, MRINo, DeliveryItemID, DeliveryID, DeliveryDate, DeliveryNo, ParentItemID, ParentID, ParentDate, " +
+                "ParentNo, BillItemID, BillID, BillDate, BillNo, Extra29, Extra30, Extra31, Extra32, Extra33, Extra34, Extra35, " +
+                "Extra36, DocQty, GPackQty, PackQty, IndentItemID, IndentID, IndentDate, IndentNo, VDate, Extra45, Extra46, ParentVType) " +
+                "Values (NEWID(), " +
+                "'{0}', '{1}', {2}, '{3}', '{4}', '{5}', '{6}', '{7}', N'{8}', '{9}', '{10}', '{11}', " +
+                "N'{12}', '{13}', '{14}', '{15}', N'{16}', '{17}', '{18}', '{19}', N'{20}', '{21}', '{22}', '{23}', " +
+                "N'{24}', '{25}', '{26}', '{27}', N'{28}', '{29}', '{30}', '{31}', N'{32}', '{33}', '{34}', '{35}', " +
+                "N'{36}', {37}, {38}, {39}, '{40}', '{41}', '{42}', N'{43}', '{44}', '{45}', '{46}', {47})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
