@@ -1096,3 +1096,63 @@ CREATE TABLE EtLinkage (
     ParentTotalQty decimal(18, 4) NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Batches (lots) moved by a document line (VDetailID), with their quantities, rates and dates.
+CREATE TABLE EtBatch (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VDetailID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    BatchNo nvarchar(100) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    ReceiptIssue int NULL,
+    MfgDate datetime NULL,
+    ExpDate datetime NULL,
+    SalesRate decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL
+);
+
+-- A document's UDFs, party UDFs and ledger analysis attributes (ID = the document).
+CREATE TABLE EtDocumentUDF (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    UDF1 nvarchar(500) NULL, UDF2 nvarchar(500) NULL, UDF3 nvarchar(500) NULL, UDF4 nvarchar(500) NULL, UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL, UDF7 nvarchar(500) NULL, UDF8 nvarchar(500) NULL, UDF9 nvarchar(500) NULL, UDF10 nvarchar(500) NULL,
+    UDF11 nvarchar(500) NULL, UDF12 nvarchar(500) NULL, UDF13 nvarchar(500) NULL, UDF14 nvarchar(500) NULL, UDF15 nvarchar(500) NULL,
+    UDF16 nvarchar(500) NULL, UDF17 nvarchar(500) NULL, UDF18 nvarchar(500) NULL, UDF19 nvarchar(500) NULL, UDF20 nvarchar(500) NULL,
+    PartyUDF1 nvarchar(500) NULL, PartyUDF2 nvarchar(500) NULL, PartyUDF3 nvarchar(500) NULL, PartyUDF4 nvarchar(500) NULL, PartyUDF5 nvarchar(500) NULL,
+    PartyUDF6 nvarchar(500) NULL, PartyUDF7 nvarchar(500) NULL, PartyUDF8 nvarchar(500) NULL, PartyUDF9 nvarchar(500) NULL, PartyUDF10 nvarchar(500) NULL,
+    GLAttribID1 uniqueidentifier NULL, GLAttribID2 uniqueidentifier NULL, GLAttribID3 uniqueidentifier NULL, GLAttribID4 uniqueidentifier NULL, GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL, GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL
+);
+
+-- Delivery schedule of an order line (DetailID): quantity per date range, branch and godown.
+CREATE TABLE EtOrderScheduling (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DetailID uniqueidentifier NULL,
+    FromDate datetime NULL,
+    BranchID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Qty decimal(18, 4) NULL,
+    CancelFlag int NULL,
+    ToDate datetime NULL
+);
+GO

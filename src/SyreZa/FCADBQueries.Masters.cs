@@ -112,6 +112,12 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtLinkage, new LANRERIAQuery(
                 "Select * From EtLinkage Where VID = '{0}'"));
 
+            // DisplayEtOrderScheduling: the schedule rows of an order with their branch and godown names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtOrderScheduling, new LANRERIAQuery(
+                "Select S.DetailID, S.FromDate As Date, S.ToDate, S.BranchID As Branch, B.Name As BranchName, S.GodownID As Godown, G.Name As GodownName, S.Qty, S.CancelFlag " +
+                "From EtOrderScheduling S Left Outer Join MstBranchWarehouse B On B.ID = S.BranchID Left Outer Join MstBranchWarehouse G On G.ID = S.GodownID " +
+                "Where S.VID = '{0}' Order By S.FromDate"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -415,6 +421,34 @@ namespace SyreZa
                 "N'{12}', '{13}', '{14}', '{15}', N'{16}', '{17}', '{18}', '{19}', N'{20}', '{21}', '{22}', '{23}', " +
                 "N'{24}', '{25}', '{26}', '{27}', N'{28}', '{29}', '{30}', '{31}', N'{32}', '{33}', '{34}', '{35}', " +
                 "N'{36}', {37}, {38}, {39}, '{40}', '{41}', '{42}', N'{43}', '{44}', '{45}', '{46}', {47})"));
+
+            // SaveBatch: the document's batch rows are replaced: ID, document, line, division, branch, godown, type, number,
+            // date, item, sub-item, batch number, quantities, receipt/issue, manufacture and expiry dates, rates.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtBatch, new LANRERIAQuery(
+                "Delete From EtBatch Where VID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtBatch, new LANRERIAQuery(
+                "Insert Into EtBatch (ID, VID, VDetailID, DivisionID, BranchID, GodownID, VType, CombinedVNo, VDate, ItemID, SubItemID, BatchNo, GPQty, PackQty, StockQty, ReceiptIssue, MfgDate, ExpDate, SalesRate, MRP) " +
+                "Values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', {6}, N'{7}', '{8}', '{9}', '{10}', N'{11}', {12}, {13}, {14}, {15}, '{16}', '{17}', {18}, {19})"));
+
+            // SaveInDocumentExtin: the document's UDF row, cleared and written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtDocumentUDF, new LANRERIAQuery(
+                "Delete From EtDocumentUDF Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentUDF, new LANRERIAQuery(
+                "Insert Into EtDocumentUDF (" +
+                "ID, VType, BranchID, DivisionID, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, " +
+                "UDF9, UDF10, UDF11, UDF12, UDF13, UDF14, UDF15, UDF16, UDF17, UDF18, UDF19, UDF20, " +
+                "PartyUDF1, PartyUDF2, PartyUDF3, PartyUDF4, PartyUDF5, PartyUDF6, PartyUDF7, PartyUDF8, PartyUDF9, PartyUDF10, GLAttribID1, GLAttribID2, " +
+                "GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10, EmpID) " +
+                "Values (" +
+                "'{0}', {1}, '{2}', '{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', N'{22}', N'{23}', " +
+                "N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', N'{35}', " +
+                "N'{36}', N'{37}', N'{38}', N'{39}', N'{40}', N'{41}', N'{42}', N'{43}', '{44}')"));
+
+            // SaveOrderScheduling: one row per schedule entry of an order line.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtOrderScheduling, new LANRERIAQuery(
+                "Insert Into EtOrderScheduling (ID, VID, VDate, VType, DetailID, FromDate, BranchID, GodownID, DivisionID, Qty, CancelFlag, ToDate) " +
+                "Values ('{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', {9}, {10}, '{11}')"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
