@@ -1156,3 +1156,79 @@ CREATE TABLE EtOrderScheduling (
     ToDate datetime NULL
 );
 GO
+
+
+USE LANRERIAData;
+
+-- Multi-detail rows of a document line (DocDetailID): the line's size/colour/serial values and quantities.
+CREATE TABLE EtDocumentMultiDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DocDetailID uniqueidentifier NULL,
+    MultiDetValue1 nvarchar(200) NULL,
+    MultiDetValue2 nvarchar(200) NULL,
+    MultiDetValue3 nvarchar(200) NULL,
+    MultiDetValue4 nvarchar(200) NULL,
+    MultiDetValue5 nvarchar(200) NULL,
+    MultiDetID1 decimal(18, 4) NULL,
+    MultiDetID2 decimal(18, 4) NULL,
+    MultiDetID3 decimal(18, 4) NULL,
+    MultiDetID4 decimal(18, 4) NULL,
+    MultiDetID5 decimal(18, 4) NULL,
+    DocQty decimal(18, 4) NULL,
+    StkQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(200) NULL,
+    VNo int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    CombinedVNo nvarchar(200) NULL,
+    VDate datetime NULL,
+    GrossWt decimal(18, 4) NULL,
+    TareWt decimal(18, 4) NULL,
+    NetWt decimal(18, 4) NULL,
+    Extra29 uniqueidentifier NULL,
+    ParentDetailID uniqueidentifier NULL
+);
+
+-- The same rows for the documents that keep them apart (salary vouchers, production orders).
+CREATE TABLE EtDocumentSecondaryMultiDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DocDetailID uniqueidentifier NULL,
+    MultiDetValue1 nvarchar(200) NULL,
+    MultiDetValue2 nvarchar(200) NULL,
+    MultiDetValue3 nvarchar(200) NULL,
+    MultiDetValue4 nvarchar(200) NULL,
+    MultiDetValue5 nvarchar(200) NULL,
+    MultiDetID1 decimal(18, 4) NULL,
+    MultiDetID2 decimal(18, 4) NULL,
+    MultiDetID3 decimal(18, 4) NULL,
+    MultiDetID4 decimal(18, 4) NULL,
+    MultiDetID5 decimal(18, 4) NULL,
+    DocQty decimal(18, 4) NULL,
+    StkQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(200) NULL,
+    VNo int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    CombinedVNo nvarchar(200) NULL,
+    VDate datetime NULL,
+    GrossWt decimal(18, 4) NULL,
+    TareWt decimal(18, 4) NULL,
+    NetWt decimal(18, 4) NULL,
+    Extra29 uniqueidentifier NULL,
+    ParentDetailID uniqueidentifier NULL
+);
+GO

@@ -118,6 +118,12 @@ namespace SyreZa
                 "From EtOrderScheduling S Left Outer Join MstBranchWarehouse B On B.ID = S.BranchID Left Outer Join MstBranchWarehouse G On G.ID = S.GodownID " +
                 "Where S.VID = '{0}' Order By S.FromDate"));
 
+            // DisplayMultiDetail: the multi-detail rows of a document ({1}: further columns some documents add).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMultiDetailInfo, new LANRERIAQuery(
+                "Select MD.* {1} From EtDocumentMultiDetail MD Where MD.VID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplaySecondaryMultiDetailInfo, new LANRERIAQuery(
+                "Select MD.* From EtDocumentSecondaryMultiDetail MD Where MD.VID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -449,6 +455,27 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtOrderScheduling, new LANRERIAQuery(
                 "Insert Into EtOrderScheduling (ID, VID, VDate, VType, DetailID, FromDate, BranchID, GodownID, DivisionID, Qty, CancelFlag, ToDate) " +
                 "Values ('{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', {9}, {10}, '{11}')"));
+
+            // SaveMultiDetail: one row per multi-detail entry of a line (parameters in SaveMultiDetail's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMultiDetail, new LANRERIAQuery(
+                "Insert Into EtDocumentMultiDetail (" +
+                "ID, VID, DocDetailID, MultiDetValue1, MultiDetValue2, MultiDetValue3, MultiDetValue4, MultiDetValue5, MultiDetID1, MultiDetID2, MultiDetID3, MultiDetID4, " +
+                "MultiDetID5, DocQty, StkQty, GPackQty, PackQty, VType, BranchID, DivisionID, Prefix, VNo, ItemID, SubItemID, " +
+                "UPCID, CombinedVNo, VDate, GrossWt, TareWt, NetWt, Extra29, ParentDetailID) " +
+                "Values (" +
+                "'{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', {8}, {9}, {10}, {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, '{18}', '{19}', N'{20}', {21}, '{22}', '{23}', " +
+                "'{24}', N'{25}', '{26}', {27}, {28}, {29}, '{30}', '{31}')"));
+            // SaveMultiDetail for salary vouchers: the same row in the secondary table.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSecondaryMultiDetail, new LANRERIAQuery(
+                "Insert Into EtDocumentSecondaryMultiDetail (" +
+                "ID, VID, DocDetailID, MultiDetValue1, MultiDetValue2, MultiDetValue3, MultiDetValue4, MultiDetValue5, MultiDetID1, MultiDetID2, MultiDetID3, MultiDetID4, " +
+                "MultiDetID5, DocQty, StkQty, GPackQty, PackQty, VType, BranchID, DivisionID, Prefix, VNo, ItemID, SubItemID, " +
+                "UPCID, CombinedVNo, VDate, GrossWt, TareWt, NetWt, Extra29, ParentDetailID) " +
+                "Values (" +
+                "'{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', {8}, {9}, {10}, {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, '{18}', '{19}', N'{20}', {21}, '{22}', '{23}', " +
+                "'{24}', N'{25}', '{26}', {27}, {28}, {29}, '{30}', '{31}')"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
