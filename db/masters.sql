@@ -387,6 +387,7 @@ CREATE TABLE MstBusinessPartner (
     GLID uniqueidentifier NULL,
     CategoryID uniqueidentifier NULL,
     SalesmanID uniqueidentifier NULL,
+    CellNo nvarchar(50) NULL,
     MasterType int NULL,
     Prefix nvarchar(20) NULL,
     CodeNo int NULL,

@@ -124,6 +124,15 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplaySecondaryMultiDetailInfo, new LANRERIAQuery(
                 "Select MD.* From EtDocumentSecondaryMultiDetail MD Where MD.VID = '{0}'"));
 
+            // IsPartyDocNoUnique: another document of the table ({0}) with the party's reference number in the financial
+            // year ({5} to {6}), other than this one ({7}).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicatePatryDocNo, new LANRERIAQuery(
+                "Select ID From {0} Where RefDocNo = '{1}' And PartyID = '{2}' And ISNULL(SubPartyID, '00000000-0000-0000-0000-000000000000') = '{3}' " +
+                "And VType = {4} And VDate Between '{5}' And '{6}' And ID <> '{7}'"));
+            // Point-of-sale customers: another customer with the cell number.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsCellNoUniqueINCRMPos, new LANRERIAQuery(
+                "Select ID From MstBusinessPartner Where CellNo = '{0}' And ID <> '{1}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
