@@ -1233,3 +1233,40 @@ CREATE TABLE EtDocumentSecondaryMultiDetail (
     ParentDetailID uniqueidentifier NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Bills adjusted by a payment or receipt line (VDetailID): the bill, the amount adjusted and the deductions.
+CREATE TABLE EtBillOutstanding (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VDetailID uniqueidentifier NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    BillID uniqueidentifier NULL,
+    BillNo nvarchar(100) NULL,
+    BillDate datetime NULL,
+    DebitCredit int NULL,
+    Amount decimal(18, 4) NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate decimal(18, 6) NULL,
+    CurAmount decimal(18, 4) NULL,
+    ConvRate decimal(18, 6) NULL,
+    CDPer decimal(18, 4) NULL,
+    CDAmount decimal(18, 4) NULL,
+    WCTPer decimal(18, 4) NULL,
+    WCTAmount decimal(18, 4) NULL,
+    TDSPer decimal(18, 4) NULL,
+    TDSAmount decimal(18, 4) NULL,
+    BillType int NULL,
+    Fluctuation decimal(18, 4) NULL,
+    FinancialExcludeStatus int NULL,
+    Remark nvarchar(500) NULL,
+    ChequeRecDetailID uniqueidentifier NULL
+);
+GO

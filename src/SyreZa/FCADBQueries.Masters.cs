@@ -486,6 +486,13 @@ namespace SyreZa
                 "{12}, {13}, {14}, {15}, {16}, {17}, '{18}', '{19}', N'{20}', {21}, '{22}', '{23}', " +
                 "'{24}', N'{25}', '{26}', {27}, {28}, {29}, '{30}', '{31}')"));
 
+            // SaveEtBillOutstandingDetail: one row per bill adjusted (parameters in its order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtBillOutstanding, new LANRERIAQuery(
+                "Insert Into EtBillOutstanding (ID, VID, VDetailID, CombinedVNo, VDate, VType, BranchID, DivisionID, PartyID, SubPartyID, BillID, BillNo, BillDate, DebitCredit, Amount, " +
+                "CurID, LocalConvRate, CurAmount, ConvRate, CDPer, CDAmount, WCTPer, WCTAmount, TDSPer, TDSAmount, BillType, Fluctuation, FinancialExcludeStatus, Remark, ChequeRecDetailID) " +
+                "Values ('{0}', '{1}', '{2}', N'{3}', '{4}', {5}, '{6}', '{7}', '{8}', '{9}', '{10}', N'{11}', '{12}', {13}, {14}, " +
+                "'{15}', {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, N'{28}', '{29}')"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
