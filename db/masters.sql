@@ -1270,3 +1270,60 @@ CREATE TABLE EtBillOutstanding (
     ChequeRecDetailID uniqueidentifier NULL
 );
 GO
+
+
+USE LANRERIAData;
+
+-- Tax deducted at source (and the other deductions: works contract, ESI, PF, cash discount, currency
+-- fluctuation) on a document line (DetailID).
+CREATE TABLE EtTDSDeduction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DetailID uniqueidentifier NULL,
+    DocNo nvarchar(100) NULL,
+    DocDate datetime NULL,
+    VType int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    ChallanID uniqueidentifier NULL,
+    SectionID uniqueidentifier NULL,
+    GrossAmount decimal(18, 4) NULL,
+    TDSRate decimal(18, 4) NULL,
+    TDSAmount decimal(18, 4) NULL,
+    EDURate decimal(18, 4) NULL,
+    EDUAmount decimal(18, 4) NULL,
+    CessRate decimal(18, 4) NULL,
+    CessAmount decimal(18, 4) NULL,
+    SurchargeRate decimal(18, 4) NULL,
+    SurchargeAmount decimal(18, 4) NULL,
+    TDSGLID uniqueidentifier NULL,
+    TDSSLID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Advance decimal(18, 4) NULL,
+    NetAmount decimal(18, 4) NULL,
+    WCTGLID uniqueidentifier NULL,
+    WCTSLID uniqueidentifier NULL,
+    WCTGrossAmount decimal(18, 4) NULL,
+    WCTRate decimal(18, 4) NULL,
+    WCTAmount decimal(18, 4) NULL,
+    ESIGLID uniqueidentifier NULL,
+    ESISLID uniqueidentifier NULL,
+    ESIGrossAmount decimal(18, 4) NULL,
+    ESIRate decimal(18, 4) NULL,
+    ESIAmount decimal(18, 4) NULL,
+    PFGLID uniqueidentifier NULL,
+    PFSLID uniqueidentifier NULL,
+    PFGrossAmount decimal(18, 4) NULL,
+    PFRate decimal(18, 4) NULL,
+    PFAmount decimal(18, 4) NULL,
+    CDGLID uniqueidentifier NULL,
+    CDSLID uniqueidentifier NULL,
+    CDAmount decimal(18, 4) NULL,
+    CurFluctGLID uniqueidentifier NULL,
+    CurFluctSLID uniqueidentifier NULL,
+    CurFluctAmount decimal(18, 4) NULL
+);
+GO

@@ -493,6 +493,19 @@ namespace SyreZa
                 "Values ('{0}', '{1}', '{2}', N'{3}', '{4}', {5}, '{6}', '{7}', '{8}', '{9}', '{10}', N'{11}', '{12}', {13}, {14}, " +
                 "'{15}', {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, N'{28}', '{29}')"));
 
+            // SaveEtTDSDetail: the deductions of a line (parameters in SaveEtTDSDetail's order; amounts in base currency).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTDSInfo, new LANRERIAQuery(
+                "Insert Into EtTDSDeduction (" +
+                "ID, VID, DetailID, DocNo, DocDate, VType, GLID, SLID, PartyID, SubPartyID, ChallanID, SectionID, " +
+                "GrossAmount, TDSRate, TDSAmount, EDURate, EDUAmount, CessRate, CessAmount, SurchargeRate, SurchargeAmount, TDSGLID, TDSSLID, BranchID, " +
+                "DivisionID, Advance, NetAmount, WCTGLID, WCTSLID, WCTGrossAmount, WCTRate, WCTAmount, ESIGLID, ESISLID, ESIGrossAmount, ESIRate, " +
+                "ESIAmount, PFGLID, PFSLID, PFGrossAmount, PFRate, PFAmount, CDGLID, CDSLID, CDAmount, CurFluctGLID, CurFluctSLID, CurFluctAmount) " +
+                "Values (" +
+                "'{0}', '{1}', '{2}', N'{3}', '{4}', {5}, '{6}', '{7}', '{8}', '{9}', '{10}', '{11}', " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, '{21}', '{22}', '{23}', " +
+                "'{24}', {25}, {26}, '{27}', '{28}', {29}, {30}, {31}, '{32}', '{33}', {34}, {35}, " +
+                "{36}, '{37}', '{38}', {39}, {40}, {41}, '{42}', '{43}', {44}, '{45}', '{46}', {47})"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
