@@ -1327,3 +1327,43 @@ CREATE TABLE EtTDSDeduction (
     CurFluctAmount decimal(18, 4) NULL
 );
 GO
+
+
+USE LANRERIAData;
+
+-- Provisional expense lines of a document: ledger or party, amount, cheque and bank details, attributes.
+CREATE TABLE EtProvisionalExpense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    Serial int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Amount decimal(18, 6) NULL,
+    DebitCredit int NULL,
+    ChequeNo nvarchar(500) NULL,
+    BankReference nvarchar(500) NULL,
+    Benificiary nvarchar(500) NULL,
+    Narration nvarchar(500) NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate decimal(18, 6) NULL,
+    CurAmount decimal(18, 6) NULL,
+    ConvRate decimal(18, 6) NULL,
+    DocumentStatus int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ChequeDate datetime NULL,
+    GLAttribID1 decimal(18, 6) NULL,
+    GLAttribID2 decimal(18, 6) NULL,
+    GLAttribID3 decimal(18, 6) NULL,
+    GLAttribID4 decimal(18, 6) NULL,
+    GLAttribID5 decimal(18, 6) NULL,
+    GLAttribID6 decimal(18, 6) NULL,
+    GLAttribID7 decimal(18, 6) NULL,
+    GLAttribID8 decimal(18, 6) NULL,
+    GLAttribID9 decimal(18, 6) NULL,
+    GLAttribID10 decimal(18, 6) NULL
+);
+GO

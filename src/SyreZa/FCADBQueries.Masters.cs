@@ -133,6 +133,14 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsCellNoUniqueINCRMPos, new LANRERIAQuery(
                 "Select ID From MstBusinessPartner Where CellNo = '{0}' And ID <> '{1}'"));
 
+            // DisplayProvisionalExpenses: a document's expense lines with the names they refer to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtProvisionalExpense, new LANRERIAQuery(
+                "Select P.*, GL.Name As GLName, SL.Name As SLName, BP.Name As PartyName, SP.Name As SubPartyName, Cur.Name As CurrencyName, A1.Name As GLAttribName1, A2.Name As GLAttribName2, A3.Name As GLAttribName3, A4.Name As GLAttribName4, A5.Name As GLAttribName5, A6.Name As GLAttribName6, A7.Name As GLAttribName7, A8.Name As GLAttribName8, A9.Name As GLAttribName9, A10.Name As GLAttribName10 " +
+                "From EtProvisionalExpense P Left Outer Join MstLedger GL On GL.ID = P.GLID Left Outer Join MstSubLedger SL On SL.ID = P.SLID " +
+                "Left Outer Join MstBusinessPartner BP On BP.ID = P.PartyID Left Outer Join MstBusinessPartnerSub SP On SP.ID = P.SubPartyID " +
+                "Left Outer Join MstCurrency Cur On Cur.ID = P.CurID Left Outer Join MstCommon A1 On A1.ID = P.GLAttribID1 Left Outer Join MstCommon A2 On A2.ID = P.GLAttribID2 Left Outer Join MstCommon A3 On A3.ID = P.GLAttribID3 Left Outer Join MstCommon A4 On A4.ID = P.GLAttribID4 Left Outer Join MstCommon A5 On A5.ID = P.GLAttribID5 Left Outer Join MstCommon A6 On A6.ID = P.GLAttribID6 Left Outer Join MstCommon A7 On A7.ID = P.GLAttribID7 Left Outer Join MstCommon A8 On A8.ID = P.GLAttribID8 Left Outer Join MstCommon A9 On A9.ID = P.GLAttribID9 Left Outer Join MstCommon A10 On A10.ID = P.GLAttribID10 " +
+                "Where P.VID = '{0}' Order By P.Serial"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -505,6 +513,17 @@ namespace SyreZa
                 "{12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, '{21}', '{22}', '{23}', " +
                 "'{24}', {25}, {26}, '{27}', '{28}', {29}, {30}, {31}, '{32}', '{33}', {34}, {35}, " +
                 "{36}, '{37}', '{38}', {39}, {40}, {41}, '{42}', '{43}', {44}, '{45}', '{46}', {47})"));
+
+            // SaveProvisionalExpenses: one row per expense line (parameters in its order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtProvisionalExpense, new LANRERIAQuery(
+                "Insert Into EtProvisionalExpense (" +
+                "ID, VID, Serial, GLID, SLID, PartyID, SubPartyID, Amount, DebitCredit, ChequeNo, BankReference, Benificiary, " +
+                "Narration, CurID, LocalConvRate, CurAmount, ConvRate, DocumentStatus, BranchID, DivisionID, VType, ChequeDate, GLAttribID1, GLAttribID2, " +
+                "GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10) " +
+                "Values (" +
+                "'{0}', '{1}', {2}, '{3}', '{4}', '{5}', '{6}', {7}, {8}, N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', '{13}', {14}, {15}, {16}, {17}, '{18}', '{19}', {20}, '{21}', {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, {28}, {29}, {30}, {31})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
