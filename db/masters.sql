@@ -1355,15 +1355,15 @@ CREATE TABLE EtProvisionalExpense (
     DivisionID uniqueidentifier NULL,
     VType int NULL,
     ChequeDate datetime NULL,
-    GLAttribID1 decimal(18, 6) NULL,
-    GLAttribID2 decimal(18, 6) NULL,
-    GLAttribID3 decimal(18, 6) NULL,
-    GLAttribID4 decimal(18, 6) NULL,
-    GLAttribID5 decimal(18, 6) NULL,
-    GLAttribID6 decimal(18, 6) NULL,
-    GLAttribID7 decimal(18, 6) NULL,
-    GLAttribID8 decimal(18, 6) NULL,
-    GLAttribID9 decimal(18, 6) NULL,
-    GLAttribID10 decimal(18, 6) NULL
+    GLAttribID1 uniqueidentifier NULL,
+    GLAttribID2 uniqueidentifier NULL,
+    GLAttribID3 uniqueidentifier NULL,
+    GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL,
+    GLAttribID7 uniqueidentifier NULL,
+    GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL,
+    GLAttribID10 uniqueidentifier NULL
 );
 GO

@@ -522,8 +522,8 @@ namespace SyreZa
                 "GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10) " +
                 "Values (" +
                 "'{0}', '{1}', {2}, '{3}', '{4}', '{5}', '{6}', {7}, {8}, N'{9}', N'{10}', N'{11}', " +
-                "N'{12}', '{13}', {14}, {15}, {16}, {17}, '{18}', '{19}', {20}, '{21}', {22}, {23}, " +
-                "{24}, {25}, {26}, {27}, {28}, {29}, {30}, {31})"));
+                "N'{12}', '{13}', {14}, {15}, {16}, {17}, '{18}', '{19}', {20}, '{21}', '{22}', '{23}', " +
+                "'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}')"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
