@@ -1367,3 +1367,55 @@ CREATE TABLE EtProvisionalExpense (
     GLAttribID10 uniqueidentifier NULL
 );
 GO
+
+
+USE LANRERIAData;
+
+-- GST tax codes: the rates and the input, output and reverse-charge ledgers of each tax. ExtraN columns are values the
+-- save writes without a name; CalApplicableIn/Calculation/DivisionID hold a calculation line where one is kept.
+CREATE TABLE MstTaxCode (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Code nvarchar(200) NULL,
+    Inactive int NULL,
+    Extra4 decimal(18, 4) NULL,
+    Extra5 decimal(18, 4) NULL,
+    TaxRate decimal(18, 4) NULL,
+    Extra7 decimal(18, 4) NULL,
+    Extra8 decimal(18, 4) NULL,
+    Extra9 nvarchar(200) NULL,
+    Extra10 decimal(18, 4) NULL,
+    Extra11 nvarchar(200) NULL,
+    Extra12 decimal(18, 4) NULL,
+    Extra13 decimal(18, 4) NULL,
+    Extra14 nvarchar(200) NULL,
+    MasterType int NULL,
+    Extra16 int NULL,
+    Extra17 nvarchar(200) NULL,
+    Extra18 decimal(18, 4) NULL,
+    InputCGSTGLID uniqueidentifier NULL,
+    InputCGSTSLID uniqueidentifier NULL,
+    CGSTRate decimal(18, 4) NULL,
+    InputSGSTGLID uniqueidentifier NULL,
+    InputSGSTSLID uniqueidentifier NULL,
+    SGSTRate decimal(18, 4) NULL,
+    InputIGSTGLID uniqueidentifier NULL,
+    InputIGSTSLID uniqueidentifier NULL,
+    OutputCGSTGLID uniqueidentifier NULL,
+    OutputCGSTSLID uniqueidentifier NULL,
+    OutputSGSTGLID uniqueidentifier NULL,
+    OutputSGSTSLID uniqueidentifier NULL,
+    OutputIGSTGLID uniqueidentifier NULL,
+    OutputIGSTSLID uniqueidentifier NULL,
+    RevChargeCGSTGLID uniqueidentifier NULL,
+    RevChargeCGSTSLID uniqueidentifier NULL,
+    RevChargeSGSTGLID uniqueidentifier NULL,
+    RevChargeSGSTSLID uniqueidentifier NULL,
+    RevChargeIGSTGLID uniqueidentifier NULL,
+    RevChargeIGSTSLID uniqueidentifier NULL,
+    BondedExpHouseRate decimal(18, 4) NULL,
+    CalApplicableIn int NULL,
+    Calculation nvarchar(500) NULL,
+    DivisionID uniqueidentifier NULL
+);
+GO

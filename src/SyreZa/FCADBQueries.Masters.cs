@@ -141,6 +141,12 @@ namespace SyreZa
                 "Left Outer Join MstCurrency Cur On Cur.ID = P.CurID Left Outer Join MstCommon A1 On A1.ID = P.GLAttribID1 Left Outer Join MstCommon A2 On A2.ID = P.GLAttribID2 Left Outer Join MstCommon A3 On A3.ID = P.GLAttribID3 Left Outer Join MstCommon A4 On A4.ID = P.GLAttribID4 Left Outer Join MstCommon A5 On A5.ID = P.GLAttribID5 Left Outer Join MstCommon A6 On A6.ID = P.GLAttribID6 Left Outer Join MstCommon A7 On A7.ID = P.GLAttribID7 Left Outer Join MstCommon A8 On A8.ID = P.GLAttribID8 Left Outer Join MstCommon A9 On A9.ID = P.GLAttribID9 Left Outer Join MstCommon A10 On A10.ID = P.GLAttribID10 " +
                 "Where P.VID = '{0}' Order By P.Serial"));
 
+            // Display_TaxCode: the tax code with the names of its ledgers and sub-ledgers.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstGSTTaxCode, new LANRERIAQuery(
+                "Select T.*, InputCGSTGL.Name As InputCGSTGLName, InputCGSTSL.Name As InputCGSTSLName, InputSGSTGL.Name As InputSGSTGLName, InputSGSTSL.Name As InputSGSTSLName, InputIGSTGL.Name As InputIGSTGLName, InputIGSTSL.Name As InputIGSTSLName, OutputCGSTGL.Name As OutputCGSTGLName, OutputCGSTSL.Name As OutputCGSTSLName, OutputSGSTGL.Name As OutputSGSTGLName, OutputSGSTSL.Name As OutputSGSTSLName, OutputIGSTGL.Name As OutputIGSTGLName, OutputIGSTSL.Name As OutputIGSTSLName, RevChargeCGSTGL.Name As RevChargeCGSTGLName, RevChargeCGSTSL.Name As RevChargeCGSTSLName, RevChargeSGSTGL.Name As RevChargeSGSTGLName, RevChargeSGSTSL.Name As RevChargeSGSTSLName, RevChargeIGSTGL.Name As RevChargeIGSTGLName, RevChargeIGSTSL.Name As RevChargeIGSTSLName " +
+                "From MstTaxCode T Left Outer Join MstLedger InputCGSTGL On InputCGSTGL.ID = T.InputCGSTGLID Left Outer Join MstSubLedger InputCGSTSL On InputCGSTSL.ID = T.InputCGSTSLID Left Outer Join MstLedger InputSGSTGL On InputSGSTGL.ID = T.InputSGSTGLID Left Outer Join MstSubLedger InputSGSTSL On InputSGSTSL.ID = T.InputSGSTSLID Left Outer Join MstLedger InputIGSTGL On InputIGSTGL.ID = T.InputIGSTGLID Left Outer Join MstSubLedger InputIGSTSL On InputIGSTSL.ID = T.InputIGSTSLID Left Outer Join MstLedger OutputCGSTGL On OutputCGSTGL.ID = T.OutputCGSTGLID Left Outer Join MstSubLedger OutputCGSTSL On OutputCGSTSL.ID = T.OutputCGSTSLID Left Outer Join MstLedger OutputSGSTGL On OutputSGSTGL.ID = T.OutputSGSTGLID Left Outer Join MstSubLedger OutputSGSTSL On OutputSGSTSL.ID = T.OutputSGSTSLID Left Outer Join MstLedger OutputIGSTGL On OutputIGSTGL.ID = T.OutputIGSTGLID Left Outer Join MstSubLedger OutputIGSTSL On OutputIGSTSL.ID = T.OutputIGSTSLID Left Outer Join MstLedger RevChargeCGSTGL On RevChargeCGSTGL.ID = T.RevChargeCGSTGLID Left Outer Join MstSubLedger RevChargeCGSTSL On RevChargeCGSTSL.ID = T.RevChargeCGSTSLID Left Outer Join MstLedger RevChargeSGSTGL On RevChargeSGSTGL.ID = T.RevChargeSGSTGLID Left Outer Join MstSubLedger RevChargeSGSTSL On RevChargeSGSTSL.ID = T.RevChargeSGSTSLID Left Outer Join MstLedger RevChargeIGSTGL On RevChargeIGSTGL.ID = T.RevChargeIGSTGLID Left Outer Join MstSubLedger RevChargeIGSTSL On RevChargeIGSTSL.ID = T.RevChargeIGSTSLID " +
+                "Where T.ID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -524,6 +530,20 @@ namespace SyreZa
                 "'{0}', '{1}', {2}, '{3}', '{4}', '{5}', '{6}', {7}, {8}, N'{9}', N'{10}', N'{11}', " +
                 "N'{12}', '{13}', {14}, {15}, {16}, {17}, '{18}', '{19}', {20}, '{21}', '{22}', '{23}', " +
                 "'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}')"));
+
+            // SaveUpdate_TaxCode: the tax code row (parameters in SaveUpdate_TaxCode's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTaxCode, new LANRERIAQuery(
+                "Delete From MstTaxCode Where ID = '{0}'; " +
+                "Insert Into MstTaxCode (" +
+                "ID, Name, Code, Inactive, Extra4, Extra5, TaxRate, Extra7, Extra8, Extra9, Extra10, Extra11, " +
+                "Extra12, Extra13, Extra14, MasterType, Extra16, Extra17, Extra18, InputCGSTGLID, InputCGSTSLID, CGSTRate, InputSGSTGLID, InputSGSTSLID, " +
+                "SGSTRate, InputIGSTGLID, InputIGSTSLID, OutputCGSTGLID, OutputCGSTSLID, OutputSGSTGLID, OutputSGSTSLID, OutputIGSTGLID, OutputIGSTSLID, RevChargeCGSTGLID, RevChargeCGSTSLID, RevChargeSGSTGLID, " +
+                "RevChargeSGSTSLID, RevChargeIGSTGLID, RevChargeIGSTSLID, BondedExpHouseRate) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, {7}, {8}, N'{9}', {10}, N'{11}', " +
+                "{12}, {13}, N'{14}', {15}, {16}, N'{17}', {18}, '{19}', '{20}', {21}, '{22}', '{23}', " +
+                "{24}, '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}', '{35}', " +
+                "'{36}', '{37}', '{38}', {39})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
