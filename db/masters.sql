@@ -504,43 +504,101 @@ GO
 
 USE LANRERIAData;
 
--- Items: the columns the first commit's SQL and the masters' displays read so far (the item save's full set is
--- still to come).
+-- Items: the columns Display_Item and the first commit's SQL read.
 CREATE TABLE MstItem (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    Name nvarchar(300) NOT NULL,
-    Code nvarchar(50) NULL,
-    PrintName nvarchar(300) NULL,
-    FLName nvarchar(300) NULL,
     MasterType int NULL,
     SubGroupID uniqueidentifier NULL,
-    BrandID uniqueidentifier NULL,
-    TarrifID uniqueidentifier NULL,
-    HSNCodeID uniqueidentifier NULL,
+    Inactive bit NULL,
+    AdditionalPerAllowed decimal(18, 4) NULL,
+    PhantomItem int NULL,
+    UniqueSerialNo bit NULL,
+    SkipStockChecking bit NULL,
+    AllowChangeInRate bit NULL,
+    RateInclusiveOfTax bit NULL,
+    AutoRequisitionOnLevel bit NULL,
+    GrossTareApplicable bit NULL,
+    BatchwiseInventory bit NULL,
+    BatchwiseRate bit NULL,
+    NonInventory bit NULL,
+    CompositeItem bit NULL,
+    RequiredENCode bit NULL,
+    ENCode nvarchar(500) NULL,
+    CostSheetID uniqueidentifier NULL,
+    SubItemLevel int NULL,
+    Name nvarchar(500) NULL,
+    FLName nvarchar(500) NULL,
+    PrintName nvarchar(500) NULL,
     Category int NULL,
-    SalesUnitID uniqueidentifier NULL,
-    InventoryUnitID uniqueidentifier NULL,
-    PackUnitID uniqueidentifier NULL,
+    ServiceType int NULL,
+    Stage int NULL,
+    AllowZeroRate int NULL,
+    FinishAttributeInBOMMatrix int NULL,
+    AlternateItemID uniqueidentifier NULL,
+    MarkupRatePer decimal(18, 4) NULL,
+    AlternateQty decimal(18, 4) NULL,
     GrandPackUnitID uniqueidentifier NULL,
-    PackVsStock decimal(18, 4) NULL,
-    GPackVsPack decimal(18, 4) NULL,
-    SubItem int NULL,
-    Width decimal(18, 4) NULL,
-    Weight decimal(18, 4) NULL,
-    Volume decimal(18, 4) NULL,
+    PackUnitID uniqueidentifier NULL,
+    RateUnitID uniqueidentifier NULL,
+    PurchaseRateUnitID uniqueidentifier NULL,
+    SalesUnitID uniqueidentifier NULL,
+    PurchaseUnitID uniqueidentifier NULL,
+    InventoryUnitID uniqueidentifier NULL,
+    RateFactor decimal(18, 4) NULL,
+    ProcurementType int NULL,
+    ValuationMethod int NULL,
+    DefaultLeadTime int NULL,
+    OrderMultiple int NULL,
+    PalletPrefix nvarchar(500) NULL,
+    MinRate decimal(18, 4) NULL,
+    MaxRate decimal(18, 4) NULL,
+    GarmentTypeID uniqueidentifier NULL,
+    IMEIBankTypeID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    SKUDesignerID uniqueidentifier NULL,
+    SizeSetID uniqueidentifier NULL,
+    PackingType int NULL,
     Length decimal(18, 4) NULL,
     Height decimal(18, 4) NULL,
-    Quantity decimal(18, 4) NULL,
-    MappingCode nvarchar(100) NULL,
+    Width decimal(18, 4) NULL,
+    Volume decimal(18, 4) NULL,
+    Weight decimal(18, 4) NULL,
+    WeightCBM decimal(18, 4) NULL,
+    MinWeight decimal(18, 4) NULL,
+    DepreciationMonth int NULL,
+    SalesReturnDays int NULL,
+    MappingCode nvarchar(500) NULL,
+    BrandID uniqueidentifier NULL,
     ProjectGroupID uniqueidentifier NULL,
+    SubItem bit NULL,
+    Quantity int NULL,
+    ItemTypeID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    BundleQty decimal(18, 4) NULL,
+    NoOfColors decimal(18, 4) NULL,
+    GSTTaxOverrideAmount decimal(18, 4) NULL,
+    GSTTaxOverrideID uniqueidentifier NULL,
+    ReverseInputNotApplicable bit NULL,
+    UPCApplicable bit NULL,
+    PackVsStock decimal(18, 4) NULL,
+    GPackVsPack decimal(18, 4) NULL,
+    LotSize decimal(18, 4) NULL,
+    SampleSize decimal(18, 4) NULL,
+    JewelryType int NULL,
     GarmentItemType int NULL,
-    Exisable int NULL,
-    CustomerSpecific int NULL,
-    AdditionalPerAllowed decimal(18, 4) NULL,
+    ProcessID uniqueidentifier NULL,
+    MultiDetLength int NULL,
+    CustomerBrandID uniqueidentifier NULL,
+    QualtityParameterTemplateID uniqueidentifier NULL,
     ItemImage varbinary(max) NULL,
+    VendorSpecific bit NULL,
+    CustomerSpecific bit NULL,
+    ProjectSpecific bit NULL,
+    Code nvarchar(50) NULL,
     Prefix nvarchar(20) NULL,
     CodeNo int NULL,
-    Inactive bit NULL
+    TarrifID uniqueidentifier NULL,
+    Exisable int NULL
 );
 
 -- POS promotions: the criterion (bill value, quantity ...) and the offer.
@@ -1417,5 +1475,99 @@ CREATE TABLE MstTaxCode (
     CalApplicableIn int NULL,
     Calculation nvarchar(500) NULL,
     DivisionID uniqueidentifier NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- Item groups and sub-groups.
+CREATE TABLE MstItemGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    MainGroupID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    Inactive bit NULL
+);
+
+CREATE TABLE MstItemSubGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    GroupID uniqueidentifier NULL,
+    CategoryName nvarchar(200) NULL,
+    Inactive bit NULL
+);
+
+-- Units of measure.
+CREATE TABLE MstItemUnit (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(100) NOT NULL,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL
+);
+
+-- An item's attributes, extra fields, sub-detail/multi-detail applicability and warranty.
+CREATE TABLE MstItemExtin (
+    ItemID uniqueidentifier NOT NULL PRIMARY KEY,
+    AttribID1 uniqueidentifier NULL,
+    AttribID2 uniqueidentifier NULL,
+    AttribID3 uniqueidentifier NULL,
+    AttribID4 uniqueidentifier NULL,
+    AttribID5 uniqueidentifier NULL,
+    AttribID6 uniqueidentifier NULL,
+    AttribID7 uniqueidentifier NULL,
+    AttribID8 uniqueidentifier NULL,
+    AttribID9 uniqueidentifier NULL,
+    AttribID10 uniqueidentifier NULL,
+    Extin1 nvarchar(500) NULL,
+    Extin2 nvarchar(500) NULL,
+    Extin3 nvarchar(500) NULL,
+    Extin4 nvarchar(500) NULL,
+    Extin5 nvarchar(500) NULL,
+    Extin6 nvarchar(500) NULL,
+    Extin7 nvarchar(500) NULL,
+    Extin8 nvarchar(500) NULL,
+    Extin9 nvarchar(500) NULL,
+    Extin10 nvarchar(500) NULL,
+    Extin11 nvarchar(500) NULL,
+    Extin12 nvarchar(500) NULL,
+    Extin13 nvarchar(500) NULL,
+    Extin14 nvarchar(500) NULL,
+    Extin15 nvarchar(500) NULL,
+    Extin16 nvarchar(500) NULL,
+    Extin17 nvarchar(500) NULL,
+    Extin18 nvarchar(500) NULL,
+    Extin19 nvarchar(500) NULL,
+    Extin20 nvarchar(500) NULL,
+    SDApplicable1 bit NULL,
+    SDApplicable2 bit NULL,
+    SDApplicable3 bit NULL,
+    SDApplicable4 bit NULL,
+    SDApplicable5 bit NULL,
+    SDApplicable6 bit NULL,
+    SDApplicable7 bit NULL,
+    SDApplicable8 bit NULL,
+    SDApplicable9 bit NULL,
+    SDApplicable10 bit NULL,
+    MDApplicable1 bit NULL,
+    MDApplicable2 bit NULL,
+    MDApplicable3 bit NULL,
+    MDApplicable4 bit NULL,
+    MDApplicable5 bit NULL,
+    WarrantyApplicable bit NULL,
+    WarrantyPeriod int NULL,
+    WarrantyTypeID uniqueidentifier NULL,
+    WarrantyTerms nvarchar(500) NULL,
+    WarrantyServiceType int NULL
+);
+
+-- Parties an item is mapped to (PartyType: customer, vendor ...).
+CREATE TABLE MstItemPartyMapping (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    MasterID uniqueidentifier NULL,
+    PartyType int NULL
 );
 GO

@@ -147,6 +147,23 @@ namespace SyreZa
                 "From MstTaxCode T Left Outer Join MstLedger InputCGSTGL On InputCGSTGL.ID = T.InputCGSTGLID Left Outer Join MstSubLedger InputCGSTSL On InputCGSTSL.ID = T.InputCGSTSLID Left Outer Join MstLedger InputSGSTGL On InputSGSTGL.ID = T.InputSGSTGLID Left Outer Join MstSubLedger InputSGSTSL On InputSGSTSL.ID = T.InputSGSTSLID Left Outer Join MstLedger InputIGSTGL On InputIGSTGL.ID = T.InputIGSTGLID Left Outer Join MstSubLedger InputIGSTSL On InputIGSTSL.ID = T.InputIGSTSLID Left Outer Join MstLedger OutputCGSTGL On OutputCGSTGL.ID = T.OutputCGSTGLID Left Outer Join MstSubLedger OutputCGSTSL On OutputCGSTSL.ID = T.OutputCGSTSLID Left Outer Join MstLedger OutputSGSTGL On OutputSGSTGL.ID = T.OutputSGSTGLID Left Outer Join MstSubLedger OutputSGSTSL On OutputSGSTSL.ID = T.OutputSGSTSLID Left Outer Join MstLedger OutputIGSTGL On OutputIGSTGL.ID = T.OutputIGSTGLID Left Outer Join MstSubLedger OutputIGSTSL On OutputIGSTSL.ID = T.OutputIGSTSLID Left Outer Join MstLedger RevChargeCGSTGL On RevChargeCGSTGL.ID = T.RevChargeCGSTGLID Left Outer Join MstSubLedger RevChargeCGSTSL On RevChargeCGSTSL.ID = T.RevChargeCGSTSLID Left Outer Join MstLedger RevChargeSGSTGL On RevChargeSGSTGL.ID = T.RevChargeSGSTGLID Left Outer Join MstSubLedger RevChargeSGSTSL On RevChargeSGSTSL.ID = T.RevChargeSGSTSLID Left Outer Join MstLedger RevChargeIGSTGL On RevChargeIGSTGL.ID = T.RevChargeIGSTGLID Left Outer Join MstSubLedger RevChargeIGSTSL On RevChargeIGSTSL.ID = T.RevChargeIGSTSLID " +
                 "Where T.ID = '{0}'"));
 
+            // Display_Item: the item with its group, sub-group, units and HSN code names; its extension row (attribute
+            // names from the single-line masters); the parties it is mapped to ({0}: " And ..." condition).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItem, new LANRERIAQuery(
+                "Select I.*, SG.Name As SubGroupName, SG.Code As SubGroupCode, G.ID As GroupID, G.Name As GroupName, G.Code As GroupCode, " +
+                "GPU.Name As GrandPackUnit, PU.Name As PackUnit, RU.Name As RateUnitName, PRU.Name As PurchaseRateUnitName, SU.Name As SalesUnit, " +
+                "PUU.Name As PurchaseUnit, IU.Name As InventryUnit, HSN.Name As HSNCodeName From MstItem I " +
+                "Left Outer Join MstItemSubGroup SG On SG.ID = I.SubGroupID Left Outer Join MstItemGroup G On G.ID = SG.GroupID " +
+                "Left Outer Join MstItemUnit GPU On GPU.ID = I.GrandPackUnitID Left Outer Join MstItemUnit PU On PU.ID = I.PackUnitID " +
+                "Left Outer Join MstItemUnit RU On RU.ID = I.RateUnitID Left Outer Join MstItemUnit PRU On PRU.ID = I.PurchaseRateUnitID " +
+                "Left Outer Join MstItemUnit SU On SU.ID = I.SalesUnitID Left Outer Join MstItemUnit PUU On PUU.ID = I.PurchaseUnitID " +
+                "Left Outer Join MstItemUnit IU On IU.ID = I.InventoryUnitID Left Outer Join MstCommon HSN On HSN.ID = I.HSNCodeID " +
+                "Where I.ID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItemExtin, new LANRERIAQuery(
+                "Select E.*, A1.Name As Attrib1, A2.Name As Attrib2, A3.Name As Attrib3, A4.Name As Attrib4, A5.Name As Attrib5, A6.Name As Attrib6, A7.Name As Attrib7, A8.Name As Attrib8, A9.Name As Attrib9, A10.Name As Attrib10 From MstItemExtin E Left Outer Join MstCommon A1 On A1.ID = E.AttribID1 Left Outer Join MstCommon A2 On A2.ID = E.AttribID2 Left Outer Join MstCommon A3 On A3.ID = E.AttribID3 Left Outer Join MstCommon A4 On A4.ID = E.AttribID4 Left Outer Join MstCommon A5 On A5.ID = E.AttribID5 Left Outer Join MstCommon A6 On A6.ID = E.AttribID6 Left Outer Join MstCommon A7 On A7.ID = E.AttribID7 Left Outer Join MstCommon A8 On A8.ID = E.AttribID8 Left Outer Join MstCommon A9 On A9.ID = E.AttribID9 Left Outer Join MstCommon A10 On A10.ID = E.AttribID10 Where E.ItemID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemPartyMapping, new LANRERIAQuery(
+                "Select ID, ItemID, MasterID, PartyType From MstItemPartyMapping Where 1 = 1 {0}"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
