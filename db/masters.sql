@@ -1571,3 +1571,37 @@ CREATE TABLE MstItemPartyMapping (
     PartyType int NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Sub-items (variants) of an item, with their own units, measures and rates.
+CREATE TABLE MstItemSub (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    Name nvarchar(300) NOT NULL,
+    Code nvarchar(50) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    FLName nvarchar(300) NULL,
+    Inactive bit NULL,
+    Length decimal(18, 4) NULL,
+    Width decimal(18, 4) NULL,
+    Height decimal(18, 4) NULL,
+    Volume decimal(18, 4) NULL,
+    Weight decimal(18, 4) NULL,
+    WeightCBM decimal(18, 4) NULL,
+    PackVsStock decimal(18, 4) NULL,
+    GPackVsPack decimal(18, 4) NULL,
+    MappingCode nvarchar(100) NULL,
+    CorrectionFactorID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    GrandPackUnitID uniqueidentifier NULL,
+    SubItemBasedOnID uniqueidentifier NULL,
+    SalesRate decimal(18, 4) NULL,
+    PurchaseRate decimal(18, 4) NULL,
+    RequiredENCode int NULL,
+    ENCode nvarchar(100) NULL,
+    ENCodePrefix nvarchar(20) NULL,
+    ENCodeNo int NULL
+);
+GO

@@ -164,6 +164,18 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemPartyMapping, new LANRERIAQuery(
                 "Select ID, ItemID, MasterID, PartyType From MstItemPartyMapping Where 1 = 1 {0}"));
 
+            // Display_SubItem: the sub-item in the column names the display reads, with its unit and correction names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItemSub, new LANRERIAQuery(
+                "Select S.ItemID, S.ID As SubID, S.Name As SubName, S.Prefix As SubCodePrefix, S.CodeNo As SubCodeNo, S.Code As SubCode, S.FLName As SubFLName, " +
+                "S.Inactive As InactiveSub, S.Length As SubItemLength, S.Width As SubItemWidth, S.Height As SubItemHeight, S.Volume As SubItemVolume, " +
+                "S.Weight As SubItemWeight, S.WeightCBM As SubItemWeightCBM, S.PackVsStock, S.GPackVsPack, S.MappingCode As SubItemMappingCode, " +
+                "S.CorrectionFactorID, CF.Name As CorrectionFactor, S.PackUnitID As PackUnitIDSubItem, PU.Name As PackUnitNameSubItem, " +
+                "S.GrandPackUnitID As GrandPackUnitIDSubItem, GPU.Name As GrandPackUnitNameSubItem, S.SubItemBasedOnID, SB.Name As SubItemBasedOnName, " +
+                "S.SalesRate, S.PurchaseRate, S.RequiredENCode, S.ENCode, S.ENCodePrefix, S.ENCodeNo From MstItemSub S " +
+                "Left Outer Join MstCommon CF On CF.ID = S.CorrectionFactorID Left Outer Join MstItemUnit PU On PU.ID = S.PackUnitID " +
+                "Left Outer Join MstItemUnit GPU On GPU.ID = S.GrandPackUnitID Left Outer Join MstCommon SB On SB.ID = S.SubItemBasedOnID " +
+                "Where S.ID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
