@@ -176,6 +176,16 @@ namespace SyreZa
                 "Left Outer Join MstItemUnit GPU On GPU.ID = S.GrandPackUnitID Left Outer Join MstCommon SB On SB.ID = S.SubItemBasedOnID " +
                 "Where S.ID = '{0}'"));
 
+            // Display_BusinessPartner: the party with the names of the masters it refers to; its contact persons.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBusinessPartner, new LANRERIAQuery(
+                "Select P.*, J0.Name As Ledger, J1.Name As City, J2.Name As State, J3.Name As Country, J4.Name As DelCityName, J5.Name As DelStateName, J6.Name As DelCountryName, J7.Name As PartyCategory, J8.Name As Territory, J9.Name As Transporter, J10.Name As SalesmanName, J11.Name As AgentName, J12.Name As PriceCategory, J13.Name As TDSSection " +
+                "From MstBusinessPartner P Left Outer Join MstLedger J0 On J0.ID = P.GLID Left Outer Join MstCommon J1 On J1.ID = P.CityID Left Outer Join MstState J2 On J2.ID = P.StateID Left Outer Join MstCommon J3 On J3.ID = P.CountryID Left Outer Join MstCommon J4 On J4.ID = P.DelCityID Left Outer Join MstState J5 On J5.ID = P.DelStateID Left Outer Join MstCommon J6 On J6.ID = P.DelCountryID Left Outer Join MstCommon J7 On J7.ID = P.CategoryID Left Outer Join MstCommon J8 On J8.ID = P.TerritoryID Left Outer Join MstBusinessPartner J9 On J9.ID = P.TransporterID Left Outer Join MstSalesTeam J10 On J10.ID = P.SalesmanID Left Outer Join MstSalesTeam J11 On J11.ID = P.AgentID Left Outer Join MstCommon J12 On J12.ID = P.PriceCategoryID Left Outer Join MstCommon J13 On J13.ID = P.TDSSectionID " +
+                "Where P.ID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBusinessPartnerCP, new LANRERIAQuery(
+                "Select CP.*, C.Name As CityName, S.Name As StateName, N.Name As CountryName From MstBusinessPartnerCP CP " +
+                "Left Outer Join MstCommon C On C.ID = CP.CityID Left Outer Join MstState S On S.ID = CP.StateID Left Outer Join MstCommon N On N.ID = CP.CountryID " +
+                "Where CP.PartyID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
