@@ -429,7 +429,7 @@ namespace SyreZa
                             var principalGroupType = 0;
                             if (LANRERIAValidateData.IsValidGUID(info.UnderGroup.id))
                             {
-                                DataSet dsTemp = FWDataFunctions.GetMiscData("Select MainGroupType From MstLedgerGroup Where ID = '" + LANRERIAConvert.ToGuid(info.UnderGroup.id) + "'", apiData.db_name, out errStr, tradeDivision: true);
+                                DataSet dsTemp = FWDataFunctions.GetMiscData("Select MainGroupType From MstLedgerGroup Where ID = '" + LANRERIAConvert.ToGuid(info.UnderGroup.id) + "'", apiData.db_name, out errStr);
                                 if (!string.IsNullOrWhiteSpace(errStr))
                                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errStr));
                                 if (!LANRERIAValidateData.IsNotValidDataSet(dsTemp))

@@ -64,9 +64,9 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, info.SubItem.id),
                         new QueryParamML(ParamTypeML.Double, info.Quantity),
                         new QueryParamML(ParamTypeML.Double,info.OverheadPercentageOnRMCost),
-                        new QueryParamML(ParamTypeML.Int, (int)BOMType.PartOf, false), new QueryParamML(ParamTypeML.String, BOMType.PartOf.ToString(),comparable: false),
+                        new QueryParamML(ParamTypeML.Int, (int)BOMType.PartOf), new QueryParamML(ParamTypeML.String, BOMType.PartOf.ToString()),
                         new QueryParamML(ParamTypeML.String,  info.CommonInfo.Name),
-                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode(),comparable: false),
+                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode()),
                         new QueryParamML(ParamTypeML.Guid, info.UPC.id),
                         new QueryParamML(ParamTypeML.Guid, info.SubDetAttribute.Attribute1.id),
                         new QueryParamML(ParamTypeML.Guid, info.SubDetAttribute.Attribute2.id),
@@ -79,29 +79,29 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, info.SubDetAttribute.Attribute9.id),
                         new QueryParamML(ParamTypeML.Guid, info.SubDetAttribute.Attribute10.id),
                         new QueryParamML(ParamTypeML.String,  string.Empty),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//AlternateUnitConversionFactor
+                        new QueryParamML(ParamTypeML.Double, 0),//AlternateUnitConversionFactor
                         new QueryParamML(ParamTypeML.Guid, info.Unit.id),
                         new QueryParamML(ParamTypeML.String, ""),//Remark
-                        new QueryParamML(ParamTypeML.Int, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Int, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Int, 0,comparable: false),//WastagePersent
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//WastageValue
+                        new QueryParamML(ParamTypeML.Int, 0),
+                        new QueryParamML(ParamTypeML.Int, 0),
+                        new QueryParamML(ParamTypeML.Double, 0),
+                        new QueryParamML(ParamTypeML.Int, 0),//WastagePersent
+                        new QueryParamML(ParamTypeML.Double, 0),//WastageValue
                         new QueryParamML(ParamTypeML.Guid, null),//Process
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//ProcessValue
+                        new QueryParamML(ParamTypeML.Double, 0),
+                        new QueryParamML(ParamTypeML.Double, 0),//ProcessValue
                         new QueryParamML(ParamTypeML.Guid, null),
                         new QueryParamML(ParamTypeML.Guid, null),//Operation
                         new QueryParamML(ParamTypeML.Guid, null),//AlternateItemFor
                         new QueryParamML(ParamTypeML.Guid, info.Item.id),//Job
                         new QueryParamML(ParamTypeML.DateTime, info.EffectiveFrom),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//TargetRate
+                        new QueryParamML(ParamTypeML.Double, 0),//TargetRate
                         new QueryParamML(ParamTypeML.Double, info.FixCostPerUnit),//FixCostPerUnit
                         new QueryParamML(ParamTypeML.Int, 1),//Sequence
                         new QueryParamML(ParamTypeML.Guid, null),//LabourApplication
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//FromProcessPercent
+                        new QueryParamML(ParamTypeML.Double, 0),//FromProcessPercent
                         new QueryParamML(ParamTypeML.Guid, null),//ToProcess
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//ToProcessPercent
+                        new QueryParamML(ParamTypeML.Double, 0),//ToProcessPercent
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
                     }));
 
@@ -125,9 +125,9 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, detail.SubItem.id),
                         new QueryParamML(ParamTypeML.Double, detail.Quantity),
                         new QueryParamML(ParamTypeML.Double, detail.CostAllocation),
-                        new QueryParamML(ParamTypeML.Int, (int)BOMType.ByProduct, false), new QueryParamML(ParamTypeML.String, BOMType.ByProduct.ToString(), comparable: false),
+                        new QueryParamML(ParamTypeML.Int, (int)BOMType.ByProduct), new QueryParamML(ParamTypeML.String, BOMType.ByProduct.ToString()),
                         new QueryParamML(ParamTypeML.String,  detail.Description),
-                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode(),comparable: false),
+                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode()),
                         new QueryParamML(ParamTypeML.Guid, detail.UPC.id),
                         new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute1.id),
                         new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute2.id),
@@ -140,29 +140,29 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute9.id),
                         new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute10.id),
                         new QueryParamML(ParamTypeML.String,  string.Empty),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//AlternateUnitConversionFactor
+                        new QueryParamML(ParamTypeML.Double, 0),//AlternateUnitConversionFactor
                         new QueryParamML(ParamTypeML.Guid, detail.Unit.id),
                         new QueryParamML(ParamTypeML.String, detail.Remark),//Remark
-                        new QueryParamML(ParamTypeML.Int, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Int, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Int, 0,comparable: false),//WastagePersent
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//WastageValue
+                        new QueryParamML(ParamTypeML.Int, 0),
+                        new QueryParamML(ParamTypeML.Int, 0),
+                        new QueryParamML(ParamTypeML.Double, 0),
+                        new QueryParamML(ParamTypeML.Int, 0),//WastagePersent
+                        new QueryParamML(ParamTypeML.Double, 0),//WastageValue
                         new QueryParamML(ParamTypeML.Guid, null),//Process
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//ProcessValue
+                        new QueryParamML(ParamTypeML.Double, 0),
+                        new QueryParamML(ParamTypeML.Double, 0),//ProcessValue
                         new QueryParamML(ParamTypeML.Guid, null),
                         new QueryParamML(ParamTypeML.Guid, null),//Operation
                         new QueryParamML(ParamTypeML.Guid, null),//AlternateItemFor
                         new QueryParamML(ParamTypeML.Guid, info.Item.id),//Job
                         new QueryParamML(ParamTypeML.DateTime, info.EffectiveFrom),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//TargetRate
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//FixCostPerUnit
+                        new QueryParamML(ParamTypeML.Double, 0),//TargetRate
+                        new QueryParamML(ParamTypeML.Double, 0),//FixCostPerUnit
                         new QueryParamML(ParamTypeML.Int, detail.Sequence),
                         new QueryParamML(ParamTypeML.Guid, null),//LabourApplication
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//FromProcessPercent
+                        new QueryParamML(ParamTypeML.Double, 0),//FromProcessPercent
                         new QueryParamML(ParamTypeML.Guid, null),
-                        new QueryParamML(ParamTypeML.Double, 0,comparable: false),//ToProcessPercent
+                        new QueryParamML(ParamTypeML.Double, 0),//ToProcessPercent
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
                         }));
                     }
@@ -186,10 +186,10 @@ namespace SyreZa
                             new QueryParamML(ParamTypeML.Guid, detail.Item.id),
                             new QueryParamML(ParamTypeML.Guid, detail.SubItem.id),
                             new QueryParamML(ParamTypeML.Double, detail.Quantity),
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//Cost Per Quantity
-                            new QueryParamML(ParamTypeML.Int, (int)BOMType.RawMaterial, false), new QueryParamML(ParamTypeML.String, BOMType.RawMaterial.ToString(),comparable: false),//BomType and Type
+                            new QueryParamML(ParamTypeML.Double, 0),//Cost Per Quantity
+                            new QueryParamML(ParamTypeML.Int, (int)BOMType.RawMaterial), new QueryParamML(ParamTypeML.String, BOMType.RawMaterial.ToString()),//BomType and Type
                             new QueryParamML(ParamTypeML.String,  detail.Description),//Description
-                            new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode(),comparable: false),//INT MasterType
+                            new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode()),//INT MasterType
                             new QueryParamML(ParamTypeML.Guid, detail.UPC.id),//UPC
                             new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute1.id),
                             new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute2.id),
@@ -202,13 +202,13 @@ namespace SyreZa
                             new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute9.id),
                             new QueryParamML(ParamTypeML.Guid, detail.SubDetAttribute.Attribute10.id),
                             new QueryParamML(ParamTypeML.String, ""),
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//AlternateUnitConversionFactor
+                            new QueryParamML(ParamTypeML.Double, 0),//AlternateUnitConversionFactor
                             new QueryParamML(ParamTypeML.Guid, detail.Unit.id),
                             new QueryParamML(ParamTypeML.String, detail.Remark),//Remark
                             new QueryParamML(ParamTypeML.Int, detail.LeadDays),//LeadDays
-                            new QueryParamML(ParamTypeML.Int, 0,comparable: false),
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//Wastage
-                            new QueryParamML(ParamTypeML.Int, 0,comparable: false),//WastagePersent
+                            new QueryParamML(ParamTypeML.Int, 0),
+                            new QueryParamML(ParamTypeML.Double, 0),//Wastage
+                            new QueryParamML(ParamTypeML.Int, 0),//WastagePersent
                             new QueryParamML(ParamTypeML.Double, detail.Rate),//WastageValue
                             new QueryParamML(ParamTypeML.Guid, detail.Process.id),//Process
                             new QueryParamML(ParamTypeML.Double, detail.ProcessRate),//Rate
@@ -218,13 +218,13 @@ namespace SyreZa
                             new QueryParamML(ParamTypeML.Guid, detail.AlternateItemFor.id),//AlternateItemFor
                             new QueryParamML(ParamTypeML.Guid, info.Item.id),//Job
                             new QueryParamML(ParamTypeML.DateTime, info.EffectiveFrom),
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//TargetRate
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//FixCostPerUnit
+                            new QueryParamML(ParamTypeML.Double, 0),//TargetRate
+                            new QueryParamML(ParamTypeML.Double, 0),//FixCostPerUnit
                             new QueryParamML(ParamTypeML.Int, detail.Sequence),
                             new QueryParamML(ParamTypeML.Guid, null),//LabourApplication
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//FromProcessPercent
+                            new QueryParamML(ParamTypeML.Double, 0),//FromProcessPercent
                             new QueryParamML(ParamTypeML.Guid, null),
-                            new QueryParamML(ParamTypeML.Double, 0,comparable: false),//ToProcessPercent
+                            new QueryParamML(ParamTypeML.Double, 0),//ToProcessPercent
                             new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
                         }));
                     }

@@ -23,7 +23,7 @@ namespace SyreZa
             // DetailID. Rows whose DetailID fits no line in ListDetail are ignored.
             strErrorInfo = string.Empty;
             DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayRawFinishDetail, apiData.db_name, new object[] { Id },
-                           true, out strErrorInfo, clearAllError: true);
+                           true, out strErrorInfo);
             // On a query error, strErrorInfo holds the message and ListDetail is left exactly as
             // it was passed in.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -170,7 +170,7 @@ namespace SyreZa
             // a saved row are skipped.
             DataRow[] drText = null;
             strErrorInfo = string.Empty;
-            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayDocumentExtinDetailInfo, apiData.db_name, new object[] { Id }, true, out strErrorInfo, clearAllError: true);
+            DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayDocumentExtinDetailInfo, apiData.db_name, new object[] { Id }, true, out strErrorInfo);
             // On a query error, no line is touched and the message is returned in strErrorInfo.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;

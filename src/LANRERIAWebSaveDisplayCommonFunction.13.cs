@@ -108,7 +108,7 @@ namespace SyreZa
             strErrorInfo = string.Empty;
             // This query returns attachment metadata without the file content. That keeps a
             // display call light.
-            DataSet Attachment = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayAttachmentByDocIDWithoutAttachment, apiData.db_name, new object[] { DocumentID }, isLocalDB: false, strErrorInfo: out strErrorInfo, SchemaAlso: true);
+            DataSet Attachment = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayAttachmentByDocIDWithoutAttachment, apiData.db_name, new object[] { DocumentID }, true, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return null;
             if (LANRERIAValidateData.IsNotValidDataSet(Attachment))
@@ -156,7 +156,7 @@ namespace SyreZa
             // document editable and skips the lock-period and date-range checks below.
             if (string.IsNullOrWhiteSpace(tableName) || !LANRERIAConvert.IsTableValidForApprovalStatus(tableName))
                 return;
-            DataSet DSApprovalStatus = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDocumentStatus, apiData.db_name, new object[] { tableName, CommonInfo.ID }, isLocalDB: false, strErrorInfo: out strErrorInfo, SchemaAlso: true);
+            DataSet DSApprovalStatus = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDocumentStatus, apiData.db_name, new object[] { tableName, CommonInfo.ID }, true, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
             FCANDocumentSetupForUse documentSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo);
@@ -223,7 +223,7 @@ namespace SyreZa
                     {
                         // The approver lookup is filtered by document ID and the current approval
                         // status. Only the first returned row supplies the user name and level.
-                        DSApprovedBy = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectApprovedBy, apiData.db_name, new object[] { CommonInfo.ID, ApprovalStatus.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName() }, isLocalDB: false, strErrorInfo: out strErrorInfo, SchemaAlso: true);
+                        DSApprovedBy = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectApprovedBy, apiData.db_name, new object[] { CommonInfo.ID, ApprovalStatus.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName() }, true, out strErrorInfo);
                         if (!string.IsNullOrWhiteSpace(strErrorInfo))
                             return;
                         if (!LANRERIAValidateData.IsNotValidDataSet(DSApprovedBy))
@@ -317,11 +317,11 @@ namespace SyreZa
             // not the table name.
             if (tableName == "MstItemBillOfMaterial")
             {
-                DSApprovalStatus = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDocumentStatusMasterBillOfMaterial, apiData.db_name, new object[] { CommonInfo.ID }, isLocalDB: false, strErrorInfo: out strErrorInfo, SchemaAlso: true);
+                DSApprovalStatus = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDocumentStatusMasterBillOfMaterial, apiData.db_name, new object[] { CommonInfo.ID }, true, out strErrorInfo);
             }
             else
             {
-                DSApprovalStatus = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDocumentStatusMaster, apiData.db_name, new object[] { tableName, CommonInfo.ID }, isLocalDB: false, strErrorInfo: out strErrorInfo, SchemaAlso: true);
+                DSApprovalStatus = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDocumentStatusMaster, apiData.db_name, new object[] { tableName, CommonInfo.ID }, true, out strErrorInfo);
             }
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -347,7 +347,7 @@ namespace SyreZa
                     //get approved by for first level approved,pending,reject
                     if (string.IsNullOrWhiteSpace(Level))
                     {
-                        DSApprovedBy = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectApprovedBy, apiData.db_name, new object[] { CommonInfo.ID, CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName() }, isLocalDB: false, strErrorInfo: out strErrorInfo, SchemaAlso: true);
+                        DSApprovedBy = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectApprovedBy, apiData.db_name, new object[] { CommonInfo.ID, CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName() }, true, out strErrorInfo);
                         if (!string.IsNullOrWhiteSpace(strErrorInfo))
                             return;
                         if (!LANRERIAValidateData.IsNotValidDataSet(DSApprovedBy))

@@ -56,8 +56,8 @@ namespace SyreZa
                     // MRP and sales rate are rounded to whole numbers with ties away from zero:
                     // 12.5 becomes 13, -12.5 becomes -13, 12.49 becomes 12.
                     lstSetData.Add(new SetDataInfo(DatabaseType.Past, FCADBQueries.LANRERIASetQuerySubType.SavePOSRateDetail_FromPurchase,
-                        new QueryParamML[] { new QueryParamML(ParamTypeML.ID, drLastRateOthers["ID"]), new QueryParamML(ParamTypeML.Int, (Int32)RateOthers.None, DatabaseType.Past), new QueryParamML(ParamTypeML.ID, Item.Item.id), new QueryParamML(ParamTypeML.ID, Item.SubItem.id), new QueryParamML(ParamTypeML.ID, Item.UPC.id),
-                                        new QueryParamML(ParamTypeML.Double, Math.Round(Item.POSMarkup_MRP, 0, MidpointRounding.AwayFromZero), DatabaseType.Past), new QueryParamML(ParamTypeML.Double, Math.Round(Item.POSMarkup_SalesRate, 0, MidpointRounding.AwayFromZero), DatabaseType.Past), new QueryParamML(ParamTypeML.ID, CurrencyID) }));
+                        new QueryParamML[] { new QueryParamML(ParamTypeML.ID, drLastRateOthers["ID"]), new QueryParamML(ParamTypeML.Int, (Int32)RateOthers.None), new QueryParamML(ParamTypeML.ID, Item.Item.id), new QueryParamML(ParamTypeML.ID, Item.SubItem.id), new QueryParamML(ParamTypeML.ID, Item.UPC.id),
+                                        new QueryParamML(ParamTypeML.Double, Math.Round(Item.POSMarkup_MRP, 0, MidpointRounding.AwayFromZero)), new QueryParamML(ParamTypeML.Double, Math.Round(Item.POSMarkup_SalesRate, 0, MidpointRounding.AwayFromZero)), new QueryParamML(ParamTypeML.ID, CurrencyID) }));
                 }
             }
         }
