@@ -36,8 +36,8 @@ namespace SyreZa
                                                 {
                                                     new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                                                     new QueryParamML(ParamTypeML.Int, strShowOnAccessMenuID),
-                                                    new QueryParamML(ParamTypeML.Guid),
-                                                    new QueryParamML(ParamTypeML.Guid),
+                                                    new QueryParamML(ParamTypeML.Guid, null),
+                                                    new QueryParamML(ParamTypeML.Guid, null),
                                                     new QueryParamML(ParamTypeML.Guid, ItemID),
                                                     new QueryParamML(ParamTypeML.Guid, (ItemID==ItemSubID ? Guid.Empty.ToString() : ItemSubID)),
                                                     new QueryParamML(ParamTypeML.Guid, (ItemID==UPCID ? Guid.Empty.ToString() : UPCID)),
@@ -65,7 +65,7 @@ namespace SyreZa
                                                     new QueryParamML(ParamTypeML.Double, 0),
                                                     new QueryParamML(ParamTypeML.Double, Detail.TCS),
                                                     new QueryParamML(ParamTypeML.Double, Detail.MinRate),
-                                                    new QueryParamML(ParamTypeML.Guid),
+                                                    new QueryParamML(ParamTypeML.Guid, null),
                                                 }
                                             ));
             }
@@ -129,8 +129,8 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Double, 0),
                         new QueryParamML(ParamTypeML.Text, ""),
                         new QueryParamML(ParamTypeML.Double, 0),
-                        new QueryParamML(ParamTypeML.Guid),
-                        new QueryParamML(ParamTypeML.Guid),
+                        new QueryParamML(ParamTypeML.Guid, null),
+                        new QueryParamML(ParamTypeML.Guid, null),
                         new QueryParamML(ParamTypeML.Double, 0),
                         new QueryParamML(ParamTypeML.Text, ""),
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode()),

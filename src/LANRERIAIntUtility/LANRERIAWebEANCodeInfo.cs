@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         public bool GenerateNow;
 
         [DataMember]
-        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
+        public string Code = string.Empty;
 
         [DataMember]
         public bool AlreadyGenerated;
