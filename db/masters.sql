@@ -1739,3 +1739,63 @@ CREATE TABLE MstBusinessPartnerCP (
     IsDefault bit NULL
 );
 GO
+
+-- Cities (UnderID is the state).
+CREATE TABLE MstCity (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    UnderID uniqueidentifier NULL
+);
+
+-- Countries (ISID the country's code number).
+CREATE TABLE MstCountry (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    ISID int NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL
+);
+
+-- Territories (a tree through ParentID; TerritoryType the level, StateID the state it lies in).
+CREATE TABLE MstTerritory (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    ParentID uniqueidentifier NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    TerritoryType int NULL,
+    StateID uniqueidentifier NULL
+);
+
+-- TDS sections (FormType the return form; the rates in percent; GLID/SLID the ledger TDS is posted to).
+CREATE TABLE MstTDSSection (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FormType int NULL,
+    FormTypeName nvarchar(50) NULL,
+    TDSRate float NULL,
+    SurchargeRate float NULL,
+    EDUCess float NULL,
+    CessRate float NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Inactive bit NULL
+);

@@ -620,6 +620,34 @@ namespace SyreZa
             // SaveEtVDate: the voucher's date and type, replaced on every save.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtVDate, new LANRERIAQuery(
                 "Delete From EtVDate Where ID = '{0}'; Insert Into EtVDate (ID, VDate, VType) Values ('{0}', '{1}', {2})"));
+
+            // SaveUpdate_City (and SaveUpdate_LedgerGroup's city row): ID, name, code, FL name, inactive, master
+            // type, prefix, code number, state (UnderID).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCity, new LANRERIAQuery(
+                "Delete From MstCity Where ID = '{0}'; " +
+                "Insert Into MstCity (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, UnderID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_Country: ID, name, code, FL name, ISID (the country's code number), inactive, master type,
+            // prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCountry, new LANRERIAQuery(
+                "Delete From MstCountry Where ID = '{0}'; " +
+                "Insert Into MstCountry (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8})"));
+
+            // SaveUpdate_Territory: ID, name, code, parent territory, FL name, inactive, master type, prefix, code
+            // number, territory type, state.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTerritory, new LANRERIAQuery(
+                "Delete From MstTerritory Where ID = '{0}'; " +
+                "Insert Into MstTerritory (ID, Name, Code, ParentID, FLName, Inactive, MasterType, Prefix, CodeNo, TerritoryType, StateID) " +
+                "Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), N'{4}', {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_TDSSection: ID, name, code, form type (number and name), TDS, surcharge, education cess and
+            // cess rates, TDS GL and SL, master type, prefix, code number, inactive.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTDSSection, new LANRERIAQuery(
+                "Delete From MstTDSSection Where ID = '{0}'; " +
+                "Insert Into MstTDSSection (ID, Name, Code, FormType, FormTypeName, TDSRate, SurchargeRate, EDUCess, CessRate, GLID, SLID, MasterType, Prefix, CodeNo, Inactive) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, {7}, {8}, CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, N'{12}', {13}, {14})"));
         }
     }
 }
