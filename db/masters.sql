@@ -1799,3 +1799,69 @@ CREATE TABLE MstTDSSection (
     CodeNo int NULL,
     Inactive bit NULL
 );
+
+-- Trading promotions (slab incentives on sales for a period) and their slabs.
+CREATE TABLE MstTradingPromtion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    VDate datetime NULL,
+    PromotionFor int NULL,
+    PeriodFrom datetime NULL,
+    PeriodTo datetime NULL,
+    ItemSetID uniqueidentifier NULL,
+    PromotionType int NULL,
+    IncentiveTerms int NULL,
+    AmountType int NULL,
+    QuantityType int NULL,
+    MasterType int NULL,
+    ConsiderReturn int NULL,
+    ConsiderShortSupply int NULL,
+    ReduceBillDiscount int NULL,
+    SchemeItemID uniqueidentifier NULL
+);
+
+CREATE TABLE MstTradingPromtionDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PromotionID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    UptoAmount float NULL,
+    Incentive float NULL
+);
+
+-- POS kitties (an amount per branch to promote an item over a period) and their branch amounts.
+CREATE TABLE MstKitty (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Inactive bit NULL,
+    Description nvarchar(500) NULL,
+    FromDate datetime NULL,
+    ToDate datetime NULL,
+    PromotedItemID uniqueidentifier NULL,
+    PostingGLID uniqueidentifier NULL,
+    PostingSLID uniqueidentifier NULL,
+    MasterType int NULL
+);
+
+CREATE TABLE MstKittyDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    KittyID uniqueidentifier NOT NULL,
+    BranchID uniqueidentifier NULL,
+    KittyAmount float NULL
+);
+
+-- Sales-target templates (the two levels targets are set at, periodicity, what they count and for whom).
+CREATE TABLE MstTargetTemplate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Level1 int NULL,
+    Level2 int NULL,
+    FromDate datetime NULL,
+    ToDate datetime NULL,
+    Periodicity int NULL,
+    TargetBasedOn int NULL,
+    TargetFor int NULL
+);

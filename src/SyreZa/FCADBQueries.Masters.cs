@@ -648,6 +648,40 @@ namespace SyreZa
                 "Delete From MstTDSSection Where ID = '{0}'; " +
                 "Insert Into MstTDSSection (ID, Name, Code, FormType, FormTypeName, TDSRate, SurchargeRate, EDUCess, CessRate, GLID, SLID, MasterType, Prefix, CodeNo, Inactive) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, {7}, {8}, CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, N'{12}', {13}, {14})"));
+
+            // SaveUpdate_TradingPromotion: ID, name, code, inactive, prefix, code number, date, promotion for, period
+            // from/to, item set, promotion type, incentive terms, amount type, quantity type, master type, consider
+            // return, consider short supply, bill discount reduced, scheme item.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtion, new LANRERIAQuery(
+                "Delete From MstTradingPromtion Where ID = '{0}'; " +
+                "Insert Into MstTradingPromtion (ID, Name, Code, Inactive, Prefix, CodeNo, VDate, PromotionFor, PeriodFrom, PeriodTo, ItemSetID, PromotionType, " +
+                "IncentiveTerms, AmountType, QuantityType, MasterType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount, SchemeItemID) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, CAST(NULLIF('{6}', '') AS datetime), {7}, CAST(NULLIF('{8}', '') AS datetime), CAST(NULLIF('{9}', '') AS datetime), " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstTradingPromtionDetail, new LANRERIAQuery(
+                "Delete From MstTradingPromtionDetail Where PromotionID = '{0}'"));
+            // A slab: ID, promotion, serial number, up-to amount, incentive.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtionDetail, new LANRERIAQuery(
+                "Insert Into MstTradingPromtionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) Values ('{0}', '{1}', {2}, {3}, {4})"));
+
+            // SaveUpdate_Kitty: ID, name, inactive, description, from/to date, promoted item, posting GL and SL,
+            // master type; its branch amounts are replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveKittyMaster, new LANRERIAQuery(
+                "Delete From MstKitty Where ID = '{0}'; " +
+                "Insert Into MstKitty (ID, Name, Inactive, Description, FromDate, ToDate, PromotedItemID, PostingGLID, PostingSLID, MasterType) " +
+                "Values ('{0}', N'{1}', {2}, N'{3}', CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteKittyDetail, new LANRERIAQuery(
+                "Delete From MstKittyDetail Where KittyID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveKittyMasterDetail, new LANRERIAQuery(
+                "Insert Into MstKittyDetail (ID, KittyID, BranchID, KittyAmount) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_TargetTemplate: ID, name, level 1 and 2, from/to date (not set), periodicity, target based
+            // on, target for.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveTargetTemplateMaster, new LANRERIAQuery(
+                "Delete From MstTargetTemplate Where ID = '{0}'; " +
+                "Insert Into MstTargetTemplate (ID, Name, Level1, Level2, FromDate, ToDate, Periodicity, TargetBasedOn, TargetFor) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8})"));
         }
     }
 }
