@@ -121,7 +121,11 @@ CREATE TABLE MstLedgerGroup (
     UnderID uniqueidentifier NULL,
     Nature int NULL,
     MainGroupType int NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    NatureName nvarchar(50) NULL,
+    MasterType int NULL,
+    OrderSeq int NULL,
+    LevelSeq nvarchar(100) NULL
 );
 
 -- Sub-ledgers of a ledger.
@@ -130,7 +134,16 @@ CREATE TABLE MstSubLedger (
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
     LedgerID uniqueidentifier NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    FLName nvarchar(200) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    IDName nvarchar(200) NULL,
+    AccountNumber nvarchar(100) NULL,
+    Address1 nvarchar(500) NULL,
+    Address2 nvarchar(500) NULL,
+    Address3 nvarchar(500) NULL
 );
 
 -- Ledger master (SaveUpdate_Ledger / Display_Ledger).
@@ -1615,7 +1628,12 @@ CREATE TABLE MstItemUnit (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(100) NOT NULL,
     Code nvarchar(50) NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    DecimalPoint int NULL,
+    FLName nvarchar(100) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL
 );
 
 -- An item's attributes, extra fields, sub-detail/multi-detail applicability and warranty.
@@ -1864,4 +1882,33 @@ CREATE TABLE MstTargetTemplate (
     Periodicity int NULL,
     TargetBasedOn int NULL,
     TargetFor int NULL
+);
+
+-- Vehicles (own or a transporter's: type, capacity, purchase and sale, fitness and insurance validity).
+CREATE TABLE MstVehicle (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    VehicleType int NULL,
+    VehicleTypeName nvarchar(50) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    ChassisNo nvarchar(100) NULL,
+    Capacity float NULL,
+    ModelNo nvarchar(100) NULL,
+    PurchaseDate datetime NULL,
+    PurchaseAmount float NULL,
+    FuelType int NULL,
+    VehicleCondition int NULL,
+    SoldDate datetime NULL,
+    OperatorID uniqueidentifier NULL,
+    TransporterID uniqueidentifier NULL,
+    FitnessUpto datetime NULL,
+    InsuranceUpto datetime NULL,
+    OwnerType int NULL,
+    VehicleCategoryID uniqueidentifier NULL,
+    DeliveryPriorityID uniqueidentifier NULL
 );

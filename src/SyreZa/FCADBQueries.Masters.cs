@@ -682,6 +682,36 @@ namespace SyreZa
                 "Delete From MstTargetTemplate Where ID = '{0}'; " +
                 "Insert Into MstTargetTemplate (ID, Name, Level1, Level2, FromDate, ToDate, Periodicity, TargetBasedOn, TargetFor) " +
                 "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8})"));
+
+            // SaveUpdate_Vehicle: ID, name, code, FL name, inactive, master type, vehicle type (number and name), prefix,
+            // code number, chassis number, capacity, model, purchase date and amount, fuel type, condition, sold date,
+            // operator, transporter, fitness and insurance validity, owner type, vehicle category, delivery priority.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstVehicle, new LANRERIAQuery(
+                "Delete From MstVehicle Where ID = '{0}'; " +
+                "Insert Into MstVehicle (ID, Name, Code, FLName, Inactive, MasterType, VehicleType, VehicleTypeName, Prefix, CodeNo, ChassisNo, Capacity, ModelNo, " +
+                "PurchaseDate, PurchaseAmount, FuelType, VehicleCondition, SoldDate, OperatorID, TransporterID, FitnessUpto, InsuranceUpto, OwnerType, VehicleCategoryID, DeliveryPriorityID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', N'{8}', {9}, N'{10}', {11}, N'{12}', " +
+                "CAST(NULLIF('{13}', '') AS datetime), {14}, {15}, {16}, CAST(NULLIF('{17}', '') AS datetime), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), CAST(NULLIF('{20}', '') AS datetime), CAST(NULLIF('{21}', '') AS datetime), {22}, CAST(NULLIF('{23}', '') AS uniqueidentifier), CAST(NULLIF('{24}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_LedgerGroup: ID, name, code, FL name, parent group, nature (number and name), master type,
+            // prefix, code number, order and level sequence, the main group type it falls under.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedgerGroup, new LANRERIAQuery(
+                "Delete From MstLedgerGroup Where ID = '{0}'; " +
+                "Insert Into MstLedgerGroup (ID, Name, Code, FLName, UnderID, Nature, NatureName, MasterType, Prefix, CodeNo, OrderSeq, LevelSeq, MainGroupType, Inactive) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, {10}, N'{11}', {12}, 0)"));
+
+            // SaveUpdate_SubLedger (one row per sub-ledger of a ledger): ID, code, name, FL name, ledger, inactive,
+            // master type, prefix, code number, ID name, account number, three address lines.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSubLedger, new LANRERIAQuery(
+                "Delete From MstSubLedger Where ID = '{0}'; " +
+                "Insert Into MstSubLedger (ID, Code, Name, FLName, LedgerID, Inactive, MasterType, Prefix, CodeNo, IDName, AccountNumber, Address1, Address2, Address3) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8}, N'{9}', N'{10}', N'{11}', N'{12}', N'{13}')"));
+
+            // SaveUpdate_ItemUnit: ID, name, code, decimal places, FL name, inactive, master type, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemUnit, new LANRERIAQuery(
+                "Delete From MstItemUnit Where ID = '{0}'; " +
+                "Insert Into MstItemUnit (ID, Name, Code, DecimalPoint, FLName, Inactive, MasterType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, N'{7}', {8})"));
         }
     }
 }
