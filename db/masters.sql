@@ -1912,3 +1912,52 @@ CREATE TABLE MstVehicle (
     VehicleCategoryID uniqueidentifier NULL,
     DeliveryPriorityID uniqueidentifier NULL
 );
+
+-- Reference banks (a bank's branch details as printed on export documents).
+CREATE TABLE MstReferenceBank (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL,
+    Branch nvarchar(200) NULL, Swift nvarchar(50) NULL, Beneficiary nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL,
+    Prefix nvarchar(20) NULL, CodeNo int NULL, AccountNo nvarchar(100) NULL, PhoneNo nvarchar(100) NULL, IFSC_RTGS nvarchar(50) NULL,
+    MICRCode nvarchar(50) NULL, IntermediaryBank nvarchar(200) NULL, InterSwiftCode nvarchar(50) NULL, BankHoldingACNo nvarchar(100) NULL,
+    Address nvarchar(1000) NULL
+);
+
+-- Machines (production equipment: type, asset number, capacity, condition, purchase and sale).
+CREATE TABLE MstMachine (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL,
+    FLName nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, MachineTypeID uniqueidentifier NULL, AssetNo nvarchar(100) NULL,
+    Capacity float NULL, MachineCondition int NULL, SoldDate datetime NULL, PurchaseDate datetime NULL
+);
+
+-- Specifications (of an item at an operation).
+CREATE TABLE MstSpecification (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL,
+    MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, SpecificationTypeID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL, OperationID uniqueidentifier NULL
+);
+
+-- Quality parameters (what a quality check measures, in which unit).
+CREATE TABLE MstQualityParameter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, MasterType int NULL,
+    ParameterType int NULL, UnitID uniqueidentifier NULL
+);
+
+-- Slab discounts (header: what the slabs are based on, validity, the discount component, the document type).
+CREATE TABLE MstSlabDiscount (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, BasedOn int NULL, EffectiveFrom datetime NULL,
+    ValidUpto datetime NULL, Component int NULL, Inactive bit NULL, MasterType int NULL, DocumentType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+);
+
+-- Item main groups (a tree through ParentID).
+CREATE TABLE MstItemMainGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL,
+    ParentID uniqueidentifier NULL, Inactive bit NULL, MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+);
+
+-- Loyalty card types (how points are earned and redeemed, the discounts a card gives).
+CREATE TABLE MstCardType (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, PointSystem int NULL, PointsRound int NULL, PerAmountFlat float NULL,
+    PointsEarnFlat float NULL, RedeemAmount float NULL, PerPoints float NULL, CardDiscount float NULL, BirthSpecialDiscount float NULL,
+    MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AnniversarySpecialDiscount float NULL,
+    Inactive bit NULL, ValidUpto datetime NULL, ItemWiseCardDiscount int NULL, ItemSetID uniqueidentifier NULL
+);

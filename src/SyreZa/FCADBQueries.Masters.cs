@@ -712,6 +712,54 @@ namespace SyreZa
                 "Delete From MstItemUnit Where ID = '{0}'; " +
                 "Insert Into MstItemUnit (ID, Name, Code, DecimalPoint, FLName, Inactive, MasterType, Prefix, CodeNo) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, N'{7}', {8})"));
+
+            // SaveUpdate_ReferenceBank: ID, name, code, FL name, branch, SWIFT, beneficiary, inactive, master type, prefix, code
+            // number, account, phone, IFSC/RTGS, MICR, intermediary bank and its SWIFT code, holding account, address.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReferenceBank, new LANRERIAQuery(
+                "Delete From MstReferenceBank Where ID = '{0}'; " +
+                "Insert Into MstReferenceBank (ID, Name, Code, FLName, Branch, Swift, Beneficiary, Inactive, MasterType, Prefix, CodeNo, AccountNo, PhoneNo, IFSC_RTGS, MICRCode, IntermediaryBank, InterSwiftCode, BankHoldingACNo, Address) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', {7}, {8}, N'{9}', {10}, N'{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}')"));
+
+            // SaveUpdate_Machine: ID, name, code, prefix, code number, FL name, inactive, master type, machine type, asset
+            // number, capacity, condition, sold and purchase dates.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMachine, new LANRERIAQuery(
+                "Delete From MstMachine Where ID = '{0}'; " +
+                "Insert Into MstMachine (ID, Name, Code, Prefix, CodeNo, FLName, Inactive, MasterType, MachineTypeID, AssetNo, Capacity, MachineCondition, SoldDate, PurchaseDate) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', {6}, {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', {10}, {11}, CAST(NULLIF('{12}', '') AS datetime), CAST(NULLIF('{13}', '') AS datetime))"));
+
+            // SaveUpdate_Specification: ID, name, code, FL name, inactive, master type, prefix, code number, description,
+            // specification type, item, operation.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSpecification, new LANRERIAQuery(
+                "Delete From MstSpecification Where ID = '{0}'; " +
+                "Insert Into MstSpecification (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, Description, SpecificationTypeID, ItemID, OperationID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, N'{8}', CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_QualityParameter: ID, name, code, inactive, master type, parameter type, unit.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstQualityParameter, new LANRERIAQuery(
+                "Delete From MstQualityParameter Where ID = '{0}'; " +
+                "Insert Into MstQualityParameter (ID, Name, Code, Inactive, MasterType, ParameterType, UnitID) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, {4}, {5}, CAST(NULLIF('{6}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_SlabDiscount (header): ID, name, code, based on, effective from, valid up to, discount component,
+            // inactive, master type, document type, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSlabDiscount, new LANRERIAQuery(
+                "Delete From MstSlabDiscount Where ID = '{0}'; " +
+                "Insert Into MstSlabDiscount (ID, Name, Code, BasedOn, EffectiveFrom, ValidUpto, Component, Inactive, MasterType, DocumentType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8}, {9}, N'{10}', {11})"));
+
+            // SaveUpdate_ItemMainGroup: ID, name, code, FL name, parent group, inactive, master type, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemMainGroup, new LANRERIAQuery(
+                "Delete From MstItemMainGroup Where ID = '{0}'; " +
+                "Insert Into MstItemMainGroup (ID, Name, Code, FLName, ParentID, Inactive, MasterType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8})"));
+
+            // SaveUpdate_CardType (loyalty card types): ID, name, point system, rounding, flat per-amount and points earned,
+            // redeem amount, per points, card discount, birthday discount, master type, code, prefix, code number,
+            // anniversary discount, inactive, valid up to, item-wise card discount and its item set.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCardType, new LANRERIAQuery(
+                "Delete From MstCardType Where ID = '{0}'; " +
+                "Insert Into MstCardType (ID, Name, PointSystem, PointsRound, PerAmountFlat, PointsEarnFlat, RedeemAmount, PerPoints, CardDiscount, BirthSpecialDiscount, MasterType, Code, Prefix, CodeNo, AnniversarySpecialDiscount, Inactive, ValidUpto, ItemWiseCardDiscount, ItemSetID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, N'{11}', N'{12}', {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS datetime), {17}, CAST(NULLIF('{18}', '') AS uniqueidentifier))"));
         }
     }
 }
