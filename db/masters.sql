@@ -1961,3 +1961,17 @@ CREATE TABLE MstCardType (
     MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AnniversarySpecialDiscount float NULL,
     Inactive bit NULL, ValidUpto datetime NULL, ItemWiseCardDiscount int NULL, ItemSetID uniqueidentifier NULL
 );
+
+-- POS counters (store, machine, defaults for customer and brand, discount limit, printing, foot-fall counting).
+CREATE TABLE MstCounter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, StoreID uniqueidentifier NULL, Inactive bit NULL, Name nvarchar(200) NOT NULL,
+    MachineNo nvarchar(100) NULL, DivisionID uniqueidentifier NULL, Preferences nvarchar(500) NULL, DefaultCustomerID uniqueidentifier NULL,
+    DefaultBrandID uniqueidentifier NULL, LookupLength int NULL, MaxDiscount float NULL, CollectionBy int NULL, PartyID uniqueidentifier NULL,
+    Exchange int NULL, PrintCopies float NULL, PrintFormat int NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL,
+    CodeNo int NULL, Salesman int NULL, FootFallStartTime datetime NULL, IntervalMinutes float NULL
+);
+
+-- The tenders a POS counter accepts (with the value range and order).
+CREATE TABLE MstCounterTender (
+    ID uniqueidentifier NULL, CounterID uniqueidentifier NOT NULL, TenderID uniqueidentifier NULL, MinValue float NULL, MaxValue float NULL, Seq int NULL
+);

@@ -760,6 +760,21 @@ namespace SyreZa
                 "Delete From MstCardType Where ID = '{0}'; " +
                 "Insert Into MstCardType (ID, Name, PointSystem, PointsRound, PerAmountFlat, PointsEarnFlat, RedeemAmount, PerPoints, CardDiscount, BirthSpecialDiscount, MasterType, Code, Prefix, CodeNo, AnniversarySpecialDiscount, Inactive, ValidUpto, ItemWiseCardDiscount, ItemSetID) " +
                 "Values ('{0}', N'{1}', {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, N'{11}', N'{12}', {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS datetime), {17}, CAST(NULLIF('{18}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_CounterMaster: ID, store, inactive, name, machine number, division, preferences ("n|n|"),
+            // default customer and brand, lookup length, maximum discount, collection by, party, exchange, print copies,
+            // print format, master type, code, prefix, code number, salesman, foot-fall start time, interval minutes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCounter, new LANRERIAQuery(
+                "Delete From MstCounter Where ID = '{0}'; " +
+                "Insert Into MstCounter (ID, StoreID, Inactive, Name, MachineNo, DivisionID, Preferences, DefaultCustomerID, DefaultBrandID, LookupLength, MaxDiscount, " +
+                "CollectionBy, PartyID, Exchange, PrintCopies, PrintFormat, MasterType, Code, Prefix, CodeNo, Salesman, FootFallStartTime, IntervalMinutes) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), N'{6}', CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, {10}, " +
+                "{11}, CAST(NULLIF('{12}', '') AS uniqueidentifier), {13}, {14}, {15}, {16}, N'{17}', N'{18}', {19}, {20}, CAST(NULLIF('{21}', '') AS datetime), {22})"));
+            // The counter's tenders are replaced in full: ID, counter, tender, minimum and maximum value, sequence.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTenders, new LANRERIAQuery(
+                "Delete From MstCounterTender Where CounterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCounterTender, new LANRERIAQuery(
+                "Insert Into MstCounterTender (ID, CounterID, TenderID, MinValue, MaxValue, Seq) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, {5})"));
         }
     }
 }
