@@ -775,6 +775,24 @@ namespace SyreZa
                 "Delete From MstCounterTender Where CounterID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCounterTender, new LANRERIAQuery(
                 "Insert Into MstCounterTender (ID, CounterID, TenderID, MinValue, MaxValue, Seq) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, {5})"));
+
+            // SaveUpdate_ItemGroup: ID, name, code, FL name, main group, two unused values (Extra5/6), the item defaults the group
+            // carries to its items (category, units, valuation, lead time, order multiple, rate factor and unit, brand, garment
+            // and sub-item settings), inactive, master type, prefix, code number, sub-item level, the group's image (binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemGroupMaster, new LANRERIAQuery(
+                "Delete From MstItemGroup Where ID = '{0}'; " +
+                "Insert Into MstItemGroup (ID, Name, Code, FLName, MainGroupID, Extra5, Extra6, Category, CategoryName, Extra9, Extra10, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, Inactive, MasterType, ValuationMethod, ValuationMethodName, " +
+                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, SubItemLevel, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, FinishAttribInBOMMatrix, BillOfMaterial, SubItemBasedOn, GroupImage) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
+                "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, {36}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // SaveUpdate_ItemSubGroup: as the item group's, under a group (GroupID), without the sub-item level.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemSubGroupMaster, new LANRERIAQuery(
+                "Delete From MstItemSubGroup Where ID = '{0}'; " +
+                "Insert Into MstItemSubGroup (ID, Name, Code, FLName, GroupID, Extra5, Extra6, Category, CategoryName, Extra9, Extra10, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, Inactive, MasterType, ValuationMethod, ValuationMethodName, " +
+                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, SubItemBasedOn, FinishAttribInBOMMatrix, BillOfMaterial, GroupImage) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
+                "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, BINARY_DATA_UPDATE_PARAMETERS0)"));
         }
     }
 }
