@@ -1793,7 +1793,10 @@ CREATE TABLE MstItemSub (
     RequiredENCode int NULL,
     ENCode nvarchar(100) NULL,
     ENCodePrefix nvarchar(20) NULL,
-    ENCodeNo int NULL
+    ENCodeNo int NULL,
+    MasterType int NULL,
+    InventoryGLID uniqueidentifier NULL,
+    InventorySLID uniqueidentifier NULL
 );
 GO
 
@@ -2037,4 +2040,42 @@ CREATE TABLE MstCounter (
 -- The tenders a POS counter accepts (with the value range and order).
 CREATE TABLE MstCounterTender (
     ID uniqueidentifier NULL, CounterID uniqueidentifier NOT NULL, TenderID uniqueidentifier NULL, MinValue float NULL, MaxValue float NULL, Seq int NULL
+);
+
+-- Item UPCs (an item's attribute combination with its code and barcode; GenerateEANCode numbers BarcodeNo per prefix).
+CREATE TABLE MstItemUPC (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Code nvarchar(100) NULL, Name nvarchar(300) NULL, ItemID uniqueidentifier NULL,
+    Attribute1ID uniqueidentifier NULL,
+    Attribute2ID uniqueidentifier NULL,
+    Attribute3ID uniqueidentifier NULL,
+    Attribute4ID uniqueidentifier NULL,
+    Attribute5ID uniqueidentifier NULL,
+    Attribute6ID uniqueidentifier NULL,
+    Attribute7ID uniqueidentifier NULL,
+    Attribute8ID uniqueidentifier NULL,
+    Attribute9ID uniqueidentifier NULL,
+    Attribute10ID uniqueidentifier NULL,
+    Inactive bit NULL, CorrectionFactorID uniqueidentifier NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, MasterType int NULL,
+    SubItemID uniqueidentifier NULL,
+    MultiDet1Name nvarchar(200) NULL,
+    MultiDet2Name nvarchar(200) NULL,
+    MultiDet3Name nvarchar(200) NULL,
+    MultiDet4Name nvarchar(200) NULL,
+    MultiDet5Name nvarchar(200) NULL,
+    MultiDet1ID uniqueidentifier NULL,
+    MultiDet2ID uniqueidentifier NULL,
+    MultiDet3ID uniqueidentifier NULL,
+    MultiDet4ID uniqueidentifier NULL,
+    MultiDet5ID uniqueidentifier NULL,
+    MarketPlaceCode nvarchar(100) NULL, BarcodePrefix nvarchar(20) NULL, BarcodeNo int NULL, GenerateBarcode int NULL, Barcode nvarchar(100) NULL
+);
+
+-- Unit conversions (Unit1 = ConvFactor x Unit2).
+CREATE TABLE MstItemUnitConversion (
+    ID uniqueidentifier NULL, Unit1ID uniqueidentifier NULL, Unit2ID uniqueidentifier NULL, ConvFactor float NULL
+);
+
+-- The voucher types an item may not be used in.
+CREATE TABLE MstInactiveItem (
+    ItemID uniqueidentifier NOT NULL, VType int NOT NULL
 );

@@ -793,6 +793,41 @@ namespace SyreZa
                 "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, SubItemBasedOn, FinishAttribInBOMMatrix, BillOfMaterial, GroupImage) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
                 "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // SaveUpdate_SubItem (one row per sub-item of an item): ID, item, name, code, FL name, master type, inactive,
+            // pack and grand-pack units, prefix, code number, mapping code, length, width, height, volume, correction
+            // factor, based-on, pack vs stock, grand pack vs pack, EAN code required, EAN code (and its prefix and
+            // number), weight, weight in CBM, inventory GL and SL.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemSub, new LANRERIAQuery(
+                "Delete From MstItemSub Where ID = '{0}'; " +
+                "Insert Into MstItemSub (ID, ItemID, Name, Code, FLName, MasterType, Inactive, PackUnitID, GrandPackUnitID, Prefix, CodeNo, MappingCode, Length, Width, " +
+                "Height, Volume, CorrectionFactorID, SubItemBasedOnID, PackVsStock, GPackVsPack, RequiredENCode, ENCode, ENCodePrefix, ENCodeNo, Weight, WeightCBM, InventoryGLID, InventorySLID) " +
+                "Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', {10}, N'{11}', {12}, {13}, " +
+                "{14}, {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, {19}, {20}, N'{21}', N'{22}', {23}, {24}, {25}, CAST(NULLIF('{26}', '') AS uniqueidentifier), CAST(NULLIF('{27}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemUPC: ID, code, name (the code again), item, attributes 1-10, inactive, correction factor,
+            // prefix, code number, master type, sub-item, five multi-detail names and IDs, market-place code, and the
+            // barcode (prefix, number, generate-now flag, code) GenerateEANCode numbers from Max(BarcodeNo).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemUPCNew, new LANRERIAQuery(
+                "Delete From MstItemUPC Where ID = '{0}'; " +
+                "Insert Into MstItemUPC (ID, Code, Name, ItemID, Attribute1ID, Attribute2ID, Attribute3ID, Attribute4ID, Attribute5ID, Attribute6ID, Attribute7ID, Attribute8ID, " +
+                "Attribute9ID, Attribute10ID, Inactive, CorrectionFactorID, Prefix, CodeNo, MasterType, SubItemID, MultiDet1Name, MultiDet2Name, MultiDet3Name, MultiDet4Name, MultiDet5Name, " +
+                "MultiDet1ID, MultiDet2ID, MultiDet3ID, MultiDet4ID, MultiDet5ID, MarketPlaceCode, BarcodePrefix, BarcodeNo, GenerateBarcode, Barcode) " +
+                "Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), " +
+                "{14}, CAST(NULLIF('{15}', '') AS uniqueidentifier), N'{16}', {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier), N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', " +
+                "CAST(NULLIF('{25}', '') AS uniqueidentifier), CAST(NULLIF('{26}', '') AS uniqueidentifier), CAST(NULLIF('{27}', '') AS uniqueidentifier), CAST(NULLIF('{28}', '') AS uniqueidentifier), CAST(NULLIF('{29}', '') AS uniqueidentifier), N'{30}', N'{31}', {32}, {33}, N'{34}')"));
+
+            // SaveUpdate_UnitConversion: the conversions are replaced as a whole (the delete takes no criterion).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemUnitConversionNew, new LANRERIAQuery(
+                "Delete From MstItemUnitConversion"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemUnitConversionNew, new LANRERIAQuery(
+                "Insert Into MstItemUnitConversion (ID, Unit1ID, Unit2ID, ConvFactor) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_InactiveItem: the voucher types an item is inactive for, replaced per item.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteInactiveItem, new LANRERIAQuery(
+                "Delete From MstInactiveItem Where ItemID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveInactiveItem, new LANRERIAQuery(
+                "Insert Into MstInactiveItem (ItemID, VType) Values ('{0}', {1})"));
         }
     }
 }
