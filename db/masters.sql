@@ -2079,3 +2079,31 @@ CREATE TABLE MstItemUnitConversion (
 CREATE TABLE MstInactiveItem (
     ItemID uniqueidentifier NOT NULL, VType int NOT NULL
 );
+
+-- POS campaigns (promotions run over dates, times and days) and their rows.
+CREATE TABLE MstCampaign (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, FromDate datetime NULL,
+    ToDate datetime NULL, FromTime datetime NULL, ToTime datetime NULL, MarkDown int NULL, PromotionPriority int NULL, DaysOn nvarchar(100) NULL,
+    MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, Dated datetime NULL,
+    CardTypeApplicable int NULL, CampaignType int NULL
+);
+CREATE TABLE MstCampaignDetail (
+    ID uniqueidentifier NULL, CampaignID uniqueidentifier NOT NULL, PromotionItemID uniqueidentifier NULL, PromotionID uniqueidentifier NULL,
+    DiscountedItemID uniqueidentifier NULL, SNo int NULL
+);
+
+-- Distribution lists for mail and SMS (members packed in Detail).
+CREATE TABLE MstDistributionList (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Description nvarchar(500) NULL, Detail nvarchar(max) NULL
+);
+
+-- Quality parameter templates (one row per parameter).
+CREATE TABLE MstQualityParameterTemplate (
+    ID uniqueidentifier NOT NULL, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, MasterType int NULL, ParameterID uniqueidentifier NULL
+);
+
+-- An item's quality checks.
+CREATE TABLE MstItemQualityParameter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, ItemID uniqueidentifier NOT NULL, Description nvarchar(500) NULL, MinValue nvarchar(100) NULL,
+    MaxValue nvarchar(100) NULL, SNo int NULL
+);

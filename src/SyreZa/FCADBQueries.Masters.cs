@@ -828,6 +828,40 @@ namespace SyreZa
                 "Delete From MstInactiveItem Where ItemID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveInactiveItem, new LANRERIAQuery(
                 "Insert Into MstInactiveItem (ItemID, VType) Values ('{0}', {1})"));
+
+            // SaveUpdate_Campaign: ID, name, code, inactive, from/to date and time, mark-down, promotion priority, the
+            // days it runs on, master type, prefix, code number, description, date, card type applicable, campaign
+            // type; its rows (promotion item, promotion, discounted item, serial) are replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCampaignMaster, new LANRERIAQuery(
+                "Delete From MstCampaign Where ID = '{0}'; " +
+                "Insert Into MstCampaign (ID, Name, Code, Inactive, FromDate, ToDate, FromTime, ToTime, MarkDown, PromotionPriority, DaysOn, MasterType, Prefix, CodeNo, " +
+                "Description, Dated, CardTypeApplicable, CampaignType) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), CAST(NULLIF('{6}', '') AS datetime), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, N'{10}', {11}, N'{12}', {13}, " +
+                "N'{14}', CAST(NULLIF('{15}', '') AS datetime), {16}, {17})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCampaignDetialForMasterID, new LANRERIAQuery(
+                "Delete From MstCampaignDetail Where CampaignID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCampaignDetail, new LANRERIAQuery(
+                "Insert Into MstCampaignDetail (ID, CampaignID, PromotionItemID, PromotionID, DiscountedItemID, SNo) " +
+                "Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5})"));
+
+            // SaveUpdate_DistributionList: ID, description, the members packed as "name|phone|email||id|send-to#".
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDistributionList, new LANRERIAQuery(
+                "Delete From MstDistributionList Where ID = '{0}'; " +
+                "Insert Into MstDistributionList (ID, Description, Detail) Values ('{0}', N'{1}', N'{2}')"));
+
+            // SaveUpdate_QualityParameterTemplate: one row per parameter of the template (ID, name, code, inactive and
+            // master type repeated), replaced in full on edit.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstQualityParameterTemplate, new LANRERIAQuery(
+                "Delete From MstQualityParameterTemplate Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstQualityParameterTemplate, new LANRERIAQuery(
+                "Insert Into MstQualityParameterTemplate (ID, Name, Code, Inactive, MasterType, ParameterID) Values ('{0}', N'{1}', N'{2}', {3}, {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemQualityParameter: an item's quality checks (description, minimum, maximum, serial),
+            // replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemQualityParameter, new LANRERIAQuery(
+                "Delete From MstItemQualityParameter Where ItemID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemQualityParameter, new LANRERIAQuery(
+                "Insert Into MstItemQualityParameter (ID, ItemID, Description, MinValue, MaxValue, SNo) Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5})"));
         }
     }
 }
