@@ -2107,3 +2107,33 @@ CREATE TABLE MstItemQualityParameter (
     ID uniqueidentifier NOT NULL PRIMARY KEY, ItemID uniqueidentifier NOT NULL, Description nvarchar(500) NULL, MinValue nvarchar(100) NULL,
     MaxValue nvarchar(100) NULL, SNo int NULL
 );
+
+-- Ledger attributes (the values of the attribute masters a ledger may carry, by sequence).
+CREATE TABLE MstLedgerAttribute (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
+    Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AttributeMasterType int NULL,
+    DivisionID uniqueidentifier NULL
+);
+
+-- Item attributes (the values of the item attribute masters, by sequence; a value may sit under a parent value).
+CREATE TABLE MstItemAttribute (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL,
+    AttributeMasterType int NULL, UnderParentID uniqueidentifier NULL
+);
+
+-- Branch user-defined fields (by sequence).
+CREATE TABLE MstBranchUDF (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+);
+
+-- Periods a loyalty card type earns nothing in.
+CREATE TABLE MstPOSCardExclusionPeriod (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CardTypeID uniqueidentifier NOT NULL, FromPeriod datetime NULL, ToPeriod datetime NULL
+);
+
+-- Cartons booked for a party.
+CREATE TABLE MstPartyWiseCarton (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, PartyID uniqueidentifier NULL, Carton nvarchar(200) NULL, VDate datetime NULL, MasterType int NULL
+);

@@ -126,7 +126,7 @@ namespace SyreZa
                                 new QueryParamML(ParamTypeML.TinyInt,  (info.CommonInfo.Inactive ? 1 : 0), 0),
                                 new QueryParamML(ParamTypeML.Varchar,  info.CommonInfo.Code.Prefix, 0),
                                 new QueryParamML(ParamTypeML.SmallInt,  info.CommonInfo.Code.Num, 0),
-                                new QueryParamML(ParamTypeML.SmallInt, "Null", 0),
+                                new QueryParamML(ParamTypeML.SmallInt, null, 0),
                                 new QueryParamML(ParamTypeML.Int,  info.SpecificDivision.id, 0),
                             }));
 
@@ -164,7 +164,7 @@ namespace SyreZa
                                 new QueryParamML(ParamTypeML.SmallInt,  (info.CommonInfo.Inactive ? 1 : 0), 0),
                                 new QueryParamML(ParamTypeML.Varchar,  info.CommonInfo.Code.Prefix, 0),
                                 new QueryParamML(ParamTypeML.SmallInt,  info.CommonInfo.Code.Num, 0),
-                                new QueryParamML(ParamTypeML.SmallInt, "Null", 0),
+                                new QueryParamML(ParamTypeML.SmallInt, null, 0),
                                 new QueryParamML(ParamTypeML.Int, null, 0),
                             }));
                 }
@@ -299,7 +299,7 @@ namespace SyreZa
                                 new QueryParamML(ParamTypeML.SmallInt,  (info.CommonInfo.Inactive ? 1 : 0), 0),
                                 new QueryParamML(ParamTypeML.Varchar,  info.CommonInfo.Code.Prefix, 0),
                                 new QueryParamML(ParamTypeML.SmallInt,  info.CommonInfo.Code.Num, 0),
-                                new QueryParamML(ParamTypeML.SmallInt, "Null", 0),
+                                new QueryParamML(ParamTypeML.SmallInt, null, 0),
                                 new QueryParamML(ParamTypeML.Int,  info.UnderParent.id, 0),
                             }));
 

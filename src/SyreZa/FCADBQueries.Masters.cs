@@ -862,6 +862,46 @@ namespace SyreZa
                 "Delete From MstItemQualityParameter Where ItemID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemQualityParameter, new LANRERIAQuery(
                 "Insert Into MstItemQualityParameter (ID, ItemID, Description, MinValue, MaxValue, SNo) Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5})"));
+
+            // SaveUpdate_LedgerAttribute (and the attribute rows LANRERIAWebSaveDisplayCommonFunction saves): ID, name,
+            // sequence (0-based), master type, ledger (group), code, FL name, inactive, prefix, code number, the attribute's
+            // own master type (none from the attribute master), specific division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedgerAttribute, new LANRERIAQuery(
+                "Delete From MstLedgerAttribute Where ID = '{0}'; " +
+                "Insert Into MstLedgerAttribute (ID, Name, Sequence, MasterType, GroupID, Code, FLName, Inactive, Prefix, CodeNo, AttributeMasterType, DivisionID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), N'{5}', N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS int), CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemAttribute (three callers): ID, name, sequence, master type, group, item, code, FL name,
+            // inactive, prefix, code number, the attribute's own master type, parent attribute value.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemAttibuteMaster, new LANRERIAQuery(
+                "Delete From MstItemAttribute Where ID = '{0}'; " +
+                "Insert Into MstItemAttribute (ID, Name, Sequence, MasterType, GroupID, ItemID, Code, FLName, Inactive, Prefix, CodeNo, AttributeMasterType, UnderParentID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), N'{6}', N'{7}', {8}, N'{9}', {10}, CAST(NULLIF('{11}', '') AS int), CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_BranchUDF: ID, name, sequence, master type, code, FL name, inactive, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBranchUDF, new LANRERIAQuery(
+                "Delete From MstBranchUDF Where ID = '{0}'; " +
+                "Insert Into MstBranchUDF (ID, Name, Sequence, MasterType, Code, FLName, Inactive, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', {2}, {3}, N'{4}', N'{5}', {6}, N'{7}', {8})"));
+
+            // SaveUpdate_POSCard exclusion periods: ID, card type, from and to date; replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePOSCardExclusionPeriod, new LANRERIAQuery(
+                "Delete From MstPOSCardExclusionPeriod Where CardTypeID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSCardExclusionPeriod, new LANRERIAQuery(
+                "Insert Into MstPOSCardExclusionPeriod (ID, CardTypeID, FromPeriod, ToPeriod) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS datetime))"));
+
+            // SaveUpdate_PartyWiseCarton: ID, party, carton, date, master type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyWiseCarton, new LANRERIAQuery(
+                "Delete From MstPartyWiseCarton Where ID = '{0}'; " +
+                "Insert Into MstPartyWiseCarton (ID, PartyID, Carton, VDate, MasterType) Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), N'{2}', CAST(NULLIF('{3}', '') AS datetime), {4})"));
+
+            // SaveUpdate_BPBrandWiseCreditLimit: ID, party, sub-party, brand, credit limit, maximum limit, credit and grace
+            // days; the delete takes the criteria the caller builds ({0} is a where-clause).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBPBrandCreditLimit, new LANRERIAQuery(
+                "Insert Into MstBPBrandCreditLimit (ID, PartyID, SubPartyID, BrandID, CreditLimit, MaxLimit, CreditDays, GraceDays) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, {5}, {6}, {7})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandCreditLimit, new LANRERIAQuery(
+                "Delete From MstBPBrandCreditLimit Where 1 = 1 {0}"));
         }
     }
 }
