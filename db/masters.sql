@@ -2137,3 +2137,19 @@ CREATE TABLE MstPOSCardExclusionPeriod (
 CREATE TABLE MstPartyWiseCarton (
     ID uniqueidentifier NOT NULL PRIMARY KEY, PartyID uniqueidentifier NULL, Carton nvarchar(200) NULL, VDate datetime NULL, MasterType int NULL
 );
+
+-- Salesman or agent (SalesmanAgent says which) of a party (or sub-party) for a brand.
+CREATE TABLE MapPartyBrandSalesman (
+    PartyID uniqueidentifier NULL, BrandID uniqueidentifier NULL, SalesmanAgentID uniqueidentifier NULL, SalesmanAgent int NULL
+);
+
+-- Delivery address of a party for a brand.
+CREATE TABLE MapPartyBrandDeliveryAddress (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, PartyID uniqueidentifier NULL, BrandID uniqueidentifier NULL, DeliveryAddress nvarchar(1000) NULL
+);
+
+-- Minimum and re-order stock levels of an item (and sub-item) per branch or warehouse (MapMasterID).
+CREATE TABLE MapItemStockLevel (
+    ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL, MinimumLevel float NULL, ReOrderLevel float NULL, Extra4 int NULL,
+    Extra5 nvarchar(100) NULL, SubItemID uniqueidentifier NULL
+);

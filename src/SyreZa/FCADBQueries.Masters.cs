@@ -902,6 +902,33 @@ namespace SyreZa
                 "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, {5}, {6}, {7})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandCreditLimit, new LANRERIAQuery(
                 "Delete From MstBPBrandCreditLimit Where 1 = 1 {0}"));
+
+            // SaveUpdate_SalesTeamMapping: the team's members (ID, team name, team, member, master type) go to the
+            // sales-team mapping the project-team display also reads (ParentID = the team); replaced per team.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteSalesTeamMappingNew, new LANRERIAQuery(
+                "Delete From MstSalesTeamMapping Where ParentID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSalesTeamMappingNew, new LANRERIAQuery(
+                "Insert Into MstSalesTeamMapping (ID, ParentID, SalesManID, Type) Values ('{0}', '{2}', '{3}', {4})"));
+
+            // SaveUpdate_PartyBrandSalesmanMapping: party (or sub-party), brand, salesman or agent, which of the two
+            // (SalesmanAgent); the delete takes the caller's criteria ({0}: " And ..." on SalesmanAgent, PartyID, BrandID).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandSalesmanMapping, new LANRERIAQuery(
+                "Delete From MapPartyBrandSalesman Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyBrandSalesmanMapping, new LANRERIAQuery(
+                "Insert Into MapPartyBrandSalesman (PartyID, BrandID, SalesmanAgentID, SalesmanAgent) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_PartyBrandDeliveryAddress: ID, party, brand, delivery address; criteria-based delete as above.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandDeliveryAddressMapping, new LANRERIAQuery(
+                "Delete From MapPartyBrandDeliveryAddress Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyBrandDeliveryAddressMapping, new LANRERIAQuery(
+                "Insert Into MapPartyBrandDeliveryAddress (ID, PartyID, BrandID, DeliveryAddress) Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), N'{3}')"));
+
+            // SaveUpdate_ItemLevelMapping: item, the branch/warehouse it applies to (MapMasterID), minimum and re-order
+            // level, two unused values, sub-item; criteria-based delete ({0}: " And ItemID IN (..) And MapMasterID IN (..)").
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapItemStockLevelMapping, new LANRERIAQuery(
+                "Delete From MapItemStockLevel Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemLevelMapping, new LANRERIAQuery(
+                "Insert Into MapItemStockLevel (ItemID, MapMasterID, MinimumLevel, ReOrderLevel, Extra4, Extra5, SubItemID) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, {3}, {4}, N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier))"));
         }
     }
 }
