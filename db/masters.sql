@@ -514,7 +514,23 @@ CREATE TABLE MstBusinessPartner (
     PaymentMode nvarchar(500) NULL,
     Code nvarchar(50) NULL,
     Prefix nvarchar(20) NULL,
-    CodeNo int NULL
+    CodeNo int NULL,
+    CompleteType nvarchar(500) NULL,
+    UDF1 nvarchar(500) NULL,
+    UDF2 nvarchar(500) NULL,
+    UDF3 nvarchar(500) NULL,
+    UDF4 nvarchar(500) NULL,
+    UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL,
+    UDF7 nvarchar(500) NULL,
+    UDF8 nvarchar(500) NULL,
+    UDF9 nvarchar(500) NULL,
+    UDF10 nvarchar(500) NULL,
+    CurrencyType int NULL,
+    EndUserReseller int NULL,
+    AccessForPOS int NULL,
+    ApprovalStatus int NULL,
+    ParentSignatureID uniqueidentifier NULL
 );
 
 -- Sub-parties (delivery points, branches) of a business partner.

@@ -929,6 +929,55 @@ namespace SyreZa
                 "Delete From MapItemStockLevel Where 1 = 1 {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemLevelMapping, new LANRERIAQuery(
                 "Insert Into MapItemStockLevel (ItemID, MapMasterID, MinimumLevel, ReOrderLevel, Extra4, Extra5, SubItemID) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, {3}, {4}, N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_BusinessPartner (both forms, FWSaveDisplayMasterFunction.2 and .25): the party row, parameters in
+            // the callers' @p order (ID, type and its name, code, name, ID name, FL name, inactive, address and delivery
+            // address, GL, category, price category, territory, transporter, statutory, UDF1-10, sub-party, salesman,
+            // agent, credit terms, bank, remark, master type, TDS section, prefix, code number, ... GST, distance, party
+            // bank, on-watch, delivery coordinates, credit days based on, and the party's image as binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerNew, new LANRERIAQuery(
+                "Delete From MstBusinessPartner Where ID = '{0}'; " +
+                "Insert Into MstBusinessPartner (" +
+                "ID, Type, CompleteType, Code, Name, IDName, FLName, Inactive, Address1, Address2, Address3, CityID, " +
+                "StateID, CountryID, PIN, CellNo, PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, " +
+                "DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, GLID, CategoryID, PriceCategoryID, TerritoryID, TransporterID, PANNo, " +
+                "TDSApplicable, TCSApplicable, WCTApplicable, MappingCode, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, " +
+                "UDF9, UDF10, SubParty, SalesmanID, AgentID, CreditLimit, MaxCredit, CreditDays, GracePeriod, Interest, ValidUpto, BankName, " +
+                "Branch, BankAcNo, SwiftCode, RTGSCode, Remark, MasterType, TDSSectionID, Prefix, CodeNo, CDOnPayment, FirmType, CurrencyType, " +
+                "Latitude, EndUserReseller, Longitude, CreditLimitBasedOn, PartyType, DailySalesLimit, ESI_PFApplicable, AccessForPOS, DiscountCategoryID, PriceCategoryBasedOn, DiscountCategoryBasedOn, AllowSalesReturn, " +
+                "PrimaryBranchID, CommissionTemplateID, CommissionRate, CommissionType, CashDiscountID, ApprovalStatus, MultiCurrency, PriorityID, RatePolicy, SkipBillToBillOS, BankGuaranteeApplicable, BankID, " +
+                "GuaranteeAmount, ExpiryDate, ParentSignatureID, GSTIN, GSTEffectiveFrom, gst_category, Distance, PartyBankID, OnWatch, DelLongitude, DelLatitude, CreditDaysBasedOn, " +
+                "BPImage) " +
+                "Values (" +
+                "'{0}', {1}, N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', {7}, " +
+                "N'{8}', N'{9}', N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), N'{14}', N'{15}', " +
+                "N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', CAST(NULLIF('{22}', '') AS uniqueidentifier), CAST(NULLIF('{23}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', CAST(NULLIF('{30}', '') AS uniqueidentifier), CAST(NULLIF('{31}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{32}', '') AS uniqueidentifier), CAST(NULLIF('{33}', '') AS uniqueidentifier), CAST(NULLIF('{34}', '') AS uniqueidentifier), N'{35}', {36}, {37}, {38}, N'{39}', " +
+                "N'{40}', N'{41}', N'{42}', N'{43}', N'{44}', N'{45}', N'{46}', N'{47}', " +
+                "N'{48}', N'{49}', {50}, CAST(NULLIF('{51}', '') AS uniqueidentifier), CAST(NULLIF('{52}', '') AS uniqueidentifier), {53}, {54}, {55}, " +
+                "{56}, {57}, CAST(NULLIF('{58}', '') AS datetime), N'{59}', N'{60}', N'{61}', N'{62}', N'{63}', " +
+                "N'{64}', {65}, CAST(NULLIF('{66}', '') AS uniqueidentifier), N'{67}', {68}, {69}, {70}, {71}, " +
+                "{72}, {73}, {74}, {75}, {76}, {77}, {78}, {79}, " +
+                "CAST(NULLIF('{80}', '') AS uniqueidentifier), {81}, {82}, {83}, CAST(NULLIF('{84}', '') AS uniqueidentifier), CAST(NULLIF('{85}', '') AS uniqueidentifier), {86}, {87}, " +
+                "CAST(NULLIF('{88}', '') AS uniqueidentifier), {89}, {90}, CAST(NULLIF('{91}', '') AS uniqueidentifier), {92}, {93}, {94}, CAST(NULLIF('{95}', '') AS uniqueidentifier), " +
+                "{96}, CAST(NULLIF('{97}', '') AS datetime), CAST(NULLIF('{98}', '') AS uniqueidentifier), N'{99}', CAST(NULLIF('{100}', '') AS datetime), {101}, {102}, CAST(NULLIF('{103}', '') AS uniqueidentifier), " +
+                "{104}, {105}, {106}, {107}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // The party's POS details (SaveMstBPExtin): father's name, marital status, gender, birth and anniversary
+            // dates, preferred address, occupation, company, nationality, CIN, resident status, ID proof, body curve,
+            // card type and number, payment mode, written on the party row.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBPExtin, new LANRERIAQuery(
+                "Update MstBusinessPartner Set FatherName = N'{1}', MaritalStatus = {2}, Gender = {3}, DateOfBirth = CAST(NULLIF('{4}', '') AS datetime), Anniversary = CAST(NULLIF('{5}', '') AS datetime), PreferredAddress = {6}, Occupation = {7}, CompanyName = N'{8}', " +
+                "Nationality = CAST(NULLIF('{9}', '') AS uniqueidentifier), CINNo = N'{10}', ResidentStatus = {11}, IDProof = {12}, POSCurve = {13}, POSCardType = CAST(NULLIF('{14}', '') AS uniqueidentifier), POSCardNo = N'{15}', PaymentMode = N'{16}' Where ID = '{0}'"));
+
+            // The party's contact persons are replaced in full (DeleteMstBusinessPartnerCP by party, then one row each):
+            // ID, party, name, designation, address, city, state, country, PIN, cell, phone, fax, e-mail, default.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstBusinessPartnerCP, new LANRERIAQuery(
+                "Delete From MstBusinessPartnerCP Where PartyID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerCPNew, new LANRERIAQuery(
+                "Insert Into MstBusinessPartnerCP (ID, PartyID, Name, Designation, Address1, Address2, Address3, CityID, StateID, CountryID, Pin, CellNo, PhoneNo, Fax, Email, IsDefault) " +
+                "Values (ISNULL(CAST(NULLIF('{0}', '') AS uniqueidentifier), NEWID()), '{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), N'{10}', N'{11}', N'{12}', N'{13}', N'{14}', {15})"));
         }
     }
 }
