@@ -978,6 +978,32 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerCPNew, new LANRERIAQuery(
                 "Insert Into MstBusinessPartnerCP (ID, PartyID, Name, Designation, Address1, Address2, Address3, CityID, StateID, CountryID, Pin, CellNo, PhoneNo, Fax, Email, IsDefault) " +
                 "Values (ISNULL(CAST(NULLIF('{0}', '') AS uniqueidentifier), NEWID()), '{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), N'{10}', N'{11}', N'{12}', N'{13}', N'{14}', {15})"));
+
+            // SaveUpdate_SubParty (one row per sub-party of a party): ID, party, name, code, ID name, inactive, address and
+            // delivery address, the text values the caller passes for transport mode, broker and licence numbers, PAN,
+            // master type, prefix, code number, territory, salesman, coordinates, credit terms, mapping code, price and
+            // discount category, multi-currency, priority, bank, UDF1-10, sub-party type, transporter, GSTIN and its date,
+            // distance.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerSub, new LANRERIAQuery(
+                "Delete From MstBusinessPartnerSub Where ID = '{0}'; " +
+                "Insert Into MstBusinessPartnerSub (" +
+                "ID, PartyID, Name, Code, IDName, Inactive, Address1, Address2, Address3, CityID, StateID, CountryID, PIN, CellNo, " +
+                "PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, " +
+                "TransportFrgtMode, BrokerName, BrokerAddress, PANNo, TINNo, CSTNo, STNo, ECCNo, DrugLicNo, FoodLicNo, MasterType, Prefix, CodeNo, TerritoryID, " +
+                "SalesmanID, Latitude, Longitude, CreditLimit, MaxCredit, CreditDays, GracePeriod, MappingCode, PriceCategoryID, DiscountCategoryID, MultiCurrency, PriorityID, BankName, Branch, " +
+                "BankAcNo, SwiftCode, RTGSCode, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, SubPartyType, " +
+                "TransporterID, GSTIN, GSTEffectiveFrom, Distance) " +
+                "Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), N'{2}', N'{3}', N'{4}', {5}, N'{6}', N'{7}', " +
+                "N'{8}', CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), N'{12}', N'{13}', N'{14}', N'{15}', " +
+                "N'{16}', N'{17}', N'{18}', N'{19}', CAST(NULLIF('{20}', '') AS uniqueidentifier), CAST(NULLIF('{21}', '') AS uniqueidentifier), CAST(NULLIF('{22}', '') AS uniqueidentifier), N'{23}', " +
+                "N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', N'{30}', N'{31}', " +
+                "N'{32}', N'{33}', N'{34}', N'{35}', N'{36}', N'{37}', {38}, N'{39}', " +
+                "{40}, CAST(NULLIF('{41}', '') AS uniqueidentifier), CAST(NULLIF('{42}', '') AS uniqueidentifier), {43}, {44}, {45}, {46}, {47}, " +
+                "{48}, N'{49}', CAST(NULLIF('{50}', '') AS uniqueidentifier), CAST(NULLIF('{51}', '') AS uniqueidentifier), {52}, CAST(NULLIF('{53}', '') AS uniqueidentifier), N'{54}', N'{55}', " +
+                "N'{56}', N'{57}', N'{58}', N'{59}', N'{60}', N'{61}', N'{62}', N'{63}', " +
+                "N'{64}', N'{65}', N'{66}', N'{67}', N'{68}', {69}, CAST(NULLIF('{70}', '') AS uniqueidentifier), N'{71}', " +
+                "CAST(NULLIF('{72}', '') AS datetime), {73})"));
         }
     }
 }
