@@ -2238,3 +2238,28 @@ CREATE TABLE MapItemStockLevel (
     ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL, MinimumLevel float NULL, ReOrderLevel float NULL, Extra4 int NULL,
     Extra5 nvarchar(100) NULL, SubItemID uniqueidentifier NULL
 );
+
+-- GL mapping of items (per branch or other master, by mapping type): the GL/SL sales or purchases post to, and for returns.
+CREATE TABLE MapItemGL (
+    ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL, GLID uniqueidentifier NULL, SLID uniqueidentifier NULL,
+    ReturnGLID uniqueidentifier NULL, ReturnSLID uniqueidentifier NULL, Type int NULL, TypeName nvarchar(100) NULL
+);
+
+-- Key ratios (named calculations over ledger balances).
+CREATE TABLE MstKeyRatio (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Alias nvarchar(200) NULL, KeyRatioTypeID uniqueidentifier NULL,
+    Calculation nvarchar(max) NULL, MasterType int NULL
+);
+
+-- Free-bee promotions (buy items, get items free) and their item rows.
+CREATE TABLE MstFreeBeePromotion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Description nvarchar(500) NULL, Inactive int NULL, MasterType int NULL, EffectiveFrom datetime NULL,
+    ValidUpTo datetime NULL, PartyCategorySpecific int NULL, PriceCategorySpecific int NULL, BranchSpecific int NULL, PromotionType int NULL,
+    PromotionQty float NULL, PartySpecific int NULL
+);
+CREATE TABLE MstFreeBeePromotionDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, PromotionID uniqueidentifier NOT NULL, MasterType int NULL, DetailType int NULL, ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL, Attribute1ID uniqueidentifier NULL, Attribute2ID uniqueidentifier NULL, Attribute3ID uniqueidentifier NULL,
+    Attribute4ID uniqueidentifier NULL, Attribute5ID uniqueidentifier NULL, Attribute6ID uniqueidentifier NULL, Attribute7ID uniqueidentifier NULL,
+    Attribute8ID uniqueidentifier NULL, Attribute9ID uniqueidentifier NULL, Attribute10ID uniqueidentifier NULL, UnitID uniqueidentifier NULL, Qty float NULL
+);

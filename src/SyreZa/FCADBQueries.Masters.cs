@@ -1004,6 +1004,34 @@ namespace SyreZa
                 "N'{56}', N'{57}', N'{58}', N'{59}', N'{60}', N'{61}', N'{62}', N'{63}', " +
                 "N'{64}', N'{65}', N'{66}', N'{67}', N'{68}', {69}, CAST(NULLIF('{70}', '') AS uniqueidentifier), N'{71}', " +
                 "CAST(NULLIF('{72}', '') AS datetime), {73})"));
+
+            // SaveUpdate_ItemGLMapping: item, the branch (or other master) it applies to, GL and SL, return GL and SL, mapping
+            // type (number and name); criteria-based delete ({0}: " And ItemID IN (..) And MapItemGL.Type = ..").
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapItemGLMapNew, new LANRERIAQuery(
+                "Delete From MapItemGL Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemGL, new LANRERIAQuery(
+                "Insert Into MapItemGL (ItemID, MapMasterID, GLID, SLID, ReturnGLID, ReturnSLID, Type, TypeName) " +
+                "Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, N'{7}')"));
+
+            // SaveUpdate_KeyRatio: ID, name, alias, ratio type, calculation, master type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveKeyRatio, new LANRERIAQuery(
+                "Delete From MstKeyRatio Where ID = '{0}'; " +
+                "Insert Into MstKeyRatio (ID, Name, Alias, KeyRatioTypeID, Calculation, MasterType) Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), N'{4}', {5})"));
+
+            // SaveUpdate_FreeBeePromotion: ID, description, inactive, master type, effective from, valid up to, party
+            // category / price category / branch specific, promotion type, promotion quantity, party specific; its rows
+            // (ID, promotion, master type, row type, item, sub-item, attributes 1-10, unit, quantity) replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFreeBeePromotion, new LANRERIAQuery(
+                "Delete From MstFreeBeePromotion Where ID = '{0}'; " +
+                "Insert Into MstFreeBeePromotion (ID, Description, Inactive, MasterType, EffectiveFrom, ValidUpTo, PartyCategorySpecific, PriceCategorySpecific, " +
+                "BranchSpecific, PromotionType, PromotionQty, PartySpecific) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8}, {9}, {10}, {11})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteFreeBeePromotionDetail, new LANRERIAQuery(
+                "Delete From MstFreeBeePromotionDetail Where PromotionID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFreeBeePromotionDetail, new LANRERIAQuery(
+                "Insert Into MstFreeBeePromotionDetail (ID, PromotionID, MasterType, DetailType, ItemID, SubItemID, Attribute1ID, Attribute2ID, Attribute3ID, " +
+                "Attribute4ID, Attribute5ID, Attribute6ID, Attribute7ID, Attribute8ID, Attribute9ID, Attribute10ID, UnitID, Qty) " +
+                "Values ('{0}', '{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), {17})"));
         }
     }
 }
