@@ -104,7 +104,8 @@ CREATE TABLE MstCurrency (
     CurrencySymbol nvarchar(10) NULL,
     CurrencyWordFormat int NULL,
     ShowSymbolInAllCurrency bit NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    MasterType int NULL
 );
 GO
 
@@ -2262,4 +2263,9 @@ CREATE TABLE MstFreeBeePromotionDetail (
     SubItemID uniqueidentifier NULL, Attribute1ID uniqueidentifier NULL, Attribute2ID uniqueidentifier NULL, Attribute3ID uniqueidentifier NULL,
     Attribute4ID uniqueidentifier NULL, Attribute5ID uniqueidentifier NULL, Attribute6ID uniqueidentifier NULL, Attribute7ID uniqueidentifier NULL,
     Attribute8ID uniqueidentifier NULL, Attribute9ID uniqueidentifier NULL, Attribute10ID uniqueidentifier NULL, UnitID uniqueidentifier NULL, Qty float NULL
+);
+
+-- Documents kept as drafts (the document as JSON).
+CREATE TABLE EtVoucherDraft (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, Description nvarchar(500) NULL, DraftJSON nvarchar(max) NULL, CreatedAt datetime NULL
 );

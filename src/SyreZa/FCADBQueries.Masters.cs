@@ -1032,6 +1032,27 @@ namespace SyreZa
                 "Insert Into MstFreeBeePromotionDetail (ID, PromotionID, MasterType, DetailType, ItemID, SubItemID, Attribute1ID, Attribute2ID, Attribute3ID, " +
                 "Attribute4ID, Attribute5ID, Attribute6ID, Attribute7ID, Attribute8ID, Attribute9ID, Attribute10ID, UnitID, Qty) " +
                 "Values ('{0}', '{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), {17})"));
+
+            // SaveUpdate_Currency (the other version's form): ID, name, code, hundredth's name, decimal places, ISO code, an
+            // empty suffix, FL name, inactive, master type, decimal and digit-grouping symbols, grouping, symbol, symbol in
+            // all currencies, prefix, code number, words format.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCurrencyDetails, new LANRERIAQuery(
+                "Delete From MstCurrency Where ID = '{0}'; " +
+                "Insert Into MstCurrency (ID, Name, Code, HunderedName, DecimalPoint, ISID, Suffix, FLName, Inactive, MasterType, DecimalSymbol, DigitGroupingSymbol, " +
+                "DigitGrouping, CurrencySymbol, ShowSymbolInAllCurrency, Prefix, VNo, CurrencyWordFormat) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', N'{6}', N'{7}', {8}, {9}, N'{10}', N'{11}', {12}, N'{13}', {14}, N'{15}', {16}, {17})"));
+
+            // SaveUpdate_VoucherDraft: a document kept as a draft (ID, document type, description, the document as JSON).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveVoucherDraft, new LANRERIAQuery(
+                "Delete From EtVoucherDraft Where ID = '{0}'; " +
+                "Insert Into EtVoucherDraft (ID, VType, Description, DraftJSON, CreatedAt) Values ('{0}', {1}, N'{2}', N'{3}', GETDATE())"));
+
+            // SaveUpdate_VoucherNumberCorrection: a document type's last-number row (posting's EtVoucherNumber) set to a
+            // number and date, or removed.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtVoucherNumber, new LANRERIAQuery(
+                "Delete From EtVoucherNumber Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateEtVoucherNumber, new LANRERIAQuery(
+                "Update EtVoucherNumber Set VNo = {1}, VDate = CAST(NULLIF('{2}', '') AS datetime) Where ID = '{0}'"));
         }
     }
 }
