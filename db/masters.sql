@@ -2269,3 +2269,15 @@ CREATE TABLE MstFreeBeePromotionDetail (
 CREATE TABLE EtVoucherDraft (
     ID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, Description nvarchar(500) NULL, DraftJSON nvarchar(max) NULL, CreatedAt datetime NULL
 );
+
+-- Tax codes of an HSN code (MstCommon row) from a date, with the cess rate.
+CREATE TABLE MstHSNCodeDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, HSNID uniqueidentifier NOT NULL, TaxCodeID uniqueidentifier NULL, CessRate float NULL, EffectiveFrom datetime NULL
+);
+
+-- POS promotion items (the item set a promotion offers on).
+CREATE TABLE POSMstPromotionItem (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, SelectedItem int NULL, SelectedItemName nvarchar(100) NULL, ItemID uniqueidentifier NULL,
+    Qty float NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Value1 float NULL, Value2 float NULL, Value3 float NULL,
+    CampaignID uniqueidentifier NULL, ParentID uniqueidentifier NULL
+);

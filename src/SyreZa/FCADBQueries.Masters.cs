@@ -1053,6 +1053,23 @@ namespace SyreZa
                 "Delete From EtVoucherNumber Where ID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateEtVoucherNumber, new LANRERIAQuery(
                 "Update EtVoucherNumber Set VNo = {1}, VDate = CAST(NULLIF('{2}', '') AS datetime) Where ID = '{0}'"));
+
+            // SaveUpdate_HSNCode's tax rows (the HSN code itself is a MstCommon row): ID, HSN code, tax code, cess rate,
+            // effective from. Nothing deletes the old rows first, so a row for the same HSN code, tax code and date is
+            // replaced here rather than added twice.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMstHSNCodeDetail, new LANRERIAQuery(
+                "Delete From MstHSNCodeDetail Where HSNID = '{1}' And IsNull(TaxCodeID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{2}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And IsNull(EffectiveFrom, '19000101') = IsNull(CAST(NULLIF('{4}', '') AS datetime), '19000101'); " +
+                "Insert Into MstHSNCodeDetail (ID, HSNID, TaxCodeID, CessRate, EffectiveFrom) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, CAST(NULLIF('{4}', '') AS datetime))"));
+
+            // SaveUpdate_PromotionItem (POS): ID, name, selected-item kind (number and name), an empty item, quantity 0,
+            // master type, code, prefix, code number, three zero values, campaign, no parent.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePosPromotionItem, new LANRERIAQuery(
+                "Delete From POSMstPromotionItem Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePromotionItem, new LANRERIAQuery(
+                "Insert Into POSMstPromotionItem (ID, Name, SelectedItem, SelectedItemName, ItemID, Qty, MasterType, Code, Prefix, CodeNo, Value1, Value2, Value3, CampaignID, ParentID) " +
+                "Values ('{0}', N'{1}', {2}, N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', N'{8}', {9}, {10}, {11}, {12}, " +
+                "CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier))"));
         }
     }
 }
