@@ -2281,3 +2281,25 @@ CREATE TABLE POSMstPromotionItem (
     Qty float NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Value1 float NULL, Value2 float NULL, Value3 float NULL,
     CampaignID uniqueidentifier NULL, ParentID uniqueidentifier NULL
 );
+
+-- A machine's maintenance plans and how often they run.
+CREATE TABLE MstMachineMaintenancePlan (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, MachineID uniqueidentifier NOT NULL, PlanID uniqueidentifier NULL, Frequency int NULL
+);
+
+-- The specification fields an operation asks for, and how one field's value shows or hides another.
+CREATE TABLE MstOperationSpecification (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, OperationID uniqueidentifier NOT NULL, GroupName nvarchar(200) NULL, Description nvarchar(500) NULL,
+    Name nvarchar(200) NULL, SNo int NULL, InputType int NULL, MaxLength int NULL, DecimalPoints int NULL, ListType int NULL, ComboItems nvarchar(max) NULL,
+    ColSpan int NULL
+);
+CREATE TABLE MstOperationSpecificationDependancy (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, ParentCombo nvarchar(200) NULL, Value nvarchar(200) NULL, ChildControl nvarchar(200) NULL, ControlState int NULL,
+    OperationID uniqueidentifier NOT NULL
+);
+
+-- Standard operating guidelines (one row per activity, in order).
+CREATE TABLE MstStandardOperatingGuideline (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, GuidelineID uniqueidentifier NOT NULL, MasterType int NULL, Name nvarchar(200) NULL, Code nvarchar(50) NULL,
+    ActivityID uniqueidentifier NULL, SNo int NULL, Inactive bit NULL
+);

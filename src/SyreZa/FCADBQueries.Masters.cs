@@ -1070,6 +1070,34 @@ namespace SyreZa
                 "Insert Into POSMstPromotionItem (ID, Name, SelectedItem, SelectedItemName, ItemID, Qty, MasterType, Code, Prefix, CodeNo, Value1, Value2, Value3, CampaignID, ParentID) " +
                 "Values ('{0}', N'{1}', {2}, N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', N'{8}', {9}, {10}, {11}, {12}, " +
                 "CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_Machine's maintenance plans (ID, machine, plan, frequency), replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstMachineMaintenancePlan, new LANRERIAQuery(
+                "Delete From MstMachineMaintenancePlan Where MachineID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMachineMaintenancePlan, new LANRERIAQuery(
+                "Insert Into MstMachineMaintenancePlan (ID, MachineID, PlanID, Frequency) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_OperationSpecification: an operation's specification fields (ID, operation, group, description,
+            // name, serial, input type, maximum length, decimals, list type, combo items, column span) and the field
+            // dependencies (ID, parent combo, value, child control, control state, operation); both replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstOperationSpecification, new LANRERIAQuery(
+                "Delete From MstOperationSpecification Where OperationID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstOperationSpecification, new LANRERIAQuery(
+                "Insert Into MstOperationSpecification (ID, OperationID, GroupName, Description, Name, SNo, InputType, MaxLength, DecimalPoints, ListType, ComboItems, ColSpan) " +
+                "Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5}, {6}, {7}, {8}, {9}, N'{10}', {11})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstOperationSpecificationDependancy, new LANRERIAQuery(
+                "Delete From MstOperationSpecificationDependancy Where OperationID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstOperationSpecificationDependancy, new LANRERIAQuery(
+                "Insert Into MstOperationSpecificationDependancy (ID, ParentCombo, Value, ChildControl, ControlState, OperationID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, '{5}')"));
+
+            // SaveUpdate_StandardOperatingGuideline: one row per activity (ID, guideline, master type, name, code,
+            // activity, serial, inactive), replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstStandardOperatingGuideline, new LANRERIAQuery(
+                "Delete From MstStandardOperatingGuideline Where GuidelineID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstStandardOperatingGuideline, new LANRERIAQuery(
+                "Insert Into MstStandardOperatingGuideline (ID, GuidelineID, MasterType, Name, Code, ActivityID, SNo, Inactive) " +
+                "Values ('{0}', '{1}', {2}, N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7})"));
         }
     }
 }
