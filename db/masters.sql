@@ -2303,3 +2303,30 @@ CREATE TABLE MstStandardOperatingGuideline (
     ID uniqueidentifier NOT NULL PRIMARY KEY, GuidelineID uniqueidentifier NOT NULL, MasterType int NULL, Name nvarchar(200) NULL, Code nvarchar(50) NULL,
     ActivityID uniqueidentifier NULL, SNo int NULL, Inactive bit NULL
 );
+
+-- Finished-production process flows: output rows per flow and the input rows each output consumes.
+CREATE TABLE MstFinProdProcessFlow (
+    FlowID uniqueidentifier NOT NULL, OutputID uniqueidentifier NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, OperationID uniqueidentifier NULL,
+    OutputItemID uniqueidentifier NULL, OutputSubItemID uniqueidentifier NULL, UnitID uniqueidentifier NULL, Qty float NULL, Remark nvarchar(500) NULL, SNo int NULL,
+    EffectiveFrom datetime NULL
+);
+CREATE TABLE MstFinProdProcessFlowInput (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, FlowID uniqueidentifier NOT NULL, OutputID uniqueidentifier NULL, ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL, UnitID uniqueidentifier NULL, ProcurementType int NULL, UnitQty float NULL, Qty float NULL, Remark nvarchar(500) NULL
+);
+
+-- Allocation of ledgers' indirect cost over the values of a GL attribute (AttributeIndex).
+CREATE TABLE MstIndirectCostAllocation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, AttributeIndex int NOT NULL, LedgerID uniqueidentifier NULL, AttributeID uniqueidentifier NULL, Percentage float NULL
+);
+
+-- Mark-up / mark-down sheets (new sales rates for items in a branch) and their rows.
+CREATE TABLE MstMarkUpMarkDown (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL,
+    CodeNo int NULL, VDate datetime NULL, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, ValidFrom datetime NULL, ValidUpto datetime NULL,
+    BrandID uniqueidentifier NULL
+);
+CREATE TABLE MstMarkUpMarkDownDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, MasterID uniqueidentifier NOT NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL, SalesRate float NULL, Defective int NULL, Remark nvarchar(500) NULL, IDMark1 nvarchar(200) NULL
+);

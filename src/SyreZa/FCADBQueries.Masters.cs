@@ -1098,6 +1098,44 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstStandardOperatingGuideline, new LANRERIAQuery(
                 "Insert Into MstStandardOperatingGuideline (ID, GuidelineID, MasterType, Name, Code, ActivityID, SNo, Inactive) " +
                 "Values ('{0}', '{1}', {2}, N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7})"));
+
+            // SaveUpdate_FinishProductionProcessFlow: per output row (flow, output row, finished item and sub-item,
+            // operation, output item, sub-item, unit, quantity, remark, serial, effective from) and its input rows (ID,
+            // flow, output row, item, sub-item, unit, procurement type, quantity per unit, quantity, remark); an edit
+            // first deletes the flow's rows.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteFinProdProcessFlow, new LANRERIAQuery(
+                "Delete From MstFinProdProcessFlowInput Where FlowID = '{0}'; Delete From MstFinProdProcessFlow Where FlowID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFinProdProcessFlow, new LANRERIAQuery(
+                "Insert Into MstFinProdProcessFlow (FlowID, OutputID, ItemID, SubItemID, OperationID, OutputItemID, OutputSubItemID, UnitID, Qty, Remark, SNo, EffectiveFrom) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), {8}, N'{9}', {10}, CAST(NULLIF('{11}', '') AS datetime))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFinProdProcessFlowInputDetail, new LANRERIAQuery(
+                "Insert Into MstFinProdProcessFlowInput (ID, FlowID, OutputID, ItemID, SubItemID, UnitID, ProcurementType, UnitQty, Qty, Remark) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7}, {8}, N'{9}')"));
+
+            // SaveUpdate_IndirectCostAllocation: for a GL attribute (its index), the share of each ledger's cost that goes
+            // to each attribute value (ID, attribute index, ledger, attribute, percentage); replaced per attribute.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteIndirectCostAllocationOnAttribute, new LANRERIAQuery(
+                "Delete From MstIndirectCostAllocation Where AttributeIndex = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveIndirectCostAllocationOnAttribute, new LANRERIAQuery(
+                "Insert Into MstIndirectCostAllocation (ID, AttributeIndex, LedgerID, AttributeID, Percentage) Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4})"));
+
+            // SaveUpdate_MarkUpMarkDown: ID, name, inactive, master type, code, prefix, code number, date, branch, division,
+            // valid from/up to, brand; its rows (ID, master, item, sub-item, UPC, sales rate, defective, remark, ID mark)
+            // are added, updated by row ID, or deleted by item, sub-item and UPC as each row's status says.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMarkUpMarkDown, new LANRERIAQuery(
+                "Delete From MstMarkUpMarkDown Where ID = '{0}'; " +
+                "Insert Into MstMarkUpMarkDown (ID, Name, Inactive, MasterType, Code, Prefix, CodeNo, VDate, BranchID, DivisionID, ValidFrom, ValidUpto, BrandID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, N'{4}', N'{5}', {6}, CAST(NULLIF('{7}', '') AS datetime), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS datetime), CAST(NULLIF('{11}', '') AS datetime), CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMarkUpMarkDownDetail, new LANRERIAQuery(
+                "Insert Into MstMarkUpMarkDownDetail (ID, MasterID, ItemID, SubItemID, UPCID, SalesRate, Defective, Remark, IDMark1) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', N'{8}')"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateMarkUpMarkDownDetail, new LANRERIAQuery(
+                "Update MstMarkUpMarkDownDetail Set ItemID = CAST(NULLIF('{2}', '') AS uniqueidentifier), SubItemID = CAST(NULLIF('{3}', '') AS uniqueidentifier), UPCID = CAST(NULLIF('{4}', '') AS uniqueidentifier), SalesRate = {5}, Defective = {6}, Remark = N'{7}', IDMark1 = N'{8}' " +
+                "Where ID = '{0}' And MasterID = '{1}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMarkUpMarkDownDetail, new LANRERIAQuery(
+                "Delete From MstMarkUpMarkDownDetail Where MasterID = '{1}' And IsNull(ItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{2}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000')"));
         }
     }
 }
