@@ -181,6 +181,16 @@ namespace SyreZa
                 "Select P.*, J0.Name As Ledger, J1.Name As City, J2.Name As State, J3.Name As Country, J4.Name As DelCityName, J5.Name As DelStateName, J6.Name As DelCountryName, J7.Name As PartyCategory, J8.Name As Territory, J9.Name As Transporter, J10.Name As SalesmanName, J11.Name As AgentName, J12.Name As PriceCategory, J13.Name As TDSSection " +
                 "From MstBusinessPartner P Left Outer Join MstLedger J0 On J0.ID = P.GLID Left Outer Join MstCommon J1 On J1.ID = P.CityID Left Outer Join MstState J2 On J2.ID = P.StateID Left Outer Join MstCommon J3 On J3.ID = P.CountryID Left Outer Join MstCommon J4 On J4.ID = P.DelCityID Left Outer Join MstState J5 On J5.ID = P.DelStateID Left Outer Join MstCommon J6 On J6.ID = P.DelCountryID Left Outer Join MstCommon J7 On J7.ID = P.CategoryID Left Outer Join MstCommon J8 On J8.ID = P.TerritoryID Left Outer Join MstBusinessPartner J9 On J9.ID = P.TransporterID Left Outer Join MstSalesTeam J10 On J10.ID = P.SalesmanID Left Outer Join MstSalesTeam J11 On J11.ID = P.AgentID Left Outer Join MstCommon J12 On J12.ID = P.PriceCategoryID Left Outer Join MstCommon J13 On J13.ID = P.TDSSectionID " +
                 "Where P.ID = '{0}'"));
+            // Display of a sub-party (FWSaveDisplayMasterFunction.4): the saved row with the names the reader uses (UDFs as
+            // Extin1-10, FaxNo as Fax, SubPartyType as Type) and the city, state and country names of both addresses.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstSubParty, new LANRERIAQuery(
+                "Select S.*, S.UDF1 As Extin1, S.UDF2 As Extin2, S.UDF3 As Extin3, S.UDF4 As Extin4, S.UDF5 As Extin5, S.UDF6 As Extin6, S.UDF7 As Extin7, S.UDF8 As Extin8, S.UDF9 As Extin9, S.UDF10 As Extin10, S.FaxNo As Fax, S.SubPartyType As Type, " +
+                "C.Name As City, ST.Name As State, N.Name As Country, DC.Name As DelCityName, DS.Name As DelStateName, DN.Name As DelCountryName " +
+                "From MstBusinessPartnerSub S Left Outer Join MstCity C On C.ID = S.CityID Left Outer Join MstState ST On ST.ID = S.StateID " +
+                "Left Outer Join MstCountry N On N.ID = S.CountryID Left Outer Join MstCity DC On DC.ID = S.DelCityID " +
+                "Left Outer Join MstState DS On DS.ID = S.DelStateID Left Outer Join MstCountry DN On DN.ID = S.DelCountryID " +
+                "Where S.ID = '{0}'"));
+
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBusinessPartnerCP, new LANRERIAQuery(
                 "Select CP.*, C.Name As CityName, S.Name As StateName, N.Name As CountryName From MstBusinessPartnerCP CP " +
                 "Left Outer Join MstCommon C On C.ID = CP.CityID Left Outer Join MstState S On S.ID = CP.StateID Left Outer Join MstCommon N On N.ID = CP.CountryID " +
