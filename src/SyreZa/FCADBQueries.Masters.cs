@@ -184,7 +184,7 @@ namespace SyreZa
             // Display of a sub-party (FWSaveDisplayMasterFunction.4): the saved row with the names the reader uses (UDFs as
             // Extin1-10, FaxNo as Fax, SubPartyType as Type) and the city, state and country names of both addresses.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstSubParty, new LANRERIAQuery(
-                "Select S.*, S.UDF1 As Extin1, S.UDF2 As Extin2, S.UDF3 As Extin3, S.UDF4 As Extin4, S.UDF5 As Extin5, S.UDF6 As Extin6, S.UDF7 As Extin7, S.UDF8 As Extin8, S.UDF9 As Extin9, S.UDF10 As Extin10, S.FaxNo As Fax, S.SubPartyType As Type, " +
+                "Select S.*, S.FaxNo As Fax, S.SubPartyType As Type, " +
                 "C.Name As City, ST.Name As State, N.Name As Country, DC.Name As DelCityName, DS.Name As DelStateName, DN.Name As DelCountryName " +
                 "From MstBusinessPartnerSub S Left Outer Join MstCity C On C.ID = S.CityID Left Outer Join MstState ST On ST.ID = S.StateID " +
                 "Left Outer Join MstCountry N On N.ID = S.CountryID Left Outer Join MstCity DC On DC.ID = S.DelCityID " +
@@ -951,8 +951,8 @@ namespace SyreZa
                 "ID, Type, CompleteType, Code, Name, IDName, FLName, Inactive, Address1, Address2, Address3, CityID, " +
                 "StateID, CountryID, PIN, CellNo, PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, " +
                 "DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, GLID, CategoryID, PriceCategoryID, TerritoryID, TransporterID, PANNo, " +
-                "TDSApplicable, TCSApplicable, WCTApplicable, MappingCode, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, " +
-                "UDF9, UDF10, SubParty, SalesmanID, AgentID, CreditLimit, MaxCredit, CreditDays, GracePeriod, Interest, ValidUpto, BankName, " +
+                "TDSApplicable, TCSApplicable, WCTApplicable, MappingCode, Extin1, Extin2, Extin3, Extin4, Extin5, Extin6, Extin7, Extin8, " +
+                "Extin9, Extin10, SubParty, SalesmanID, AgentID, CreditLimit, MaxCredit, CreditDays, GracePeriod, Interest, ValidUpto, BankName, " +
                 "Branch, BankAcNo, SwiftCode, RTGSCode, Remark, MasterType, TDSSectionID, Prefix, CodeNo, CDOnPayment, FirmType, CurrencyType, " +
                 "Latitude, EndUserReseller, Longitude, CreditLimitBasedOn, PartyType, DailySalesLimit, ESI_PFApplicable, AccessForPOS, DiscountCategoryID, PriceCategoryBasedOn, DiscountCategoryBasedOn, AllowSalesReturn, " +
                 "PrimaryBranchID, CommissionTemplateID, CommissionRate, CommissionType, CashDiscountID, ApprovalStatus, MultiCurrency, PriorityID, RatePolicy, SkipBillToBillOS, BankGuaranteeApplicable, BankID, " +
@@ -1001,7 +1001,7 @@ namespace SyreZa
                 "PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, " +
                 "TransportFrgtMode, BrokerName, BrokerAddress, PANNo, TINNo, CSTNo, STNo, ECCNo, DrugLicNo, FoodLicNo, MasterType, Prefix, CodeNo, TerritoryID, " +
                 "SalesmanID, Latitude, Longitude, CreditLimit, MaxCredit, CreditDays, GracePeriod, MappingCode, PriceCategoryID, DiscountCategoryID, MultiCurrency, PriorityID, BankName, Branch, " +
-                "BankAcNo, SwiftCode, RTGSCode, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, SubPartyType, " +
+                "BankAcNo, SwiftCode, RTGSCode, Extin1, Extin2, Extin3, Extin4, Extin5, Extin6, Extin7, Extin8, Extin9, Extin10, SubPartyType, " +
                 "TransporterID, GSTIN, GSTEffectiveFrom, Distance) " +
                 "Values (" +
                 "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), N'{2}', N'{3}', N'{4}', {5}, N'{6}', N'{7}', " +
