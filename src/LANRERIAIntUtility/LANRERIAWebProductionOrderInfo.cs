@@ -47,6 +47,7 @@ namespace LANRERIAIntUtility
         public IDName SubItem = new IDName();
         public IDName UPCID = new IDName();
         public IDName UnitID = new IDName();
+        public IDName ParentItemUnit = new IDName();
         public double Qty;
         public double ParentQty;
         public int LeadDays;
