@@ -1146,6 +1146,76 @@ namespace SyreZa
                 "Delete From MstMarkUpMarkDownDetail Where MasterID = '{1}' And IsNull(ItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{2}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
                 "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
                 "And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000')"));
+
+            // SaveUpdate_ItemBPBarcodeMapping: an item's (and sub-item's) business-partner barcodes are replaced as a
+            // whole: {0} item, {1} sub-item (blank for none); then one row each: ID, item, barcode, sub-item, party,
+            // sub-party, classification code, collection text, packing instruction, partner's product code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapItemBarcodeForItem, new LANRERIAQuery(
+                "Delete From MstItemBarcode Where ItemID = '{0}' " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{1}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And PartyID Is Not Null"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapItemBarcode, new LANRERIAQuery(
+                "Insert Into MstItemBarcode (ID, ItemID, Barcode, SubItemID, PartyID, SubPartyID, ClassificationCodeID, CollectionText, PackingInstruction, BPProductCode) " +
+                "Values ('{0}', '{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}')"));
+
+            // SaveMstItem (item save; FWBusinessVerticleService.4 passes the same list): the item row, replaced as a
+            // whole. Positions with no column of their own (7, 8, 10, 20, 22, 55, 56, 74, 92, 93, 98, 99: the names
+            // of the enum values, approval status, EN-code prefix and number) are not stored.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItem, new LANRERIAQuery(
+                "Delete From MstItem Where ID = '{0}'; " +
+                "Insert Into MstItem (" +
+                "ID, Inactive, Name, Code, FLName, PrintName, SubGroupID, Category, " +
+                "Exisable, TarrifID, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, RateFactor, " +
+                "ProcurementType, ValuationMethod, DefaultLeadTime, OrderMultiple, PhantomItem, Length, Height, Width, " +
+                "Volume, Weight, DepreciationMonth, SalesReturnDays, SubItem, Quantity, Remark, MasterType, " +
+                "RateUnitID, Prefix, CodeNo, BrandID, MappingCode, CustomerSpecific, VendorSpecific, ProjectGroupID, " +
+                "ProjectSpecific, UPCApplicable, AdditionalPerAllowed, RateInclusiveOfTax, AutoRequisitionOnLevel, PackVsStock, GPackVsPack, MultiDetLength, " +
+                "ItemTypeID, JewelryType, FinishAttributeInBOMMatrix, ProcessID, UniqueSerialNo, AllowChangeInRate, SkipStockChecking, Stage, " +
+                "GarmentItemType, AlternateItemID, AlternateQty, AllowZeroRate, MinRate, MaxRate, GarmentTypeID, MarkupRatePer, " +
+                "SKUDesignerID, GrossTareApplicable, CustomerBrandID, NonInventory, CompositeItem, LotSize, SampleSize, PackingType, " +
+                "SizeSetID, MinWeight, IMEIBankTypeID, BundleQty, NoOfColors, PalletPrefix, HSNCodeID, ReverseInputNotApplicable, " +
+                "GSTTaxOverrideAmount, GSTTaxOverrideID, RequiredENCode, ENCode, WeightCBM, QualtityParameterTemplateID, PurchaseRateUnitID, ServiceType, " +
+                "BatchwiseInventory, BatchwiseRate" +
+                ") Values (" +
+                "'{0}', {1}, N'{2}', N'{3}', N'{4}', N'{5}', " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), {9}, {11}, CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, {19}, {21}, " +
+                "{23}, {24}, {25}, {26}, {27}, {28}, " +
+                "{29}, {30}, {31}, {32}, {33}, {34}, " +
+                "N'{35}', {36}, CAST(NULLIF('{37}', '') AS uniqueidentifier), N'{38}', {39}, CAST(NULLIF('{40}', '') AS uniqueidentifier), " +
+                "N'{41}', {42}, {43}, CAST(NULLIF('{44}', '') AS uniqueidentifier), {45}, {46}, " +
+                "{47}, {48}, {49}, {50}, {51}, {52}, " +
+                "CAST(NULLIF('{53}', '') AS uniqueidentifier), {54}, {57}, CAST(NULLIF('{58}', '') AS uniqueidentifier), {59}, {60}, " +
+                "{61}, {62}, {63}, CAST(NULLIF('{64}', '') AS uniqueidentifier), {65}, {66}, " +
+                "{67}, {68}, CAST(NULLIF('{69}', '') AS uniqueidentifier), {70}, CAST(NULLIF('{71}', '') AS uniqueidentifier), {72}, " +
+                "CAST(NULLIF('{73}', '') AS uniqueidentifier), {75}, {76}, {77}, {78}, {79}, " +
+                "CAST(NULLIF('{80}', '') AS uniqueidentifier), {81}, CAST(NULLIF('{82}', '') AS uniqueidentifier), {83}, {84}, N'{85}', " +
+                "CAST(NULLIF('{86}', '') AS uniqueidentifier), {87}, {88}, CAST(NULLIF('{89}', '') AS uniqueidentifier), {90}, N'{91}', " +
+                "{94}, CAST(NULLIF('{95}', '') AS uniqueidentifier), CAST(NULLIF('{96}', '') AS uniqueidentifier), {97}, {100}, {101}" +
+                ")"));
+            // SaveMstItemExtin: ID, ten attributes, sub-detail (10) and multi-detail (5) flags, UDF1-10, warranty
+            // (applicable, period, type, terms, service type), UDF11-20.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemExtin, new LANRERIAQuery(
+                "Delete From MstItemExtin Where ItemID = '{0}'; " +
+                "Insert Into MstItemExtin (" +
+                "ItemID, AttribID1, AttribID2, AttribID3, AttribID4, AttribID5, AttribID6, AttribID7, AttribID8, AttribID9, " +
+                "AttribID10, SDApplicable1, SDApplicable2, SDApplicable3, SDApplicable4, SDApplicable5, SDApplicable6, SDApplicable7, SDApplicable8, SDApplicable9, " +
+                "SDApplicable10, MDApplicable1, MDApplicable2, MDApplicable3, MDApplicable4, MDApplicable5, Extin1, Extin2, Extin3, Extin4, " +
+                "Extin5, Extin6, Extin7, Extin8, Extin9, Extin10, WarrantyApplicable, WarrantyPeriod, WarrantyTypeID, WarrantyTerms, " +
+                "WarrantyServiceType, Extin11, Extin12, Extin13, Extin14, Extin15, Extin16, Extin17, Extin18, Extin19, " +
+                "Extin20" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, " +
+                "{18}, {19}, {20}, {21}, {22}, {23}, " +
+                "{24}, {25}, N'{26}', N'{27}', N'{28}', N'{29}', " +
+                "N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', N'{35}', " +
+                "{36}, {37}, CAST(NULLIF('{38}', '') AS uniqueidentifier), N'{39}', {40}, N'{41}', " +
+                "N'{42}', N'{43}', N'{44}', N'{45}', N'{46}', N'{47}', " +
+                "N'{48}', N'{49}', N'{50}'" +
+                ")"));
         }
     }
 }
