@@ -22,15 +22,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Address3 = string.Empty;
         [DataMember]
-        public string AccountType = string.Empty;
+        public LedgerBankAccountType AccountType;
         [DataMember]
-        public string BankOnlinePayment = string.Empty;
+        public LANRERIABankOnlinePayment BankOnlinePayment;
         [DataMember]
-        public string Limit = string.Empty;
+        public double Limit;
         [DataMember]
-        public string ROI = string.Empty;
+        public double ROI;
         [DataMember]
-        public string IsLoan = string.Empty;
+        public bool IsLoan;
         [DataMember]
         public string ChequeFormat = string.Empty;
     }

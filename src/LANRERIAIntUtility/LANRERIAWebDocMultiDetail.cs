@@ -25,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Attibute3 = new IDName();
         [DataMember]
-        public string DocQty = string.Empty;
+        public int DocQty;
         [DataMember]
         public double StkQty;
         [DataMember]
@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double GPackQty;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public double GrossWt;
         [DataMember]

@@ -9,9 +9,9 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebListViewConfigurationInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
-        public string ListType = string.Empty;
+        public int ListType;
         [DataMember]
         public string IDColumn = string.Empty;
         [DataMember]
@@ -35,6 +35,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebListViewConfigurationColumnDetail> ColumnDetail = new List<LANRERIAWebListViewConfigurationColumnDetail>();
         [DataMember]
-        public string MasterList_EditList = string.Empty;
+        public int MasterList_EditList;
     }
 }
