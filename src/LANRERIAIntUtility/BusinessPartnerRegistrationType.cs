@@ -1,8 +1,13 @@
 namespace LANRERIAIntUtility
 {
-    public enum BusinessPartnerRegistrationType
+    /// <summary>
+    /// The registration kinds the business-partner validation compares a partner's Type (a LANRERIABusinessPartnerType)
+    /// with: one thing, so these are LANRERIABusinessPartnerType values. Player is the kind past the enum's named members
+    /// (None .. prospective_customer = 0 .. 5).
+    /// </summary>
+    public static class BusinessPartnerRegistrationType
     {
-        None = 0,
-        Player = 1
+        public const LANRERIABusinessPartnerType None = LANRERIABusinessPartnerType.None;
+        public const LANRERIABusinessPartnerType Player = (LANRERIABusinessPartnerType)6;
     }
 }

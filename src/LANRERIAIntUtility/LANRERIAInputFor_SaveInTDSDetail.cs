@@ -35,7 +35,7 @@ namespace LANRERIAIntUtility
         public string SubPartyID = string.Empty;
 
         [DataMember]
-        public string ConvRate = string.Empty;
+        public double ConvRate;
 
         [DataMember]
         public string BranchID = string.Empty;

@@ -50,10 +50,10 @@ namespace LANRERIAIntUtility
         public IDName DiscountCategory = new IDName();
 
         [DataMember]
-        public string KanTransportationMode = string.Empty;
+        public ZennorexTransportationMode KanTransportationMode;
 
         [DataMember]
-        public string KanVehicleType = string.Empty;
+        public ZennorexVehicleType KanVehicleType;
 
         [DataMember]
         public IDName KanDestination = new IDName();
