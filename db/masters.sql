@@ -2320,3 +2320,52 @@ CREATE TABLE MstMarkUpMarkDownDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY, MasterID uniqueidentifier NOT NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL,
     UPCID uniqueidentifier NULL, SalesRate float NULL, Defective int NULL, Remark nvarchar(500) NULL, IDMark1 nvarchar(200) NULL
 );
+
+USE LANRERIAData;
+
+-- Tender lines of a bill (cash, card, gift voucher, credit note ...): one row per tender, one per card for gift
+-- vouchers; amounts in base currency, AmountFC/ConvRate as the tender's own currency gave them.
+CREATE TABLE EtBillFileTenderDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    TenderID uniqueidentifier NULL,
+    Taken decimal(18, 4) NULL,
+    Given decimal(18, 4) NULL,
+    BankID uniqueidentifier NULL,
+    CurrencyID uniqueidentifier NULL,
+    AmountFC decimal(18, 4) NULL,
+    ConvRate decimal(18, 6) NULL,
+    TenderDate datetime NULL,
+    CardType int NULL,
+    CrediNoteID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    CardNo nvarchar(100) NULL,
+    ChequeNo nvarchar(100) NULL,
+    NameOnCard nvarchar(200) NULL,
+    ApprovalCode nvarchar(100) NULL,
+    TransID nvarchar(100) NULL
+);
+
+-- Raw material requisition of a production order: one row per raw material of an order line (OrderItemID).
+CREATE TABLE EtProductionOrderDetailRMRequisition (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    OrderID uniqueidentifier NOT NULL,
+    OrderItemID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    Qty decimal(18, 4) NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    UnitID uniqueidentifier NULL,
+    FinItemID uniqueidentifier NULL,
+    ParentQty decimal(18, 4) NULL,
+    AlternateItemForID uniqueidentifier NULL,
+    SubDetAttribID1 uniqueidentifier NULL, SubDetAttribID2 uniqueidentifier NULL, SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL, SubDetAttribID5 uniqueidentifier NULL, SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL
+);

@@ -217,6 +217,16 @@ namespace SyreZa
             // Display_State: {0} the company database (the states are kept in the data database), {1} " And S.ID = ...".
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstState, new LANRERIAQuery(
                 "Select S.ID, S.Name, S.Code, S.Prefix, S.CodeNo, S.FLName, S.Inactive, S.ISID, S.WayBill, S.UnderID From MstState S Where 1 = 1 {1}"));
+
+            // DisplayTenderDetail: {0} the bill; its tender rows with the tender's kind, currency, bank and credit note.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtTenderDetail, new LANRERIAQuery(
+                "Select T.ID, T.TenderID, T.Taken, T.Given, T.CurrencyID, MstCurrency.Name As CurrencyName, T.BankID, MstReferenceBank.Name As BankName, " +
+                "T.AmountFC, T.ConvRate, T.CrediNoteID, CN.CombinedVNo As CreditNote, T.TenderDate, T.CardType, POSMstTenderType.Type As TenderType, " +
+                "T.CardNo, T.ChequeNo, T.NameOnCard, T.ApprovalCode, T.TransID " +
+                "From EtBillFileTenderDetail T Left Join POSMstTenderType On POSMstTenderType.ID = T.TenderID " +
+                "Left Join MstCurrency On MstCurrency.ID = T.CurrencyID Left Join MstReferenceBank On MstReferenceBank.ID = T.BankID " +
+                "Left Join EtBillFile CN On CN.ID = T.CrediNoteID " +
+                "Where T.VID = '{0}'"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1216,6 +1226,30 @@ namespace SyreZa
                 "N'{42}', N'{43}', N'{44}', N'{45}', N'{46}', N'{47}', " +
                 "N'{48}', N'{49}', N'{50}'" +
                 ")"));
+
+            // SaveTenderDetail: ID, bill, tender, taken, given (base currency), bank, currency, amount in it, its rate,
+            // tender date, card type, credit note, branch, division, document type, card, cheque, name on card, approval
+            // code, transaction ID.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTenderDetail, new LANRERIAQuery(
+                "Insert Into EtBillFileTenderDetail (ID, VID, TenderID, Taken, Given, BankID, CurrencyID, AmountFC, ConvRate, TenderDate, CardType, CrediNoteID, " +
+                "BranchID, DivisionID, VType, CardNo, ChequeNo, NameOnCard, ApprovalCode, TransID) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), " +
+                "{7}, {8}, CAST(NULLIF('{9}', '') AS datetime), {10}, CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{13}', '') AS uniqueidentifier), {14}, N'{15}', N'{16}', N'{17}', N'{18}', N'{19}')"));
+
+            // SaveProductionOrder (raw material rows): ID, order, order line, item, sub-item, UPC, quantity, branch,
+            // division, document type, unit, finished item, parent quantity, alternate-for item, (14: none), sub-detail
+            // attributes 1-10 (15-24); the trailing positions (25-28) have no column.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveProductionOrderDetailRMRequisition, new LANRERIAQuery(
+                "Insert Into EtProductionOrderDetailRMRequisition (ID, OrderID, OrderItemID, ItemID, SubItemID, UPCID, Qty, BranchID, DivisionID, VType, " +
+                "UnitID, FinItemID, ParentQty, AlternateItemForID, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, " +
+                "SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10) " +
+                "Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), {12}, CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), CAST(NULLIF('{20}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{21}', '') AS uniqueidentifier), CAST(NULLIF('{22}', '') AS uniqueidentifier), CAST(NULLIF('{23}', '') AS uniqueidentifier), CAST(NULLIF('{24}', '') AS uniqueidentifier))"));
         }
     }
 }
