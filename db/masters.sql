@@ -2369,3 +2369,77 @@ CREATE TABLE EtProductionOrderDetailRMRequisition (
     SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
     SubDetAttribID10 uniqueidentifier NULL
 );
+
+-- Bills of material: one row per line (Type: BOMType; the finished item's own row, raw materials, by-products),
+-- all under the master (MasterItemID) of its MasterType; garment BOM lines add the finish attribute-wise sub-items,
+-- size-wise quantities and size-wise overheads.
+CREATE TABLE MstItemBillOfMaterial (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterItemID uniqueidentifier NOT NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    Quantity decimal(18, 4) NULL,
+    CostAllocation decimal(18, 4) NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    Description nvarchar(500) NULL,
+    MasterType int NULL,
+    UPCID uniqueidentifier NULL,
+    SubDetAttribID1 uniqueidentifier NULL, SubDetAttribID2 uniqueidentifier NULL, SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL, SubDetAttribID5 uniqueidentifier NULL, SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL,
+    AlternateUnitConversionFactor decimal(18, 6) NULL,
+    UnitID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    LeadDays int NULL,
+    MadeIn int NULL,
+    GarBOMExtraPer decimal(18, 4) NULL,
+    BOMPurchaseType int NULL,
+    RMRate decimal(18, 4) NULL,
+    ProcessID uniqueidentifier NULL,
+    ProcessRate decimal(18, 4) NULL,
+    ProcessValue decimal(18, 4) NULL,
+    ComponentID uniqueidentifier NULL,
+    OperationID uniqueidentifier NULL,
+    AlternateItemForID uniqueidentifier NULL,
+    JobID uniqueidentifier NULL,
+    EffectiveFrom datetime NULL,
+    GarQtyAvg decimal(18, 4) NULL,
+    FixCostPerUnit decimal(18, 4) NULL,
+    Sequence int NULL,
+    LabourApplicationID uniqueidentifier NULL,
+    FromProcessPercent decimal(18, 4) NULL,
+    ToProcessID uniqueidentifier NULL,
+    ToProcessPercent decimal(18, 4) NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE MstItemBillOfMaterialDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    FinItemID uniqueidentifier NULL,
+    DetailID uniqueidentifier NOT NULL,
+    FinishMDAttribute1ID uniqueidentifier NULL,
+    FinishMDAttribute2ID uniqueidentifier NULL,
+    RMSubItemID uniqueidentifier NULL,
+    MasterItemID uniqueidentifier NOT NULL
+);
+
+CREATE TABLE MstItemBillOfMaterialSizeQty (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterItemID uniqueidentifier NOT NULL,
+    DetailID uniqueidentifier NOT NULL,
+    FinItemID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SizeID uniqueidentifier NULL,
+    Qty decimal(18, 4) NULL
+);
+
+CREATE TABLE MstItemBillOfMaterialOverhead (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterItemID uniqueidentifier NOT NULL,
+    FinItemID uniqueidentifier NULL,
+    SizeID uniqueidentifier NULL,
+    OverheadPercentageOnRMCost decimal(18, 4) NULL,
+    FixCostPerUnit decimal(18, 4) NULL
+);

@@ -227,6 +227,31 @@ namespace SyreZa
                 "Left Join MstCurrency On MstCurrency.ID = T.CurrencyID Left Join MstReferenceBank On MstReferenceBank.ID = T.BankID " +
                 "Left Join EtBillFile CN On CN.ID = T.CrediNoteID " +
                 "Where T.VID = '{0}'"));
+
+            // Display_GarmentBillOfMaterial (bv): {0} the BOM master, {1} its menu type; every line with the names of what
+            // it points at (Type tells the finished item's row, raw materials and by-products apart).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOM, new LANRERIAQuery(
+                "Select B.*, " +
+                "MstItem.Name As ItemName, MstItemSub.Name As SubItemName, MstItemUnit.Name As UnitName, MstItemUPC.Name As UPCName, " +
+                "A1.Name As SubDetAttribName1, A2.Name As SubDetAttribName2, A3.Name As SubDetAttribName3, A4.Name As SubDetAttribName4, " +
+                "A5.Name As SubDetAttribName5, A6.Name As SubDetAttribName6, A7.Name As SubDetAttribName7, A8.Name As SubDetAttribName8, " +
+                "A9.Name As SubDetAttribName9, A10.Name As SubDetAttribName10, Comp.Name As ComponentName, Alt.Name As AlternateItemForName, " +
+                "Prc.Name As ProcessName, Opr.Name As OperationName, B.FixCostPerUnit As OverheadAmount " +
+                "From MstItemBillOfMaterial B " +
+                "Left Join MstItem On MstItem.ID = B.ItemID Left Join MstItemSub On MstItemSub.ID = B.SubItemID Left Join MstItemUnit On MstItemUnit.ID = B.UnitID " +
+                "Left Join MstItemUPC On MstItemUPC.ID = B.UPCID Left Join MstItemAttribute A1 On A1.ID = B.SubDetAttribID1 Left Join MstItemAttribute A2 On A2.ID = B.SubDetAttribID2 " +
+                "Left Join MstItemAttribute A3 On A3.ID = B.SubDetAttribID3 Left Join MstItemAttribute A4 On A4.ID = B.SubDetAttribID4 Left Join MstItemAttribute A5 On A5.ID = B.SubDetAttribID5 " +
+                "Left Join MstItemAttribute A6 On A6.ID = B.SubDetAttribID6 Left Join MstItemAttribute A7 On A7.ID = B.SubDetAttribID7 Left Join MstItemAttribute A8 On A8.ID = B.SubDetAttribID8 " +
+                "Left Join MstItemAttribute A9 On A9.ID = B.SubDetAttribID9 Left Join MstItemAttribute A10 On A10.ID = B.SubDetAttribID10 Left Join MstCommon Comp On Comp.ID = B.ComponentID " +
+                "Left Join MstItem Alt On Alt.ID = B.AlternateItemForID Left Join MstCommon Prc On Prc.ID = B.ProcessID Left Join MstCommon Opr On Opr.ID = B.OperationID " +
+                "Where B.MasterItemID = '{0}' And B.MasterType = {1} Order By B.Type, B.Sequence"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMDetail, new LANRERIAQuery(
+                "Select D.DetailID, D.FinishMDAttribute1ID, D.FinishMDAttribute2ID, D.RMSubItemID, MstItemSub.Name As RMSubItemName " +
+                "From MstItemBillOfMaterialDetail D Left Join MstItemSub On MstItemSub.ID = D.RMSubItemID Where D.MasterItemID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMSizeQtyDetail, new LANRERIAQuery(
+                "Select DetailID, SizeID, Qty From MstItemBillOfMaterialSizeQty Where MasterItemID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMSizeOverheadDetail, new LANRERIAQuery(
+                "Select SizeID, OverheadPercentageOnRMCost, FixCostPerUnit From MstItemBillOfMaterialOverhead Where MasterItemID = '{0}'"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1250,6 +1275,48 @@ namespace SyreZa
                 "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), {12}, CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), " +
                 "CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), CAST(NULLIF('{20}', '') AS uniqueidentifier), " +
                 "CAST(NULLIF('{21}', '') AS uniqueidentifier), CAST(NULLIF('{22}', '') AS uniqueidentifier), CAST(NULLIF('{23}', '') AS uniqueidentifier), CAST(NULLIF('{24}', '') AS uniqueidentifier))"));
+
+            // SaveBillOfMaterial / SaveGarmentBillOfMaterial: on edit every line, and the garment lines' details, of the
+            // master ({0}) and its menu type ({1}) go first.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBom, new LANRERIAQuery(
+                "Delete From MstItemBillOfMaterialDetail Where MasterItemID = '{0}' And Exists (Select ID From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}); " +
+                "Delete From MstItemBillOfMaterialSizeQty Where MasterItemID = '{0}' And Exists (Select ID From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}); " +
+                "Delete From MstItemBillOfMaterialOverhead Where MasterItemID = '{0}' And Exists (Select ID From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}); " +
+                "Delete From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}"));
+            // One BOM line (all the row builders pass the same 46 positions: ID, master, item, sub-item, quantity, cost
+            // allocation, type and its name, description, menu type, UPC, sub-detail attributes 1-10, (21: none),
+            // alternate unit factor, unit, remark, lead days, made in, extra %, purchase type, rate, process, its rate and
+            // value, component, operation, alternate-for item, job, effective from, average quantity, fixed cost per unit,
+            // sequence, labour application, from-process %, to-process, to-process %, approval status).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBom, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterial (" +
+                "ID, MasterItemID, ItemID, SubItemID, Quantity, CostAllocation, Type, TypeName, " +
+                "Description, MasterType, UPCID, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, " +
+                "SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, AlternateUnitConversionFactor, UnitID, Remark, " +
+                "LeadDays, MadeIn, GarBOMExtraPer, BOMPurchaseType, RMRate, ProcessID, ProcessRate, ProcessValue, " +
+                "ComponentID, OperationID, AlternateItemForID, JobID, EffectiveFrom, GarQtyAvg, FixCostPerUnit, Sequence, " +
+                "LabourApplicationID, FromProcessPercent, ToProcessID, ToProcessPercent, ApprovalStatus" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, " +
+                "{5}, {6}, N'{7}', N'{8}', {9}, " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{20}', '') AS uniqueidentifier), {22}, CAST(NULLIF('{23}', '') AS uniqueidentifier), N'{24}', {25}, " +
+                "{26}, {27}, {28}, {29}, CAST(NULLIF('{30}', '') AS uniqueidentifier), " +
+                "{31}, {32}, CAST(NULLIF('{33}', '') AS uniqueidentifier), CAST(NULLIF('{34}', '') AS uniqueidentifier), CAST(NULLIF('{35}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{36}', '') AS uniqueidentifier), CAST(NULLIF('{37}', '') AS datetime), {38}, {39}, {40}, " +
+                "CAST(NULLIF('{41}', '') AS uniqueidentifier), {42}, CAST(NULLIF('{43}', '') AS uniqueidentifier), {44}, {45}" +
+                ")"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBomDetail, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterialDetail (ID, FinItemID, DetailID, FinishMDAttribute1ID, FinishMDAttribute2ID, RMSubItemID, MasterItemID) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), '{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), '{6}')"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBomSizewiseQtyDetail, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterialSizeQty (ID, MasterItemID, DetailID, FinItemID, ItemID, SizeID, Qty) " +
+                "Values ('{0}', '{1}', '{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBomOverheadDetail, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterialOverhead (ID, MasterItemID, FinItemID, SizeID, OverheadPercentageOnRMCost, FixCostPerUnit) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, {5})"));
         }
     }
 }
