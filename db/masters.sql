@@ -2443,3 +2443,14 @@ CREATE TABLE MstItemBillOfMaterialOverhead (
     OverheadPercentageOnRMCost decimal(18, 4) NULL,
     FixCostPerUnit decimal(18, 4) NULL
 );
+
+-- Slab discount rows: per item of the slab discount master (MasterID), each slab's range and discount, numbered from 1.
+CREATE TABLE MstSlabDiscountDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    ItemID uniqueidentifier NULL,
+    SlabFrom decimal(18, 4) NULL,
+    SlabTo decimal(18, 4) NULL,
+    Discount decimal(18, 4) NULL,
+    SlabNo int NULL
+);

@@ -602,7 +602,7 @@ namespace SyreZa
                     slnum = 1;
                     foreach (LANRERIAWebSlabDiscountSlabDetailInfo slab in item.slab_detail)
                     {
-                        queries.Add(new SetDataInfo(DatabaseType.transaction, LANRERIASetQuerySubType.SaveMstSlabDiscount,
+                        queries.Add(new SetDataInfo(DatabaseType.transaction, LANRERIASetQuerySubType.SaveMstSlabDiscountDetail,
                         new QueryParamML(ParamTypeML.GUID, Guid.NewGuid()),
                         new QueryParamML(ParamTypeML.GUID, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.GUID, item.Item.id),

@@ -1349,6 +1349,14 @@ namespace SyreZa
                 "{24}, {25}, {26}, {27}, {28}, {29}, " +
                 "{30}, CAST(NULLIF('{31}', '') AS uniqueidentifier)" +
                 ")"));
+
+            // SaveUpdate_SlabDiscount (slabs): the master's ({0}) rows go first; then per item and slab: ID, master, item,
+            // from, to, discount, slab number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstSlabDiscountDetail, new LANRERIAQuery(
+                "Delete From MstSlabDiscountDetail Where MasterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSlabDiscountDetail, new LANRERIAQuery(
+                "Insert Into MstSlabDiscountDetail (ID, MasterID, ItemID, SlabFrom, SlabTo, Discount, SlabNo) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, {5}, {6})"));
         }
     }
 }
