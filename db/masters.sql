@@ -2454,3 +2454,56 @@ CREATE TABLE MstSlabDiscountDetail (
     Discount decimal(18, 4) NULL,
     SlabNo int NULL
 );
+
+-- Tender-side records of a bill (written with its tender lines): the card terminal's result, wallet (MobiKwik) and
+-- consumer-finance (Bajaj) transactions, prepaid card / gift voucher, credit note and loyalty point movements
+-- (DebitCredit: LANRERIADebitCreditMode), and order advances adjusted at the counter.
+CREATE TABLE EtCreditCardPineLab (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VDate datetime NULL, BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, VType int NULL, TransID nvarchar(100) NULL, ApprovalCode nvarchar(100) NULL,
+    HostResponse nvarchar(500) NULL, CardNo nvarchar(100) NULL, CardHolder nvarchar(200) NULL, CardType nvarchar(100) NULL,
+    MerchantID nvarchar(100) NULL, RRNo nvarchar(100) NULL, Amount decimal(18, 4) NULL, TerminalID nvarchar(100) NULL
+);
+
+CREATE TABLE EtMobiKwikTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VDate datetime NULL, CombinedVNo nvarchar(100) NULL,
+    BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, PartyID uniqueidentifier NULL, VType int NULL,
+    EmailOrCell nvarchar(200) NULL, DebitCredit int NULL, Amount decimal(18, 4) NULL, OTP nvarchar(50) NULL
+);
+
+CREATE TABLE EtBajajFinTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VDate datetime NULL, BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, PartyID uniqueidentifier NULL, VType int NULL, DONo nvarchar(100) NULL, OTP nvarchar(50) NULL,
+    DealID nvarchar(100) NULL, CustomerName nvarchar(200) NULL, ApprovedAmount decimal(18, 4) NULL, SchemeID nvarchar(100) NULL,
+    Make nvarchar(200) NULL, AssetModel nvarchar(200) NULL, Tenure nvarchar(50) NULL, LoanAmount decimal(18, 4) NULL,
+    AdvanceEMI decimal(18, 4) NULL, Preferred_Card_Acceptance nvarchar(50) NULL, Preferred_Card_Limit decimal(18, 4) NULL,
+    Preferred_Card_Charges decimal(18, 4) NULL, EMI_Card_Acceptance nvarchar(50) NULL, EMI_Card_Limit decimal(18, 4) NULL,
+    Invoice_Amount decimal(18, 4) NULL, Email_Id nvarchar(200) NULL, MobileNo nvarchar(50) NULL,
+    Customer_Down_Payment decimal(18, 4) NULL, Subvention decimal(18, 4) NULL, MFRSubvention decimal(18, 4) NULL,
+    Margin_Money decimal(18, 4) NULL, Gross_Loan_Amount decimal(18, 4) NULL, Net_Loan_Amount decimal(18, 4) NULL,
+    Processing_Fees decimal(18, 4) NULL, CoBrand_Card_Charges decimal(18, 4) NULL, Price_Of_Product decimal(18, 4) NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE POSEtPrepaidCardTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CardNo nvarchar(100) NOT NULL, DebitCredit int NULL, Amount decimal(18, 4) NULL,
+    VDate datetime NULL, CombinedVNo nvarchar(100) NULL, VID uniqueidentifier NULL, PartyID uniqueidentifier NULL,
+    CardCategory int NULL, ValidFrom datetime NULL, ValidUpto datetime NULL
+);
+
+CREATE TABLE POSEtCreditNoteTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL, CombinedVNo nvarchar(100) NULL, VID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL, DebitCredit int NULL, Amount decimal(18, 4) NULL, CreditNoteID uniqueidentifier NULL
+);
+
+CREATE TABLE POSEtLoyaltyPointsTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL, VDate datetime NULL, VType int NULL,
+    CombinedVNo nvarchar(100) NULL, BillAmount decimal(18, 4) NULL, DebitCredit int NULL, Points decimal(18, 4) NULL,
+    CardTypeID uniqueidentifier NULL, PartyID uniqueidentifier NULL
+);
+
+CREATE TABLE POSEtOrderAdvance (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL, BranchID uniqueidentifier NULL, CounterID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, VType int NULL, PartyID uniqueidentifier NULL, VDate datetime NULL, Amount decimal(18, 4) NULL,
+    DebitCredit int NULL, CombinedVNo nvarchar(100) NULL, OrderID uniqueidentifier NULL
+);

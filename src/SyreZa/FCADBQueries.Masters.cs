@@ -252,6 +252,14 @@ namespace SyreZa
                 "Select DetailID, SizeID, Qty From MstItemBillOfMaterialSizeQty Where MasterItemID = '{0}'"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMSizeOverheadDetail, new LANRERIAQuery(
                 "Select SizeID, OverheadPercentageOnRMCost, FixCostPerUnit From MstItemBillOfMaterialOverhead Where MasterItemID = '{0}'"));
+
+            // DisplayTenderDetail (advance orders of a wallet-credit tender): {0} the bill, {1} not needed here.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtAdavceDetail, new LANRERIAQuery(
+                "Select A.OrderID, O.CombinedVNo As OrderNo, A.Amount As AdvanceAmount From POSEtOrderAdvance A " +
+                "Left Join EtBillFile O On O.ID = A.OrderID Where A.VID = '{0}'"));
+            // DisplayTenderDetail (consumer finance): {0} the bill.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtBajajFin, new LANRERIAQuery(
+                "Select * From EtBajajFinTransaction Where VID = '{0}'"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1357,6 +1365,81 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSlabDiscountDetail, new LANRERIAQuery(
                 "Insert Into MstSlabDiscountDetail (ID, MasterID, ItemID, SlabFrom, SlabTo, Discount, SlabNo) " +
                 "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, {5}, {6})"));
+
+            // SaveTenderDetail (card terminal result): ID, bill, date, branch, division, type, then the terminal's fields.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtCreditCardPineLab, new LANRERIAQuery(
+                "Insert Into EtCreditCardPineLab (" +
+                "ID, VID, VDate, BranchID, DivisionID, VType, TransID, ApprovalCode, HostResponse, CardNo, " +
+                "CardHolder, CardType, MerchantID, RRNo, Amount, TerminalID" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, N'{6}', N'{7}', N'{8}', N'{9}', " +
+                "N'{10}', N'{11}', N'{12}', N'{13}', {14}, " +
+                "N'{15}'" +
+                ")"));
+            // SaveTenderDetail (wallet): ID, bill, date, number, branch, division, party, type, e-mail or cell, debit/credit, amount, OTP.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMobiKwikTransaction, new LANRERIAQuery(
+                "Insert Into EtMobiKwikTransaction (" +
+                "ID, VID, VDate, CombinedVNo, BranchID, DivisionID, PartyID, VType, EmailOrCell, DebitCredit, " +
+                "Amount, OTP" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), {7}, N'{8}', {9}, " +
+                "{10}, N'{11}'" +
+                ")"));
+            // SaveTenderDetail (consumer finance): ID, bill, date, branch, division, party, type, then the finance company's fields (position 11, the net loan amount, is the approved amount).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtBajajFinTransaction, new LANRERIAQuery(
+                "Insert Into EtBajajFinTransaction (" +
+                "ID, VID, VDate, BranchID, DivisionID, PartyID, VType, DONo, OTP, DealID, " +
+                "CustomerName, ApprovedAmount, SchemeID, Make, AssetModel, Tenure, LoanAmount, AdvanceEMI, Preferred_Card_Acceptance, Preferred_Card_Limit, " +
+                "Preferred_Card_Charges, EMI_Card_Acceptance, EMI_Card_Limit, Invoice_Amount, Email_Id, MobileNo, Customer_Down_Payment, Subvention, MFRSubvention, Margin_Money, " +
+                "Gross_Loan_Amount, Net_Loan_Amount, Processing_Fees, CoBrand_Card_Charges, Price_Of_Product, SerialNo" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, N'{7}', N'{8}', N'{9}', " +
+                "N'{10}', {11}, N'{12}', N'{13}', N'{14}', " +
+                "N'{15}', {16}, {17}, N'{18}', {19}, " +
+                "{20}, N'{21}', {22}, {23}, N'{24}', " +
+                "N'{25}', {26}, {27}, {28}, {29}, " +
+                "{30}, {31}, {32}, {33}, {34}, " +
+                "N'{35}'" +
+                ")"));
+            // SaveTenderDetail (voucher / gift voucher): ID, card, debit/credit, amount, date, number, bill, party, card category, valid from/up to.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtPrepaidCardTransaction, new LANRERIAQuery(
+                "Insert Into POSEtPrepaidCardTransaction (" +
+                "ID, CardNo, DebitCredit, Amount, VDate, CombinedVNo, VID, PartyID, CardCategory, ValidFrom, " +
+                "ValidUpto" +
+                ") Values (" +
+                "'{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), " +
+                "N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), {8}, CAST(NULLIF('{9}', '') AS datetime), " +
+                "CAST(NULLIF('{10}', '') AS datetime)" +
+                ")"));
+            // SaveTenderDetail (credit note): ID, date, number, bill, party, debit/credit, amount, credit note.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtCreditNoteTransaction, new LANRERIAQuery(
+                "Insert Into POSEtCreditNoteTransaction (" +
+                "ID, VDate, CombinedVNo, VID, PartyID, DebitCredit, Amount, CreditNoteID" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS datetime), N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier)" +
+                ")"));
+            // SaveTenderDetail (loyalty credit): ID, bill, date, type, number, bill amount, debit/credit, points, card type, party.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtLoyaltyPointsTransaction, new LANRERIAQuery(
+                "Insert Into POSEtLoyaltyPointsTransaction (" +
+                "ID, VID, VDate, VType, CombinedVNo, BillAmount, DebitCredit, Points, CardTypeID, PartyID" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS datetime), {3}, N'{4}', " +
+                "{5}, {6}, {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier)" +
+                ")"));
+            // SaveTenderDetail (order advance adjusted): ID, bill, branch, counter, division, type, party, date, amount, debit/credit, number, order.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtOrderAdvance, new LANRERIAQuery(
+                "Insert Into POSEtOrderAdvance (" +
+                "ID, VID, BranchID, CounterID, DivisionID, VType, PartyID, VDate, Amount, DebitCredit, " +
+                "CombinedVNo, OrderID" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, " +
+                "N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier)" +
+                ")"));
         }
     }
 }
