@@ -1440,6 +1440,15 @@ namespace SyreZa
                 "{5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, " +
                 "N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier)" +
                 ")"));
+
+            // SaveUpdate_ProcessRateMaster (data's MstProcessRate): an operation's rates from a date ({0} date, {1} operation)
+            // are replaced: per party ID, rate type, effective from, party, item, rates 1-6, consumables included, operation.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteProcessRateMaster, new LANRERIAQuery(
+                "Delete From MstProcessRate Where EffectiveFrom = CAST(NULLIF('{0}', '') AS datetime) And OperationID = CAST(NULLIF('{1}', '') AS uniqueidentifier)"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveProcessRateMaster, new LANRERIAQuery(
+                "Insert Into MstProcessRate (ID, RateType, EffectiveFrom, PartyID, ItemID, Rate, Rate2, Rate3, Rate4, Rate5, Rate6, ConsumableInclusive, OperationID) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, {6}, {7}, {8}, {9}, {10}, {11}, CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
         }
     }
 }
