@@ -2507,3 +2507,18 @@ CREATE TABLE POSEtOrderAdvance (
     DivisionID uniqueidentifier NULL, VType int NULL, PartyID uniqueidentifier NULL, VDate datetime NULL, Amount decimal(18, 4) NULL,
     DebitCredit int NULL, CombinedVNo nvarchar(100) NULL, OrderID uniqueidentifier NULL
 );
+
+-- The end customer of a document sold through a party (online orders): one row per document.
+CREATE TABLE EtOnlineCustomerInfo (
+    VID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NULL, Address1 nvarchar(500) NULL, Address2 nvarchar(500) NULL,
+    Address3 nvarchar(500) NULL, City nvarchar(200) NULL, StateID uniqueidentifier NULL, PIN nvarchar(50) NULL,
+    Phone nvarchar(100) NULL, Email nvarchar(200) NULL
+);
+
+-- A party's secondary stock (what the documents sold to it moved, by serial/IMEI): RITag 0 = in, else out.
+CREATE TABLE EtSecondaryStock (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, VID uniqueidentifier NULL,
+    VDate datetime NULL, CombinedVNo nvarchar(100) NULL, VType int NULL, PartyID uniqueidentifier NULL, SubPartyID uniqueidentifier NULL,
+    RITag int NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Qty decimal(18, 4) NULL,
+    IMEI1 nvarchar(100) NULL, IMEI2 nvarchar(100) NULL, IMEI3 nvarchar(100) NULL, IMEI4 nvarchar(100) NULL, IMEI5 nvarchar(100) NULL
+);

@@ -260,6 +260,11 @@ namespace SyreZa
             // DisplayTenderDetail (consumer finance): {0} the bill.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtBajajFin, new LANRERIAQuery(
                 "Select * From EtBajajFinTransaction Where VID = '{0}'"));
+
+            // DisplayDocumentExtraInfo (end customer): {0} the document.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, new LANRERIAQuery(
+                "Select C.Name, C.Address1, C.Address2, C.Address3, C.City, C.StateID, MstState.Name As StateName, C.PIN, C.Phone, C.Email " +
+                "From EtOnlineCustomerInfo C Left Join MstState On MstState.ID = C.StateID Where C.VID = '{0}'"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1449,6 +1454,22 @@ namespace SyreZa
                 "Insert Into MstProcessRate (ID, RateType, EffectiveFrom, PartyID, ItemID, Rate, Rate2, Rate3, Rate4, Rate5, Rate6, ConsumableInclusive, OperationID) " +
                 "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
                 "{5}, {6}, {7}, {8}, {9}, {10}, {11}, CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
+
+            // SaveDocumentExtraInfo (end customer): the document's row, replaced: document, name, address 1-3, city, state,
+            // PIN, phone, e-mail.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtOnlineCustomerInfo, new LANRERIAQuery(
+                "Delete From EtOnlineCustomerInfo Where VID = '{0}'; " +
+                "Insert Into EtOnlineCustomerInfo (VID, Name, Address1, Address2, Address3, City, StateID, PIN, Phone, Email) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}')"));
+
+            // SaveSecondarySales (secondary stock): ID, branch, division, document, date, number, type, party, sub-party,
+            // receipt/issue (the party type the save works out), item, sub-item, quantity, serial numbers 1-5.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtSecondaryStock, new LANRERIAQuery(
+                "Insert Into EtSecondaryStock (ID, BranchID, DivisionID, VID, VDate, CombinedVNo, VType, PartyID, SubPartyID, RITag, ItemID, SubItemID, Qty, " +
+                "IMEI1, IMEI2, IMEI3, IMEI4, IMEI5) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{4}', '') AS datetime), N'{5}', {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), {12}, N'{13}', N'{14}', N'{15}', N'{16}', N'{17}')"));
         }
     }
 }
