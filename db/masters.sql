@@ -2522,3 +2522,13 @@ CREATE TABLE EtSecondaryStock (
     RITag int NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Qty decimal(18, 4) NULL,
     IMEI1 nvarchar(100) NULL, IMEI2 nvarchar(100) NULL, IMEI3 nvarchar(100) NULL, IMEI4 nvarchar(100) NULL, IMEI5 nvarchar(100) NULL
 );
+
+-- What a document owes its transporter: one row per document (quantities, charges and how they were rated).
+CREATE TABLE EtTransportationPayable (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CombinedVNo nvarchar(100) NULL, VDate datetime NULL, VID uniqueidentifier NOT NULL,
+    VType int NULL, BranchID uniqueidentifier NULL, TransporterID uniqueidentifier NULL, Vehicle nvarchar(100) NULL,
+    PartyStateName nvarchar(200) NULL, AccountStateName nvarchar(200) NULL, DocQty decimal(18, 4) NULL, PackQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL, TransportCharges decimal(18, 4) NULL, RateType decimal(18, 4) NULL, NoOfBoxesPackets decimal(18, 4) NULL,
+    PartyID uniqueidentifier NULL, SubPartyID uniqueidentifier NULL, TransportationChargesType int NULL, DivisionID uniqueidentifier NULL,
+    Amount decimal(18, 4) NULL, DestinationID uniqueidentifier NULL
+);

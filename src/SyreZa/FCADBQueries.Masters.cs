@@ -1470,6 +1470,17 @@ namespace SyreZa
                 "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), " +
                 "CAST(NULLIF('{4}', '') AS datetime), N'{5}', {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, " +
                 "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), {12}, N'{13}', N'{14}', N'{15}', N'{16}', N'{17}')"));
+
+            // SaveTransportation (payable): the document's ({0}) row goes first, then: ID, number, date, document, type,
+            // branch, transporter, vehicle, party's and account's state, quantities (doc, pack, grand pack), charges, rate
+            // type, boxes/packets, party, sub-party, charges type, division, gross weight amount, destination.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTransportationPayable, new LANRERIAQuery(
+                "Delete From EtTransportationPayable Where VID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveTransportationPayable, new LANRERIAQuery(
+                "Insert Into EtTransportationPayable (ID, CombinedVNo, VDate, VID, VType, BranchID, TransporterID, Vehicle, PartyStateName, AccountStateName, " +
+                "DocQty, PackQty, GPackQty, TransportCharges, RateType, NoOfBoxesPackets, PartyID, SubPartyID, TransportationChargesType, DivisionID, Amount, DestinationID) " +
+                "Values ('{0}', N'{1}', CAST(NULLIF('{2}', '') AS datetime), '{3}', {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}', " +
+                "{10}, {11}, {12}, {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier), {20}, CAST(NULLIF('{21}', '') AS uniqueidentifier))"));
         }
     }
 }
