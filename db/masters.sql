@@ -2532,3 +2532,9 @@ CREATE TABLE EtTransportationPayable (
     PartyID uniqueidentifier NULL, SubPartyID uniqueidentifier NULL, TransportationChargesType int NULL, DivisionID uniqueidentifier NULL,
     Amount decimal(18, 4) NULL, DestinationID uniqueidentifier NULL
 );
+
+-- POS footfall: visitors counted at a store in a time window, by category.
+CREATE TABLE POSEtFootFall (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, StoreID uniqueidentifier NULL, FromTime datetime NULL, ToTime datetime NULL,
+    Numbers int NULL, Category int NULL
+);

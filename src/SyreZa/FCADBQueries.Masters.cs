@@ -1481,6 +1481,11 @@ namespace SyreZa
                 "DocQty, PackQty, GPackQty, TransportCharges, RateType, NoOfBoxesPackets, PartyID, SubPartyID, TransportationChargesType, DivisionID, Amount, DestinationID) " +
                 "Values ('{0}', N'{1}', CAST(NULLIF('{2}', '') AS datetime), '{3}', {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}', " +
                 "{10}, {11}, {12}, {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier), {20}, CAST(NULLIF('{21}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_POSFootfall: ID, store, from/to time, visitors, category.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSFootFall, new LANRERIAQuery(
+                "Insert Into POSEtFootFall (ID, StoreID, FromTime, ToTime, Numbers, Category) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS datetime), {4}, {5})"));
         }
     }
 }
