@@ -1486,6 +1486,12 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSFootFall, new LANRERIAQuery(
                 "Insert Into POSEtFootFall (ID, StoreID, FromTime, ToTime, Numbers, Category) " +
                 "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS datetime), {4}, {5})"));
+
+            // SaveUpdate_BusinessPartner / the employee save: the login users made for that party or employee (EmpCVID)
+            // take its name, address, phone, cell and e-mail.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCVEmpInfoInUserMaster, new LANRERIAQuery(
+                "Update UserMaster Set FullName = N'{1}', Address1 = N'{2}', Address2 = N'{3}', Address3 = N'{4}', Phone = N'{5}', CellNo = N'{6}', EmailID = N'{7}' " +
+                "Where EmpCVID = '{0}'"));
         }
     }
 }
