@@ -265,6 +265,20 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, new LANRERIAQuery(
                 "Select C.Name, C.Address1, C.Address2, C.Address3, C.City, C.StateID, MstState.Name As StateName, C.PIN, C.Phone, C.Email " +
                 "From EtOnlineCustomerInfo C Left Join MstState On MstState.ID = C.StateID Where C.VID = '{0}'"));
+
+            // SaveUpdate_RateMaster (rates spread over a group's items, sub-items or UPCs): every item, sub-item or UPC with
+            // its item, sub-group and group; {0} a further condition the caller adds.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemMaster, new LANRERIAQuery(
+                "Select MstItem.ID, MstItem.Name, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItem " +
+                "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectSubItemAll, new LANRERIAQuery(
+                "Select MstItemSub.ID, MstItemSub.Name, MstItemSub.ItemID, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItemSub " +
+                "Inner Join MstItem On MstItem.ID = MstItemSub.ItemID Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID " +
+                "Where 1 = 1 {0}"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUPCAll, new LANRERIAQuery(
+                "Select MstItemUPC.ID, MstItemUPC.Name, MstItemUPC.ItemID, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItemUPC " +
+                "Inner Join MstItem On MstItem.ID = MstItemUPC.ItemID Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID " +
+                "Where 1 = 1 {0}"));
         }
 
         static partial void AddSetQueriesMasters()
