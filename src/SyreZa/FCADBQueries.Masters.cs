@@ -1506,6 +1506,13 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCVEmpInfoInUserMaster, new LANRERIAQuery(
                 "Update UserMaster Set FullName = N'{1}', Address1 = N'{2}', Address2 = N'{3}', Address3 = N'{4}', Phone = N'{5}', CellNo = N'{6}', EmailID = N'{7}' " +
                 "Where EmpCVID = '{0}'"));
+
+            // SaveUpdate_SubItem (rate list kept from the sub-item master): {0} rate list, {1} item, {2} sub-item, {3} rate;
+            // the sub-item's rate row (RateOthers 0: the rate itself) is updated, or added when it has none yet.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateSubItemRate, new LANRERIAQuery(
+                "Update MstRateDetail Set Rate = {3} Where RateID = '{0}' And ItemID = '{1}' And SubItemID = '{2}' And IsNull(RateOthers, 0) = 0; " +
+                "Insert Into MstRateDetail (RateID, RateOthers, ItemID, SubItemID, Rate) Select '{0}', 0, '{1}', '{2}', {3} " +
+                "Where Not Exists (Select RateID From MstRateDetail Where RateID = '{0}' And ItemID = '{1}' And SubItemID = '{2}' And IsNull(RateOthers, 0) = 0)"));
         }
     }
 }
