@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebChallanInfo
     {
         [DataMember]
+        public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
+        [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;
@@ -33,7 +35,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int GSTType;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
@@ -41,7 +43,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ConvRate;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public string DocumentExtraInfo = string.Empty;
     }

@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocItemDetail
     {
         [DataMember]
+        public LANRERIAWebDocItemRawFinInfo RawFinInfo;
+        [DataMember]
         public IDName Item = new IDName();
         [DataMember]
         public IDName SubItem = new IDName();
@@ -43,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public double GrossWt;
         [DataMember]
@@ -67,7 +69,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAItemExtin ItemExtin = new LANRERIAItemExtin();
         [DataMember]
-        public LANRERIAItemSDAttributes ItemSDAttributes = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]

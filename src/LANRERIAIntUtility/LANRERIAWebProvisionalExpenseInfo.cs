@@ -9,6 +9,12 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebProvisionalExpenseInfo
     {
         [DataMember]
+        public IDName Currency = new IDName();
+        [DataMember]
+        public double ConvRate;
+        [DataMember]
+        public double FCAmount;
+        [DataMember]
         public double CreditAmount;
         [DataMember]
         public double DebitAmount;
@@ -33,6 +39,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ChequeDate = string.Empty;
         [DataMember]
-        public LANRERIAGLAttributes GLAttributes = new LANRERIAGLAttributes();
+        public LANRERIAWebAttributes GLAttributes = new LANRERIAWebAttributes();
     }
 }
