@@ -2538,3 +2538,14 @@ CREATE TABLE POSEtFootFall (
     ID uniqueidentifier NOT NULL PRIMARY KEY, StoreID uniqueidentifier NULL, FromTime datetime NULL, ToTime datetime NULL,
     Numbers int NULL, Category int NULL
 );
+
+-- Loyalty card slabs (point system Slab): per card type, the points earned per amount within each amount range.
+CREATE TABLE MstCardTypeDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CardTypeID uniqueidentifier NOT NULL, FromAmount decimal(18, 4) NULL,
+    ToAmount decimal(18, 4) NULL, PerAmount decimal(18, 4) NULL, PointsEarn decimal(18, 4) NULL
+);
+
+-- Item property correction rates: from a date, the rate of each correction factor.
+CREATE TABLE MstItemPropertyCorrectionRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, CorrectionFactorID uniqueidentifier NULL, Rate decimal(18, 4) NULL
+);

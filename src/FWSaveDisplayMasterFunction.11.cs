@@ -284,7 +284,7 @@ namespace SyreZa
                 {
                     foreach (LANRERIAWebLoyaltyCardMasterSlabDetail item in info.PointsAndDiscountInfo.SlabDetail)
                     {
-                        lstSetDataInfo.Add(new SetDataInfo(DatabaseType.GalderaCommonAsset,FCADBQueries.LANRERIASetQuerySubType.SaveCardType,
+                        lstSetDataInfo.Add(new SetDataInfo(DatabaseType.GalderaCommonAsset,FCADBQueries.LANRERIASetQuerySubType.SaveCardTypeDetail,
                             new QueryParamML(ParamTypeML.ParamGuid,Guid.NewGuid(),0),
                             new QueryParamML(ParamTypeML.ParamGuid,info.CommonInfo.ID,0),
                             new QueryParamML(ParamTypeML.ParamDecimal,item.FromAmount,0),

@@ -413,7 +413,7 @@ namespace SyreZa
                 {
                     // Each rate row gets a new Guid, so resaving the same date never reuses
                     // earlier row IDs.
-                    dataList.Add(new SetDataInfo(DatabaseType.ActiveDB, FCADBQueries.LANRERIASetQuerySubType.SaveMstCommon, new QueryParamML[]
+                    dataList.Add(new SetDataInfo(DatabaseType.ActiveDB, FCADBQueries.LANRERIASetQuerySubType.SaveMstItemPropertyCorrectionRateMaster, new QueryParamML[]
                         {
                             new QueryParamML(ParamTypeML.Guid, Guid.NewGuid()),
                             new QueryParamML(ParamTypeML.Date, EffectiveFrom),

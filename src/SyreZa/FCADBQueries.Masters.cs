@@ -1513,6 +1513,19 @@ namespace SyreZa
                 "Update MstRateDetail Set Rate = {3} Where RateID = '{0}' And ItemID = '{1}' And SubItemID = '{2}' And IsNull(RateOthers, 0) = 0; " +
                 "Insert Into MstRateDetail (RateID, RateOthers, ItemID, SubItemID, Rate) Select '{0}', 0, '{1}', '{2}', {3} " +
                 "Where Not Exists (Select RateID From MstRateDetail Where RateID = '{0}' And ItemID = '{1}' And SubItemID = '{2}' And IsNull(RateOthers, 0) = 0)"));
+
+            // SaveUpdate_LoyaltyCardMaster (slabs): the card type's ({0}) slabs go first; then ID, card type, from/to amount,
+            // per amount, points earned.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCardTypeDetails, new LANRERIAQuery(
+                "Delete From MstCardTypeDetail Where CardTypeID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCardTypeDetail, new LANRERIAQuery(
+                "Insert Into MstCardTypeDetail (ID, CardTypeID, FromAmount, ToAmount, PerAmount, PointsEarn) Values ('{0}', '{1}', {2}, {3}, {4}, {5})"));
+            // SaveUpdate_ItemPropertyCorrectionRate: the date's ({0}) rates go first; then ID, date, correction factor, rate.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemPropertyCorrectionRate, new LANRERIAQuery(
+                "Delete From MstItemPropertyCorrectionRate Where EffectiveFrom = CAST(NULLIF('{0}', '') AS datetime)"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemPropertyCorrectionRateMaster, new LANRERIAQuery(
+                "Insert Into MstItemPropertyCorrectionRate (ID, EffectiveFrom, CorrectionFactorID, Rate) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS datetime), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
         }
     }
 }
