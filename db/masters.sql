@@ -2549,3 +2549,14 @@ CREATE TABLE MstCardTypeDetail (
 CREATE TABLE MstItemPropertyCorrectionRate (
     ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, CorrectionFactorID uniqueidentifier NULL, Rate decimal(18, 4) NULL
 );
+
+-- Last rates used per branch and item (and party, where the document setup keeps them party-wise), with the line's
+-- charge and discount percentages: one row per branch/item/sub-item[/party] and document type.
+CREATE TABLE MstRateTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, BranchID uniqueidentifier NULL, PartyID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Rate decimal(18, 4) NULL, MRP decimal(18, 4) NULL,
+    Misc1 decimal(18, 4) NULL, Misc2 decimal(18, 4) NULL, Misc3 decimal(18, 4) NULL, Misc4 decimal(18, 4) NULL, Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL, Misc7 decimal(18, 4) NULL, Misc8 decimal(18, 4) NULL, Misc9 decimal(18, 4) NULL, Misc10 decimal(18, 4) NULL,
+    Disc1 decimal(18, 4) NULL, Disc2 decimal(18, 4) NULL, PromDisc1 decimal(18, 4) NULL, CardDiscount decimal(18, 4) NULL,
+    CurrencyID uniqueidentifier NULL, ReceiptIssue int NULL
+);

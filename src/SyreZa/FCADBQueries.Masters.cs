@@ -1526,6 +1526,18 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemPropertyCorrectionRateMaster, new LANRERIAQuery(
                 "Insert Into MstItemPropertyCorrectionRate (ID, EffectiveFrom, CorrectionFactorID, Rate) " +
                 "Values ('{0}', CAST(NULLIF('{1}', '') AS datetime), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveLastTransactionRate: the row this one replaces (same type, branch, item and sub-item, and the party when {23},
+            // the party condition the save builds, is not empty) goes first; then ID, type, branch, party, item, sub-item,
+            // rate, MRP, charge 1-10 %, discount 1-2 %, promotion discount %, card discount %, currency, receipt/issue.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateTransaction, new LANRERIAQuery(
+                "Delete From MstRateTransaction Where VType = {1} And BranchID = CAST(NULLIF('{2}', '') AS uniqueidentifier) And ItemID = CAST(NULLIF('{4}', '') AS uniqueidentifier) " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{5}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And (N'{23}' = N'' Or PartyID = CAST(NULLIF('{3}', '') AS uniqueidentifier)); " +
+                "Insert Into MstRateTransaction (ID, VType, BranchID, PartyID, ItemID, SubItemID, Rate, MRP, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, " +
+                "Misc9, Misc10, Disc1, Disc2, PromDisc1, CardDiscount, CurrencyID, ReceiptIssue) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, " +
+                "{16}, {17}, {18}, {19}, {20}, {21}, CAST(NULLIF('{22}', '') AS uniqueidentifier), {24})"));
         }
     }
 }
