@@ -1538,6 +1538,14 @@ namespace SyreZa
                 "Misc9, Misc10, Disc1, Disc2, PromDisc1, CardDiscount, CurrencyID, ReceiptIssue) " +
                 "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, " +
                 "{16}, {17}, {18}, {19}, {20}, {21}, CAST(NULLIF('{22}', '') AS uniqueidentifier), {24})"));
+
+            // SavePOSRateFromPurchase: the POS price list's ({0}) row of an item, sub-item and UPC is replaced with the
+            // marked-up MRP ({5}) and sales rate ({6}): rate kind {1}, item {2}, sub-item {3}, UPC {4}, currency {7}.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSRateDetail_FromPurchase, new LANRERIAQuery(
+                "Delete From MstRateDetail Where RateID = '{0}' And ItemID = CAST(NULLIF('{2}', '') AS uniqueidentifier) " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000'); " +
+                "Insert Into MstRateDetail (RateID, RateOthers, ItemID, SubItemID, UPCID, MRP, Rate, CurrencyID) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier))"));
         }
     }
 }
