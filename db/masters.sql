@@ -2560,3 +2560,10 @@ CREATE TABLE MstRateTransaction (
     Disc1 decimal(18, 4) NULL, Disc2 decimal(18, 4) NULL, PromDisc1 decimal(18, 4) NULL, CardDiscount decimal(18, 4) NULL,
     CurrencyID uniqueidentifier NULL, ReceiptIssue int NULL
 );
+
+-- Attribute set-up: the caption each attribute slot (DocumentType: LANRERIADocumentBased.ItemAttrib1-10, ...) takes,
+-- per item group (GroupID) and menu type (Type), in its Sequence.
+CREATE TABLE ConAttributeConfig (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Type int NULL, GroupID uniqueidentifier NULL, DocumentType int NULL,
+    Sequence int NULL, AttribCaption nvarchar(200) NULL
+);

@@ -279,6 +279,11 @@ namespace SyreZa
                 "Select MstItemUPC.ID, MstItemUPC.Name, MstItemUPC.ItemID, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItemUPC " +
                 "Inner Join MstItem On MstItem.ID = MstItemUPC.ItemID Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID " +
                 "Where 1 = 1 {0}"));
+
+            // SaveUpdate_ItemGroup (its attribute slots) and the attribute set-up display: {0} the condition the caller
+            // builds (document types, group, sequence).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemSubDetAttibProperty, new LANRERIAQuery(
+                "Select ID, Type, GroupID, DocumentType, Sequence, AttribCaption From ConAttributeConfig Where 1 = 1 {0} Order By Sequence"));
         }
 
         static partial void AddSetQueriesMasters()
