@@ -2567,3 +2567,11 @@ CREATE TABLE ConAttributeConfig (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Type int NULL, GroupID uniqueidentifier NULL, DocumentType int NULL,
     Sequence int NULL, AttribCaption nvarchar(200) NULL
 );
+
+-- Tax codes of an item for a branch/party/... (MapMasterID, Type: what the mapping is for), by form of sale.
+CREATE TABLE MapTaxCodeItemBranch (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL,
+    TaxCodeIDVAT uniqueidentifier NULL, TaxCodeIDCST uniqueidentifier NULL, Type int NULL, TypeName nvarchar(100) NULL,
+    TaxCodeIDVATWithForm uniqueidentifier NULL, TaxCodeIDCSTWithForm uniqueidentifier NULL, TaxCodeIBTLocalID uniqueidentifier NULL,
+    TaxCodeIBTCentralID uniqueidentifier NULL, TaxCodeImportExportID uniqueidentifier NULL, EffectiveDate datetime NULL
+);

@@ -1551,6 +1551,18 @@ namespace SyreZa
                 "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000'); " +
                 "Insert Into MstRateDetail (RateID, RateOthers, ItemID, SubItemID, UPCID, MRP, Rate, CurrencyID) " +
                 "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemTaxCodeMapping: per entry the item's row for that master and mapping type is replaced (item,
+            // master, VAT, CST, type and its name, VAT/CST with form, inter-branch local/central, import/export); the
+            // delete queued after them removes the rows left with no tax code at all.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemTaxCode, new LANRERIAQuery(
+                "Delete From MapTaxCodeItemBranch Where ItemID = CAST(NULLIF('{0}', '') AS uniqueidentifier) And IsNull(MapMasterID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{1}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') And Type = {4}; " +
+                "Insert Into MapTaxCodeItemBranch (ID, ItemID, MapMasterID, TaxCodeIDVAT, TaxCodeIDCST, Type, TypeName, TaxCodeIDVATWithForm, TaxCodeIDCSTWithForm, " +
+                "TaxCodeIBTLocalID, TaxCodeIBTCentralID, TaxCodeImportExportID) " +
+                "Values (NEWID(), CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteItemTaxCode, new LANRERIAQuery(
+                "Delete From MapTaxCodeItemBranch Where TaxCodeIDVAT Is Null And TaxCodeIDCST Is Null And TaxCodeIDVATWithForm Is Null " +
+                "And TaxCodeIDCSTWithForm Is Null And TaxCodeIBTLocalID Is Null And TaxCodeIBTCentralID Is Null And TaxCodeImportExportID Is Null"));
         }
     }
 }
