@@ -2575,3 +2575,12 @@ CREATE TABLE MapTaxCodeItemBranch (
     TaxCodeIDVATWithForm uniqueidentifier NULL, TaxCodeIDCSTWithForm uniqueidentifier NULL, TaxCodeIBTLocalID uniqueidentifier NULL,
     TaxCodeIBTCentralID uniqueidentifier NULL, TaxCodeImportExportID uniqueidentifier NULL, EffectiveDate datetime NULL
 );
+
+-- A finance document's employee and ledger attributes (one row per document).
+CREATE TABLE EtFinanceDocumentExtin (
+    VID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL,
+    VDate datetime NULL, EmpID uniqueidentifier NULL,
+    GLAttribID1 uniqueidentifier NULL, GLAttribID2 uniqueidentifier NULL, GLAttribID3 uniqueidentifier NULL, GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL, GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL
+);

@@ -284,6 +284,12 @@ namespace SyreZa
             // builds (document types, group, sequence).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemSubDetAttibProperty, new LANRERIAQuery(
                 "Select ID, Type, GroupID, DocumentType, Sequence, AttribCaption From ConAttributeConfig Where 1 = 1 {0} Order By Sequence"));
+
+            // DisplayFinanceDocumentExtin: {0} the document; its employee and ledger attributes with their names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtFinanceDocumentExtin, new LANRERIAQuery(
+                "Select F.EmpID, Emp.Name As EmpName, F.GLAttribID1, A1.Name As GLAttribName1, F.GLAttribID2, A2.Name As GLAttribName2, F.GLAttribID3, A3.Name As GLAttribName3, F.GLAttribID4, A4.Name As GLAttribName4, F.GLAttribID5, A5.Name As GLAttribName5, F.GLAttribID6, A6.Name As GLAttribName6, F.GLAttribID7, A7.Name As GLAttribName7, F.GLAttribID8, A8.Name As GLAttribName8, F.GLAttribID9, A9.Name As GLAttribName9, F.GLAttribID10, A10.Name As GLAttribName10 " +
+                "From EtFinanceDocumentExtin F Left Join PayMstEmployee Emp On Emp.ID = F.EmpID Left Join MstLedgerAttribute A1 On A1.ID = F.GLAttribID1 Left Join MstLedgerAttribute A2 On A2.ID = F.GLAttribID2 Left Join MstLedgerAttribute A3 On A3.ID = F.GLAttribID3 Left Join MstLedgerAttribute A4 On A4.ID = F.GLAttribID4 Left Join MstLedgerAttribute A5 On A5.ID = F.GLAttribID5 Left Join MstLedgerAttribute A6 On A6.ID = F.GLAttribID6 Left Join MstLedgerAttribute A7 On A7.ID = F.GLAttribID7 Left Join MstLedgerAttribute A8 On A8.ID = F.GLAttribID8 Left Join MstLedgerAttribute A9 On A9.ID = F.GLAttribID9 Left Join MstLedgerAttribute A10 On A10.ID = F.GLAttribID10 " +
+                "Where F.VID = '{0}'"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1563,6 +1569,15 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteItemTaxCode, new LANRERIAQuery(
                 "Delete From MapTaxCodeItemBranch Where TaxCodeIDVAT Is Null And TaxCodeIDCST Is Null And TaxCodeIDVATWithForm Is Null " +
                 "And TaxCodeIDCSTWithForm Is Null And TaxCodeIBTLocalID Is Null And TaxCodeIBTCentralID Is Null And TaxCodeImportExportID Is Null"));
+
+            // SaveFinanceDocumentExtin: the document's row, replaced: document, type, branch, division, date, employee,
+            // ledger attributes 1-10.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtFinanceDocumentExtin, new LANRERIAQuery(
+                "Delete From EtFinanceDocumentExtin Where VID = '{0}'; " +
+                "Insert Into EtFinanceDocumentExtin (VID, VType, BranchID, DivisionID, VDate, EmpID, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, " +
+                "GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier))"));
         }
     }
 }
