@@ -2584,3 +2584,19 @@ CREATE TABLE EtFinanceDocumentExtin (
     GLAttribID5 uniqueidentifier NULL, GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL,
     GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL
 );
+
+-- Raw materials (RawFinish 0) and finished goods (1) of a document line (DetailID), in serial order.
+CREATE TABLE EtRawFinishDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, DetailID uniqueidentifier NOT NULL,
+    DivisionID uniqueidentifier NULL, BranchID uniqueidentifier NULL, SNo int NULL, ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL, GPQty decimal(18, 4) NULL, PackQty decimal(18, 4) NULL, Rate decimal(18, 4) NULL,
+    ItemValue decimal(18, 4) NULL, RawFinish int NULL, DocQty decimal(18, 4) NULL, GPackUnitID uniqueidentifier NULL,
+    ItemUDF1 nvarchar(500) NULL, ItemUDF2 nvarchar(500) NULL, ItemUDF3 nvarchar(500) NULL, ItemUDF4 nvarchar(500) NULL,
+    ItemUDF5 nvarchar(500) NULL, ItemUDF6 nvarchar(500) NULL, ItemUDF7 nvarchar(500) NULL, ItemUDF8 nvarchar(500) NULL,
+    ItemUDF9 nvarchar(500) NULL, ItemUDF10 nvarchar(500) NULL, PackUnitID uniqueidentifier NULL, PrintName nvarchar(500) NULL,
+    Remark nvarchar(500) NULL,
+    SubDetAttribID1 uniqueidentifier NULL, SubDetAttribID2 uniqueidentifier NULL, SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL, SubDetAttribID5 uniqueidentifier NULL, SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL, UnitID uniqueidentifier NULL, VType int NULL, IssueDetailID uniqueidentifier NULL
+);

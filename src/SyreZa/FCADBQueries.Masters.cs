@@ -290,6 +290,18 @@ namespace SyreZa
                 "Select F.EmpID, Emp.Name As EmpName, F.GLAttribID1, A1.Name As GLAttribName1, F.GLAttribID2, A2.Name As GLAttribName2, F.GLAttribID3, A3.Name As GLAttribName3, F.GLAttribID4, A4.Name As GLAttribName4, F.GLAttribID5, A5.Name As GLAttribName5, F.GLAttribID6, A6.Name As GLAttribName6, F.GLAttribID7, A7.Name As GLAttribName7, F.GLAttribID8, A8.Name As GLAttribName8, F.GLAttribID9, A9.Name As GLAttribName9, F.GLAttribID10, A10.Name As GLAttribName10 " +
                 "From EtFinanceDocumentExtin F Left Join PayMstEmployee Emp On Emp.ID = F.EmpID Left Join MstLedgerAttribute A1 On A1.ID = F.GLAttribID1 Left Join MstLedgerAttribute A2 On A2.ID = F.GLAttribID2 Left Join MstLedgerAttribute A3 On A3.ID = F.GLAttribID3 Left Join MstLedgerAttribute A4 On A4.ID = F.GLAttribID4 Left Join MstLedgerAttribute A5 On A5.ID = F.GLAttribID5 Left Join MstLedgerAttribute A6 On A6.ID = F.GLAttribID6 Left Join MstLedgerAttribute A7 On A7.ID = F.GLAttribID7 Left Join MstLedgerAttribute A8 On A8.ID = F.GLAttribID8 Left Join MstLedgerAttribute A9 On A9.ID = F.GLAttribID9 Left Join MstLedgerAttribute A10 On A10.ID = F.GLAttribID10 " +
                 "Where F.VID = '{0}'"));
+
+            // DisplayRawFinishDetail: {0} the document; every raw material/finished good of its lines with the names of the
+            // item, sub-item, group, sub-group, units and sub-detail attributes.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayRawFinishDetail, new LANRERIAQuery(
+                "Select R.*, MstItem.Name As ItemName, MstItemSub.Name As SubItemName, MstItemSubGroup.GroupID, MstItemGroup.Name As GroupName, " +
+                "MstItem.SubGroupID, MstItemSubGroup.Name As SubGroupName, U.Name As UnitName, PU.Name As PackUnitName, GPU.Name As GPackUnitName, " +
+                "A1.Name As SubDetAttribName1, A2.Name As SubDetAttribName2, A3.Name As SubDetAttribName3, A4.Name As SubDetAttribName4, A5.Name As SubDetAttribName5, A6.Name As SubDetAttribName6, A7.Name As SubDetAttribName7, A8.Name As SubDetAttribName8, A9.Name As SubDetAttribName9, A10.Name As SubDetAttribName10 " +
+                "From EtRawFinishDetail R Left Join MstItem On MstItem.ID = R.ItemID Left Join MstItemSub On MstItemSub.ID = R.SubItemID " +
+                "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID Left Join MstItemGroup On MstItemGroup.ID = MstItemSubGroup.GroupID " +
+                "Left Join MstItemUnit U On U.ID = R.UnitID Left Join MstItemUnit PU On PU.ID = R.PackUnitID Left Join MstItemUnit GPU On GPU.ID = R.GPackUnitID " +
+                "Left Join MstItemAttribute A1 On A1.ID = R.SubDetAttribID1 Left Join MstItemAttribute A2 On A2.ID = R.SubDetAttribID2 Left Join MstItemAttribute A3 On A3.ID = R.SubDetAttribID3 Left Join MstItemAttribute A4 On A4.ID = R.SubDetAttribID4 Left Join MstItemAttribute A5 On A5.ID = R.SubDetAttribID5 Left Join MstItemAttribute A6 On A6.ID = R.SubDetAttribID6 Left Join MstItemAttribute A7 On A7.ID = R.SubDetAttribID7 Left Join MstItemAttribute A8 On A8.ID = R.SubDetAttribID8 Left Join MstItemAttribute A9 On A9.ID = R.SubDetAttribID9 Left Join MstItemAttribute A10 On A10.ID = R.SubDetAttribID10 " +
+                "Where R.VID = '{0}' Order By R.DetailID, R.RawFinish, R.SNo"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1578,6 +1590,33 @@ namespace SyreZa
                 "GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10) " +
                 "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
                 "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier))"));
+
+            // SaveRawFinishDetail: each raw material/finished good of a line (ID, document, line, division, branch, serial,
+            // item, sub-item, grand-pack/pack quantity, rate, amount, raw(0)/finish(1), quantity, grand-pack unit,
+            // UDF1-10, pack unit, print name, remark, sub-detail attributes 1-10, unit, type, issue line it came from;
+            // positions 41-42 have no column) is written afresh; then the line's rows of that kind ({0} line, {2} kind)
+            // that are not among those just written ({1}: their IDs, quoted and comma-separated) go.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtRawFinishDetail, new LANRERIAQuery(
+                "Delete From EtRawFinishDetail Where ID = '{0}'; " +
+                "Insert Into EtRawFinishDetail (" +
+                "ID, VID, DetailID, DivisionID, BranchID, SNo, ItemID, SubItemID, GPQty, PackQty, " +
+                "Rate, ItemValue, RawFinish, DocQty, GPackUnitID, ItemUDF1, ItemUDF2, ItemUDF3, ItemUDF4, ItemUDF5, " +
+                "ItemUDF6, ItemUDF7, ItemUDF8, ItemUDF9, ItemUDF10, PackUnitID, PrintName, Remark, SubDetAttribID1, SubDetAttribID2, " +
+                "SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, UnitID, VType, " +
+                "IssueDetailID" +
+                ") Values (" +
+                "'{0}', '{1}', '{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), {8}, {9}, " +
+                "{10}, {11}, {12}, {13}, CAST(NULLIF('{14}', '') AS uniqueidentifier), " +
+                "N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', " +
+                "N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', " +
+                "CAST(NULLIF('{25}', '') AS uniqueidentifier), N'{26}', N'{27}', CAST(NULLIF('{28}', '') AS uniqueidentifier), CAST(NULLIF('{29}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{30}', '') AS uniqueidentifier), CAST(NULLIF('{31}', '') AS uniqueidentifier), CAST(NULLIF('{32}', '') AS uniqueidentifier), CAST(NULLIF('{33}', '') AS uniqueidentifier), CAST(NULLIF('{34}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{35}', '') AS uniqueidentifier), CAST(NULLIF('{36}', '') AS uniqueidentifier), CAST(NULLIF('{37}', '') AS uniqueidentifier), CAST(NULLIF('{38}', '') AS uniqueidentifier), {39}, " +
+                "CAST(NULLIF('{40}', '') AS uniqueidentifier)" +
+                ")"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRawFinishDetail, new LANRERIAQuery(
+                "Delete From EtRawFinishDetail Where DetailID = '{0}' And RawFinish = {2} And CHARINDEX(CONVERT(nvarchar(50), ID), N'{1}') = 0"));
         }
     }
 }
