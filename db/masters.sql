@@ -2600,3 +2600,14 @@ CREATE TABLE EtRawFinishDetail (
     SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
     SubDetAttribID10 uniqueidentifier NULL, UnitID uniqueidentifier NULL, VType int NULL, IssueDetailID uniqueidentifier NULL
 );
+
+-- Child parts a production order must make in house (document setup GenerateChildPartProductionReq): per raw
+-- material line, the sales order and production order it comes from and the quantity it needs.
+CREATE TABLE EtChildPartProductionProcess (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL, VType int NULL, SaleOrderID uniqueidentifier NULL,
+    SaleOrderItemID uniqueidentifier NULL, SaleOrderNo nvarchar(100) NULL, SaleOrderDate datetime NULL,
+    ProductionOrderID uniqueidentifier NULL, ProductionOrderItemID uniqueidentifier NULL, ProductionOrderNo nvarchar(100) NULL,
+    ProductionOrderDate datetime NULL, PartyID uniqueidentifier NULL, FinItemID uniqueidentifier NULL, FinSubItemID uniqueidentifier NULL,
+    ParentQty decimal(18, 4) NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Qty decimal(18, 4) NULL,
+    ParentUnitID uniqueidentifier NULL, UnitID uniqueidentifier NULL
+);

@@ -1617,6 +1617,15 @@ namespace SyreZa
                 ")"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRawFinishDetail, new LANRERIAQuery(
                 "Delete From EtRawFinishDetail Where DetailID = '{0}' And RawFinish = {2} And CHARINDEX(CONVERT(nvarchar(50), ID), N'{1}') = 0"));
+
+            // SaveProductionOrder (child parts made in house): ID, document, type, sales order, its line, number and date,
+            // production order, its line, number and date, party, finished item and sub-item, parent quantity, item,
+            // sub-item, quantity, parent's unit, unit (positions 18-19 and 22-25 have no column).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveChildPartProductionProcess, new LANRERIAQuery(
+                "Insert Into EtChildPartProductionProcess (ID, VID, VType, SaleOrderID, SaleOrderItemID, SaleOrderNo, SaleOrderDate, ProductionOrderID, " +
+                "ProductionOrderItemID, ProductionOrderNo, ProductionOrderDate, PartyID, FinItemID, FinSubItemID, ParentQty, ItemID, SubItemID, Qty, ParentUnitID, UnitID) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), N'{5}', CAST(NULLIF('{6}', '') AS datetime), CAST(NULLIF('{7}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', CAST(NULLIF('{10}', '') AS datetime), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), {14}, CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), {17}, CAST(NULLIF('{20}', '') AS uniqueidentifier), CAST(NULLIF('{21}', '') AS uniqueidentifier))"));
         }
     }
 }
