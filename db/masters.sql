@@ -2611,3 +2611,8 @@ CREATE TABLE EtChildPartProductionProcess (
     ParentQty decimal(18, 4) NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Qty decimal(18, 4) NULL,
     ParentUnitID uniqueidentifier NULL, UnitID uniqueidentifier NULL
 );
+
+-- Daily sales limits from a date.
+CREATE TABLE MstPartyDailySalesLimit (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, Sales decimal(18, 4) NULL
+);
