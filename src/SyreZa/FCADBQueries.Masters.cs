@@ -1630,6 +1630,12 @@ namespace SyreZa
             // SaveUpdate_PartyDailySalesLimit: per entry, the date ({0}) and the sales limit ({1}).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyDailySalesLimit, new LANRERIAQuery(
                 "Insert Into MstPartyDailySalesLimit (ID, EffectiveFrom, Sales) Values (NEWID(), CAST(NULLIF('{0}', '') AS datetime), {1})"));
+
+            // SaveUpdate_BusinessPartner (the party's ledger changed): the party's ({0}) postings, and the postings that
+            // have it as contra party, move from its old ledger ({1}) to the new one ({2}) (posting's EtTransactionMaster).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdatePartyGLInTransaction, new LANRERIAQuery(
+                "Update EtTransactionMaster Set GLID = '{2}' Where PartyID = '{0}' And GLID = '{1}'; " +
+                "Update EtTransactionMaster Set ContraGLID = '{2}' Where ContraPartyID = '{0}' And ContraGLID = '{1}'"));
         }
     }
 }
