@@ -66,5 +66,18 @@ namespace LANRERIAIntUtility
 
         [DataMember]
         public string UDF20 = string.Empty;
+
+        /// <summary>
+        /// Sets the UDF of the given number (1 to 20), as the import files fill a document's UDFs from their columns;
+        /// a number outside that range sets nothing.
+        /// </summary>
+        public void SetUDF(int index, string value)
+        {
+            System.Reflection.FieldInfo field = typeof(LANRERIAWebDocumentUDF).GetField("UDF" + index);
+            if (field != null)
+            {
+                field.SetValue(this, value ?? string.Empty);
+            }
+        }
     }
 }

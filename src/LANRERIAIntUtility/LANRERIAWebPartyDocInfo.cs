@@ -139,6 +139,9 @@ namespace LANRERIAIntUtility
 
             [DataMember]
             public string PIN = string.Empty;
+
+            [DataMember]
+            public string GSTNo = string.Empty;
         }
 
         [DataContract]
@@ -149,6 +152,9 @@ namespace LANRERIAIntUtility
 
             [DataMember]
             public int RetDueDays;
+
+            [DataMember]
+            public double PayPercentage;
         }
     }
 }
