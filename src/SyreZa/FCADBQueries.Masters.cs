@@ -1368,38 +1368,6 @@ namespace SyreZa
                 "Insert Into MstItemBillOfMaterialOverhead (ID, MasterItemID, FinItemID, SizeID, OverheadPercentageOnRMCost, FixCostPerUnit) " +
                 "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, {5})"));
 
-            // SaveUpdate_BPBillingChargesRate / SaveUpdate_RateMaster (rate masters, data's MstRate tables): the rate row
-            // (ID, name, code, menu type and its name, inactive, party, effective from, valid up to, calculated on, rate,
-            // branch-wise, party-wise, currency, prefix, code number, division, remark), replaced as a whole.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRate, new LANRERIAQuery(
-                "Delete From MstRate Where ID = '{0}'; " +
-                "Insert Into MstRate (ID, Name, Code, MasterType, MasterTypeName, Inactive, PartyID, EffectiveFrom, ValidUpto, CalcOn, Rate, BranchWise, PartyWise, " +
-                "CurrencyID, Prefix, CodeNo, DivisionID, Remark) " +
-                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS datetime), CAST(NULLIF('{8}', '') AS datetime), " +
-                "{9}, {10}, {11}, {12}, CAST(NULLIF('{13}', '') AS uniqueidentifier), N'{14}', {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), N'{17}')"));
-            // Branch/party mappings, written as text (GetQuery) into one SaveMiscQuery: {2}/{3} are a branch/party or NULL.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateMapping, new LANRERIAQuery(
-                "Delete From MstRateMapping Where RateID = '{0}'"));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateMapping, new LANRERIAQuery(
-                "Insert Into MstRateMapping (ID, RateID, BranchID, PartyID) " +
-                "Values ('{0}', '{1}', CAST(NULLIF('{2}', 'NULL') AS uniqueidentifier), CAST(NULLIF('{3}', 'NULL') AS uniqueidentifier))"));
-            // The rate rows the saved detail replaces: {0} the rate master, {1} the further condition the save builds.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateDetail, new LANRERIAQuery(
-                "Delete From MstRateDetail Where RateID = '{0}' {1}"));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateDetail, new LANRERIAQuery(
-                "Insert Into MstRateDetail (" +
-                "RateID, RateOthers, ItemID, PartyID, SubItemID, UPCID, ItemGroupID, Rate, MRP, Misc1, Misc2, " +
-                "Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, Misc9, Misc10, Disc1, Disc2, PromDisc1, " +
-                "PromDisc2, CurrencyID, MiscRate, MarginalRate, MinQty, MaxQty, FreeQty, TCS, PromDisc3, SubPartyID" +
-                ") Values (" +
-                "'{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
-                "CAST(NULLIF('{6}', '') AS uniqueidentifier), {7}, {8}, {9}, {10}, {11}, " +
-                "{12}, {13}, {14}, {15}, {16}, {17}, " +
-                "{18}, {19}, {20}, {21}, {22}, CAST(NULLIF('{23}', '') AS uniqueidentifier), " +
-                "{24}, {25}, {26}, {27}, {28}, {29}, " +
-                "{30}, CAST(NULLIF('{31}', '') AS uniqueidentifier)" +
-                ")"));
-
             // SaveUpdate_SlabDiscount (slabs): the master's ({0}) rows go first; then per item and slab: ID, master, item,
             // from, to, discount, slab number.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstSlabDiscountDetail, new LANRERIAQuery(
@@ -1482,15 +1450,6 @@ namespace SyreZa
                 "{5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, " +
                 "N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier)" +
                 ")"));
-
-            // SaveUpdate_ProcessRateMaster (data's MstProcessRate): an operation's rates from a date ({0} date, {1} operation)
-            // are replaced: per party ID, rate type, effective from, party, item, rates 1-6, consumables included, operation.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteProcessRateMaster, new LANRERIAQuery(
-                "Delete From MstProcessRate Where EffectiveFrom = CAST(NULLIF('{0}', '') AS datetime) And OperationID = CAST(NULLIF('{1}', '') AS uniqueidentifier)"));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveProcessRateMaster, new LANRERIAQuery(
-                "Insert Into MstProcessRate (ID, RateType, EffectiveFrom, PartyID, ItemID, Rate, Rate2, Rate3, Rate4, Rate5, Rate6, ConsumableInclusive, OperationID) " +
-                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
-                "{5}, {6}, {7}, {8}, {9}, {10}, {11}, CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
 
             // SaveDocumentExtraInfo (end customer): the document's row, replaced: document, name, address 1-3, city, state,
             // PIN, phone, e-mail.
