@@ -1,11 +1,11 @@
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 namespace SyreZa
 {
-    internal static class FWSaveDisplayMasterFunction
+    internal static partial class FWSaveDisplayMasterFunction
     {
         internal static LANRERIAServiceRetObject SaveUpdate_BusinessPartner(APIExtendedData apiData, LANRERIAWebBusinessPartnerMasterInfo info)
         {

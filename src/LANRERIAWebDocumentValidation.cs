@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {
-    static class LANRERIAWebDocumentValidation
+    static partial class LANRERIAWebDocumentValidation
     {
         internal static LANRERIAServiceRetObject DocumentCommonValidation(APIExtendedData apiData, LANRERIAMenuMaster VType, object data, LANRERIAWebTransactionCommonInfo CommonInfo, LANRERIAWebVoucherAuthorizationInfo VoucherAuthorizationInfo)
         {

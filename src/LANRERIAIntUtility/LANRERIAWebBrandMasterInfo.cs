@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebBrandMasterInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public string DivisionIDs = string.Empty;
+
+        [DataMember]
+        public string UserIDs = string.Empty;
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = (LANRERIAMenuMaster)(int)CommonInfo.MasterType;
+            input.VID = LANRERIAConvert.ToString(CommonInfo.ID);
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
+            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            return input;
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

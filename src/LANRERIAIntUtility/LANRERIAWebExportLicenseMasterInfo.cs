@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebExportLicenseMasterInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public string LicDate = string.Empty;
+
+        [DataMember]
+        public string FileNo = string.Empty;
+
+        [DataMember]
+        public double Amount;
+
+        [DataMember]
+        public string PortNo = string.Empty;
+
+        [DataMember]
+        public int SaleStatus;
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = (LANRERIAMenuMaster)(int)CommonInfo.MasterType;
+            input.VID = LANRERIAConvert.ToString(CommonInfo.ID);
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
+            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            return input;
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+
+        public void SetDefaultValuesAndCleanData()
+        {
+            CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
+            LicDate = LicDate ?? string.Empty;
+            FileNo = FileNo ?? string.Empty;
+            PortNo = PortNo ?? string.Empty;
+        }
+    }
+}
