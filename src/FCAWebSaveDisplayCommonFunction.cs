@@ -1,5 +1,5 @@
 using FCADBQueries;
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -22,18 +22,18 @@ namespace SyreZa
 
             // If the document setup says NONE, nothing is queued at all, including the auto issue
             // and the child-part rows further down.
-            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)FCAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
+            FCASaveRawMaterialReqBasedOn AutoRawMaterialDetailBasedOn = (FCASaveRawMaterialReqBasedOn)LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoRawMaterialDetailBasedOn);
             if (AutoRawMaterialDetailBasedOn == FCASaveRawMaterialReqBasedOn.NONE)
                 return;
             // The godown is read once from the header, and every auto-issue row and rate lookup
             // below uses it.
-            Guid GodownID = FCAConvert.ToGuid(Info.Godown.id);
+            Guid GodownID = LANRERIAConvert.ToGuid(Info.Godown.id);
 
             foreach (var item in Info.RMDetail)
             {
                 // Always queued for each RM row, before the optional issue and child-part rows
                 // that are keyed by the same OrderItemID.
-                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveProductionOrderDetailRMRequisition
+                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveProductionOrderDetailRMRequisition
                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                         , new QueryParamML(ParamTypeML.Guid, Info.CommonInfo.ID, 0)
                         , new QueryParamML(ParamTypeML.Guid, item.OrderItemID, 0)
@@ -66,21 +66,21 @@ namespace SyreZa
 
                 // Auto issue is on only when the setting converts to exactly 1. Any other value,
                 // including a missing one, skips the stock issue.
-                if (FCAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
+                if (LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).AutoIssueRawMaterialInProductionOrder) == 1)
                 {
                     // The rate is valued for this branch, division and godown, as of the voucher
                     // date and in the company's base currency.
                     FCAItemRateValuationInput fCAItemRateValuationInput = new FCAItemRateValuationInput()
                     {
-                        ItemID = FCAConvert.ToGuid(item.Item.id),
-                        SubItemID = FCAConvert.ToGuid(item.SubItem.id),
-                        UPCID = FCAConvert.ToGuid(item.UPCID.id),
-                        BranchID = FCAConvert.ToGuid(Info.CommonInfo.Branch.id),
-                        VoucherID = FCAConvert.ToGuid(Info.CommonInfo.ID),
-                        DivisionID = FCAConvert.ToGuid(Info.CommonInfo.Division.id),
+                        ItemID = LANRERIAConvert.ToGuid(item.Item.id),
+                        SubItemID = LANRERIAConvert.ToGuid(item.SubItem.id),
+                        UPCID = LANRERIAConvert.ToGuid(item.UPCID.id),
+                        BranchID = LANRERIAConvert.ToGuid(Info.CommonInfo.Branch.id),
+                        VoucherID = LANRERIAConvert.ToGuid(Info.CommonInfo.ID),
+                        DivisionID = LANRERIAConvert.ToGuid(Info.CommonInfo.Division.id),
                         GodownID = GodownID,
-                        EffectiveFrom = FCAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
-                        CurrencyID = FCAConvert.ToGuid(FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
+                        EffectiveFrom = LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
+                        CurrencyID = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
                     };
                     // Whatever this returns is used as the rate in the issue row below, even if
                     // the lookup reports an error through strErrorInfo.
@@ -89,7 +89,7 @@ namespace SyreZa
                     // The issue row's amount is Qty times Rate. For example, 4 units at 12.5 give
                     // 50. Its date is the voucher date moved forward by the row's LeadDays, so 3
                     // lead days on a voucher dated the 10th give the 13th.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtStockTrans
+                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtStockTrans
                                                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                                                         , new QueryParamML(ParamTypeML.Guid, Info.CommonInfo.ID, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.OrderItemID, 0)
@@ -98,9 +98,9 @@ namespace SyreZa
                                                         , new QueryParamML(ParamTypeML.String, Info.CommonInfo.VNo.Prefix, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VNo.Num, 0)
                                                         , new QueryParamML(ParamTypeML.String, Info.CommonInfo.VNo.Suffix, 0)
-                                                        , new QueryParamML(ParamTypeML.Date, FCAConvert.ToDateTimeFromString(Info.CommonInfo.VDate).AddDays(FCAConvert.ToInt32(item.LeadDays)), 0)
+                                                        , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate).AddDays(LANRERIAConvert.ToInt32(item.LeadDays)), 0)
                                                         , new QueryParamML(ParamTypeML.String, string.Empty, 0)
-                                                        , new QueryParamML(ParamTypeML.Date, FCAConvert.DBMinimumDate, 0)
+                                                        , new QueryParamML(ParamTypeML.Date, LANRERIAConvert.DBMinimumDate, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VType, 0)
                                                         , new QueryParamML(ParamTypeML.Int32, (int)FCAReceiptIssue.ISSUE, 0)
                                                         , new QueryParamML(ParamTypeML.Guid, item.Item.id, 0)
@@ -149,12 +149,12 @@ namespace SyreZa
                 }
                 // A child-part production request is queued only when the setting is 1 and the
                 // item master marks the raw item as made in-house. Purchased items never get one.
-                if (FCAConvert.ToInt32(FCAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
-                    FCAWebServiceStaticData.GetItemMasterInfo(apiData, FCAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
+                if (LANRERIAConvert.ToInt32(LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, Info.CommonInfo.VType, out strErrorInfo).GenerateChildPartProductionReq) == 1 &&
+                    LANRERIAWebServiceStaticData.GetItemMasterInfo(apiData, LANRERIAConvert.ToString(item.Item.id), out strErrorInfo).Properties.ProcurementType == FCAItemProcurementType.INHOUSE)
                 {
                     // The production order's ID and number fill both the voucher and the order
                     // reference, and the sale-order link is carried over from the RM row.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveChildPartProductionProcess
+                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveChildPartProductionProcess
                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                         , new QueryParamML(ParamTypeML.Guid, Info.CommonInfo.ID, 0)
                         , new QueryParamML(ParamTypeML.Int32, Info.CommonInfo.VType.GetHashCode(), 0)
@@ -194,10 +194,10 @@ namespace SyreZa
             strErrorInfo = "";
             // Sales and purchase orders carry on even when the setup is NONE. Every other voucher
             // type stops here when scheduling is NONE.
-            if (CommonInfo.VType != FCAVoucherType.SALES_ORDER && CommonInfo.VType != FCAVoucherType.PURCHASE_ORDER && FCAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling == FCAOrderScheduling.NONE)
+            if (CommonInfo.VType != FCAVoucherType.SALES_ORDER && CommonInfo.VType != FCAVoucherType.PURCHASE_ORDER && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling == FCAOrderScheduling.NONE)
                 return;
 
-            FCAOrderScheduling OrderScheduling = FCAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling;
+            FCAOrderScheduling OrderScheduling = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, CommonInfo.VType, out strErrorInfo).OrderScheduling;
             // With indent scheduling, this document never stores a schedule of its own.
             if (OrderScheduling == FCAOrderScheduling.USE_INDENT_SCHEDULING) return;
             // Per-entry rows are used only for the other scheduling modes, and only when entries
@@ -208,14 +208,14 @@ namespace SyreZa
                 {
                     // Both dates default to the voucher date. Modes not named in the switch, such
                     // as branch-godown, keep those defaults.
-                    DateTime fromDate = FCAConvert.ToDateTimeFromString(CommonInfo.VDate), toDate = FCAConvert.ToDateTimeFromString(CommonInfo.VDate);
+                    DateTime fromDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate), toDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
                     switch (OrderScheduling)
                     {
                         case FCAOrderScheduling.USE_SCHEDULING:
                             // Use-scheduling makes both ends of the range the entry's own schedule
                             // date.
-                            fromDate = FCAConvert.ToDateTimeFromString(item.ScheduleDate);
-                            toDate = FCAConvert.ToDateTimeFromString(item.ScheduleDate);
+                            fromDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
+                            toDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
                             break;
                         case FCAOrderScheduling.USE_MONTHWISE:
                             fromDate = new DateTime(item.Year, item.Month, 1).AddMonths(1).AddDays(-1);
@@ -224,7 +224,7 @@ namespace SyreZa
                     }
                     // The branch stored on the row comes from the entry only in branch-godown
                     // mode. Otherwise it is the document's branch.
-                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtOrderScheduling
+                    lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtOrderScheduling
                         , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                         , new QueryParamML(ParamTypeML.Guid, CommonInfo.VID, 0)
                         , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
@@ -243,14 +243,14 @@ namespace SyreZa
             {
                 // This single row takes the full line quantity with no godown, and both dates are
                 // the voucher date. Manual schedule types get no row here.
-                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtOrderScheduling
+                lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtOrderScheduling
                                , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0)
                                , new QueryParamML(ParamTypeML.Guid, CommonInfo.VID, 0)
                                , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
                                , new QueryParamML(ParamTypeML.Int32, CommonInfo.VType.GetHashCode(), 0)
                                , new QueryParamML(ParamTypeML.Guid, DetailID, 0)
                                , new QueryParamML(ParamTypeML.Date, CommonInfo.VDate, 0)
-                               , new QueryParamML(ParamTypeML.Guid, (OrderScheduling == FCAOrderScheduling.USE_INDENT_BRANCH && (FCAConvert.ToGuid(CommonInfo.ToBranchID) != Guid.Empty)) ? CommonInfo.ToBranchID : CommonInfo.BranchID, 0)
+                               , new QueryParamML(ParamTypeML.Guid, (OrderScheduling == FCAOrderScheduling.USE_INDENT_BRANCH && (LANRERIAConvert.ToGuid(CommonInfo.ToBranchID) != Guid.Empty)) ? CommonInfo.ToBranchID : CommonInfo.BranchID, 0)
                                , new QueryParamML(ParamTypeML.Guid, Guid.Empty, 0)
                                , new QueryParamML(ParamTypeML.Guid, CommonInfo.DivisionID, 0)
                                , new QueryParamML(ParamTypeML.Dec, rowQuantity, 0)
@@ -266,7 +266,7 @@ namespace SyreZa
         internal static void SaveRawFinishDetail(APIExtendedData apiData, FCAInputFor_SaveInRawFinish Info, List<SetDataInfo> lstSetData, out string strErrorInfo)
         {
             strErrorInfo = "";
-            FCANCompanyDivisionSetup CompanyDivisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup CompanyDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             // A failed setup lookup stops everything before any row is queued.
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return;
@@ -293,7 +293,7 @@ namespace SyreZa
                         // The IDs build up as a quoted, comma-separated list. For IDs a and b this
                         // gives 'a','b', and the trailing comma is dropped before use.
                         DetailId += "'" + rawrow.ID + "',";
-                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtRawFinishDetail
+                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtRawFinishDetail
                                         , new QueryParamML(ParamTypeML.Guid, rawrow.ID, 0)
                                         , new QueryParamML(ParamTypeML.Guid, Info.VID, 0)
                                         , new QueryParamML(ParamTypeML.Guid, item.ID, 0)
@@ -347,7 +347,7 @@ namespace SyreZa
                             // Each multi-detail row gets a new ID and is tied to its sub-line
                             // through rawrow.ID.
                             Guid MultiDetailId = Guid.NewGuid();
-                            lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.SaveEtMultiDetail
+                            lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.SaveEtMultiDetail
                                             , new QueryParamML(ParamTypeML.Guid, MultiDetailId, 0)
                                             , new QueryParamML(ParamTypeML.Guid, Info.VID, 0)
                                             , new QueryParamML(ParamTypeML.Guid, rawrow.ID, 0)
@@ -389,7 +389,7 @@ namespace SyreZa
                     if (!string.IsNullOrWhiteSpace(DetailId))
                     {
                         DetailId = DetailId.Remove(DetailId.Length - 1);
-                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, FCASetQuerySubType.DeleteEtRawFinishDetail
+                        lstSetData.Add(new SetDataInfo(DatabaseType.TEMPC, LANRERIASetQuerySubType.DeleteEtRawFinishDetail
                                             , new QueryParamML(ParamTypeML.Guid, item.ID, 0)
                                             , new QueryParamML(ParamTypeML.StringList, DetailId, 0)
                                             , new QueryParamML(ParamTypeML.Int32, ind.GetHashCode(), 0)));
