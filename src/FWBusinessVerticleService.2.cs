@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using System.Data;
 using System.Collections.Generic;
 using System.Net.Http;
-using LANRERIAIntInterface;
 using LANRERIAIntUtility;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;

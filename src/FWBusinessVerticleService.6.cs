@@ -3,7 +3,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {

@@ -1,9 +1,5 @@
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
-using LANRERIAWebAPICaller;
-using LANRERIAWebAPIHelper;
-using LANRERIAWebDataAccessLib;
-using LANRERIAWebSessionUserImpl;
 using LANRERIAWebUtilityLib;
 using System;
 using System.Collections.Generic;
