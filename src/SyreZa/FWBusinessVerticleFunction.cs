@@ -34,6 +34,13 @@ namespace SyreZa
             return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + what);
         }
 
+        /// <summary>A saved record's ID goes back to the caller, which displays it by that ID.</summary>
+        private static LANRERIAServiceRetObject WithID(LANRERIAServiceRetObject ret, string id)
+        {
+            if (ret != null && ret.ReturnCode == LANRERIAServiceError.NoError) { ret.JsonDataTable = id; }
+            return ret;
+        }
+
         private static LANRERIAServiceRetObject Failed(string message)
         {
             return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message));
@@ -227,7 +234,7 @@ namespace SyreZa
                         P(ParamTypeML.Integer, d.Other), P(ParamTypeML.String, d.Remark)));
                 }
             }
-            return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst), info.CommonInfo.ID);
         }
 
         internal static LANRERIAServiceRetObject SaveUpdate_AccessoriesInspection(APIExtendedData apiData, LANRERIAWebAccessoriesInspection info)
@@ -265,7 +272,7 @@ namespace SyreZa
                         P(ParamTypeML.Number, size.DefectFound), P(ParamTypeML.Integer, (int)size.Quality)));
                 }
             }
-            return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst), info.CommonInfo.ID);
         }
 
         internal static LANRERIAServiceRetObject SaveUpdate_FabricShrinkage(APIExtendedData apiData, LANRERIAWebFabricShrinkage info)
@@ -306,7 +313,7 @@ namespace SyreZa
                     P(ParamTypeML.Integer, (int)d.Excessive_Pilling), P(ParamTypeML.Integer, (int)d.Holes),
                     P(ParamTypeML.Integer, (int)d.Handfeel), P(ParamTypeML.Integer, (int)d.FINAL_RESULT)));
             }
-            return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst), info.CommonInfo.ID);
         }
 
         internal static LANRERIAServiceRetObject SaveUpdate_SpreadingCutting(APIExtendedData apiData, LANRERIAWebSpreadingCutting info)
@@ -351,7 +358,7 @@ namespace SyreZa
                     P(ParamTypeML.String, d.DefactType), P(ParamTypeML.Integer, d.DefactTypeVal), P(ParamTypeML.Integer, d.NoOfDefacts),
                     P(ParamTypeML.String, d.Remark)));
             }
-            return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, info.InputFor_VoucherAuthorizationInfo(), lst), info.CommonInfo.ID);
         }
         #endregion
 
@@ -399,9 +406,7 @@ namespace SyreZa
                     P(ParamTypeML.Guid, Guid.NewGuid()), P(ParamTypeML.Guid, info.ID), P(ParamTypeML.String, info.Name),
                     P(ParamTypeML.Guid, size.id), P(ParamTypeML.Integer, ++sequence), P(ParamTypeML.Integer, info.Inactive ? 1 : 0)));
             }
-            LANRERIAServiceRetObject ret = LANRERIAWebDataUtility.SetData(apiData, lst);
-            if (ret.ReturnCode == LANRERIAServiceError.Success) { ret.JsonDataTable = info.ID; }
-            return ret;
+            return WithID(LANRERIAWebDataUtility.SetData(apiData, lst), info.ID);
         }
 
         /// <summary>A style's fabric elements: with NewMode the style's elements are added to, else they are replaced.</summary>
@@ -558,9 +563,7 @@ namespace SyreZa
                         P(ParamTypeML.Number, rate), P(ParamTypeML.Number, s.MarkdownPer)));
                 }
             }
-            LANRERIAServiceRetObject ret = LANRERIAWebDataUtility.SetData(apiData, lst);
-            if (ret.ReturnCode == LANRERIAServiceError.Success) { ret.JsonDataTable = info.CommonInfo.ID; }
-            return ret;
+            return WithID(LANRERIAWebDataUtility.SetData(apiData, lst), info.CommonInfo.ID);
         }
         #endregion
 
@@ -597,7 +600,7 @@ namespace SyreZa
                 P(ParamTypeML.Number, info.SizeObtainedRadius), P(ParamTypeML.Number, info.Area), P(ParamTypeML.Number, info.WidthThicknessRatio),
                 P(ParamTypeML.Number, info.DieWindowsWidth), P(ParamTypeML.Number, info.DieWindowsThickness), P(ParamTypeML.Number, info.Lead),
                 P(ParamTypeML.Number, info.Land), P(ParamTypeML.Number, info.ShrinkageWidth), P(ParamTypeML.Number, info.ShrinkageThickness)));
-            return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst), info.CommonInfo.ID);
         }
         #endregion
 
@@ -615,7 +618,7 @@ namespace SyreZa
                 P(ParamTypeML.Guid, info.CommonInfo.ID), P(ParamTypeML.String, info.CommonInfo.Code.CombineVoucherNumber),
                 P(ParamTypeML.String, info.CommonInfo.Code.Prefix), P(ParamTypeML.Integer, LANRERIAConvert.ToInt32(info.CommonInfo.Code.Num)), P(ParamTypeML.String, info.CommonInfo.Name),
                 P(ParamTypeML.String, info.CommonInfo.FLName), P(ParamTypeML.Integer, info.CommonInfo.Inactive ? 1 : 0), P(ParamTypeML.Integer, info.IsManual ? 1 : 0)));
-            return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst), info.CommonInfo.ID);
         }
 
         /// <summary>The items' serial number prefixes replace the list; an item has one prefix and a prefix one item.</summary>
@@ -672,7 +675,7 @@ namespace SyreZa
                 P(ParamTypeML.String, info.CommonInfo.FLName), P(ParamTypeML.Integer, info.CommonInfo.Inactive ? 1 : 0),
                 P(ParamTypeML.Guid, info.Ledger.id), P(ParamTypeML.Guid, info.SubLedger.id), P(ParamTypeML.Guid, info.ReturnLedger.id),
                 P(ParamTypeML.Guid, info.ReturnSubLedger.id), P(ParamTypeML.Guid, info.UnbilledSalesLedger.id), P(ParamTypeML.Guid, info.UnbilledSalesSubLedger.id)));
-            return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst), info.CommonInfo.ID);
         }
 
         internal static LANRERIAServiceRetObject SaveUpdate_ProjectMaster(APIExtendedData apiData, LANRERIAWebProjectMasterInfo info)
@@ -691,7 +694,7 @@ namespace SyreZa
                 P(ParamTypeML.Guid, info.ProjectGroup.id), P(ParamTypeML.Guid, info.Party.id), P(ParamTypeML.Guid, info.Branch.id),
                 P(ParamTypeML.DateTime, info.StartDate), P(ParamTypeML.DateTime, info.EndDate), P(ParamTypeML.Number, info.ProjectValue),
                 P(ParamTypeML.String, info.Remark)));
-            return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst), info.CommonInfo.ID);
         }
 
         /// <summary>A project with its group, party and branch names; null when there is none with that ID.</summary>
@@ -735,7 +738,7 @@ namespace SyreZa
                 P(ParamTypeML.Guid, info.Address.State.id), P(ParamTypeML.Guid, info.Address.Country.id), P(ParamTypeML.String, info.Address.Cell),
                 P(ParamTypeML.String, info.Address.Phone), P(ParamTypeML.String, info.Address.Fax), P(ParamTypeML.String, info.Address.Email),
                 P(ParamTypeML.String, info.Address.Longitude), P(ParamTypeML.String, info.Address.Latitude)));
-            return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst);
+            return WithID(LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lst), info.CommonInfo.ID);
         }
 
         /// <summary>The employees of a project team replace the team's list; an employee is in the list once.</summary>
