@@ -1,6 +1,7 @@
 -- Business-vertical part: the tables of the influencer app, the garment documents and masters, the mobile-phone
 -- production setup and the project setup, in the company's data database.
 USE LANRERIAData;
+GO
 
 -- Masion influencer app: the influencers (one per mobile number), their purchases and redemptions, the app's
 -- banners, the territory schemes (Rate points for every Qty bought from Edate) and the logins.
@@ -36,6 +37,7 @@ CREATE TABLE Inf_Influencer_Master (
     Approved_date datetime NULL,
     CreatedOn datetime NULL
 );
+GO
 
 CREATE TABLE Inf_Influencer_Purchase (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -51,6 +53,7 @@ CREATE TABLE Inf_Influencer_Purchase (
     Approved_date datetime NULL,
     Remarks nvarchar(500) NULL
 );
+GO
 
 CREATE TABLE Inf_MstBanner (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -63,6 +66,7 @@ CREATE TABLE Inf_MstBanner (
     BannerDesc3 nvarchar(500) NULL,
     BannerImage3 varbinary(max) NULL
 );
+GO
 
 CREATE TABLE inf_scheme (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -71,6 +75,7 @@ CREATE TABLE inf_scheme (
     Qty decimal(18, 3) NOT NULL,
     Rate decimal(18, 2) NOT NULL
 );
+GO
 
 CREATE TABLE Inf_LoginLog (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -81,6 +86,7 @@ CREATE TABLE Inf_LoginLog (
     SessionID uniqueidentifier NULL,
     LastActivityTime datetime NULL
 );
+GO
 
 -- Garment quality documents: a header per document (VID links the lines), the document number's parts.
 CREATE TABLE GarEtFabricInspection (
@@ -110,6 +116,7 @@ CREATE TABLE GarEtFabricInspection (
     Narration nvarchar(max) NULL,
     ApprovalStatus int NULL
 );
+GO
 
 CREATE TABLE GarEtFabricInspectionDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -140,6 +147,7 @@ CREATE TABLE GarEtFabricInspectionDetail (
     Other int NULL,
     Remark nvarchar(500) NULL
 );
+GO
 
 CREATE TABLE GarEtAccessoriesInspection (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -156,6 +164,7 @@ CREATE TABLE GarEtAccessoriesInspection (
     GateEntryNo nvarchar(100) NULL,
     ApprovalStatus int NULL
 );
+GO
 
 CREATE TABLE GarEtAccessoriesInspectionDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -167,6 +176,7 @@ CREATE TABLE GarEtAccessoriesInspectionDetail (
     RecQty decimal(18, 3) NULL,
     Remark nvarchar(500) NULL
 );
+GO
 
 CREATE TABLE GarEtAccessoriesInspectionSizeDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -178,6 +188,7 @@ CREATE TABLE GarEtAccessoriesInspectionSizeDetail (
     DefectFound decimal(18, 3) NULL,
     Quality int NULL
 );
+GO
 
 CREATE TABLE GarEtFabricShrinkage (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -202,6 +213,7 @@ CREATE TABLE GarEtFabricShrinkage (
     Narration nvarchar(max) NULL,
     ApprovalStatus int NULL
 );
+GO
 
 CREATE TABLE GarEtFabricShrinkageDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -226,6 +238,7 @@ CREATE TABLE GarEtFabricShrinkageDetail (
     Handfeel int NULL,
     FINAL_RESULT int NULL
 );
+GO
 
 CREATE TABLE GarEtSpreadingCuttingQuality (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -254,6 +267,7 @@ CREATE TABLE GarEtSpreadingCuttingQuality (
     Narration nvarchar(max) NULL,
     ApprovalStatus int NULL
 );
+GO
 
 CREATE TABLE GarEtSpreadingDefact (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -265,6 +279,7 @@ CREATE TABLE GarEtSpreadingDefact (
     SecondCheck int NULL,
     Remark nvarchar(500) NULL
 );
+GO
 
 CREATE TABLE GarEtSpreadingCuttingDefact (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -275,6 +290,7 @@ CREATE TABLE GarEtSpreadingCuttingDefact (
     NoOfDefacts int NULL,
     Remark nvarchar(500) NULL
 );
+GO
 
 -- Garment masters.
 CREATE TABLE GarMstSizeSet (
@@ -285,6 +301,7 @@ CREATE TABLE GarMstSizeSet (
     Sequence int NULL,
     Inactive int NOT NULL DEFAULT 0
 );
+GO
 
 CREATE TABLE GarMstStyleElementDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -297,6 +314,7 @@ CREATE TABLE GarMstStyleElementDetail (
     Consumption decimal(18, 4) NULL,
     Remark nvarchar(500) NULL
 );
+GO
 
 CREATE TABLE GarMstFabricShadeDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -312,6 +330,7 @@ CREATE TABLE GarMstFabricShadeDetail (
     FabricYarnTypeID uniqueidentifier NULL,
     FabricYarnShadeID uniqueidentifier NULL
 );
+GO
 
 CREATE TABLE GarMstMeasurementSheet (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -324,6 +343,7 @@ CREATE TABLE GarMstMeasurementSheet (
     Tolerance nvarchar(50) NULL,
     Sequence int NULL
 );
+GO
 
 CREATE TABLE GarMstLineStyleCapacity (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -331,6 +351,7 @@ CREATE TABLE GarMstLineStyleCapacity (
     ItemID uniqueidentifier NOT NULL,
     Qty decimal(18, 3) NOT NULL DEFAULT 0
 );
+GO
 
 CREATE TABLE GarMstStylePacketDefination (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -341,6 +362,7 @@ CREATE TABLE GarMstStylePacketDefination (
     Qty decimal(18, 3) NULL,
     Sequence int NULL
 );
+GO
 
 CREATE TABLE GarMstStyleSizeBOM (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -353,6 +375,7 @@ CREATE TABLE GarMstStyleSizeBOM (
     StageID uniqueidentifier NULL,
     ExtraPer decimal(18, 3) NULL
 );
+GO
 
 CREATE TABLE GarMstStyleSizeBOMDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -363,6 +386,7 @@ CREATE TABLE GarMstStyleSizeBOMDetail (
     Overhead decimal(18, 4) NULL,
     Sequence int NULL
 );
+GO
 
 CREATE TABLE GarMstStyleComponent (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -371,6 +395,7 @@ CREATE TABLE GarMstStyleComponent (
     Qty decimal(18, 3) NULL,
     Sequence int NULL
 );
+GO
 
 -- Size-wise sale rates: a rate list and its MRP, rate and markdown per item, size and price category.
 CREATE TABLE MstRateSize (
@@ -379,6 +404,7 @@ CREATE TABLE MstRateSize (
     MasterType int NULL,
     Inactive int NOT NULL DEFAULT 0
 );
+GO
 
 CREATE TABLE MstRateSizeDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -390,6 +416,7 @@ CREATE TABLE MstRateSizeDetail (
     Rate decimal(18, 2) NULL,
     MarkdownPer decimal(18, 2) NULL
 );
+GO
 
 -- Embroidery (WD) dies.
 CREATE TABLE WDMstDie (
@@ -426,6 +453,7 @@ CREATE TABLE WDMstDie (
     ShrinkageWidth decimal(18, 4) NULL,
     ShrinkageThickness decimal(18, 4) NULL
 );
+GO
 
 -- Mobile-phone production setup.
 CREATE TABLE MobPrdMstMobileTestingStages (
@@ -438,12 +466,14 @@ CREATE TABLE MobPrdMstMobileTestingStages (
     Inactive int NOT NULL DEFAULT 0,
     IsManual int NOT NULL DEFAULT 0
 );
+GO
 
 CREATE TABLE MobPrdMstItemSerialNoPrefixMapping (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     ItemID uniqueidentifier NOT NULL UNIQUE,
     Prefix nvarchar(50) NOT NULL UNIQUE
 );
+GO
 
 CREATE TABLE MobPrdMstMobileVersionMapping (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -452,6 +482,7 @@ CREATE TABLE MobPrdMstMobileVersionMapping (
     SoftwareVersion nvarchar(100) NULL,
     PCBVersion nvarchar(100) NULL
 );
+GO
 
 -- Project setup: groups (with the ledgers a project's sales post to), projects, sites and project teams.
 CREATE TABLE MstProjectGroup (
@@ -469,6 +500,7 @@ CREATE TABLE MstProjectGroup (
     UnbilledGLID uniqueidentifier NULL,
     UnbilledSLID uniqueidentifier NULL
 );
+GO
 
 CREATE TABLE MstProject (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -486,6 +518,7 @@ CREATE TABLE MstProject (
     ProjectValue decimal(18, 2) NULL,
     Remark nvarchar(500) NULL
 );
+GO
 
 CREATE TABLE MstProjectSite (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -511,6 +544,7 @@ CREATE TABLE MstProjectSite (
     Longitude nvarchar(50) NULL,
     Latitude nvarchar(50) NULL
 );
+GO
 
 CREATE TABLE MstSalesTeamMapping (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -518,3 +552,4 @@ CREATE TABLE MstSalesTeamMapping (
     SalesManID uniqueidentifier NOT NULL,
     Type int NULL
 );
+GO
