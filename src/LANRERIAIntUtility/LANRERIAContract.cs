@@ -10,9 +10,9 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAContract
     {
         [DataMember]
-        public string ProjectGroup = string.Empty;
+        public IDName ProjectGroup = new IDName();
         [DataMember]
-        public string ProjectSpecific = string.Empty;
+        public bool ProjectSpecific;
         [DataMember]
         public string MappedProjectIDs = string.Empty;
     }

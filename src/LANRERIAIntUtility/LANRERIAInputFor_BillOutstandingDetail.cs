@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIADebitCreditMode VoucherDrCr;
         [DataMember]
-        public string VType = string.Empty;
+        public LANRERIAMenuMaster VType;
         [DataMember]
         public string PartyID = string.Empty;
         [DataMember]

@@ -23,13 +23,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string EffectiveFrom = string.Empty;
         [DataMember]
-        public string EntryType = string.Empty;
+        public LANRERIAMenuMaster EntryType;
         [DataMember]
         public string ItemID = string.Empty;
         [DataMember]
         public string SubItemID = string.Empty;
         [DataMember]
-        public LANRERIASDAttribute SDAttribute = new LANRERIASDAttribute();
+        public LANRERIAWebAttributes SDAttribute = new LANRERIAWebAttributes();
         [DataMember]
         public string UPCID = string.Empty;
         [DataMember]

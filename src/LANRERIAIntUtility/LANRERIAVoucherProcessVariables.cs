@@ -10,15 +10,15 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAVoucherProcessVariables
     {
         [DataMember]
-        public string AuthorizationApplicable = string.Empty;
+        public bool AuthorizationApplicable;
         [DataMember]
-        public string FinancialExcludeStatus = string.Empty;
+        public LANRERIAYesNo FinancialExcludeStatus;
         [DataMember]
-        public string StockExcludeStatus = string.Empty;
+        public LANRERIAYesNo StockExcludeStatus;
         [DataMember]
         public double ConsolConvRate;
         [DataMember]
-        public string VoucherDebitCredit = string.Empty;
+        public LANRERIADebitCreditMode VoucherDebitCredit;
         [DataMember]
         public bool IGSTCase;
         [DataMember]

@@ -9,13 +9,15 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebChallanInfo
     {
         [DataMember]
+        public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
+        [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
-        public string ProvisionalExpenseList = string.Empty;
+        public List<LANRERIAWebProvisionalExpenseInfo> ProvisionalExpenseList = new List<LANRERIAWebProvisionalExpenseInfo>();
         [DataMember]
         public IDName Godown = new IDName();
         [DataMember]
@@ -33,18 +35,16 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int GSTType;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
-        public LANRERIADocumentPostingGL DocumentPostingGL = new LANRERIADocumentPostingGL();
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public IDName Currency = new IDName();
         [DataMember]
         public double ConvRate;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
-        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
-        [DataMember]
-        public string DocumentExtraInfo = string.Empty;
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
     }
 }

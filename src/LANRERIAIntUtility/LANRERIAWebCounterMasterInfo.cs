@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         [DataMember]
-        public string Salesman = string.Empty;
+        public IDName Salesman = new IDName();
         [DataMember]
         public string FootFallStartTime = string.Empty;
         [DataMember]
@@ -33,7 +33,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName DefaultBrand = new IDName();
         [DataMember]
-        public string LookupLength = string.Empty;
+        public int LookupLength;
         [DataMember]
         public string MaxDiscount = string.Empty;
         [DataMember]
@@ -41,10 +41,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]
-        public string Exchange = string.Empty;
+        public LANRERIACounterExchange Exchange;
         [DataMember]
         public string PrintCopies = string.Empty;
         [DataMember]
-        public string PrintFormat = string.Empty;
+        public IDName PrintFormat = new IDName();
     }
 }

@@ -9,10 +9,17 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDefaultGLSetupInfo
     {
         [DataMember]
-        public string GLType = string.Empty;
+        public string GLTypeName = string.Empty;
+
+        public void SetDefaultValuesAndCleanData()
+        {
+            LANRERIAInfoCleaner.Clean(this);
+        }
         [DataMember]
-        public string GL = string.Empty;
+        public LANRERIADefaultLedger GLType;
         [DataMember]
-        public string SL = string.Empty;
+        public IDName GL = new IDName();
+        [DataMember]
+        public IDName SL = new IDName();
     }
 }

@@ -9,15 +9,17 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocItemDetail
     {
         [DataMember]
+        public LANRERIAWebDocItemRawFinInfo RawFinInfo;
+        [DataMember]
         public IDName Item = new IDName();
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
         public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
-        public string SchedulingDetail = string.Empty;
+        public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
@@ -27,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALineLevelPostingGL LineLevelPostingGL = new LANRERIALineLevelPostingGL();
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
         public double DocQty;
         [DataMember]
@@ -43,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public double GrossWt;
         [DataMember]
@@ -67,7 +69,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAItemExtin ItemExtin = new LANRERIAItemExtin();
         [DataMember]
-        public LANRERIAItemSDAttributes ItemSDAttributes = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public string Remark = string.Empty;
         [DataMember]

@@ -23,12 +23,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAVoucherStatusInfo VoucherStatusInfo = new LANRERIAVoucherStatusInfo();
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public LANRERIAMenuMaster MasterType;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
-        public string AttachmentDetail = string.Empty;
+        public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
     }
 }

@@ -15,9 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ConvRate;
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
-        [DataMember]
-        public string DocumentUDF = string.Empty;
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public IDName Brand = new IDName();
         [DataMember]

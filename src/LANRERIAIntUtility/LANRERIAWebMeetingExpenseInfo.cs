@@ -21,8 +21,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string VillageName = string.Empty;
         [DataMember]
-        public string PartyType = string.Empty;
+        public LANRERIAWebRetailerCustomerType PartyType;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebMeetingExpenseDetail> Detail = new List<LANRERIAWebMeetingExpenseDetail>();
     }
 }

@@ -23,8 +23,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName ExecOrder = new IDName();
         [DataMember]
-        public string HandSetTransferToTRC = string.Empty;
+        public bool HandSetTransferToTRC;
         [DataMember]
-        public List<object> AlreadyScanned = new List<object>();
+        public List<LANRERIAWebMobProductionFinishingAndPackagingDetail> AlreadyScanned = new List<LANRERIAWebMobProductionFinishingAndPackagingDetail>();
     }
 }

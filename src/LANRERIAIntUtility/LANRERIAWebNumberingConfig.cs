@@ -13,10 +13,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfDigits;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
-        public string SuffixReq = string.Empty;
+        public LANRERIAAutoManual SuffixReq;
         [DataMember]
-        public string AutoPrefixChangable = string.Empty;
+        public bool AutoPrefixChangable;
     }
 }

@@ -33,33 +33,31 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
-        [DataMember]
-        public LANRERIADocumentUDF DocumentUDF = new LANRERIADocumentUDF();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public int GSTType;
         [DataMember]
-        public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
         [DataMember]
-        public string TenderDetail = string.Empty;
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
         public int Advance;
         [DataMember]
-        public string DomesticForeign = string.Empty;
+        public int DomesticForeign;
         [DataMember]
-        public string ScheduleType = string.Empty;
+        public LANRERIAScheduleType ScheduleType;
         [DataMember]
         public LANRERIAOrderStock OrderStock;
         [DataMember]
         public IDName SampleType = new IDName();
         [DataMember]
-        public string SampleBillable = string.Empty;
+        public bool SampleBillable;
         [DataMember]
         public string PDCChequeNo = string.Empty;
         [DataMember]
-        public string DocumentPostingGL = string.Empty;
+        public LANRERIAInventoryDocPostingGL DocumentPostingGL = new LANRERIAInventoryDocPostingGL();
         [DataMember]
         public LANRERIAMenuMaster ParentDocumentOnUI;
     }

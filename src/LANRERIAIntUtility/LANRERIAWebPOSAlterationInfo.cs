@@ -41,18 +41,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SerialNo = string.Empty;
         [DataMember]
-        public string Charges = string.Empty;
+        public double Charges;
         [DataMember]
-        public string Advance = string.Empty;
+        public double Advance;
         [DataMember]
-        public string ChargedInBill = string.Empty;
+        public double ChargedInBill;
         [DataMember]
-        public List<object> TenderDetail = new List<object>();
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<object> MeasurementDetail = new List<object>();
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
-        public string SDAttribute = string.Empty;
+        public LANRERIAWebAttributes SDAttribute = new LANRERIAWebAttributes();
     }
 }

@@ -17,15 +17,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SingleScheduleTime = string.Empty;
         [DataMember]
-        public List<object> SchedulerDateTimes = new List<object>();
+        public List<LANRERIAWebReportSchedulerDateTimeDetail> SchedulerDateTimes = new List<LANRERIAWebReportSchedulerDateTimeDetail>();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string Date = string.Empty;
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string Inactive = string.Empty;
+        public bool Inactive;
         [DataMember]
         public LANRERIAMenuMaster ReportMenu;
         [DataMember]
@@ -39,22 +39,22 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SendToMails = string.Empty;
         [DataMember]
-        public string PeriodType = string.Empty;
+        public LANRERIASchedulerReportPeriodType PeriodType;
         [DataMember]
-        public double LessDays;
+        public int LessDays;
         [DataMember]
-        public double Days;
+        public int Days;
         [DataMember]
         public string Subject = string.Empty;
         [DataMember]
         public string Body = string.Empty;
         [DataMember]
-        public string ReportParameter = string.Empty;
+        public LANRERIAWebReportFilter ReportParameter = new LANRERIAWebReportFilter();
         [DataMember]
         public LANRERIAFileTypes AttachmentType;
         [DataMember]
-        public string SchedulerType = string.Empty;
+        public LANRERIASchedulerType SchedulerType;
         [DataMember]
-        public string DistributionIDs = string.Empty;
+        public Guid DistributionIDs;
     }
 }

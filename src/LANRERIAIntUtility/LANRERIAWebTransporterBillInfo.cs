@@ -13,16 +13,16 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public string GSTType = string.Empty;
+        public PurchaseGSTType GSTType;
         [DataMember]
-        public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
+        public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
         [DataMember]
         public List<LANRERIAWebTransporterBillDetail> Detail = new List<LANRERIAWebTransporterBillDetail>();
         [DataMember]
         public IDName Transporter = new IDName();
         [DataMember]
-        public string PostingGL = string.Empty;
+        public IDName PostingGL = new IDName();
         [DataMember]
-        public string PostingSL = string.Empty;
+        public IDName PostingSL = new IDName();
     }
 }
