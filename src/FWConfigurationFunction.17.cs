@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 
-using FCAIntUtility;
+using FCAIntUtility; using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -19,14 +19,14 @@ namespace SyreZa
 		/// Saves a mail distribution list as one row. All of its detail lines are packed into a
 		/// single string parameter.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, FCAWebMailDistributionListInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, FCAWebMailDistributionListInfo info)
 		{
 			// A null info is rejected before any query is built. A null info.Detail is not checked
 			// here; the exception it raises is caught and returned as an Error result.
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 
 			try
 			{
@@ -38,7 +38,7 @@ namespace SyreZa
 				foreach (FCAWebMailDistributionDetail detail in info.Detail)
 					strBuild.Append(detail.Name + "|" + detail.MobileNo + "|" + detail.Email + "|" + detail.Fax + "|" + detail.ID + "|" + detail.Type.GetHashCode() + "#");
 
-				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.SaveDistributionList
+				return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, info.ID, 0)
 																								  , new QueryParamML(ParamTypeML.String, info.Name, 0)
 																								  , new QueryParamML(ParamTypeML.String, strBuild.ToString(), 0)
@@ -48,7 +48,7 @@ namespace SyreZa
 			{
 				// Exceptions are not rethrown. The message goes back to the caller as an Error
 				// result.
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
@@ -58,12 +58,12 @@ namespace SyreZa
 		/// Saves the division-wide mobile configuration first. Only if that succeeds does it
 		/// replace the device's user assignments.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, FCAWebMobileDeviceDataInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, FCAWebMobileDeviceDataInfo info)
 		{
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 			string strError = string.Empty;
 
 			try
@@ -71,7 +71,7 @@ namespace SyreZa
 				// The configuration row always gets a new Guid, and it is keyed to the division of
 				// the calling session (apiData.division_id). The enum values are sent as their
 				// integer values.
-				ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveConMobileConfig
+				ret = FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileConfig
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																								  , new QueryParamML(ParamTypeML.UserDefinedID, apiData.division_id, 0)
 																								  , new QueryParamML(ParamTypeML.Int, info.TrackingTimeMinute, 0)
@@ -91,7 +91,7 @@ namespace SyreZa
 					// The delete is added to the list first. That way, when SetData runs the list
 					// in order, it removes the old rows for this device before the new ones are
 					// inserted. This makes a resave a full replacement rather than a merge.
-					listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.DeleteConMobileDeviceData
+					listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.DeleteConMobileDeviceData
 																		 , new QueryParamML(ParamTypeML.UserDefinedID, info.DeviceID, 0)
 											));
 
@@ -110,7 +110,7 @@ namespace SyreZa
 
 							// One assignment row per user. Every row repeats the same device
 							// settings and gets its own new Guid.
-							listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.SaveConMobileDeviceData
+							listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
 														   , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 														   , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 														   , new QueryParamML(ParamTypeML.UserDefinedID, apiData.company_id, 0)
@@ -135,7 +135,7 @@ namespace SyreZa
 					// If no usable user ID was found, one row with a null user is still written.
 					// This keeps the device's settings stored after the delete above.
 					if (!isUserAdded)
-						listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.FCASetQuerySubType.SaveConMobileDeviceData
+						listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
 																				 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																				 , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 																				 , new QueryParamML(ParamTypeML.UserDefinedID, apiData.company_id, 0)
@@ -158,11 +158,11 @@ namespace SyreZa
 					return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(apiData, listInfo));
 				}
 
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
@@ -175,12 +175,12 @@ namespace SyreZa
 		/// entry for the sum of all details is written at the end. NewMode false means an existing
 		/// document is being edited.
 		/// </summary>
-		internal static FCAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, FCAWebOpeningDDBReceivableInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, FCAWebOpeningDDBReceivableInfo info)
 		{
 			if (info == null)
-				return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info");
+				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
 
-			FCAServiceRetObject ret = new FCAServiceRetObject(FCAServiceError.Error, "Error");
+			LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 			List<SetDataInfo> listInfo = new List<SetDataInfo>();
 			string strError = string.Empty;
 
@@ -188,7 +188,7 @@ namespace SyreZa
 			// Failing to load it ends the call before anything is queued.
 			FCANCompanyDivisionSetup infoStup = FCAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strError);
 			if (!string.IsNullOrWhiteSpace(strError))
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 			try
 			{
@@ -197,11 +197,11 @@ namespace SyreZa
 				// are saved again. Detail rows are deleted only for the IDs listed in DeleteIDs.
 				if (!NewMode)
 				{
-					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.DeleteOpeningDDBReceivableSecondary
+					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningDDBReceivableSecondary
 								 , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 								 ));
 					if (!string.IsNullOrWhiteSpace(info.DeleteIDs))
-						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.DeleteOpeningDDBReceivableDetail
+						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningDDBReceivableDetail
 									 , new QueryParamML(ParamTypeML.UserDefinedID, info.DeleteIDs, 0)
 									 ));
 				}
@@ -210,13 +210,13 @@ namespace SyreZa
 				// LedgerIndex is 1-based and selects which of the ten attribute slots carries the
 				// detail ID; 0 means none. A value above 10 would throw on the list index and be
 				// returned as an Error result.
-				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, FCAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
+				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 				Dictionary<FCAMenuMaster, FCAWebGenericUtility.ApplicableAttribute> dicAttribute = FCAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
-					return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
 				// These are ten slots that map one-to-one to the ten attribute parameters of the
 				// debit entry. They start empty.
@@ -225,7 +225,7 @@ namespace SyreZa
 				double total = 0;
 				foreach (FCAWebOpeningDDBReceivableDetail detail in info.Detail)
 				{
-					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveEtDDBOpening
+					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtDDBOpening
 															   , new QueryParamML(ParamTypeML.UserDefinedID, detail.ID, 0)
 															   , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 															   , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.Division.id, 0)
@@ -242,18 +242,18 @@ namespace SyreZa
 
 					// The debit entry is only written when a default duty-drawback ledger is
 					// configured.
-					Guid BankLedger = FCAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+					Guid BankLedger = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 					if (BankLedger != Guid.Empty)
 					{
 						if (LedgerIndex != 0)
-							listAttribute[LedgerIndex - 1] = FCAConvert.ToGuid(detail.ID);
+							listAttribute[LedgerIndex - 1] = LANRERIAConvert.ToGuid(detail.ID);
 
 						#region Tranans Bank
 						// Debit leg: the receivable GL/SL is debited with this detail's amount.
 						// The duty-drawback default ledger is given as the counter ledger. The
 						// amount is in base currency with the multiply conversion, so the
 						// converted amount equals detail.Amount.
-						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveEtTransactionMaster
+						listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtTransactionMaster
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, detail.ID, 0)
@@ -322,7 +322,7 @@ namespace SyreZa
 						attributeSaveAs.MasterType = FCAMenuMaster.CModuleOpeningDDBReceivableND_NM;
 						FCAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
 						if (!string.IsNullOrWhiteSpace(strError))
-							return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, strError));
+							return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 					}
 				}
 
@@ -331,11 +331,11 @@ namespace SyreZa
 				// ledger. It is linked to the document but not to any detail, since the detail ID
 				// is Guid.Empty. With an empty Detail list, it is still added with a total of 0
 				// when the ledger is configured.
-				Guid BankLedger2 = FCAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+				Guid BankLedger2 = LANRERIAConvert.ToGuid(FCAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 
 				if (BankLedger2 != Guid.Empty)
 				{
-					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.FCASetQuerySubType.SaveEtTransactionMaster
+					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtTransactionMaster
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, info.CommonInfo.ID, 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0)
@@ -393,7 +393,7 @@ namespace SyreZa
 			}
 			catch (Exception ex)
 			{
-				return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.Error, ex.Message));
+				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message));
 			}
 		}
 		#endregion
