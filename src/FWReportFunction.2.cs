@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using SyreZa.IntegrationService;
 using LANRERIAIntUtility;
 
 namespace SyreZa
@@ -9,7 +8,7 @@ namespace SyreZa
     /// <summary>
     /// Helpers that turn stored report setup rows into the web report configuration objects.
     /// </summary>
-    internal static class FWReportFunction
+    internal static partial class FWReportFunction
     {
         /// <summary>
         /// Loads a saved report's full setup: master details, query details, columns, filters,

@@ -5,7 +5,7 @@ using System.ServiceModel;
 using System.Xml;
 using System.Web.Script.Serialization;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {

@@ -10,17 +10,13 @@ using System.Transactions;
 
 using MySql.Data.MySqlClient;
 
-using Integration.Utility;
-using Integration.BusinessInfo;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using FCAIntUtility; using LANRERIAIntUtility;
 using DevExpress.XtraReports.UI;
-using Integration.BusinessLogic.BusinessController;
 using StackExchange.Redis;
-using Integration.BusinessLogic.BusinessController.GarmentsController;
 
 #endregion
 
@@ -34,7 +30,7 @@ namespace SyreZa
         /// The date tokens left over are filled after the switch, so a case that has to put a
         /// different date in a token must do so inside its own branch.
         /// </summary>
-        public static string CustomizeDataQuery(APIExtendedData apiData, FCAMenuMaster menuMaster, Guid ReportID, string strQuery, FCAWebReportFilter Filter, out string strErrorInfo)
+        public static string CustomizeDataQuery(APIExtendedData apiData, LANRERIAMenuMaster menuMaster, Guid ReportID, string strQuery, LANRERIAWebReportFilter Filter, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
 
@@ -71,18 +67,18 @@ namespace SyreZa
                 DateTime PeriodEndDate = LANRERIAConvert.ToDateTimeFromString(CompanyInfo.AccountingPeriod.to_period);
 
                 /* Get Default Account And Party Setup */
-                Dictionary<FCADefaultLedger, FCALedger> DefAccountsAndPartySetup = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out strErrorInfo);
+                Dictionary<LANRERIADefaultLedger, LANRERIALedger> DefAccountsAndPartySetup = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out strErrorInfo);
 
                 switch (menuMaster)
                 {
-                    case FCAMenuMaster.ReportPayrollSummary:
-                    case FCAMenuMaster.ReportPayrollSummaryS1804:
+                    case LANRERIAMenuMaster.ReportPayrollSummary:
+                    case LANRERIAMenuMaster.ReportPayrollSummaryS1804:
 
                         strQuery = strQuery.Replace("@0", Filter.Month.ToString());
                         strQuery = strQuery.Replace("@1", Filter.Year.ToString());
                         break;
 
-                    case FCAMenuMaster.ReportBankRegister:
+                    case LANRERIAMenuMaster.ReportBankRegister:
 
                         // Single quotes are doubled so the bank value stays inside its SQL string
                         // literal.
@@ -90,27 +86,27 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (IME.MultiDetValue1 = '" + strBankValue + "' OR IME.MultiDetValue2 = '" + strBankValue + "')");
                         break;
 
-                    case FCAMenuMaster.ReportDocumentListing:
+                    case LANRERIAMenuMaster.ReportDocumentListing:
                         string strDocSetupType = string.Empty;
                         if (ReportID.ToString() == "c93e7367-f7ce-45b5-a685-76890c29c055")
                         {
-                            foreach (int i in Enum.GetValues(typeof(FCADocumentSetupType)))
+                            foreach (int i in Enum.GetValues(typeof(LANRERIADocumentSetupType)))
                             {
-                                if (i == (int)FCADocumentSetupType.All || i == (int)FCADocumentSetupType.AllMaster) { continue; }
-                                if (((FCADocumentSetupType)i).ToString().StartsWith("UserWise_")) { continue; }
+                                if (i == (int)LANRERIADocumentSetupType.All || i == (int)LANRERIADocumentSetupType.AllMaster) { continue; }
+                                if (((LANRERIADocumentSetupType)i).ToString().StartsWith("UserWise_")) { continue; }
                                 // Each enum member becomes an empty column named after it: the
                                 // non-user-wise members for this report ID, and the user-wise
                                 // members for any other.
-                                strDocSetupType += ",'' as " + ((FCADocumentSetupType)i); ;
+                                strDocSetupType += ",'' as " + ((LANRERIADocumentSetupType)i); ;
                             }
                         }
                         else
                         {
-                            foreach (int i in Enum.GetValues(typeof(FCADocumentSetupType)))
+                            foreach (int i in Enum.GetValues(typeof(LANRERIADocumentSetupType)))
                             {
-                                if (((FCADocumentSetupType)i).ToString().StartsWith("UserWise_"))
+                                if (((LANRERIADocumentSetupType)i).ToString().StartsWith("UserWise_"))
                                 {
-                                    strDocSetupType += ",'' as " + ((FCADocumentSetupType)i); ;
+                                    strDocSetupType += ",'' as " + ((LANRERIADocumentSetupType)i); ;
                                 }
                             }
                         }
@@ -118,55 +114,55 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strDocSetupType);
                         break;
 
-                    case FCAMenuMaster.ReportBatchRegisterBTRM:
+                    case LANRERIAMenuMaster.ReportBatchRegisterBTRM:
                         // The text box is converted to an integer before it is placed in the
                         // query.
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " " + LANRERIAConvert.ToInt32(Filter.MiscTextBox1) + " ");
                         break;
 
-                    case FCAMenuMaster.ReportItemBarCodesRegister:
+                    case LANRERIAMenuMaster.ReportItemBarCodesRegister:
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And Balance > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And Balance <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportProductionOrderSizePending:
+                    case LANRERIAMenuMaster.ReportProductionOrderSizePending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SizeOrderQty - SizeAllocatedQty > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SizeOrderQty - SizeAllocatedQty <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportProductionOrderSizePendingPacking:
+                    case LANRERIAMenuMaster.ReportProductionOrderSizePendingPacking:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SizeOrderQty - SizePackingAdviceQty > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SizeOrderQty - SizePackingAdviceQty <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportChequeRegister:
+                    case LANRERIAMenuMaster.ReportChequeRegister:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(PendingQty, 0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(PendingQty, 0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportMaterialAllocationDetailedCJ5:
+                    case LANRERIAMenuMaster.ReportMaterialAllocationDetailedCJ5:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ReqDet.StockQty - ISNULL((Select Sum(DocQty) From EtLinkage Where VType = 194 And ReqItemID = ReqDet.ID), 0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ReqDet.StockQty - ISNULL((Select Sum(DocQty) From EtLinkage Where VType = 194 And ReqItemID = ReqDet.ID), 0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportPendingMaterialRequisitionList:
+                    case LANRERIAMenuMaster.ReportPendingMaterialRequisitionList:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And RecDet.StockQty - ISNULL((Select Sum(DocQty) From EtLinkage Where MRIItemID = RecDet.ID And VType IN (236, 24)), 0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And RecDet.StockQty - ISNULL((Select Sum(DocQty) From EtLinkage Where MRIItemID = RecDet.ID And VType IN (236, 24)), 0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportApparelComparativePurchasePlan:
-                    case FCAMenuMaster.ReportApparelComparativePurchasePlanSummary:
+                    case LANRERIAMenuMaster.ReportApparelComparativePurchasePlan:
+                    case LANRERIAMenuMaster.ReportApparelComparativePurchasePlanSummary:
 
                         // The purchase plan is shown for the accounting period moved to
                         // Filter.Year. If the period runs 1 Apr 2023 to 31 Mar 2024 and the Year
@@ -184,21 +180,21 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.POPending:
+                    case LANRERIAMenuMaster.POPending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(A.TotalQty,0) - ISNULL(A.CreditedQty,0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(A.TotalQty,0) - ISNULL(A.CreditedQty,0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.POPendingValue:
+                    case LANRERIAMenuMaster.POPendingValue:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(A.PendingQty,0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(A.PendingQty,0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportBOMCostWithAttributes:
+                    case LANRERIAMenuMaster.ReportBOMCostWithAttributes:
 
                         // The text boxes are converted to integers before they are placed in the
                         // query.
@@ -206,14 +202,14 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM9", LANRERIAConvert.ToInt32(Filter.MiscTextBox2).ToString());
                         break;
 
-                    case FCAMenuMaster.ReportSalesOrderPendingWt:
+                    case LANRERIAMenuMaster.ReportSalesOrderPendingWt:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(TotalWt,0) - ISNULL(A.UsedWt,0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(TotalWt,0) - ISNULL(A.UsedWt,0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportProductionSchedulerProductionOrder:
+                    case LANRERIAMenuMaster.ReportProductionSchedulerProductionOrder:
 
                         // Rows with no remark date, or a date in the placeholder range, count as
                         // unscheduled.
@@ -221,21 +217,21 @@ namespace SyreZa
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.LeaveSchedule:
+                    case LANRERIAMenuMaster.LeaveSchedule:
 
                         if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ISNULL(A.MovementToday,0) > 0 "); }
                         else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ISNULL(A.MovementDuring,0) > 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportIPWise:
+                    case LANRERIAMenuMaster.ReportIPWise:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(A1.PendingAmount,0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(A1.PendingAmount,0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportItemStageWise:
+                    case LANRERIAMenuMaster.ReportItemStageWise:
                         
                         // Combo1 0 filters on the operation the stage is for. Any other value
                         // filters on the operation it comes from.
@@ -247,35 +243,35 @@ namespace SyreZa
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.ProductionOrderStageRegister:
+                    case LANRERIAMenuMaster.ProductionOrderStageRegister:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And PODet.RowStatus = 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And PODet.RowStatus = 1 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportLoss:
+                    case LANRERIAMenuMaster.ReportLoss:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And PODet.RowStatus = 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And PODet.RowStatus = 1 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportProductionOrderTrimAccessoryDetail4:
+                    case LANRERIAMenuMaster.ReportProductionOrderTrimAccessoryDetail4:
 
                         if (Filter.Combo2 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And PODet.RowStatus = 0 "); }
                         else if (Filter.Combo2 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And PODet.RowStatus = 1 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportDebitNotePending:
+                    case LANRERIAMenuMaster.ReportDebitNotePending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And A.Shortage - A.DebitNoteQty > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And A.Shortage - A.DebitNoteQty <= 0 "); }
                         else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.LedgerBalance:
+                    case LANRERIAMenuMaster.LedgerBalance:
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " Having Sum(Case When TM.DebitCredit = 0 then TM.Amount else -TM.Amount end) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " Having Sum(Case When TM.DebitCredit = 0 then TM.Amount else -TM.Amount end) <= 0 "); }
                         else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
@@ -294,7 +290,7 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.ReportProductionOrderAccessory:
+                    case LANRERIAMenuMaster.ReportProductionOrderAccessory:
 
                         if (Filter.Check1) { strIDs = " And (ISNULL(CuttingPanelQty_FTD,0) <> 0 OR ISNULL(CuttingQty_FTD,0) <> 0 OR ISNULL(HalfStitchQty_FTD,0) <> 0 OR ISNULL(StitchQty_FTD,0) <> 0 OR ISNULL(FinishQty_FTD,0) <> 0 OR ISNULL(PackedQty_FTD,0) <> 0) "; }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
@@ -304,21 +300,21 @@ namespace SyreZa
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportBillNotRaised:
+                    case LANRERIAMenuMaster.ReportBillNotRaised:
 
                         if (Filter.Combo1 == 0) { strIDs = " And TBill.ID IS NULL "; }
                         else if (Filter.Combo1 == 1) { strIDs = " And TBill.ID IS NOT NULL "; }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.ReportOperationIssMatWithoutBill:
+                    case LANRERIAMenuMaster.ReportOperationIssMatWithoutBill:
 
                         if (Filter.Combo1 == 0) { strIDs = " And Req.ID IS NULL "; }
                         else if (Filter.Combo1 == 1) { strIDs = " And Req.ID IS NOT NULL "; }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.ProductionOrderBalancePending:
+                    case LANRERIAMenuMaster.ProductionOrderBalancePending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SO.VDate >= convert(datetime,'" + FromDate.Date.ToString("dd/MM/yyyy") + "',103) And SO.VDate <= convert(datetime,'" + ToDate.Date.ToString("dd/MM/yyyy") + "',103) "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And EtDocumentDetailExtin.ExpectedDeliveryDate >= convert(datetime,'" + FromDate.Date.ToString("dd/MM/yyyy") + "',103) And EtDocumentDetailExtin.ExpectedDeliveryDate <= convert(datetime,'" + ToDate.Date.ToString("dd/MM/yyyy") + "',103) "); }
@@ -328,15 +324,15 @@ namespace SyreZa
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportBalanceToBeSuppliedByFC:
+                    case LANRERIAMenuMaster.ReportBalanceToBeSuppliedByFC:
 
                         // The open or pending production-order filter applies only to the Apparel
                         // and Manufacturing business verticals. Other verticals always clear the
                         // token.
-                        if (CompanyDivisonSetup.General.BusinessVertical == FCABusinessVertical.Apparel || CompanyDivisonSetup.General.BusinessVertical == FCABusinessVertical.Manufacturing)
+                        if (CompanyDivisonSetup.General.BusinessVertical == LANRERIABusinessVertical.Apparel || CompanyDivisonSetup.General.BusinessVertical == LANRERIABusinessVertical.Manufacturing)
                         {
-                            if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And ST.SubDetAttribID2 IN (Select Distinct OrderID From EtProductionOrderDetail Where RowStatus = " + ((int)FCADocumentStatus.Open) + ") "); }
-                            else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And ST.SubDetAttribID2 IN (Select Distinct OrderID From EtProductionOrderDetail Where RowStatus = " + ((int)FCADocumentStatus.Pending) + ") "); }
+                            if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And ST.SubDetAttribID2 IN (Select Distinct OrderID From EtProductionOrderDetail Where RowStatus = " + ((int)LANRERIADocumentStatus.Open) + ") "); }
+                            else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And ST.SubDetAttribID2 IN (Select Distinct OrderID From EtProductionOrderDetail Where RowStatus = " + ((int)LANRERIADocumentStatus.Pending) + ") "); }
                             else { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", ""); }
                         }
                         else
@@ -345,22 +341,22 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.ReportPODatewisePendingForTrimItems:
+                    case LANRERIAMenuMaster.ReportPODatewisePendingForTrimItems:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ODate >= convert(datetime,'" + FromDate.Date.ToString("dd/MM/yyyy") + "',103) And ODate <= convert(datetime,'" + ToDate.Date.ToString("dd/MM/yyyy") + "',103) "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ExpectedDeliveryDate >= convert(datetime,'" + FromDate.Date.ToString("dd/MM/yyyy") + "',103) And ExpectedDeliveryDate <= convert(datetime,'" + ToDate.Date.ToString("dd/MM/yyyy") + "',103) "); }
 
-                        if (Filter.Combo2 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And OrderDetailID IN (Select EtLinkage.OrderItemID From EtLinkage LEFT OUTER JOIN EtProductionOrderDetail PODet ON PODet.ID = EtLinkage.DetailID Where EtLinkage.VType = " + FCAMenuMaster.ProductionOrder.GetHashCode() + " And PODet.RowStatus = 0) "); }
-                        else if (Filter.Combo2 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And OrderDetailID IN (Select EtLinkage.OrderItemID From EtLinkage LEFT OUTER JOIN EtProductionOrderDetail PODet ON PODet.ID = EtLinkage.DetailID Where EtLinkage.VType = " + FCAMenuMaster.ProductionOrder.GetHashCode() + " And PODet.RowStatus = 1) "); }
+                        if (Filter.Combo2 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And OrderDetailID IN (Select EtLinkage.OrderItemID From EtLinkage LEFT OUTER JOIN EtProductionOrderDetail PODet ON PODet.ID = EtLinkage.DetailID Where EtLinkage.VType = " + LANRERIAMenuMaster.ProductionOrder.GetHashCode() + " And PODet.RowStatus = 0) "); }
+                        else if (Filter.Combo2 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And OrderDetailID IN (Select EtLinkage.OrderItemID From EtLinkage LEFT OUTER JOIN EtProductionOrderDetail PODet ON PODet.ID = EtLinkage.DetailID Where EtLinkage.VType = " + LANRERIAMenuMaster.ProductionOrder.GetHashCode() + " And PODet.RowStatus = 1) "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); }
                         break;
 
-                    case FCAMenuMaster.MonthwiseQuantityStatusSrule1:
+                    case LANRERIAMenuMaster.MonthwiseQuantityStatusSrule1:
 
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", LANRERIAConvert.ToInt32(Filter.Misc1IDs).ToString());
                         // Misc1IDs is read as a menu number. When no attachment table is known for
                         // it, the bill attachment table is used.
-                        string strTableName = LANRERIAQueryUtility.GetTableName((FCAMenuMaster)LANRERIAConvert.ToInt32(Filter.Misc1IDs), FCARetrievalInfoType.Attachment);
+                        string strTableName = LANRERIAQueryUtility.GetTableName((LANRERIAMenuMaster)LANRERIAConvert.ToInt32(Filter.Misc1IDs), LANRERIARetrievalInfoType.Attachment);
                         if (string.IsNullOrWhiteSpace(strTableName))
                         {
                             strTableName = "EtBillFile";
@@ -370,21 +366,21 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM3", strTableName);
                         break;
 
-                    case FCAMenuMaster.ReportBOMVsPO:
+                    case LANRERIAMenuMaster.ReportBOMVsPO:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SODet.DocQty - ISNULL((Select Sum(DocQty) From EtLinkage Where VType = 28 And OrderItemID = SODet.ID),0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And SODet.DocQty - ISNULL((Select Sum(DocQty) From EtLinkage Where VType = 28 And OrderItemID = SODet.ID),0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportJobAllocationPending:
+                    case LANRERIAMenuMaster.ReportJobAllocationPending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL((Select AllocateQty From WDEtRodAllocationDetail Where POItemID = PrdDet.ID),0) - ISNULL((Select Sum(Qty) From WDEtWDFMSDetail Where POItemID = PrdDet.ID),0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL((Select AllocateQty From WDEtRodAllocationDetail Where POItemID = PrdDet.ID),0) - ISNULL((Select Sum(Qty) From WDEtWDFMSDetail Where POItemID = PrdDet.ID),0) <= 0  "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportTNAKeyMilestoneDetailed1:
+                    case LANRERIAMenuMaster.ReportTNAKeyMilestoneDetailed1:
 
                         if (Filter.Combo2 == 0)
                         {
@@ -402,7 +398,7 @@ namespace SyreZa
                             strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " TNA.Vendor_ExpStartDate ");
                         }
 
-                        if (menuMaster == FCAMenuMaster.ReportTNAKeyMilestoneDetailed1)
+                        if (menuMaster == LANRERIAMenuMaster.ReportTNAKeyMilestoneDetailed1)
                         {
                             if (Filter.Combo3 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TNA.ActualDate IS NULL "); }
                             else if (Filter.Combo3 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TNA.Company_ExpEndDate < '01/01/1754' And (TNA.ActualDate IS NULL OR TNA.ActualDate > TNA.Company_ExpEndDate) "); }
@@ -448,9 +444,9 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM6", strIDs);
                         break;
 
-                    case FCAMenuMaster.ReportPOValuewiseClosingCostLorbeliaTorrezo:
-                    case FCAMenuMaster.ReportPOPendingQtyStatusMonthwise1:
-                    case FCAMenuMaster.ReportTNABufferColourWise:
+                    case LANRERIAMenuMaster.ReportPOValuewiseClosingCostLorbeliaTorrezo:
+                    case LANRERIAMenuMaster.ReportPOPendingQtyStatusMonthwise1:
+                    case LANRERIAMenuMaster.ReportTNABufferColourWise:
 
                         if (Filter.Combo2 == 0)
                         {
@@ -468,7 +464,7 @@ namespace SyreZa
                             strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " TNA.Vendor_ExpStartDate ");
                         }
 
-                        if (menuMaster == FCAMenuMaster.ReportPOPendingQtyStatusMonthwise1)
+                        if (menuMaster == LANRERIAMenuMaster.ReportPOPendingQtyStatusMonthwise1)
                         {
                             strIDs = string.Empty;
                             if (!string.IsNullOrWhiteSpace(Filter.DivisionIDs.id)) { strIDs += " And (Ord.DivisionID IS NULL OR Ord.DivisionID IN ('" + Filter.DivisionIDs.id.Replace("'", "''").Replace(",", "','") + "') ) "; }
@@ -478,57 +474,57 @@ namespace SyreZa
 
                         break;
 
-                    case FCAMenuMaster.ReportJobBalanceWithValue:
+                    case LANRERIAMenuMaster.ReportJobBalanceWithValue:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And B.ID IS NULL "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And B.ID IS NOT NULL "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportJobPODetailWithAdvance:
+                    case LANRERIAMenuMaster.ReportJobPODetailWithAdvance:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And PurInv.ID IS NULL "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And PurInv.ID IS NOT NULL "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportIssueAgainstJobWork:
+                    case LANRERIAMenuMaster.ReportIssueAgainstJobWork:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And Inv.ID IS NULL "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And Inv.ID IS NOT NULL "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.SalesProformaInvoiceIndicator:
+                    case LANRERIAMenuMaster.SalesProformaInvoiceIndicator:
                         // The three sales in-transit ledgers are read from the default-account
                         // setup. A missing ledger key throws and is caught below.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "') ");
                         break;
 
-                    case FCAMenuMaster.PurchaseProformaInvoiceIndicator:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
+                    case LANRERIAMenuMaster.PurchaseProformaInvoiceIndicator:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "') ");
                         break;
 
-                    case FCAMenuMaster.ReportItemListByIDs:
+                    case LANRERIAMenuMaster.ReportItemListByIDs:
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", GetGuidList(Filter.Misc1IDs.id));
                         break;
 
-                    case FCAMenuMaster.ReportDocumentTypeWise:
+                    case LANRERIAMenuMaster.ReportDocumentTypeWise:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And DocType IS NULL"); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And DocType IS Not NULL"); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " "); }
                         break;
 
-                    case FCAMenuMaster.ReportSalesOrderMultiDetailPending:
+                    case LANRERIAMenuMaster.ReportSalesOrderMultiDetailPending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(MD.DocQty,0) - ISNULL((Select Sum(DMD.DocQty) From EtDocumentMultiDetail DMD LEFT OUTER JOIN EtLinkage SOVsDisp ON SOVsDisp.DetailID = DMD.DocDetailID Where DMD.VType = 21 And SOVsDisp.OrderItemID = SODet.ID And ISNULL(DMD.MultiDetValue1,'') = ISNULL(MD.MultiDetValue1,'') And ISNULL(DMD.MultiDetValue2,'') = ISNULL(MD.MultiDetValue2,'') ) ,0) > 0 "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And ISNULL(MD.DocQty,0) - ISNULL((Select Sum(DMD.DocQty) From EtDocumentMultiDetail DMD LEFT OUTER JOIN EtLinkage SOVsDisp ON SOVsDisp.DetailID = DMD.DocDetailID Where DMD.VType = 21 And SOVsDisp.OrderItemID = SODet.ID And ISNULL(DMD.MultiDetValue1,'') = ISNULL(MD.MultiDetValue1,'') And ISNULL(DMD.MultiDetValue2,'') = ISNULL(MD.MultiDetValue2,'') ) ,0) <= 0 "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " "); }
                         break;
 
-                    case FCAMenuMaster.ReportSalesOrderVsProductionOrder:
+                    case LANRERIAMenuMaster.ReportSalesOrderVsProductionOrder:
 
                         if (ReportID.ToString() == "d3eac8a7-a168-427b-828f-4cef0b1b0281")
                         {
@@ -545,54 +541,54 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " ");
                         break;
 
-                    case FCAMenuMaster.ReportNextDocumentPending:
+                    case LANRERIAMenuMaster.ReportNextDocumentPending:
 
                         if (Filter.Combo2 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And NextDocID IS NULL "); }
                         else if (Filter.Combo2 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And NextDocID IS NOT NULL "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " "); }
                         break;
 
-                    case FCAMenuMaster.ReportJewelleryLotStock:
+                    case LANRERIAMenuMaster.ReportJewelleryLotStock:
 
                         if (Filter.Combo2 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ISNULL(JweleryLotCode,'') <> ''"); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportRequisitionToInvoiceTracking:
+                    case LANRERIAMenuMaster.ReportRequisitionToInvoiceTracking:
 
                         // The voucher types come from the menu enum values, so the filter follows
                         // the enum.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ReqVsPO.VType IN (" + FCAMenuMaster.PurchaseOrder.GetHashCode() + ", " + FCAMenuMaster.ImportPurchaseOrder.GetHashCode() + ")");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", "And POVsGRN.VType = " + FCAMenuMaster.GoodsReceiptNote.GetHashCode());
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", "And GRNVsInv.VType = " + FCAMenuMaster.PurchaseInvoice.GetHashCode());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ReqVsPO.VType IN (" + LANRERIAMenuMaster.PurchaseOrder.GetHashCode() + ", " + LANRERIAMenuMaster.ImportPurchaseOrder.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", "And POVsGRN.VType = " + LANRERIAMenuMaster.GoodsReceiptNote.GetHashCode());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", "And GRNVsInv.VType = " + LANRERIAMenuMaster.PurchaseInvoice.GetHashCode());
                         break;
 
-                    case FCAMenuMaster.ReportJobRequisitionToInvoiceTracking:
+                    case LANRERIAMenuMaster.ReportJobRequisitionToInvoiceTracking:
 
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ReqVsPO.VType = 70");
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM3", "And POVsGRN.VType = 76");
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM4", "And GRNVsInv.VType = 80");
                         break;
 
-                    case FCAMenuMaster.ReportTransactionAmountRange:
+                    case LANRERIAMenuMaster.ReportTransactionAmountRange:
 
                         // An amount range of 0 to 0 means no range is applied.
                         if (Filter.FromAmount == 0 && Filter.ToAmount == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", string.Empty); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TAmount >= " + Filter.FromAmount + " And TAmount <= " + Filter.ToAmount); }
                         break;
 
-                    case FCAMenuMaster.ReportMonthlyMovement:
+                    case LANRERIAMenuMaster.ReportMonthlyMovement:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + FromDate.Date.ToString("dd/MM/yyyy") + "',103)");
                         strQuery = strQuery.Replace("'01/31/1753'", "convert(datetime,'" + ToDate.Date.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.ReportOutstandingAsOnDate:
+                    case LANRERIAMenuMaster.ReportOutstandingAsOnDate:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + ToDate.Date.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.ReportMonthToDateSummary:
+                    case LANRERIAMenuMaster.ReportMonthToDateSummary:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + PeriodStartDate.ToString("dd/MM/yyyy") + "',103)");
                         // Subtracting Day - 1 gives the first day of ToDate's month. For example,
@@ -601,7 +597,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("'01/01/1755'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.RG1Register:
+                    case LANRERIAMenuMaster.RG1Register:
 
                         // Each level fills the columns it does not group by with empty names and
                         // Guid.Empty values, so every level returns the same column set.
@@ -672,7 +668,7 @@ namespace SyreZa
                         else if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemTariffLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.TarrifID = MstItem.TarrifID "); }
                         break;
 
-                    case FCAMenuMaster.RG23APart1Register:
+                    case LANRERIAMenuMaster.RG23APart1Register:
 
                         if (ReportID == LANRERIAGuidConstants.RptDataRG23APart1GroupLevel)
                         {
@@ -717,207 +713,207 @@ namespace SyreZa
                         break;
 
                     // Customer Reports.
-                    case FCAMenuMaster.ReportExcessDiscountReceived:
+                    case LANRERIAMenuMaster.ReportExcessDiscountReceived:
 
                         // Both the two-digit tokens and the one-digit tokens are replaced here.
                         // The one-digit ones are replaced after, so a longer token is not broken
                         // apart by a shorter one first.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM22", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM33", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM44", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM22", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM33", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM44", " And GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Ledger.id) + "', '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "')");
                         break;
 
-                    case FCAMenuMaster.ReportGainLossDueToWeightChargableToCustomer:
+                    case LANRERIAMenuMaster.ReportGainLossDueToWeightChargableToCustomer:
 
                         // This token covers all the weight gain and loss ledgers together. The
                         // tokens after it cover each ledger or group on its own.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
                         // The lettered tokens repeat the filter against EtTransactionMaster for
                         // queries that do not use the TM alias.
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToCustomer_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscount].Party_SubLedger.id) + "') ");
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM7", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_E", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM8", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_F", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM7", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_E", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucher].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesWeightLossClaimWithInInvoice].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucher].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesWeightLossClaimWithInInvoice].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM8", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_F", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortDamagePurchasedDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessDamageChargesCredited].Ledger.id) + "')  And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscount].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortDamagePurchasedDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessDamageChargesCredited].Party_SubLedger.id) + "') ");
 
                         break;
 
                     // Supplier Reports.
-                    case FCAMenuMaster.ReportExcessDiscountAllowed:
+                    case LANRERIAMenuMaster.ReportExcessDiscountAllowed:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightLossDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WeightGainDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.AgainstWeightLossIncentiveDiscountSupplier].Party_SubLedger.id) + "') ");
 
                         break;
 
-                    case FCAMenuMaster.ReportGainLossDueToWeightChargableToSupplier:
+                    case LANRERIAMenuMaster.ReportGainLossDueToWeightChargableToSupplier:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "')");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossCharges].Ledger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "')  And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "',  '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "')");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossDebited].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ExcessTransitLossDebited].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_B", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossCharges].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.ShortTransitLossCharges].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_C", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossDueToToleranceChargeableToSupplier_Local].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM6", " And TM.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(TM.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM_D", " And EtTransactionMaster.GLID IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucherSupplier].Ledger.id) + "') And ISNULL(EtTransactionMaster.SLID, '" + Guid.Empty + "') IN ('" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.WTLossReducedInVoucherSupplier].Party_SubLedger.id) + "') ");
                         break;
 
                     // Rate Deviation.
-                    case FCAMenuMaster.SalesRateDeviation:
-                    case FCAMenuMaster.PurchaseRateDeviation:
+                    case LANRERIAMenuMaster.SalesRateDeviation:
+                    case LANRERIAMenuMaster.PurchaseRateDeviation:
                         // Rate reports compare the billed and proposed rates. Discount reports
                         // compare either of the two discounts.
                         if (ReportID == LANRERIAGuidConstants.RptDataSalesRateDeviation || ReportID == LANRERIAGuidConstants.RptDataPurchaseRateDeviation) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And ISNULL(A.BillingRate,0) <> ISNULL(A.ProposedRate,0)"); }
                         else if (ReportID == LANRERIAGuidConstants.RptDataSalesDiscountDeviation || ReportID == LANRERIAGuidConstants.RptDataPurchaseDiscountDeviation) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And (ISNULL(A.BillingDiscount1,0) <> ISNULL(A.ProposedDisc1,0) OR ISNULL(A.BillingDiscount2,0) <> ISNULL(A.ProposedDisc2,0))"); }
                         break;
 
-                    case FCAMenuMaster.PaymentRegister:
+                    case LANRERIAMenuMaster.PaymentRegister:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + FCAMenuMaster.PurchaseOrder.GetHashCode() + ")");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + FCAMenuMaster.GoodsReceiptNote.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + LANRERIAMenuMaster.PurchaseOrder.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + LANRERIAMenuMaster.GoodsReceiptNote.GetHashCode() + ")");
                         break;
 
-                    case FCAMenuMaster.ReceiptRegister:
+                    case LANRERIAMenuMaster.ReceiptRegister:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + FCAMenuMaster.SalesOrder.GetHashCode() + ")");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + FCAMenuMaster.DeliveryAgainstOrder.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + LANRERIAMenuMaster.SalesOrder.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + LANRERIAMenuMaster.DeliveryAgainstOrder.GetHashCode() + ")");
                         break;
 
-                    case FCAMenuMaster.OutstandingRegister:
+                    case LANRERIAMenuMaster.OutstandingRegister:
 
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + FCAMenuMaster.POSubmission.GetHashCode() + ")");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + FCAMenuMaster.MaterialReceipt.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + LANRERIAMenuMaster.POSubmission.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + LANRERIAMenuMaster.MaterialReceipt.GetHashCode() + ")");
                         break;
 
-                    case FCAMenuMaster.TenderOpeningRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + FCAMenuMaster.SalesInquiry.GetHashCode() + ")");
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + FCAMenuMaster.PurchaseInquiry.GetHashCode() + ")");
+                    case LANRERIAMenuMaster.TenderOpeningRegister:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And Header.VType IN (" + LANRERIAMenuMaster.SalesInquiry.GetHashCode() + ")");
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And Header.VType IN (" + LANRERIAMenuMaster.PurchaseInquiry.GetHashCode() + ")");
                         break;
 
-                    case FCAMenuMaster.ReportBOMVsPOHierarichal:
+                    case LANRERIAMenuMaster.ReportBOMVsPOHierarichal:
 
                         // The reorder location level of the division setup decides which location
                         // column is matched to ItemLevel.MapMasterID. With no level set, both
                         // tokens are cleared.
-                        if (CompanyDivisonSetup.Inventory.MinimunReorderLocationLevel == FCAMinimumReOrderLevel.Branch) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.BranchID = ItemLevel.MapMasterID"); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And BI.BranchID = ItemLevel.MapMasterID"); }
-                        else if (CompanyDivisonSetup.Inventory.MinimunReorderLocationLevel == FCAMinimumReOrderLevel.Godown) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.GodownID = ItemLevel.MapMasterID"); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And BI.GodownID = ItemLevel.MapMasterID"); }
-                        else if (CompanyDivisonSetup.Inventory.MinimunReorderLocationLevel == FCAMinimumReOrderLevel.Division) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.DivisionID = ItemLevel.MapMasterID"); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And BI.DivisionID = ItemLevel.MapMasterID"); }
+                        if (CompanyDivisonSetup.Inventory.MinimunReorderLocationLevel == LANRERIAMinimumReOrderLevel.Branch) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.BranchID = ItemLevel.MapMasterID"); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And BI.BranchID = ItemLevel.MapMasterID"); }
+                        else if (CompanyDivisonSetup.Inventory.MinimunReorderLocationLevel == LANRERIAMinimumReOrderLevel.Godown) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.GodownID = ItemLevel.MapMasterID"); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And BI.GodownID = ItemLevel.MapMasterID"); }
+                        else if (CompanyDivisonSetup.Inventory.MinimunReorderLocationLevel == LANRERIAMinimumReOrderLevel.Division) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.DivisionID = ItemLevel.MapMasterID"); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", " And BI.DivisionID = ItemLevel.MapMasterID"); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", ""); strQuery = strQuery.Replace("FCA_REPORT_PARAM4", ""); }
 
                         // Combo1 is used as a number of days back from today's server date.
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And B.VDate >= GetDate() - " + Filter.Combo1);
                         break;
 
-                    case FCAMenuMaster.ReportStockIssueNormRatio:
+                    case LANRERIAMenuMaster.ReportStockIssueNormRatio:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (Case When A.InQty <> 0 then (A.OutQty / A.InQty) Else 0 End) <= " + LANRERIAConvert.ToDouble(Filter.MiscTextBox1)); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And (Case When A.InQty <> 0 then (A.OutQty / A.InQty) Else 0 End) > " + LANRERIAConvert.ToDouble(Filter.MiscTextBox1)); }
                         break;
 
-                    case FCAMenuMaster.ReportPaymentCheque:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.BankExpenses].Ledger.id) + "'");
+                    case LANRERIAMenuMaster.ReportPaymentCheque:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.BankExpenses].Ledger.id) + "'");
                         break;
 
-                    case FCAMenuMaster.ReportLedgerBalance:
+                    case LANRERIAMenuMaster.ReportLedgerBalance:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And LeaveDate IS NULL "); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And LeaveDate IS NOT NULL "); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportOrderPending:
+                    case LANRERIAMenuMaster.ReportOrderPending:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And PendingQty > 0"); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And PendingQty <= 0"); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.ReportOrderBalance:
-                    case FCAMenuMaster.ReportIndentBalance:
+                    case LANRERIAMenuMaster.ReportOrderBalance:
+                    case LANRERIAMenuMaster.ReportIndentBalance:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And BalanceQty > 0"); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And BalanceQty <= 0"); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
-                    case FCAMenuMaster.SalesReturnAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesReturnAccount].Ledger.id) + "'");
+                    case LANRERIAMenuMaster.SalesReturnAccountRegister:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesReturnAccount].Ledger.id) + "'");
                         break;
 
-                    case FCAMenuMaster.PurchaseReturnAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.PurchaseReturnAccount].Ledger.id) + "'");
+                    case LANRERIAMenuMaster.PurchaseReturnAccountRegister:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.PurchaseReturnAccount].Ledger.id) + "'");
                         break;
 
-                    case FCAMenuMaster.SalesAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesAccount].Ledger.id) + "'");
+                    case LANRERIAMenuMaster.SalesAccountRegister:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesAccount].Ledger.id) + "'");
                         break;
 
-                    case FCAMenuMaster.PurchaseAccountRegister:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.PurchaseAccount].Ledger.id) + "'");
+                    case LANRERIAMenuMaster.PurchaseAccountRegister:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.PurchaseAccount].Ledger.id) + "'");
                         break;
 
-                    case FCAMenuMaster.SalesInTransitionRegister:
+                    case LANRERIAMenuMaster.SalesInTransitionRegister:
 
-                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "'"); }
+                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesPendingItemInTransition].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesPendingClaimInTransition].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.SalesPendingClaimInTransition_Local].Ledger.id) + "'"); }
                         break;
 
-                    case FCAMenuMaster.PurchaseInTransitionRegister:
+                    case LANRERIAMenuMaster.PurchaseInTransitionRegister:
 
-                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
-                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[FCADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "'"); }
+                        if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredItemInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice].Ledger.id) + "'"); }
+                        else if (Filter.Combo1 == 2) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And TM.GLID = '" + LANRERIAConvert.ToGuid(DefAccountsAndPartySetup[LANRERIADefaultLedger.DeliveredClaimsInTransitOnPurchaseProformaInvoice_Local].Ledger.id) + "'"); }
                         break;
 
-                    case FCAMenuMaster.MappingRegister:
+                    case LANRERIAMenuMaster.MappingRegister:
 
                         string strPartyTable = string.Empty;
                         string strLocationTable = string.Empty;
                         // Combo1 is read as a mapping type and chooses the party and location
                         // tables that replace the default subqueries.
-                        GetTableNameFormMappingRegister((FCAMappingType)Filter.Combo1, out strPartyTable, out strLocationTable);
+                        GetTableNameFormMappingRegister((LANRERIAMappingType)Filter.Combo1, out strPartyTable, out strLocationTable);
                         // These literal subqueries must match the query text exactly, or they are
                         // left in place.
                         strQuery = strQuery.Replace("(Select * From MstBusinessPartner)", strPartyTable);
                         strQuery = strQuery.Replace("(Select * From MstBranchWarehouse Where MasterType = 1022)", strLocationTable);
                         break;
 
-                    case FCAMenuMaster.ReportDateRangeActivity:
+                    case LANRERIAMenuMaster.ReportDateRangeActivity:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + FromDate.ToString("dd/MM/yyyy") + "',103)");
                         strQuery = strQuery.Replace("'01/01/1754'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.PayrollMonthAttendance:
+                    case LANRERIAMenuMaster.PayrollMonthAttendance:
 
                         // The payroll month period depends on Month, Year and Combo1, and it
                         // replaces the generic From and To dates for this report.
-                        FCAPeriod PayrollPeriod = GetPayrollMonthPeriod(Filter.Month, Filter.Year, Filter.Combo1);
+                        LANRERIAPeriod PayrollPeriod = GetPayrollMonthPeriod(Filter.Month, Filter.Year, Filter.Combo1);
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + PayrollPeriod.FromDate.ToString("dd/MM/yyyy") + "',103)");
                         strQuery = strQuery.Replace("'01/01/1754'", "convert(datetime,'" + PayrollPeriod.ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.LedgerAttributeWiseAnalysis:
+                    case LANRERIAMenuMaster.LedgerAttributeWiseAnalysis:
 
                         // Combo2 values 1 to 10 select the attribute column with that number, so 3
                         // gives FGLAttribID3. The value 11 selects the employee column.
@@ -925,7 +921,7 @@ namespace SyreZa
                         else if (Filter.Combo2 == 11) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And FEmpID IS NOT NULL "); }
                         break;
 
-                    case FCAMenuMaster.ReportAttendance:
+                    case LANRERIAMenuMaster.ReportAttendance:
 
                         // Balances are split at the accounting period start: before it, from it up
                         // to the To date, and everything up to the To date.
@@ -935,7 +931,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And EffectiveFrom <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.ReportItemStockValueAndAging:
+                    case LANRERIAMenuMaster.ReportItemStockValueAndAging:
 
                         // The range is the whole calendar month that was picked. Month 2 of 2024
                         // gives 01/02/2024 to 29/02/2024.
@@ -947,7 +943,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And Month(VDate) = " + Filter.Month + " And Year(VDate) = " + Filter.Year);
                         break;
 
-                    case FCAMenuMaster.TBReferenceWise:
+                    case LANRERIAMenuMaster.TBReferenceWise:
 
                         // The two 1753 tokens here become the period start and the To date. They
                         // differ from the tokens the shared step at the end fills.
@@ -955,7 +951,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("'1/1/1753'", "convert(datetime,'" + PeriodStartDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.StockRegister:
+                    case LANRERIAMenuMaster.StockRegister:
 
                         string strCondition = " And (ISNULL(GPRA.OpeningQty,0) <> 0  OR ISNULL(GPRA.PurchaseQty,0) <> 0  OR ISNULL(GPRA.InterBranchReceiptQty,0) <> 0  OR ISNULL(GPRA.OtherReceiptQty,0) <> 0  OR ISNULL(GPRA.SalesQty,0) <> 0  OR ISNULL(GPRA.InterBranchIssueQty,0) <> 0  OR ISNULL(GPRA.OtherIssueQty,0) <> 0  OR ISNULL(GPRA.ClosingQty,0) <> 0) ";
                         if (Filter.SkipZeroBalance)
@@ -966,15 +962,15 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM7", strCondition);
                         break;
 
-                    case FCAMenuMaster.SalesRegister:
-                    case FCAMenuMaster.SalesTaxRegister:
+                    case LANRERIAMenuMaster.SalesRegister:
+                    case LANRERIAMenuMaster.SalesTaxRegister:
 
                         if (Filter.Combo1 == 0) { strIDs = " And ISNULL(SalesInv.CombinedVNo,'') = '' "; }
                         else if (Filter.Combo1 == 1) { strIDs = " And ISNULL(SalesInv.CombinedVNo,'') <> '' "; }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.SalesRegisterPartyWise:
+                    case LANRERIAMenuMaster.SalesRegisterPartyWise:
 
                         if (Filter.Combo1 == 0) { strIDs = " And ISNULL(IssToParty.CombinedVNo, '') = '' "; }
                         else if (Filter.Combo1 == 1) { strIDs = " And ISNULL(IssToParty.CombinedVNo, '') <> '' "; }
@@ -983,15 +979,15 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.PaymentRegisterPartywise:
-                    case FCAMenuMaster.RecieptRegisterPartywise:
+                    case LANRERIAMenuMaster.PaymentRegisterPartywise:
+                    case LANRERIAMenuMaster.RecieptRegisterPartywise:
 
                         if (Filter.Combo1 == 0) { strIDs = " And ISNULL(EtDocumentExtin.RebateFormNo,'') = '' "; }
                         else if (Filter.Combo1 == 1) { strIDs = " And ISNULL(EtDocumentExtin.RebateFormNo,'') <> '' "; }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.RouteMaster:
+                    case LANRERIAMenuMaster.RouteMaster:
 
                         strTempIDs = string.Empty;
                         if (!string.IsNullOrWhiteSpace(Filter.BranchIDs.id)) //--- Branch Wise.
@@ -1003,7 +999,7 @@ namespace SyreZa
                             if (!string.IsNullOrWhiteSpace(strTempIDs))
                             {
                                 strTempIDs = "'" + strTempIDs.Replace("'", "''").Replace(",", "','") + "'";
-                                strIDs += " And Exists (Select ID From MapCommon Where Type = " + FCAMappingType.MstCampusBranch.GetHashCode() + " And ID2 IN (" + strTempIDs + ") and ID1 = Camp.ID) ";
+                                strIDs += " And Exists (Select ID From MapCommon Where Type = " + LANRERIAMappingType.MstCampusBranch.GetHashCode() + " And ID2 IN (" + strTempIDs + ") and ID1 = Camp.ID) ";
                             }
                         }
 
@@ -1014,7 +1010,7 @@ namespace SyreZa
                             if (!string.IsNullOrWhiteSpace(strTempIDs))
                             {
                                 strTempIDs = "'" + strTempIDs.Replace("'", "''").Replace(",", "','") + "'";
-                                strIDs += " And Exists (Select ID From MapCommon Where Type = " + FCAMappingType.MstCampusBrand.GetHashCode() + " And ID2 IN (" + strTempIDs + ") and ID1 = Camp.ID) ";
+                                strIDs += " And Exists (Select ID From MapCommon Where Type = " + LANRERIAMappingType.MstCampusBrand.GetHashCode() + " And ID2 IN (" + strTempIDs + ") and ID1 = Camp.ID) ";
                             }
                         }
 
@@ -1025,7 +1021,7 @@ namespace SyreZa
                             if (!string.IsNullOrWhiteSpace(strTempIDs))
                             {
                                 strTempIDs = "'" + strTempIDs.Replace("'", "''").Replace(",", "','") + "'";
-                                strIDs += " And Exists (Select ID From MapCommon Where Type = " + FCAMappingType.MstCampusRoute.GetHashCode() + " And ID2 IN (" + strTempIDs + ") and ID1 = Camp.ID) ";
+                                strIDs += " And Exists (Select ID From MapCommon Where Type = " + LANRERIAMappingType.MstCampusRoute.GetHashCode() + " And ID2 IN (" + strTempIDs + ") and ID1 = Camp.ID) ";
                             }
                         }
 
@@ -1061,11 +1057,11 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.CommissionAging:
+                    case LANRERIAMenuMaster.CommissionAging:
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.CommissionAgingSummary:
+                    case LANRERIAMenuMaster.CommissionAgingSummary:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + FromDate.ToString("dd/MM/yyyy") + "',103)");
 
@@ -1075,12 +1071,12 @@ namespace SyreZa
                         else { strQuery = strQuery.Replace("'01/02/1753'", "T2.VDate"); }
                         break;
 
-                    case FCAMenuMaster.TDSOutstanding:
+                    case LANRERIAMenuMaster.TDSOutstanding:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + FromDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.CommissionAgingDetail:
+                    case LANRERIAMenuMaster.CommissionAgingDetail:
 
                         // Entries count as uncleared when they have no clearing date, a year
                         // before 1900, or a clearing date after the To date.
@@ -1088,7 +1084,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.PF_Recon_Statement1:
+                    case LANRERIAMenuMaster.PF_Recon_Statement1:
 
                         // This SQL expression gives the last day of the chosen month: the first of
                         // the month, plus one month, minus one day. Month 4 of 2024 gives
@@ -1100,7 +1096,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         break;
 
-                    case FCAMenuMaster.PF_Recon_Statement2:
+                    case LANRERIAMenuMaster.PF_Recon_Statement2:
 
                         strIDs = "DateAdd(d, -1, DateAdd(m, 1, convert(datetime, '01/'+cast(" + Filter.Month + " as varchar) +'/' + cast(" + Filter.Year + " as varchar),103)))";
                         strQuery = strQuery.Replace("'01/01/1753'", strIDs);
@@ -1109,8 +1105,8 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs); ;
                         break;
 
-                    case FCAMenuMaster.RecordOfIncomeTaxDeducted:
-                    case FCAMenuMaster.FormOfParticularsOfSalaryPaid:
+                    case LANRERIAMenuMaster.RecordOfIncomeTaxDeducted:
+                    case LANRERIAMenuMaster.FormOfParticularsOfSalaryPaid:
                         // This uses the same last-day-of-month expression, so settings that take
                         // effect by the end of the chosen month are included.
                         strIDs = " And EffectiveFrom <=  DateAdd(d, -1, DateAdd(m, 1, convert(datetime, '01/'+cast(" + Filter.Month + " as varchar) +'/' + cast(" + Filter.Year + " as varchar),103)))";
@@ -1120,7 +1116,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         break;
 
-                    case FCAMenuMaster.Form24Q:
+                    case LANRERIAMenuMaster.Form24Q:
 
                         strIDs = " And EffectiveFrom <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)";
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
@@ -1129,13 +1125,13 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         break;
 
-                    case FCAMenuMaster.ESICProvisionalStatement:
+                    case LANRERIAMenuMaster.ESICProvisionalStatement:
 
                         strIDs = " And EffectiveFrom <=  DateAdd(d, -1, DateAdd(m, 1, convert(datetime, '01/'+cast(" + Filter.Month + " as varchar) +'/' + cast(" + Filter.Year + " as varchar),103)))";
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM3", strIDs);
                         break;
 
-                    case FCAMenuMaster.PF_Reconciliation:
+                    case LANRERIAMenuMaster.PF_Reconciliation:
                         // Employees on the rolls at the To date who have no daily attendance
                         // record on that date.
                         strIDs = " Where Emp.JoiningDate <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) And (Emp.LeaveDate IS NULL OR Emp.LeaveDate >= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103))  And Emp.ID Not IN (Select EmpID From PayEtAttendenceDaily Where DateAdd(D,0,DateDiff(D,0,InDateTime)) = convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) )";
@@ -1143,13 +1139,13 @@ namespace SyreZa
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.ESIC_Reconciliation:
+                    case LANRERIAMenuMaster.ESIC_Reconciliation:
                         strIDs = " Where Emp.JoiningDate <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) And (Emp.LeaveDate IS NULL OR Emp.LeaveDate >= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)) ";
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.RentalStockStatement:
+                    case LANRERIAMenuMaster.RentalStockStatement:
 
                         // The RentalStockStatement case below uses MiscTextBox1 as a number of
                         // days.
@@ -1163,7 +1159,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.RentMasterVsReading:
+                    case LANRERIAMenuMaster.RentMasterVsReading:
 
                         // The day offset is added to ToDate in the same way as in the rental
                         // statement.
@@ -1171,7 +1167,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.Form5Register:
+                    case LANRERIAMenuMaster.Form5Register:
 
                         // Month and day are packed as MMdd so they compare as text in date order.
                         // For example, 15 March becomes "0315". The SQL side builds the same form
@@ -1197,9 +1193,9 @@ namespace SyreZa
 
                         break;
 
-                    case FCAMenuMaster.LoomUtilization:
-                    case FCAMenuMaster.BatchUtilization:
-                    case FCAMenuMaster.DamageUtilization:
+                    case LANRERIAMenuMaster.LoomUtilization:
+                    case LANRERIAMenuMaster.BatchUtilization:
+                    case LANRERIAMenuMaster.DamageUtilization:
 
                         // Rows that are zero in opening, receipts, issues and closing are always
                         // dropped. Skip-zero also drops rows with a zero closing balance.
@@ -1211,21 +1207,21 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         break;
 
-                    case FCAMenuMaster.ReportBatchUtilization:
+                    case LANRERIAMenuMaster.ReportBatchUtilization:
 
                         strIDs = " Where ClosingStock <> 0 ";
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         break;
 
-                    case FCAMenuMaster.SMS_WhatsApp_Emails_Sent:
+                    case LANRERIAMenuMaster.SMS_WhatsApp_Emails_Sent:
 
                         strQuery = strQuery.Replace("'01/01/1753'", "convert(datetime,'" + FromDate.ToString("dd/MM/yyyy") + "',103)");
                         strQuery = strQuery.Replace("'01/01/1754'", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.RecotileBalanceportAgeingMonthWise:
-                    case FCAMenuMaster.RecotileBalanceOWrAgeingMonthWise:
-                    case FCAMenuMaster.RecotileBalanceackAgeingMonthWise:
+                    case LANRERIAMenuMaster.RecotileBalanceportAgeingMonthWise:
+                    case LANRERIAMenuMaster.RecotileBalanceOWrAgeingMonthWise:
+                    case LANRERIAMenuMaster.RecotileBalanceackAgeingMonthWise:
 
                         if (Filter.SkipZeroBalance)
                         {
@@ -1234,8 +1230,8 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM5", strIDs);
                         break;
 
-                    case FCAMenuMaster.CustomerOutstanding:
-                    case FCAMenuMaster.VendorstandingPayable:
+                    case LANRERIAMenuMaster.CustomerOutstanding:
+                    case LANRERIAMenuMaster.VendorstandingPayable:
 
                         // Rounding to 3 decimals keeps tiny leftover amounts from counting as
                         // outstanding.
@@ -1245,20 +1241,20 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM3", strIDs);
                         break;
 
-                    case FCAMenuMaster.APCaChargesDetail:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " and EtLinkage.VType = " + FCAMenuMaster.DirectSalesInvoice.GetHashCode());
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " and Invoice.VType = " + FCAMenuMaster.SalesInvoice.GetHashCode());
+                    case LANRERIAMenuMaster.APCaChargesDetail:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " and EtLinkage.VType = " + LANRERIAMenuMaster.DirectSalesInvoice.GetHashCode());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " and Invoice.VType = " + LANRERIAMenuMaster.SalesInvoice.GetHashCode());
                         break;
 
-                    case FCAMenuMaster.CAPurchaseChargesDetail:
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " and EtLinkage.VType = " + FCAMenuMaster.DirectPurchaseInvoice.GetHashCode());
-                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " and Invoice.VType = " + FCAMenuMaster.PurchaseInvoice.GetHashCode());
+                    case LANRERIAMenuMaster.CAPurchaseChargesDetail:
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " and EtLinkage.VType = " + LANRERIAMenuMaster.DirectPurchaseInvoice.GetHashCode());
+                        strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " and Invoice.VType = " + LANRERIAMenuMaster.PurchaseInvoice.GetHashCode());
                         break;
 
-                    case FCAMenuMaster.ReportCustomerOutstanding:
-                    case FCAMenuMaster.ReportVendorOutstandingPayable:
-                    case FCAMenuMaster.HistoryOfInterestOnOverdueBills:
-                    case FCAMenuMaster.CalculationOfInterestOnOverdueBillsReceivable:
+                    case LANRERIAMenuMaster.ReportCustomerOutstanding:
+                    case LANRERIAMenuMaster.ReportVendorOutstandingPayable:
+                    case LANRERIAMenuMaster.HistoryOfInterestOnOverdueBills:
+                    case LANRERIAMenuMaster.CalculationOfInterestOnOverdueBillsReceivable:
 
                         // Combo1 0 keeps open bills: only positive amounts when zero balances are
                         // skipped, otherwise any nonzero amount. 1 keeps settled bills, and any
@@ -1279,7 +1275,7 @@ namespace SyreZa
 
                         if (Filter.Combo2 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And OS.VDate <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) "); }
                         else if (Filter.Combo2 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And (Case When B.DueDate IS NULL then OS.BillDate else B.DueDate End) <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) "); }
-                        else if (Filter.Combo2 == 2 && (menuMaster == FCAMenuMaster.HistoryOfInterestOnOverdueBills || menuMaster == FCAMenuMaster.CalculationOfInterestOnOverdueBillsReceivable)) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And (Case When B.RefDate IS NULL then OS.BillDate else B.RefDate End) <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) "); }
+                        else if (Filter.Combo2 == 2 && (menuMaster == LANRERIAMenuMaster.HistoryOfInterestOnOverdueBills || menuMaster == LANRERIAMenuMaster.CalculationOfInterestOnOverdueBillsReceivable)) { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", " And (Case When B.RefDate IS NULL then OS.BillDate else B.RefDate End) <= convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103) "); }
 
                         // Only the FIFO ageing queries carry this token. The nature filter depends
                         // on whether the report is for customers or vendors.
@@ -1317,10 +1313,10 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.TrialBalanceForDALVEZA:
-                    case FCAMenuMaster.ProfitLossForRalvotecInternational:
-                    case FCAMenuMaster.BalanceSheetForOBRIBEX:
-                    case FCAMenuMaster.BSMODULEREVISED1:
+                    case LANRERIAMenuMaster.TrialBalanceForDALVEZA:
+                    case LANRERIAMenuMaster.ProfitLossForRalvotecInternational:
+                    case LANRERIAMenuMaster.BalanceSheetForOBRIBEX:
+                    case LANRERIAMenuMaster.BSMODULEREVISED1:
 
                         strIDs = "";
                         if (Filter.SkipZeroBalance) { strIDs = " And (DurCrAmount<>0 or DurDrAmount<>0) "; }
@@ -1329,24 +1325,24 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And VDate > convert(datetime,'" + PeriodStartDate.Date.ToString("dd/MM/yyyy") + "',103) ");
                         break;
 
-                    case FCAMenuMaster.AnalysisOfClosingBalanceInPeriod:
+                    case LANRERIAMenuMaster.AnalysisOfClosingBalanceInPeriod:
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM_A", " And VDate > convert(datetime,'" + PeriodStartDate.Date.ToString("dd/MM/yyyy") + "',103) ");
                         break;
 
-                    case FCAMenuMaster.ReportMATOI:
+                    case LANRERIAMenuMaster.ReportMATOI:
 
                         if (Filter.Combo1 == 0)
                         {
-                            strIDs = " And B.VType IN (" + FCAMenuMaster.SalesInvoice.GetHashCode() + ", " + FCAMenuMaster.DirectSalesInvoice.GetHashCode() + ", " + FCAMenuMaster.CreditNote.GetHashCode() + ", " + FCAMenuMaster.DirectCreditNote.GetHashCode() + ")";
+                            strIDs = " And B.VType IN (" + LANRERIAMenuMaster.SalesInvoice.GetHashCode() + ", " + LANRERIAMenuMaster.DirectSalesInvoice.GetHashCode() + ", " + LANRERIAMenuMaster.CreditNote.GetHashCode() + ", " + LANRERIAMenuMaster.DirectCreditNote.GetHashCode() + ")";
                         }
                         else
                         {
-                            strIDs = " And B.VType IN (" + FCAMenuMaster.PurchaseInvoice.GetHashCode() + ", " + FCAMenuMaster.DirectPurchaseInvoice.GetHashCode() + ", " + FCAMenuMaster.DebitNote.GetHashCode() + ", " + FCAMenuMaster.DirectDebitNote.GetHashCode() + ")";
+                            strIDs = " And B.VType IN (" + LANRERIAMenuMaster.PurchaseInvoice.GetHashCode() + ", " + LANRERIAMenuMaster.DirectPurchaseInvoice.GetHashCode() + ", " + LANRERIAMenuMaster.DebitNote.GetHashCode() + ", " + LANRERIAMenuMaster.DirectDebitNote.GetHashCode() + ")";
                         }
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.DeliveryChallanPending:
+                    case LANRERIAMenuMaster.DeliveryChallanPending:
 
                         // Pending quantity counts only linked documents dated up to the To date.
                         // It is rounded to 2 decimals before comparing.
@@ -1356,22 +1352,22 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", strIDs);
                         break;
 
-                    case FCAMenuMaster.ReportEmployeeAttendanceRegister:
+                    case LANRERIAMenuMaster.ReportEmployeeAttendanceRegister:
 
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And DateAdd(D,0,DateDiff(D,0,convert(datetime,datetimein,103))) >= DateAdd(D,0,DateDiff(D,0,convert(datetime,'" + (FromDate.ToString("dd/MM/yyyy")) + "',103))) And DateAdd(D,0,DateDiff(D,0,convert(datetime,datetimeOut,103))) <= DateAdd(D,0,DateDiff(D,0,convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)))");
                         break;
 
-                    case FCAMenuMaster.ReportScheduleVsAchieved:
+                    case LANRERIAMenuMaster.ReportScheduleVsAchieved:
 
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM1", "And DateAdd(D,0,DateDiff(D,0,convert(datetime,StartTime,103))) >= DateAdd(D,0,DateDiff(D,0,convert(datetime,'" + (FromDate.ToString("dd/MM/yyyy")) + "',103))) And DateAdd(D,0,DateDiff(D,0,convert(datetime,StartTime,103))) <= DateAdd(D,0,DateDiff(D,0,convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)))");
                         break;
 
-                    case FCAMenuMaster.ReportVisitApprovalReport:
+                    case LANRERIAMenuMaster.ReportVisitApprovalReport:
 
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", "And DateAdd(D,0,DateDiff(D,0,convert(datetime,GPS.VDate,103))) >= DateAdd(D,0,DateDiff(D,0,convert(datetime,'" + (FromDate.ToString("dd/MM/yyyy")) + "',103))) And DateAdd(D,0,DateDiff(D,0,convert(datetime,GPS.VDate,103))) <= DateAdd(D,0,DateDiff(D,0,convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)))");
                         break;
 
-                    case FCAMenuMaster.ReportPaymentChequeBatchwiseAllocation:
+                    case LANRERIAMenuMaster.ReportPaymentChequeBatchwiseAllocation:
 
                         // The token is removed entirely, and the query's own date tokens take the
                         // From and To dates.
@@ -1380,7 +1376,7 @@ namespace SyreZa
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM3", "convert(datetime,'" + ToDate.ToString("dd/MM/yyyy") + "',103)");
                         break;
 
-                    case FCAMenuMaster.MoneyReceiptRegister:
+                    case LANRERIAMenuMaster.MoneyReceiptRegister:
 
                         if (!CompanyInfo.DivisionApplicable) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", string.Empty); }
                         else
@@ -1398,7 +1394,7 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.ProjectRetirementRegister:
+                    case LANRERIAMenuMaster.ProjectRetirementRegister:
 
                         strIDs = string.Empty;
                         if (!CompanyInfo.DivisionApplicable) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", string.Empty); }
@@ -1435,7 +1431,7 @@ namespace SyreZa
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM5", string.Empty); }
                         break;
 
-                    case FCAMenuMaster.ReportLocationWiseItems:
+                    case LANRERIAMenuMaster.ReportLocationWiseItems:
 
                         if (!CompanyInfo.DivisionApplicable) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", string.Empty); }
                         else
@@ -1451,7 +1447,7 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.ReportBundlewiseItems:
+                    case LANRERIAMenuMaster.ReportBundlewiseItems:
 
                         if (!CompanyInfo.DivisionApplicable) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", string.Empty); }
                         else
@@ -1467,18 +1463,18 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.LedgerScheduleCashBank:
-                    case FCAMenuMaster.ViewChequeDetailsRegarding:
-                    case FCAMenuMaster.CashBookEntryWise:
-                    case FCAMenuMaster.TDSAccountwiseTransactionsList:
-                    case FCAMenuMaster.TCSAccountwiseTransactionsList:
-                    case FCAMenuMaster.ProfitLossAdjustment:
-                    case FCAMenuMaster.ContractRegister:
+                    case LANRERIAMenuMaster.LedgerScheduleCashBank:
+                    case LANRERIAMenuMaster.ViewChequeDetailsRegarding:
+                    case LANRERIAMenuMaster.CashBookEntryWise:
+                    case LANRERIAMenuMaster.TDSAccountwiseTransactionsList:
+                    case LANRERIAMenuMaster.TCSAccountwiseTransactionsList:
+                    case LANRERIAMenuMaster.ProfitLossAdjustment:
+                    case LANRERIAMenuMaster.ContractRegister:
 
                         strQuery = strQuery.Replace("FCA_REPORT_PARAM2", string.Empty);
                         break;
 
-                    case FCAMenuMaster.ReportCutSheetWithSizeGroup:
+                    case LANRERIAMenuMaster.ReportCutSheetWithSizeGroup:
 
                         if (Filter.Combo1 == 0) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And GEDet.DocQty - ISNULL((Select Sum(DocQty) From EtLinkage Where ParentItemID = GEDet.ID And VType = 49),0) > 0"); }
                         else if (Filter.Combo1 == 1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And GEDet.DocQty - ISNULL((Select Sum(DocQty) From EtLinkage Where ParentItemID = GEDet.ID And VType = 49),0) <= 0"); }

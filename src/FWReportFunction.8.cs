@@ -312,7 +312,7 @@ namespace SyreZa
         /// <param name="ReportDetailString">The ReportDetailString<see cref="string"/>.</param>
         /// <param name="strErrorInfo">The strErrorInfo<see cref="string"/>.</param>
         /// <returns>The <see cref="string"/>.</returns>
-        internal static string GenerateReportFile(APIExtendedData apiData, string suggestedFileName, LANRERIAFileTypes fileType, LANRERIAMenuMaster menuMaster, Guid reportID, DataSet dsForReport, LANRERIADataReportParameters dataReportParameters, string ReportHeading, string ReportSubHeading, string ReportDetailString, out string strErrorInfo)
+        internal static string GenerateReportFile(APIExtendedData apiData, string suggestedFileName, LANRERIAFileTypes fileType, LANRERIAMenuMaster menuMaster, Guid reportID, DataSet dsForReport, LANRERIAWebReportFilter dataReportParameters, string ReportHeading, string ReportSubHeading, string ReportDetailString, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
 

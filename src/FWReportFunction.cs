@@ -2,7 +2,7 @@ using System;
 
 namespace SyreZa
 {
-    internal static class FWReportFunction
+    internal static partial class FWReportFunction
     {
         /// <summary>
         /// Unregisters before registering, so repeated calls re-register each function.

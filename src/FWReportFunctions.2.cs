@@ -5,15 +5,11 @@ using System.Linq;
 using FCAIntUtility; using LANRERIAIntUtility;
 using System.ServiceModel.Activation;
 using System.ServiceModel;
-using FCAIntUserControl;
-using FCAIntInterface;
-using static FCAIntUtility.FCAUIUtility;
-using static FCAIntInterface.ComIntegration;
+using LANRERIAIntUserControl.LANRERIAReportCommon;
 using System.IO;
 using System.Drawing;
 using System.Transactions;
 using SyreZa;
-using TemplateDesignerOfflineAddIn;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -30,7 +26,7 @@ namespace SyreZa
         /// <summary>
         /// IsSetUpAllowed
         /// </summary>
-        private static bool IsSetUpAllowed(APIExtendedData apiData, FCADataReportParameterNameEnum parameterName, int MaxItemAttribute, int MaxSubDetailAttribute, FCAMenuMaster menuMaster, out string strErrorInfo)
+        private static bool IsSetUpAllowed(APIExtendedData apiData, LANRERIADataReportParameterNameEnum parameterName, int MaxItemAttribute, int MaxSubDetailAttribute, LANRERIAMenuMaster menuMaster, out string strErrorInfo)
         {
             // Decides whether a report filter parameter is shown for this company's setup. Any
             // setup lookup error hides it, and the caller sees the reason in strErrorInfo.
@@ -48,29 +44,29 @@ namespace SyreZa
                 return false;
             }
 
-            string strParameterName = Enum.GetName(typeof(FCADataReportParameterNameEnum), parameterName);
-            if (parameterName == FCADataReportParameterNameEnum.BranchDivision)
+            string strParameterName = Enum.GetName(typeof(LANRERIADataReportParameterNameEnum), parameterName);
+            if (parameterName == LANRERIADataReportParameterNameEnum.BranchDivision)
             {
                 if (!companyInfo.DivisionApplicable)
                 {
                     return false;
                 }
             }
-            else if(parameterName== FCADataReportParameterNameEnum.WHGroup)
+            else if(parameterName== LANRERIADataReportParameterNameEnum.WHGroup)
             {
-                if (setup.Inventory.WHGroupRequired != FCAYesNo.Yes)
+                if (setup.Inventory.WHGroupRequired != LANRERIAYesNo.Yes)
                 {
                     return false;
                 }
             }
-            else if ((parameterName == FCADataReportParameterNameEnum.Warehouse) || (parameterName == FCADataReportParameterNameEnum.FromAndToGodown))
+            else if ((parameterName == LANRERIADataReportParameterNameEnum.Warehouse) || (parameterName == LANRERIADataReportParameterNameEnum.FromAndToGodown))
             {
-                if (setup.Inventory.UseWarehouse != FCAYesNo.Yes)
+                if (setup.Inventory.UseWarehouse != LANRERIAYesNo.Yes)
                 {
                     return false;
                 }
             }
-            else if (parameterName == FCADataReportParameterNameEnum.Account)
+            else if (parameterName == LANRERIADataReportParameterNameEnum.Account)
             {
                 // An account filter is offered only when inventory is not kept at any level.
                 if (setup.Inventory.InventoryLevel != FCAInventoryLevel.None)
@@ -78,7 +74,7 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (parameterName == FCADataReportParameterNameEnum.ShowSubStockLocation)
+            else if (parameterName == LANRERIADataReportParameterNameEnum.ShowSubStockLocation)
             {
                 // This depends on the declared order of FCAInventoryLevel: only levels at or
                 // beyond Division allow sub stock locations.
@@ -87,30 +83,30 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (parameterName == FCADataReportParameterNameEnum.ShowLastPrice)
+            else if (parameterName == LANRERIADataReportParameterNameEnum.ShowLastPrice)
             {
                 if (setup.Inventory.InventoryLevel == FCAInventoryLevel.Warehouse)
                 {
                     return false;
                 }
             }
-            else if (parameterName == FCADataReportParameterNameEnum.SubUPC)
+            else if (parameterName == LANRERIADataReportParameterNameEnum.SubUPC)
             {
-                if (setup.Inventory.UseUPC != FCAYesNo.Yes)
+                if (setup.Inventory.UseUPC != LANRERIAYesNo.Yes)
                 {
                     return false;
                 }
             }
-            else if (parameterName == FCADataReportParameterNameEnum.BrandWise)
+            else if (parameterName == LANRERIADataReportParameterNameEnum.BrandWise)
             {
-                if (setup.Inventory.BrandWiseDocument != FCAYesNo.Yes)
+                if (setup.Inventory.BrandWiseDocument != LANRERIAYesNo.Yes)
                 {
                     return false;
                 }
             }
             else if (LANRERIAConvert.LeftString(strParameterName, 16) == "txtItemSubDetail")
             {
-                if ((setup.Inventory.SetItemSubDetailAttributeAtLevel == FCAItemPropertyAtLevel.None) || (MaxSubDetailAttribute < LANRERIAConvert.ToInt32(strParameterName.Substring(16))))
+                if ((setup.Inventory.SetItemSubDetailAttributeAtLevel == LANRERIAItemPropertyAtLevel.None) || (MaxSubDetailAttribute < LANRERIAConvert.ToInt32(strParameterName.Substring(16))))
                 {
                     return false;
                 }
@@ -121,15 +117,15 @@ namespace SyreZa
                 // or maximum.
                 switch (menuMaster)
                 {
-                    case FCAMenuMaster.Bill:
-                    case FCAMenuMaster.POS:
-                    case FCAMenuMaster.ItemReplacement:
-                    case FCAMenuMaster.Adjustment:
-                    case FCAMenuMaster.ItemInformation:
-                    case FCAMenuMaster.ItemStockQuery:
+                    case LANRERIAMenuMaster.Bill:
+                    case LANRERIAMenuMaster.POS:
+                    case LANRERIAMenuMaster.ItemReplacement:
+                    case LANRERIAMenuMaster.Adjustment:
+                    case LANRERIAMenuMaster.ItemInformation:
+                    case LANRERIAMenuMaster.ItemStockQuery:
                         break;
                     default:
-                        if ((setup.Inventory.SetItemAttributeAtLevel == FCAItemPropertyAtLevel.None) || (MaxItemAttribute < LANRERIAConvert.ToInt32(strParameterName.Substring(16))))
+                        if ((setup.Inventory.SetItemAttributeAtLevel == LANRERIAItemPropertyAtLevel.None) || (MaxItemAttribute < LANRERIAConvert.ToInt32(strParameterName.Substring(16))))
                         {
                             return false;
                         }
@@ -137,9 +133,9 @@ namespace SyreZa
                 }
 
             }
-            else if (parameterName == (FCADataReportParameterNameEnum.Currency))
+            else if (parameterName == (LANRERIADataReportParameterNameEnum.Currency))
             {
-                if (setup.General.MultipleCurrency != (FCAYesNo.Yes))
+                if (setup.General.MultipleCurrency != (LANRERIAYesNo.Yes))
                 {
                     return false;
                 }
@@ -148,20 +144,20 @@ namespace SyreZa
             // PartialBill is checked outside the chain above. On Billing it follows the sales
             // invoice setup, and on CreditNote it follows the purchase invoice setup; on other
             // menus it stays allowed. Errors from GetDocumentSetup are not checked here.
-            if (parameterName == FCADataReportParameterNameEnum.PartialBill)
+            if (parameterName == LANRERIADataReportParameterNameEnum.PartialBill)
             {
-                if ((menuMaster == FCAMenuMaster.Billing) || (menuMaster == FCAMenuMaster.CreditNote))
+                if ((menuMaster == LANRERIAMenuMaster.Billing) || (menuMaster == LANRERIAMenuMaster.CreditNote))
                 {
-                    if (((menuMaster == FCAMenuMaster.Billing) && ((LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, FCAMenuMaster.SalesInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing == (FCAYesNo.Yes)))) || ((menuMaster == FCAMenuMaster.CreditNote) && ((LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, FCAMenuMaster.PurchaseInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing) == FCAYesNo.Yes)))
+                    if (((menuMaster == LANRERIAMenuMaster.Billing) && ((LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, LANRERIAMenuMaster.SalesInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing == (LANRERIAYesNo.Yes)))) || ((menuMaster == LANRERIAMenuMaster.CreditNote) && ((LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, LANRERIAMenuMaster.PurchaseInvoice, out strErrorInfo).PaymentTermsBasedPartialInvoicing) == LANRERIAYesNo.Yes)))
                     {
                         return true;
                     }
                     return false;
                 }
             }
-            if (parameterName == FCADataReportParameterNameEnum.Exice)
+            if (parameterName == LANRERIADataReportParameterNameEnum.Exice)
             {
-                if (setup.Taxation.ExiceApplicable != FCAYesNo.Yes)
+                if (setup.Taxation.ExiceApplicable != LANRERIAYesNo.Yes)
                 {
                     return false;
                 }
@@ -227,7 +223,7 @@ namespace SyreZa
             DataSet dsItemRateMasterBased = null;
             DataSet dsItemTaxMasterBased = null;
 
-            FCAStockValuation StkValuation = setup.Inventory.StockValuationMethod;
+            LANRERIAStockValuation StkValuation = setup.Inventory.StockValuationMethod;
 
             if (!LANRERIAValidateData.IsNotValidDataSet(dsItemStock))
             {
@@ -235,7 +231,7 @@ namespace SyreZa
                 // stock movements; other methods leave this dataset null. RITag = 0, the excluded
                 // voucher types and godowns flagged SkipForValuation keep those rows out of the
                 // rate source.
-                if ((StkValuation == FCAStockValuation.EOQ) || (StkValuation == FCAStockValuation.FIFO) || (StkValuation == FCAStockValuation.LIFO) || (StkValuation == FCAStockValuation.SODIOFO) || (StkValuation == FCAStockValuation.LASODIOFO))
+                if ((StkValuation == LANRERIAStockValuation.EOQ) || (StkValuation == LANRERIAStockValuation.FIFO) || (StkValuation == LANRERIAStockValuation.LIFO) || (StkValuation == LANRERIAStockValuation.SODIOFO) || (StkValuation == LANRERIAStockValuation.LASODIOFO))
                 {
                     string strCrit = string.Empty;
                     strCrit = "And RITag = 0 and Vtype not in (" + FCAWebGetItemInfo.GetExcludeVTypeForValuation(apiData, out strErrorInfo) + ")";
@@ -249,7 +245,7 @@ namespace SyreZa
 
                 // EOQ needs both the stock-based rates above and the purchase master rates and
                 // taxes loaded here.
-                if ((StkValuation == FCAStockValuation.WeightedAvg) || (StkValuation == FCAStockValuation.EOQ))
+                if ((StkValuation == LANRERIAStockValuation.WeightedAvg) || (StkValuation == LANRERIAStockValuation.EOQ))
                 {
                     dsItemRateMasterBased = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectPurchaseItemRate, apiData.db_name, new object[] { dtAsOn, "" }, true, out strErrorInfo, true);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -383,7 +379,7 @@ namespace SyreZa
                 // Under warehouse-wise costing with warehouses switched off, nothing is added and
                 // the key falls back to item only, the same as consolidated costing without
                 // divisions.
-                if (setup.Inventory.UseWarehouse == FCAYesNo.Yes)
+                if (setup.Inventory.UseWarehouse == LANRERIAYesNo.Yes)
                 {
                     strKey += " And DivisionID = '" + itemRateValuationInput.DivisionID + "'";
                     strKey += " And BranchID = '" + itemRateValuationInput.BranchID + "'";
@@ -393,11 +389,11 @@ namespace SyreZa
             // SubItem and UPC narrowing are exclusive, and each applies only when the row carries
             // a non-empty id. Rows with an empty sub id are therefore costed together with all
             // other rows of the same location key.
-            if ((invtSetup.InwardRateItemLevel == FCARateItemLevelOn.SubItem) && (itemRateValuationInput.SubItemID != Guid.Empty))
+            if ((invtSetup.InwardRateItemLevel == LANRERIARateItemLevelOn.SubItem) && (itemRateValuationInput.SubItemID != Guid.Empty))
             {
                 strKey += " And SubItemID = '" + itemRateValuationInput.SubItemID + "'";
             }
-            else if ((invtSetup.InwardRateItemLevel == FCARateItemLevelOn.SubUPC) && (itemRateValuationInput.UPCID != Guid.Empty))
+            else if ((invtSetup.InwardRateItemLevel == LANRERIARateItemLevelOn.SubUPC) && (itemRateValuationInput.UPCID != Guid.Empty))
             {
                 strKey += " And UPCID = '" + itemRateValuationInput.UPCID + "'";
             }
@@ -435,7 +431,7 @@ namespace SyreZa
         /// message shows where it failed. When ExportToFile returns false, or the view type matches
         /// none of the branches, the method falls through to GenericFail.
         /// </summary>
-        internal static LANRERIAServiceRetObject ExportReport(APIExtendedData apiData, FCAWebReportExportInfo info)
+        internal static LANRERIAServiceRetObject ExportReport(APIExtendedData apiData, LANRERIAWebReportExportInfo info)
         {
             LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.None, "Error");
             string strErrorInfo = "";
@@ -443,16 +439,16 @@ namespace SyreZa
             try
             {
                 //Check Permission
-                if ((info.fileType == FCAFileTypes.HTML) || (info.fileType == FCAFileTypes.PDF) || (info.fileType == FCAFileTypes.COMPACTHTML))
+                if ((info.fileType == LANRERIAFileTypes.HTML) || (info.fileType == LANRERIAFileTypes.PDF) || (info.fileType == LANRERIAFileTypes.COMPACTHTML))
                 {
-                    if (!LANRERIAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Export))
+                    if (!LANRERIAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, LANRERIARightTypeMaster.Export))
                     {
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.None, LANRERIAResourceUtility.GetStringValue("MsgUserHasNoPermissionToExportThisReport"));
                     }
                 }
-                else if (info.fileType == FCAFileTypes.Print)
+                else if (info.fileType == LANRERIAFileTypes.Print)
                 {
-                    if (!LANRERIAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, FCARightTypeMaster.Print))
+                    if (!LANRERIAWebGenericUtility.CheckPermission(apiData, info.MenuMaster, LANRERIARightTypeMaster.Print))
                     {
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.None, LANRERIAResourceUtility.GetStringValue("MsgUserHasNoPermissionToPrintThisReport"));
                     }
@@ -485,7 +481,7 @@ namespace SyreZa
 
                 // The error from GetReportConfiguration is overwritten by the next call before it
                 // is checked.
-                FCAWebReportConfigInfo reportConfig = LANRERIAWebServiceStaticData.GetReportConfiguration(apiData, info.MenuMaster, LANRERIAConvert.ToGuid(info.ReportID), out strErrorInfo);
+                LANRERIAWebReportConfigInfo reportConfig = LANRERIAWebServiceStaticData.GetReportConfiguration(apiData, info.MenuMaster, LANRERIAConvert.ToGuid(info.ReportID), out strErrorInfo);
                 FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
                 if (!String.IsNullOrWhiteSpace(strErrorInfo))
                 {
@@ -499,7 +495,7 @@ namespace SyreZa
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.None, strErrorInfo);
                     }
                     step = 5;
-                    FCAReportCommon.FCAReportPrintDetails printInfo = SetReportPrintDetail(apiData, info.Filter, out strErrorInfo);
+                    LANRERIAReportPrintDetails printInfo = SetReportPrintDetail(apiData, info.Filter, out strErrorInfo);
                     printInfo.HeadingLine1 = strColumnHeading;
                     printInfo.HeadingLine2 = strReportHeadingDetail;
                     printInfo.HeadingLine3 = strFilterString;
@@ -538,7 +534,7 @@ namespace SyreZa
                     // need a parent container to lay out and print.
                     Form frmReport = new Form();
                     step = 6.055;
-                    if ((reportConfig.Basic.ViewClientType == FCADataReportViewClientType.DevExpressView) || (reportConfig.Basic.ViewClientType == FCADataReportViewClientType.DevExpressViewEx) || (reportConfig.Basic.ViewClientType == FCADataReportViewClientType.DevExpressNewView))
+                    if ((reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressView) || (reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressViewEx) || (reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressNewView))
                     {
                         step = 6.1000;
                         string errorInfo = "";
@@ -589,12 +585,12 @@ namespace SyreZa
                         // Running balances are computed manually after the layout is applied, then
                         // the grouping and sorting added for that calculation are reset so the
                         // printed order follows the layout.
-                        ucReportGridView.CalculateRunningBalance(FCADataReportRunningBalanceCalcMode.Manual);
+                        ucReportGridView.CalculateRunningBalance(LANRERIADataReportRunningBalanceCalcMode.Manual);
                         ucReportGridView.ResetGroupAndSortColumnForRunningBalance();
                         step = 6.7000;
                         oPlaceHolderEx = ucReportGridView;
                     }
-                    else if ((reportConfig.Basic.ViewClientType == FCADataReportViewClientType.DevExpressPivot))
+                    else if ((reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressPivot))
                     {
                         FCAReportPivotChart ucReportPivotChart = FCAUserControlUtility.CreatePivotviewObjectForReport();
                         frmReport.Controls.Add(ucReportPivotChart);
@@ -602,7 +598,7 @@ namespace SyreZa
                         ucReportPivotChart.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream);
                         oPlaceHolderEx = ucReportPivotChart;
                     }
-                    else if ((reportConfig.Basic.ViewClientType == FCADataReportViewClientType.ITreeView))
+                    else if ((reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.ITreeView))
                     {
                         FCAReportTreeView ucReportTreeView = FCAUserControlUtility.CreateTreeviewObjectForReport();
                         frmReport.Controls.Add(ucReportTreeView);

@@ -76,13 +76,13 @@ namespace SyreZa
         /// </summary>
         void Customize_StockValuationDetail(out string strErrorInfo)
         {
-            DateTime vEffectiveFrom = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.EffectiveFrom));
-            FCADataReportParameterInfo vParam_ItemGroup = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemGroup);
-            FCADataReportParameterInfo vParam_ItemSubGroup = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemSubGroup);
-            FCADataReportParameterInfo vParam_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemName);
-            FCADataReportParameterInfo vParam_Division = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.Division);
-            FCADataReportParameterInfo vParam_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.Branch);
-            FCADataReportParameterInfo vParam_Godown = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.GodownWarehouse);
+            DateTime vEffectiveFrom = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.EffectiveFrom));
+            LANRERIADataReportParameterInfo vParam_ItemGroup = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemGroup);
+            LANRERIADataReportParameterInfo vParam_ItemSubGroup = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemSubGroup);
+            LANRERIADataReportParameterInfo vParam_Item = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemName);
+            LANRERIADataReportParameterInfo vParam_Division = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.Division);
+            LANRERIADataReportParameterInfo vParam_Branch = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.Branch);
+            LANRERIADataReportParameterInfo vParam_Godown = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.GodownWarehouse);
 
             // With FIFOBILL the newest receipts are consumed first, so the stock still on hand is
             // valued at its most recent purchase costs. Example: balance 15, newest receipt 10 for
@@ -94,22 +94,22 @@ namespace SyreZa
             List<String> lstDBParams = new List<String>();
             // The method is fixed here, so only the FIFOBILL branches below run; the sort order of
             // the query and of the Select calls must both change if this does.
-            FCAStockValuation pStockValuation = FCAStockValuation.FIFOBILL;
+            LANRERIAStockValuation pStockValuation = LANRERIAStockValuation.FIFOBILL;
             Dictionary<string, double> vDictItemRateMaintained = new Dictionary<string, double>();
             string strItemParam = string.Empty;
             int iCounter = 0;
 
             #region Query Condition
 
-            if (vParam_ItemGroup.Visible && vParam_ItemGroup.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
+            if (vParam_ItemGroup.Visible && vParam_ItemGroup.ListState != LANRERIADataReportListStateEnum.SelectedWithoutAll)
             {
                 strItemParam += " And MstItemSubGroup.GroupID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_ItemGroup.Value, ref iCounter, lstDBParams) + ") ";
             }
-            else if (vParam_ItemSubGroup.Visible && vParam_ItemSubGroup.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
+            else if (vParam_ItemSubGroup.Visible && vParam_ItemSubGroup.ListState != LANRERIADataReportListStateEnum.SelectedWithoutAll)
             {
                 strItemParam += " And MstItem.SubGroupID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_ItemSubGroup.Value, ref iCounter, lstDBParams) + ") ";
             }
-            else if (vParam_Item.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
+            else if (vParam_Item.ListState != LANRERIADataReportListStateEnum.SelectedWithoutAll)
             {
                 strItemParam += " And ST.ItemID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_Item.Value, ref iCounter, lstDBParams) + ") ";
             }
@@ -126,7 +126,7 @@ namespace SyreZa
                 strItemParam += " And ST.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_Branch.Value, ref iCounter, lstDBParams) + ") ";
             }
 
-            if (vParam_Godown.Visible && vParam_Godown.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
+            if (vParam_Godown.Visible && vParam_Godown.ListState != LANRERIADataReportListStateEnum.SelectedWithoutAll)
             {
                 strItemParam += " And ST.GodownID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_Godown.Value, ref iCounter, lstDBParams) + ") ";
             }
@@ -145,9 +145,9 @@ namespace SyreZa
             // When the goods receipt updates stock, extra cost is booked on purchase invoice lines
             // linked to the receipt line. It is therefore found through EtLinkage rather than on
             // the stock line itself.
-            if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, FCAMenuMaster.GoodReceipt, out strErrorInfo).UpdateStock == FCAYesNo.Yes)
+            if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, LANRERIAMenuMaster.GoodReceipt, out strErrorInfo).UpdateStock == LANRERIAYesNo.Yes)
             {
-                strExtraCost += " And DocumentDetailID in (Select DetailID From EtLinkage Where VType = " + FCAMenuMaster.PurchaseInvoice.GetHashCode() + " And DeliveryItemID = ST.VDetailID) ";
+                strExtraCost += " And DocumentDetailID in (Select DetailID From EtLinkage Where VType = " + LANRERIAMenuMaster.PurchaseInvoice.GetHashCode() + " And DeliveryItemID = ST.VDetailID) ";
             }
             else
             {
@@ -159,7 +159,7 @@ namespace SyreZa
             // (only when present) and party name with " | ", with dates as dd/mm/yyyy. It is
             // filled only for goods receipt lines; other vouchers get an empty string.
             string strQuery = @" Select ST.ItemID, ST.BranchID, ST.GodownID, ST.DivisionID, ST.SubItemID, ST.CombinedVNo, ST.VDate, ST.StockQty, ST.ItemValue, " + strExtraCost + @" as ExtraCost, 
-(Case When ST.VType = " + FCAMenuMaster.GoodReceipt.GetHashCode() + @" then 
+(Case When ST.VType = " + LANRERIAMenuMaster.GoodReceipt.GetHashCode() + @" then 
  (Select Top 1 Inv.CombinedVNo + ' | ' +
                Right('0'+Cast(Day(Inv.VDate) as nVarchar(2)),2) + '/' + Right('0'+Cast(Month(Inv.VDate) as nVarchar(2)),2) + '/' + Cast(Year(Inv.VDate) as nVarchar(4)) + ' | ' +
                ISNULL(Inv.RefDocNo, '') + (Case When Inv.RefDate IS NOT NULL then ' | ' + Right('0'+Cast(Day(Inv.RefDate) as nVarchar(2)),2) + '/' + Right('0'+Cast(Month(Inv.RefDate) as nVarchar(2)),2) + '/' + Cast(Year(Inv.RefDate) as nVarchar(4)) End) + ' | ' +
@@ -167,7 +167,7 @@ namespace SyreZa
  From EtLinkage GRNVsInv 
  LEFT OUTER JOIN EtBillFile Inv ON Inv.ID = GRNVsInv.VoucherID 
  LEFT OUTER JOIN MstBusinessPartner MstParty ON MstParty.ID = Inv.PartyID 
- Where GRNVsInv.VType = " + FCAMenuMaster.PurchaseInvoice.GetHashCode() + @" And GRNVsInv.DeliveryItemID = ST.VDetailID) 
+ Where GRNVsInv.VType = " + LANRERIAMenuMaster.PurchaseInvoice.GetHashCode() + @" And GRNVsInv.DeliveryItemID = ST.VDetailID) 
  else '' End) as PurchaseDetail 
  From EtStockTransFile ST 
  LEFT OUTER JOIN MstItem ON MstItem.ID = ST.ItemID 
@@ -181,7 +181,7 @@ namespace SyreZa
 
             // The database order and the in-memory Select order must match the valuation method,
             // or the wrong receipts are consumed first.
-            if (pStockValuation == FCAStockValuation.FIFOBILL)
+            if (pStockValuation == LANRERIAStockValuation.FIFOBILL)
             {
                 strQuery += " Order By VDate Desc, CombinedVNo Desc, ST.RowVersion Desc ";
             }
@@ -233,7 +233,7 @@ namespace SyreZa
                     m_dsToModify.Tables[0].Rows.Add(drToAdd);
 
                     DataRow[] _rowsToConsume = null;
-                    if (pStockValuation == FCAStockValuation.FIFOBILL)
+                    if (pStockValuation == LANRERIAStockValuation.FIFOBILL)
                     {
                         _rowsToConsume = dsTransactionData.Tables[0].Select(strValuationKey, "VDate DESC, CombinedVNo ");    //Transaction Data Attached To Key
                     }
@@ -485,10 +485,10 @@ namespace SyreZa
             List<String> lstDBParams = new List<String>();
             string strItemParam = string.Empty;
             int iCounter = 0;
-            FCADataReportParameterInfo vParam_Party = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PartyName);
-            DateTime vAsOnDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.EffectiveFrom));
+            LANRERIADataReportParameterInfo vParam_Party = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PartyName);
+            DateTime vAsOnDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.EffectiveFrom));
 
-            if (vParam_Party.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
+            if (vParam_Party.ListState != LANRERIADataReportListStateEnum.SelectedWithoutAll)
             {
                 strItemParam += " And EtTransactionMaster.PartyID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_Party.Value, ref iCounter, lstDBParams) + ") ";
             }
@@ -573,14 +573,14 @@ namespace SyreZa
 
             #region Query
 
-            FCADataReportParameterInfo pBP = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.StyleName);
+            LANRERIADataReportParameterInfo pBP = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.StyleName);
 
             string strBPIDs = string.Empty;
             List<String> lstDBParams = new List<String>();
             int iCounter = 0;
             String[] _dbTableNames = null;
 
-            if (pBP.ListState != FCADataReportListStateEnum.SelectedWithoutAll)
+            if (pBP.ListState != LANRERIADataReportListStateEnum.SelectedWithoutAll)
             {
                 strBPIDs = strBPIDs + " And SD.StyleID IN (" + FCADBQueries.CommaSeperatedIDs(pBP.Value, ref iCounter, lstDBParams) + ") ";
             }
@@ -724,9 +724,9 @@ namespace SyreZa
                 { r["CreditDays"] = _arrSpl[3]; }
                 // Any value other than Yes prints as "No", including text that does not parse.
                 if (_arrSpl.Length > 4)
-                { r["AllowRecuringPosting"] = LANRERIAConvert.ToInt32(_arrSpl[4]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
+                { r["AllowRecuringPosting"] = LANRERIAConvert.ToInt32(_arrSpl[4]) == (int)LANRERIAYesNo.Yes ? "Yes" : "No"; }
                 if (_arrSpl.Length > 5)
-                { r["PendingActivityAlert"] = LANRERIAConvert.ToInt32(_arrSpl[5]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
+                { r["PendingActivityAlert"] = LANRERIAConvert.ToInt32(_arrSpl[5]) == (int)LANRERIAYesNo.Yes ? "Yes" : "No"; }
                 // A value that is neither AllowWithMessage nor Allow prints as "Don't Allow".
                 if (_arrSpl.Length > 6)
                 { r["NegStock"] = LANRERIAConvert.ToInt32(_arrSpl[6]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : LANRERIAConvert.ToInt32(_arrSpl[6]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
@@ -739,7 +739,7 @@ namespace SyreZa
                 if (_arrSpl.Length > 9)
                 { r["BudgetExceed"] = LANRERIAConvert.ToInt32(_arrSpl[9]) == (int)FCANegativeHandling.AllowWithMessage ? "Allow With Message" : LANRERIAConvert.ToInt32(_arrSpl[9]) == (int)FCANegativeHandling.Allow ? "Allow" : "Don't Allow"; }
                 if (_arrSpl.Length > 10)
-                { r["AllowAutoReqBasedOnLevel"] = LANRERIAConvert.ToInt32(_arrSpl[10]) == (int)FCAYesNo.Yes ? "Yes" : "No"; }
+                { r["AllowAutoReqBasedOnLevel"] = LANRERIAConvert.ToInt32(_arrSpl[10]) == (int)LANRERIAYesNo.Yes ? "Yes" : "No"; }
                 // Any value other than Store prints as "Machine".
                 if (_arrSpl.Length > 11)
                 { r["POSCounter"] = LANRERIAConvert.ToInt32(_arrSpl[11]) == (int)FCACounterType.Store ? "Store" : "Machine"; }

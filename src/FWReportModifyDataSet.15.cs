@@ -27,8 +27,8 @@ namespace SyreZa
             // even if a query below fails.
             dtbl.Rows.Clear();
 
-            FCADataReportParameterInfo ParamStyleItem = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ParameterInfo_SelectedItem);
-            FCADataReportParameterInfo ParamPOs = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ParameterInfo_POList);
+            LANRERIADataReportParameterInfo ParamStyleItem = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ParameterInfo_SelectedItem);
+            LANRERIADataReportParameterInfo ParamPOs = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ParameterInfo_POList);
 
             DataRow dr = null;
             string[] paramNamesArr = null;
@@ -49,7 +49,7 @@ namespace SyreZa
             // The style filter is always applied. The PO filter is added only when the user picked
             // specific orders; otherwise all orders of the style are included.
             whereClause += " And PODet.ItemID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
-            if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
+            if (ParamPOs.ListState == LANRERIADataReportListStateEnum.ListState_SelectedIDs)
             {
                 // CommaSeperatedIDs appends the values to dbParamValuesList and moves
                 // fromArrayIndex forward. The list must be the one passed to GetData for this same
@@ -66,7 +66,7 @@ namespace SyreZa
             // With KNP in use, only PO lines whose latest KNP detail (highest RowVersion) has
             // Release = 1 are listed. A PO line with no KNP detail counts as unreleased and is
             // left out.
-            if (cDivSetup.Garment.UseKNP == FCAYesNo.Yes)
+            if (cDivSetup.Garment.UseKNP == LANRERIAYesNo.Yes)
             {
                 strQuery += " And ISNULL((Select Top 1 Release From GarKNPDetail Where POItemID = PODet.ID Order By RowVersion Desc),0) = 1 ";
             }
@@ -104,20 +104,20 @@ namespace SyreZa
             dbParamValuesList = new List<string>();
             fromArrayIndex = 0;
             whereClause += " And MD.ItemID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
-            if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
+            if (ParamPOs.ListState == LANRERIADataReportListStateEnum.ListState_SelectedIDs)
             {
                 whereClause += " And MD.DocDetailID IN (" + FCADBQueries.CommaSeperatedIDs(ParamPOs.Value, ref fromArrayIndex, dbParamValuesList) + ") ";
             }
             strQuery = " Select MstStyle.Code as StyleCode, MstColor.ID as ColorID, MstColor.Name as ColorName, MstSize.ID as SizeID, MstSize.Name as SizeName, MD.DocQty, PODet.ExtraTolerencePer, " +
                                 " isnull((Select Top 1 ExtraCutting From GarMstStyleElementDetail Where StyleID = MstStyle.ID  and isnull(ExtraCutting,0)<>0  order by ExtraCutting),0) as ExtraCutting, " +
-                                " (Select Top 1 Sequence From MapCommon Where Type = " + (int)FCAMappingType.StyleSize + " And ID1 = MstStyle.ID And ID2 = MstSize.ID) as Sequence " +
+                                " (Select Top 1 Sequence From MapCommon Where Type = " + (int)LANRERIAMappingType.StyleSize + " And ID1 = MstStyle.ID And ID2 = MstSize.ID) as Sequence " +
                                 " From EtDocumentMultiDetail MD " +
                                 " LEFT OUTER JOIN MstCommon MstColor ON MstColor.ID = MD.MultiDetID2 " +
                                 " LEFT OUTER JOIN MstCommon MstSize ON MstSize.ID = MD.MultiDetID1 " +
                                 " LEFT OUTER JOIN MstItem MstStyle ON MstStyle.ID = MD.ItemID " +
                                 " LEFT OUTER JOIN EtProductionOrderDetail PODet ON PODet.ID = MD.DocDetailID " +
-                                " Where MD.VType = " + (int)FCAMenuMaster.ProdOrder + whereClause;
-            if (cDivSetup.Garment.UseKNP == FCAYesNo.Yes)
+                                " Where MD.VType = " + (int)LANRERIAMenuMaster.ProdOrder + whereClause;
+            if (cDivSetup.Garment.UseKNP == LANRERIAYesNo.Yes)
             {
                 strQuery += " And ISNULL((Select Top 1 Release From GarKNPDetail Where POItemID = PODet.ID Order By RowVersion Desc),0) = 1 ";
             }
@@ -255,7 +255,7 @@ namespace SyreZa
             // production order. Selected PO lines are therefore mapped to their order IDs before
             // filtering.
             whereClause += " And Ext.SubDetAttribID1 = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
-            if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
+            if (ParamPOs.ListState == LANRERIADataReportListStateEnum.ListState_SelectedIDs)
             {
                 whereClause += " And Ext.SubDetAttribID2 IN (Select OrderID From EtProductionOrderDetail Where ID IN (" + FCADBQueries.CommaSeperatedIDs(ParamPOs.Value, ref fromArrayIndex, dbParamValuesList) + ")) ";
             }
@@ -275,7 +275,7 @@ namespace SyreZa
                                 " LEFT OUTER JOIN MstCommon MstSource ON MstSource.ID = Ext.SubDetAttribID3 " +
                                 " LEFT OUTER JOIN MstCommon MstColor ON MstColor.ID = Ext.BinID " +
                                 " LEFT OUTER JOIN MstCommon MstSize ON MstSize.ID = Ext.RackID " +
-                                " Where ReqDet.VType = " + (int)FCAMenuMaster.ProdReqStocks +
+                                " Where ReqDet.VType = " + (int)LANRERIAMenuMaster.ProdReqStocks +
                                            " And ISNULL((Select Top 1 GarKNPDetail.Release From GarKNPDetail " +
                                            " LEFT OUTER JOIN EtProductionOrderDetail ON EtProductionOrderDetail.ID = GarKNPDetail.POItemID " +
                                            " LEFT OUTER JOIN EtProductionOrder ON EtProductionOrder.ID = EtProductionOrderDetail.OrderID " +
@@ -333,15 +333,15 @@ namespace SyreZa
             // partly filled table from a failed query keeps only the blocks finished before it.
             dtbl.Rows.Clear();
 
-            FCADataReportParameterInfo ParamStyleItem = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ParameterInfo_SelectedItem);
-            FCADataReportParameterInfo ParamPOs = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ParameterInfo_POList);
+            LANRERIADataReportParameterInfo ParamStyleItem = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ParameterInfo_SelectedItem);
+            LANRERIADataReportParameterInfo ParamPOs = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ParameterInfo_POList);
 
             string whereClause1 = string.Empty, whereClause2 = string.Empty;
             List<string> dbParamValuesList = new List<string>();
             int fromArrayIndex = 0;
             whereClause1 += " And MstStyle.ID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
             whereClause2 += " And MstStyle.ID = '" + LANRERIAConvert.ToGuid(ParamStyleItem.Value) + "' ";
-            if (ParamPOs.ListState == FCADataReportListStateEnum.ListState_SelectedIDs)
+            if (ParamPOs.ListState == LANRERIADataReportListStateEnum.ListState_SelectedIDs)
             {
                 // The ID list is built once and used in both filters. The parameters are added to
                 // dbParamValuesList only once, and that same list is passed to every query below.
@@ -361,7 +361,7 @@ namespace SyreZa
                                 " LEFT OUTER JOIN EtProductionOrder PO ON PO.ID = PODet.OrderID " +
                                 " LEFT OUTER JOIN EtDocumentExtin Ext ON Ext.ID = PO.ID " +
                                 " LEFT OUTER JOIN MstBusinessPartner MstBuyer ON MstBuyer.ID = PODet.PartyID " +
-                                " Where ISNULL(PO.Status,0) Not In (" + (int)FCADocumentStatus.Cancelled + ", " + (int)FCADocumentStatus.Closed + ") " + whereClause1 + " Order By OrderNo ";
+                                " Where ISNULL(PO.Status,0) Not In (" + (int)LANRERIADocumentStatus.Cancelled + ", " + (int)LANRERIADocumentStatus.Closed + ") " + whereClause1 + " Order By OrderNo ";
 
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             DataSet dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
@@ -524,7 +524,7 @@ namespace SyreZa
                        " From EtDocumentMultiDetail MD " +
                        " LEFT OUTER JOIN MstItem MstStyle ON MstStyle.ID = MD.ItemID " +
                        " LEFT OUTER JOIN MstCommon MstCombo ON MstCombo.ID = MD.MultiDetID2 " +
-                       " Where MD.VType = " + (int)FCAMenuMaster.ProdOrder + whereClause2 + " Group By MstStyle.Name, MstStyle.Code, MstCombo.Name ";
+                       " Where MD.VType = " + (int)LANRERIAMenuMaster.ProdOrder + whereClause2 + " Group By MstStyle.Name, MstStyle.Code, MstCombo.Name ";
             strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out paramNamesArr, strQuery);
             dsData = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, dbParamValuesList.ToArray(), true, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))

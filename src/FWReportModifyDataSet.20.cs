@@ -10,12 +10,6 @@ namespace SyreZa
     /// </summary>
     internal partial class FWReportModifyDataSet
     {
-        private DataSet m_dsToModify = null;
-        private APIExtendedData m_apiData = null;
-        private FCAWebReportFilter m_Filter = null;
-        private FCAMenuMaster m_MenuMaster = default(FCAMenuMaster);
-        private Guid m_ReportID = Guid.Empty;
-        private Dictionary<string, FCAWebReportConfig_ColumnDetailInfo> m_dicColumns = null;
 
         /// <summary>
         /// Fills Rate and Amount on each row of the first table, using the company's stock
@@ -26,7 +20,7 @@ namespace SyreZa
         {
             strErrorInfo = "";
             DataTable dt = m_dsToModify.Tables[0];
-            DateTime AsOn = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
+            DateTime AsOn = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.PAR_ASONDATE));
             DataSet dsItemRateFromStock = null;
             DataSet dsItemRateMaster = null;
             DataSet dsItemTaxMaster = null;
@@ -34,24 +28,24 @@ namespace SyreZa
             // Separater dataset for VType = 22
             DataSet dsItemRateFromStockVType22 = null;
 
-            FCAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
+            LANRERIAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
             // Stock-based rates are fetched for every method except StandardCost,
             // SalesItemMasterBased and PurchaseItemMasterBased. ItemMasterBased is included
             // because each item may name a stock-based method of its own.
-            if (valuationMethod == FCAStockValuation.ItemMasterBased
-                || (valuationMethod != FCAStockValuation.StandardCost
-                    && valuationMethod != FCAStockValuation.SalesItemMasterBased
-                    && valuationMethod != FCAStockValuation.PurchaseItemMasterBased))
+            if (valuationMethod == LANRERIAStockValuation.ItemMasterBased
+                || (valuationMethod != LANRERIAStockValuation.StandardCost
+                    && valuationMethod != LANRERIAStockValuation.SalesItemMasterBased
+                    && valuationMethod != LANRERIAStockValuation.PurchaseItemMasterBased))
             {
                 //item master based doesm't require this Dataset but this modifier shouldn't be unnecessarily
                 //divert from the mainstream
                 string strFilter = string.Empty;
                 List<string> arrLocalParams = new List<string>();
                 int sequence = 0;
-                FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
-                FCADataReportParameterInfo par_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_ITEM);
+                LANRERIADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_BRANCH);
+                LANRERIADataReportParameterInfo par_Item = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_ITEM);
 
-                if (par_Item.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
+                if (par_Item.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
                 {
                     strFilter += " And EtStockTransFile.ItemID IN (" + FCADBQueries.CommaSeperatedIDs(par_Item.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -71,13 +65,13 @@ namespace SyreZa
                     return strErrorInfo;
 
                 // Get rates as per VType = 22
-                if (valuationMethod == FCAStockValuation.ItemMasterBased || valuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
+                if (valuationMethod == LANRERIAStockValuation.ItemMasterBased || valuationMethod == LANRERIAStockValuation.FIFOWITHSTKJOURNAL)
                 {
                     // This second query keeps only stock-journal vouchers and leaves out the
                     // RITag, voucher-type exclusion and godown filters of the main query. It
                     // reuses the item filter and the same parameter list.
                     strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
-                                                        strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
+                                                        strFilter + " And VType = " + LANRERIAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                     dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -87,15 +81,15 @@ namespace SyreZa
 
             // Purchase-master rates and taxes are needed only for ItemMasterBased and
             // PurchaseItemMasterBased. For other methods, both master datasets stay null.
-            if (valuationMethod == FCAStockValuation.ItemMasterBased || valuationMethod == FCAStockValuation.PurchaseItemMasterBased)
+            if (valuationMethod == LANRERIAStockValuation.ItemMasterBased || valuationMethod == LANRERIAStockValuation.PurchaseItemMasterBased)
             {
                 string strFilter = string.Empty;
                 List<string> arrLocalParams = new List<string>();
                 int sequence = 0;
-                FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
-                FCADataReportParameterInfo par_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_ITEM);
-                FCADataReportParameterInfo par_SubCategory = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_SUBCATEGORY);
-                FCADataReportParameterInfo par_Category = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_CATEGORY);
+                LANRERIADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_BRANCH);
+                LANRERIADataReportParameterInfo par_Item = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_ITEM);
+                LANRERIADataReportParameterInfo par_SubCategory = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_SUBCATEGORY);
+                LANRERIADataReportParameterInfo par_Category = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_CATEGORY);
 
                 // The branch filter is added only when some, but not all, branches are selected.
                 // Selecting every branch is treated the same as selecting none.
@@ -106,15 +100,15 @@ namespace SyreZa
                 // Item, subcategory and category are tried in that order, and only the first one
                 // with a selection filters the query. An item selection therefore overrides any
                 // category choice.
-                if (par_Item.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
+                if (par_Item.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
                 {
                     strFilter += " And MstItem.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Item.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_SubCategory.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
+                else if (par_SubCategory.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
                 {
                     strFilter += " And MstItemSubGroup.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_SubCategory.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_Category.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
+                else if (par_Category.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
                 {
                     strFilter += " And MstItemGroup.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Category.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -134,15 +128,15 @@ namespace SyreZa
                 // sent with it.
                 sequence = 0;
                 arrLocalParams.Clear();
-                if (par_Item.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
+                if (par_Item.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
                 {
                     strFilter += " And MstItem.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Item.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_SubCategory.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
+                else if (par_SubCategory.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
                 {
                     strFilter += " And MstItemSubGroup.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_SubCategory.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_Category.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
+                else if (par_Category.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
                 {
                     // In the tax query, the category is matched on the subgroup's GroupID, not on
                     // MstItemGroup.ID.
@@ -164,8 +158,8 @@ namespace SyreZa
             {
                 // When the company method is ItemMasterBased, each row uses the valuation method
                 // set on its own item. Otherwise every row uses the company method.
-                FCAStockValuation rowValuationMethod = valuationMethod;
-                if (valuationMethod == FCAStockValuation.ItemMasterBased)
+                LANRERIAStockValuation rowValuationMethod = valuationMethod;
+                if (valuationMethod == LANRERIAStockValuation.ItemMasterBased)
                 {
                     rowValuationMethod = LANRERIAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -178,7 +172,7 @@ namespace SyreZa
                 input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(dr["DivisionID"]);
 
                 // Input for VType = 22
-                if (rowValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
+                if (rowValuationMethod == LANRERIAStockValuation.FIFOWITHSTKJOURNAL)
                     input.DsItemRateFromStock = dsItemRateFromStockVType22;
                 else
                     input.DsItemRateFromStock = dsItemRateFromStock;
@@ -237,24 +231,24 @@ namespace SyreZa
             DataSet dsItemRateMaster = null;
             DataSet dsItemTaxMaster = null;
             DataSet dsItemRateFromStockVType22 = null;
-            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
-                || (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.StandardCost
-                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.SalesItemMasterBased
-                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != FCAStockValuation.PurchaseItemMasterBased))
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.ItemMasterBased
+                || (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != LANRERIAStockValuation.StandardCost
+                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != LANRERIAStockValuation.SalesItemMasterBased
+                    && LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod != LANRERIAStockValuation.PurchaseItemMasterBased))
             {
                 //item master based doesm't require this Dataset but this modifier shouldn't be unnecessarily
                 //divert from the mainstream
                 string strFilter = string.Empty;
                 List<string> arrLocalParams = new List<string>();
                 int sequence = 0;
-                FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
-                FCADataReportParameterInfo par_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_ITEM);
+                LANRERIADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_BRANCH);
+                LANRERIADataReportParameterInfo par_Item = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_ITEM);
 
                 if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And EtStockTransFile.BranchID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
-                if (par_Item.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
+                if (par_Item.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
                 {
                     strFilter += " And EtStockTransFile.ItemID IN (" + FCADBQueries.CommaSeperatedIDs(par_Item.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -267,10 +261,10 @@ namespace SyreZa
                 dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return;
-                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
+                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.ItemMasterBased || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.FIFOWITHSTKJOURNAL)
                 {
                     strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
-                                                        strFilter + " And VType = " + FCAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
+                                                        strFilter + " And VType = " + LANRERIAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                     dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -279,30 +273,30 @@ namespace SyreZa
                 }
             }
 
-            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased
-                || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.PurchaseItemMasterBased)
+            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.ItemMasterBased
+                || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.PurchaseItemMasterBased)
             {
                 string strFilter = string.Empty;
                 List<string> arrLocalParams = new List<string>();
                 int sequence = 0;
-                FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
-                FCADataReportParameterInfo par_Item = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_ITEM);
-                FCADataReportParameterInfo par_SubCategory = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_SUBCATEGORY);
-                FCADataReportParameterInfo par_Category = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_CATEGORY);
+                LANRERIADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_BRANCH);
+                LANRERIADataReportParameterInfo par_Item = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_ITEM);
+                LANRERIADataReportParameterInfo par_SubCategory = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_SUBCATEGORY);
+                LANRERIADataReportParameterInfo par_Category = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_CATEGORY);
 
                 if (!(string.IsNullOrWhiteSpace(par_Branch.Value)) && par_Branch.SelectedItemCount != LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).General.BranchCount)
                 {
                     strFilter += " And MstBranch.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Branch.Value, ref sequence, arrLocalParams) + ")";
                 }
-                if (par_Item.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
+                if (par_Item.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
                 {
                     strFilter += " And MstItem.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Item.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_SubCategory.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
+                else if (par_SubCategory.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
                 {
                     strFilter += " And MstItemSubGroup.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_SubCategory.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_Category.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
+                else if (par_Category.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
                 {
                     strFilter += " And MstItemGroup.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Category.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -319,15 +313,15 @@ namespace SyreZa
                 strFilter = string.Empty;
                 sequence = 0;
                 arrLocalParams.Clear();
-                if (par_Item.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
+                if (par_Item.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Item.Value)))
                 {
                     strFilter += " And MstItem.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_Item.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_SubCategory.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
+                else if (par_SubCategory.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_SubCategory.Value)))
                 {
                     strFilter += " And MstItemSubGroup.ID IN (" + FCADBQueries.CommaSeperatedIDs(par_SubCategory.Value, ref sequence, arrLocalParams) + ")";
                 }
-                else if (par_Category.ListState != FCADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
+                else if (par_Category.ListState != LANRERIADataReportListStateEnum.ALL && !(string.IsNullOrWhiteSpace(par_Category.Value)))
                 {
                     strFilter += " And MstItemSubGroup.GroupID IN (" + FCADBQueries.CommaSeperatedIDs(par_Category.Value, ref sequence, arrLocalParams) + ")";
                 }
@@ -341,14 +335,14 @@ namespace SyreZa
                     return;
             }
 
-            FCAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
+            LANRERIAStockValuation valuationMethod = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod;
             Dictionary<string, double> dicRates = new Dictionary<string, double>();
             Dictionary<string, double> dicBalances = new Dictionary<string, double>();
             foreach (DataRow dr in dt.Rows)
             {
                 // As in stock valuation, an item-master-based company takes each item's own method
                 // for the row.
-                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == FCAStockValuation.ItemMasterBased)
+                if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.ItemMasterBased)
                 {
                     valuationMethod = LANRERIAWebServiceStaticData.GetItemMasterInfo(m_apiData, LANRERIAIntUtility.LANRERIAConvert.ToString(dr["ItemID"]), out strErrorInfo).Properties.ValuationMethod;
                 }
@@ -360,7 +354,7 @@ namespace SyreZa
                 // Division comes from the request, and godown and UPC are left empty. As a result,
                 // the valuation key groups rows across godowns and UPCs.
                 input.DivisionID = LANRERIAIntUtility.LANRERIAConvert.ToGuid(m_apiData.division_id);
-                if (valuationMethod == FCAStockValuation.FIFOWITHSTKJOURNAL)
+                if (valuationMethod == LANRERIAStockValuation.FIFOWITHSTKJOURNAL)
                     input.DsItemRateFromStock = dsItemRateFromStockVType22;
                 else
                     input.DsItemRateFromStock = dsItemRateFromStock;
@@ -401,7 +395,7 @@ namespace SyreZa
         /// ledger balance to the name and add rows for pending cheques and post-dated cheques held
         /// in hand.
         /// </summary>
-        private void Customize_BillOutstandingSummary(FCAMenuMaster reportObject, out string strErrorInfo)
+        private void Customize_BillOutstandingSummary(LANRERIAMenuMaster reportObject, out string strErrorInfo)
         {
             strErrorInfo = "";
             DataTable dt = m_dsToModify.Tables[0];
@@ -417,11 +411,11 @@ namespace SyreZa
             List<Guid> partyIDs = new List<Guid>();
             Guid partyID = Guid.Empty;
 
-            DateTime asOnDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_ASONDATE));
-            FCADataReportParameterInfo par_SubLedger = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_PARTY);
-            FCADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_BRANCH);
-            FCADataReportParameterInfo par_Ledger = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.PAR_LEDGER);
-            int iCalculateDays = LANRERIAIntUtility.LANRERIAConvert.ToInt32(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_CALCULATEDAYS_ON));
+            DateTime asOnDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.PAR_ASONDATE));
+            LANRERIADataReportParameterInfo par_SubLedger = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_PARTY);
+            LANRERIADataReportParameterInfo par_Branch = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_BRANCH);
+            LANRERIADataReportParameterInfo par_Ledger = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.PAR_LEDGER);
+            int iCalculateDays = LANRERIAIntUtility.LANRERIAConvert.ToInt32(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_CALCULATEDAYS_ON));
             bool bHasPartyDate = dt.Columns.Contains("PartyDate");
             foreach (DataRow dr in dt.Rows)
             {
@@ -456,7 +450,7 @@ namespace SyreZa
                 }
                 else if (iCalculateDays == (int)FCADaysCalculationON.PartyDate)
                 {
-                    if ((int)reportObject == (int)FCAMenuMaster.Rpt_BillOutstandingSummary)
+                    if ((int)reportObject == (int)LANRERIAMenuMaster.Rpt_BillOutstandingSummary)
                     {
                         // When the report has no PartyDate column, bill date is used in its place.
                         if (bHasPartyDate)
@@ -486,13 +480,13 @@ namespace SyreZa
             string strBranchIds = string.Empty;
             // Party IDs are passed only when some, but not all, parties are selected. Otherwise an
             // empty string is passed.
-            if (par_SubLedger.SelectedItemCount > 0 && par_SubLedger.ListState != FCADataReportListStateEnum.ALL)
+            if (par_SubLedger.SelectedItemCount > 0 && par_SubLedger.ListState != LANRERIADataReportListStateEnum.ALL)
             {
                 strBranchIds = par_SubLedger.Value;
                 strBranchIds = "'" + strBranchIds.Replace("'", "''").Replace(",", "','") + "'";
             }
 
-            bool bLedgerBalance = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_PARTY_LEDGERBALANCE));
+            bool bLedgerBalance = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_PARTY_LEDGERBALANCE));
             if (bLedgerBalance)
             {
                 Dictionary<Guid, double> dicLedgerBalnaces = FWDataFunctions.GetLedgerBalance(m_apiData,
@@ -517,7 +511,7 @@ namespace SyreZa
 
             // Add Pendng Cheques In Hand
 
-            bool bIncludeChequeInHand = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND));
+            bool bIncludeChequeInHand = LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND));
             DataSet dsReceipt = null;
 
             if (bIncludeChequeInHand)
@@ -560,7 +554,7 @@ namespace SyreZa
             }
             // PDC In Hand
 
-            if (LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(FCADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND)))
+            if (LANRERIAIntUtility.LANRERIAConvert.ToBoolean(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.PAR_BILLOUTSTANDINGSUMMARY_INCLUDE_CHEQUEINHAND)))
             {
                 // Post-dated cheques are read as on the report date. This block uses the same
                 // include-cheque flag as the block above, so both kinds are added together.
@@ -633,14 +627,14 @@ namespace SyreZa
             // into a SQL "not in" list.
             strErrorInfo = "";
             string strCommaSperatedVTypes = string.Empty;
-            List<FCAMenuMaster> arrExclude = new List<FCAMenuMaster>(){FCAMenuMaster.Csm_POSInvoice,FCAMenuMaster.Csm_POSReturn, FCAMenuMaster.Stk_DeliveryOrder
-        , FCAMenuMaster.Pur_RecieptInvoice,FCAMenuMaster.Pur_PurchaseInvoice, FCAMenuMaster.Pur_ExportOrder};
+            List<LANRERIAMenuMaster> arrExclude = new List<LANRERIAMenuMaster>(){LANRERIAMenuMaster.Csm_POSInvoice,LANRERIAMenuMaster.Csm_POSReturn, LANRERIAMenuMaster.Stk_DeliveryOrder
+        , LANRERIAMenuMaster.Pur_RecieptInvoice,LANRERIAMenuMaster.Pur_PurchaseInvoice, LANRERIAMenuMaster.Pur_ExportOrder};
 
-            foreach (FCAMenuMaster item in arrExclude)
+            foreach (LANRERIAMenuMaster item in arrExclude)
             {
                 // A document type is excluded only when its own document setup marks its stock as
                 // excluded from valuation. Types not in arrExclude are never excluded here.
-                if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, item, out strErrorInfo).ExcludeStockInFormThisInStockValuation == FCAYesNo.Yes)
+                if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, item, out strErrorInfo).ExcludeStockInFormThisInStockValuation == LANRERIAYesNo.Yes)
                 {
                     // For an enum, GetHashCode yields its underlying integer, so the voucher type
                     // goes into the SQL list as a number.

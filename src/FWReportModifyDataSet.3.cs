@@ -11,9 +11,6 @@ namespace SyreZa
 
         #region Global variables
 
-        DataSet m_dsToModify;
-        APIExtendedData m_apiData;
-        FCAWebReportFilter m_Filter;
 
         #endregion
 
@@ -29,24 +26,24 @@ namespace SyreZa
         {
             strErrorInfo = "";
             DataTable dtData = m_dsToModify.Tables[0];
-            FCADataReportParameterInfo oBranchInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.BranchIDs);
-            FCADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DivisionIDs);
-            FCADataReportParameterInfo oGLGroupInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.GLGroupIDs);
-            FCADataReportParameterInfo oEmpInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.EmployeeIDs);
-            FCADataReportParameterInfo oAttrib1Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute1IDs);
-            FCADataReportParameterInfo oAttrib2Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute2IDs);
-            FCADataReportParameterInfo oAttrib3Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute3IDs);
-            FCADataReportParameterInfo oAttrib4Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute4IDs);
-            FCADataReportParameterInfo oAttrib5Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute5IDs);
-            FCADataReportParameterInfo oAttrib6Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute6IDs);
-            FCADataReportParameterInfo oAttrib7Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute7IDs);
-            FCADataReportParameterInfo oAttrib8Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute8IDs);
-            FCADataReportParameterInfo oAttrib9Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute9IDs);
-            FCADataReportParameterInfo oAttrib10Info = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ItemAttribute10IDs);
-            FCADataReportParameterInfo oLedgerInfo = null;
-            FCADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ReportSummaryDetails);
-            DateTime dtStartDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
-            Guid gReportID = LANRERIAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
+            LANRERIADataReportParameterInfo oBranchInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.BranchIDs);
+            LANRERIADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.DivisionIDs);
+            LANRERIADataReportParameterInfo oGLGroupInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.GLGroupIDs);
+            LANRERIADataReportParameterInfo oEmpInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.EmployeeIDs);
+            LANRERIADataReportParameterInfo oAttrib1Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute1IDs);
+            LANRERIADataReportParameterInfo oAttrib2Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute2IDs);
+            LANRERIADataReportParameterInfo oAttrib3Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute3IDs);
+            LANRERIADataReportParameterInfo oAttrib4Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute4IDs);
+            LANRERIADataReportParameterInfo oAttrib5Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute5IDs);
+            LANRERIADataReportParameterInfo oAttrib6Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute6IDs);
+            LANRERIADataReportParameterInfo oAttrib7Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute7IDs);
+            LANRERIADataReportParameterInfo oAttrib8Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute8IDs);
+            LANRERIADataReportParameterInfo oAttrib9Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute9IDs);
+            LANRERIADataReportParameterInfo oAttrib10Info = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ItemAttribute10IDs);
+            LANRERIADataReportParameterInfo oLedgerInfo = null;
+            LANRERIADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ReportSummaryDetails);
+            DateTime dtStartDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.FromDate));
+            Guid gReportID = LANRERIAConvert.ToGuid(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.ReportID));
             string strWhereCond = string.Empty;
             // Every CommaSeperatedIDs call adds its IDs to this list and moves the counter on. The
             // list is passed to GetData in the same order, so the order in which the filters are
@@ -63,59 +60,59 @@ namespace SyreZa
             // In the ledger report the division filter is always applied, whether or not the
             // division parameter is visible.
             strWhereCond += @" And EtTransactionMaster.DivisionID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.DivisionIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
-            oLedgerInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.LedgerIDs);
+            oLedgerInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.LedgerIDs);
             // AllExceptText means no restriction on the list, so no IN clause is added for it.
-            if (oGLGroupInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oGLGroupInfo.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And MstLedger.GLGroupID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.GLGroupIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
 
             // Employee and attribute filters apply only when the parameter is shown on the report
             // and also restricts the list.
-            if (oEmpInfo.Visible && oEmpInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oEmpInfo.Visible && oEmpInfo.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.EmpID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.EmployeeIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oLedgerInfo.ListState != FCADataReportListStateEnum.AllExceptText) {
+            if (oLedgerInfo.ListState != LANRERIADataReportListStateEnum.AllExceptText) {
                 strWhereCond += @" And GLID IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.LedgerIDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib1Info.Visible && oAttrib1Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib1Info.Visible && oAttrib1Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID1 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute1IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib2Info.Visible && oAttrib2Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib2Info.Visible && oAttrib2Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID2 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute2IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib3Info.Visible && oAttrib3Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib3Info.Visible && oAttrib3Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID3 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute3IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib4Info.Visible && oAttrib4Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib4Info.Visible && oAttrib4Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID4 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute4IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib5Info.Visible && oAttrib5Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib5Info.Visible && oAttrib5Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID5 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute5IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib6Info.Visible && oAttrib6Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib6Info.Visible && oAttrib6Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID6 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute6IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib7Info.Visible && oAttrib7Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib7Info.Visible && oAttrib7Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID7 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute7IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib8Info.Visible && oAttrib8Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib8Info.Visible && oAttrib8Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID8 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute8IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib9Info.Visible && oAttrib9Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib9Info.Visible && oAttrib9Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID9 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute9IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            if (oAttrib10Info.Visible && oAttrib10Info.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oAttrib10Info.Visible && oAttrib10Info.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And EtTransactionMaster.GLAttribID10 IN (" + FCADBQueries.CommaSeperatedIDs(m_Filter.ItemAttribute10IDs.id, ref iOracleParamCount, lsOracleParams) + @") ";
             }
@@ -269,13 +266,13 @@ namespace SyreZa
         {
             strErrorInfo = "";
             DataTable dtData = m_dsToModify.Tables[0];
-            FCADataReportParameterInfo oBranchInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.BranchIDs);
-            FCADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DivisionIDs);
-            FCADataReportParameterInfo oSLInfo = null;
-            FCADataReportParameterInfo oLedgerInfo = null;
-            DateTime dtStartDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(FCADataReportParameterNameEnum.FromDate));
-            FCADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.ReportSummaryDetails);
-            Guid gReportID = LANRERIAConvert.ToGuid(m_Filter.GetParamValue(FCADataReportParameterNameEnum.ReportID));
+            LANRERIADataReportParameterInfo oBranchInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.BranchIDs);
+            LANRERIADataReportParameterInfo oDivInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.DivisionIDs);
+            LANRERIADataReportParameterInfo oSLInfo = null;
+            LANRERIADataReportParameterInfo oLedgerInfo = null;
+            DateTime dtStartDate = LANRERIAConvert.ToDateTimeFromString(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.FromDate));
+            LANRERIADataReportParameterInfo oSummaryInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.ReportSummaryDetails);
+            Guid gReportID = LANRERIAConvert.ToGuid(m_Filter.GetParamValue(LANRERIADataReportParameterNameEnum.ReportID));
             // These report IDs use the month-style layout and force grouping by currency, in the
             // same way as in the ledger version.
             bool isShowIndisease = gReportID.ToString().ToUpper() == "D69A5DC2-9200-4386-A77F-54597DD10A3C".ToUpper() || gReportID.ToString().ToUpper() == "DCAA3748-4EA9-49CB-A9FC-358F9085BDEB".ToUpper();
@@ -293,14 +290,14 @@ namespace SyreZa
             {
                 strWhereCond += @" And TM.DivisionID IN (" + FCADBQueries.CommaSeperatedIDs(oDivInfo.Value, ref iOracleParamCount, lsOracleParams) + @") ";
             }
-            oSLInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.SLIDs);
-            oLedgerInfo = m_Filter.GetParamInfo(FCADataReportParameterNameEnum.LedgerIDs);
-            if (oLedgerInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            oSLInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.SLIDs);
+            oLedgerInfo = m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.LedgerIDs);
+            if (oLedgerInfo.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 strWhereCond += @" And TM.GLID IN (" + FCADBQueries.CommaSeperatedIDs(oLedgerInfo.Value, ref iOracleParamCount, lsOracleParams) + @") ";
             }
 
-            if (oSLInfo.ListState != FCADataReportListStateEnum.AllExceptText)
+            if (oSLInfo.ListState != LANRERIADataReportListStateEnum.AllExceptText)
             {
                 // A posting with a null SLID is compared as Guid.Empty, so the IN list can match
                 // it.

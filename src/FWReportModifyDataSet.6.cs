@@ -9,9 +9,6 @@ namespace SyreZa
 {
     internal partial class FWReportModifyDataSet
     {
-        private DataSet m_dsToModify;
-        private APIExtendedData m_apiData;
-        private LANRERIAWebReportFilter m_Filter;
         private void InsertOpeningRow_PartyLedger(out string strErrorInfo)
         {
             strErrorInfo = string.Empty;

@@ -6,21 +6,21 @@ using System.Data;
 
 namespace SyreZa
 {
-    internal class FWReportModifyDataSet
+    internal partial class FWReportModifyDataSet
     {
         private DataSet m_dsToModify;
         private APIExtendedData m_apiData;
-        private FCAWebReportFilter m_Filter;
-        private FCAMenuMaster m_MenuMaster;
+        private LANRERIAWebReportFilter m_Filter;
+        private LANRERIAMenuMaster m_MenuMaster;
         private Guid m_ReportID;
-        private Dictionary<string, FCAWebReportConfig_ColumnDetailInfo> m_dicColumns;
+        private Dictionary<string, LANRERIAWebReportConfig_ColumnDetailInfo> m_dicColumns;
 
         /// <summary>
         /// Applies the shared adjustments and then at most one report-specific customisation, in
         /// place on table 0. Exceptions are logged and swallowed, so strErrorInfo only carries
         /// messages set by the customisations themselves.
         /// </summary>
-        internal void ModifyDataSet(APIExtendedData apiData, ref DataSet dsToModify, FCAMenuMaster menuMaster, Guid reportID, FCAWebReportConfigInfo ReportConfig, ref int ledgerIndex, FCAWebReportFilter Filter, out string strErrorInfo)
+        internal void ModifyDataSet(APIExtendedData apiData, ref DataSet dsToModify, LANRERIAMenuMaster menuMaster, Guid reportID, LANRERIAWebReportConfigInfo ReportConfig, ref int ledgerIndex, LANRERIAWebReportFilter Filter, out string strErrorInfo)
         {
             strErrorInfo = "";
             try
@@ -62,12 +62,12 @@ namespace SyreZa
 
                 switch (menuMaster)
                 {
-                    case FCAMenuMaster.GarmeRoAccountingPageLikeReport:
+                    case LANRERIAMenuMaster.GarmeRoAccountingPageLikeReport:
                         Customize_PL_Garmero(ref dsToModify);
                         break;
 
                     //accounting
-                    case FCAMenuMaster.TrialBalanceBooking:
+                    case LANRERIAMenuMaster.TrialBalanceBooking:
                         // The grid adjustment is skipped when the call comes from the internal
                         // desktop key.
                         if (apiData.api_key != LANRERIAGuidConstants.InternalDesktopAPI_Key.ToString())
@@ -75,16 +75,16 @@ namespace SyreZa
                         break;
 
                     //GST
-                    case FCAMenuMaster.GST_GSTR1_Classic:
-                    case FCAMenuMaster.GST_GSTR1_Modern:
+                    case LANRERIAMenuMaster.GST_GSTR1_Classic:
+                    case LANRERIAMenuMaster.GST_GSTR1_Modern:
                         Customize_GSTR1();
                         break;
 
                     //Garmant View
-                    case FCAMenuMaster.GarVoucherConfigurationRegisterAPI:
+                    case LANRERIAMenuMaster.GarVoucherConfigurationRegisterAPI:
                         Customize_VoucherConfigurationRegister();
                         break;
-                    case FCAMenuMaster.GarTrackingDashboard:
+                    case LANRERIAMenuMaster.GarTrackingDashboard:
                         // The specific report GUIDs pick the variant; any other report under this
                         // menu gets no customisation.
                         if (reportID == LANRERIAConvert.ToGuid(("c97d31fc-7d57-418b-95be-1a7b91ff53f3")))
@@ -96,71 +96,71 @@ namespace SyreZa
                             Customize_PartyMaterialStatus();
                         }
                         break;
-                    case FCAMenuMaster.GarChildPartPurchasePlanningAPI:
+                    case LANRERIAMenuMaster.GarChildPartPurchasePlanningAPI:
                         Customize_ChildPartPurchasePlanning(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarSlabBasedLeaveSummaryAPI:
+                    case LANRERIAMenuMaster.GarSlabBasedLeaveSummaryAPI:
                         Customize_SlabBasedLeaveSummary();
                         break;
-                    case FCAMenuMaster.GarIssueToCutterRegister:
+                    case LANRERIAMenuMaster.GarIssueToCutterRegister:
                         Customize_GarIssueToCutterRegister();
                         break;
-                    case FCAMenuMaster.GarRIBasedProdutionRegisterAPI:
+                    case LANRERIAMenuMaster.GarRIBasedProdutionRegisterAPI:
                         if (reportID != LANRERIAConvert.ToGuid(("41db2939-49c7-489a-9935-6571de8b4275")))
                             Customize_GarRIBasedProdutionRegister();
                         break;
-                    case FCAMenuMaster.GarStockValuationDetailAPI:
+                    case LANRERIAMenuMaster.GarStockValuationDetailAPI:
                         Customize_StockValuationDetail(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarProductionRegisterAPI:
-                    case FCAMenuMaster.GarProductionRegisterModifiedAPI:
-                    case FCAMenuMaster.GarProductionRegisterModifiedAPI_2022:
-                    case FCAMenuMaster.GarProductionRegisterModifiedAPI_2023:
-                    case FCAMenuMaster.GarFabricSlittingWidthWiseConsumptionSummaryAPI:
-                    case FCAMenuMaster.GarFabricCuttingRollDetailAPI:
+                    case LANRERIAMenuMaster.GarProductionRegisterAPI:
+                    case LANRERIAMenuMaster.GarProductionRegisterModifiedAPI:
+                    case LANRERIAMenuMaster.GarProductionRegisterModifiedAPI_2022:
+                    case LANRERIAMenuMaster.GarProductionRegisterModifiedAPI_2023:
+                    case LANRERIAMenuMaster.GarFabricSlittingWidthWiseConsumptionSummaryAPI:
+                    case LANRERIAMenuMaster.GarFabricCuttingRollDetailAPI:
                         Customize_GarProductionRegister();
                         break;
-                    case FCAMenuMaster.GarCartonInStockDetailAPI:
+                    case LANRERIAMenuMaster.GarCartonInStockDetailAPI:
                         Customize_CartonInStock();
                         break;
-                    case FCAMenuMaster.GarCartonInTransitDetailAPI:
+                    case LANRERIAMenuMaster.GarCartonInTransitDetailAPI:
                         Customize_CartonInTransit();
                         break;
-                    case FCAMenuMaster.PartiesExceedingCreditLimit:
+                    case LANRERIAMenuMaster.PartiesExceedingCreditLimit:
                         Customize_CustomerPartyExceedingCreditLimit(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarStyleKNPStatusReportAPI:
+                    case LANRERIAMenuMaster.GarStyleKNPStatusReportAPI:
                         Customize_GarStyleKNPStatusReport(out strErrorInfo);
                         break;
 
                     //Taxation
-                    case FCAMenuMaster.ServiceTaxServiceTaxRegister:
+                    case LANRERIAMenuMaster.ServiceTaxServiceTaxRegister:
                         Customize_ServiceTaxServiceTaxRegister();
                         break;
-                    case FCAMenuMaster.RG23APartII:
+                    case LANRERIAMenuMaster.RG23APartII:
                         Customize_RG23APartII();
                         break;
-                    case FCAMenuMaster.RG23CPartII:
+                    case LANRERIAMenuMaster.RG23CPartII:
                         Customize_RG23CPartII();
                         break;
 
                     //System
-                    case FCAMenuMaster.UserMasterAndPrivileges:
+                    case LANRERIAMenuMaster.UserMasterAndPrivileges:
                         Customize_UserMasterAndPrivileges();
                         break;
-                    case FCAMenuMaster.GarBillCollectionSummaryAPI:
+                    case LANRERIAMenuMaster.GarBillCollectionSummaryAPI:
                         Customize_BillCollectionSummary_Ageing();
                         break;
-                    case FCAMenuMaster.PendingForStatisticsAPI:
+                    case LANRERIAMenuMaster.PendingForStatisticsAPI:
                         Customize_PendingForStatistics(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarBuyerOrderStatusRegisterAPI:
+                    case LANRERIAMenuMaster.GarBuyerOrderStatusRegisterAPI:
                         Customize_GarBuyerOrderStatusRegister(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarCostAnalysisMaterialBasedAPI:
+                    case LANRERIAMenuMaster.GarCostAnalysisMaterialBasedAPI:
                         Customize_GarCostAnalysisMaterialBased(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.PartyLedgerWithAgeingSummaryAPI:
+                    case LANRERIAMenuMaster.PartyLedgerWithAgeingSummaryAPI:
                         // The GUIDs are compared as upper-case strings, so the literal's case does
                         // not matter.
                         if (reportID.ToString().ToUpper() == "05876F87-7388-4FA0-AB21-2CF5395B1AC8".ToString().ToUpper())
@@ -169,7 +169,7 @@ namespace SyreZa
                         }
 
                         break;
-                    case FCAMenuMaster.FCASalesOrderVsRMSRN:
+                    case LANRERIAMenuMaster.FCASalesOrderVsRMSRN:
                         if (reportID.ToString().ToUpper() == "CD3FFAEA-E31E-4C9A-B265-25FC5BA0C298".ToString().ToUpper())
                         {
                             Customize_SalesOrderVsDispatchVerticle(out strErrorInfo);
@@ -179,56 +179,56 @@ namespace SyreZa
                             Customize_SalesOrderVsFinishRecFromProductionVerticle(out strErrorInfo);
                         }
                         break;
-                    case FCAMenuMaster.GarWDOrderProcessSheetAPI:
+                    case LANRERIAMenuMaster.GarWDOrderProcessSheetAPI:
                         if (reportID.ToString().ToUpper() == "2d7ac238-a29a-4906-8d4d-1969e668bbe6".ToString().ToUpper())
                         {
                             Customize_WDOrderProcessSheet(out strErrorInfo);
                         }
                         break;
-                    case FCAMenuMaster.FCAServeOrderRMSRNDetail:
+                    case LANRERIAMenuMaster.FCAServeOrderRMSRNDetail:
                         Customize_ServerOrderRMSRNDetail();
                         break;
-                    case FCAMenuMaster.GarAccessoriesRequirementAPI:
+                    case LANRERIAMenuMaster.GarAccessoriesRequirementAPI:
                         Customize_GarAccessoriesRequirement(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarKNPConsolidationAPI:
+                    case LANRERIAMenuMaster.GarKNPConsolidationAPI:
                         Customize_GarKNPConsolidation(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarKNPParameterReportAPI:
+                    case LANRERIAMenuMaster.GarKNPParameterReportAPI:
                         Customize_GarKNPParameterReport(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarBuyerOrderRegisterAPI:
+                    case LANRERIAMenuMaster.GarBuyerOrderRegisterAPI:
                         Customize_GarBuyerOrderRegister(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarStyleRegisterAPI:
+                    case LANRERIAMenuMaster.GarStyleRegisterAPI:
                         Customize_GarStyleRegister(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GarKeyRatioAnalysis:
+                    case LANRERIAMenuMaster.GarKeyRatioAnalysis:
                         Customize_KeyRatioAnalysis(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RM_Issue_And_FG_Receive_Register:
+                    case LANRERIAMenuMaster.RM_Issue_And_FG_Receive_Register:
                         Customize_RawMaterialIssueVsFinishReceiveRegister(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RG1Register_DayWise_Summary:
+                    case LANRERIAMenuMaster.RG1Register_DayWise_Summary:
                         Customize_RG1RegisterDayWiseSummary(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RG23APartI_Register_DayWise_Summary:
+                    case LANRERIAMenuMaster.RG23APartI_Register_DayWise_Summary:
                         Customize_RG23APartIRegisterDayWiseSummary(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.DayWiseStockValuationSummary:
+                    case LANRERIAMenuMaster.DayWiseStockValuationSummary:
                         Customize_DayWiseStockValuationSummary(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.PRMusterRollRegister:
+                    case LANRERIAMenuMaster.PRMusterRollRegister:
                         Customize_PRMusterRollRegister(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.ProjectManagementWorkAPI:
+                    case LANRERIAMenuMaster.ProjectManagementWorkAPI:
                         Customize_ProjectManagementReport(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.PLARegister:
+                    case LANRERIAMenuMaster.PLARegister:
                         Customize_PLARegister(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RptDataHaryanaVATReportsonSalesLS_9A_WithoutForm:
-                    case FCAMenuMaster.RptDataHaryanaVATReportsonSalesLS_9B_WithForm:
+                    case LANRERIAMenuMaster.RptDataHaryanaVATReportsonSalesLS_9A_WithoutForm:
+                    case LANRERIAMenuMaster.RptDataHaryanaVATReportsonSalesLS_9B_WithForm:
                         // These report IDs get no customisation; any other report under these two
                         // menus goes to the shared sales and purchase handler.
                         if(reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataHaryanaVATReportsonSalesLS_9A_WithoutForm.ToString().ToUpper() ||
@@ -242,62 +242,62 @@ namespace SyreZa
                         else
                             Customize_HaryanaVATReports_SalesPurchase(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RptDataHaryanaVATReports_ITC_On_Purchases_LP_9_and_10_Summary:
+                    case LANRERIAMenuMaster.RptDataHaryanaVATReports_ITC_On_Purchases_LP_9_and_10_Summary:
                         Customize_HaryanaVATReports_SalesPurchase(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.SalesOrderSchedulingDetail:
+                    case LANRERIAMenuMaster.SalesOrderSchedulingDetail:
                         Customize_SalesOrderSchedulingDetail(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.PartytAgeingVATCompuationAPI:
+                    case LANRERIAMenuMaster.PartytAgeingVATCompuationAPI:
                         Customize_VATComputation(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.PartyInterestStatement:
+                    case LANRERIAMenuMaster.PartyInterestStatement:
                         if (reportID.ToString().ToUpper() == "F922C9FD-8F4B-42F3-9611-8FCE21B81F84".ToUpper())
                             Customize_PartyInterestStatement(out strErrorInfo);
                         else
                             Customize_PartyInterestStatementFIFO(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.AnnualLeaveBalanceSummary:
+                    case LANRERIAMenuMaster.AnnualLeaveBalanceSummary:
                         Customize_HRBalanceLeaveSummary(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.BusinessAbstract:
+                    case LANRERIAMenuMaster.BusinessAbstract:
                         Customize_BusinessAbstract(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.PLStatement:
+                    case LANRERIAMenuMaster.PLStatement:
                         if (reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptGPRatioAnalyses_DataStockValuationMethod.ToString().ToUpper())
                         {
                             Customize_GrossProfitRatioAnalyses_StockValuation(out strErrorInfo);
                         }
                         break;
-                    case FCAMenuMaster.DocumentPrinter_DocumentProperties:
+                    case LANRERIAMenuMaster.DocumentPrinter_DocumentProperties:
                         Customize_DocumentProperties(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.UPFormVATAnnexureByCategory:
+                    case LANRERIAMenuMaster.UPFormVATAnnexureByCategory:
                         Customize_UPVATForm24AnnexAB(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.MaharashtraVat23:
-                    case FCAMenuMaster.MaharashtraVat24:
-                    case FCAMenuMaster.MaharashtraVat25:
-                    case FCAMenuMaster.MaharashtraVat30PartB:
-                    case FCAMenuMaster.MaharashtraVat31:
-                    case FCAMenuMaster.MaharashtraVat42:
+                    case LANRERIAMenuMaster.MaharashtraVat23:
+                    case LANRERIAMenuMaster.MaharashtraVat24:
+                    case LANRERIAMenuMaster.MaharashtraVat25:
+                    case LANRERIAMenuMaster.MaharashtraVat30PartB:
+                    case LANRERIAMenuMaster.MaharashtraVat31:
+                    case LANRERIAMenuMaster.MaharashtraVat42:
                         Customize_FormPNBVat23_24_31(menuMaster, out strErrorInfo);
                         break;
 
-                    case FCAMenuMaster.StockValuation:
+                    case LANRERIAMenuMaster.StockValuation:
                         Customize_StockValuation(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.POSStockWithSalesAnalysis:
+                    case LANRERIAMenuMaster.POSStockWithSalesAnalysis:
                         Customize_POSStockWithSalesAnalysis(out strErrorInfo);
                         break;
 
-                    case FCAMenuMaster.OpenBillListStatementOutstanding:
-                    case FCAMenuMaster.FIFO_TaskViserOpenBillListStatement:
+                    case LANRERIAMenuMaster.OpenBillListStatementOutstanding:
+                    case LANRERIAMenuMaster.FIFO_TaskViserOpenBillListStatement:
                         Customize_BillOutstandingSummary(menuMaster, out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RptDataUnbilledReceivableDetail_SalesCommissionDetailAPI:
-                    case FCAMenuMaster.RptDataUnbilledReceivableDetail_ByOutboundPackagingDetailAPI:
-                    case FCAMenuMaster.RptDataUnbilledReceivableDetail_TravellingClaimsDetailAPI:
+                    case LANRERIAMenuMaster.RptDataUnbilledReceivableDetail_SalesCommissionDetailAPI:
+                    case LANRERIAMenuMaster.RptDataUnbilledReceivableDetail_ByOutboundPackagingDetailAPI:
+                    case LANRERIAMenuMaster.RptDataUnbilledReceivableDetail_TravellingClaimsDetailAPI:
                         // One report under these menus is handled as advance received. For the
                         // others, the flag is true only for the unbilled, retention and advance
                         // receivable reports.
@@ -309,9 +309,9 @@ namespace SyreZa
                             Customize_AdvanceReceived();
                         break;
 
-                    case FCAMenuMaster.RptDataBillsDueFromVendorDetail_BillDetailAPI:
-                    case FCAMenuMaster.RptDataBillsDueFromVendorDetail_AdjustmentDetailAPI:
-                    case FCAMenuMaster.RptDataBillsDueFromVendorDetail_FCATaskDetailAPI:
+                    case LANRERIAMenuMaster.RptDataBillsDueFromVendorDetail_BillDetailAPI:
+                    case LANRERIAMenuMaster.RptDataBillsDueFromVendorDetail_AdjustmentDetailAPI:
+                    case LANRERIAMenuMaster.RptDataBillsDueFromVendorDetail_FCATaskDetailAPI:
                         if (reportID.ToString().ToUpper() != "6AE1E538-2EC8-4851-A575-623053718CA7".ToUpper())
                             Customize_BillDueFromVendor(m_ReportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataRetentionPayableDetail.ToString().ToUpper() ||
                                         reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataAdvanceToVendorDetail.ToString().ToUpper() ||
@@ -319,12 +319,12 @@ namespace SyreZa
                         else
                             Customize_AdvanceReceived();
                         break;
-                    case FCAMenuMaster.CustomerCollectionProjection:
+                    case LANRERIAMenuMaster.CustomerCollectionProjection:
                         Customize_CustomerCollectionProjection();
                         break;
 
-                    case FCAMenuMaster.CustomerVendorReceivableAndPayableAgingSummary:
-                    case FCAMenuMaster.FIFO_TaskViserPartyAgingSummary:
+                    case LANRERIAMenuMaster.CustomerVendorReceivableAndPayableAgingSummary:
+                    case LANRERIAMenuMaster.FIFO_TaskViserPartyAgingSummary:
                         if (reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataCustomerAgeingSummary.ToString().ToUpper() ||
                             reportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataVendorAgeingSummary.ToString().ToUpper())
                             Customize_AgeingSummary(menuMaster);
@@ -342,10 +342,10 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.StockAgeingBasedonsrialNosAPI:
+                    case LANRERIAMenuMaster.StockAgeingBasedonsrialNosAPI:
                         Customize_StockAgeingBasedOnSerialNo(m_ReportID.ToString().ToUpper() == LANRERIAGuidConstants.RptDataStockAgeingBasedOnSerialNo_Detail.ToString().ToUpper());
                         break;
-                    case FCAMenuMaster.ItemWiseStockAgeingAnalysisAPI:
+                    case LANRERIAMenuMaster.ItemWiseStockAgeingAnalysisAPI:
                         // Guid.ToString yields lower case, so this literal must stay lower case to
                         // match.
                         if (reportID.ToString() == "70ff6fde-e955-4814-a1a4-2ac019036f52")
@@ -353,45 +353,45 @@ namespace SyreZa
                         else
                             Customize_ItemStockAgeingAnalysis(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.RepeatOrderForCustomer:
-                    case FCAMenuMaster.RepeatOrderForVendor:
+                    case LANRERIAMenuMaster.RepeatOrderForCustomer:
+                    case LANRERIAMenuMaster.RepeatOrderForVendor:
                         Customize_BillwisePaymentOutstanding(ref ledgerIndex, out strErrorInfo);
                         break;
-                    case FCAMenuMaster.BankInterestStatement:
+                    case LANRERIAMenuMaster.BankInterestStatement:
                         Customize_BankInterestStatement();
                         break;
-                    case FCAMenuMaster.LoanInterestStatement:
+                    case LANRERIAMenuMaster.LoanInterestStatement:
                         Customize_LoanInterestStatement();
                         break;
-                    case FCAMenuMaster.DaywiseAccountsFlow_API:
+                    case LANRERIAMenuMaster.DaywiseAccountsFlow_API:
                         InsertOpeningRow_DaywiseAccountsFlow(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.CashBankBook_API:
+                    case LANRERIAMenuMaster.CashBankBook_API:
                         InsertOpeningRow_CashBankBook(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.GeneralLedger_API:
+                    case LANRERIAMenuMaster.GeneralLedger_API:
                         InsertOpeningRow_GeneralLedger(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.AttributeLedger_API:
+                    case LANRERIAMenuMaster.AttributeLedger_API:
                         InsertOpeningRow_AttributeLedger(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.SubLedger_API:
+                    case LANRERIAMenuMaster.SubLedger_API:
                         InsertOpeningRow_SubLedger(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.SubPartyLedger_API:
+                    case LANRERIAMenuMaster.SubPartyLedger_API:
                         InsertOpeningRow_SubPartyLedger(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.StockLedger:
-                    case FCAMenuMaster.StockLedger_ForServiceInventory:
+                    case LANRERIAMenuMaster.StockLedger:
+                    case LANRERIAMenuMaster.StockLedger_ForServiceInventory:
                         InsertOpeningRow_StockLedger(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.ServiceInventoryVendorStockLedger:
+                    case LANRERIAMenuMaster.ServiceInventoryVendorStockLedger:
                         InsertOpeningRow_ServiceInwardVendorStockLedger(out strErrorInfo);
                         break;
-                    case FCAMenuMaster.HRL_PendingLoanDetailAPI:
+                    case LANRERIAMenuMaster.HRL_PendingLoanDetailAPI:
                         InsertOpeningRow_HRPendingLoanDetail();
                         break;
-                    case FCAMenuMaster.PartyLedger:
+                    case LANRERIAMenuMaster.PartyLedger:
                         // The literal is already upper case, which the comparison requires.
                         if (reportID.ToString().ToUpper() == "CE463CEF-C578-415E-B164-D04302B8AFD4")
                         {
@@ -402,47 +402,47 @@ namespace SyreZa
                             InsertOpeningRow_PartyLedger(out strErrorInfo);
                         }
                         break;
-                    case FCAMenuMaster.LedgerPointDetail_API:
+                    case LANRERIAMenuMaster.LedgerPointDetail_API:
                         InsertOpeningRow_LoyaltyDetails();
                         break;
-                    case FCAMenuMaster.HRL_PrepaidCardDetail_API:
+                    case LANRERIAMenuMaster.HRL_PrepaidCardDetail_API:
                         InsertOpeningRow_PrepaidCardDetails();
                         break;
 
-                    case FCAMenuMaster.SalesRegister:
-                    case FCAMenuMaster.SalesReturnsRegister:
-                    case FCAMenuMaster.PurchaseRegister:
-                    case FCAMenuMaster.PurchaseReturnRegister:
-                    case FCAMenuMaster.POSInvoicesRegisterItemWise:
-                    case FCAMenuMaster.POSInvoicesReturnRegisterItemWise:
-                    case FCAMenuMaster.ServiceInventoryInvoiceRegister:
-                    case FCAMenuMaster.ServiceInventoryReturnRegister:
-                    case FCAMenuMaster.PurchaseOrderRegister:
+                    case LANRERIAMenuMaster.SalesRegister:
+                    case LANRERIAMenuMaster.SalesReturnsRegister:
+                    case LANRERIAMenuMaster.PurchaseRegister:
+                    case LANRERIAMenuMaster.PurchaseReturnRegister:
+                    case LANRERIAMenuMaster.POSInvoicesRegisterItemWise:
+                    case LANRERIAMenuMaster.POSInvoicesReturnRegisterItemWise:
+                    case LANRERIAMenuMaster.ServiceInventoryInvoiceRegister:
+                    case LANRERIAMenuMaster.ServiceInventoryReturnRegister:
+                    case LANRERIAMenuMaster.PurchaseOrderRegister:
                         // Only the plain sales and purchase registers get the tax-register step.
                         // All listed registers get the sign handling below.
-                        if (menuMaster == FCAMenuMaster.SalesRegister || menuMaster == FCAMenuMaster.PurchaseRegister)
+                        if (menuMaster == LANRERIAMenuMaster.SalesRegister || menuMaster == LANRERIAMenuMaster.PurchaseRegister)
                             this.Customize_TaxRegister();
                         // Without an FvType column nothing is changed.
                         if (dtReport.Columns["FvType"] != null)
                         {
                             foreach (DataRow dr in dtReport.Rows)
                             {
-                                FCAMenuMaster mnuVType = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["FvType"]));
+                                LANRERIAMenuMaster mnuVType = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["FvType"]));
                                 // Rows of these voucher types have their configured numeric
                                 // columns rewritten. Rows of any other type keep their values.
-                                if (mnuVType == FCAMenuMaster.SalesReturn || mnuVType == FCAMenuMaster.Purchase ||
-                                    mnuVType == FCAMenuMaster.PurchaseReturn || mnuVType == FCAMenuMaster.Sales ||
-                                    mnuVType == FCAMenuMaster.JobWorkPurchase || mnuVType == FCAMenuMaster.POSSales ||
-                                    mnuVType == FCAMenuMaster.POSSalesReturn)
+                                if (mnuVType == LANRERIAMenuMaster.SalesReturn || mnuVType == LANRERIAMenuMaster.Purchase ||
+                                    mnuVType == LANRERIAMenuMaster.PurchaseReturn || mnuVType == LANRERIAMenuMaster.Sales ||
+                                    mnuVType == LANRERIAMenuMaster.JobWorkPurchase || mnuVType == LANRERIAMenuMaster.POSSales ||
+                                    mnuVType == LANRERIAMenuMaster.POSSalesReturn)
                                 {
                                     foreach (DataColumn dc in dtReport.Columns)
                                     {
                                         if (this.m_dicColumns.ContainsKey(dc.ColumnName) && dr[dc] != null)
                                         {
-                                            FCAWebReportConfig_ColumnDetailInfo colInfo = this.m_dicColumns[dc.ColumnName];
+                                            LANRERIAWebReportConfig_ColumnDetailInfo colInfo = this.m_dicColumns[dc.ColumnName];
                                             // Number and Double columns are negated. For example,
                                             // 1500 becomes -1500.
-                                            if (colInfo.DataType == FCADataReportColumnDataType.Number || colInfo.DataType == FCADataReportColumnDataType.Double)
+                                            if (colInfo.DataType == LANRERIADataReportColumnDataType.Number || colInfo.DataType == LANRERIADataReportColumnDataType.Double)
                                             {
                                                 dr[dc] = (-1 * LANRERIAConvert.ToDouble(dr[dc]));
                                             }
@@ -450,11 +450,11 @@ namespace SyreZa
                                             // Integer columns are negated only for Purchase and
                                             // POSSalesReturn rows. For the other listed types they
                                             // are set to 0.
-                                            if ((mnuVType == FCAMenuMaster.Purchase || mnuVType == FCAMenuMaster.POSSalesReturn) && colInfo.DataType == FCADataReportColumnDataType.Integer)
+                                            if ((mnuVType == LANRERIAMenuMaster.Purchase || mnuVType == LANRERIAMenuMaster.POSSalesReturn) && colInfo.DataType == LANRERIADataReportColumnDataType.Integer)
                                             {
                                                 dr[dc] = (-1 * LANRERIAConvert.ToDouble(dr[dc]));
                                             }
-                                            else if (colInfo.DataType == FCADataReportColumnDataType.Integer)
+                                            else if (colInfo.DataType == LANRERIADataReportColumnDataType.Integer)
                                             {
                                                 dr[dc] = 0;
                                             }
@@ -464,7 +464,7 @@ namespace SyreZa
                             }
                         }
                         break;
-                    case FCAMenuMaster.DepreciationSchedule:
+                    case LANRERIAMenuMaster.DepreciationSchedule:
                         Customize_DepreciationSchedule(out strErrorInfo);
                         break;
                 }
@@ -554,8 +554,8 @@ namespace SyreZa
             int iIntPeriodDays = 0;
             // Rates are percentages per annum. A negative Amount uses the credit rate, and zero or
             // positive uses the debit rate.
-            double dIntPerAnumDbt = LANRERIAConvert.ToDouble(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.DebitInterPerAnum).Value);
-            double dIntPerAnumCrd = LANRERIAConvert.ToDouble(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.CreditInterPerAnum).Value);
+            double dIntPerAnumDbt = LANRERIAConvert.ToDouble(this.m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.DebitInterPerAnum).Value);
+            double dIntPerAnumCrd = LANRERIAConvert.ToDouble(this.m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.CreditInterPerAnum).Value);
             DateTime dtTemp = LANRERIAConvert.DBMinimumDate;
             DateTime dtTemp2 = LANRERIAConvert.DBMinimumDate;
             double dActInterest = 0;
@@ -587,7 +587,7 @@ namespace SyreZa
 
             }
             // The last balance earns interest up to the report's to-date.
-            dtTemp = LANRERIAConvert.ToDateTimeFromString(this.m_Filter.GetParamInfo(FCADataReportParameterNameEnum.T_ToDate).Value);
+            dtTemp = LANRERIAConvert.ToDateTimeFromString(this.m_Filter.GetParamInfo(LANRERIADataReportParameterNameEnum.T_ToDate).Value);
             dtTemp2 = LANRERIAConvert.ToDateTime(dt.Rows[intRow - 1]["VDate"]);
 
             iIntPeriodDays = dtTemp.Subtract(dtTemp2).Days;

@@ -521,7 +521,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(ReportCustomFunctionType.GetUserName, new List<string> { LANRERIAConvert.ToString(operands[0]) });
 
-            if (retObj.ReturnCode != LANRERIAServiceResult.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
             {
                 return "";
             }
@@ -638,7 +638,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(ReportCustomFunctionType.GetUserSignature, new List<string> { LANRERIAConvert.ToString(operands[0]) });
 
-            if (retObj.ReturnCode != LANRERIAServiceResult.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
             {
                 return "";
             }
@@ -755,7 +755,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(ReportCustomFunctionType.GetDivisionLogo, new List<string> { LANRERIAConvert.ToString(operands[0]) });
 
-            if (retObj.ReturnCode != LANRERIAServiceResult.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
             {
                 return "";
             }
@@ -889,7 +889,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(ReportCustomFunctionType.GetAuthorizerSignature, new List<string> { LANRERIAWebReportCustomFunction.CompanyDBName, documentID.ToString(), LANRERIAConvert.ToString(level) });
 
-            if (retObj.ReturnCode != LANRERIAServiceResult.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
             {
                 return "";
             }
@@ -1048,7 +1048,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(ReportCustomFunctionType.GetIDMarkString, new List<string> { LANRERIAConvert.ToString(operands[0]), selectField, orderBy });
 
-            if (retObj.ReturnCode != LANRERIAServiceResult.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
             {
                 return "";
             }
@@ -1165,7 +1165,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(ReportCustomFunctionType.GetItemImage, new List<string> { LANRERIAConvert.ToString(operands[0]) });
 
-            if (retObj.ReturnCode != LANRERIAServiceResult.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
             {
                 return "";
             }

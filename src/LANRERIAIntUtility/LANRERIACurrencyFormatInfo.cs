@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIACurrencyFormatInfo
+    {
+    }
+}
