@@ -5,7 +5,7 @@ using System.Linq;
 using FCAIntUtility; using LANRERIAIntUtility;
 using System.ServiceModel.Activation;
 using System.ServiceModel;
-using LANRERIAIntUserControl.LANRERIAReportCommon;
+using LANRERIAIntUserControl; using LANRERIAIntUserControl.LANRERIAReportCommon;
 using System.IO;
 using System.Drawing;
 using System.Transactions;
@@ -515,7 +515,7 @@ namespace SyreZa
                         stream = new MemoryStream(arrByteLayout);
                     }
                     step = 6.0500;
-                    Dictionary<string, FCAReportColumnConfiguration> dicColumnConfiguration = LANRERIAConvert.ToFCAReportColumnConfiguration(reportConfig.ColumnDetail);
+                    Dictionary<string, LANRERIAReportColumnConfiguration> dicColumnConfiguration = LANRERIAConvert.ToFCAReportColumnConfiguration(reportConfig.ColumnDetail);
                     step = 6.051;
                     string fmt = string.Empty;
                     if (LANRERIAConvert.IsDateMaskFormatInDDMMYYYY(info.MenuMaster))
@@ -538,7 +538,7 @@ namespace SyreZa
                     {
                         step = 6.1000;
                         string errorInfo = "";
-                        FCAReportGridView ucReportGridView = FCAUserControlUtility.CreateGridviewObjectForReport(reportConfig.Basic.ViewClientType, out errorInfo);
+                        LANRERIAReportGridView ucReportGridView = LANRERIAUserControlUtility.CreateGridviewObjectForReport(reportConfig.Basic.ViewClientType, out errorInfo);
                         if (!string.IsNullOrWhiteSpace(errorInfo))
                         {
                             return new LANRERIAServiceRetObject(LANRERIAServiceError.None, errorInfo);
@@ -557,7 +557,7 @@ namespace SyreZa
                             customizingparameters.Add(CustomizingParameters.AgeingList, info.Filter.AgeingList);
                         }
                         step = 6.4000;
-                        ucReportGridView.GenerateReportFCA(info.MenuMaster, info.Filter.ViewClientType, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, customizingparameters);
+                        ucReportGridView.GenerateReportLANRERIA(info.MenuMaster, info.Filter.ViewClientType, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, customizingparameters);
                         step = 6.5000;
                         DevExpress.XtraGrid.Views.Grid.GridView grdView = ucReportGridView.GridView as DevExpress.XtraGrid.Views.Grid.GridView;
                         // Print fonts fall back to Segoe UI 8.25 when no font name or size is
@@ -592,18 +592,18 @@ namespace SyreZa
                     }
                     else if ((reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressPivot))
                     {
-                        FCAReportPivotChart ucReportPivotChart = FCAUserControlUtility.CreatePivotviewObjectForReport();
+                        LANRERIAReportPivotChart ucReportPivotChart = LANRERIAUserControlUtility.CreatePivotviewObjectForReport();
                         frmReport.Controls.Add(ucReportPivotChart);
                         ucReportPivotChart.PivotGridControl.OptionsPrint.PrintHeadersOnEveryPage = true;
-                        ucReportPivotChart.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream);
+                        ucReportPivotChart.GenerateReportLANRERIA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream);
                         oPlaceHolderEx = ucReportPivotChart;
                     }
                     else if ((reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.ITreeView))
                     {
-                        FCAReportTreeView ucReportTreeView = FCAUserControlUtility.CreateTreeviewObjectForReport();
+                        LANRERIAReportTreeView ucReportTreeView = LANRERIAUserControlUtility.CreateTreeviewObjectForReport();
                         frmReport.Controls.Add(ucReportTreeView);
                         ucReportTreeView.TreeList.OptionsPrint.UsePrintStyles = false;
-                        ucReportTreeView.GenerateReportFCA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, null, info.Filter);
+                        ucReportTreeView.GenerateReportLANRERIA(info.MenuMaster, dsVoiceWise, dicColumnConfiguration, setup.Finance.DisplayBalanceWith, fmt, LANRERIAConvert.GetTimeMaskFormat(setup.General.TimeFormat), stream, info.Filter, null);
                         oPlaceHolderEx = ucReportTreeView;
                     }
                     step = 7;

@@ -45,7 +45,7 @@ namespace SyreZa
                 // dictionary.
                 m_dicColumns = ReportConfig.GetColumnDictionary();
 
-                if (ReportConfig.Basic.IsFCAPivot)
+                if (ReportConfig.Basic.IsLANRERIAPivot)
                 {
                     CustomizeForFCAPivot(ReportConfig.Basic.ViewClientType, out strErrorInfo);
                     // A pivot error ends the call here, so no report-specific step runs and no

@@ -21,5 +21,7 @@ namespace LANRERIAIntUtility
         public bool Visible;
         [DataMember]
         public int SelectedItemCount;
+        [DataMember]
+        public int ListItemCount;
     }
 }
