@@ -220,12 +220,12 @@ namespace SyreZa
         // not undone if the later batch fails.
         if (info.Basic.IsDefault)
         {
-          LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.UpdateDataReportMasterDefaultField, new QueryParamML[]{
+          LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateDataReportMasterDefaultField, new QueryParamML[]{
           _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
           _ = new QueryParamML(ParamTypeML.Int, 0)}));
         }
 
-        lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveReportMaster, new QueryParamML[]{
+        lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveReportMaster, new QueryParamML[]{
           _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
           _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
           _ = new QueryParamML(ParamTypeML.String, info.Basic.ReportType.ToString()),
@@ -262,7 +262,7 @@ namespace SyreZa
         foreach (var x in info.ReportDetail)
         {
           // Three of the parameters are always sent as empty strings.
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveReportDetail, new QueryParamML[]{
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveReportDetail, new QueryParamML[]{
               _ = new QueryParamML(ParamTypeML.ID, x.ID),
               _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
               _ = new QueryParamML(ParamTypeML.String, info.Basic.ReportName),
@@ -283,7 +283,7 @@ namespace SyreZa
         // keeps the columns already stored.
         if (info.ColumnDetail.Count > 0)
         {
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.DeleteReportColConfig, new QueryParamML[] { 
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.DeleteReportColConfig, new QueryParamML[] { 
             _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
             _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID)
           }));
@@ -294,7 +294,7 @@ namespace SyreZa
         int DispIndex = 1;
         foreach (var x in info.ColumnDetail)
         {
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveReportColConfig, new QueryParamML[]{
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveReportColConfig, new QueryParamML[]{
               _ = new QueryParamML(ParamTypeML.ID, Guid.NewGuid()),
               _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
               _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
@@ -326,13 +326,13 @@ namespace SyreZa
 
         // Filters are keyed by report type alone, so saving replaces the filters of every report
         // of this type, not only this one.
-        lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.DeleteReportFilterMaster, new QueryParamML[]{
+        lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.DeleteReportFilterMaster, new QueryParamML[]{
             _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode())
         }));
 
         foreach (var x in info.FilterDetail)
         {
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveReportFilterMaster, new QueryParamML[] { 
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveReportFilterMaster, new QueryParamML[] { 
               _ = new QueryParamML(ParamTypeML.ID, x.ID),
               _ = new QueryParamML(ParamTypeML.String, x.ControlName),
               _ = new QueryParamML(ParamTypeML.String, x.Operator),
@@ -350,7 +350,7 @@ namespace SyreZa
           }));
         }
 
-        lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.DeleteDataReportDrillFilter, new QueryParamML[] {
+        lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.DeleteDataReportDrillFilter, new QueryParamML[] {
             _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID)
         }));
 
@@ -363,7 +363,7 @@ namespace SyreZa
             continue;
           }
 
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveDataReportDrillFilter, new QueryParamML[]{
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveDataReportDrillFilter, new QueryParamML[]{
               _ = new QueryParamML(ParamTypeML.ID, Guid.NewGuid()),
               _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
               _ = new QueryParamML(ParamTypeML.Int, x.TargetObject.GetHashCode()),
@@ -378,7 +378,7 @@ namespace SyreZa
 
         // Pivot rows are always deleted. If the report is no longer a pivot, its old pivot setup
         // is simply cleared.
-        lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.DeleteReportPivotMaster, new QueryParamML[] { 
+        lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.DeleteReportPivotMaster, new QueryParamML[] { 
           _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID) 
         }));
 
@@ -394,7 +394,7 @@ namespace SyreZa
               continue;
             }
 
-            lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
+            lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
                 _ = new QueryParamML(ParamTypeML.ID, Guid.NewGuid()),
                 _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
                 _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
@@ -409,7 +409,7 @@ namespace SyreZa
 
           // The single pivot column and its caption are saved with display index 0. They are
           // written even when empty, because nothing validates them here.
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
                 _ = new QueryParamML(ParamTypeML.ID, Guid.NewGuid()),
                 _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
                 _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
@@ -419,7 +419,7 @@ namespace SyreZa
                 _ = new QueryParamML(ParamTypeML.Int, 0)
           }));
 
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
                 _ = new QueryParamML(ParamTypeML.ID, Guid.NewGuid()),
                 _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
                 _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
@@ -446,7 +446,7 @@ namespace SyreZa
               continue;
             }
 
-            lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
+            lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveDataReportPivotMaster, new QueryParamML[]{
                 _ = new QueryParamML(ParamTypeML.ID, Guid.NewGuid()),
                 _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
                 _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportID),
@@ -484,7 +484,7 @@ namespace SyreZa
         // for every client type.
         if (info.Basic.ViewClientType != LANRERIADataReportViewClientType.SyncfusionWebReporting)
         {
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.UpdateReportUIName, new QueryParamML[] {
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateReportUIName, new QueryParamML[] {
               _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportType.GetHashCode()),
               _ = new QueryParamML(ParamTypeML.String, strLANRERIAReportViewerType)
             }));
@@ -492,7 +492,7 @@ namespace SyreZa
 
           // The same viewer name is saved as an override for all client types, including
           // SyncfusionWebReporting.
-          lstSetData.Add(new SetDataInfo(DatabaseType.MasterDB, LANRERIASetQuerySubType.SaveUIOverride, new QueryParamML[] {
+          lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveUIOverride, new QueryParamML[] {
               _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportType.GetHashCode()),
               _ = new QueryParamML(ParamTypeML.String, strLANRERIAReportViewerType)
             }));

@@ -207,7 +207,7 @@ namespace SyreZa
                 var extnData = APIExtendedData.GetExtendedData(retObject);
                 if (extnData == null) return FWUtilityFunction.ReturnWithQuery(retObject);
 
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.SaveDocQueryDetail, new QueryParamML(ParamTypeML.AutoRecordType, info.ID), new QueryParamML(ParamTypeML.string_type, info.Query.RemoveSpecialSymbols().ApplySpecialSymbol()), new QueryParamML(ParamTypeML.string_type, info.Name.RemoveSpecialSymbols()))));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveDocQueryDetail, new QueryParamML(ParamTypeML.AutoRecordType, info.ID), new QueryParamML(ParamTypeML.string_type, info.Query.RemoveSpecialSymbols().ApplySpecialSymbol()), new QueryParamML(ParamTypeML.string_type, info.Name.RemoveSpecialSymbols()))));
             }
             catch (Exception ex)
             {
@@ -300,7 +300,7 @@ namespace SyreZa
                 var extnData = APIExtendedData.GetExtendedData(retObject);
                 if (extnData == null) return FWUtilityFunction.ReturnWithQuery(retObject);
 
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.SaveRptDataQueryMaster, new QueryParamML(ParamTypeML.AutoRecordType, info.ID), new QueryParamML(ParamTypeML.string_type, info.SelectClause.ApplySpecialSymbol()), new QueryParamML(ParamTypeML.string_type, info.OrderByClause.ApplySpecialSymbol()), new QueryParamML(ParamTypeML.string_type, info.Description))));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveRptDataQueryMaster, new QueryParamML(ParamTypeML.AutoRecordType, info.ID), new QueryParamML(ParamTypeML.string_type, info.SelectClause.ApplySpecialSymbol()), new QueryParamML(ParamTypeML.string_type, info.OrderByClause.ApplySpecialSymbol()), new QueryParamML(ParamTypeML.string_type, info.Description))));
             }
             catch (Exception ex)
             {
@@ -546,7 +546,7 @@ namespace SyreZa
                 var extnData = APIExtendedData.GetExtendedData(retObject);
                 if (extnData == null) return FWUtilityFunction.ReturnWithQuery(retObject);
 
-                retObject = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.DeleteView,
+                retObject = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteView,
                     new QueryParamML(ParamTypeML.AutoRecordType, ViewID))));
                 
                 if (retObject.ReturnCode == LANRERIAServiceError.Success)
@@ -581,7 +581,7 @@ namespace SyreZa
                 //------------------------------------------------------------
                 //Save View Data
                 //------------------------------------------------------------
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewDetailtoSetDefault,
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewDetailtoSetDefault,
                     new QueryParamML(ParamTypeML.AutoRecordType, ViewID))));
             }
             catch (Exception ex)
@@ -607,7 +607,7 @@ namespace SyreZa
                 //------------------------------------------------------------
                 if (info.IsNewMode)
                 {
-                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.SaveReportView,
+                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveReportView,
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ID),
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ReportID),
                         new QueryParamML(ParamTypeML.string_type, info.ViewName),
@@ -617,7 +617,7 @@ namespace SyreZa
                 }
                 else
                 {
-                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewDetail,
+                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewDetail,
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ID)));
                 }
 
@@ -642,7 +642,7 @@ namespace SyreZa
 
                 if (info.IsNewMode)
                 {
-                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.SaveReportViewSubDetail,
+                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveReportViewSubDetail,
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ID),
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ReportID),
                         new QueryParamML(ParamTypeML.string_type, info.ViewName),
@@ -652,7 +652,7 @@ namespace SyreZa
                 }
                 else
                 {
-                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewSubDetail,
+                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewSubDetail,
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ID)));
                 }
 
@@ -675,7 +675,7 @@ namespace SyreZa
                 var extnData = APIExtendedData.GetExtendedData(retObject);
                 if (extnData == null) return FWUtilityFunction.ReturnWithQuery(retObject);
 
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.DeleteSubView,
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteSubView,
                     new QueryParamML(ParamTypeML.AutoRecordType, ViewID))));
             }
             catch (Exception ex)
@@ -697,7 +697,7 @@ namespace SyreZa
                 //------------------------------------------------------------
                 //Save View Data
                 //------------------------------------------------------------
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataSubViewDetailtoSetDefault,
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataSubViewDetailtoSetDefault,
                     new QueryParamML(ParamTypeML.AutoRecordType, ViewID))));
             }
             catch (Exception ex)
@@ -1112,7 +1112,7 @@ namespace SyreZa
                 //------------------------------------------------------------
                 if (info.IsNewMode)
                 {
-                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.SaveReportDataChartDetail,
+                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveReportDataChartDetail,
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ID),
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ReportID),
                         new QueryParamML(ParamTypeML.AutoRecordType, null),
@@ -1122,7 +1122,7 @@ namespace SyreZa
                 }
                 else
                 {
-                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataChartDetail,
+                    lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataChartDetail,
                         new QueryParamML(ParamTypeML.AutoRecordType, info.ID)));
                 }
 
@@ -1144,7 +1144,7 @@ namespace SyreZa
                 var extnData = APIExtendedData.GetExtendedData(retObject);
                 if (extnData == null) return FWUtilityFunction.ReturnWithQuery(retObject);
 
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.Designer, FCADBQueries.LANRERIASetQuerySubType.DeleteChart,
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteChart,
                     new QueryParamML(ParamTypeML.AutoRecordType, ChartID))));
             }
             catch (Exception ex)

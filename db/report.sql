@@ -1,0 +1,222 @@
+-- Report service: the report designer's tables (report definitions, their queries, views, charts and document
+-- print formats) in the company database, where the report code reads them (GetCompanyDBName), and the
+-- company's ageing ranges and default-report overrides in the company's data database.
+USE LANRERIACompany;
+
+-- Queries a data report is built from: the select and from text, and the rest of the query (Query).
+CREATE TABLE RptDataQueryMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    SelectClause nvarchar(max) NULL,
+    Query nvarchar(max) NULL,
+    QueryNameDescription nvarchar(500) NULL
+);
+
+-- Queries a document print format takes its data from.
+CREATE TABLE RptDocQueryMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Query nvarchar(max) NULL,
+    QueryNameDescription nvarchar(500) NULL
+);
+
+-- One row per data report (ObjectID is the report's menu).
+CREATE TABLE RptDataReportMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ObjectName nvarchar(200) NULL,
+    ReportName nvarchar(500) NULL,
+    FileName nvarchar(500) NULL,
+    IsPredefined int NOT NULL DEFAULT 0,
+    IsDefault int NOT NULL DEFAULT 0,
+    Heading nvarchar(500) NULL,
+    SubHeading nvarchar(500) NULL,
+    Type int NULL,
+    DrillObjectID int NULL,
+    DrillObjectColumnName nvarchar(200) NULL,
+    DrillDataColumnName nvarchar(200) NULL,
+    DrillReportControlName nvarchar(200) NULL,
+    ParentID uniqueidentifier NULL,
+    Inactive int NOT NULL DEFAULT 0,
+    GroupSummaryDisplayPos int NULL,
+    CellMergeDependentColumn nvarchar(500) NULL,
+    ViewClientType int NULL,
+    IsDrillDefault int NOT NULL DEFAULT 0,
+    ImageName nvarchar(200) NULL,
+    ReportComponentType int NULL,
+    DistinctRecord int NOT NULL DEFAULT 0,
+    DesignPrintFormat int NOT NULL DEFAULT 0,
+    IsFreezed int NOT NULL DEFAULT 0,
+    IsLANRERIAPivot int NOT NULL DEFAULT 0,
+    ExcludeSubHeaderInPrint int NOT NULL DEFAULT 0,
+    PrintUserName int NOT NULL DEFAULT 0,
+    PrintDateTime int NOT NULL DEFAULT 0,
+    SMSMobileColumn nvarchar(200) NULL,
+    SMSMessage nvarchar(max) NULL,
+    ValuationLevelinPL int NULL,
+    DrillType int NULL
+);
+
+-- The queries of a report: the designer query, the data query and how they run.
+CREATE TABLE RptDataReportDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ReportID uniqueidentifier NOT NULL,
+    ReportName nvarchar(500) NULL,
+    DesignerQueryID uniqueidentifier NULL,
+    DataQueryID uniqueidentifier NULL,
+    ExtraWhere nvarchar(max) NULL,
+    QueryExecutionType int NULL,
+    OrderByClause nvarchar(max) NULL,
+    GroupByClause nvarchar(max) NULL,
+    WhereInColumn nvarchar(500) NULL,
+    ForDocumentPrint int NOT NULL DEFAULT 0
+);
+
+-- The columns of a report, in display order (Sequence).
+CREATE TABLE RptDataColumnDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ReportID uniqueidentifier NOT NULL,
+    Name nvarchar(200) NOT NULL,
+    GroupCaption nvarchar(200) NULL,
+    Caption nvarchar(200) NULL,
+    DataType int NULL,
+    DataTypeDepCol nvarchar(200) NULL,
+    DecimalPoints int NULL,
+    Width int NULL,
+    Alignment int NULL,
+    DisplayFormat nvarchar(100) NULL,
+    MergeVertical int NULL,
+    GroupTotal int NULL,
+    GrandTotal int NULL,
+    Fixed int NULL,
+    GrandTotalDepCol nvarchar(200) NULL,
+    Expression nvarchar(max) NULL,
+    DrillObjectID int NULL,
+    DrillObjectColumnName nvarchar(200) NULL,
+    DrillDataColumnName nvarchar(200) NULL,
+    DrillReportControlName nvarchar(200) NULL,
+    Sequence int NULL,
+    Band nvarchar(200) NULL
+);
+
+-- The filter controls of the reports of a menu (ObjectID).
+CREATE TABLE RptDataFilterMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ControlName nvarchar(200) NULL,
+    Operator nvarchar(50) NULL,
+    FltName nvarchar(200) NULL,
+    AllowMultiSelect int NULL,
+    FltCriterion nvarchar(max) NULL,
+    FilterFieldName nvarchar(200) NULL,
+    Sequence int NULL,
+    ParamName nvarchar(200) NULL,
+    ObjectID int NOT NULL,
+    Caption nvarchar(200) NULL,
+    ObjectName nvarchar(200) NULL,
+    ComboItems nvarchar(max) NULL,
+    DefaultValue nvarchar(500) NULL
+);
+
+-- Drill-downs: the report and view a column of a report opens.
+CREATE TABLE RptDataReportDrillFilter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ReportID uniqueidentifier NOT NULL,
+    TargetObject int NULL,
+    DrillDataColumnName nvarchar(200) NULL,
+    DrillReportControl nvarchar(200) NULL,
+    TargetReportID uniqueidentifier NULL,
+    TargetViewID uniqueidentifier NULL,
+    DefaultValue nvarchar(500) NULL
+);
+
+-- The pivot set-up of a report: one row per pivot column (Type: LANRERIAPivotType).
+CREATE TABLE RptDataReportPivotMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NULL,
+    ReportID uniqueidentifier NOT NULL,
+    ReportName nvarchar(500) NULL,
+    Type int NOT NULL,
+    Name nvarchar(200) NULL,
+    Sequence int NULL
+);
+
+-- Saved views (layouts) of a report, and the sub-views of a pivot report.
+CREATE TABLE RptDataViewDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ReportID uniqueidentifier NOT NULL,
+    ViewName nvarchar(500) NULL,
+    ViewClientType int NULL,
+    IsDefault int NOT NULL DEFAULT 0,
+    ViewDetail varbinary(max) NULL,
+    IsPreDefined int NOT NULL DEFAULT 0,
+    ModifiedDate datetime NULL
+);
+
+CREATE TABLE RptDataViewSubDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ReportID uniqueidentifier NOT NULL,
+    ViewName nvarchar(500) NULL,
+    ViewClientType int NULL,
+    IsDefault int NOT NULL DEFAULT 0,
+    ViewDetail varbinary(max) NULL,
+    ModifiedDate datetime NULL
+);
+
+-- Saved charts of a report.
+CREATE TABLE RptDataChartMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ReportID uniqueidentifier NOT NULL,
+    ViewID uniqueidentifier NULL,
+    ChartName nvarchar(500) NULL,
+    IsPreDefined bit NOT NULL DEFAULT 0,
+    ChartDetail varbinary(max) NULL,
+    ModifiedDate datetime NULL
+);
+
+-- Document print formats (ObjectID is the document's menu) and the queries each runs.
+CREATE TABLE RptDocReportMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    ReportName nvarchar(500) NULL,
+    ReportFile varbinary(max) NULL,
+    IsDefault int NOT NULL DEFAULT 0,
+    IsDefaultForAuthorization int NOT NULL DEFAULT 0,
+    Inactive int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE RptDocReportDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ReportID uniqueidentifier NOT NULL,
+    TableName nvarchar(200) NULL,
+    DesignerQueryID uniqueidentifier NULL,
+    DataQueryID uniqueidentifier NULL,
+    Sequence int NULL
+);
+
+-- The viewer a report menu opens in.
+CREATE TABLE ConReportUIOverride (
+    ObjectID int NOT NULL PRIMARY KEY,
+    UIName nvarchar(200) NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Ageing buckets of a report menu (and category): From and To days.
+CREATE TABLE ConRange (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    CategoryID nvarchar(100) NULL,
+    FromValue decimal(18, 2) NOT NULL,
+    ToValue decimal(18, 2) NOT NULL
+);
+
+-- The default report and view of a menu for a user or a division.
+CREATE TABLE ConDefaultReportOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    UserID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    ReportID uniqueidentifier NULL,
+    ViewID uniqueidentifier NULL
+);
+GO
