@@ -84,12 +84,12 @@ namespace SyreZa
             {
                 return string.Empty;
             }
-            LANRERIAIntUtility.LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(FCAIntUtility.ReportCustomFunctionType.PackageDetailTagImage, new System.Collections.Generic.List<string> {
+            LANRERIAIntUtility.LANRERIAServiceRetObject retObj = FWReportFunction.GetReportCustomFunctionValue(LANRERIAIntUtility.ReportCustomFunctionType.PackageDetailTagImage, new System.Collections.Generic.List<string> {
                 LANRERIAIntUtility.LANRERIAConvert.ToString(operands[0])
             });
             // Any non-success return code gives an empty result, so a failed lookup still lets the
             // report render.
-            if (retObj.ReturnCode != FCAIntUtility.ResultEnum.Success)
+            if (retObj.ReturnCode != LANRERIAIntUtility.LANRERIAServiceError.Success)
             {
                 return "";
             }

@@ -172,7 +172,7 @@ namespace SyreZa
                 // Exactly one valuation refresh runs before the query; when ValuationLevelinPL is
                 // None, the menu decides how stock is valued instead. Its error text is
                 // overwritten by later steps and never stops the report.
-                if (oReportConfig.Basic.ValuationLevelinPL != LANRERIAValuationLevelinPL.None)
+                if (oReportConfig.Basic.ValuationLevelinPL != StockValuationLevelinProfitLoss.None)
                     InsertStockValuationRecords_OptionBased(apiData, oReportConfig.Basic.ValuationLevelinPL, Filter, out strErrorInfo);
                 else
                     InsertStockValuationRecords(apiData, menuMaster, Filter, out strErrorInfo);

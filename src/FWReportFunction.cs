@@ -22,7 +22,7 @@ namespace SyreZa
                 LANRERIAGetAuthorizerSignatureFunction.UnRegister();
                 LANRERIAGetIDMarkStringFunction.UnRegister();
                 LANRERIAGetItemImageFunction.UnRegister();
-                LANRERIAGetTagImageFunction.UnRegister();
+                FCAGetTagImageFunction.UnRegister();
             }
             catch (Exception)
             {
@@ -41,7 +41,7 @@ namespace SyreZa
                 LANRERIAGetAuthorizerSignatureFunction.Register();
                 LANRERIAGetIDMarkStringFunction.Register();
                 LANRERIAGetItemImageFunction.Register();
-                LANRERIAGetTagImageFunction.Register();
+                FCAGetTagImageFunction.Register();
             }
             catch
             {

@@ -16,6 +16,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Value = string.Empty;
         [DataMember]
+        public string ValueDescription = string.Empty;
+        [DataMember]
         public LANRERIADataReportListStateEnum ListState;
         [DataMember]
         public bool Visible;

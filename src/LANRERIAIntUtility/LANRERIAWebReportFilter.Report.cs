@@ -18,7 +18,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Combo3;
         [DataMember]
-        public double SkipZeroBalance;
+        public bool SkipZeroBalance;
         [DataMember]
         public LANRERIADataReportViewClientType ViewClientType;
         [DataMember]

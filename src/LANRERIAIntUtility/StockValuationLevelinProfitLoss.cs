@@ -1,19 +1,21 @@
 using System;
-using System.Runtime.Serialization;
 
 namespace LANRERIAIntUtility
 {
-    /// <summary>Level at which closing stock is valued for the profit and loss reports.</summary>
+    /// <summary>
+    /// Level at which closing stock is valued for the profit and loss reports (None: the report's menu decides).
+    /// </summary>
     public enum StockValuationLevelinProfitLoss
     {
-        Level,
-        Branch,
-        BranchZero,
-        Brand,
+        None,
         Level0,
         Level1,
         Level2,
         Level3,
-        Level4
+        Level4,
+        Branch,
+        BranchZero,
+        Brand,
+        Level
     }
 }

@@ -1,0 +1,12 @@
+using System;
+
+namespace LANRERIAIntUtility
+{
+    /// <summary>Level at which stock is costed.</summary>
+    public enum FCAConsolidationLevel
+    {
+        Consolidate,
+        Branchwise,
+        Warehousewise
+    }
+}
