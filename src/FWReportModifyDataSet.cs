@@ -47,7 +47,7 @@ namespace SyreZa
 
                 if (ReportConfig.Basic.IsLANRERIAPivot)
                 {
-                    CustomizeForFCAPivot(ReportConfig.Basic.ViewClientType, out strErrorInfo);
+                    CustomizeForLANRERIAPivot(ReportConfig.Basic.ViewClientType, out strErrorInfo);
                     // A pivot error ends the call here, so no report-specific step runs and no
                     // running-balance copies are added.
                     if (string.IsNullOrWhiteSpace(strErrorInfo) == false)
