@@ -43,6 +43,32 @@ namespace SyreZa
             // {0} chart id: the chart with its layout.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayReportChartView, new LANRERIAQuery(" Select ID, ReportID, ChartName, IsPreDefined, ChartDetail From RptDataChartMaster Where ID = '{0}' "));
             #endregion
+
+            #region Report custom functions
+            // {0} company database, {1} document id, {2} log database: the user who entered the document (first log
+            // entry) with the user's signature.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDetailForDocumentID, new LANRERIAQuery(" Select Top 1 U.FullName, U.SignatureImage From {2}..LogEdit L "
+                + " Inner Join {0}..UserMaster U On U.ID = L.UserID Where L.MasterVoucherID = '{1}' Order By L.TransTime "));
+
+            // {0} company database, {1} document id, {2} authorization level: the user who authorized the document at
+            // that level, with the user's signature.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthSignForDocumentIDLevel, new LANRERIAQuery(" Select Top 1 U.FullName, U.SignatureImage From ETAuthorizationStatus S "
+                + " Inner Join {0}..UserMaster U On U.ID = S.AuthUserID Where S.DocumentID = '{1}' And S.AuthLevel = {2} Order By S.AuthDate Desc "));
+
+            // {0} division id: the division's logo.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDivisionLogoForDivisionID, new LANRERIAQuery(" Select DivisionImage From MstDivision Where ID = '{0}' "));
+
+            // {0} item id: the item's latest attached picture.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemImageForItemID, new LANRERIAQuery(" Select Top 1 Attachment From EtDocumentAttachment Where DocumentID = '{0}' And Attachment Is Not Null Order By RowVersion Desc "));
+
+            // {0} tag (barcode): the picture of the item that carries it.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTagImageForTagNo, new LANRERIAQuery(" Select Top 1 A.Attachment From MstItemBarcode B Inner Join EtDocumentAttachment A On A.DocumentID = B.ItemID "
+                + " Where B.Barcode = '{0}' And A.Attachment Is Not Null Order By A.RowVersion Desc "));
+
+            // {0} line id, {1} value column, {2} order column (both checked by IsSafeColumnName): the multi-detail values
+            // of a document line, read as MultiDetValue1.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMultiDetailForLineItem, new LANRERIAQuery(" Select {1} As MultiDetValue1 From EtStockTransMultiDetail Where VDetailID = '{0}' Order By {2} "));
+            #endregion
         }
 
         static partial void AddSetQueriesReports()
