@@ -10,6 +10,9 @@ namespace SyreZa
     {
         static partial void AddGetQueriesReports()
         {
+            // {0} a whole query the caller built (its values already in IN-list parameters): run as it is.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMiscQuery, new LANRERIAQuery("{0}"));
+
             #region Report definitions
             // {0} extra filter (" And objectID = n" or empty): the reports, newest definition first by name.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.ReportDataReportMasterForObject, new LANRERIAQuery(" Select ID, ObjectID, ReportName, FileName, Heading, SubHeading, IsDefault, IsPredefined, Inactive, ViewClientType, ImageName, DesignPrintFormat, IsLANRERIAPivot "
