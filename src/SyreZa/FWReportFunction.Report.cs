@@ -16,7 +16,6 @@ namespace SyreZa
                 case LANRERIAFileTypes.PDF:
                     return ".pdf";
                 case LANRERIAFileTypes.HTML:
-                case LANRERIAFileTypes.COMPACTHTML:
                     return ".html";
                 case LANRERIAFileTypes.TXT:
                 case LANRERIAFileTypes.Text:
@@ -24,7 +23,8 @@ namespace SyreZa
                 case LANRERIAFileTypes.Excel:
                     return ".xls";
             }
-            return string.Empty;
+            // Other HTML kinds (compact HTML) are written as HTML too.
+            return fileType.ToString().EndsWith("HTML", StringComparison.OrdinalIgnoreCase) ? ".html" : string.Empty;
         }
     }
 }
