@@ -36,7 +36,7 @@ namespace SyreZa
             strErrorInfo = String.Empty;
             Guid PrintFormatID = Guid.Empty;
 
-            DocumentSetup documentSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, entryType, out strErrorInfo);
+            FCANDocumentSetupForUse documentSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, entryType, out strErrorInfo);
             // A stored format is looked up only when the document setup allows choosing a format
             // per document. Otherwise Guid.Empty is returned.
             if (documentSetup.SelectPrintFormatInDocument == LANRERIAYesNo.Yes)
