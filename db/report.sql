@@ -192,6 +192,41 @@ CREATE TABLE RptDocReportDetail (
     Sequence int NULL
 );
 
+-- Scheduled reports (sent by e-mail or SMS) and their runs.
+CREATE TABLE ConSchedulerMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Description nvarchar(500) NULL,
+    Inactive int NOT NULL DEFAULT 0,
+    ObjectID int NULL,
+    ReportID uniqueidentifier NULL,
+    ViewID uniqueidentifier NULL,
+    AttachmentType int NULL,
+    EmailIds nvarchar(max) NULL,
+    EmailSubject nvarchar(500) NULL,
+    EmailBodyText nvarchar(max) NULL,
+    CreationDate datetime NULL,
+    StartDate datetime NULL,
+    EndDate datetime NULL,
+    ReportPeriodType int NULL,
+    ReportPeriodForDays int NULL,
+    ReportPeriodLessDays int NULL,
+    ScheduleType int NULL,
+    SchedulerType int NULL,
+    ScheduleDays nvarchar(500) NULL,
+    ScheduleDateTimes nvarchar(max) NULL,
+    ReportParameter nvarchar(max) NULL,
+    DLTApprovalID nvarchar(100) NULL,
+    DBName nvarchar(100) NULL,
+    SendToField nvarchar(200) NULL
+);
+
+CREATE TABLE ConSchedulerDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    SchedulerID uniqueidentifier NOT NULL,
+    PeriodFrom datetime NULL,
+    PeriodTo datetime NULL
+);
+
 -- The viewer a report menu opens in.
 CREATE TABLE ConReportUIOverride (
     ObjectID int NOT NULL PRIMARY KEY,

@@ -72,6 +72,12 @@ namespace SyreZa
             // of a document line, read as MultiDetValue1.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMultiDetailForLineItem, new LANRERIAQuery(" Select {1} As MultiDetValue1 From EtStockTransMultiDetail Where VDetailID = '{0}' Order By {2} "));
             #endregion
+
+            #region Scheduled reports
+            // {0} scheduler id: the schedule with the names of its report and view.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplaySchConSchedulerMaster, new LANRERIAQuery(" Select S.*, R.ReportName, V.ViewName From ConSchedulerMaster S "
+                + " Left Outer Join RptDataReportMaster R On R.ID = S.ReportID Left Outer Join RptDataViewDetail V On V.ID = S.ViewID Where S.ID = '{0}' "));
+            #endregion
         }
 
         static partial void AddSetQueriesReports()
