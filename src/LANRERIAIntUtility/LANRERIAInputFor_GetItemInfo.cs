@@ -21,9 +21,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PartyID = string.Empty;
         [DataMember]
-        public string EffectiveFrom = string.Empty;
+        public DateTime EffectiveFrom;
         [DataMember]
-        public string EntryType = string.Empty;
+        public LANRERIAMenuMaster EntryType;
         [DataMember]
         public string ItemID = string.Empty;
         [DataMember]

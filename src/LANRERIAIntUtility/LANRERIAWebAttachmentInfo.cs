@@ -13,9 +13,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FileName = string.Empty;
         [DataMember]
-        public string Attachment = string.Empty;
+        public byte[] Attachment;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string DetailID = string.Empty;
         [DataMember]

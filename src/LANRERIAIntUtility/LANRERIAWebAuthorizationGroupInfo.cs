@@ -9,14 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebAuthorizationGroupInfo
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string GroupName = string.Empty;
-        [DataMember]
-        public string UserAssignedBasedOn1 = string.Empty;
-        [DataMember]
-        public string UserAssignedBasedOn2 = string.Empty;
-        [DataMember]
-        public string UserAssignedBasedOn3 = string.Empty;
     }
 }

@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CostAllocation;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
@@ -47,6 +47,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
     }
 }

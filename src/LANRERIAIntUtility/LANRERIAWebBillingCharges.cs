@@ -9,15 +9,15 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebBillingCharges
     {
         [DataMember]
-        public string Taxable = string.Empty;
+        public double Taxable;
         [DataMember]
         public IDName TaxCode = new IDName();
         [DataMember]
         public double TaxAmount;
         [DataMember]
-        public string PromDiscount1 = string.Empty;
+        public double PromDiscount1;
         [DataMember]
-        public string CardDiscount = string.Empty;
+        public int CardDiscount;
         [DataMember]
         public double Discount1Value;
         [DataMember]
@@ -47,7 +47,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double TCSValue;
         [DataMember]
-        public double BillAmount;
+        public string BillAmount = string.Empty;
         [DataMember]
         public double RoundOffValue;
         [DataMember]
@@ -63,7 +63,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Retention2Amount;
         [DataMember]
-        public string RetentionOther = string.Empty;
+        public int RetentionOther;
         [DataMember]
         public double TaxRate;
         [DataMember]

@@ -27,9 +27,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALineLevelPostingGL LineLevelPostingGL = new LANRERIALineLevelPostingGL();
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
-        public double DocQty;
+        public string DocQty = string.Empty;
         [DataMember]
         public LANRERIAItemDetailCustomFields ItemDetailCustomFields = new LANRERIAItemDetailCustomFields();
         [DataMember]

@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAChequeReceipt ChequeReceipt = new LANRERIAChequeReceipt();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Ledger = new IDName();
         [DataMember]
@@ -59,7 +59,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
         public string ClearingDate = string.Empty;
         [DataMember]

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMobProductionAssemblingDetail
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ChildPartSerialNo = string.Empty;
         [DataMember]
-        public string Sequence = string.Empty;
+        public int Sequence;
         [DataMember]
         public string ProcessComplete = string.Empty;
     }

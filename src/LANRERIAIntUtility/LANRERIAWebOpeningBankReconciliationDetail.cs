@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebOpeningBankReconciliationDetail
     {
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public IDName ContraGL = new IDName();
         [DataMember]
@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public string DrCr = string.Empty;
+        public int DrCr;
         [DataMember]
         public string ChequeNo = string.Empty;
         [DataMember]

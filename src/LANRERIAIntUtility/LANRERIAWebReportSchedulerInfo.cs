@@ -19,13 +19,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<object> SchedulerDateTimes = new List<object>();
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public string Date = string.Empty;
         [DataMember]
         public string Description = string.Empty;
         [DataMember]
-        public string Inactive = string.Empty;
+        public bool Inactive;
         [DataMember]
         public LANRERIAMenuMaster ReportMenu;
         [DataMember]
@@ -49,12 +49,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Body = string.Empty;
         [DataMember]
-        public string ReportParameter = string.Empty;
+        public LANRERIAWebReportFilter ReportParameter = new LANRERIAWebReportFilter();
         [DataMember]
         public LANRERIAFileTypes AttachmentType;
         [DataMember]
         public string SchedulerType = string.Empty;
         [DataMember]
-        public string DistributionIDs = string.Empty;
+        public Guid DistributionIDs;
     }
 }

@@ -15,17 +15,17 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string QuantityType = string.Empty;
         [DataMember]
-        public string AreaIDs = string.Empty;
+        public Guid AreaIDs;
         [DataMember]
-        public string PartyTypeIDs = string.Empty;
+        public Guid PartyTypeIDs;
         [DataMember]
         public LANRERIAItemSetSelectedItemOption ItemType;
         [DataMember]
         public LANRERIAItemSetID ItemSetID = new LANRERIAItemSetID();
         [DataMember]
-        public string ConsiderReturn = string.Empty;
+        public bool ConsiderReturn;
         [DataMember]
-        public string ConsiderShortSupply = string.Empty;
+        public bool ConsiderShortSupply;
         [DataMember]
         public string PromotionFor = string.Empty;
         [DataMember]
@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SchemeItem = new IDName();
         [DataMember]
-        public string BranchIDs = string.Empty;
+        public Guid BranchIDs;
         [DataMember]
         public string DivisionIDs = string.Empty;
         [DataMember]

@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayJSON = string.Empty;
         [DataMember]
-        public string MasterType = string.Empty;
+        public LANRERIAMasterType MasterType;
         [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
@@ -31,9 +31,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAMenuMaster VType;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
-        public LANRERIAVNo VNo = new LANRERIAVNo();
+        public LANRERIAWebVoucherNumberInfo VNo = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string VDate = string.Empty;
         [DataMember]
@@ -41,13 +41,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Branch = new IDName();
         [DataMember]
-        public string AttachmentDetail = string.Empty;
+        public List<LANRERIAWebAttachmentInfo> AttachmentDetail = new List<LANRERIAWebAttachmentInfo>();
         [DataMember]
         public LANRERIAPostingGLLedgerAttributes PostingGLLedgerAttributes = new LANRERIAPostingGLLedgerAttributes();
         [DataMember]
         public IDName Classification = new IDName();
         [DataMember]
-        public string NewMode = string.Empty;
+        public bool NewMode;
         [DataMember]
         public string ReferenceNo = string.Empty;
         [DataMember]
