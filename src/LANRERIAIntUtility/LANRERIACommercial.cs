@@ -24,33 +24,33 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool DailySalesLimit;
         [DataMember]
-        public string PriceCategory = string.Empty;
+        public IDName PriceCategory = new IDName();
         [DataMember]
-        public string DiscountCategory = string.Empty;
+        public IDName DiscountCategory = new IDName();
         [DataMember]
-        public string PriceCategoryBasedOn = string.Empty;
+        public LANRERIAPrice_DiscountCategoryBasedOn PriceCategoryBasedOn;
         [DataMember]
-        public string DiscountCategoryBasedOn = string.Empty;
+        public LANRERIAPrice_DiscountCategoryBasedOn DiscountCategoryBasedOn;
         [DataMember]
         public bool AllowSalesReturn;
         [DataMember]
         public bool SkipBillToBillOS;
         [DataMember]
-        public string CommissionTemplate = string.Empty;
+        public IDName CommissionTemplate = new IDName();
         [DataMember]
         public double CommissionRate;
         [DataMember]
-        public string CommissionType = string.Empty;
+        public LANRERIACommissionType CommissionType;
         [DataMember]
-        public string RatePolicy = string.Empty;
+        public LANRERIARatePolicy RatePolicy;
         [DataMember]
         public bool CDOnPayment;
         [DataMember]
         public bool BankGuaranteeApplicable;
         [DataMember]
-        public string Bank = string.Empty;
+        public IDName Bank = new IDName();
         [DataMember]
-        public string PartyBank = string.Empty;
+        public IDName PartyBank = new IDName();
         [DataMember]
         public double GuaranteeAmount;
         [DataMember]
@@ -58,7 +58,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CreditLimit;
         [DataMember]
-        public string CreditDaysBasedOn = string.Empty;
+        public LANRERIACreditDaysBasedOn CreditDaysBasedOn;
         [DataMember]
         public double MaxCredit;
         [DataMember]

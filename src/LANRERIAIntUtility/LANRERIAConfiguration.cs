@@ -28,11 +28,11 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int NoOfFixedDays;
         [DataMember]
-        public string SuppressHolidayWOffFor = string.Empty;
+        public LANRERIAPaySuppressHolidayWOffFor SuppressHolidayWOffFor;
         [DataMember]
         public LANRERIAPayPostingGLBasedOn PostingGLBasedOn;
         [DataMember]
-        public string TimeSheetAttribute = string.Empty;
+        public List<int> TimeSheetAttribute = new List<int>();
         [DataMember]
         public int PayrollCutoffDate;
         [DataMember]
@@ -42,7 +42,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo SameRuleForLateInEarlyOut;
         [DataMember]
-        public string CommonWeeklyOff = string.Empty;
+        public LANRERIACommonWeeklyOff CommonWeeklyOff;
         [DataMember]
         public LANRERIAYesNo ManageManpowerPlanning;
         [DataMember]
@@ -52,7 +52,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int ChildLabourAge;
         [DataMember]
-        public string OverTime = string.Empty;
+        public LANRERIAOverTimeSetup OverTime = new LANRERIAOverTimeSetup();
         [DataMember]
         public string PayrollLockUpto = string.Empty;
     }

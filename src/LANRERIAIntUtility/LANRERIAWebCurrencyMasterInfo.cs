@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebCurrencyMasterInfo
     {
         [DataMember]
+        public string ISID = string.Empty;
+        [DataMember]
+        public bool ShowSymbolInAllCurrency;
+        [DataMember]
         public LANRERIACurrencyWordMapping CurrencyWordFormat;
         [DataMember]
         public string HunderedName = string.Empty;
@@ -21,7 +25,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DigitGroupingSymbol = string.Empty;
         [DataMember]
-        public string DigitGrouping = string.Empty;
+        public LANRERIACurrencyStyle DigitGrouping;
         [DataMember]
         public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
     }

@@ -9,6 +9,10 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebInvoiceInfo
     {
         [DataMember]
+        public LANRERIAWebDocumentUDF DocumentUDF = new LANRERIAWebDocumentUDF();
+        [DataMember]
+        public List<LANRERIAWebBillAdjustmentDetail> BillAdjustmentDetail = new List<LANRERIAWebBillAdjustmentDetail>();
+        [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]
         public IDName Godown = new IDName();
@@ -37,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool RCMApplicable;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]

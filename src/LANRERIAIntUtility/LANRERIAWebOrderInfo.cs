@@ -33,13 +33,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public LANRERIALogisticInfo LogisticInfo = new LANRERIALogisticInfo();
+        public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
         public int GSTType;
         [DataMember]
-        public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
         [DataMember]
-        public string TenderDetail = string.Empty;
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<LANRERIAWebDocItemDetail> Detail = new List<LANRERIAWebDocItemDetail>();
         [DataMember]
@@ -47,13 +47,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int DomesticForeign;
         [DataMember]
-        public string ScheduleType = string.Empty;
+        public LANRERIAScheduleType ScheduleType;
         [DataMember]
         public LANRERIAOrderStock OrderStock;
         [DataMember]
         public IDName SampleType = new IDName();
         [DataMember]
-        public string SampleBillable = string.Empty;
+        public bool SampleBillable;
         [DataMember]
         public string PDCChequeNo = string.Empty;
         [DataMember]

@@ -47,12 +47,12 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double ChargedInBill;
         [DataMember]
-        public List<object> TenderDetail = new List<object>();
+        public List<LANRERIAWebTenderDetail> TenderDetail = new List<LANRERIAWebTenderDetail>();
         [DataMember]
         public List<object> MeasurementDetail = new List<object>();
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
-        public string SDAttribute = string.Empty;
+        public LANRERIAWebAttributes SDAttribute = new LANRERIAWebAttributes();
     }
 }

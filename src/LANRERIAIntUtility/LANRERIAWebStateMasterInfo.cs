@@ -13,8 +13,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int ISID;
         [DataMember]
-        public string WayBill = string.Empty;
+        public LANRERIAStateWiseWayBill WayBill;
         [DataMember]
-        public int CountryID;
+        public string CountryID = string.Empty;
     }
 }
