@@ -69,7 +69,7 @@ namespace SyreZa
             else if (parameterName == LANRERIADataReportParameterNameEnum.Account)
             {
                 // An account filter is offered only when inventory is not kept at any level.
-                if (setup.Inventory.InventoryLevel != FCAInventoryLevel.None)
+                if ((FCAInventoryLevel)setup.Inventory.InventoryLevel != FCAInventoryLevel.None)
                 {
                     return false;
                 }
@@ -78,14 +78,14 @@ namespace SyreZa
             {
                 // This depends on the declared order of FCAInventoryLevel: only levels at or
                 // beyond Division allow sub stock locations.
-                if (setup.Inventory.InventoryLevel < FCAInventoryLevel.Division)
+                if ((FCAInventoryLevel)setup.Inventory.InventoryLevel < FCAInventoryLevel.Division)
                 {
                     return false;
                 }
             }
             else if (parameterName == LANRERIADataReportParameterNameEnum.ShowLastPrice)
             {
-                if (setup.Inventory.InventoryLevel == FCAInventoryLevel.Warehouse)
+                if ((FCAInventoryLevel)setup.Inventory.InventoryLevel == FCAInventoryLevel.Warehouse)
                 {
                     return false;
                 }
@@ -234,9 +234,9 @@ namespace SyreZa
                 if ((StkValuation == LANRERIAStockValuation.EOQ) || (StkValuation == LANRERIAStockValuation.FIFO) || (StkValuation == LANRERIAStockValuation.LIFO) || (StkValuation == LANRERIAStockValuation.SODIOFO) || (StkValuation == LANRERIAStockValuation.LASODIOFO))
                 {
                     string strCrit = string.Empty;
-                    strCrit = "And RITag = 0 and Vtype not in (" + FCAWebGetItemInfo.GetExcludeVTypeForValuation(apiData, out strErrorInfo) + ")";
+                    strCrit = "And RITag = 0 and Vtype not in (" + LANRERIAWebGetItemInfo.GetExcludeVTypeForValuation(apiData, out strErrorInfo) + ")";
                     strCrit += " And ISNULL(MstGodown.SkipForValuation,0) = 0 ";
-                    dsItemRateFromStock = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, apiData.db_name, new object[] { strCrit, FCAWebGetItemInfo.GetExtraCostCrit(apiData, out strErrorInfo) }, true, out strErrorInfo, true);
+                    dsItemRateFromStock = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, apiData.db_name, new object[] { strCrit, LANRERIAWebGetItemInfo.GetExtraCostCrit(apiData, out strErrorInfo) }, true, out strErrorInfo, true);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     {
                         return stockInfo;
@@ -296,7 +296,7 @@ namespace SyreZa
                         itemBalance = FWReportFunction.GetStockValuationBalance(dsItemStock.Tables[0], strValuationKey);
                         exactStockValuationQuantity.Add(strValuationKey, itemBalance);
                         valuationInput.balance = itemBalance.ToString();
-                        itemRateAsPerValuation = FCAWebGetItemInfo.GetItemRateAsPerValuation(apiData, valuationInput, out strErrorInfo);
+                        itemRateAsPerValuation = LANRERIAWebGetItemInfo.GetItemRateAsPerValuation(apiData, valuationInput, out strErrorInfo);
                         if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         {
                             return stockInfo;
@@ -362,19 +362,19 @@ namespace SyreZa
             FCANCompanyDivisionSetup.InventorySetup invtSetup = setup.Inventory;
             string strKey = string.Empty;
             strKey += " ItemID = '" + itemRateValuationInput.ItemID + "'";
-            if (invtSetup.StockCostingLocationLevel == FCAConsolidationLevel.Consolidate)
+            if ((FCAConsolidationLevel)invtSetup.StockCostingLocationLevel == FCAConsolidationLevel.Consolidate)
             {
                 if (CompanySetup.DivisionApplicable)
                 {
                     strKey += " And DivisionID = '" + itemRateValuationInput.DivisionID + "'";
                 }
             }
-            else if (invtSetup.StockCostingLocationLevel == FCAConsolidationLevel.Branchwise)
+            else if ((FCAConsolidationLevel)invtSetup.StockCostingLocationLevel == FCAConsolidationLevel.Branchwise)
             {
                 strKey += " And DivisionID = '" + itemRateValuationInput.DivisionID + "'";
                 strKey += " And BranchID = '" + itemRateValuationInput.BranchID + "'";
             }
-            else if (invtSetup.StockCostingLocationLevel == FCAConsolidationLevel.Warehousewise)
+            else if ((FCAConsolidationLevel)invtSetup.StockCostingLocationLevel == FCAConsolidationLevel.Warehousewise)
             {
                 // Under warehouse-wise costing with warehouses switched off, nothing is added and
                 // the key falls back to item only, the same as consolidated costing without

@@ -58,7 +58,7 @@ namespace SyreZa
 
                 exclVType_stk += " And ISNULL(MstGodown.SkipForValuation,0) = 0 ";
                 string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
-                                                        strFilter + " And RITag =0 " + exclVType_stk, FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
+                                                        strFilter + " And RITag =0 " + exclVType_stk, LANRERIAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                 dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -71,7 +71,7 @@ namespace SyreZa
                     // RITag, voucher-type exclusion and godown filters of the main query. It
                     // reuses the item filter and the same parameter list.
                     strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
-                                                        strFilter + " And VType = " + LANRERIAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
+                                                        strFilter + " And VType = " + LANRERIAMenuMaster.Pur_StockJournal.GetHashCode(), LANRERIAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                     dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -204,7 +204,7 @@ namespace SyreZa
                     balance = FWReportFunction.GetStockValuationBalance(m_dsToModify.Tables[0], strKey);
                     dicBalances.Add(strKey, balance);
                     input.balance = balance.ToString();
-                    rate = FCAWebGetItemInfo.GetItemRateAsPerValuation(m_apiData, input, out strErrorInfo);
+                    rate = LANRERIAWebGetItemInfo.GetItemRateAsPerValuation(m_apiData, input, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
                         return strErrorInfo;
                     dicRates.Add(strKey, rate);
@@ -256,7 +256,7 @@ namespace SyreZa
                 string[] querysubtype;
 
                 string strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
-                                                        strFilter + " And RITag =0 And Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ") And ISNULL(MstGodown.SkipForValuation,0) = 0 ", FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
+                                                        strFilter + " And RITag =0 And Vtype not in (" + GetExcludeVTypeForValuation(out strErrorInfo) + ") And ISNULL(MstGodown.SkipForValuation,0) = 0 ", LANRERIAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                 dsItemRateFromStock = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -264,7 +264,7 @@ namespace SyreZa
                 if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.ItemMasterBased || LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Inventory.StockValuationMethod == LANRERIAStockValuation.FIFOWITHSTKJOURNAL)
                 {
                     strQuery = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectItemRateFromStock, out querysubtype,
-                                                        strFilter + " And VType = " + LANRERIAMenuMaster.Pur_StockJournal.GetHashCode(), FCAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
+                                                        strFilter + " And VType = " + LANRERIAMenuMaster.Pur_StockJournal.GetHashCode(), LANRERIAWebGetItemInfo.GetExtraCostCrit(m_apiData, out strErrorInfo));
 
                     dsItemRateFromStockVType22 = LANRERIAWebDataUtility.GetData(strQuery, m_apiData.db_name, arrLocalParams.ToArray(), true, out strErrorInfo);
                     if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -380,7 +380,7 @@ namespace SyreZa
                     balance = FWReportFunction.GetStockValuationBalance(m_dsToModify.Tables[0], strKey);
                     dicBalances.Add(strKey, balance);
                     input.balance = balance.ToString();
-                    rate = FCAWebGetItemInfo.GetItemRateAsPerValuation(m_apiData, input, out strErrorInfo);
+                    rate = LANRERIAWebGetItemInfo.GetItemRateAsPerValuation(m_apiData, input, out strErrorInfo);
                     dicRates.Add(strKey, rate);
                 }
                 // Stock value is closing quantity times the cached or computed rate. For example,
@@ -591,13 +591,13 @@ namespace SyreZa
         {
             strErrorInfo = "";
             // If company settings to reverse Debit and Credit
-            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.Reverse)
+            if ((FCABalanceFigure)LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.Reverse)
                 amount = -amount;
             string strResult = amount.ToString();
 
             // The parentheses wrap the text as already formatted, so the minus sign stays inside.
             // For example, -250 becomes "(-250)".
-            if (LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.InParantheses
+            if ((FCABalanceFigure)LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo).Finance.DisplayBalanceWith == FCABalanceFigure.InParantheses
                 && amount < 0)
             {
                 // Negative balances should be completed in paranthesis

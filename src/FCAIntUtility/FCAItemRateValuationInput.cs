@@ -17,13 +17,13 @@ namespace FCAIntUtility
         [DataMember]
         public Guid BranchID;
         [DataMember]
-        public string VoucherID = string.Empty;
+        public Guid VoucherID;
         [DataMember]
         public Guid DivisionID;
         [DataMember]
         public Guid GodownID;
         [DataMember]
-        public string EffectiveFrom = string.Empty;
+        public DateTime EffectiveFrom = LANRERIAConvert.DBMinimumDate;
         [DataMember]
         public Guid CurrencyID;
         [DataMember]

@@ -12,6 +12,8 @@ namespace LANRERIAIntUtility
         Gem = 5,
         Altaza = 6,
         SERVICE = 7,
-        Import = 8
+        Import = 8,
+        Apparel = 9,
+        Manufacturing = 10
     }
 }

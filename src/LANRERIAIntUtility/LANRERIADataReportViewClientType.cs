@@ -17,6 +17,11 @@ namespace LANRERIAIntUtility
         AccountingStyleView = 11,
         PivotView = 12,
         TreeView = 13,
-        ExcelReports = 14
+        ExcelReports = 14,
+        DevExpressView = 15,
+        DevExpressViewEx = 16,
+        DevExpressNewView = 17,
+        DevExpressPivot = 18,
+        ITreeView = 19
     }
 }

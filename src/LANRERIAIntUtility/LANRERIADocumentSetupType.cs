@@ -541,6 +541,8 @@ namespace LANRERIAIntUtility
         WarehouseName = 535,
         WarehouseName2 = 536,
         WarehouseName3 = 537,
-        WarehouseName4 = 538
+        WarehouseName4 = 538,
+        All = 539,
+        AllMaster = 540
     }
 }

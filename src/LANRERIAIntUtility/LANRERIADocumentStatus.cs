@@ -24,6 +24,8 @@ namespace LANRERIAIntUtility
         PartiallyCancelled = 17,
         Provisional = 18,
         CLOSED = Closed,
-        PARTIALLY_CLOSED = PartiallyClosed
+        PARTIALLY_CLOSED = PartiallyClosed,
+        Open = OPEN,
+        Pending = 19
     }
 }

@@ -11,6 +11,8 @@ namespace LANRERIAIntUtility
         designer = 5,
         LANRERIAErp = 6,
         Text = 7,
-        pdf = PDF
+        pdf = PDF,
+        COMPACTHTML = 8,
+        Print = 9
     }
 }

@@ -151,6 +151,10 @@ namespace LANRERIAIntUtility
         RetailerCategoryMapping = 145,
         SetOfBusinessUnitMaster = 146,
         GroupWiseItemDivision = 147,
-        GroupWiseCustomerDivision = 148
+        GroupWiseCustomerDivision = 148,
+        MstCampusBranch = 149,
+        MstCampusBrand = 150,
+        MstCampusRoute = 151,
+        StyleSize = 152
     }
 }

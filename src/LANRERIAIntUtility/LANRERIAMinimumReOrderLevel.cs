@@ -11,6 +11,7 @@ namespace LANRERIAIntUtility
         BranchLevel = 5,
         WarehouseLevel = 6,
         SubItemLevel = 7,
-        CompanyLevel = 8
+        CompanyLevel = 8,
+        Godown = 9
     }
 }

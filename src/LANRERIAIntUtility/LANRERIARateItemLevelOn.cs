@@ -7,6 +7,7 @@ namespace LANRERIAIntUtility
         Item = 1,
         All_Level = 2,
         SubItem = 3,
-        UPC = 4
+        UPC = 4,
+        SubUPC = 5
     }
 }

@@ -19,6 +19,7 @@ namespace LANRERIAIntUtility
         List = 13,
         SaveDocument = 14,
         HDR = 15,
-        MS = 16
+        MS = 16,
+        Attachment = 17
     }
 }

@@ -29,6 +29,8 @@ namespace LANRERIAIntUtility
         Report_Modification = 23,
         Editing = 24,
         Alter = 25,
-        Adding = 26
+        Adding = 26,
+        Export = Report_Export,
+        Print = Report_Print
     }
 }

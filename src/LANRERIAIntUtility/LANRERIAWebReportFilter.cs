@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIA_DecimalFromTo> AgeingList = new List<LANRERIA_DecimalFromTo>();
         [DataMember]
-        public string printAddress = string.Empty;
+        public LANRERIAPrintAddress printAddress;
         [DataMember]
         public int Year;
         [DataMember]
@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName BranchIDs = new IDName();
         [DataMember]
-        public LANRERIAServiceUserType UserType;
+        public string UserType = string.Empty;
         [DataMember]
         public IDName PartyIDs = new IDName();
         [DataMember]

@@ -9,8 +9,18 @@ namespace LANRERIAIntUtility
     public partial class LANRERIA_DecimalFromTo
     {
         [DataMember]
-        public string From = string.Empty;
+        public double From;
         [DataMember]
-        public string To = string.Empty;
+        public double To;
+
+        public LANRERIA_DecimalFromTo()
+        {
+        }
+
+        public LANRERIA_DecimalFromTo(double from, double to)
+        {
+            From = from;
+            To = to;
+        }
     }
 }
