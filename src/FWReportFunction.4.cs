@@ -1,4 +1,5 @@
 using LANRERIAIntUserControl.LANRERIAReportCommon;
+using LANRERIAIntUserControl;
 using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;

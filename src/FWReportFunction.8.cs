@@ -340,7 +340,7 @@ namespace SyreZa
             Guid viewID = LANRERIAConvert.ToGuid(dataReportParameters.GetParamValue(LANRERIADataReportParameterNameEnum.DSP_ViewID));
             LANRERIADataReportViewClientType viewType = (LANRERIADataReportViewClientType)LANRERIAConvert.ToInt32(dataReportParameters.GetParamValue(LANRERIADataReportParameterNameEnum.DSP_ViewType));
 
-            FCANCompanyDivisionSetup.GeneralSetup generalSetup = divSetup.General;
+            LANRERIAGeneral generalSetup = divSetup.General;
             FCANCompanyDivisionSetup.FinanceSetup financeSetup = divSetup.Finance;
 
             LANRERIAServiceRetObject retObjinfo = FWConfigurationFunction.Display_CompanyInfo(apiData, apiData.company_id);

@@ -217,7 +217,7 @@ namespace SyreZa
                     //[JULY-2017] Condition added to support Linkage Reports based on WorkOrder Entry[LANRERIA W W.O.S] By Service/Material, after based on "Service Material" column in the EtDocument Header Info.
                     strWHEREMain = " And ISNULL(HeaderTable.ServiceMaterial,0) = " + linkageFilterServiceMaterial;
                 }
-                else if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, iVtypeDept, out strErrorInfo).OrderScheduling != LANRERIAYesNo.No)
+                else if (LANRERIAWebServiceStaticData.GetDocumentSetup(m_apiData, iVtypeDept, out strErrorInfo).OrderScheduling != LANRERIAOrderScheduling.No)
                 {
                     strSubLinkageQty = strSubLinkageQty + " And ISNULL((Select Sum(Qty) From EtOrderScheduling Where DetailID = D.ID),0) - " + strSubLinkageQtyParam + " > 0 ";
                 }

@@ -62,7 +62,7 @@ namespace SyreZa
                                 " LEFT OUTER JOIN MstItem MstStyle ON MstStyle.ID = PODet.ItemID " +
                                 " LEFT OUTER JOIN MstBusinessPartner MstBuyer ON MstBuyer.ID = PODet.PartyID " +
                                 " Where 1=1 " + whereClause;
-            CompanyDivisionSetup cDivSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo);
+            FCANCompanyDivisionSetup cDivSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(m_apiData, out strErrorInfo);
             // With KNP in use, only PO lines whose latest KNP detail (highest RowVersion) has
             // Release = 1 are listed. A PO line with no KNP detail counts as unreleased and is
             // left out.

@@ -427,7 +427,7 @@ namespace SyreZa
                         {
                             foreach (DataRow dr in dtReport.Rows)
                             {
-                                LANRERIAMenuMaster mnuVType = LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["FvType"]));
+                                LANRERIAMenuMaster mnuVType = (LANRERIAMenuMaster)LANRERIAConvert.IntToMenuMaster(LANRERIAConvert.ToInt(dr["FvType"]));
                                 // Rows of these voucher types have their configured numeric
                                 // columns rewritten. Rows of any other type keep their values.
                                 if (mnuVType == LANRERIAMenuMaster.SalesReturn || mnuVType == LANRERIAMenuMaster.Purchase ||

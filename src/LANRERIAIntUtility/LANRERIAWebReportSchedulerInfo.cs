@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebReportSchedulerDateTimeDetail> SchedulerDateTimes = new List<LANRERIAWebReportSchedulerDateTimeDetail>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string Date = string.Empty;
         [DataMember]
