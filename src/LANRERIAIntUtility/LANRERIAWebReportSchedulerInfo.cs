@@ -55,6 +55,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIASchedulerType SchedulerType;
         [DataMember]
-        public Guid DistributionIDs;
+        public string DistributionIDs = string.Empty;
     }
 }
