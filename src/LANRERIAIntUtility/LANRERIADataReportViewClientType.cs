@@ -18,10 +18,10 @@ namespace LANRERIAIntUtility
         PivotView = 12,
         TreeView = 13,
         ExcelReports = 14,
-        DevExpressView = 15,
-        DevExpressViewEx = 16,
-        DevExpressNewView = 17,
-        DevExpressPivot = 18,
-        ITreeView = 19
+        DevExpressView = GridView,
+        DevExpressViewEx = MultiLineGridHeaderView,
+        DevExpressNewView = AccountingStyleView,
+        DevExpressPivot = PivotView,
+        ITreeView = TreeView
     }
 }

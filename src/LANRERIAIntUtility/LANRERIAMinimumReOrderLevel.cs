@@ -12,6 +12,6 @@ namespace LANRERIAIntUtility
         WarehouseLevel = 6,
         SubItemLevel = 7,
         CompanyLevel = 8,
-        Godown = 9
+        Godown = Warehouse
     }
 }
