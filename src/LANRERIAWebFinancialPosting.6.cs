@@ -8,7 +8,7 @@ namespace SyreZa
     /// Builds the financial posting rows for vouchers and hands them to FinalizePostingGrid. Every
     /// amount here is posted in the company's base currency.
     /// </summary>
-    internal static class LANRERIAWebFinancialPosting
+    internal static partial class LANRERIAWebFinancialPosting
     {      
         #region SaveFinancialPosting
 
