@@ -452,7 +452,7 @@ namespace SyreZa
                     {
                         // The Stock_Entry letters depend on the division's customization. Material
                         // type Raw gives "R", and every other type gives "N".
-                        LANRERIACompanyDivisionSetup cDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
+                        FCANCompanyDivisionSetup cDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
                         
                         if (cDivisionSetup.General.CustomizationFor == LANRERIACustomizationFor.ValviZo_Nepal)
                         {
