@@ -1,6 +1,6 @@
 using System;
 
-namespace FCAIntUtility
+namespace LANRERIAIntUtility
 {
     /// <summary>Kind of a POS grid row.</summary>
     public enum FCAPOSRowType
