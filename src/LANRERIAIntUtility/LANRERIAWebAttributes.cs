@@ -52,6 +52,15 @@ namespace LANRERIAIntUtility
             return new IDName();
         }
 
+        /// <summary>Copies every attribute and the employee from another set (a null set leaves them as they are).</summary>
+        public void CopyFrom(LANRERIAWebAttributes source)
+        {
+            if (source == null)
+                return;
+            for (int i = 1; i <= 11; i++)
+                SetAttribute(i, source.GetAttribute(i));
+        }
+
         /// <summary>Sets the attribute of a slot (1 to 10, 11 for the employee) to a copy of value.</summary>
         public void SetAttribute(int index, IDName value)
         {
