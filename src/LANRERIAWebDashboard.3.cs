@@ -38,7 +38,7 @@ namespace SyreZa
                 // The delete goes into the same batch ahead of the insert, so saving replaces the
                 // single stored config for this widget type instead of adding a second row.
                 // Display reads only the first row, so a duplicate would be ignored.
-                sQuery.Add(new SetDataInfo(DatabaseType.Company_db, FCADBQueries.LANRERIASetQuerySubType.Delete_CustomDashboardConfig, new QueryParamML[] {
+                sQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.Delete_CustomDashboardConfig, new QueryParamML[] {
 					new QueryParamML(ParamTypeML.Int,WidgetType.GetHashCode(),(int)ParamDirectionML.Input)
 				}));
 
@@ -79,7 +79,7 @@ namespace SyreZa
 
                 // The parameter order has to match the SaveConDashboard query. Each save writes a
                 // fresh Guid, so the row id changes every time and callers cannot hold on to it.
-                sQuery.Add(new SetDataInfo(DatabaseType.Company_db, FCADBQueries.LANRERIASetQuerySubType.SaveConDashboard, new QueryParamML[] {
+                sQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveConDashboard, new QueryParamML[] {
 					new QueryParamML(ParamTypeML.Guid,Guid.NewGuid(),(int)ParamDirectionML.Input),
                     new QueryParamML(ParamTypeML.Int,WidgetType.GetHashCode(),(int)ParamDirectionML.Input),
                     new QueryParamML(ParamTypeML.String,info.Title,(int)ParamDirectionML.Input),
@@ -113,7 +113,7 @@ namespace SyreZa
         {
             try
             {
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData((APIExtendedData)null, new SetDataInfo(DatabaseType.Company_db, FCADBQueries.LANRERIASetQuerySubType.Delete_CustomDashboardConfig, new QueryParamML[] {
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData((APIExtendedData)null, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.Delete_CustomDashboardConfig, new QueryParamML[] {
 						new QueryParamML(ParamTypeML.Int,WidgetType.GetHashCode(),(int)ParamDirectionML.Input)
 					})));
             }
@@ -248,7 +248,7 @@ namespace SyreZa
                 // The delete runs first in the batch, so an info with no applicable key figures
                 // and no widgets leaves the user with no stored rows. Display then falls back to
                 // the role-based defaults.
-                sQuery.Add(new SetDataInfo(DatabaseType.Company_db, FCADBQueries.LANRERIASetQuerySubType.DeleteConUserDashboard, new QueryParamML[] {
+                sQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteConUserDashboard, new QueryParamML[] {
                     
                     new QueryParamML(ParamTypeML.Guid,UserID,(int)ParamDirectionML.Input),
                 }));
@@ -260,7 +260,7 @@ namespace SyreZa
                     if (!keyFigure.IsApplicable)
                         continue;
 
-                    sQuery.Add(new SetDataInfo(DatabaseType.Company_db, FCADBQueries.LANRERIASetQuerySubType.SaveConUserDashboardKeyFigure, new QueryParamML[] {
+                    sQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveConUserDashboardKeyFigure, new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid,Guid.NewGuid(),(int)ParamDirectionML.Input),
                         new QueryParamML(ParamTypeML.Guid,UserID,(int)ParamDirectionML.Input),
                         new QueryParamML(ParamTypeML.Int,keyFigure.KeyFigureType.GetHashCode(),(int)ParamDirectionML.Input),                        
@@ -278,7 +278,7 @@ namespace SyreZa
                     if (widget.DataType == LANRERIADashboardWidgetDataType.NA)
                         continue;
 
-                    sQuery.Add(new SetDataInfo(DatabaseType.Company_db, FCADBQueries.LANRERIASetQuerySubType.SaveConUserDashboard, new QueryParamML[] {
+                    sQuery.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveConUserDashboard, new QueryParamML[] {
                         new QueryParamML(ParamTypeML.Guid,Guid.NewGuid(),(int)ParamDirectionML.Input),
                         new QueryParamML(ParamTypeML.Guid,UserID,(int)ParamDirectionML.Input),
                         new QueryParamML(ParamTypeML.Int,widget.DataType.GetHashCode(),(int)ParamDirectionML.Input),

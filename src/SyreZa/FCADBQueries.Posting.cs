@@ -1,0 +1,90 @@
+using LANRERIAIntUtility;
+
+namespace SyreZa
+{
+    /// <summary>
+    /// Catalog entries of the posting part: dashboard layout, document and master numbering.
+    /// </summary>
+    public partial class FCADBQueries
+    {
+        static partial void AddGetQueriesPosting()
+        {
+            #region Dashboard
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetConUserDashboardKeyFigure, new LANRERIAQuery(
+                "Select KeyFigureType, Sequence From ConUserDashboardKeyFigure Where UserID = '{0}' Order By Sequence"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetConUserDashboard, new LANRERIAQuery(
+                "Select WidgetType, WidgetDataType, Sequence From ConUserDashboard Where UserID = '{0}' Order By Sequence"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayCustomDashboardConfiguration, new LANRERIAQuery(
+                "Select * From ConDashboard Where WidgetType = {0}"));
+            #endregion
+
+            #region Numbering
+            // {0}: criteria text (" And ObjectID = n").
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConDocNumber, new LANRERIAQuery(
+                "Select * From ConDocNumber Where 1 = 1 {0}"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstPrefixSuffix, new LANRERIAQuery(
+                "Select P.ID, P.Name, P.MasterType, P.DivisionID, D.Name as DivisionName, P.BranchID, B.Name as BranchName, P.GodownID, G.Name as GodownName, P.IsDefault " +
+                "From MstPrefixSuffix P Left Outer Join MstDivision D On D.ID = P.DivisionID Left Outer Join MstBranch B On B.ID = P.BranchID " +
+                "Left Outer Join MstGodown G On G.ID = P.GodownID Where P.ObjectID = {0} Order By P.MasterType, P.Name"));
+            // {0}: document type, {1}: prefix (0) or suffix (1), {2}: division; rows without a division serve every division.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.FillPrefixSuffix, new LANRERIAQuery(
+                "Select ID, Name, IsDefault From MstPrefixSuffix Where ObjectID = {0} And MasterType = {1} " +
+                "And (DivisionID Is Null Or DivisionID = '00000000-0000-0000-0000-000000000000' Or DivisionID = '{2}') Order By Name"));
+            // Next number of a series: one past the highest number saved for the document type, division and
+            // prefix in the period the filter {3} selects.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectVoucherNumber, new LANRERIAQuery(
+                "Select ISNULL(Max(VNo), 0) + 1 as VNo From EtVoucherNumber Where VType = {0} And DivisionID = '{1}' And Prefix = '{2}' {3}"));
+            // {0}: the document's table, {2}: division, {3}: filter (own row excluded, period, number), {4}: column returned.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicateVoucherNumber, new LANRERIAQuery(
+                "Select ID, {4} From {0} Where DivisionID = '{2}' {3}"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicateMasterNumberNever, new LANRERIAQuery(
+                "Select ID, {3} From {0} Where 1 = 1 {2}"));
+            // Hands out the next code number of a master type and prefix: the counter moves on by one, and
+            // not below the type's first number (ConDocNumber.Startfrom).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMasterNumberNever, new LANRERIAQuery(
+                "If Not Exists (Select ID From MstMasterNumber Where MasterType = {0} And Prefix = '{1}') " +
+                "Insert Into MstMasterNumber (ID, MasterType, Prefix, CodeNo) Values (NEWID(), {0}, '{1}', 0); " +
+                "Update MstMasterNumber Set CodeNo = Case When CodeNo + 1 < ISNULL((Select Max(Startfrom) From ConDocNumber Where ObjectID = {0}), 1) " +
+                "Then ISNULL((Select Max(Startfrom) From ConDocNumber Where ObjectID = {0}), 1) Else CodeNo + 1 End Where MasterType = {0} And Prefix = '{1}'; " +
+                "Select CodeNo as VNo From MstMasterNumber Where MasterType = {0} And Prefix = '{1}'"));
+            #endregion
+        }
+
+        static partial void AddSetQueriesPosting()
+        {
+            #region Dashboard
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConUserDashboard, new LANRERIAQuery(
+                "Delete From ConUserDashboard Where UserID = {0}; Delete From ConUserDashboardKeyFigure Where UserID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConUserDashboardKeyFigure, new LANRERIAQuery(
+                "Insert Into ConUserDashboardKeyFigure (ID, UserID, KeyFigureType, Sequence) Values ({0}, {1}, {2}, {3})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConUserDashboard, new LANRERIAQuery(
+                "Insert Into ConUserDashboard (ID, UserID, WidgetDataType, WidgetType, Sequence) Values ({0}, {1}, {2}, {3}, {4})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.Delete_CustomDashboardConfig, new LANRERIAQuery(
+                "Delete From ConDashboard Where WidgetType = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConDashboard, new LANRERIAQuery(
+                "Insert Into ConDashboard (ID, WidgetType, Title, DataQuery, NotificationFieldDate, NotificationFieldSubject, NotificationFieldDescription, " +
+                "ImageListFieldTitle, ImageListFieldURL, ImageListFieldDescription, ChartArgumentField, ChartSeriesFields, ColumnConfig) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})"));
+            #endregion
+
+            #region Numbering
+            // The setup of a document type replaces its earlier one.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConDocNumber, new LANRERIAQuery(
+                "Delete From ConDocNumber Where ObjectID = {1}; " +
+                "Insert Into ConDocNumber (ID, ObjectID, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstPrefixSuffixNew, new LANRERIAQuery(
+                "Delete From MstPrefixSuffix Where ObjectID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstPrefixSuffix, new LANRERIAQuery(
+                "Insert Into MstPrefixSuffix (ID, Name, ObjectID, MasterType, DivisionID, BranchID, GodownID, IsDefault) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
+            // {0}: number, {1}: document type, {2}: division, {3}: prefix, {4}: voucher date, {5}: period filter
+            // (text). The period's row keeps the highest number saved in it.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateVoucherNumber, new LANRERIAQuery(
+                "If Exists (Select ID From EtVoucherNumber Where VType = {1} And DivisionID = {2} And Prefix = {3} {5}) " +
+                "Update EtVoucherNumber Set VNo = {0}, VDate = {4} Where VType = {1} And DivisionID = {2} And Prefix = {3} And VNo < {0} {5} " +
+                "Else Insert Into EtVoucherNumber (ID, VType, DivisionID, Prefix, VDate, VNo) Values (NEWID(), {1}, {2}, {3}, {4}, {0})"));
+            #endregion
+        }
+    }
+}
