@@ -259,6 +259,17 @@ namespace LANRERIAIntUtility
             return dtValue.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The date alone, dd/MM/yyyy; no date gives "".</summary>
+        public static string ToDateString(object value)
+        {
+            DateTime dtValue = ToDateTime(value);
+            if (dtValue == DBMinimumDate || dtValue == DateTime.MinValue)
+            {
+                return string.Empty;
+            }
+            return dtValue.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+        }
+
         public static DateTime ToDateTime_DayStart(object value)
         {
             return ToDateTime(value).Date;
@@ -367,6 +378,17 @@ namespace LANRERIAIntUtility
             }
             return Convert.ToBase64String(bytes);
         }
+
+        /// <summary>A trace line in the day's log file.</summary>
+        public static void TempLog(string message)
+        {
+            LANRERIAMessageLogger.LogMessage("TempLog", message, System.Diagnostics.EventLogEntryType.Information, true);
+        }
+
+        public static FCAIntUtility.FCAMenuMaster IntToMenuMaster(int value)
+        {
+            return (FCAIntUtility.FCAMenuMaster)value;
+        }
         #endregion
 
         #region Amounts
@@ -473,7 +495,12 @@ namespace LANRERIAIntUtility
             {
                 return ds;
             }
-            ds.Tables.Add(rows.CopyToDataTable());
+            DataTable table = rows[0].Table.Clone();
+            foreach (DataRow row in rows)
+            {
+                table.ImportRow(row);
+            }
+            ds.Tables.Add(table);
             return ds;
         }
 
