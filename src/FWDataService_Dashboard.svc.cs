@@ -412,7 +412,7 @@ namespace SyreZa
             WidgetGroup = "Custom";
             // Reads every row of ConDashboard from the company database. The rows are not filtered
             // by user or role, so each caller sees the same custom widgets.
-            DataSet DS_CustomWidgetList = FWDataFunctions.GetMiscData("Select * from ConDashboard", FCAWebServerConfiguration.GetCompanyDBName(null), out ReturnMessage, true);
+            DataSet DS_CustomWidgetList = FWDataFunctions.GetMiscData("Select * from ConDashboard", LANRERIAWebServerConfiguration.GetCompanyDBName(null), out ReturnMessage, true);
             // An error while reading the custom widgets discards the role-based configuration
             // built above and returns only the error message.
             if (!string.IsNullOrWhiteSpace(ReturnMessage))
