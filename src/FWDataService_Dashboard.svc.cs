@@ -11,7 +11,7 @@ namespace SyreZa
         /// that UserType may show, and marks each with that user's saved choice. UserType alone
         /// decides what is offered, and UserID is used only to look up the saved choices.
         /// </summary>
-        public LANRERIAServiceRetObject Display_UserDashboardMapping(string UserID, FCAServiceUserType UserType)
+        public LANRERIAServiceRetObject Display_UserDashboardMapping(string UserID, LANRERIAServiceUserType UserType)
         {
             // Validate Session
             string ReturnMessage = string.Empty;
@@ -52,15 +52,15 @@ namespace SyreZa
             // user's saved list contains it. A user type with no branch here, for example one that
             // is not SALES_PERSON, PURCHASE, ADMIN or HR, gets an empty key figure list. Saved key
             // figures outside the role's set are left out.
-            if (UserType == FCAServiceUserType.SALES_PERSON)
+            if (UserType == LANRERIAServiceUserType.SALES_PERSON)
             {
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.SALES, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.SALES)));
             }
-            else if (UserType == FCAServiceUserType.PURCHASE)
+            else if (UserType == LANRERIAServiceUserType.PURCHASE)
             {
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.PURCHASE, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.PURCHASE)));
             }
-            else if (UserType == FCAServiceUserType.ADMIN)
+            else if (UserType == LANRERIAServiceUserType.ADMIN)
             {
                 // ADMIN is offered Sales, Purchase and Finance in that order. HR is not part of
                 // this set, since HR has its own branch.
@@ -68,7 +68,7 @@ namespace SyreZa
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.PURCHASE, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.PURCHASE)));
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.FINANCE, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.FINANCE)));
             }
-            else if (UserType == FCAServiceUserType.HR)
+            else if (UserType == LANRERIAServiceUserType.HR)
             {
                 UserDashboardConfiguration.KeyFigureList.Add(new FCAWebUserDashboardMappingConfiguration_KeyFigure(FCADashboardKeyFigureType.HR, WebUserDashboard.KeyFigureList.Contains(FCADashboardKeyFigureType.HR)));
             }
@@ -98,7 +98,7 @@ namespace SyreZa
             }
 
             // Generic
-            if (UserType == FCAServiceUserType.SALES_PERSON)
+            if (UserType == LANRERIAServiceUserType.SALES_PERSON)
             {
                 // The group string is sent to the client as it is. The same text must be used in
                 // every branch so that widgets group together consistently.
@@ -146,7 +146,7 @@ namespace SyreZa
                 UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, "Sales Ageing Summary",
                     PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].DataType : FCADashboardWidgetDataType.NONE, PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].Sequence : 0));
             }
-            else if (UserType == FCAServiceUserType.PURCHASE)
+            else if (UserType == LANRERIAServiceUserType.PURCHASE)
             {
                 WidgetGroup = "Purchase";
 
@@ -183,7 +183,7 @@ namespace SyreZa
                 UserDashboardConfiguration.WidgetList.Add(new FCAWebUserDashboardMappingConfiguration_Widget(WidgetGroup, FWType, "Purchase Ageing Summary",
                     PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].DataType : FCADashboardWidgetDataType.NONE, PredefinedWidgets.ContainsKey(FWType) ? PredefinedWidgets[FWType].Sequence : 0));
             }
-            else if (UserType == FCAServiceUserType.HR)
+            else if (UserType == LANRERIAServiceUserType.HR)
             {
                 WidgetGroup = "Generic";
 
