@@ -85,6 +85,57 @@ namespace SyreZa
                 "Update EtVoucherNumber Set VNo = {0}, VDate = {4} Where VType = {1} And DivisionID = {2} And Prefix = {3} And VNo < {0} {5} " +
                 "Else Insert Into EtVoucherNumber (ID, VType, DivisionID, Prefix, VDate, VNo) Values (NEWID(), {1}, {2}, {3}, {4}, {0})"));
             #endregion
+
+            #region Financial and stock posting
+            // A voucher's ledger rows are replaced as a whole: the delete runs before the new rows.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtTransactionMaster, new LANRERIAQuery(
+                "Delete From EtTransactionMaster Where VID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTransactionMaster, new LANRERIAQuery(
+                "Insert Into EtTransactionMaster (ID, VID, VDetailID, SNo, DivisionID, BranchID, VType, Prefix, VNo, Suffix, " +
+                "VDate, GLID, SLID, PartyID, SubPartyID, Amount, DebitCredit, ChequeNo, ClearingDate, ReferalBank, Benificiery, " +
+                "Narration, CurID, ConvRate, CurAmount, LocalConvRate, ContraGLID, ContraSLID, ContraPartyID, ContraSubPartyID, " +
+                "EmpID, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, " +
+                "GLAttribID9, GLAttribID10, OrderID, CombinedVNo, Exclude, RefNo, RefDate, RetentionDueDate) Values ({0}, {1}, " +
+                "{2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, " +
+                "{21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, {36}, {37}, {38}, " +
+                "{39}, {40}, {41}, {42}, {43}, {44}, {45}, {46})"));
+            // Opening unpaid bills of a party: its opening rows (VType of the opening unpaid bill) for the division, branch and currency.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtTransactionMasterOpeningUnpaid, new LANRERIAQuery(
+                "Delete From EtTransactionMaster Where VType = " + (int)LANRERIAMenuMaster.OPENING_UNPAID_BILL + " And DivisionID = {0} And BranchID = {1} And CurID = {2} And PartyID = {3} And ISNULL(SubPartyID, '00000000-0000-0000-0000-000000000000') = ISNULL({4}, '00000000-0000-0000-0000-000000000000')"));
+            // {1}: 0 counts the voucher's ledger rows, 1 leaves them out.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateExcludeStatus, new LANRERIAQuery(
+                "Update EtTransactionMaster Set Exclude = {1} Where VID = {0}"));
+            // A rejected document's ledger rows are turned round on the rejection date, with the rejection narration.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveRevesePosting, new LANRERIAQuery(
+                "Insert Into EtTransactionMaster (ID, VID, VDetailID, SNo, DivisionID, BranchID, VType, Prefix, VNo, Suffix, VDate, GLID, SLID, PartyID, " +
+                "SubPartyID, Amount, DebitCredit, ChequeNo, ClearingDate, ReferalBank, Benificiery, Narration, CurID, ConvRate, CurAmount, LocalConvRate, " +
+                "ContraGLID, ContraSLID, ContraPartyID, ContraSubPartyID, EmpID, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, " +
+                "GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10, OrderID, CombinedVNo, Exclude, RefNo, RefDate, RetentionDueDate) " +
+                "Select NEWID(), VID, VDetailID, SNo, DivisionID, BranchID, VType, Prefix, VNo, Suffix, {2}, GLID, SLID, PartyID, SubPartyID, Amount, " +
+                "Case When DebitCredit = 0 Then 1 Else 0 End, ChequeNo, ClearingDate, ReferalBank, Benificiery, {1}, CurID, ConvRate, CurAmount, LocalConvRate, " +
+                "ContraGLID, ContraSLID, ContraPartyID, ContraSubPartyID, EmpID, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, " +
+                "GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10, OrderID, CombinedVNo, Exclude, RefNo, RefDate, RetentionDueDate " +
+                "From EtTransactionMaster Where VID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteStockFile, new LANRERIAQuery(
+                "Delete From EtStockTransMultiDetail Where VID = {0}; Delete From EtStockTransFile Where VID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtStockTrans, new LANRERIAQuery(
+                "Insert Into EtStockTransFile (ID, VID, VDetailID, BranchID, DivisionID, Prefix, VNo, Suffix, VDate, RefNo, " +
+                "RefDate, VType, SNo, ItemID, UnitID, SubItemID, UPCID, StockQty, RITag, GPQty, PackQty, Rate, ItemValue, " +
+                "GodownID, PartyID, Narration, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, " +
+                "SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, " +
+                "CombinedVNo, DocQty, DocRate, DocUnitID, Exclude, InventoryGLID, InventorySLID, GrossWt, TareWt, NetWt, " +
+                "UniqueSerialNo, MRP, ProductionItemID, JwlPureMetal, JwlWastage, JwlJobCardID, PackingTypeID, RackID, BinID, " +
+                "PostingType) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, " +
+                "{16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, " +
+                "{34}, {35}, {36}, {37}, {38}, {39}, {40}, {41}, {42}, {43}, {44}, {45}, {46}, {47}, {48}, {49}, {50}, {51}, " +
+                "{52}, {53}, {54}, {55})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtStockTransMultiDetail, new LANRERIAQuery(
+                "Insert Into EtStockTransMultiDetail (ID, VID, VDetailID, MultiDetValue1, MultiDetValue2, MultiDetValue3, " +
+                "MultiDetValue4, MultiDetValue5, MultiDetID1, MultiDetID2, MultiDetID3, MultiDetID4, MultiDetID5, StkQty, " +
+                "GPackQty, PackQty, VType, BranchID, DivisionID, StockTransID, GrossWt, TareWt, NetWt, ItemID) Values ({0}, " +
+                "{1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, " +
+                "{21}, {22}, {23})"));
+            #endregion
         }
     }
 }
