@@ -228,3 +228,89 @@ CREATE TABLE EtStockTransMultiDetail (
     ItemID uniqueidentifier NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- Authorisation groups: one row per user of a group, the attributes (LANRERIAAuthorizationAttribute)
+-- the group assigns its users by, and whether the user takes every value of each.
+CREATE TABLE ConAuthorizationGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    Description nvarchar(200) NULL,
+    UserID uniqueidentifier NULL,
+    AttributeOption1 int NULL,
+    AttributeOption2 int NULL,
+    AttributeOption3 int NULL,
+    AllAttribute1 bit NULL,
+    AllAttribute2 bit NULL,
+    AllAttribute3 bit NULL
+);
+
+-- The attribute values (branch, division, ...) a group's user authorises.
+CREATE TABLE ConAuthorizationGroupMapping (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    DetailID uniqueidentifier NOT NULL,
+    UserID uniqueidentifier NULL,
+    AttributeID uniqueidentifier NULL,
+    AttributeType int NULL,
+    AttributeTypeName nvarchar(100) NULL
+);
+
+-- Authorisation matrix of a document type: amount bands (MatrixFor: LANRERIAAuthorizationRequiredOption)
+-- and the number of levels each band goes through.
+CREATE TABLE ConAuthorizationMatrix (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    AmountFrom decimal(18, 2) NULL,
+    AmountTo decimal(18, 2) NULL,
+    NoOfLevels int NULL,
+    MatrixFor int NULL
+);
+
+-- A level of a band: the group that authorises, how it is asked and told.
+CREATE TABLE ConAuthorizationMatrixDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    MasterID uniqueidentifier NOT NULL,
+    AuthGroupID uniqueidentifier NULL,
+    ApprovalThrough int NULL,
+    Alert int NULL,
+    AttachPrintFormat int NULL,
+    AuthLevel int NULL,
+    MatrixFor int NULL
+);
+
+-- A document waiting at (or passed) an authorisation level.
+CREATE TABLE ETAuthorizationStatus (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NOT NULL,
+    DocumentDate datetime NULL,
+    VType int NULL,
+    DocumentNumber nvarchar(200) NULL,
+    Amount decimal(18, 2) NULL,
+    AuthLevel int NULL,
+    Status int NULL,
+    AuthRemark nvarchar(max) NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    DepartmentID uniqueidentifier NULL,
+    ProjectID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    ClassificationCodeID uniqueidentifier NULL,
+    ItemGroupID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    EmployeeID uniqueidentifier NULL,
+    AuthDate datetime NULL,
+    AuthUserID uniqueidentifier NULL
+);
+
+-- The users who may act on a waiting level (the user, or the one they stand in for).
+CREATE TABLE ETAuthorizationUserDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    UserID uniqueidentifier NULL,
+    ActualUserID uniqueidentifier NULL
+);
+GO

@@ -48,6 +48,35 @@ namespace SyreZa
                 "Then ISNULL((Select Max(Startfrom) From ConDocNumber Where ObjectID = {0}), 1) Else CodeNo + 1 End Where MasterType = {0} And Prefix = '{1}'; " +
                 "Select CodeNo as VNo From MstMasterNumber Where MasterType = {0} And Prefix = '{1}'"));
             #endregion
+
+            #region Authorisation
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMinAmountForAuthorization, new LANRERIAQuery(
+                "Select ISNULL(Min(AmountFrom), 0) as MinAmount From ConAuthorizationMatrix Where ObjectID = {0}"));
+            // Every band of the document type (both matrices), narrowed by the filter {1}.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetConAuthorizationMatrix, new LANRERIAQuery(
+                "Select ConAuthorizationMatrix.ID as DetailID, ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrix.AmountTo, ConAuthorizationMatrix.NoOfLevels, " +
+                "ConAuthorizationMatrix.MatrixFor, ConAuthorizationMatrixDetail.AuthLevel, ConAuthorizationMatrixDetail.AuthGroupID, ConAuthorizationMatrixDetail.ApprovalThrough, " +
+                "ConAuthorizationMatrixDetail.Alert, ConAuthorizationMatrixDetail.AttachPrintFormat From ConAuthorizationMatrix " +
+                "Inner Join ConAuthorizationMatrixDetail On ConAuthorizationMatrixDetail.MasterID = ConAuthorizationMatrix.ID " +
+                "Where ConAuthorizationMatrix.ObjectID = {0} {1} Order By ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrixDetail.AuthLevel"));
+            // The bands of one matrix ({1}) of the document type, level by level, narrowed by the filter {2}.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConAuthorizationMatrix, new LANRERIAQuery(
+                "Select ConAuthorizationMatrix.ID as DetailID, ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrix.AmountTo, ConAuthorizationMatrix.NoOfLevels, " +
+                "ConAuthorizationMatrix.MatrixFor, ConAuthorizationMatrixDetail.AuthLevel, ConAuthorizationMatrixDetail.AuthGroupID, " +
+                "(Select Top 1 G.Description From ConAuthorizationGroup G Where G.MasterID = ConAuthorizationMatrixDetail.AuthGroupID) as AuthGroupName, " +
+                "ConAuthorizationMatrixDetail.ApprovalThrough, ConAuthorizationMatrixDetail.Alert, ConAuthorizationMatrixDetail.AttachPrintFormat From ConAuthorizationMatrix " +
+                "Inner Join ConAuthorizationMatrixDetail On ConAuthorizationMatrixDetail.MasterID = ConAuthorizationMatrix.ID " +
+                "Where ConAuthorizationMatrix.ObjectID = {0} And ConAuthorizationMatrix.MatrixFor = {1} {2} " +
+                "Order By ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrixDetail.AuthLevel"));
+            // The users of a group with the attribute values each authorises; {1} is the company database (user names).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConAuthorizationGroup, new LANRERIAQuery(
+                "Select G.ID as DetailID, G.MasterID, G.Description, G.UserID, U.UserName, G.AttributeOption1, G.AttributeOption2, G.AttributeOption3, " +
+                "G.AttributeOption1 as UserAssignedBasedOn1, G.AttributeOption2 as UserAssignedBasedOn2, G.AttributeOption3 as UserAssignedBasedOn3, " +
+                "G.AllAttribute1, G.AllAttribute2, G.AllAttribute3, G.AllAttribute1 as Attribute1All, G.AllAttribute2 as Attribute2All, G.AllAttribute3 as Attribute3All, " +
+                "M.AttributeType, M.AttributeID, M.AttributeTypeName as AttributeName From ConAuthorizationGroup G " +
+                "Left Outer Join {1}..UserMaster U On U.ID = G.UserID Left Outer Join ConAuthorizationGroupMapping M On M.DetailID = G.ID " +
+                "Where G.MasterID = '{0}' Order By G.ID"));
+            #endregion
         }
 
         static partial void AddSetQueriesPosting()
@@ -84,6 +113,34 @@ namespace SyreZa
                 "If Exists (Select ID From EtVoucherNumber Where VType = {1} And DivisionID = {2} And Prefix = {3} {5}) " +
                 "Update EtVoucherNumber Set VNo = {0}, VDate = {4} Where VType = {1} And DivisionID = {2} And Prefix = {3} And VNo < {0} {5} " +
                 "Else Insert Into EtVoucherNumber (ID, VType, DivisionID, Prefix, VDate, VNo) Values (NEWID(), {1}, {2}, {3}, {4}, {0})"));
+            #endregion
+
+            #region Authorisation
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConAuthorizationGroup, new LANRERIAQuery(
+                "Delete From ConAuthorizationGroupMapping Where MasterID = {0}; Delete From ConAuthorizationGroup Where MasterID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAuthorizationGroup, new LANRERIAQuery(
+                "Insert Into ConAuthorizationGroup (ID, MasterID, Description, UserID, AttributeOption1, AttributeOption2, AttributeOption3, AllAttribute1, AllAttribute2, AllAttribute3) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9})"));
+            // {0} repeats the detail id ({2}); each mapping row gets its own id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAuthorizationGroupMapping, new LANRERIAQuery(
+                "Insert Into ConAuthorizationGroupMapping (ID, MasterID, DetailID, UserID, AttributeID, AttributeType, AttributeTypeName) " +
+                "Values (NEWID(), {1}, {2}, {3}, {4}, {5}, {6})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConAuthorizationMatrix, new LANRERIAQuery(
+                "Delete From ConAuthorizationMatrixDetail Where ObjectID = {0} And MatrixFor = {1}; Delete From ConAuthorizationMatrix Where ObjectID = {0} And MatrixFor = {1}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAuthorizationMatrix, new LANRERIAQuery(
+                "Insert Into ConAuthorizationMatrix (ID, ObjectID, AmountFrom, AmountTo, NoOfLevels, MatrixFor) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAuthorizationMatrixDetail, new LANRERIAQuery(
+                "Insert Into ConAuthorizationMatrixDetail (ID, ObjectID, MasterID, AuthGroupID, ApprovalThrough, Alert, AttachPrintFormat, AuthLevel, MatrixFor) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteAuthorizationStatusThisAndAboveLevel, new LANRERIAQuery(
+                "Delete From ETAuthorizationUserDetail Where MasterID In (Select ID From ETAuthorizationStatus Where DocumentID = {0} And AuthLevel >= {1}); " +
+                "Delete From ETAuthorizationStatus Where DocumentID = {0} And AuthLevel >= {1}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationStatus, new LANRERIAQuery(
+                "Insert Into ETAuthorizationStatus (ID, DocumentID, DocumentDate, VType, DocumentNumber, Amount, AuthLevel, Status, AuthRemark, BranchID, DivisionID, " +
+                "BrandID, DepartmentID, ProjectID, PartyID, ClassificationCodeID, ItemGroupID, GodownID, EmployeeID) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationUserDetail, new LANRERIAQuery(
+                "Insert Into ETAuthorizationUserDetail (ID, MasterID, UserID, ActualUserID) Values ({0}, {1}, {2}, {3})"));
             #endregion
 
             #region Financial and stock posting
