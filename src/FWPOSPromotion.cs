@@ -114,7 +114,7 @@ namespace SyreZa
             {
                 rowIndex++;
                 // Return lines are never altered or removed.
-                if (GridRow.POSInfo.POSSalesReturn != FCAPOSSalesReturnQuery.No)
+                if (GridRow.POSInfo.POSSalesReturn != FCAPOSSaleMode.Normal)
                 {
                     continue;
                 }
@@ -389,7 +389,7 @@ namespace SyreZa
             DiscountPer = 0;
             discountAmt = 0;
             pointValue = 0;
-            if (gridRow.POSInfo.POSSalesReturn != FCAPOSSalesReturnQuery.No)
+            if (gridRow.POSInfo.POSSalesReturn != FCAPOSSaleMode.Normal)
             {
                 return false;
             }

@@ -9,11 +9,4 @@ namespace LANRERIAIntUtility
         MisCharges = 1,
         POINT = 2
     }
-
-    /// <summary>Whether a POS grid row is a sales return.</summary>
-    public enum FCAPOSSalesReturnQuery
-    {
-        No = 0,
-        Yes = 1
-    }
 }

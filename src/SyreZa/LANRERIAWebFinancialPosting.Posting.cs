@@ -75,7 +75,7 @@ namespace SyreZa
 
                 LANRERIADebitCreditMode side = expense.DebitAmount != 0 ? LANRERIADebitCreditMode.Debit : LANRERIADebitCreditMode.Credit;
                 LANRERIALedger expenseLedger = new LANRERIALedger();
-                expenseLedger.CopyFrom(expense.GL, expense.SL, expense.Party, expense.SubParty);
+                expenseLedger.CopyFrom(expense.GL, LANRERIAValidateData.IsValidGUID(expense.Party.id) ? expense.Party : expense.SL, expense.SubParty);
 
                 FinPostingInfo row = new FinPostingInfo();
                 row.Ledger.CopyFrom(expenseLedger);
