@@ -314,3 +314,32 @@ CREATE TABLE ETAuthorizationUserDetail (
     ActualUserID uniqueidentifier NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- News and notifications shown on the dashboard to the user types listed in UserType.
+CREATE TABLE ConNotificationConfiguration (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    NotificationDate datetime NULL,
+    Remark nvarchar(200) NULL,
+    UserType nvarchar(200) NULL,
+    Subject nvarchar(500) NULL,
+    Description nvarchar(max) NULL,
+    CreatedBy uniqueidentifier NULL,
+    CreatedOn datetime NULL,
+    Inactive int NULL
+);
+
+-- Images shown on the dashboard's gallery to the user types listed in UserType.
+CREATE TABLE ConImageGallery (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    NotificationDate datetime NULL,
+    Remark nvarchar(200) NULL,
+    UserType nvarchar(200) NULL,
+    Subject nvarchar(500) NULL,
+    CreatedBy uniqueidentifier NULL,
+    CreatedOn datetime NULL,
+    Inactive int NULL,
+    GalleryImage varbinary(max) NULL
+);
+GO

@@ -94,6 +94,15 @@ namespace SyreZa
                 "Insert Into ConDashboard (ID, WidgetType, Title, DataQuery, NotificationFieldDate, NotificationFieldSubject, NotificationFieldDescription, " +
                 "ImageListFieldTitle, ImageListFieldURL, ImageListFieldDescription, ChartArgumentField, ChartSeriesFields, ColumnConfig) " +
                 "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})"));
+            // A notification or gallery image is saved under its ID: the row is replaced when it exists.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConNotificationConfiguration, new LANRERIAQuery(
+                "Delete From ConNotificationConfiguration Where ID = {0}; " +
+                "Insert Into ConNotificationConfiguration (ID, NotificationDate, Remark, UserType, Subject, Description, CreatedBy, CreatedOn, Inactive) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConImageGallery, new LANRERIAQuery(
+                "Delete From ConImageGallery Where ID = {0}; " +
+                "Insert Into ConImageGallery (ID, NotificationDate, Remark, UserType, Subject, CreatedBy, CreatedOn, Inactive, GalleryImage) " +
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})"));
             #endregion
 
             #region Numbering
