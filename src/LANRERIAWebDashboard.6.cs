@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
-using static LANRERIAIntUtility.LANRERIAConstant;
+using static LANRERIAIntUtility.LANRERIAConstants;
 
 namespace SyreZa
 {
