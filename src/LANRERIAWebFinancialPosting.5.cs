@@ -898,7 +898,7 @@ namespace SyreZa
                       info.MultiPartType == InvoiceType.TaxableInvoice)
             {
                 //Post WIP for GRN and Service Delivery
-                ExtraPostingWIPToCOS_Service(apiData, info.CommonInfo.VType, LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate), BaseCurrencyID, rate, info.Detail, finGridRows, (List<LANRERIAWebDocItemPOInfo>)null, info.BillingInfo, LANRERIAServiceInOutType.In, LANRERIAConvert.ToGuid(info.CommonInfo.ID), out strError);
+                ExtraPostingWIPToCOS_Service(apiData, info.CommonInfo.VType, LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate), BaseCurrencyID, rate, info.Detail, finGridRows, (LANRERIALedger)null, info.BillingInfo, LANRERIAServiceInOutType.In, LANRERIAConvert.ToGuid(info.CommonInfo.ID), out strError);
             }
 
             // This reverses the asset. Gross value is debited to the item's inventory ledger and
