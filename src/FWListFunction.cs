@@ -440,7 +440,7 @@ namespace SyreZa
             LANRERIAMenuMaster masterType = LANRERIAApplicationMethod.GetMenuMasterType(masterListType);
 
             if (ApprovalStatusInMasterTable(masterType) && // Has Authorized field
-                LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, masterType, out strErrorInfo).DocumentAuthorization != LANRERIADocumentAuthorization.DontDoAuthorization)
+                LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, masterType, out strErrorInfo).DocumentAuthorization != LANRERIAAuthorizationRequiredOption.NotApplicable)
             {
                 criteria += " And ISNULL(" + MasterTable + ".ApprovalStatus,0) = " + LANRERIAApprovalStatus.FinalApproved.GetHashCode();
             }

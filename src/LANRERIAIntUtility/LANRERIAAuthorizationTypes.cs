@@ -34,13 +34,6 @@ namespace LANRERIAIntUtility
         Classification = 8
     }
 
-    /// <summary>Whether a document goes through authorisation.</summary>
-    public enum LANRERIADocumentAuthorization
-    {
-        DoAuthorization = 0,
-        DontDoAuthorization = 1
-    }
-
     /// <summary>One user of an authorisation group and the attribute values (ids joined by commas, or "All") the user authorises.</summary>
     public class LANRERIAWebAuthorizationGroupDetail
     {
