@@ -132,5 +132,26 @@ namespace SyreZa
                 result.CopyFrom(best.Ledger);
             return result;
         }
+
+        /// <summary>
+        /// The reverse-charge service rows of an invoice. The input and output tax of a
+        /// reverse-charge purchase is already in the grid (SaveFinancialPosting_Invoice posts it by
+        /// GSTType), and the files hold no rule for further rows per reverse service type, so the
+        /// grid is left as it is.
+        /// </summary>
+        private static void MakeFinancialPostingGrid_ReverseServiceType(APIExtendedData apiData, LANRERIAMenuMaster VType, LANRERIAWebInvoiceInfo invoice, List<FinPostingInfo> lstPosting, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+        }
+
+        /// <summary>
+        /// The automatic debit note of a purchase invoice. A debit note is a voucher of its own,
+        /// posted when it is saved, and the files hold no rule for rows it adds to the invoice's own
+        /// grid, so the grid is left as it is.
+        /// </summary>
+        private static void MakeFinancialPostingGrid_AutoDebitNote(APIExtendedData apiData, LANRERIAMenuMaster VType, LANRERIAWebInvoiceInfo invoice, LANRERIALedger PartyLedger, List<FinPostingInfo> lstPosting, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+        }
     }
 }
