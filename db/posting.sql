@@ -343,3 +343,35 @@ CREATE TABLE ConImageGallery (
     GalleryImage varbinary(max) NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- The exceptions a voucher was saved with (credit limit, discount, rate deviation).
+CREATE TABLE LogVoucherException (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(200) NULL,
+    ExceptionRemark nvarchar(max) NULL
+);
+
+-- A document sent back from one authorisation level to an earlier one.
+CREATE TABLE ETAuthorizationMoveBack (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NOT NULL,
+    FromLevel int NULL,
+    ToLevel int NULL,
+    Status int NULL,
+    Remark nvarchar(max) NULL,
+    ActionDate datetime NULL
+);
+
+-- A user who authorises in another user's place for a period.
+CREATE TABLE ConAuthorityOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserFromID uniqueidentifier NULL,
+    UserToID uniqueidentifier NULL,
+    PeriodFrom datetime NULL,
+    PeriodTo datetime NULL
+);
+GO

@@ -76,6 +76,18 @@ namespace SyreZa
                 "M.AttributeType, M.AttributeID, M.AttributeTypeName as AttributeName From ConAuthorizationGroup G " +
                 "Left Outer Join {1}..UserMaster U On U.ID = G.UserID Left Outer Join ConAuthorizationGroupMapping M On M.DetailID = G.ID " +
                 "Where G.MasterID = '{0}' Order By G.ID"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthorizationForDocument, new LANRERIAQuery(
+                "Select ID, AuthLevel, Status From ETAuthorizationStatus Where DocumentID = '{0}'"));
+            // The level a document waits at and the users who may act on it.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthorizedUserForEdit, new LANRERIAQuery(
+                "Select ST.ID, ST.AuthLevel, U.UserID From ETAuthorizationStatus ST Inner Join ETAuthorizationUserDetail U On U.MasterID = ST.ID " +
+                "Where ST.DocumentID = '{0}' And ST.Status = " + (int)LANRERIAApprovalStatus.NotAuthorized + " Order By ST.AuthLevel"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthGroupForUserUpdate, new LANRERIAQuery(
+                "Select ID From ConAuthorizationGroup Where UserID = '{0}' {1}"));
+            // {0}: the company database (user names), {1}: the override.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayAuthorityOverrideNew, new LANRERIAQuery(
+                "Select O.ID, O.UserFromID, F.UserName as UserFromName, O.UserToID, T.UserName as UserToName, O.PeriodFrom, O.PeriodTo From ConAuthorityOverride O " +
+                "Left Outer Join {0}..UserMaster F On F.ID = O.UserFromID Left Outer Join {0}..UserMaster T On T.ID = O.UserToID Where O.ID = '{1}'"));
             #endregion
         }
 
@@ -150,6 +162,23 @@ namespace SyreZa
                 "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationUserDetail, new LANRERIAQuery(
                 "Insert Into ETAuthorizationUserDetail (ID, MasterID, UserID, ActualUserID) Values ({0}, {1}, {2}, {3})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveExceptionForVoucher, new LANRERIAQuery(
+                "Delete From LogVoucherException Where VID = {1}; Insert Into LogVoucherException (ID, VID, VType, CombinedVNo, ExceptionRemark) Values ({0}, {1}, {2}, {3}, {4})"));
+            // {0}: document, {1}: level, {2}: status, {3}: remark, {4}: the user who acted.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateAuthorizationStatus, new LANRERIAQuery(
+                "Update ETAuthorizationStatus Set Status = {2}, AuthRemark = {3}, AuthUserID = {4}, AuthDate = GETDATE() Where DocumentID = {0} And AuthLevel = {1}"));
+            // {2}: the document's table (text).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateStatusInDocument, new LANRERIAQuery(
+                "Update {2} Set ApprovalStatus = {1} Where ID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateStatusInDocumentBOM, new LANRERIAQuery(
+                "Update {2} Set ApprovalStatus = {1} Where ID = {0}"));
+            // {0}: level it was at, {1}: level it goes back to, {2}: status, {3}: remark, {4}: document.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMoveBackHistory, new LANRERIAQuery(
+                "Insert Into ETAuthorizationMoveBack (ID, DocumentID, FromLevel, ToLevel, Status, Remark, ActionDate) Values (NEWID(), {4}, {0}, {1}, {2}, {3}, GETDATE())"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserInAuthGroupNew, new LANRERIAQuery(
+                "Update ConAuthorizationGroup Set UserID = {1} Where ID = {0}; Update ConAuthorizationGroupMapping Set UserID = {1} Where DetailID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveAuthorityOverride, new LANRERIAQuery(
+                "Delete From ConAuthorityOverride Where ID = {0}; Insert Into ConAuthorityOverride (ID, UserFromID, UserToID, PeriodFrom, PeriodTo) Values ({0}, {1}, {2}, {3}, {4})"));
             #endregion
 
             #region Financial and stock posting
