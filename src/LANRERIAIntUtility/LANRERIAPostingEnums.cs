@@ -42,10 +42,11 @@ namespace LANRERIAIntUtility
         BOTH = 3
     }
 
-    /// <summary>Kind of a stock posting row.</summary>
+    /// <summary>Kind of a stock posting row (EtStockTransFile.PostingType): a normal document row, or a positive (opening) quantity.</summary>
     public enum LANRERIAStockPostingType
     {
-        Normal = 0
+        Normal = 0,
+        POSITIVE = 1
     }
 
     /// <summary>Kind of a financial posting row (FinPostingInfo.RowType).</summary>
