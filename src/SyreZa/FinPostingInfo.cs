@@ -61,9 +61,9 @@ namespace SyreZa
         /// already holds (the hash code GetFinGridRowWith hands out), or -1 for a new row, which
         /// takes the side and amounts as given. An amount on the other side is netted: the row
         /// keeps the larger side. Amount is in base currency: LocalAmount when given, else
-        /// CurrencyAmount * ConvRate.
+        /// CurrencyAmount * ConvRate (rate 1 when none is given).
         /// </summary>
-        public void SetFinGridAmount(int CurrentDebitCredit, LANRERIADebitCreditMode DebitCreditMode, double CurrencyAmount, double ConvRate, double LocalAmount = 0)
+        public void SetFinGridAmount(int CurrentDebitCredit, LANRERIADebitCreditMode DebitCreditMode, double CurrencyAmount, double ConvRate = 1, double LocalAmount = 0)
         {
             if (ConvRate == 0)
                 ConvRate = 1;
