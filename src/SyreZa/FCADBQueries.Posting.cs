@@ -196,7 +196,7 @@ namespace SyreZa
                 "{39}, {40}, {41}, {42}, {43}, {44}, {45}, {46})"));
             // Opening unpaid bills of a party: its opening rows (VType of the opening unpaid bill) for the division, branch and currency.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtTransactionMasterOpeningUnpaid, new LANRERIAQuery(
-                "Delete From EtTransactionMaster Where VType = " + (int)LANRERIAMenuMaster.OPENING_UNPAID_BILL + " And DivisionID = {0} And BranchID = {1} And CurID = {2} And PartyID = {3} And ISNULL(SubPartyID, '00000000-0000-0000-0000-000000000000') = ISNULL({4}, '00000000-0000-0000-0000-000000000000')"));
+                "Delete From EtTransactionMaster Where VType = " + (int)LANRERIAMenuMaster.OPENING_UNPAID_BILL + " And DivisionID = {0} And BranchID = {1} And CurID = {2} And PartyID = {3} And (SubPartyID = {4} Or (SubPartyID Is Null And {4} Is Null))"));
             // {1}: 0 counts the voucher's ledger rows, 1 leaves them out.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateExcludeStatus, new LANRERIAQuery(
                 "Update EtTransactionMaster Set Exclude = {1} Where VID = {0}"));
