@@ -8,7 +8,6 @@ using LANRERIAIntUtility;
 using Integration;
 using System.Security.Cryptography;
 using System.Security.Policy;
-using SyreZa.LANRERIAUtility;
 using Newtonsoft.Json.Linq;
 
 namespace SyreZa {

@@ -5,7 +5,6 @@ using MySql.Data.MySqlClient;
 using System.ServiceModel;
 using LANRERIAIntUtility;
 using System.Reflection.Emit;
-using Email;
 using System.Web;
 using System.Data.SqlClient;
 using System.ServiceModel.Web;

@@ -5,14 +5,10 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
 using static LANRERIAIntUtility.LANRERIAApplicationClass;
-using static SyreZa.LANRERIAWebServiceHelperClass;
 
-using static FCADBQueries.FCADBMethodCalling;
-using static FCADBQueries.LANRERIAGenericQueries;
-using static SyreZa.LANRERIAWebGenericPost;
 
 namespace SyreZa
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using LANRERIAIntUtility;
 using System.Data;
-using SyreZa.LANRERIAProcWeb;
 
 namespace SyreZa
 {

@@ -2,11 +2,10 @@
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using CR2emb;
-using CR2emb.util;
 using System;
 using System.Collections.Generic;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using MySql.Data.MySqlClient;
 using StackExchange.Redis;
 #endregion

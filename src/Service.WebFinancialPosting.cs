@@ -12,7 +12,6 @@ using System.ServiceModel.Channels;
 using System.Security.Cryptography;
 using StackExchange.Redis;
 using LANRERIAIntUtility;
-using LANRERIAPrintService;
 using Integration;
 using System.Collections.Concurrent;
 using DevExpress.XtraReports.UI;
