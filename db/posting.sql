@@ -261,7 +261,7 @@ CREATE TABLE ConAuthorizationGroupMapping (
 -- and the number of levels each band goes through.
 CREATE TABLE ConAuthorizationMatrix (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    ObjectID int NOT NULL,
+    VType int NOT NULL,
     AmountFrom decimal(18, 2) NULL,
     AmountTo decimal(18, 2) NULL,
     NoOfLevels int NULL,
@@ -271,7 +271,7 @@ CREATE TABLE ConAuthorizationMatrix (
 -- A level of a band: the group that authorises, how it is asked and told.
 CREATE TABLE ConAuthorizationMatrixDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    ObjectID int NOT NULL,
+    VType int NOT NULL,
     MasterID uniqueidentifier NOT NULL,
     AuthGroupID uniqueidentifier NULL,
     ApprovalThrough int NULL,
@@ -302,16 +302,18 @@ CREATE TABLE ETAuthorizationStatus (
     ItemGroupID uniqueidentifier NULL,
     GodownID uniqueidentifier NULL,
     EmployeeID uniqueidentifier NULL,
-    AuthDate datetime NULL,
-    AuthUserID uniqueidentifier NULL
+    UserID uniqueidentifier NULL,
+    ApprovalDate datetime NULL,
+    ApprovalTime datetime NULL,
+    RowVersion rowversion
 );
 
--- The users who may act on a waiting level (the user, or the one they stand in for).
+-- The users who may act on a waiting level, and the user whose save asked for it.
 CREATE TABLE ETAuthorizationUserDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    MasterID uniqueidentifier NOT NULL,
+    AuthStatusID uniqueidentifier NOT NULL,
     UserID uniqueidentifier NULL,
-    ActualUserID uniqueidentifier NULL
+    RequestedUserID uniqueidentifier NULL
 );
 GO
 
@@ -356,7 +358,7 @@ CREATE TABLE LogVoucherException (
 );
 
 -- A document sent back from one authorisation level to an earlier one.
-CREATE TABLE ETAuthorizationMoveBack (
+CREATE TABLE ETAuthorizationMoveBackHistory (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     DocumentID uniqueidentifier NOT NULL,
     FromLevel int NULL,
@@ -373,5 +375,32 @@ CREATE TABLE ConAuthorityOverride (
     UserToID uniqueidentifier NULL,
     PeriodFrom datetime NULL,
     PeriodTo datetime NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Approval links sent by e-mail: the document, until when the link is valid, and what was done with it.
+CREATE TABLE ETAuthorizationURL (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NULL,
+    VType int NULL,
+    DocumentDate datetime NULL,
+    ExpiryDate datetime NULL,
+    Status int NULL,
+    URLParameters nvarchar(max) NULL,
+    ActionDate datetime NULL
+);
+
+-- The printed document and the message sent to the authorisers of a document.
+CREATE TABLE ETAuthorizationAttachment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NOT NULL,
+    VType int NULL,
+    FileName nvarchar(500) NULL,
+    Subject nvarchar(500) NULL,
+    MailBody nvarchar(max) NULL,
+    SMSBody nvarchar(max) NULL,
+    Attachment varbinary(max) NULL
 );
 GO

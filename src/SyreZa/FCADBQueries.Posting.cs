@@ -51,14 +51,14 @@ namespace SyreZa
 
             #region Authorisation
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMinAmountForAuthorization, new LANRERIAQuery(
-                "Select ISNULL(Min(AmountFrom), 0) as MinAmount From ConAuthorizationMatrix Where ObjectID = {0}"));
+                "Select ISNULL(Min(AmountFrom), 0) as MinAmount From ConAuthorizationMatrix Where VType = {0}"));
             // Every band of the document type (both matrices), narrowed by the filter {1}.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetConAuthorizationMatrix, new LANRERIAQuery(
                 "Select ConAuthorizationMatrix.ID as DetailID, ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrix.AmountTo, ConAuthorizationMatrix.NoOfLevels, " +
                 "ConAuthorizationMatrix.MatrixFor, ConAuthorizationMatrixDetail.AuthLevel, ConAuthorizationMatrixDetail.AuthGroupID, ConAuthorizationMatrixDetail.ApprovalThrough, " +
                 "ConAuthorizationMatrixDetail.Alert, ConAuthorizationMatrixDetail.AttachPrintFormat From ConAuthorizationMatrix " +
                 "Inner Join ConAuthorizationMatrixDetail On ConAuthorizationMatrixDetail.MasterID = ConAuthorizationMatrix.ID " +
-                "Where ConAuthorizationMatrix.ObjectID = {0} {1} Order By ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrixDetail.AuthLevel"));
+                "Where ConAuthorizationMatrix.VType = {0} {1} Order By ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrixDetail.AuthLevel"));
             // The bands of one matrix ({1}) of the document type, level by level, narrowed by the filter {2}.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConAuthorizationMatrix, new LANRERIAQuery(
                 "Select ConAuthorizationMatrix.ID as DetailID, ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrix.AmountTo, ConAuthorizationMatrix.NoOfLevels, " +
@@ -66,7 +66,7 @@ namespace SyreZa
                 "(Select Top 1 G.Description From ConAuthorizationGroup G Where G.MasterID = ConAuthorizationMatrixDetail.AuthGroupID) as AuthGroupName, " +
                 "ConAuthorizationMatrixDetail.ApprovalThrough, ConAuthorizationMatrixDetail.Alert, ConAuthorizationMatrixDetail.AttachPrintFormat From ConAuthorizationMatrix " +
                 "Inner Join ConAuthorizationMatrixDetail On ConAuthorizationMatrixDetail.MasterID = ConAuthorizationMatrix.ID " +
-                "Where ConAuthorizationMatrix.ObjectID = {0} And ConAuthorizationMatrix.MatrixFor = {1} {2} " +
+                "Where ConAuthorizationMatrix.VType = {0} And ConAuthorizationMatrix.MatrixFor = {1} {2} " +
                 "Order By ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrixDetail.AuthLevel"));
             // The users of a group with the attribute values each authorises; {1} is the company database (user names).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConAuthorizationGroup, new LANRERIAQuery(
@@ -80,7 +80,7 @@ namespace SyreZa
                 "Select ID, AuthLevel, Status From ETAuthorizationStatus Where DocumentID = '{0}'"));
             // The level a document waits at and the users who may act on it.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthorizedUserForEdit, new LANRERIAQuery(
-                "Select ST.ID, ST.AuthLevel, U.UserID From ETAuthorizationStatus ST Inner Join ETAuthorizationUserDetail U On U.MasterID = ST.ID " +
+                "Select ST.ID, ST.AuthLevel, U.UserID From ETAuthorizationStatus ST Inner Join ETAuthorizationUserDetail U On U.AuthStatusID = ST.ID " +
                 "Where ST.DocumentID = '{0}' And ST.Status = " + (int)LANRERIAApprovalStatus.NotAuthorized + " Order By ST.AuthLevel"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthGroupForUserUpdate, new LANRERIAQuery(
                 "Select ID From ConAuthorizationGroup Where UserID = '{0}' {1}"));
@@ -88,6 +88,8 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayAuthorityOverrideNew, new LANRERIAQuery(
                 "Select O.ID, O.UserFromID, F.UserName as UserFromName, O.UserToID, T.UserName as UserToName, O.PeriodFrom, O.PeriodTo From ConAuthorityOverride O " +
                 "Left Outer Join {0}..UserMaster F On F.ID = O.UserFromID Left Outer Join {0}..UserMaster T On T.ID = O.UserToID Where O.ID = '{1}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthorizationAttachment, new LANRERIAQuery(
+                "Select FileName, Subject, MailBody, SMSBody, Attachment From ETAuthorizationAttachment Where DocumentID = '{0}'"));
             #endregion
         }
 
@@ -147,26 +149,27 @@ namespace SyreZa
                 "Insert Into ConAuthorizationGroupMapping (ID, MasterID, DetailID, UserID, AttributeID, AttributeType, AttributeTypeName) " +
                 "Values (NEWID(), {1}, {2}, {3}, {4}, {5}, {6})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConAuthorizationMatrix, new LANRERIAQuery(
-                "Delete From ConAuthorizationMatrixDetail Where ObjectID = {0} And MatrixFor = {1}; Delete From ConAuthorizationMatrix Where ObjectID = {0} And MatrixFor = {1}"));
+                "Delete From ConAuthorizationMatrixDetail Where VType = {0} And MatrixFor = {1}; Delete From ConAuthorizationMatrix Where VType = {0} And MatrixFor = {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAuthorizationMatrix, new LANRERIAQuery(
-                "Insert Into ConAuthorizationMatrix (ID, ObjectID, AmountFrom, AmountTo, NoOfLevels, MatrixFor) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
+                "Insert Into ConAuthorizationMatrix (ID, VType, AmountFrom, AmountTo, NoOfLevels, MatrixFor) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAuthorizationMatrixDetail, new LANRERIAQuery(
-                "Insert Into ConAuthorizationMatrixDetail (ID, ObjectID, MasterID, AuthGroupID, ApprovalThrough, Alert, AttachPrintFormat, AuthLevel, MatrixFor) " +
+                "Insert Into ConAuthorizationMatrixDetail (ID, VType, MasterID, AuthGroupID, ApprovalThrough, Alert, AttachPrintFormat, AuthLevel, MatrixFor) " +
                 "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteAuthorizationStatusThisAndAboveLevel, new LANRERIAQuery(
-                "Delete From ETAuthorizationUserDetail Where MasterID In (Select ID From ETAuthorizationStatus Where DocumentID = {0} And AuthLevel >= {1}); " +
+                "Delete From ETAuthorizationUserDetail Where AuthStatusID In (Select ID From ETAuthorizationStatus Where DocumentID = {0} And AuthLevel >= {1}); " +
                 "Delete From ETAuthorizationStatus Where DocumentID = {0} And AuthLevel >= {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationStatus, new LANRERIAQuery(
                 "Insert Into ETAuthorizationStatus (ID, DocumentID, DocumentDate, VType, DocumentNumber, Amount, AuthLevel, Status, AuthRemark, BranchID, DivisionID, " +
                 "BrandID, DepartmentID, ProjectID, PartyID, ClassificationCodeID, ItemGroupID, GodownID, EmployeeID) " +
                 "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18})"));
+            // {2}: the user who may act (or the one standing in), {3}: the user whose save asked for it.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationUserDetail, new LANRERIAQuery(
-                "Insert Into ETAuthorizationUserDetail (ID, MasterID, UserID, ActualUserID) Values ({0}, {1}, {2}, {3})"));
+                "Insert Into ETAuthorizationUserDetail (ID, AuthStatusID, UserID, RequestedUserID) Values ({0}, {1}, {2}, {3})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveExceptionForVoucher, new LANRERIAQuery(
                 "Delete From LogVoucherException Where VID = {1}; Insert Into LogVoucherException (ID, VID, VType, CombinedVNo, ExceptionRemark) Values ({0}, {1}, {2}, {3}, {4})"));
             // {0}: document, {1}: level, {2}: status, {3}: remark, {4}: the user who acted.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateAuthorizationStatus, new LANRERIAQuery(
-                "Update ETAuthorizationStatus Set Status = {2}, AuthRemark = {3}, AuthUserID = {4}, AuthDate = GETDATE() Where DocumentID = {0} And AuthLevel = {1}"));
+                "Update ETAuthorizationStatus Set Status = {2}, AuthRemark = {3}, UserID = {4}, ApprovalDate = GETDATE(), ApprovalTime = GETDATE() Where DocumentID = {0} And AuthLevel = {1}"));
             // {2}: the document's table (text).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateStatusInDocument, new LANRERIAQuery(
                 "Update {2} Set ApprovalStatus = {1} Where ID = {0}"));
@@ -174,11 +177,19 @@ namespace SyreZa
                 "Update {2} Set ApprovalStatus = {1} Where ID = {0}"));
             // {0}: level it was at, {1}: level it goes back to, {2}: status, {3}: remark, {4}: document.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMoveBackHistory, new LANRERIAQuery(
-                "Insert Into ETAuthorizationMoveBack (ID, DocumentID, FromLevel, ToLevel, Status, Remark, ActionDate) Values (NEWID(), {4}, {0}, {1}, {2}, {3}, GETDATE())"));
+                "Insert Into ETAuthorizationMoveBackHistory (ID, DocumentID, FromLevel, ToLevel, Status, Remark, ActionDate) Values (NEWID(), {4}, {0}, {1}, {2}, {3}, GETDATE())"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserInAuthGroupNew, new LANRERIAQuery(
                 "Update ConAuthorizationGroup Set UserID = {1} Where ID = {0}; Update ConAuthorizationGroupMapping Set UserID = {1} Where DetailID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveAuthorityOverride, new LANRERIAQuery(
                 "Delete From ConAuthorityOverride Where ID = {0}; Insert Into ConAuthorityOverride (ID, UserFromID, UserToID, PeriodFrom, PeriodTo) Values ({0}, {1}, {2}, {3}, {4})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveAuthorizationAttachment, new LANRERIAQuery(
+                "Delete From ETAuthorizationAttachment Where DocumentID = {1}; " +
+                "Insert Into ETAuthorizationAttachment (ID, DocumentID, VType, FileName, Subject, MailBody, SMSBody, Attachment) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
+            // {4}: valid until, {5}: status, {7}: when it was used (none yet).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationURL, new LANRERIAQuery(
+                "Insert Into ETAuthorizationURL (ID, DocumentID, VType, DocumentDate, ExpiryDate, Status, URLParameters, ActionDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateETAuthorizationURL, new LANRERIAQuery(
+                "Update ETAuthorizationURL Set ActionDate = {1}, Status = {2} Where ID = {0}"));
             #endregion
 
             #region Financial and stock posting
