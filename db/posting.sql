@@ -385,7 +385,7 @@ CREATE TABLE ETAuthorizationURL (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     DocumentID uniqueidentifier NULL,
     VType int NULL,
-    DocumentDate datetime NULL,
+    AuthDate datetime NULL,
     ExpiryDate datetime NULL,
     Status int NULL,
     URLParameters nvarchar(max) NULL,

@@ -187,7 +187,7 @@ namespace SyreZa
                 "Insert Into ETAuthorizationAttachment (ID, DocumentID, VType, FileName, Subject, MailBody, SMSBody, Attachment) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
             // {4}: valid until, {5}: status, {7}: when it was used (none yet).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationURL, new LANRERIAQuery(
-                "Insert Into ETAuthorizationURL (ID, DocumentID, VType, DocumentDate, ExpiryDate, Status, URLParameters, ActionDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
+                "Insert Into ETAuthorizationURL (ID, DocumentID, VType, AuthDate, ExpiryDate, Status, URLParameters, ActionDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateETAuthorizationURL, new LANRERIAQuery(
                 "Update ETAuthorizationURL Set ActionDate = {1}, Status = {2} Where ID = {0}"));
             #endregion

@@ -15,7 +15,7 @@ namespace SyreZa
             getQueries.Add(LANRERIAGetServerQuerySubType.LoadSubstituteUser, new LANRERIAQuery(
                 "Select UserFromID, UserToID From ConAuthorityOverride Where PeriodFrom <= '{0}' And PeriodTo >= '{0}'"));
             getQueries.Add(LANRERIAGetServerQuerySubType.GetURLDataForID, new LANRERIAQuery(
-                "Select ID, DocumentID, VType, DocumentDate, ExpiryDate, Status, URLParameters, ActionDate From ETAuthorizationURL Where ID = '{0}'"));
+                "Select ID, DocumentID, VType, AuthDate, ExpiryDate, Status, URLParameters, ActionDate From ETAuthorizationURL Where ID = '{0}'"));
         }
     }
 }
