@@ -197,7 +197,9 @@ CREATE TABLE EtStockTransFile (
     PackingTypeID uniqueidentifier NULL,
     RackID uniqueidentifier NULL,
     BinID uniqueidentifier NULL,
-    PostingType int NULL
+    PostingType int NULL,
+    JweleryLotCode nvarchar(100) NULL,
+    RowVersion rowversion
 );
 
 -- Serial numbers and other multi-detail values of a stock row.
