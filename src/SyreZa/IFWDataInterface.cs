@@ -16,5 +16,9 @@ namespace SyreZa
         [OperationContract]
         [WebGet(UriTemplate = "Display_UserDashboardMapping?UserID={UserID}&UserType={UserType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject Display_UserDashboardMapping(string UserID, LANRERIAServiceUserType UserType);
+
+        [OperationContract]
+        [WebGet(UriTemplate = "GetDashboardData", ResponseFormat = WebMessageFormat.Json)]
+        LANRERIAServiceRetObject GetDashboardData();
     }
 }

@@ -50,6 +50,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Dashboard_data_of_a_user_with_no_saved_layout_has_the_administrator_widgets()
+        {
+            JToken dashboard = Data(m_Host.Call("FWDataService", "GetDashboardData"));
+
+            // The seeded user is in no user master, so the administrator's eight default widgets
+            // (and its key figure kinds, which carry no figures of their own) are shown.
+            Assert.Equal(8, dashboard["WidgetItems"].Count());
+            Assert.Empty(dashboard["KeyFigures"]);
+        }
+
+        [Fact]
         public void Numbering_builds_the_prefix_from_the_year_and_starts_the_series_at_its_first_number()
         {
             var setup = new
