@@ -1089,7 +1089,7 @@ namespace SyreZa
                     info.NoOfDigits = LANRERIAConvert.ToInt32(row["NoofDigits"]);
                     info.CodeAutoMannual = (LANRERIACodeAutoMannual)LANRERIAConvert.ToInt32(row["AutoVno"]);
 
-                    LANRERIAWebDocumentNumberingSetupInfo DocSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, ObjectID, out strErrorInfo);
+                    FCANDocumentSetupForUse DocSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, ObjectID, out strErrorInfo);
 
                     info.AutoPrefixChangable = DocSetup.AllowChangeInPrefix == LANRERIAYesNo.Yes;
 
