@@ -137,7 +137,8 @@ CREATE TABLE EtTransactionMaster (
     Exclude int NULL,
     RefNo nvarchar(100) NULL,
     RefDate datetime NULL,
-    RetentionDueDate datetime NULL
+    RetentionDueDate datetime NULL,
+    BankStatementID uniqueidentifier NULL
 );
 
 -- Stock posting: one row per item line of a document. RITag 0 is stock in, 1 stock out.
