@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using LANRERIAIntUtility;
+using LANRERIAIntUtility; using FCAIntUtility;
 using System.Data;
 
 namespace SyreZa
