@@ -15,9 +15,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
-        public string SchedulingDetail = string.Empty;
+        public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]

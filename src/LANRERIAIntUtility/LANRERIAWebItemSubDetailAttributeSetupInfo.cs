@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemSubDetailAttributeSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]
@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AllowBlank;
         [DataMember]
-        public string DependentType = string.Empty;
+        public LANRERIAItemSDAttributeType DependentType;
         [DataMember]
         public LANRERIAApplicableForItem ApplicableFor;
         [DataMember]
