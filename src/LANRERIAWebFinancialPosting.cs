@@ -476,7 +476,7 @@ namespace SyreZa
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.ArgumentError, "data is NULL");
             }
             // Claims that are not GST produce no postings and still report success.
-            if (info.GSTType != LANRERIATaxType.GST)
+            if ((int)info.GSTType != (int)LANRERIATaxType.GST)
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
             }
