@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo ProfessionalTaxApplicable;
         [DataMember]
-        public string TDSApplicable = string.Empty;
+        public bool TDSApplicable;
         [DataMember]
         public LANRERIAYesNo ESIApplicable;
         [DataMember]
@@ -25,12 +25,6 @@ namespace LANRERIAIntUtility
         public LANRERIARoundOFF TDSRoundOff;
         [DataMember]
         public LANRERIAYesNo NPSApplicable;
-        [DataMember]
-        public string ESI = string.Empty;
-        [DataMember]
-        public string NPS = string.Empty;
-        [DataMember]
-        public string ProvidentFund = string.Empty;
         [DataMember]
         public string PANNo = string.Empty;
         [DataMember]
@@ -78,7 +72,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool ESI_PFApplicable;
         [DataMember]
-        public string Distance = string.Empty;
+        public int Distance;
         [DataMember]
         public string GSTEffectiveFrom = string.Empty;
         [DataMember]

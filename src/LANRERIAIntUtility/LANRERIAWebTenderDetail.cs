@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIATenderType TenderType;
         [DataMember]
-        public string CardType = string.Empty;
+        public CardTypeEnum CardType;
         [DataMember]
         public List<object> AdvanceOrderDetail = new List<object>();
         [DataMember]
@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string TransID = string.Empty;
         [DataMember]
-        public List<object> GiftVouchers = new List<object>();
+        public List<LANRERIAWebGiftVoucherDetail> GiftVouchers = new List<LANRERIAWebGiftVoucherDetail>();
         [DataMember]
         public List<LANRERIAWebTenderBajajFinDetail> BajajFinDetail = new List<LANRERIAWebTenderBajajFinDetail>();
         [DataMember]

@@ -45,10 +45,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SchemeItem = new IDName();
         [DataMember]
-        public Guid BranchIDs;
+        public string BranchIDs = string.Empty;
         [DataMember]
         public string DivisionIDs = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebTradingPromotionDetailInfo> Detail = new List<LANRERIAWebTradingPromotionDetailInfo>();
     }
 }
