@@ -1,20 +1,33 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace LANRERIAIntUtility
 {
     /// <summary>The ten analysis attributes and the employee a ledger row is posted with.</summary>
+    [DataContract]
     public class LANRERIAWebAttributes
     {
+        [DataMember]
         public IDName Attribute1 { get; set; }
+        [DataMember]
         public IDName Attribute2 { get; set; }
+        [DataMember]
         public IDName Attribute3 { get; set; }
+        [DataMember]
         public IDName Attribute4 { get; set; }
+        [DataMember]
         public IDName Attribute5 { get; set; }
+        [DataMember]
         public IDName Attribute6 { get; set; }
+        [DataMember]
         public IDName Attribute7 { get; set; }
+        [DataMember]
         public IDName Attribute8 { get; set; }
+        [DataMember]
         public IDName Attribute9 { get; set; }
+        [DataMember]
         public IDName Attribute10 { get; set; }
+        [DataMember]
         public IDName Employee { get; set; }
 
         public LANRERIAWebAttributes()
