@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using LANRERIAIntUtility;
+using LANRERIAIntUtility; using FCAIntUtility;
 using System.Data;
-using SyreZa.LANRERIAProcWeb;
 
 namespace SyreZa
 {
@@ -898,7 +897,7 @@ namespace SyreZa
                       info.MultiPartType == InvoiceType.TaxableInvoice)
             {
                 //Post WIP for GRN and Service Delivery
-                ExtraPostingWIPToCOS_Service(apiData, info.CommonInfo.VType, LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate), BaseCurrencyID, rate, info.Detail, finGridRows, (List<LANRERIAWebDocItemPOInfo>)null, info.BillingInfo, LANRERIAServiceInOutType.In, LANRERIAConvert.ToGuid(info.CommonInfo.ID), out strError);
+                ExtraPostingWIPToCOS_Service(apiData, info.CommonInfo.VType, LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate), BaseCurrencyID, rate, info.Detail, finGridRows, (LANRERIALedger)null, info.BillingInfo, LANRERIAServiceInOutType.In, LANRERIAConvert.ToGuid(info.CommonInfo.ID), out strError);
             }
 
             // This reverses the asset. Gross value is debited to the item's inventory ledger and
