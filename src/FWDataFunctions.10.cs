@@ -4,7 +4,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    internal static class FWDataFunctions
+    internal static partial class FWDataFunctions
     {
         #region Display - Other Transactions
 

@@ -9,7 +9,7 @@ namespace SyreZa
     /// Data functions for the branch issue request, called with the API context and the request
     /// model.
     /// </summary>
-    internal static class FWDataFunctions
+    internal static partial class FWDataFunctions
     {
         #region BranchIssueRequest
         /// <summary>

@@ -7,7 +7,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    internal static class FWDataFunctions
+    internal static partial class FWDataFunctions
     {
         #region POS
 

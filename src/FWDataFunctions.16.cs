@@ -4,7 +4,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    internal static class FWDataFunctions
+    internal static partial class FWDataFunctions
     {
         internal static LANRERIAWebChallanInfo Display_Challan(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, Boolean CopyDocumentMode, out string strErrorInfo)
         {

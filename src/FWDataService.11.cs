@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace SyreZa
 {
-    public class FWDataService : IFWDataInterface
+    public partial class FWDataService : IFWDataInterface
     {
         public LANRERIAServiceRetObject Display_AdminPurchase_ServiceRequisitionProcess(LANRERIAAdminPurServiceReqProcessFilter filter)
         {

@@ -24,7 +24,7 @@ using System.Reflection;
 
 namespace SyreZa
 {
-    public class FWDataService : IFWDataInterface{
+    public partial class FWDataService : IFWDataInterface{
         #region "Mobile"
         public LANRERIAServiceRetObject MobileProductionSerialNoValidationOnTesting(string SerialNo, string ProductionLine, string TestingStageID)
         {

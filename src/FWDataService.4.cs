@@ -11,7 +11,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    public class FWDataService : IFWDataInterface
+    public partial class FWDataService : IFWDataInterface
     {
         /// <summary>
         /// Reserves Qty consecutive serial numbers for an item and returns them as a JSON list of

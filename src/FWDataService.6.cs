@@ -14,7 +14,7 @@ using MySql.Data.MySqlClient;
 
 namespace SyreZa
 {
-    public class FWDataService : IFWDataInterface
+    public partial class FWDataService : IFWDataInterface
     {
         #region Market Place Payment
 

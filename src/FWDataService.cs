@@ -6,7 +6,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    public class FWDataService : IFWDataInterface
+    public partial class FWDataService : IFWDataInterface
     {
         #region Misc Query
         public LANRERIAServiceRetObject MergeMaster(LANRERIAMenuMaster MasterType, string OldMasterID, string OldMasterParentID, string NewMasterID, string NewMasterParentID)
