@@ -22,7 +22,7 @@ namespace SyreZa
         /// Saves a marketplace payment; the false flag means a real save, whereas GetFinancePosting
         /// passes true to preview postings through the same routine.
         /// </summary>
-        public LANRERIAServiceRetObject SaveUpdate_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_MarketPlacePayment(LANRERIAWebMarketPlacePaymentInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -37,7 +37,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_MarketPlacePayment(ext, info, false));
         }
 
-        public LANRERIAServiceRetObject GetFinancePosting_MarketPlacePayment(FCAWebMarketPlacePaymentInfo info)
+        public LANRERIAServiceRetObject GetFinancePosting_MarketPlacePayment(LANRERIAWebMarketPlacePaymentInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -62,7 +62,7 @@ namespace SyreZa
                 if (ext == null) {
                     return FWUtilityFunction.ReturnWithQuery(ret);
                 }
-                FCAWebMarketPlacePaymentInfo info = FWDataFunctions.Display_MarketPlacePayment(ext, ID, CopyDocumentMode, out warningMessage);
+                LANRERIAWebMarketPlacePaymentInfo info = FWDataFunctions.Display_MarketPlacePayment(ext, ID, CopyDocumentMode, out warningMessage);
                 // A null result is also reported as Failure; its message may then be empty if the
                 // lookup gave no warning.
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
@@ -78,7 +78,7 @@ namespace SyreZa
         #endregion Market Place Payment
 
         #region ENQUIRY
-        public LANRERIAServiceRetObject SaveUpdate_Enquiry(FCAWebEnquiryInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_Enquiry(LANRERIAWebEnquiryInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -91,7 +91,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_Enquiry(ext, info));
         }
 
-        public LANRERIAServiceRetObject Display_Enquiry(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_Enquiry(LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
@@ -103,7 +103,7 @@ namespace SyreZa
                 if (ext == null) {
                     return FWUtilityFunction.ReturnWithQuery(ret);
                 }
-                FCAWebEnquiryInfo info = FWDataFunctions.Display_Enquiry(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
+                LANRERIAWebEnquiryInfo info = FWDataFunctions.Display_Enquiry(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
@@ -121,7 +121,7 @@ namespace SyreZa
 
         #region PDC Received..
 
-        public LANRERIAServiceRetObject SaveUpdate_PDCReceived(FCAWebPDCReceivedInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_PDCReceived(LANRERIAWebPDCReceivedInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -146,7 +146,7 @@ namespace SyreZa
                 if (ext == null) {
                     return FWUtilityFunction.ReturnWithQuery(ret);
                 }
-                FCAWebPDCReceivedInfo info = FWDataFunctions.Display_PDCReceived(ext, ID, CopyDocumentMode, out warningMessage);
+                LANRERIAWebPDCReceivedInfo info = FWDataFunctions.Display_PDCReceived(ext, ID, CopyDocumentMode, out warningMessage);
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
@@ -161,7 +161,7 @@ namespace SyreZa
 
         #region Material Requisition
 
-        public LANRERIAServiceRetObject SaveUpdate_MaterialRequisition(FCAWebMaterialRequisitionInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_MaterialRequisition(LANRERIAWebMaterialRequisitionInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -178,7 +178,7 @@ namespace SyreZa
         /// Builds the material requisition view here rather than in FWDataFunctions; any warning
         /// from a step returns a Failure with that message and no partial document.
         /// </summary>
-        public LANRERIAServiceRetObject Display_MaterialRequisition(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_MaterialRequisition(LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
@@ -192,11 +192,11 @@ namespace SyreZa
                 }
                 // Division setup supplies the item-rate decimal places used when rates are rounded
                 // for each line.
-                FCANCompanyDivisionSetup divisionSetup = FCAWebServiceStaticData.GetCompanyDivisionSetup(ext, out warningMessage);
+                FCANCompanyDivisionSetup divisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(ext, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                DataSet data = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
+                DataSet data = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtRequisition, ext.db_name, new object[] { ID }, false, out warningMessage, true);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
@@ -206,7 +206,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, "Data Not Exist"));
                 }
 
-                FCAWebMaterialRequisitionInfo info = new FCAWebMaterialRequisitionInfo();
+                LANRERIAWebMaterialRequisitionInfo info = new LANRERIAWebMaterialRequisitionInfo();
                 // The query returns header fields repeated on every detail row, so the first row
                 // serves as the header and every row, including the first, becomes a line item.
                 DataRow header = data.Tables[0].Rows[0];
@@ -238,20 +238,20 @@ namespace SyreZa
                 info.ConvRate = convRate;
                 info.CommonInfo.Narration = LANRERIAConvert.ToString(header["Narration"]);
 
-                info.DocumentExtin = FCAWebSaveDisplayCommonFunction.DisplayDocumentExtin(ext, info.CommonInfo, info.DocumentUDF, info.LogisticInfo, info.PartyInfo, (FCAWebBillingCharges)null, (FCAWebDocumentCenvatInfo)null, out warningMessage);
+                info.DocumentExtin = LANRERIAWebSaveDisplayCommonFunction.DisplayDocumentExtin(ext, info.CommonInfo, info.DocumentUDF, info.LogisticInfo, info.PartyInfo, (LANRERIAWebBillingCharges)null, (LANRERIAWebDocumentCenvatInfo)null, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
 
-                FCAItemRateDecimal rateDecimal = divisionSetup.Inventory.ItemRateDecimal;
+                LANRERIAItemRateDecimal rateDecimal = divisionSetup.Inventory.ItemRateDecimal;
                 DataTable multiDetail;
                 foreach (DataRow row in data.Tables[0].Rows) {
-                    FCAWebDocItemDetail item = new FCAWebDocItemDetail();
+                    LANRERIAWebDocItemDetail item = new LANRERIAWebDocItemDetail();
                     item.ID = LANRERIAConvert.ToString(row["DetailID"]);
                     item.Item.SetValue(LANRERIAConvert.ToString(row["ItemID"]), LANRERIAConvert.ToString(row["ItemName"]));
                     item.DocUnit.SetValue(LANRERIAConvert.ToString(row["UnitID"]), LANRERIAConvert.ToString(row["UnitName"]));
                     item.SubItem.SetValue(LANRERIAConvert.ToString(row["SubItemID"]), LANRERIAConvert.ToString(row["SubItemName"]));
-                    item.ItemUIProperty = FCAWebGetItemInfo.DisplayItemUIProperty(ext, Vtype, item.Item.id, item.SubItem.id, out warningMessage);
+                    item.ItemUIProperty = LANRERIAWebGetItemInfo.DisplayItemUIProperty(ext, Vtype, item.Item.id, item.SubItem.id, out warningMessage);
                     if (!string.IsNullOrWhiteSpace(warningMessage)) {
                         return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                     }
@@ -285,36 +285,36 @@ namespace SyreZa
                     item.ItemDetailCustomFields.ProcessID = LANRERIAConvert.ToString(row["GarProcessID"]);
                     item.ItemDetailCustomFields.ProcessRate = LANRERIAConvert.ToDouble(row["GarProcessRate"]);
                     item.ItemDetailCustomFields.MainQty = LANRERIAConvert.ToDouble(row["GarMainQty"]);
-                    item.RowStatus = (FCADocumentStatus)LANRERIAConvert.ToInt32(row["RowStatus"]);
+                    item.RowStatus = (LANRERIADocumentStatus)LANRERIAConvert.ToInt32(row["RowStatus"]);
                     info.Detail.Add(item);
                 }
 
                 // The multi-detail table is kept because DisplayRawFinishDetail needs it later;
                 // the order of these display steps matters since later ones read what earlier ones
                 // filled into info.Detail.
-                multiDetail = FCAWebSaveDisplayCommonFunction.DisplayMultiDetail(ext, ID, Vtype, CopyDocumentMode, info.Detail, out warningMessage);
+                multiDetail = LANRERIAWebSaveDisplayCommonFunction.DisplayMultiDetail(ext, ID, Vtype, CopyDocumentMode, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                FCAWebSaveDisplayCommonFunction.DisplayLinkage(ext, ID, Vtype, FCAServiceInOutType.In, CopyDocumentMode, info.Detail, out warningMessage);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayLinkage(ext, ID, Vtype, LANRERIAServiceInOutType.In, CopyDocumentMode, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                FCAWebSaveDisplayCommonFunction.DisplayLinkageProcessedQty(ext, ID, Vtype, CopyDocumentMode, info.Detail, info.CommonInfo.VoucherStatusInfo, out warningMessage);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayLinkageProcessedQty(ext, ID, Vtype, CopyDocumentMode, info.Detail, info.CommonInfo.VoucherStatusInfo, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                FCAWebSaveDisplayCommonFunction.DisplayLineItemExtinDetail(ext, Vtype, ID, convRate, currencyID, info.Detail, out warningMessage);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayLineItemExtinDetail(ext, Vtype, ID, convRate, currencyID, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
-                FCAWebSaveDisplayCommonFunction.DisplayRawFinishDetail(ext, ID, multiDetail, info.Detail, out warningMessage);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayRawFinishDetail(ext, ID, multiDetail, info.Detail, out warningMessage);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
                 // Voucher status and authorization are filled last, after linkage has set
                 // processed quantities on the voucher status info.
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(ext, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out warningMessage, false);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(ext, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out warningMessage, false);
                 if (!string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
@@ -330,7 +330,7 @@ namespace SyreZa
 
         #region JOURNAL VOUCHER
 
-        public LANRERIAServiceRetObject SaveUpdate_JournalVoucher(FCAWebJournalVoucherInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_JournalVoucher(LANRERIAWebJournalVoucherInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -347,7 +347,7 @@ namespace SyreZa
         /// Finance-posting preview shares the save routine with the preview flag set, so both paths
         /// stay in step.
         /// </summary>
-        public LANRERIAServiceRetObject GetFinancePosting_JournalVoucher(FCAWebJournalVoucherInfo info)
+        public LANRERIAServiceRetObject GetFinancePosting_JournalVoucher(LANRERIAWebJournalVoucherInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -360,7 +360,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWDataFunctions.SaveUpdate_JournalVoucher(ext, info, true));
         }
 
-        public LANRERIAServiceRetObject Display_JournalVoucher(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_JournalVoucher(LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (ID == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID"));
@@ -372,7 +372,7 @@ namespace SyreZa
                 if (ext == null) {
                     return FWUtilityFunction.ReturnWithQuery(ret);
                 }
-                FCAWebJournalVoucherInfo info = FWDataFunctions.Display_JournalVoucher(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
+                LANRERIAWebJournalVoucherInfo info = FWDataFunctions.Display_JournalVoucher(ext, Vtype, ID, CopyDocumentMode, out warningMessage);
                 if (info == null || !string.IsNullOrWhiteSpace(warningMessage)) {
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
                 }
@@ -391,7 +391,7 @@ namespace SyreZa
         /// Validates one ledger line against the given input; both arguments are required and null
         /// either one returns InvalidInput naming it.
         /// </summary>
-        public LANRERIAServiceRetObject LedgerDetailInputIsValid(FCAInputFor_LedgerDetailValidation input, FCAWebDocLedgerDetail detail)
+        public LANRERIAServiceRetObject LedgerDetailInputIsValid(LANRERIAInputFor_LedgerDetailValidation input, LANRERIAWebDocLedgerDetail detail)
         {
             if (input == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: input"));
@@ -412,7 +412,7 @@ namespace SyreZa
         /// then links its bank-ledger transactions to the statement and marks its detail as
         /// cleared.
         /// </summary>
-        public LANRERIAServiceRetObject SaveRecoAdditionalVoucher(FCABankStatementVoucherInfo info)
+        public LANRERIAServiceRetObject SaveRecoAdditionalVoucher(LANRERIABankStatementVoucherInfo info)
         {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -423,20 +423,20 @@ namespace SyreZa
             if (ext == null) {
                 return FWUtilityFunction.ReturnWithQuery(stat);
             }
-            FCAWebCashBankVoucherInfo VI = new FCAWebCashBankVoucherInfo();
+            LANRERIAWebCashBankVoucherInfo VI = new LANRERIAWebCashBankVoucherInfo();
             VI.CommonInfo.ID = Guid.NewGuid().ToString();
             VI.CommonInfo.Division.id = ext.division_id;
             // The branch comes from the user's default data rights, not from the statement; if
             // that lookup reports a warning the method stops before anything is saved.
-            VI.CommonInfo.Branch.id = FCAWebServiceStaticData.GetUserDataRights(ext, out warningMessage).DefaultBranchID;
+            VI.CommonInfo.Branch.id = LANRERIAWebServiceStaticData.GetUserDataRights(ext, out warningMessage).DefaultBranchID;
             if (!string.IsNullOrWhiteSpace(warningMessage)) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Failure, warningMessage));
             }
-            VI.CommonInfo.VType = FCAMenuMaster.BankPaymentVoucher;
+            VI.CommonInfo.VType = LANRERIAMenuMaster.BankPaymentVoucher;
             VI.CommonInfo.NewMode = true;
             VI.CommonInfo.VDate = info.vdate;
             // A fresh, empty number object with NewMode set leaves numbering to the save routine.
-            VI.CommonInfo.VNo = new FCAWebVoucherNumberInfo();
+            VI.CommonInfo.VNo = new LANRERIAWebVoucherNumberInfo();
             VI.CommonInfo.Narration = "Bank Payment Auto Generated Through Bank Statement";
             VI.CBLedger.id = info.bank_gl_id;
             VI.CBSubLedger.id = info.bank_sl_id;
@@ -444,10 +444,10 @@ namespace SyreZa
             // to the posting user's default branch and current division.
             VI.OnBehalfOfBranch.id = VI.CommonInfo.Branch.id;
             VI.OnBehalfOfDivision.id = VI.CommonInfo.Division.id;
-            VI.BankPosting = FCAPostingOption.normal;
+            VI.BankPosting = LANRERIAPostingOption.normal;
             VI.PaymentVoucherType = FCAPaymentVoucherType.Payment;
 
-            FCAWebDocLedgerDetail detail = new FCAWebDocLedgerDetail();
+            LANRERIAWebDocLedgerDetail detail = new LANRERIAWebDocLedgerDetail();
             detail.Party.id = info.party_id;
             detail.SubParty.id = info.sub_party_id;
             detail.Ledger.id = info.ledger_id;
@@ -456,7 +456,7 @@ namespace SyreZa
             detail.FCAmount = info.amount;
             // A single-line voucher: the whole foreign-currency amount goes to one side chosen by
             // debit_credit; any mode other than Debit is treated as Credit.
-            if (detail.DebitCredit == FCADebitCreditMode.Debit) {
+            if (detail.DebitCredit == LANRERIADebitCreditMode.Debit) {
                 detail.DebitAmount = detail.FCAmount;
             }
             else {
@@ -480,11 +480,11 @@ namespace SyreZa
             // Runs only after the save returned Success, so a failed save never marks detail rows;
             // the status is written as the enum's integer via GetHashCode, which for an enum
             // equals its underlying value.
-            sd.Add(new SetDataInfo(DatabaseType.MySql, "Update EtCBVoucherDetail Set PaymentStatus = " + FCAPaymentStatus.Cheque_ClearingInvoiced.GetHashCode() + " Where VID = '" + SqlText(VI.CommonInfo.ID) + "' "));
+            sd.Add(new SetDataInfo(DatabaseType.MySql, "Update EtCBVoucherDetail Set PaymentStatus = " + LANRERIAPaymentStatus.Cheque_ClearingInvoiced.GetHashCode() + " Where VID = '" + SqlText(VI.CommonInfo.ID) + "' "));
 
             // Both updates go to SetData as one list; whether they commit together depends on
             // SetData, and the voucher itself is already saved by this point either way.
-            return FWUtilityFunction.ReturnWithQuery(FCAWebDataUtility.SetData(ext, sd));
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(ext, sd));
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace SyreZa
         /// Plain save with preview off; reconciliation vouchers also go through this same data
         /// function.
         /// </summary>
-        public LANRERIAServiceRetObject SaveUpdate_CashBankVoucher(FCAWebCashBankVoucherInfo info) {
+        public LANRERIAServiceRetObject SaveUpdate_CashBankVoucher(LANRERIAWebCashBankVoucherInfo info) {
             if (info == null) {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
             }

@@ -34,13 +34,13 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstTariff, dr.db_name, new object[] { ID }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstTariff, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
-				var info = new FCAWebItemTariffMasterInfo();
+				var info = new LANRERIAWebItemTariffMasterInfo();
 
 				DataRow drow = ds.Tables[0].Rows[0];
 				info.CommonInfo.ID = ID;
@@ -60,7 +60,7 @@ namespace SyreZa
 			}
 		}
 
-		public LANRERIAServiceRetObject SaveUpdate_ExportLicenseMaster(FCAWebExportLicenseMasterInfo info)
+		public LANRERIAServiceRetObject SaveUpdate_ExportLicenseMaster(LANRERIAWebExportLicenseMasterInfo info)
         {
             if (info == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -82,7 +82,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstLicenseMaster, dr.db_name, new object[] { " And ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstLicenseMaster, dr.db_name, new object[] { " And ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -90,7 +90,7 @@ namespace SyreZa
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
-				var info = new FCAWebExportLicenseMasterInfo();
+				var info = new LANRERIAWebExportLicenseMasterInfo();
 				info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
 				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["Name"]);
 				info.CommonInfo.Code.Display(drow);
@@ -101,7 +101,7 @@ namespace SyreZa
 				info.Amount = LANRERIAConvert.ToDouble(drow["Amount"]);
 				info.PortNo = LANRERIAConvert.ToString(drow["PortNo"]);
 				info.SaleStatus = (FCAExportLicenseSalesStatus)LANRERIAConvert.ToInt32(drow["SaleStatus"]);
-				FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
+				LANRERIAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
@@ -138,7 +138,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMst_EPGCLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMst_EPGCLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -160,7 +160,7 @@ namespace SyreZa
 				info.Remark = LANRERIAConvert.ToString(drow["Remark"]);
 				info.Status = (FCAEPGCLicStatus)LANRERIAConvert.ToInt32(drow["LicStatus"]);
 				info.Type = (FCAEPGCLicType)LANRERIAConvert.ToInt32(drow["LicType"]);
-				FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
+				LANRERIAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
@@ -197,7 +197,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMst_ROSCTLLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMst_ROSCTLLicenseMaster, dr.db_name, new object[] { ID }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -215,7 +215,7 @@ namespace SyreZa
 				info.DutySaveValueForeign = LANRERIAConvert.ToDouble(drow["DutySavedValueForeign"]);
 				info.PortNo = LANRERIAConvert.ToString(drow["PortName"]);
 				info.Status = (FCAROSCTLLicStatus)LANRERIAConvert.ToInt32(drow["LicStatus"]);
-				FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
+				LANRERIAWebSaveDisplayCommonFunction.DisplayMasterCommon(dr, info.CommonInfo, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
@@ -230,7 +230,7 @@ namespace SyreZa
 			}
 		}
 
-		public LANRERIAServiceRetObject SaveUpdate_TermsAndConditions(FCAWebTermsAndConditionsInfo info)
+		public LANRERIAServiceRetObject SaveUpdate_TermsAndConditions(LANRERIAWebTermsAndConditionsInfo info)
         {
             if(info == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
@@ -252,7 +252,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { FCAMenuMaster.TERMSANDCONDITION.GetHashCode(), FCAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { LANRERIAMenuMaster.TERMSANDCONDITION.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -260,7 +260,7 @@ namespace SyreZa
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
-				var info = new FCAWebTermsAndConditionsInfo();
+				var info = new LANRERIAWebTermsAndConditionsInfo();
 				info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
 				info.CommonInfo.Name = LANRERIAConvert.ToString(drow["Name"]);
 				info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(drow["Inactive"]);
@@ -275,7 +275,7 @@ namespace SyreZa
 			}
 		}
 
-		public LANRERIAServiceRetObject SaveUpdate_GenericContact(FCAWebGenericContactsInfo info)
+		public LANRERIAServiceRetObject SaveUpdate_GenericContact(LANRERIAWebGenericContactsInfo info)
         {
             if (info == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -297,7 +297,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.SelectConEmailIDs, FCAWebServerConfiguration.GetCompanyDBName(), new object[] { " and id = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.SelectConEmailIDs, LANRERIAWebServerConfiguration.GetCompanyDBName(), new object[] { " and id = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -305,7 +305,7 @@ namespace SyreZa
 
 				DataRow drow = ds.Tables[0].Rows[0];
 
-				var info = new FCAWebGenericContactsInfo();
+				var info = new LANRERIAWebGenericContactsInfo();
 				info.ID = LANRERIAConvert.ToString(drow["ID"]);
 				info.Name = LANRERIAConvert.ToString(drow["Name"]);
 				info.EmailID = LANRERIAConvert.ToString(drow["EmailID"]);
@@ -331,17 +331,17 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.SelectConEmailIDs, FCAWebServerConfiguration.GetCompanyDBName(), new object[] { "" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.SelectConEmailIDs, LANRERIAWebServerConfiguration.GetCompanyDBName(), new object[] { "" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
-				List<FCAWebGenericContactsInfo> list = new List<FCAWebGenericContactsInfo>();
+				List<LANRERIAWebGenericContactsInfo> list = new List<LANRERIAWebGenericContactsInfo>();
 
 				foreach (DataRow drow in ds.Tables[0].Rows)
 				{
-					var info = new FCAWebGenericContactsInfo();
+					var info = new LANRERIAWebGenericContactsInfo();
 					info.ID = LANRERIAConvert.ToString(drow["ID"]);
 					info.Name = LANRERIAConvert.ToString(drow["Name"]);
 					info.EmailID = LANRERIAConvert.ToString(drow["EmailID"]);
@@ -360,7 +360,7 @@ namespace SyreZa
 			}
 		}
 
-		public LANRERIAServiceRetObject SaveUpdate_BudgetTemplate(List<FCAWebBudgetTemplateInfo> info_list)
+		public LANRERIAServiceRetObject SaveUpdate_BudgetTemplate(List<LANRERIAWebBudgetTemplateInfo> info_list)
         {
             if (info_list == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
@@ -382,7 +382,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				List<FCAWebBudgetTemplateInfo> list = FWDataFunctions.Display_BudgetTemplate(dr, ID, out msg);
+				List<LANRERIAWebBudgetTemplateInfo> list = FWDataFunctions.Display_BudgetTemplate(dr, ID, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 
@@ -396,7 +396,7 @@ namespace SyreZa
 			}
 		}
 
-		public LANRERIAServiceRetObject SaveUpdate_TaxCodeOverride(string StateID, int OverrideType, List<FCAWebTaxCodeOverrideInfo> info_list)
+		public LANRERIAServiceRetObject SaveUpdate_TaxCodeOverride(string StateID, int OverrideType, List<LANRERIAWebTaxCodeOverrideInfo> info_list)
         {
             if (info_list == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
@@ -418,16 +418,16 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = FCAWebDataUtility.GetData(EC.DisplayMstTaxCodeOverride, dr.db_name, new object[] { StateID, OverrideType }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstTaxCodeOverride, dr.db_name, new object[] { StateID, OverrideType }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, "Data Not Exist"));
 
-				List<FCAWebTaxCodeOverrideInfo> list = new List<FCAWebTaxCodeOverrideInfo>();
+				List<LANRERIAWebTaxCodeOverrideInfo> list = new List<LANRERIAWebTaxCodeOverrideInfo>();
 				foreach (DataRow drow in ds.Tables[0].Rows)
 				{
-					var info = new FCAWebTaxCodeOverrideInfo();
+					var info = new LANRERIAWebTaxCodeOverrideInfo();
 					info.CommonInfo.ID = LANRERIAConvert.ToString(drow["ID"]);
 					info.Item.SetValue(LANRERIAConvert.ToString(drow["ItemID"]), LANRERIAConvert.ToString(drow["ItemName"]));
 					info.SlabFrom = LANRERIAConvert.ToInt32(drow["SlabFrom"]);
@@ -454,7 +454,7 @@ namespace SyreZa
 			}
 		}
 
-		public LANRERIAServiceRetObject SaveUpdate_BPCreditLimitAlter(string PartyID, string SubPartyID, List<FCAWebBPCreditLimitAlterInfo> info_list)
+		public LANRERIAServiceRetObject SaveUpdate_BPCreditLimitAlter(string PartyID, string SubPartyID, List<LANRERIAWebBPCreditLimitAlterInfo> info_list)
         {
 			if (info_list == null)
 				return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
