@@ -1,0 +1,101 @@
+-- Data service: the company's tables that its operations keep (locked periods and contacts in the company database,
+-- the rest in the company's data database).
+USE LANRERIACompany;
+
+-- Locked accounting periods of a division: no voucher may be dated inside one.
+CREATE TABLE CompLockPeriod (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NOT NULL,
+    PeriodFrom datetime NOT NULL,
+    PeriodTo datetime NOT NULL
+);
+
+-- Generic contacts (address book for mail and SMS).
+CREATE TABLE ConEmailIDs (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    EmailID nvarchar(200) NULL,
+    MobileNo nvarchar(50) NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Every cancel, force close and restore of a document, with its remark.
+CREATE TABLE LogCancelRestore (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VType int NOT NULL,
+    Status int NOT NULL,
+    Remark nvarchar(500) NULL,
+    ActionDate datetime NULL,
+    UserID uniqueidentifier NULL,
+    CreatedAt datetime NULL
+);
+
+-- Bank statement lines as uploaded, per bank ledger.
+CREATE TABLE LogBankStatement (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BankID uniqueidentifier NOT NULL,
+    ValueDate datetime NULL,
+    Amount decimal(18, 2) NOT NULL,
+    DebitCredit int NOT NULL,
+    ChequeNo nvarchar(50) NULL,
+    TxnDate datetime NOT NULL,
+    Remark nvarchar(500) NULL,
+    TransID nvarchar(100) NULL,
+    TxnType nvarchar(50) NULL,
+    Reconciled bit NULL
+);
+
+-- Barcodes of an item and the quantity one scan stands for.
+CREATE TABLE MstItemBarcode (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    Barcode nvarchar(100) NOT NULL,
+    Qty decimal(18, 3) NULL
+);
+
+-- POS tender handover of a branch for a day.
+CREATE TABLE POSEtTenderHandover (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NOT NULL,
+    VDate datetime NOT NULL,
+    VType int NULL,
+    TenderID uniqueidentifier NULL,
+    PostingGLID uniqueidentifier NULL,
+    PostingSLID uniqueidentifier NULL,
+    Handover decimal(18, 2) NULL,
+    BankID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    VID uniqueidentifier NULL
+);
+
+-- Sales targets of a target template, one row per level combination and period.
+CREATE TABLE EtTarget (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TemplateID uniqueidentifier NOT NULL,
+    Level1ID uniqueidentifier NULL,
+    Level2ID uniqueidentifier NULL,
+    Level3ID uniqueidentifier NULL,
+    Level4ID uniqueidentifier NULL,
+    Level5ID uniqueidentifier NULL,
+    Level6ID uniqueidentifier NULL,
+    Level7ID uniqueidentifier NULL,
+    Level8ID uniqueidentifier NULL,
+    Level9ID uniqueidentifier NULL,
+    Level10ID uniqueidentifier NULL,
+    FromDate datetime NOT NULL,
+    ToDate datetime NOT NULL,
+    Target float NULL
+);
+
+-- Descriptions offered in entry-form combos, by type.
+CREATE TABLE MstMiscellaneous (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Type int NOT NULL,
+    Description nvarchar(200) NOT NULL
+);
+GO

@@ -1,0 +1,58 @@
+using LANRERIAIntUtility;
+
+namespace SyreZa
+{
+    /// <summary>
+    /// The data service's catalog queries (column names as its operations read them).
+    /// </summary>
+    public partial class FCADBQueries
+    {
+        static partial void AddGetQueriesDataService()
+        {
+            // Company database: the division's locked accounting periods.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
+            // The ids mapped to a master under one mapping type.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapCommon, new LANRERIAQuery(" Select ID2 From MapCommon Where ID1 = '{0}' And Type = {1} "));
+            // The production order generated from a document (linked to it as parent).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProductionOrderInfo, new LANRERIAQuery(" Select Top 1 VID As ID From EtLinkage Where ParentID = '{0}' And VType = {1} "));
+            // Company database: the generic contacts; {0} is an extra condition.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConEmailIDs, new LANRERIAQuery(" Select ID, Name, EmailID, MobileNo From ConEmailIDs Where 1 = 1 {0} Order By Name "));
+            // Combo options: descriptions of one type, and the ways documents are sent.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMstMiscellaneous, new LANRERIAQuery(" Select ID, Description From MstMiscellaneous Where Type = {0} Order By Description "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentThrough, new LANRERIAQuery(" Select Distinct DocumentThrough As Description From EtDocumentExtin Where ISNULL(DocumentThrough, '') <> '' Order By DocumentThrough "));
+        }
+
+        static partial void AddSetQueriesDataService()
+        {
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCompLockPeriod, new LANRERIAQuery(" Delete From CompLockPeriod Where DivisionID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCompanyLockPeriod, new LANRERIAQuery(" Insert Into CompLockPeriod (ID, DivisionID, PeriodFrom, PeriodTo) Values ({0}, {1}, {2}, {3}) "));
+
+            // {0} is the document's table (written into the text), {1} the new status, {2} the document.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateDocumentStatus, new LANRERIAQuery(" Update {0} Set Status = {1} Where ID = {2} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCancelRestoreRemark, new LANRERIAQuery(" Insert Into LogCancelRestore (ID, VID, VType, Status, Remark, ActionDate, UserID, CreatedAt) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, GETDATE()) "));
+            // {0} is the table (written into the text), {1} the row status, {2} the row.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateGridRowStatus, new LANRERIAQuery(" Update {0} Set RowStatus = {1} Where ID = {2} "));
+
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveOtherContacts, new LANRERIAQuery(" Delete From ConEmailIDs Where ID = {0}; Insert Into ConEmailIDs (ID, Name, EmailID, MobileNo) Values ({0}, {1}, {2}, {3}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteGenricContact, new LANRERIAQuery(" Delete From ConEmailIDs Where ID = {0} "));
+
+            // Bank statement lines and their reconciliation with ledger lines.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBankStatement, new LANRERIAQuery(" Delete From LogBankStatement Where DivisionID = {0} And BankID = {1} And TxnDate >= {2} And TxnDate <= {3} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBankStatement, new LANRERIAQuery(" Insert Into LogBankStatement (ID, DivisionID, BankID, ValueDate, Amount, DebitCredit, ChequeNo, TxnDate, Remark, TransID, TxnType) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBankReconciliationByStatement, new LANRERIAQuery(" Update EtTransactionMaster Set BankStatementID = {1}, ClearingDate = (Select ValueDate From LogBankStatement Where ID = {1}) Where ID = {0}; Update LogBankStatement Set Reconciled = 1 Where ID = {1} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.ClearBankReconciliationByStatement, new LANRERIAQuery(" Update EtTransactionMaster Set BankStatementID = Null, ClearingDate = Null Where BankStatementID = {0}; Update LogBankStatement Set Reconciled = 0 Where ID = {0} "));
+
+            // Item barcodes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemBarcode, new LANRERIAQuery(" Delete From MstItemBarcode Where ItemID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemBarcode, new LANRERIAQuery(" Insert Into MstItemBarcode (ID, ItemID, Barcode, Qty) Values ({0}, {1}, {2}, {3}) "));
+
+            // POS tender handover of a branch for a day.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePOSPOSEtTenderHandover, new LANRERIAQuery(" Delete From POSEtTenderHandover Where BranchID = {0} And VDate = {1} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtTenderHandover, new LANRERIAQuery(" Insert Into POSEtTenderHandover (ID, DivisionID, BranchID, VDate, VType, TenderID, PostingGLID, PostingSLID, Handover, BankID, Remark, VID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}) "));
+
+            // Targets of a template; {1} is the period criterion (written into the text).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtTarget, new LANRERIAQuery(" Delete From EtTarget Where TemplateID = {0} And ({1}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTarget, new LANRERIAQuery(" Insert Into EtTarget (ID, TemplateID, Level1ID, Level2ID, Level3ID, Level5ID, Level6ID, Level7ID, Level8ID, FromDate, ToDate, Target, Level9ID, Level10ID, Level4ID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
+        }
+    }
+}
