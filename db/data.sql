@@ -99,3 +99,62 @@ CREATE TABLE MstMiscellaneous (
     Description nvarchar(200) NOT NULL
 );
 GO
+
+-- Journal vouchers: header and ledger lines (DebitCredit 0 = debit, 1 = credit; Amount in base currency,
+-- FCAmount in the line's currency).
+CREATE TABLE EtJournalVoucher (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NOT NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NOT NULL,
+    Narration nvarchar(max) NULL,
+    Amount decimal(18, 2) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL,
+    CombineVNo nvarchar(100) NULL,
+    AutoEntry int NULL,
+    ClassificationID uniqueidentifier NULL,
+    IsReversal int NULL,
+    RefDate datetime NULL,
+    ReversalDate datetime NULL,
+    RecurringID uniqueidentifier NULL,
+    IsRecurring int NULL
+);
+
+CREATE TABLE EtJournalVoucherDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Amount decimal(18, 2) NULL,
+    DebitCredit int NULL,
+    ChequeNo nvarchar(50) NULL,
+    ReferalBank nvarchar(200) NULL,
+    Benificiery nvarchar(200) NULL,
+    Narration nvarchar(max) NULL,
+    CurrencyID uniqueidentifier NULL,
+    ConvRate float NULL,
+    FCAmount decimal(18, 2) NULL,
+    ConsolConvRate float NULL,
+    IsReversal int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ClearingDate datetime NULL,
+    InstrumentType nvarchar(50) NULL,
+    AgainstOrderID uniqueidentifier NULL,
+    ChequeDate datetime NULL,
+    BankRefID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    DueDate datetime NULL,
+    TDSAmount decimal(18, 2) NULL,
+    TDSApplicable int NULL
+);
+GO

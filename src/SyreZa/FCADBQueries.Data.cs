@@ -20,6 +20,15 @@ namespace SyreZa
             // Combo options: descriptions of one type, and the ways documents are sent.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMstMiscellaneous, new LANRERIAQuery(" Select ID, Description From MstMiscellaneous Where Type = {0} Order By Description "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentThrough, new LANRERIAQuery(" Select Distinct DocumentThrough As Description From EtDocumentExtin Where ISNULL(DocumentThrough, '') <> '' Order By DocumentThrough "));
+
+            // Journal voucher: the header repeated on each of its lines.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtJournalVoucher, new LANRERIAQuery(" Select JV.ID, JV.DivisionID, Cast('' As nvarchar(200)) As DivisionName, JV.BranchID, Cast('' As nvarchar(200)) As BranchName, "
+                + " JV.Prefix, JV.VNo, JV.Suffix, JV.CombineVNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
+                + " Det.ID As DetailID, Det.SNo, Det.GLID, Cast('' As nvarchar(200)) As GLName, Det.SLID, Cast('' As nvarchar(200)) As SLName, Det.PartyID, Cast('' As nvarchar(200)) As PartyName, "
+                + " Det.SubPartyID, Cast('' As nvarchar(200)) As SubPartyName, Det.Amount As DetailAmount, Det.DebitCredit, Det.ChequeNo, Det.ReferalBank, Det.BankRefID, Det.Benificiery, "
+                + " Det.Narration As DetailNarration, Det.CurrencyID, Det.ConvRate, Det.FCAmount, Det.BranchID As DetBranchID, Det.DivisionID As DetDivisionID, Det.ClearingDate, Det.AgainstOrderID "
+                + " From EtJournalVoucher JV LEFT OUTER JOIN EtJournalVoucherDetail Det ON Det.VID = JV.ID "
+                + " Where JV.ID = '{0}' Order By Det.SNo "));
         }
 
         static partial void AddSetQueriesDataService()
@@ -53,6 +62,12 @@ namespace SyreZa
             // Targets of a template; {1} is the period criterion (written into the text).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtTarget, new LANRERIAQuery(" Delete From EtTarget Where TemplateID = {0} And ({1}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTarget, new LANRERIAQuery(" Insert Into EtTarget (ID, TemplateID, Level1ID, Level2ID, Level3ID, Level5ID, Level6ID, Level7ID, Level8ID, FromDate, ToDate, Target, Level9ID, Level10ID, Level4ID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
+            // Journal voucher header and lines.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtJournalVoucher, new LANRERIAQuery(" Delete From EtJournalVoucher Where ID = {0}; Insert Into EtJournalVoucher (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, VDate, Narration, Amount, Status, ApprovalStatus, CombineVNo, AutoEntry, ClassificationID, IsReversal, RefDate, ReversalDate, RecurringID, IsRecurring) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtJournalVoucherDetail, new LANRERIAQuery(" Delete From EtJournalVoucherDetail Where ID = {0}; Insert Into EtJournalVoucherDetail (ID, VID, SNo, GLID, SLID, PartyID, SubPartyID, Amount, DebitCredit, ChequeNo, ReferalBank, Benificiery, Narration, CurrencyID, ConvRate, FCAmount, ConsolConvRate, IsReversal, BranchID, DivisionID, VType, ClearingDate, InstrumentType, AgainstOrderID, ChequeDate, BankRefID, Remark, DueDate, TDSAmount, TDSApplicable) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtJournalVoucherDetail, new LANRERIAQuery(" Delete From EtJournalVoucherDetail Where VID = {0} "));
         }
     }
 }
