@@ -158,3 +158,53 @@ CREATE TABLE EtJournalVoucherDetail (
     TDSApplicable int NULL
 );
 GO
+
+-- Cash and bank vouchers: header on the cash/bank ledger, and the ledger lines paid or received.
+CREATE TABLE EtCBVoucherMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NOT NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NOT NULL,
+    RefNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    CBGLID uniqueidentifier NULL,
+    CBSLID uniqueidentifier NULL,
+    OnBehalfOfBranchID uniqueidentifier NULL,
+    OnBehalfOfDivisionID uniqueidentifier NULL,
+    BankPosting int NULL,
+    PaymentVoucherType int NULL,
+    Amount decimal(18, 2) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL,
+    ChequePrintFormatID uniqueidentifier NULL,
+    ClassificationID uniqueidentifier NULL
+);
+
+CREATE TABLE EtCBVoucherDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    DebitCredit int NULL,
+    Amount decimal(18, 2) NULL,
+    FCAmount decimal(18, 2) NULL,
+    CurrencyID uniqueidentifier NULL,
+    ConvRate float NULL,
+    ChequeNo nvarchar(50) NULL,
+    ClearingDate datetime NULL,
+    Narration nvarchar(max) NULL,
+    PaymentStatus int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL
+);
+GO

@@ -68,6 +68,12 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtJournalVoucherDetail, new LANRERIAQuery(" Delete From EtJournalVoucherDetail Where ID = {0}; Insert Into EtJournalVoucherDetail (ID, VID, SNo, GLID, SLID, PartyID, SubPartyID, Amount, DebitCredit, ChequeNo, ReferalBank, Benificiery, Narration, CurrencyID, ConvRate, FCAmount, ConsolConvRate, IsReversal, BranchID, DivisionID, VType, ClearingDate, InstrumentType, AgainstOrderID, ChequeDate, BankRefID, Remark, DueDate, TDSAmount, TDSApplicable) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtJournalVoucherDetail, new LANRERIAQuery(" Delete From EtJournalVoucherDetail Where VID = {0} "));
+            // Cash/bank voucher header and lines (PaymentStatus 0 until a reconciliation marks the line).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETCashBankVoucher, new LANRERIAQuery(" Delete From EtCBVoucherMaster Where ID = {0}; Insert Into EtCBVoucherMaster (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, CBGLID, CBSLID, OnBehalfOfBranchID, OnBehalfOfDivisionID, BankPosting, PaymentVoucherType, Amount, Narration, Status, ApprovalStatus, ChequePrintFormatID, ClassificationID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtCashBankVoucherDetails, new LANRERIAQuery(" Delete From EtCBVoucherDetail Where ID = {0}; Insert Into EtCBVoucherDetail (ID, VID, SNo, GLID, SLID, PartyID, SubPartyID, DebitCredit, Amount, FCAmount, CurrencyID, ConvRate, ChequeNo, ClearingDate, Narration, PaymentStatus, BranchID, DivisionID, VType) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtCashBankVoucherDetail, new LANRERIAQuery(" Delete From EtCBVoucherDetail Where VID = {0} "));
         }
     }
 }
