@@ -1,12 +1,12 @@
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using Integration;
 using System;
 using System.Collections.Generic;
 
 namespace SyreZa
 {
-    internal static class FWSaveDisplayMasterFunction
+    internal static partial class FWSaveDisplayMasterFunction
     {
 
         #region FWSaveDisplayMasterFunction FOR BillOfMaterial

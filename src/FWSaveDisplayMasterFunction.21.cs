@@ -15,7 +15,7 @@ namespace SyreZa
         /// snapshot to JSON, then queue the insert and hand it to SaveMaster. A non-success result
         /// from any step is returned as is and nothing is saved.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Territory(APIExtendedData apiData, FCAWebTerritoryMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Territory(APIExtendedData apiData, LANRERIAWebTerritoryMasterInfo info)
         {
             if (info == null)
             {
@@ -41,7 +41,7 @@ namespace SyreZa
                 // Success from validation and numbering is signalled as RequestedResourceSaved,
                 // even though nothing has been written yet. Any other code is passed back to the
                 // caller unchanged.
-                ret = FCAWebDocumentValidation.ValidateTerritoryMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateTerritoryMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
@@ -49,14 +49,14 @@ namespace SyreZa
                 // Fills info.CommonInfo.Code in place. This must run before the parameter list is
                 // built, because CombineVoucherNumber, Prefix and Num are read from that object
                 // below.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 // The message written here is not checked, so the save goes on whatever it says.
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // The snapshot is taken after numbering and authorisation so the stored JSON
                 // carries the assigned code and authorisation state. Moving this line earlier
                 // would store the record without them.
@@ -81,7 +81,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, info.State.id)
                     }));
 
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -97,7 +97,7 @@ namespace SyreZa
         /// Saves a reference bank. Unlike the other masters, it has no validation, no numbering, no
         /// authorisation and no DisplayJSON snapshot. Code is saved exactly as supplied.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_ReferenceBank(APIExtendedData apiData, FCAWebReferenceBankMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_ReferenceBank(APIExtendedData apiData, LANRERIAWebReferenceBankMasterInfo info)
         {
             if (info == null)
             {
@@ -148,7 +148,7 @@ namespace SyreZa
                     }));
 
                 // Passes null authorisation info, because none is built for this master.
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -163,7 +163,7 @@ namespace SyreZa
         /// Saves a country master, in the same order as the territory save. The setup read is
         /// inside the try block, so a failure there becomes an InternalServerError result.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Country(APIExtendedData apiData, FCAWebCountryMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Country(APIExtendedData apiData, LANRERIAWebCountryMasterInfo info)
         {
             if (info == null)
             {
@@ -184,19 +184,19 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
-                ret = FCAWebDocumentValidation.ValidateCountryMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateCountryMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -213,7 +213,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Text, info.CommonInfo.Code.Prefix),
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.Num)
                     }));
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -229,7 +229,7 @@ namespace SyreZa
         /// Saves a state master, then drops the cached state entry for this ID, but only after a
         /// successful save.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_State(APIExtendedData apiData, FCAWebStateMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_State(APIExtendedData apiData, LANRERIAWebStateMasterInfo info)
         {
             if (info == null)
             {
@@ -250,19 +250,19 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
-                ret = FCAWebDocumentValidation.ValidateStateMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateStateMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -282,7 +282,7 @@ namespace SyreZa
                     }));
                 // The result is kept rather than returned directly, so the cache can be cleared
                 // only on success.
-                ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                ret = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
 
                 if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
@@ -307,7 +307,7 @@ namespace SyreZa
         /// Saves a city master, linked to a state through info.State.id. No cache entry is cleared
         /// afterwards.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_City(APIExtendedData apiData, FCAWebCityMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_City(APIExtendedData apiData, LANRERIAWebCityMasterInfo info)
         {
             if (info == null)
             {
@@ -328,19 +328,19 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InternalServerError, message));
                 }
 
-                ret = FCAWebDocumentValidation.ValidateCityMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateCityMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -356,7 +356,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.Num),
                         new QueryParamML(ParamTypeML.Guid,info.State.id)
                     }));
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
             }
             catch (Exception ex2)
             {
@@ -373,7 +373,7 @@ namespace SyreZa
         /// whatever the multi-language setting. ISID is sent as text, unlike country and state. The
         /// cached currency entry is cleared only after a successful save.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Currency(APIExtendedData apiData, FCAWebCurrencyMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Currency(APIExtendedData apiData, LANRERIAWebCurrencyMasterInfo info)
         {
             if (info == null)
             {
@@ -388,19 +388,19 @@ namespace SyreZa
 
             try
             {
-                ret = FCAWebDocumentValidation.ValidateCurrencyMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateCurrencyMaster(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
                 // Assigns the code in place before the parameters below read it.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (ret.ReturnCode != LANRERIAServiceError.RequestedResourceSaved)
                 {
                     return ret;
                 }
-                FCAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveCurrencyDetails,
@@ -425,7 +425,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Int, info.CurrencyWordFormat.GetHashCode())
                     }));
                 // The result is kept so the cache can be cleared only on success.
-                ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
+                ret = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, vaInfo, lstSetData);
 
                 if (ret.ReturnCode == LANRERIAServiceError.RequestedResourceSaved)
                 {
@@ -449,7 +449,7 @@ namespace SyreZa
         /// Queues one insert into the common mapping table, with a fresh row ID every time. Calling
         /// it twice with the same pair adds two rows.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0, List<byte[][]> lstArrImageData = null)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0, List<byte[][]> lstArrImageData = null)
         {
             object[] obj = new object[] { Guid.NewGuid(), (int)mappingType, mappingType.ToString(), FirstID, SecondID, Sequence, Misc1, Misc2, Misc3 };
 
@@ -467,7 +467,7 @@ namespace SyreZa
         /// Same insert as above, as a parameterised SetDataInfo. The mapping type is stored both as
         /// its number and as its name.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData, int Sequence = 0, double Misc1 = 0, double Misc2 = 0, double Misc3 = 0)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommon,
                 new QueryParamML[] {
@@ -486,7 +486,7 @@ namespace SyreZa
         /// <summary>
         /// Transaction mappings carry no row ID, sequence or misc values.
         /// </summary>
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<string> listQuery)
         {
             object[] obj = new object[] { (int)mappingType, mappingType.ToString(), FirstID, SecondID };
 
@@ -498,7 +498,7 @@ namespace SyreZa
         /// queued first, so a null or blank SecondIDs clears every existing mapping. Example:
         /// "a,,b," deletes, then inserts two rows, because blank entries are skipped.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
         {
             listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon, new object[] { FirstID, (int)mappingType }));
 
@@ -523,7 +523,7 @@ namespace SyreZa
         /// <summary>
         /// Parameterised form of the replace above, with the same delete-first rule.
         /// </summary>
-        internal static void SaveMapping(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
+        internal static void SaveMapping(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
                 new QueryParamML[] {
@@ -555,7 +555,7 @@ namespace SyreZa
         /// comma is harmless when the list is fed back into SaveMappingTransaction, because blank
         /// entries are skipped there.
         /// </summary>
-        internal static String DisplayMappingTransaction(APIExtendedData apiData, FCAMappingType mappingType, Guid FirstID)
+        internal static String DisplayMappingTransaction(APIExtendedData apiData, LANRERIAMappingType mappingType, Guid FirstID)
         {
             String message = "";
             System.Data.DataSet ds = FWDataFunctions.GetMiscData("Select ID2 From EtDocumentMapping Where Type = " + (int)mappingType + " And ID1 = '" + FirstID + "'", apiData.db_name, out message, true);
@@ -578,7 +578,7 @@ namespace SyreZa
         /// Replaces every transaction mapping for FirstID and this type. The delete is queued even
         /// when SecondIDs is blank, which leaves no mappings.
         /// </summary>
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<string> listQuery)
         {
             listQuery.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteTransactionMapping, new object[] { FirstID, (int)mappingType }));
 
@@ -604,7 +604,7 @@ namespace SyreZa
         /// Parameterised form of the replace above, with the same delete-first and skip-blank
         /// rules.
         /// </summary>
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, string SecondIDs, List<SetDataInfo> lstSetData)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.DeleteTransactionMapping,
                 new QueryParamML[] {
@@ -630,7 +630,7 @@ namespace SyreZa
             }
         }
 
-        internal static void SaveMappingTransaction(FCAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData)
+        internal static void SaveMappingTransaction(LANRERIAMappingType mappingType, Guid FirstID, Guid SecondID, List<SetDataInfo> lstSetData)
         {
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommonTransaction,
                 new QueryParamML[] {

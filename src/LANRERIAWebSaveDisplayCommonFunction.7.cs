@@ -2,14 +2,14 @@ using System;
 using System.Data;
 using MySql.Data.MySqlClient;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 namespace SyreZa
 {
     /// <summary>
     /// Shared helper that loads a saved document's extra details from the database so an
     /// integration service can display the document.
     /// </summary>
-    internal static class LANRERIAWebSaveDisplayCommonFunction
+    internal static partial class LANRERIAWebSaveDisplayCommonFunction
     {
         /// <summary>
         /// Fills the caller's UDF, logistic, party, billing, Cenvat and ledger attribute objects in

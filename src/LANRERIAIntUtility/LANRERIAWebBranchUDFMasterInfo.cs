@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebBranchUDFMasterInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public int Sequence;
+
+        public void SetDefaultValuesAndCleanData()
+        {
+            CommonInfo = CommonInfo ?? new LANRERIAWebMasterCommonInfo();
+        }
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.VID = CommonInfo.ID;
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = CommonInfo.Code.Prefix;
+            input.Num = CommonInfo.Code.Num;
+            return input;
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

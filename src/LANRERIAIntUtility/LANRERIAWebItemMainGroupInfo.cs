@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebItemMainGroupInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public IDName Parent = new IDName();
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.VID = CommonInfo.ID;
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = CommonInfo.Code.Prefix;
+            input.Num = CommonInfo.Code.Num;
+            return input;
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

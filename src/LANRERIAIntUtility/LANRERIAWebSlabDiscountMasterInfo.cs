@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebSlabDiscountMasterInfo
+    {
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+
+        [DataMember]
+        public int BasedOn;
+
+        [DataMember]
+        public string EffectiveFrom = string.Empty;
+
+        [DataMember]
+        public string ValidUpto = string.Empty;
+
+        [DataMember]
+        public int Component;
+
+        [DataMember]
+        public LANRERIAMenuMaster DocumentType;
+
+        [DataMember]
+        public string BranchIDs = string.Empty;
+
+        [DataMember]
+        public List<LANRERIAWebSlabDiscountDetailInfo> Detail = new List<LANRERIAWebSlabDiscountDetailInfo>();
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.VID = CommonInfo.ID;
+            input.NewMode = CommonInfo.NewMode;
+            input.Prefix = CommonInfo.Code.Prefix;
+            input.Num = CommonInfo.Code.Num;
+            return input;
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace LANRERIAIntUtility
+{
+    [DataContract]
+    public class LANRERIAWebTerritoryMasterInfo
+    {
+        [DataMember]
+        public IDName Parent = new IDName();
+
+        [DataMember]
+        public int TerritoryType;
+
+        [DataMember]
+        public IDName State = new IDName();
+
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            return CommonInfo.InputFor_GetMasterNumber();
+        }
+
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+        [DataMember]
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+    }
+}
