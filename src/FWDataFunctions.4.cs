@@ -23,7 +23,6 @@ using System.Timers;
 using System.Security.Cryptography;
 using SendGrid;
 using SendGrid.Helpers.Mail;
-using Integration.Utilities;
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraSplashScreen;

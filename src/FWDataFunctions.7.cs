@@ -1,5 +1,5 @@
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System;
 using System.Collections.Generic;
 using System.Data;

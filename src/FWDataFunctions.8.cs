@@ -1,4 +1,4 @@
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,8 @@
 using DevExpress.PivotGrid.QueryMode;
 using DevExpress.PivotGrid.QueryMode.Builder;
-using LANRERIAIntMDL;
 using LANRERIAIntUtility;
 using LANRERIAIntUserControl;
-using FCADBQueries;
-using LANRERIAWebIntegration;
-using LANRERIAWebIntegration.Model;
+using static SyreZa.FCADBQueries;
 using SendGrid.Helpers.Mail;
 using System;
 using System.Collections.Generic;
@@ -17,7 +14,6 @@ using System.Net.Mail;
 using System.ServiceModel.Channels;
 using System.Transactions;
 using System.Xml.Schema;
-using static LANRERIAIntUtility.LANRERIAVariableGlobalData;
 
 namespace SyreZa
 {

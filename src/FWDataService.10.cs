@@ -1,4 +1,3 @@
-using SyreZa.FWExcelExport;
 using LANRERIAIntUtility;
 using Newtonsoft.Json;
 using StackExchange.Redis;

@@ -6,7 +6,6 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Text.RegularExpressions;
 using LANRERIAIntUtility;
-using LANRERIADataUtility;
 using System.Transactions;
 using System.Data.SqlTypes;
 using System.Web.UI;

@@ -6,7 +6,6 @@ using System.Data;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
-using static FCAIntUtility.TellaLinAPIRRLibrary;
 using EC = SyreZa.FCADBQueries.LANRERIAGetQuerySubType;
 
 namespace SyreZa

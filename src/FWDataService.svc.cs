@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using LANRERIAInt.Data;
 using LANRERIAIntUtility;
 using System.Net.Http;
 using SendGrid;
