@@ -71,7 +71,7 @@ namespace SyreZa
                             " Where Det.CombinedSerialNo = '" + SerialNo + "'";
 
             //Get Document Setup
-            LANRERIAEtMobilePRoductionOrderDetailSetting setting = LANRERIAWebServiceStaticData.GetDocumentSetup(gKey, menu, out lastError);
+            FCANDocumentSetupForUse setting = LANRERIAWebServiceStaticData.GetDocumentSetup(gKey, menu, out lastError);
 
             //Load PTN No's by production line
             if (setting.MobProdSkipLineCheckingProdTRC == LANRERIAYesNo.No)
