@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using LANRERIAIntUtility;
+using static SyreZa.FCADBQueries;
 
 
 namespace SyreZa
@@ -229,28 +230,28 @@ namespace SyreZa
                     if (MasterType == LANRERIAMenuMaster.ITEM_SIZE) //special if for variants with size emebeded in column name with 'Sub' in the end. Only for Item Size
                     {
                         string columnNameW = columnName.Replace("Sub", "");
-                        Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnNameW + " = '" + (NewMasterParentID ?? "").Replace("'", "''") + "', " + columnName + " = '" + NewMasterID + "' Where " + columnNameW + " = '" + (OldMasterParentID ?? "").Replace("'", "''") + "' And " + columnName + " = '" + OldMasterID + "'")));
+                        Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnNameW + " = '" + (NewMasterParentID ?? "").Replace("'", "''") + "', " + columnName + " = '" + NewMasterID + "' Where " + columnNameW + " = '" + (OldMasterParentID ?? "").Replace("'", "''") + "' And " + columnName + " = '" + OldMasterID + "'")));
                     }
                     else
                     {
-                        Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnName + " = '" + NewMasterID + "' Where " + columnName + " = '" + OldMasterID + "'")));
+                        Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnName + " = '" + NewMasterID + "' Where " + columnName + " = '" + OldMasterID + "'")));
                     }
 
                 }
 
-                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Update MapCommon Set ID1 = '" + NewMasterID + "' Where ID1 = '" + OldMasterID + "'"))); //MapCommon
-                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Update MapCommon Set ID2 = '" + NewMasterID + "' Where ID2 = '" + OldMasterID + "'")));
+                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update MapCommon Set ID1 = '" + NewMasterID + "' Where ID1 = '" + OldMasterID + "'"))); //MapCommon
+                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update MapCommon Set ID2 = '" + NewMasterID + "' Where ID2 = '" + OldMasterID + "'")));
 
                 if (sTable == "MstItem")
                 {
-                    Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Delete From MstItemExtin Where ItemID = '" + OldMasterID + "'")));
+                    Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From MstItemExtin Where ItemID = '" + OldMasterID + "'")));
                 }
                 else if (sTable == "MstBusinessPartner")
                 {
-                    Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Delete From MstBusinessPartnerExtin Where ID = '" + OldMasterID + "'")));
+                    Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From MstBusinessPartnerExtin Where ID = '" + OldMasterID + "'")));
                 }
 
-                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.str, "Delete From " + sTable + " Where ID = '" + OldMasterID + "'")));//delete the master
+                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From " + sTable + " Where ID = '" + OldMasterID + "'")));//delete the master
 
                 Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveLogMerge,
                     new QueryParamML(ParamTypeML.GD, Guid.NewGuid()),
@@ -286,7 +287,7 @@ namespace SyreZa
                 if (sTable == string.Empty) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Table Name not define for VType"));
 
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(ExtendedData,
-                    new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateGridRowStatus, new QueryParamML(ParamTypeML.str, sTable), new QueryParamML(ParamTypeML.I, NewStatus.GetHashCode()), new QueryParamML(ParamTypeML.GD, ID))));
+                    new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateGridRowStatus, new QueryParamML(ParamTypeML.SQL, sTable), new QueryParamML(ParamTypeML.I, NewStatus.GetHashCode()), new QueryParamML(ParamTypeML.GD, ID))));
             }
             catch (Exception ex)
             {
