@@ -12,7 +12,7 @@ namespace SyreZa
             // Company database: the division's locked accounting periods.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
             // The ids mapped to a master under one mapping type.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapCommon, new LANRERIAQuery(" Select ID2 From MapCommon Where ID1 = '{0}' And Type = {1} "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapCommon, new LANRERIAQuery(" Select ID2 From MapCommon Where ID1 = '{0}' And Type = {1} Order By Sequence "));
             // The production order generated from a document (linked to it as parent).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProductionOrderInfo, new LANRERIAQuery(" Select Top 1 VID As ID From EtLinkage Where ParentID = '{0}' And VType = {1} "));
             // Company database: the generic contacts; {0} is an extra condition.
@@ -29,6 +29,24 @@ namespace SyreZa
                 + " Det.Narration As DetailNarration, Det.CurrencyID, Det.ConvRate, Det.FCAmount, Det.BranchID As DetBranchID, Det.DivisionID As DetDivisionID, Det.ClearingDate, Det.AgainstOrderID "
                 + " From EtJournalVoucher JV LEFT OUTER JOIN EtJournalVoucherDetail Det ON Det.VID = JV.ID "
                 + " Where JV.ID = '{0}' Order By Det.SNo "));
+            // Masters the data service's operations read (their saves are the masters part's).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTargetTemplate, new LANRERIAQuery(" Select ID, Name, Level1, Level2, Periodicity, TargetBasedOn, TargetFor From MstTargetTemplate Where ID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBudgetTemplate, new LANRERIAQuery(" Select ID, Name, Inactive, MasterType, YAxisLevel1, YAxisLevel2, XAxis, BranchWise, DivisionWise, CarryOverBalance From MstBudgetTemplate Where ('{0}' = '00000000-0000-0000-0000-000000000000' Or ID = '{0}') Order By Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTradingPromotion, new LANRERIAQuery(" Select P.*, D.ID As DetailID, D.UptoAmount, D.Incentive From MstTradingPromtion P LEFT OUTER JOIN MstTradingPromtionDetail D ON D.PromotionID = P.ID Where P.ID = '{0}' Order By D.UptoAmount "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCounter, new LANRERIAQuery(" Select * From MstCounter Where ID = '{0}' "));
+            // Kitties of a branch valid on a date: amount, used by the postings on the kitty's ledger (other vouchers), balance.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPOSKitty, new LANRERIAQuery(" Select K.ID As KittyID, K.Name As KittyName, Cast(0 As float) As DiscountRate, KD.KittyAmount As DiscountValue, "
+                + " ISNULL((Select Sum(Case When TM.DebitCredit = 0 Then TM.Amount Else -TM.Amount End) From EtTransactionMaster TM Where TM.GLID = K.PostingGLID And TM.BranchID = KD.BranchID And TM.VID <> '{1}' And TM.VDate >= K.FromDate And TM.VDate <= K.ToDate), 0) As Used, "
+                + " KD.KittyAmount - ISNULL((Select Sum(Case When TM.DebitCredit = 0 Then TM.Amount Else -TM.Amount End) From EtTransactionMaster TM Where TM.GLID = K.PostingGLID And TM.BranchID = KD.BranchID And TM.VID <> '{1}' And TM.VDate >= K.FromDate And TM.VDate <= K.ToDate), 0) As Balance "
+                + " From MstKitty K INNER JOIN MstKittyDetail KD ON KD.KittyID = K.ID "
+                + " Where KD.BranchID = '{0}' And ISNULL(K.Inactive, 0) = 0 And K.FromDate <= Convert(datetime, '{2}', 103) And K.ToDate >= Convert(datetime, '{2}', 103) And ((K.ID = '{3}') Or ('{3}' = '00000000-0000-0000-0000-000000000000' And K.PromotedItemID = '{4}')) "));
+            // The materials issued by the latest production that produced the item, with the quantity produced.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProductionHistoryForItem, new LANRERIAQuery(" Select Iss.ItemID, Iss.SubItemID, Iss.UnitID, Sum(Iss.StockQty) As StockQty, "
+                + " (Select Sum(F.StockQty) From EtStockTransFile F Where F.VID = Iss.VID And F.RITag = 0 And F.ItemID = '{0}') As FinQty "
+                + " From EtStockTransFile Iss "
+                + " Where Iss.RITag = 1 And Iss.VID = (Select Top 1 P.VID From EtStockTransFile P Where P.VType = {2} And P.RITag = 0 And P.ItemID = '{0}' And ISNULL(P.SubItemID, '00000000-0000-0000-0000-000000000000') = '{1}' Order By P.VDate Desc) "
+                + " Group By Iss.VID, Iss.ItemID, Iss.SubItemID, Iss.UnitID "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtTDSInformation, new LANRERIAQuery(" Select * From EtTDSInfo Where VID = '{0}' "));
         }
 
         static partial void AddSetQueriesDataService()
