@@ -240,7 +240,7 @@ namespace SyreZa
                             foreach (DataRow x in lastValueDs.Tables[0].Rows)
                             {
                                 queries.Add(
-                                        new SetDataInfo(DatabaseType.Secondary, LANRERIASetQuerySubType.SaveOrderExecutionActivities,
+                                        new SetDataInfo(DatabaseType.Secondary, LANRERIASetQuerySubType.SaveGarEtOrderActivityExecutionPlan,
                                         new QueryParamML(ParamTypeML.Guid, Guid.NewGuid()),// Selected
                                         new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),// DocID
                                         new QueryParamML(ParamTypeML.Guid, tmp.ID),// DItemID

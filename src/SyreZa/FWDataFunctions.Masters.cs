@@ -62,7 +62,7 @@ namespace SyreZa
                 info.BranchWise = LANRERIAConvert.ToInt32(dr["BranchWise"]);
                 info.DivisionWise = LANRERIAConvert.ToInt32(dr["DivisionWise"]);
                 info.CarryOverBalance = LANRERIAConvert.ToInt32(dr["CarryOverBalance"]);
-                info.RowStatus = LANRERIARowStatus.Unchanged;
+                info.RowStatus = LANRERIARowStatus.Normal;
                 lst.Add(info);
             }
             return lst;
@@ -102,7 +102,6 @@ namespace SyreZa
             info.ConsiderShortSupply = LANRERIAConvert.ToInt32(dr["ConsiderShortSupply"]) == 1;
             info.ReduceBillDiscount = (LANRERIAPromotionReduceBillComponent)LANRERIAConvert.ToInt32(dr["ReduceBillDiscount"]);
             info.SchemeItem.SetValue(LANRERIAConvert.ToString(dr["SchemeItemID"]));
-            info.ItemSetID.SetValue(LANRERIAConvert.ToString(dr["ItemSetID"]));
             info.BranchIDs = GetCommonMappingString(apiData, info.CommonInfo.ID, LANRERIAMappingType.BranchtoTradingPromotionMaster, out strErrorInfo);
             info.DivisionIDs = GetCommonMappingString(apiData, info.CommonInfo.ID, LANRERIAMappingType.DivisiontoTradingPromotionMaster, out strErrorInfo);
             info.AreaIDs = GetCommonMappingString(apiData, info.CommonInfo.ID, LANRERIAMappingType.TerritorytoTradingPromotionMaster, out strErrorInfo);

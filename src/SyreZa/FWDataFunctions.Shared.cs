@@ -268,7 +268,7 @@ namespace SyreZa
                         continue;
                     }
                     bool applies = string.IsNullOrWhiteSpace(setup.ApplicableFor) || setup.ApplicableFor.Split(',').Any(x => LANRERIAConvert.ToGuid(x.Trim().Trim('\'')) == LANRERIAConvert.ToGuid(detail.Ledger.id));
-                    if (applies && !LANRERIAValidateData.IsValidGUID(detail.Attribute.GetAttribute(setup.Sequence).id))
+                    if (applies && !LANRERIAValidateData.IsValidGUID(AttributeID(detail.Attribute, setup.Sequence)))
                     {
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, row + setup.Description + " is required");
                     }
@@ -318,6 +318,18 @@ namespace SyreZa
                 return ret;
             }
             return new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "");
+        }
+
+        /// <summary>
+        /// The id held in attribute slot n (1 to 10) of an attribute set (its fields Attribute1 .. Attribute10).
+        /// </summary>
+        private static string AttributeID(object Attributes, int n)
+        {
+            if (Attributes == null) return string.Empty;
+            System.Reflection.FieldInfo field = Attributes.GetType().GetField("Attribute" + n);
+            object value = field != null ? field.GetValue(Attributes) : Attributes.GetType().GetProperty("Attribute" + n)?.GetValue(Attributes);
+            IDName idName = value as IDName;
+            return idName == null ? string.Empty : idName.id;
         }
 
         #endregion
