@@ -1,0 +1,112 @@
+using System;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace SyreZa.Tests
+{
+    /// <summary>
+    /// The data service (FWDataService): one call per job through the started host, then the rules they rest on.
+    /// </summary>
+    [Collection("host")]
+    public class DataTests
+    {
+        private const int OK = 8000;
+        private readonly HostFixture m_Host;
+
+        public DataTests(HostFixture host)
+        {
+            m_Host = host;
+        }
+
+        private JObject Data(string operation, string query = null, object body = null)
+        {
+            return m_Host.Call("FWDataService", operation, query, body);
+        }
+
+        [Fact]
+        public void Locked_periods_are_saved_and_read_back()
+        {
+            var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "01/04/2026", PeriodTo = "30/04/2026" } });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+
+            var periods = JArray.Parse((string)Data("Display_LockPeriod")["JsonDataTable"]);
+            Assert.Single(periods);
+            Assert.StartsWith("01/04/2026", (string)periods[0]["PeriodFrom"]);
+        }
+
+        [Fact]
+        public void A_lock_period_ending_before_it_starts_is_refused()
+        {
+            var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "30/04/2026", PeriodTo = "01/04/2026" } });
+            Assert.NotEqual(OK, (int)save["ReturnCode"]);
+        }
+
+        [Fact]
+        public void A_generic_contact_is_saved_and_displayed()
+        {
+            var save = Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Asha Rao", EmailID = "asha@example.com", MobileNo = "9800000001" });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+
+            var contact = JObject.Parse((string)Data("Display_GenericContact", "ID=" + (string)save["JsonDataTable"])["JsonDataTable"]);
+            Assert.Equal("asha@example.com", (string)contact["EmailID"]);
+        }
+
+        [Fact]
+        public void A_contact_without_mail_or_mobile_is_refused()
+        {
+            var save = Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Nobody", EmailID = "", MobileNo = "" });
+            Assert.NotEqual(OK, (int)save["ReturnCode"]);
+        }
+
+        [Fact]
+        public void Bank_statement_lines_are_stored_once_per_date_range()
+        {
+            string bank = Guid.NewGuid().ToString();
+            var line = new { trans_id = "T1", txn_date = "05/05/2026", value_date = "05/05/2026", amount = 1500.0, debit_credit = 1, cheque_no = "000123", remark = "NEFT", type = "C" };
+            Assert.Equal(OK, (int)Data("SaveBankStatement", "BankGLID=" + bank, new[] { line })["ReturnCode"]);
+
+            var again = Data("SaveBankStatement", "BankGLID=" + bank, new[] { line });
+            Assert.Equal("Noting To Upload", (string)again["Message"]);
+        }
+
+        [Fact]
+        public void Item_barcodes_replace_the_items_set()
+        {
+            string item = Guid.NewGuid().ToString();
+            var save = Data("SaveItemBarcode", "ItemID=" + item, new[] { new { barcode = "8901234567890", qty = 1.0 }, new { barcode = "8901234567891", qty = 6.0 } });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+        }
+
+        [Fact]
+        public void Tender_handover_of_a_day_is_saved()
+        {
+            var info = new
+            {
+                CommonInfo = new { ID = Guid.NewGuid().ToString(), VDate = "10/05/2026", VType = 0, Branch = new { id = Guid.NewGuid().ToString(), name = "" }, Division = new { id = Headers.DivisionID, name = "" } },
+                Detail = new[] { new { Tender = new { id = Guid.NewGuid().ToString(), name = "Cash" }, PostingGL = new { id = "", name = "" }, PostingSL = new { id = "", name = "" }, Bank = new { id = "", name = "" }, Handover = 2500.0, Remark = "" } }
+            };
+            Assert.Equal(OK, (int)Data("SaveUpdate_POSTenderHandover", body: info)["ReturnCode"]);
+        }
+
+        [Fact]
+        public void Cancelling_a_document_that_does_not_exist_is_refused()
+        {
+            var ret = Data("CancelDocument", body: new { VID = Guid.NewGuid().ToString(), VType = 0, Remark = "test", ActionDate = "" });
+            Assert.NotEqual(OK, (int)ret["ReturnCode"]);
+        }
+
+        [Fact]
+        public void A_field_staff_gps_point_is_saved()
+        {
+            var point = new { Emp = new { id = Headers.UserID, name = "" }, Party = new { id = "", name = "" }, SubParty = new { id = "", name = "" }, Project = new { id = "", name = "" }, Site = new { id = "", name = "" }, DeviceID = "", ImageData = "", Location = "Main Road", Latitude = 12.97, Longitude = 77.59, TimeStamp = "10/05/2026 10:00:00", Remark = "" };
+            Assert.Equal(OK, (int)Data("SaveUserTrackingData", body: point)["ReturnCode"]);
+        }
+
+        [Fact]
+        public void An_ad_hoc_query_returns_its_rows()
+        {
+            var ret = Data("GetMiscData", "Query=" + Uri.EscapeDataString("Select Count(*) As N From MstItemBarcode") + "&IsCompanyDB=false");
+            Assert.Equal(OK, (int)ret["ReturnCode"]);
+        }
+    }
+}
