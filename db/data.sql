@@ -208,3 +208,23 @@ CREATE TABLE EtCBVoucherDetail (
     VType int NULL
 );
 GO
+
+-- GPS points sent by field staff's phones.
+CREATE TABLE EtGPSData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VDate datetime NULL,
+    DeviceID nvarchar(100) NULL,
+    Longitude float NULL,
+    Latitude float NULL,
+    Location nvarchar(500) NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    ProjectID uniqueidentifier NULL,
+    SiteID uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    Distance float NULL,
+    ImageData varbinary(max) NULL,
+    UpdatedAt datetime NULL
+);
+GO

@@ -47,6 +47,9 @@ namespace SyreZa
                 + " Where Iss.RITag = 1 And Iss.VID = (Select Top 1 P.VID From EtStockTransFile P Where P.VType = {2} And P.RITag = 0 And P.ItemID = '{0}' And ISNULL(P.SubItemID, '00000000-0000-0000-0000-000000000000') = '{1}' Order By P.VDate Desc) "
                 + " Group By Iss.VID, Iss.ItemID, Iss.SubItemID, Iss.UnitID "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtTDSInformation, new LANRERIAQuery(" Select * From EtTDSInfo Where VID = '{0}' "));
+            // Field-staff GPS points between two dates (the caller adds its own filter in {2}).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserTracking, new LANRERIAQuery(" Select t.EmpID As user_id, Cast(t.EmpID As nvarchar(50)) As user_name, t.Location, t.UpdatedAt, t.Longitude, t.Latitude "
+                + " From EtGPSData t Where t.VDate >= Convert(datetime, '{0}', 103) And t.VDate <= Convert(datetime, '{1}', 103) {2} Order By t.EmpID, t.UpdatedAt "));
         }
 
         static partial void AddSetQueriesDataService()
@@ -92,6 +95,9 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtCashBankVoucherDetails, new LANRERIAQuery(" Delete From EtCBVoucherDetail Where ID = {0}; Insert Into EtCBVoucherDetail (ID, VID, SNo, GLID, SLID, PartyID, SubPartyID, DebitCredit, Amount, FCAmount, CurrencyID, ConvRate, ChequeNo, ClearingDate, Narration, PaymentStatus, BranchID, DivisionID, VType) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtCashBankVoucherDetail, new LANRERIAQuery(" Delete From EtCBVoucherDetail Where VID = {0} "));
+            // One GPS point of a field user (the photo, if any, as binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMobileGPSData, new LANRERIAQuery(" Insert Into EtGPSData (ID, VDate, DeviceID, Longitude, Latitude, Location, PartyID, SubPartyID, ProjectID, SiteID, EmpID, Remark, Distance, ImageData, UpdatedAt) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, BINARY_DATA_UPDATE_PARAMETERS0, GETDATE()) "));
         }
     }
 }
