@@ -228,3 +228,40 @@ CREATE TABLE EtGPSData (
     UpdatedAt datetime NULL
 );
 GO
+
+-- Sales enquiries (leads) and what each asks for.
+CREATE TABLE EtEnquiry (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ProspectID uniqueidentifier NULL,
+    ProspectName nvarchar(200) NULL,
+    SourceOfLeadID uniqueidentifier NULL,
+    OwnerID uniqueidentifier NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    Email nvarchar(200) NULL,
+    MobileNo nvarchar(50) NULL,
+    CurrencyID uniqueidentifier NULL,
+    ConvRate float NULL,
+    ExpectedAmount decimal(18, 2) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtEnquiryDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    Description nvarchar(max) NULL,
+    ExpectedQty float NULL,
+    ExpectedAmount decimal(18, 2) NULL
+);
+GO

@@ -228,7 +228,7 @@ namespace SyreZa
                 {
                     info.CommonInfo.ID = Guid.NewGuid().ToString();
                     info.CommonInfo.NewMode = true;
-                    info.CommonInfo.VNo = new LANRERIAWebVoucherNumberInfo();
+                    info.CommonInfo.VNo = new LANRERIAVNo();
                 }
                 return info;
             }

@@ -61,6 +61,26 @@ namespace LANRERIAIntUtility
         }
 
         /// <summary>
+        /// What the authorisation of the enquiry is decided on.
+        /// </summary>
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            LANRERIAWebVoucherAuthorizationInfo auth = new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+            auth.Party.SetValue(ProspectCustomer);
+            auth.Amount = GetExpectedAmount();
+            return auth;
+        }
+
+        /// <summary>
+        /// The document setup's default narration with the enquiry's number in it.
+        /// </summary>
+        public string GetDefaultNarration(LANRERIAWebNumberingConfig NumberingConfig, string DefaultNarration)
+        {
+            if (string.IsNullOrWhiteSpace(DefaultNarration)) return string.Empty;
+            return DefaultNarration.Replace("LANRERIA_QUERY_SERVER_VOUCHER_NUMBER", CommonInfo.VNo.CombineVoucherNumber);
+        }
+
+        /// <summary>
         /// The total expected value of the enquiry.
         /// </summary>
         public double GetExpectedAmount()

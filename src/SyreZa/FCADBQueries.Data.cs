@@ -50,6 +50,9 @@ namespace SyreZa
             // Field-staff GPS points between two dates (the caller adds its own filter in {2}).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserTracking, new LANRERIAQuery(" Select t.EmpID As user_id, Cast(t.EmpID As nvarchar(50)) As user_name, t.Location, t.UpdatedAt, t.Longitude, t.Latitude "
                 + " From EtGPSData t Where t.VDate >= Convert(datetime, '{0}', 103) And t.VDate <= Convert(datetime, '{1}', 103) {2} Order By t.EmpID, t.UpdatedAt "));
+            // Sales enquiry: the header repeated on each description line.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.*, D.ID As DetailID, D.SNo, D.Description, D.ExpectedQty, D.ExpectedAmount "
+                + " From EtEnquiry E LEFT OUTER JOIN EtEnquiryDetail D ON D.VID = E.ID Where E.ID = '{0}' Order By D.SNo "));
         }
 
         static partial void AddSetQueriesDataService()
@@ -98,6 +101,11 @@ namespace SyreZa
             // One GPS point of a field user (the photo, if any, as binary).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMobileGPSData, new LANRERIAQuery(" Insert Into EtGPSData (ID, VDate, DeviceID, Longitude, Latitude, Location, PartyID, SubPartyID, ProjectID, SiteID, EmpID, Remark, Distance, ImageData, UpdatedAt) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, BINARY_DATA_UPDATE_PARAMETERS0, GETDATE()) "));
+            // Sales enquiry header and description lines.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtEnquiry, new LANRERIAQuery(" Delete From EtEnquiry Where ID = {0}; Insert Into EtEnquiry (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, ProspectID, ProspectName, SourceOfLeadID, OwnerID, CityID, StateID, Email, MobileNo, CurrencyID, ConvRate, ExpectedAmount, Narration, Status, ApprovalStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtEnquiryDetail, new LANRERIAQuery(" Insert Into EtEnquiryDetail (ID, VID, SNo, Description, ExpectedQty, ExpectedAmount) Values ({0}, {1}, {2}, {3}, {4}, {5}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtEnquiryEntryDetail, new LANRERIAQuery(" Delete From EtEnquiryDetail Where VID = {0} "));
         }
     }
 }
