@@ -265,3 +265,21 @@ CREATE TABLE EtEnquiryDetail (
     ExpectedAmount decimal(18, 2) NULL
 );
 GO
+
+-- Attendance punched from the mobile app: in and out times and places, and the shift's times that day.
+CREATE TABLE EtMobileAttendance (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    EmpID uniqueidentifier NOT NULL,
+    VDate datetime NULL,
+    InDateTime datetime NULL,
+    ShiftInDateTime datetime NULL,
+    ShiftOutDateTime datetime NULL,
+    InLongitude nvarchar(50) NULL,
+    InLatitude nvarchar(50) NULL,
+    InLocation nvarchar(500) NULL,
+    OutDateTime datetime NULL,
+    OutLongitude nvarchar(50) NULL,
+    OutLatitude nvarchar(50) NULL,
+    OutLocation nvarchar(500) NULL
+);
+GO

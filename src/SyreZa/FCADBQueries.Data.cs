@@ -53,6 +53,11 @@ namespace SyreZa
             // Sales enquiry: the header repeated on each description line.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.*, D.ID As DetailID, D.SNo, D.Description, D.ExpectedQty, D.ExpectedAmount "
                 + " From EtEnquiry E LEFT OUTER JOIN EtEnquiryDetail D ON D.VID = E.ID Where E.ID = '{0}' Order By D.SNo "));
+            // Mobile attendance: the employee's punch of today, and the shift times of the employee's latest posting.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetAttendenceStatus, new LANRERIAQuery(" Select Top 1 ID, EmpID, InDateTime, OutDateTime, ShiftInDateTime, ShiftOutDateTime, InLongitude, InLatitude, InLocation, OutLongitude, OutLatitude, OutLocation "
+                + " From EtMobileAttendance Where EmpID = '{0}' And InDateTime >= Convert(date, GETDATE()) Order By InDateTime Desc "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetEmpInfoForMarkAttendence, new LANRERIAQuery(" Select Top 1 S.SworkTime, S.EWorkTime From PayMstEmployeePosting P INNER JOIN PayMstShift S ON S.ID = P.ShiftID "
+                + " Where P.EmpID = '{0}' Order By P.EffectiveFrom Desc "));
         }
 
         static partial void AddSetQueriesDataService()
@@ -106,6 +111,9 @@ namespace SyreZa
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtEnquiryDetail, new LANRERIAQuery(" Insert Into EtEnquiryDetail (ID, VID, SNo, Description, ExpectedQty, ExpectedAmount) Values ({0}, {1}, {2}, {3}, {4}, {5}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtEnquiryEntryDetail, new LANRERIAQuery(" Delete From EtEnquiryDetail Where VID = {0} "));
+            // Mobile attendance punch in (with the shift's times) and punch out.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.MarkAttendenceInTime, new LANRERIAQuery(" Insert Into EtMobileAttendance (ID, EmpID, VDate, InDateTime, ShiftInDateTime, ShiftOutDateTime, InLongitude, InLatitude, InLocation) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.MarkAttendenceOutTime, new LANRERIAQuery(" Update EtMobileAttendance Set OutDateTime = {1}, OutLongitude = {2}, OutLatitude = {3}, OutLocation = {4} Where ID = {0} "));
         }
     }
 }
