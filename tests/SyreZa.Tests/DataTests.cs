@@ -108,5 +108,16 @@ namespace SyreZa.Tests
             var ret = Data("GetMiscData", "Query=" + Uri.EscapeDataString("Select Count(*) As N From MstItemBarcode") + "&IsCompanyDB=false");
             Assert.Equal(OK, (int)ret["ReturnCode"]);
         }
+        [Fact]
+        public void Attendance_is_punched_once_a_day_and_read_back()
+        {
+            string emp = Guid.NewGuid().ToString();
+            string punch = "EmpID=" + emp + "&OutFlag=false&Longitude=77.59&Latitude=12.97&Location=Gate";
+            Assert.Equal(OK, (int)Data("MarkAttendence", punch)["ReturnCode"]);
+            Assert.Equal("In Time Already Marked", (string)Data("MarkAttendence", punch)["Message"]);
+
+            var status = JObject.Parse((string)Data("GetAttendenceStatus", "EmpID=" + emp)["JsonDataTable"]);
+            Assert.Equal("Gate", (string)status["InLocation"]);
+        }
     }
 }
