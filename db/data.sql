@@ -283,3 +283,52 @@ CREATE TABLE EtMobileAttendance (
     OutLocation nvarchar(500) NULL
 );
 GO
+
+-- Marketplace payments: the settlement into the bank and, per order, the fees, offers and taxes it nets.
+CREATE TABLE EtMarketPlacePayment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    BankGLID uniqueidentifier NULL,
+    BankSLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Amount decimal(18, 2) NULL,
+    TotalBillAmount decimal(18, 2) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtMarketPlacePaymentDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    OrderNo nvarchar(100) NULL,
+    InvoiceNo nvarchar(100) NULL,
+    DetailDate datetime NULL,
+    SettlementAmount decimal(18, 2) NULL,
+    BillAmount decimal(18, 2) NULL,
+    TotalCharges decimal(18, 2) NULL,
+    SelfOfferValue decimal(18, 2) NULL,
+    MPOfferValue decimal(18, 2) NULL,
+    Reimbursement decimal(18, 2) NULL,
+    FAFee decimal(18, 2) NULL,
+    MarketingFee decimal(18, 2) NULL,
+    CollectionFee decimal(18, 2) NULL,
+    CourierFee decimal(18, 2) NULL,
+    Commission decimal(18, 2) NULL,
+    Misc decimal(18, 2) NULL,
+    TDSReimbursement decimal(18, 2) NULL,
+    TCS decimal(18, 2) NULL,
+    Remark nvarchar(500) NULL,
+    PaymentType int NULL,
+    FAType int NULL
+);
+GO

@@ -58,6 +58,9 @@ namespace SyreZa
                 + " From EtMobileAttendance Where EmpID = '{0}' And InDateTime >= Convert(date, GETDATE()) Order By InDateTime Desc "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetEmpInfoForMarkAttendence, new LANRERIAQuery(" Select Top 1 S.SworkTime, S.EWorkTime From PayMstEmployeePosting P INNER JOIN PayMstShift S ON S.ID = P.ShiftID "
                 + " Where P.EmpID = '{0}' Order By P.EffectiveFrom Desc "));
+            // Marketplace payment: the header repeated on each order line.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.*, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.SelfOfferValue, D.MPOfferValue, D.Remark "
+                + " From EtMarketPlacePayment M LEFT OUTER JOIN EtMarketPlacePaymentDetail D ON D.VID = M.ID Where M.ID = '{0}' Order By D.SNo "));
         }
 
         static partial void AddSetQueriesDataService()
@@ -114,6 +117,12 @@ namespace SyreZa
             // Mobile attendance punch in (with the shift's times) and punch out.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.MarkAttendenceInTime, new LANRERIAQuery(" Insert Into EtMobileAttendance (ID, EmpID, VDate, InDateTime, ShiftInDateTime, ShiftOutDateTime, InLongitude, InLatitude, InLocation) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.MarkAttendenceOutTime, new LANRERIAQuery(" Update EtMobileAttendance Set OutDateTime = {1}, OutLongitude = {2}, OutLatitude = {3}, OutLocation = {4} Where ID = {0} "));
+            // Marketplace payment header and order lines.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePayment, new LANRERIAQuery(" Delete From EtMarketPlacePayment Where ID = {0}; Insert Into EtMarketPlacePayment (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, BankGLID, BankSLID, PartyID, SubPartyID, Amount, TotalBillAmount, Narration, Status, ApprovalStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePaymentDetail, new LANRERIAQuery(" Insert Into EtMarketPlacePaymentDetail (ID, VID, SNo, OrderNo, InvoiceNo, DetailDate, SettlementAmount, BillAmount, TotalCharges, SelfOfferValue, MPOfferValue, Reimbursement, FAFee, MarketingFee, CollectionFee, CourierFee, Commission, Misc, TDSReimbursement, TCS, Remark, PaymentType, FAType) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new LANRERIAQuery(" Delete From EtMarketPlacePaymentDetail Where VID = {0} "));
         }
     }
 }
