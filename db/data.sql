@@ -332,3 +332,58 @@ CREATE TABLE EtMarketPlacePaymentDetail (
     FAType int NULL
 );
 GO
+
+-- Material and service requisitions: header and item lines with their approval (process) by the purchase administrator.
+CREATE TABLE EtRequisition (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    DeptID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    ToBranchID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    ConvRate float NULL,
+    BrandID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    UserID uniqueidentifier NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtRequisitionDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    StockQty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    GodownID uniqueidentifier NULL,
+    ForceCloseQty decimal(18, 4) NULL,
+    POItemID uniqueidentifier NULL,
+    ParentReqDetID uniqueidentifier NULL,
+    RowStatus int NULL,
+    ProcessQty decimal(18, 4) NULL,
+    ProcessDate datetime NULL,
+    ProcessStatus int NULL,
+    ProcessBy uniqueidentifier NULL,
+    ProcessRemark nvarchar(500) NULL
+);
+GO

@@ -399,7 +399,7 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.DateTime_Type, System.DateTime.Now),       // Process Date
                     new QueryParamML(ParamTypeML.Int_Type, info.ApprovedStatus.GetHashCode()),       // Process Status
                     new QueryParamML(ParamTypeML.Guid_Type, api.user_id),      // UserMaster.ID
-                    new QueryParamML(ParamTypeML.Guid_Type, info.ApprovedRemark)      // Process Remark
+                    new QueryParamML(ParamTypeML.String, info.ApprovedRemark)      // Process Remark
                     ));
                 }
                 return (FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(api, SDIlist)));

@@ -123,6 +123,8 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePaymentDetail, new LANRERIAQuery(" Insert Into EtMarketPlacePaymentDetail (ID, VID, SNo, OrderNo, InvoiceNo, DetailDate, SettlementAmount, BillAmount, TotalCharges, SelfOfferValue, MPOfferValue, Reimbursement, FAFee, MarketingFee, CollectionFee, CourierFee, Commission, Misc, TDSReimbursement, TCS, Remark, PaymentType, FAType) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new LANRERIAQuery(" Delete From EtMarketPlacePaymentDetail Where VID = {0} "));
+            // Approval of a requisition line by the purchase administrator.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
         }
     }
 }
