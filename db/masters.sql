@@ -107,3 +107,992 @@ CREATE TABLE MstCurrency (
     Inactive bit NULL
 );
 GO
+
+USE LANRERIAData;
+
+-- General ledger groups; Nature is the group's nature (asset, liability, income, expense).
+CREATE TABLE MstLedgerGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    FLName nvarchar(200) NULL,
+    UnderID uniqueidentifier NULL,
+    Nature int NULL,
+    MainGroupType int NULL,
+    Inactive bit NULL
+);
+
+-- Sub-ledgers of a ledger.
+CREATE TABLE MstSubLedger (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    LedgerID uniqueidentifier NULL,
+    Inactive bit NULL
+);
+
+-- Ledger master (SaveUpdate_Ledger / Display_Ledger).
+CREATE TABLE MstLedger (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Code nvarchar(50) NULL,
+    Name nvarchar(200) NOT NULL,
+    IDName nvarchar(200) NULL,
+    FLName nvarchar(200) NULL,
+    GLGroupID uniqueidentifier NULL,
+    Inactive bit NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    LinkWithEmp bit NULL,
+    SLApplicable bit NULL,
+    Nature int NULL,
+    Attribute1 bit NULL, Attribute2 bit NULL, Attribute3 bit NULL, Attribute4 bit NULL, Attribute5 bit NULL,
+    Attribute6 bit NULL, Attribute7 bit NULL, Attribute8 bit NULL, Attribute9 bit NULL, Attribute10 bit NULL,
+    MasterType int NULL,
+    MDAttribute1 bit NULL, MDAttribute2 bit NULL, MDAttribute3 bit NULL, MDAttribute4 bit NULL, MDAttribute5 bit NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    BranchName nvarchar(200) NULL,
+    AccountNo nvarchar(100) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    AccountType int NULL,
+    Limit decimal(18, 4) NULL,
+    ROI decimal(18, 4) NULL,
+    MainGroupType int NULL,
+    BudgetTemplateID uniqueidentifier NULL,
+    DepreciationGL uniqueidentifier NULL,
+    AccumulatedDepreciationGL uniqueidentifier NULL,
+    IsLoan bit NULL,
+    DepreciationSL uniqueidentifier NULL,
+    AccumulatedDepreciationSL uniqueidentifier NULL,
+    TDSapplicable bit NULL,
+    ChequeFormatID uniqueidentifier NULL,
+    IFSCCode nvarchar(50) NULL,
+    BankOnlinePayment int NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- States (UnderID is the country; ISID the state's code number; WayBill whether e-way bills apply).
+CREATE TABLE MstState (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    ISID int NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    WayBill int NULL,
+    UnderID uniqueidentifier NULL
+);
+
+-- Masters a user may work with (Type is the kind of master, MapMasterID the master).
+CREATE TABLE MapUserData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserID uniqueidentifier NOT NULL,
+    MapMasterID uniqueidentifier NOT NULL,
+    Type int NOT NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Tax codes that replace an item's own for a state (per slab of quantity).
+CREATE TABLE MstTaxCodeOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    StateID uniqueidentifier NULL,
+    OverrideType int NULL,
+    ItemID uniqueidentifier NULL,
+    SlabFrom int NULL,
+    SlabTo int NULL,
+    CSTTaxCodeID uniqueidentifier NULL,
+    VATTaxCodeID uniqueidentifier NULL,
+    CSTWithFormTaxCodeID uniqueidentifier NULL,
+    VATWithFormTaxCodeID uniqueidentifier NULL,
+    IBTLocalTaxCodeID uniqueidentifier NULL,
+    IBTCentralTaxCodeID uniqueidentifier NULL,
+    ImportExportTaxCodeID uniqueidentifier NULL
+);
+
+-- Conversion rates of a currency from a date on.
+CREATE TABLE MstCurrencyRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    CurrencyID uniqueidentifier NULL,
+    RateCurrencyID uniqueidentifier NULL,
+    Rate decimal(18, 6) NULL,
+    EffectiveFrom datetime NULL
+);
+
+-- Depreciation rates of a fixed-asset ledger from a date on (income-tax and companies-act, SLM and WDM).
+CREATE TABLE MstDepreciationRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    GLID uniqueidentifier NULL,
+    IncTaxSLM_Rate decimal(18, 4) NULL,
+    IncTaxWDM_Rate decimal(18, 4) NULL,
+    ComActSLM_Rate decimal(18, 4) NULL,
+    ComActWDM_Rate decimal(18, 4) NULL,
+    EffectiveFrom datetime NULL
+);
+
+-- Cash discount slabs of a cash discount master (MasterID), one row per slab.
+CREATE TABLE MstCashDiscount (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    Name nvarchar(200) NULL,
+    Code nvarchar(50) NULL,
+    UptoDays int NULL,
+    DiscountPer decimal(18, 4) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    DiscountOn int NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- The single-line masters of many kinds (MasterType tells which): functions, warehouse groups, presses, ...
+CREATE TABLE MstCommon (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterType int NOT NULL,
+    Name nvarchar(200) NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    IDName nvarchar(200) NULL,
+    UnderID uniqueidentifier NULL,
+    Misc1 decimal(18, 4) NULL
+);
+
+-- Narrations and terms and conditions (Type is the document kind they are for).
+CREATE TABLE MstNarration (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterType int NULL,
+    Name nvarchar(max) NULL,
+    Inactive bit NULL,
+    Type int NULL
+);
+
+-- HSN tariff headings.
+CREATE TABLE MstItemTariff (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    SubHeading nvarchar(200) NULL,
+    Description nvarchar(500) NULL,
+    Inactive bit NULL,
+    MasterType int NULL
+);
+
+-- Budget templates: the axes a budget is entered on.
+CREATE TABLE MstBudgetTemplate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    YAxisLevel1 int NULL,
+    YAxisLevel2 int NULL,
+    XAxis int NULL,
+    BranchWise int NULL,
+    DivisionWise int NULL,
+    CarryOverBalance int NULL
+);
+
+-- Credit limits of a party (and sub-party, brand) over a period.
+CREATE TABLE MstBPBrandCreditLimit (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    CreditLimit decimal(18, 2) NULL,
+    MaxLimit decimal(18, 2) NULL,
+    CreditDays int NULL,
+    GraceDays int NULL,
+    DateFrom datetime NULL,
+    DateTo datetime NULL,
+    UserID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    UpdatedAt datetime NULL
+);
+
+-- Export licences (advance licence, EPCG, RoSCTL): MasterType tells which.
+CREATE TABLE MstLicense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    LicDate datetime NULL,
+    FileNo nvarchar(100) NULL,
+    Amount decimal(18, 2) NULL,
+    DutySaveValueForeign decimal(18, 2) NULL,
+    PortNo nvarchar(100) NULL,
+    Status int NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Divisions of the company (PartyID/SubPartyID: the party the division posts inter-division entries to).
+CREATE TABLE MstDivision (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    PrintName nvarchar(200) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    PIN nvarchar(20) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    HomePage nvarchar(200) NULL,
+    EstCode nvarchar(50) NULL,
+    ESINo nvarchar(50) NULL,
+    PFNo nvarchar(50) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    DivisionImage varbinary(max) NULL
+);
+
+-- Business partners (customers, vendors, ...): the columns the masters' displays and joins read so far.
+CREATE TABLE MstBusinessPartner (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    GLID uniqueidentifier NULL,
+    CategoryID uniqueidentifier NULL,
+    SalesmanID uniqueidentifier NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Inactive bit NULL
+);
+
+-- Sub-parties (delivery points, branches) of a business partner.
+CREATE TABLE MstBusinessPartnerSub (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PartyID uniqueidentifier NULL,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Branches and warehouses (WarehouseType tells which), with their posting party and analysis attributes.
+CREATE TABLE MstBranchWarehouse (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    PrintName nvarchar(200) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    PIN nvarchar(20) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    HomePage nvarchar(200) NULL,
+    UDF1 nvarchar(200) NULL, UDF2 nvarchar(200) NULL, UDF3 nvarchar(200) NULL, UDF4 nvarchar(200) NULL, UDF5 nvarchar(200) NULL,
+    UDF6 nvarchar(200) NULL, UDF7 nvarchar(200) NULL, UDF8 nvarchar(200) NULL, UDF9 nvarchar(200) NULL, UDF10 nvarchar(200) NULL,
+    EstCode nvarchar(50) NULL,
+    ESINo nvarchar(50) NULL,
+    PFNo nvarchar(50) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    WarehouseType int NULL,
+    WarehouseTypeName nvarchar(100) NULL,
+    RegionID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    SkipSerialBalance bit NULL,
+    WHGroupID uniqueidentifier NULL,
+    UDFID1 uniqueidentifier NULL, UDFID2 uniqueidentifier NULL, UDFID3 uniqueidentifier NULL, UDFID4 uniqueidentifier NULL, UDFID5 uniqueidentifier NULL,
+    UDFID6 uniqueidentifier NULL, UDFID7 uniqueidentifier NULL, UDFID8 uniqueidentifier NULL, UDFID9 uniqueidentifier NULL, UDFID10 uniqueidentifier NULL,
+    SkipChronology bit NULL,
+    SkipGateEntry bit NULL,
+    SkipForValuation bit NULL,
+    Remark nvarchar(200) NULL,
+    Latitude nvarchar(50) NULL,
+    Longitude nvarchar(50) NULL
+);
+
+-- GST registrations of a branch per division, with the e-way bill and e-invoice logins.
+CREATE TABLE MstBranchGSTIN (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NOT NULL,
+    DivisionID uniqueidentifier NULL,
+    GSTIN nvarchar(20) NULL,
+    EWayUserName nvarchar(100) NULL,
+    EWayPassword nvarchar(100) NULL,
+    GSTNUserName nvarchar(100) NULL,
+    EInvUserName nvarchar(100) NULL,
+    EInvPassword nvarchar(100) NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- EPCG licences (export promotion capital goods): the duty saved and the export obligation's validity.
+CREATE TABLE MstEPGCLicense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    LicDate datetime NULL,
+    AuthorisationNo nvarchar(100) NULL,
+    AuthorisationDate datetime NULL,
+    DutySaveValueINR decimal(18, 2) NULL,
+    DutySaveValueForeign decimal(18, 2) NULL,
+    PortNo nvarchar(100) NULL,
+    Status int NULL,
+    Type int NULL,
+    ValidUptoDate datetime NULL,
+    Remark nvarchar(500) NULL,
+    Code nvarchar(50) NULL
+);
+
+-- RoSCTL licences (rebate of state and central taxes and levies).
+CREATE TABLE MstROSCTLLicense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    LicDate datetime NULL,
+    FileNo nvarchar(100) NULL,
+    DutySaveValueINR decimal(18, 2) NULL,
+    DutySaveValueForeign decimal(18, 2) NULL,
+    PortNo nvarchar(100) NULL,
+    Status int NULL,
+    Code nvarchar(50) NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Items: the columns the first commit's SQL and the masters' displays read so far (the item save's full set is
+-- still to come).
+CREATE TABLE MstItem (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(300) NOT NULL,
+    Code nvarchar(50) NULL,
+    PrintName nvarchar(300) NULL,
+    FLName nvarchar(300) NULL,
+    MasterType int NULL,
+    SubGroupID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    TarrifID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    Category int NULL,
+    SalesUnitID uniqueidentifier NULL,
+    InventoryUnitID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    GrandPackUnitID uniqueidentifier NULL,
+    PackVsStock decimal(18, 4) NULL,
+    GPackVsPack decimal(18, 4) NULL,
+    SubItem int NULL,
+    Width decimal(18, 4) NULL,
+    Weight decimal(18, 4) NULL,
+    Volume decimal(18, 4) NULL,
+    Length decimal(18, 4) NULL,
+    Height decimal(18, 4) NULL,
+    Quantity decimal(18, 4) NULL,
+    MappingCode nvarchar(100) NULL,
+    ProjectGroupID uniqueidentifier NULL,
+    GarmentItemType int NULL,
+    Exisable int NULL,
+    CustomerSpecific int NULL,
+    AdditionalPerAllowed decimal(18, 4) NULL,
+    ItemImage varbinary(max) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Inactive bit NULL
+);
+
+-- POS promotions: the criterion (bill value, quantity ...) and the offer.
+CREATE TABLE POSMstPromotion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Criterion int NULL,
+    OfferType int NULL,
+    MasterType int NULL,
+    InActive bit NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    CampaignID uniqueidentifier NULL
+);
+
+-- Slabs of a promotion (MasterID): from/to value, offer, free item, validity days.
+CREATE TABLE POSMstPromotionDetails (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    FromValue decimal(18, 4) NULL,
+    ToValue decimal(18, 4) NULL,
+    OfferValue decimal(18, 4) NULL,
+    FreeItemID uniqueidentifier NULL,
+    ValidFromDays int NULL,
+    ValidUptoDays int NULL,
+    GapDays int NULL,
+    Nos int NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Salesmen and sales-team members (ParentID: the one they report to).
+CREATE TABLE MstSalesTeam (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    EmpId uniqueidentifier NULL,
+    ParentID uniqueidentifier NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    PIN nvarchar(20) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PhoneNo nvarchar(50) NULL,
+    CellNo nvarchar(50) NULL,
+    FaxNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Rate decimal(18, 4) NULL,
+    CommissionType int NULL,
+    CommissionTemplateID uniqueidentifier NULL,
+    SalesmanType int NULL,
+    CircleID uniqueidentifier NULL,
+    ZoneID uniqueidentifier NULL,
+    LocationID uniqueidentifier NULL
+);
+
+-- Tender (payment mode) types of the point of sale and the ledgers they post to.
+CREATE TABLE POSMstTenderType (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL,
+    Description nvarchar(200) NOT NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    GLID2 uniqueidentifier NULL,
+    SLID2 uniqueidentifier NULL,
+    GLID3 uniqueidentifier NULL,
+    SLID3 uniqueidentifier NULL,
+    CardMaxDigit int NULL,
+    RecoLevel int NULL,
+    PineLabVerification int NULL,
+    IsFinance int NULL,
+    AllowedDBDPer decimal(18, 4) NULL,
+    DBDItemID uniqueidentifier NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- The extension row of a document (ID = the document's ID): its UDFs, logistics, billing percentages, party details,
+-- against-document references and excise (CENVAT) details. ExtraN columns are values the save writes without a name.
+CREATE TABLE EtDocumentExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UDF1 nvarchar(500) NULL,
+    UDF2 nvarchar(500) NULL,
+    UDF3 nvarchar(500) NULL,
+    UDF4 nvarchar(500) NULL,
+    UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL,
+    UDF7 nvarchar(500) NULL,
+    UDF8 nvarchar(500) NULL,
+    UDF9 nvarchar(500) NULL,
+    UDF10 nvarchar(500) NULL,
+    PartyUDF1 nvarchar(500) NULL,
+    PartyUDF2 nvarchar(500) NULL,
+    PartyUDF3 nvarchar(500) NULL,
+    PartyUDF4 nvarchar(500) NULL,
+    PartyUDF5 nvarchar(500) NULL,
+    PartyUDF6 nvarchar(500) NULL,
+    PartyUDF7 nvarchar(500) NULL,
+    PartyUDF8 nvarchar(500) NULL,
+    PartyUDF9 nvarchar(500) NULL,
+    PartyUDF10 nvarchar(500) NULL,
+    Address nvarchar(500) NULL,
+    TaxPer decimal(18, 4) NULL,
+    Extra23 decimal(18, 4) NULL,
+    MiscPer1 decimal(18, 4) NULL,
+    MiscPer2 decimal(18, 4) NULL,
+    MiscPer3 decimal(18, 4) NULL,
+    MiscPer4 decimal(18, 4) NULL,
+    MiscPer5 decimal(18, 4) NULL,
+    MiscPer6 decimal(18, 4) NULL,
+    MiscPer7 decimal(18, 4) NULL,
+    MiscPer8 decimal(18, 4) NULL,
+    MiscPer9 decimal(18, 4) NULL,
+    MiscPer10 decimal(18, 4) NULL,
+    Disc1Per decimal(18, 4) NULL,
+    Disc2Per decimal(18, 4) NULL,
+    Extra36 decimal(18, 4) NULL,
+    Extra37 decimal(18, 4) NULL,
+    Extra38 decimal(18, 4) NULL,
+    Extra39 decimal(18, 4) NULL,
+    TCSPer decimal(18, 4) NULL,
+    WayFormOrigin nvarchar(500) NULL,
+    Extra42 nvarchar(500) NULL,
+    Extra43 nvarchar(500) NULL,
+    Extra44 datetime NULL,
+    DTTimePreparation datetime NULL,
+    DtTimeRemoval datetime NULL,
+    ShipDocNo nvarchar(500) NULL,
+    ShipDocDate datetime NULL,
+    ShipCompID uniqueidentifier NULL,
+    VehicleNo nvarchar(500) NULL,
+    DocumentThrough nvarchar(500) NULL,
+    Destination nvarchar(500) NULL,
+    GLAttribID1 uniqueidentifier NULL,
+    GLAttribID2 uniqueidentifier NULL,
+    GLAttribID3 uniqueidentifier NULL,
+    GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL,
+    GLAttribID7 uniqueidentifier NULL,
+    GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL,
+    GLAttribID10 uniqueidentifier NULL,
+    VType int NULL,
+    ClaimPer decimal(18, 4) NULL,
+    AdvancePer decimal(18, 4) NULL,
+    Retention1Per decimal(18, 4) NULL,
+    Retention2Per decimal(18, 4) NULL,
+    Extra68 decimal(18, 4) NULL,
+    Extra69 decimal(18, 4) NULL,
+    Extra70 decimal(18, 4) NULL,
+    Extra71 decimal(18, 4) NULL,
+    Extra72 decimal(18, 4) NULL,
+    Extra73 decimal(18, 4) NULL,
+    Extra74 decimal(18, 4) NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    PromDisc1Per decimal(18, 4) NULL,
+    PromDisc2Per decimal(18, 4) NULL,
+    TotalDocQty decimal(18, 4) NULL,
+    TotalStkQty decimal(18, 4) NULL,
+    TotalGPackQty decimal(18, 4) NULL,
+    TotalPackQty decimal(18, 4) NULL,
+    Extra83 nvarchar(500) NULL,
+    Extra84 datetime NULL,
+    Extra85 nvarchar(500) NULL,
+    Extra86 datetime NULL,
+    Extra87 nvarchar(500) NULL,
+    Extra88 datetime NULL,
+    Extra89 nvarchar(500) NULL,
+    Extra90 datetime NULL,
+    Extra91 nvarchar(500) NULL,
+    Extra92 datetime NULL,
+    AgGENo nvarchar(500) NULL,
+    AgGEDate datetime NULL,
+    AgAlertNo nvarchar(500) NULL,
+    AgAlertDate datetime NULL,
+    Extra97 decimal(18, 4) NULL,
+    Extra98 decimal(18, 4) NULL,
+    Extra99 decimal(18, 4) NULL,
+    AgGEID uniqueidentifier NULL,
+    AgAlertID uniqueidentifier NULL,
+    AgBillID uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL,
+    Extra104 decimal(18, 4) NULL,
+    Extra105 decimal(18, 4) NULL,
+    Extra106 uniqueidentifier NULL,
+    Extra107 nvarchar(500) NULL,
+    Extra108 datetime NULL,
+    Extra109 nvarchar(500) NULL,
+    TransportationCharges int NULL,
+    Amount decimal(18, 4) NULL,
+    DocGateEntryID uniqueidentifier NULL,
+    PostingOption int NULL,
+    BankRefID uniqueidentifier NULL,
+    DeliveryAddress nvarchar(500) NULL,
+    ExpiredOn datetime NULL,
+    AdvanceCreditDays decimal(18, 4) NULL,
+    ProgressiveCreditDays decimal(18, 4) NULL,
+    RetentionPACCreditDays decimal(18, 4) NULL,
+    RetentionFACCreditDays decimal(18, 4) NULL,
+    NoOfBoxes_Packets decimal(18, 4) NULL,
+    UDF11 nvarchar(500) NULL,
+    UDF12 nvarchar(500) NULL,
+    UDF13 nvarchar(500) NULL,
+    UDF14 nvarchar(500) NULL,
+    UDF15 nvarchar(500) NULL,
+    UDF16 nvarchar(500) NULL,
+    UDF17 nvarchar(500) NULL,
+    UDF18 nvarchar(500) NULL,
+    UDF19 nvarchar(500) NULL,
+    UDF20 nvarchar(500) NULL,
+    ClassificationCodeID uniqueidentifier NULL,
+    Extra133 decimal(18, 4) NULL,
+    CreditDaysBasedOn int NULL,
+    DispatchMode nvarchar(500) NULL,
+    GuarantorID uniqueidentifier NULL,
+    VDate datetime NULL,
+    ExportLicenseID uniqueidentifier NULL,
+    RetentionOtherCreditDays int NULL,
+    RetentionOtherPer decimal(18, 4) NULL,
+    RetentionPACDueDays int NULL,
+    RetentionFACDueDays int NULL,
+    RetentionOthersDueDays int NULL,
+    LCID uniqueidentifier NULL,
+    LCDate datetime NULL,
+    ContactPersonID uniqueidentifier NULL,
+    PrintFormatID uniqueidentifier NULL,
+    SubGuarantorID uniqueidentifier NULL,
+    TotalNetWeight decimal(18, 4) NULL,
+    FocusLicenseValue decimal(18, 4) NULL,
+    RateListID uniqueidentifier NULL,
+    PayTerms nvarchar(500) NULL,
+    BillOfEntryNo nvarchar(500) NULL,
+    BillOfEntryDate datetime NULL,
+    BillOfEntryValue decimal(18, 4) NULL,
+    DeliveryStateID uniqueidentifier NULL,
+    CessAmountTotal decimal(18, 4) NULL,
+    TelrerexVehicleGateEntryID uniqueidentifier NULL,
+    KanTransportationMode int NULL,
+    KanVehicleType int NULL,
+    KanDestination uniqueidentifier NULL,
+    DiscountCategoryID uniqueidentifier NULL,
+    PortOfDischarge nvarchar(500) NULL,
+    EWayBillDate datetime NULL,
+    EWayValidUpto datetime NULL,
+    Extra166 datetime NULL,
+    PortOfLoading nvarchar(500) NULL,
+    OriginCountryID uniqueidentifier NULL,
+    DestinationCountryID uniqueidentifier NULL,
+    ClearingForwardingAgentID uniqueidentifier NULL,
+    INCOTerms int NULL,
+    INCOPlace nvarchar(500) NULL,
+    DeliveryStateName nvarchar(500) NULL,
+    PaymentMode nvarchar(500) NULL,
+    ShippingAgentID uniqueidentifier NULL,
+    TotalCBM decimal(18, 4) NULL,
+    VolumeWeight decimal(18, 4) NULL,
+    TotalGrossWt decimal(18, 4) NULL,
+    Marka nvarchar(500) NULL,
+    CreditDays int NULL,
+    AgDocNo nvarchar(500) NULL,
+    AgDocDate datetime NULL,
+    VehicleCategoryID uniqueidentifier NULL,
+    DeliveryPriorityID uniqueidentifier NULL,
+    ConsigneeID uniqueidentifier NULL,
+    CenvatBEDRate decimal(18, 4) NULL,
+    CenvatAEDRate decimal(18, 4) NULL,
+    CenvatEDURate decimal(18, 4) NULL,
+    CenvatSCessRate decimal(18, 4) NULL,
+    CustomBCDRate decimal(18, 4) NULL,
+    CustomSCessRate decimal(18, 4) NULL,
+    CustomEDURate decimal(18, 4) NULL,
+    CenVatQty decimal(18, 4) NULL,
+    CenVatRate decimal(18, 4) NULL,
+    CenVatManufID uniqueidentifier NULL,
+    CenVatInvNo nvarchar(100) NULL,
+    CenVatInvDate datetime NULL,
+    CenVatEntryPageNo nvarchar(100) NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- The extension row of a document line (ID = the line, VID = the document): item UDFs, rates and percentages,
+-- analysis attributes, custom fields and GST split. ExtraN columns are values the save writes without a name.
+CREATE TABLE EtDocumentDetailExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    ItemUDF1 nvarchar(500) NULL,
+    ItemUDF2 nvarchar(500) NULL,
+    ItemUDF3 nvarchar(500) NULL,
+    ItemUDF4 nvarchar(500) NULL,
+    ItemUDF5 nvarchar(500) NULL,
+    ItemUDF6 nvarchar(500) NULL,
+    ItemUDF7 nvarchar(500) NULL,
+    ItemUDF8 nvarchar(500) NULL,
+    ItemUDF9 nvarchar(500) NULL,
+    ItemUDF10 nvarchar(500) NULL,
+    ItemUDF11 nvarchar(500) NULL,
+    ItemUDF12 nvarchar(500) NULL,
+    ItemUDF13 nvarchar(500) NULL,
+    ItemUDF14 nvarchar(500) NULL,
+    ItemUDF15 nvarchar(500) NULL,
+    ItemUDF16 nvarchar(500) NULL,
+    ItemUDF17 nvarchar(500) NULL,
+    ItemUDF18 nvarchar(500) NULL,
+    ItemUDF19 nvarchar(500) NULL,
+    ItemUDF20 nvarchar(500) NULL,
+    TaxPer decimal(18, 4) NULL,
+    Extra23 decimal(18, 4) NULL,
+    MiscPer1 decimal(18, 4) NULL,
+    MiscPer2 decimal(18, 4) NULL,
+    MiscPer3 decimal(18, 4) NULL,
+    MiscPer4 decimal(18, 4) NULL,
+    MiscPer5 decimal(18, 4) NULL,
+    MiscPer6 decimal(18, 4) NULL,
+    MiscPer7 decimal(18, 4) NULL,
+    MiscPer8 decimal(18, 4) NULL,
+    MiscPer9 decimal(18, 4) NULL,
+    MiscPer10 decimal(18, 4) NULL,
+    Disc1Per decimal(18, 4) NULL,
+    Disc2Per decimal(18, 4) NULL,
+    Extra36 decimal(18, 4) NULL,
+    Extra37 decimal(18, 4) NULL,
+    Extra38 decimal(18, 4) NULL,
+    Extra39 decimal(18, 4) NULL,
+    TCSPer decimal(18, 4) NULL,
+    SubDetAttribID1 uniqueidentifier NULL,
+    SubDetAttribID2 uniqueidentifier NULL,
+    SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL,
+    SubDetAttribID5 uniqueidentifier NULL,
+    SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL,
+    SubDetAttribID8 uniqueidentifier NULL,
+    SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL,
+    VType int NULL,
+    ClaimPer decimal(18, 4) NULL,
+    AdvancePer decimal(18, 4) NULL,
+    Retention1Per decimal(18, 4) NULL,
+    Retention2Per decimal(18, 4) NULL,
+    Extra56 decimal(18, 4) NULL,
+    Extra57 decimal(18, 4) NULL,
+    Extra58 decimal(18, 4) NULL,
+    Extra59 decimal(18, 4) NULL,
+    PromDisc1Per decimal(18, 4) NULL,
+    PromDisc2Per decimal(18, 4) NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    GPackUnitID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    PrintName nvarchar(500) NULL,
+    ConvRate decimal(18, 4) NULL,
+    ItemCostPrice decimal(18, 4) NULL,
+    Extra70 decimal(18, 4) NULL,
+    Extra71 decimal(18, 4) NULL,
+    Extra72 decimal(18, 4) NULL,
+    Extra73 decimal(18, 4) NULL,
+    Extra74 decimal(18, 4) NULL,
+    Extra75 decimal(18, 4) NULL,
+    Extra76 decimal(18, 4) NULL,
+    Extra77 decimal(18, 4) NULL,
+    AssetID uniqueidentifier NULL,
+    JobCardNo nvarchar(500) NULL,
+    AgainstActivityID uniqueidentifier NULL,
+    AgainstRMIssueID uniqueidentifier NULL,
+    JweleryLotCode nvarchar(500) NULL,
+    JweleryLotNo int NULL,
+    Extra84 decimal(18, 4) NULL,
+    Extra85 decimal(18, 4) NULL,
+    Extra86 decimal(18, 4) NULL,
+    Extra87 decimal(18, 4) NULL,
+    Extra88 decimal(18, 4) NULL,
+    Extra89 decimal(18, 4) NULL,
+    Extra90 decimal(18, 4) NULL,
+    Extra91 decimal(18, 4) NULL,
+    Extra92 decimal(18, 4) NULL,
+    Extra93 decimal(18, 4) NULL,
+    Extra94 decimal(18, 4) NULL,
+    Extra95 decimal(18, 4) NULL,
+    Extra96 decimal(18, 4) NULL,
+    Extra97 decimal(18, 4) NULL,
+    Extra98 decimal(18, 4) NULL,
+    Extra99 decimal(18, 4) NULL,
+    Extra100 decimal(18, 4) NULL,
+    Extra101 decimal(18, 4) NULL,
+    Extra102 decimal(18, 4) NULL,
+    Extra103 decimal(18, 4) NULL,
+    Extra104 decimal(18, 4) NULL,
+    Extra105 decimal(18, 4) NULL,
+    Extra106 decimal(18, 4) NULL,
+    Extra107 decimal(18, 4) NULL,
+    Extra108 decimal(18, 4) NULL,
+    ProductionProcessID uniqueidentifier NULL,
+    Extra110 int NULL,
+    Extra111 decimal(18, 4) NULL,
+    Extra112 decimal(18, 4) NULL,
+    Extra113 decimal(18, 4) NULL,
+    Extra114 decimal(18, 4) NULL,
+    Extra115 decimal(18, 4) NULL,
+    Extra116 decimal(18, 4) NULL,
+    PackingTypeID uniqueidentifier NULL,
+    Extra118 int NULL,
+    Extra119 decimal(18, 4) NULL,
+    Extra120 decimal(18, 4) NULL,
+    ExpectedDeliveryDate datetime NULL,
+    DeliveryRequiredBy datetime NULL,
+    UrgencyLevel int NULL,
+    RackID uniqueidentifier NULL,
+    BinID uniqueidentifier NULL,
+    WDMetalRate decimal(18, 4) NULL,
+    WDFabRate decimal(18, 4) NULL,
+    RetentionOtherPer decimal(18, 4) NULL,
+    MultiDetailRatio nvarchar(500) NULL,
+    WDInsRate decimal(18, 4) NULL,
+    StructureRate decimal(18, 4) NULL,
+    CompositeParentID uniqueidentifier NULL,
+    BodycareMultiDetailInputType int NULL,
+    CGSTRate decimal(18, 4) NULL,
+    CGSTAmount decimal(18, 4) NULL,
+    SGSTRate decimal(18, 4) NULL,
+    SGSTAmount decimal(18, 4) NULL,
+    IGSTRate decimal(18, 4) NULL,
+    IGSTAmount decimal(18, 4) NULL,
+    TelrerexRateCalculateOn int NULL,
+    CessRate decimal(18, 4) NULL,
+    CessAmount decimal(18, 4) NULL,
+    SellerexAutoRateListID uniqueidentifier NULL,
+    JwlJobCardID uniqueidentifier NULL,
+    DepreciationAmount decimal(18, 4) NULL,
+    GrossValue decimal(18, 4) NULL,
+    EffectiveRate decimal(18, 4) NULL,
+    MDInputType int NULL
+);
+
+-- The UDFs and analysis attributes of a document line.
+CREATE TABLE EtDocumentDetailUDF (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    UDF1 nvarchar(500) NULL,
+    UDF2 nvarchar(500) NULL,
+    UDF3 nvarchar(500) NULL,
+    UDF4 nvarchar(500) NULL,
+    UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL,
+    UDF7 nvarchar(500) NULL,
+    UDF8 nvarchar(500) NULL,
+    UDF9 nvarchar(500) NULL,
+    UDF10 nvarchar(500) NULL,
+    UDF11 nvarchar(500) NULL,
+    UDF12 nvarchar(500) NULL,
+    UDF13 nvarchar(500) NULL,
+    UDF14 nvarchar(500) NULL,
+    UDF15 nvarchar(500) NULL,
+    UDF16 nvarchar(500) NULL,
+    UDF17 nvarchar(500) NULL,
+    UDF18 nvarchar(500) NULL,
+    UDF19 nvarchar(500) NULL,
+    UDF20 nvarchar(500) NULL,
+    SubDetAttribID1 uniqueidentifier NULL,
+    SubDetAttribID2 uniqueidentifier NULL,
+    SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL,
+    SubDetAttribID5 uniqueidentifier NULL,
+    SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL,
+    SubDetAttribID8 uniqueidentifier NULL,
+    SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- Where each document line comes from: one row per line (DetailID) with the parent documents' line, document,
+-- date and number per slot, and the quantities taken over.
+CREATE TABLE EtLinkage (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DetailID uniqueidentifier NULL,
+    VID uniqueidentifier NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    ReqItemID uniqueidentifier NULL,
+    ReqID uniqueidentifier NULL,
+    ReqDate datetime NULL,
+    ReqNo nvarchar(500) NULL,
+    OrderItemID uniqueidentifier NULL,
+    OrderID uniqueidentifier NULL,
+    OrderDate datetime NULL,
+    OrderNo nvarchar(500) NULL,
+    MRIItemID uniqueidentifier NULL,
+    MRIID uniqueidentifier NULL,
+    MRIDate datetime NULL,
+    MRINo nvarchar(500) NULL,
+    DeliveryItemID uniqueidentifier NULL,
+    DeliveryID uniqueidentifier NULL,
+    DeliveryDate datetime NULL,
+    DeliveryNo nvarchar(500) NULL,
+    ParentItemID uniqueidentifier NULL,
+    ParentID uniqueidentifier NULL,
+    ParentDate datetime NULL,
+    ParentNo nvarchar(500) NULL,
+    BillItemID uniqueidentifier NULL,
+    BillID uniqueidentifier NULL,
+    BillDate datetime NULL,
+    BillNo nvarchar(500) NULL,
+    Extra29 uniqueidentifier NULL,
+    Extra30 uniqueidentifier NULL,
+    Extra31 datetime NULL,
+    Extra32 nvarchar(500) NULL,
+    Extra33 uniqueidentifier NULL,
+    Extra34 uniqueidentifier NULL,
+    Extra35 datetime NULL,
+    Extra36 nvarchar(500) NULL,
+    DocQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    IndentItemID uniqueidentifier NULL,
+    IndentID uniqueidentifier NULL,
+    IndentDate datetime NULL,
+    IndentNo nvarchar(500) NULL,
+    VDate datetime NULL,
+    Extra45 uniqueidentifier NULL,
+    Extra46 uniqueidentifier NULL,
+    ParentVType int NULL,
+    CancelFlag int NULL,
+    ConsumedQty decimal(18, 4) NULL,
+    ParentTotalQty decimal(18, 4) NULL
+);
+GO

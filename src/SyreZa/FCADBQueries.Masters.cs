@@ -24,10 +24,398 @@ namespace SyreZa
                 "MstCurrency.DigitGroupingSymbol, MstCurrency.DigitGrouping, MstCurrency.CurrencySymbol, MstCurrency.CurrencyWordFormat, " +
                 "MstCurrency.ShowSymbolInAllCurrency, MstCurrency.Inactive " +
                 "From MstCurrency Where MstCurrency.ID = '{0}'"));
+
+            // DisplayVoucherCommon / DisplayMasterCommon: {0} the document's (master's) table, {1} its ID.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentStatus, new LANRERIAQuery(
+                "Select Status, ApprovalStatus From {0} Where ID = '{1}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentStatusMaster, new LANRERIAQuery(
+                "Select ApprovalStatus From {0} Where ID = '{1}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentStatusMasterBillOfMaterial, new LANRERIAQuery(
+                "Select ApprovalStatus From MstItemBillOfMaterial Where ID = '{0}'"));
+            // Who took the document to its approval status: {0} the document, {1} the status, {2} the company
+            // database (the user names).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectApprovedBy, new LANRERIAQuery(
+                "Select Top 1 ISNULL(U.ActualUserID, U.UserID) As UserID, UM.UserName, S.AuthLevel From ETAuthorizationStatus S " +
+                "Inner Join ETAuthorizationUserDetail U On U.MasterID = S.ID Left Outer Join {2}..UserMaster UM On UM.ID = ISNULL(U.ActualUserID, U.UserID) " +
+                "Where S.DocumentID = '{0}' And S.Status = {1} Order By S.AuthLevel Desc"));
+
+            // Display_Ledger: the ledger with its group's nature and the names of its depreciation ledgers.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstLedger, new LANRERIAQuery(
+                "Select MstLedger.*, MstLedgerGroup.Nature As MstLedgerGroupNature, " +
+                "DepGL.Name As DepreciationGLName, DepSL.Name As DepreciationSLName, AccGL.Name As AccumulatedDepreciationGLName, AccSL.Name As AccumulatedDepreciationSLName " +
+                "From MstLedger Left Outer Join MstLedgerGroup On MstLedgerGroup.ID = MstLedger.GLGroupID " +
+                "Left Outer Join MstLedger DepGL On DepGL.ID = MstLedger.DepreciationGL Left Outer Join MstSubLedger DepSL On DepSL.ID = MstLedger.DepreciationSL " +
+                "Left Outer Join MstLedger AccGL On AccGL.ID = MstLedger.AccumulatedDepreciationGL Left Outer Join MstSubLedger AccSL On AccSL.ID = MstLedger.AccumulatedDepreciationSL " +
+                "Where MstLedger.ID = '{0}'"));
+
+            // CheckDuplicate: {0} the master's table, {2} the record itself (left out), {3} the " And column = value"
+            // conditions, {4} the key column; RecCount above zero means a duplicate.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectForDuplicate, new LANRERIAQuery(
+                "Select Count(*) As RecCount From {0} Where {4} <> '{2}' {3}"));
+
+            // Display_BranchWarehouse: the branch with its region, posting party, sub-party and the party's ledger; its
+            // GST registrations.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBranchWarehouse, new LANRERIAQuery(
+                "Select B.*, R.Name As RegionName, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstBranchWarehouse B " +
+                "Left Outer Join MstCommon R On R.ID = B.RegionID Left Outer Join MstBusinessPartner P On P.ID = B.PartyID " +
+                "Left Outer Join MstBusinessPartnerSub SP On SP.ID = B.SubPartyID Left Outer Join MstLedger GL On GL.ID = P.GLID Where B.ID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBranchGSTIN, new LANRERIAQuery(
+                "Select ID, BranchID, DivisionID, GSTIN, EWayUserName, EWayPassword, GSTNUserName, EInvUserName, EInvPassword From MstBranchGSTIN Where BranchID = '{0}'"));
+
+            // Display_PromotionMaster: the promotion with its slabs and their free items.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPOSPromotionMaster, new LANRERIAQuery(
+                "Select P.ID, P.Name, P.Code, P.Prefix, P.CodeNo, P.Criterion, P.OfferType, P.MasterType, P.InActive, P.CampaignID, " +
+                "D.ID As MasterDetailsID, D.FromValue, D.ToValue, D.OfferValue, P.OfferType As Offer, D.FreeItemID, I.Name As FreeItemName, " +
+                "D.ValidFromDays, D.ValidUptoDays, D.GapDays, D.Nos From POSMstPromotion P " +
+                "Left Outer Join POSMstPromotionDetails D On D.MasterID = P.ID Left Outer Join MstItem I On I.ID = D.FreeItemID " +
+                "Where P.ID = '{0}' Order By D.FromValue"));
+
+            // Display_SalesTeam: the salesman row.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstSalesTeam, new LANRERIAQuery(
+                "Select * From MstSalesTeam Where ID = '{0}'"));
+            // Display_TenderTypeMaster: the tender type with the names of its ledger, sub-ledger and item.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTenderType, new LANRERIAQuery(
+                "Select T.*, GL.Name As Ledger, SL.Name As SubLedger, I.Name As DBDItemName From POSMstTenderType T " +
+                "Left Outer Join MstLedger GL On GL.ID = T.GLID Left Outer Join MstSubLedger SL On SL.ID = T.SLID " +
+                "Left Outer Join MstItem I On I.ID = T.DBDItemID Where T.ID = '{0}'"));
+
+            // DisplayDocumentExtin: the document's extension row with the names of the masters it refers to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtDocumentExtin, new LANRERIAQuery(
+                "Select E.*, ShipComp.Name As ShipCompName, VC.Name As VehicleCategoryName, DP.Name As DeliveryPriorityName, TVE.Name As TelrerexVehicleGateEntryName, " +
+                "Lic.Name As ExportLicenseName, Bank.Name As BankRefName, PF.Name As PrintFormatName, G.Name As GuarantorName, SG.Name As SubGuarantorName, " +
+                "CP.Name As ContactPersonName, CC.Name As ClassificationCodeName, RL.Name As RateListName, DC.Name As DiscountCategoryName, KD.Name As KanDestinationName, " +
+                "Emp.Name As EmpName, Manuf.Name As CenVatManufName, " +
+                "A1.Name As GLAttribName1, A2.Name As GLAttribName2, A3.Name As GLAttribName3, A4.Name As GLAttribName4, A5.Name As GLAttribName5, " +
+                "A6.Name As GLAttribName6, A7.Name As GLAttribName7, A8.Name As GLAttribName8, A9.Name As GLAttribName9, A10.Name As GLAttribName10 " +
+                "From EtDocumentExtin E " +
+                "Left Outer Join MstBusinessPartner ShipComp On ShipComp.ID = E.ShipCompID Left Outer Join MstCommon VC On VC.ID = E.VehicleCategoryID " +
+                "Left Outer Join MstCommon DP On DP.ID = E.DeliveryPriorityID Left Outer Join MstCommon TVE On TVE.ID = E.TelrerexVehicleGateEntryID " +
+                "Left Outer Join MstLicense Lic On Lic.ID = E.ExportLicenseID Left Outer Join MstCommon Bank On Bank.ID = E.BankRefID " +
+                "Left Outer Join MstCommon PF On PF.ID = E.PrintFormatID Left Outer Join MstBusinessPartner G On G.ID = E.GuarantorID " +
+                "Left Outer Join MstBusinessPartnerSub SG On SG.ID = E.SubGuarantorID Left Outer Join MstCommon CP On CP.ID = E.ContactPersonID " +
+                "Left Outer Join MstCommon CC On CC.ID = E.ClassificationCodeID Left Outer Join MstCommon RL On RL.ID = E.RateListID " +
+                "Left Outer Join MstCommon DC On DC.ID = E.DiscountCategoryID Left Outer Join MstCommon KD On KD.ID = E.KanDestination " +
+                "Left Outer Join PayMstEmployee Emp On Emp.ID = E.EmpID Left Outer Join MstBusinessPartner Manuf On Manuf.ID = E.CenVatManufID " +
+                "Left Outer Join MstCommon A1 On A1.ID = E.GLAttribID1 Left Outer Join MstCommon A2 On A2.ID = E.GLAttribID2 Left Outer Join MstCommon A3 On A3.ID = E.GLAttribID3 " +
+                "Left Outer Join MstCommon A4 On A4.ID = E.GLAttribID4 Left Outer Join MstCommon A5 On A5.ID = E.GLAttribID5 Left Outer Join MstCommon A6 On A6.ID = E.GLAttribID6 " +
+                "Left Outer Join MstCommon A7 On A7.ID = E.GLAttribID7 Left Outer Join MstCommon A8 On A8.ID = E.GLAttribID8 Left Outer Join MstCommon A9 On A9.ID = E.GLAttribID9 " +
+                "Left Outer Join MstCommon A10 On A10.ID = E.GLAttribID10 " +
+                "Where E.ID = '{0}'"));
+
+            // DisplayLineItemExtinDetail: the extension rows of a document's lines with the names they refer to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayDocumentExtinDetailInfo, new LANRERIAQuery(
+                "Select D.*, AgainstActivity.Name As AgainstActivityName, AgainstRMIssue.Name As AgainstRMIssueName, Bin.Name As BinName, GPackUnit.Name As GPackUnitName, PackUnit.Name As PackUnitName, PackingType.Name As PackingTypeName, Rack.Name As RackName, SellerexAutoRateList.Name As SellerexAutoRateListName, Asset.Name As AssetNo, JC.Name As JwlJobCardNo, SA1.Name As SubDetAttribName1, SA2.Name As SubDetAttribName2, SA3.Name As SubDetAttribName3, SA4.Name As SubDetAttribName4, SA5.Name As SubDetAttribName5, SA6.Name As SubDetAttribName6, SA7.Name As SubDetAttribName7, SA8.Name As SubDetAttribName8, SA9.Name As SubDetAttribName9, SA10.Name As SubDetAttribName10 " +
+                "From EtDocumentDetailExtin D Left Outer Join MstCommon AgainstActivity On AgainstActivity.ID = D.AgainstActivityID Left Outer Join MstCommon AgainstRMIssue On AgainstRMIssue.ID = D.AgainstRMIssueID Left Outer Join MstCommon Bin On Bin.ID = D.BinID Left Outer Join MstCommon GPackUnit On GPackUnit.ID = D.GPackUnitID Left Outer Join MstCommon PackUnit On PackUnit.ID = D.PackUnitID Left Outer Join MstCommon PackingType On PackingType.ID = D.PackingTypeID Left Outer Join MstCommon Rack On Rack.ID = D.RackID Left Outer Join MstCommon SellerexAutoRateList On SellerexAutoRateList.ID = D.SellerexAutoRateListID Left Outer Join MstCommon Asset On Asset.ID = D.AssetID Left Outer Join MstCommon JC On JC.ID = D.JwlJobCardID Left Outer Join MstCommon SA1 On SA1.ID = D.SubDetAttribID1 Left Outer Join MstCommon SA2 On SA2.ID = D.SubDetAttribID2 Left Outer Join MstCommon SA3 On SA3.ID = D.SubDetAttribID3 Left Outer Join MstCommon SA4 On SA4.ID = D.SubDetAttribID4 Left Outer Join MstCommon SA5 On SA5.ID = D.SubDetAttribID5 Left Outer Join MstCommon SA6 On SA6.ID = D.SubDetAttribID6 Left Outer Join MstCommon SA7 On SA7.ID = D.SubDetAttribID7 Left Outer Join MstCommon SA8 On SA8.ID = D.SubDetAttribID8 Left Outer Join MstCommon SA9 On SA9.ID = D.SubDetAttribID9 Left Outer Join MstCommon SA10 On SA10.ID = D.SubDetAttribID10 " +
+                "Where D.VID = '{0}'"));
+
+            // DisplayLinkage: the linkage rows of a document's lines.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtLinkage, new LANRERIAQuery(
+                "Select * From EtLinkage Where VID = '{0}'"));
+
+            // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
+                "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
+                "Left Outer Join MstBusinessPartner P On P.ID = D.PartyID Left Outer Join MstBusinessPartnerSub SP On SP.ID = D.SubPartyID " +
+                "Left Outer Join MstLedger GL On GL.ID = P.GLID Where D.ID = '{0}'"));
+
+            // Leave application check: the employee's open leave (not yet resumed) other than this document.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsEmployeeAlreadyOnLeave, new LANRERIAQuery(
+                "Select Top 1 ID, ApprovalStatus From PayEtLeave Where EmpID = '{0}' And ID <> '{1}' And ResumeDate Is Null Order By VDate Desc"));
+
+            // Resignation check: another resignation of the employee in the given status ({1}), other than this document.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmployeeResign, new LANRERIAQuery(
+                "Select ID From PayEtEmpResignTermination Where EmpID = '{0}' And Acceptance = {1} And ID <> '{2}'"));
+
+            // The users a master is given to: {0} the " And ..." condition on MapUserData.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.selectMapUserData, new LANRERIAQuery(
+                "Select ID, UserID, MapMasterID, Type From MapUserData Where 1 = 1 {0}"));
+
+            // Display_State: {0} the company database (the states are kept in the data database), {1} " And S.ID = ...".
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstState, new LANRERIAQuery(
+                "Select S.ID, S.Name, S.Code, S.Prefix, S.CodeNo, S.FLName, S.Inactive, S.ISID, S.WayBill, S.UnderID From MstState S Where 1 = 1 {1}"));
         }
 
         static partial void AddSetQueriesMasters()
         {
+            // SaveMaster: the master-code counter of a type and prefix moves up to the number just saved.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateMasterNumberNever, new LANRERIAQuery(
+                "If Not Exists (Select ID From MstMasterNumber Where MasterType = {1} And Prefix = '{2}') " +
+                "Insert Into MstMasterNumber (ID, MasterType, Prefix, CodeNo) Values (NEWID(), {1}, '{2}', 0); " +
+                "Update MstMasterNumber Set CodeNo = {0} Where MasterType = {1} And Prefix = '{2}' And CodeNo < {0}"));
+
+            // SaveUpdate_Ledger: the ledger row, replaced as a whole on every save (parameters in the order of
+            // SaveUpdate_Ledger's list).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedger, new LANRERIAQuery(
+                "Delete From MstLedger Where ID = '{0}'; " +
+                "Insert Into MstLedger (" +
+                "ID, Code, Name, IDName, FLName, GLGroupID, Inactive, Type, " +
+                "TypeName, LinkWithEmp, SLApplicable, Nature, Attribute1, Attribute2, Attribute3, Attribute4, " +
+                "Attribute5, Attribute6, Attribute7, Attribute8, Attribute9, Attribute10, MasterType, MDAttribute1, " +
+                "MDAttribute2, MDAttribute3, MDAttribute4, MDAttribute5, Prefix, CodeNo, BranchName, AccountNo, " +
+                "Address1, Address2, Address3, AccountType, Limit, ROI, MainGroupType, BudgetTemplateID, " +
+                "DepreciationGL, AccumulatedDepreciationGL, IsLoan, DepreciationSL, AccumulatedDepreciationSL, TDSapplicable, ChequeFormatID, IFSCCode, " +
+                "BankOnlinePayment) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "{6}, {7}, N'{8}', {9}, {10}, {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, " +
+                "{18}, {19}, {20}, {21}, {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, N'{28}', {29}, " +
+                "N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', {35}, " +
+                "{36}, {37}, {38}, CAST(NULLIF('{39}', '') AS uniqueidentifier), CAST(NULLIF('{40}', '') AS uniqueidentifier), CAST(NULLIF('{41}', '') AS uniqueidentifier), " +
+                "{42}, CAST(NULLIF('{43}', '') AS uniqueidentifier), CAST(NULLIF('{44}', '') AS uniqueidentifier), {45}, CAST(NULLIF('{46}', '') AS uniqueidentifier), N'{47}', " +
+                "{48})"));
+
+            // Users of a master: user, master, kind of master; the delete takes a further " And ..." condition.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapUserData, new LANRERIAQuery(
+                "Insert Into MapUserData (ID, UserID, MapMasterID, Type) Values (NEWID(), '{0}', '{1}', {2})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapData, new LANRERIAQuery(
+                "Delete From MapUserData Where MapMasterID = '{0}' And Type = {1} {2}"));
+
+            // SaveUpdate_State: ID, name, code, foreign-language name, code number, inactive, master type, prefix,
+            // number, e-way bill, country.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstState, new LANRERIAQuery(
+                "Delete From MstState Where ID = '{0}'; " +
+                "Insert Into MstState (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo, WayBill, UnderID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_TaxCodeOverride: ID, state, override type, item, slab from/to, then the CST, VAT, CST-with-form,
+            // VAT-with-form, inter-branch local and central, and import/export tax codes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTaxCodeOverride, new LANRERIAQuery(
+                "Delete From MstTaxCodeOverride Where ID = '{0}'; " +
+                "Insert Into MstTaxCodeOverride (ID, StateID, OverrideType, ItemID, SlabFrom, SlabTo, CSTTaxCodeID, VATTaxCodeID, CSTWithFormTaxCodeID, VATWithFormTaxCodeID, IBTLocalTaxCodeID, IBTCentralTaxCodeID, ImportExportTaxCodeID) " +
+                "Values ('{0}', '{1}', {2}, '{3}', {4}, {5}, '{6}', '{7}', '{8}', '{9}', '{10}', '{11}', '{12}')"));
+
+            // SaveUpdate_CurrencyConversionRate: the rates of a currency from a date are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstCurrencyRate, new LANRERIAQuery(
+                "Delete From MstCurrencyRate Where CurrencyID = '{0}' And EffectiveFrom = '{1}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCurrencyRateMaster, new LANRERIAQuery(
+                "Insert Into MstCurrencyRate (ID, CurrencyID, RateCurrencyID, Rate, EffectiveFrom) Values ('{0}', '{1}', '{2}', {3}, '{4}')"));
+
+            // SaveUpdate_LedgerBasedDepreciationRate: the rates from a date are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstDepreciationRate, new LANRERIAQuery(
+                "Delete From MstDepreciationRate Where EffectiveFrom = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstDepreciationRate, new LANRERIAQuery(
+                "Insert Into MstDepreciationRate (ID, GLID, IncTaxSLM_Rate, IncTaxWDM_Rate, ComActSLM_Rate, ComActWDM_Rate, EffectiveFrom) " +
+                "Values ('{0}', '{1}', {2}, {3}, {4}, {5}, '{6}')"));
+
+            // SaveUpdate_CashDiscountMaster: the slabs of the master are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstCashDiscount, new LANRERIAQuery(
+                "Delete From MstCashDiscount Where MasterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCashDiscount, new LANRERIAQuery(
+                "Insert Into MstCashDiscount (ID, MasterID, Name, Code, UptoDays, DiscountPer, FLName, Inactive, MasterType, Prefix, CodeNo, DiscountOn) " +
+                "Values ('{0}', '{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, {8}, N'{9}', {10}, {11})"));
+
+            // Single-line masters: ID, master type, name, code, foreign-language name, inactive, type, type name, prefix,
+            // number, ID name, parent.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCommon, new LANRERIAQuery(
+                "Delete From MstCommon Where ID = '{0}'; " +
+                "Insert Into MstCommon (ID, MasterType, Name, Code, FLName, Inactive, Type, TypeName, Prefix, CodeNo, IDName, UnderID) " +
+                "Values ('{0}', {1}, N'{2}', N'{3}', N'{4}', {5}, {6}, N'{7}', N'{8}', {9}, N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
+            // SaveUpdate_PrintingPressCartageRate: the cartage rate of a press (a single-line master).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdatePressRate, new LANRERIAQuery(
+                "Update MstCommon Set Misc1 = {1} Where ID = '{0}'"));
+
+            // SaveUpdate_TermsAndConditions: ID, master type, text, inactive, document kind.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveNarration, new LANRERIAQuery(
+                "Delete From MstNarration Where ID = '{0}'; " +
+                "Insert Into MstNarration (ID, MasterType, Name, Inactive, Type) Values ('{0}', {1}, N'{2}', {3}, {4})"));
+
+            // SaveUpdate_ItemTariff: ID, name, sub-heading, description, inactive, master type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemTariff, new LANRERIAQuery(
+                "Delete From MstItemTariff Where ID = '{0}'; " +
+                "Insert Into MstItemTariff (ID, Name, SubHeading, Description, Inactive, MasterType) Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5})"));
+
+            // SaveUpdate_BudgetTemplate: ID, name, inactive, master type, the two row levels, the column axis, branch-wise,
+            // division-wise, carry-over of balance.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBudgetTemplate, new LANRERIAQuery(
+                "Delete From MstBudgetTemplate Where ID = '{0}'; " +
+                "Insert Into MstBudgetTemplate (ID, Name, Inactive, MasterType, YAxisLevel1, YAxisLevel2, XAxis, BranchWise, DivisionWise, CarryOverBalance) " +
+                "Values ('{0}', N'{1}', {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9})"));
+
+            // SaveUpdate_BPCreditLimitAlter: the limits of a party (and sub-party) are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCreditLimitForParty, new LANRERIAQuery(
+                "Delete From MstBPBrandCreditLimit Where PartyID = '{0}' And (SubPartyID = '{1}' Or ('{1}' Is Null And SubPartyID Is Null))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCreditLimit, new LANRERIAQuery(
+                "Insert Into MstBPBrandCreditLimit (ID, PartyID, SubPartyID, CreditLimit, MaxLimit, CreditDays, GraceDays, DateFrom, DateTo, UserID, BrandID, Remark, UpdatedAt) " +
+                "Values ('{0}', '{1}', '{2}', {3}, {4}, {5}, {6}, '{7}', '{8}', '{9}', '{10}', N'{11}', GETDATE())"));
+
+            // SaveUpdate_ExportLicenseMaster: ID, name, code, foreign-language name, inactive, master type, prefix, number,
+            // licence date, file number, amount, port, status.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLicense, new LANRERIAQuery(
+                "Delete From MstLicense Where ID = '{0}'; " +
+                "Insert Into MstLicense (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, LicDate, FileNo, Amount, PortNo, Status) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, '{8}', N'{9}', {10}, N'{11}', {12})"));
+
+            // SaveUpdate_Division: the division row (parameters in SaveUpdate_Division's order, the logo last as binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDivisionMasterNew, new LANRERIAQuery(
+                "Delete From MstDivision Where ID = '{0}'; " +
+                "Insert Into MstDivision (ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, EstCode, ESINo, PFNo, Inactive, MasterType, PartyID, SubPartyID, Prefix, CodeNo, DivisionImage) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', '{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', {20}, {21}, '{22}', '{23}', N'{24}', {25}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // SaveUpdate_BranchWarehouse: the branch/warehouse row (parameters in SaveUpdate_BranchWarehouse's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBranchWarehouseMasterNew, new LANRERIAQuery(
+                "Delete From MstBranchWarehouse Where ID = '{0}'; " +
+                "Insert Into MstBranchWarehouse (" +
+                "ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, " +
+                "StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, UDF1, UDF2, UDF3, " +
+                "UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, EstCode, ESINo, PFNo, " +
+                "Inactive, MasterType, WarehouseType, WarehouseTypeName, RegionID, PartyID, SubPartyID, Prefix, CodeNo, SkipSerialBalance, " +
+                "WHGroupID, UDFID1, UDFID2, UDFID3, UDFID4, UDFID5, UDFID6, UDFID7, UDFID8, UDFID9, " +
+                "UDFID10, SkipChronology, SkipGateEntry, SkipForValuation, Remark, Latitude, Longitude) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', " +
+                "'{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', " +
+                "N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', " +
+                "{30}, {31}, {32}, N'{33}', '{34}', '{35}', '{36}', N'{37}', {38}, {39}, " +
+                "'{40}', '{41}', '{42}', '{43}', '{44}', '{45}', '{46}', '{47}', '{48}', '{49}', " +
+                "'{50}', {51}, {52}, {53}, N'{54}', N'{55}', N'{56}')"));
+            // The GST registrations of the branch are replaced as a whole.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBranchGSTIN, new LANRERIAQuery(
+                "Delete From MstBranchGSTIN Where BranchID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBranchGSTIN, new LANRERIAQuery(
+                "Insert Into MstBranchGSTIN (ID, BranchID, DivisionID, GSTIN, EWayUserName, EWayPassword, GSTNUserName, EInvUserName, EInvPassword) " +
+                "Values ('{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}')"));
+
+            // SaveUpdate_EPGCLicenseMaster: ID, licence number, inactive, master type, licence date, authorisation number and
+            // date, duty saved in rupees and in foreign currency, port, status, type, valid-upto date, remark, code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstEPGCLicenseMaster, new LANRERIAQuery(
+                "Delete From MstEPGCLicense Where ID = '{0}'; " +
+                "Insert Into MstEPGCLicense (ID, Name, Inactive, MasterType, LicDate, AuthorisationNo, AuthorisationDate, DutySaveValueINR, DutySaveValueForeign, PortNo, Status, Type, ValidUptoDate, Remark, Code) " +
+                "Values ('{0}', N'{1}', {2}, {3}, '{4}', N'{5}', '{6}', {7}, {8}, N'{9}', {10}, {11}, '{12}', N'{13}', N'{14}')"));
+            // SaveUpdate_ROSLicenseMaster: ID, licence number, inactive, master type, licence date, file number, duty saved in
+            // rupees and in foreign currency, port, status, code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstROSCTLLicenseMaster, new LANRERIAQuery(
+                "Delete From MstROSCTLLicense Where ID = '{0}'; " +
+                "Insert Into MstROSCTLLicense (ID, Name, Inactive, MasterType, LicDate, FileNo, DutySaveValueINR, DutySaveValueForeign, PortNo, Status, Code) " +
+                "Values ('{0}', N'{1}', {2}, {3}, '{4}', N'{5}', {6}, {7}, N'{8}', {9}, N'{10}')"));
+
+            // SaveUpdate_PromotionMaster: the slabs are replaced, then the promotion row and one row per slab (a promotion
+            // without slabs keeps one row of its own values under its own ID).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePOSPromotionDetailsForMasterID, new LANRERIAQuery(
+                "Delete From POSMstPromotionDetails Where MasterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionMaster, new LANRERIAQuery(
+                "Delete From POSMstPromotion Where ID = '{0}'; " +
+                "Insert Into POSMstPromotion (ID, Name, Code, Criterion, OfferType, MasterType, InActive, Prefix, CodeNo, CampaignID) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, N'{7}', {8}, '{9}')"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionDetails, new LANRERIAQuery(
+                "Insert Into POSMstPromotionDetails (ID, MasterID, FromValue, ToValue, OfferValue, FreeItemID, ValidFromDays, ValidUptoDays, GapDays, Nos) " +
+                "Values ('{0}', '{1}', {2}, {3}, {4}, '{5}', {6}, {7}, {8}, {9})"));
+
+            // SaveUpdate_SalesTeam: the salesman row (parameters in SaveUpdate_SalesTeam's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSalesTeam, new LANRERIAQuery(
+                "Delete From MstSalesTeam Where ID = '{0}'; " +
+                "Insert Into MstSalesTeam (ID, Name, Code, FLName, Inactive, EmpId, ParentID, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, " +
+                "PhoneNo, CellNo, FaxNo, Email, MasterType, Prefix, CodeNo, Rate, CommissionType, CommissionTemplateID, SalesmanType, CircleID, ZoneID, LocationID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, '{5}', '{6}', N'{7}', N'{8}', N'{9}', N'{10}', '{11}', '{12}', '{13}', " +
+                "N'{14}', N'{15}', N'{16}', N'{17}', {18}, N'{19}', {20}, {21}, {22}, '{23}', {24}, '{25}', '{26}', '{27}')"));
+
+            // SaveUpdate_TenderTypeMaster: the tender type row (parameters in SaveUpdate_TenderTypeMaster's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTenderType, new LANRERIAQuery(
+                "Delete From POSMstTenderType Where ID = '{0}'; " +
+                "Insert Into POSMstTenderType (ID, Code, Inactive, Description, Type, TypeName, GLID, SLID, MasterType, Prefix, CodeNo, GLID2, SLID2, GLID3, SLID3, " +
+                "CardMaxDigit, RecoLevel, PineLabVerification, IsFinance, AllowedDBDPer, DBDItemID) " +
+                "Values ('{0}', N'{1}', {2}, N'{3}', {4}, N'{5}', '{6}', '{7}', {8}, N'{9}', {10}, '{11}', '{12}', '{13}', '{14}', {15}, {16}, {17}, {18}, {19}, '{20}')"));
+
+            // SaveInDocumentExtin: the document's extension row (UDFs, logistics, billing percentages, party details, ...),
+            // replaced as a whole; parameters in SaveInDocumentExtin's order (unnamed ones kept as ExtraN).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentExtin, new LANRERIAQuery(
+                "Delete From EtDocumentExtin Where ID = '{0}'; " +
+                "Insert Into EtDocumentExtin (" +
+                "ID, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, PartyUDF1, " +
+                "PartyUDF2, PartyUDF3, PartyUDF4, PartyUDF5, PartyUDF6, PartyUDF7, PartyUDF8, PartyUDF9, PartyUDF10, Address, TaxPer, Extra23, " +
+                "MiscPer1, MiscPer2, MiscPer3, MiscPer4, MiscPer5, MiscPer6, MiscPer7, MiscPer8, MiscPer9, MiscPer10, Disc1Per, Disc2Per, " +
+                "Extra36, Extra37, Extra38, Extra39, TCSPer, WayFormOrigin, Extra42, Extra43, Extra44, DTTimePreparation, DtTimeRemoval, ShipDocNo, " +
+                "ShipDocDate, ShipCompID, VehicleNo, DocumentThrough, Destination, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, " +
+                "GLAttribID8, GLAttribID9, GLAttribID10, VType, ClaimPer, AdvancePer, Retention1Per, Retention2Per, Extra68, Extra69, Extra70, Extra71, " +
+                "Extra72, Extra73, Extra74, BranchID, DivisionID, PromDisc1Per, PromDisc2Per, TotalDocQty, TotalStkQty, TotalGPackQty, TotalPackQty, Extra83, " +
+                "Extra84, Extra85, Extra86, Extra87, Extra88, Extra89, Extra90, Extra91, Extra92, AgGENo, AgGEDate, AgAlertNo, " +
+                "AgAlertDate, Extra97, Extra98, Extra99, AgGEID, AgAlertID, AgBillID, EmpID, Extra104, Extra105, Extra106, Extra107, " +
+                "Extra108, Extra109, TransportationCharges, Amount, DocGateEntryID, PostingOption, BankRefID, DeliveryAddress, ExpiredOn, AdvanceCreditDays, ProgressiveCreditDays, RetentionPACCreditDays, " +
+                "RetentionFACCreditDays, NoOfBoxes_Packets, UDF11, UDF12, UDF13, UDF14, UDF15, UDF16, UDF17, UDF18, UDF19, UDF20, " +
+                "ClassificationCodeID, Extra133, CreditDaysBasedOn, DispatchMode, GuarantorID, VDate, ExportLicenseID, RetentionOtherCreditDays, RetentionOtherPer, RetentionPACDueDays, RetentionFACDueDays, RetentionOthersDueDays, " +
+                "LCID, LCDate, ContactPersonID, PrintFormatID, SubGuarantorID, TotalNetWeight, FocusLicenseValue, RateListID, PayTerms, BillOfEntryNo, BillOfEntryDate, BillOfEntryValue, " +
+                "DeliveryStateID, CessAmountTotal, TelrerexVehicleGateEntryID, KanTransportationMode, KanVehicleType, KanDestination, DiscountCategoryID, PortOfDischarge, EWayBillDate, EWayValidUpto, Extra166, PortOfLoading, " +
+                "OriginCountryID, DestinationCountryID, ClearingForwardingAgentID, INCOTerms, INCOPlace, DeliveryStateName, PaymentMode, ShippingAgentID, TotalCBM, VolumeWeight, TotalGrossWt, Marka, " +
+                "CreditDays, AgDocNo, AgDocDate, VehicleCategoryID, DeliveryPriorityID, ConsigneeID) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, " +
+                "{36}, {37}, {38}, {39}, {40}, N'{41}', N'{42}', N'{43}', '{44}', '{45}', '{46}', N'{47}', " +
+                "'{48}', '{49}', N'{50}', N'{51}', N'{52}', '{53}', '{54}', '{55}', '{56}', '{57}', '{58}', '{59}', " +
+                "'{60}', '{61}', '{62}', {63}, {64}, {65}, {66}, {67}, {68}, {69}, {70}, {71}, " +
+                "{72}, {73}, {74}, '{75}', '{76}', {77}, {78}, {79}, {80}, {81}, {82}, N'{83}', " +
+                "'{84}', N'{85}', '{86}', N'{87}', '{88}', N'{89}', '{90}', N'{91}', '{92}', N'{93}', '{94}', N'{95}', " +
+                "'{96}', {97}, {98}, {99}, '{100}', '{101}', '{102}', '{103}', {104}, {105}, '{106}', N'{107}', " +
+                "'{108}', N'{109}', {110}, {111}, '{112}', {113}, '{114}', N'{115}', '{116}', {117}, {118}, {119}, " +
+                "{120}, {121}, N'{122}', N'{123}', N'{124}', N'{125}', N'{126}', N'{127}', N'{128}', N'{129}', N'{130}', N'{131}', " +
+                "'{132}', {133}, {134}, N'{135}', '{136}', '{137}', '{138}', {139}, {140}, {141}, {142}, {143}, " +
+                "'{144}', '{145}', '{146}', '{147}', '{148}', {149}, {150}, '{151}', N'{152}', N'{153}', '{154}', {155}, " +
+                "'{156}', {157}, '{158}', {159}, {160}, '{161}', '{162}', N'{163}', '{164}', '{165}', '{166}', N'{167}', " +
+                "'{168}', '{169}', '{170}', {171}, N'{172}', N'{173}', N'{174}', '{175}', {176}, {177}, {178}, N'{179}', " +
+                "{180}, N'{181}', '{182}', '{183}', '{184}', '{185}')"));
+
+            // SaveInDocumentDetailExtin: one extension row per line (ID = the line), replaced as a whole; parameters in its order.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentDetailExtin, new LANRERIAQuery(
+                "Delete From EtDocumentDetailExtin Where ID = '{0}'; " +
+                "Insert Into EtDocumentDetailExtin (" +
+                "ID, VID, ItemUDF1, ItemUDF2, ItemUDF3, ItemUDF4, ItemUDF5, ItemUDF6, ItemUDF7, ItemUDF8, ItemUDF9, ItemUDF10, " +
+                "ItemUDF11, ItemUDF12, ItemUDF13, ItemUDF14, ItemUDF15, ItemUDF16, ItemUDF17, ItemUDF18, ItemUDF19, ItemUDF20, TaxPer, Extra23, " +
+                "MiscPer1, MiscPer2, MiscPer3, MiscPer4, MiscPer5, MiscPer6, MiscPer7, MiscPer8, MiscPer9, MiscPer10, Disc1Per, Disc2Per, " +
+                "Extra36, Extra37, Extra38, Extra39, TCSPer, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, " +
+                "SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, VType, ClaimPer, AdvancePer, Retention1Per, Retention2Per, Extra56, Extra57, Extra58, Extra59, " +
+                "PromDisc1Per, PromDisc2Per, BranchID, DivisionID, Remark, GPackUnitID, PackUnitID, PrintName, ConvRate, ItemCostPrice, Extra70, Extra71, " +
+                "Extra72, Extra73, Extra74, Extra75, Extra76, Extra77, AssetID, JobCardNo, AgainstActivityID, AgainstRMIssueID, JweleryLotCode, JweleryLotNo, " +
+                "Extra84, Extra85, Extra86, Extra87, Extra88, Extra89, Extra90, Extra91, Extra92, Extra93, Extra94, Extra95, " +
+                "Extra96, Extra97, Extra98, Extra99, Extra100, Extra101, Extra102, Extra103, Extra104, Extra105, Extra106, Extra107, " +
+                "Extra108, ProductionProcessID, Extra110, Extra111, Extra112, Extra113, Extra114, Extra115, Extra116, PackingTypeID, Extra118, Extra119, " +
+                "Extra120, ExpectedDeliveryDate, DeliveryRequiredBy, UrgencyLevel, RackID, BinID, WDMetalRate, WDFabRate, RetentionOtherPer, MultiDetailRatio, WDInsRate, StructureRate, " +
+                "CompositeParentID, BodycareMultiDetailInputType, CGSTRate, CGSTAmount, SGSTRate, SGSTAmount, IGSTRate, IGSTAmount, TelrerexRateCalculateOn, CessRate, CessAmount, SellerexAutoRateListID) " +
+                "Values (" +
+                "'{0}', '{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', {22}, {23}, " +
+                "{24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, " +
+                "{36}, {37}, {38}, {39}, {40}, '{41}', '{42}', '{43}', '{44}', '{45}', '{46}', '{47}', " +
+                "'{48}', '{49}', '{50}', {51}, {52}, {53}, {54}, {55}, {56}, {57}, {58}, {59}, " +
+                "{60}, {61}, '{62}', '{63}', N'{64}', '{65}', '{66}', N'{67}', {68}, {69}, {70}, {71}, " +
+                "{72}, {73}, {74}, {75}, {76}, {77}, '{78}', N'{79}', '{80}', '{81}', N'{82}', {83}, " +
+                "{84}, {85}, {86}, {87}, {88}, {89}, {90}, {91}, {92}, {93}, {94}, {95}, " +
+                "{96}, {97}, {98}, {99}, {100}, {101}, {102}, {103}, {104}, {105}, {106}, {107}, " +
+                "{108}, '{109}', {110}, {111}, {112}, {113}, {114}, {115}, {116}, '{117}', {118}, {119}, " +
+                "{120}, '{121}', '{122}', {123}, '{124}', '{125}', {126}, {127}, {128}, N'{129}', {130}, {131}, " +
+                "'{132}', {133}, {134}, {135}, {136}, {137}, {138}, {139}, {140}, {141}, {142}, '{143}')"));
+
+            // The document's line UDF rows are cleared once before the lines are written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtDocumentDetailUDF, new LANRERIAQuery(
+                "Delete From EtDocumentDetailUDF Where VID = '{0}'"));
+            // SaveInDocumentDetailExtin: the line's UDFs and analysis attributes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentDetailUDF, new LANRERIAQuery(
+                "Insert Into EtDocumentDetailUDF (" +
+                "ID, VID, VType, BranchID, DivisionID, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, " +
+                "UDF8, UDF9, UDF10, UDF11, UDF12, UDF13, UDF14, UDF15, UDF16, UDF17, UDF18, UDF19, " +
+                "UDF20, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10) " +
+                "Values (" +
+                "'{0}', '{1}', {2}, '{3}', '{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', N'{22}', N'{23}', " +
+                "N'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}')"));
+
+
+            // SaveLinkage: one row per line (DetailID) naming the documents it comes from (requisition, order, receipt,
+            // delivery, direct parent, bill, indent slots as the parent mode fills them); replaced on every save.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtLinkage, new LANRERIAQuery(
+                "Delete From EtLinkage Where DetailID = '{0}'; " +
+                "Insert Into EtLinkage (ID, " +
+                "DetailID, VID, VType, BranchID, DivisionID, ReqItemID, ReqID, ReqDate, ReqNo, OrderItemID, OrderID, OrderDate, " +
+                "OrderNo, MRIItemID, MRIID, MRIDate, MRINo, DeliveryItemID, DeliveryID, DeliveryDate, DeliveryNo, ParentItemID, ParentID, ParentDate, " +
+                "ParentNo, BillItemID, BillID, BillDate, BillNo, Extra29, Extra30, Extra31, Extra32, Extra33, Extra34, Extra35, " +
+                "Extra36, DocQty, GPackQty, PackQty, IndentItemID, IndentID, IndentDate, IndentNo, VDate, Extra45, Extra46, ParentVType) " +
+                "Values (NEWID(), " +
+                "'{0}', '{1}', {2}, '{3}', '{4}', '{5}', '{6}', '{7}', N'{8}', '{9}', '{10}', '{11}', " +
+                "N'{12}', '{13}', '{14}', '{15}', N'{16}', '{17}', '{18}', '{19}', N'{20}', '{21}', '{22}', '{23}', " +
+                "N'{24}', '{25}', '{26}', '{27}', N'{28}', '{29}', '{30}', '{31}', N'{32}', '{33}', '{34}', '{35}', " +
+                "N'{36}', {37}, {38}, {39}, '{40}', '{41}', '{42}', N'{43}', '{44}', '{45}', '{46}', {47})"));
+
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
                 "Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3) " +
