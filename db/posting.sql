@@ -197,7 +197,9 @@ CREATE TABLE EtStockTransFile (
     PackingTypeID uniqueidentifier NULL,
     RackID uniqueidentifier NULL,
     BinID uniqueidentifier NULL,
-    PostingType int NULL
+    PostingType int NULL,
+    JweleryLotCode nvarchar(100) NULL,
+    RowVersion rowversion
 );
 
 -- Serial numbers and other multi-detail values of a stock row.
@@ -261,7 +263,7 @@ CREATE TABLE ConAuthorizationGroupMapping (
 -- and the number of levels each band goes through.
 CREATE TABLE ConAuthorizationMatrix (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    ObjectID int NOT NULL,
+    VType int NOT NULL,
     AmountFrom decimal(18, 2) NULL,
     AmountTo decimal(18, 2) NULL,
     NoOfLevels int NULL,
@@ -271,7 +273,7 @@ CREATE TABLE ConAuthorizationMatrix (
 -- A level of a band: the group that authorises, how it is asked and told.
 CREATE TABLE ConAuthorizationMatrixDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    ObjectID int NOT NULL,
+    VType int NOT NULL,
     MasterID uniqueidentifier NOT NULL,
     AuthGroupID uniqueidentifier NULL,
     ApprovalThrough int NULL,
@@ -302,16 +304,18 @@ CREATE TABLE ETAuthorizationStatus (
     ItemGroupID uniqueidentifier NULL,
     GodownID uniqueidentifier NULL,
     EmployeeID uniqueidentifier NULL,
-    AuthDate datetime NULL,
-    AuthUserID uniqueidentifier NULL
+    UserID uniqueidentifier NULL,
+    ApprovalDate datetime NULL,
+    ApprovalTime datetime NULL,
+    RowVersion rowversion
 );
 
--- The users who may act on a waiting level (the user, or the one they stand in for).
+-- The users who may act on a waiting level, and the user whose save asked for it.
 CREATE TABLE ETAuthorizationUserDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    MasterID uniqueidentifier NOT NULL,
+    AuthStatusID uniqueidentifier NOT NULL,
     UserID uniqueidentifier NULL,
-    ActualUserID uniqueidentifier NULL
+    RequestedUserID uniqueidentifier NULL
 );
 GO
 
@@ -341,5 +345,64 @@ CREATE TABLE ConImageGallery (
     CreatedOn datetime NULL,
     Inactive int NULL,
     GalleryImage varbinary(max) NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- The exceptions a voucher was saved with (credit limit, discount, rate deviation).
+CREATE TABLE LogVoucherException (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(200) NULL,
+    ExceptionRemark nvarchar(max) NULL
+);
+
+-- A document sent back from one authorisation level to an earlier one.
+CREATE TABLE ETAuthorizationMoveBackHistory (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NOT NULL,
+    FromLevel int NULL,
+    ToLevel int NULL,
+    Status int NULL,
+    Remark nvarchar(max) NULL,
+    ActionDate datetime NULL
+);
+
+-- A user who authorises in another user's place for a period.
+CREATE TABLE ConAuthorityOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserFromID uniqueidentifier NULL,
+    UserToID uniqueidentifier NULL,
+    PeriodFrom datetime NULL,
+    PeriodTo datetime NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Approval links sent by e-mail: the document, until when the link is valid, and what was done with it.
+CREATE TABLE ETAuthorizationURL (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NULL,
+    VType int NULL,
+    AuthDate datetime NULL,
+    ExpiryDate datetime NULL,
+    Status int NULL,
+    URLParameters nvarchar(max) NULL,
+    ActionDate datetime NULL
+);
+
+-- The printed document and the message sent to the authorisers of a document.
+CREATE TABLE ETAuthorizationAttachment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocumentID uniqueidentifier NOT NULL,
+    VType int NULL,
+    FileName nvarchar(500) NULL,
+    Subject nvarchar(500) NULL,
+    MailBody nvarchar(max) NULL,
+    SMSBody nvarchar(max) NULL,
+    Attachment varbinary(max) NULL
 );
 GO
