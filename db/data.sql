@@ -387,3 +387,26 @@ CREATE TABLE EtRequisitionDetail (
     ProcessRemark nvarchar(500) NULL
 );
 GO
+
+-- The last unique number (e.g. unit serial number) given per kind and item code.
+CREATE TABLE MstUniqueNo (
+    Type int NOT NULL,
+    TypeName nvarchar(50) NULL,
+    Code nvarchar(100) NOT NULL,
+    LastNo int NULL
+);
+
+-- Unit serial numbers of mobile-phone execution orders.
+CREATE TABLE MobPrdEtExecutionOrderSerialNoDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    OperationID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    SerialNo int NULL,
+    SerialNoDate nvarchar(20) NULL,
+    CombinedSerialNo nvarchar(100) NULL,
+    CartonNo nvarchar(100) NULL
+);
+GO

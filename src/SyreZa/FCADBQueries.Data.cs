@@ -61,6 +61,12 @@ namespace SyreZa
             // Marketplace payment: the header repeated on each order line.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.*, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.SelfOfferValue, D.MPOfferValue, D.Remark "
                 + " From EtMarketPlacePayment M LEFT OUTER JOIN EtMarketPlacePaymentDetail D ON D.VID = M.ID Where M.ID = '{0}' Order By D.SNo "));
+            // Unique serial numbers: the item's code, group and sub-group, and the next number of the kind for the code.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGetUniqueNumberByItemID, new LANRERIAQuery(" Select I.Code, SG.GroupID, I.SubGroupID, Cast(0 As int) As MultiDetLength, "
+                + " ISNULL((Select Max(U.LastNo) From MstUniqueNo U Where U.Type = {0} And U.Code = I.Code), 0) + 1 As NewNo "
+                + " From MstItem I LEFT OUTER JOIN MstItemSubGroup SG ON SG.ID = I.SubGroupID Where I.ID = '{1}' "));
+            // The highest unit serial number given under a prefix.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMaxItemUniqueSerialNo, new LANRERIAQuery(" Select ISNULL(Max(SerialNo), 0) As MaxNo From MobPrdEtExecutionOrderSerialNoDetail Where Prefix = '{0}' "));
         }
 
         static partial void AddSetQueriesDataService()
@@ -125,6 +131,8 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new LANRERIAQuery(" Delete From EtMarketPlacePaymentDetail Where VID = {0} "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
+            // The last unique number given for a kind and code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUniqueNo, new LANRERIAQuery(" Delete From MstUniqueNo Where Type = {0} And Code = {2}; Insert Into MstUniqueNo (Type, TypeName, Code, LastNo) Values ({0}, {1}, {2}, {3}) "));
         }
     }
 }
