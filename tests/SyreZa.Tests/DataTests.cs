@@ -119,5 +119,12 @@ namespace SyreZa.Tests
             var status = JObject.Parse((string)Data("GetAttendenceStatus", "EmpID=" + emp)["JsonDataTable"]);
             Assert.Equal("Gate", (string)status["InLocation"]);
         }
+        [Fact]
+        public void The_first_unit_serial_number_of_a_prefix_is_one()
+        {
+            var ret = Data("GetMaxItemUniqueSerialNo", "prefix=ZZ" + DateTime.Now.Ticks);
+            Assert.Equal(OK, (int)ret["ReturnCode"]);
+            Assert.Equal("1", (string)ret["IDValue"]);
+        }
     }
 }
