@@ -67,6 +67,13 @@ namespace SyreZa
                 + " From MstItem I LEFT OUTER JOIN MstItemSubGroup SG ON SG.ID = I.SubGroupID Where I.ID = '{1}' "));
             // The highest unit serial number given under a prefix.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMaxItemUniqueSerialNo, new LANRERIAQuery(" Select ISNULL(Max(SerialNo), 0) As MaxNo From MobPrdEtExecutionOrderSerialNoDetail Where Prefix = '{0}' "));
+            // Rate masters kept by the masters part (MstCurrencyRate, MstDepreciationRate, MstCashDiscount), read back here.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCurrencyRateMasterNew, new LANRERIAQuery(" Select C.ID, C.Name, ISNULL(R.Rate, 0) As Rate From MstCurrency C "
+                + " LEFT OUTER JOIN MstCurrencyRate R ON (R.RateCurrencyID = C.ID And R.CurrencyID = '{0}' And R.EffectiveFrom = Convert(datetime, '{1}', 103)) "
+                + " Where C.ID <> '{0}' Order By C.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDepreciationRateNew, new LANRERIAQuery(" Select D.GLID As ID, L.Name, D.IncTaxSLM_Rate, D.IncTaxWDM_Rate, D.ComActSLM_Rate, D.ComActWDM_Rate "
+                + " From MstDepreciationRate D LEFT OUTER JOIN MstLedger L ON L.ID = D.GLID Where D.EffectiveFrom = Convert(datetime, '{0}', 103) Order By L.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCashDiscount, new LANRERIAQuery(" Select * From MstCashDiscount Where MasterID = '{0}' Order By UptoDays "));
         }
 
         static partial void AddSetQueriesDataService()

@@ -126,5 +126,15 @@ namespace SyreZa.Tests
             Assert.Equal(OK, (int)ret["ReturnCode"]);
             Assert.Equal("1", (string)ret["IDValue"]);
         }
+        [Fact]
+        public void Depreciation_rates_from_a_date_are_read_back()
+        {
+            string gl = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_LedgerBasedDepreciationRate", "EffectiveFrom=01/04/2026", new[] { new { GL = new { id = gl, name = "" }, IT_SLM = 10.0, IT_WDM = 15.0, CA_SLM = 5.0, CA_WDM = 6.33 } });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+
+            var rates = JArray.Parse((string)Data("Display_LedgerBasedDepreciationRate", "EffectiveFrom=01/04/2026")["JsonDataTable"]);
+            Assert.Equal(15.0, (double)rates[0]["IT_WDM"]);
+        }
     }
 }
