@@ -74,6 +74,18 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDepreciationRateNew, new LANRERIAQuery(" Select D.GLID As ID, L.Name, D.IncTaxSLM_Rate, D.IncTaxWDM_Rate, D.ComActSLM_Rate, D.ComActWDM_Rate "
                 + " From MstDepreciationRate D LEFT OUTER JOIN MstLedger L ON L.ID = D.GLID Where D.EffectiveFrom = Convert(datetime, '{0}', 103) Order By L.Name "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCashDiscount, new LANRERIAQuery(" Select * From MstCashDiscount Where MasterID = '{0}' Order By UptoDays "));
+            // Masters of the export and tax screens kept by the masters part, read back here.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstNarration, new LANRERIAQuery(" Select MstNarration.ID, MstNarration.Name, MstNarration.Inactive From MstNarration Where MstNarration.MasterType = {0} {2} Order By MstNarration.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTariff, new LANRERIAQuery(" Select ID, Name As TariffName, SubHeading, Description, Inactive From MstItemTariff Where ID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstLicenseMaster, new LANRERIAQuery(" Select ID, Name, FLName, Inactive, LicDate, FileNo, Amount, PortNo, Status As SaleStatus From MstLicense Where 1 = 1 {0} "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMst_EPGCLicenseMaster, new LANRERIAQuery(" Select ID, Name, Inactive, LicDate, AuthorisationNo, AuthorisationDate, DutySaveValueINR As DutySavedValueINR, DutySaveValueForeign As DutySavedValueForeign, "
+                + " PortNo As PortName, Status As LicStatus, Type As LicType, ValidUptoDate As LicValidUpto, Remark From MstEPGCLicense Where ID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMst_ROSCTLLicenseMaster, new LANRERIAQuery(" Select ID, Name, Inactive, LicDate, FileNo, DutySaveValueINR As DutySavedValueINR, DutySaveValueForeign As DutySavedValueForeign, "
+                + " PortNo As PortName, Status As LicStatus From MstROSCTLLicense Where ID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTaxCodeOverride, new LANRERIAQuery(" Select T.ID, T.ItemID, I.Name As ItemName, T.SlabFrom, T.SlabTo, T.CSTTaxCodeID, Cast('' As nvarchar(200)) As CSTName, T.VATTaxCodeID, Cast('' As nvarchar(200)) As VATName, "
+                + " T.CSTWithFormTaxCodeID, Cast('' As nvarchar(200)) As CSTWithFormName, T.VATWithFormTaxCodeID, Cast('' As nvarchar(200)) As VATWithFormName, T.IBTLocalTaxCodeID, Cast('' As nvarchar(200)) As IBTLocalTaxCodeName, "
+                + " T.IBTCentralTaxCodeID, Cast('' As nvarchar(200)) As IBTCentralTaxCodeName, T.ImportExportTaxCodeID, Cast('' As nvarchar(200)) As ImportExportTaxCodeName "
+                + " From MstTaxCodeOverride T LEFT OUTER JOIN MstItem I ON I.ID = T.ItemID Where T.StateID = '{0}' And T.OverrideType = {1} Order By I.Name, T.SlabFrom "));
         }
 
         static partial void AddSetQueriesDataService()
