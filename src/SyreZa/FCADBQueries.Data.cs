@@ -86,6 +86,8 @@ namespace SyreZa
                 + " T.CSTWithFormTaxCodeID, Cast('' As nvarchar(200)) As CSTWithFormName, T.VATWithFormTaxCodeID, Cast('' As nvarchar(200)) As VATWithFormName, T.IBTLocalTaxCodeID, Cast('' As nvarchar(200)) As IBTLocalTaxCodeName, "
                 + " T.IBTCentralTaxCodeID, Cast('' As nvarchar(200)) As IBTCentralTaxCodeName, T.ImportExportTaxCodeID, Cast('' As nvarchar(200)) As ImportExportTaxCodeName "
                 + " From MstTaxCodeOverride T LEFT OUTER JOIN MstItem I ON I.ID = T.ItemID Where T.StateID = '{0}' And T.OverrideType = {1} Order By I.Name, T.SlabFrom "));
+            // The masters of one kind kept in MstCommon (e.g. the function master), with their code parts.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommon, new LANRERIAQuery(" Select ID, Name, Code, FLName, Inactive, Prefix, CodeNo, Code As CombineVoucherNumber, MasterType From MstCommon Where MasterType = {0} Order By Name "));
         }
 
         static partial void AddSetQueriesDataService()
