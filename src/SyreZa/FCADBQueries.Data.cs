@@ -88,6 +88,8 @@ namespace SyreZa
                 + " From MstTaxCodeOverride T LEFT OUTER JOIN MstItem I ON I.ID = T.ItemID Where T.StateID = '{0}' And T.OverrideType = {1} Order By I.Name, T.SlabFrom "));
             // The masters of one kind kept in MstCommon (e.g. the function master), with their code parts.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommon, new LANRERIAQuery(" Select ID, Name, Code, FLName, Inactive, Prefix, CodeNo, Code As CombineVoucherNumber, MasterType From MstCommon Where MasterType = {0} Order By Name "));
+            // The branches of a state.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectBranchIDforState, new LANRERIAQuery(" Select ID, Code, Name From MstBranchWarehouse Where StateID = '{0}' Order By Name "));
         }
 
         static partial void AddSetQueriesDataService()
