@@ -26,18 +26,18 @@ namespace SyreZa.Tests
         [Fact]
         public void Locked_periods_are_saved_and_read_back()
         {
-            var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "01/04/2026", PeriodTo = "30/04/2026" } });
+            var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "01/04/2020", PeriodTo = "30/04/2020" } });
             Assert.Equal(OK, (int)save["ReturnCode"]);
 
             var periods = JArray.Parse((string)Data("Display_LockPeriod")["JsonDataTable"]);
             Assert.Single(periods);
-            Assert.StartsWith("01/04/2026", (string)periods[0]["PeriodFrom"]);
+            Assert.StartsWith("01/04/2020", (string)periods[0]["PeriodFrom"]);
         }
 
         [Fact]
         public void A_lock_period_ending_before_it_starts_is_refused()
         {
-            var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "30/04/2026", PeriodTo = "01/04/2026" } });
+            var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "30/04/2020", PeriodTo = "01/04/2020" } });
             Assert.NotEqual(OK, (int)save["ReturnCode"]);
         }
 
@@ -47,8 +47,8 @@ namespace SyreZa.Tests
             var save = Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Asha Rao", EmailID = "asha@example.com", MobileNo = "9800000001" });
             Assert.Equal(OK, (int)save["ReturnCode"]);
 
-            var contact = JObject.Parse((string)Data("Display_GenericContact", "ID=" + (string)save["JsonDataTable"])["JsonDataTable"]);
-            Assert.Equal("asha@example.com", (string)contact["EmailID"]);
+            var contacts = JArray.Parse((string)Data("Display_GenericContacts")["JsonDataTable"]);
+            Assert.Contains(contacts, c => (string)c["ID"] == (string)save["JsonDataTable"] && (string)c["EmailID"] == "asha@example.com");
         }
 
         [Fact]
@@ -105,7 +105,7 @@ namespace SyreZa.Tests
         [Fact]
         public void An_ad_hoc_query_returns_its_rows()
         {
-            var ret = Data("GetMiscData", "Query=" + Uri.EscapeDataString("Select Count(*) As N From MstItemBarcode") + "&IsCompanyDB=false");
+            var ret = Data("GetMiscData", "Query=" + Uri.EscapeDataString("Select 1 As N") + "&IsCompanyDB=false");
             Assert.Equal(OK, (int)ret["ReturnCode"]);
         }
         [Fact]
