@@ -387,6 +387,7 @@ CREATE TABLE MstBusinessPartner (
     GLID uniqueidentifier NULL,
     CategoryID uniqueidentifier NULL,
     SalesmanID uniqueidentifier NULL,
+    CellNo nvarchar(50) NULL,
     MasterType int NULL,
     Prefix nvarchar(20) NULL,
     CodeNo int NULL,
@@ -1094,5 +1095,327 @@ CREATE TABLE EtLinkage (
     CancelFlag int NULL,
     ConsumedQty decimal(18, 4) NULL,
     ParentTotalQty decimal(18, 4) NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Batches (lots) moved by a document line (VDetailID), with their quantities, rates and dates.
+CREATE TABLE EtBatch (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VDetailID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    BatchNo nvarchar(100) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    ReceiptIssue int NULL,
+    MfgDate datetime NULL,
+    ExpDate datetime NULL,
+    SalesRate decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL
+);
+
+-- A document's UDFs, party UDFs and ledger analysis attributes (ID = the document).
+CREATE TABLE EtDocumentUDF (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    UDF1 nvarchar(500) NULL, UDF2 nvarchar(500) NULL, UDF3 nvarchar(500) NULL, UDF4 nvarchar(500) NULL, UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL, UDF7 nvarchar(500) NULL, UDF8 nvarchar(500) NULL, UDF9 nvarchar(500) NULL, UDF10 nvarchar(500) NULL,
+    UDF11 nvarchar(500) NULL, UDF12 nvarchar(500) NULL, UDF13 nvarchar(500) NULL, UDF14 nvarchar(500) NULL, UDF15 nvarchar(500) NULL,
+    UDF16 nvarchar(500) NULL, UDF17 nvarchar(500) NULL, UDF18 nvarchar(500) NULL, UDF19 nvarchar(500) NULL, UDF20 nvarchar(500) NULL,
+    PartyUDF1 nvarchar(500) NULL, PartyUDF2 nvarchar(500) NULL, PartyUDF3 nvarchar(500) NULL, PartyUDF4 nvarchar(500) NULL, PartyUDF5 nvarchar(500) NULL,
+    PartyUDF6 nvarchar(500) NULL, PartyUDF7 nvarchar(500) NULL, PartyUDF8 nvarchar(500) NULL, PartyUDF9 nvarchar(500) NULL, PartyUDF10 nvarchar(500) NULL,
+    GLAttribID1 uniqueidentifier NULL, GLAttribID2 uniqueidentifier NULL, GLAttribID3 uniqueidentifier NULL, GLAttribID4 uniqueidentifier NULL, GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL, GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL
+);
+
+-- Delivery schedule of an order line (DetailID): quantity per date range, branch and godown.
+CREATE TABLE EtOrderScheduling (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DetailID uniqueidentifier NULL,
+    FromDate datetime NULL,
+    BranchID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Qty decimal(18, 4) NULL,
+    CancelFlag int NULL,
+    ToDate datetime NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- Multi-detail rows of a document line (DocDetailID): the line's size/colour/serial values and quantities.
+CREATE TABLE EtDocumentMultiDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DocDetailID uniqueidentifier NULL,
+    MultiDetValue1 nvarchar(200) NULL,
+    MultiDetValue2 nvarchar(200) NULL,
+    MultiDetValue3 nvarchar(200) NULL,
+    MultiDetValue4 nvarchar(200) NULL,
+    MultiDetValue5 nvarchar(200) NULL,
+    MultiDetID1 decimal(18, 4) NULL,
+    MultiDetID2 decimal(18, 4) NULL,
+    MultiDetID3 decimal(18, 4) NULL,
+    MultiDetID4 decimal(18, 4) NULL,
+    MultiDetID5 decimal(18, 4) NULL,
+    DocQty decimal(18, 4) NULL,
+    StkQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(200) NULL,
+    VNo int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    CombinedVNo nvarchar(200) NULL,
+    VDate datetime NULL,
+    GrossWt decimal(18, 4) NULL,
+    TareWt decimal(18, 4) NULL,
+    NetWt decimal(18, 4) NULL,
+    Extra29 uniqueidentifier NULL,
+    ParentDetailID uniqueidentifier NULL
+);
+
+-- The same rows for the documents that keep them apart (salary vouchers, production orders).
+CREATE TABLE EtDocumentSecondaryMultiDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DocDetailID uniqueidentifier NULL,
+    MultiDetValue1 nvarchar(200) NULL,
+    MultiDetValue2 nvarchar(200) NULL,
+    MultiDetValue3 nvarchar(200) NULL,
+    MultiDetValue4 nvarchar(200) NULL,
+    MultiDetValue5 nvarchar(200) NULL,
+    MultiDetID1 decimal(18, 4) NULL,
+    MultiDetID2 decimal(18, 4) NULL,
+    MultiDetID3 decimal(18, 4) NULL,
+    MultiDetID4 decimal(18, 4) NULL,
+    MultiDetID5 decimal(18, 4) NULL,
+    DocQty decimal(18, 4) NULL,
+    StkQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(200) NULL,
+    VNo int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    CombinedVNo nvarchar(200) NULL,
+    VDate datetime NULL,
+    GrossWt decimal(18, 4) NULL,
+    TareWt decimal(18, 4) NULL,
+    NetWt decimal(18, 4) NULL,
+    Extra29 uniqueidentifier NULL,
+    ParentDetailID uniqueidentifier NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Bills adjusted by a payment or receipt line (VDetailID): the bill, the amount adjusted and the deductions.
+CREATE TABLE EtBillOutstanding (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VDetailID uniqueidentifier NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    BillID uniqueidentifier NULL,
+    BillNo nvarchar(100) NULL,
+    BillDate datetime NULL,
+    DebitCredit int NULL,
+    Amount decimal(18, 4) NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate decimal(18, 6) NULL,
+    CurAmount decimal(18, 4) NULL,
+    ConvRate decimal(18, 6) NULL,
+    CDPer decimal(18, 4) NULL,
+    CDAmount decimal(18, 4) NULL,
+    WCTPer decimal(18, 4) NULL,
+    WCTAmount decimal(18, 4) NULL,
+    TDSPer decimal(18, 4) NULL,
+    TDSAmount decimal(18, 4) NULL,
+    BillType int NULL,
+    Fluctuation decimal(18, 4) NULL,
+    FinancialExcludeStatus int NULL,
+    Remark nvarchar(500) NULL,
+    ChequeRecDetailID uniqueidentifier NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- Tax deducted at source (and the other deductions: works contract, ESI, PF, cash discount, currency
+-- fluctuation) on a document line (DetailID).
+CREATE TABLE EtTDSDeduction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    DetailID uniqueidentifier NULL,
+    DocNo nvarchar(100) NULL,
+    DocDate datetime NULL,
+    VType int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    ChallanID uniqueidentifier NULL,
+    SectionID uniqueidentifier NULL,
+    GrossAmount decimal(18, 4) NULL,
+    TDSRate decimal(18, 4) NULL,
+    TDSAmount decimal(18, 4) NULL,
+    EDURate decimal(18, 4) NULL,
+    EDUAmount decimal(18, 4) NULL,
+    CessRate decimal(18, 4) NULL,
+    CessAmount decimal(18, 4) NULL,
+    SurchargeRate decimal(18, 4) NULL,
+    SurchargeAmount decimal(18, 4) NULL,
+    TDSGLID uniqueidentifier NULL,
+    TDSSLID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Advance decimal(18, 4) NULL,
+    NetAmount decimal(18, 4) NULL,
+    WCTGLID uniqueidentifier NULL,
+    WCTSLID uniqueidentifier NULL,
+    WCTGrossAmount decimal(18, 4) NULL,
+    WCTRate decimal(18, 4) NULL,
+    WCTAmount decimal(18, 4) NULL,
+    ESIGLID uniqueidentifier NULL,
+    ESISLID uniqueidentifier NULL,
+    ESIGrossAmount decimal(18, 4) NULL,
+    ESIRate decimal(18, 4) NULL,
+    ESIAmount decimal(18, 4) NULL,
+    PFGLID uniqueidentifier NULL,
+    PFSLID uniqueidentifier NULL,
+    PFGrossAmount decimal(18, 4) NULL,
+    PFRate decimal(18, 4) NULL,
+    PFAmount decimal(18, 4) NULL,
+    CDGLID uniqueidentifier NULL,
+    CDSLID uniqueidentifier NULL,
+    CDAmount decimal(18, 4) NULL,
+    CurFluctGLID uniqueidentifier NULL,
+    CurFluctSLID uniqueidentifier NULL,
+    CurFluctAmount decimal(18, 4) NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- Provisional expense lines of a document: ledger or party, amount, cheque and bank details, attributes.
+CREATE TABLE EtProvisionalExpense (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    Serial int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Amount decimal(18, 6) NULL,
+    DebitCredit int NULL,
+    ChequeNo nvarchar(500) NULL,
+    BankReference nvarchar(500) NULL,
+    Benificiary nvarchar(500) NULL,
+    Narration nvarchar(500) NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate decimal(18, 6) NULL,
+    CurAmount decimal(18, 6) NULL,
+    ConvRate decimal(18, 6) NULL,
+    DocumentStatus int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ChequeDate datetime NULL,
+    GLAttribID1 uniqueidentifier NULL,
+    GLAttribID2 uniqueidentifier NULL,
+    GLAttribID3 uniqueidentifier NULL,
+    GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL,
+    GLAttribID7 uniqueidentifier NULL,
+    GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL,
+    GLAttribID10 uniqueidentifier NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- GST tax codes: the rates and the input, output and reverse-charge ledgers of each tax. ExtraN columns are values the
+-- save writes without a name; CalApplicableIn/Calculation/DivisionID hold a calculation line where one is kept.
+CREATE TABLE MstTaxCode (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Code nvarchar(200) NULL,
+    Inactive int NULL,
+    Extra4 decimal(18, 4) NULL,
+    Extra5 decimal(18, 4) NULL,
+    TaxRate decimal(18, 4) NULL,
+    Extra7 decimal(18, 4) NULL,
+    Extra8 decimal(18, 4) NULL,
+    Extra9 nvarchar(200) NULL,
+    Extra10 decimal(18, 4) NULL,
+    Extra11 nvarchar(200) NULL,
+    Extra12 decimal(18, 4) NULL,
+    Extra13 decimal(18, 4) NULL,
+    Extra14 nvarchar(200) NULL,
+    MasterType int NULL,
+    Extra16 int NULL,
+    Extra17 nvarchar(200) NULL,
+    Extra18 decimal(18, 4) NULL,
+    InputCGSTGLID uniqueidentifier NULL,
+    InputCGSTSLID uniqueidentifier NULL,
+    CGSTRate decimal(18, 4) NULL,
+    InputSGSTGLID uniqueidentifier NULL,
+    InputSGSTSLID uniqueidentifier NULL,
+    SGSTRate decimal(18, 4) NULL,
+    InputIGSTGLID uniqueidentifier NULL,
+    InputIGSTSLID uniqueidentifier NULL,
+    OutputCGSTGLID uniqueidentifier NULL,
+    OutputCGSTSLID uniqueidentifier NULL,
+    OutputSGSTGLID uniqueidentifier NULL,
+    OutputSGSTSLID uniqueidentifier NULL,
+    OutputIGSTGLID uniqueidentifier NULL,
+    OutputIGSTSLID uniqueidentifier NULL,
+    RevChargeCGSTGLID uniqueidentifier NULL,
+    RevChargeCGSTSLID uniqueidentifier NULL,
+    RevChargeSGSTGLID uniqueidentifier NULL,
+    RevChargeSGSTSLID uniqueidentifier NULL,
+    RevChargeIGSTGLID uniqueidentifier NULL,
+    RevChargeIGSTSLID uniqueidentifier NULL,
+    BondedExpHouseRate decimal(18, 4) NULL,
+    CalApplicableIn int NULL,
+    Calculation nvarchar(500) NULL,
+    DivisionID uniqueidentifier NULL
 );
 GO

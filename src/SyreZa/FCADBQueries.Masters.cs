@@ -112,6 +112,41 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtLinkage, new LANRERIAQuery(
                 "Select * From EtLinkage Where VID = '{0}'"));
 
+            // DisplayEtOrderScheduling: the schedule rows of an order with their branch and godown names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtOrderScheduling, new LANRERIAQuery(
+                "Select S.DetailID, S.FromDate As Date, S.ToDate, S.BranchID As Branch, B.Name As BranchName, S.GodownID As Godown, G.Name As GodownName, S.Qty, S.CancelFlag " +
+                "From EtOrderScheduling S Left Outer Join MstBranchWarehouse B On B.ID = S.BranchID Left Outer Join MstBranchWarehouse G On G.ID = S.GodownID " +
+                "Where S.VID = '{0}' Order By S.FromDate"));
+
+            // DisplayMultiDetail: the multi-detail rows of a document ({1}: further columns some documents add).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMultiDetailInfo, new LANRERIAQuery(
+                "Select MD.* {1} From EtDocumentMultiDetail MD Where MD.VID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplaySecondaryMultiDetailInfo, new LANRERIAQuery(
+                "Select MD.* From EtDocumentSecondaryMultiDetail MD Where MD.VID = '{0}'"));
+
+            // IsPartyDocNoUnique: another document of the table ({0}) with the party's reference number in the financial
+            // year ({5} to {6}), other than this one ({7}).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicatePatryDocNo, new LANRERIAQuery(
+                "Select ID From {0} Where RefDocNo = '{1}' And PartyID = '{2}' And ISNULL(SubPartyID, '00000000-0000-0000-0000-000000000000') = '{3}' " +
+                "And VType = {4} And VDate Between '{5}' And '{6}' And ID <> '{7}'"));
+            // Point-of-sale customers: another customer with the cell number.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsCellNoUniqueINCRMPos, new LANRERIAQuery(
+                "Select ID From MstBusinessPartner Where CellNo = '{0}' And ID <> '{1}'"));
+
+            // DisplayProvisionalExpenses: a document's expense lines with the names they refer to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtProvisionalExpense, new LANRERIAQuery(
+                "Select P.*, GL.Name As GLName, SL.Name As SLName, BP.Name As PartyName, SP.Name As SubPartyName, Cur.Name As CurrencyName, A1.Name As GLAttribName1, A2.Name As GLAttribName2, A3.Name As GLAttribName3, A4.Name As GLAttribName4, A5.Name As GLAttribName5, A6.Name As GLAttribName6, A7.Name As GLAttribName7, A8.Name As GLAttribName8, A9.Name As GLAttribName9, A10.Name As GLAttribName10 " +
+                "From EtProvisionalExpense P Left Outer Join MstLedger GL On GL.ID = P.GLID Left Outer Join MstSubLedger SL On SL.ID = P.SLID " +
+                "Left Outer Join MstBusinessPartner BP On BP.ID = P.PartyID Left Outer Join MstBusinessPartnerSub SP On SP.ID = P.SubPartyID " +
+                "Left Outer Join MstCurrency Cur On Cur.ID = P.CurID Left Outer Join MstCommon A1 On A1.ID = P.GLAttribID1 Left Outer Join MstCommon A2 On A2.ID = P.GLAttribID2 Left Outer Join MstCommon A3 On A3.ID = P.GLAttribID3 Left Outer Join MstCommon A4 On A4.ID = P.GLAttribID4 Left Outer Join MstCommon A5 On A5.ID = P.GLAttribID5 Left Outer Join MstCommon A6 On A6.ID = P.GLAttribID6 Left Outer Join MstCommon A7 On A7.ID = P.GLAttribID7 Left Outer Join MstCommon A8 On A8.ID = P.GLAttribID8 Left Outer Join MstCommon A9 On A9.ID = P.GLAttribID9 Left Outer Join MstCommon A10 On A10.ID = P.GLAttribID10 " +
+                "Where P.VID = '{0}' Order By P.Serial"));
+
+            // Display_TaxCode: the tax code with the names of its ledgers and sub-ledgers.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstGSTTaxCode, new LANRERIAQuery(
+                "Select T.*, InputCGSTGL.Name As InputCGSTGLName, InputCGSTSL.Name As InputCGSTSLName, InputSGSTGL.Name As InputSGSTGLName, InputSGSTSL.Name As InputSGSTSLName, InputIGSTGL.Name As InputIGSTGLName, InputIGSTSL.Name As InputIGSTSLName, OutputCGSTGL.Name As OutputCGSTGLName, OutputCGSTSL.Name As OutputCGSTSLName, OutputSGSTGL.Name As OutputSGSTGLName, OutputSGSTSL.Name As OutputSGSTSLName, OutputIGSTGL.Name As OutputIGSTGLName, OutputIGSTSL.Name As OutputIGSTSLName, RevChargeCGSTGL.Name As RevChargeCGSTGLName, RevChargeCGSTSL.Name As RevChargeCGSTSLName, RevChargeSGSTGL.Name As RevChargeSGSTGLName, RevChargeSGSTSL.Name As RevChargeSGSTSLName, RevChargeIGSTGL.Name As RevChargeIGSTGLName, RevChargeIGSTSL.Name As RevChargeIGSTSLName " +
+                "From MstTaxCode T Left Outer Join MstLedger InputCGSTGL On InputCGSTGL.ID = T.InputCGSTGLID Left Outer Join MstSubLedger InputCGSTSL On InputCGSTSL.ID = T.InputCGSTSLID Left Outer Join MstLedger InputSGSTGL On InputSGSTGL.ID = T.InputSGSTGLID Left Outer Join MstSubLedger InputSGSTSL On InputSGSTSL.ID = T.InputSGSTSLID Left Outer Join MstLedger InputIGSTGL On InputIGSTGL.ID = T.InputIGSTGLID Left Outer Join MstSubLedger InputIGSTSL On InputIGSTSL.ID = T.InputIGSTSLID Left Outer Join MstLedger OutputCGSTGL On OutputCGSTGL.ID = T.OutputCGSTGLID Left Outer Join MstSubLedger OutputCGSTSL On OutputCGSTSL.ID = T.OutputCGSTSLID Left Outer Join MstLedger OutputSGSTGL On OutputSGSTGL.ID = T.OutputSGSTGLID Left Outer Join MstSubLedger OutputSGSTSL On OutputSGSTSL.ID = T.OutputSGSTSLID Left Outer Join MstLedger OutputIGSTGL On OutputIGSTGL.ID = T.OutputIGSTGLID Left Outer Join MstSubLedger OutputIGSTSL On OutputIGSTSL.ID = T.OutputIGSTSLID Left Outer Join MstLedger RevChargeCGSTGL On RevChargeCGSTGL.ID = T.RevChargeCGSTGLID Left Outer Join MstSubLedger RevChargeCGSTSL On RevChargeCGSTSL.ID = T.RevChargeCGSTSLID Left Outer Join MstLedger RevChargeSGSTGL On RevChargeSGSTGL.ID = T.RevChargeSGSTGLID Left Outer Join MstSubLedger RevChargeSGSTSL On RevChargeSGSTSL.ID = T.RevChargeSGSTSLID Left Outer Join MstLedger RevChargeIGSTGL On RevChargeIGSTGL.ID = T.RevChargeIGSTGLID Left Outer Join MstSubLedger RevChargeIGSTSL On RevChargeIGSTSL.ID = T.RevChargeIGSTSLID " +
+                "Where T.ID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -415,6 +450,100 @@ namespace SyreZa
                 "N'{12}', '{13}', '{14}', '{15}', N'{16}', '{17}', '{18}', '{19}', N'{20}', '{21}', '{22}', '{23}', " +
                 "N'{24}', '{25}', '{26}', '{27}', N'{28}', '{29}', '{30}', '{31}', N'{32}', '{33}', '{34}', '{35}', " +
                 "N'{36}', {37}, {38}, {39}, '{40}', '{41}', '{42}', N'{43}', '{44}', '{45}', '{46}', {47})"));
+
+            // SaveBatch: the document's batch rows are replaced: ID, document, line, division, branch, godown, type, number,
+            // date, item, sub-item, batch number, quantities, receipt/issue, manufacture and expiry dates, rates.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtBatch, new LANRERIAQuery(
+                "Delete From EtBatch Where VID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtBatch, new LANRERIAQuery(
+                "Insert Into EtBatch (ID, VID, VDetailID, DivisionID, BranchID, GodownID, VType, CombinedVNo, VDate, ItemID, SubItemID, BatchNo, GPQty, PackQty, StockQty, ReceiptIssue, MfgDate, ExpDate, SalesRate, MRP) " +
+                "Values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', {6}, N'{7}', '{8}', '{9}', '{10}', N'{11}', {12}, {13}, {14}, {15}, '{16}', '{17}', {18}, {19})"));
+
+            // SaveInDocumentExtin: the document's UDF row, cleared and written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtDocumentUDF, new LANRERIAQuery(
+                "Delete From EtDocumentUDF Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDocumentUDF, new LANRERIAQuery(
+                "Insert Into EtDocumentUDF (" +
+                "ID, VType, BranchID, DivisionID, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, " +
+                "UDF9, UDF10, UDF11, UDF12, UDF13, UDF14, UDF15, UDF16, UDF17, UDF18, UDF19, UDF20, " +
+                "PartyUDF1, PartyUDF2, PartyUDF3, PartyUDF4, PartyUDF5, PartyUDF6, PartyUDF7, PartyUDF8, PartyUDF9, PartyUDF10, GLAttribID1, GLAttribID2, " +
+                "GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10, EmpID) " +
+                "Values (" +
+                "'{0}', {1}, '{2}', '{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', N'{22}', N'{23}', " +
+                "N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', N'{35}', " +
+                "N'{36}', N'{37}', N'{38}', N'{39}', N'{40}', N'{41}', N'{42}', N'{43}', '{44}')"));
+
+            // SaveOrderScheduling: one row per schedule entry of an order line.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtOrderScheduling, new LANRERIAQuery(
+                "Insert Into EtOrderScheduling (ID, VID, VDate, VType, DetailID, FromDate, BranchID, GodownID, DivisionID, Qty, CancelFlag, ToDate) " +
+                "Values ('{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', {9}, {10}, '{11}')"));
+
+            // SaveMultiDetail: one row per multi-detail entry of a line (parameters in SaveMultiDetail's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMultiDetail, new LANRERIAQuery(
+                "Insert Into EtDocumentMultiDetail (" +
+                "ID, VID, DocDetailID, MultiDetValue1, MultiDetValue2, MultiDetValue3, MultiDetValue4, MultiDetValue5, MultiDetID1, MultiDetID2, MultiDetID3, MultiDetID4, " +
+                "MultiDetID5, DocQty, StkQty, GPackQty, PackQty, VType, BranchID, DivisionID, Prefix, VNo, ItemID, SubItemID, " +
+                "UPCID, CombinedVNo, VDate, GrossWt, TareWt, NetWt, Extra29, ParentDetailID) " +
+                "Values (" +
+                "'{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', {8}, {9}, {10}, {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, '{18}', '{19}', N'{20}', {21}, '{22}', '{23}', " +
+                "'{24}', N'{25}', '{26}', {27}, {28}, {29}, '{30}', '{31}')"));
+            // SaveMultiDetail for salary vouchers: the same row in the secondary table.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSecondaryMultiDetail, new LANRERIAQuery(
+                "Insert Into EtDocumentSecondaryMultiDetail (" +
+                "ID, VID, DocDetailID, MultiDetValue1, MultiDetValue2, MultiDetValue3, MultiDetValue4, MultiDetValue5, MultiDetID1, MultiDetID2, MultiDetID3, MultiDetID4, " +
+                "MultiDetID5, DocQty, StkQty, GPackQty, PackQty, VType, BranchID, DivisionID, Prefix, VNo, ItemID, SubItemID, " +
+                "UPCID, CombinedVNo, VDate, GrossWt, TareWt, NetWt, Extra29, ParentDetailID) " +
+                "Values (" +
+                "'{0}', '{1}', '{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', {8}, {9}, {10}, {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, '{18}', '{19}', N'{20}', {21}, '{22}', '{23}', " +
+                "'{24}', N'{25}', '{26}', {27}, {28}, {29}, '{30}', '{31}')"));
+
+            // SaveEtBillOutstandingDetail: one row per bill adjusted (parameters in its order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtBillOutstanding, new LANRERIAQuery(
+                "Insert Into EtBillOutstanding (ID, VID, VDetailID, CombinedVNo, VDate, VType, BranchID, DivisionID, PartyID, SubPartyID, BillID, BillNo, BillDate, DebitCredit, Amount, " +
+                "CurID, LocalConvRate, CurAmount, ConvRate, CDPer, CDAmount, WCTPer, WCTAmount, TDSPer, TDSAmount, BillType, Fluctuation, FinancialExcludeStatus, Remark, ChequeRecDetailID) " +
+                "Values ('{0}', '{1}', '{2}', N'{3}', '{4}', {5}, '{6}', '{7}', '{8}', '{9}', '{10}', N'{11}', '{12}', {13}, {14}, " +
+                "'{15}', {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, N'{28}', '{29}')"));
+
+            // SaveEtTDSDetail: the deductions of a line (parameters in SaveEtTDSDetail's order; amounts in base currency).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTDSInfo, new LANRERIAQuery(
+                "Insert Into EtTDSDeduction (" +
+                "ID, VID, DetailID, DocNo, DocDate, VType, GLID, SLID, PartyID, SubPartyID, ChallanID, SectionID, " +
+                "GrossAmount, TDSRate, TDSAmount, EDURate, EDUAmount, CessRate, CessAmount, SurchargeRate, SurchargeAmount, TDSGLID, TDSSLID, BranchID, " +
+                "DivisionID, Advance, NetAmount, WCTGLID, WCTSLID, WCTGrossAmount, WCTRate, WCTAmount, ESIGLID, ESISLID, ESIGrossAmount, ESIRate, " +
+                "ESIAmount, PFGLID, PFSLID, PFGrossAmount, PFRate, PFAmount, CDGLID, CDSLID, CDAmount, CurFluctGLID, CurFluctSLID, CurFluctAmount) " +
+                "Values (" +
+                "'{0}', '{1}', '{2}', N'{3}', '{4}', {5}, '{6}', '{7}', '{8}', '{9}', '{10}', '{11}', " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, '{21}', '{22}', '{23}', " +
+                "'{24}', {25}, {26}, '{27}', '{28}', {29}, {30}, {31}, '{32}', '{33}', {34}, {35}, " +
+                "{36}, '{37}', '{38}', {39}, {40}, {41}, '{42}', '{43}', {44}, '{45}', '{46}', {47})"));
+
+            // SaveProvisionalExpenses: one row per expense line (parameters in its order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtProvisionalExpense, new LANRERIAQuery(
+                "Insert Into EtProvisionalExpense (" +
+                "ID, VID, Serial, GLID, SLID, PartyID, SubPartyID, Amount, DebitCredit, ChequeNo, BankReference, Benificiary, " +
+                "Narration, CurID, LocalConvRate, CurAmount, ConvRate, DocumentStatus, BranchID, DivisionID, VType, ChequeDate, GLAttribID1, GLAttribID2, " +
+                "GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10) " +
+                "Values (" +
+                "'{0}', '{1}', {2}, '{3}', '{4}', '{5}', '{6}', {7}, {8}, N'{9}', N'{10}', N'{11}', " +
+                "N'{12}', '{13}', {14}, {15}, {16}, {17}, '{18}', '{19}', {20}, '{21}', '{22}', '{23}', " +
+                "'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}')"));
+
+            // SaveUpdate_TaxCode: the tax code row (parameters in SaveUpdate_TaxCode's order).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTaxCode, new LANRERIAQuery(
+                "Delete From MstTaxCode Where ID = '{0}'; " +
+                "Insert Into MstTaxCode (" +
+                "ID, Name, Code, Inactive, Extra4, Extra5, TaxRate, Extra7, Extra8, Extra9, Extra10, Extra11, " +
+                "Extra12, Extra13, Extra14, MasterType, Extra16, Extra17, Extra18, InputCGSTGLID, InputCGSTSLID, CGSTRate, InputSGSTGLID, InputSGSTSLID, " +
+                "SGSTRate, InputIGSTGLID, InputIGSTSLID, OutputCGSTGLID, OutputCGSTSLID, OutputSGSTGLID, OutputSGSTSLID, OutputIGSTGLID, OutputIGSTSLID, RevChargeCGSTGLID, RevChargeCGSTSLID, RevChargeSGSTGLID, " +
+                "RevChargeSGSTSLID, RevChargeIGSTGLID, RevChargeIGSTSLID, BondedExpHouseRate) " +
+                "Values (" +
+                "'{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, {7}, {8}, N'{9}', {10}, N'{11}', " +
+                "{12}, {13}, N'{14}', {15}, {16}, N'{17}', {18}, '{19}', '{20}', {21}, '{22}', '{23}', " +
+                "{24}, '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}', '{35}', " +
+                "'{36}', '{37}', '{38}', {39})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
