@@ -21,5 +21,9 @@ namespace LANRERIAIntUtility
         public IDName COGSGL = new IDName();
         [DataMember]
         public IDName COGSSL = new IDName();
+        [DataMember]
+        public IDName FourthGL = new IDName();
+        [DataMember]
+        public string FourthSL = string.Empty;
     }
 }

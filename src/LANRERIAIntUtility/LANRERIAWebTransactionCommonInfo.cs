@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string DisplayJSON = string.Empty;
         [DataMember]
-        public LANRERIAMenuMaster MasterType;
+        public LANRERIAMasterType MasterType;
         [DataMember]
         public LANRERIAVoucherProcessVariables VoucherProcessVariables = new LANRERIAVoucherProcessVariables();
         [DataMember]
@@ -31,9 +31,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAMenuMaster VType;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
-        public LANRERIAVNo VNo = new LANRERIAVNo();
+        public LANRERIAWebVoucherNumberInfo VNo = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
         public string VDate = string.Empty;
         [DataMember]
