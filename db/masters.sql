@@ -121,7 +121,11 @@ CREATE TABLE MstLedgerGroup (
     UnderID uniqueidentifier NULL,
     Nature int NULL,
     MainGroupType int NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    NatureName nvarchar(50) NULL,
+    MasterType int NULL,
+    OrderSeq int NULL,
+    LevelSeq nvarchar(100) NULL
 );
 
 -- Sub-ledgers of a ledger.
@@ -130,7 +134,16 @@ CREATE TABLE MstSubLedger (
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
     LedgerID uniqueidentifier NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    FLName nvarchar(200) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    IDName nvarchar(200) NULL,
+    AccountNumber nvarchar(100) NULL,
+    Address1 nvarchar(500) NULL,
+    Address2 nvarchar(500) NULL,
+    Address3 nvarchar(500) NULL
 );
 
 -- Ledger master (SaveUpdate_Ledger / Display_Ledger).
@@ -378,20 +391,130 @@ CREATE TABLE MstDivision (
     DivisionImage varbinary(max) NULL
 );
 
--- Business partners (customers, vendors, ...): the columns the masters' displays and joins read so far.
+-- Business partners (customers, vendors, ...): the columns Display_BusinessPartner and the first commit's SQL read.
 CREATE TABLE MstBusinessPartner (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    Name nvarchar(200) NOT NULL,
-    Code nvarchar(50) NULL,
-    FLName nvarchar(200) NULL,
-    GLID uniqueidentifier NULL,
-    CategoryID uniqueidentifier NULL,
-    SalesmanID uniqueidentifier NULL,
-    CellNo nvarchar(50) NULL,
+    Type int NULL,
     MasterType int NULL,
+    IDName nvarchar(500) NULL,
+    LedgerNature int NULL,
+    GLID uniqueidentifier NULL,
+    PartyType int NULL,
+    Extin1 nvarchar(500) NULL,
+    Extin2 nvarchar(500) NULL,
+    Extin3 nvarchar(500) NULL,
+    Extin4 nvarchar(500) NULL,
+    Extin5 nvarchar(500) NULL,
+    Extin6 nvarchar(500) NULL,
+    Extin7 nvarchar(500) NULL,
+    Extin8 nvarchar(500) NULL,
+    Extin9 nvarchar(500) NULL,
+    Extin10 nvarchar(500) NULL,
+    SubParty bit NULL,
+    JointHolder bit NULL,
+    MultiCurrency bit NULL,
+    OnWatch bit NULL,
+    Remark nvarchar(500) NULL,
+    BPImage varbinary(max) NULL,
+    Name nvarchar(500) NULL,
+    FLName nvarchar(500) NULL,
+    Inactive bit NULL,
+    Address1 nvarchar(500) NULL,
+    Address2 nvarchar(500) NULL,
+    Address3 nvarchar(500) NULL,
+    PIN nvarchar(500) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    CellNo nvarchar(500) NULL,
+    PhoneNo nvarchar(500) NULL,
+    FaxNo nvarchar(500) NULL,
+    Email nvarchar(500) NULL,
+    Longitude nvarchar(500) NULL,
+    Latitude nvarchar(500) NULL,
+    DelAddress1 nvarchar(500) NULL,
+    DelAddress2 nvarchar(500) NULL,
+    DelAddress3 nvarchar(500) NULL,
+    DelPIN nvarchar(500) NULL,
+    DelCityID uniqueidentifier NULL,
+    DelStateID uniqueidentifier NULL,
+    DelCountryID uniqueidentifier NULL,
+    DelCellNo nvarchar(500) NULL,
+    DelPhoneNo nvarchar(500) NULL,
+    DelFax nvarchar(500) NULL,
+    DelEmail nvarchar(500) NULL,
+    DelLongitude nvarchar(500) NULL,
+    DelLatitude nvarchar(500) NULL,
+    PrimaryBranchID uniqueidentifier NULL,
+    CategoryID uniqueidentifier NULL,
+    TerritoryID uniqueidentifier NULL,
+    TransporterID uniqueidentifier NULL,
+    MappingCode nvarchar(500) NULL,
+    FirmType int NULL,
+    PriorityID uniqueidentifier NULL,
+    SalesmanID uniqueidentifier NULL,
+    AgentID uniqueidentifier NULL,
+    ValidUpto datetime NULL,
+    CustomerType int NULL,
+    CashDiscountID uniqueidentifier NULL,
+    DailySalesLimit bit NULL,
+    PriceCategoryID uniqueidentifier NULL,
+    DiscountCategoryID uniqueidentifier NULL,
+    PriceCategoryBasedOn int NULL,
+    DiscountCategoryBasedOn int NULL,
+    BankName nvarchar(500) NULL,
+    Branch nvarchar(500) NULL,
+    BankAcNo nvarchar(500) NULL,
+    SwiftCode nvarchar(500) NULL,
+    RTGSCode nvarchar(500) NULL,
+    AllowSalesReturn bit NULL,
+    SkipBillToBillOS bit NULL,
+    CommissionTemplateID uniqueidentifier NULL,
+    CommissionRate decimal(18, 4) NULL,
+    CommissionType int NULL,
+    RatePolicy int NULL,
+    CDOnPayment bit NULL,
+    BankGuaranteeApplicable bit NULL,
+    BankID uniqueidentifier NULL,
+    PartyBankID uniqueidentifier NULL,
+    GuaranteeAmount decimal(18, 4) NULL,
+    ExpiryDate datetime NULL,
+    CreditLimit decimal(18, 4) NULL,
+    CreditDaysBasedOn int NULL,
+    MaxCredit decimal(18, 4) NULL,
+    CreditDays int NULL,
+    GracePeriod int NULL,
+    Interest decimal(18, 4) NULL,
+    CreditLimitBasedOn int NULL,
+    CINNo nvarchar(500) NULL,
+    PANNo nvarchar(500) NULL,
+    gst_category int NULL,
+    TDSApplicable bit NULL,
+    TCSApplicable bit NULL,
+    WCTApplicable bit NULL,
+    ESI_PFApplicable bit NULL,
+    GSTIN nvarchar(500) NULL,
+    Distance int NULL,
+    GSTEffectiveFrom datetime NULL,
+    TDSSectionID uniqueidentifier NULL,
+    Gender int NULL,
+    IDProof int NULL,
+    MaritalStatus int NULL,
+    Occupation int NULL,
+    PreferredAddress int NULL,
+    ResidentStatus int NULL,
+    FatherName nvarchar(500) NULL,
+    DateOfBirth datetime NULL,
+    Anniversary datetime NULL,
+    CompanyName nvarchar(500) NULL,
+    Nationality nvarchar(500) NULL,
+    POSCurve int NULL,
+    POSCardType uniqueidentifier NULL,
+    POSCardNo nvarchar(500) NULL,
+    PaymentMode nvarchar(500) NULL,
+    Code nvarchar(50) NULL,
     Prefix nvarchar(20) NULL,
-    CodeNo int NULL,
-    Inactive bit NULL
+    CodeNo int NULL
 );
 
 -- Sub-parties (delivery points, branches) of a business partner.
@@ -504,43 +627,101 @@ GO
 
 USE LANRERIAData;
 
--- Items: the columns the first commit's SQL and the masters' displays read so far (the item save's full set is
--- still to come).
+-- Items: the columns Display_Item and the first commit's SQL read.
 CREATE TABLE MstItem (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    Name nvarchar(300) NOT NULL,
-    Code nvarchar(50) NULL,
-    PrintName nvarchar(300) NULL,
-    FLName nvarchar(300) NULL,
     MasterType int NULL,
     SubGroupID uniqueidentifier NULL,
-    BrandID uniqueidentifier NULL,
-    TarrifID uniqueidentifier NULL,
-    HSNCodeID uniqueidentifier NULL,
+    Inactive bit NULL,
+    AdditionalPerAllowed decimal(18, 4) NULL,
+    PhantomItem int NULL,
+    UniqueSerialNo bit NULL,
+    SkipStockChecking bit NULL,
+    AllowChangeInRate bit NULL,
+    RateInclusiveOfTax bit NULL,
+    AutoRequisitionOnLevel bit NULL,
+    GrossTareApplicable bit NULL,
+    BatchwiseInventory bit NULL,
+    BatchwiseRate bit NULL,
+    NonInventory bit NULL,
+    CompositeItem bit NULL,
+    RequiredENCode bit NULL,
+    ENCode nvarchar(500) NULL,
+    CostSheetID uniqueidentifier NULL,
+    SubItemLevel int NULL,
+    Name nvarchar(500) NULL,
+    FLName nvarchar(500) NULL,
+    PrintName nvarchar(500) NULL,
     Category int NULL,
-    SalesUnitID uniqueidentifier NULL,
-    InventoryUnitID uniqueidentifier NULL,
-    PackUnitID uniqueidentifier NULL,
+    ServiceType int NULL,
+    Stage int NULL,
+    AllowZeroRate int NULL,
+    FinishAttributeInBOMMatrix int NULL,
+    AlternateItemID uniqueidentifier NULL,
+    MarkupRatePer decimal(18, 4) NULL,
+    AlternateQty decimal(18, 4) NULL,
     GrandPackUnitID uniqueidentifier NULL,
-    PackVsStock decimal(18, 4) NULL,
-    GPackVsPack decimal(18, 4) NULL,
-    SubItem int NULL,
-    Width decimal(18, 4) NULL,
-    Weight decimal(18, 4) NULL,
-    Volume decimal(18, 4) NULL,
+    PackUnitID uniqueidentifier NULL,
+    RateUnitID uniqueidentifier NULL,
+    PurchaseRateUnitID uniqueidentifier NULL,
+    SalesUnitID uniqueidentifier NULL,
+    PurchaseUnitID uniqueidentifier NULL,
+    InventoryUnitID uniqueidentifier NULL,
+    RateFactor decimal(18, 4) NULL,
+    ProcurementType int NULL,
+    ValuationMethod int NULL,
+    DefaultLeadTime int NULL,
+    OrderMultiple int NULL,
+    PalletPrefix nvarchar(500) NULL,
+    MinRate decimal(18, 4) NULL,
+    MaxRate decimal(18, 4) NULL,
+    GarmentTypeID uniqueidentifier NULL,
+    IMEIBankTypeID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    SKUDesignerID uniqueidentifier NULL,
+    SizeSetID uniqueidentifier NULL,
+    PackingType int NULL,
     Length decimal(18, 4) NULL,
     Height decimal(18, 4) NULL,
-    Quantity decimal(18, 4) NULL,
-    MappingCode nvarchar(100) NULL,
+    Width decimal(18, 4) NULL,
+    Volume decimal(18, 4) NULL,
+    Weight decimal(18, 4) NULL,
+    WeightCBM decimal(18, 4) NULL,
+    MinWeight decimal(18, 4) NULL,
+    DepreciationMonth int NULL,
+    SalesReturnDays int NULL,
+    MappingCode nvarchar(500) NULL,
+    BrandID uniqueidentifier NULL,
     ProjectGroupID uniqueidentifier NULL,
+    SubItem bit NULL,
+    Quantity int NULL,
+    ItemTypeID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    BundleQty decimal(18, 4) NULL,
+    NoOfColors decimal(18, 4) NULL,
+    GSTTaxOverrideAmount decimal(18, 4) NULL,
+    GSTTaxOverrideID uniqueidentifier NULL,
+    ReverseInputNotApplicable bit NULL,
+    UPCApplicable bit NULL,
+    PackVsStock decimal(18, 4) NULL,
+    GPackVsPack decimal(18, 4) NULL,
+    LotSize decimal(18, 4) NULL,
+    SampleSize decimal(18, 4) NULL,
+    JewelryType int NULL,
     GarmentItemType int NULL,
-    Exisable int NULL,
-    CustomerSpecific int NULL,
-    AdditionalPerAllowed decimal(18, 4) NULL,
+    ProcessID uniqueidentifier NULL,
+    MultiDetLength int NULL,
+    CustomerBrandID uniqueidentifier NULL,
+    QualtityParameterTemplateID uniqueidentifier NULL,
     ItemImage varbinary(max) NULL,
+    VendorSpecific bit NULL,
+    CustomerSpecific bit NULL,
+    ProjectSpecific bit NULL,
+    Code nvarchar(50) NULL,
     Prefix nvarchar(20) NULL,
     CodeNo int NULL,
-    Inactive bit NULL
+    TarrifID uniqueidentifier NULL,
+    Exisable int NULL
 );
 
 -- POS promotions: the criterion (bill value, quantity ...) and the offer.
@@ -1419,3 +1600,441 @@ CREATE TABLE MstTaxCode (
     DivisionID uniqueidentifier NULL
 );
 GO
+
+
+USE LANRERIAData;
+
+-- Item groups and sub-groups.
+CREATE TABLE MstItemGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    MainGroupID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    Inactive bit NULL,
+    FLName nvarchar(200) NULL,
+    Extra5 int NULL,
+    Extra6 nvarchar(200) NULL,
+    Category int NULL,
+    CategoryName nvarchar(200) NULL,
+    Extra9 float NULL,
+    Extra10 uniqueidentifier NULL,
+    GrandPackUnitID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    SalesUnitID uniqueidentifier NULL,
+    PurchaseUnitID uniqueidentifier NULL,
+    InventoryUnitID uniqueidentifier NULL,
+    MasterType int NULL,
+    ValuationMethod int NULL,
+    ValuationMethodName nvarchar(100) NULL,
+    Quantity int NULL,
+    DefaultLeadTime float NULL,
+    OrderMultiple float NULL,
+    RateFactor float NULL,
+    RateUnitID uniqueidentifier NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Extra28 int NULL,
+    Extra29 nvarchar(200) NULL,
+    SubItemLevel int NULL,
+    GarmentItemType int NULL,
+    ItemDescAttributeBased int NULL,
+    SubItemApplicable int NULL,
+    FinishAttribInBOMMatrix int NULL,
+    BillOfMaterial int NULL,
+    SubItemBasedOn int NULL,
+    GroupImage varbinary(max) NULL
+);
+
+CREATE TABLE MstItemSubGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    GroupID uniqueidentifier NULL,
+    CategoryName nvarchar(200) NULL,
+    Inactive bit NULL,
+    FLName nvarchar(200) NULL,
+    Extra5 int NULL,
+    Extra6 nvarchar(200) NULL,
+    Category int NULL,
+    Extra9 float NULL,
+    Extra10 uniqueidentifier NULL,
+    GrandPackUnitID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    SalesUnitID uniqueidentifier NULL,
+    PurchaseUnitID uniqueidentifier NULL,
+    InventoryUnitID uniqueidentifier NULL,
+    MasterType int NULL,
+    ValuationMethod int NULL,
+    ValuationMethodName nvarchar(100) NULL,
+    Quantity int NULL,
+    DefaultLeadTime float NULL,
+    OrderMultiple float NULL,
+    RateFactor float NULL,
+    RateUnitID uniqueidentifier NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    BrandID uniqueidentifier NULL,
+    Extra28 int NULL,
+    Extra29 nvarchar(200) NULL,
+    GarmentItemType int NULL,
+    ItemDescAttributeBased int NULL,
+    SubItemApplicable int NULL,
+    SubItemBasedOn int NULL,
+    FinishAttribInBOMMatrix int NULL,
+    BillOfMaterial int NULL,
+    GroupImage varbinary(max) NULL
+);
+
+-- Units of measure.
+CREATE TABLE MstItemUnit (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(100) NOT NULL,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL,
+    DecimalPoint int NULL,
+    FLName nvarchar(100) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL
+);
+
+-- An item's attributes, extra fields, sub-detail/multi-detail applicability and warranty.
+CREATE TABLE MstItemExtin (
+    ItemID uniqueidentifier NOT NULL PRIMARY KEY,
+    AttribID1 uniqueidentifier NULL,
+    AttribID2 uniqueidentifier NULL,
+    AttribID3 uniqueidentifier NULL,
+    AttribID4 uniqueidentifier NULL,
+    AttribID5 uniqueidentifier NULL,
+    AttribID6 uniqueidentifier NULL,
+    AttribID7 uniqueidentifier NULL,
+    AttribID8 uniqueidentifier NULL,
+    AttribID9 uniqueidentifier NULL,
+    AttribID10 uniqueidentifier NULL,
+    Extin1 nvarchar(500) NULL,
+    Extin2 nvarchar(500) NULL,
+    Extin3 nvarchar(500) NULL,
+    Extin4 nvarchar(500) NULL,
+    Extin5 nvarchar(500) NULL,
+    Extin6 nvarchar(500) NULL,
+    Extin7 nvarchar(500) NULL,
+    Extin8 nvarchar(500) NULL,
+    Extin9 nvarchar(500) NULL,
+    Extin10 nvarchar(500) NULL,
+    Extin11 nvarchar(500) NULL,
+    Extin12 nvarchar(500) NULL,
+    Extin13 nvarchar(500) NULL,
+    Extin14 nvarchar(500) NULL,
+    Extin15 nvarchar(500) NULL,
+    Extin16 nvarchar(500) NULL,
+    Extin17 nvarchar(500) NULL,
+    Extin18 nvarchar(500) NULL,
+    Extin19 nvarchar(500) NULL,
+    Extin20 nvarchar(500) NULL,
+    SDApplicable1 bit NULL,
+    SDApplicable2 bit NULL,
+    SDApplicable3 bit NULL,
+    SDApplicable4 bit NULL,
+    SDApplicable5 bit NULL,
+    SDApplicable6 bit NULL,
+    SDApplicable7 bit NULL,
+    SDApplicable8 bit NULL,
+    SDApplicable9 bit NULL,
+    SDApplicable10 bit NULL,
+    MDApplicable1 bit NULL,
+    MDApplicable2 bit NULL,
+    MDApplicable3 bit NULL,
+    MDApplicable4 bit NULL,
+    MDApplicable5 bit NULL,
+    WarrantyApplicable bit NULL,
+    WarrantyPeriod int NULL,
+    WarrantyTypeID uniqueidentifier NULL,
+    WarrantyTerms nvarchar(500) NULL,
+    WarrantyServiceType int NULL
+);
+
+-- Parties an item is mapped to (PartyType: customer, vendor ...).
+CREATE TABLE MstItemPartyMapping (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    MasterID uniqueidentifier NULL,
+    PartyType int NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Sub-items (variants) of an item, with their own units, measures and rates.
+CREATE TABLE MstItemSub (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    Name nvarchar(300) NOT NULL,
+    Code nvarchar(50) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    FLName nvarchar(300) NULL,
+    Inactive bit NULL,
+    Length decimal(18, 4) NULL,
+    Width decimal(18, 4) NULL,
+    Height decimal(18, 4) NULL,
+    Volume decimal(18, 4) NULL,
+    Weight decimal(18, 4) NULL,
+    WeightCBM decimal(18, 4) NULL,
+    PackVsStock decimal(18, 4) NULL,
+    GPackVsPack decimal(18, 4) NULL,
+    MappingCode nvarchar(100) NULL,
+    CorrectionFactorID uniqueidentifier NULL,
+    PackUnitID uniqueidentifier NULL,
+    GrandPackUnitID uniqueidentifier NULL,
+    SubItemBasedOnID uniqueidentifier NULL,
+    SalesRate decimal(18, 4) NULL,
+    PurchaseRate decimal(18, 4) NULL,
+    RequiredENCode int NULL,
+    ENCode nvarchar(100) NULL,
+    ENCodePrefix nvarchar(20) NULL,
+    ENCodeNo int NULL
+);
+GO
+
+
+USE LANRERIAData;
+
+-- Contact persons of a business partner.
+CREATE TABLE MstBusinessPartnerCP (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PartyID uniqueidentifier NOT NULL,
+    Name nvarchar(200) NULL,
+    Designation nvarchar(200) NULL,
+    Address1 nvarchar(200) NULL,
+    Address2 nvarchar(200) NULL,
+    Address3 nvarchar(200) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    Pin nvarchar(20) NULL,
+    CellNo nvarchar(50) NULL,
+    PhoneNo nvarchar(50) NULL,
+    Fax nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    IsDefault bit NULL
+);
+GO
+
+-- Cities (UnderID is the state).
+CREATE TABLE MstCity (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    UnderID uniqueidentifier NULL
+);
+
+-- Countries (ISID the country's code number).
+CREATE TABLE MstCountry (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    ISID int NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL
+);
+
+-- Territories (a tree through ParentID; TerritoryType the level, StateID the state it lies in).
+CREATE TABLE MstTerritory (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    ParentID uniqueidentifier NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    TerritoryType int NULL,
+    StateID uniqueidentifier NULL
+);
+
+-- TDS sections (FormType the return form; the rates in percent; GLID/SLID the ledger TDS is posted to).
+CREATE TABLE MstTDSSection (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FormType int NULL,
+    FormTypeName nvarchar(50) NULL,
+    TDSRate float NULL,
+    SurchargeRate float NULL,
+    EDUCess float NULL,
+    CessRate float NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    MasterType int NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    Inactive bit NULL
+);
+
+-- Trading promotions (slab incentives on sales for a period) and their slabs.
+CREATE TABLE MstTradingPromtion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    Inactive bit NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    VDate datetime NULL,
+    PromotionFor int NULL,
+    PeriodFrom datetime NULL,
+    PeriodTo datetime NULL,
+    ItemSetID uniqueidentifier NULL,
+    PromotionType int NULL,
+    IncentiveTerms int NULL,
+    AmountType int NULL,
+    QuantityType int NULL,
+    MasterType int NULL,
+    ConsiderReturn int NULL,
+    ConsiderShortSupply int NULL,
+    ReduceBillDiscount int NULL,
+    SchemeItemID uniqueidentifier NULL
+);
+
+CREATE TABLE MstTradingPromtionDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    PromotionID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    UptoAmount float NULL,
+    Incentive float NULL
+);
+
+-- POS kitties (an amount per branch to promote an item over a period) and their branch amounts.
+CREATE TABLE MstKitty (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Inactive bit NULL,
+    Description nvarchar(500) NULL,
+    FromDate datetime NULL,
+    ToDate datetime NULL,
+    PromotedItemID uniqueidentifier NULL,
+    PostingGLID uniqueidentifier NULL,
+    PostingSLID uniqueidentifier NULL,
+    MasterType int NULL
+);
+
+CREATE TABLE MstKittyDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    KittyID uniqueidentifier NOT NULL,
+    BranchID uniqueidentifier NULL,
+    KittyAmount float NULL
+);
+
+-- Sales-target templates (the two levels targets are set at, periodicity, what they count and for whom).
+CREATE TABLE MstTargetTemplate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Level1 int NULL,
+    Level2 int NULL,
+    FromDate datetime NULL,
+    ToDate datetime NULL,
+    Periodicity int NULL,
+    TargetBasedOn int NULL,
+    TargetFor int NULL
+);
+
+-- Vehicles (own or a transporter's: type, capacity, purchase and sale, fitness and insurance validity).
+CREATE TABLE MstVehicle (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL,
+    Inactive bit NULL,
+    MasterType int NULL,
+    VehicleType int NULL,
+    VehicleTypeName nvarchar(50) NULL,
+    Prefix nvarchar(20) NULL,
+    CodeNo int NULL,
+    ChassisNo nvarchar(100) NULL,
+    Capacity float NULL,
+    ModelNo nvarchar(100) NULL,
+    PurchaseDate datetime NULL,
+    PurchaseAmount float NULL,
+    FuelType int NULL,
+    VehicleCondition int NULL,
+    SoldDate datetime NULL,
+    OperatorID uniqueidentifier NULL,
+    TransporterID uniqueidentifier NULL,
+    FitnessUpto datetime NULL,
+    InsuranceUpto datetime NULL,
+    OwnerType int NULL,
+    VehicleCategoryID uniqueidentifier NULL,
+    DeliveryPriorityID uniqueidentifier NULL
+);
+
+-- Reference banks (a bank's branch details as printed on export documents).
+CREATE TABLE MstReferenceBank (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL,
+    Branch nvarchar(200) NULL, Swift nvarchar(50) NULL, Beneficiary nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL,
+    Prefix nvarchar(20) NULL, CodeNo int NULL, AccountNo nvarchar(100) NULL, PhoneNo nvarchar(100) NULL, IFSC_RTGS nvarchar(50) NULL,
+    MICRCode nvarchar(50) NULL, IntermediaryBank nvarchar(200) NULL, InterSwiftCode nvarchar(50) NULL, BankHoldingACNo nvarchar(100) NULL,
+    Address nvarchar(1000) NULL
+);
+
+-- Machines (production equipment: type, asset number, capacity, condition, purchase and sale).
+CREATE TABLE MstMachine (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL,
+    FLName nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, MachineTypeID uniqueidentifier NULL, AssetNo nvarchar(100) NULL,
+    Capacity float NULL, MachineCondition int NULL, SoldDate datetime NULL, PurchaseDate datetime NULL
+);
+
+-- Specifications (of an item at an operation).
+CREATE TABLE MstSpecification (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL,
+    MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, SpecificationTypeID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL, OperationID uniqueidentifier NULL
+);
+
+-- Quality parameters (what a quality check measures, in which unit).
+CREATE TABLE MstQualityParameter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, MasterType int NULL,
+    ParameterType int NULL, UnitID uniqueidentifier NULL
+);
+
+-- Slab discounts (header: what the slabs are based on, validity, the discount component, the document type).
+CREATE TABLE MstSlabDiscount (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, BasedOn int NULL, EffectiveFrom datetime NULL,
+    ValidUpto datetime NULL, Component int NULL, Inactive bit NULL, MasterType int NULL, DocumentType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+);
+
+-- Item main groups (a tree through ParentID).
+CREATE TABLE MstItemMainGroup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL,
+    ParentID uniqueidentifier NULL, Inactive bit NULL, MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+);
+
+-- Loyalty card types (how points are earned and redeemed, the discounts a card gives).
+CREATE TABLE MstCardType (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, PointSystem int NULL, PointsRound int NULL, PerAmountFlat float NULL,
+    PointsEarnFlat float NULL, RedeemAmount float NULL, PerPoints float NULL, CardDiscount float NULL, BirthSpecialDiscount float NULL,
+    MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AnniversarySpecialDiscount float NULL,
+    Inactive bit NULL, ValidUpto datetime NULL, ItemWiseCardDiscount int NULL, ItemSetID uniqueidentifier NULL
+);
+
+-- POS counters (store, machine, defaults for customer and brand, discount limit, printing, foot-fall counting).
+CREATE TABLE MstCounter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, StoreID uniqueidentifier NULL, Inactive bit NULL, Name nvarchar(200) NOT NULL,
+    MachineNo nvarchar(100) NULL, DivisionID uniqueidentifier NULL, Preferences nvarchar(500) NULL, DefaultCustomerID uniqueidentifier NULL,
+    DefaultBrandID uniqueidentifier NULL, LookupLength int NULL, MaxDiscount float NULL, CollectionBy int NULL, PartyID uniqueidentifier NULL,
+    Exchange int NULL, PrintCopies float NULL, PrintFormat int NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL,
+    CodeNo int NULL, Salesman int NULL, FootFallStartTime datetime NULL, IntervalMinutes float NULL
+);
+
+-- The tenders a POS counter accepts (with the value range and order).
+CREATE TABLE MstCounterTender (
+    ID uniqueidentifier NULL, CounterID uniqueidentifier NOT NULL, TenderID uniqueidentifier NULL, MinValue float NULL, MaxValue float NULL, Seq int NULL
+);

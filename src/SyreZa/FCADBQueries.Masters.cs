@@ -147,6 +147,45 @@ namespace SyreZa
                 "From MstTaxCode T Left Outer Join MstLedger InputCGSTGL On InputCGSTGL.ID = T.InputCGSTGLID Left Outer Join MstSubLedger InputCGSTSL On InputCGSTSL.ID = T.InputCGSTSLID Left Outer Join MstLedger InputSGSTGL On InputSGSTGL.ID = T.InputSGSTGLID Left Outer Join MstSubLedger InputSGSTSL On InputSGSTSL.ID = T.InputSGSTSLID Left Outer Join MstLedger InputIGSTGL On InputIGSTGL.ID = T.InputIGSTGLID Left Outer Join MstSubLedger InputIGSTSL On InputIGSTSL.ID = T.InputIGSTSLID Left Outer Join MstLedger OutputCGSTGL On OutputCGSTGL.ID = T.OutputCGSTGLID Left Outer Join MstSubLedger OutputCGSTSL On OutputCGSTSL.ID = T.OutputCGSTSLID Left Outer Join MstLedger OutputSGSTGL On OutputSGSTGL.ID = T.OutputSGSTGLID Left Outer Join MstSubLedger OutputSGSTSL On OutputSGSTSL.ID = T.OutputSGSTSLID Left Outer Join MstLedger OutputIGSTGL On OutputIGSTGL.ID = T.OutputIGSTGLID Left Outer Join MstSubLedger OutputIGSTSL On OutputIGSTSL.ID = T.OutputIGSTSLID Left Outer Join MstLedger RevChargeCGSTGL On RevChargeCGSTGL.ID = T.RevChargeCGSTGLID Left Outer Join MstSubLedger RevChargeCGSTSL On RevChargeCGSTSL.ID = T.RevChargeCGSTSLID Left Outer Join MstLedger RevChargeSGSTGL On RevChargeSGSTGL.ID = T.RevChargeSGSTGLID Left Outer Join MstSubLedger RevChargeSGSTSL On RevChargeSGSTSL.ID = T.RevChargeSGSTSLID Left Outer Join MstLedger RevChargeIGSTGL On RevChargeIGSTGL.ID = T.RevChargeIGSTGLID Left Outer Join MstSubLedger RevChargeIGSTSL On RevChargeIGSTSL.ID = T.RevChargeIGSTSLID " +
                 "Where T.ID = '{0}'"));
 
+            // Display_Item: the item with its group, sub-group, units and HSN code names; its extension row (attribute
+            // names from the single-line masters); the parties it is mapped to ({0}: " And ..." condition).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItem, new LANRERIAQuery(
+                "Select I.*, SG.Name As SubGroupName, SG.Code As SubGroupCode, G.ID As GroupID, G.Name As GroupName, G.Code As GroupCode, " +
+                "GPU.Name As GrandPackUnit, PU.Name As PackUnit, RU.Name As RateUnitName, PRU.Name As PurchaseRateUnitName, SU.Name As SalesUnit, " +
+                "PUU.Name As PurchaseUnit, IU.Name As InventryUnit, HSN.Name As HSNCodeName From MstItem I " +
+                "Left Outer Join MstItemSubGroup SG On SG.ID = I.SubGroupID Left Outer Join MstItemGroup G On G.ID = SG.GroupID " +
+                "Left Outer Join MstItemUnit GPU On GPU.ID = I.GrandPackUnitID Left Outer Join MstItemUnit PU On PU.ID = I.PackUnitID " +
+                "Left Outer Join MstItemUnit RU On RU.ID = I.RateUnitID Left Outer Join MstItemUnit PRU On PRU.ID = I.PurchaseRateUnitID " +
+                "Left Outer Join MstItemUnit SU On SU.ID = I.SalesUnitID Left Outer Join MstItemUnit PUU On PUU.ID = I.PurchaseUnitID " +
+                "Left Outer Join MstItemUnit IU On IU.ID = I.InventoryUnitID Left Outer Join MstCommon HSN On HSN.ID = I.HSNCodeID " +
+                "Where I.ID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItemExtin, new LANRERIAQuery(
+                "Select E.*, A1.Name As Attrib1, A2.Name As Attrib2, A3.Name As Attrib3, A4.Name As Attrib4, A5.Name As Attrib5, A6.Name As Attrib6, A7.Name As Attrib7, A8.Name As Attrib8, A9.Name As Attrib9, A10.Name As Attrib10 From MstItemExtin E Left Outer Join MstCommon A1 On A1.ID = E.AttribID1 Left Outer Join MstCommon A2 On A2.ID = E.AttribID2 Left Outer Join MstCommon A3 On A3.ID = E.AttribID3 Left Outer Join MstCommon A4 On A4.ID = E.AttribID4 Left Outer Join MstCommon A5 On A5.ID = E.AttribID5 Left Outer Join MstCommon A6 On A6.ID = E.AttribID6 Left Outer Join MstCommon A7 On A7.ID = E.AttribID7 Left Outer Join MstCommon A8 On A8.ID = E.AttribID8 Left Outer Join MstCommon A9 On A9.ID = E.AttribID9 Left Outer Join MstCommon A10 On A10.ID = E.AttribID10 Where E.ItemID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemPartyMapping, new LANRERIAQuery(
+                "Select ID, ItemID, MasterID, PartyType From MstItemPartyMapping Where 1 = 1 {0}"));
+
+            // Display_SubItem: the sub-item in the column names the display reads, with its unit and correction names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItemSub, new LANRERIAQuery(
+                "Select S.ItemID, S.ID As SubID, S.Name As SubName, S.Prefix As SubCodePrefix, S.CodeNo As SubCodeNo, S.Code As SubCode, S.FLName As SubFLName, " +
+                "S.Inactive As InactiveSub, S.Length As SubItemLength, S.Width As SubItemWidth, S.Height As SubItemHeight, S.Volume As SubItemVolume, " +
+                "S.Weight As SubItemWeight, S.WeightCBM As SubItemWeightCBM, S.PackVsStock, S.GPackVsPack, S.MappingCode As SubItemMappingCode, " +
+                "S.CorrectionFactorID, CF.Name As CorrectionFactor, S.PackUnitID As PackUnitIDSubItem, PU.Name As PackUnitNameSubItem, " +
+                "S.GrandPackUnitID As GrandPackUnitIDSubItem, GPU.Name As GrandPackUnitNameSubItem, S.SubItemBasedOnID, SB.Name As SubItemBasedOnName, " +
+                "S.SalesRate, S.PurchaseRate, S.RequiredENCode, S.ENCode, S.ENCodePrefix, S.ENCodeNo From MstItemSub S " +
+                "Left Outer Join MstCommon CF On CF.ID = S.CorrectionFactorID Left Outer Join MstItemUnit PU On PU.ID = S.PackUnitID " +
+                "Left Outer Join MstItemUnit GPU On GPU.ID = S.GrandPackUnitID Left Outer Join MstCommon SB On SB.ID = S.SubItemBasedOnID " +
+                "Where S.ID = '{0}'"));
+
+            // Display_BusinessPartner: the party with the names of the masters it refers to; its contact persons.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBusinessPartner, new LANRERIAQuery(
+                "Select P.*, J0.Name As Ledger, J1.Name As City, J2.Name As State, J3.Name As Country, J4.Name As DelCityName, J5.Name As DelStateName, J6.Name As DelCountryName, J7.Name As PartyCategory, J8.Name As Territory, J9.Name As Transporter, J10.Name As SalesmanName, J11.Name As AgentName, J12.Name As PriceCategory, J13.Name As TDSSection " +
+                "From MstBusinessPartner P Left Outer Join MstLedger J0 On J0.ID = P.GLID Left Outer Join MstCommon J1 On J1.ID = P.CityID Left Outer Join MstState J2 On J2.ID = P.StateID Left Outer Join MstCommon J3 On J3.ID = P.CountryID Left Outer Join MstCommon J4 On J4.ID = P.DelCityID Left Outer Join MstState J5 On J5.ID = P.DelStateID Left Outer Join MstCommon J6 On J6.ID = P.DelCountryID Left Outer Join MstCommon J7 On J7.ID = P.CategoryID Left Outer Join MstCommon J8 On J8.ID = P.TerritoryID Left Outer Join MstBusinessPartner J9 On J9.ID = P.TransporterID Left Outer Join MstSalesTeam J10 On J10.ID = P.SalesmanID Left Outer Join MstSalesTeam J11 On J11.ID = P.AgentID Left Outer Join MstCommon J12 On J12.ID = P.PriceCategoryID Left Outer Join MstCommon J13 On J13.ID = P.TDSSectionID " +
+                "Where P.ID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBusinessPartnerCP, new LANRERIAQuery(
+                "Select CP.*, C.Name As CityName, S.Name As StateName, N.Name As CountryName From MstBusinessPartnerCP CP " +
+                "Left Outer Join MstCommon C On C.ID = CP.CityID Left Outer Join MstState S On S.ID = CP.StateID Left Outer Join MstCommon N On N.ID = CP.CountryID " +
+                "Where CP.PartyID = '{0}'"));
+
             // Display_Division: the division with the names of its posting party, sub-party and the party's ledger.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstDivision, new LANRERIAQuery(
                 "Select D.*, P.GLID As PartyGLID, GL.Name As PartyGLName, P.Name As PartyName, SP.Name As SubPartyName From MstDivision D " +
@@ -581,6 +620,179 @@ namespace SyreZa
             // SaveEtVDate: the voucher's date and type, replaced on every save.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtVDate, new LANRERIAQuery(
                 "Delete From EtVDate Where ID = '{0}'; Insert Into EtVDate (ID, VDate, VType) Values ('{0}', '{1}', {2})"));
+
+            // SaveUpdate_City (and SaveUpdate_LedgerGroup's city row): ID, name, code, FL name, inactive, master
+            // type, prefix, code number, state (UnderID).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCity, new LANRERIAQuery(
+                "Delete From MstCity Where ID = '{0}'; " +
+                "Insert Into MstCity (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, UnderID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_Country: ID, name, code, FL name, ISID (the country's code number), inactive, master type,
+            // prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCountry, new LANRERIAQuery(
+                "Delete From MstCountry Where ID = '{0}'; " +
+                "Insert Into MstCountry (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8})"));
+
+            // SaveUpdate_Territory: ID, name, code, parent territory, FL name, inactive, master type, prefix, code
+            // number, territory type, state.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTerritory, new LANRERIAQuery(
+                "Delete From MstTerritory Where ID = '{0}'; " +
+                "Insert Into MstTerritory (ID, Name, Code, ParentID, FLName, Inactive, MasterType, Prefix, CodeNo, TerritoryType, StateID) " +
+                "Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), N'{4}', {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_TDSSection: ID, name, code, form type (number and name), TDS, surcharge, education cess and
+            // cess rates, TDS GL and SL, master type, prefix, code number, inactive.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTDSSection, new LANRERIAQuery(
+                "Delete From MstTDSSection Where ID = '{0}'; " +
+                "Insert Into MstTDSSection (ID, Name, Code, FormType, FormTypeName, TDSRate, SurchargeRate, EDUCess, CessRate, GLID, SLID, MasterType, Prefix, CodeNo, Inactive) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, {7}, {8}, CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, N'{12}', {13}, {14})"));
+
+            // SaveUpdate_TradingPromotion: ID, name, code, inactive, prefix, code number, date, promotion for, period
+            // from/to, item set, promotion type, incentive terms, amount type, quantity type, master type, consider
+            // return, consider short supply, bill discount reduced, scheme item.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtion, new LANRERIAQuery(
+                "Delete From MstTradingPromtion Where ID = '{0}'; " +
+                "Insert Into MstTradingPromtion (ID, Name, Code, Inactive, Prefix, CodeNo, VDate, PromotionFor, PeriodFrom, PeriodTo, ItemSetID, PromotionType, " +
+                "IncentiveTerms, AmountType, QuantityType, MasterType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount, SchemeItemID) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, CAST(NULLIF('{6}', '') AS datetime), {7}, CAST(NULLIF('{8}', '') AS datetime), CAST(NULLIF('{9}', '') AS datetime), " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstTradingPromtionDetail, new LANRERIAQuery(
+                "Delete From MstTradingPromtionDetail Where PromotionID = '{0}'"));
+            // A slab: ID, promotion, serial number, up-to amount, incentive.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtionDetail, new LANRERIAQuery(
+                "Insert Into MstTradingPromtionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) Values ('{0}', '{1}', {2}, {3}, {4})"));
+
+            // SaveUpdate_Kitty: ID, name, inactive, description, from/to date, promoted item, posting GL and SL,
+            // master type; its branch amounts are replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveKittyMaster, new LANRERIAQuery(
+                "Delete From MstKitty Where ID = '{0}'; " +
+                "Insert Into MstKitty (ID, Name, Inactive, Description, FromDate, ToDate, PromotedItemID, PostingGLID, PostingSLID, MasterType) " +
+                "Values ('{0}', N'{1}', {2}, N'{3}', CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteKittyDetail, new LANRERIAQuery(
+                "Delete From MstKittyDetail Where KittyID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveKittyMasterDetail, new LANRERIAQuery(
+                "Insert Into MstKittyDetail (ID, KittyID, BranchID, KittyAmount) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_TargetTemplate: ID, name, level 1 and 2, from/to date (not set), periodicity, target based
+            // on, target for.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveTargetTemplateMaster, new LANRERIAQuery(
+                "Delete From MstTargetTemplate Where ID = '{0}'; " +
+                "Insert Into MstTargetTemplate (ID, Name, Level1, Level2, FromDate, ToDate, Periodicity, TargetBasedOn, TargetFor) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8})"));
+
+            // SaveUpdate_Vehicle: ID, name, code, FL name, inactive, master type, vehicle type (number and name), prefix,
+            // code number, chassis number, capacity, model, purchase date and amount, fuel type, condition, sold date,
+            // operator, transporter, fitness and insurance validity, owner type, vehicle category, delivery priority.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstVehicle, new LANRERIAQuery(
+                "Delete From MstVehicle Where ID = '{0}'; " +
+                "Insert Into MstVehicle (ID, Name, Code, FLName, Inactive, MasterType, VehicleType, VehicleTypeName, Prefix, CodeNo, ChassisNo, Capacity, ModelNo, " +
+                "PurchaseDate, PurchaseAmount, FuelType, VehicleCondition, SoldDate, OperatorID, TransporterID, FitnessUpto, InsuranceUpto, OwnerType, VehicleCategoryID, DeliveryPriorityID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', N'{8}', {9}, N'{10}', {11}, N'{12}', " +
+                "CAST(NULLIF('{13}', '') AS datetime), {14}, {15}, {16}, CAST(NULLIF('{17}', '') AS datetime), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), CAST(NULLIF('{20}', '') AS datetime), CAST(NULLIF('{21}', '') AS datetime), {22}, CAST(NULLIF('{23}', '') AS uniqueidentifier), CAST(NULLIF('{24}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_LedgerGroup: ID, name, code, FL name, parent group, nature (number and name), master type,
+            // prefix, code number, order and level sequence, the main group type it falls under.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedgerGroup, new LANRERIAQuery(
+                "Delete From MstLedgerGroup Where ID = '{0}'; " +
+                "Insert Into MstLedgerGroup (ID, Name, Code, FLName, UnderID, Nature, NatureName, MasterType, Prefix, CodeNo, OrderSeq, LevelSeq, MainGroupType, Inactive) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, {10}, N'{11}', {12}, 0)"));
+
+            // SaveUpdate_SubLedger (one row per sub-ledger of a ledger): ID, code, name, FL name, ledger, inactive,
+            // master type, prefix, code number, ID name, account number, three address lines.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSubLedger, new LANRERIAQuery(
+                "Delete From MstSubLedger Where ID = '{0}'; " +
+                "Insert Into MstSubLedger (ID, Code, Name, FLName, LedgerID, Inactive, MasterType, Prefix, CodeNo, IDName, AccountNumber, Address1, Address2, Address3) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8}, N'{9}', N'{10}', N'{11}', N'{12}', N'{13}')"));
+
+            // SaveUpdate_ItemUnit: ID, name, code, decimal places, FL name, inactive, master type, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemUnit, new LANRERIAQuery(
+                "Delete From MstItemUnit Where ID = '{0}'; " +
+                "Insert Into MstItemUnit (ID, Name, Code, DecimalPoint, FLName, Inactive, MasterType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, N'{7}', {8})"));
+
+            // SaveUpdate_ReferenceBank: ID, name, code, FL name, branch, SWIFT, beneficiary, inactive, master type, prefix, code
+            // number, account, phone, IFSC/RTGS, MICR, intermediary bank and its SWIFT code, holding account, address.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReferenceBank, new LANRERIAQuery(
+                "Delete From MstReferenceBank Where ID = '{0}'; " +
+                "Insert Into MstReferenceBank (ID, Name, Code, FLName, Branch, Swift, Beneficiary, Inactive, MasterType, Prefix, CodeNo, AccountNo, PhoneNo, IFSC_RTGS, MICRCode, IntermediaryBank, InterSwiftCode, BankHoldingACNo, Address) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', {7}, {8}, N'{9}', {10}, N'{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}')"));
+
+            // SaveUpdate_Machine: ID, name, code, prefix, code number, FL name, inactive, master type, machine type, asset
+            // number, capacity, condition, sold and purchase dates.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMachine, new LANRERIAQuery(
+                "Delete From MstMachine Where ID = '{0}'; " +
+                "Insert Into MstMachine (ID, Name, Code, Prefix, CodeNo, FLName, Inactive, MasterType, MachineTypeID, AssetNo, Capacity, MachineCondition, SoldDate, PurchaseDate) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', {6}, {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', {10}, {11}, CAST(NULLIF('{12}', '') AS datetime), CAST(NULLIF('{13}', '') AS datetime))"));
+
+            // SaveUpdate_Specification: ID, name, code, FL name, inactive, master type, prefix, code number, description,
+            // specification type, item, operation.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSpecification, new LANRERIAQuery(
+                "Delete From MstSpecification Where ID = '{0}'; " +
+                "Insert Into MstSpecification (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, Description, SpecificationTypeID, ItemID, OperationID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, N'{8}', CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_QualityParameter: ID, name, code, inactive, master type, parameter type, unit.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstQualityParameter, new LANRERIAQuery(
+                "Delete From MstQualityParameter Where ID = '{0}'; " +
+                "Insert Into MstQualityParameter (ID, Name, Code, Inactive, MasterType, ParameterType, UnitID) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, {4}, {5}, CAST(NULLIF('{6}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_SlabDiscount (header): ID, name, code, based on, effective from, valid up to, discount component,
+            // inactive, master type, document type, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSlabDiscount, new LANRERIAQuery(
+                "Delete From MstSlabDiscount Where ID = '{0}'; " +
+                "Insert Into MstSlabDiscount (ID, Name, Code, BasedOn, EffectiveFrom, ValidUpto, Component, Inactive, MasterType, DocumentType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8}, {9}, N'{10}', {11})"));
+
+            // SaveUpdate_ItemMainGroup: ID, name, code, FL name, parent group, inactive, master type, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemMainGroup, new LANRERIAQuery(
+                "Delete From MstItemMainGroup Where ID = '{0}'; " +
+                "Insert Into MstItemMainGroup (ID, Name, Code, FLName, ParentID, Inactive, MasterType, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8})"));
+
+            // SaveUpdate_CardType (loyalty card types): ID, name, point system, rounding, flat per-amount and points earned,
+            // redeem amount, per points, card discount, birthday discount, master type, code, prefix, code number,
+            // anniversary discount, inactive, valid up to, item-wise card discount and its item set.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCardType, new LANRERIAQuery(
+                "Delete From MstCardType Where ID = '{0}'; " +
+                "Insert Into MstCardType (ID, Name, PointSystem, PointsRound, PerAmountFlat, PointsEarnFlat, RedeemAmount, PerPoints, CardDiscount, BirthSpecialDiscount, MasterType, Code, Prefix, CodeNo, AnniversarySpecialDiscount, Inactive, ValidUpto, ItemWiseCardDiscount, ItemSetID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, N'{11}', N'{12}', {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS datetime), {17}, CAST(NULLIF('{18}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_CounterMaster: ID, store, inactive, name, machine number, division, preferences ("n|n|"),
+            // default customer and brand, lookup length, maximum discount, collection by, party, exchange, print copies,
+            // print format, master type, code, prefix, code number, salesman, foot-fall start time, interval minutes.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCounter, new LANRERIAQuery(
+                "Delete From MstCounter Where ID = '{0}'; " +
+                "Insert Into MstCounter (ID, StoreID, Inactive, Name, MachineNo, DivisionID, Preferences, DefaultCustomerID, DefaultBrandID, LookupLength, MaxDiscount, " +
+                "CollectionBy, PartyID, Exchange, PrintCopies, PrintFormat, MasterType, Code, Prefix, CodeNo, Salesman, FootFallStartTime, IntervalMinutes) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), N'{6}', CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, {10}, " +
+                "{11}, CAST(NULLIF('{12}', '') AS uniqueidentifier), {13}, {14}, {15}, {16}, N'{17}', N'{18}', {19}, {20}, CAST(NULLIF('{21}', '') AS datetime), {22})"));
+            // The counter's tenders are replaced in full: ID, counter, tender, minimum and maximum value, sequence.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTenders, new LANRERIAQuery(
+                "Delete From MstCounterTender Where CounterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCounterTender, new LANRERIAQuery(
+                "Insert Into MstCounterTender (ID, CounterID, TenderID, MinValue, MaxValue, Seq) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, {5})"));
+
+            // SaveUpdate_ItemGroup: ID, name, code, FL name, main group, two unused values (Extra5/6), the item defaults the group
+            // carries to its items (category, units, valuation, lead time, order multiple, rate factor and unit, brand, garment
+            // and sub-item settings), inactive, master type, prefix, code number, sub-item level, the group's image (binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemGroupMaster, new LANRERIAQuery(
+                "Delete From MstItemGroup Where ID = '{0}'; " +
+                "Insert Into MstItemGroup (ID, Name, Code, FLName, MainGroupID, Extra5, Extra6, Category, CategoryName, Extra9, Extra10, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, Inactive, MasterType, ValuationMethod, ValuationMethodName, " +
+                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, SubItemLevel, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, FinishAttribInBOMMatrix, BillOfMaterial, SubItemBasedOn, GroupImage) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
+                "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, {36}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // SaveUpdate_ItemSubGroup: as the item group's, under a group (GroupID), without the sub-item level.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemSubGroupMaster, new LANRERIAQuery(
+                "Delete From MstItemSubGroup Where ID = '{0}'; " +
+                "Insert Into MstItemSubGroup (ID, Name, Code, FLName, GroupID, Extra5, Extra6, Category, CategoryName, Extra9, Extra10, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, Inactive, MasterType, ValuationMethod, ValuationMethodName, " +
+                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, SubItemBasedOn, FinishAttribInBOMMatrix, BillOfMaterial, GroupImage) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
+                "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, BINARY_DATA_UPDATE_PARAMETERS0)"));
         }
     }
 }
