@@ -384,7 +384,17 @@ CREATE TABLE EtRequisitionDetail (
     ProcessDate datetime NULL,
     ProcessStatus int NULL,
     ProcessBy uniqueidentifier NULL,
-    ProcessRemark nvarchar(500) NULL
+    ProcessRemark nvarchar(500) NULL,
+    GarBuyerOrderID uniqueidentifier NULL,
+    CS_CurrencyID uniqueidentifier NULL,
+    CS_ConvRate float NULL,
+    CS_CurRate float NULL,
+    CS_CDPer float NULL,
+    GarMainItemID uniqueidentifier NULL,
+    GarMainSubItemID uniqueidentifier NULL,
+    GarProcessID uniqueidentifier NULL,
+    GarProcessRate float NULL,
+    GarMainQty decimal(18, 4) NULL
 );
 GO
 

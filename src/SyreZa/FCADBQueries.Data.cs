@@ -21,6 +21,14 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMstMiscellaneous, new LANRERIAQuery(" Select ID, Description From MstMiscellaneous Where Type = {0} Order By Description "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentThrough, new LANRERIAQuery(" Select Distinct DocumentThrough As Description From EtDocumentExtin Where ISNULL(DocumentThrough, '') <> '' Order By DocumentThrough "));
 
+            // Material requisition: the header repeated on each of its item lines.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
+                + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
+                + " R.CurID, Cast('' As nvarchar(200)) As CurName, R.ConvRate, R.BrandID, Cast('' As nvarchar(200)) As BrandName, R.GodownID, R.UserID, Cast('' As nvarchar(200)) As UserName, R.Narration, R.Status, R.ApprovalStatus, "
+                + " D.ID As DetailID, D.SNo, D.ItemID, Cast('' As nvarchar(200)) As ItemName, D.SubItemID, Cast('' As nvarchar(200)) As SubItemName, D.UnitID, Cast('' As nvarchar(200)) As UnitName, D.UPCID, Cast('' As nvarchar(200)) As UPCName, "
+                + " D.StockQty, D.GPQty, D.PackQty, D.Rate, D.ItemValue, D.GodownID As DetGodownID, Cast('' As nvarchar(200)) As DetGodownName, D.ForceCloseQty, D.POItemID, D.ParentReqDetID, D.RowStatus, "
+                + " D.ProcessQty, D.ProcessDate, D.ProcessStatus, D.ProcessBy, D.ProcessRemark, D.GarBuyerOrderID, D.CS_CurrencyID, D.CS_ConvRate, D.CS_CurRate, D.CS_CDPer, D.GarMainItemID, D.GarMainSubItemID, D.GarProcessID, D.GarProcessRate, D.GarMainQty "
+                + " From EtRequisition R INNER JOIN EtRequisitionDetail D ON D.VID = R.ID Where R.ID = '{0}' Order By D.SNo "));
             // Journal voucher: the header repeated on each of its lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtJournalVoucher, new LANRERIAQuery(" Select JV.ID, JV.DivisionID, Cast('' As nvarchar(200)) As DivisionName, JV.BranchID, Cast('' As nvarchar(200)) As BranchName, "
                 + " JV.Prefix, JV.VNo, JV.Suffix, JV.CombineVNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
@@ -152,6 +160,15 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePaymentDetail, new LANRERIAQuery(" Insert Into EtMarketPlacePaymentDetail (ID, VID, SNo, OrderNo, InvoiceNo, DetailDate, SettlementAmount, BillAmount, TotalCharges, SelfOfferValue, MPOfferValue, Reimbursement, FAFee, MarketingFee, CollectionFee, CourierFee, Commission, Misc, TDSReimbursement, TCS, Remark, PaymentType, FAType) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new LANRERIAQuery(" Delete From EtMarketPlacePaymentDetail Where VID = {0} "));
+            // Material requisition header and item lines; an edited requisition's lines are written anew.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtReuisition, new LANRERIAQuery(" Delete From EtRequisition Where ID = {0}; Insert Into EtRequisition (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefDocNo, RefDate, DeptID, PartyID, ToBranchID, CurID, ConvRate, BrandID, GodownID, UserID, Narration, Status, ApprovalStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtRequisitionDetail, new LANRERIAQuery(" Insert Into EtRequisitionDetail (ID, VID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, StockQty, GPQty, PackQty, Rate, ItemValue, GodownID, ForceCloseQty, POItemID, ParentReqDetID, RowStatus, "
+                + " GarBuyerOrderID, CS_CurrencyID, CS_ConvRate, CS_CurRate, CS_CDPer, GarMainItemID, GarMainSubItemID, GarProcessID, GarProcessRate, GarMainQty) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionDetail, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionSecondary, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionPrimary, new LANRERIAQuery(" Delete From EtRequisition Where ID = {0} "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
             // The last unique number given for a kind and code.

@@ -117,6 +117,47 @@ namespace SyreZa
             return 0;
         }
 
+        /// <summary>
+        /// Which of the ten item attribute slots (1 to 10, MstItemExtin's attribute columns) carries the document of the
+        /// given kind for items of the sub group: the item attribute setup row of that group and document type; 0 when none.
+        /// </summary>
+        internal static int GetItemAttributeIndex(APIExtendedData apiData, LANRERIADocumentBased DocumentType, Guid SubGroupID, out string strErrorInfo)
+        {
+            List<LANRERIAWebItemAttributeSetupInfo> lstSetup = FWConfigurationFunction.GetItemAttributeInfo(apiData, SubGroupID.ToString(), ((int)DocumentType).ToString(), out strErrorInfo);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo) || lstSetup == null)
+            {
+                return 0;
+            }
+            LANRERIAWebItemAttributeSetupInfo setup = lstSetup.Where(s => s.DocumentType == DocumentType && s.Sequence >= 1 && s.Sequence <= 10).OrderBy(s => s.Sequence).FirstOrDefault();
+            return setup == null ? 0 : setup.Sequence;
+        }
+
+        /// <summary>
+        /// Which of the ten sub-detail attribute slots (1 to 10) carries the document of the given kind for the item:
+        /// the sub-detail attribute setup row of the item's sub group (MstItem.SubGroupID) and that document type; 0
+        /// when the item or such a row is not there.
+        /// </summary>
+        internal static int GetItemSubDetailAttributeIndex(APIExtendedData apiData, LANRERIADocumentBased DocumentType, Guid ItemID, out string strErrorInfo)
+        {
+            DataSet ds = GetMiscData("Select SubGroupID From MstItem Where ID = '" + ItemID + "'", apiData.db_name, out strErrorInfo, true);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo) || LANRERIAValidateData.IsNotValidDataSet(ds))
+            {
+                return 0;
+            }
+            Guid subGroupID = LANRERIAConvert.ToGuid(ds.Tables[0].Rows[0]["SubGroupID"]);
+            if (subGroupID == Guid.Empty)
+            {
+                return 0;
+            }
+            List<LANRERIAWebItemSubDetailAttributeSetupInfo> lstSetup = LANRERIAWebServiceStaticData.GetSubDetailAttributeSetup(apiData, subGroupID.ToString(), out strErrorInfo);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo) || lstSetup == null)
+            {
+                return 0;
+            }
+            LANRERIAWebItemSubDetailAttributeSetupInfo setup = lstSetup.Where(s => s.DocumentType == DocumentType && s.Sequence >= 1 && s.Sequence <= 10).OrderBy(s => s.Sequence).FirstOrDefault();
+            return setup == null ? 0 : setup.Sequence;
+        }
+
         #endregion
 
         #region Salesman and user group scope
