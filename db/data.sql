@@ -333,6 +333,29 @@ CREATE TABLE EtMarketPlacePaymentDetail (
 );
 GO
 
+-- Post-dated cheques received (a sales order's cheque number updates its party's row).
+CREATE TABLE EtPDCCheque (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    ChequeNo nvarchar(100) NULL,
+    ChequeDate datetime NULL,
+    Amount decimal(18, 4) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+GO
+
 -- Material and service requisitions: header and item lines with their approval (process) by the purchase administrator.
 CREATE TABLE EtRequisition (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -21,6 +21,8 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMstMiscellaneous, new LANRERIAQuery(" Select ID, Description From MstMiscellaneous Where Type = {0} Order By Description "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentThrough, new LANRERIAQuery(" Select Distinct DocumentThrough As Description From EtDocumentExtin Where ISNULL(DocumentThrough, '') <> '' Order By DocumentThrough "));
 
+            // A received post-dated cheque.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
@@ -169,6 +171,10 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionDetail, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionSecondary, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionPrimary, new LANRERIAQuery(" Delete From EtRequisition Where ID = {0} "));
+            // Post-dated cheques received.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0}; Insert Into EtPDCCheque (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, Narration, Status, ApprovalStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0} "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
             // The last unique number given for a kind and code.
