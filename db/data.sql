@@ -356,6 +356,127 @@ CREATE TABLE EtPDCCheque (
 );
 GO
 
+-- Deliveries: challans and inter-branch issues (header and item lines).
+CREATE TABLE EtDelivery (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    ToBranchID uniqueidentifier NULL,
+    ToGodownID uniqueidentifier NULL,
+    ToDivisionID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate float NULL,
+    SalesmanID uniqueidentifier NULL,
+    AgentID uniqueidentifier NULL,
+    GSTType int NULL,
+    SalesValue decimal(18, 4) NULL,
+    TaxableAmt decimal(18, 4) NULL,
+    TaxID uniqueidentifier NULL,
+    TaxAmount decimal(18, 4) NULL,
+    RoundOff decimal(18, 4) NULL,
+    BillAmount decimal(18, 4) NULL,
+    ItemValue decimal(18, 4) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtDeliveryDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeliveryID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL,
+    GodownID uniqueidentifier NULL,
+    TaxID uniqueidentifier NULL,
+    TaxableAmt decimal(18, 4) NULL,
+    TaxAmount decimal(18, 4) NULL,
+    RowStatus int NULL
+);
+
+-- Material receipts and issues (each line says which).
+CREATE TABLE EtMaterialRecIssue (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    EmployeeID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    ToBranchID uniqueidentifier NULL,
+    ToGodownID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    ConvRate float NULL,
+    IssueMode nvarchar(50) NULL,
+    MaterialType nvarchar(50) NULL,
+    ReturnableDate datetime NULL,
+    CartonNo nvarchar(100) NULL,
+    IssueToID nvarchar(100) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtMaterialRecIssueDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    ReceiptIssue int NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL,
+    GodownID uniqueidentifier NULL,
+    GrossWt decimal(18, 4) NULL,
+    TareWt decimal(18, 4) NULL,
+    NetWt decimal(18, 4) NULL,
+    Remark nvarchar(500) NULL
+);
+GO
+
 -- Material and service requisitions: header and item lines with their approval (process) by the purchase administrator.
 CREATE TABLE EtRequisition (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

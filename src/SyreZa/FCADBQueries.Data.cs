@@ -175,6 +175,20 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0}; Insert Into EtPDCCheque (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, Narration, Status, ApprovalStatus) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0} "));
+            // Deliveries (challans, inter-branch issues) and material receipts/issues: header and item lines; an edited
+            // document's lines are written anew.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDelivery, new LANRERIAQuery(" Delete From EtDelivery Where ID = {0}; Insert Into EtDelivery (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefDocNo, RefDate, PartyID, SubPartyID, GodownID, ToBranchID, ToGodownID, ToDivisionID, BrandID, "
+                + " CurID, LocalConvRate, SalesmanID, AgentID, GSTType, SalesValue, TaxableAmt, TaxID, TaxAmount, RoundOff, BillAmount, Narration, Status, ApprovalStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDeliveryDetails, new LANRERIAQuery(" Insert Into EtDeliveryDetail (ID, DeliveryID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, DocQty, StockQty, GPQty, PackQty, Rate, ItemValue, MRP, GodownID, TaxID, TaxableAmt, TaxAmount, RowStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtDeliveryDetail, new LANRERIAQuery(" Delete From EtDeliveryDetail Where DeliveryID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssue, new LANRERIAQuery(" Delete From EtMaterialRecIssue Where ID = {0}; Insert Into EtMaterialRecIssue (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefDocNo, RefDate, PartyID, SubPartyID, EmployeeID, GodownID, ToBranchID, ToGodownID, BrandID, "
+                + " CurID, ConvRate, IssueMode, MaterialType, ReturnableDate, CartonNo, IssueToID, Narration, Status, ApprovalStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssueDetail, new LANRERIAQuery(" Insert Into EtMaterialRecIssueDetail (ID, VID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, ReceiptIssue, DocQty, StockQty, GPQty, PackQty, Rate, ItemValue, MRP, GodownID, GrossWt, TareWt, NetWt, Remark) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMaterialRecIssueDetail, new LANRERIAQuery(" Delete From EtMaterialRecIssueDetail Where VID = {0} "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
             // The last unique number given for a kind and code.
