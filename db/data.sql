@@ -54,7 +54,14 @@ CREATE TABLE MstItemBarcode (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     ItemID uniqueidentifier NOT NULL,
     Barcode nvarchar(100) NOT NULL,
-    Qty decimal(18, 3) NULL
+    Qty decimal(18, 3) NULL,
+    SubItemID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    ClassificationCodeID uniqueidentifier NULL,
+    CollectionText nvarchar(500) NULL,
+    PackingInstruction nvarchar(500) NULL,
+    BPProductCode nvarchar(100) NULL
 );
 
 -- POS tender handover of a branch for a day.

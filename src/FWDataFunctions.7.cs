@@ -153,7 +153,7 @@ namespace SyreZa
                         ));
 
                 if (info.CommonInfo.VType == LANRERIAMenuMaster.SalesOrder && !string.IsNullOrWhiteSpace(info.PDCChequeNo))
-                    queries.Add(new SetDataInfo(DatabaseType.Secondary, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.StringComma, $" Update EtPDCCheque Set Amount = {info.BillingInfo.BillAmount}, ChequeDate = Convert(DateTime, '{LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate)}', 103)  Where PartyID = '{LANRERIAConvert.ToGuid(info.Party.id)}' And ChequeNo = '{info.PDCChequeNo.Replace("'", "''")}'")));
+                    queries.Add(new SetDataInfo(DatabaseType.Secondary, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.Query, $" Update EtPDCCheque Set Amount = {info.BillingInfo.BillAmount}, ChequeDate = Convert(DateTime, '{LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate)}', 103)  Where PartyID = '{LANRERIAConvert.ToGuid(info.Party.id)}' And ChequeNo = '{info.PDCChequeNo.Replace("'", "''")}'")));
 
                 LANRERIAWebSaveDisplayCommonFunction.SaveTenderDetail(apiData, info.InputFor_SaveTender(), info.TenderDetail, queries, out errMsg);
                 LANRERIAWebSaveDisplayCommonFunction.SaveInDocumentExtin(apiData, info.InputFor_SaveInDocumentExtin(), queries, out errMsg);
