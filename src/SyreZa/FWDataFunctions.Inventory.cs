@@ -39,7 +39,7 @@ namespace SyreZa
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 List<SetDataInfo> lstData = new List<SetDataInfo>();
                 AddDeliveryRows(info.CommonInfo, info.Party.id, info.SubParty.id, info.Godown.id, info.ToBranch.id, info.ToGodown.id, string.Empty, info.Brand.id,
-                    info.Currency.id, info.ConvRate, info.PartyInfo.Salesman, info.PartyInfo.Agent, info.GSTType, info.BillingInfo, info.Detail, lstData);
+                    info.Currency.id, info.ConvRate, info.PartyInfo.Salesman.id, info.PartyInfo.Agent.id, info.GSTType, info.BillingInfo, info.Detail, lstData);
                 ret = LANRERIAWebStockPosting.SaveStockPosting_Challan(apiData, info, lstData);
                 if (ret.ReturnCode != LANRERIAServiceError.OK)
                 {
@@ -80,7 +80,7 @@ namespace SyreZa
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 List<SetDataInfo> lstData = new List<SetDataInfo>();
                 AddDeliveryRows(info.CommonInfo, info.Party.id, info.SubParty.id, info.Godown.id, info.ToBranch.id, info.ToGodown.id, info.ToDivision.id, info.Brand.id,
-                    info.Currency.id, info.ConvRate, info.PartyInfo.Salesman, info.PartyInfo.Agent, 0, info.BillingInfo, info.Detail, lstData);
+                    info.Currency.id, info.ConvRate, info.PartyInfo.Salesman.id, info.PartyInfo.Agent.id, 0, info.BillingInfo, info.Detail, lstData);
                 ret = LANRERIAWebStockPosting.SaveStockPosting_InterBranch(apiData, info, lstData);
                 if (ret.ReturnCode != LANRERIAServiceError.OK)
                 {
@@ -170,7 +170,7 @@ namespace SyreZa
                 {
                     if (LANRERIAConvert.ToGuid(row.ID) == Guid.Empty)
                     {
-                        row.ID = Guid.NewGuid();
+                        row.ID = Guid.NewGuid().ToString();
                     }
                     Guid godownID = LANRERIAConvert.ToGuid(row.Godown.id);
                     lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveEtMaterialRecIssueDetail, new QueryParamML[]
@@ -221,7 +221,7 @@ namespace SyreZa
         {
             if (LANRERIAConvert.ToGuid(CommonInfo.ID) == Guid.Empty)
             {
-                CommonInfo.ID = Guid.NewGuid();
+                CommonInfo.ID = Guid.NewGuid().ToString();
                 CommonInfo.NewMode = true;
             }
         }
@@ -300,7 +300,7 @@ namespace SyreZa
             {
                 if (LANRERIAConvert.ToGuid(row.ID) == Guid.Empty)
                 {
-                    row.ID = Guid.NewGuid();
+                    row.ID = Guid.NewGuid().ToString();
                 }
                 Guid godownID = LANRERIAConvert.ToGuid(row.Godown.id);
                 lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveEtDeliveryDetails, new QueryParamML[]

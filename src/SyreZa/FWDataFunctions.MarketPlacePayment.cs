@@ -172,7 +172,7 @@ namespace SyreZa
             {
                 info.CommonInfo.ID = Guid.NewGuid().ToString();
                 info.CommonInfo.NewMode = true;
-                info.CommonInfo.VNo = new LANRERIAVNo();
+                info.CommonInfo.VNo = new LANRERIAWebVoucherNumberInfo();
             }
             return info;
         }

@@ -26,7 +26,7 @@ namespace SyreZa
             {
                 if (LANRERIAConvert.ToGuid(info.CommonInfo.ID) == Guid.Empty)
                 {
-                    info.CommonInfo.ID = Guid.NewGuid();
+                    info.CommonInfo.ID = Guid.NewGuid().ToString();
                     info.CommonInfo.NewMode = true;
                 }
                 ret = LANRERIAWebDocumentValidation.ValidatePDCReceived(apiData, info);
@@ -97,7 +97,7 @@ namespace SyreZa
                 }
                 DataRow header = ds.Tables[0].Rows[0];
                 LANRERIAWebPDCReceivedInfo info = new LANRERIAWebPDCReceivedInfo();
-                info.CommonInfo.ID = LANRERIAConvert.ToGuid(ID);
+                info.CommonInfo.ID = ID;
                 info.CommonInfo.VType = (LANRERIAMenuMaster)LANRERIAConvert.ToInt32(header["VType"]);
                 info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(header["DivisionID"]));
                 info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(header["BranchID"]));
@@ -111,7 +111,7 @@ namespace SyreZa
                 info.CommonInfo.Narration = LANRERIAConvert.ToString(header["Narration"]);
                 if (CopyDocumentMode)
                 {
-                    info.CommonInfo.ID = Guid.NewGuid();
+                    info.CommonInfo.ID = Guid.NewGuid().ToString();
                     info.CommonInfo.NewMode = true;
                     info.CommonInfo.VNo = new LANRERIAWebVoucherNumberInfo();
                 }

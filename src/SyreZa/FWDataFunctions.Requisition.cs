@@ -28,7 +28,7 @@ namespace SyreZa
                 info.SetDefaultValuesAndCleanData();
                 if (LANRERIAConvert.ToGuid(info.CommonInfo.ID) == Guid.Empty)
                 {
-                    info.CommonInfo.ID = Guid.NewGuid();
+                    info.CommonInfo.ID = Guid.NewGuid().ToString();
                     info.CommonInfo.NewMode = true;
                 }
                 if (info.ConvRate == 0)
@@ -108,7 +108,7 @@ namespace SyreZa
                     if (detailID == Guid.Empty)
                     {
                         detailID = Guid.NewGuid();
-                        row.ID = detailID;
+                        row.ID = detailID.ToString();
                     }
                     LANRERIAItemDetailCustomFields custom = row.ItemDetailCustomFields;
                     // A line without its own godown takes the header's.
