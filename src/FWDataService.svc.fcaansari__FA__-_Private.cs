@@ -94,7 +94,7 @@ namespace SyreZa
 										new QueryParamML(ParamTypeML.GUID, jvID),
 										new QueryParamML(ParamTypeML.String, transactionNo + "/" + effDay + "/" + effDate_MonthYear)));					
 						valuationDate = valuationDate.AddMonths(1);
-						valuationDate = FWPayrollFunction.GetMonthEndDate(valuationDate.Month, valuationDate.Year);
+						valuationDate = FWPayrollFunction.GetMonthEndDate(valuationDate.Year, valuationDate.Month);
 					}
 
 					// Carries on from the month after the last row written above, and adds one row
@@ -113,7 +113,7 @@ namespace SyreZa
 										new QueryParamML(ParamTypeML.GUID, jvID),
 										new QueryParamML(ParamTypeML.String, transactionNo + "/" + effDay + "/" + effDate_MonthYear)));						
 						valuationDate = valuationDate.AddMonths(1);
-						valuationDate = FWPayrollFunction.GetMonthEndDate(valuationDate.Month, valuationDate.Year);
+						valuationDate = FWPayrollFunction.GetMonthEndDate(valuationDate.Year, valuationDate.Month);
 					}
 
 					// Adds the change to the asset's stored appreciation. ISNULL lets the first
