@@ -136,5 +136,33 @@ namespace SyreZa.Tests
             var rates = JArray.Parse((string)Data("Display_LedgerBasedDepreciationRate", "EffectiveFrom=01/04/2026")["JsonDataTable"]);
             Assert.Equal(15.0, (double)rates[0]["IT_WDM"]);
         }
+
+        [Fact]
+        public void A_material_requisition_is_saved_and_displayed_with_its_lines()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_MaterialRequisition", body: new
+            {
+                CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", Division = new { id = Headers.DivisionID }, Narration = "Shop floor" },
+                ConvRate = 1,
+                Detail = new[] { new { Item = new { id = Guid.NewGuid().ToString() }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } }
+            });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+
+            var info = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
+            Assert.Single((JArray)info["Detail"]);
+            Assert.Equal(4.0, (double)info["Detail"][0]["StkQty"]);
+        }
+
+        [Fact]
+        public void A_received_post_dated_cheque_is_saved_and_read_back()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", Division = new { id = Headers.DivisionID }, Narration = "Cheque 000123" } });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+
+            var info = JObject.Parse((string)Data("Display_PDCReceived", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
+            Assert.Equal("Cheque 000123", (string)info["CommonInfo"]["Narration"]);
+        }
     }
 }
