@@ -243,5 +243,33 @@ namespace SyreZa
         }
 
         #endregion
+    
+
+        /// <summary>
+        /// Whether a record is in use and so may not be deleted: another document took it up (EtLinkage), or postings
+        /// (EtTransactionMaster) or stock rows (EtStockTransFile) of another document name it (a ledger, party, branch,
+        /// division, employee, item, unit or godown). A document's own postings do not count. An id that is no Guid is
+        /// used nowhere.
+        /// </summary>
+        internal static bool IsTransactionExist(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string ID, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            Guid id;
+            if (!Guid.TryParse(LANRERIAConvert.ToString(ID).Trim(), out id) || id == Guid.Empty)
+            {
+                return false;
+            }
+            string v = "'" + id + "'";
+            string sql = " Select (Case When Exists (Select ID From EtLinkage Where VID <> " + v + " And (ParentID = " + v + " Or ReqID = " + v + " Or OrderID = " + v + " Or DeliveryID = " + v + " Or MRIID = " + v + " Or BillID = " + v + " Or IndentID = " + v + ")) "
+                + " Or Exists (Select ID From EtTransactionMaster Where VID <> " + v + " And (GLID = " + v + " Or SLID = " + v + " Or PartyID = " + v + " Or SubPartyID = " + v + " Or EmpID = " + v + " Or BranchID = " + v + " Or DivisionID = " + v + ")) "
+                + " Or Exists (Select ID From EtStockTransFile Where VID <> " + v + " And (ItemID = " + v + " Or SubItemID = " + v + " Or UPCID = " + v + " Or UnitID = " + v + " Or GodownID = " + v + " Or PartyID = " + v + ")) "
+                + " Then 1 Else 0 End) As Used ";
+            DataSet ds = GetMiscData(sql, apiData.db_name, out strErrorInfo, true);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo) || LANRERIAValidateData.IsNotValidDataSet(ds))
+            {
+                return false;
+            }
+            return LANRERIAConvert.ToInt32(ds.Tables[0].Rows[0]["Used"]) > 0;
+        }
     }
 }
