@@ -14,7 +14,8 @@ namespace SyreZa
     internal static partial class FWDataFunctions
     {
         /// <summary>
-        /// Saves a delivery challan with its stock postings.
+        /// Saves a delivery challan with its stock postings. Challans get no financial postings here: the only
+        /// challan posting (FCAWebFinancialPosting) takes the older version's FCAWebChallanInfo and is not built.
         /// </summary>
         internal static LANRERIAServiceRetObject SaveUpdate_Challan(APIExtendedData apiData, LANRERIAWebChallanInfo info, bool GetFinancePosting = false)
         {
@@ -104,7 +105,8 @@ namespace SyreZa
         }
 
         /// <summary>
-        /// Saves a material receipt or issue (each line says which) with its stock postings.
+        /// Saves a material receipt or issue (each line says which) with its stock postings. As with challans, its
+        /// financial posting exists only in the older version's FCAWebFinancialPosting, which is not built.
         /// </summary>
         internal static LANRERIAServiceRetObject SaveUpdate_MaterialReceiptIssue(APIExtendedData apiData, LANRERIAWebMaterialReceiptIssueInfo info, bool GetFinancePosting = false)
         {
