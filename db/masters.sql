@@ -104,7 +104,8 @@ CREATE TABLE MstCurrency (
     CurrencySymbol nvarchar(10) NULL,
     CurrencyWordFormat int NULL,
     ShowSymbolInAllCurrency bit NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    MasterType int NULL
 );
 GO
 
@@ -514,7 +515,23 @@ CREATE TABLE MstBusinessPartner (
     PaymentMode nvarchar(500) NULL,
     Code nvarchar(50) NULL,
     Prefix nvarchar(20) NULL,
-    CodeNo int NULL
+    CodeNo int NULL,
+    CompleteType nvarchar(500) NULL,
+    UDF1 nvarchar(500) NULL,
+    UDF2 nvarchar(500) NULL,
+    UDF3 nvarchar(500) NULL,
+    UDF4 nvarchar(500) NULL,
+    UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL,
+    UDF7 nvarchar(500) NULL,
+    UDF8 nvarchar(500) NULL,
+    UDF9 nvarchar(500) NULL,
+    UDF10 nvarchar(500) NULL,
+    CurrencyType int NULL,
+    EndUserReseller int NULL,
+    AccessForPOS int NULL,
+    ApprovalStatus int NULL,
+    ParentSignatureID uniqueidentifier NULL
 );
 
 -- Sub-parties (delivery points, branches) of a business partner.
@@ -523,7 +540,76 @@ CREATE TABLE MstBusinessPartnerSub (
     PartyID uniqueidentifier NULL,
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
-    Inactive bit NULL
+    Inactive bit NULL,
+    IDName nvarchar(500) NULL,
+    Address1 nvarchar(500) NULL,
+    Address2 nvarchar(500) NULL,
+    Address3 nvarchar(500) NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    CountryID uniqueidentifier NULL,
+    PIN nvarchar(500) NULL,
+    CellNo nvarchar(500) NULL,
+    PhoneNo nvarchar(500) NULL,
+    FaxNo nvarchar(500) NULL,
+    Email nvarchar(500) NULL,
+    DelAddress1 nvarchar(500) NULL,
+    DelAddress2 nvarchar(500) NULL,
+    DelAddress3 nvarchar(500) NULL,
+    DelCityID uniqueidentifier NULL,
+    DelStateID uniqueidentifier NULL,
+    DelCountryID uniqueidentifier NULL,
+    DelPIN nvarchar(500) NULL,
+    DelCellNo nvarchar(500) NULL,
+    DelPhoneNo nvarchar(500) NULL,
+    DelFax nvarchar(500) NULL,
+    DelEmail nvarchar(500) NULL,
+    TransportFrgtMode nvarchar(500) NULL,
+    BrokerName nvarchar(500) NULL,
+    BrokerAddress nvarchar(500) NULL,
+    PANNo nvarchar(500) NULL,
+    TINNo nvarchar(500) NULL,
+    CSTNo nvarchar(500) NULL,
+    STNo nvarchar(500) NULL,
+    ECCNo nvarchar(500) NULL,
+    DrugLicNo nvarchar(500) NULL,
+    FoodLicNo nvarchar(500) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(500) NULL,
+    CodeNo int NULL,
+    TerritoryID uniqueidentifier NULL,
+    SalesmanID uniqueidentifier NULL,
+    Latitude float NULL,
+    Longitude float NULL,
+    CreditLimit float NULL,
+    MaxCredit float NULL,
+    CreditDays int NULL,
+    GracePeriod int NULL,
+    MappingCode nvarchar(500) NULL,
+    PriceCategoryID uniqueidentifier NULL,
+    DiscountCategoryID uniqueidentifier NULL,
+    MultiCurrency bit NULL,
+    PriorityID uniqueidentifier NULL,
+    BankName nvarchar(500) NULL,
+    Branch nvarchar(500) NULL,
+    BankAcNo nvarchar(500) NULL,
+    SwiftCode nvarchar(500) NULL,
+    RTGSCode nvarchar(500) NULL,
+    UDF1 nvarchar(500) NULL,
+    UDF2 nvarchar(500) NULL,
+    UDF3 nvarchar(500) NULL,
+    UDF4 nvarchar(500) NULL,
+    UDF5 nvarchar(500) NULL,
+    UDF6 nvarchar(500) NULL,
+    UDF7 nvarchar(500) NULL,
+    UDF8 nvarchar(500) NULL,
+    UDF9 nvarchar(500) NULL,
+    UDF10 nvarchar(500) NULL,
+    SubPartyType int NULL,
+    TransporterID uniqueidentifier NULL,
+    GSTIN nvarchar(500) NULL,
+    GSTEffectiveFrom datetime NULL,
+    Distance float NULL
 );
 GO
 
@@ -1793,7 +1879,10 @@ CREATE TABLE MstItemSub (
     RequiredENCode int NULL,
     ENCode nvarchar(100) NULL,
     ENCodePrefix nvarchar(20) NULL,
-    ENCodeNo int NULL
+    ENCodeNo int NULL,
+    MasterType int NULL,
+    InventoryGLID uniqueidentifier NULL,
+    InventorySLID uniqueidentifier NULL
 );
 GO
 
@@ -2037,4 +2126,207 @@ CREATE TABLE MstCounter (
 -- The tenders a POS counter accepts (with the value range and order).
 CREATE TABLE MstCounterTender (
     ID uniqueidentifier NULL, CounterID uniqueidentifier NOT NULL, TenderID uniqueidentifier NULL, MinValue float NULL, MaxValue float NULL, Seq int NULL
+);
+
+-- Item UPCs (an item's attribute combination with its code and barcode; GenerateEANCode numbers BarcodeNo per prefix).
+CREATE TABLE MstItemUPC (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Code nvarchar(100) NULL, Name nvarchar(300) NULL, ItemID uniqueidentifier NULL,
+    Attribute1ID uniqueidentifier NULL,
+    Attribute2ID uniqueidentifier NULL,
+    Attribute3ID uniqueidentifier NULL,
+    Attribute4ID uniqueidentifier NULL,
+    Attribute5ID uniqueidentifier NULL,
+    Attribute6ID uniqueidentifier NULL,
+    Attribute7ID uniqueidentifier NULL,
+    Attribute8ID uniqueidentifier NULL,
+    Attribute9ID uniqueidentifier NULL,
+    Attribute10ID uniqueidentifier NULL,
+    Inactive bit NULL, CorrectionFactorID uniqueidentifier NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, MasterType int NULL,
+    SubItemID uniqueidentifier NULL,
+    MultiDet1Name nvarchar(200) NULL,
+    MultiDet2Name nvarchar(200) NULL,
+    MultiDet3Name nvarchar(200) NULL,
+    MultiDet4Name nvarchar(200) NULL,
+    MultiDet5Name nvarchar(200) NULL,
+    MultiDet1ID uniqueidentifier NULL,
+    MultiDet2ID uniqueidentifier NULL,
+    MultiDet3ID uniqueidentifier NULL,
+    MultiDet4ID uniqueidentifier NULL,
+    MultiDet5ID uniqueidentifier NULL,
+    MarketPlaceCode nvarchar(100) NULL, BarcodePrefix nvarchar(20) NULL, BarcodeNo int NULL, GenerateBarcode int NULL, Barcode nvarchar(100) NULL
+);
+
+-- Unit conversions (Unit1 = ConvFactor x Unit2).
+CREATE TABLE MstItemUnitConversion (
+    ID uniqueidentifier NULL, Unit1ID uniqueidentifier NULL, Unit2ID uniqueidentifier NULL, ConvFactor float NULL
+);
+
+-- The voucher types an item may not be used in.
+CREATE TABLE MstInactiveItem (
+    ItemID uniqueidentifier NOT NULL, VType int NOT NULL
+);
+
+-- POS campaigns (promotions run over dates, times and days) and their rows.
+CREATE TABLE MstCampaign (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, FromDate datetime NULL,
+    ToDate datetime NULL, FromTime datetime NULL, ToTime datetime NULL, MarkDown int NULL, PromotionPriority int NULL, DaysOn nvarchar(100) NULL,
+    MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, Dated datetime NULL,
+    CardTypeApplicable int NULL, CampaignType int NULL
+);
+CREATE TABLE MstCampaignDetail (
+    ID uniqueidentifier NULL, CampaignID uniqueidentifier NOT NULL, PromotionItemID uniqueidentifier NULL, PromotionID uniqueidentifier NULL,
+    DiscountedItemID uniqueidentifier NULL, SNo int NULL
+);
+
+-- Distribution lists for mail and SMS (members packed in Detail).
+CREATE TABLE MstDistributionList (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Description nvarchar(500) NULL, Detail nvarchar(max) NULL
+);
+
+-- Quality parameter templates (one row per parameter).
+CREATE TABLE MstQualityParameterTemplate (
+    ID uniqueidentifier NOT NULL, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, MasterType int NULL, ParameterID uniqueidentifier NULL
+);
+
+-- An item's quality checks.
+CREATE TABLE MstItemQualityParameter (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, ItemID uniqueidentifier NOT NULL, Description nvarchar(500) NULL, MinValue nvarchar(100) NULL,
+    MaxValue nvarchar(100) NULL, SNo int NULL
+);
+
+-- Ledger attributes (the values of the attribute masters a ledger may carry, by sequence).
+CREATE TABLE MstLedgerAttribute (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
+    Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AttributeMasterType int NULL,
+    DivisionID uniqueidentifier NULL
+);
+
+-- Item attributes (the values of the item attribute masters, by sequence; a value may sit under a parent value).
+CREATE TABLE MstItemAttribute (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL,
+    AttributeMasterType int NULL, UnderParentID uniqueidentifier NULL
+);
+
+-- Branch user-defined fields (by sequence).
+CREATE TABLE MstBranchUDF (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, Code nvarchar(50) NULL,
+    FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+);
+
+-- Periods a loyalty card type earns nothing in.
+CREATE TABLE MstPOSCardExclusionPeriod (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CardTypeID uniqueidentifier NOT NULL, FromPeriod datetime NULL, ToPeriod datetime NULL
+);
+
+-- Cartons booked for a party.
+CREATE TABLE MstPartyWiseCarton (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, PartyID uniqueidentifier NULL, Carton nvarchar(200) NULL, VDate datetime NULL, MasterType int NULL
+);
+
+-- Salesman or agent (SalesmanAgent says which) of a party (or sub-party) for a brand.
+CREATE TABLE MapPartyBrandSalesman (
+    PartyID uniqueidentifier NULL, BrandID uniqueidentifier NULL, SalesmanAgentID uniqueidentifier NULL, SalesmanAgent int NULL
+);
+
+-- Delivery address of a party for a brand.
+CREATE TABLE MapPartyBrandDeliveryAddress (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, PartyID uniqueidentifier NULL, BrandID uniqueidentifier NULL, DeliveryAddress nvarchar(1000) NULL
+);
+
+-- Minimum and re-order stock levels of an item (and sub-item) per branch or warehouse (MapMasterID).
+CREATE TABLE MapItemStockLevel (
+    ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL, MinimumLevel float NULL, ReOrderLevel float NULL, Extra4 int NULL,
+    Extra5 nvarchar(100) NULL, SubItemID uniqueidentifier NULL
+);
+
+-- GL mapping of items (per branch or other master, by mapping type): the GL/SL sales or purchases post to, and for returns.
+CREATE TABLE MapItemGL (
+    ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL, GLID uniqueidentifier NULL, SLID uniqueidentifier NULL,
+    ReturnGLID uniqueidentifier NULL, ReturnSLID uniqueidentifier NULL, Type int NULL, TypeName nvarchar(100) NULL
+);
+
+-- Key ratios (named calculations over ledger balances).
+CREATE TABLE MstKeyRatio (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Alias nvarchar(200) NULL, KeyRatioTypeID uniqueidentifier NULL,
+    Calculation nvarchar(max) NULL, MasterType int NULL
+);
+
+-- Free-bee promotions (buy items, get items free) and their item rows.
+CREATE TABLE MstFreeBeePromotion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Description nvarchar(500) NULL, Inactive int NULL, MasterType int NULL, EffectiveFrom datetime NULL,
+    ValidUpTo datetime NULL, PartyCategorySpecific int NULL, PriceCategorySpecific int NULL, BranchSpecific int NULL, PromotionType int NULL,
+    PromotionQty float NULL, PartySpecific int NULL
+);
+CREATE TABLE MstFreeBeePromotionDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, PromotionID uniqueidentifier NOT NULL, MasterType int NULL, DetailType int NULL, ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL, Attribute1ID uniqueidentifier NULL, Attribute2ID uniqueidentifier NULL, Attribute3ID uniqueidentifier NULL,
+    Attribute4ID uniqueidentifier NULL, Attribute5ID uniqueidentifier NULL, Attribute6ID uniqueidentifier NULL, Attribute7ID uniqueidentifier NULL,
+    Attribute8ID uniqueidentifier NULL, Attribute9ID uniqueidentifier NULL, Attribute10ID uniqueidentifier NULL, UnitID uniqueidentifier NULL, Qty float NULL
+);
+
+-- Documents kept as drafts (the document as JSON).
+CREATE TABLE EtVoucherDraft (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, Description nvarchar(500) NULL, DraftJSON nvarchar(max) NULL, CreatedAt datetime NULL
+);
+
+-- Tax codes of an HSN code (MstCommon row) from a date, with the cess rate.
+CREATE TABLE MstHSNCodeDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, HSNID uniqueidentifier NOT NULL, TaxCodeID uniqueidentifier NULL, CessRate float NULL, EffectiveFrom datetime NULL
+);
+
+-- POS promotion items (the item set a promotion offers on).
+CREATE TABLE POSMstPromotionItem (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, SelectedItem int NULL, SelectedItemName nvarchar(100) NULL, ItemID uniqueidentifier NULL,
+    Qty float NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Value1 float NULL, Value2 float NULL, Value3 float NULL,
+    CampaignID uniqueidentifier NULL, ParentID uniqueidentifier NULL
+);
+
+-- A machine's maintenance plans and how often they run.
+CREATE TABLE MstMachineMaintenancePlan (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, MachineID uniqueidentifier NOT NULL, PlanID uniqueidentifier NULL, Frequency int NULL
+);
+
+-- The specification fields an operation asks for, and how one field's value shows or hides another.
+CREATE TABLE MstOperationSpecification (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, OperationID uniqueidentifier NOT NULL, GroupName nvarchar(200) NULL, Description nvarchar(500) NULL,
+    Name nvarchar(200) NULL, SNo int NULL, InputType int NULL, MaxLength int NULL, DecimalPoints int NULL, ListType int NULL, ComboItems nvarchar(max) NULL,
+    ColSpan int NULL
+);
+CREATE TABLE MstOperationSpecificationDependancy (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, ParentCombo nvarchar(200) NULL, Value nvarchar(200) NULL, ChildControl nvarchar(200) NULL, ControlState int NULL,
+    OperationID uniqueidentifier NOT NULL
+);
+
+-- Standard operating guidelines (one row per activity, in order).
+CREATE TABLE MstStandardOperatingGuideline (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, GuidelineID uniqueidentifier NOT NULL, MasterType int NULL, Name nvarchar(200) NULL, Code nvarchar(50) NULL,
+    ActivityID uniqueidentifier NULL, SNo int NULL, Inactive bit NULL
+);
+
+-- Finished-production process flows: output rows per flow and the input rows each output consumes.
+CREATE TABLE MstFinProdProcessFlow (
+    FlowID uniqueidentifier NOT NULL, OutputID uniqueidentifier NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, OperationID uniqueidentifier NULL,
+    OutputItemID uniqueidentifier NULL, OutputSubItemID uniqueidentifier NULL, UnitID uniqueidentifier NULL, Qty float NULL, Remark nvarchar(500) NULL, SNo int NULL,
+    EffectiveFrom datetime NULL
+);
+CREATE TABLE MstFinProdProcessFlowInput (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, FlowID uniqueidentifier NOT NULL, OutputID uniqueidentifier NULL, ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL, UnitID uniqueidentifier NULL, ProcurementType int NULL, UnitQty float NULL, Qty float NULL, Remark nvarchar(500) NULL
+);
+
+-- Allocation of ledgers' indirect cost over the values of a GL attribute (AttributeIndex).
+CREATE TABLE MstIndirectCostAllocation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, AttributeIndex int NOT NULL, LedgerID uniqueidentifier NULL, AttributeID uniqueidentifier NULL, Percentage float NULL
+);
+
+-- Mark-up / mark-down sheets (new sales rates for items in a branch) and their rows.
+CREATE TABLE MstMarkUpMarkDown (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL,
+    CodeNo int NULL, VDate datetime NULL, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, ValidFrom datetime NULL, ValidUpto datetime NULL,
+    BrandID uniqueidentifier NULL
+);
+CREATE TABLE MstMarkUpMarkDownDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, MasterID uniqueidentifier NOT NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL, SalesRate float NULL, Defective int NULL, Remark nvarchar(500) NULL, IDMark1 nvarchar(200) NULL
 );

@@ -181,6 +181,16 @@ namespace SyreZa
                 "Select P.*, J0.Name As Ledger, J1.Name As City, J2.Name As State, J3.Name As Country, J4.Name As DelCityName, J5.Name As DelStateName, J6.Name As DelCountryName, J7.Name As PartyCategory, J8.Name As Territory, J9.Name As Transporter, J10.Name As SalesmanName, J11.Name As AgentName, J12.Name As PriceCategory, J13.Name As TDSSection " +
                 "From MstBusinessPartner P Left Outer Join MstLedger J0 On J0.ID = P.GLID Left Outer Join MstCommon J1 On J1.ID = P.CityID Left Outer Join MstState J2 On J2.ID = P.StateID Left Outer Join MstCommon J3 On J3.ID = P.CountryID Left Outer Join MstCommon J4 On J4.ID = P.DelCityID Left Outer Join MstState J5 On J5.ID = P.DelStateID Left Outer Join MstCommon J6 On J6.ID = P.DelCountryID Left Outer Join MstCommon J7 On J7.ID = P.CategoryID Left Outer Join MstCommon J8 On J8.ID = P.TerritoryID Left Outer Join MstBusinessPartner J9 On J9.ID = P.TransporterID Left Outer Join MstSalesTeam J10 On J10.ID = P.SalesmanID Left Outer Join MstSalesTeam J11 On J11.ID = P.AgentID Left Outer Join MstCommon J12 On J12.ID = P.PriceCategoryID Left Outer Join MstCommon J13 On J13.ID = P.TDSSectionID " +
                 "Where P.ID = '{0}'"));
+            // Display of a sub-party (FWSaveDisplayMasterFunction.4): the saved row with the names the reader uses (UDFs as
+            // Extin1-10, FaxNo as Fax, SubPartyType as Type) and the city, state and country names of both addresses.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstSubParty, new LANRERIAQuery(
+                "Select S.*, S.UDF1 As Extin1, S.UDF2 As Extin2, S.UDF3 As Extin3, S.UDF4 As Extin4, S.UDF5 As Extin5, S.UDF6 As Extin6, S.UDF7 As Extin7, S.UDF8 As Extin8, S.UDF9 As Extin9, S.UDF10 As Extin10, S.FaxNo As Fax, S.SubPartyType As Type, " +
+                "C.Name As City, ST.Name As State, N.Name As Country, DC.Name As DelCityName, DS.Name As DelStateName, DN.Name As DelCountryName " +
+                "From MstBusinessPartnerSub S Left Outer Join MstCity C On C.ID = S.CityID Left Outer Join MstState ST On ST.ID = S.StateID " +
+                "Left Outer Join MstCountry N On N.ID = S.CountryID Left Outer Join MstCity DC On DC.ID = S.DelCityID " +
+                "Left Outer Join MstState DS On DS.ID = S.DelStateID Left Outer Join MstCountry DN On DN.ID = S.DelCountryID " +
+                "Where S.ID = '{0}'"));
+
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstBusinessPartnerCP, new LANRERIAQuery(
                 "Select CP.*, C.Name As CityName, S.Name As StateName, N.Name As CountryName From MstBusinessPartnerCP CP " +
                 "Left Outer Join MstCommon C On C.ID = CP.CityID Left Outer Join MstState S On S.ID = CP.StateID Left Outer Join MstCommon N On N.ID = CP.CountryID " +
@@ -793,6 +803,349 @@ namespace SyreZa
                 "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, SubItemBasedOn, FinishAttribInBOMMatrix, BillOfMaterial, GroupImage) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
                 "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // SaveUpdate_SubItem (one row per sub-item of an item): ID, item, name, code, FL name, master type, inactive,
+            // pack and grand-pack units, prefix, code number, mapping code, length, width, height, volume, correction
+            // factor, based-on, pack vs stock, grand pack vs pack, EAN code required, EAN code (and its prefix and
+            // number), weight, weight in CBM, inventory GL and SL.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemSub, new LANRERIAQuery(
+                "Delete From MstItemSub Where ID = '{0}'; " +
+                "Insert Into MstItemSub (ID, ItemID, Name, Code, FLName, MasterType, Inactive, PackUnitID, GrandPackUnitID, Prefix, CodeNo, MappingCode, Length, Width, " +
+                "Height, Volume, CorrectionFactorID, SubItemBasedOnID, PackVsStock, GPackVsPack, RequiredENCode, ENCode, ENCodePrefix, ENCodeNo, Weight, WeightCBM, InventoryGLID, InventorySLID) " +
+                "Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', {10}, N'{11}', {12}, {13}, " +
+                "{14}, {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, {19}, {20}, N'{21}', N'{22}', {23}, {24}, {25}, CAST(NULLIF('{26}', '') AS uniqueidentifier), CAST(NULLIF('{27}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemUPC: ID, code, name (the code again), item, attributes 1-10, inactive, correction factor,
+            // prefix, code number, master type, sub-item, five multi-detail names and IDs, market-place code, and the
+            // barcode (prefix, number, generate-now flag, code) GenerateEANCode numbers from Max(BarcodeNo).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemUPCNew, new LANRERIAQuery(
+                "Delete From MstItemUPC Where ID = '{0}'; " +
+                "Insert Into MstItemUPC (ID, Code, Name, ItemID, Attribute1ID, Attribute2ID, Attribute3ID, Attribute4ID, Attribute5ID, Attribute6ID, Attribute7ID, Attribute8ID, " +
+                "Attribute9ID, Attribute10ID, Inactive, CorrectionFactorID, Prefix, CodeNo, MasterType, SubItemID, MultiDet1Name, MultiDet2Name, MultiDet3Name, MultiDet4Name, MultiDet5Name, " +
+                "MultiDet1ID, MultiDet2ID, MultiDet3ID, MultiDet4ID, MultiDet5ID, MarketPlaceCode, BarcodePrefix, BarcodeNo, GenerateBarcode, Barcode) " +
+                "Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), " +
+                "{14}, CAST(NULLIF('{15}', '') AS uniqueidentifier), N'{16}', {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier), N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', " +
+                "CAST(NULLIF('{25}', '') AS uniqueidentifier), CAST(NULLIF('{26}', '') AS uniqueidentifier), CAST(NULLIF('{27}', '') AS uniqueidentifier), CAST(NULLIF('{28}', '') AS uniqueidentifier), CAST(NULLIF('{29}', '') AS uniqueidentifier), N'{30}', N'{31}', {32}, {33}, N'{34}')"));
+
+            // SaveUpdate_UnitConversion: the conversions are replaced as a whole (the delete takes no criterion).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemUnitConversionNew, new LANRERIAQuery(
+                "Delete From MstItemUnitConversion"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemUnitConversionNew, new LANRERIAQuery(
+                "Insert Into MstItemUnitConversion (ID, Unit1ID, Unit2ID, ConvFactor) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_InactiveItem: the voucher types an item is inactive for, replaced per item.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteInactiveItem, new LANRERIAQuery(
+                "Delete From MstInactiveItem Where ItemID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveInactiveItem, new LANRERIAQuery(
+                "Insert Into MstInactiveItem (ItemID, VType) Values ('{0}', {1})"));
+
+            // SaveUpdate_Campaign: ID, name, code, inactive, from/to date and time, mark-down, promotion priority, the
+            // days it runs on, master type, prefix, code number, description, date, card type applicable, campaign
+            // type; its rows (promotion item, promotion, discounted item, serial) are replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCampaignMaster, new LANRERIAQuery(
+                "Delete From MstCampaign Where ID = '{0}'; " +
+                "Insert Into MstCampaign (ID, Name, Code, Inactive, FromDate, ToDate, FromTime, ToTime, MarkDown, PromotionPriority, DaysOn, MasterType, Prefix, CodeNo, " +
+                "Description, Dated, CardTypeApplicable, CampaignType) " +
+                "Values ('{0}', N'{1}', N'{2}', {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), CAST(NULLIF('{6}', '') AS datetime), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, N'{10}', {11}, N'{12}', {13}, " +
+                "N'{14}', CAST(NULLIF('{15}', '') AS datetime), {16}, {17})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCampaignDetialForMasterID, new LANRERIAQuery(
+                "Delete From MstCampaignDetail Where CampaignID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCampaignDetail, new LANRERIAQuery(
+                "Insert Into MstCampaignDetail (ID, CampaignID, PromotionItemID, PromotionID, DiscountedItemID, SNo) " +
+                "Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5})"));
+
+            // SaveUpdate_DistributionList: ID, description, the members packed as "name|phone|email||id|send-to#".
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDistributionList, new LANRERIAQuery(
+                "Delete From MstDistributionList Where ID = '{0}'; " +
+                "Insert Into MstDistributionList (ID, Description, Detail) Values ('{0}', N'{1}', N'{2}')"));
+
+            // SaveUpdate_QualityParameterTemplate: one row per parameter of the template (ID, name, code, inactive and
+            // master type repeated), replaced in full on edit.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstQualityParameterTemplate, new LANRERIAQuery(
+                "Delete From MstQualityParameterTemplate Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstQualityParameterTemplate, new LANRERIAQuery(
+                "Insert Into MstQualityParameterTemplate (ID, Name, Code, Inactive, MasterType, ParameterID) Values ('{0}', N'{1}', N'{2}', {3}, {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemQualityParameter: an item's quality checks (description, minimum, maximum, serial),
+            // replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemQualityParameter, new LANRERIAQuery(
+                "Delete From MstItemQualityParameter Where ItemID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemQualityParameter, new LANRERIAQuery(
+                "Insert Into MstItemQualityParameter (ID, ItemID, Description, MinValue, MaxValue, SNo) Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5})"));
+
+            // SaveUpdate_LedgerAttribute (and the attribute rows LANRERIAWebSaveDisplayCommonFunction saves): ID, name,
+            // sequence (0-based), master type, ledger (group), code, FL name, inactive, prefix, code number, the attribute's
+            // own master type (none from the attribute master), specific division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedgerAttribute, new LANRERIAQuery(
+                "Delete From MstLedgerAttribute Where ID = '{0}'; " +
+                "Insert Into MstLedgerAttribute (ID, Name, Sequence, MasterType, GroupID, Code, FLName, Inactive, Prefix, CodeNo, AttributeMasterType, DivisionID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), N'{5}', N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS int), CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemAttribute (three callers): ID, name, sequence, master type, group, item, code, FL name,
+            // inactive, prefix, code number, the attribute's own master type, parent attribute value.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemAttibuteMaster, new LANRERIAQuery(
+                "Delete From MstItemAttribute Where ID = '{0}'; " +
+                "Insert Into MstItemAttribute (ID, Name, Sequence, MasterType, GroupID, ItemID, Code, FLName, Inactive, Prefix, CodeNo, AttributeMasterType, UnderParentID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), N'{6}', N'{7}', {8}, N'{9}', {10}, CAST(NULLIF('{11}', '') AS int), CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_BranchUDF: ID, name, sequence, master type, code, FL name, inactive, prefix, code number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBranchUDF, new LANRERIAQuery(
+                "Delete From MstBranchUDF Where ID = '{0}'; " +
+                "Insert Into MstBranchUDF (ID, Name, Sequence, MasterType, Code, FLName, Inactive, Prefix, CodeNo) " +
+                "Values ('{0}', N'{1}', {2}, {3}, N'{4}', N'{5}', {6}, N'{7}', {8})"));
+
+            // SaveUpdate_POSCard exclusion periods: ID, card type, from and to date; replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePOSCardExclusionPeriod, new LANRERIAQuery(
+                "Delete From MstPOSCardExclusionPeriod Where CardTypeID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSCardExclusionPeriod, new LANRERIAQuery(
+                "Insert Into MstPOSCardExclusionPeriod (ID, CardTypeID, FromPeriod, ToPeriod) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS datetime))"));
+
+            // SaveUpdate_PartyWiseCarton: ID, party, carton, date, master type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyWiseCarton, new LANRERIAQuery(
+                "Delete From MstPartyWiseCarton Where ID = '{0}'; " +
+                "Insert Into MstPartyWiseCarton (ID, PartyID, Carton, VDate, MasterType) Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), N'{2}', CAST(NULLIF('{3}', '') AS datetime), {4})"));
+
+            // SaveUpdate_BPBrandWiseCreditLimit: ID, party, sub-party, brand, credit limit, maximum limit, credit and grace
+            // days; the delete takes the criteria the caller builds ({0} is a where-clause).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBPBrandCreditLimit, new LANRERIAQuery(
+                "Insert Into MstBPBrandCreditLimit (ID, PartyID, SubPartyID, BrandID, CreditLimit, MaxLimit, CreditDays, GraceDays) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, {5}, {6}, {7})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandCreditLimit, new LANRERIAQuery(
+                "Delete From MstBPBrandCreditLimit Where 1 = 1 {0}"));
+
+            // SaveUpdate_SalesTeamMapping: the team's members (ID, team name, team, member, master type) go to the
+            // sales-team mapping the project-team display also reads (ParentID = the team); replaced per team.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteSalesTeamMappingNew, new LANRERIAQuery(
+                "Delete From MstSalesTeamMapping Where ParentID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSalesTeamMappingNew, new LANRERIAQuery(
+                "Insert Into MstSalesTeamMapping (ID, ParentID, SalesManID, Type) Values ('{0}', '{2}', '{3}', {4})"));
+
+            // SaveUpdate_PartyBrandSalesmanMapping: party (or sub-party), brand, salesman or agent, which of the two
+            // (SalesmanAgent); the delete takes the caller's criteria ({0}: " And ..." on SalesmanAgent, PartyID, BrandID).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandSalesmanMapping, new LANRERIAQuery(
+                "Delete From MapPartyBrandSalesman Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyBrandSalesmanMapping, new LANRERIAQuery(
+                "Insert Into MapPartyBrandSalesman (PartyID, BrandID, SalesmanAgentID, SalesmanAgent) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_PartyBrandDeliveryAddress: ID, party, brand, delivery address; criteria-based delete as above.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePartyBrandDeliveryAddressMapping, new LANRERIAQuery(
+                "Delete From MapPartyBrandDeliveryAddress Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyBrandDeliveryAddressMapping, new LANRERIAQuery(
+                "Insert Into MapPartyBrandDeliveryAddress (ID, PartyID, BrandID, DeliveryAddress) Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), N'{3}')"));
+
+            // SaveUpdate_ItemLevelMapping: item, the branch/warehouse it applies to (MapMasterID), minimum and re-order
+            // level, two unused values, sub-item; criteria-based delete ({0}: " And ItemID IN (..) And MapMasterID IN (..)").
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapItemStockLevelMapping, new LANRERIAQuery(
+                "Delete From MapItemStockLevel Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemLevelMapping, new LANRERIAQuery(
+                "Insert Into MapItemStockLevel (ItemID, MapMasterID, MinimumLevel, ReOrderLevel, Extra4, Extra5, SubItemID) Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, {3}, {4}, N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_BusinessPartner (both forms, FWSaveDisplayMasterFunction.2 and .25): the party row, parameters in
+            // the callers' @p order (ID, type and its name, code, name, ID name, FL name, inactive, address and delivery
+            // address, GL, category, price category, territory, transporter, statutory, UDF1-10, sub-party, salesman,
+            // agent, credit terms, bank, remark, master type, TDS section, prefix, code number, ... GST, distance, party
+            // bank, on-watch, delivery coordinates, credit days based on, and the party's image as binary).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerNew, new LANRERIAQuery(
+                "Delete From MstBusinessPartner Where ID = '{0}'; " +
+                "Insert Into MstBusinessPartner (" +
+                "ID, Type, CompleteType, Code, Name, IDName, FLName, Inactive, Address1, Address2, Address3, CityID, " +
+                "StateID, CountryID, PIN, CellNo, PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, " +
+                "DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, GLID, CategoryID, PriceCategoryID, TerritoryID, TransporterID, PANNo, " +
+                "TDSApplicable, TCSApplicable, WCTApplicable, MappingCode, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, " +
+                "UDF9, UDF10, SubParty, SalesmanID, AgentID, CreditLimit, MaxCredit, CreditDays, GracePeriod, Interest, ValidUpto, BankName, " +
+                "Branch, BankAcNo, SwiftCode, RTGSCode, Remark, MasterType, TDSSectionID, Prefix, CodeNo, CDOnPayment, FirmType, CurrencyType, " +
+                "Latitude, EndUserReseller, Longitude, CreditLimitBasedOn, PartyType, DailySalesLimit, ESI_PFApplicable, AccessForPOS, DiscountCategoryID, PriceCategoryBasedOn, DiscountCategoryBasedOn, AllowSalesReturn, " +
+                "PrimaryBranchID, CommissionTemplateID, CommissionRate, CommissionType, CashDiscountID, ApprovalStatus, MultiCurrency, PriorityID, RatePolicy, SkipBillToBillOS, BankGuaranteeApplicable, BankID, " +
+                "GuaranteeAmount, ExpiryDate, ParentSignatureID, GSTIN, GSTEffectiveFrom, gst_category, Distance, PartyBankID, OnWatch, DelLongitude, DelLatitude, CreditDaysBasedOn, " +
+                "BPImage) " +
+                "Values (" +
+                "'{0}', {1}, N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', {7}, " +
+                "N'{8}', N'{9}', N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), N'{14}', N'{15}', " +
+                "N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}', CAST(NULLIF('{22}', '') AS uniqueidentifier), CAST(NULLIF('{23}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', CAST(NULLIF('{30}', '') AS uniqueidentifier), CAST(NULLIF('{31}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{32}', '') AS uniqueidentifier), CAST(NULLIF('{33}', '') AS uniqueidentifier), CAST(NULLIF('{34}', '') AS uniqueidentifier), N'{35}', {36}, {37}, {38}, N'{39}', " +
+                "N'{40}', N'{41}', N'{42}', N'{43}', N'{44}', N'{45}', N'{46}', N'{47}', " +
+                "N'{48}', N'{49}', {50}, CAST(NULLIF('{51}', '') AS uniqueidentifier), CAST(NULLIF('{52}', '') AS uniqueidentifier), {53}, {54}, {55}, " +
+                "{56}, {57}, CAST(NULLIF('{58}', '') AS datetime), N'{59}', N'{60}', N'{61}', N'{62}', N'{63}', " +
+                "N'{64}', {65}, CAST(NULLIF('{66}', '') AS uniqueidentifier), N'{67}', {68}, {69}, {70}, {71}, " +
+                "{72}, {73}, {74}, {75}, {76}, {77}, {78}, {79}, " +
+                "CAST(NULLIF('{80}', '') AS uniqueidentifier), {81}, {82}, {83}, CAST(NULLIF('{84}', '') AS uniqueidentifier), CAST(NULLIF('{85}', '') AS uniqueidentifier), {86}, {87}, " +
+                "CAST(NULLIF('{88}', '') AS uniqueidentifier), {89}, {90}, CAST(NULLIF('{91}', '') AS uniqueidentifier), {92}, {93}, {94}, CAST(NULLIF('{95}', '') AS uniqueidentifier), " +
+                "{96}, CAST(NULLIF('{97}', '') AS datetime), CAST(NULLIF('{98}', '') AS uniqueidentifier), N'{99}', CAST(NULLIF('{100}', '') AS datetime), {101}, {102}, CAST(NULLIF('{103}', '') AS uniqueidentifier), " +
+                "{104}, {105}, {106}, {107}, BINARY_DATA_UPDATE_PARAMETERS0)"));
+
+            // The party's POS details (SaveMstBPExtin): father's name, marital status, gender, birth and anniversary
+            // dates, preferred address, occupation, company, nationality, CIN, resident status, ID proof, body curve,
+            // card type and number, payment mode, written on the party row.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBPExtin, new LANRERIAQuery(
+                "Update MstBusinessPartner Set FatherName = N'{1}', MaritalStatus = {2}, Gender = {3}, DateOfBirth = CAST(NULLIF('{4}', '') AS datetime), Anniversary = CAST(NULLIF('{5}', '') AS datetime), PreferredAddress = {6}, Occupation = {7}, CompanyName = N'{8}', " +
+                "Nationality = CAST(NULLIF('{9}', '') AS uniqueidentifier), CINNo = N'{10}', ResidentStatus = {11}, IDProof = {12}, POSCurve = {13}, POSCardType = CAST(NULLIF('{14}', '') AS uniqueidentifier), POSCardNo = N'{15}', PaymentMode = N'{16}' Where ID = '{0}'"));
+
+            // The party's contact persons are replaced in full (DeleteMstBusinessPartnerCP by party, then one row each):
+            // ID, party, name, designation, address, city, state, country, PIN, cell, phone, fax, e-mail, default.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstBusinessPartnerCP, new LANRERIAQuery(
+                "Delete From MstBusinessPartnerCP Where PartyID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerCPNew, new LANRERIAQuery(
+                "Insert Into MstBusinessPartnerCP (ID, PartyID, Name, Designation, Address1, Address2, Address3, CityID, StateID, CountryID, Pin, CellNo, PhoneNo, Fax, Email, IsDefault) " +
+                "Values (ISNULL(CAST(NULLIF('{0}', '') AS uniqueidentifier), NEWID()), '{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), N'{10}', N'{11}', N'{12}', N'{13}', N'{14}', {15})"));
+
+            // SaveUpdate_SubParty (one row per sub-party of a party): ID, party, name, code, ID name, inactive, address and
+            // delivery address, the text values the caller passes for transport mode, broker and licence numbers, PAN,
+            // master type, prefix, code number, territory, salesman, coordinates, credit terms, mapping code, price and
+            // discount category, multi-currency, priority, bank, UDF1-10, sub-party type, transporter, GSTIN and its date,
+            // distance.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBusinessPartnerSub, new LANRERIAQuery(
+                "Delete From MstBusinessPartnerSub Where ID = '{0}'; " +
+                "Insert Into MstBusinessPartnerSub (" +
+                "ID, PartyID, Name, Code, IDName, Inactive, Address1, Address2, Address3, CityID, StateID, CountryID, PIN, CellNo, " +
+                "PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, " +
+                "TransportFrgtMode, BrokerName, BrokerAddress, PANNo, TINNo, CSTNo, STNo, ECCNo, DrugLicNo, FoodLicNo, MasterType, Prefix, CodeNo, TerritoryID, " +
+                "SalesmanID, Latitude, Longitude, CreditLimit, MaxCredit, CreditDays, GracePeriod, MappingCode, PriceCategoryID, DiscountCategoryID, MultiCurrency, PriorityID, BankName, Branch, " +
+                "BankAcNo, SwiftCode, RTGSCode, UDF1, UDF2, UDF3, UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, SubPartyType, " +
+                "TransporterID, GSTIN, GSTEffectiveFrom, Distance) " +
+                "Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), N'{2}', N'{3}', N'{4}', {5}, N'{6}', N'{7}', " +
+                "N'{8}', CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), N'{12}', N'{13}', N'{14}', N'{15}', " +
+                "N'{16}', N'{17}', N'{18}', N'{19}', CAST(NULLIF('{20}', '') AS uniqueidentifier), CAST(NULLIF('{21}', '') AS uniqueidentifier), CAST(NULLIF('{22}', '') AS uniqueidentifier), N'{23}', " +
+                "N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', N'{30}', N'{31}', " +
+                "N'{32}', N'{33}', N'{34}', N'{35}', N'{36}', N'{37}', {38}, N'{39}', " +
+                "{40}, CAST(NULLIF('{41}', '') AS uniqueidentifier), CAST(NULLIF('{42}', '') AS uniqueidentifier), {43}, {44}, {45}, {46}, {47}, " +
+                "{48}, N'{49}', CAST(NULLIF('{50}', '') AS uniqueidentifier), CAST(NULLIF('{51}', '') AS uniqueidentifier), {52}, CAST(NULLIF('{53}', '') AS uniqueidentifier), N'{54}', N'{55}', " +
+                "N'{56}', N'{57}', N'{58}', N'{59}', N'{60}', N'{61}', N'{62}', N'{63}', " +
+                "N'{64}', N'{65}', N'{66}', N'{67}', N'{68}', {69}, CAST(NULLIF('{70}', '') AS uniqueidentifier), N'{71}', " +
+                "CAST(NULLIF('{72}', '') AS datetime), {73})"));
+
+            // SaveUpdate_ItemGLMapping: item, the branch (or other master) it applies to, GL and SL, return GL and SL, mapping
+            // type (number and name); criteria-based delete ({0}: " And ItemID IN (..) And MapItemGL.Type = ..").
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapItemGLMapNew, new LANRERIAQuery(
+                "Delete From MapItemGL Where 1 = 1 {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemGL, new LANRERIAQuery(
+                "Insert Into MapItemGL (ItemID, MapMasterID, GLID, SLID, ReturnGLID, ReturnSLID, Type, TypeName) " +
+                "Values (CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, N'{7}')"));
+
+            // SaveUpdate_KeyRatio: ID, name, alias, ratio type, calculation, master type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveKeyRatio, new LANRERIAQuery(
+                "Delete From MstKeyRatio Where ID = '{0}'; " +
+                "Insert Into MstKeyRatio (ID, Name, Alias, KeyRatioTypeID, Calculation, MasterType) Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), N'{4}', {5})"));
+
+            // SaveUpdate_FreeBeePromotion: ID, description, inactive, master type, effective from, valid up to, party
+            // category / price category / branch specific, promotion type, promotion quantity, party specific; its rows
+            // (ID, promotion, master type, row type, item, sub-item, attributes 1-10, unit, quantity) replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFreeBeePromotion, new LANRERIAQuery(
+                "Delete From MstFreeBeePromotion Where ID = '{0}'; " +
+                "Insert Into MstFreeBeePromotion (ID, Description, Inactive, MasterType, EffectiveFrom, ValidUpTo, PartyCategorySpecific, PriceCategorySpecific, " +
+                "BranchSpecific, PromotionType, PromotionQty, PartySpecific) " +
+                "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8}, {9}, {10}, {11})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteFreeBeePromotionDetail, new LANRERIAQuery(
+                "Delete From MstFreeBeePromotionDetail Where PromotionID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFreeBeePromotionDetail, new LANRERIAQuery(
+                "Insert Into MstFreeBeePromotionDetail (ID, PromotionID, MasterType, DetailType, ItemID, SubItemID, Attribute1ID, Attribute2ID, Attribute3ID, " +
+                "Attribute4ID, Attribute5ID, Attribute6ID, Attribute7ID, Attribute8ID, Attribute9ID, Attribute10ID, UnitID, Qty) " +
+                "Values ('{0}', '{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), {17})"));
+
+            // SaveUpdate_Currency (the other version's form): ID, name, code, hundredth's name, decimal places, ISO code, an
+            // empty suffix, FL name, inactive, master type, decimal and digit-grouping symbols, grouping, symbol, symbol in
+            // all currencies, prefix, code number, words format.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCurrencyDetails, new LANRERIAQuery(
+                "Delete From MstCurrency Where ID = '{0}'; " +
+                "Insert Into MstCurrency (ID, Name, Code, HunderedName, DecimalPoint, ISID, Suffix, FLName, Inactive, MasterType, DecimalSymbol, DigitGroupingSymbol, " +
+                "DigitGrouping, CurrencySymbol, ShowSymbolInAllCurrency, Prefix, VNo, CurrencyWordFormat) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', N'{6}', N'{7}', {8}, {9}, N'{10}', N'{11}', {12}, N'{13}', {14}, N'{15}', {16}, {17})"));
+
+            // SaveUpdate_VoucherDraft: a document kept as a draft (ID, document type, description, the document as JSON).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveVoucherDraft, new LANRERIAQuery(
+                "Delete From EtVoucherDraft Where ID = '{0}'; " +
+                "Insert Into EtVoucherDraft (ID, VType, Description, DraftJSON, CreatedAt) Values ('{0}', {1}, N'{2}', N'{3}', GETDATE())"));
+
+            // SaveUpdate_VoucherNumberCorrection: a document type's last-number row (posting's EtVoucherNumber) set to a
+            // number and date, or removed.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtVoucherNumber, new LANRERIAQuery(
+                "Delete From EtVoucherNumber Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateEtVoucherNumber, new LANRERIAQuery(
+                "Update EtVoucherNumber Set VNo = {1}, VDate = CAST(NULLIF('{2}', '') AS datetime) Where ID = '{0}'"));
+
+            // SaveUpdate_HSNCode's tax rows (the HSN code itself is a MstCommon row): ID, HSN code, tax code, cess rate,
+            // effective from. Nothing deletes the old rows first, so a row for the same HSN code, tax code and date is
+            // replaced here rather than added twice.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMstHSNCodeDetail, new LANRERIAQuery(
+                "Delete From MstHSNCodeDetail Where HSNID = '{1}' And IsNull(TaxCodeID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{2}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And IsNull(EffectiveFrom, '19000101') = IsNull(CAST(NULLIF('{4}', '') AS datetime), '19000101'); " +
+                "Insert Into MstHSNCodeDetail (ID, HSNID, TaxCodeID, CessRate, EffectiveFrom) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, CAST(NULLIF('{4}', '') AS datetime))"));
+
+            // SaveUpdate_PromotionItem (POS): ID, name, selected-item kind (number and name), an empty item, quantity 0,
+            // master type, code, prefix, code number, three zero values, campaign, no parent.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePosPromotionItem, new LANRERIAQuery(
+                "Delete From POSMstPromotionItem Where ID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePromotionItem, new LANRERIAQuery(
+                "Insert Into POSMstPromotionItem (ID, Name, SelectedItem, SelectedItemName, ItemID, Qty, MasterType, Code, Prefix, CodeNo, Value1, Value2, Value3, CampaignID, ParentID) " +
+                "Values ('{0}', N'{1}', {2}, N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', N'{8}', {9}, {10}, {11}, {12}, " +
+                "CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_Machine's maintenance plans (ID, machine, plan, frequency), replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstMachineMaintenancePlan, new LANRERIAQuery(
+                "Delete From MstMachineMaintenancePlan Where MachineID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMachineMaintenancePlan, new LANRERIAQuery(
+                "Insert Into MstMachineMaintenancePlan (ID, MachineID, PlanID, Frequency) Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveUpdate_OperationSpecification: an operation's specification fields (ID, operation, group, description,
+            // name, serial, input type, maximum length, decimals, list type, combo items, column span) and the field
+            // dependencies (ID, parent combo, value, child control, control state, operation); both replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstOperationSpecification, new LANRERIAQuery(
+                "Delete From MstOperationSpecification Where OperationID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstOperationSpecification, new LANRERIAQuery(
+                "Insert Into MstOperationSpecification (ID, OperationID, GroupName, Description, Name, SNo, InputType, MaxLength, DecimalPoints, ListType, ComboItems, ColSpan) " +
+                "Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5}, {6}, {7}, {8}, {9}, N'{10}', {11})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstOperationSpecificationDependancy, new LANRERIAQuery(
+                "Delete From MstOperationSpecificationDependancy Where OperationID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstOperationSpecificationDependancy, new LANRERIAQuery(
+                "Insert Into MstOperationSpecificationDependancy (ID, ParentCombo, Value, ChildControl, ControlState, OperationID) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, '{5}')"));
+
+            // SaveUpdate_StandardOperatingGuideline: one row per activity (ID, guideline, master type, name, code,
+            // activity, serial, inactive), replaced in full.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstStandardOperatingGuideline, new LANRERIAQuery(
+                "Delete From MstStandardOperatingGuideline Where GuidelineID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstStandardOperatingGuideline, new LANRERIAQuery(
+                "Insert Into MstStandardOperatingGuideline (ID, GuidelineID, MasterType, Name, Code, ActivityID, SNo, Inactive) " +
+                "Values ('{0}', '{1}', {2}, N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7})"));
+
+            // SaveUpdate_FinishProductionProcessFlow: per output row (flow, output row, finished item and sub-item,
+            // operation, output item, sub-item, unit, quantity, remark, serial, effective from) and its input rows (ID,
+            // flow, output row, item, sub-item, unit, procurement type, quantity per unit, quantity, remark); an edit
+            // first deletes the flow's rows.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteFinProdProcessFlow, new LANRERIAQuery(
+                "Delete From MstFinProdProcessFlowInput Where FlowID = '{0}'; Delete From MstFinProdProcessFlow Where FlowID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFinProdProcessFlow, new LANRERIAQuery(
+                "Insert Into MstFinProdProcessFlow (FlowID, OutputID, ItemID, SubItemID, OperationID, OutputItemID, OutputSubItemID, UnitID, Qty, Remark, SNo, EffectiveFrom) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), {8}, N'{9}', {10}, CAST(NULLIF('{11}', '') AS datetime))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveFinProdProcessFlowInputDetail, new LANRERIAQuery(
+                "Insert Into MstFinProdProcessFlowInput (ID, FlowID, OutputID, ItemID, SubItemID, UnitID, ProcurementType, UnitQty, Qty, Remark) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7}, {8}, N'{9}')"));
+
+            // SaveUpdate_IndirectCostAllocation: for a GL attribute (its index), the share of each ledger's cost that goes
+            // to each attribute value (ID, attribute index, ledger, attribute, percentage); replaced per attribute.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteIndirectCostAllocationOnAttribute, new LANRERIAQuery(
+                "Delete From MstIndirectCostAllocation Where AttributeIndex = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveIndirectCostAllocationOnAttribute, new LANRERIAQuery(
+                "Insert Into MstIndirectCostAllocation (ID, AttributeIndex, LedgerID, AttributeID, Percentage) Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4})"));
+
+            // SaveUpdate_MarkUpMarkDown: ID, name, inactive, master type, code, prefix, code number, date, branch, division,
+            // valid from/up to, brand; its rows (ID, master, item, sub-item, UPC, sales rate, defective, remark, ID mark)
+            // are added, updated by row ID, or deleted by item, sub-item and UPC as each row's status says.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMarkUpMarkDown, new LANRERIAQuery(
+                "Delete From MstMarkUpMarkDown Where ID = '{0}'; " +
+                "Insert Into MstMarkUpMarkDown (ID, Name, Inactive, MasterType, Code, Prefix, CodeNo, VDate, BranchID, DivisionID, ValidFrom, ValidUpto, BrandID) " +
+                "Values ('{0}', N'{1}', {2}, {3}, N'{4}', N'{5}', {6}, CAST(NULLIF('{7}', '') AS datetime), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS datetime), CAST(NULLIF('{11}', '') AS datetime), CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMarkUpMarkDownDetail, new LANRERIAQuery(
+                "Insert Into MstMarkUpMarkDownDetail (ID, MasterID, ItemID, SubItemID, UPCID, SalesRate, Defective, Remark, IDMark1) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', N'{8}')"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateMarkUpMarkDownDetail, new LANRERIAQuery(
+                "Update MstMarkUpMarkDownDetail Set ItemID = CAST(NULLIF('{2}', '') AS uniqueidentifier), SubItemID = CAST(NULLIF('{3}', '') AS uniqueidentifier), UPCID = CAST(NULLIF('{4}', '') AS uniqueidentifier), SalesRate = {5}, Defective = {6}, Remark = N'{7}', IDMark1 = N'{8}' " +
+                "Where ID = '{0}' And MasterID = '{1}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMarkUpMarkDownDetail, new LANRERIAQuery(
+                "Delete From MstMarkUpMarkDownDetail Where MasterID = '{1}' And IsNull(ItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{2}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000')"));
         }
     }
 }
