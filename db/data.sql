@@ -17,9 +17,34 @@ CREATE TABLE ConEmailIDs (
     EmailID nvarchar(200) NULL,
     MobileNo nvarchar(50) NULL
 );
+
+-- Masters merged into another (the old one's uses moved to the new one and the old one deleted).
+CREATE TABLE LogMerge (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterType int NULL,
+    OldID uniqueidentifier NULL,
+    OldName nvarchar(500) NULL,
+    NewID uniqueidentifier NULL,
+    NewName nvarchar(500) NULL,
+    MergedOn datetime NULL
+);
 GO
 
 USE LANRERIAData;
+
+-- Monthly depreciation rows of a fixed asset written by a revaluation (and the journal voucher behind them).
+CREATE TABLE EtAssetDepreciation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    AssetID uniqueidentifier NULL,
+    AssetNo nvarchar(200) NULL,
+    DepDate datetime NULL,
+    DepAmount decimal(18, 4) NULL,
+    EffectiveDate datetime NULL,
+    VType int NULL,
+    VID uniqueidentifier NULL,
+    JVID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL
+);
 
 -- Every cancel, force close and restore of a document, with its remark.
 CREATE TABLE LogCancelRestore (

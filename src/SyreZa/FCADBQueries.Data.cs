@@ -23,6 +23,10 @@ namespace SyreZa
 
             // A received post-dated cheque.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
+            // Company database: the users with a mobile app (a token), and whether each is tracked.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserListForTracking, new LANRERIAQuery(" Select ID, UserName, FullName, ISNULL(TrackingOn, 0) As TrackingOn From UserMaster Where ISNULL(MobileToken, '') <> '' Order By UserName "));
+            // A party's received post-dated cheques.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingPDC_ForOrder, new LANRERIAQuery(" Select ID, CombineVNo, VDate, ChequeNo, ChequeDate, Amount From EtPDCCheque Where PartyID = '{0}' And ISNULL(Status, 0) = 0 Order By ChequeDate "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
@@ -189,6 +193,12 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssueDetail, new LANRERIAQuery(" Insert Into EtMaterialRecIssueDetail (ID, VID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, ReceiptIssue, DocQty, StockQty, GPQty, PackQty, Rate, ItemValue, MRP, GodownID, GrossWt, TareWt, NetWt, Remark) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMaterialRecIssueDetail, new LANRERIAQuery(" Delete From EtMaterialRecIssueDetail Where VID = {0} "));
+            // Company database: a merge of two masters; a user's mobile token and whether the user's position is tracked.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveLogMerge, new LANRERIAQuery(" Insert Into LogMerge (ID, MasterType, OldID, OldName, NewID, NewName, MergedOn) Values ({0}, {1}, {2}, {3}, {4}, {5}, GETDATE()) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserMobileToken, new LANRERIAQuery(" Update UserMaster Set MobileToken = {1} Where ID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.StartStopUserTracking, new LANRERIAQuery(" Update UserMaster Set TrackingOn = {1} Where ID = {0} "));
+            // Monthly depreciation rows written by a fixed-asset revaluation.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAssetDepreciation, new LANRERIAQuery(" Insert Into EtAssetDepreciation (ID, AssetID, AssetNo, DepDate, DepAmount, EffectiveDate, VType, VID, JVID, Remark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}) "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
             // The last unique number given for a kind and code.
