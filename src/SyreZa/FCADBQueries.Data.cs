@@ -27,6 +27,21 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserListForTracking, new LANRERIAQuery(" Select ID, UserName, FullName, ISNULL(TrackingOn, 0) As TrackingOn From UserMaster Where ISNULL(MobileToken, '') <> '' Order By UserName "));
             // A party's received post-dated cheques.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingPDC_ForOrder, new LANRERIAQuery(" Select ID, CombineVNo, VDate, ChequeNo, ChequeDate, Amount From EtPDCCheque Where PartyID = '{0}' And ISNULL(Status, 0) = 0 Order By ChequeDate "));
+            // Selection filters: the item groups, sub groups, items, parties and warehouses a list can be narrowed to; {0} is
+            // the division/user restriction the operation adds.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectFilterItemGroupProperty, new LANRERIAQuery(" Select MstItemGroup.ID, MstItemGroup.Name, MstItemGroup.Code From MstItemGroup Where ISNULL(MstItemGroup.Inactive, 0) = 0 {0} Order By MstItemGroup.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectFilterItemSubGroupProperty, new LANRERIAQuery(" Select MstItemSubGroup.ID, MstItemSubGroup.Name, MstItemSubGroup.Code, MstItemSubGroup.GroupID From MstItemSubGroup Where ISNULL(MstItemSubGroup.Inactive, 0) = 0 {0} Order By MstItemSubGroup.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectFilterItemProperty, new LANRERIAQuery(" Select MstItem.ID, MstItem.Name, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItem INNER JOIN MstItemSubGroup ON MstItemSubGroup.ID = MstItem.SubGroupID "
+                + " INNER JOIN MstItemGroup ON MstItemGroup.ID = MstItemSubGroup.GroupID Where ISNULL(MstItem.Inactive, 0) = 0 {0} Order By MstItem.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectFilterPartyProperty, new LANRERIAQuery(" Select MstBusinessPartner.ID, MstBusinessPartner.Name, MstBusinessPartner.CategoryID, MstBusinessPartner.TerritoryID From MstBusinessPartner Where ISNULL(MstBusinessPartner.Inactive, 0) = 0 {0} Order By MstBusinessPartner.Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetWarehouseFilterProperty, new LANRERIAQuery(" Select ID, Name, Code, WarehouseType, RegionID From MstBranchWarehouse Where ISNULL(Inactive, 0) = 0 Order By Name "));
+            // Stock of an item in a godown's racks and bins, and its unique serial numbers still in stock, up to a date
+            // (the voucher being edited left out).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingRackBinForIssue, new LANRERIAQuery(" Select S.RackID, S.BinID, Sum(Case When S.RITag = 1 Then S.StockQty Else -S.StockQty End) As PendingQty From EtStockTransFile S "
+                + " Where S.GodownID = '{0}' And S.ItemID = '{1}' And ISNULL(S.SubItemID, '00000000-0000-0000-0000-000000000000') = '{2}' And S.VID <> '{3}' And S.VDate <= Convert(datetime, '{4}', 103) And (S.RackID Is Not Null Or S.BinID Is Not Null) "
+                + " Group By S.RackID, S.BinID Having Sum(Case When S.RITag = 1 Then S.StockQty Else -S.StockQty End) > 0 "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingItemUniqueSerialNo, new LANRERIAQuery(" Select S.UniqueSerialNo From EtStockTransFile S Where S.BranchID = '{0}' And S.GodownID = '{1}' And S.ItemID = '{2}' And S.VID <> '{3}' And S.VDate <= Convert(datetime, '{4}', 103) "
+                + " And ISNULL(S.UniqueSerialNo, '') <> '' Group By S.UniqueSerialNo Having Sum(Case When S.RITag = 1 Then 1 Else -1 End) > 0 Order By S.UniqueSerialNo "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
