@@ -484,6 +484,33 @@ CREATE TABLE EtBillFileItems (
     RetentionOther decimal(18, 4) NULL
 );
 
+-- Gift voucher and prepaid card sales (value and validity) and the card numbers each sold: a card is issued once a
+-- sale names it, and redeemed when a bill takes it as tender (Redeemed, Balance).
+CREATE TABLE POSEtGVPrepaidCard (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    CombinedVNo nvarchar(100) NULL,
+    Amount decimal(18, 2) NULL,
+    ValidFromType int NULL,
+    ValidFromDays int NULL,
+    ValidFrom datetime NULL,
+    ValidUptoType int NULL,
+    ValidUptoDays int NULL,
+    ValidUpto datetime NULL
+);
+
+CREATE TABLE POSEtGVPrepaidCardSNo (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    Type int NULL,
+    SNO nvarchar(100) NOT NULL,
+    Redeemed int NULL,
+    Balance decimal(18, 2) NULL
+);
+
 -- Deliveries: challans and inter-branch issues (header and item lines).
 CREATE TABLE EtDelivery (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -42,6 +42,12 @@ namespace SyreZa
                 + " Group By S.RackID, S.BinID Having Sum(Case When S.RITag = 1 Then S.StockQty Else -S.StockQty End) > 0 "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingItemUniqueSerialNo, new LANRERIAQuery(" Select S.UniqueSerialNo From EtStockTransFile S Where S.BranchID = '{0}' And S.GodownID = '{1}' And S.ItemID = '{2}' And S.VID <> '{3}' And S.VDate <= Convert(datetime, '{4}', 103) "
                 + " And ISNULL(S.UniqueSerialNo, '') <> '' Group By S.UniqueSerialNo Having Sum(Case When S.RITag = 1 Then 1 Else -1 End) > 0 Order By S.UniqueSerialNo "));
+            // A sold gift voucher or prepaid card by its number and kind ({2}: the store/brand restriction), and whether a
+            // sale other than the one being edited issued it (and it was redeemed).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGiftVoucherDetail, new LANRERIAQuery(" Select C.Amount, ISNULL(POSEtGVPrepaidCardSNo.Balance, C.Amount) As Balance, C.ValidFrom, C.ValidUpto, C.VDate As CardSalesDate, "
+                + " C.ValidFromDays, C.ValidUptoDays, C.ValidFromType, C.ValidUptoType From POSEtGVPrepaidCardSNo INNER JOIN POSEtGVPrepaidCard C ON C.ID = POSEtGVPrepaidCardSNo.VID "
+                + " Where POSEtGVPrepaidCardSNo.SNO = '{0}' And POSEtGVPrepaidCardSNo.Type = {1} {2} "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsValidGV, new LANRERIAQuery(" Select ISNULL(Redeemed, 0) As Redim From POSEtGVPrepaidCardSNo Where SNO = '{0}' And VID <> '{1}' "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
