@@ -164,5 +164,22 @@ namespace SyreZa.Tests
             var info = JObject.Parse((string)Data("Display_PDCReceived", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Equal("Cheque 000123", (string)info["CommonInfo"]["Narration"]);
         }
+
+        [Fact]
+        public void A_sold_gift_voucher_shows_its_balance_and_that_it_was_issued()
+        {
+            var ret = Data("GetGiftVoucherDetail", "cardNo=GV-0001&entryType=GiftVoucher&StoreID=&BrandID=&VoucherID=" + Guid.NewGuid() + "&VoucherDate=10/05/2026");
+            Assert.Equal(OK, (int)ret["ReturnCode"]);
+            var card = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(120.0, (double)card["Balance"]);
+            Assert.True((bool)card["Issued"]);
+        }
+
+        [Fact]
+        public void An_unknown_gift_voucher_is_no_data()
+        {
+            var ret = Data("GetGiftVoucherDetail", "cardNo=GV-9999&entryType=GiftVoucher&StoreID=&BrandID=&VoucherID=&VoucherDate=10/05/2026");
+            Assert.NotEqual(OK, (int)ret["ReturnCode"]);
+        }
     }
 }
