@@ -47,7 +47,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGiftVoucherDetail, new LANRERIAQuery(" Select C.Amount, ISNULL(POSEtGVPrepaidCardSNo.Balance, C.Amount) As Balance, C.ValidFrom, C.ValidUpto, C.VDate As CardSalesDate, "
                 + " C.ValidFromDays, C.ValidUptoDays, C.ValidFromType, C.ValidUptoType From POSEtGVPrepaidCardSNo INNER JOIN POSEtGVPrepaidCard C ON C.ID = POSEtGVPrepaidCardSNo.VID "
                 + " Where POSEtGVPrepaidCardSNo.SNO = '{0}' And POSEtGVPrepaidCardSNo.Type = {1} {2} "));
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsValidGV, new LANRERIAQuery(" Select ISNULL(Redeemed, 0) As Redim From POSEtGVPrepaidCardSNo Where SNO = '{0}' And VID <> '{1}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsValidGV, new LANRERIAQuery(" Select ISNULL(Redeemed, 0) As Redim From POSEtGVPrepaidCardSNo Where SNO = '{0}' And Convert(nvarchar(50), VID) <> '{1}' "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
