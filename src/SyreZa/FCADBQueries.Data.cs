@@ -48,6 +48,9 @@ namespace SyreZa
                 + " C.ValidFromDays, C.ValidUptoDays, C.ValidFromType, C.ValidUptoType From POSEtGVPrepaidCardSNo INNER JOIN POSEtGVPrepaidCard C ON C.ID = POSEtGVPrepaidCardSNo.VID "
                 + " Where POSEtGVPrepaidCardSNo.SNO = '{0}' And POSEtGVPrepaidCardSNo.Type = {1} {2} "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectIsValidGV, new LANRERIAQuery(" Select ISNULL(Redeemed, 0) As Redim From POSEtGVPrepaidCardSNo Where SNO = '{0}' And Convert(nvarchar(50), VID) <> '{1}' "));
+            // Cartage rates: every printing press with the rate kept on it (MstCommon.Misc1, set by UpdatePressRate).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPrintingPressRateAllNew, new LANRERIAQuery(" Select ID, Name, ISNULL(Misc1, 0) As Rate From MstCommon Where MasterType IN ("
+                + (int)LANRERIAMenuMaster.M_PrintingPressMaster + ", " + (int)LANRERIAMenuMaster.PrintingPressMaster + ") And ISNULL(Inactive, 0) = 0 Order By Name "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
