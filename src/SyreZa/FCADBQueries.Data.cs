@@ -52,7 +52,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPrintingPressRateAllNew, new LANRERIAQuery(" Select ID, Name, ISNULL(Misc1, 0) As Rate From MstCommon Where MasterType IN ("
                 + (int)LANRERIAMenuMaster.M_PrintingPressMaster + ", " + (int)LANRERIAMenuMaster.PrintingPressMaster + ") And ISNULL(Inactive, 0) = 0 Order By Name "));
             // Material requisition: the header repeated on each of its item lines.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo, R.Suffix, R.CombinedVNo, R.CombinedVNo As CombineVNo, "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo As Num, R.Suffix, R.CombinedVNo As VNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
                 + " R.CurID, Cast('' As nvarchar(200)) As CurName, R.ConvRate, R.BrandID, Cast('' As nvarchar(200)) As BrandName, R.GodownID, R.UserID, Cast('' As nvarchar(200)) As UserName, R.Narration, R.Status, R.ApprovalStatus, "
                 + " D.ID As DetailID, D.SNo, D.ItemID, Cast('' As nvarchar(200)) As ItemName, D.SubItemID, Cast('' As nvarchar(200)) As SubItemName, D.UnitID, Cast('' As nvarchar(200)) As UnitName, D.UPCID, Cast('' As nvarchar(200)) As UPCName, "
@@ -61,7 +61,7 @@ namespace SyreZa
                 + " From EtRequisition R INNER JOIN EtRequisitionDetail D ON D.VID = R.ID Where R.ID = '{0}' Order By D.SNo "));
             // Journal voucher: the header repeated on each of its lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtJournalVoucher, new LANRERIAQuery(" Select JV.ID, JV.DivisionID, Cast('' As nvarchar(200)) As DivisionName, JV.BranchID, Cast('' As nvarchar(200)) As BranchName, "
-                + " JV.Prefix, JV.VNo, JV.Suffix, JV.CombineVNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
+                + " JV.Prefix, JV.VNo As Num, JV.Suffix, JV.CombineVNo As VNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
                 + " Det.ID As DetailID, Det.SNo, Det.GLID, Cast('' As nvarchar(200)) As GLName, Det.SLID, Cast('' As nvarchar(200)) As SLName, Det.PartyID, Cast('' As nvarchar(200)) As PartyName, "
                 + " Det.SubPartyID, Cast('' As nvarchar(200)) As SubPartyName, Det.Amount As DetailAmount, Det.DebitCredit, Det.ChequeNo, Det.ReferalBank, Det.BankRefID, Det.Benificiery, "
                 + " Det.Narration As DetailNarration, Det.CurrencyID, Det.ConvRate, Det.FCAmount, Det.BranchID As DetBranchID, Det.DivisionID As DetDivisionID, Det.ClearingDate, Det.AgainstOrderID "
@@ -89,7 +89,8 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserTracking, new LANRERIAQuery(" Select t.EmpID As user_id, Cast(t.EmpID As nvarchar(50)) As user_name, t.Location, t.UpdatedAt, t.Longitude, t.Latitude "
                 + " From EtGPSData t Where t.VDate >= Convert(datetime, '{0}', 103) And t.VDate <= Convert(datetime, '{1}', 103) {2} Order By t.EmpID, t.UpdatedAt "));
             // Sales enquiry: the header repeated on each description line.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.*, D.ID As DetailID, D.SNo, D.Description, D.ExpectedQty, D.ExpectedAmount "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.ID, E.DivisionID, E.BranchID, E.VType, E.Prefix, E.VNo As Num, E.Suffix, E.CombineVNo As VNo, E.VDate, E.ProspectID, E.ProspectName, E.SourceOfLeadID, E.OwnerID, E.CityID, E.StateID, "
+                + " E.Email, E.MobileNo, E.CurrencyID, E.ConvRate, E.ExpectedAmount As TotalExpectedAmount, E.Narration, E.Status, E.ApprovalStatus, D.ID As DetailID, D.SNo, D.Description, D.ExpectedQty, D.ExpectedAmount "
                 + " From EtEnquiry E LEFT OUTER JOIN EtEnquiryDetail D ON D.VID = E.ID Where E.ID = '{0}' Order By D.SNo "));
             // Mobile attendance: the employee's punch of today, and the shift times of the employee's latest posting.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetAttendenceStatus, new LANRERIAQuery(" Select Top 1 ID, EmpID, InDateTime, OutDateTime, ShiftInDateTime, ShiftOutDateTime, InLongitude, InLatitude, InLocation, OutLongitude, OutLatitude, OutLocation "
@@ -97,7 +98,8 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetEmpInfoForMarkAttendence, new LANRERIAQuery(" Select Top 1 S.SworkTime, S.EWorkTime From PayMstEmployeePosting P INNER JOIN PayMstShift S ON S.ID = P.ShiftID "
                 + " Where P.EmpID = '{0}' Order By P.EffectiveFrom Desc "));
             // Marketplace payment: the header repeated on each order line.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.*, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.SelfOfferValue, D.MPOfferValue, D.Remark "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.ID, M.DivisionID, M.BranchID, M.VType, M.Prefix, M.VNo As Num, M.Suffix, M.CombineVNo As VNo, M.VDate, M.BankGLID, M.BankSLID, M.PartyID, M.SubPartyID, M.Amount, M.TotalBillAmount, "
+                + " M.Narration, M.Status, M.ApprovalStatus, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.SelfOfferValue, D.MPOfferValue, D.Remark "
                 + " From EtMarketPlacePayment M LEFT OUTER JOIN EtMarketPlacePaymentDetail D ON D.VID = M.ID Where M.ID = '{0}' Order By D.SNo "));
             // Unique serial numbers: the item's code, group and sub-group, and the next number of the kind for the code.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGetUniqueNumberByItemID, new LANRERIAQuery(" Select I.Code, SG.GroupID, I.SubGroupID, Cast(0 As int) As MultiDetLength, "
