@@ -511,6 +511,71 @@ CREATE TABLE POSEtGVPrepaidCardSNo (
     Balance decimal(18, 2) NULL
 );
 
+-- Business partner billing charge rates: the rate master (validity, branch/party-wise), the branches and parties it
+-- applies to, and each party's charge and discount rates.
+CREATE TABLE MstRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Code nvarchar(100) NULL,
+    MasterType int NULL,
+    MasterTypeName nvarchar(100) NULL,
+    Inactive int NULL,
+    PartyID uniqueidentifier NULL,
+    EffectiveFrom datetime NULL,
+    ValidUpto datetime NULL,
+    CalcOn int NULL,
+    Rate decimal(18, 4) NULL,
+    BranchWise int NULL,
+    PartyWise int NULL,
+    CurrencyID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    CodeNo int NULL,
+    DivisionID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE MstRateMapping (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    RateID uniqueidentifier NOT NULL,
+    BranchID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL
+);
+
+CREATE TABLE MstRateDetail (
+    RateID uniqueidentifier NOT NULL,
+    RateOthers int NULL,
+    ItemID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    ItemGroupID uniqueidentifier NULL,
+    Rate decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL,
+    Misc1 decimal(18, 4) NULL,
+    Misc2 decimal(18, 4) NULL,
+    Misc3 decimal(18, 4) NULL,
+    Misc4 decimal(18, 4) NULL,
+    Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL,
+    Misc7 decimal(18, 4) NULL,
+    Misc8 decimal(18, 4) NULL,
+    Misc9 decimal(18, 4) NULL,
+    Misc10 decimal(18, 4) NULL,
+    Disc1 decimal(18, 4) NULL,
+    Disc2 decimal(18, 4) NULL,
+    PromDisc1 decimal(18, 4) NULL,
+    PromDisc2 decimal(18, 4) NULL,
+    CurrencyID uniqueidentifier NULL,
+    MiscRate decimal(18, 4) NULL,
+    MarginalRate decimal(18, 4) NULL,
+    MinQty decimal(18, 4) NULL,
+    MaxQty decimal(18, 4) NULL,
+    FreeQty decimal(18, 4) NULL,
+    TCS decimal(18, 4) NULL,
+    PromDisc3 decimal(18, 4) NULL,
+    SubPartyID uniqueidentifier NULL
+);
+
 -- Deliveries: challans and inter-branch issues (header and item lines).
 CREATE TABLE EtDelivery (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -51,6 +51,13 @@ namespace SyreZa
             // Cartage rates: every printing press with the rate kept on it (MstCommon.Misc1, set by UpdatePressRate).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPrintingPressRateAllNew, new LANRERIAQuery(" Select ID, Name, ISNULL(Misc1, 0) As Rate From MstCommon Where MasterType IN ("
                 + (int)LANRERIAMenuMaster.M_PrintingPressMaster + ", " + (int)LANRERIAMenuMaster.PrintingPressMaster + ") And ISNULL(Inactive, 0) = 0 Order By Name "));
+            // Billing charge rates: the rate master with each branch/party it applies to, and each party's rates ({1}: an
+            // extra condition).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstRate, new LANRERIAQuery(" Select R.ID, R.Name, R.Code, R.Prefix, R.CodeNo As Num, R.MasterType, R.Inactive, R.BranchWise, R.PartyWise, R.CurrencyID, R.EffectiveFrom, R.ValidUpto, "
+                + " M.BranchID, M.PartyID From MstRate R LEFT OUTER JOIN MstRateMapping M ON M.RateID = R.ID Where R.ID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstRateDetailParty, new LANRERIAQuery(" Select D.PartyID, P.Name As PartyName, P.Code As PartyCode, D.SubPartyID, SP.Name As SubPartyName, D.MiscRate, D.MarginalRate, "
+                + " D.Misc1, D.Misc2, D.Misc3, D.Misc4, D.Misc5, D.Misc6, D.Misc7, D.Misc8, D.Misc9, D.Misc10, D.Disc1, D.Disc2, D.PromDisc1, D.PromDisc2, D.TCS "
+                + " From MstRateDetail D LEFT OUTER JOIN MstBusinessPartner P ON P.ID = D.PartyID LEFT OUTER JOIN MstBusinessPartner SP ON SP.ID = D.SubPartyID Where D.RateID = '{0}' {1} Order By P.Name "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo As Num, R.Suffix, R.CombinedVNo As VNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
@@ -225,6 +232,16 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.StartStopUserTracking, new LANRERIAQuery(" Update UserMaster Set TrackingOn = {1} Where ID = {0} "));
             // Monthly depreciation rows written by a fixed-asset revaluation.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAssetDepreciation, new LANRERIAQuery(" Insert Into EtAssetDepreciation (ID, AssetID, AssetNo, DepDate, DepAmount, EffectiveDate, VType, VID, JVID, Remark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}) "));
+            // Billing charge rates (FWSaveDisplayMasterFunction.SaveUpdate_BPBillingChargesMaster). The mapping rows are built
+            // as text (GetQuery): a branch or party is an id or NULL.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRate, new LANRERIAQuery(" Delete From MstRate Where ID = {0}; Insert Into MstRate (ID, Name, Code, MasterType, MasterTypeName, Inactive, PartyID, EffectiveFrom, ValidUpto, CalcOn, Rate, BranchWise, PartyWise, CurrencyID, Prefix, CodeNo, DivisionID, Remark) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateMapping, new LANRERIAQuery(" Delete From MstRateMapping Where RateID = '{0}' "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateMapping, new LANRERIAQuery(" Insert Into MstRateMapping (ID, RateID, BranchID, PartyID) Values ('{0}', '{1}', CAST(NULLIF('{2}', 'NULL') AS uniqueidentifier), CAST(NULLIF('{3}', 'NULL') AS uniqueidentifier)) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateDetail, new LANRERIAQuery(" Delete From MstRateDetail Where RateID = {0} {1} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateDetail, new LANRERIAQuery(" Insert Into MstRateDetail (RateID, RateOthers, ItemID, PartyID, SubItemID, UPCID, ItemGroupID, Rate, MRP, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, Misc9, Misc10, "
+                + " Disc1, Disc2, PromDisc1, PromDisc2, CurrencyID, MiscRate, MarginalRate, MinQty, MaxQty, FreeQty, TCS, PromDisc3, SubPartyID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}) "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
             // The last unique number given for a kind and code.
