@@ -576,6 +576,23 @@ CREATE TABLE MstRateDetail (
     SubPartyID uniqueidentifier NULL
 );
 
+-- Process (job work) rates of an operation from a date: each party's rate and whether consumables are included.
+CREATE TABLE MstProcessRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    RateType int NULL,
+    EffectiveFrom datetime NULL,
+    PartyID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    Rate decimal(18, 4) NULL,
+    Rate2 decimal(18, 4) NULL,
+    Rate3 decimal(18, 4) NULL,
+    Rate4 decimal(18, 4) NULL,
+    Rate5 decimal(18, 4) NULL,
+    Rate6 decimal(18, 4) NULL,
+    ConsumableInclusive int NULL,
+    OperationID uniqueidentifier NULL
+);
+
 -- Deliveries: challans and inter-branch issues (header and item lines).
 CREATE TABLE EtDelivery (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -58,6 +58,9 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstRateDetailParty, new LANRERIAQuery(" Select D.PartyID, P.Name As PartyName, P.Code As PartyCode, D.SubPartyID, SP.Name As SubPartyName, D.MiscRate, D.MarginalRate, "
                 + " D.Misc1, D.Misc2, D.Misc3, D.Misc4, D.Misc5, D.Misc6, D.Misc7, D.Misc8, D.Misc9, D.Misc10, D.Disc1, D.Disc2, D.PromDisc1, D.PromDisc2, D.TCS "
                 + " From MstRateDetail D LEFT OUTER JOIN MstBusinessPartner P ON P.ID = D.PartyID LEFT OUTER JOIN MstBusinessPartner SP ON SP.ID = D.SubPartyID Where D.RateID = '{0}' {1} Order By P.Name "));
+            // Process rates of an operation from a date, party by party.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayProcessRateMasterNew, new LANRERIAQuery(" Select R.PartyID As ID, P.Name, R.Rate, R.ConsumableInclusive From MstProcessRate R LEFT OUTER JOIN MstBusinessPartner P ON P.ID = R.PartyID "
+                + " Where R.EffectiveFrom = Convert(datetime, '{0}', 103) And R.OperationID = '{1}' Order By P.Name "));
             // Material requisition: the header repeated on each of its item lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo As Num, R.Suffix, R.CombinedVNo As VNo, "
                 + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
@@ -242,6 +245,10 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateDetail, new LANRERIAQuery(" Insert Into MstRateDetail (RateID, RateOthers, ItemID, PartyID, SubItemID, UPCID, ItemGroupID, Rate, MRP, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, Misc9, Misc10, "
                 + " Disc1, Disc2, PromDisc1, PromDisc2, CurrencyID, MiscRate, MarginalRate, MinQty, MaxQty, FreeQty, TCS, PromDisc3, SubPartyID) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}) "));
+            // Process rates (SaveUpdate_ProcessRateMaster): the operation's rates of a date are written anew.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteProcessRateMaster, new LANRERIAQuery(" Delete From MstProcessRate Where EffectiveFrom = {0} And OperationID = {1} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveProcessRateMaster, new LANRERIAQuery(" Insert Into MstProcessRate (ID, RateType, EffectiveFrom, PartyID, ItemID, Rate, Rate2, Rate3, Rate4, Rate5, Rate6, ConsumableInclusive, OperationID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}) "));
             // Approval of a requisition line by the purchase administrator.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRequisitionProcess, new LANRERIAQuery(" Update EtRequisitionDetail Set ProcessQty = {1}, ProcessDate = {2}, ProcessStatus = {3}, ProcessBy = {4}, ProcessRemark = {5} Where ID = {0} "));
             // The last unique number given for a kind and code.
