@@ -181,5 +181,19 @@ namespace SyreZa.Tests
             var ret = Data("GetGiftVoucherDetail", "cardNo=GV-9999&entryType=GiftVoucher&StoreID=&BrandID=&VoucherID=&VoucherDate=10/05/2026");
             Assert.NotEqual(OK, (int)ret["ReturnCode"]);
         }
+
+        [Fact]
+        public void Process_rates_of_an_operation_are_written_anew_and_read_back()
+        {
+            string operation = Guid.NewGuid().ToString(), party = Guid.NewGuid().ToString();
+            string query = "EffectiveFrom=01/06/2026&OperationID=" + operation;
+            Data("SaveUpdate_ProcessRateMaster", query, new[] { new { Party = new { id = Guid.NewGuid().ToString() }, Rate = 9.0, ConsumableInclusive = false } });
+            var save = Data("SaveUpdate_ProcessRateMaster", query, new[] { new { Party = new { id = party }, Rate = 12.5, ConsumableInclusive = true } });
+            Assert.Equal(OK, (int)save["ReturnCode"]);
+
+            var rates = JArray.Parse((string)Data("Display_ProcessRateMaster", query)["JsonDataTable"]);
+            Assert.Single(rates);
+            Assert.Equal(12.5, (double)rates[0]["Rate"]);
+        }
     }
 }
