@@ -10,11 +10,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAFDInfo
     {
         [DataMember]
-        public string AccountNo = string.Empty;
+        public IDName AccountNo = new IDName();
         [DataMember]
         public string ValidUpto = string.Empty;
         [DataMember]
-        public string RateOfInterest = string.Empty;
+        public double RateOfInterest;
         [DataMember]
         public double Amount;
     }

@@ -10,32 +10,32 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAGarment
     {
         [DataMember]
-        public string CartonWiseIssueDetail = string.Empty;
+        public LANRERIAYesNo CartonWiseIssueDetail;
         [DataMember]
-        public string UseKNP = string.Empty;
+        public LANRERIAYesNo UseKNP;
         [DataMember]
-        public string UseLayerCard = string.Empty;
+        public LANRERIAYesNo UseLayerCard;
         [DataMember]
-        public string BuyerOrderBasedStock = string.Empty;
+        public LANRERIAYesNo BuyerOrderBasedStock;
         [DataMember]
-        public string GenerateMultiDetailUPC = string.Empty;
+        public LANRERIAYesNo GenerateMultiDetailUPC;
         [DataMember]
-        public string StyleDetailAtComponentLevel = string.Empty;
+        public LANRERIAYesNo StyleDetailAtComponentLevel;
         [DataMember]
-        public string FinishAttributeInBOMMatrix = string.Empty;
+        public LANRERIAGarBOMBasedOnStyle FinishAttributeInBOMMatrix;
         [DataMember]
-        public string GarmentType = string.Empty;
+        public IDName GarmentType = new IDName();
         [DataMember]
-        public string SKUDesigner = string.Empty;
+        public IDName SKUDesigner = new IDName();
         [DataMember]
-        public string SizeSet = string.Empty;
+        public IDName SizeSet = new IDName();
         [DataMember]
-        public string PackingType = string.Empty;
+        public LANRERIAPackingType PackingType;
         [DataMember]
-        public string NoOfColors = string.Empty;
+        public double NoOfColors;
         [DataMember]
-        public string GarmentItemType = string.Empty;
+        public LANRERIAGarmentItemType GarmentItemType;
         [DataMember]
-        public string CustomerBrand = string.Empty;
+        public IDName CustomerBrand = new IDName();
     }
 }

@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string PartyID = string.Empty;
         [DataMember]
-        public DateTime EffectiveFrom;
+        public string EffectiveFrom = string.Empty;
         [DataMember]
         public LANRERIAMenuMaster EntryType;
         [DataMember]
@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string SubItemID = string.Empty;
         [DataMember]
-        public LANRERIASDAttribute SDAttribute = new LANRERIASDAttribute();
+        public LANRERIAWebAttributes SDAttribute = new LANRERIAWebAttributes();
         [DataMember]
         public string UPCID = string.Empty;
         [DataMember]

@@ -12,23 +12,23 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ProcessRemark = string.Empty;
         [DataMember]
-        public string ProcessStatus = string.Empty;
+        public int ProcessStatus;
         [DataMember]
         public string ProcessDate = string.Empty;
         [DataMember]
-        public string ProcessBy = string.Empty;
+        public IDName ProcessBy = new IDName();
         [DataMember]
-        public string GarProcessLoss = string.Empty;
+        public double GarProcessLoss;
         [DataMember]
         public string GarGrossWeight = string.Empty;
         [DataMember]
         public string GarRateOnGross = string.Empty;
         [DataMember]
-        public string CostSheet = string.Empty;
+        public IDName CostSheet = new IDName();
         [DataMember]
         public IDName CostSheetCurrency = new IDName();
         [DataMember]
-        public string AssetNo = string.Empty;
+        public IDName AssetNo = new IDName();
         [DataMember]
         public IDName PurchaseItem = new IDName();
         [DataMember]
@@ -36,15 +36,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double AssetGrossValue;
         [DataMember]
-        public string AssetDepericiation = string.Empty;
+        public double AssetDepericiation;
         [DataMember]
         public string JobCardNo = string.Empty;
         [DataMember]
-        public string AgainstActivity = string.Empty;
+        public IDName AgainstActivity = new IDName();
         [DataMember]
-        public string AgainstRMIssue = string.Empty;
+        public IDName AgainstRMIssue = new IDName();
         [DataMember]
-        public string PackingType = string.Empty;
+        public IDName PackingType = new IDName();
         [DataMember]
         public double WDMetalRate;
         [DataMember]
@@ -56,15 +56,15 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double StructureRate;
         [DataMember]
-        public string CompositeParent = string.Empty;
+        public IDName CompositeParent = new IDName();
         [DataMember]
         public string BodycareMultiDetailInputType = string.Empty;
         [DataMember]
-        public string SellerexAutoRateList = string.Empty;
+        public IDName SellerexAutoRateList = new IDName();
         [DataMember]
-        public string TelrerexRateCalculateOn = string.Empty;
+        public LANRERIATelrerexRateCalculateOn TelrerexRateCalculateOn;
         [DataMember]
-        public string ProductionProcess = string.Empty;
+        public IDName ProductionProcess = new IDName();
         [DataMember]
         public string GarBuyerOrderID = string.Empty;
         [DataMember]
@@ -88,6 +88,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string POID = string.Empty;
         [DataMember]
-        public string LorvetroMultiDetailInputType = string.Empty;
+        public LANRERIALorveTroInputQty LorvetroMultiDetailInputType;
     }
 }

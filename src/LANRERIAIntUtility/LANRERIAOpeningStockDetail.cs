@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAOpeningStockDetail
     {
         [DataMember]
-        public LANRERIAItemSDAttributes ItemSDAttributes = new LANRERIAItemSDAttributes();
+        public LANRERIAWebAttributes ItemSDAttributes = new LANRERIAWebAttributes();
         [DataMember]
         public double Qty;
         [DataMember]
@@ -27,13 +27,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Item = new IDName();
         [DataMember]
-        public List<object> MultiDetail = new List<object>();
+        public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
         public List<object> OpeningBatchDetail = new List<object>();
         [DataMember]
         public IDName SubItem = new IDName();
         [DataMember]
-        public string ItemUIProperty = string.Empty;
+        public LANRERIAItemUIProperty ItemUIProperty;
         [DataMember]
         public IDName Unit = new IDName();
         [DataMember]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using FCAIntUtility;
 
@@ -10,27 +11,25 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAPOS
     {
         [DataMember]
-        public string POSOrderBooking = string.Empty;
+        public LANRERIAYesNo POSOrderBooking;
         [DataMember]
-        public string MarkupRateRoundOff = string.Empty;
+        public LANRERIARoundOFF MarkupRateRoundOff;
         [DataMember]
-        public string POSPartyLookupPriority = string.Empty;
+        public List<LANRERIAPartyLookupPriority> POSPartyLookupPriority = new List<LANRERIAPartyLookupPriority>();
         [DataMember]
-        public string POSMarkup = string.Empty;
+        public FCAPOSMarkup POSMarkup;
         [DataMember]
-        public string GetPartyLookupPriority = string.Empty;
+        public LANRERIAGender Gender;
         [DataMember]
-        public string Gender = string.Empty;
+        public FCAIDProof IDProof;
         [DataMember]
-        public string IDProof = string.Empty;
+        public LANRERIAMaritalStatus MaritalStatus;
         [DataMember]
-        public string MaritalStatus = string.Empty;
+        public LANRERIAOccupation Occupation;
         [DataMember]
-        public string Occupation = string.Empty;
+        public LANRERIAPreferredAddress PreferredAddress;
         [DataMember]
-        public string PreferredAddress = string.Empty;
-        [DataMember]
-        public string ResidentStatus = string.Empty;
+        public LANRERIAResidentStatus ResidentStatus;
         [DataMember]
         public string FatherName = string.Empty;
         [DataMember]
@@ -40,14 +39,20 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CompanyName = string.Empty;
         [DataMember]
-        public string Nationality = string.Empty;
+        public IDName Nationality = new IDName();
         [DataMember]
-        public string BodyCurve = string.Empty;
+        public LANRERIABodyCurve BodyCurve;
         [DataMember]
-        public string POSCardType = string.Empty;
+        public IDName POSCardType = new IDName();
         [DataMember]
         public string PaymentMode = string.Empty;
         [DataMember]
         public double MarkupRatePer;
+
+        /// <summary>The POS party lookup order as it is stored: the priorities' numbers, comma-separated, in order.</summary>
+        public string GetPartyLookupPriority()
+        {
+            return string.Join(",", POSPartyLookupPriority.Select(x => ((int)x).ToString()));
+        }
     }
 }

@@ -10,11 +10,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAVoucherProcessVariables
     {
         [DataMember]
-        public string AuthorizationApplicable = string.Empty;
+        public bool AuthorizationApplicable;
         [DataMember]
-        public string FinancialExcludeStatus = string.Empty;
+        public LANRERIAYesNo FinancialExcludeStatus;
         [DataMember]
-        public string StockExcludeStatus = string.Empty;
+        public LANRERIAYesNo StockExcludeStatus;
         [DataMember]
         public double ConsolConvRate;
         [DataMember]

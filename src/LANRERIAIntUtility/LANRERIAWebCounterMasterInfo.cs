@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string IntervalMinutes = string.Empty;
         [DataMember]
-        public Guid WarehouseIDs;
+        public string WarehouseIDs = string.Empty;
         [DataMember]
         public List<LANRERIAWebCounterTenderDetailInfo> TenderDetail = new List<LANRERIAWebCounterTenderDetailInfo>();
         [DataMember]
@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]
-        public string Exchange = string.Empty;
+        public LANRERIACounterExchange Exchange;
         [DataMember]
         public string PrintCopies = string.Empty;
         [DataMember]

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemAttributeSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string ParentID = string.Empty;
         [DataMember]
@@ -23,6 +23,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAMasterListType_SubType MasterListType_SubType = new LANRERIAMasterListType_SubType();
         [DataMember]
-        public string FilterBasedOn = string.Empty;
+        public LANRERIAItemAttributeParentListType FilterBasedOn;
     }
 }

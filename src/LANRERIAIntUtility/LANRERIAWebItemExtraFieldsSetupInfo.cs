@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebItemExtraFieldsSetupInfo
     {
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName Parent = new IDName();
         [DataMember]
@@ -19,8 +19,8 @@ namespace LANRERIAIntUtility
         [DataMember]
         public bool AllowBlank;
         [DataMember]
-        public string FieldType = string.Empty;
+        public LANRERIAFieldType FieldType;
         [DataMember]
-        public string AskInDoc = string.Empty;
+        public LANRERIAItemExtinAskIn AskInDoc;
     }
 }

@@ -9,11 +9,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebLedgerMasterInfo
     {
         [DataMember]
-        public List<object> AttributeApplicable = new List<object>();
+        public bool[] AttributeApplicable = new bool[10];
         [DataMember]
         public LANRERIALedgerType LedgerType;
         [DataMember]
-        public List<object> MDAttributeApplicable = new List<object>();
+        public bool[] MDAttributeApplicable = new bool[5];
         [DataMember]
         public string CurrencyIDs = string.Empty;
         [DataMember]
@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName UnderGroup = new IDName();
         [DataMember]
-        public string MainGroupType = string.Empty;
+        public GLMainGroupType MainGroupType;
         [DataMember]
         public bool LinkWithEmployee;
         [DataMember]
@@ -41,7 +41,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABank Bank = new LANRERIABank();
         [DataMember]
-        public string LedgerGroupNature = string.Empty;
+        public GLNatureType LedgerGroupNature;
         [DataMember]
         public bool SubLedger;
     }

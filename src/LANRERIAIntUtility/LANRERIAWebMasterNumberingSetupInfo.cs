@@ -9,9 +9,11 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebMasterNumberingSetupInfo
     {
         [DataMember]
+        public List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo> AutoPrefixDetail = new List<LANRERIAWebDocumentNumberingAutoPrefixSuffixSetupInfo>();
+        [DataMember]
         public LANRERIACodeAutoMannual CodeAutoMannual;
         [DataMember]
-        public string PrefixReq = string.Empty;
+        public LANRERIAAutoManual PrefixReq;
         [DataMember]
         public LANRERIAMenuMaster DocumentID;
         [DataMember]
