@@ -401,7 +401,7 @@ namespace SyreZa
 
                         // Any ReturnCode other than Success counts as a failure, and the statement
                         // is kept for the next round.
-                        if (LANRERIAWebDataUtility.SetData(ds, SetInfo).ReturnCode != (int)LANRERIAServiceError.Success)
+                        if (LANRERIAWebDataUtility.SetData(ds, SetInfo).ReturnCode != LANRERIAServiceError.Success)
                         {
                             PartialDone.Add(item);
                         }

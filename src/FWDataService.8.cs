@@ -295,7 +295,7 @@ namespace SyreZa
                 var _apiData = APIExtendedData.GetExtendedData(retobj);
                 if (_apiData == null)
                     return FWUtilityFunction.ReturnWithQuery(retobj);
-                var granted = LANRERIAWebServiceStaticData.GetUserMasterInfo(_apiData, out msgLog).Authorization.AllowRecurringPosting == LANRERIAYesNo.Yes;
+                var granted = LANRERIAWebServiceStaticData.GetUserMasterInfo(_apiData, out msgLog).Authorization.AllowRecurringPosting == FCAIntUtility.FCAYesNo.Yes;
 				if (!granted)
 				{
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoDBData, ""));
@@ -370,7 +370,7 @@ namespace SyreZa
                     var response = new LANRERIAWebProcessRateDetailInfo();
                     response.Party.SetValue(LANRERIAConvert.ToString(row["ID"]), LANRERIAConvert.ToString(row["Name"]));
                     response.Rate = LANRERIAConvert.ToDouble(row["Rate"]);
-					response.ConsumableInclusive = LANRERIAConvert.ToBoolean(row["ConsumableInclusive"]);
+					response.ConsumableInclusive = LANRERIAConvert.ToBoolean(row["ConsumableInclusive"]) ? 1 : 0;
 
 					responselist.Add(response);
                 }

@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace LANRERIAIntUtility
 {
     [DataContract]
-    public class LANRERIAWebDocumentExtraInfo
+    public partial class LANRERIAWebDocumentExtraInfo
     {
         [DataMember]
         public string AgDocNo = string.Empty;
@@ -50,10 +50,10 @@ namespace LANRERIAIntUtility
         public IDName DiscountCategory = new IDName();
 
         [DataMember]
-        public string KanTransportationMode = string.Empty;
+        public ZennorexTransportationMode KanTransportationMode;
 
         [DataMember]
-        public string KanVehicleType = string.Empty;
+        public ZennorexVehicleType KanVehicleType;
 
         [DataMember]
         public IDName KanDestination = new IDName();

@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace LANRERIAIntUtility
 {
     [DataContract]
-    public class LANRERIAWebDocumentUDF
+    public partial class LANRERIAWebDocumentUDF
     {
         [DataMember]
         public string UDF1 = string.Empty;

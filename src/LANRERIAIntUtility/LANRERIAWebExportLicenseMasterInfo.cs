@@ -23,7 +23,7 @@ namespace LANRERIAIntUtility
         public string PortNo = string.Empty;
 
         [DataMember]
-        public int SaleStatus;
+        public FCAExportLicenseSalesStatus SaleStatus;
 
         public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
         {

@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAWebLogisticInfo LogisticInfo = new LANRERIAWebLogisticInfo();
         [DataMember]
-        public LANRERIADocumentExtraInfo DocumentExtraInfo = new LANRERIADocumentExtraInfo();
+        public LANRERIAWebDocumentExtraInfo DocumentExtraInfo = new LANRERIAWebDocumentExtraInfo();
         [DataMember]
         public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
         [DataMember]

@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace LANRERIAIntUtility
 {
     [DataContract]
-    public class LANRERIAWebPartyDocInfo
+    public partial class LANRERIAWebPartyDocInfo
     {
         [DataMember]
         public IDName PartyBank = new IDName();
@@ -112,7 +112,7 @@ namespace LANRERIAIntUtility
         }
 
         [DataContract]
-        public class EndUserDetail
+        public partial class EndUserDetail
         {
             [DataMember]
             public string Phone = string.Empty;
@@ -142,7 +142,7 @@ namespace LANRERIAIntUtility
         }
 
         [DataContract]
-        public class PayTerm
+        public partial class PayTerm
         {
             [DataMember]
             public int CreditDays;

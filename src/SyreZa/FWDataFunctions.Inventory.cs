@@ -254,7 +254,7 @@ namespace SyreZa
         /// written anew. Amounts go in base currency.
         /// </summary>
         private static void AddDeliveryRows(LANRERIAWebTransactionCommonInfo CommonInfo, string PartyID, string SubPartyID, string GodownID, string ToBranchID, string ToGodownID, string ToDivisionID, string BrandID,
-            string CurrencyID, double ConvRate, string SalesmanID, string AgentID, int GSTType, LANRERIABillingInfo BillingInfo, List<LANRERIAWebDocItemDetail> Detail, List<SetDataInfo> lstData)
+            string CurrencyID, double ConvRate, string SalesmanID, string AgentID, int GSTType, LANRERIAWebBillingCharges BillingInfo, List<LANRERIAWebDocItemDetail> Detail, List<SetDataInfo> lstData)
         {
             double convRate = ConvRate == 0 ? 1 : ConvRate;
             Guid vid = LANRERIAConvert.ToGuid(CommonInfo.ID);

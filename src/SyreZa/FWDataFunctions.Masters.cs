@@ -188,7 +188,7 @@ namespace SyreZa
             info.CessRate = LANRERIAConvert.ToDouble(dr["CessRate"]);
             info.CessAmount = LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(dr["CessAmount"]), rate, CurrencyID);
             info.NetAmount = LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(dr["NetAmount"]), rate, CurrencyID);
-            info.TotalTDS = LANRERIAConvert.ToString(LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(dr["TDSAmount"]) + LANRERIAConvert.ToDouble(dr["SurchargeAmount"]) + LANRERIAConvert.ToDouble(dr["EDUAmount"]) + LANRERIAConvert.ToDouble(dr["CessAmount"]), rate, CurrencyID));
+            info.TotalTDS = LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(dr["TDSAmount"]) + LANRERIAConvert.ToDouble(dr["SurchargeAmount"]) + LANRERIAConvert.ToDouble(dr["EDUAmount"]) + LANRERIAConvert.ToDouble(dr["CessAmount"]), rate, CurrencyID);
             return info;
         }
     }

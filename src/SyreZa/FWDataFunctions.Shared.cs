@@ -93,8 +93,8 @@ namespace SyreZa
 
         /// <summary>
         /// Which of the ten ledger attribute slots (1 to 10) carries the document of the given kind for the ledger:
-        /// the setup row of that document type that applies to the ledger (ApplicableFor lists ledger ids; empty
-        /// means every ledger); 0 when none does.
+        /// the first setup row of that document type (its ApplicableFor is a LANRERIAApplicableForGL kind, which
+        /// names no ledgers); 0 when none is set up.
         /// </summary>
         internal static int GetLedgerAttributeIndex(APIExtendedData apiData, LANRERIADocumentBased DocumentType, Guid LedgerID, out string strErrorInfo)
         {
@@ -109,10 +109,7 @@ namespace SyreZa
                 {
                     continue;
                 }
-                if (string.IsNullOrWhiteSpace(setup.ApplicableFor) || setup.ApplicableFor.Split(',').Any(x => LANRERIAConvert.ToGuid(x.Trim().Trim('\'')) == LedgerID))
-                {
-                    return setup.Sequence;
-                }
+                return setup.Sequence;
             }
             return 0;
         }
@@ -228,7 +225,7 @@ namespace SyreZa
             info.DefaultCustomer.SetValue(LANRERIAConvert.ToString(dr["DefaultCustomerID"]));
             info.DefaultBrand.SetValue(LANRERIAConvert.ToString(dr["DefaultBrandID"]));
             info.Party.SetValue(LANRERIAConvert.ToString(dr["PartyID"]));
-            info.LookupLength = LANRERIAConvert.ToString(dr["LookupLength"]);
+            info.LookupLength = LANRERIAConvert.ToInt32(dr["LookupLength"]);
             info.MaxDiscount = LANRERIAConvert.ToString(dr["MaxDiscount"]);
             info.PrintCopies = LANRERIAConvert.ToString(dr["PrintCopies"]);
             info.WarehouseIDs = GetCommonMappingString(apiData, info.CommonInfo.ID, LANRERIAMappingType.Store_Counter_Warehouse, out strErrorInfo);
@@ -308,8 +305,7 @@ namespace SyreZa
                     {
                         continue;
                     }
-                    bool applies = string.IsNullOrWhiteSpace(setup.ApplicableFor) || setup.ApplicableFor.Split(',').Any(x => LANRERIAConvert.ToGuid(x.Trim().Trim('\'')) == LANRERIAConvert.ToGuid(detail.Ledger.id));
-                    if (applies && !LANRERIAValidateData.IsValidGUID(AttributeID(detail.Attribute, setup.Sequence)))
+                    if (!LANRERIAValidateData.IsValidGUID(AttributeID(detail.Attribute, setup.Sequence)))
                     {
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, row + setup.Description + " is required");
                     }
