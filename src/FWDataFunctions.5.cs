@@ -7,10 +7,10 @@ namespace SyreZa
 {
     internal static partial class FWDataFunctions
     {
-        internal static LANRERIAServiceRetObject Delete_Document(APIExtendedData apiData, FCAMenuMaster MasterType, string selectedId, string vdate, string branch_id)
+        internal static LANRERIAServiceRetObject Delete_Document(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string selectedId, string vdate, string branch_id)
 {
     // None is refused before any lookup, so table-name resolution never sees it.
-    if (MasterType == FCAMenuMaster.None)
+    if (MasterType == LANRERIAMenuMaster.None)
         return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: MasterType");
 
     // Only null is refused. An empty or whitespace ID passes and is used as the key for every
@@ -37,7 +37,7 @@ namespace SyreZa
         List<SetDataInfo> setData_ArrList = new List<SetDataInfo>();
         List<SetDataInfo> UserDBsetData_ArrList = new List<SetDataInfo>();
 
-        FCADocumentProperty menuItemProperty = LANRERIAWebServiceStaticData.GetMenuItemProperty(MasterType);
+        LANRERIADocumentProperty menuItemProperty = LANRERIAWebServiceStaticData.GetMenuItemProperty(MasterType);
         // This check runs before any delete step is queued. A referenced record is refused with
         // "Transaction Exist" and nothing is changed. strError is filled by the check but is not
         // read here.
@@ -80,7 +80,7 @@ namespace SyreZa
             case "EtOrderFile":
                 // Sales-order processing rows exist only for these two order types, so other order
                 // types skip this step.
-                if (MasterType == FCAMenuMaster.SalesOrderVoyager || MasterType == FCAMenuMaster.SalesOrderNavigator)
+                if (MasterType == LANRERIAMenuMaster.SalesOrderVoyager || MasterType == LANRERIAMenuMaster.SalesOrderNavigator)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
                        FCADBQueries.LANRERIASetQuerySubType.DeleteSalesOrderProcessing, new QueryParamML[] {
@@ -96,7 +96,7 @@ namespace SyreZa
                 // Because of the && operator, the document setup is read only for the three
                 // sales-order types. Only when AutoGenerateProductionOrder is Yes are the
                 // production-order steps added.
-                if ((MasterType == FCAMenuMaster.SalesOrderVoyager || MasterType == FCAMenuMaster.SalesOrderNavigator || MasterType == FCAMenuMaster.SalesOrderSailor) && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, MasterType, out strError).AutoGenerateProductionOrder == FCAYesNo.Yes)
+                if ((MasterType == LANRERIAMenuMaster.SalesOrderVoyager || MasterType == LANRERIAMenuMaster.SalesOrderNavigator || MasterType == LANRERIAMenuMaster.SalesOrderSailor) && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, MasterType, out strError).AutoGenerateProductionOrder == LANRERIAYesNo.Yes)
                 {
                     // The four production-order steps below are keyed by an empty Guid, not by
                     // selectedId.
@@ -109,10 +109,10 @@ namespace SyreZa
                     // type code, with the detail row first.
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
                         FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanningDetail, new QueryParamML[] {
-                            new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() } }));
+                            new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = LANRERIAMenuMaster.ProductionOrder.GetHashCode() } }));
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
                         FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanning, new QueryParamML[] {
-                            new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() } }));
+                            new QueryParamML{ paramType = ParamTypeML.Text, param1 = id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = LANRERIAMenuMaster.ProductionOrder.GetHashCode() } }));
                 }
                 break;
             // Requisitions clear the common tables, then the secondary rows, then the primary row.
@@ -130,12 +130,12 @@ namespace SyreZa
                 setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 switch (MasterType)
                 {
-                    case FCAMenuMaster.Branch:
+                    case LANRERIAMenuMaster.Branch:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseHR.GetHashCode() }}));
                         _deleteBranchWarehouseMaster = FCADBQueries.LANRERIASetQuerySubType.DeleteMstBranchWarehouse;
                         break;
-                    case FCAMenuMaster.Warehouse:
+                    case LANRERIAMenuMaster.Warehouse:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchWiseStock.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
@@ -160,7 +160,7 @@ namespace SyreZa
                 setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoicePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                 // Only an import-invoice goods inward updates an asset depreciation status after
                 // its invoice rows are deleted.
-                if (MasterType == FCAMenuMaster.GoodsInwardUsingImportInvoice)
+                if (MasterType == LANRERIAMenuMaster.GoodsInwardUsingImportInvoice)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.UpdateStatusInAssetDepericiation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                 }
@@ -179,7 +179,7 @@ namespace SyreZa
             case "EtJournalVoucher":
                 // Inter-branch journals use the ForBranch variants and do not queue
                 // DeleteCommonTables in this branch.
-                if (MasterType == FCAMenuMaster.InterBranchJournalVoucher)
+                if (MasterType == LANRERIAMenuMaster.InterBranchJournalVoucher)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtJournalVoucherSecondaryForBranch, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() }
                     }));
@@ -210,7 +210,7 @@ namespace SyreZa
                 // The MstCommon row is deleted first. The type-specific mapping cleanup for that
                 // record follows it.
                 setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCommon, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                if (MasterType == FCAMenuMaster.GST)
+                if (MasterType == LANRERIAMenuMaster.GST)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
@@ -218,7 +218,7 @@ namespace SyreZa
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.GSTTaxCode.GetHashCode() }
                    }));
                 }
-                else if (MasterType == FCAMenuMaster.IncomeTypeForMonthlyPay)
+                else if (MasterType == LANRERIAMenuMaster.IncomeTypeForMonthlyPay)
                 {
                     // A Function parameter is appended to the query as extra filter text. It
                     // renders as " And ItemID is null And Type in (x,y)", where x and y are the
@@ -228,7 +228,7 @@ namespace SyreZa
                         new QueryParamML() { paramType = ParamTypeML.Function, param1 = " And ItemID is null And Type in (" + FCAGLMappingTypes.SalaryConfiguration.GetHashCode() +
                      "," + FCAGLMappingTypes.EarnigsAllowances.GetHashCode() + ")" }}));
                 }
-                else if (MasterType == FCAMenuMaster.LedgerAttributeMaster)
+                else if (MasterType == LANRERIAMenuMaster.LedgerAttributeMaster)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
@@ -236,7 +236,7 @@ namespace SyreZa
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CustomerTypeDefault.GetHashCode() }
                    }));
                 }
-                else if (MasterType == FCAMenuMaster.AgencyCommissionSetup)
+                else if (MasterType == LANRERIAMenuMaster.AgencyCommissionSetup)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
@@ -244,7 +244,7 @@ namespace SyreZa
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CommissionSetup.GetHashCode() }
                    }));
                 }
-                else if (MasterType == FCAMenuMaster.AccroditationMaster)
+                else if (MasterType == LANRERIAMenuMaster.AccroditationMaster)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
@@ -252,7 +252,7 @@ namespace SyreZa
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.RateMasterAccrodition.GetHashCode() }
                    }));
                 }
-                else if (MasterType == FCAMenuMaster.POSTraderDailyReward)
+                else if (MasterType == LANRERIAMenuMaster.POSTraderDailyReward)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
@@ -260,7 +260,7 @@ namespace SyreZa
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.IncentiveRealizationLevel.GetHashCode() }
                    }));
                 }
-                else if (MasterType == FCAMenuMaster.CommissionOnTenderOnOrderMapping)
+                else if (MasterType == LANRERIAMenuMaster.CommissionOnTenderOnOrderMapping)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[]
                    {
@@ -268,7 +268,7 @@ namespace SyreZa
                         new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PosTenderWiseCommission.GetHashCode() }
                    }));
                 }
-                else if (MasterType == FCAMenuMaster.ProductionLine)
+                else if (MasterType == LANRERIAMenuMaster.ProductionLine)
                 {
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProductionLineDetail, new QueryParamML[]
                    {
@@ -280,11 +280,11 @@ namespace SyreZa
                 // For tables not handled above, the MasterType alone decides the steps.
                 switch (MasterType)
                 {
-                    case FCAMenuMaster.FMDispatchInstruction:
-                    case FCAMenuMaster.FMJobAllocation:
+                    case LANRERIAMenuMaster.FMDispatchInstruction:
+                    case LANRERIAMenuMaster.FMJobAllocation:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteWDEtWDFMSPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CustomSeal:
+                    case LANRERIAMenuMaster.CustomSeal:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCustomSealSecondary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
@@ -294,14 +294,14 @@ namespace SyreZa
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
-                    case FCAMenuMaster.MarineInsurance:
+                    case LANRERIAMenuMaster.MarineInsurance:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMarineInsurance, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.VehicleExpense:
+                    case LANRERIAMenuMaster.VehicleExpense:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtVehicleExpenseSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtVehicleExpense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.OrderRecovery:
+                    case LANRERIAMenuMaster.OrderRecovery:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
@@ -311,20 +311,20 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.TransporterBill:
+                    case LANRERIAMenuMaster.TransporterBill:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoiceSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtTransporterBillDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtInvoicePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FPCPurchase:
+                    case LANRERIAMenuMaster.FPCPurchase:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtEtFPCPurchase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FullAndFinalSettlement:
+                    case LANRERIAMenuMaster.FullAndFinalSettlement:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFullAndFinalSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFullAndFinal, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.EmployeeRegionTermination:
+                    case LANRERIAMenuMaster.EmployeeRegionTermination:
                         // EmpID and ReleivingDate are read before the termination row is deleted,
                         // because the later steps depend on them. Only the first row is used. When
                         // no row is found, nothing is queued for this type.
@@ -344,7 +344,7 @@ namespace SyreZa
                             // that employee.
                             setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteLeaveOnExtraEvent,
                                 new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = empId },
-                                new QueryParamML() { paramType = ParamTypeML.Int, param1 = FCALeavePeriodType.TermOrRelease.GetHashCode() }}));
+                                new QueryParamML() { paramType = ParamTypeML.Int, param1 = LANRERIALeavePeriodType.Resign.GetHashCode() }}));
                             // The user account's valid-upto date is written in the user DB using
                             // the relieving date read above. It runs in the second batch.
                             UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.UpdateUserValidUpto, new QueryParamML[]
@@ -354,30 +354,30 @@ namespace SyreZa
                            }));
                         }
                         break;
-                    case FCAMenuMaster.ESIChallan:
-                    case FCAMenuMaster.PFChallan:
-                    case FCAMenuMaster.TDSChallan:
+                    case LANRERIAMenuMaster.ESIChallan:
+                    case LANRERIAMenuMaster.PFChallan:
+                    case LANRERIAMenuMaster.TDSChallan:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtESI_PF_TDSChallan,
                             new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML() { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.PerquisiteClaim:
+                    case LANRERIAMenuMaster.PerquisiteClaim:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPerquisiteClaimPrimary,
                             new QueryParamML[]{new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML() { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.ExpencesBudgetRequest:
+                    case LANRERIAMenuMaster.ExpencesBudgetRequest:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExpencesBudgetRequestPrimary, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
-                    case FCAMenuMaster.EmployeeEvaluation:
+                    case LANRERIAMenuMaster.EmployeeEvaluation:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEmployeeEvaluation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ReceiveFixedAssetMovement:
-                    case FCAMenuMaster.IssueFixedAssetMovement:
+                    case LANRERIAMenuMaster.ReceiveFixedAssetMovement:
+                    case LANRERIAMenuMaster.IssueFixedAssetMovement:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
@@ -391,7 +391,7 @@ namespace SyreZa
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
-                    case FCAMenuMaster.FixedAssetIssue:
+                    case LANRERIAMenuMaster.FixedAssetIssue:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[]
                         {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
@@ -405,52 +405,52 @@ namespace SyreZa
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }
                         }));
                         break;
-                    case FCAMenuMaster.VehicleDocumentRenewal:
+                    case LANRERIAMenuMaster.VehicleDocumentRenewal:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtVehicleDocumentRenewal, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.EmployeeGatePass:
-                    case FCAMenuMaster.EmployeeTravelTicket:
-                    case FCAMenuMaster.EmployeeTour:
-                    case FCAMenuMaster.EmployeeTourClaim:
+                    case LANRERIAMenuMaster.EmployeeGatePass:
+                    case LANRERIAMenuMaster.EmployeeTravelTicket:
+                    case LANRERIAMenuMaster.EmployeeTour:
+                    case LANRERIAMenuMaster.EmployeeTourClaim:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEmpGP_TT_Tour, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.EmployeeLoan:
+                    case LANRERIAMenuMaster.EmployeeLoan:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLoanDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLoan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LeaveAdjustment:
+                    case LANRERIAMenuMaster.LeaveAdjustment:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteLeaveAdjustment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CandidateAppointment:
+                    case LANRERIAMenuMaster.CandidateAppointment:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCandidateAppointment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RecruitEvaluation:
+                    case LANRERIAMenuMaster.RecruitEvaluation:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtRecruitEvaluation, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RecruitAction:
+                    case LANRERIAMenuMaster.RecruitAction:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtRecruitAction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RecruitCandidate:
+                    case LANRERIAMenuMaster.RecruitCandidate:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteRecruitCandidate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RecruitVacancy:
+                    case LANRERIAMenuMaster.RecruitVacancy:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtRecruitVacancy, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LeaveApplication:
-                    case FCAMenuMaster.LeaveSanction:
+                    case LANRERIAMenuMaster.LeaveApplication:
+                    case LANRERIAMenuMaster.LeaveSanction:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLeaveSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtLeavePrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CashRefund:
+                    case LANRERIAMenuMaster.CashRefund:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCashRefundSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCashRefund, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CustomerFeedback:
+                    case LANRERIAMenuMaster.CustomerFeedback:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSCustomerFeedback, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.GVPrepaidCard:
+                    case LANRERIAMenuMaster.GVPrepaidCard:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = FCAMappingType.GVPrepaidCardAllocation.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
@@ -458,7 +458,7 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCardSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.GVPrepaidEncash:
+                    case LANRERIAMenuMaster.GVPrepaidEncash:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = FCAMappingType.GVPrepaidCardEncashment.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
@@ -466,88 +466,88 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCardSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSGVPrepaidCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TenderHandover:
+                    case LANRERIAMenuMaster.TenderHandover:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSPOSEtTenderHandover, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.AlterationDelivery:
+                    case LANRERIAMenuMaster.AlterationDelivery:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlterationDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlterationDelivery, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Alteration:
+                    case LANRERIAMenuMaster.Alteration:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlterationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtAlteration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExecutionOrder:
+                    case LANRERIAMenuMaster.ExecutionOrder:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderBOMDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderSerialNoDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrder, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RepairSalesExecutionOrder:
+                    case LANRERIAMenuMaster.RepairSalesExecutionOrder:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderBOMDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrderSerialNoDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtExecutionOrder, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CounterStart:
-                    case FCAMenuMaster.CounterEnd:
-                    case FCAMenuMaster.CounterHandover:
-                    case FCAMenuMaster.CounterHandoverReceipt:
+                    case LANRERIAMenuMaster.CounterStart:
+                    case LANRERIAMenuMaster.CounterEnd:
+                    case LANRERIAMenuMaster.CounterHandover:
+                    case LANRERIAMenuMaster.CounterHandoverReceipt:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCounterStartEnd, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.EPGCLicenseMaster:
+                    case LANRERIAMenuMaster.EPGCLicenseMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstEPGCLicenseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ROSCTLLicenseMaster:
+                    case LANRERIAMenuMaster.ROSCTLLicenseMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstROSCTLLicenseMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TradingPromotion:
+                    case LANRERIAMenuMaster.TradingPromotion:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTradingPromtionDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTradingPromtion, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.UserRestrictConfig:
+                    case LANRERIAMenuMaster.UserRestrictConfig:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteRestrictDivisionFromID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ImportData:
+                    case LANRERIAMenuMaster.ImportData:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConImportData, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.StandardOperatingGuideline:
+                    case LANRERIAMenuMaster.StandardOperatingGuideline:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstStandardOperatingGuideline, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.AuthorizationGroup:
+                    case LANRERIAMenuMaster.AuthorizationGroup:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConAuthorizationGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.UserMaster:
-                    case FCAMenuMaster.UserProfile:
-                    case FCAMenuMaster.ChangePassword:
+                    case LANRERIAMenuMaster.UserMaster:
+                    case LANRERIAMenuMaster.UserProfile:
+                    case LANRERIAMenuMaster.ChangePassword:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUser, new QueryParamML[] { new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.UserGroupMaster:
+                    case LANRERIAMenuMaster.UserGroupMaster:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUserGroup, new QueryParamML[] { new QueryParamML() { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.GSTAdjustment:
+                    case LANRERIAMenuMaster.GSTAdjustment:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGSTAdjustment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CreditCardRealization:
+                    case LANRERIAMenuMaster.CreditCardRealization:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCreditCardRealizationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSEtCreditCardRealization, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LogisticRequest:
+                    case LANRERIAMenuMaster.LogisticRequest:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtLogisticRequestSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtLogisticRequestPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TestCertificate:
+                    case LANRERIAMenuMaster.TestCertificate:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeWithVID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
-                            new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.TestCertificate.GetHashCode() }}));
+                            new QueryParamML { paramType = ParamTypeML.Int, param1 = LANRERIAMenuMaster.TestCertificate.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.PDCCheque:
+                    case LANRERIAMenuMaster.PDCCheque:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPDCCheque, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FixDepositEncash:
+                    case LANRERIAMenuMaster.FixDepositEncash:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositeEncashSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositEncash, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FixDeposit:
+                    case LANRERIAMenuMaster.FixDeposit:
                         // A fixed deposit is refused while any LC limit sanction or encashment
                         // refers to it. A lookup error is returned before the row check.
                         DataSet dataSetMisc = GetMiscData(" Select ID from EtLCLimitSanctionDetail where FDID = '" + selectedId + "'"
@@ -560,16 +560,16 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDepositeSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtFixDeposit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.BankGuarantee:
-                    case FCAMenuMaster.BankGuaranteeRecord:
+                    case LANRERIAMenuMaster.BankGuarantee:
+                    case LANRERIAMenuMaster.BankGuaranteeRecord:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtBankGuarantee, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ChequeReceipt:
+                    case LANRERIAMenuMaster.ChequeReceipt:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtChequeRecieptsecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtChequeRecieptPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.CompanyMaster:
+                    case LANRERIAMenuMaster.CompanyMaster:
                         // The company the caller is logged into cannot be deleted. Both values are
                         // compared as Guids, so a difference in letter case alone does not bypass
                         // the check.
@@ -582,293 +582,293 @@ namespace SyreZa
                         // batch.
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCompanyMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.OnlineMarketPlacePayment:
+                    case LANRERIAMenuMaster.OnlineMarketPlacePayment:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMarketPlacePaymentDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMarketPlacePayment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.AccessoriesInspection:
+                    case LANRERIAMenuMaster.AccessoriesInspection:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarAccessoriesInspectionPlan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.NewOpeningStock:
+                    case LANRERIAMenuMaster.NewOpeningStock:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningStockByVIDNew, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.InterBranchJournalVoucher:
+                    case LANRERIAMenuMaster.InterBranchJournalVoucher:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOpeningFinancial, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FabricInspection:
+                    case LANRERIAMenuMaster.FabricInspection:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarFabricInspectionPlan, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SalesTeamMappingNew:
+                    case LANRERIAMenuMaster.SalesTeamMappingNew:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSalesTeamMappingNew, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FabricShrinkage:
+                    case LANRERIAMenuMaster.FabricShrinkage:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarFabricShrinkage, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SpreadingCuttingQualityControl:
+                    case LANRERIAMenuMaster.SpreadingCuttingQualityControl:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarSpreadingCuttingQualityControl, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExpencesClaim:
-                    case FCAMenuMaster.ExpencesClaimSettlement:
+                    case LANRERIAMenuMaster.ExpencesClaim:
+                    case LANRERIAMenuMaster.ExpencesClaimSettlement:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExpencesClaimSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExpencesClaimPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.Enquiry:
+                    case LANRERIAMenuMaster.Enquiry:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtEnquirySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtEnquiryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TimeSheet:
-                    case FCAMenuMaster.StageTimeSheet:
+                    case LANRERIAMenuMaster.TimeSheet:
+                    case LANRERIAMenuMaster.StageTimeSheet:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePMEtTimeSheetPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.MachineMaster:
+                    case LANRERIAMenuMaster.MachineMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.GarmentMachineWiseSequence.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstMachine, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RestrictDivisionMaster:
+                    case LANRERIAMenuMaster.RestrictDivisionMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteRestrictDivision, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SecondarySalesUpload:
+                    case LANRERIAMenuMaster.SecondarySalesUpload:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSecondarySalesUploadDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSecondarySalesUpload, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SchedulerMaster:
-                    case FCAMenuMaster.SchedulerMasterVoyager:
+                    case LANRERIAMenuMaster.SchedulerMaster:
+                    case LANRERIAMenuMaster.SchedulerMasterVoyager:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSchSchedulerDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSchSchedulerMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Ledger:
+                    case LANRERIAMenuMaster.Ledger:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.LedgerwiseExtendedDate.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedger, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SubLedger:
+                    case LANRERIAMenuMaster.SubLedger:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.SubLedgerwiseExtendedDate.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSubLedger, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Country:
+                    case LANRERIAMenuMaster.Country:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCountry, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.State:
+                    case LANRERIAMenuMaster.State:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstState, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Currency:
+                    case LANRERIAMenuMaster.Currency:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCurrency, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TaxCode:
+                    case LANRERIAMenuMaster.TaxCode:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTaxCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.City:
+                    case LANRERIAMenuMaster.City:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.InactiveItem:
+                    case LANRERIAMenuMaster.InactiveItem:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteInactiveItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.License:
+                    case LANRERIAMenuMaster.License:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLicense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.StorageTank:
+                    case LANRERIAMenuMaster.StorageTank:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstStorageTank, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Vehicle:
+                    case LANRERIAMenuMaster.Vehicle:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstVehicle, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TargetTemplateMaster:
+                    case LANRERIAMenuMaster.TargetTemplateMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteTargetTemplateMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.MobileTestingStages:
+                    case LANRERIAMenuMaster.MobileTestingStages:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdMstMobileTestingStages, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FreezePayroll:
+                    case LANRERIAMenuMaster.FreezePayroll:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFreezePayroll, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PermitITDeclaration:
+                    case LANRERIAMenuMaster.PermitITDeclaration:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePermitITDeclaration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ESIDispensary:
+                    case LANRERIAMenuMaster.ESIDispensary:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstESIDispensary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CommonPay:
-                    case FCAMenuMaster.LopCode:
-                    case FCAMenuMaster.WorkingHourCode:
-                    case FCAMenuMaster.OTHourCode:
-                    case FCAMenuMaster.PayGrade:
-                    case FCAMenuMaster.PayCategory:
-                    case FCAMenuMaster.PayBand:
-                    case FCAMenuMaster.TourTypeCode:
-                    case FCAMenuMaster.ReimbursementType:
-                    case FCAMenuMaster.PerquisiteType:
-                    case FCAMenuMaster.EmployeeWorkingHours:
-                    case FCAMenuMaster.EmployeeWeeklyOff:
+                    case LANRERIAMenuMaster.CommonPay:
+                    case LANRERIAMenuMaster.LopCode:
+                    case LANRERIAMenuMaster.WorkingHourCode:
+                    case LANRERIAMenuMaster.OTHourCode:
+                    case LANRERIAMenuMaster.PayGrade:
+                    case LANRERIAMenuMaster.PayCategory:
+                    case LANRERIAMenuMaster.PayBand:
+                    case LANRERIAMenuMaster.TourTypeCode:
+                    case LANRERIAMenuMaster.ReimbursementType:
+                    case LANRERIAMenuMaster.PerquisiteType:
+                    case LANRERIAMenuMaster.EmployeeWorkingHours:
+                    case LANRERIAMenuMaster.EmployeeWeeklyOff:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstCommon, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SKU:
+                    case LANRERIAMenuMaster.SKU:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMStItemMainGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Territory:
+                    case LANRERIAMenuMaster.Territory:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTerritory, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Unit:
+                    case LANRERIAMenuMaster.Unit:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteItemUnit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ItemTariff:
+                    case LANRERIAMenuMaster.ItemTariff:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemTariff, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ReferenceBank:
+                    case LANRERIAMenuMaster.ReferenceBank:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteReferenceBank, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Narration:
+                    case LANRERIAMenuMaster.Narration:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteNarration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LedgerGroup:
+                    case LANRERIAMenuMaster.LedgerGroup:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerGroup, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.AdminExpenses:
+                    case LANRERIAMenuMaster.AdminExpenses:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstAdminExpenses, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.BudgetTemplateNew:
+                    case LANRERIAMenuMaster.BudgetTemplateNew:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteBudgetTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ShortCutKeys:
+                    case LANRERIAMenuMaster.ShortCutKeys:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUserShortCutKeys, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Briefcase:
+                    case LANRERIAMenuMaster.Briefcase:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConBriefcase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TDSSection:
+                    case LANRERIAMenuMaster.TDSSection:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTDSSection, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PayShift:
+                    case LANRERIAMenuMaster.PayShift:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstShift, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.StandardNarration:
+                    case LANRERIAMenuMaster.StandardNarration:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteNarration, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Barcode:
+                    case LANRERIAMenuMaster.Barcode:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapItemBarcode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ItemSerialNoPrefixMapping:
+                    case LANRERIAMenuMaster.ItemSerialNoPrefixMapping:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdMstItemSerialNoPrefixMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LockPeriod:
+                    case LANRERIAMenuMaster.LockPeriod:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCompLockPeriod, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.AuthorityOverride:
+                    case LANRERIAMenuMaster.AuthorityOverride:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAuthorityOverride, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ItemUnitConversion:
+                    case LANRERIAMenuMaster.ItemUnitConversion:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemUnitConversion, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SizeSet:
+                    case LANRERIAMenuMaster.SizeSet:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSizeSetMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SubItem:
+                    case LANRERIAMenuMaster.SubItem:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSubItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ServerConfig:
+                    case LANRERIAMenuMaster.ServerConfig:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommServerConfig, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.GenricContactName:
+                    case LANRERIAMenuMaster.GenricContactName:
                         UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGenricContact, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LoanSchemeMaster:
+                    case LANRERIAMenuMaster.LoanSchemeMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteLoanScheme, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ITDeduction:
+                    case LANRERIAMenuMaster.ITDeduction:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteITDeduction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TimeActivity:
+                    case LANRERIAMenuMaster.TimeActivity:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTimeActivity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PartyWiseCarton:
+                    case LANRERIAMenuMaster.PartyWiseCarton:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePartyWiseCarton, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.MobileVersion:
+                    case LANRERIAMenuMaster.MobileVersion:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdMobileVersionMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LineStyleCapacity:
+                    case LANRERIAMenuMaster.LineStyleCapacity:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarMstLineStyleCapacity, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SalesTeamMapping:
+                    case LANRERIAMenuMaster.SalesTeamMapping:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSalesTeamMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ProfessionalSlab:
+                    case LANRERIAMenuMaster.ProfessionalSlab:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteProfessionalSlab, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Holiday:
+                    case LANRERIAMenuMaster.Holiday:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteHolidays, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.UPCItem:
+                    case LANRERIAMenuMaster.UPCItem:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUPCItemMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TaxCodeOverride:
+                    case LANRERIAMenuMaster.TaxCodeOverride:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteTaxCodeOverride, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CreditLimitTransfer:
+                    case LANRERIAMenuMaster.CreditLimitTransfer:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCreditLimit, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SalesTeamSupervisor:
-                    case FCAMenuMaster.Distributor:
+                    case LANRERIAMenuMaster.SalesTeamSupervisor:
+                    case LANRERIAMenuMaster.Distributor:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstSalesTeam, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Customer:
-                    case FCAMenuMaster.Vendor:
+                    case LANRERIAMenuMaster.Customer:
+                    case LANRERIAMenuMaster.Vendor:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.BranchUDFMaster:
+                    case LANRERIAMenuMaster.BranchUDFMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBranchUDFMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ItemAttribute:
-                    case FCAMenuMaster.SCItemAttribute:
-                    case FCAMenuMaster.RepairItemAttribute:
+                    case LANRERIAMenuMaster.ItemAttribute:
+                    case LANRERIAMenuMaster.SCItemAttribute:
+                    case LANRERIAMenuMaster.RepairItemAttribute:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ItemGroup:
-                    case FCAMenuMaster.ServiceItemGroup:
-                    case FCAMenuMaster.AssetItemGroup:
-                    case FCAMenuMaster.RawMaterialGroup:
-                    case FCAMenuMaster.ChemicalItemGroup:
+                    case LANRERIAMenuMaster.ItemGroup:
+                    case LANRERIAMenuMaster.ServiceItemGroup:
+                    case LANRERIAMenuMaster.AssetItemGroup:
+                    case LANRERIAMenuMaster.RawMaterialGroup:
+                    case LANRERIAMenuMaster.ChemicalItemGroup:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.DocSequenceSetup.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMappingsBasedOnTypeAndMapCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.DocSequenceSetup.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.ProductionOrder:
+                    case LANRERIAMenuMaster.ProductionOrder:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanningDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
-                            new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() }}));
+                            new QueryParamML { paramType = ParamTypeML.Int, param1 = LANRERIAMenuMaster.ProductionOrder.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderTransferToPlanning, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
-                            new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMenuMaster.ProductionOrder.GetHashCode() }}));
+                            new QueryParamML { paramType = ParamTypeML.Int, param1 = LANRERIAMenuMaster.ProductionOrder.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.ItemSubGroup:
-                    case FCAMenuMaster.ServiceItemSubGroup:
-                    case FCAMenuMaster.AssetItemSubGroup:
-                    case FCAMenuMaster.RawMaterialSubGroup:
-                    case FCAMenuMaster.ChemicalItemSubGroup:
+                    case LANRERIAMenuMaster.ItemSubGroup:
+                    case LANRERIAMenuMaster.ServiceItemSubGroup:
+                    case LANRERIAMenuMaster.AssetItemSubGroup:
+                    case LANRERIAMenuMaster.RawMaterialSubGroup:
+                    case LANRERIAMenuMaster.ChemicalItemSubGroup:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.SubGroupDocSequenceSetup.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMappingsBasedOnTypeAndParentID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.DocSequenceSetup.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.Item:
-                    case FCAMenuMaster.ServiceItem:
-                    case FCAMenuMaster.AssetItem:
-                    case FCAMenuMaster.RawMaterial:
-                    case FCAMenuMaster.ChemicalItem:
-                    case FCAMenuMaster.SCItem:
+                    case LANRERIAMenuMaster.Item:
+                    case LANRERIAMenuMaster.ServiceItem:
+                    case LANRERIAMenuMaster.AssetItem:
+                    case LANRERIAMenuMaster.RawMaterial:
+                    case LANRERIAMenuMaster.ChemicalItem:
+                    case LANRERIAMenuMaster.SCItem:
                         // The division-mapping delete text is built up front and queued as a
                         // Function parameter of SaveMiscQuery. selectedId must convert to a Guid
                         // for this step.
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[]
                         {
                             new QueryParamML   {  paramType = ParamTypeML.Function,
-                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, LANRERIAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseItemDivision) }
+                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, LANRERIAConvert.ToGuid(selectedId), LANRERIAMappingType.GroupWiseItemDivision) }
                         }));
                         // Tax-code and item-GL mappings are removed item-wise before the item row.
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapTaxCodeItemBranchItemWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
@@ -881,34 +881,34 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteDetailAttachmentByDocID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RateMaster:
-                    case FCAMenuMaster.SalesRate:
-                    case FCAMenuMaster.PurchaseRate:
-                    case FCAMenuMaster.LastPurchaseCost:
-                    case FCAMenuMaster.ServiceChargeRate:
-                    case FCAMenuMaster.TransferRate:
-                    case FCAMenuMaster.JobWorkRate:
-                    case FCAMenuMaster.POBarcodeAppSalesRate:
-                    case FCAMenuMaster.ItemAgeingRateMaster:
-                    case FCAMenuMaster.ITCRate:
-                    case FCAMenuMaster.RateNonRecoverable:
+                    case LANRERIAMenuMaster.RateMaster:
+                    case LANRERIAMenuMaster.SalesRate:
+                    case LANRERIAMenuMaster.PurchaseRate:
+                    case LANRERIAMenuMaster.LastPurchaseCost:
+                    case LANRERIAMenuMaster.ServiceChargeRate:
+                    case LANRERIAMenuMaster.TransferRate:
+                    case LANRERIAMenuMaster.JobWorkRate:
+                    case LANRERIAMenuMaster.POBarcodeAppSalesRate:
+                    case LANRERIAMenuMaster.ItemAgeingRateMaster:
+                    case LANRERIAMenuMaster.ITCRate:
+                    case LANRERIAMenuMaster.RateNonRecoverable:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstRate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Project:
+                    case LANRERIAMenuMaster.Project:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.ProjectWiseBranchGodown.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProject, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ProjectBOM:
-                    case FCAMenuMaster.BenificiaryBOMMaster:
-                    case FCAMenuMaster.JobCardBOMMaster:
+                    case LANRERIAMenuMaster.ProjectBOM:
+                    case LANRERIAMenuMaster.BenificiaryBOMMaster:
+                    case LANRERIAMenuMaster.JobCardBOMMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBomDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBom, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.CampaignMaster:
-                    case FCAMenuMaster.TaylorMaster:
+                    case LANRERIAMenuMaster.CampaignMaster:
+                    case LANRERIAMenuMaster.TaylorMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CampaignItemLink.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
@@ -917,7 +917,7 @@ namespace SyreZa
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.CampaignRateLink.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCampaignMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.POSCardType:
+                    case LANRERIAMenuMaster.POSCardType:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCardType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePOSCardExclusionPeriod, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
@@ -925,25 +925,25 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PosCardTypeWiseCategory.GetHashCode() }}));
                         break;
-                    case FCAMenuMaster.CashDiscountMaster:
+                    case LANRERIAMenuMaster.CashDiscountMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCashDiscount, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ComponentLedgerMapping:
+                    case LANRERIAMenuMaster.ComponentLedgerMapping:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteComponentLedgerMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Counter:
+                    case LANRERIAMenuMaster.Counter:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BranchCounterAccessMaster.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstCounter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Die:
+                    case LANRERIAMenuMaster.Die:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteWDMstDie, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.RepairBOM:
+                    case LANRERIAMenuMaster.RepairBOM:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBomDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstBom, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.FinalGrading:
+                    case LANRERIAMenuMaster.FinalGrading:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.FabricGradingElement.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
@@ -952,90 +952,90 @@ namespace SyreZa
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.FabricGradingCritical.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteGarmentFabricElementWithDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Bolnigar:
-                    case FCAMenuMaster.PanaGodown:
+                    case LANRERIAMenuMaster.Bolnigar:
+                    case LANRERIAMenuMaster.PanaGodown:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SBCTaxCode:
+                    case LANRERIAMenuMaster.SBCTaxCode:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstGSTTaxCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.HSNCode:
+                    case LANRERIAMenuMaster.HSNCode:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstHSNCode, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.MarkUpMarkDownSetup:
+                    case LANRERIAMenuMaster.MarkUpMarkDownSetup:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMarkUpMarkDown, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Employee:
+                    case LANRERIAMenuMaster.Employee:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstEmployeeLeave, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstEmployee, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PurchaseRateUpdation:
+                    case LANRERIAMenuMaster.PurchaseRateUpdation:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPurchaseIMEIDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPurchaseIMEI, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.LateRule:
-                    case FCAMenuMaster.EarlyGoingRule:
+                    case LANRERIAMenuMaster.LateRule:
+                    case LANRERIAMenuMaster.EarlyGoingRule:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePayMstLateRule, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Leave:
+                    case LANRERIAMenuMaster.Leave:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLeave, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PickAndPack:
-                    case FCAMenuMaster.PickAndPackVoyager:
+                    case LANRERIAMenuMaster.PickAndPack:
+                    case LANRERIAMenuMaster.PickAndPackVoyager:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePickAndPack, new QueryParamML[] {
                             new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.TradingCardMaster:
+                    case LANRERIAMenuMaster.TradingCardMaster:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteKittyDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteKittyMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ProjectBOQ:
+                    case LANRERIAMenuMaster.ProjectBOQ:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProjectBOQ, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ProjectSite:
+                    case LANRERIAMenuMaster.ProjectSite:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstProjectSite, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PromotionItem:
+                    case LANRERIAMenuMaster.PromotionItem:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePosPromotionItem, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Promotion:
+                    case LANRERIAMenuMaster.Promotion:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeletePromotionMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ReverseServiceCharges:
+                    case LANRERIAMenuMaster.ReverseServiceCharges:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteReverseServiceType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SlabDiscount:
+                    case LANRERIAMenuMaster.SlabDiscount:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstSlabDiscount, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Specification:
+                    case LANRERIAMenuMaster.Specification:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstSpecification, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PartyDivision:
+                    case LANRERIAMenuMaster.PartyDivision:
                         // The party's division mappings are cleared in the same way as for items,
                         // but with the customer-division mapping type.
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[]
                         {
                             new QueryParamML   {  paramType = ParamTypeML.Function,
-                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, LANRERIAConvert.ToGuid(selectedId), FCAMappingType.GroupWiseCustomerDivision) }
+                                param1 = FWSaveDisplayMasterFunction.DeleteDivisionMapping(apiData, LANRERIAConvert.ToGuid(selectedId), LANRERIAMappingType.GroupWiseCustomerDivision) }
                         }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteAllDepenentMappingsBasedOnTypeAndMasterID, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.PartyDivision.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteSubParty, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TenderType:
+                    case LANRERIAMenuMaster.TenderType:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTenderType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.QualityParameter:
+                    case LANRERIAMenuMaster.QualityParameter:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstQualityParameter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.QualityParameterTemplate:
+                    case LANRERIAMenuMaster.QualityParameterTemplate:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstQualityParameterTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.TimeActionActivityTemplate:
+                    case LANRERIAMenuMaster.TimeActionActivityTemplate:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstTimeActionActivityTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.Division:
+                    case LANRERIAMenuMaster.Division:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserRight, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Text, param1 = apiData.user_id }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapTaxCodeItemBranchMapMasterWise, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMapItemGLMapMasterWiseMapping, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.None, param1 = string.Empty } }));
@@ -1043,7 +1043,7 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstDivision, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.IndentOrder:
+                    case LANRERIAMenuMaster.IndentOrder:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
@@ -1051,80 +1051,80 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.DebitNote:
-                    case FCAMenuMaster.CreditNote:
-                    case FCAMenuMaster.PurchaseJournal:
-                    case FCAMenuMaster.SalesJournal:
-                    case FCAMenuMaster.ExpenseJournal:
-                    case FCAMenuMaster.IncomeJournal:
+                    case LANRERIAMenuMaster.DebitNote:
+                    case LANRERIAMenuMaster.CreditNote:
+                    case LANRERIAMenuMaster.PurchaseJournal:
+                    case LANRERIAMenuMaster.SalesJournal:
+                    case LANRERIAMenuMaster.ExpenseJournal:
+                    case LANRERIAMenuMaster.IncomeJournal:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSpJournalVoucherSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtSpJournalVoucherPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.DeliveryChallan:
+                    case LANRERIAMenuMaster.DeliveryChallan:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDeliverySecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDeliveryPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
-                    case FCAMenuMaster.ExportCoveringLetter:
+                    case LANRERIAMenuMaster.ExportCoveringLetter:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.preAdviceDetail.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportCoveringLetter, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExportBRC:
+                    case LANRERIAMenuMaster.ExportBRC:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportBRC, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExportBillOfExchange:
+                    case LANRERIAMenuMaster.ExportBillOfExchange:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.BillOfExchangeDetail.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportBillOfExchange, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExportLogisticExpense:
+                    case LANRERIAMenuMaster.ExportLogisticExpense:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportLogisticExpense, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExportIncentive:
+                    case LANRERIAMenuMaster.ExportIncentive:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportIncentive, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExportIndividualDispatchDetail:
+                    case LANRERIAMenuMaster.ExportIndividualDispatchDetail:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtExportIndividualDispatchDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ExportMasterDispatchDetail:
+                    case LANRERIAMenuMaster.ExportMasterDispatchDetail:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.MasterDispatchDetail.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCRTextEtMasterDispatchDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.SelfSealContainer:
+                    case LANRERIAMenuMaster.SelfSealContainer:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtCRTextSelfSealContainer, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ShipmentInsurance:
+                    case LANRERIAMenuMaster.ShipmentInsurance:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCRTextEtShipmentInsurance, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ShippingDetail:
+                    case LANRERIAMenuMaster.ShippingDetail:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteExportDependentMappingsBasedOnType, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId },
                             new QueryParamML { paramType = ParamTypeML.Int, param1 = FCAMappingType.ShippingContainerDetail.GetHashCode() }}));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCRTextEtShippingDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ShippingPacking:
+                    case LANRERIAMenuMaster.ShippingPacking:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtShippingPacking, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.PrePlannedPacking:
+                    case LANRERIAMenuMaster.PrePlannedPacking:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtPrePlannedPacking, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ForwardersCargoReceipt:
+                    case LANRERIAMenuMaster.ForwardersCargoReceipt:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtForwardersCargoReceipt, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ShippingInvoice:
+                    case LANRERIAMenuMaster.ShippingInvoice:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtShippingInvoice, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ProductionJobCard:
+                    case LANRERIAMenuMaster.ProductionJobCard:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtProductionJobCardDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtProductionJobCard, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ReceivedInSFG:
+                    case LANRERIAMenuMaster.ReceivedInSFG:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtReceivedInSFGDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtReceivedInSFG, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.MasterCartonCreation:
+                    case LANRERIAMenuMaster.MasterCartonCreation:
                         // The carton number is read before any delete. With no matching production
                         // row, the method returns strError, which may be empty.
                         DataSet cartonDataSet = GetMiscData(" Select MobPrdEtTransferToFinishDetail.cartonNo as CartonNo  from MobPrdEtTransferToFinishDetail left outer join MobPrdEtMobileProduction on MobPrdEtTransferToFinishDetail.VID = MobPrdEtMobileProduction.ID  where MobPrdEtMobileProduction.id =  '" + selectedId + "'", apiData.db_name, out strError, true);
@@ -1142,15 +1142,15 @@ namespace SyreZa
                         // delete is refused and the first document number is shown in the message.
                         if (!LANRERIAValidateData.IsNotValidDataSet(cartonDataSet))
                         {
-                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Carton Already Transfered to Finish vide Document No : " + LANRERIAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CombinedVNo"]), FCASubErrorCode.None);
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.Err, "Carton Already Transfered to Finish vide Document No : " + LANRERIAConvert.ToString(cartonDataSet.Tables[0].Rows[0]["CombinedVNo"]), LANRERIASubErrorCode.NONE);
                         }
                         // Only the carton-creation detail rows are deleted for this type.
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtMasterCartonCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.BinCreation:
+                    case LANRERIAMenuMaster.BinCreation:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtBinCreationDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
-                    case FCAMenuMaster.ChildPartTRCAction:
+                    case LANRERIAMenuMaster.ChildPartTRCAction:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtChildPartTRCActionDetail, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMobPrdEtChildPartTRCAction, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
@@ -1201,7 +1201,7 @@ namespace SyreZa
         }
         // The delete log is written only after every queued batch has succeeded. An early return
         // anywhere above skips the log.
-        var saveDataInfoLog = new FCAWebTransactionCommonInfo();
+        var saveDataInfoLog = new LANRERIAWebTransactionCommonInfo();
         saveDataInfoLog.VType = MasterType;
         saveDataInfoLog.VDate = vdate;
         // The log entry records the type, date and branch exactly as the caller supplied them.
@@ -1210,7 +1210,7 @@ namespace SyreZa
         // The delete is already applied when the log is written. Its strError result is not
         // checked, so a logging failure still returns success. The constant 2 is passed through as
         // given.
-        FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, saveDataInfoLog.InputFor_NewEditDeleteLog(), 2, out strError);
+        LANRERIAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, saveDataInfoLog.InputFor_NewEditDeleteLog(), 2, out strError);
         return new LANRERIAServiceRetObject(LANRERIAServiceError.None, string.Empty);
     }
     catch (Exception ex)
