@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace LANRERIAIntUtility
 {
     [DataContract]
-    public class LANRERIAWebDocumentExtraInfo
+    public partial class LANRERIAWebDocumentExtraInfo
     {
         [DataMember]
         public string AgDocNo = string.Empty;
