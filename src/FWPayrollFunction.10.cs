@@ -1,10 +1,10 @@
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Collections.Generic;
 
 namespace SyreZa
 {
-    internal static class FWPayrollFunction
+    internal static partial class FWPayrollFunction
     {
         #region ///* Late-In/Early-Out Rule *///
         internal static LANRERIAServiceRetObject SaveUpdate_LateInEarlyOutRule(APIExtendedData apiData, LANRERIAWebLateInEarlyOutInfo info)
@@ -22,7 +22,7 @@ namespace SyreZa
             // Validation runs before numbering, so a rejected record never takes a number from the
             // series.
             retObj = LANRERIAWebDocumentValidation.ValidateLateInEarlyOutRule(apiData, info);
-            if ((ResponseCode)retObj.ReturnCode != ResponseCode.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
                 return retObj;
 
             #endregion
@@ -32,7 +32,7 @@ namespace SyreZa
             // The number is set into CommonInfo.Code, and the code, prefix and number written
             // below are read from it, so this step has to come before the query list is built.
             retObj = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-            if ((ResponseCode)retObj.ReturnCode != ResponseCode.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
                 return retObj;
 
             #endregion
@@ -110,7 +110,7 @@ namespace SyreZa
             #region ///* Validate Client Data *///
 
             retObj = LANRERIAWebDocumentValidation.ValidateLeaveMaster(apiData, info);
-            if ((ResponseCode)retObj.ReturnCode != ResponseCode.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
                 return retObj;
 
             #endregion
@@ -118,7 +118,7 @@ namespace SyreZa
             #region ///* Get Number *///
 
             retObj = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-            if ((ResponseCode)retObj.ReturnCode != ResponseCode.Success)
+            if (retObj.ReturnCode != LANRERIAServiceError.Success)
                 return retObj;
 
             #endregion
@@ -427,7 +427,7 @@ namespace SyreZa
                 #region ///* Validate Client Data *///
 
                 retObj = LANRERIAWebDocumentValidation.ValidateLoanSchemes(apiData, info);
-                if ((ResponseCode)retObj.ReturnCode != ResponseCode.Success)
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
                     return retObj;
 
                 #endregion
@@ -435,7 +435,7 @@ namespace SyreZa
                 #region ///* Get Number *///
 
                 retObj = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
-                if ((ResponseCode)retObj.ReturnCode != ResponseCode.Success)
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
                     return retObj;
 
                 #endregion

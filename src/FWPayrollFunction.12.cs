@@ -1,4 +1,4 @@
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;

@@ -7,8 +7,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using DevExpress.Data;
 using System.Configuration.Internal;
-using static SyreZa.LANRERIAEventProcess;
-using static SyreZa.FWConnectionManager;
 using CR2emb.Calendar.Dataset;
 using System.Linq;
 
@@ -589,7 +587,7 @@ namespace SyreZa
             // flat interest. Lumpsum always means one instalment.
             switch (payable)
             {
-                case LoanPayable.Quaterly:
+                case LoanPayable.Quarterly:
                     NoOfInstallments = period / 3;
                     break;
                 case LoanPayable.HalfYearly:

@@ -228,7 +228,7 @@ namespace SyreZa
         /// Fills det with one employee's annual tax projection and this month's TDS. It reads the
         /// employee's figures from dr and writes the 80CCC total back into dr.
         /// </summary>
-        internal static void CalculateTDSProcess(APIExtendedData apiData, int Month, int Year, FCATDSProcessDetail det, DataRow dr, bool blnProcess, double perquisiteProvision, FCANCompanyPayrollSetup CompanyPayrollSetup)
+        internal static void CalculateTDSProcess(APIExtendedData apiData, int Month, int Year, LANRERIATDSProcessDetail det, DataRow dr, bool blnProcess, double perquisiteProvision, FCANCompanyPayrollSetup CompanyPayrollSetup)
         {
             DateTime JoiningDate = LANRERIAConvert.ToDateTime(dr["JoiningDate"]);
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {

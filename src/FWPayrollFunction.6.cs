@@ -1,7 +1,8 @@
 using DevExpress.Data.Helpers;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using SyreZa;
 using FCAIntUtility;
+using LANRERIAIntUtility;
 using FCAIntUserControl;
 using Integration;
 using Newtonsoft.Json;
@@ -27,7 +28,7 @@ namespace SyreZa
         /// number, authorize, snapshot, then one save. Only a null info is caught before the try
         /// block.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_Timesheet(APIExtendedData apiData, FCAWebTimesheetInfo info)
+        internal static FCAServiceRetObject SaveUpdate_Timesheet(APIExtendedData apiData, LANRERIAWebTimesheetInfo info)
         {
             if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
             FCAServiceRetObject retObj = new FCAServiceRetObject();
@@ -90,7 +91,7 @@ namespace SyreZa
                 ));
                 // Each detail row takes the same CommonInfo.ID that the master row is saved with.
                 // With an empty lstDetail, only the master row is written.
-                foreach (FCAWebTimesheetDetail fcawts in info.lstDetail)
+                foreach (LANRERIAWebTimesheetDetail fcawts in info.lstDetail)
                 {
                     // Hours go to the database as given. TotalHours is passed through and not
                     // recomputed from NormalHours and OTHours here.
@@ -135,7 +136,7 @@ namespace SyreZa
         /// Saves a perquisite claim. The detail rows are replaced as a whole rather than merged
         /// with the stored ones.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_PerquisiteClaim(APIExtendedData apiData, FCAWebPerquisiteClaimInfo info)
+        internal static FCAServiceRetObject SaveUpdate_PerquisiteClaim(APIExtendedData apiData, LANRERIAWebPerquisiteClaimInfo info)
         {
             if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
             FCAServiceRetObject retObj = new FCAServiceRetObject();
@@ -183,7 +184,7 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
                 ));
 
-                foreach (FCAWebPerquisiteClaimDetail fcawPCDetail in info.lstDetail)
+                foreach (LANRERIAWebPerquisiteClaimDetail fcawPCDetail in info.lstDetail)
                 {
                     // A zero or negative amount means nothing was claimed for that perquisite, so
                     // no row is kept for it.
@@ -209,7 +210,7 @@ namespace SyreZa
         /// <summary>
         /// Saves an ESI challan as a single master row with no detail rows.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_ESIChallan(APIExtendedData apiData, FCAWebESIChallanInfo info)
+        internal static FCAServiceRetObject SaveUpdate_ESIChallan(APIExtendedData apiData, LANRERIAWebESIChallanInfo info)
         {
             if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
             FCAServiceRetObject retObj = new FCAServiceRetObject();
@@ -282,7 +283,7 @@ namespace SyreZa
         /// <summary>
         /// Saves a TDS challan as a single master row with no detail rows.
         /// </summary>
-        internal static FCAServiceRetObject SaveUpdate_TDSChallan(APIExtendedData apiData, FCAWebTDSChallanInfo info)
+        internal static FCAServiceRetObject SaveUpdate_TDSChallan(APIExtendedData apiData, LANRERIAWebTDSChallanInfo info)
         {
             if (info == null) { return new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"); }
             FCAServiceRetObject retObj = new FCAServiceRetObject();

@@ -1,7 +1,7 @@
 using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;
-using static FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa
 {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 
 namespace SyreZa {
     /// <summary>
     /// This class holds the payroll save routines for the service API.
     /// </summary>
-    internal static class FWPayrollFunction {
+    internal static partial class FWPayrollFunction {
         #region SaveUpdate_EmployeeMaster
         /// <summary>
         /// This saves or updates one employee master record. In order, it validates, assigns the

@@ -1,10 +1,6 @@
 #region Using
 
-using LANRERIAEntity;
-using LANRERIAHelper;
-using SyreZa.DBGatewayService;
 using LANRERIAIntUtility;
-using FF_DataUtility;
 using Integration;
 using Newtonsoft.Json;
 using System;
@@ -15,9 +11,9 @@ using System.Data;
 
 namespace SyreZa
 {
-    public class FWPayrollService : IFWPayrollInterface
+    public partial class FWPayrollService : IFWPayrollInterface
     {
-        public LANRERIAServiceRetObject Save_ITDeclarationProcess(List<FCAITDeclarationProcessDetail> lstDetail)
+        public LANRERIAServiceRetObject Save_ITDeclarationProcess(List<LANRERIAITDeclarationProcessDetail> lstDetail)
         {
             if (lstDetail == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: lstDetail"));
@@ -33,7 +29,7 @@ namespace SyreZa
 
                 List<SetDataInfo> lstSetDataInfo = new List<SetDataInfo>();
 
-                foreach (FCAITDeclarationProcessDetail eachDetail in lstDetail)
+                foreach (LANRERIAITDeclarationProcessDetail eachDetail in lstDetail)
                 {
                     lstSetDataInfo.Add(new SetDataInfo(DatabaseType.MySQL, FCADBQueries.LANRERIASetQuerySubType.UpdateITDeclarationProcess, // 0
                         new QueryParamML(ParamTypeML.IDX, eachDetail.ID), // 1 ID
@@ -93,11 +89,11 @@ namespace SyreZa
                 if (LANRERIAValidateData.IsNotValidDataSet(ds))
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.DataNotExist, ""));
 
-                List<FCAITDeclarationProcessDetail> lstDetail = new List<FCAITDeclarationProcessDetail>();
+                List<LANRERIAITDeclarationProcessDetail> lstDetail = new List<LANRERIAITDeclarationProcessDetail>();
 
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    FCAITDeclarationProcessDetail eDetail = new FCAITDeclarationProcessDetail();
+                    LANRERIAITDeclarationProcessDetail eDetail = new LANRERIAITDeclarationProcessDetail();
                     eDetail.ID = LANRERIAConvert.ToString(dr["ID"]);
                     eDetail.Employee.name = LANRERIAConvert.ToString(dr["Name"]);
                     eDetail.Employee.id = LANRERIAConvert.ToString(dr["EmpID"]);

@@ -3,6 +3,7 @@ using System.Data;
 using System;
 
 using FCAIntUtility;
+using LANRERIAIntUtility;
 
 namespace SyreZa
 {
@@ -42,7 +43,7 @@ namespace SyreZa
                         new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebLoanApplicationInfo data = new FCAWebLoanApplicationInfo();
+                LANRERIAWebLoanApplicationInfo data = new LANRERIAWebLoanApplicationInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
                 
@@ -60,7 +61,7 @@ namespace SyreZa
                 data.Amount                     = FCAConvert.ToDouble(drow["Amount"]);
                 data.ApprovedAmount             = FCAConvert.ToDouble(drow["ApprovedAmount"]);
                 data.ForMonths                  = FCAConvert.ToInt32(drow["Period"]);
-                data.InterestType               = (FCALoanInterestType)FCAConvert.ToInt32(drow["InterestType"]);
+                data.InterestType               = (LANRERIALoanInterestType)FCAConvert.ToInt32(drow["InterestType"]);
                 data.InterestRate               = FCAConvert.ToDouble(drow["InterestRate"]);
                 data.InterestAmount             = FCAConvert.ToDouble(drow["InterestAmount"]);
                 data.TotalAmount                = FCAConvert.ToDouble(drow["TotalAmount"]);
@@ -80,7 +81,7 @@ namespace SyreZa
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
-                    FCAWebLoanApplicationDetail temp    = new FCAWebLoanApplicationDetail();
+                    LANRERIAWebLoanApplicationDetail temp    = new LANRERIAWebLoanApplicationDetail();
                     temp.ID                             = FCAConvert.ToString(drowDetail["detailID"]);
                     temp.Date                           = FCAConvert.ToDateTimeString(drowDetail["Date"]);
                     temp.Amount                         = FCAConvert.ToDouble(drowDetail["DetailAmount"]);
@@ -111,7 +112,7 @@ namespace SyreZa
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_EmployeeTroubleTicket(FCAWebEmployeeTroubleTicketInfo info)
+        public FCAServiceRetObject SaveUpdate_EmployeeTroubleTicket(LANRERIAWebEmployeeTroubleTicketInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
@@ -161,7 +162,7 @@ namespace SyreZa
                         new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebEmployeeTroubleTicketInfo data = new FCAWebEmployeeTroubleTicketInfo();
+                LANRERIAWebEmployeeTroubleTicketInfo data = new LANRERIAWebEmployeeTroubleTicketInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
@@ -199,7 +200,7 @@ namespace SyreZa
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_DailyAttendanceSingleEmployee(FCAWebDailyAttendanceSingleEmployeeInfo info)
+        public FCAServiceRetObject SaveUpdate_DailyAttendanceSingleEmployee(LANRERIAWebDailyAttendanceSingleEmployeeInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
@@ -245,8 +246,8 @@ namespace SyreZa
                                 ,new QueryParamML(ParamTypeML.DTM, info.Date)
                                 ,new QueryParamML(ParamTypeML.NODB, AttendanceValue)
                                 ,new QueryParamML(ParamTypeML.NOINT, (int)info.DayType)
-                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == FCAPresence.OnLeave) ? info.LeaveCodeID : null)
-                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == FCAPresence.OnTour) ? info.TourID : null)
+                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == LANRERIAPresence.Leave) ? info.LeaveCodeID : null)
+                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == LANRERIAPresence.Tour) ? info.TourID : null)
                                 ,new QueryParamML(ParamTypeML.STR, "")
 
                                 ,new QueryParamML(ParamTypeML.NOSTR, info.in_info.longitude),
@@ -332,7 +333,7 @@ namespace SyreZa
                         new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebDailyAttendanceSingleEmployeeInfo data = new FCAWebDailyAttendanceSingleEmployeeInfo();
+                LANRERIAWebDailyAttendanceSingleEmployeeInfo data = new LANRERIAWebDailyAttendanceSingleEmployeeInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
@@ -344,15 +345,15 @@ namespace SyreZa
 
                 if (FCAValidateData.IsValidGUID(data.LeaveCodeID))
                 {
-                    data.DayType = FCAPresence.OnLeave;
+                    data.DayType = LANRERIAPresence.Leave;
                 }
                 else if (FCAConvert.ToInt32(drow["WeekOff"]) != 0)
                 {
-                    data.DayType = FCAPresence.WeekOff;
+                    data.DayType = LANRERIAPresence.WeekOff;
                 }
                 else if (FCAValidateData.IsValidGUID(data.TourID))
                 {
-                    data.DayType = FCAPresence.OnTour;
+                    data.DayType = LANRERIAPresence.Tour;
                 }
                 
                 data.in_info.date_time = FCAConvert.ToDateTimeString(drow["InDateTime"]);
@@ -376,7 +377,7 @@ namespace SyreZa
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_PerquisiteClaim(FCAWebPerquisiteClaimInfo info)
+        public FCAServiceRetObject SaveUpdate_PerquisiteClaim(LANRERIAWebPerquisiteClaimInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
@@ -426,7 +427,7 @@ namespace SyreZa
                         new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebPerquisiteClaimInfo data = new FCAWebPerquisiteClaimInfo();
+                LANRERIAWebPerquisiteClaimInfo data = new LANRERIAWebPerquisiteClaimInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
@@ -443,7 +444,7 @@ namespace SyreZa
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
-                    FCAWebPerquisiteClaimDetail temp    = new FCAWebPerquisiteClaimDetail();
+                    LANRERIAWebPerquisiteClaimDetail temp    = new LANRERIAWebPerquisiteClaimDetail();
                     temp.ID                             = FCAConvert.ToString(drowDetail["DetailID"]);
                     temp.PerqIndex                      = FCAConvert.ToInt32(drowDetail["PerqIndex"]);
                     temp.Amount                         = FCAConvert.ToDouble(drowDetail["Amount"]);
@@ -473,7 +474,7 @@ namespace SyreZa
             }
         }
 
-        public FCAServiceRetObject SaveUpdate_PaySalaryCalculator(FCAMenuMaster MasterType, string GradeID, List<FCAWebPaySalaryCalculatorInfo> info_list)
+        public FCAServiceRetObject SaveUpdate_PaySalaryCalculator(FCAMenuMaster MasterType, string GradeID, List<LANRERIAWebPaySalaryCalculatorInfo> info_list)
         {
             if (object.Equals(info_list, null))
                 return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info_list"));
@@ -489,7 +490,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_PaySalaryCalculator(extendedData, MasterType, GradeID, info_list));
         }
 
-        public FCAServiceRetObject SaveUpdate_ESIChallan(FCAWebESIChallanInfo info)
+        public FCAServiceRetObject SaveUpdate_ESIChallan(LANRERIAWebESIChallanInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new FCAServiceRetObject(FCAServiceError.InvalidInput, "InvalidInput: info"));
@@ -539,7 +540,7 @@ namespace SyreZa
                         new FCAServiceRetObject(FCAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebESIChallanInfo data = new FCAWebESIChallanInfo();
+                LANRERIAWebESIChallanInfo data = new LANRERIAWebESIChallanInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 

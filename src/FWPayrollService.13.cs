@@ -629,7 +629,7 @@ namespace SyreZa
                 // aggregated row for the month.
                 DataRow pRow = pData2.Tables[0].Rows[0];
 
-                FCAESIChallanValueFromPayChartInfo DetailInfo = new FCAESIChallanValueFromPayChartInfo();
+                LANRERIAESIChallanValueFromPayChartInfo DetailInfo = new LANRERIAESIChallanValueFromPayChartInfo();
 
                 DetailInfo.NoOfEmployee = LANRERIAConvert.ToInt32(pRow["Employees"]);
                 DetailInfo.TotalWages = LANRERIAConvert.ToDouble(pRow["ESIOn"]);

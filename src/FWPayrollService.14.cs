@@ -76,7 +76,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.ServerNoDataFound, ""));
                 }
                 DataRow dr = ds.Tables[0].Rows[0];
-                FCAPFChallanValueFromPayChartInfo infoOut = new FCAPFChallanValueFromPayChartInfo();
+                LANRERIAPFChallanValueFromPayChartInfo infoOut = new LANRERIAPFChallanValueFromPayChartInfo();
                 // The same Employees count fills all three AC*_NOS fields, and PFEmployeeOn fills
                 // all three AC*_Wages fields. The result set carries a single headcount and a
                 // single wage base for every account.

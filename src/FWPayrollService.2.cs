@@ -6,7 +6,7 @@ using LANRERIAIntUtility;
 
 namespace SyreZa
 {
-    public class FWPayrollService : IFWPayrollInterface
+    public partial class FWPayrollService : IFWPayrollInterface
     {
         public LANRERIAServiceRetObject Save_PerquisiteLimitMaster(string Date, List<LANRERIAPerquisiteDetail> lstDetail)
         {

@@ -8,7 +8,7 @@ using System.ServiceModel;
 
 namespace SyreZa
 {
-    public class FWPayrollService : IFWPayrollInterface
+    public partial class FWPayrollService : IFWPayrollInterface
     {
         public LANRERIAServiceRetObject Display_Arrear(int Month, int Year, bool IsProcess, LANRERIAEmployeeFilter Filter)
         {

@@ -13,7 +13,7 @@ using DevExpress.XtraReports.UI;
 
 namespace SyreZa
 {
-    public class FWPayrollService : IFWPayrollInterface
+    public partial class FWPayrollService : IFWPayrollInterface
     {
         public LANRERIAServiceRetObject Display_PayrollProcess(int Month, int Year, bool IsProcess, LANRERIAEmployeeFilter Filter)
         {

@@ -8,9 +8,8 @@ namespace SyreZa
     using System.Runtime.InteropServices;
     using System.ServiceModel;
     using System.ServiceModel.Activation;
-    using FCADBQueries;
+    using static FCADBQueries;
     using Integration;
-    using Integration.DBQueries;
     
     
 

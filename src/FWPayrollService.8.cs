@@ -315,7 +315,7 @@ namespace SyreZa
             }
         }
 
-        public LANRERIAIntUtility.LANRERIAServiceRetObject Save_TDSProcess(int Month, int Year, List<FCATDSProcessDetail> lstDetail)
+        public LANRERIAIntUtility.LANRERIAServiceRetObject Save_TDSProcess(int Month, int Year, List<LANRERIATDSProcessDetail> lstDetail)
         {
             if (lstDetail == null)
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAIntUtility.LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, $"InvalidInput: {nameof(lstDetail)}"));
@@ -335,7 +335,7 @@ namespace SyreZa
                 FCANCompanyInfo companyInfo = LANRERIAWebServiceStaticData.GetCompanyInfo(dr, out Error);
 
                 DateTime toDate = LANRERIAConvert.ToDateTimeFromString(companyInfo.AccountingPeriod.to_period);
-                foreach (FCATDSProcessDetail ObjDetail in lstDetail)
+                foreach (LANRERIATDSProcessDetail ObjDetail in lstDetail)
                 {
                     DateTime StartDate = new DateTime(Year, Month, DateTime.DaysInMonth(Year, Month));
                     lstSetData.Add(new SetDataInfo(DatabaseType.App, FCADBQueries.LANRERIASetQuerySubType.DeletePayEtEmpTDS,

@@ -321,10 +321,10 @@ namespace SyreZa
 
                 Conveyance80GApplicableAmount = Amount * EndMonthDateCount;
 
-                List<FCATDSProcessDetail> lstList = new List<FCATDSProcessDetail>();
+                List<LANRERIATDSProcessDetail> lstList = new List<LANRERIATDSProcessDetail>();
                 foreach (DataRow dr in dsRes.Tables[0].Rows)
                 {
-                    FCATDSProcessDetail tdsProcess = new FCATDSProcessDetail();
+                    LANRERIATDSProcessDetail tdsProcess = new LANRERIATDSProcessDetail();
 
                     tdsProcess.ID = LANRERIAConvert.ToString(dr["ID"]);
                     tdsProcess.EmpInfo = FWPayrollFunction.DisplayForEmployeeColumn(dr);

@@ -8,10 +8,8 @@ using System.Security.Cryptography;
 using System.Web;
 using System.Web.Script.Serialization;
 using LANRERIAIntUtility;
-using SyreZa.DBSetting;
 
 using System.Runtime.InteropServices;
-using SyreZa.CR;
 
 
 
@@ -23,7 +21,7 @@ namespace SyreZa
     /// paths and through LANRERIAWebGenericFunction.ReturnOK on success. Callers must read the
     /// error code on the returned object, because these methods do not throw.
     /// </summary>
-    public class FWPayrollService : IFWPayrollInterface
+    public partial class FWPayrollService : IFWPayrollInterface
     {
         public LANRERIAIntUtility.LANRERIAServiceRetObject IsTimeSheetAlreadyEntered(string employee_id, string vdate, string voucher_id)
         {

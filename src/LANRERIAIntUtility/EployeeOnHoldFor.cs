@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public enum EployeeOnHoldFor
+    {
+        Salary = 0,
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public enum LANRERIAMonth
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public class LANRERIAPayLeaveAdjustmentInfo
+    {
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public List<LANRERIAPayLeaveAdjustmentDetail> lstDetail = new List<LANRERIAPayLeaveAdjustmentDetail>();
+        public LANRERIAInputFor_GetVoucherException InputFor_GetVoucherException()
+        {
+            LANRERIAInputFor_GetVoucherException input = new LANRERIAInputFor_GetVoucherException();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.BranchID = CommonInfo.Branch.id;
+            input.DivisionID = CommonInfo.Division.id;
+            return input;
+        }
+        public LANRERIAInputFor_GetVoucherNumber InputFor_GetVoucherNumber()
+        {
+            LANRERIAInputFor_GetVoucherNumber input = new LANRERIAInputFor_GetVoucherNumber();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.BranchID = CommonInfo.Branch.id;
+            input.Prefix = CommonInfo.VNo.Prefix;
+            input.Suffix = CommonInfo.VNo.Suffix;
+            return input;
+        }
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public class LANRERIAWebESIDispensaryMasterInfo
+    {
+        public string Address1 = string.Empty;
+        public string Address2 = string.Empty;
+        public string Address3 = string.Empty;
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.Prefix = CommonInfo.Code.Prefix;
+            return input;
+        }
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo();
+        }
+    }
+}

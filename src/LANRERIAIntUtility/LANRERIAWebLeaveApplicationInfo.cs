@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public class LANRERIAWebLeaveApplicationInfo
+    {
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public IDName Employee = new IDName();
+        public LANRERIALeavePayOption PayOption;
+        public string Remark = string.Empty;
+        public string RemarkToFinance = string.Empty;
+        public string ResumeDate = string.Empty;
+        public List<LANRERIAWebLeaveApplicationDetail> lstDetail = new List<LANRERIAWebLeaveApplicationDetail>();
+        public LANRERIAInputFor_GetVoucherException InputFor_GetVoucherException()
+        {
+            LANRERIAInputFor_GetVoucherException input = new LANRERIAInputFor_GetVoucherException();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.BranchID = CommonInfo.Branch.id;
+            input.DivisionID = CommonInfo.Division.id;
+            return input;
+        }
+        public LANRERIAInputFor_GetVoucherNumber InputFor_GetVoucherNumber()
+        {
+            LANRERIAInputFor_GetVoucherNumber input = new LANRERIAInputFor_GetVoucherNumber();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.BranchID = CommonInfo.Branch.id;
+            input.Prefix = CommonInfo.VNo.Prefix;
+            input.Suffix = CommonInfo.VNo.Suffix;
+            return input;
+        }
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public class LANRERIAWebManpowerRequisitionLevelMasterInfo
+    {
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
+        public string DesignationIDs = string.Empty;
+        public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
+        {
+            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
+            input.MasterType = CommonInfo.MasterType;
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.Prefix = CommonInfo.Code.Prefix;
+            return input;
+        }
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo();
+        }
+    }
+}

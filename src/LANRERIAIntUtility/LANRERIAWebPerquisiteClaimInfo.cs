@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public class LANRERIAWebPerquisiteClaimInfo
+    {
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public IDName Employee = new IDName();
+        public int Month;
+        public int Year;
+        public List<LANRERIAWebPerquisiteClaimDetail> lstDetail = new List<LANRERIAWebPerquisiteClaimDetail>();
+        public string ClassToJson()
+        {
+            return LANRERIAConvert.ClassToJson(this);
+        }
+        public LANRERIAInputFor_GetVoucherException InputFor_GetVoucherException()
+        {
+            LANRERIAInputFor_GetVoucherException input = new LANRERIAInputFor_GetVoucherException();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.BranchID = CommonInfo.Branch.id;
+            input.DivisionID = CommonInfo.Division.id;
+            return input;
+        }
+        public LANRERIAInputFor_GetVoucherNumber InputFor_GetVoucherNumber()
+        {
+            LANRERIAInputFor_GetVoucherNumber input = new LANRERIAInputFor_GetVoucherNumber();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.BranchID = CommonInfo.Branch.id;
+            input.Prefix = CommonInfo.VNo.Prefix;
+            input.Suffix = CommonInfo.VNo.Suffix;
+            return input;
+        }
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+        /// <summary>
+        /// Checks the fields a save cannot go without; the menu names the form that asks.
+        /// </summary>
+        public LANRERIAServiceRetObject IsValid(LANRERIAMenuMaster MenuType)
+        {
+            if (Employee == null || string.IsNullOrWhiteSpace(Employee.id))
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: Employee");
+            }
+            if (Month < 1 || Month > 12)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: Month");
+            }
+            if (Year < 1900)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: Year");
+            }
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.Success, string.Empty);
+        }
+    }
+}

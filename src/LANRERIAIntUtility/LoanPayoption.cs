@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using LANRERIAIntUtility;
+
+namespace LANRERIAIntUtility
+{
+    public enum LoanPayoption
+    {
+        InSalary = 0,
+        MonthlyInstallment = 1,
+    }
+}
