@@ -26,7 +26,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayPayETLoan,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayETLoan,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
@@ -145,7 +145,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
                                                 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayEmp_TT_Tour,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEmp_TT_Tour,
                     extendedData.db_name,
                     new object[] { ID, (int)VType, }, false, out strErrorMsg, true);
 
@@ -224,7 +224,7 @@ namespace SyreZa
 
                 sqlCollection.Add(
                         new SetDataInfo(DatabaseType.MySQL,
-                        FCADBQueries.FCASetQuerySubType.DeleteEmployeeAttendanceForDay,
+                        FCADBQueries.LANRERIASetQuerySubType.DeleteEmployeeAttendanceForDay,
                         new QueryParamML[] {
                                 new QueryParamML(ParamTypeML.STR, info.Employee.id),
                                 new QueryParamML(ParamTypeML.DTM, info.Date),
@@ -235,7 +235,7 @@ namespace SyreZa
 
                 sqlCollection.Add(
                         new SetDataInfo(DatabaseType.MySQL,
-                        FCADBQueries.FCASetQuerySubType.SaveEtAttendance,
+                        FCADBQueries.LANRERIASetQuerySubType.SaveEtAttendance,
                         new QueryParamML[] {
                                 new QueryParamML(ParamTypeML.STR, Guid.NewGuid()),
                                 new QueryParamML(ParamTypeML.STR, info.Employee.id)
@@ -410,7 +410,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayEtPerquisiteClaim,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayEtPerquisiteClaim,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
@@ -523,7 +523,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.FCAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan,
+                DataSet ds = FCAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan,
                     extendedData.db_name,
                     new object[] { ID, }, false, out strErrorMsg, true);
 
