@@ -286,7 +286,7 @@ namespace SyreZa
 
                 string safeEmpID = (emp_id ?? string.Empty).Replace("'", "''");
 
-                DataSet ds = FWDataFunctions.GetMiscData(" Select " + FCAGuidConstants.strEmpColumn +
+                DataSet ds = FWDataFunctions.GetMiscData(" Select " + LANRERIAGuidConstants.strEmpColumn +
 
                     " Att.ID as ID, Att.InDateTime, Att.OutDateTime, PayMstShift.SworkTime as ShiftInTime, " +
                     "PayMstShift.EWorkTime as ShiftOutTime,   " +
@@ -308,7 +308,7 @@ namespace SyreZa
 
                     " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = " +
                     "(Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID Order By EffectiveFrom Desc Limit 1) " +
-                    FCAGuidConstants.strEmpJoining +
+                    LANRERIAGuidConstants.strEmpJoining +
 
                     " LEFT OUTER JOIN PayMstShift ON PayMstShift.ID = Posting.ShiftID " +
                     " LEFT OUTER JOIN PayEtAttendenceDaily Att ON (Att.EmpID = Emp.ID And ForDate = FCA_QUERY_FORMATDATE(" +
