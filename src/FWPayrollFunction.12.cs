@@ -45,9 +45,9 @@ namespace SyreZa
                         LANRERIASetQuerySubType.SavePayrollLWF,
                         new QueryParamML(ParamTypeML.Guid, Guid.NewGuid()),
                         new QueryParamML(ParamTypeML.Integer, Year),
-                        new QueryParamML(ParamTypeML.Guid, info.StateISID),
-                        new QueryParamML(ParamTypeML.Guid, info.LWFEmployee),
-                        new QueryParamML(ParamTypeML.Guid, info.LWFEmployer)
+                        new QueryParamML(ParamTypeML.Integer, info.StateISID),
+                        new QueryParamML(ParamTypeML.Double, info.LWFEmployee),
+                        new QueryParamML(ParamTypeML.Double, info.LWFEmployer)
                     ));
                 }
                 

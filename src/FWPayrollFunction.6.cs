@@ -74,9 +74,9 @@ namespace SyreZa
                 // The whole list goes to SaveVoucher as one database save, so the list order is
                 // the order the writes run in.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePMEtTimesheet,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix),
@@ -85,7 +85,7 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.CombineVoucherNumber),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
-                    new QueryParamML(ParamTypeML.Int, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
                     new QueryParamML(ParamTypeML.Datetime, info.ToDate)
                 ));
                 // Each detail row takes the same CommonInfo.ID that the master row is saved with.
@@ -95,21 +95,21 @@ namespace SyreZa
                     // Hours go to the database as given. TotalHours is passed through and not
                     // recomputed from NormalHours and OTHours here.
                     lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePMEtTimesheetDetail,
-                        new QueryParamML(ParamTypeML.Int, fcawts.ID),
-                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Employee.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute1.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute2.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute3.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute4.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute5.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute6.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute7.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute8.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute9.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute10.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Function.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Activity.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.ID),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Employee.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute1.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute2.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute3.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute4.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute5.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute6.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute7.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute8.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute9.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute10.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Function.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Activity.id),
                         new QueryParamML(ParamTypeML.Text, fcawts.Description),
                         new QueryParamML(ParamTypeML.Decimal, fcawts.NormalHours),
                         new QueryParamML(ParamTypeML.Decimal, fcawts.OTHours),
@@ -161,15 +161,15 @@ namespace SyreZa
 
                 //Save the perquisiteClaim master
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaim,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Division.id),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VType.GetHashCode()),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix),
                     new QueryParamML(ParamTypeML.Datetime, info.CommonInfo.VDate),
-                    new QueryParamML(ParamTypeML.Int, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
                     new QueryParamML(ParamTypeML.Bigint, info.Month),
                     new QueryParamML(ParamTypeML.Bigint, info.Year),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
@@ -180,7 +180,7 @@ namespace SyreZa
                 // below are written again. A detail with no amount is skipped, so it drops out of
                 // the document once saved again.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.DeleteEtPerquisiteClaimdetail,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                 ));
 
                 foreach (LANRERIAWebPerquisiteClaimDetail fcawPCDetail in info.lstDetail)
@@ -189,8 +189,8 @@ namespace SyreZa
                     // no row is kept for it.
                     if (fcawPCDetail.Amount <= 0d) { continue; }//dont save as there is no amount claimed 
                     lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaimDetail,
-                        new QueryParamML(ParamTypeML.Int, fcawPCDetail.ID),
-                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, fcawPCDetail.ID),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VType.GetHashCode()),
                         new QueryParamML(ParamTypeML.Bigint, fcawPCDetail.PerqIndex),
                         new QueryParamML(ParamTypeML.Decimal, fcawPCDetail.Amount))
@@ -235,9 +235,9 @@ namespace SyreZa
                 // count and order must match the query exactly. The TDS-specific amount slots are
                 // zero for ESI, and the bank location slot is sent empty.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePayEtESI_PF_TDSChallan,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
-                    , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id)
-                    , new QueryParamML(ParamTypeML.Int, apiData.division_id)
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
+                    , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id)
+                    , new QueryParamML(ParamTypeML.Guid, apiData.division_id)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix)
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix)
@@ -246,7 +246,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.CombineVoucherNumber)
-                    , new QueryParamML(ParamTypeML.Int, info.Bank.id)
+                    , new QueryParamML(ParamTypeML.Guid, info.Bank.id)
                     , new QueryParamML(ParamTypeML.Text, string.Empty) //canbe put for bank location
                     , new QueryParamML(ParamTypeML.Text, info.SerialNo)
                     , new QueryParamML(ParamTypeML.Bigint, info.PaymentMode.GetHashCode())
@@ -308,9 +308,9 @@ namespace SyreZa
                 // the first amount slots, while the ESI wage and percentage slots get zero and the
                 // cheque number gets null. Keep the positions in step with SaveUpdate_ESIChallan.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePayEtESI_PF_TDSChallan,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
-                    , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id)
-                    , new QueryParamML(ParamTypeML.Int, apiData.division_id)
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
+                    , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id)
+                    , new QueryParamML(ParamTypeML.Guid, apiData.division_id)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix)
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix)
@@ -319,7 +319,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.CombineVoucherNumber)
-                    , new QueryParamML(ParamTypeML.Int, info.Bank.id)
+                    , new QueryParamML(ParamTypeML.Guid, info.Bank.id)
                     , new QueryParamML(ParamTypeML.Text, info.BankBSRCode)
                     , new QueryParamML(ParamTypeML.Text, info.SerialNo)
                     , new QueryParamML(ParamTypeML.Bigint, info.PaymentMode.GetHashCode())
