@@ -5,35 +5,129 @@ namespace SyreZa
     public partial class FCADBQueries
     {
         /// <summary>
-        /// The payroll masters' display queries; the column names are the ones the Display_
-        /// operations read from the row.
+        /// The payroll reads; the column names and aliases are the ones the callers read from the
+        /// row. A {n} that holds a caller's " And ..." filter text is written as it comes.
         /// </summary>
         static partial void AddGetQueriesPayroll()
         {
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstShiftByID, new LANRERIAQuery(
-                "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, SworkTime, EWorkTime, BreakFrom, Breakupto, BreakFrom2, Breakupto2, BreakFrom3, Breakupto3 " +
-                "From PayMstShift Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
-
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstESIDispensaryByID, new LANRERIAQuery(
-                "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, FLName, ISNULL(Inactive, 0) as Inactive, Address1, Address2, Address3 " +
-                "From PayMstESIDispensary Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
-
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEmp_TT_Tour, new LANRERIAQuery(
+                "Select T.ID, T.BranchID, T.DivisionID, T.Prefix, T.VNo, T.Suffix, T.CombinedVNo, T.DocumentStatus, T.ApprovalStatus, T.VDate, T.EmpID, Emp.Name as EmpName, T.Reason_Issue, T.HRUpdate, T.IssueCategoryID, C.Name as IssueCategoryName, T.PeriodFrom, T.PeriodTo From PayETEmpGP_TT_Tour T LEFT OUTER JOIN PayMstEmployee Emp ON Emp.ID = T.EmpID LEFT OUTER JOIN PayMstCommon C ON C.ID = T.IssueCategoryID Where T.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.VType = LANRERIA_QUERY_FORMATNUMBER({1})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtLeaveAdjustment, new LANRERIAQuery(
+                "Select A.ID, A.BranchID, A.DivisionID, A.Prefix, A.VNo, A.Suffix, A.CombinedVNo, A.DocumentStatus, A.ApprovalStatus, A.VDate, D.ID as DetailID, D.EmpID, Emp.Name as EmployeeName, D.LeaveID, L.Name as LeaveName, D.AdjustmentType, D.Days, D.Rate, D.Amount, D.Remark From PayEtLeaveAdjustment A LEFT OUTER JOIN PayEtLeaveAdjustmentDetail D ON D.VID = A.ID LEFT OUTER JOIN PayMstEmployee Emp ON Emp.ID = D.EmpID LEFT OUTER JOIN PayMstLeave L ON L.ID = D.LeaveID Where A.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPerquisiteClaim, new LANRERIAQuery(
+                "Select C.ID, C.BranchID, C.DivisionID, C.Prefix, C.VNo, C.Suffix, C.CombinedVNo, C.DocumentStatus, C.ApprovalStatus, C.VDate, C.EmpID, C.Month, C.Year, D.ID as DetailID, D.PerqIndex, D.Amount From PayEtEmployeePerquisiteClaim C LEFT OUTER JOIN PayEtEmployeePerquisiteClaimDetail D ON D.VID = C.ID Where C.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By D.PerqIndex"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEvaluation, new LANRERIAQuery(
+                "Select ID, Name, MasterType From PayMstCommon Where MasterType IN (LANRERIA_QUERY_FORMATNUMBER({0}), LANRERIA_QUERY_FORMATNUMBER({1})) And ISNULL(Inactive, 0) = 0 Order By MasterType, Name"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayFreezePayroll, new LANRERIAQuery(
+                "Select Month, Year, FreezeOn From PayETFreezePayroll Order By Year, Month"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayFullAndFinal, new LANRERIAQuery(
+                "Select ID, BranchID, DivisionID, Prefix, VNo, Suffix, CombinedVNo, DocumentStatus, ApprovalStatus, VDate, EmpID, ReleivingDate, SalaryDays, SalaryAmount, LeaveSalaryDays as LeaveSalDays, LeaveSalaryAmount as LeaveSalAmount, IndemnityDays, IndemnityAmount, AddNotificationSalaryDays as AddNoticeDays, AddNotificationSalaryAmount as AddNoticeAmount, LessNotificationSalaryDays as LessNoticeDays, LessNotificationSalaryAmount as LessNoticeAmount, BonusAmount, OtherAdditionAmount as AddOtherAmount, OtherDebitsAmount as LessOtherAmount, FinanceDebitsAmount as FinanceDebits, NetPayable, LoanAmount, OtherDebitsDescription as OtherDebitDescription, StopInFinance, LeavePaidDate, IndemnityPaidDate From PayEtEmpFullandFinal Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayHolidays, new LANRERIAQuery(
+                "Select Description, FromDate, ToDate, Type From PayMstHolidays Where DivisionID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And StateID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And Year = LANRERIA_QUERY_FORMATNUMBER({2}) Order By FromDate"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayHolidaysForDivision, new LANRERIAQuery(
+                "Select FromDate, ISNULL(ToDate, FromDate) as ToDate, Type, StateID From PayMstHolidays Where DivisionID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By FromDate"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayITDeclaration, new LANRERIAQuery(
+                "Select D.ID, D.VID, D.Date, D.Year, D.DeductionID, M.Name as Deduction, D.OtherIncome, D.Amount, D.Taxable, D.PF, D.TDS, D.Surcharge, D.EDUCess, D.HRAApr, D.HRAMay, D.HRAJun, D.HRAJul, D.HRAAug, D.HRASep, D.HRAOct, D.HRANov, D.HRADec, D.HRAJan, D.HRAFeb, D.HRAMar, D.EarningInterestOnSaving as EarningIntOnSaving, D.Approved, D.ApprovalRemark From PayEtEmpITDeclaration D LEFT OUTER JOIN PayMstITDeduction M ON M.ID = D.DeductionID Where D.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And D.Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayITDeductionByID, new LANRERIAQuery(
                 "Select ID, Name, Section, SubSection From PayMstITDeduction Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
-
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayITPTSlab, new LANRERIAQuery(
+                "Select ID, FromAmount, ToAmount, TaxRate, SpecialAmount, SpecialMonth From PayMstIT_PTSlab Where 1 = 1 {1} Order By FromAmount"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLWFSlab, new LANRERIAQuery(
+                "Select L.StateISID, S.Name as StateName, L.LWFEmployee, L.LWFEmployer From PayMstLWF L LEFT OUTER JOIN MstState S ON S.ISID = L.StateISID Where L.Year = LANRERIA_QUERY_FORMATNUMBER({1}) Order By S.Name"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLoanSchemeByID, new LANRERIAQuery(
-                "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, FLName, ISNULL(Inactive, 0) as Inactive, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestRate " +
-                "From PayMstLoanScheme Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
-
+                "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, FLName, ISNULL(Inactive, 0) as Inactive, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestRate From PayMstLoanScheme Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommonByID, new LANRERIAQuery(
+                "Select ID, Name, Code, Prefix, Num, FLName, ISNULL(Inactive, 0) as Inactive, MasterType From PayMstCommon Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployee, new LANRERIAQuery(
+                "Select * From PayMstEmployee Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployeeExperience, new LANRERIAQuery(
+                "Select ID, CompanyName, Designation, Place, PeriodYear, PeriodMonth, ReasonofLeaving, FromDate, ToDate From PayMstEmployeeExperience Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployeeNominee, new LANRERIAQuery(
+                "Select ID, Name, Relationship, Address1, Address2, Address3, CityID, StateID, CountryID, Pin, CellNo, PhoneNo, Fax, Email, DOB, NomineeType From PayMstEmployeeNominee Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployeeQualification, new LANRERIAQuery(
+                "Select ID, Degree, PassingYear, Institute, Score From PayMstEmployeeQualification Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPMEtTimeSheet, new LANRERIAQuery(
+                "Select T.ID, T.BranchID, T.DivisionID, T.Prefix, T.VNo, T.Suffix, T.CombinedVNo, T.DocumentStatus, T.ApprovalStatus, T.VDate, T.EmpID, Emp.Name as EmpName, T.ToDate, D.ID as DetailID, D.FunctionID, F.Name as FunctionName, D.ActivityID, A.Name as ActivityName, D.Description, D.NormalHrs, D.OTHrs, D.TotalHrs as Time, D.SchDate, D.GLAttribID1, D.GLAttribID2, D.GLAttribID3, D.GLAttribID4, D.GLAttribID5, D.GLAttribID6, D.GLAttribID7, D.GLAttribID8, D.GLAttribID9, D.GLAttribID10, '' as GLAttribName1, '' as GLAttribName2, '' as GLAttribName3, '' as GLAttribName4, '' as GLAttribName5, '' as GLAttribName6, '' as GLAttribName7, '' as GLAttribName8, '' as GLAttribName9, '' as GLAttribName10 From PMEtTimeSheet T LEFT OUTER JOIN PMEtTimeSheetDetail D ON D.VID = T.ID LEFT OUTER JOIN PayMstEmployee Emp ON Emp.ID = T.EmpID LEFT OUTER JOIN PayMstCommon F ON F.ID = D.FunctionID LEFT OUTER JOIN PayMstCommon A ON A.ID = D.ActivityID Where T.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By D.SchDate"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayETLoan, new LANRERIAQuery(
+                "Select L.ID, L.BranchID, L.DivisionID, L.Prefix, L.VNo, L.Suffix, L.CombinedVNo, L.DocumentStatus, L.ApprovalStatus, L.VDate, L.EmpID, Emp.Name as EmpName, L.LoanID, S.Name as LoanName, L.Amount, L.ApprovedAmount, L.Period, L.InterestType, L.InterestRate, L.InterestAmount, L.TotalAmount, L.NoofInst, L.Payable, L.InstAmount, L.PayOption, L.FirstInstallment, L.Purpose, L.PaidBy, L.ChequeNo, L.ChequeDate, L.BankID, B.Name as BankName, L.LoanStatus, D.ID as detailID, D.Date, D.Amount as DetailAmount, D.InstNo, MstBranch.Name as BranchName, MstDivision.Name as DivisionName From PayEtLoan L LEFT OUTER JOIN PayEtLoanDetail D ON D.MasterID = L.ID LEFT OUTER JOIN PayMstEmployee Emp ON Emp.ID = L.EmpID LEFT OUTER JOIN PayMstLoanScheme S ON S.ID = L.LoanID LEFT OUTER JOIN MstReferenceBank B ON B.ID = L.BankID LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = L.BranchID LEFT OUTER JOIN MstDivision ON MstDivision.ID = L.DivisionID Where L.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By D.InstNo"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayEtESI_PF_TDSChallan, new LANRERIAQuery(
+                "Select ID, BranchID, DivisionID, Prefix, VNo, Suffix, CombinedVNo, DocumentStatus, ApprovalStatus, VDate, VType, BankID, BankBSRCode, ChallanSNo, PaidBy, Month, Year, TDS, Surcharge, EDU, Penalty, Interest, Other, Total, TotalNos, TotalWages, EmpPer, EmpAmount, EmployerPer, EmployerAmount, ChequeNo, AC1Nos, AC1Wages, AC10Nos, AC10Wages, AC21Nos, AC21Wages From PayEtESI_PF_TDSChallan Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayEtEmpOnHold, new LANRERIAQuery(
+                "Select ID, EmpID, HoldFor, FromDate, ToDate, Reason From PayEtEmpOnHold Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By FromDate"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayEtLeave, new LANRERIAQuery(
+                "Select L.ID, L.BranchID, L.DivisionID, L.Prefix, L.VNo, L.Suffix, L.CombinedVNo, L.DocumentStatus, L.ApprovalStatus, L.VDate, L.EmpID, L.Remark, L.RemarkToFinance, L.ResumeDate, L.PayOption, D.ID as DetailID, D.LeaveID, M.Name as LeaveName, D.FromDate, D.ToDate, D.Period, D.LeaveIn, D.Amount, D.Rate, D.Reason, D.LeavePeriodType From PayEtLeave L LEFT OUTER JOIN PayEtLeaveDetail D ON D.VID = L.ID LEFT OUTER JOIN PayMstLeave M ON M.ID = D.LeaveID Where L.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By D.FromDate"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayEtPFExtin, new LANRERIAQuery(
+                "Select ID, EmployerAC1, EmployerAC10, EmployerAC2, EmployerAC21, EmployerAC22, EmployeeAC1, EmployeeAC10, EmployeeAC2, EmployeeAC21, EmployeeAC22, AdminChAC1, AdminChAC10, AdminChAC2, AdminChAC21, AdminChAC22, InspChAC1, InspChAC10, InspChAC2, InspChAC21, InspChAC22, PenaltyChAC1, PenaltyChAC10, PenaltyChAC2, PenaltyChAC21, PenaltyChAC22, MiscChAC1, MiscChAC10, MiscChAC2, MiscChAC21, MiscChAC22, InterestAC1, InterestAC10, InterestAC2, InterestAC21, InterestAC22 From PayEtPFChallanExtin Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstCommon, new LANRERIAQuery(
+                "Select ID, Name, Code, FLName, ISNULL(Inactive, 0) as Inactive, Type, TypeName, ParentID, Misc1 From PayMstCommon Where MasterType = LANRERIA_QUERY_FORMATNUMBER({0}) And ISNULL(Inactive, 0) = 0 Order By Name"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstCommonByID, new LANRERIAQuery(
-                "Select C.ID, C.Name, C.Code, C.Prefix, C.Num, C.FLName, ISNULL(C.Inactive, 0) as Inactive, C.MasterType, C.Type, C.TypeName, C.Misc1, " +
-                "C.ParentID, P.Name as ParentName " +
-                "From PayMstCommon C LEFT OUTER JOIN PayMstCommon P ON P.ID = C.ParentID Where C.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
-
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayHolidays, new LANRERIAQuery(
-                "Select Description, FromDate, ToDate, Type From PayMstHolidays " +
-                "Where DivisionID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And StateID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And Year = LANRERIA_QUERY_FORMATNUMBER({2}) " +
-                "Order By FromDate"));
+                "Select C.ID, C.Name, C.Code, C.Prefix, C.Num, C.FLName, ISNULL(C.Inactive, 0) as Inactive, C.MasterType, C.Type, C.TypeName, C.Misc1, C.ParentID, P.Name as ParentName From PayMstCommon C LEFT OUTER JOIN PayMstCommon P ON P.ID = C.ParentID Where C.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstESIDispensaryByID, new LANRERIAQuery(
+                "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, FLName, ISNULL(Inactive, 0) as Inactive, Address1, Address2, Address3 From PayMstESIDispensary Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstEmpSalary, new LANRERIAQuery(
+                "Select Top 1 * From PayMstEmployeeSalary Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({1}) Order By EffectiveFrom Desc"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstEmployeePosting, new LANRERIAQuery(
+                "Select Top 1 Posting.*, MstBranch.Name as BranchName, MstDivision.Name as DivisionName, Dept.Name as DeptName, Desig.Name as DesigName, Grade.Name as Grade, Cat.Name as Category, PayMstShift.Name as Shift, LateInRule.Name as LateInRule, EarlyOutRule.Name as EarlyOutRule, Sec.Name as SectionName, Circle.Name as CircleName, Zone.Name as ZoneName, Loc.Name as LocationName, Parent.Name as ParentName From PayMstEmployeePosting Posting LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = Posting.BranchID LEFT OUTER JOIN MstDivision ON MstDivision.ID = Posting.DivisionID LEFT OUTER JOIN PayMstCommon Dept ON Dept.ID = Posting.DeptID LEFT OUTER JOIN PayMstCommon Desig ON Desig.ID = Posting.DesigID LEFT OUTER JOIN PayMstCommon Grade ON Grade.ID = Posting.GradeID LEFT OUTER JOIN PayMstCommon Cat ON Cat.ID = Posting.CategoryID LEFT OUTER JOIN PayMstShift ON PayMstShift.ID = Posting.ShiftID LEFT OUTER JOIN PayMstLateRule LateInRule ON LateInRule.ID = (Select Top 1 ID From PayMstLateRule Where MasterID = Posting.LateInID) LEFT OUTER JOIN PayMstLateRule EarlyOutRule ON EarlyOutRule.ID = (Select Top 1 ID From PayMstLateRule Where MasterID = Posting.EarlyOutID) LEFT OUTER JOIN PayMstCommon Sec ON Sec.ID = Posting.SectionID LEFT OUTER JOIN PayMstCommon Circle ON Circle.ID = Posting.CircleID LEFT OUTER JOIN PayMstCommon Zone ON Zone.ID = Posting.ZoneID LEFT OUTER JOIN PayMstCommon Loc ON Loc.ID = Posting.LocationID LEFT OUTER JOIN PayMstEmployee Parent ON Parent.ID = Posting.ParentID Where Posting.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And Posting.EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({1}) Order By Posting.EffectiveFrom Desc"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstLateRule, new LANRERIAQuery(
+                "Select MasterID as ID, Name, Code, Prefix, Num, ISNULL(Inactive, 0) as Inactive, PointValue, AllowedPoints, LateUpto, Nos_Point, Type From PayMstLateRule Where MasterID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By LateUpto"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstLeave, new LANRERIAQuery(
+                "Select ID, Name, Code, Applicable, BalTrans, Cashable, LeaveType, LeaveIndemnity, Calculation, EncashCalculation, FullFinalCalculation, DeductionBasedOn, ContinueLeave From PayMstLeave Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstPositionType, new LANRERIAQuery(
+                "Select P.ID, P.DivisionID, MstDivision.Name as DivisionName, P.BranchID, MstBranch.Name as BranchName, P.DepartmentID, Dept.Name as DepartmentName, P.SubDepartmentID, SubDept.Name as SubDepartmentName, P.DesignationID, Desig.Name as DesignationName, P.CategoryID, Cat.Name as CategoryName, P.GradeID, Grade.Name as GradeName, P.CircleID, Circle.Name as CircleName, P.ZoneID, Zone.Name as ZoneName, P.LocationID, Loc.Name as LocationName, P.QualificationID, Qual.Name as QualificationName, P.CertificationID, Cert.Name as CertificationName, P.CTCMin, P.CTCMax, P.Description From PayMstPositionType P LEFT OUTER JOIN MstDivision ON MstDivision.ID = P.DivisionID LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = P.BranchID LEFT OUTER JOIN PayMstCommon Dept ON Dept.ID = P.DepartmentID LEFT OUTER JOIN PayMstCommon SubDept ON SubDept.ID = P.SubDepartmentID LEFT OUTER JOIN PayMstCommon Desig ON Desig.ID = P.DesignationID LEFT OUTER JOIN PayMstCommon Cat ON Cat.ID = P.CategoryID LEFT OUTER JOIN PayMstCommon Grade ON Grade.ID = P.GradeID LEFT OUTER JOIN PayMstCommon Circle ON Circle.ID = P.CircleID LEFT OUTER JOIN PayMstCommon Zone ON Zone.ID = P.ZoneID LEFT OUTER JOIN PayMstCommon Loc ON Loc.ID = P.LocationID LEFT OUTER JOIN PayMstCommon Qual ON Qual.ID = P.QualificationID LEFT OUTER JOIN PayMstCommon Cert ON Cert.ID = P.CertificationID Order By Desig.Name"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstShiftByID, new LANRERIAQuery(
+                "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, SworkTime, EWorkTime, BreakFrom, Breakupto, BreakFrom2, Breakupto2, BreakFrom3, Breakupto3 From PayMstShift Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPermitITDeclaration, new LANRERIAQuery(
+                "Select Month, Year, FreezeOn From PayETPermitITDeclaration Order By Year, Month"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayResignTerminate, new LANRERIAQuery(
+                "Select ID, BranchID, DivisionID, Prefix, VNo, Suffix, CombinedVNo, DocumentStatus, ApprovalStatus, VDate, EmpID, Type, Reason, DesiredDate, Acceptance, ReleivingDate From PayEtEmpResignTermination Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.Display_LeaveOpening, new LANRERIAQuery(
+                "Select T.EmpID, Sum(ISNULL(T.LeaveNo, 0)) as LeaveNo, Sum(ISNULL(T.Amount, 0)) as Amount From PayEtLeaveTransaction T Where T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.CombinedVNo = 'Opening' And T.VDate = LANRERIA_QUERY_FORMATDATE({1}) {2} Group By T.EmpID"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetConGradeComCalculation, new LANRERIAQuery(
+                "Select Alias, Calculation, SerialNo From PayConGradeCompCalculation Where GradeID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By SerialNo"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetEmployeeInfoByAadharCard, new LANRERIAQuery(
+                "Select ID, Code, Name, FatherName, DOB, CellNo, Email, JoiningDate From PayMstEmployee Where CivilIDNo = '{0}' And ID <> LANRERIA_QUERY_FORMATUNIQUEID({1})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPerquisiteLimit, new LANRERIAQuery(
+                "Select P.PerqIndex, P.Amount as Limit, P.Amount - ISNULL((Select Sum(CD.Amount) From PayEtEmployeePerquisiteClaimDetail CD LEFT OUTER JOIN PayEtEmployeePerquisiteClaim C ON C.ID = CD.VID Where C.EmpID = P.EmpID And CD.PerqIndex = P.PerqIndex And C.VDate >= LANRERIA_QUERY_FORMATDATE({5}) And C.VDate <= LANRERIA_QUERY_FORMATDATE({6}) And (LANRERIA_QUERY_FORMATUNIQUEID({4}) IS NULL Or C.ID <> LANRERIA_QUERY_FORMATUNIQUEID({4}))), 0) as AvailableLimit, ISNULL((Select Sum(CD.Amount) From PayEtEmployeePerquisiteClaimDetail CD LEFT OUTER JOIN PayEtEmployeePerquisiteClaim C ON C.ID = CD.VID Where C.EmpID = P.EmpID And CD.PerqIndex = P.PerqIndex And C.VDate >= LANRERIA_QUERY_FORMATDATE({5}) And C.VDate <= LANRERIA_QUERY_FORMATDATE({6}) And (LANRERIA_QUERY_FORMATUNIQUEID({4}) IS NULL Or C.ID <> LANRERIA_QUERY_FORMATUNIQUEID({4}))), 0) as AlreadyConsumed From PayMstEmployeePerquisite P Where P.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And P.EffectiveFrom = (Select Max(EffectiveFrom) From PayMstEmployeePerquisite Where EmpID = P.EmpID And EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({1})) And LANRERIA_QUERY_FORMATNUMBER({2}) > 0 And LANRERIA_QUERY_FORMATNUMBER({3}) > 0 Order By P.PerqIndex"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.IsTimeSheetAlreadyEntered, new LANRERIAQuery(
+                "Select ID From PMEtTimeSheet Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And (LANRERIA_QUERY_FORMATUNIQUEID({1}) IS NULL Or ID <> LANRERIA_QUERY_FORMATUNIQUEID({1})) And VDate = LANRERIA_QUERY_FORMATDATE({2})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAttributeWiseDistribution, new LANRERIAQuery(
+                "Select * From PayEtPayrollAttributeDistribution Where Month = LANRERIA_QUERY_FORMATNUMBER({0}) And Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectBalanceLeave, new LANRERIAQuery(
+                "Select (Select Sum(Case When T.DebitCredit = 1 Then ISNULL(T.LeaveNo, 0) Else -ISNULL(T.LeaveNo, 0) End) From PayEtLeaveTransaction T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate <= LANRERIA_QUERY_FORMATDATE({2}) And (LANRERIA_QUERY_FORMATUNIQUEID({5}) IS NULL Or T.VID IS NULL Or T.VID <> LANRERIA_QUERY_FORMATUNIQUEID({5}))) as BalanceLevae, (Select Sum(Case When T.DebitCredit = 1 Then ISNULL(T.LeaveNo, 0) Else -ISNULL(T.LeaveNo, 0) End) From PayEtLeaveTransaction T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate < LANRERIA_QUERY_FORMATDATE({3})) as OpeningBalanceForYear, (Select Sum(Case When T.DebitCredit = 1 Then ISNULL(T.LeaveNo, 0) Else -ISNULL(T.LeaveNo, 0) End) From PayEtLeaveTransaction T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate < LANRERIA_QUERY_FORMATDATE({4})) as OpeningBalanceForMonth"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectESIChallanValueFromPayChart, new LANRERIAQuery(
+                "Select Count(ID) as Employees, Sum(ISNULL(ESIOn, 0)) as ESIOn, Sum(ISNULL(ESIDeduction, 0)) as ESIDeduction, Sum(ISNULL(EmployerESI, 0)) as EmployerESI From PayEtPayProcess Where Month = LANRERIA_QUERY_FORMATNUMBER({0}) And Year = LANRERIA_QUERY_FORMATNUMBER({1}) And ISNULL(ESIDeduction, 0) <> 0"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmpDebitDeductions, new LANRERIAQuery(
+                "Select D.ID, D.EmpID, D.Amount as AdjustAmount, D.GLID, GL.Name as GLName, D.SLID, SL.Name as SLName From PayEtEmpDebitDeductions D LEFT OUTER JOIN MstLedger GL ON GL.ID = D.GLID LEFT OUTER JOIN MstSubLedger SL ON SL.ID = D.SLID Where D.Month = LANRERIA_QUERY_FORMATNUMBER({0}) And D.Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmpLeaveApplicable, new LANRERIAQuery(
+                "Select A.ID, A.EmpID, A.LeaveID, L.Name as LeaveName, L.LeaveType, L.BalTrans, A.Numbers, A.SOPYears, A.BeforeSOP, A.AfterSOP From PayMstEmployeeLeaveApplicable A LEFT OUTER JOIN PayMstLeave L ON L.ID = A.LeaveID Where A.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) {1}"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmpLeaveApplicableAll, new LANRERIAQuery(
+                "Select A.ID, A.EmpID, A.LeaveID, L.Name as LeaveName, L.LeaveType, L.Applicable, L.BalTrans, A.Numbers, A.SOPYears, A.BeforeSOP, A.AfterSOP From PayMstEmployeeLeaveApplicable A LEFT OUTER JOIN PayMstLeave L ON L.ID = A.LeaveID Where 1 = 1 {0}"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmpPerquisite, new LANRERIAQuery(
+                "Select P.EmpID, P.PerqIndex, P.Amount, P.EffectiveFrom From PayMstEmployeePerquisite P Where 1 = 1 {2} Order By P.PerqIndex"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmpPerquisiteMonthly, new LANRERIAQuery(
+                "Select P.EmpID, P.PerqIndex, P.Amount as AdjustAmount, NULL as GLID, NULL as SLID From PayEtEmployeePerquisite P Where P.Month = LANRERIA_QUERY_FORMATNUMBER({0}) And P.Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmployeeInformation, new LANRERIAQuery(
+                "Select Emp.ID as id, Emp.ConfirmationDate, MstBranch.StateID, S.ESIValue, S.NPSValue, S.PFValue, S.LWFAmount, S.LWFEmployerAmount, S.ProfTaxValue, Emp.IndemnityPayableSlab, Emp.IndemnityPayableSlab2 From PayMstEmployee Emp LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = (Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID And EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({0}) Order By EffectiveFrom Desc) LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = Posting.BranchID LEFT OUTER JOIN PayMstEmployeeSalary S ON S.ID = (Select Top 1 ID From PayMstEmployeeSalary Where EmpID = Emp.ID And EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({0}) Order By EffectiveFrom Desc) Where Emp.ID = LANRERIA_QUERY_FORMATUNIQUEID({1})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLeaveAccrued, new LANRERIAQuery(
+                "Select T.ID, T.EmpID, T.LeaveID, T.Amount as AdjustAmount, L.GLID, L.SLID From PayEtLeaveTransaction T LEFT OUTER JOIN PayMstLeave L ON L.ID = T.LeaveID Where Month(T.VDate) = LANRERIA_QUERY_FORMATNUMBER({0}) And Year(T.VDate) = LANRERIA_QUERY_FORMATNUMBER({1}) And T.DebitCredit = 1 And ISNULL(T.Amount, 0) <> 0"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLeaveForEmployee, new LANRERIAQuery(
+                "Select PayEtLeaveDetail.ID, PayEtLeaveDetail.VID, PayEtLeaveDetail.LeaveID, PayEtLeaveDetail.FromDate, PayEtLeaveDetail.ToDate, PayEtLeaveDetail.Period, PayEtLeaveDetail.LeaveIn, PayEtLeaveDetail.LeavePeriodType, PayEtLeave.EmpID From PayEtLeaveDetail LEFT OUTER JOIN PayEtLeave ON PayEtLeave.ID = PayEtLeaveDetail.VID Where 1 = 1 {0} Order By PayEtLeaveDetail.FromDate"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLeaveInEmpMaster, new LANRERIAQuery(
+                "Select A.EmpID, Emp.Name as EmpName, A.LeaveID, L.Name as LeaveName, A.Numbers, A.SOPYears, A.BeforeSOP, A.AfterSOP From PayMstEmployeeLeaveApplicable A LEFT OUTER JOIN PayMstEmployee Emp ON Emp.ID = A.EmpID LEFT OUTER JOIN PayMstLeave L ON L.ID = A.LeaveID Where 1 = 1 {0} Order By Emp.Name, L.Name"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLeaveTaken, new LANRERIAQuery(
+                "Select Sum(ISNULL(D.Period, 0)) as LevaeTaken From PayEtLeaveDetail D LEFT OUTER JOIN PayEtLeave L ON L.ID = D.VID Where L.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And D.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And D.FromDate >= LANRERIA_QUERY_FORMATDATE({2}) And D.FromDate <= LANRERIA_QUERY_FORMATDATE({3}) And (LANRERIA_QUERY_FORMATUNIQUEID({4}) IS NULL Or D.VID <> LANRERIA_QUERY_FORMATUNIQUEID({4}))"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLoanDetail, new LANRERIAQuery(
+                "Select ID, Name, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestRate From PayMstLoanScheme Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectNetPaidOnFullAndFinal, new LANRERIAQuery(
+                "Select Top 1 NetPayable as NetPaid, PaidDays From PayEtPayProcess Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({1}) Order By Year Desc, Month Desc"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPFChallanValueFromPayChart, new LANRERIAQuery(
+                "Select Count(ID) as Employees, Sum(ISNULL(PFEmployeeOn, 0)) as PFEmployeeOn, Sum(ISNULL(PFDeduction, 0)) as PFDeduction, Sum(ISNULL(EmployerPFAc1, 0)) as EmployerPFAc1, Sum(ISNULL(EmployerPFAc2, 0)) as EmployerPFAc2, Sum(ISNULL(EmployerPFAc10, 0)) as EmployerPFAc10, Sum(ISNULL(EmployerPFAc21, 0)) as EmployerPFAc21, Sum(ISNULL(EmployerPFAC22, 0)) as EmployerPFAC22 From PayEtPayProcess Where Month = LANRERIA_QUERY_FORMATNUMBER({0}) And Year = LANRERIA_QUERY_FORMATNUMBER({1}) And ISNULL(PFDeduction, 0) <> 0"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProfessionalTaxSlab, new LANRERIAQuery(
+                "Select ID, Year, StateISID, FromAmount, ToAmount, TaxRate, SpecialAmount, SpecialMonth From PayMstIT_PTSlab Where Year = LANRERIA_QUERY_FORMATNUMBER({0}) Order By StateISID, FromAmount"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTourList, new LANRERIAQuery(
+                "Select ID, EmpID, PeriodFrom, PeriodTo From PayETEmpGP_TT_Tour Where PeriodFrom IS NOT NULL {0} Order By PeriodFrom"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SetAppointmentInfo, new LANRERIAQuery(
+                "Select A.*, C.Name as CandidateName, C.PhoneNo, C.EMailID From PayEtAppointment A LEFT OUTER JOIN PayEtRecruitCandidate C ON C.ID = A.CandidateID Where A.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
         }
 
         /// <summary>
@@ -73,7 +167,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteNomineeDetails, new LANRERIAQuery(
                 "Delete From PayMstEmployeeNominee Where ID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePMEtTimeSheetDetailID, new LANRERIAQuery(
-                "Delete From PMEtTimeSheetDetail Where ID IN (Select * From GetRowsINList({0}))"));
+                "Delete From PMEtTimeSheetDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0}))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayConGradeCompCalculation, new LANRERIAQuery(
                 "Delete From PayConGradeCompCalculation Where GradeID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtEmpOnHold, new LANRERIAQuery(
@@ -81,7 +175,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtEmpTDS, new LANRERIAQuery(
                 "Delete From PayEtEmpTDS Where EmpID = {0} And TDSDate >= {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveDetail, new LANRERIAQuery(
-                "Delete From PayEtLeaveDetail Where ID IN (Select * From GetRowsINList({0}))"));
+                "Delete From PayEtLeaveDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0}))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveSecondary, new LANRERIAQuery(
                 "Delete From PayEtLeaveTransaction Where VID = {0}; Delete From PayEtLeaveDetail Where VID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLoanDetail, new LANRERIAQuery(
