@@ -870,7 +870,10 @@ CREATE TABLE PayEtAttendenceDaily (
     InLocation nvarchar(500) NULL,
     OutLongitude nvarchar(500) NULL,
     OutLatitude nvarchar(500) NULL,
-    OutLocation nvarchar(500) NULL
+    OutLocation nvarchar(500) NULL,
+    OTHours nvarchar(200) NULL,
+    ExtraDay nvarchar(200) NULL,
+    LateInEarlyOutDeduction nvarchar(200) NULL
 );
 
 CREATE TABLE PayEtAttendenceMonthly (
@@ -977,6 +980,17 @@ CREATE TABLE PayEtEmpTDS (
     Year int NULL,
     Amount decimal(18, 4) NULL,
     TDSDate datetime NULL
+);
+
+CREATE TABLE PayEtEmployeePerquisiteAccrual (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    EmpID uniqueidentifier NULL,
+    PerqIndex int NULL,
+    Month int NULL,
+    Year int NULL,
+    VDate datetime NULL,
+    Amount decimal(18, 4) NULL,
+    Taxable decimal(18, 4) NULL
 );
 
 CREATE TABLE PayEtEmpDebitDeductions (

@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
         public const string strEmpColumn = " Emp.ID as EmpID, Emp.Name as EmpName, Emp.Title as EmpTitle, Emp.Code as EmpCode, Emp.CardNo, Emp.MappingCode, " +
             " Posting.DeptID, EmpDept.Name as DeptName, Posting.DesigID, EmpDesig.Name as DesigName, Posting.CategoryID, EmpCategory.Name as CategoryName, " +
             " Posting.GradeID, EmpGrade.Name as GradeName, Posting.BranchID, MstBranch.Name as BranchName, Posting.DivisionID, MstDivision.Name as DivisionName, " +
-            " Posting.ParentID as ReportingToID, EmpReportingTo.Name as ReportingToName, Emp.ESINo, Emp.PFNo, Emp.JoiningDate, Emp.ConfirmationDate, ";
+            " Posting.ParentID as ReportingToID, EmpReportingTo.Name as ReportingToName, MstBranch.StateID, Emp.ESINo, Emp.PFNo, Emp.JoiningDate, Emp.ConfirmationDate, ";
 
         /// <summary>
         /// The joins behind strEmpColumn, written after the caller's "PayMstEmployee Emp" and its

@@ -71,7 +71,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstLateRule, new LANRERIAQuery(
                 "Select MasterID as ID, Name, Code, Prefix, Num, ISNULL(Inactive, 0) as Inactive, PointValue, AllowedPoints, LateUpto, Nos_Point, Type From PayMstLateRule Where MasterID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By LateUpto"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstLeave, new LANRERIAQuery(
-                "Select ID, Name, Code, Applicable, BalTrans, Cashable, LeaveType, LeaveIndemnity, Calculation, EncashCalculation, FullFinalCalculation, DeductionBasedOn, ContinueLeave From PayMstLeave Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+                "Select L.ID, L.Name, L.Code, L.Prefix, L.Num, ISNULL(L.Inactive, 0) as Inactive, L.LeaveIndemnity, L.Applicable, L.BalTrans, L.Cashable, L.Calculation, L.AdditionProvision, L.GLID, GL.Name as GLName, L.SLID, SL.Name as SLName, L.IndemnityDetails, L.EncashCalculation, L.ResignationDetails, L.FullFinalCalculation, L.LeaveType, L.DeductionBasedOn, L.ContinueLeave From PayMstLeave L LEFT OUTER JOIN MstLedger GL ON GL.ID = L.GLID LEFT OUTER JOIN MstSubLedger SL ON SL.ID = L.SLID Where L.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstPositionType, new LANRERIAQuery(
                 "Select P.ID, P.DivisionID, MstDivision.Name as DivisionName, P.BranchID, MstBranch.Name as BranchName, P.DepartmentID, Dept.Name as DepartmentName, P.SubDepartmentID, SubDept.Name as SubDepartmentName, P.DesignationID, Desig.Name as DesignationName, P.CategoryID, Cat.Name as CategoryName, P.GradeID, Grade.Name as GradeName, P.CircleID, Circle.Name as CircleName, P.ZoneID, Zone.Name as ZoneName, P.LocationID, Loc.Name as LocationName, P.QualificationID, Qual.Name as QualificationName, P.CertificationID, Cert.Name as CertificationName, P.CTCMin, P.CTCMax, P.Description From PayMstPositionType P LEFT OUTER JOIN MstDivision ON MstDivision.ID = P.DivisionID LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = P.BranchID LEFT OUTER JOIN PayMstCommon Dept ON Dept.ID = P.DepartmentID LEFT OUTER JOIN PayMstCommon SubDept ON SubDept.ID = P.SubDepartmentID LEFT OUTER JOIN PayMstCommon Desig ON Desig.ID = P.DesignationID LEFT OUTER JOIN PayMstCommon Cat ON Cat.ID = P.CategoryID LEFT OUTER JOIN PayMstCommon Grade ON Grade.ID = P.GradeID LEFT OUTER JOIN PayMstCommon Circle ON Circle.ID = P.CircleID LEFT OUTER JOIN PayMstCommon Zone ON Zone.ID = P.ZoneID LEFT OUTER JOIN PayMstCommon Loc ON Loc.ID = P.LocationID LEFT OUTER JOIN PayMstCommon Qual ON Qual.ID = P.QualificationID LEFT OUTER JOIN PayMstCommon Cert ON Cert.ID = P.CertificationID Order By Desig.Name"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstShiftByID, new LANRERIAQuery(
@@ -94,6 +94,8 @@ namespace SyreZa
                 "Select * From PayEtPayrollAttributeDistribution Where Month = LANRERIA_QUERY_FORMATNUMBER({0}) And Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectBalanceLeave, new LANRERIAQuery(
                 "Select (Select Sum(Case When T.DebitCredit = 1 Then ISNULL(T.LeaveNo, 0) Else -ISNULL(T.LeaveNo, 0) End) From PayEtLeaveTransaction T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate <= LANRERIA_QUERY_FORMATDATE({2}) And (LANRERIA_QUERY_FORMATUNIQUEID({5}) IS NULL Or T.VID IS NULL Or T.VID <> LANRERIA_QUERY_FORMATUNIQUEID({5}))) as BalanceLevae, (Select Sum(Case When T.DebitCredit = 1 Then ISNULL(T.LeaveNo, 0) Else -ISNULL(T.LeaveNo, 0) End) From PayEtLeaveTransaction T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate < LANRERIA_QUERY_FORMATDATE({3})) as OpeningBalanceForYear, (Select Sum(Case When T.DebitCredit = 1 Then ISNULL(T.LeaveNo, 0) Else -ISNULL(T.LeaveNo, 0) End) From PayEtLeaveTransaction T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.LeaveID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate < LANRERIA_QUERY_FORMATDATE({4})) as OpeningBalanceForMonth"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDailyAttendanceForMonth, new LANRERIAQuery(
+                "Select ID, ForDate, InDateTime, OutDateTime, ShiftInDateTime, ShiftOutDateTime, Type From PayEtAttendenceDaily Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And ForDate >= LANRERIA_QUERY_FORMATDATE({1}) And ForDate <= LANRERIA_QUERY_FORMATDATE({2}) Order By ForDate"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectESIChallanValueFromPayChart, new LANRERIAQuery(
                 "Select Count(ID) as Employees, Sum(ISNULL(ESIOn, 0)) as ESIOn, Sum(ISNULL(ESIDeduction, 0)) as ESIDeduction, Sum(ISNULL(EmployerESI, 0)) as EmployerESI From PayEtPayProcess Where Month = LANRERIA_QUERY_FORMATNUMBER({0}) And Year = LANRERIA_QUERY_FORMATNUMBER({1}) And ISNULL(ESIDeduction, 0) <> 0"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEmpDebitDeductions, new LANRERIAQuery(
@@ -120,10 +122,14 @@ namespace SyreZa
                 "Select ID, Name, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestRate From PayMstLoanScheme Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectNetPaidOnFullAndFinal, new LANRERIAQuery(
                 "Select Top 1 NetPayable as NetPaid, PaidDays From PayEtPayProcess Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And EffectiveFrom <= LANRERIA_QUERY_FORMATDATE({1}) Order By Year Desc, Month Desc"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectNotResumingDetail, new LANRERIAQuery(
+                "Select Max(D.ToDate) as ToDate From PayEtLeave L LEFT OUTER JOIN PayEtLeaveDetail D ON D.VID = L.ID Where L.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And L.ResumeDate IS NULL And ISNULL(D.IsTemperory, 0) = 0 And D.ToDate >= LANRERIA_QUERY_FORMATDATE({1}) And D.ToDate < LANRERIA_QUERY_FORMATDATE({2})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPFChallanValueFromPayChart, new LANRERIAQuery(
                 "Select Count(ID) as Employees, Sum(ISNULL(PFEmployeeOn, 0)) as PFEmployeeOn, Sum(ISNULL(PFDeduction, 0)) as PFDeduction, Sum(ISNULL(EmployerPFAc1, 0)) as EmployerPFAc1, Sum(ISNULL(EmployerPFAc2, 0)) as EmployerPFAc2, Sum(ISNULL(EmployerPFAc10, 0)) as EmployerPFAc10, Sum(ISNULL(EmployerPFAc21, 0)) as EmployerPFAc21, Sum(ISNULL(EmployerPFAC22, 0)) as EmployerPFAC22 From PayEtPayProcess Where Month = LANRERIA_QUERY_FORMATNUMBER({0}) And Year = LANRERIA_QUERY_FORMATNUMBER({1}) And ISNULL(PFDeduction, 0) <> 0"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProfessionalTaxSlab, new LANRERIAQuery(
                 "Select ID, Year, StateISID, FromAmount, ToAmount, TaxRate, SpecialAmount, SpecialMonth From PayMstIT_PTSlab Where Year = LANRERIA_QUERY_FORMATNUMBER({0}) Order By StateISID, FromAmount"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTDSDeduction, new LANRERIAQuery(
+                "Select Sum(ISNULL(Amount, 0)) as Amount From PayEtEmpTDS Where EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And Month = LANRERIA_QUERY_FORMATNUMBER({1}) And Year = LANRERIA_QUERY_FORMATNUMBER({2})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTourList, new LANRERIAQuery(
                 "Select ID, EmpID, PeriodFrom, PeriodTo From PayETEmpGP_TT_Tour Where PeriodFrom IS NOT NULL {0} Order By PeriodFrom"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SetAppointmentInfo, new LANRERIAQuery(
@@ -144,6 +150,8 @@ namespace SyreZa
                 "Delete From PayEtEmployeePerquisite Where ISNULL(Amount, 0) = 0"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEmployeePerquisiteWithZeroAmount, new LANRERIAQuery(
                 "Delete From PayMstEmployeePerquisite Where ISNULL(Amount, 0) = 0"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtAccruedPerquisite, new LANRERIAQuery(
+                "Delete From PayEtEmployeePerquisiteAccrual Where EmpID = {0} And Month = {1} And Year = {2}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMonthlyAttendance, new LANRERIAQuery(
                 "Delete From PayEtAttendenceMonthly Where ID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtPerquisiteClaimdetail, new LANRERIAQuery(
@@ -178,6 +186,8 @@ namespace SyreZa
                 "Delete From PayEtLeaveDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0}))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveSecondary, new LANRERIAQuery(
                 "Delete From PayEtLeaveTransaction Where VID = {0}; Delete From PayEtLeaveDetail Where VID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveTransaction, new LANRERIAQuery(
+                "Delete From PayEtLeaveTransaction Where VID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLoanDetail, new LANRERIAQuery(
                 "Delete From PayEtLoanDetail Where MasterID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayMstEmployeeLeave, new LANRERIAQuery(
@@ -194,6 +204,8 @@ namespace SyreZa
                 "Delete From PayMstIT_PTSlab Where Year = {0} And StateISID = {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteQualificationDetails, new LANRERIAQuery(
                 "Delete From PayMstEmployeeQualification Where ID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTempLeavesInMonthlyAttProcess, new LANRERIAQuery(
+                "Delete From PayEtLeaveTransaction Where VID IN (Select VID From PayEtLeaveDetail Where EmpID = {0} And ISNULL(IsTemperory, 0) = 1 And FromDate >= {1}); Delete From PayEtLeave Where ID IN (Select VID From PayEtLeaveDetail Where EmpID = {0} And ISNULL(IsTemperory, 0) = 1 And FromDate >= {1}); Delete From PayEtLeaveDetail Where EmpID = {0} And ISNULL(IsTemperory, 0) = 1 And FromDate >= {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBankReconciliation, new LANRERIAQuery(
                 "Insert Into PayMstEmployeePerquisite (EmpID, PerqIndex, Amount, EffectiveFrom) Values ({0}, {1}, {2}, {3})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEmp_TT_Tour, new LANRERIAQuery(
@@ -204,6 +216,8 @@ namespace SyreZa
                 "Insert Into PayMstEmployeePerquisite (EmpID, PerqIndex, Amount, EffectiveFrom) Values ({0}, {1}, {2}, {3})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEmployeePerquisiteMonthly, new LANRERIAQuery(
                 "Insert Into PayEtEmployeePerquisite (EmpID, PerqIndex, Amount, Month, Year, LogID) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAccruedPerquisite, new LANRERIAQuery(
+                "Insert Into PayEtEmployeePerquisiteAccrual (ID, EmpID, PerqIndex, Month, Year, VDate, Amount, Taxable) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAttendance, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayEtAttendenceDaily Where ID = {0}) Update PayEtAttendenceDaily Set EmpID = {1}, InDateTime = {2}, OutDateTime = {3}, ShiftInDateTime = {4}, ShiftOutDateTime = {5}, ForDate = {6}, TotalHours = {7}, Type = {8}, LeaveID = {9}, TourID = {10}, TerminalID = {11}, InLongitude = {12}, InLatitude = {13}, InLocation = {14}, OutLongitude = {15}, OutLatitude = {16}, OutLocation = {17} Where ID = {0} ELSE Insert Into PayEtAttendenceDaily (ID, EmpID, InDateTime, OutDateTime, ShiftInDateTime, ShiftOutDateTime, ForDate, TotalHours, Type, LeaveID, TourID, TerminalID, InLongitude, InLatitude, InLocation, OutLongitude, OutLatitude, OutLocation) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtLeaveAdjustment, new LANRERIAQuery(
@@ -230,6 +244,8 @@ namespace SyreZa
                 "Insert Into PayEtEmpITDeclaration (ID, EmpID, Date, Year, DeductionID, OtherIncome, Amount, Taxable, PF, TDS, Surcharge, EDUCess, HRAApr, HRAMay, HRAJun, HRAJul, HRAAug, HRASep, HRAOct, HRANov, HRADec, HRAJan, HRAFeb, HRAMar, EarningInterestOnSaving, VID, Approved, ApprovalRemark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveITPTSlab, new LANRERIAQuery(
                 "Insert Into PayMstIT_PTSlab (ID, Year, FromAmount, ToAmount, TaxRate, Surcharge, Remark, StateISID, SpecialAmount, SpecialMonth) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveInsertInDailyAttendance, new LANRERIAQuery(
+                "Update PayEtAttendenceDaily Set OTHours = {1}, ExtraDay = {2}, LateInEarlyOutDeduction = {3} Where ID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveLoadScheme, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayMstLoanScheme Where ID = {0}) Update PayMstLoanScheme Set Name = {1}, Code = {2}, FLName = {3}, Inactive = {4}, MasterType = {5}, Prefix = {6}, DirectAlphaNumericNumber = {7}, MaxAmount = {8}, MaxPeriod = {9}, GrossPercetage = {10}, InterestType = {11}, InterestTypeName = {12}, InterestRate = {13} Where ID = {0} ELSE Insert Into PayMstLoanScheme (ID, Name, Code, FLName, Inactive, MasterType, Prefix, DirectAlphaNumericNumber, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestTypeName, InterestRate) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCommon, new LANRERIAQuery(
