@@ -354,14 +354,14 @@ CREATE TABLE PayETEmpGP_TT_Tour (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     BranchID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL,
-    Prefix nvarchar(500) NULL,
+    Prefix nvarchar(200) NULL,
     VNo int NULL,
-    Suffix nvarchar(500) NULL,
+    Suffix nvarchar(200) NULL,
     VDate datetime NULL,
     VType int NULL,
     DocumentStatus int NULL,
     ApprovalStatus int NULL,
-    CombinedVNo nvarchar(500) NULL,
+    CombinedVNo nvarchar(200) NULL,
     EmpID uniqueidentifier NULL,
     PeriodFrom datetime NULL,
     PeriodTo datetime NULL,
@@ -991,6 +991,174 @@ CREATE TABLE PayEtEmployeePerquisiteAccrual (
     VDate datetime NULL,
     Amount decimal(18, 4) NULL,
     Taxable decimal(18, 4) NULL
+);
+
+CREATE TABLE PayEtRecruitVacancy (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    RaisedBy uniqueidentifier NULL,
+    DeptID uniqueidentifier NULL,
+    DesigID uniqueidentifier NULL,
+    CategoryID uniqueidentifier NULL,
+    GradeID uniqueidentifier NULL,
+    CircleID uniqueidentifier NULL,
+    ZoneID uniqueidentifier NULL,
+    LocationID uniqueidentifier NULL,
+    Nos int NULL,
+    JobDescription nvarchar(500) NULL,
+    Closed int NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtRecruitCandidate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VacancyID uniqueidentifier NULL,
+    Name nvarchar(500) NULL,
+    PhoneNo nvarchar(500) NULL,
+    EMailID nvarchar(500) NULL,
+    Address nvarchar(500) NULL,
+    Qualification nvarchar(500) NULL,
+    ExperienceYears decimal(18, 4) NULL,
+    ExpectedSalary decimal(18, 4) NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtRecruitAction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VacancyID uniqueidentifier NULL,
+    CandidateID uniqueidentifier NULL,
+    Action nvarchar(500) NULL,
+    ActionDate datetime NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtRecruitEvaluation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VacancyID uniqueidentifier NULL,
+    CandidateID uniqueidentifier NULL,
+    ReviewLevel int NULL,
+    Result int NULL,
+    Reviewby uniqueidentifier NULL,
+    InPresence nvarchar(500) NULL,
+    OfferedSalary decimal(18, 4) NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtEmployeeEvaluation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    EmpID uniqueidentifier NULL,
+    FromDate datetime NULL,
+    ToDate datetime NULL,
+    Reviewby uniqueidentifier NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtAppointment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    CandidateID uniqueidentifier NULL,
+    DeptID uniqueidentifier NULL,
+    DesigID uniqueidentifier NULL,
+    CategoryID uniqueidentifier NULL,
+    GradeID uniqueidentifier NULL,
+    CircleID uniqueidentifier NULL,
+    ZoneID uniqueidentifier NULL,
+    LocationID uniqueidentifier NULL,
+    JoiningDate datetime NULL,
+    OfferedSalary decimal(18, 4) NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtRecruitEvaluationDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NULL,
+    CritID uniqueidentifier NULL,
+    Score decimal(18, 4) NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE PayEtAppointmentDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NULL,
+    ComponentID uniqueidentifier NULL,
+    Amount decimal(18, 4) NULL
+);
+
+CREATE TABLE PayEtUpdateEmpStatus (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NULL,
+    VType int NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    EmpID uniqueidentifier NULL,
+    EffectiveFrom datetime NULL,
+    Inactive int NULL,
+    ConfirmationDate datetime NULL,
+    Remark nvarchar(500) NULL
 );
 
 CREATE TABLE PayEtEmpDebitDeductions (

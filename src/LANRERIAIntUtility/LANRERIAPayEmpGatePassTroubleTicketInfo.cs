@@ -7,9 +7,35 @@ namespace LANRERIAIntUtility
     public class LANRERIAPayEmpGatePassTroubleTicketInfo
     {
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public IDName Employee = new IDName();
+        public string PeriodFrom = string.Empty;
+        public string PeriodTo = string.Empty;
+        public string Reason = string.Empty;
+        public string HRUpdate = string.Empty;
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {
             return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
+        public LANRERIAInputFor_GetVoucherNumber InputFor_GetVoucherNumber()
+        {
+            LANRERIAInputFor_GetVoucherNumber input = new LANRERIAInputFor_GetVoucherNumber();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.BranchID = CommonInfo.Branch.id;
+            input.Prefix = CommonInfo.VNo.Prefix;
+            input.Suffix = CommonInfo.VNo.Suffix;
+            return input;
+        }
+        public LANRERIAInputFor_GetVoucherException InputFor_GetVoucherException()
+        {
+            LANRERIAInputFor_GetVoucherException input = new LANRERIAInputFor_GetVoucherException();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.BranchID = CommonInfo.Branch.id;
+            input.DivisionID = CommonInfo.Division.id;
+            return input;
         }
     }
 }

@@ -6,5 +6,40 @@ namespace LANRERIAIntUtility
 {
     public class LANRERIAWebRecruitmentApplicantInfo
     {
+        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public IDName Vacancy = new IDName();
+        public string Name = string.Empty;
+        public string PhoneNo = string.Empty;
+        public string EMailID = string.Empty;
+        public string Address = string.Empty;
+        public string Qualification = string.Empty;
+        public double ExperienceYears;
+        public double ExpectedSalary;
+        public string Remark = string.Empty;
+        public LANRERIAInputFor_GetVoucherNumber InputFor_GetVoucherNumber()
+        {
+            LANRERIAInputFor_GetVoucherNumber input = new LANRERIAInputFor_GetVoucherNumber();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.NewMode = CommonInfo.NewMode;
+            input.VID = CommonInfo.ID;
+            input.BranchID = CommonInfo.Branch.id;
+            input.Prefix = CommonInfo.VNo.Prefix;
+            input.Suffix = CommonInfo.VNo.Suffix;
+            return input;
+        }
+        public LANRERIAInputFor_GetVoucherException InputFor_GetVoucherException()
+        {
+            LANRERIAInputFor_GetVoucherException input = new LANRERIAInputFor_GetVoucherException();
+            input.VType = CommonInfo.VType;
+            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.BranchID = CommonInfo.Branch.id;
+            input.DivisionID = CommonInfo.Division.id;
+            return input;
+        }
+        public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
+        {
+            return new LANRERIAWebVoucherAuthorizationInfo(CommonInfo);
+        }
     }
 }

@@ -784,5 +784,926 @@ namespace SyreZa
         }
 
         #endregion
+
+        #region Recruitment, evaluation, appointment and gate pass
+
+        /// <summary>
+        /// Saves a recruitment vacancy: the post asked for (department, designation, grade and the rest), how many and who raised it: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_PayRecruitmentVacancy(APIExtendedData apiData, LANRERIAPayRecruitmentVacancyInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayRecruitmentVacancy(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitVacancy,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.RaisedBy.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Department.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Designation.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Category.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Grade.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Circle.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Zone.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Location.id),
+                    new QueryParamML(ParamTypeML.Int, info.Nos),
+                    new QueryParamML(ParamTypeML.String, info.JobDescription),
+                    new QueryParamML(ParamTypeML.Int, (info.Closed ? 1 : 0)),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads a recruitment vacancy back by ID (as a new one in copy mode); null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAPayRecruitmentVacancyInfo Display_PayRecruitmentVacancy(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayPayEtRecruitVacancy, apiData.db_name, new object[] { ID, Vtype.GetHashCode() }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAPayRecruitmentVacancyInfo info = new LANRERIAPayRecruitmentVacancyInfo();
+                info.CommonInfo.ID = CopyDocumentMode ? Guid.Empty.ToString() : ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.RaisedBy.SetValue(LANRERIAConvert.ToString(dr["RaisedBy"]), LANRERIAConvert.ToString(dr["RaisedByName"]));
+                info.Department.SetValue(LANRERIAConvert.ToString(dr["DeptID"]), LANRERIAConvert.ToString(dr["DepartmentName"]));
+                info.Designation.SetValue(LANRERIAConvert.ToString(dr["DesigID"]), LANRERIAConvert.ToString(dr["DesignationName"]));
+                info.Category.SetValue(LANRERIAConvert.ToString(dr["CategoryID"]), LANRERIAConvert.ToString(dr["CategoryName"]));
+                info.Grade.SetValue(LANRERIAConvert.ToString(dr["GradeID"]), LANRERIAConvert.ToString(dr["GradeName"]));
+                info.Circle.SetValue(LANRERIAConvert.ToString(dr["CircleID"]), LANRERIAConvert.ToString(dr["CircleName"]));
+                info.Zone.SetValue(LANRERIAConvert.ToString(dr["ZoneID"]), LANRERIAConvert.ToString(dr["ZoneName"]));
+                info.Location.SetValue(LANRERIAConvert.ToString(dr["LocationID"]), LANRERIAConvert.ToString(dr["LocationName"]));
+                info.Nos = LANRERIAConvert.ToInt32(dr["Nos"]);
+                info.JobDescription = LANRERIAConvert.ToString(dr["JobDescription"]);
+                info.Closed = LANRERIAConvert.ToInt32(dr["Closed"]) == 1;
+                info.Remark = LANRERIAConvert.ToString(dr["Remark"]);
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves an applicant (candidate) for a vacancy with his contact and profile: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_PayRecruitmentApplicant(APIExtendedData apiData, LANRERIAWebRecruitmentApplicantInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayRecruitmentApplicant(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveRecruitCandidate,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Vacancy.id),
+                    new QueryParamML(ParamTypeML.String, info.Name),
+                    new QueryParamML(ParamTypeML.String, info.PhoneNo),
+                    new QueryParamML(ParamTypeML.String, info.EMailID),
+                    new QueryParamML(ParamTypeML.String, info.Address),
+                    new QueryParamML(ParamTypeML.String, info.Qualification),
+                    new QueryParamML(ParamTypeML.Double, info.ExperienceYears),
+                    new QueryParamML(ParamTypeML.Double, info.ExpectedSalary),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads an applicant (candidate) for a vacancy with his contact and profile back by ID; null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAWebRecruitmentApplicantInfo Display_PayRecruitmentApplicant(APIExtendedData apiData, string ID, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayRecruitCandidate, apiData.db_name, new object[] { ID, 0 }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAWebRecruitmentApplicantInfo info = new LANRERIAWebRecruitmentApplicantInfo();
+                info.CommonInfo.ID = ID;
+                info.CommonInfo.VType = (LANRERIAMenuMaster)LANRERIAConvert.ToInt32(dr["VType"]);
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.Vacancy.SetValue(LANRERIAConvert.ToString(dr["VacancyID"]), LANRERIAConvert.ToString(dr["VacancyName"]));
+                info.Name = LANRERIAConvert.ToString(dr["Name"]);
+                info.PhoneNo = LANRERIAConvert.ToString(dr["PhoneNo"]);
+                info.EMailID = LANRERIAConvert.ToString(dr["EMailID"]);
+                info.Address = LANRERIAConvert.ToString(dr["Address"]);
+                info.Qualification = LANRERIAConvert.ToString(dr["Qualification"]);
+                info.ExperienceYears = LANRERIAConvert.ToDouble(dr["ExperienceYears"]);
+                info.ExpectedSalary = LANRERIAConvert.ToDouble(dr["ExpectedSalary"]);
+                info.Remark = LANRERIAConvert.ToString(dr["Remark"]);
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves an action taken on a candidate of a vacancy (call, interview, offer ...) and when: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_PayRecruitmentAction(APIExtendedData apiData, LANRERIAPayRecruitmentActionInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayRecruitmentAction(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitAction,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Vacancy.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Candidate.id),
+                    new QueryParamML(ParamTypeML.String, info.Action),
+                    new QueryParamML(ParamTypeML.Date, info.ActionDate),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads an action taken on a candidate of a vacancy (call, interview, offer ...) and when back by ID (as a new one in copy mode); null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAPayRecruitmentActionInfo Display_PayRecruitmentAction(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayPayEtRecruitAction, apiData.db_name, new object[] { ID, Vtype.GetHashCode() }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAPayRecruitmentActionInfo info = new LANRERIAPayRecruitmentActionInfo();
+                info.CommonInfo.ID = CopyDocumentMode ? Guid.Empty.ToString() : ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.Vacancy.SetValue(LANRERIAConvert.ToString(dr["VacancyID"]), LANRERIAConvert.ToString(dr["VacancyName"]));
+                info.Candidate.SetValue(LANRERIAConvert.ToString(dr["CandidateID"]), LANRERIAConvert.ToString(dr["CandidateName"]));
+                info.Action = LANRERIAConvert.ToString(dr["Action"]);
+                info.ActionDate = LANRERIAConvert.ToDateTimeString(dr["ActionDate"]);
+                info.Remark = LANRERIAConvert.ToString(dr["Remark"]);
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves a candidate's evaluation at one review level: the result, the salary offered and the score per criterion: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header and its lines is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_PayRecruitEvaluation(APIExtendedData apiData, LANRERIAPayRecruitEvaluationInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayRecruitEvaluation(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitEvaluation,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Vacancy.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Candidate.id),
+                    new QueryParamML(ParamTypeML.Int, info.ReviewLevel),
+                    new QueryParamML(ParamTypeML.Int, info.Result.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Guid, info.Reviewby.id),
+                    new QueryParamML(ParamTypeML.String, info.InPresence),
+                    new QueryParamML(ParamTypeML.Double, info.OfferedSalary),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.DeletePayEtRecruitEvaluationDetail, new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
+                foreach (LANRERIAPayEvaluationScoreDetail item in info.lstDetail)
+                {
+                    lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitEvaluationDetail,
+                        new QueryParamML(ParamTypeML.Guid, LANRERIAValidateData.IsValidGUID(item.ID) ? item.ID : Guid.NewGuid().ToString()),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, item.Criteria.id),
+                        new QueryParamML(ParamTypeML.Double, item.Score),
+                        new QueryParamML(ParamTypeML.String, item.Remark)));
+                }
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads a candidate's evaluation at one review level back by ID (as a new one in copy mode); null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAPayRecruitEvaluationInfo Display_PayRecruitEvaluation(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayPayEtRecruitEvaluation, apiData.db_name, new object[] { ID, Vtype.GetHashCode() }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAPayRecruitEvaluationInfo info = new LANRERIAPayRecruitEvaluationInfo();
+                info.CommonInfo.ID = CopyDocumentMode ? Guid.Empty.ToString() : ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.Vacancy.SetValue(LANRERIAConvert.ToString(dr["VacancyID"]), LANRERIAConvert.ToString(dr["VacancyName"]));
+                info.Candidate.SetValue(LANRERIAConvert.ToString(dr["CandidateID"]), LANRERIAConvert.ToString(dr["CandidateName"]));
+                info.ReviewLevel = LANRERIAConvert.ToInt32(dr["ReviewLevel"]);
+                info.Result = (RecruitResultStatus)LANRERIAConvert.ToInt32(dr["Result"]);
+                info.Reviewby.SetValue(LANRERIAConvert.ToString(dr["Reviewby"]), LANRERIAConvert.ToString(dr["ReviewbyName"]));
+                info.InPresence = LANRERIAConvert.ToString(dr["InPresence"]);
+                info.OfferedSalary = LANRERIAConvert.ToDouble(dr["OfferedSalary"]);
+                info.Remark = LANRERIAConvert.ToString(dr["Remark"]);
+
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    if (!LANRERIAValidateData.IsValidGUID(row["DetailID"]))
+                    {
+                        continue;
+                    }
+                    LANRERIAPayEvaluationScoreDetail detail = new LANRERIAPayEvaluationScoreDetail();
+                    detail.ID = CopyDocumentMode ? Guid.Empty.ToString() : LANRERIAConvert.ToString(row["DetailID"]);
+                    detail.Criteria.SetValue(LANRERIAConvert.ToString(row["CritID"]), LANRERIAConvert.ToString(row["CritName"]));
+                    detail.Score = LANRERIAConvert.ToDouble(row["Score"]);
+                    detail.Remark = LANRERIAConvert.ToString(row["DetailRemark"]);
+                    info.lstDetail.Add(detail);
+                }
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves an employee's evaluation for a period with the score per criterion: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header and its lines is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_PayEmployeeEvaluation(APIExtendedData apiData, LANRERIAPayEmployeeEvaluationInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayEmployeeEvaluation(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveEmployeeEvaluation,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Date, info.FromDate),
+                    new QueryParamML(ParamTypeML.Date, info.ToDate),
+                    new QueryParamML(ParamTypeML.Guid, info.Reviewby.id),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.DeletePayEtRecruitEvaluationDetail, new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
+                foreach (LANRERIAPayEvaluationScoreDetail item in info.lstDetail)
+                {
+                    lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitEvaluationDetail,
+                        new QueryParamML(ParamTypeML.Guid, LANRERIAValidateData.IsValidGUID(item.ID) ? item.ID : Guid.NewGuid().ToString()),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, item.Criteria.id),
+                        new QueryParamML(ParamTypeML.Double, item.Score),
+                        new QueryParamML(ParamTypeML.String, item.Remark)));
+                }
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads an employee's evaluation for a period with the score per criterion back by ID (as a new one in copy mode); null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAPayEmployeeEvaluationInfo Display_PayEmployeeEvaluation(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayEmployeeEvaluation, apiData.db_name, new object[] { ID, Vtype.GetHashCode() }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAPayEmployeeEvaluationInfo info = new LANRERIAPayEmployeeEvaluationInfo();
+                info.CommonInfo.ID = CopyDocumentMode ? Guid.Empty.ToString() : ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.Employee.SetValue(LANRERIAConvert.ToString(dr["EmpID"]), LANRERIAConvert.ToString(dr["EmployeeName"]));
+                info.FromDate = LANRERIAConvert.ToDateTimeString(dr["FromDate"]);
+                info.ToDate = LANRERIAConvert.ToDateTimeString(dr["ToDate"]);
+                info.Reviewby.SetValue(LANRERIAConvert.ToString(dr["Reviewby"]), LANRERIAConvert.ToString(dr["ReviewbyName"]));
+                info.Remark = LANRERIAConvert.ToString(dr["Remark"]);
+
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    if (!LANRERIAValidateData.IsValidGUID(row["DetailID"]))
+                    {
+                        continue;
+                    }
+                    LANRERIAPayEvaluationScoreDetail detail = new LANRERIAPayEvaluationScoreDetail();
+                    detail.ID = CopyDocumentMode ? Guid.Empty.ToString() : LANRERIAConvert.ToString(row["DetailID"]);
+                    detail.Criteria.SetValue(LANRERIAConvert.ToString(row["CritID"]), LANRERIAConvert.ToString(row["CritName"]));
+                    detail.Score = LANRERIAConvert.ToDouble(row["Score"]);
+                    detail.Remark = LANRERIAConvert.ToString(row["DetailRemark"]);
+                    info.lstDetail.Add(detail);
+                }
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves the appointment of a selected candidate: the post, the joining date and the salary offered by component: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header and its lines is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_PayAppointment(APIExtendedData apiData, LANRERIAPayAppointmentInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayAppointment(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveCandidateAppointment,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Candidate.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Department.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Designation.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Category.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Grade.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Circle.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Zone.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Location.id),
+                    new QueryParamML(ParamTypeML.Date, info.JoiningDate),
+                    new QueryParamML(ParamTypeML.Double, info.OfferedSalary),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.DeleteAppointmentDetail, new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
+                foreach (LANRERIAPayAppointmentDetail item in info.lstDetail)
+                {
+                    lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveCandidateAppointmentDetail,
+                        new QueryParamML(ParamTypeML.Guid, LANRERIAValidateData.IsValidGUID(item.ID) ? item.ID : Guid.NewGuid().ToString()),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, item.Component.id),
+                        new QueryParamML(ParamTypeML.Double, item.Amount)));
+                }
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads the appointment of a selected candidate back by ID (as a new one in copy mode); null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAPayAppointmentInfo Display_PayAppointment(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayCandidateAppointment, apiData.db_name, new object[] { ID, Vtype.GetHashCode() }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAPayAppointmentInfo info = new LANRERIAPayAppointmentInfo();
+                info.CommonInfo.ID = CopyDocumentMode ? Guid.Empty.ToString() : ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.Candidate.SetValue(LANRERIAConvert.ToString(dr["CandidateID"]), LANRERIAConvert.ToString(dr["CandidateName"]));
+                info.Department.SetValue(LANRERIAConvert.ToString(dr["DeptID"]), LANRERIAConvert.ToString(dr["DepartmentName"]));
+                info.Designation.SetValue(LANRERIAConvert.ToString(dr["DesigID"]), LANRERIAConvert.ToString(dr["DesignationName"]));
+                info.Category.SetValue(LANRERIAConvert.ToString(dr["CategoryID"]), LANRERIAConvert.ToString(dr["CategoryName"]));
+                info.Grade.SetValue(LANRERIAConvert.ToString(dr["GradeID"]), LANRERIAConvert.ToString(dr["GradeName"]));
+                info.Circle.SetValue(LANRERIAConvert.ToString(dr["CircleID"]), LANRERIAConvert.ToString(dr["CircleName"]));
+                info.Zone.SetValue(LANRERIAConvert.ToString(dr["ZoneID"]), LANRERIAConvert.ToString(dr["ZoneName"]));
+                info.Location.SetValue(LANRERIAConvert.ToString(dr["LocationID"]), LANRERIAConvert.ToString(dr["LocationName"]));
+                info.JoiningDate = LANRERIAConvert.ToDateTimeString(dr["JoiningDate"]);
+                info.OfferedSalary = LANRERIAConvert.ToDouble(dr["OfferedSalary"]);
+                info.Remark = LANRERIAConvert.ToString(dr["Remark"]);
+
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    if (!LANRERIAValidateData.IsValidGUID(row["DetailID"]))
+                    {
+                        continue;
+                    }
+                    LANRERIAPayAppointmentDetail detail = new LANRERIAPayAppointmentDetail();
+                    detail.ID = CopyDocumentMode ? Guid.Empty.ToString() : LANRERIAConvert.ToString(row["DetailID"]);
+                    detail.Component.SetValue(LANRERIAConvert.ToString(row["ComponentID"]), LANRERIAConvert.ToString(row["ComponentName"]));
+                    detail.Amount = LANRERIAConvert.ToDouble(row["DetailAmount"]);
+                    info.lstDetail.Add(detail);
+                }
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves an employee's gate pass: out and back times and the reason: checked, numbered and given its authorisation like the other payroll
+        /// documents, then the header is written and the voucher saved.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_EmpGatePassTroubleTicket(APIExtendedData apiData, LANRERIAPayEmpGatePassTroubleTicketInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidateEmpGatePassTroubleTicket(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveEmpGatePass,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
+                    new QueryParamML(ParamTypeML.DateTime, info.PeriodFrom),
+                    new QueryParamML(ParamTypeML.DateTime, info.PeriodTo),
+                    new QueryParamML(ParamTypeML.String, info.Reason),
+                    new QueryParamML(ParamTypeML.String, info.HRUpdate)));
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads an employee's gate pass back by ID (as a new one in copy mode); null with a message when it does not exist.
+        /// </summary>
+        internal static LANRERIAPayEmpGatePassTroubleTicketInfo Display_EmpGatePassTroubleTicket(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            try
+            {
+                DataSet ds = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayEmp_TT_Tour, apiData.db_name, new object[] { ID, Vtype.GetHashCode() }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                if (LANRERIAValidateData.IsNotValidDataSet(ds))
+                {
+                    strErrorInfo = "Data Not Exist";
+                    return null;
+                }
+
+                DataRow dr = ds.Tables[0].Rows[0];
+                LANRERIAPayEmpGatePassTroubleTicketInfo info = new LANRERIAPayEmpGatePassTroubleTicketInfo();
+                info.CommonInfo.ID = CopyDocumentMode ? Guid.Empty.ToString() : ID;
+                info.CommonInfo.VType = Vtype;
+                info.CommonInfo.Branch.SetValue(LANRERIAConvert.ToString(dr["BranchID"]));
+                info.CommonInfo.Division.SetValue(LANRERIAConvert.ToString(dr["DivisionID"]));
+                info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(dr["VDate"]);
+                info.CommonInfo.VNo.Display(dr);
+                info.Employee.SetValue(LANRERIAConvert.ToString(dr["EmpID"]), LANRERIAConvert.ToString(dr["EmployeeName"]));
+                info.PeriodFrom = LANRERIAConvert.ToDateTimeString(dr["PeriodFrom"]);
+                info.PeriodTo = LANRERIAConvert.ToDateTimeString(dr["PeriodTo"]);
+                info.Reason = LANRERIAConvert.ToString(dr["Reason_Issue"]);
+                info.HRUpdate = LANRERIAConvert.ToString(dr["HRUpdate"]);
+
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, info.InputFor_VoucherAuthorizationInfo(), info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    return null;
+                }
+
+                return info;
+            }
+            catch (Exception ex)
+            {
+                strErrorInfo = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Saves an employee status change: the change is kept as a document and the employee
+        /// master takes the new active/inactive state and confirmation date.
+        /// </summary>
+        internal static LANRERIAServiceRetObject SaveUpdate_EmployeeStatus(APIExtendedData apiData, LANRERIAWebUpdateEmployeeStatusInfo info)
+        {
+            if (info == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
+            }
+
+            string strErrorInfo = string.Empty;
+            List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+            try
+            {
+                LANRERIAServiceRetObject retObj = LANRERIAWebDocumentValidation.ValidatePayEmployeeStatus(apiData, info);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                if (retObj.ReturnCode != LANRERIAServiceError.Success)
+                {
+                    return retObj;
+                }
+
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtUpdateEmpStatus,
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Prefix),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VNo.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.Suffix),
+                    new QueryParamML(ParamTypeML.Date, info.CommonInfo.VDate),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VType.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
+                    new QueryParamML(ParamTypeML.String, info.CommonInfo.VNo.CombineVoucherNumber),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Date, info.EffectiveFrom),
+                    new QueryParamML(ParamTypeML.Int, info.Inactive ? 1 : 0),
+                    new QueryParamML(ParamTypeML.Date, info.ConfirmationDate),
+                    new QueryParamML(ParamTypeML.String, info.Remark)));
+
+                lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.UpdateMstEmployeeStatus,
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Int, info.Inactive ? 1 : 0),
+                    new QueryParamML(ParamTypeML.Date, info.ConfirmationDate)));
+
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData, true);
+            }
+            catch (Exception ex)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message);
+            }
+        }
+
+        #endregion
     }
 }
