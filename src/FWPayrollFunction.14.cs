@@ -7,7 +7,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using DevExpress.Data;
 using System.Configuration.Internal;
-using CR2emb.Calendar.Dataset;
 using System.Linq;
 
 namespace SyreZa

@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using LANRERIAIntUtility;
 using StackExchange.Redis;
 using MySql.Data.MySqlClient;
-using SyreZa.MySQLConnection;
 using System.Transactions;
 using System.ServiceModel;
 

@@ -9,8 +9,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using SendGrid;
-using SendGrid.Helpers.Mail;
 using System.Net.Configuration;
 using System.Net.Mail;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.ServiceProcess;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Security.Cryptography;
