@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using LANRERIAIntUtility;
+using static SyreZa.FCADBQueries;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using DevExpress.XtraReports.UI;
@@ -277,7 +278,7 @@ namespace SyreZa
         /// Works out the payroll period for a month. A month or year of 0 returns an empty
         /// LANRERIAPeriod.
         /// </summary>
-        internal static LANRERIAPeriod GetPayrollMonthPeriod(APIExtendedData apiData, int month, int year, bool MonthStartEndDateBased)
+        internal static LANRERIAPeriod GetPayrollMonthPeriod(APIExtendedData apiData, int month, int year, bool MonthStartEndDateBased = false)
         {
             LANRERIAPeriod payrollPeriod = new LANRERIAPeriod();
             if (month == 0 || year == 0)

@@ -43,7 +43,7 @@ namespace SyreZa {
       // The statutory flags and gross are reloaded from the employee master unless the caller
       // already supplied them. That happens when FromEmployeeMaster is set or the call comes from
       // the multiple-transaction menu.
-      if (payRollInput.FromEmployeeMaster == false && payRollInput.CalledFromMenu != LANRERIAMenus.PayrollTransactionMultiple) {
+      if (payRollInput.FromEmployeeMaster == false && payRollInput.CalledFromMenu != LANRERIAMenuMaster.PayrollTransactionMultiple) {
         if (employeeMasterData != null) {
           payRollInput.EmployeeESIApplicable = employeeMasterData.StatutoryInfo.ESIApplicable;
           payRollInput.EmployeeESIStartDate = employeeMasterData.StatutoryInfo.ESIStartDate;
@@ -210,9 +210,9 @@ namespace SyreZa {
           LANRERIALeaveApplicable leaveApplicable = leaveRow.LeaveApplicable;
           // The formula depends on the calling menu: leave encashment, full and final settlement,
           // or regular payroll.
-          if (payRollInput.CalledFromMenu == LANRERIAMenus.LeaveEncash) {
+          if (payRollInput.CalledFromMenu == LANRERIAMenuMaster.EncashmentLeave) {
             strComponentCalculation = leaveRow.EncashCalculation;
-          } else if (payRollInput.CalledFromMenu == LANRERIAMenus.FullFinal) {
+          } else if (payRollInput.CalledFromMenu == LANRERIAMenuMaster.FullAndFinalSettlement) {
             strComponentCalculation = leaveRow.FullFinalCalculation;
           } else {
             strComponentCalculation = leaveRow.Calculation;

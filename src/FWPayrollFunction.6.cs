@@ -34,18 +34,18 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidateTimeSheet(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateTimeSheet(apiData, info);
                 // Any failure from validation is returned unchanged. No number is assigned and
                 // nothing is written.
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
                 // Authorization runs after numbering so that it sees the assigned voucher number.
                 // It also sets the document and approval status that the master row below writes.
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 // DisplayJSON is serialized only after the voucher number and the authorization
                 // status have been set. The stored snapshot then carries the final number and
                 // status. Moving this line earlier would store the values as they were before
@@ -116,7 +116,7 @@ namespace SyreZa
                     );
                 }
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {
@@ -146,14 +146,14 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidatePerquisiteClaim(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidatePerquisiteClaim(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 //Save the perquisiteClaim master
@@ -194,7 +194,7 @@ namespace SyreZa
                     );
                 }
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {
@@ -218,14 +218,14 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidateESIChallan(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateESIChallan(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // ESI and TDS challans share one query with a fixed positional parameter list. The
@@ -267,7 +267,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Decimal, 0)
                 ));
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {
@@ -291,14 +291,14 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidateTDSChallan(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateTDSChallan(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // This is the same shared challan query as the ESI save. The TDS components fill
@@ -343,7 +343,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Decimal, 0)
                 ));
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {

@@ -8,7 +8,7 @@ namespace SyreZa
 {
     public partial class FWPayrollService
     {
-        public LANRERIAServiceRetObject Display_LoanApplication(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_LoanApplication(LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (object.Equals(ID, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
@@ -76,7 +76,7 @@ namespace SyreZa
                 data.ChequeNo                   = LANRERIAConvert.ToString(drow["ChequeNo"]);
                 data.Bank.SetValue(LANRERIAConvert.ToString(drow["BankID"]), LANRERIAConvert.ToString(drow["BankName"]));
 
-                data.CommonInfo.VoucherStatusInfo.ApprovalStatus = (FCAApprovalStatus)LANRERIAConvert.ToInt32(drow["LoanStatus"]);
+                data.CommonInfo.VoucherStatusInfo.ApprovalStatus = (LANRERIAApprovalStatus)LANRERIAConvert.ToInt32(drow["LoanStatus"]);
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
@@ -89,7 +89,7 @@ namespace SyreZa
                     data.Detail.Add(temp);
                 }
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
                         data.InputFor_VoucherAuthorizationInfo(),
                         data.CommonInfo,
@@ -127,7 +127,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_EmployeeTroubleTicket(extendedData, info));
         }
 
-        public LANRERIAServiceRetObject Display_EmployeeTroubleTicket(string ID, FCAMenuMaster VType)
+        public LANRERIAServiceRetObject Display_EmployeeTroubleTicket(string ID, LANRERIAMenuMaster VType)
         {
             if (object.Equals(ID, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
@@ -177,9 +177,9 @@ namespace SyreZa
                 data.IssueReported = LANRERIAConvert.ToString(drow["Reason_Issue"]);
                 data.HRUpdate = LANRERIAConvert.ToString(drow["HRUpdate"]);
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
-                        new FCAWebVoucherAuthorizationInfo(data.CommonInfo),
+                        new LANRERIAWebVoucherAuthorizationInfo(data.CommonInfo),
                         data.CommonInfo,
                         out strErrorMsg);
 
@@ -206,7 +206,7 @@ namespace SyreZa
 
             LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
-            retobj = info.IsValid(FCAMenuMaster.eAA00082);
+            retobj = info.IsValid(LANRERIAMenuMaster.PayAttendanceDaily);
             if (retobj.ReturnCode != LANRERIAServiceError.Success)
                 return FWUtilityFunction.ReturnWithQuery(retobj);
 
@@ -431,7 +431,7 @@ namespace SyreZa
                 DataRow drow = ds.Tables[0].Rows[0];
 
                 data.CommonInfo.ID                  = ID;
-                data.CommonInfo.VType               = FCAMenuMaster.eAC00128;
+                data.CommonInfo.VType               = LANRERIAMenuMaster.EmployeePerquisiteClaim;
                 data.CommonInfo.Division.id         = LANRERIAConvert.ToString(drow["DivisionID"]);
                 data.CommonInfo.Branch.id           = LANRERIAConvert.ToString(drow["BranchID"]);
 
@@ -451,7 +451,7 @@ namespace SyreZa
                     data.lstDetail.Add(temp);
                 }
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
                         data.InputFor_VoucherAuthorizationInfo(),
                         data.CommonInfo,
@@ -473,7 +473,7 @@ namespace SyreZa
             }
         }
 
-        public LANRERIAServiceRetObject SaveUpdate_PaySalaryCalculator(FCAMenuMaster MasterType, string GradeID, List<LANRERIAWebPaySalaryCalculatorInfo> info_list)
+        public LANRERIAServiceRetObject SaveUpdate_PaySalaryCalculator(LANRERIAMenuMaster MasterType, string GradeID, List<LANRERIAWebPaySalaryCalculatorInfo> info_list)
         {
             if (object.Equals(info_list, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
@@ -544,7 +544,7 @@ namespace SyreZa
                 DataRow drow = ds.Tables[0].Rows[0];
 
                 data.CommonInfo.ID                  = ID;
-                data.CommonInfo.VType               = FCAMenuMaster.eFW00024;
+                data.CommonInfo.VType               = LANRERIAMenuMaster.ESIChallan;
                 data.CommonInfo.Branch.id           = LANRERIAConvert.ToString(drow["BranchID"]);
 
                 data.CommonInfo.VNo.Display(drow);
@@ -566,7 +566,7 @@ namespace SyreZa
 
                 data.ChequeNo                       = LANRERIAConvert.ToString(drow["ChequeNo"]);
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
                         data.InputFor_VoucherAuthorizationInfo(),
                         data.CommonInfo,

@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     {
         public double Amount;
         public string ApprovalRemark = string.Empty;
-        public int Approved;
+        public bool Approved;
         public string Description = string.Empty;
         public double EDUCess;
         public IDName Employee = new IDName();

@@ -10,7 +10,7 @@ namespace LANRERIAIntUtility
         public string LeaveApplicationID = string.Empty;
         public string Reason = string.Empty;
         public string ResumeDate = string.Empty;
-        public DateTime SancDays = LANRERIAConvert.DBMinimumDate;
+        public int SancDays;
         public string SancFrom = string.Empty;
         public string SancTo = string.Empty;
     }

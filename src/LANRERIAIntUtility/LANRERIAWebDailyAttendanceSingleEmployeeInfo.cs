@@ -21,7 +21,7 @@ namespace LANRERIAIntUtility
         /// <summary>
         /// Checks the fields a save cannot go without; the menu names the form that asks.
         /// </summary>
-        public LANRERIAServiceRetObject IsValid(FCAIntUtility.FCAMenuMaster MenuType)
+        public LANRERIAServiceRetObject IsValid(LANRERIAMenuMaster MenuType)
         {
             if (Employee == null || string.IsNullOrWhiteSpace(Employee.id))
             {

@@ -57,7 +57,7 @@ namespace LANRERIAIntUtility
             public IDName Designation = new IDName();
             public IDName Division = new IDName();
             public IDName EarlyOut = new IDName();
-            public DateTime EffectiveFrom = LANRERIAConvert.DBMinimumDate;
+            public string EffectiveFrom = string.Empty;
             public IDName Grade = new IDName();
             public IDName LateIn = new IDName();
             public IDName Location = new IDName();
@@ -77,7 +77,7 @@ namespace LANRERIAIntUtility
             public string Degree = string.Empty;
             public string ID = string.Empty;
             public string Institute = string.Empty;
-            public DateTime PassingYear = LANRERIAConvert.DBMinimumDate;
+            public int PassingYear;
             public LANRERIARowStatus RowStatus;
             public double Score;
         }

@@ -6,27 +6,27 @@ namespace LANRERIAIntUtility
 {
     public class PayRollInputs
     {
-        public LANRERIAMenus CalledFromMenu;
+        public LANRERIAMenuMaster CalledFromMenu;
         public bool CasualLeaveApplicable;
         public PayRollComponents Component = new PayRollComponents();
         public string Date = string.Empty;
         public string DateOfBirth = string.Empty;
-        public int ESIDeductInPreviousMonth;
+        public bool ESIDeductInPreviousMonth;
         public bool EarnedLeaveApplicable;
-        public double EmployeeESIApplicable;
+        public bool EmployeeESIApplicable;
         public string EmployeeESIStartDate = string.Empty;
         public string EmployeeID = string.Empty;
         public string EmployeeJoiningDate = string.Empty;
-        public double EmployeeLWFApplicable;
-        public double EmployeeNIAApplicable;
-        public double EmployeeNPSApplicable;
+        public bool EmployeeLWFApplicable;
+        public bool EmployeeNIAApplicable;
+        public bool EmployeeNPSApplicable;
         public string EmployeeNPSStartDate = string.Empty;
-        public double EmployeeOverTimeApplicable;
-        public double EmployeePFApplicable;
-        public double EmployeePFOnFullAmount;
+        public bool EmployeeOverTimeApplicable;
+        public bool EmployeePFApplicable;
+        public bool EmployeePFOnFullAmount;
         public string EmployeePFStartDate = string.Empty;
-        public double EmployeeProfessionalTaxApplicable;
-        public double EmployerPFOnFullAmount;
+        public bool EmployeeProfessionalTaxApplicable;
+        public bool EmployerPFOnFullAmount;
         public bool FromEmployeeMaster;
         public double GrossSalary;
         public double HoliDays;

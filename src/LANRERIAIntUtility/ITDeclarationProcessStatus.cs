@@ -4,10 +4,10 @@ using LANRERIAIntUtility;
 
 namespace LANRERIAIntUtility
 {
-    public enum LANRERIAMenus
+    public enum ITDeclarationProcessStatus
     {
-        FullFinal = 0,
-        LeaveEncash = 1,
-        PayrollTransactionMultiple = 2,
+        Pending = 0,
+        Approved = 1,
+        All = 2,
     }
 }
