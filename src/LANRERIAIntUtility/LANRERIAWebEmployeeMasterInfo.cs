@@ -88,7 +88,7 @@ namespace LANRERIAIntUtility
             public LANRERIAWebAddressInfo PresentAddress = new LANRERIAWebAddressInfo();
             public string SkillIDs = string.Empty;
             public string CardNo = string.Empty;
-            public IDName EmergencyContactInfo = new IDName();
+            public LANRERIAWebEmployeeEmergencyContactInfo EmergencyContactInfo = new LANRERIAWebEmployeeEmergencyContactInfo();
             public string FatherName = string.Empty;
             public string MappingCode = string.Empty;
             public string MotherName = string.Empty;
@@ -199,6 +199,15 @@ namespace LANRERIAIntUtility
             public string BankName = string.Empty;
             public string BranchName = string.Empty;
             public string SwiftCode = string.Empty;
+        }
+
+        public class LANRERIAWebEmployeeEmergencyContactInfo
+        {
+            public string Name = string.Empty;
+            public string Relation = string.Empty;
+            public string CellNo = string.Empty;
+            public string PhoneNo = string.Empty;
+            public string Email = string.Empty;
         }
 
         public LANRERIAWebEmployeeMasterBasicInfo BasicInfo = new LANRERIAWebEmployeeMasterBasicInfo();
