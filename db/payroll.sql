@@ -1161,6 +1161,54 @@ CREATE TABLE PayEtUpdateEmpStatus (
     Remark nvarchar(500) NULL
 );
 
+CREATE TABLE EtExpenseClaim (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(500) NULL,
+    VNo int NULL,
+    Suffix nvarchar(500) NULL,
+    VDate datetime NULL,
+    Narration nvarchar(500) NULL,
+    Amount decimal(18, 4) NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate decimal(18, 4) NULL,
+    CurAmount decimal(18, 4) NULL,
+    ConvRate decimal(18, 4) NULL,
+    UserID uniqueidentifier NULL,
+    UserName nvarchar(500) NULL,
+    DocumentStatus int NULL,
+    ApprovalStatus int NULL,
+    CombinedVNo nvarchar(500) NULL,
+    TenderID uniqueidentifier NULL,
+    ExpenseType int NULL,
+    GSTType int NULL,
+    PartyID uniqueidentifier NULL,
+    PlaceOfSupplyID uniqueidentifier NULL
+);
+
+CREATE TABLE EtExpenseClaimDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    Sequence int NULL,
+    ExpenseID uniqueidentifier NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    Amount decimal(18, 4) NULL,
+    Narration nvarchar(500) NULL,
+    RowStatus int NULL,
+    InvNo nvarchar(500) NULL,
+    InvDate datetime NULL,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    Taxable decimal(18, 4) NULL,
+    TaxcodeID uniqueidentifier NULL,
+    TaxAmount decimal(18, 4) NULL
+);
+
 CREATE TABLE PayEtEmpDebitDeductions (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     EmpID uniqueidentifier NULL,
