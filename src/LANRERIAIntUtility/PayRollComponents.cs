@@ -15,11 +15,12 @@ namespace LANRERIAIntUtility
     /// <summary>
     /// The components of one employee's payroll calculation, reached by name or by the
     /// gcPayProcess kind (a misc component is AdditionMisc n / DeductionMisc n). A component is
-    /// created empty on first use, so reading one never set gives 0.
+    /// created empty on first use, so reading one never set gives 0. Components holds them by
+    /// name, which is also the form a client sends them in.
     /// </summary>
     public class PayRollComponents
     {
-        private readonly Dictionary<string, PayRollComponent> m_Components = new Dictionary<string, PayRollComponent>(StringComparer.OrdinalIgnoreCase);
+        public Dictionary<string, PayRollComponent> Components = new Dictionary<string, PayRollComponent>();
 
         public PayRollComponent GetComponent(gcPayProcess Process)
         {
@@ -28,11 +29,16 @@ namespace LANRERIAIntUtility
 
         public PayRollComponent GetComponent(string Name)
         {
+            if (Components == null)
+            {
+                Components = new Dictionary<string, PayRollComponent>();
+            }
+
             PayRollComponent component;
-            if (!m_Components.TryGetValue(Name, out component))
+            if (!Components.TryGetValue(Name, out component))
             {
                 component = new PayRollComponent();
-                m_Components[Name] = component;
+                Components[Name] = component;
             }
             return component;
         }
