@@ -274,8 +274,8 @@ namespace SyreZa
                             new QueryParamML(ParamTypeML.String, item.Presence == LANRERIAPresence.Tour ? item.TourID : null),
                             new QueryParamML(ParamTypeML.String, TerminalID),
 
-                            new QueryParamML(ParamTypeML.Unknown, ""), new QueryParamML(ParamTypeML.Unknown, ""), new QueryParamML(ParamTypeML.Unknown, ""),
-                            new QueryParamML(ParamTypeML.Unknown, ""), new QueryParamML(ParamTypeML.Unknown, ""), new QueryParamML(ParamTypeML.Unknown, "")
+                            new QueryParamML(ParamTypeML.String, ""), new QueryParamML(ParamTypeML.String, ""), new QueryParamML(ParamTypeML.String, ""),
+                            new QueryParamML(ParamTypeML.String, ""), new QueryParamML(ParamTypeML.String, ""), new QueryParamML(ParamTypeML.String, "")
                         }));
                 }
 
