@@ -55,7 +55,7 @@ CREATE TABLE PayMstLateRule (
 
 CREATE TABLE PayMstLeave (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
-    LeaveIndemnity int NULL,
+    Type int NULL,
     Name nvarchar(500) NULL,
     Code nvarchar(500) NULL,
     Applicable int NULL,
