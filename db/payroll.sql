@@ -369,7 +369,8 @@ CREATE TABLE PayETEmpGP_TT_Tour (
     Reason_Issue nvarchar(500) NULL,
     HRUpdate nvarchar(500) NULL,
     IssueCategoryID uniqueidentifier NULL,
-    ApprovalDate datetime NULL
+    ApprovalDate datetime NULL,
+    Status int NULL
 );
 
 CREATE TABLE PMEtTimeSheet (
@@ -961,7 +962,8 @@ CREATE TABLE PayEtPayProcess (
     EmployerNPS decimal(18, 4) NULL,
     NPSOn decimal(18, 4) NULL,
     NetPaid decimal(18, 4) NULL,
-    PPDate datetime NULL
+    PPDate datetime NULL,
+    BranchID uniqueidentifier NULL
 );
 
 CREATE TABLE PayEtEmployeePerquisite (
@@ -970,7 +972,8 @@ CREATE TABLE PayEtEmployeePerquisite (
     Amount decimal(18, 4) NULL,
     Month int NULL,
     Year int NULL,
-    LogID uniqueidentifier NULL
+    LogID uniqueidentifier NULL,
+    Taxable decimal(18, 4) NULL
 );
 
 CREATE TABLE PayEtEmpTDS (
@@ -1080,7 +1083,8 @@ CREATE TABLE PayEtRecruitEvaluation (
     Reviewby uniqueidentifier NULL,
     InPresence nvarchar(500) NULL,
     OfferedSalary decimal(18, 4) NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    Status int NULL
 );
 
 CREATE TABLE PayEtEmployeeEvaluation (
@@ -1243,4 +1247,104 @@ CREATE TABLE PayEtEmpJoiningChecklist (
     EmpID uniqueidentifier NULL,
     ChecklistID uniqueidentifier NULL,
     Status int NULL
+);
+
+CREATE TABLE PayEtPayPostingProcess (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    EmpID uniqueidentifier NULL,
+    Month int NULL,
+    Year int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    DebitCredit int NULL,
+    Amount decimal(18, 4) NULL,
+    BankID uniqueidentifier NULL,
+    AttribID1 uniqueidentifier NULL,
+    AttribID2 uniqueidentifier NULL,
+    AttribID3 uniqueidentifier NULL,
+    AttribID4 uniqueidentifier NULL,
+    AttribID5 uniqueidentifier NULL,
+    AttribID6 uniqueidentifier NULL,
+    AttribID7 uniqueidentifier NULL,
+    AttribID8 uniqueidentifier NULL,
+    AttribID9 uniqueidentifier NULL,
+    AttribID10 uniqueidentifier NULL
+);
+
+CREATE TABLE PayEtManpowerPositionCode (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Code nvarchar(100) NULL,
+    PositionTypeID uniqueidentifier NULL,
+    Status int NULL
+);
+
+CREATE TABLE PayEtArrear (
+    PayMonth int NULL,
+    PayYear int NULL,
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    EmpID uniqueidentifier NULL,
+    PaidDays decimal(18, 4) NULL,
+    GrossSalary int NULL,
+    CTC decimal(18, 4) NULL,
+    Month int NULL,
+    Year int NULL,
+    Misc1 decimal(18, 4) NULL,
+    Misc2 decimal(18, 4) NULL,
+    Misc3 decimal(18, 4) NULL,
+    Misc4 decimal(18, 4) NULL,
+    Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL,
+    Misc7 decimal(18, 4) NULL,
+    Misc8 decimal(18, 4) NULL,
+    Misc9 decimal(18, 4) NULL,
+    Misc10 decimal(18, 4) NULL,
+    Misc11 decimal(18, 4) NULL,
+    Misc12 decimal(18, 4) NULL,
+    Misc13 decimal(18, 4) NULL,
+    Misc14 decimal(18, 4) NULL,
+    Misc15 decimal(18, 4) NULL,
+    Misc16 decimal(18, 4) NULL,
+    Misc17 decimal(18, 4) NULL,
+    Misc18 decimal(18, 4) NULL,
+    Misc19 decimal(18, 4) NULL,
+    Misc20 decimal(18, 4) NULL,
+    OTHours decimal(18, 4) NULL,
+    OTAmount decimal(18, 4) NULL,
+    LeaveBenefit1 decimal(18, 4) NULL,
+    ESIDeduction decimal(18, 4) NULL,
+    PFDeduction decimal(18, 4) NULL,
+    TDSDeduction decimal(18, 4) NULL,
+    ProfTaxDeduction decimal(18, 4) NULL,
+    LWFDeduction decimal(18, 4) NULL,
+    GrossDeduction decimal(18, 4) NULL,
+    NetSalary decimal(18, 4) NULL,
+    Incentive decimal(18, 4) NULL,
+    LoanDeduction decimal(18, 4) NULL,
+    FinanceDeduction decimal(18, 4) NULL,
+    NetPayable decimal(18, 4) NULL,
+    EmployerESI decimal(18, 4) NULL,
+    EmployerPFTotal decimal(18, 4) NULL,
+    EmployerPFAc1 decimal(18, 4) NULL,
+    EmployerPFAc10 decimal(18, 4) NULL,
+    EmployerPFAc2 decimal(18, 4) NULL,
+    EmployerPFAc21 decimal(18, 4) NULL,
+    EmployerPFAC22 decimal(18, 4) NULL,
+    GrossEarning decimal(18, 4) NULL,
+    ESIOn decimal(18, 4) NULL,
+    PFEmployeeOn decimal(18, 4) NULL,
+    PFEmployerOn decimal(18, 4) NULL,
+    EffectiveFrom datetime NULL,
+    LeaveBenefit2 decimal(18, 4) NULL,
+    BankID uniqueidentifier NULL,
+    ChequeNo nvarchar(500) NULL,
+    LeaveEL decimal(18, 4) NULL,
+    LeaveCL decimal(18, 4) NULL,
+    LeaveSL decimal(18, 4) NULL,
+    LeaveIndemnity decimal(18, 4) NULL,
+    LWFEmployerAmount decimal(18, 4) NULL,
+    NPSDeduction decimal(18, 4) NULL,
+    EmployerNPS decimal(18, 4) NULL,
+    NPSOn decimal(18, 4) NULL,
+    NetPaid decimal(18, 4) NULL,
+    PPDate datetime NULL
 );
