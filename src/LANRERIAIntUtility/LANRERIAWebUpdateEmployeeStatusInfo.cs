@@ -24,6 +24,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.VID = CommonInfo.ID;
             input.BranchID = CommonInfo.Branch.id;
+            input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
@@ -32,7 +33,7 @@ namespace LANRERIAIntUtility
         {
             LANRERIAInputFor_GetVoucherException input = new LANRERIAInputFor_GetVoucherException();
             input.VType = CommonInfo.VType;
-            input.VDate = LANRERIAConvert.ToDateTimeFromString(CommonInfo.VDate);
+            input.VDate = CommonInfo.VDate;
             input.BranchID = CommonInfo.Branch.id;
             input.DivisionID = CommonInfo.Division.id;
             return input;
