@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string BankName = string.Empty;
         [DataMember]
-        public IDName Branch = new IDName();
+        public string Branch = string.Empty;
         [DataMember]
         public string RTGSCode = string.Empty;
         [DataMember]
@@ -22,31 +22,31 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double CashDiscount;
         [DataMember]
-        public string DailySalesLimit = string.Empty;
+        public bool DailySalesLimit;
         [DataMember]
         public string PriceCategory = string.Empty;
         [DataMember]
         public string DiscountCategory = string.Empty;
         [DataMember]
-        public string PriceCategoryBasedOn = string.Empty;
+        public LANRERIAPrice_DiscountCategoryBasedOn PriceCategoryBasedOn;
         [DataMember]
-        public string DiscountCategoryBasedOn = string.Empty;
+        public LANRERIAPrice_DiscountCategoryBasedOn DiscountCategoryBasedOn;
         [DataMember]
-        public string AllowSalesReturn = string.Empty;
+        public bool AllowSalesReturn;
         [DataMember]
-        public string SkipBillToBillOS = string.Empty;
+        public bool SkipBillToBillOS;
         [DataMember]
         public string CommissionTemplate = string.Empty;
         [DataMember]
         public double CommissionRate;
         [DataMember]
-        public string CommissionType = string.Empty;
+        public LANRERIACommissionType CommissionType;
         [DataMember]
-        public string RatePolicy = string.Empty;
+        public LANRERIARatePolicy RatePolicy;
         [DataMember]
-        public string CDOnPayment = string.Empty;
+        public bool CDOnPayment;
         [DataMember]
-        public string BankGuaranteeApplicable = string.Empty;
+        public bool BankGuaranteeApplicable;
         [DataMember]
         public string Bank = string.Empty;
         [DataMember]
@@ -56,18 +56,18 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ExpiryDate = string.Empty;
         [DataMember]
-        public string CreditLimit = string.Empty;
+        public double CreditLimit;
         [DataMember]
-        public string CreditDaysBasedOn = string.Empty;
+        public LANRERIACreditDaysBasedOn CreditDaysBasedOn;
         [DataMember]
-        public string MaxCredit = string.Empty;
+        public double MaxCredit;
         [DataMember]
-        public string CreditDays = string.Empty;
+        public int CreditDays;
         [DataMember]
-        public string GracePeriod = string.Empty;
+        public int GracePeriod;
         [DataMember]
-        public string Interest = string.Empty;
+        public double Interest;
         [DataMember]
-        public string CreditLimitBasedOn = string.Empty;
+        public LANRERIACreditLimitBasedOn CreditLimitBasedOn;
     }
 }

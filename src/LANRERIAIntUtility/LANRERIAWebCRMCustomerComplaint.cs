@@ -13,13 +13,13 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Party = new IDName();
         [DataMember]
-        public string PartyType = string.Empty;
+        public LANRERIAWebRetailerCustomerType PartyType;
         [DataMember]
         public IDName SubParty = new IDName();
         [DataMember]
         public IDName Retailer = new IDName();
         [DataMember]
-        public IDName ContactPerson = new IDName();
+        public string ContactPerson = string.Empty;
         [DataMember]
         public string PhoneNo = string.Empty;
         [DataMember]

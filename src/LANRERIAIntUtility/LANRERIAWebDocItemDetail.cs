@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
-        public string SchedulingDetail = string.Empty;
+        public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
         public Guid ID;
         [DataMember]
@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public int Sequence;
         [DataMember]
-        public string DocQty = string.Empty;
+        public double DocQty;
         [DataMember]
         public LANRERIAItemDetailCustomFields ItemDetailCustomFields = new LANRERIAItemDetailCustomFields();
         [DataMember]
