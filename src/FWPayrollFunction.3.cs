@@ -339,7 +339,7 @@ namespace SyreZa
             int secondWeeklyOff = -1;
             //Reason: POT setup must be consistent across commonWeeklyOff and weeklyOff.
             //So making commonweelklyoff override weeklyoff as it is the common setting for all employees.
-            if (LANRERIAWebServiceStaticData.GetCompanyPayrollSetup(apiData, out strErrorInfo).Configuration.CommonWeeklyOff != LANRERIAMonthName.None) //if common weekly off not none then use it as weekly off
+            if (LANRERIAWebServiceStaticData.GetCompanyPayrollSetup(apiData, out strErrorInfo).Configuration.CommonWeeklyOff != LANRERIACommonWeeklyOff.None) //if common weekly off not none then use it as weekly off
             {
                 // The enum's underlying value minus one is compared with DayOfWeek values, which
                 // run from Sunday as 0. When the common weekly off is used, no second weekly off
