@@ -136,7 +136,7 @@ namespace SyreZa
 
                 // sendMail is true, so a successful save may send notification mail as well as
                 // storing the voucher.
-                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuthorizationInfo, lstqueryInfo, sendMail: true);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuthorizationInfo, lstqueryInfo, SendEmailSMS: true);
             }
             catch (Exception ex)
             {
@@ -252,7 +252,7 @@ namespace SyreZa
                     }));
                 }
 
-                ro = LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuthorizationInfo, lstqueryInfo, sendMail: true);
+                ro = LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuthorizationInfo, lstqueryInfo, SendEmailSMS: true);
 
                 if (ro.ReturnCode != LANRERIAServiceError.Success)
                 {
@@ -344,7 +344,7 @@ namespace SyreZa
                 // rows is queued after the header row in the same list.
                 SaveLeaveTransaction(apiData, info, lstqueryInfo);
 
-                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuthorizationInfo, lstqueryInfo, sendMail: true);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuthorizationInfo, lstqueryInfo, SendEmailSMS: true);
             }
             catch (Exception ex)
             {

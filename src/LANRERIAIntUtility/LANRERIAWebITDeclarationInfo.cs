@@ -8,7 +8,7 @@ namespace LANRERIAIntUtility
     {
         public string ApprovalRemark = string.Empty;
         public int Approved;
-        public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        public LANRERIAWebMasterCommonInfo CommonInfo = new LANRERIAWebMasterCommonInfo();
         public List<LANRERIAWebITDeclarationDeductionDetail> DeductionDetail = new List<LANRERIAWebITDeclarationDeductionDetail>();
         public double EDUCess;
         public double EarningInterestOnSaving;
