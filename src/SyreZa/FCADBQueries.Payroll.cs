@@ -10,6 +10,9 @@ namespace SyreZa
         /// </summary>
         static partial void AddGetQueriesPayroll()
         {
+            // The employee's postings on one ledger (the escrow deposit) within the period, for the monthly deduction process.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTransactionForEmpDeduction, new LANRERIAQuery(
+                "Select T.VID, T.VType, T.CombinedVNo, T.VDate, T.GLID, T.SLID, T.Amount, T.DebitCredit, T.Narration From EtTransactionMaster T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.GLID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate >= LANRERIA_QUERY_FORMATDATE({2}) And T.VDate <= LANRERIA_QUERY_FORMATDATE({3}) Order By T.VDate, T.CombinedVNo"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayCandidateAppointment, new LANRERIAQuery(
                 "Select H.ID, H.BranchID, H.DivisionID, H.Prefix, H.VNo, H.Suffix, H.VDate, H.VType, H.DocumentStatus, H.ApprovalStatus, H.CombinedVNo, H.CandidateID, J0.Name as CandidateName, H.DeptID, J1.Name as DepartmentName, H.DesigID, J2.Name as DesignationName, H.CategoryID, J3.Name as CategoryName, H.GradeID, J4.Name as GradeName, H.CircleID, J5.Name as CircleName, H.ZoneID, J6.Name as ZoneName, H.LocationID, J7.Name as LocationName, H.JoiningDate, H.OfferedSalary, H.Remark, D.ID as DetailID, D.ComponentID, C.Name as ComponentName, D.Amount as DetailAmount From PayEtAppointment H LEFT OUTER JOIN PayEtRecruitCandidate J0 ON J0.ID = H.CandidateID LEFT OUTER JOIN PayMstCommon J1 ON J1.ID = H.DeptID LEFT OUTER JOIN PayMstCommon J2 ON J2.ID = H.DesigID LEFT OUTER JOIN PayMstCommon J3 ON J3.ID = H.CategoryID LEFT OUTER JOIN PayMstCommon J4 ON J4.ID = H.GradeID LEFT OUTER JOIN PayMstCommon J5 ON J5.ID = H.CircleID LEFT OUTER JOIN PayMstCommon J6 ON J6.ID = H.ZoneID LEFT OUTER JOIN PayMstCommon J7 ON J7.ID = H.LocationID LEFT OUTER JOIN PayEtAppointmentDetail D ON D.MasterID = H.ID LEFT OUTER JOIN PayMstCommon C ON C.ID = D.ComponentID Where H.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And H.VType = LANRERIA_QUERY_FORMATNUMBER({1})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEmp_TT_Tour, new LANRERIAQuery(
@@ -202,6 +205,10 @@ namespace SyreZa
                 "Delete From PayEtEmpOnHold Where EmpID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtEmpTDS, new LANRERIAQuery(
                 "Delete From PayEtEmpTDS Where EmpID = {0} And TDSDate >= {1}"));
+            // The TDS rows the TDS process wrote for the employee's month (DocDate = the month's first day; the employee
+            // is the process's eleventh SaveEtTDSInfo parameter, ChallanID in that query's column list).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTDSInPayEmployeeTDSProcess, new LANRERIAQuery(
+                "Delete From EtTDSDeduction Where ChallanID = {0} And DocDate = {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveDetail, new LANRERIAQuery(
                 "Delete From PayEtLeaveDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0}))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveSecondary, new LANRERIAQuery(
