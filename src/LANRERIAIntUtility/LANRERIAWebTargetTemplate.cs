@@ -9,13 +9,13 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebTargetTemplate
     {
         [DataMember]
-        public string Periodicity = string.Empty;
+        public LANRERIATargetComponentPeriodicity Periodicity;
         [DataMember]
-        public string Level2 = string.Empty;
+        public LANRERIATargetComponentLevel Level2;
         [DataMember]
-        public string Level1 = string.Empty;
+        public LANRERIATargetComponentLevel Level1;
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]

@@ -13,9 +13,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
         [DataMember]
-        public PurchaseGSTType GSTType;
+        public LANRERIATaxType GSTType;
         [DataMember]
-        public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
+        public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
         [DataMember]
         public List<LANRERIAWebTransporterBillDetail> Detail = new List<LANRERIAWebTransporterBillDetail>();
         [DataMember]
