@@ -1,15 +1,13 @@
 using System;
 using System.Data;
 using LANRERIAIntUtility;
+using static SyreZa.FCADBQueries;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using DevExpress.Data;
 using System.Configuration.Internal;
-using static SyreZa.LANRERIAEventProcess;
-using static SyreZa.FWConnectionManager;
-using CR2emb.Calendar.Dataset;
 using System.Linq;
 
 namespace SyreZa
@@ -280,7 +278,7 @@ namespace SyreZa
         /// Works out the payroll period for a month. A month or year of 0 returns an empty
         /// LANRERIAPeriod.
         /// </summary>
-        internal static LANRERIAPeriod GetPayrollMonthPeriod(APIExtendedData apiData, int month, int year, bool MonthStartEndDateBased)
+        internal static LANRERIAPeriod GetPayrollMonthPeriod(APIExtendedData apiData, int month, int year, bool MonthStartEndDateBased = false)
         {
             LANRERIAPeriod payrollPeriod = new LANRERIAPeriod();
             if (month == 0 || year == 0)
@@ -589,7 +587,7 @@ namespace SyreZa
             // flat interest. Lumpsum always means one instalment.
             switch (payable)
             {
-                case LoanPayable.Quaterly:
+                case LoanPayable.Quarterly:
                     NoOfInstallments = period / 3;
                     break;
                 case LoanPayable.HalfYearly:

@@ -1,12 +1,9 @@
 using DevExpress.Data.Helpers;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using SyreZa;
 using FCAIntUtility; using LANRERIAIntUtility;
-using FCAIntUserControl;
 using Integration;
 using Newtonsoft.Json;
-using SendGrid;
-using SendGrid.Helpers.Mail;
 using StackExchange.Redis;
 using System;
 using System.Collections.Generic;
@@ -27,7 +24,7 @@ namespace SyreZa
         /// number, authorize, snapshot, then one save. Only a null info is caught before the try
         /// block.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Timesheet(APIExtendedData apiData, FCAWebTimesheetInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Timesheet(APIExtendedData apiData, LANRERIAWebTimesheetInfo info)
         {
             if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
             LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
@@ -37,18 +34,18 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidateTimeSheet(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateTimeSheet(apiData, info);
                 // Any failure from validation is returned unchanged. No number is assigned and
                 // nothing is written.
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
                 // Authorization runs after numbering so that it sees the assigned voucher number.
                 // It also sets the document and approval status that the master row below writes.
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 // DisplayJSON is serialized only after the voucher number and the authorization
                 // status have been set. The stored snapshot then carries the final number and
                 // status. Moving this line earlier would store the values as they were before
@@ -74,9 +71,9 @@ namespace SyreZa
                 // The whole list goes to SaveVoucher as one database save, so the list order is
                 // the order the writes run in.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePMEtTimesheet,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix),
@@ -85,31 +82,31 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.CombineVoucherNumber),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode()),
-                    new QueryParamML(ParamTypeML.Int, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
                     new QueryParamML(ParamTypeML.Datetime, info.ToDate)
                 ));
                 // Each detail row takes the same CommonInfo.ID that the master row is saved with.
                 // With an empty lstDetail, only the master row is written.
-                foreach (FCAWebTimesheetDetail fcawts in info.lstDetail)
+                foreach (LANRERIAWebTimesheetDetail fcawts in info.lstDetail)
                 {
                     // Hours go to the database as given. TotalHours is passed through and not
                     // recomputed from NormalHours and OTHours here.
                     lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePMEtTimesheetDetail,
-                        new QueryParamML(ParamTypeML.Int, fcawts.ID),
-                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Employee.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute1.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute2.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute3.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute4.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute5.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute6.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute7.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute8.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute9.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Attribute.Attribute10.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Function.id),
-                        new QueryParamML(ParamTypeML.Int, fcawts.Activity.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.ID),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Employee.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute1.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute2.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute3.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute4.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute5.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute6.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute7.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute8.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute9.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Attribute.Attribute10.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Function.id),
+                        new QueryParamML(ParamTypeML.Guid, fcawts.Activity.id),
                         new QueryParamML(ParamTypeML.Text, fcawts.Description),
                         new QueryParamML(ParamTypeML.Decimal, fcawts.NormalHours),
                         new QueryParamML(ParamTypeML.Decimal, fcawts.OTHours),
@@ -119,7 +116,7 @@ namespace SyreZa
                     );
                 }
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {
@@ -135,7 +132,7 @@ namespace SyreZa
         /// Saves a perquisite claim. The detail rows are replaced as a whole rather than merged
         /// with the stored ones.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_PerquisiteClaim(APIExtendedData apiData, FCAWebPerquisiteClaimInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_PerquisiteClaim(APIExtendedData apiData, LANRERIAWebPerquisiteClaimInfo info)
         {
             if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
             LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
@@ -149,27 +146,27 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidatePerquisiteClaim(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidatePerquisiteClaim(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 //Save the perquisiteClaim master
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaim,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Division.id),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Division.id),
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VType.GetHashCode()),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber),
                     new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix),
                     new QueryParamML(ParamTypeML.Datetime, info.CommonInfo.VDate),
-                    new QueryParamML(ParamTypeML.Int, info.Employee.id),
+                    new QueryParamML(ParamTypeML.Guid, info.Employee.id),
                     new QueryParamML(ParamTypeML.Bigint, info.Month),
                     new QueryParamML(ParamTypeML.Bigint, info.Year),
                     new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode()),
@@ -180,24 +177,24 @@ namespace SyreZa
                 // below are written again. A detail with no amount is skipped, so it drops out of
                 // the document once saved again.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.DeleteEtPerquisiteClaimdetail,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
                 ));
 
-                foreach (FCAWebPerquisiteClaimDetail fcawPCDetail in info.lstDetail)
+                foreach (LANRERIAWebPerquisiteClaimDetail fcawPCDetail in info.lstDetail)
                 {
                     // A zero or negative amount means nothing was claimed for that perquisite, so
                     // no row is kept for it.
                     if (fcawPCDetail.Amount <= 0d) { continue; }//dont save as there is no amount claimed 
                     lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SaveEtPerquisiteClaimDetail,
-                        new QueryParamML(ParamTypeML.Int, fcawPCDetail.ID),
-                        new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID),
+                        new QueryParamML(ParamTypeML.Guid, fcawPCDetail.ID),
+                        new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
                         new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VType.GetHashCode()),
                         new QueryParamML(ParamTypeML.Bigint, fcawPCDetail.PerqIndex),
                         new QueryParamML(ParamTypeML.Decimal, fcawPCDetail.Amount))
                     );
                 }
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {
@@ -209,7 +206,7 @@ namespace SyreZa
         /// <summary>
         /// Saves an ESI challan as a single master row with no detail rows.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_ESIChallan(APIExtendedData apiData, FCAWebESIChallanInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_ESIChallan(APIExtendedData apiData, LANRERIAWebESIChallanInfo info)
         {
             if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
             LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
@@ -221,23 +218,23 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidateESIChallan(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateESIChallan(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // ESI and TDS challans share one query with a fixed positional parameter list. The
                 // count and order must match the query exactly. The TDS-specific amount slots are
                 // zero for ESI, and the bank location slot is sent empty.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePayEtESI_PF_TDSChallan,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
-                    , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id)
-                    , new QueryParamML(ParamTypeML.Int, apiData.division_id)
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
+                    , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id)
+                    , new QueryParamML(ParamTypeML.Guid, apiData.division_id)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix)
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix)
@@ -246,7 +243,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.CombineVoucherNumber)
-                    , new QueryParamML(ParamTypeML.Int, info.Bank.id)
+                    , new QueryParamML(ParamTypeML.Guid, info.Bank.id)
                     , new QueryParamML(ParamTypeML.Text, string.Empty) //canbe put for bank location
                     , new QueryParamML(ParamTypeML.Text, info.SerialNo)
                     , new QueryParamML(ParamTypeML.Bigint, info.PaymentMode.GetHashCode())
@@ -270,7 +267,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Decimal, 0)
                 ));
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {
@@ -282,7 +279,7 @@ namespace SyreZa
         /// <summary>
         /// Saves a TDS challan as a single master row with no detail rows.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_TDSChallan(APIExtendedData apiData, FCAWebTDSChallanInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_TDSChallan(APIExtendedData apiData, LANRERIAWebTDSChallanInfo info)
         {
             if (info == null) { return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"); }
             LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject();
@@ -294,23 +291,23 @@ namespace SyreZa
             try
             {
                 //Validate the inputs for save
-                retObj = FCAWebDocumentValidation.ValidateTDSChallan(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateTDSChallan(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 //Set the voucher number for save
-                retObj = FCAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
 
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                FCAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // This is the same shared challan query as the ESI save. The TDS components fill
                 // the first amount slots, while the ESI wage and percentage slots get zero and the
                 // cheque number gets null. Keep the positions in step with SaveUpdate_ESIChallan.
                 lstSetData.Add(new SetDataInfo(DatabaseType.MySql, LANRERIASetQuerySubType.SavePayEtESI_PF_TDSChallan,
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.ID)
-                    , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Branch.id)
-                    , new QueryParamML(ParamTypeML.Int, apiData.division_id)
+                    new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
+                    , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.Branch.id)
+                    , new QueryParamML(ParamTypeML.Guid, apiData.division_id)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Prefix)
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VNo.DirectAlphaNumericNumber)
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.Suffix)
@@ -319,7 +316,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.DocumentStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Bigint, info.CommonInfo.VoucherStatusInfo.ApprovalStatus.GetHashCode())
                     , new QueryParamML(ParamTypeML.Text, info.CommonInfo.VNo.CombineVoucherNumber)
-                    , new QueryParamML(ParamTypeML.Int, info.Bank.id)
+                    , new QueryParamML(ParamTypeML.Guid, info.Bank.id)
                     , new QueryParamML(ParamTypeML.Text, info.BankBSRCode)
                     , new QueryParamML(ParamTypeML.Text, info.SerialNo)
                     , new QueryParamML(ParamTypeML.Bigint, info.PaymentMode.GetHashCode())
@@ -346,7 +343,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Decimal, 0)
                 ));
 
-                return FCAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex)
             {

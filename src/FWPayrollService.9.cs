@@ -9,8 +9,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using SendGrid;
-using SendGrid.Helpers.Mail;
 using System.Net.Configuration;
 using System.Net.Mail;
 using System.Data.Common;
@@ -321,10 +319,10 @@ namespace SyreZa
 
                 Conveyance80GApplicableAmount = Amount * EndMonthDateCount;
 
-                List<FCATDSProcessDetail> lstList = new List<FCATDSProcessDetail>();
+                List<LANRERIATDSProcessDetail> lstList = new List<LANRERIATDSProcessDetail>();
                 foreach (DataRow dr in dsRes.Tables[0].Rows)
                 {
-                    FCATDSProcessDetail tdsProcess = new FCATDSProcessDetail();
+                    LANRERIATDSProcessDetail tdsProcess = new LANRERIATDSProcessDetail();
 
                     tdsProcess.ID = LANRERIAConvert.ToString(dr["ID"]);
                     tdsProcess.EmpInfo = FWPayrollFunction.DisplayForEmployeeColumn(dr);
