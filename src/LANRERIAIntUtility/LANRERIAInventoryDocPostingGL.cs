@@ -7,19 +7,23 @@ namespace LANRERIAIntUtility
 {
     // Part of the document/setup classes that hold it (one shape for every holder).
     [DataContract]
-    public partial class LANRERIADocumentPostingGL
+    public partial class LANRERIAInventoryDocPostingGL
     {
         [DataMember]
         public IDName PostingGL = new IDName();
         [DataMember]
-        public IDName PostingSL = new IDName();
+        public string PostingSL = string.Empty;
         [DataMember]
         public IDName InventoryGL = new IDName();
         [DataMember]
-        public IDName InventorySL = new IDName();
+        public string InventorySL = string.Empty;
         [DataMember]
         public IDName COGSGL = new IDName();
         [DataMember]
-        public IDName COGSSL = new IDName();
+        public string COGSSL = string.Empty;
+        [DataMember]
+        public IDName FourthGL = new IDName();
+        [DataMember]
+        public string FourthSL = string.Empty;
     }
 }
