@@ -1,4 +1,3 @@
-using Classes;
 using LANRERIAIntUtility;
 using System;
 using System.Collections.Generic;

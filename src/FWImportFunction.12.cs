@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace SyreZa
 {
-    internal static class FWImportFunction
+    internal static partial class FWImportFunction
     {
         /// <summary>
         /// Cache of master lists keyed by company id, then by list type. It is static, so it lasts

@@ -91,7 +91,5 @@ namespace SyreZa
 				lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping("Doc_" + LANRERIAMiscCharges.Discount.ToString(), ColNo++));
             }
 		}
-
-		private static Dictionary<string, Dictionary<LANRERIAMasterListType, DataTable>> dicSupportData = null;
     }
 }

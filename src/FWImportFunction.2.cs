@@ -1,4 +1,3 @@
-using SyreZa.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;

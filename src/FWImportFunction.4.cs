@@ -1,8 +1,6 @@
 using DevExpress.XtraReports.UI;
 using FCAIntUtility; using LANRERIAIntUtility;
-using FCAIntUtility.ExportClasses;
 using Newtonsoft.Json;
-using SendGrid;
 using System;
 using System.Collections.Generic;
 using System.Data;

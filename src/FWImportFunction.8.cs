@@ -13,7 +13,7 @@ using ComMaster = LANRERIAIntUtility.LANRERIAMenuMaster;
 
 namespace SyreZa
 {
-    internal static class FWImportFunction
+    internal static partial class FWImportFunction
     {
 
         #region Stock Adjustment

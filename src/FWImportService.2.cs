@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Transactions;
 using System.Windows.Forms;
 using System.Drawing;
@@ -15,7 +15,7 @@ namespace SyreZa
     /// WCF service behind IFWImportInterface that hands out Excel import templates and stores
     /// per-type named column mappings used when importing Excel data.
     /// </summary>
-    public class FWImportService : IFWImportInterface
+    public partial class FWImportService : IFWImportInterface
     {
         /// <summary>
         /// Returns the Excel import template for a master or voucher type as a byte array

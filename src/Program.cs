@@ -296,7 +296,7 @@ namespace SyreZa
         private static void Main()
         {
             List<WebServiceHost> hosts = new List<WebServiceHost>();
-            foreach (Type service in new Type[] { typeof(FWConfigurationService) })
+            foreach (Type service in new Type[] { typeof(FWConfigurationService), typeof(FWImportService) })
             {
                 WebServiceHost host = new WebServiceHost(service);
                 host.Description.Behaviors.Add(new OperationNameBehavior());
