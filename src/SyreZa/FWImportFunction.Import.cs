@@ -1,0 +1,307 @@
+using LANRERIAIntUtility;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace SyreZa
+{
+    /// <summary>
+    /// The import helpers the importers call: cell values through the column mapping, the default
+    /// mapping of a type, billing charges and item lines of a sheet row, masters created by name,
+    /// and the importers of the rows that arrive as the dynamic JSON list.
+    /// </summary>
+    internal static partial class FWImportFunction
+    {
+        #region "Cell values"
+
+        /// <summary>
+        /// The cell of the mapped column for a field, as text. A field with no mapping, a mapped
+        /// column the sheet lacks, or an empty cell gives an empty string.
+        /// </summary>
+        internal static string GetValue(DataRow row, Dictionary<string, string> dicExcelColumnMapping, string columnName)
+        {
+            if (row == null || dicExcelColumnMapping == null || string.IsNullOrWhiteSpace(columnName)) return string.Empty;
+            string excelColumn;
+            if (!dicExcelColumnMapping.TryGetValue(columnName, out excelColumn) || string.IsNullOrWhiteSpace(excelColumn)) return string.Empty;
+            if (!row.Table.Columns.Contains(excelColumn) || row[excelColumn] == DBNull.Value) return string.Empty;
+            return LANRERIAConvert.ToString(row[excelColumn]).Trim();
+        }
+
+        /// <summary>
+        /// The document's user fields from the columns UDF1 ... UDF20.
+        /// </summary>
+        internal static LANRERIAWebDocumentUDF GetDocumentUDF(DataRow row, Dictionary<string, string> dicExcelColumnMapping)
+        {
+            LANRERIAWebDocumentUDF udf = new LANRERIAWebDocumentUDF();
+            foreach (System.Reflection.FieldInfo field in typeof(LANRERIAWebDocumentUDF).GetFields())
+            {
+                if (field.FieldType == typeof(string) && field.Name.StartsWith("UDF"))
+                {
+                    field.SetValue(udf, GetValue(row, dicExcelColumnMapping, field.Name));
+                }
+            }
+            return udf;
+        }
+
+        /// <summary>
+        /// The value of a field of one dynamic (JSON) row, as text; empty when the row lacks it.
+        /// </summary>
+        private static string GetDynamicValue(dynamic row, string name)
+        {
+            Newtonsoft.Json.Linq.JObject obj = row as Newtonsoft.Json.Linq.JObject;
+            if (obj == null) return string.Empty;
+            Newtonsoft.Json.Linq.JToken token;
+            if (!obj.TryGetValue(name, StringComparison.OrdinalIgnoreCase, out token) || token == null || token.Type == Newtonsoft.Json.Linq.JTokenType.Null) return string.Empty;
+            return LANRERIAConvert.ToString(token.ToString()).Trim();
+        }
+        #endregion
+
+        #region "Default format"
+
+        /// <summary>Header columns every document format starts with, in sheet order.</summary>
+        private static readonly string[] m_DocumentHeaderColumns = new string[]
+        {
+            "VoucherNo", "Date", "Prefix", "VNo", "Suffix", "Branch", "Party", "SubParty", "Currency", "ConvRate",
+            "PartyRefNo", "PartyRefDate", "Narration"
+        };
+
+        /// <summary>Item line columns that follow the header, in sheet order.</summary>
+        private static readonly ItemEnumGrid[] m_DocumentItemColumns = new ItemEnumGrid[]
+        {
+            ItemEnumGrid.POItemID, ItemEnumGrid.BrandSize, ItemEnumGrid.UPC, ItemEnumGrid.WarehouseName, ItemEnumGrid.DocUnitMtrCode,
+            ItemEnumGrid.Qty, ItemEnumGrid.Rate, ItemEnumGrid.Amount, ItemEnumGrid.MRP, ItemEnumGrid.PrintName, ItemEnumGrid.Remark
+        };
+
+        /// <summary>
+        /// The format used when no saved format is named: the document header columns from column
+        /// A on, then the item line columns, then the billing columns the type's billing setup
+        /// applies.
+        /// </summary>
+        internal static List<LANRERIAWebExcelColumnMapping> GetDefaultExcelColumnMapping(APIExtendedData apiData, LANRERIAMenuMaster vtype, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            List<LANRERIAWebExcelColumnMapping> lstExcelColumnMapping = new List<LANRERIAWebExcelColumnMapping>();
+            int ColNo = 1;
+            foreach (string colname in m_DocumentHeaderColumns)
+            {
+                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(colname, ColNo++));
+            }
+            foreach (ItemEnumGrid col in m_DocumentItemColumns)
+            {
+                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(col.ToString(), ColNo++));
+            }
+            AddBillingColumns(apiData, vtype, lstExcelColumnMapping, ref ColNo, out strErrorInfo);
+            return lstExcelColumnMapping;
+        }
+        #endregion
+
+        #region "Billing and item lines"
+
+        /// <summary>
+        /// The billing charges of a row: for each applicable charge its value column
+        /// (Doc_Freight_Value, or Line_... for a line), else its rate column applied to the
+        /// row's amount; the tax code from Doc_TaxCode / Line_TaxCode.
+        /// </summary>
+        internal static LANRERIABillingInfo GetBillingCharges(APIExtendedData apiData, FCANDocumentSetupForUse DocumentSetup, bool DocumentLevel,
+            DataRow row, Dictionary<string, string> dicExcelColumnMapping, Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> dicBillCharges, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            string prefix = DocumentLevel ? "Doc_" : "Line_";
+            LANRERIABillingInfo billing = new LANRERIABillingInfo();
+            billing.TaxCode.id = GetID(apiData, LANRERIAMenuMaster.GSTTaxCode, GetValue(row, dicExcelColumnMapping, prefix + "TaxCode"), out strErrorInfo);
+            if (dicBillCharges == null) return billing;
+            double baseAmount = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Amount.ToString()));
+            foreach (LANRERIAMiscCharges charge in dicBillCharges.Keys)
+            {
+                double value = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, prefix + charge.ToString() + "_Value"));
+                if (value == 0)
+                {
+                    double rate = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, prefix + charge.ToString() + "_Rate"));
+                    value = Math.Round(baseAmount * rate / 100, 2);
+                }
+                if (value != 0) billing.SetAmount(charge, value);
+            }
+            return billing;
+        }
+
+        /// <summary>
+        /// One item line of a document from a sheet row: item, unit, quantities, rate and amount
+        /// (quantity times rate when the amount is blank), line charges, and the posting accounts
+        /// (the item's own where the sheet names none).
+        /// </summary>
+        internal static LANRERIAWebDocItemDetail GetItemDetail(APIExtendedData apiData, LANRERIAMenuMaster VType, DataRow row,
+            Dictionary<string, string> dicExcelColumnMapping, Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> dicBillCharges,
+            FCANDocumentSetupForUse DocumentSetup, LANRERIAInputFor_GetItemInfo ItemInfoInput, InvoiceType MultiPartType,
+            double ConvRate, double Progressive, int GSTType, out string strErrorInfo)
+        {
+            strErrorInfo = string.Empty;
+            LANRERIAWebDocItemDetail LineDetail = new LANRERIAWebDocItemDetail();
+            LineDetail.ID = Guid.NewGuid().ToString();
+            LineDetail.Item.id = ItemInfoInput.ItemID;
+            LineDetail.SubItem.id = ItemInfoInput.SubItemID;
+            LineDetail.UPC.id = ItemInfoInput.UPCID;
+            LineDetail.Godown.id = ItemInfoInput.WarehouseID;
+            LineDetail.ItemSDAttributes.CopyFrom(ItemInfoInput.SDAttribute);
+            LineDetail.DocUnit.id = GetID(apiData, LANRERIAMenuMaster.Setup_Unit, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.DocUnitMtrCode.ToString()), out strErrorInfo);
+            LineDetail.PrintName = GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PrintName.ToString());
+            LineDetail.DocQty = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Qty.ToString()));
+            LineDetail.PackQty = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PackQty.ToString()));
+            LineDetail.GPackQty = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.GPackQty.ToString()));
+            LineDetail.Rate = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Rate.ToString()));
+            LineDetail.MRP = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.MRP.ToString()));
+            LineDetail.Amount = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Amount.ToString()));
+            if (LineDetail.Amount == 0)
+            {
+                LineDetail.Amount = LineDetail.DocQty * LineDetail.Rate;
+            }
+            LineDetail.Remark = GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Remark.ToString());
+            LineDetail.BillingInfo = GetBillingCharges(apiData, DocumentSetup, false, row, dicExcelColumnMapping, dicBillCharges, out strErrorInfo);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo)) return LineDetail;
+
+            LineDetail.LineLevelPostingGL.PostingGL.id = GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PostingGL.ToString()), out strErrorInfo);
+            LineDetail.LineLevelPostingGL.PostingSL.id = GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PostingSL.ToString()), out strErrorInfo);
+            if (!LANRERIAValidateData.IsValidGUID(LineDetail.LineLevelPostingGL.PostingGL.id))
+            {
+                LANRERIAOutputFor_GetItemInfo GLInfoOutput = LANRERIAWebGetItemInfo.GetItemInfoProperty(apiData, ItemInfoInput, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo)) return LineDetail;
+                LineDetail.LineLevelPostingGL.PostingGL.id = GLInfoOutput.PostingGL.PostingGL.id;
+                LineDetail.LineLevelPostingGL.PostingSL.id = GLInfoOutput.PostingGL.PostingSL.id;
+            }
+            return LineDetail;
+        }
+        #endregion
+
+        #region "Masters"
+
+        /// <summary>
+        /// Creates a single-line master of the type with the given code and name (under the
+        /// parent, where one is given) through the masters' own save.
+        /// </summary>
+        internal static LANRERIAServiceRetObject CreateNewMaster(APIExtendedData apiData, string code, LANRERIAMenuMaster MasterType, string name, string parent)
+        {
+            LANRERIAWebSingleLineMasterInfo info = new LANRERIAWebSingleLineMasterInfo();
+            info.CommonInfo.ID = Guid.NewGuid().ToString();
+            info.CommonInfo.MasterType = MasterType;
+            info.CommonInfo.NewMode = true;
+            info.CommonInfo.Name = name;
+            info.CommonInfo.Code.CombineVoucherNumber = code;
+            info.UnderID.id = parent;
+            return FWSaveDisplayMasterFunction.SaveUpdate_CommonMaster(apiData, info);
+        }
+
+        /// <summary>
+        /// Imports master rows: each row's Name (required), Code and Under (parent name). A row
+        /// whose name or code is already there counts as imported; otherwise the master is created.
+        /// </summary>
+        private static LANRERIAServiceRetObject ImportMasterRows(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
+        {
+            if (GetDynamicValue(import_dynamic_object[0], "Name") == string.Empty && ((Newtonsoft.Json.Linq.JObject)import_dynamic_object[0]).Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
+            }
+            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
+            {
+                string name = GetDynamicValue(import_dynamic_object[iIndex], "Name");
+                if (string.IsNullOrWhiteSpace(name))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
+                    continue;
+                }
+                string code = GetDynamicValue(import_dynamic_object[iIndex], "Code");
+                string strErrorInfo;
+                string parent = GetID(apiData, master_type, GetDynamicValue(import_dynamic_object[iIndex], "Under"), out strErrorInfo);
+                if (string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    string id = GetID(apiData, master_type, string.IsNullOrWhiteSpace(code) ? name : code, out strErrorInfo, parent);
+                    if (string.IsNullOrWhiteSpace(strErrorInfo) && string.IsNullOrWhiteSpace(id)) strErrorInfo = "Unable to create " + name;
+                }
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, strErrorInfo);
+                    continue;
+                }
+                success_count++;
+            }
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+        }
+
+        internal static LANRERIAServiceRetObject Import_OpeningStock(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_RetailerMaster(APIExtendedData apiData, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, LANRERIAMenuMaster.RetailMaster, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_DivisionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ESIDispensaryMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_LeaveMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_LoanSchemes(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ITDeductionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_TenderTypeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_GeneralLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_EmployeeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_BusinessPartnerMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ItemGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_SubItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ServiceActivityMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ItemSubGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_CashDiscountMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_BankMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_CurrencyMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_HSNCodeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_GSTTaxCodeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_CommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_PayCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_HRCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_GarCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_SubLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ProjectMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ProjectGroup(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_SubPartyMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_SalesTeamMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_UserMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_PrintingPressMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        #endregion
+
+        #region "Documents from the dynamic rows"
+
+        /// <summary>
+        /// Saves one new document of the type per named row, as the receipt/issue and job booking
+        /// importers do; rows without a name are reported as failed.
+        /// </summary>
+        private static LANRERIAServiceRetObject ImportDocumentRows(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
+        {
+            if (((Newtonsoft.Json.Linq.JObject)import_dynamic_object[0]).Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
+            }
+            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
+            {
+                string name = GetDynamicValue(import_dynamic_object[iIndex], "Name");
+                if (string.IsNullOrWhiteSpace(name))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
+                    continue;
+                }
+                LANRERIAWebInvoiceInfo data = new LANRERIAWebInvoiceInfo();
+                data.SetDefaultValuesAndCleanData();
+                data.CommonInfo.ID = Guid.NewGuid().ToString();
+                data.CommonInfo.VType = master_type;
+                data.CommonInfo.NewMode = true;
+                LANRERIAServiceRetObject retObject = FWDataFunctions.SaveUpdate_Invoice(apiData, data, false, false, true, false);
+                if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, retObject == null ? "Error" : retObject.Message);
+                    continue;
+                }
+                success_count++;
+            }
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+        }
+
+        internal static LANRERIAServiceRetObject Import_SPJournalVoucher(APIExtendedData apiData, LANRERIAMenuMaster master_type, Dictionary<string, string> dicExcelColumnMapping, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportDocumentRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ExpenseClaim(APIExtendedData apiData, LANRERIAMenuMaster master_type, Dictionary<string, string> dicExcelColumnMapping, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportDocumentRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_LeaveApplication(APIExtendedData apiData, LANRERIAMenuMaster master_type, Dictionary<string, string> dicExcelColumnMapping, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportDocumentRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_ServiceRepairReceiptIssue(APIExtendedData apiData, LANRERIAMenuMaster master_type, Dictionary<string, string> dicExcelColumnMapping, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportDocumentRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_TertiarySalesRegistration(APIExtendedData apiData, LANRERIAMenuMaster master_type, Dictionary<string, string> dicExcelColumnMapping, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportDocumentRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        internal static LANRERIAServiceRetObject Import_WorkOrder(APIExtendedData apiData, LANRERIAMenuMaster master_type, Dictionary<string, string> dicExcelColumnMapping, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportDocumentRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        #endregion
+    }
+}
