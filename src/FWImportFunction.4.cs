@@ -15,7 +15,7 @@ namespace SyreZa
 {
     internal static partial class FWImportFunction
     {
-        internal static LANRERIAServiceRetObject Import_CashBankVoucher(APIExtendedData apiData, FCAMenuMaster vtype, Dictionary<String, String> dicExcelColumnMapping, DataTable dtData, ref int success_count, DataTable dtFailed)
+        internal static LANRERIAServiceRetObject Import_CashBankVoucher(APIExtendedData apiData, LANRERIAMenuMaster vtype, Dictionary<String, String> dicExcelColumnMapping, DataTable dtData, ref int success_count, DataTable dtFailed)
         {
 
             String cmdTxt = "";
@@ -46,13 +46,13 @@ namespace SyreZa
             // Stays as this placeholder error only when no voucher was built; otherwise it holds
             // the result of the last save attempted.
             LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.UNSPECIFIED, "Error");
-            Dictionary<String, FCAWebCashBankVoucherInfo> dicVoucherInfo = new Dictionary<string, FCAWebCashBankVoucherInfo>();
+            Dictionary<String, LANRERIAWebCashBankVoucherInfo> dicVoucherInfo = new Dictionary<string, LANRERIAWebCashBankVoucherInfo>();
             FCANDocumentSetupForUse docSetupData = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, vtype, out cmdTxt);
-            FCAWebDocumentNumberingSetupInfo documentNumberingSetupInfoData = LANRERIAWebServiceStaticData.GetDocumentNumberingSetup(apiData, vtype, out cmdTxt);
+            LANRERIAWebDocumentNumberingSetupInfo documentNumberingSetupInfoData = LANRERIAWebServiceStaticData.GetDocumentNumberingSetup(apiData, vtype, out cmdTxt);
             // Without a numbering setup a default one is built, so the loop below always has a
             // setup object to work with.
             if (documentNumberingSetupInfoData == null)
-                documentNumberingSetupInfoData = new FCAWebDocumentNumberingSetupInfo(true);
+                documentNumberingSetupInfoData = new LANRERIAWebDocumentNumberingSetupInfo(true);
 
             // Row index i is what AddInFail records, so failed rows can be traced back to their
             // position in dtData.
@@ -73,37 +73,37 @@ namespace SyreZa
                 if (dicVoucherInfo.ContainsKey(strvcNo) == false)
                 {
                     //Master
-                    FCAWebCashBankVoucherInfo dataToSave = new FCAWebCashBankVoucherInfo();
+                    LANRERIAWebCashBankVoucherInfo dataToSave = new LANRERIAWebCashBankVoucherInfo();
                     dataToSave.SetDefaultValuesAndCleanData();
                     // A fresh GUID per voucher makes every grouped voucher a new record, and
                     // NewMode marks it for insert.
                     dataToSave.CommonInfo.ID = Guid.NewGuid().ToString();
                     dataToSave.CommonInfo.VType = vtype;
                     dataToSave.CommonInfo.NewMode = true;
-                    dataToSave.CommonInfo.Branch.id = GetID(apiData, FCAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "Branch"), out cmdTxt);
+                    dataToSave.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "Branch"), out cmdTxt);
                     dataToSave.CommonInfo.Division.id = apiData.division_id;
                     dataToSave.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "Date")));
                     dataToSave.CommonInfo.VNo.Prefix = GetValue(dr, dicExcelColumnMapping, "Prefix");
                     dataToSave.CommonInfo.VNo.Suffix = GetValue(dr, dicExcelColumnMapping, "Suffix");
                     dataToSave.CommonInfo.VNo.Num = LANRERIAConvert.ToInt32(GetValue(dr, dicExcelColumnMapping, "VNo"));
-                    dataToSave.CommonInfo.Classification.id = GetID(apiData, FCAMenuMaster.FFM_V_CLASSIFICATIONS, GetValue(dr, dicExcelColumnMapping, "ClassificationCode"), out cmdTxt);
+                    dataToSave.CommonInfo.Classification.id = GetID(apiData, LANRERIAMenuMaster.FFM_V_CLASSIFICATIONS, GetValue(dr, dicExcelColumnMapping, "ClassificationCode"), out cmdTxt);
                     dataToSave.CommonInfo.ReferenceNo = GetValue(dr, dicExcelColumnMapping, "PartyRefNo");
                     dataToSave.CommonInfo.ReferenceDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "PartyRefDate")));
-                    dataToSave.CBLedger.id = GetID(apiData, FCAMenuMaster.MM_CBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankLedger"), out cmdTxt);
-                    dataToSave.CBSubLedger.id = GetID(apiData, FCAMenuMaster.MM_SUBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankSubLedger"), out cmdTxt);
-                    dataToSave.OnBehalfOfBranch.id = GetID(apiData, FCAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfBranch"), out cmdTxt);
-                    dataToSave.OnBehalfOfDivision.id = GetID(apiData, FCAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfDivision"), out cmdTxt);
+                    dataToSave.CBLedger.id = GetID(apiData, LANRERIAMenuMaster.MM_CBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankLedger"), out cmdTxt);
+                    dataToSave.CBSubLedger.id = GetID(apiData, LANRERIAMenuMaster.MM_SUBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankSubLedger"), out cmdTxt);
+                    dataToSave.OnBehalfOfBranch.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfBranch"), out cmdTxt);
+                    dataToSave.OnBehalfOfDivision.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfDivision"), out cmdTxt);
                     dataToSave.CommonInfo.Narration = GetValue(dr, dicExcelColumnMapping, "DocNarration");
                     dicVoucherInfo.Add(strvcNo, dataToSave);
                 }
-                FCAInputFor_GetLedgerInfo getLedgerInfoInput = new FCAInputFor_GetLedgerInfo();
+                LANRERIAInputFor_GetLedgerInfo getLedgerInfoInput = new LANRERIAInputFor_GetLedgerInfo();
                 // Branch and date come from the voucher header, not the current row, so every
                 // detail line is looked up against the same branch and date.
                 getLedgerInfoInput.BranchID = dicVoucherInfo[strvcNo].CommonInfo.Branch.id;
                 getLedgerInfoInput.DivisionID = apiData.division_id;
-                getLedgerInfoInput.LedgerID = GetID(apiData, FCAMenuMaster.MM_CBLEDGER, GetValue(dr, dicExcelColumnMapping, LedgerEnumGridInt.Ledger.ToString()), out cmdTxt);
-                getLedgerInfoInput.PartyID = GetID(apiData, FCAMenuMaster.MM_PARTY, GetValue(dr, dicExcelColumnMapping, LedgerEnumGridInt.Party.ToString()), out cmdTxt);
-                getLedgerInfoInput.SubPartyID = GetID(apiData, FCAMenuMaster.MM_SUBPARTY, GetValue(dr, dicExcelColumnMapping, LedgerEnumGridInt.SubParty.ToString()), out cmdTxt);
+                getLedgerInfoInput.LedgerID = GetID(apiData, LANRERIAMenuMaster.MM_CBLEDGER, GetValue(dr, dicExcelColumnMapping, LedgerEnumGridInt.Ledger.ToString()), out cmdTxt);
+                getLedgerInfoInput.PartyID = GetID(apiData, LANRERIAMenuMaster.MM_PARTY, GetValue(dr, dicExcelColumnMapping, LedgerEnumGridInt.Party.ToString()), out cmdTxt);
+                getLedgerInfoInput.SubPartyID = GetID(apiData, LANRERIAMenuMaster.MM_SUBPARTY, GetValue(dr, dicExcelColumnMapping, LedgerEnumGridInt.SubParty.ToString()), out cmdTxt);
                 getLedgerInfoInput.VDate = dicVoucherInfo[strvcNo].CommonInfo.VDate;
                 // A row whose ledger code does not resolve to a valid GUID is failed and left out;
                 // its voucher is still saved with the remaining rows.
@@ -112,7 +112,7 @@ namespace SyreZa
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, i, "", "Ledger Not Proper");
                     continue;
                 }
-                FCAWebDocLedgerDetail detail = GetLedgerDetail(apiData, vtype, dr, dicExcelColumnMapping, docSetupData, getLedgerInfoInput, InvoiceType.Cr, 1, 0, 0, out cmdTxt);
+                LANRERIAWebDocLedgerDetail detail = GetLedgerDetail(apiData, vtype, dr, dicExcelColumnMapping, docSetupData, getLedgerInfoInput, InvoiceType.Cr, 1, 0, 0, out cmdTxt);
 
                 dicVoucherInfo[strvcNo].Detail.Add(detail);
 
@@ -122,7 +122,7 @@ namespace SyreZa
             // rest; success_count only rises for saves that return DATA_SAVED.
             foreach (String key in dicVoucherInfo.Keys)
             {
-                FCAWebGetAutoDocumentNumberInputInfo input = new FCAWebGetAutoDocumentNumberInputInfo();
+                LANRERIAWebGetAutoDocumentNumberInputInfo input = new LANRERIAWebGetAutoDocumentNumberInputInfo();
                 input.BranchID = dicVoucherInfo[key].CommonInfo.Branch.id;
                 input.CounterID = "";
                 input.DivisionID = dicVoucherInfo[key].CommonInfo.Division.id;
@@ -133,7 +133,7 @@ namespace SyreZa
                 input.VoucherType = vtype;
                 // The generator gets the manual prefix, number and suffix read from the
                 // spreadsheet, and its result replaces VNo before saving.
-                FCAWebVoucherNumberInfo vcnoData = FCAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, input, out cmdTxt);
+                LANRERIAWebVoucherNumberInfo vcnoData = LANRERIAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, input, out cmdTxt);
                 dicVoucherInfo[key].CommonInfo.VNo.CopyFrom(vcnoData);
                 retObject = FWDataFunctions.SaveUpdate_CashBankVoucher(apiData, dicVoucherInfo[key], false);
                 if (retObject==null ||retObject.ReturnCode != LANRERIAServiceError.DATA_SAVED)
