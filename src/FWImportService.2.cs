@@ -412,7 +412,7 @@ namespace SyreZa
             }
             // The delete and all inserts go to SetData as one list in this order. The outcome for
             // the whole batch comes back in the returned object.
-            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(return_object, setdatainfolist));
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(ex, setdatainfolist));
         }
     }
 }

@@ -458,7 +458,7 @@ namespace SyreZa
             }
             // Any non-success code from the importer is returned as is. The success and failure
             // counts are then dropped, and so is the failed-row table.
-            if (ret.ReturnCode != (int)LANRERIAServiceError.Success) {
+            if ((int)ret.ReturnCode != (int)LANRERIAServiceError.Success) {
                 return FWUtilityFunction.ReturnWithQuery (ret);
             }
             // The message reports only the non-zero parts. For example, 8 imported rows and 2

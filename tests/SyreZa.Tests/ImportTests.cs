@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace SyreZa.Tests
+{
+    /// <summary>
+    /// FWImportService through the started host: Excel import formats (column mapping) and the
+    /// import of the rows of a small workbook the test makes (the client sends a sheet as JSON rows).
+    /// </summary>
+    [Collection("host")]
+    public class ImportTests
+    {
+        private const int NoError = 8000;
+        private const string Service = "FWImportService";
+        private readonly HostFixture m_Host;
+
+        public ImportTests(HostFixture host)
+        {
+            m_Host = host;
+        }
+
+        private static object Column(string description, string excelColumn)
+        {
+            return new { Description = description, ExcelColumnNo = excelColumn, Remark = "" };
+        }
+
+        private JObject Import(string masterType, object[] sheetRows)
+        {
+            return m_Host.Call(Service, "Import_Master", "master_type=" + masterType + "&format_name=&json_data=" + Uri.EscapeDataString(JsonConvert.SerializeObject(sheetRows)));
+        }
+
+        [Fact]
+        public void A_saved_format_is_read_back_in_its_order()
+        {
+            JObject saved = m_Host.Call(Service, "SaveExcelColumnMapping", "vtype=SalesOrder&format_name=Branch%20orders",
+                new[] { Column("VoucherNo", "A"), Column("Party", "C"), Column("Date", "B") });
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "GetExcelColumnMapping", "vtype=SalesOrder&format_name=Branch%20orders");
+            JArray columns = JArray.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(new[] { "VoucherNo:A", "Party:C", "Date:B" }, columns.Select(c => (string)c["Description"] + ":" + (string)c["ExcelColumnNo"]));
+        }
+
+        [Fact]
+        public void A_format_that_maps_two_fields_to_one_column_or_is_named_Default_is_refused()
+        {
+            JObject repeat = m_Host.Call(Service, "SaveExcelColumnMapping", "vtype=SalesOrder&format_name=Twice",
+                new[] { Column("VoucherNo", "A"), Column("Party", "A") });
+            Assert.NotEqual(NoError, (int)repeat["ReturnCode"]);
+            Assert.Equal("Excel Column [A] repeat", (string)repeat["Message"]);
+
+            JObject named = m_Host.Call(Service, "SaveExcelColumnMapping", "vtype=SalesOrder&format_name=Default", new[] { Column("VoucherNo", "A") });
+            Assert.Equal("format_name cannot be Default", (string)named["Message"]);
+        }
+
+        [Fact]
+        public void Sheet_rows_import_and_a_row_without_a_name_is_reported_failed()
+        {
+            JObject ret = Import("Brand", new object[] { new { Name = "Import Brand", Code = "IB1" }, new { Name = "", Code = "IB2" } });
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("Import Result: Success 1 Failed 1", (string)ret["Message"]);
+            JToken failed = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal("Name cannot be left blank", (string)failed["Reason"]);
+        }
+
+        [Fact]
+        public void A_document_sheet_without_the_voucher_number_column_or_without_rows_is_refused()
+        {
+            JObject missing = Import("SalesOrder", new object[] { new { Party = "Someone", Qty = 2 } });
+            Assert.Equal("VoucherNo Column Not Defined in Format Mapping", (string)missing["Message"]);
+
+            JObject empty = Import("SalesOrder", new object[0]);
+            Assert.Equal("No row to import", (string)empty["Message"]);
+        }
+    }
+}
