@@ -190,12 +190,15 @@ namespace SyreZa
         }
 
         /// <summary>
-        /// Imports master rows: each row's Name (required), Code and Under (parent name). A row
-        /// whose name or code is already there counts as imported; otherwise the master is created.
+        /// Imports master rows: each row's Name (required), Code and Under (the parent's name or
+        /// code, found or created as GetID does). Each row is saved as a new master; a row the
+        /// master's own checks refuse (a name or code already there) is reported failed with their
+        /// message.
         /// </summary>
         private static LANRERIAServiceRetObject ImportMasterRows(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
         {
-            if (GetDynamicValue(import_dynamic_object[0], "Name") == string.Empty && ((Newtonsoft.Json.Linq.JObject)import_dynamic_object[0]).Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
+            if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
             }
@@ -212,8 +215,8 @@ namespace SyreZa
                 string parent = GetID(apiData, master_type, GetDynamicValue(import_dynamic_object[iIndex], "Under"), out strErrorInfo);
                 if (string.IsNullOrWhiteSpace(strErrorInfo))
                 {
-                    string id = GetID(apiData, master_type, string.IsNullOrWhiteSpace(code) ? name : code, out strErrorInfo, parent);
-                    if (string.IsNullOrWhiteSpace(strErrorInfo) && string.IsNullOrWhiteSpace(id)) strErrorInfo = "Unable to create " + name;
+                    LANRERIAServiceRetObject retObject = CreateNewMaster(apiData, string.IsNullOrWhiteSpace(code) ? Guid.NewGuid().ToString() : code, master_type, name, parent);
+                    if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError) strErrorInfo = retObject == null ? "Error" : retObject.Message;
                 }
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
@@ -222,6 +225,8 @@ namespace SyreZa
                 }
                 success_count++;
             }
+            // The masters made here are not in the lists GetID keeps; they are read afresh next time.
+            if (dicSupportData != null) dicSupportData.Remove(apiData.company_id);
             return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
         }
 
@@ -268,7 +273,8 @@ namespace SyreZa
         /// </summary>
         private static LANRERIAServiceRetObject ImportDocumentRows(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
         {
-            if (((Newtonsoft.Json.Linq.JObject)import_dynamic_object[0]).Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
+            if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
             }

@@ -59,7 +59,8 @@ namespace SyreZa.Tests
         [Fact]
         public void Sheet_rows_import_and_a_row_without_a_name_is_reported_failed()
         {
-            JObject ret = Import("Brand", new object[] { new { Name = "Import Brand", Code = "IB1" }, new { Name = "", Code = "IB2" } });
+            string name = "Import Area " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Area", new object[] { new { Name = name, Code = "" }, new { Name = "", Code = "" } });
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Equal("Import Result: Success 1 Failed 1", (string)ret["Message"]);
