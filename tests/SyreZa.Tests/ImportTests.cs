@@ -45,6 +45,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Without_a_format_name_the_default_format_starts_with_the_voucher_columns()
+        {
+            JObject ret = m_Host.Call(Service, "GetExcelColumnMapping", "vtype=SalesOrder&format_name=");
+            JArray columns = JArray.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(new[] { "VoucherNo:A", "Date:B" }, columns.Take(2).Select(c => (string)c["Description"] + ":" + (string)c["ExcelColumnNo"]));
+        }
+
+        [Fact]
+        public void A_type_without_an_import_template_gets_none()
+        {
+            JObject ret = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=Area&format_id=");
+            Assert.Equal("No import format available for the master/voucher", (string)ret["Message"]);
+        }
+
+        [Fact]
         public void A_format_that_maps_two_fields_to_one_column_or_is_named_Default_is_refused()
         {
             JObject repeat = m_Host.Call(Service, "SaveExcelColumnMapping", "vtype=SalesOrder&format_name=Twice",
