@@ -13,7 +13,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FLName = string.Empty;
         [DataMember]
-        public string ID = string.Empty;
+        public Guid ID;
         [DataMember]
         public bool NewMode;
         [DataMember]
@@ -23,9 +23,9 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAVoucherStatusInfo VoucherStatusInfo = new LANRERIAVoucherStatusInfo();
         [DataMember]
-        public LANRERIACode Code = new LANRERIACode();
+        public LANRERIAWebVoucherNumberInfo Code = new LANRERIAWebVoucherNumberInfo();
         [DataMember]
-        public LANRERIAMenuMaster MasterType;
+        public LANRERIAMasterType MasterType;
         [DataMember]
         public string Name = string.Empty;
         [DataMember]
