@@ -5,15 +5,10 @@ using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
 using CR2emb;
 using DevExpress.XtraReports.UI;
-using SyreZa.DataAccess.SQLEngine.Transaction;
-using SyreZa.DataAccess;
 using LANRERIAIntUtility;
 using Newtonsoft.Json.Linq;
-using LANRERIAIntUtility.APIConnectUtility;
 using System.Web.Script.Serialization;
-using SyreZa.DataAccess.SQLEngine;
 using System.Data.Common;
-using Integration.Transaction;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using SendGrid;
@@ -24,7 +19,7 @@ using System.Reflection;
 
 namespace SyreZa
 {
-    public class FWDataService : IFWDataInterface{
+    public partial class FWDataService : IFWDataInterface{
         #region "Mobile"
         public LANRERIAServiceRetObject MobileProductionSerialNoValidationOnTesting(string SerialNo, string ProductionLine, string TestingStageID)
         {
@@ -76,7 +71,7 @@ namespace SyreZa
                             " Where Det.CombinedSerialNo = '" + SerialNo + "'";
 
             //Get Document Setup
-            LANRERIAEtMobilePRoductionOrderDetailSetting setting = LANRERIAWebServiceStaticData.GetDocumentSetup(gKey, menu, out lastError);
+            FCANDocumentSetupForUse setting = LANRERIAWebServiceStaticData.GetDocumentSetup(gKey, menu, out lastError);
 
             //Load PTN No's by production line
             if (setting.MobProdSkipLineCheckingProdTRC == LANRERIAYesNo.No)

@@ -6,7 +6,7 @@ using FCAIntUtility; using LANRERIAIntUtility;
 using System.Data;
 using MySql.Data.MySqlClient;
 using DevExpress.PivotGrid;
-using MySqlCon = FCADB.FCADBConnanceMySQL;
+using MySqlCon = SyreZa.MySqlCon;
 using System.Net.Mail;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -21,7 +21,7 @@ namespace SyreZa
         /// queues the business partner row and its group, category and division mappings so
         /// SaveMaster writes them together.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_RetailerMaster(APIExtendedData apiData, FCAWebRetailerMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_RetailerMaster(APIExtendedData apiData, LANRERIAWebRetailerMasterInfo info)
         {
             // A null info is rejected before anything else, because every later step reads
             // info.CommonInfo.
@@ -36,16 +36,16 @@ namespace SyreZa
             {
                 // Validation runs before numbering, so a rejected record never takes a master
                 // number.
-                retObj = FCAWebDocumentValidation.ValidateRetailerMaster(apiData, info);
+                retObj = LANRERIAWebDocumentValidation.ValidateRetailerMaster(apiData, info);
                 if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
                 // Any non-NoError result from numbering stops the save and is returned to the
                 // caller unchanged.
-                retObj = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                retObj = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
-                FCAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 // strMasterAuthCode is filled here but not read again in this method; authInfo is
                 // what goes on to SaveMaster.
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strMasterAuthCode);
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strMasterAuthCode);
                 // The JSON snapshot is taken after numbering and authorization have updated info,
                 // so it holds the assigned code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -191,19 +191,19 @@ namespace SyreZa
                         }));
                 // The old group mapping is deleted before the new one is queued, so a retailer
                 // stays linked to only the one group in info.Party.
-                lstSetData.Add(DeleteMapping(LANRERIAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.RetailerGroupMapping));
-                SaveMapping(FCAMappingType.RetailerGroupMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAConvert.ToGuid(info.Party.id), lstSetData, 0);
+                lstSetData.Add(DeleteMapping(LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.RetailerGroupMapping));
+                SaveMapping(LANRERIAMappingType.RetailerGroupMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAConvert.ToGuid(info.Party.id), lstSetData, 0);
 
                 // Category mappings come from the category_ids list.
-                SaveMapping(FCAMappingType.RetailerCategoryMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
+                SaveMapping(LANRERIAMappingType.RetailerCategoryMapping, LANRERIAConvert.ToGuid(info.CommonInfo.ID), info.category_ids, lstSetData);
 
                 // Division mappings are added last; that method also adds the combined division
                 // and the caller's division.
-                SaveDivisionMapping(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), FCAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
+                SaveDivisionMapping(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.SetOfBusinessUnitMaster, info.UnderDivisionIDs, lstSetData);
 
                 // All queued statements go to SaveMaster in the order they were added, with
                 // deletes ahead of their inserts.
-                return FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, authInfo, lstSetData);
+                return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, authInfo, lstSetData);
             }
             catch (Exception ex) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message)); }
         }
@@ -211,7 +211,7 @@ namespace SyreZa
 
         #region Generic
         //Common function used to delete the mapping of any master id
-        internal static string DeleteMapping(APIExtendedData apiData, Guid ID1, FCAMappingType MappingType)
+        internal static string DeleteMapping(APIExtendedData apiData, Guid ID1, LANRERIAMappingType MappingType)
         {
             // Builds the query text for deleting every mapping of ID1 of the given type; the
             // type's enum hash code is its integer value.
@@ -220,7 +220,7 @@ namespace SyreZa
         }
 
         //Common function used to delete the mapping of any master id
-        internal static SetDataInfo DeleteMapping(Guid ID1, FCAMappingType MappingType)
+        internal static SetDataInfo DeleteMapping(Guid ID1, LANRERIAMappingType MappingType)
         {
             // Same delete as a parameterised SetDataInfo, for use in a queued batch.
             return new SetDataInfo(DatabaseType.Company, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon,
@@ -234,7 +234,7 @@ namespace SyreZa
         /// subgroup filter, and a subgroup filter over a group filter; only one of the three is
         /// applied.
         /// </summary>
-        internal static string GetCritForSPGLSetting(FCAWebSPGLMappingFilter Filter)
+        internal static string GetCritForSPGLSetting(LANRERIAWebSPGLMappingFilter Filter)
         {
             string strCrit = string.Empty;
             string strCSSV = string.Empty;
@@ -261,7 +261,7 @@ namespace SyreZa
         /// String-query variant: queues the delete, then one mapping for each division, always
         /// including the combined division and the caller's own.
         /// </summary>
-        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType, string DivisionIDs, List<string> listQuery)
+        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, LANRERIAMappingType MappingType, string DivisionIDs, List<string> listQuery)
         {
             listQuery.Add(DeleteDivisionMapping(apiData, masterID, MappingType));
             DivisionIDs = LANRERIAConvert.ToString(DivisionIDs);
@@ -281,7 +281,7 @@ namespace SyreZa
         /// <summary>
         /// Same as the string-query variant, but builds a SetDataInfo batch instead.
         /// </summary>
-        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType, string DivisionIDs, List<SetDataInfo> lstSetData)
+        internal static void SaveDivisionMapping(APIExtendedData apiData, Guid masterID, LANRERIAMappingType MappingType, string DivisionIDs, List<SetDataInfo> lstSetData)
         {
             string strExTraCrit = string.Empty;
             //当分公司时 只能保存下面2个分公司
@@ -314,7 +314,7 @@ namespace SyreZa
         /// Returns the division-mapping delete query text, with the same branch restriction as the
         /// batch variant.
         /// </summary>
-        internal static string DeleteDivisionMapping(APIExtendedData apiData, Guid masterID, FCAMappingType MappingType)
+        internal static string DeleteDivisionMapping(APIExtendedData apiData, Guid masterID, LANRERIAMappingType MappingType)
         {
             //when branch,Only satutory entities of Branch is allowed to save 2 branches below
             string strExTraCrit = string.Empty;
@@ -331,12 +331,12 @@ namespace SyreZa
         /// Loads one currency master by ID. It returns null on any error or when there are no rows,
         /// and the reason is put in strErrorInfo.
         /// </summary>
-        internal static FCAWebCurrencyMasterInfo Display_Currency(APIExtendedData apiData, string ID, out string strErrorInfo)
+        internal static LANRERIAWebCurrencyMasterInfo Display_Currency(APIExtendedData apiData, string ID, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
             //Create object of return
             LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.Error);
-            FCAWebCurrencyMasterInfo info = new FCAWebCurrencyMasterInfo();
+            LANRERIAWebCurrencyMasterInfo info = new LANRERIAWebCurrencyMasterInfo();
             try
             {
                 //Get data from DB
@@ -349,7 +349,7 @@ namespace SyreZa
                 //Fill data into classess
                 DataRow dRow = dSet.Tables[0].Rows[0];
                 info.CommonInfo.Name = LANRERIAConvert.ToString(dRow["Name"]);
-                info.CommonInfo.MasterType = FCAMenuMaster.CurrencyMaster;
+                info.CommonInfo.MasterType = LANRERIAMenuMaster.CurrencyMaster;
                 // Reads the code prefix and number from the same row.
                 info.CommonInfo.Code.Display(dRow);
                 info.HunderedName = LANRERIAConvert.ToString(dRow["HunderedName"]);
@@ -359,16 +359,16 @@ namespace SyreZa
                 info.DigitGroupingSymbol = LANRERIAConvert.ToString(dRow["DigitGroupingSymbol"]);
                 // DigitGrouping and CurrencyWordFormat are stored as integers and cast back to
                 // their enums without a range check.
-                info.DigitGrouping = (FCACurrencyStyle)LANRERIAConvert.ToInt32(dRow["DigitGrouping"]);
+                info.DigitGrouping = (LANRERIACurrencyStyle)LANRERIAConvert.ToInt32(dRow["DigitGrouping"]);
                 info.CurrencySymbol = LANRERIAConvert.ToString(dRow["CurrencySymbol"]);
-                info.CurrencyWordFormat = (FCACurrencyWordMapping)LANRERIAConvert.ToInt32(dRow["CurrencyWordFormat"]);
+                info.CurrencyWordFormat = (LANRERIACurrencyWordMapping)LANRERIAConvert.ToInt32(dRow["CurrencyWordFormat"]);
 
                 info.CommonInfo.FLName = LANRERIAConvert.ToString(dRow["FLName"]);
                 info.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(dRow["Inactive"]);
                 info.ShowSymbolInAllCurrency = LANRERIAConvert.ToBoolean(dRow["ShowSymbolInAllCurrency"]);
 
                 //Fill common screen data
-                FCAWebSaveDisplayCommonFunction.DisplayMasterCommon(apiData, info.CommonInfo, out strErrorInfo);
+                LANRERIAWebSaveDisplayCommonFunction.DisplayMasterCommon(apiData, info.CommonInfo, out strErrorInfo);
                 // The common master data can still fail after the currency fields are filled; that
                 // case also returns null.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return null; }
