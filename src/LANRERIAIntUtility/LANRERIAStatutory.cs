@@ -10,27 +10,27 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAStatutory
     {
         [DataMember]
-        public string LWFApplicable = string.Empty;
+        public LANRERIAYesNo LWFApplicable;
         [DataMember]
-        public string ProfessionalTaxApplicable = string.Empty;
+        public LANRERIAYesNo ProfessionalTaxApplicable;
         [DataMember]
-        public string TDSApplicable = string.Empty;
+        public bool TDSApplicable;
         [DataMember]
-        public string ESIApplicable = string.Empty;
+        public LANRERIAYesNo ESIApplicable;
         [DataMember]
-        public string PFApplicable = string.Empty;
+        public LANRERIAYesNo PFApplicable;
         [DataMember]
         public string ProfessionalTax = string.Empty;
         [DataMember]
-        public string TDSRoundOff = string.Empty;
+        public LANRERIARoundOFF TDSRoundOff;
         [DataMember]
-        public string NPSApplicable = string.Empty;
+        public LANRERIAYesNo NPSApplicable;
         [DataMember]
-        public string ESI = string.Empty;
+        public ESIInfo ESI = new ESIInfo();
         [DataMember]
-        public string NPS = string.Empty;
+        public NPSInfo NPS = new NPSInfo();
         [DataMember]
-        public string ProvidentFund = string.Empty;
+        public ProvidentFundInfo ProvidentFund = new ProvidentFundInfo();
         [DataMember]
         public string PANNo = string.Empty;
         [DataMember]
@@ -70,18 +70,84 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string CINNo = string.Empty;
         [DataMember]
-        public string GSTCategory = string.Empty;
+        public LANRERIAPartyGSTCategory GSTCategory;
         [DataMember]
-        public string TCSApplicable = string.Empty;
+        public bool TCSApplicable;
         [DataMember]
-        public string WCTApplicable = string.Empty;
+        public bool WCTApplicable;
         [DataMember]
-        public string ESI_PFApplicable = string.Empty;
+        public bool ESI_PFApplicable;
         [DataMember]
-        public string Distance = string.Empty;
+        public int Distance;
         [DataMember]
         public string GSTEffectiveFrom = string.Empty;
         [DataMember]
-        public string TDSSection = string.Empty;
+        public IDName TDSSection = new IDName();
+
+        /// <summary>The payroll setup's ESI rates: employee and employer share, wage limits, how it is worked out and rounded.</summary>
+        [DataContract]
+        public class ESIInfo
+        {
+            [DataMember]
+            public double EmployeeRate;
+            [DataMember]
+            public double EmployerRate;
+            [DataMember]
+            public double MaxAmount;
+            [DataMember]
+            public double MinAmount;
+            [DataMember]
+            public string Calculation = string.Empty;
+            [DataMember]
+            public LANRERIARoundOFF RoundOff;
+        }
+
+        /// <summary>The payroll setup's NPS rates.</summary>
+        [DataContract]
+        public class NPSInfo
+        {
+            [DataMember]
+            public double EmployeeRate;
+            [DataMember]
+            public double EmployerRate;
+            [DataMember]
+            public string Calculation = string.Empty;
+            [DataMember]
+            public LANRERIARoundOFF RoundOff;
+        }
+
+        /// <summary>The payroll setup's provident fund rates by account (A/c 1, 2, 10, 21, 22) and their minimum amounts.</summary>
+        [DataContract]
+        public class ProvidentFundInfo
+        {
+            [DataMember]
+            public double AC1_EmployeePer;
+            [DataMember]
+            public double AC1_EmployerPer;
+            [DataMember]
+            public double AC2_EmployerPer;
+            [DataMember]
+            public double AC10_EmployerPer;
+            [DataMember]
+            public double AC21_EmployerPer;
+            [DataMember]
+            public double AC22_EmployerPer;
+            [DataMember]
+            public double MaxAmount;
+            [DataMember]
+            public double AC1_MinAmount;
+            [DataMember]
+            public double AC2_MinAmount;
+            [DataMember]
+            public double AC10_MinAmount;
+            [DataMember]
+            public double AC21_MinAmount;
+            [DataMember]
+            public double AC22_MinAmount;
+            [DataMember]
+            public string Calculation = string.Empty;
+            [DataMember]
+            public LANRERIARoundOFF RoundOff;
+        }
     }
 }

@@ -9,6 +9,8 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebDocItemDetail
     {
         [DataMember]
+        public LANRERIAWebDocItemRawFinInfo RawFinInfo;
+        [DataMember]
         public IDName Item = new IDName();
         [DataMember]
         public IDName SubItem = new IDName();
@@ -17,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebOrderScheduling> SchedulingDetail = new List<LANRERIAWebOrderScheduling>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public IDName UPC = new IDName();
         [DataMember]
@@ -43,7 +45,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Amount;
         [DataMember]
-        public LANRERIABillingInfo BillingInfo = new LANRERIABillingInfo();
+        public LANRERIAWebBillingCharges BillingInfo = new LANRERIAWebBillingCharges();
         [DataMember]
         public double GrossWt;
         [DataMember]

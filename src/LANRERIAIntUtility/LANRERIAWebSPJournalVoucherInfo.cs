@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName SubParty = new IDName();
         [DataMember]
-        public string BillAmount = string.Empty;
+        public double BillAmount;
         [DataMember]
         public List<LANRERIAWebDocLedgerDetail> Detail = new List<LANRERIAWebDocLedgerDetail>();
         [DataMember]
@@ -29,6 +29,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName Taxcode = new IDName();
         [DataMember]
-        public LANRERIATDSInfo TDSInfo = new LANRERIATDSInfo();
+        public LANRERIAWebTDSInfo TDSInfo = new LANRERIAWebTDSInfo();
     }
 }
