@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System.Transactions;
 using System.Windows.Forms;
 using System.Drawing;
@@ -15,7 +15,7 @@ namespace SyreZa
     /// WCF service behind IFWImportInterface that hands out Excel import templates and stores
     /// per-type named column mappings used when importing Excel data.
     /// </summary>
-    public class FWImportService : IFWImportInterface
+    public partial class FWImportService : IFWImportInterface
     {
         /// <summary>
         /// Returns the Excel import template for a master or voucher type as a byte array
@@ -412,7 +412,7 @@ namespace SyreZa
             }
             // The delete and all inserts go to SetData as one list in this order. The outcome for
             // the whole batch comes back in the returned object.
-            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(return_object, setdatainfolist));
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(ex, setdatainfolist));
         }
     }
 }
