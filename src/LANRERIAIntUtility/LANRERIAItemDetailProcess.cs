@@ -34,7 +34,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public IDName RevChargeSGSTSL = new IDName();
         [DataMember]
-        public string TransportationToBePaid = string.Empty;
+        public double TransportationToBePaid;
         [DataMember]
         public double ProvisionAmount;
         [DataMember]
