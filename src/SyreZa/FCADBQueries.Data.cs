@@ -9,6 +9,11 @@ namespace SyreZa
     {
         static partial void AddGetQueriesDataService()
         {
+            // One column of a master row: {0} the master's table, {1} the column (both checked names), {2} the row.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMasterName, new LANRERIAQuery(" Select {1} From {0} Where ID = '{2}' "));
+            // A party's and its sub-party's price and discount categories.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectBusinessPartnerProperty, new LANRERIAQuery(" Select P.PriceCategoryID, P.DiscountCategoryID, S.PriceCategoryID As SubPriceCategoryID, S.DiscountCategoryID As SubDiscountCategoryID "
+                + " From MstBusinessPartner P Left Join MstBusinessPartnerSub S On S.ID = '{1}' And S.PartyID = P.ID Where P.ID = '{0}' "));
             // Company database: the division's locked accounting periods.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
             // The ids mapped to a master under one mapping type.
@@ -144,6 +149,12 @@ namespace SyreZa
 
         static partial void AddSetQueriesDataService()
         {
+            // Default print formats (ReportID) and report views (ViewID) per menu, user and division: the rows of one kind are replaced.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteDefaultReportOverride, new LANRERIAQuery(" Delete From ConDefaultReportOverride Where ReportID Is Not Null "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConDefaultReportOverrideNew, new LANRERIAQuery(" Delete From ConDefaultReportOverride Where ViewID Is Not Null "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConDefaultReportOverride, new LANRERIAQuery(" Insert Into ConDefaultReportOverride (ID, ObjectID, UserID, DivisionID, ReportID) Values ({0}, {1}, {2}, {3}, {4}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConDefaultReportOverrideNew, new LANRERIAQuery(" Insert Into ConDefaultReportOverride (ID, ObjectID, UserID, DivisionID, ViewID) Values ({0}, {1}, {2}, {3}, {4}) "));
+
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCompLockPeriod, new LANRERIAQuery(" Delete From CompLockPeriod Where DivisionID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCompanyLockPeriod, new LANRERIAQuery(" Insert Into CompLockPeriod (ID, DivisionID, PeriodFrom, PeriodTo) Values ({0}, {1}, {2}, {3}) "));
 
