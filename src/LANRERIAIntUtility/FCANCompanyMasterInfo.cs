@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class FCANCompanyMasterInfo
     {
         [DataMember]
-        public LANRERIABasic Basic = new LANRERIABasic();
+        public FCANCompanyBasic Basic = new FCANCompanyBasic();
         [DataMember]
         public LANRERIAStatutory Statutory = new LANRERIAStatutory();
     }

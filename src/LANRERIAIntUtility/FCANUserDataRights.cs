@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class FCANUserDataRights
     {
         [DataMember]
-        public List<object> AllowedBranch = new List<object>();
+        public string AllowedBranch = string.Empty;
         [DataMember]
         public string AllowedDivisions = string.Empty;
         [DataMember]

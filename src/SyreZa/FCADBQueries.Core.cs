@@ -23,7 +23,7 @@ namespace SyreZa
                 + "Order By Case When MstTaxCodeOverride.StateID Is Null Then 1 Else 0 End "));
             // An item's kind, category, stock flags, inventory unit, group and sub-group ({0}: item ID).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemInfoPanel, new LANRERIAQuery(" Select MstItem.ID, MstItem.Name, MstItem.Code, MstItem.MasterType, MstItem.Category, MstItem.SkipStockChecking, MstItem.NonInventory, MstItem.InventoryUnitID, MstItemUnit.Name As InventoryUnitName, "
-                + "MstItemGroup.Name As ItemGroup, MstItemSubGroup.Name As ItemSubGroup From MstItem Left Join MstItemUnit On MstItemUnit.ID = MstItem.InventoryUnitID "
+                + "MstItemSubGroup.GroupID As ItemGroupID, MstItemGroup.Name As ItemGroup, MstItem.SubGroupID As ItemSubGroupID, MstItemSubGroup.Name As ItemSubGroup From MstItem Left Join MstItemUnit On MstItemUnit.ID = MstItem.InventoryUnitID "
                 + "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID Left Join MstItemGroup On MstItemGroup.ID = MstItemSubGroup.GroupID Where MstItem.ID = '{0}' "));
         }
 

@@ -199,8 +199,8 @@ namespace SyreZa
             }
             DataRow dr = ds.Tables[0].Rows[0];
             property.InventoryUnit.SetValue(LANRERIAConvert.ToString(dr["InventoryUnitID"]), LANRERIAConvert.ToString(dr["InventoryUnitName"]));
-            property.ItemGroup = LANRERIAConvert.ToString(dr["ItemGroup"]);
-            property.ItemSubGroup = LANRERIAConvert.ToString(dr["ItemSubGroup"]);
+            property.ItemGroup.SetValue(LANRERIAConvert.ToString(dr["ItemGroupID"]), LANRERIAConvert.ToString(dr["ItemGroup"]));
+            property.ItemSubGroup.SetValue(LANRERIAConvert.ToString(dr["ItemSubGroupID"]), LANRERIAConvert.ToString(dr["ItemSubGroup"]));
             return property;
         }
         /// <summary>
