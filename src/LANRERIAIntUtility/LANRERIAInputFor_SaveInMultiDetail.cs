@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         public string VID = string.Empty;
 
         [DataMember]
-        public LANRERIAVoucherType VType;
+        public LANRERIAMenuMaster VType;
 
         [DataMember]
         public string BranchID = string.Empty;

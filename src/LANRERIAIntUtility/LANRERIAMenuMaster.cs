@@ -3161,6 +3161,8 @@ namespace LANRERIAIntUtility
         credit_debit_note_report_unregistered = 3035,
         export_invoice_report = 3039,
         hsn_invoice_max_row_length = 3036,
-        pos_sales_voucher = 3030
+        pos_sales_voucher = 3030,
+        OpeningVoucher = 3616,
+        SalaryVoucher = 3617,
     }
 }

@@ -2,9 +2,13 @@ using System;
 
 namespace LANRERIAIntUtility
 {
-    public enum LANRERIAVoucherType
+    /// <summary>
+    /// The voucher kinds that code compares a document's VType with; VType is a LANRERIAMenuMaster, so these are
+    /// the menu entries of those vouchers.
+    /// </summary>
+    public static class LANRERIAVoucherType
     {
-        OpeningVoucher = 1,
-        SalaryVoucher = 2
+        public const LANRERIAMenuMaster OpeningVoucher = LANRERIAMenuMaster.OpeningVoucher;
+        public const LANRERIAMenuMaster SalaryVoucher = LANRERIAMenuMaster.SalaryVoucher;
     }
 }

@@ -63,7 +63,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIALinkageInfo LinkageInfo = new LANRERIALinkageInfo();
         [DataMember]
-        public List<object> MultiDetail = new List<object>();
+        public List<LANRERIAWebDocMultiDetail> MultiDetail = new List<LANRERIAWebDocMultiDetail>();
         [DataMember]
         public IDName PackUnit = new IDName();
         [DataMember]

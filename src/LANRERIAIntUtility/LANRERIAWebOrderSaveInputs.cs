@@ -45,7 +45,7 @@ namespace LANRERIAIntUtility
         {
             LANRERIAInputFor_SaveInMultiDetail input = new LANRERIAInputFor_SaveInMultiDetail();
             input.VID = CommonInfo.ID;
-            input.VType = (LANRERIAVoucherType)(int)CommonInfo.VType;
+            input.VType = CommonInfo.VType;
             input.BranchID = CommonInfo.Branch.id;
             input.DivisionID = CommonInfo.Division.id;
             input.VNo = CommonInfo.VNo;
@@ -177,7 +177,7 @@ namespace LANRERIAIntUtility
         public LANRERIAInputFor_SaveInMultiDetail InputFor_SaveInMultiDetail()
         {
             return LANRERIADocumentSaveInputs.MultiDetail(CommonInfo, Detail.Select(d => LANRERIADocumentSaveInputs.MultiDetailRow(d.ID, d.Item, d.SubItem, d.UPC,
-                (d.MultiDetail ?? new List<object>()).OfType<LANRERIAWebDocMultiDetail>().ToList())));
+                d.MultiDetail ?? new List<LANRERIAWebDocMultiDetail>())));
         }
 
         public LANRERIAInputFor_SaveInBatch InputFor_SaveInBatch()
