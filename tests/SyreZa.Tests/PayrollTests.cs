@@ -23,7 +23,8 @@ namespace SyreZa.Tests
         private static JToken Data(JObject ret)
         {
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
-            return JToken.Parse((string)ret["JsonDataTable"]);
+            string data = (string)ret["JsonDataTable"];
+            return string.IsNullOrEmpty(data) ? null : JToken.Parse(data);
         }
 
         [Fact]
