@@ -12,14 +12,14 @@ namespace SyreZa
 	/// Save routines for configuration screens. Each one builds its queries as SetDataInfo entries
 	/// and returns the SetData result through FWUtilityFunction.ReturnWithQuery.
 	/// </summary>
-	internal static class FWConfigurationFunction
+	internal static partial class FWConfigurationFunction
 	{
 		#region Mail Distribution
 		/// <summary>
 		/// Saves a mail distribution list as one row. All of its detail lines are packed into a
 		/// single string parameter.
 		/// </summary>
-		internal static LANRERIAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, FCAWebMailDistributionListInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MailDistributionList(APIExtendedData apiData, LANRERIAWebMailDistributionListInfo info)
 		{
 			// A null info is rejected before any query is built. A null info.Detail is not checked
 			// here; the exception it raises is caught and returned as an Error result.
@@ -35,7 +35,7 @@ namespace SyreZa
 				// the enum's integer value. The separators are not escaped, so a '|' or '#' inside
 				// a field changes how the string splits. For example, two details give
 				// "A|1|a@x|f|id1|0#B|2|b@x|f|id2|1#". An empty Detail sends an empty string.
-				foreach (FCAWebMailDistributionDetail detail in info.Detail)
+				foreach (LANRERIAWebMailDistributionDetail detail in info.Detail)
 					strBuild.Append(detail.Name + "|" + detail.MobileNo + "|" + detail.Email + "|" + detail.Fax + "|" + detail.ID + "|" + detail.Type.GetHashCode() + "#");
 
 				return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveDistributionList
@@ -58,7 +58,7 @@ namespace SyreZa
 		/// Saves the division-wide mobile configuration first. Only if that succeeds does it
 		/// replace the device's user assignments.
 		/// </summary>
-		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, FCAMenuMaster MasterType, FCAWebMobileDeviceDataInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_MobileDeviceData(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebMobileDeviceDataInfo info)
 		{
 			if (info == null)
 				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
@@ -175,7 +175,7 @@ namespace SyreZa
 		/// entry for the sum of all details is written at the end. NewMode false means an existing
 		/// document is being edited.
 		/// </summary>
-		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, FCAMenuMaster MasterType, bool NewMode, FCAWebOpeningDDBReceivableInfo info)
+		internal static LANRERIAServiceRetObject SaveUpdate_OpeningDDBReceivable(APIExtendedData apiData, LANRERIAMenuMaster MasterType, bool NewMode, LANRERIAWebOpeningDDBReceivableInfo info)
 		{
 			if (info == null)
 				return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
@@ -210,11 +210,11 @@ namespace SyreZa
 				// LedgerIndex is 1-based and selects which of the ten attribute slots carries the
 				// detail ID; 0 means none. A value above 10 would throw on the list index and be
 				// returned as an Error result.
-				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, FCADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
+				int LedgerIndex = FWDataFunctions.GetLedgerAttributeIndex(apiData, LANRERIADocumentBased.DDBReceivable, LANRERIAConvert.ToGuid(info.DDBReceivableGL.id), out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
-				Dictionary<FCAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dicAttribute = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, FCAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
+				Dictionary<LANRERIAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dicAttribute = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, LANRERIAMenuMaster.CModuleOpeningDDBReceivableND_NM, out strError);
 				if (!string.IsNullOrWhiteSpace(strError))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 
@@ -223,7 +223,7 @@ namespace SyreZa
 				List<Guid> listAttribute = new List<Guid>() { Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty };
 
 				double total = 0;
-				foreach (FCAWebOpeningDDBReceivableDetail detail in info.Detail)
+				foreach (LANRERIAWebOpeningDDBReceivableDetail detail in info.Detail)
 				{
 					listInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtDDBOpening
 															   , new QueryParamML(ParamTypeML.UserDefinedID, detail.ID, 0)
@@ -242,7 +242,7 @@ namespace SyreZa
 
 					// The debit entry is only written when a default duty-drawback ledger is
 					// configured.
-					Guid BankLedger = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+					Guid BankLedger = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 					if (BankLedger != Guid.Empty)
 					{
 						if (LedgerIndex != 0)
@@ -280,8 +280,8 @@ namespace SyreZa
 									 , new QueryParamML(ParamTypeML.Int, (int)CurrencyConversionType.Multiply, 0)
 									 , new QueryParamML(ParamTypeML.Float, detail.Amount, 0)
 									 , new QueryParamML(ParamTypeML.Int, (int)TransactionADProcess.None, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+									 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Department
 									 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Cost Center
 									 , new QueryParamML(ParamTypeML.UserDefinedID, null, 0) // Cost Category
@@ -314,13 +314,13 @@ namespace SyreZa
 					// code. If any one of them fails, the whole call returns before SetData runs.
 					if (dicAttribute.Count > 0)
 					{
-						FCAInputFor_SaveAsAttribute attributeSaveAs = new FCAInputFor_SaveAsAttribute();
+						LANRERIAInputFor_SaveAsAttribute attributeSaveAs = new LANRERIAInputFor_SaveAsAttribute();
 						attributeSaveAs.DutyDrawBack = detail.DDBNo;
 						attributeSaveAs.AttributeID = detail.ID;
 						attributeSaveAs.AttributeName = detail.DDBNo;
 						attributeSaveAs.AttributeCode = detail.DDBNo;
-						attributeSaveAs.MasterType = FCAMenuMaster.CModuleOpeningDDBReceivableND_NM;
-						FCAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
+						attributeSaveAs.MasterType = LANRERIAMenuMaster.CModuleOpeningDDBReceivableND_NM;
+						LANRERIAWebSaveDisplayCommonFunction.SaveDocumentBasedAttribute(apiData, attributeSaveAs, out strError);
 						if (!string.IsNullOrWhiteSpace(strError))
 							return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strError));
 					}
@@ -331,7 +331,7 @@ namespace SyreZa
 				// ledger. It is linked to the document but not to any detail, since the detail ID
 				// is Guid.Empty. With an empty Detail list, it is still added with a total of 0
 				// when the ledger is configured.
-				Guid BankLedger2 = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
+				Guid BankLedger2 = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id);
 
 				if (BankLedger2 != Guid.Empty)
 				{
@@ -347,8 +347,8 @@ namespace SyreZa
 								 , new QueryParamML(ParamTypeML.Int, (int)TransactionModificationType.Original, 0)
 								 , new QueryParamML(ParamTypeML.String, string.Empty, 0)
 								 , new QueryParamML(ParamTypeML.DateTime, info.CommonInfo.VDate, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
-								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, FCADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Ledger.id, 0)
+								 , new QueryParamML(ParamTypeML.UserDefinedID, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.DutyDrawBack_Ledger, out strError).Party_SubLedger.id, 0)
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref Ledger
 								 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.Empty, 0) // Ref SubLedger
 								 , new QueryParamML(ParamTypeML.Float, total, 0)

@@ -1,5 +1,5 @@
 using FCAIntUtility; using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -43,7 +43,7 @@ namespace SyreZa
         /// Replaces the default GL mapping with info_list. A null list is rejected before any
         /// database work.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_DefaultGLSetup(APIExtendedData apiData, List<FCAWebDefaultGLSetupInfo> info_list)
+        internal static LANRERIAServiceRetObject SaveUpdate_DefaultGLSetup(APIExtendedData apiData, List<LANRERIAWebDefaultGLSetupInfo> info_list)
         {
             if (info_list == null)
             {
@@ -63,7 +63,7 @@ namespace SyreZa
             try
             {
                 string whereDivisionClause = string.Empty;
-                if (divSetup.Taxation.DefaultGLDivisionWise == FCAYesNo.Yes)
+                if (divSetup.Taxation.DefaultGLDivisionWise == LANRERIAYesNo.Yes)
                 {
                     whereDivisionClause = " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
@@ -73,7 +73,7 @@ namespace SyreZa
                 // into SQL text.
                 setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeleteMapDefaultGLMapping, new QueryParamML[] { new QueryParamML(ParamTypeML.Unknown, whereDivisionClause) }));
 
-                foreach (FCAWebDefaultGLSetupInfo info in info_list)
+                foreach (LANRERIAWebDefaultGLSetupInfo info in info_list)
                 {
                     // Each row is normalised before its ids are read into the parameters.
                     info.SetDefaultValuesAndCleanData();
@@ -97,14 +97,14 @@ namespace SyreZa
                 if (returnObj.ReturnCode == LANRERIAServiceError.SucessSaveData)
                 {
 
-                    FCAInputFor_NewEditDeleteLog nwEditDelInpt = new FCAInputFor_NewEditDeleteLog();
+                    LANRERIAInputFor_NewEditDeleteLog nwEditDelInpt = new LANRERIAInputFor_NewEditDeleteLog();
                     nwEditDelInpt.CombineVoucherNumber = "Default GL Setup";
                     nwEditDelInpt.DisplayJSON = LANRERIAConvert.ClassToJson(info_list);
                     nwEditDelInpt.DivisionID = apiData.division_id;
                     nwEditDelInpt.VDate = LANRERIAConvert.ToDateTimeString(DateTime.Now);
                     nwEditDelInpt.VID = LANRERIAGuidConstants.Document_DefaultGLSetup.ToString();
-                    nwEditDelInpt.VType = FCAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
-                    FCAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
+                    nwEditDelInpt.VType = LANRERIAMenuMaster.ACCOUNTS_ME_DEFAULT_GL_SETUP;
+                    LANRERIAWebSaveDisplayCommonFunction.SaveNewEditDeleteLog(apiData, nwEditDelInpt, 1, out strErrorInfo);
                     // The cached default accounts are cleared so later lookups see the new
                     // mapping.
                     LANRERIAWebServiceStaticData.ClearDefaultAccount();
@@ -124,18 +124,18 @@ namespace SyreZa
         /// <summary>
         /// Builds the default GL list for display as JSON in JsonDataTable.
         /// </summary>
-        internal static LANRERIAServiceRetObject Display_DefaultGLSetup(APIExtendedData apiData, FCAYesNo DefaultGLDivisionWise)
+        internal static LANRERIAServiceRetObject Display_DefaultGLSetup(APIExtendedData apiData, LANRERIAYesNo DefaultGLDivisionWise)
         {
             string strErrorInfo = string.Empty;
             LANRERIAServiceRetObject returnObj = new LANRERIAServiceRetObject(LANRERIAServiceError.ServiceRetStatusFailure, "Error");
 
             try
             {
-                // All FCADefaultLedger values are joined as a comma list of their integer values.
+                // All LANRERIADefaultLedger values are joined as a comma list of their integer values.
                 // For example, values 1, 2 and 3 give "1,2,3" after the trailing comma is removed.
-                Array enumValues = Enum.GetValues(typeof(FCADefaultLedger));
+                Array enumValues = Enum.GetValues(typeof(LANRERIADefaultLedger));
                 string strEnums = string.Empty;
-                foreach (FCADefaultLedger val in enumValues)
+                foreach (LANRERIADefaultLedger val in enumValues)
                 {
                     strEnums += val.GetHashCode() + ",";
                 }
@@ -144,7 +144,7 @@ namespace SyreZa
                 // Only general rows are kept here, meaning those with no ItemID and no
                 // MapMasterID.
                 string whereClause = " And MapItemGL.ItemID is null And MapItemGL.MapMasterID is null ";
-                if (DefaultGLDivisionWise == FCAYesNo.Yes)
+                if (DefaultGLDivisionWise == LANRERIAYesNo.Yes)
                 {
                     whereClause += " And DivisionID = '" + LANRERIAConvert.ToString(apiData.division_id).Replace("'", "''") + "'";
                 }
@@ -163,12 +163,12 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.SucessSaveData, ""));
                 }
 
-                List<FCAWebDefaultGLSetupInfo> GLList = new List<FCAWebDefaultGLSetupInfo>();
+                List<LANRERIAWebDefaultGLSetupInfo> GLList = new List<LANRERIAWebDefaultGLSetupInfo>();
                 // The result holds one entry per enum value, even without a saved mapping. Those
                 // entries keep default GL and SL values.
-                foreach (FCADefaultLedger glType in enumValues)
+                foreach (LANRERIADefaultLedger glType in enumValues)
                 {
-                    FCAWebDefaultGLSetupInfo info = new FCAWebDefaultGLSetupInfo();
+                    LANRERIAWebDefaultGLSetupInfo info = new LANRERIAWebDefaultGLSetupInfo();
                     info.GLType = glType;
                     info.GLTypeName = LANRERIAResourceUtility.GetStringValue("", glType.ToString(), "");
 
@@ -194,13 +194,13 @@ namespace SyreZa
         /// <summary>
         /// Reads the billing components for one document type, keyed by component index.
         /// </summary>
-        internal static Dictionary<FCAMiscCharges, FCANBillingSetupRow> Display_BillingSetup(APIExtendedData apiData, FCABillSetupDocumentType DocumentType, out string strErrorInfo)
+        internal static Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> Display_BillingSetup(APIExtendedData apiData, LANRERIABillSetupDocumentType DocumentType, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
             try
             {
 
-                Dictionary<FCAMiscCharges, FCANBillingSetupRow> data = new Dictionary<FCAMiscCharges, FCANBillingSetupRow>();
+                Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow> data = new Dictionary<LANRERIAMiscCharges, FCANBillingSetupRow>();
 
                 // The document type is matched by its integer enum value.
                 DataSet sourceData = LANRERIAWebDataUtility.GetData(LANRERIAGetQuerySubType.DisplayBillingDetails, apiData.db_name, new object[] { apiData.division_id, " And ConBillingSetup.Type = " + DocumentType.GetHashCode() }, false, out strErrorInfo, true);
@@ -218,18 +218,18 @@ namespace SyreZa
                         r.Description = LANRERIAConvert.ToString(row["Description"]);
                         r.Component = LANRERIAConvert.ToString(row["Component"]);
                         r.Alias = LANRERIAConvert.ToString(row["CompAlias"]);
-                        r.ComponentIndex = (FCAMiscCharges)LANRERIAConvert.ToInt32(row["CompIndex"]);
-                        r.RateMappingOn = (FCABillSetupRateMapping)LANRERIAConvert.ToInt32(row["ItemWise"]);
+                        r.ComponentIndex = (LANRERIAMiscCharges)LANRERIAConvert.ToInt32(row["CompIndex"]);
+                        r.RateMappingOn = (LANRERIABillSetupRateMapping)LANRERIAConvert.ToInt32(row["ItemWise"]);
                         r.RoundOff = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RoundOff"]);
                         r.RateDecimal = (FCABillSetupRoundOff)LANRERIAConvert.ToInt32(row["RateDecimal"]);
                         r.DefaultRate = LANRERIAConvert.ToDouble(row["DefRate"]);
                         r.Calculation = LANRERIAConvert.ToString(row["Calculation"]);
-                        r.AddDeduct = (FCABillSetupAddDeduct)LANRERIAConvert.ToInt32(row["AddDeduct"]);
-                        r.QtyAmount = (FCAQuantityAmount)LANRERIAConvert.ToInt32(row["QtyAmt"]);
+                        r.AddDeduct = (LANRERIABillSetupAddDeduct)LANRERIAConvert.ToInt32(row["AddDeduct"]);
+                        r.QtyAmount = (LANRERIAQuantityAmount)LANRERIAConvert.ToInt32(row["QtyAmt"]);
                         // Only the stored value 1 maps to true. Any other value maps to false.
                         r.InclusiveInRate = (LANRERIAConvert.ToInt32(row["InclusiveInRate"]) == 1) ? true : false;
-                        r.SeperateLedger = (FCAYesNo)LANRERIAConvert.ToInt32(row["SepLedger"]);
-                        r.ApplyUserRights = (FCAYesNo)LANRERIAConvert.ToInt32(row["UserWiseChange"]);
+                        r.SeperateLedger = (LANRERIAYesNo)LANRERIAConvert.ToInt32(row["SepLedger"]);
+                        r.ApplyUserRights = (LANRERIAYesNo)LANRERIAConvert.ToInt32(row["UserWiseChange"]);
                         r.PostingLedger.Ledger.SetValue(LANRERIAConvert.ToString(row["GLID"]), LANRERIAConvert.ToString(row["Ledger"]));
                         r.PostingLedger.Party_SubLedger.SetValue(LANRERIAConvert.ToString(row["SLID"]), LANRERIAConvert.ToString(row["SubLedger"]));
                         r.CapitalGoodsLedger.Ledger.SetValue(LANRERIAConvert.ToString(row["CapitalGoodsGLID"]), LANRERIAConvert.ToString(row["CapitalGoodsGLName"]));
@@ -251,7 +251,7 @@ namespace SyreZa
         /// <summary>
         /// Replaces the billing setup for one document type in the current division.
         /// </summary>
-        internal static LANRERIAServiceRetObject Save_BillingSetup(FCABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup)
+        internal static LANRERIAServiceRetObject Save_BillingSetup(LANRERIABillSetupDocumentType DocumentType, List<FCANBillingSetupRow> setup)
         {
             if (setup == null)
             {
@@ -329,7 +329,7 @@ namespace SyreZa
         /// <summary>
         /// Saves one report print setting row.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveReportPrintSetting(FCAReportPrintSetting info)
+        internal static LANRERIAServiceRetObject SaveReportPrintSetting(LANRERIAReportPrintSetting info)
         {
             if (info == null)
             {
@@ -349,12 +349,12 @@ namespace SyreZa
 
                 // This write goes to the Common database, not Transaction. Nothing is deleted
                 // first, and every call inserts a new row under a fresh Guid.
-                setList.Add(new SetDataInfo(DatabaseType.Common, LANRERIASetQuerySubType.SavePrintSetting, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
+                setList.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SavePrintSetting, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ViewID),
                                                                                                                                         new QueryParamML(ParamTypeML.String, info.ReportID),
                                                                                                                                         new QueryParamML(ParamTypeML.Integer, info.AutoFitToPagesWidth),
                                                                                                                                         new QueryParamML(ParamTypeML.Numeric, info.ScaleFactor),
-                                                                                                                                        new QueryParamML(ParamTypeML.VarN, info.data)
+                                                                                                                                        new QueryParamML(ParamTypeML.Binary, info.data)
                 }));
 
                 string strErrorInfo = string.Empty;
@@ -406,7 +406,7 @@ namespace SyreZa
                 int count = 1;
                 if (CompanyPayrollSetup.SalaryStructure != null && CompanyPayrollSetup.SalaryStructure.Count > 0)
                 {
-                    foreach (FCANCompanyPayrollSetup.FCASalarySetupRow row in CompanyPayrollSetup.SalaryStructure)
+                    foreach (FCANCompanyPayrollSetup.LANRERIASalarySetupRow row in CompanyPayrollSetup.SalaryStructure)
                     {
                         setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.SavePaySalaryStructure, new QueryParamML[]{    new QueryParamML(ParamTypeML.String, Guid.NewGuid()),
                                                                                                                                         new QueryParamML(ParamTypeML.CharN, row.Description),
@@ -515,13 +515,13 @@ namespace SyreZa
                 // of them or fresh rows would be removed.
                 setList.Add(new SetDataInfo(DatabaseType.Transaction, LANRERIASetQuerySubType.DeletePayConSetup, new QueryParamML[] { new QueryParamML(ParamTypeML.String, apiData.division_id) }));
 
-                // Each section becomes one row for the division, keyed by its FCAPayConSetup
+                // Each section becomes one row for the division, keyed by its LANRERIAPayConSetup
                 // value: General, OverTime, ESI, PF and NPS.
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.General, Statutory, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.OverTime, Overtime, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.ESI, ESI, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.PF, PF, setList);
-                SavePayrollDivisionConfig(apiData.division_id, FCAPayConSetup.NPS, NPS, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.General, Statutory, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.OverTime, Overtime, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.ESI, ESI, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.PF, PF, setList);
+                SavePayrollDivisionConfig(apiData.division_id, LANRERIAPayConSetup.NPS, NPS, setList);
 
                 // Exactly 20 perquisite slots are written on every save, so PerquisiteList must
                 // hold at least 20 entries. A shorter list throws here, and the catch below turns
@@ -534,10 +534,10 @@ namespace SyreZa
                     Perquisite += "|";
                     Perquisite += "|";
                     Perquisite += CompanyPayrollSetup.PerquisiteList[i].Taxable;
-                    // The key is derived as PerquisiteAlias plus i, so FCAPayConSetup must keep 20
+                    // The key is derived as PerquisiteAlias plus i, so LANRERIAPayConSetup must keep 20
                     // consecutive values starting at PerquisiteAlias. For example, i = 3 gives
                     // PerquisiteAlias + 3.
-                    SavePayrollDivisionConfig(apiData.division_id, (FCAPayConSetup)(FCAPayConSetup.PerquisiteAlias.GetHashCode() + i), Perquisite, setList);
+                    SavePayrollDivisionConfig(apiData.division_id, (LANRERIAPayConSetup)(LANRERIAPayConSetup.PerquisiteAlias.GetHashCode() + i), Perquisite, setList);
                 }
                 string strErrorInfo = string.Empty;
 

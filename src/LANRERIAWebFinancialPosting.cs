@@ -2,11 +2,10 @@
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using CR2emb;
-using CR2emb.util;
 using System;
 using System.Collections.Generic;
 using LANRERIAIntUtility;
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using MySql.Data.MySqlClient;
 using StackExchange.Redis;
 #endregion
@@ -477,7 +476,7 @@ namespace SyreZa
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.ArgumentError, "data is NULL");
             }
             // Claims that are not GST produce no postings and still report success.
-            if (info.GSTType != LANRERIATaxType.GST)
+            if ((int)info.GSTType != (int)LANRERIATaxType.GST)
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
             }

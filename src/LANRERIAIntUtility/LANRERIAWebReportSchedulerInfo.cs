@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public List<LANRERIAWebReportSchedulerDateTimeDetail> SchedulerDateTimes = new List<LANRERIAWebReportSchedulerDateTimeDetail>();
         [DataMember]
-        public Guid ID;
+        public string ID = string.Empty;
         [DataMember]
         public string Date = string.Empty;
         [DataMember]
@@ -55,6 +55,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIASchedulerType SchedulerType;
         [DataMember]
-        public Guid DistributionIDs;
+        public string DistributionIDs = string.Empty;
     }
 }

@@ -1,0 +1,803 @@
+-- Data service: the company's tables that its operations keep (locked periods and contacts in the company database,
+-- the rest in the company's data database).
+USE LANRERIACompany;
+
+-- Locked accounting periods of a division: no voucher may be dated inside one.
+CREATE TABLE CompLockPeriod (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NOT NULL,
+    PeriodFrom datetime NOT NULL,
+    PeriodTo datetime NOT NULL
+);
+
+-- Generic contacts (address book for mail and SMS).
+CREATE TABLE ConEmailIDs (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NOT NULL,
+    EmailID nvarchar(200) NULL,
+    MobileNo nvarchar(50) NULL
+);
+
+-- Masters merged into another (the old one's uses moved to the new one and the old one deleted).
+CREATE TABLE LogMerge (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterType int NULL,
+    OldID uniqueidentifier NULL,
+    OldName nvarchar(500) NULL,
+    NewID uniqueidentifier NULL,
+    NewName nvarchar(500) NULL,
+    MergedOn datetime NULL
+);
+GO
+
+USE LANRERIAData;
+
+-- Monthly depreciation rows of a fixed asset written by a revaluation (and the journal voucher behind them).
+CREATE TABLE EtAssetDepreciation (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    AssetID uniqueidentifier NULL,
+    AssetNo nvarchar(200) NULL,
+    DepDate datetime NULL,
+    DepAmount decimal(18, 4) NULL,
+    EffectiveDate datetime NULL,
+    VType int NULL,
+    VID uniqueidentifier NULL,
+    JVID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL
+);
+
+-- Every cancel, force close and restore of a document, with its remark.
+CREATE TABLE LogCancelRestore (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    VType int NOT NULL,
+    Status int NOT NULL,
+    Remark nvarchar(500) NULL,
+    ActionDate datetime NULL,
+    UserID uniqueidentifier NULL,
+    CreatedAt datetime NULL
+);
+
+-- Bank statement lines as uploaded, per bank ledger.
+CREATE TABLE LogBankStatement (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BankID uniqueidentifier NOT NULL,
+    ValueDate datetime NULL,
+    Amount decimal(18, 2) NOT NULL,
+    DebitCredit int NOT NULL,
+    ChequeNo nvarchar(50) NULL,
+    TxnDate datetime NOT NULL,
+    Remark nvarchar(500) NULL,
+    TransID nvarchar(100) NULL,
+    TxnType nvarchar(50) NULL,
+    Reconciled bit NULL
+);
+
+-- Barcodes of an item and the quantity one scan stands for.
+CREATE TABLE MstItemBarcode (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    Barcode nvarchar(100) NOT NULL,
+    Qty decimal(18, 3) NULL,
+    SubItemID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    ClassificationCodeID uniqueidentifier NULL,
+    CollectionText nvarchar(500) NULL,
+    PackingInstruction nvarchar(500) NULL,
+    BPProductCode nvarchar(100) NULL
+);
+
+-- POS tender handover of a branch for a day.
+CREATE TABLE POSEtTenderHandover (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NOT NULL,
+    VDate datetime NOT NULL,
+    VType int NULL,
+    TenderID uniqueidentifier NULL,
+    PostingGLID uniqueidentifier NULL,
+    PostingSLID uniqueidentifier NULL,
+    Handover decimal(18, 2) NULL,
+    BankID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    VID uniqueidentifier NULL
+);
+
+-- Sales targets of a target template, one row per level combination and period.
+CREATE TABLE EtTarget (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TemplateID uniqueidentifier NOT NULL,
+    Level1ID uniqueidentifier NULL,
+    Level2ID uniqueidentifier NULL,
+    Level3ID uniqueidentifier NULL,
+    Level4ID uniqueidentifier NULL,
+    Level5ID uniqueidentifier NULL,
+    Level6ID uniqueidentifier NULL,
+    Level7ID uniqueidentifier NULL,
+    Level8ID uniqueidentifier NULL,
+    Level9ID uniqueidentifier NULL,
+    Level10ID uniqueidentifier NULL,
+    FromDate datetime NOT NULL,
+    ToDate datetime NOT NULL,
+    Target float NULL
+);
+
+-- Descriptions offered in entry-form combos, by type.
+CREATE TABLE MstMiscellaneous (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Type int NOT NULL,
+    Description nvarchar(200) NOT NULL
+);
+GO
+
+-- Journal vouchers: header and ledger lines (DebitCredit 0 = debit, 1 = credit; Amount in base currency,
+-- FCAmount in the line's currency).
+CREATE TABLE EtJournalVoucher (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NOT NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    VDate datetime NOT NULL,
+    Narration nvarchar(max) NULL,
+    Amount decimal(18, 2) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL,
+    CombineVNo nvarchar(100) NULL,
+    AutoEntry int NULL,
+    ClassificationID uniqueidentifier NULL,
+    IsReversal int NULL,
+    RefDate datetime NULL,
+    ReversalDate datetime NULL,
+    RecurringID uniqueidentifier NULL,
+    IsRecurring int NULL
+);
+
+CREATE TABLE EtJournalVoucherDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Amount decimal(18, 2) NULL,
+    DebitCredit int NULL,
+    ChequeNo nvarchar(50) NULL,
+    ReferalBank nvarchar(200) NULL,
+    Benificiery nvarchar(200) NULL,
+    Narration nvarchar(max) NULL,
+    CurrencyID uniqueidentifier NULL,
+    ConvRate float NULL,
+    FCAmount decimal(18, 2) NULL,
+    ConsolConvRate float NULL,
+    IsReversal int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ClearingDate datetime NULL,
+    InstrumentType nvarchar(50) NULL,
+    AgainstOrderID uniqueidentifier NULL,
+    ChequeDate datetime NULL,
+    BankRefID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    DueDate datetime NULL,
+    TDSAmount decimal(18, 2) NULL,
+    TDSApplicable int NULL
+);
+GO
+
+-- Cash and bank vouchers: header on the cash/bank ledger, and the ledger lines paid or received.
+CREATE TABLE EtCBVoucherMaster (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NOT NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NOT NULL,
+    RefNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    CBGLID uniqueidentifier NULL,
+    CBSLID uniqueidentifier NULL,
+    OnBehalfOfBranchID uniqueidentifier NULL,
+    OnBehalfOfDivisionID uniqueidentifier NULL,
+    BankPosting int NULL,
+    PaymentVoucherType int NULL,
+    Amount decimal(18, 2) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL,
+    ChequePrintFormatID uniqueidentifier NULL,
+    ClassificationID uniqueidentifier NULL
+);
+
+CREATE TABLE EtCBVoucherDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    DebitCredit int NULL,
+    Amount decimal(18, 2) NULL,
+    FCAmount decimal(18, 2) NULL,
+    CurrencyID uniqueidentifier NULL,
+    ConvRate float NULL,
+    ChequeNo nvarchar(50) NULL,
+    ClearingDate datetime NULL,
+    Narration nvarchar(max) NULL,
+    PaymentStatus int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL
+);
+GO
+
+-- GPS points sent by field staff's phones.
+CREATE TABLE EtGPSData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VDate datetime NULL,
+    DeviceID nvarchar(100) NULL,
+    Longitude float NULL,
+    Latitude float NULL,
+    Location nvarchar(500) NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    ProjectID uniqueidentifier NULL,
+    SiteID uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    Distance float NULL,
+    ImageData varbinary(max) NULL,
+    UpdatedAt datetime NULL
+);
+GO
+
+-- Sales enquiries (leads) and what each asks for.
+CREATE TABLE EtEnquiry (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ProspectID uniqueidentifier NULL,
+    ProspectName nvarchar(200) NULL,
+    SourceOfLeadID uniqueidentifier NULL,
+    OwnerID uniqueidentifier NULL,
+    CityID uniqueidentifier NULL,
+    StateID uniqueidentifier NULL,
+    Email nvarchar(200) NULL,
+    MobileNo nvarchar(50) NULL,
+    CurrencyID uniqueidentifier NULL,
+    ConvRate float NULL,
+    ExpectedAmount decimal(18, 2) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtEnquiryDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    Description nvarchar(max) NULL,
+    ExpectedQty float NULL,
+    ExpectedAmount decimal(18, 2) NULL
+);
+GO
+
+-- Attendance punched from the mobile app: in and out times and places, and the shift's times that day.
+CREATE TABLE EtMobileAttendance (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    EmpID uniqueidentifier NOT NULL,
+    VDate datetime NULL,
+    InDateTime datetime NULL,
+    ShiftInDateTime datetime NULL,
+    ShiftOutDateTime datetime NULL,
+    InLongitude nvarchar(50) NULL,
+    InLatitude nvarchar(50) NULL,
+    InLocation nvarchar(500) NULL,
+    OutDateTime datetime NULL,
+    OutLongitude nvarchar(50) NULL,
+    OutLatitude nvarchar(50) NULL,
+    OutLocation nvarchar(500) NULL
+);
+GO
+
+-- Marketplace payments: the settlement into the bank and, per order, the fees, offers and taxes it nets.
+CREATE TABLE EtMarketPlacePayment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    BankGLID uniqueidentifier NULL,
+    BankSLID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    Amount decimal(18, 2) NULL,
+    TotalBillAmount decimal(18, 2) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtMarketPlacePaymentDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    OrderNo nvarchar(100) NULL,
+    InvoiceNo nvarchar(100) NULL,
+    DetailDate datetime NULL,
+    SettlementAmount decimal(18, 2) NULL,
+    BillAmount decimal(18, 2) NULL,
+    TotalCharges decimal(18, 2) NULL,
+    SelfOfferValue decimal(18, 2) NULL,
+    MPOfferValue decimal(18, 2) NULL,
+    Reimbursement decimal(18, 2) NULL,
+    FAFee decimal(18, 2) NULL,
+    MarketingFee decimal(18, 2) NULL,
+    CollectionFee decimal(18, 2) NULL,
+    CourierFee decimal(18, 2) NULL,
+    Commission decimal(18, 2) NULL,
+    Misc decimal(18, 2) NULL,
+    TDSReimbursement decimal(18, 2) NULL,
+    TCS decimal(18, 2) NULL,
+    Remark nvarchar(500) NULL,
+    PaymentType int NULL,
+    FAType int NULL
+);
+GO
+
+-- Post-dated cheques received (a sales order's cheque number updates its party's row).
+CREATE TABLE EtPDCCheque (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombineVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    ChequeNo nvarchar(100) NULL,
+    ChequeDate datetime NULL,
+    Amount decimal(18, 4) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+GO
+
+-- Bills (purchase and sales invoices, goods receipts) and their item lines, as the report, inspection and approval
+-- queries read them.
+CREATE TABLE EtBillFile (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    DueDate datetime NULL,
+    GodownID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    SalesmanID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    CounterID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate float NULL,
+    CurAmount decimal(18, 4) NULL,
+    InvoiceType int NULL,
+    PayType int NULL,
+    GSTType int NULL,
+    RCMApplicable bit NULL,
+    ECommPartyGST nvarchar(50) NULL,
+    Distance float NULL,
+    Reason nvarchar(500) NULL,
+    ItemValue decimal(18, 4) NULL,
+    TaxableAmt decimal(18, 4) NULL,
+    Discount1 decimal(18, 4) NULL,
+    Discount2 decimal(18, 4) NULL,
+    Misc1 decimal(18, 4) NULL,
+    Misc2 decimal(18, 4) NULL,
+    Misc3 decimal(18, 4) NULL,
+    Misc4 decimal(18, 4) NULL,
+    Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL,
+    Misc7 decimal(18, 4) NULL,
+    Misc8 decimal(18, 4) NULL,
+    Misc9 decimal(18, 4) NULL,
+    Misc10 decimal(18, 4) NULL,
+    RoundOff decimal(18, 4) NULL,
+    BillAmount decimal(18, 4) NULL,
+    BillNetAmount decimal(18, 4) NULL,
+    AdvanceAmount decimal(18, 4) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL,
+    ApprovalApp int NULL
+);
+
+CREATE TABLE EtBillFileItems (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    Sequence int NULL,
+    VType int NULL,
+    DivisionID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    StyleID uniqueidentifier NULL,
+    LotNo nvarchar(100) NULL,
+    OrderID uniqueidentifier NULL,
+    DeliveryID uniqueidentifier NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    Qty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    TaxableAmt decimal(18, 4) NULL,
+    TaxAmount decimal(18, 4) NULL,
+    TCS decimal(18, 4) NULL,
+    Discount1 decimal(18, 4) NULL,
+    Discount2 decimal(18, 4) NULL,
+    Misc decimal(18, 4) NULL,
+    Misc1 decimal(18, 4) NULL,
+    Misc2 decimal(18, 4) NULL,
+    Misc3 decimal(18, 4) NULL,
+    Misc4 decimal(18, 4) NULL,
+    Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL,
+    Misc7 decimal(18, 4) NULL,
+    Misc8 decimal(18, 4) NULL,
+    Misc9 decimal(18, 4) NULL,
+    Misc10 decimal(18, 4) NULL,
+    Advance decimal(18, 4) NULL,
+    Retention1 decimal(18, 4) NULL,
+    Retention2 decimal(18, 4) NULL,
+    RetentionOther decimal(18, 4) NULL
+);
+
+-- Gift voucher and prepaid card sales (value and validity) and the card numbers each sold: a card is issued once a
+-- sale names it, and redeemed when a bill takes it as tender (Redeemed, Balance).
+CREATE TABLE POSEtGVPrepaidCard (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    CombinedVNo nvarchar(100) NULL,
+    Amount decimal(18, 2) NULL,
+    ValidFromType int NULL,
+    ValidFromDays int NULL,
+    ValidFrom datetime NULL,
+    ValidUptoType int NULL,
+    ValidUptoDays int NULL,
+    ValidUpto datetime NULL
+);
+
+CREATE TABLE POSEtGVPrepaidCardSNo (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    Type int NULL,
+    SNO nvarchar(100) NOT NULL,
+    Redeemed int NULL,
+    Balance decimal(18, 2) NULL
+);
+
+-- Business partner billing charge rates: the rate master (validity, branch/party-wise), the branches and parties it
+-- applies to, and each party's charge and discount rates.
+CREATE TABLE MstRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Code nvarchar(100) NULL,
+    MasterType int NULL,
+    MasterTypeName nvarchar(100) NULL,
+    Inactive int NULL,
+    PartyID uniqueidentifier NULL,
+    EffectiveFrom datetime NULL,
+    ValidUpto datetime NULL,
+    CalcOn int NULL,
+    Rate decimal(18, 4) NULL,
+    BranchWise int NULL,
+    PartyWise int NULL,
+    CurrencyID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    CodeNo int NULL,
+    DivisionID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL
+);
+
+CREATE TABLE MstRateMapping (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    RateID uniqueidentifier NOT NULL,
+    BranchID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL
+);
+
+CREATE TABLE MstRateDetail (
+    RateID uniqueidentifier NOT NULL,
+    RateOthers int NULL,
+    ItemID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    ItemGroupID uniqueidentifier NULL,
+    Rate decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL,
+    Misc1 decimal(18, 4) NULL,
+    Misc2 decimal(18, 4) NULL,
+    Misc3 decimal(18, 4) NULL,
+    Misc4 decimal(18, 4) NULL,
+    Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL,
+    Misc7 decimal(18, 4) NULL,
+    Misc8 decimal(18, 4) NULL,
+    Misc9 decimal(18, 4) NULL,
+    Misc10 decimal(18, 4) NULL,
+    Disc1 decimal(18, 4) NULL,
+    Disc2 decimal(18, 4) NULL,
+    PromDisc1 decimal(18, 4) NULL,
+    PromDisc2 decimal(18, 4) NULL,
+    CurrencyID uniqueidentifier NULL,
+    MiscRate decimal(18, 4) NULL,
+    MarginalRate decimal(18, 4) NULL,
+    MinQty decimal(18, 4) NULL,
+    MaxQty decimal(18, 4) NULL,
+    FreeQty decimal(18, 4) NULL,
+    TCS decimal(18, 4) NULL,
+    PromDisc3 decimal(18, 4) NULL,
+    SubPartyID uniqueidentifier NULL
+);
+
+-- Process (job work) rates of an operation from a date: each party's rate and whether consumables are included.
+CREATE TABLE MstProcessRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    RateType int NULL,
+    EffectiveFrom datetime NULL,
+    PartyID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    Rate decimal(18, 4) NULL,
+    Rate2 decimal(18, 4) NULL,
+    Rate3 decimal(18, 4) NULL,
+    Rate4 decimal(18, 4) NULL,
+    Rate5 decimal(18, 4) NULL,
+    Rate6 decimal(18, 4) NULL,
+    ConsumableInclusive int NULL,
+    OperationID uniqueidentifier NULL
+);
+
+-- Deliveries: challans and inter-branch issues (header and item lines).
+CREATE TABLE EtDelivery (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    ToBranchID uniqueidentifier NULL,
+    ToGodownID uniqueidentifier NULL,
+    ToDivisionID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    LocalConvRate float NULL,
+    SalesmanID uniqueidentifier NULL,
+    AgentID uniqueidentifier NULL,
+    GSTType int NULL,
+    SalesValue decimal(18, 4) NULL,
+    TaxableAmt decimal(18, 4) NULL,
+    TaxID uniqueidentifier NULL,
+    TaxAmount decimal(18, 4) NULL,
+    RoundOff decimal(18, 4) NULL,
+    BillAmount decimal(18, 4) NULL,
+    ItemValue decimal(18, 4) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtDeliveryDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeliveryID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL,
+    GodownID uniqueidentifier NULL,
+    TaxID uniqueidentifier NULL,
+    TaxableAmt decimal(18, 4) NULL,
+    TaxAmount decimal(18, 4) NULL,
+    RowStatus int NULL
+);
+
+-- Material receipts and issues (each line says which).
+CREATE TABLE EtMaterialRecIssue (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    SubPartyID uniqueidentifier NULL,
+    EmployeeID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    ToBranchID uniqueidentifier NULL,
+    ToGodownID uniqueidentifier NULL,
+    BrandID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    ConvRate float NULL,
+    IssueMode nvarchar(50) NULL,
+    MaterialType nvarchar(50) NULL,
+    ReturnableDate datetime NULL,
+    CartonNo nvarchar(100) NULL,
+    IssueToID nvarchar(100) NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtMaterialRecIssueDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    ReceiptIssue int NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    MRP decimal(18, 4) NULL,
+    GodownID uniqueidentifier NULL,
+    GrossWt decimal(18, 4) NULL,
+    TareWt decimal(18, 4) NULL,
+    NetWt decimal(18, 4) NULL,
+    Remark nvarchar(500) NULL
+);
+GO
+
+-- Material and service requisitions: header and item lines with their approval (process) by the purchase administrator.
+CREATE TABLE EtRequisition (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    RefDate datetime NULL,
+    DeptID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    ToBranchID uniqueidentifier NULL,
+    CurID uniqueidentifier NULL,
+    ConvRate float NULL,
+    BrandID uniqueidentifier NULL,
+    GodownID uniqueidentifier NULL,
+    UserID uniqueidentifier NULL,
+    Narration nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtRequisitionDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    StockQty decimal(18, 4) NULL,
+    GPQty decimal(18, 4) NULL,
+    PackQty decimal(18, 4) NULL,
+    Rate decimal(18, 6) NULL,
+    ItemValue decimal(18, 4) NULL,
+    GodownID uniqueidentifier NULL,
+    ForceCloseQty decimal(18, 4) NULL,
+    POItemID uniqueidentifier NULL,
+    ParentReqDetID uniqueidentifier NULL,
+    RowStatus int NULL,
+    ProcessQty decimal(18, 4) NULL,
+    ProcessDate datetime NULL,
+    ProcessStatus int NULL,
+    ProcessBy uniqueidentifier NULL,
+    ProcessRemark nvarchar(500) NULL,
+    GarBuyerOrderID uniqueidentifier NULL,
+    CS_CurrencyID uniqueidentifier NULL,
+    CS_ConvRate float NULL,
+    CS_CurRate float NULL,
+    CS_CDPer float NULL,
+    GarMainItemID uniqueidentifier NULL,
+    GarMainSubItemID uniqueidentifier NULL,
+    GarProcessID uniqueidentifier NULL,
+    GarProcessRate float NULL,
+    GarMainQty decimal(18, 4) NULL
+);
+GO
+
+-- The last unique number (e.g. unit serial number) given per kind and item code.
+CREATE TABLE MstUniqueNo (
+    Type int NOT NULL,
+    TypeName nvarchar(50) NULL,
+    Code nvarchar(100) NOT NULL,
+    LastNo int NULL
+);
+
+-- Unit serial numbers of mobile-phone execution orders.
+CREATE TABLE MobPrdEtExecutionOrderSerialNoDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    OperationID uniqueidentifier NULL,
+    Prefix nvarchar(50) NULL,
+    SerialNo int NULL,
+    SerialNoDate nvarchar(20) NULL,
+    CombinedSerialNo nvarchar(100) NULL,
+    CartonNo nvarchar(100) NULL
+);
+GO
