@@ -20,16 +20,21 @@ namespace SyreZa.Tests
             m_Host = host;
         }
 
-        private static JToken Data(JObject ret)
+        private static void Ok(JObject ret)
         {
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+        }
+
+        private static JToken Data(JObject ret)
+        {
+            Ok(ret);
             return JToken.Parse((string)ret["JsonDataTable"]);
         }
 
         [Fact]
         public void Locked_payroll_months_are_kept_and_listed()
         {
-            Data(m_Host.Call(Service, "SaveUpdate_LockPayroll", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "05/05/2026" }, new { Month = 5, Year = 2026, FreezeOn = "05/06/2026" } }));
+            Ok(m_Host.Call(Service, "SaveUpdate_LockPayroll", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "05/05/2026" }, new { Month = 5, Year = 2026, FreezeOn = "05/06/2026" } }));
 
             JArray months = (JArray)Data(m_Host.Call(Service, "Display_LockPayroll"));
 
@@ -40,7 +45,7 @@ namespace SyreZa.Tests
         [Fact]
         public void Welfare_fund_slabs_of_a_year_are_saved_with_their_amounts()
         {
-            Data(m_Host.Call(Service, "SaveUpdate_LWFSlabMaster", "Year=2026", new[] { new { StateISID = 27, LWFEmployee = 12.0, LWFEmployer = 36.0 } }));
+            Ok(m_Host.Call(Service, "SaveUpdate_LWFSlabMaster", "Year=2026", new[] { new { StateISID = 27, LWFEmployee = 12.0, LWFEmployer = 36.0 } }));
 
             JToken slab = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_LWFSlabMaster", "Year=2026")));
 
@@ -51,9 +56,9 @@ namespace SyreZa.Tests
         [Fact]
         public void Professional_tax_slabs_replace_the_state_and_year()
         {
-            var slabs = new[] { new { FromAmount = 0.0, ToAmount = 10000.0, TaxRate = 0.0 }, new { FromAmount = 10000.01, ToAmount = 999999.0, TaxRate = 200.0 } };
-            Data(m_Host.Call(Service, "SaveUpdate_ProfessionalTaxSlabMaster", "StateISID=27&Year=2026", slabs));
-            Data(m_Host.Call(Service, "SaveUpdate_ProfessionalTaxSlabMaster", "StateISID=27&Year=2026", slabs));
+            var slabs = new[] { new { ID = "5a7e0000-0000-4000-8000-000000000b01", FromAmount = 0.0, ToAmount = 10000.0, TaxRate = 0.0 }, new { ID = "5a7e0000-0000-4000-8000-000000000b02", FromAmount = 10000.01, ToAmount = 999999.0, TaxRate = 200.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ProfessionalTaxSlabMaster", "StateISID=27&Year=2026", slabs));
+            Ok(m_Host.Call(Service, "SaveUpdate_ProfessionalTaxSlabMaster", "StateISID=27&Year=2026", slabs));
 
             JArray saved = (JArray)Data(m_Host.Call(Service, "Display_ProfessionalTaxSlabMaster", "StateISID=27&Year=2026"));
 
@@ -65,7 +70,7 @@ namespace SyreZa.Tests
         public void Holidays_of_a_state_and_year_are_listed_by_date()
         {
             var holidays = new[] { new { DateFrom = "15/08/2026", Description = "Independence Day", HolidaysType = 0 }, new { DateFrom = "26/01/2026", Description = "Republic Day", HolidaysType = 0 } };
-            Data(m_Host.Call(Service, "SaveUpdate_Holidays", "Year=2026&StateID=" + StateID, holidays));
+            Ok(m_Host.Call(Service, "SaveUpdate_Holidays", "Year=2026&StateID=" + StateID, holidays));
 
             JArray saved = (JArray)Data(m_Host.Call(Service, "Display_Holidays", "Year=2026&StateID=" + StateID));
 
