@@ -575,7 +575,7 @@ namespace SyreZa
                 dataToSave.Add(new SetDataInfo(DatabaseType.Standard, FCADBQueries.LANRERIASetQuerySubType.DeleteProfessionalSlabNew, new QueryParamML[]
                 {
                     new QueryParamML(ParamTypeML.Int, Year),
-                    new QueryParamML(ParamTypeML.Guid, StateISID),
+                    new QueryParamML(ParamTypeML.Int, StateISID),
                 }));
 
                 foreach (LANRERIAWebProfessionalTaxSlabInfo item in info_list)
