@@ -2320,3 +2320,299 @@ CREATE TABLE MstMarkUpMarkDownDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY, MasterID uniqueidentifier NOT NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL,
     UPCID uniqueidentifier NULL, SalesRate float NULL, Defective int NULL, Remark nvarchar(500) NULL, IDMark1 nvarchar(200) NULL
 );
+
+USE LANRERIAData;
+
+-- Tender lines of a bill (cash, card, gift voucher, credit note ...): one row per tender, one per card for gift
+-- vouchers; amounts in base currency, AmountFC/ConvRate as the tender's own currency gave them.
+CREATE TABLE EtBillFileTenderDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    TenderID uniqueidentifier NULL,
+    Taken decimal(18, 4) NULL,
+    Given decimal(18, 4) NULL,
+    BankID uniqueidentifier NULL,
+    CurrencyID uniqueidentifier NULL,
+    AmountFC decimal(18, 4) NULL,
+    ConvRate decimal(18, 6) NULL,
+    TenderDate datetime NULL,
+    CardType int NULL,
+    CrediNoteID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    CardNo nvarchar(100) NULL,
+    ChequeNo nvarchar(100) NULL,
+    NameOnCard nvarchar(200) NULL,
+    ApprovalCode nvarchar(100) NULL,
+    TransID nvarchar(100) NULL
+);
+
+-- Raw material requisition of a production order: one row per raw material of an order line (OrderItemID).
+CREATE TABLE EtProductionOrderDetailRMRequisition (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    OrderID uniqueidentifier NOT NULL,
+    OrderItemID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UPCID uniqueidentifier NULL,
+    Qty decimal(18, 4) NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    VType int NULL,
+    UnitID uniqueidentifier NULL,
+    FinItemID uniqueidentifier NULL,
+    ParentQty decimal(18, 4) NULL,
+    AlternateItemForID uniqueidentifier NULL,
+    SubDetAttribID1 uniqueidentifier NULL, SubDetAttribID2 uniqueidentifier NULL, SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL, SubDetAttribID5 uniqueidentifier NULL, SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL
+);
+
+-- Bills of material: one row per line (Type: BOMType; the finished item's own row, raw materials, by-products),
+-- all under the master (MasterItemID) of its MasterType; garment BOM lines add the finish attribute-wise sub-items,
+-- size-wise quantities and size-wise overheads.
+CREATE TABLE MstItemBillOfMaterial (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterItemID uniqueidentifier NOT NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    Quantity decimal(18, 4) NULL,
+    CostAllocation decimal(18, 4) NULL,
+    Type int NULL,
+    TypeName nvarchar(100) NULL,
+    Description nvarchar(500) NULL,
+    MasterType int NULL,
+    UPCID uniqueidentifier NULL,
+    SubDetAttribID1 uniqueidentifier NULL, SubDetAttribID2 uniqueidentifier NULL, SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL, SubDetAttribID5 uniqueidentifier NULL, SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL,
+    AlternateUnitConversionFactor decimal(18, 6) NULL,
+    UnitID uniqueidentifier NULL,
+    Remark nvarchar(500) NULL,
+    LeadDays int NULL,
+    MadeIn int NULL,
+    GarBOMExtraPer decimal(18, 4) NULL,
+    BOMPurchaseType int NULL,
+    RMRate decimal(18, 4) NULL,
+    ProcessID uniqueidentifier NULL,
+    ProcessRate decimal(18, 4) NULL,
+    ProcessValue decimal(18, 4) NULL,
+    ComponentID uniqueidentifier NULL,
+    OperationID uniqueidentifier NULL,
+    AlternateItemForID uniqueidentifier NULL,
+    JobID uniqueidentifier NULL,
+    EffectiveFrom datetime NULL,
+    GarQtyAvg decimal(18, 4) NULL,
+    FixCostPerUnit decimal(18, 4) NULL,
+    Sequence int NULL,
+    LabourApplicationID uniqueidentifier NULL,
+    FromProcessPercent decimal(18, 4) NULL,
+    ToProcessID uniqueidentifier NULL,
+    ToProcessPercent decimal(18, 4) NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE MstItemBillOfMaterialDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    FinItemID uniqueidentifier NULL,
+    DetailID uniqueidentifier NOT NULL,
+    FinishMDAttribute1ID uniqueidentifier NULL,
+    FinishMDAttribute2ID uniqueidentifier NULL,
+    RMSubItemID uniqueidentifier NULL,
+    MasterItemID uniqueidentifier NOT NULL
+);
+
+CREATE TABLE MstItemBillOfMaterialSizeQty (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterItemID uniqueidentifier NOT NULL,
+    DetailID uniqueidentifier NOT NULL,
+    FinItemID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SizeID uniqueidentifier NULL,
+    Qty decimal(18, 4) NULL
+);
+
+CREATE TABLE MstItemBillOfMaterialOverhead (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterItemID uniqueidentifier NOT NULL,
+    FinItemID uniqueidentifier NULL,
+    SizeID uniqueidentifier NULL,
+    OverheadPercentageOnRMCost decimal(18, 4) NULL,
+    FixCostPerUnit decimal(18, 4) NULL
+);
+
+-- Slab discount rows: per item of the slab discount master (MasterID), each slab's range and discount, numbered from 1.
+CREATE TABLE MstSlabDiscountDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MasterID uniqueidentifier NOT NULL,
+    ItemID uniqueidentifier NULL,
+    SlabFrom decimal(18, 4) NULL,
+    SlabTo decimal(18, 4) NULL,
+    Discount decimal(18, 4) NULL,
+    SlabNo int NULL
+);
+
+-- Tender-side records of a bill (written with its tender lines): the card terminal's result, wallet (MobiKwik) and
+-- consumer-finance (Bajaj) transactions, prepaid card / gift voucher, credit note and loyalty point movements
+-- (DebitCredit: LANRERIADebitCreditMode), and order advances adjusted at the counter.
+CREATE TABLE EtCreditCardPineLab (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VDate datetime NULL, BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, VType int NULL, TransID nvarchar(100) NULL, ApprovalCode nvarchar(100) NULL,
+    HostResponse nvarchar(500) NULL, CardNo nvarchar(100) NULL, CardHolder nvarchar(200) NULL, CardType nvarchar(100) NULL,
+    MerchantID nvarchar(100) NULL, RRNo nvarchar(100) NULL, Amount decimal(18, 4) NULL, TerminalID nvarchar(100) NULL
+);
+
+CREATE TABLE EtMobiKwikTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VDate datetime NULL, CombinedVNo nvarchar(100) NULL,
+    BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, PartyID uniqueidentifier NULL, VType int NULL,
+    EmailOrCell nvarchar(200) NULL, DebitCredit int NULL, Amount decimal(18, 4) NULL, OTP nvarchar(50) NULL
+);
+
+CREATE TABLE EtBajajFinTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VDate datetime NULL, BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, PartyID uniqueidentifier NULL, VType int NULL, DONo nvarchar(100) NULL, OTP nvarchar(50) NULL,
+    DealID nvarchar(100) NULL, CustomerName nvarchar(200) NULL, ApprovedAmount decimal(18, 4) NULL, SchemeID nvarchar(100) NULL,
+    Make nvarchar(200) NULL, AssetModel nvarchar(200) NULL, Tenure nvarchar(50) NULL, LoanAmount decimal(18, 4) NULL,
+    AdvanceEMI decimal(18, 4) NULL, Preferred_Card_Acceptance nvarchar(50) NULL, Preferred_Card_Limit decimal(18, 4) NULL,
+    Preferred_Card_Charges decimal(18, 4) NULL, EMI_Card_Acceptance nvarchar(50) NULL, EMI_Card_Limit decimal(18, 4) NULL,
+    Invoice_Amount decimal(18, 4) NULL, Email_Id nvarchar(200) NULL, MobileNo nvarchar(50) NULL,
+    Customer_Down_Payment decimal(18, 4) NULL, Subvention decimal(18, 4) NULL, MFRSubvention decimal(18, 4) NULL,
+    Margin_Money decimal(18, 4) NULL, Gross_Loan_Amount decimal(18, 4) NULL, Net_Loan_Amount decimal(18, 4) NULL,
+    Processing_Fees decimal(18, 4) NULL, CoBrand_Card_Charges decimal(18, 4) NULL, Price_Of_Product decimal(18, 4) NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE POSEtPrepaidCardTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CardNo nvarchar(100) NOT NULL, DebitCredit int NULL, Amount decimal(18, 4) NULL,
+    VDate datetime NULL, CombinedVNo nvarchar(100) NULL, VID uniqueidentifier NULL, PartyID uniqueidentifier NULL,
+    CardCategory int NULL, ValidFrom datetime NULL, ValidUpto datetime NULL
+);
+
+CREATE TABLE POSEtCreditNoteTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL, CombinedVNo nvarchar(100) NULL, VID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL, DebitCredit int NULL, Amount decimal(18, 4) NULL, CreditNoteID uniqueidentifier NULL
+);
+
+CREATE TABLE POSEtLoyaltyPointsTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL, VDate datetime NULL, VType int NULL,
+    CombinedVNo nvarchar(100) NULL, BillAmount decimal(18, 4) NULL, DebitCredit int NULL, Points decimal(18, 4) NULL,
+    CardTypeID uniqueidentifier NULL, PartyID uniqueidentifier NULL
+);
+
+CREATE TABLE POSEtOrderAdvance (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL, BranchID uniqueidentifier NULL, CounterID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, VType int NULL, PartyID uniqueidentifier NULL, VDate datetime NULL, Amount decimal(18, 4) NULL,
+    DebitCredit int NULL, CombinedVNo nvarchar(100) NULL, OrderID uniqueidentifier NULL
+);
+
+-- The end customer of a document sold through a party (online orders): one row per document.
+CREATE TABLE EtOnlineCustomerInfo (
+    VID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NULL, Address1 nvarchar(500) NULL, Address2 nvarchar(500) NULL,
+    Address3 nvarchar(500) NULL, City nvarchar(200) NULL, StateID uniqueidentifier NULL, PIN nvarchar(50) NULL,
+    Phone nvarchar(100) NULL, Email nvarchar(200) NULL
+);
+
+-- A party's secondary stock (what the documents sold to it moved, by serial/IMEI): RITag 0 = in, else out.
+CREATE TABLE EtSecondaryStock (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, VID uniqueidentifier NULL,
+    VDate datetime NULL, CombinedVNo nvarchar(100) NULL, VType int NULL, PartyID uniqueidentifier NULL, SubPartyID uniqueidentifier NULL,
+    RITag int NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Qty decimal(18, 4) NULL,
+    IMEI1 nvarchar(100) NULL, IMEI2 nvarchar(100) NULL, IMEI3 nvarchar(100) NULL, IMEI4 nvarchar(100) NULL, IMEI5 nvarchar(100) NULL
+);
+
+-- What a document owes its transporter: one row per document (quantities, charges and how they were rated).
+CREATE TABLE EtTransportationPayable (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CombinedVNo nvarchar(100) NULL, VDate datetime NULL, VID uniqueidentifier NOT NULL,
+    VType int NULL, BranchID uniqueidentifier NULL, TransporterID uniqueidentifier NULL, Vehicle nvarchar(100) NULL,
+    PartyStateName nvarchar(200) NULL, AccountStateName nvarchar(200) NULL, DocQty decimal(18, 4) NULL, PackQty decimal(18, 4) NULL,
+    GPackQty decimal(18, 4) NULL, TransportCharges decimal(18, 4) NULL, RateType decimal(18, 4) NULL, NoOfBoxesPackets decimal(18, 4) NULL,
+    PartyID uniqueidentifier NULL, SubPartyID uniqueidentifier NULL, TransportationChargesType int NULL, DivisionID uniqueidentifier NULL,
+    Amount decimal(18, 4) NULL, DestinationID uniqueidentifier NULL
+);
+
+-- POS footfall: visitors counted at a store in a time window, by category.
+CREATE TABLE POSEtFootFall (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, StoreID uniqueidentifier NULL, FromTime datetime NULL, ToTime datetime NULL,
+    Numbers int NULL, Category int NULL
+);
+
+-- Loyalty card slabs (point system Slab): per card type, the points earned per amount within each amount range.
+CREATE TABLE MstCardTypeDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, CardTypeID uniqueidentifier NOT NULL, FromAmount decimal(18, 4) NULL,
+    ToAmount decimal(18, 4) NULL, PerAmount decimal(18, 4) NULL, PointsEarn decimal(18, 4) NULL
+);
+
+-- Item property correction rates: from a date, the rate of each correction factor.
+CREATE TABLE MstItemPropertyCorrectionRate (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, CorrectionFactorID uniqueidentifier NULL, Rate decimal(18, 4) NULL
+);
+
+-- Last rates used per branch and item (and party, where the document setup keeps them party-wise), with the line's
+-- charge and discount percentages: one row per branch/item/sub-item[/party] and document type.
+CREATE TABLE MstRateTransaction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, BranchID uniqueidentifier NULL, PartyID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Rate decimal(18, 4) NULL, MRP decimal(18, 4) NULL,
+    Misc1 decimal(18, 4) NULL, Misc2 decimal(18, 4) NULL, Misc3 decimal(18, 4) NULL, Misc4 decimal(18, 4) NULL, Misc5 decimal(18, 4) NULL,
+    Misc6 decimal(18, 4) NULL, Misc7 decimal(18, 4) NULL, Misc8 decimal(18, 4) NULL, Misc9 decimal(18, 4) NULL, Misc10 decimal(18, 4) NULL,
+    Disc1 decimal(18, 4) NULL, Disc2 decimal(18, 4) NULL, PromDisc1 decimal(18, 4) NULL, CardDiscount decimal(18, 4) NULL,
+    CurrencyID uniqueidentifier NULL, ReceiptIssue int NULL
+);
+
+-- Attribute set-up: the caption each attribute slot (DocumentType: LANRERIADocumentBased.ItemAttrib1-10, ...) takes,
+-- per item group (GroupID) and menu type (Type), in its Sequence.
+CREATE TABLE ConAttributeConfig (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Type int NULL, GroupID uniqueidentifier NULL, DocumentType int NULL,
+    Sequence int NULL, AttribCaption nvarchar(200) NULL
+);
+
+-- Tax codes of an item for a branch/party/... (MapMasterID, Type: what the mapping is for), by form of sale.
+CREATE TABLE MapTaxCodeItemBranch (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL,
+    TaxCodeIDVAT uniqueidentifier NULL, TaxCodeIDCST uniqueidentifier NULL, Type int NULL, TypeName nvarchar(100) NULL,
+    TaxCodeIDVATWithForm uniqueidentifier NULL, TaxCodeIDCSTWithForm uniqueidentifier NULL, TaxCodeIBTLocalID uniqueidentifier NULL,
+    TaxCodeIBTCentralID uniqueidentifier NULL, TaxCodeImportExportID uniqueidentifier NULL, EffectiveDate datetime NULL
+);
+
+-- A finance document's employee and ledger attributes (one row per document).
+CREATE TABLE EtFinanceDocumentExtin (
+    VID uniqueidentifier NOT NULL PRIMARY KEY, VType int NULL, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL,
+    VDate datetime NULL, EmpID uniqueidentifier NULL,
+    GLAttribID1 uniqueidentifier NULL, GLAttribID2 uniqueidentifier NULL, GLAttribID3 uniqueidentifier NULL, GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL, GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL
+);
+
+-- Raw materials (RawFinish 0) and finished goods (1) of a document line (DetailID), in serial order.
+CREATE TABLE EtRawFinishDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, DetailID uniqueidentifier NOT NULL,
+    DivisionID uniqueidentifier NULL, BranchID uniqueidentifier NULL, SNo int NULL, ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL, GPQty decimal(18, 4) NULL, PackQty decimal(18, 4) NULL, Rate decimal(18, 4) NULL,
+    ItemValue decimal(18, 4) NULL, RawFinish int NULL, DocQty decimal(18, 4) NULL, GPackUnitID uniqueidentifier NULL,
+    ItemUDF1 nvarchar(500) NULL, ItemUDF2 nvarchar(500) NULL, ItemUDF3 nvarchar(500) NULL, ItemUDF4 nvarchar(500) NULL,
+    ItemUDF5 nvarchar(500) NULL, ItemUDF6 nvarchar(500) NULL, ItemUDF7 nvarchar(500) NULL, ItemUDF8 nvarchar(500) NULL,
+    ItemUDF9 nvarchar(500) NULL, ItemUDF10 nvarchar(500) NULL, PackUnitID uniqueidentifier NULL, PrintName nvarchar(500) NULL,
+    Remark nvarchar(500) NULL,
+    SubDetAttribID1 uniqueidentifier NULL, SubDetAttribID2 uniqueidentifier NULL, SubDetAttribID3 uniqueidentifier NULL,
+    SubDetAttribID4 uniqueidentifier NULL, SubDetAttribID5 uniqueidentifier NULL, SubDetAttribID6 uniqueidentifier NULL,
+    SubDetAttribID7 uniqueidentifier NULL, SubDetAttribID8 uniqueidentifier NULL, SubDetAttribID9 uniqueidentifier NULL,
+    SubDetAttribID10 uniqueidentifier NULL, UnitID uniqueidentifier NULL, VType int NULL, IssueDetailID uniqueidentifier NULL
+);
+
+-- Child parts a production order must make in house (document setup GenerateChildPartProductionReq): per raw
+-- material line, the sales order and production order it comes from and the quantity it needs.
+CREATE TABLE EtChildPartProductionProcess (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL, VType int NULL, SaleOrderID uniqueidentifier NULL,
+    SaleOrderItemID uniqueidentifier NULL, SaleOrderNo nvarchar(100) NULL, SaleOrderDate datetime NULL,
+    ProductionOrderID uniqueidentifier NULL, ProductionOrderItemID uniqueidentifier NULL, ProductionOrderNo nvarchar(100) NULL,
+    ProductionOrderDate datetime NULL, PartyID uniqueidentifier NULL, FinItemID uniqueidentifier NULL, FinSubItemID uniqueidentifier NULL,
+    ParentQty decimal(18, 4) NULL, ItemID uniqueidentifier NULL, SubItemID uniqueidentifier NULL, Qty decimal(18, 4) NULL,
+    ParentUnitID uniqueidentifier NULL, UnitID uniqueidentifier NULL
+);
+
+-- Daily sales limits from a date.
+CREATE TABLE MstPartyDailySalesLimit (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, Sales decimal(18, 4) NULL
+);

@@ -1,9 +1,7 @@
-using FCADBQueries;
+using static SyreZa.FCADBQueries;
 using LANRERIAIntUtility;
-using SyreZaOperation;
-using LANRERIAWebDataUtility;
-using LANRERIAWebServerConfiguration;
-using LANRERIAWebUtility;
+using static SyreZa.LANRERIAWebDataUtility;
+using static SyreZa.LANRERIAWebServerConfiguration;
 using Integration;
 using System;
 using System.Collections.Generic;
@@ -12,11 +10,10 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Web;
-using LANRERIAWebSqlUtility;
 
 namespace SyreZa
 {
-    public class FWConfigurationService : IFWConfigurationInterface
+    public partial class FWConfigurationService : IFWConfigurationInterface
     {
         public LANRERIAServiceRetObject Display_PasswordAdministration()
         {
@@ -202,7 +199,7 @@ namespace SyreZa
                     DocumentSetup == LANRERIADocumentSetupType.InventorySection||
                     DocumentSetup == LANRERIADocumentSetupType.SortOrderType)
                 {
-                    if (DocumentProperty.InOutType != LANRERIAInOutExText.NotApplicable)
+                    if (DocumentProperty.InOutType != LANRERIADocMovement.None)
                     {
                         ListToSend.Add(new LANRERIANewDocumentSetupConfig(PropertyItem));
                     }

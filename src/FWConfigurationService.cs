@@ -4,11 +4,10 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using LANRERIAIntUtility;
-using Integration.BL.Organization;
 
 namespace SyreZa
 {
-    public class FWConfigurationService : IFWConfigurationInterface
+    public partial class FWConfigurationService : IFWConfigurationInterface
     {
         public LANRERIAServiceRetObject Display_CompanyInfo(string ID)
         {
@@ -480,7 +479,7 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(lanreRiaServiceRetObject);
             }
-            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, blank: false));
+            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, UsedAtServiceSide: false));
         }
 
         public LANRERIAServiceRetObject DisplayListviewConfiguration(LANRERIAMasterListType listViewType)
@@ -491,7 +490,7 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(lanreRiaServiceRetObject);
             }
-            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, blank: true));
+            return FWUtilityFunction.ReturnWithQuery(FWConfigurationFunction.GetListViewConfiguration(extendedData, LANRERIAListType.List, listViewType, LANRERIAMenuMaster.None, UsedAtServiceSide: true));
         }
     }
 }

@@ -8,7 +8,7 @@ namespace SyreZa
 {
     public partial class FWPayrollService
     {
-        public LANRERIAServiceRetObject Display_LoanApplication(FCAMenuMaster Vtype, string ID, bool CopyDocumentMode)
+        public LANRERIAServiceRetObject Display_LoanApplication(LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode)
         {
             if (object.Equals(ID, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
@@ -42,7 +42,7 @@ namespace SyreZa
                         new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebLoanApplicationInfo data = new FCAWebLoanApplicationInfo();
+                LANRERIAWebLoanApplicationInfo data = new LANRERIAWebLoanApplicationInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
                 
@@ -60,7 +60,7 @@ namespace SyreZa
                 data.Amount                     = LANRERIAConvert.ToDouble(drow["Amount"]);
                 data.ApprovedAmount             = LANRERIAConvert.ToDouble(drow["ApprovedAmount"]);
                 data.ForMonths                  = LANRERIAConvert.ToInt32(drow["Period"]);
-                data.InterestType               = (FCALoanInterestType)LANRERIAConvert.ToInt32(drow["InterestType"]);
+                data.InterestType               = (LANRERIALoanInterestType)LANRERIAConvert.ToInt32(drow["InterestType"]);
                 data.InterestRate               = LANRERIAConvert.ToDouble(drow["InterestRate"]);
                 data.InterestAmount             = LANRERIAConvert.ToDouble(drow["InterestAmount"]);
                 data.TotalAmount                = LANRERIAConvert.ToDouble(drow["TotalAmount"]);
@@ -76,11 +76,11 @@ namespace SyreZa
                 data.ChequeNo                   = LANRERIAConvert.ToString(drow["ChequeNo"]);
                 data.Bank.SetValue(LANRERIAConvert.ToString(drow["BankID"]), LANRERIAConvert.ToString(drow["BankName"]));
 
-                data.CommonInfo.VoucherStatusInfo.ApprovalStatus = (FCAApprovalStatus)LANRERIAConvert.ToInt32(drow["LoanStatus"]);
+                data.CommonInfo.VoucherStatusInfo.ApprovalStatus = (LANRERIAApprovalStatus)LANRERIAConvert.ToInt32(drow["LoanStatus"]);
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
-                    FCAWebLoanApplicationDetail temp    = new FCAWebLoanApplicationDetail();
+                    LANRERIAWebLoanApplicationDetail temp    = new LANRERIAWebLoanApplicationDetail();
                     temp.ID                             = LANRERIAConvert.ToString(drowDetail["detailID"]);
                     temp.Date                           = LANRERIAConvert.ToDateTimeString(drowDetail["Date"]);
                     temp.Amount                         = LANRERIAConvert.ToDouble(drowDetail["DetailAmount"]);
@@ -89,7 +89,7 @@ namespace SyreZa
                     data.Detail.Add(temp);
                 }
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
                         data.InputFor_VoucherAuthorizationInfo(),
                         data.CommonInfo,
@@ -111,7 +111,7 @@ namespace SyreZa
             }
         }
 
-        public LANRERIAServiceRetObject SaveUpdate_EmployeeTroubleTicket(FCAWebEmployeeTroubleTicketInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_EmployeeTroubleTicket(LANRERIAWebEmployeeTroubleTicketInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -127,7 +127,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_EmployeeTroubleTicket(extendedData, info));
         }
 
-        public LANRERIAServiceRetObject Display_EmployeeTroubleTicket(string ID, FCAMenuMaster VType)
+        public LANRERIAServiceRetObject Display_EmployeeTroubleTicket(string ID, LANRERIAMenuMaster VType)
         {
             if (object.Equals(ID, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: " + "ID"));
@@ -161,7 +161,7 @@ namespace SyreZa
                         new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebEmployeeTroubleTicketInfo data = new FCAWebEmployeeTroubleTicketInfo();
+                LANRERIAWebEmployeeTroubleTicketInfo data = new LANRERIAWebEmployeeTroubleTicketInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
@@ -177,9 +177,9 @@ namespace SyreZa
                 data.IssueReported = LANRERIAConvert.ToString(drow["Reason_Issue"]);
                 data.HRUpdate = LANRERIAConvert.ToString(drow["HRUpdate"]);
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
-                        new FCAWebVoucherAuthorizationInfo(data.CommonInfo),
+                        new LANRERIAWebVoucherAuthorizationInfo(data.CommonInfo),
                         data.CommonInfo,
                         out strErrorMsg);
 
@@ -199,15 +199,15 @@ namespace SyreZa
             }
         }
 
-        public LANRERIAServiceRetObject SaveUpdate_DailyAttendanceSingleEmployee(FCAWebDailyAttendanceSingleEmployeeInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_DailyAttendanceSingleEmployee(LANRERIAWebDailyAttendanceSingleEmployeeInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
 
             LANRERIAServiceRetObject retobj = new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Error");
 
-            retobj = info.IsValid(FCAMenuMaster.eAA00082);
-            if (retobj.ReturnCode != FCAReturnCodes.SaveSuccessfull)
+            retobj = info.IsValid(LANRERIAMenuMaster.PayAttendanceDaily);
+            if (retobj.ReturnCode != LANRERIAServiceError.Success)
                 return FWUtilityFunction.ReturnWithQuery(retobj);
 
             List<SetDataInfo> sqlCollection = new List<SetDataInfo>();
@@ -245,8 +245,8 @@ namespace SyreZa
                                 ,new QueryParamML(ParamTypeML.DTM, info.Date)
                                 ,new QueryParamML(ParamTypeML.NODB, AttendanceValue)
                                 ,new QueryParamML(ParamTypeML.NOINT, (int)info.DayType)
-                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == FCAPresence.OnLeave) ? info.LeaveCodeID : null)
-                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == FCAPresence.OnTour) ? info.TourID : null)
+                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == LANRERIAPresence.Leave) ? info.LeaveCodeID : null)
+                                ,new QueryParamML(ParamTypeML.STR, (info.DayType == LANRERIAPresence.Tour) ? info.TourID : null)
                                 ,new QueryParamML(ParamTypeML.STR, "")
 
                                 ,new QueryParamML(ParamTypeML.NOSTR, info.in_info.longitude),
@@ -332,7 +332,7 @@ namespace SyreZa
                         new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebDailyAttendanceSingleEmployeeInfo data = new FCAWebDailyAttendanceSingleEmployeeInfo();
+                LANRERIAWebDailyAttendanceSingleEmployeeInfo data = new LANRERIAWebDailyAttendanceSingleEmployeeInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
@@ -344,15 +344,15 @@ namespace SyreZa
 
                 if (LANRERIAValidateData.IsValidGUID(data.LeaveCodeID))
                 {
-                    data.DayType = FCAPresence.OnLeave;
+                    data.DayType = LANRERIAPresence.Leave;
                 }
                 else if (LANRERIAConvert.ToInt32(drow["WeekOff"]) != 0)
                 {
-                    data.DayType = FCAPresence.WeekOff;
+                    data.DayType = LANRERIAPresence.WeekOff;
                 }
                 else if (LANRERIAValidateData.IsValidGUID(data.TourID))
                 {
-                    data.DayType = FCAPresence.OnTour;
+                    data.DayType = LANRERIAPresence.Tour;
                 }
                 
                 data.in_info.date_time = LANRERIAConvert.ToDateTimeString(drow["InDateTime"]);
@@ -376,7 +376,7 @@ namespace SyreZa
             }
         }
 
-        public LANRERIAServiceRetObject SaveUpdate_PerquisiteClaim(FCAWebPerquisiteClaimInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_PerquisiteClaim(LANRERIAWebPerquisiteClaimInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -426,12 +426,12 @@ namespace SyreZa
                         new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebPerquisiteClaimInfo data = new FCAWebPerquisiteClaimInfo();
+                LANRERIAWebPerquisiteClaimInfo data = new LANRERIAWebPerquisiteClaimInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
                 data.CommonInfo.ID                  = ID;
-                data.CommonInfo.VType               = FCAMenuMaster.eAC00128;
+                data.CommonInfo.VType               = LANRERIAMenuMaster.EmployeePerquisiteClaim;
                 data.CommonInfo.Division.id         = LANRERIAConvert.ToString(drow["DivisionID"]);
                 data.CommonInfo.Branch.id           = LANRERIAConvert.ToString(drow["BranchID"]);
 
@@ -443,7 +443,7 @@ namespace SyreZa
 
                 foreach (DataRow drowDetail in ds.Tables[0].Rows)
                 {
-                    FCAWebPerquisiteClaimDetail temp    = new FCAWebPerquisiteClaimDetail();
+                    LANRERIAWebPerquisiteClaimDetail temp    = new LANRERIAWebPerquisiteClaimDetail();
                     temp.ID                             = LANRERIAConvert.ToString(drowDetail["DetailID"]);
                     temp.PerqIndex                      = LANRERIAConvert.ToInt32(drowDetail["PerqIndex"]);
                     temp.Amount                         = LANRERIAConvert.ToDouble(drowDetail["Amount"]);
@@ -451,7 +451,7 @@ namespace SyreZa
                     data.lstDetail.Add(temp);
                 }
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
                         data.InputFor_VoucherAuthorizationInfo(),
                         data.CommonInfo,
@@ -473,7 +473,7 @@ namespace SyreZa
             }
         }
 
-        public LANRERIAServiceRetObject SaveUpdate_PaySalaryCalculator(FCAMenuMaster MasterType, string GradeID, List<FCAWebPaySalaryCalculatorInfo> info_list)
+        public LANRERIAServiceRetObject SaveUpdate_PaySalaryCalculator(LANRERIAMenuMaster MasterType, string GradeID, List<LANRERIAWebPaySalaryCalculatorInfo> info_list)
         {
             if (object.Equals(info_list, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info_list"));
@@ -489,7 +489,7 @@ namespace SyreZa
             return FWUtilityFunction.ReturnWithQuery(FWPayrollFunction.SaveUpdate_PaySalaryCalculator(extendedData, MasterType, GradeID, info_list));
         }
 
-        public LANRERIAServiceRetObject SaveUpdate_ESIChallan(FCAWebESIChallanInfo info)
+        public LANRERIAServiceRetObject SaveUpdate_ESIChallan(LANRERIAWebESIChallanInfo info)
         {
             if (object.Equals(info, null))
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info"));
@@ -539,12 +539,12 @@ namespace SyreZa
                         new LANRERIAServiceRetObject(LANRERIAServiceError.Unexpected, "Data Not Exist"));
                 }
 
-                FCAWebESIChallanInfo data = new FCAWebESIChallanInfo();
+                LANRERIAWebESIChallanInfo data = new LANRERIAWebESIChallanInfo();
 
                 DataRow drow = ds.Tables[0].Rows[0];
 
                 data.CommonInfo.ID                  = ID;
-                data.CommonInfo.VType               = FCAMenuMaster.eFW00024;
+                data.CommonInfo.VType               = LANRERIAMenuMaster.ESIChallan;
                 data.CommonInfo.Branch.id           = LANRERIAConvert.ToString(drow["BranchID"]);
 
                 data.CommonInfo.VNo.Display(drow);
@@ -566,7 +566,7 @@ namespace SyreZa
 
                 data.ChequeNo                       = LANRERIAConvert.ToString(drow["ChequeNo"]);
 
-                FCAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
+                LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(
                         extendedData,
                         data.InputFor_VoucherAuthorizationInfo(),
                         data.CommonInfo,

@@ -312,7 +312,7 @@ namespace SyreZa
         /// <param name="ReportDetailString">The ReportDetailString<see cref="string"/>.</param>
         /// <param name="strErrorInfo">The strErrorInfo<see cref="string"/>.</param>
         /// <returns>The <see cref="string"/>.</returns>
-        internal static string GenerateReportFile(APIExtendedData apiData, string suggestedFileName, LANRERIAFileTypes fileType, LANRERIAMenuMaster menuMaster, Guid reportID, DataSet dsForReport, LANRERIADataReportParameters dataReportParameters, string ReportHeading, string ReportSubHeading, string ReportDetailString, out string strErrorInfo)
+        internal static string GenerateReportFile(APIExtendedData apiData, string suggestedFileName, LANRERIAFileTypes fileType, LANRERIAMenuMaster menuMaster, Guid reportID, DataSet dsForReport, LANRERIAWebReportFilter dataReportParameters, string ReportHeading, string ReportSubHeading, string ReportDetailString, out string strErrorInfo)
         {
             strErrorInfo = string.Empty;
 
@@ -340,7 +340,7 @@ namespace SyreZa
             Guid viewID = LANRERIAConvert.ToGuid(dataReportParameters.GetParamValue(LANRERIADataReportParameterNameEnum.DSP_ViewID));
             LANRERIADataReportViewClientType viewType = (LANRERIADataReportViewClientType)LANRERIAConvert.ToInt32(dataReportParameters.GetParamValue(LANRERIADataReportParameterNameEnum.DSP_ViewType));
 
-            FCANCompanyDivisionSetup.GeneralSetup generalSetup = divSetup.General;
+            LANRERIAGeneral generalSetup = divSetup.General;
             FCANCompanyDivisionSetup.FinanceSetup financeSetup = divSetup.Finance;
 
             LANRERIAServiceRetObject retObjinfo = FWConfigurationFunction.Display_CompanyInfo(apiData, apiData.company_id);

@@ -17,6 +17,11 @@ namespace LANRERIAIntUtility
         AccountingStyleView = 11,
         PivotView = 12,
         TreeView = 13,
-        ExcelReports = 14
+        ExcelReports = 14,
+        DevExpressView = GridView,
+        DevExpressViewEx = MultiLineGridHeaderView,
+        DevExpressNewView = AccountingStyleView,
+        DevExpressPivot = PivotView,
+        ITreeView = TreeView
     }
 }

@@ -217,6 +217,91 @@ namespace SyreZa
             // Display_State: {0} the company database (the states are kept in the data database), {1} " And S.ID = ...".
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstState, new LANRERIAQuery(
                 "Select S.ID, S.Name, S.Code, S.Prefix, S.CodeNo, S.FLName, S.Inactive, S.ISID, S.WayBill, S.UnderID From MstState S Where 1 = 1 {1}"));
+
+            // DisplayTenderDetail: {0} the bill; its tender rows with the tender's kind, currency, bank and credit note.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtTenderDetail, new LANRERIAQuery(
+                "Select T.ID, T.TenderID, T.Taken, T.Given, T.CurrencyID, MstCurrency.Name As CurrencyName, T.BankID, MstReferenceBank.Name As BankName, " +
+                "T.AmountFC, T.ConvRate, T.CrediNoteID, CN.CombinedVNo As CreditNote, T.TenderDate, T.CardType, POSMstTenderType.Type As TenderType, " +
+                "T.CardNo, T.ChequeNo, T.NameOnCard, T.ApprovalCode, T.TransID " +
+                "From EtBillFileTenderDetail T Left Join POSMstTenderType On POSMstTenderType.ID = T.TenderID " +
+                "Left Join MstCurrency On MstCurrency.ID = T.CurrencyID Left Join MstReferenceBank On MstReferenceBank.ID = T.BankID " +
+                "Left Join EtBillFile CN On CN.ID = T.CrediNoteID " +
+                "Where T.VID = '{0}'"));
+
+            // Display_GarmentBillOfMaterial (bv): {0} the BOM master, {1} its menu type; every line with the names of what
+            // it points at (Type tells the finished item's row, raw materials and by-products apart).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOM, new LANRERIAQuery(
+                "Select B.*, " +
+                "MstItem.Name As ItemName, MstItemSub.Name As SubItemName, MstItemUnit.Name As UnitName, MstItemUPC.Name As UPCName, " +
+                "A1.Name As SubDetAttribName1, A2.Name As SubDetAttribName2, A3.Name As SubDetAttribName3, A4.Name As SubDetAttribName4, " +
+                "A5.Name As SubDetAttribName5, A6.Name As SubDetAttribName6, A7.Name As SubDetAttribName7, A8.Name As SubDetAttribName8, " +
+                "A9.Name As SubDetAttribName9, A10.Name As SubDetAttribName10, Comp.Name As ComponentName, Alt.Name As AlternateItemForName, " +
+                "Prc.Name As ProcessName, Opr.Name As OperationName, B.FixCostPerUnit As OverheadAmount " +
+                "From MstItemBillOfMaterial B " +
+                "Left Join MstItem On MstItem.ID = B.ItemID Left Join MstItemSub On MstItemSub.ID = B.SubItemID Left Join MstItemUnit On MstItemUnit.ID = B.UnitID " +
+                "Left Join MstItemUPC On MstItemUPC.ID = B.UPCID Left Join MstItemAttribute A1 On A1.ID = B.SubDetAttribID1 Left Join MstItemAttribute A2 On A2.ID = B.SubDetAttribID2 " +
+                "Left Join MstItemAttribute A3 On A3.ID = B.SubDetAttribID3 Left Join MstItemAttribute A4 On A4.ID = B.SubDetAttribID4 Left Join MstItemAttribute A5 On A5.ID = B.SubDetAttribID5 " +
+                "Left Join MstItemAttribute A6 On A6.ID = B.SubDetAttribID6 Left Join MstItemAttribute A7 On A7.ID = B.SubDetAttribID7 Left Join MstItemAttribute A8 On A8.ID = B.SubDetAttribID8 " +
+                "Left Join MstItemAttribute A9 On A9.ID = B.SubDetAttribID9 Left Join MstItemAttribute A10 On A10.ID = B.SubDetAttribID10 Left Join MstCommon Comp On Comp.ID = B.ComponentID " +
+                "Left Join MstItem Alt On Alt.ID = B.AlternateItemForID Left Join MstCommon Prc On Prc.ID = B.ProcessID Left Join MstCommon Opr On Opr.ID = B.OperationID " +
+                "Where B.MasterItemID = '{0}' And B.MasterType = {1} Order By B.Type, B.Sequence"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMDetail, new LANRERIAQuery(
+                "Select D.DetailID, D.FinishMDAttribute1ID, D.FinishMDAttribute2ID, D.RMSubItemID, MstItemSub.Name As RMSubItemName " +
+                "From MstItemBillOfMaterialDetail D Left Join MstItemSub On MstItemSub.ID = D.RMSubItemID Where D.MasterItemID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMSizeQtyDetail, new LANRERIAQuery(
+                "Select DetailID, SizeID, Qty From MstItemBillOfMaterialSizeQty Where MasterItemID = '{0}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBOMSizeOverheadDetail, new LANRERIAQuery(
+                "Select SizeID, OverheadPercentageOnRMCost, FixCostPerUnit From MstItemBillOfMaterialOverhead Where MasterItemID = '{0}'"));
+
+            // DisplayTenderDetail (advance orders of a wallet-credit tender): {0} the bill, {1} not needed here.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtAdavceDetail, new LANRERIAQuery(
+                "Select A.OrderID, O.CombinedVNo As OrderNo, A.Amount As AdvanceAmount From POSEtOrderAdvance A " +
+                "Left Join EtBillFile O On O.ID = A.OrderID Where A.VID = '{0}'"));
+            // DisplayTenderDetail (consumer finance): {0} the bill.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtBajajFin, new LANRERIAQuery(
+                "Select * From EtBajajFinTransaction Where VID = '{0}'"));
+
+            // DisplayDocumentExtraInfo (end customer): {0} the document.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtOnlineCustomerInfo, new LANRERIAQuery(
+                "Select C.Name, C.Address1, C.Address2, C.Address3, C.City, C.StateID, MstState.Name As StateName, C.PIN, C.Phone, C.Email " +
+                "From EtOnlineCustomerInfo C Left Join MstState On MstState.ID = C.StateID Where C.VID = '{0}'"));
+
+            // SaveUpdate_RateMaster (rates spread over a group's items, sub-items or UPCs): every item, sub-item or UPC with
+            // its item, sub-group and group; {0} a further condition the caller adds.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemMaster, new LANRERIAQuery(
+                "Select MstItem.ID, MstItem.Name, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItem " +
+                "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectSubItemAll, new LANRERIAQuery(
+                "Select MstItemSub.ID, MstItemSub.Name, MstItemSub.ItemID, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItemSub " +
+                "Inner Join MstItem On MstItem.ID = MstItemSub.ItemID Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID " +
+                "Where 1 = 1 {0}"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUPCAll, new LANRERIAQuery(
+                "Select MstItemUPC.ID, MstItemUPC.Name, MstItemUPC.ItemID, MstItem.SubGroupID, MstItemSubGroup.GroupID From MstItemUPC " +
+                "Inner Join MstItem On MstItem.ID = MstItemUPC.ItemID Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID " +
+                "Where 1 = 1 {0}"));
+
+            // SaveUpdate_ItemGroup (its attribute slots) and the attribute set-up display: {0} the condition the caller
+            // builds (document types, group, sequence).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemSubDetAttibProperty, new LANRERIAQuery(
+                "Select ID, Type, GroupID, DocumentType, Sequence, AttribCaption From ConAttributeConfig Where 1 = 1 {0} Order By Sequence"));
+
+            // DisplayFinanceDocumentExtin: {0} the document; its employee and ledger attributes with their names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtFinanceDocumentExtin, new LANRERIAQuery(
+                "Select F.EmpID, Emp.Name As EmpName, F.GLAttribID1, A1.Name As GLAttribName1, F.GLAttribID2, A2.Name As GLAttribName2, F.GLAttribID3, A3.Name As GLAttribName3, F.GLAttribID4, A4.Name As GLAttribName4, F.GLAttribID5, A5.Name As GLAttribName5, F.GLAttribID6, A6.Name As GLAttribName6, F.GLAttribID7, A7.Name As GLAttribName7, F.GLAttribID8, A8.Name As GLAttribName8, F.GLAttribID9, A9.Name As GLAttribName9, F.GLAttribID10, A10.Name As GLAttribName10 " +
+                "From EtFinanceDocumentExtin F Left Join PayMstEmployee Emp On Emp.ID = F.EmpID Left Join MstLedgerAttribute A1 On A1.ID = F.GLAttribID1 Left Join MstLedgerAttribute A2 On A2.ID = F.GLAttribID2 Left Join MstLedgerAttribute A3 On A3.ID = F.GLAttribID3 Left Join MstLedgerAttribute A4 On A4.ID = F.GLAttribID4 Left Join MstLedgerAttribute A5 On A5.ID = F.GLAttribID5 Left Join MstLedgerAttribute A6 On A6.ID = F.GLAttribID6 Left Join MstLedgerAttribute A7 On A7.ID = F.GLAttribID7 Left Join MstLedgerAttribute A8 On A8.ID = F.GLAttribID8 Left Join MstLedgerAttribute A9 On A9.ID = F.GLAttribID9 Left Join MstLedgerAttribute A10 On A10.ID = F.GLAttribID10 " +
+                "Where F.VID = '{0}'"));
+
+            // DisplayRawFinishDetail: {0} the document; every raw material/finished good of its lines with the names of the
+            // item, sub-item, group, sub-group, units and sub-detail attributes.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayRawFinishDetail, new LANRERIAQuery(
+                "Select R.*, MstItem.Name As ItemName, MstItemSub.Name As SubItemName, MstItemSubGroup.GroupID, MstItemGroup.Name As GroupName, " +
+                "MstItem.SubGroupID, MstItemSubGroup.Name As SubGroupName, U.Name As UnitName, PU.Name As PackUnitName, GPU.Name As GPackUnitName, " +
+                "A1.Name As SubDetAttribName1, A2.Name As SubDetAttribName2, A3.Name As SubDetAttribName3, A4.Name As SubDetAttribName4, A5.Name As SubDetAttribName5, A6.Name As SubDetAttribName6, A7.Name As SubDetAttribName7, A8.Name As SubDetAttribName8, A9.Name As SubDetAttribName9, A10.Name As SubDetAttribName10 " +
+                "From EtRawFinishDetail R Left Join MstItem On MstItem.ID = R.ItemID Left Join MstItemSub On MstItemSub.ID = R.SubItemID " +
+                "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID Left Join MstItemGroup On MstItemGroup.ID = MstItemSubGroup.GroupID " +
+                "Left Join MstItemUnit U On U.ID = R.UnitID Left Join MstItemUnit PU On PU.ID = R.PackUnitID Left Join MstItemUnit GPU On GPU.ID = R.GPackUnitID " +
+                "Left Join MstItemAttribute A1 On A1.ID = R.SubDetAttribID1 Left Join MstItemAttribute A2 On A2.ID = R.SubDetAttribID2 Left Join MstItemAttribute A3 On A3.ID = R.SubDetAttribID3 Left Join MstItemAttribute A4 On A4.ID = R.SubDetAttribID4 Left Join MstItemAttribute A5 On A5.ID = R.SubDetAttribID5 Left Join MstItemAttribute A6 On A6.ID = R.SubDetAttribID6 Left Join MstItemAttribute A7 On A7.ID = R.SubDetAttribID7 Left Join MstItemAttribute A8 On A8.ID = R.SubDetAttribID8 Left Join MstItemAttribute A9 On A9.ID = R.SubDetAttribID9 Left Join MstItemAttribute A10 On A10.ID = R.SubDetAttribID10 " +
+                "Where R.VID = '{0}' Order By R.DetailID, R.RawFinish, R.SNo"));
         }
 
         static partial void AddSetQueriesMasters()
@@ -1146,6 +1231,370 @@ namespace SyreZa
                 "Delete From MstMarkUpMarkDownDetail Where MasterID = '{1}' And IsNull(ItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{2}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
                 "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
                 "And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000')"));
+
+            // SaveUpdate_ItemBPBarcodeMapping: an item's (and sub-item's) business-partner barcodes are replaced as a
+            // whole: {0} item, {1} sub-item (blank for none); then one row each: ID, item, barcode, sub-item, party,
+            // sub-party, classification code, collection text, packing instruction, partner's product code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapItemBarcodeForItem, new LANRERIAQuery(
+                "Delete From MstItemBarcode Where ItemID = '{0}' " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{1}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And PartyID Is Not Null"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapItemBarcode, new LANRERIAQuery(
+                "Insert Into MstItemBarcode (ID, ItemID, Barcode, SubItemID, PartyID, SubPartyID, ClassificationCodeID, CollectionText, PackingInstruction, BPProductCode) " +
+                "Values ('{0}', '{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}')"));
+
+            // SaveMstItem (item save; FWBusinessVerticleService.4 passes the same list): the item row, replaced as a
+            // whole. Positions with no column of their own (7, 8, 10, 20, 22, 55, 56, 74, 92, 93, 98, 99: the names
+            // of the enum values, approval status, EN-code prefix and number) are not stored.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItem, new LANRERIAQuery(
+                "Delete From MstItem Where ID = '{0}'; " +
+                "Insert Into MstItem (" +
+                "ID, Inactive, Name, Code, FLName, PrintName, SubGroupID, Category, " +
+                "Exisable, TarrifID, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, RateFactor, " +
+                "ProcurementType, ValuationMethod, DefaultLeadTime, OrderMultiple, PhantomItem, Length, Height, Width, " +
+                "Volume, Weight, DepreciationMonth, SalesReturnDays, SubItem, Quantity, Remark, MasterType, " +
+                "RateUnitID, Prefix, CodeNo, BrandID, MappingCode, CustomerSpecific, VendorSpecific, ProjectGroupID, " +
+                "ProjectSpecific, UPCApplicable, AdditionalPerAllowed, RateInclusiveOfTax, AutoRequisitionOnLevel, PackVsStock, GPackVsPack, MultiDetLength, " +
+                "ItemTypeID, JewelryType, FinishAttributeInBOMMatrix, ProcessID, UniqueSerialNo, AllowChangeInRate, SkipStockChecking, Stage, " +
+                "GarmentItemType, AlternateItemID, AlternateQty, AllowZeroRate, MinRate, MaxRate, GarmentTypeID, MarkupRatePer, " +
+                "SKUDesignerID, GrossTareApplicable, CustomerBrandID, NonInventory, CompositeItem, LotSize, SampleSize, PackingType, " +
+                "SizeSetID, MinWeight, IMEIBankTypeID, BundleQty, NoOfColors, PalletPrefix, HSNCodeID, ReverseInputNotApplicable, " +
+                "GSTTaxOverrideAmount, GSTTaxOverrideID, RequiredENCode, ENCode, WeightCBM, QualtityParameterTemplateID, PurchaseRateUnitID, ServiceType, " +
+                "BatchwiseInventory, BatchwiseRate" +
+                ") Values (" +
+                "'{0}', {1}, N'{2}', N'{3}', N'{4}', N'{5}', " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), {9}, {11}, CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, {19}, {21}, " +
+                "{23}, {24}, {25}, {26}, {27}, {28}, " +
+                "{29}, {30}, {31}, {32}, {33}, {34}, " +
+                "N'{35}', {36}, CAST(NULLIF('{37}', '') AS uniqueidentifier), N'{38}', {39}, CAST(NULLIF('{40}', '') AS uniqueidentifier), " +
+                "N'{41}', {42}, {43}, CAST(NULLIF('{44}', '') AS uniqueidentifier), {45}, {46}, " +
+                "{47}, {48}, {49}, {50}, {51}, {52}, " +
+                "CAST(NULLIF('{53}', '') AS uniqueidentifier), {54}, {57}, CAST(NULLIF('{58}', '') AS uniqueidentifier), {59}, {60}, " +
+                "{61}, {62}, {63}, CAST(NULLIF('{64}', '') AS uniqueidentifier), {65}, {66}, " +
+                "{67}, {68}, CAST(NULLIF('{69}', '') AS uniqueidentifier), {70}, CAST(NULLIF('{71}', '') AS uniqueidentifier), {72}, " +
+                "CAST(NULLIF('{73}', '') AS uniqueidentifier), {75}, {76}, {77}, {78}, {79}, " +
+                "CAST(NULLIF('{80}', '') AS uniqueidentifier), {81}, CAST(NULLIF('{82}', '') AS uniqueidentifier), {83}, {84}, N'{85}', " +
+                "CAST(NULLIF('{86}', '') AS uniqueidentifier), {87}, {88}, CAST(NULLIF('{89}', '') AS uniqueidentifier), {90}, N'{91}', " +
+                "{94}, CAST(NULLIF('{95}', '') AS uniqueidentifier), CAST(NULLIF('{96}', '') AS uniqueidentifier), {97}, {100}, {101}" +
+                ")"));
+            // SaveMstItemExtin: ID, ten attributes, sub-detail (10) and multi-detail (5) flags, UDF1-10, warranty
+            // (applicable, period, type, terms, service type), UDF11-20.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemExtin, new LANRERIAQuery(
+                "Delete From MstItemExtin Where ItemID = '{0}'; " +
+                "Insert Into MstItemExtin (" +
+                "ItemID, AttribID1, AttribID2, AttribID3, AttribID4, AttribID5, AttribID6, AttribID7, AttribID8, AttribID9, " +
+                "AttribID10, SDApplicable1, SDApplicable2, SDApplicable3, SDApplicable4, SDApplicable5, SDApplicable6, SDApplicable7, SDApplicable8, SDApplicable9, " +
+                "SDApplicable10, MDApplicable1, MDApplicable2, MDApplicable3, MDApplicable4, MDApplicable5, Extin1, Extin2, Extin3, Extin4, " +
+                "Extin5, Extin6, Extin7, Extin8, Extin9, Extin10, WarrantyApplicable, WarrantyPeriod, WarrantyTypeID, WarrantyTerms, " +
+                "WarrantyServiceType, Extin11, Extin12, Extin13, Extin14, Extin15, Extin16, Extin17, Extin18, Extin19, " +
+                "Extin20" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, " +
+                "{12}, {13}, {14}, {15}, {16}, {17}, " +
+                "{18}, {19}, {20}, {21}, {22}, {23}, " +
+                "{24}, {25}, N'{26}', N'{27}', N'{28}', N'{29}', " +
+                "N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', N'{35}', " +
+                "{36}, {37}, CAST(NULLIF('{38}', '') AS uniqueidentifier), N'{39}', {40}, N'{41}', " +
+                "N'{42}', N'{43}', N'{44}', N'{45}', N'{46}', N'{47}', " +
+                "N'{48}', N'{49}', N'{50}'" +
+                ")"));
+
+            // SaveTenderDetail: ID, bill, tender, taken, given (base currency), bank, currency, amount in it, its rate,
+            // tender date, card type, credit note, branch, division, document type, card, cheque, name on card, approval
+            // code, transaction ID.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTenderDetail, new LANRERIAQuery(
+                "Insert Into EtBillFileTenderDetail (ID, VID, TenderID, Taken, Given, BankID, CurrencyID, AmountFC, ConvRate, TenderDate, CardType, CrediNoteID, " +
+                "BranchID, DivisionID, VType, CardNo, ChequeNo, NameOnCard, ApprovalCode, TransID) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), " +
+                "{7}, {8}, CAST(NULLIF('{9}', '') AS datetime), {10}, CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{13}', '') AS uniqueidentifier), {14}, N'{15}', N'{16}', N'{17}', N'{18}', N'{19}')"));
+
+            // SaveProductionOrder (raw material rows): ID, order, order line, item, sub-item, UPC, quantity, branch,
+            // division, document type, unit, finished item, parent quantity, alternate-for item, (14: none), sub-detail
+            // attributes 1-10 (15-24); the trailing positions (25-28) have no column.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveProductionOrderDetailRMRequisition, new LANRERIAQuery(
+                "Insert Into EtProductionOrderDetailRMRequisition (ID, OrderID, OrderItemID, ItemID, SubItemID, UPCID, Qty, BranchID, DivisionID, VType, " +
+                "UnitID, FinItemID, ParentQty, AlternateItemForID, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, " +
+                "SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10) " +
+                "Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), {12}, CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), CAST(NULLIF('{20}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{21}', '') AS uniqueidentifier), CAST(NULLIF('{22}', '') AS uniqueidentifier), CAST(NULLIF('{23}', '') AS uniqueidentifier), CAST(NULLIF('{24}', '') AS uniqueidentifier))"));
+
+            // SaveBillOfMaterial / SaveGarmentBillOfMaterial: on edit every line, and the garment lines' details, of the
+            // master ({0}) and its menu type ({1}) go first.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBom, new LANRERIAQuery(
+                "Delete From MstItemBillOfMaterialDetail Where MasterItemID = '{0}' And Exists (Select ID From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}); " +
+                "Delete From MstItemBillOfMaterialSizeQty Where MasterItemID = '{0}' And Exists (Select ID From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}); " +
+                "Delete From MstItemBillOfMaterialOverhead Where MasterItemID = '{0}' And Exists (Select ID From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}); " +
+                "Delete From MstItemBillOfMaterial Where MasterItemID = '{0}' And MasterType = {1}"));
+            // One BOM line (all the row builders pass the same 46 positions: ID, master, item, sub-item, quantity, cost
+            // allocation, type and its name, description, menu type, UPC, sub-detail attributes 1-10, (21: none),
+            // alternate unit factor, unit, remark, lead days, made in, extra %, purchase type, rate, process, its rate and
+            // value, component, operation, alternate-for item, job, effective from, average quantity, fixed cost per unit,
+            // sequence, labour application, from-process %, to-process, to-process %, approval status).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBom, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterial (" +
+                "ID, MasterItemID, ItemID, SubItemID, Quantity, CostAllocation, Type, TypeName, " +
+                "Description, MasterType, UPCID, SubDetAttribID1, SubDetAttribID2, SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, " +
+                "SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, AlternateUnitConversionFactor, UnitID, Remark, " +
+                "LeadDays, MadeIn, GarBOMExtraPer, BOMPurchaseType, RMRate, ProcessID, ProcessRate, ProcessValue, " +
+                "ComponentID, OperationID, AlternateItemForID, JobID, EffectiveFrom, GarQtyAvg, FixCostPerUnit, Sequence, " +
+                "LabourApplicationID, FromProcessPercent, ToProcessID, ToProcessPercent, ApprovalStatus" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, " +
+                "{5}, {6}, N'{7}', N'{8}', {9}, " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{20}', '') AS uniqueidentifier), {22}, CAST(NULLIF('{23}', '') AS uniqueidentifier), N'{24}', {25}, " +
+                "{26}, {27}, {28}, {29}, CAST(NULLIF('{30}', '') AS uniqueidentifier), " +
+                "{31}, {32}, CAST(NULLIF('{33}', '') AS uniqueidentifier), CAST(NULLIF('{34}', '') AS uniqueidentifier), CAST(NULLIF('{35}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{36}', '') AS uniqueidentifier), CAST(NULLIF('{37}', '') AS datetime), {38}, {39}, {40}, " +
+                "CAST(NULLIF('{41}', '') AS uniqueidentifier), {42}, CAST(NULLIF('{43}', '') AS uniqueidentifier), {44}, {45}" +
+                ")"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBomDetail, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterialDetail (ID, FinItemID, DetailID, FinishMDAttribute1ID, FinishMDAttribute2ID, RMSubItemID, MasterItemID) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), '{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), '{6}')"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBomSizewiseQtyDetail, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterialSizeQty (ID, MasterItemID, DetailID, FinItemID, ItemID, SizeID, Qty) " +
+                "Values ('{0}', '{1}', '{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveBomOverheadDetail, new LANRERIAQuery(
+                "Insert Into MstItemBillOfMaterialOverhead (ID, MasterItemID, FinItemID, SizeID, OverheadPercentageOnRMCost, FixCostPerUnit) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, {5})"));
+
+            // SaveUpdate_SlabDiscount (slabs): the master's ({0}) rows go first; then per item and slab: ID, master, item,
+            // from, to, discount, slab number.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstSlabDiscountDetail, new LANRERIAQuery(
+                "Delete From MstSlabDiscountDetail Where MasterID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSlabDiscountDetail, new LANRERIAQuery(
+                "Insert Into MstSlabDiscountDetail (ID, MasterID, ItemID, SlabFrom, SlabTo, Discount, SlabNo) " +
+                "Values ('{0}', '{1}', CAST(NULLIF('{2}', '') AS uniqueidentifier), {3}, {4}, {5}, {6})"));
+
+            // SaveTenderDetail (card terminal result): ID, bill, date, branch, division, type, then the terminal's fields.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtCreditCardPineLab, new LANRERIAQuery(
+                "Insert Into EtCreditCardPineLab (" +
+                "ID, VID, VDate, BranchID, DivisionID, VType, TransID, ApprovalCode, HostResponse, CardNo, " +
+                "CardHolder, CardType, MerchantID, RRNo, Amount, TerminalID" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, N'{6}', N'{7}', N'{8}', N'{9}', " +
+                "N'{10}', N'{11}', N'{12}', N'{13}', {14}, " +
+                "N'{15}'" +
+                ")"));
+            // SaveTenderDetail (wallet): ID, bill, date, number, branch, division, party, type, e-mail or cell, debit/credit, amount, OTP.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMobiKwikTransaction, new LANRERIAQuery(
+                "Insert Into EtMobiKwikTransaction (" +
+                "ID, VID, VDate, CombinedVNo, BranchID, DivisionID, PartyID, VType, EmailOrCell, DebitCredit, " +
+                "Amount, OTP" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), {7}, N'{8}', {9}, " +
+                "{10}, N'{11}'" +
+                ")"));
+            // SaveTenderDetail (consumer finance): ID, bill, date, branch, division, party, type, then the finance company's fields (position 11, the net loan amount, is the approved amount).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtBajajFinTransaction, new LANRERIAQuery(
+                "Insert Into EtBajajFinTransaction (" +
+                "ID, VID, VDate, BranchID, DivisionID, PartyID, VType, DONo, OTP, DealID, " +
+                "CustomerName, ApprovedAmount, SchemeID, Make, AssetModel, Tenure, LoanAmount, AdvanceEMI, Preferred_Card_Acceptance, Preferred_Card_Limit, " +
+                "Preferred_Card_Charges, EMI_Card_Acceptance, EMI_Card_Limit, Invoice_Amount, Email_Id, MobileNo, Customer_Down_Payment, Subvention, MFRSubvention, Margin_Money, " +
+                "Gross_Loan_Amount, Net_Loan_Amount, Processing_Fees, CoBrand_Card_Charges, Price_Of_Product, SerialNo" +
+                ") Values (" +
+                "'{0}', '{1}', CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, N'{7}', N'{8}', N'{9}', " +
+                "N'{10}', {11}, N'{12}', N'{13}', N'{14}', " +
+                "N'{15}', {16}, {17}, N'{18}', {19}, " +
+                "{20}, N'{21}', {22}, {23}, N'{24}', " +
+                "N'{25}', {26}, {27}, {28}, {29}, " +
+                "{30}, {31}, {32}, {33}, {34}, " +
+                "N'{35}'" +
+                ")"));
+            // SaveTenderDetail (voucher / gift voucher): ID, card, debit/credit, amount, date, number, bill, party, card category, valid from/up to.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtPrepaidCardTransaction, new LANRERIAQuery(
+                "Insert Into POSEtPrepaidCardTransaction (" +
+                "ID, CardNo, DebitCredit, Amount, VDate, CombinedVNo, VID, PartyID, CardCategory, ValidFrom, " +
+                "ValidUpto" +
+                ") Values (" +
+                "'{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS datetime), " +
+                "N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), {8}, CAST(NULLIF('{9}', '') AS datetime), " +
+                "CAST(NULLIF('{10}', '') AS datetime)" +
+                ")"));
+            // SaveTenderDetail (credit note): ID, date, number, bill, party, debit/credit, amount, credit note.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtCreditNoteTransaction, new LANRERIAQuery(
+                "Insert Into POSEtCreditNoteTransaction (" +
+                "ID, VDate, CombinedVNo, VID, PartyID, DebitCredit, Amount, CreditNoteID" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS datetime), N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier)" +
+                ")"));
+            // SaveTenderDetail (loyalty credit): ID, bill, date, type, number, bill amount, debit/credit, points, card type, party.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtLoyaltyPointsTransaction, new LANRERIAQuery(
+                "Insert Into POSEtLoyaltyPointsTransaction (" +
+                "ID, VID, VDate, VType, CombinedVNo, BillAmount, DebitCredit, Points, CardTypeID, PartyID" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS datetime), {3}, N'{4}', " +
+                "{5}, {6}, {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier)" +
+                ")"));
+            // SaveTenderDetail (order advance adjusted): ID, bill, branch, counter, division, type, party, date, amount, debit/credit, number, order.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSEtOrderAdvance, new LANRERIAQuery(
+                "Insert Into POSEtOrderAdvance (" +
+                "ID, VID, BranchID, CounterID, DivisionID, VType, PartyID, VDate, Amount, DebitCredit, " +
+                "CombinedVNo, OrderID" +
+                ") Values (" +
+                "'{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, " +
+                "N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier)" +
+                ")"));
+
+            // SaveDocumentExtraInfo (end customer): the document's row, replaced: document, name, address 1-3, city, state,
+            // PIN, phone, e-mail.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtOnlineCustomerInfo, new LANRERIAQuery(
+                "Delete From EtOnlineCustomerInfo Where VID = '{0}'; " +
+                "Insert Into EtOnlineCustomerInfo (VID, Name, Address1, Address2, Address3, City, StateID, PIN, Phone, Email) " +
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}')"));
+
+            // SaveSecondarySales (secondary stock): ID, branch, division, document, date, number, type, party, sub-party,
+            // receipt/issue (the party type the save works out), item, sub-item, quantity, serial numbers 1-5.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtSecondaryStock, new LANRERIAQuery(
+                "Insert Into EtSecondaryStock (ID, BranchID, DivisionID, VID, VDate, CombinedVNo, VType, PartyID, SubPartyID, RITag, ItemID, SubItemID, Qty, " +
+                "IMEI1, IMEI2, IMEI3, IMEI4, IMEI5) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{4}', '') AS datetime), N'{5}', {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, " +
+                "CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), {12}, N'{13}', N'{14}', N'{15}', N'{16}', N'{17}')"));
+
+            // SaveTransportation (payable): the document's ({0}) row goes first, then: ID, number, date, document, type,
+            // branch, transporter, vehicle, party's and account's state, quantities (doc, pack, grand pack), charges, rate
+            // type, boxes/packets, party, sub-party, charges type, division, gross weight amount, destination.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTransportationPayable, new LANRERIAQuery(
+                "Delete From EtTransportationPayable Where VID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveTransportationPayable, new LANRERIAQuery(
+                "Insert Into EtTransportationPayable (ID, CombinedVNo, VDate, VID, VType, BranchID, TransporterID, Vehicle, PartyStateName, AccountStateName, " +
+                "DocQty, PackQty, GPackQty, TransportCharges, RateType, NoOfBoxesPackets, PartyID, SubPartyID, TransportationChargesType, DivisionID, Amount, DestinationID) " +
+                "Values ('{0}', N'{1}', CAST(NULLIF('{2}', '') AS datetime), '{3}', {4}, CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), N'{7}', N'{8}', N'{9}', " +
+                "{10}, {11}, {12}, {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier), {20}, CAST(NULLIF('{21}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_POSFootfall: ID, store, from/to time, visitors, category.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSFootFall, new LANRERIAQuery(
+                "Insert Into POSEtFootFall (ID, StoreID, FromTime, ToTime, Numbers, Category) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS datetime), CAST(NULLIF('{3}', '') AS datetime), {4}, {5})"));
+
+            // SaveUpdate_BusinessPartner / the employee save: the login users made for that party or employee (EmpCVID)
+            // take its name, address, phone, cell and e-mail.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCVEmpInfoInUserMaster, new LANRERIAQuery(
+                "Update UserMaster Set FullName = N'{1}', Address1 = N'{2}', Address2 = N'{3}', Address3 = N'{4}', Phone = N'{5}', CellNo = N'{6}', EmailID = N'{7}' " +
+                "Where EmpCVID = '{0}'"));
+
+            // SaveUpdate_SubItem (rate list kept from the sub-item master): {0} rate list, {1} item, {2} sub-item, {3} rate;
+            // the sub-item's rate row (RateOthers 0: the rate itself) is updated, or added when it has none yet.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateSubItemRate, new LANRERIAQuery(
+                "Update MstRateDetail Set Rate = {3} Where RateID = '{0}' And ItemID = '{1}' And SubItemID = '{2}' And IsNull(RateOthers, 0) = 0; " +
+                "Insert Into MstRateDetail (RateID, RateOthers, ItemID, SubItemID, Rate) Select '{0}', 0, '{1}', '{2}', {3} " +
+                "Where Not Exists (Select RateID From MstRateDetail Where RateID = '{0}' And ItemID = '{1}' And SubItemID = '{2}' And IsNull(RateOthers, 0) = 0)"));
+
+            // SaveUpdate_LoyaltyCardMaster (slabs): the card type's ({0}) slabs go first; then ID, card type, from/to amount,
+            // per amount, points earned.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCardTypeDetails, new LANRERIAQuery(
+                "Delete From MstCardTypeDetail Where CardTypeID = '{0}'"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCardTypeDetail, new LANRERIAQuery(
+                "Insert Into MstCardTypeDetail (ID, CardTypeID, FromAmount, ToAmount, PerAmount, PointsEarn) Values ('{0}', '{1}', {2}, {3}, {4}, {5})"));
+            // SaveUpdate_ItemPropertyCorrectionRate: the date's ({0}) rates go first; then ID, date, correction factor, rate.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstItemPropertyCorrectionRate, new LANRERIAQuery(
+                "Delete From MstItemPropertyCorrectionRate Where EffectiveFrom = CAST(NULLIF('{0}', '') AS datetime)"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemPropertyCorrectionRateMaster, new LANRERIAQuery(
+                "Insert Into MstItemPropertyCorrectionRate (ID, EffectiveFrom, CorrectionFactorID, Rate) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS datetime), CAST(NULLIF('{2}', '') AS uniqueidentifier), {3})"));
+
+            // SaveLastTransactionRate: the row this one replaces (same type, branch, item and sub-item, and the party when {23},
+            // the party condition the save builds, is not empty) goes first; then ID, type, branch, party, item, sub-item,
+            // rate, MRP, charge 1-10 %, discount 1-2 %, promotion discount %, card discount %, currency, receipt/issue.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateTransaction, new LANRERIAQuery(
+                "Delete From MstRateTransaction Where VType = {1} And BranchID = CAST(NULLIF('{2}', '') AS uniqueidentifier) And ItemID = CAST(NULLIF('{4}', '') AS uniqueidentifier) " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{5}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') " +
+                "And (N'{23}' = N'' Or PartyID = CAST(NULLIF('{3}', '') AS uniqueidentifier)); " +
+                "Insert Into MstRateTransaction (ID, VType, BranchID, PartyID, ItemID, SubItemID, Rate, MRP, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, " +
+                "Misc9, Misc10, Disc1, Disc2, PromDisc1, CardDiscount, CurrencyID, ReceiptIssue) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, " +
+                "{16}, {17}, {18}, {19}, {20}, {21}, CAST(NULLIF('{22}', '') AS uniqueidentifier), {24})"));
+
+            // SavePOSRateFromPurchase: the POS price list's ({0}) row of an item, sub-item and UPC is replaced with the
+            // marked-up MRP ({5}) and sales rate ({6}): rate kind {1}, item {2}, sub-item {3}, UPC {4}, currency {7}.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSRateDetail_FromPurchase, new LANRERIAQuery(
+                "Delete From MstRateDetail Where RateID = '{0}' And ItemID = CAST(NULLIF('{2}', '') AS uniqueidentifier) " +
+                "And IsNull(SubItemID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{3}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') And IsNull(UPCID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{4}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000'); " +
+                "Insert Into MstRateDetail (RateID, RateOthers, ItemID, SubItemID, UPCID, MRP, Rate, CurrencyID) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_ItemTaxCodeMapping: per entry the item's row for that master and mapping type is replaced (item,
+            // master, VAT, CST, type and its name, VAT/CST with form, inter-branch local/central, import/export); the
+            // delete queued after them removes the rows left with no tax code at all.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemTaxCode, new LANRERIAQuery(
+                "Delete From MapTaxCodeItemBranch Where ItemID = CAST(NULLIF('{0}', '') AS uniqueidentifier) And IsNull(MapMasterID, '00000000-0000-0000-0000-000000000000') = IsNull(CAST(NULLIF('{1}', '') AS uniqueidentifier), '00000000-0000-0000-0000-000000000000') And Type = {4}; " +
+                "Insert Into MapTaxCodeItemBranch (ID, ItemID, MapMasterID, TaxCodeIDVAT, TaxCodeIDCST, Type, TypeName, TaxCodeIDVATWithForm, TaxCodeIDCSTWithForm, " +
+                "TaxCodeIBTLocalID, TaxCodeIBTCentralID, TaxCodeImportExportID) " +
+                "Values (NEWID(), CAST(NULLIF('{0}', '') AS uniqueidentifier), CAST(NULLIF('{1}', '') AS uniqueidentifier), CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), {4}, N'{5}', CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteItemTaxCode, new LANRERIAQuery(
+                "Delete From MapTaxCodeItemBranch Where TaxCodeIDVAT Is Null And TaxCodeIDCST Is Null And TaxCodeIDVATWithForm Is Null " +
+                "And TaxCodeIDCSTWithForm Is Null And TaxCodeIBTLocalID Is Null And TaxCodeIBTCentralID Is Null And TaxCodeImportExportID Is Null"));
+
+            // SaveFinanceDocumentExtin: the document's row, replaced: document, type, branch, division, date, employee,
+            // ledger attributes 1-10.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtFinanceDocumentExtin, new LANRERIAQuery(
+                "Delete From EtFinanceDocumentExtin Where VID = '{0}'; " +
+                "Insert Into EtFinanceDocumentExtin (VID, VType, BranchID, DivisionID, VDate, EmpID, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, " +
+                "GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10) " +
+                "Values ('{0}', {1}, CAST(NULLIF('{2}', '') AS uniqueidentifier), CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier))"));
+
+            // SaveRawFinishDetail: each raw material/finished good of a line (ID, document, line, division, branch, serial,
+            // item, sub-item, grand-pack/pack quantity, rate, amount, raw(0)/finish(1), quantity, grand-pack unit,
+            // UDF1-10, pack unit, print name, remark, sub-detail attributes 1-10, unit, type, issue line it came from;
+            // positions 41-42 have no column) is written afresh; then the line's rows of that kind ({0} line, {2} kind)
+            // that are not among those just written ({1}: their IDs, quoted and comma-separated) go.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtRawFinishDetail, new LANRERIAQuery(
+                "Delete From EtRawFinishDetail Where ID = '{0}'; " +
+                "Insert Into EtRawFinishDetail (" +
+                "ID, VID, DetailID, DivisionID, BranchID, SNo, ItemID, SubItemID, GPQty, PackQty, " +
+                "Rate, ItemValue, RawFinish, DocQty, GPackUnitID, ItemUDF1, ItemUDF2, ItemUDF3, ItemUDF4, ItemUDF5, " +
+                "ItemUDF6, ItemUDF7, ItemUDF8, ItemUDF9, ItemUDF10, PackUnitID, PrintName, Remark, SubDetAttribID1, SubDetAttribID2, " +
+                "SubDetAttribID3, SubDetAttribID4, SubDetAttribID5, SubDetAttribID6, SubDetAttribID7, SubDetAttribID8, SubDetAttribID9, SubDetAttribID10, UnitID, VType, " +
+                "IssueDetailID" +
+                ") Values (" +
+                "'{0}', '{1}', '{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), " +
+                "{5}, CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), {8}, {9}, " +
+                "{10}, {11}, {12}, {13}, CAST(NULLIF('{14}', '') AS uniqueidentifier), " +
+                "N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', " +
+                "N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', " +
+                "CAST(NULLIF('{25}', '') AS uniqueidentifier), N'{26}', N'{27}', CAST(NULLIF('{28}', '') AS uniqueidentifier), CAST(NULLIF('{29}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{30}', '') AS uniqueidentifier), CAST(NULLIF('{31}', '') AS uniqueidentifier), CAST(NULLIF('{32}', '') AS uniqueidentifier), CAST(NULLIF('{33}', '') AS uniqueidentifier), CAST(NULLIF('{34}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{35}', '') AS uniqueidentifier), CAST(NULLIF('{36}', '') AS uniqueidentifier), CAST(NULLIF('{37}', '') AS uniqueidentifier), CAST(NULLIF('{38}', '') AS uniqueidentifier), {39}, " +
+                "CAST(NULLIF('{40}', '') AS uniqueidentifier)" +
+                ")"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRawFinishDetail, new LANRERIAQuery(
+                "Delete From EtRawFinishDetail Where DetailID = '{0}' And RawFinish = {2} And CHARINDEX(CONVERT(nvarchar(50), ID), N'{1}') = 0"));
+
+            // SaveProductionOrder (child parts made in house): ID, document, type, sales order, its line, number and date,
+            // production order, its line, number and date, party, finished item and sub-item, parent quantity, item,
+            // sub-item, quantity, parent's unit, unit (positions 18-19 and 22-25 have no column).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveChildPartProductionProcess, new LANRERIAQuery(
+                "Insert Into EtChildPartProductionProcess (ID, VID, VType, SaleOrderID, SaleOrderItemID, SaleOrderNo, SaleOrderDate, ProductionOrderID, " +
+                "ProductionOrderItemID, ProductionOrderNo, ProductionOrderDate, PartyID, FinItemID, FinSubItemID, ParentQty, ItemID, SubItemID, Qty, ParentUnitID, UnitID) " +
+                "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), N'{5}', CAST(NULLIF('{6}', '') AS datetime), CAST(NULLIF('{7}', '') AS uniqueidentifier), " +
+                "CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', CAST(NULLIF('{10}', '') AS datetime), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), {14}, CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), {17}, CAST(NULLIF('{20}', '') AS uniqueidentifier), CAST(NULLIF('{21}', '') AS uniqueidentifier))"));
+
+            // SaveUpdate_PartyDailySalesLimit: per entry, the date ({0}) and the sales limit ({1}).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyDailySalesLimit, new LANRERIAQuery(
+                "Insert Into MstPartyDailySalesLimit (ID, EffectiveFrom, Sales) Values (NEWID(), CAST(NULLIF('{0}', '') AS datetime), {1})"));
+
+            // SaveUpdate_BusinessPartner (the party's ledger changed): the party's ({0}) postings, and the postings that
+            // have it as contra party, move from its old ledger ({1}) to the new one ({2}) (posting's EtTransactionMaster).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdatePartyGLInTransaction, new LANRERIAQuery(
+                "Update EtTransactionMaster Set GLID = '{2}' Where PartyID = '{0}' And GLID = '{1}'; " +
+                "Update EtTransactionMaster Set ContraGLID = '{2}' Where ContraPartyID = '{0}' And ContraGLID = '{1}'"));
         }
     }
 }

@@ -1,0 +1,156 @@
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace SyreZa.Tests
+{
+    /// <summary>
+    /// FWConfigurationService through the started host: the company operations first.
+    /// </summary>
+    [Collection("host")]
+    public class ConfigurationTests
+    {
+        private const int NoError = 8000;
+        private const string Service = "FWConfigurationService";
+        // LANRERIAMenuMaster.Sales / .Purchase and LANRERIAControlNames.Date, as a JSON body carries them.
+        private const int Sales = 744;
+        private const int Purchase = 743;
+        private const int DateControl = 2;
+        private readonly HostFixture m_Host;
+
+        public ConfigurationTests(HostFixture host)
+        {
+            m_Host = host;
+        }
+
+        private static JArray Rows(JObject ret)
+        {
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            return JArray.Parse((string)ret["JsonDataTable"]);
+        }
+
+        [Fact]
+        public void The_user_sees_the_companies_mapped_to_him()
+        {
+            JArray companies = Rows(m_Host.Call(Service, "GetCompanyListforUser"));
+
+            JToken company = Assert.Single(companies);
+            Assert.Equal(Headers.CompanyID, (string)company["ID"], true);
+            Assert.Equal("SyreZa Test Company", (string)company["CompanyName"]);
+            Assert.Equal(Headers.DBName, (string)company["DBName"]);
+        }
+
+        [Fact]
+        public void Every_company_is_listed()
+        {
+            JArray companies = Rows(m_Host.Call(Service, "GetAllCompanyList"));
+
+            Assert.Contains(companies, c => string.Equals((string)c["ID"], Headers.CompanyID, System.StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void Company_info_gives_the_book_and_accounting_periods()
+        {
+            JObject ret = m_Host.Call(Service, "GetCompanyInfo", "CompanyID=" + Headers.CompanyID);
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject info = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("SyreZa Test Company", (string)info["Name"]);
+            Assert.StartsWith("01/04/2026", (string)info["BookPeriod"]["from_period"]);
+            Assert.StartsWith("01/04/2026", (string)info["AccountingPeriod"]["from_period"]);
+        }
+
+        [Fact]
+        public void The_company_master_is_displayed_for_editing()
+        {
+            JObject ret = m_Host.Call(Service, "Display_CompanyInfo", "ID=" + Headers.CompanyID);
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject info = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("SyreZa Test Company", (string)info["Basic"]["Name"]);
+            Assert.Equal(Headers.DBName, (string)info["Basic"]["DBName"]);
+        }
+
+        [Fact]
+        public void An_unknown_company_is_refused()
+        {
+            JObject ret = m_Host.Call(Service, "GetCompanyInfo", "CompanyID=5a7e0000-0000-4000-8000-0000000000ff");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.StartsWith("Invalid CompanyID", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void A_message_template_is_saved_listed_and_deleted()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var template = new { ID = id, DocumentID = Sales, Name = "Order received", Subject = "Your order", Message = "Thank you.", MessageType = 0, SendTo = new int[0], SendToFix = new string[0], DivisionIDs = "" };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MessageTemplate", body: template)["ReturnCode"]);
+            Assert.Contains(Rows(m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales")), t => (string)t["Name"] == "Order received");
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Delete_MessageTemplate", "ID=" + id)["ReturnCode"]);
+            JObject after = m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales");
+            Assert.DoesNotContain(JArray.Parse((string)after["JsonDataTable"] ?? "[]"), t => (string)t["Name"] == "Order received");
+        }
+
+        [Fact]
+        public void UI_control_validation_is_saved_and_displayed()
+        {
+            var rule = new[] { new { ControlName = DateControl, action = 0, AllowBlank = false, TabStop = true, MinDate = "", MaxDate = "", MinValue = 0.0, MaxValue = 0.0 } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UIControlValidation", "ObjectType=Sales", rule)["ReturnCode"]);
+
+            JArray rules = Rows(m_Host.Call(Service, "Display_UIControlValidation", "ObjectType=Sales"));
+            Assert.Contains(rules, r => (int)r["ControlName"] == DateControl && (bool)r["TabStop"]);
+        }
+
+        [Fact]
+        public void The_narration_of_a_document_is_saved()
+        {
+            JObject ret = m_Host.Call(Service, "SaveUpdate_NarrationConfiguration", "VType=Sales&Narration=Goods%20sold");
+
+            Assert.Equal(NoError, (int)ret["ReturnCode"]);
+        }
+
+        [Fact]
+        public void The_division_setup_comes_back_as_saved()
+        {
+            JObject shown = m_Host.Call(Service, "Display_CompanyDivisionSetup");
+            Assert.True((int)shown["ReturnCode"] == NoError, (string)shown["Message"]);
+            JObject setup = JObject.Parse((string)shown["JsonDataTable"]);
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
+            JObject again = JObject.Parse((string)m_Host.Call(Service, "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            Assert.Equal(setup.ToString(), again.ToString());
+        }
+
+        [Fact]
+        public void The_custom_menu_is_saved()
+        {
+            JObject ret = m_Host.Call(Service, "SaveCustomMenu", body: new[] { Sales, Purchase });
+
+            Assert.Equal(NoError, (int)ret["ReturnCode"]);
+        }
+
+        [Fact]
+        public void The_financial_years_of_the_book_period_are_listed()
+        {
+            JArray years = JArray.Parse((string)m_Host.Call(Service, "GetFinancialPeriodList")["JsonDataTable"]);
+
+            JToken year = Assert.Single(years);
+            Assert.StartsWith("01/04/2026", (string)year["from_period"]);
+            Assert.StartsWith("31/03/2027", (string)year["to_period"]);
+        }
+
+        [Fact]
+        public void The_briefcase_keeps_what_is_put_in_it()
+        {
+            var entries = new[] { new { CommonInfo = new { ID = System.Guid.NewGuid().ToString() }, ObjectType = Sales, Caption = "Sales", ImageName = "", ToolTipText = "Sales invoices" } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ConfigureBriefcase", "MasterType=Sales", entries)["ReturnCode"]);
+
+            JArray briefcase = Rows(m_Host.Call(Service, "Display_ConfigureBriefcase"));
+            Assert.Contains(briefcase, e => (int)e["ObjectType"] == Sales && (string)e["Caption"] == "Sales");
+        }
+    }
+}
