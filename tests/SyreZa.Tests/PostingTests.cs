@@ -22,9 +22,14 @@ namespace SyreZa.Tests
             m_Host = host;
         }
 
-        private static JToken Data(JObject ret)
+        private static void Ok(JObject ret)
         {
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+        }
+
+        private static JToken Data(JObject ret)
+        {
+            Ok(ret);
             return JToken.Parse((string)ret["JsonDataTable"]);
         }
 
@@ -75,7 +80,7 @@ namespace SyreZa.Tests
                 CodeAutoMannual = 3,                // Auto
                 SeriesDocument = JournalVoucher
             };
-            Data(m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: setup));
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: setup));
 
             JToken number = Data(m_Host.Call("FWConfigurationService", "GenerateDocumentNumber",
                 body: new { VoucherType = JournalVoucher, VoucherDate = "15/06/2026", DivisionID = Headers.DivisionID, PrefixDependOnUIIndex = -1 }));
@@ -88,7 +93,7 @@ namespace SyreZa.Tests
         [Fact]
         public void A_typed_prefix_is_listed_for_its_document_type_only()
         {
-            Data(m_Host.Call("FWConfigurationService", "SavePrefixSuffix", "ObjectID=" + SalesInvoice + "&PrefixSuffix=SI-A&PrefixSuffixType=0"));
+            Ok(m_Host.Call("FWConfigurationService", "SavePrefixSuffix", "ObjectID=" + SalesInvoice + "&PrefixSuffix=SI-A&PrefixSuffixType=0"));
 
             JToken prefixes = Data(m_Host.Call("FWConfigurationService", "FillPrefixSuffix", "ObjectID=" + SalesInvoice + "&PrefixSuffixType=0"));
             Assert.Contains(prefixes, p => (string)p["Name"] == "SI-A");
@@ -116,7 +121,7 @@ namespace SyreZa.Tests
                           Level4 = new { AuthGroup = new { id = group1, name = "" } } }
                 }
             };
-            Data(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorizationMatrix", body: matrix));
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorizationMatrix", body: matrix));
 
             JToken saved = Data(m_Host.Call("FWConfigurationService", "Display_AuthorizationMatrix", "ObjectID=" + SalesInvoice + "&MatrixOption=3"));
             JToken[] bands = saved["Detail"].ToArray();
