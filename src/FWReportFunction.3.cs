@@ -485,7 +485,7 @@ namespace SyreZa
         if (info.Basic.ViewClientType != LANRERIADataReportViewClientType.SyncfusionWebReporting)
         {
           lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateReportUIName, new QueryParamML[] {
-              _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportType.GetHashCode()),
+              _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
               _ = new QueryParamML(ParamTypeML.String, strLANRERIAReportViewerType)
             }));
         }
@@ -493,7 +493,7 @@ namespace SyreZa
           // The same viewer name is saved as an override for all client types, including
           // SyncfusionWebReporting.
           lstSetData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveUIOverride, new QueryParamML[] {
-              _ = new QueryParamML(ParamTypeML.ID, info.Basic.ReportType.GetHashCode()),
+              _ = new QueryParamML(ParamTypeML.Int, info.Basic.ReportType.GetHashCode()),
               _ = new QueryParamML(ParamTypeML.String, strLANRERIAReportViewerType)
             }));
 

@@ -331,7 +331,7 @@ namespace LANRERIAIntUtility
             return sb.ToString().ToUpper();
         }
 
-        /// <summary>Keeps letters, digits, blanks and a few harmless marks; drops every other symbol.</summary>
+        /// <summary>Drops the non-printing control characters (line breaks and tabs stay); every printable character stays.</summary>
         public static string RemoveSpecialSymbols(string value)
         {
             if (string.IsNullOrEmpty(value))
@@ -341,7 +341,7 @@ namespace LANRERIAIntUtility
             StringBuilder sb = new StringBuilder();
             foreach (char ch in value)
             {
-                if (char.IsLetterOrDigit(ch) || ch == ' ' || ch == '_' || ch == '-' || ch == '.' || ch == ',' || ch == '/')
+                if (!char.IsControl(ch) || char.IsWhiteSpace(ch))
                 {
                     sb.Append(ch);
                 }
