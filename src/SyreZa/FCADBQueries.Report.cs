@@ -131,8 +131,8 @@ namespace SyreZa
             #endregion
 
             #region Views and charts
-            // {0} id, {1} report id, {2} name, {3} client type, {4} default flag, {5} layout.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportView, new LANRERIAQuery(" Insert Into RptDataViewDetail (ID, ReportID, ViewName, ViewClientType, IsDefault, ViewDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, GetDate()) "));
+            // {0} id, {1} report id, {2} name, {3} client type, {4} default flag; the layout is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportView, new LANRERIAQuery(" Insert Into RptDataViewDetail (ID, ReportID, ViewName, ViewClientType, IsDefault, ViewDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, @bin0, GetDate()) "));
 
             // {0} view id: the caller sends only the id, so only the modification time is stamped.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewDetail, new LANRERIAQuery(" Update RptDataViewDetail Set ModifiedDate = GetDate() Where ID = {0} "));
@@ -142,7 +142,7 @@ namespace SyreZa
             // {0} view id: that view becomes its report's only default view.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewDetailtoSetDefault, new LANRERIAQuery(" Update RptDataViewDetail Set IsDefault = Case When ID = {0} Then 1 Else 0 End Where ReportID = (Select ReportID From RptDataViewDetail Where ID = {0}) "));
 
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportViewSubDetail, new LANRERIAQuery(" Insert Into RptDataViewSubDetail (ID, ReportID, ViewName, ViewClientType, IsDefault, ViewDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, GetDate()) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportViewSubDetail, new LANRERIAQuery(" Insert Into RptDataViewSubDetail (ID, ReportID, ViewName, ViewClientType, IsDefault, ViewDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, @bin0, GetDate()) "));
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewSubDetail, new LANRERIAQuery(" Update RptDataViewSubDetail Set ModifiedDate = GetDate() Where ID = {0} "));
 
@@ -155,8 +155,8 @@ namespace SyreZa
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteRestrictDivisionMapping, new LANRERIAQuery(" Delete From ConReportFormatRestrictionMapping Where FormatID = {0} "));
 
-            // {0} id, {1} report id, {2} view id, {3} name, {4} predefined flag, {5} layout.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportDataChartDetail, new LANRERIAQuery(" Insert Into RptDataChartMaster (ID, ReportID, ViewID, ChartName, IsPreDefined, ChartDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, GetDate()) "));
+            // {0} id, {1} report id, {2} view id, {3} name, {4} predefined flag; the layout is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportDataChartDetail, new LANRERIAQuery(" Insert Into RptDataChartMaster (ID, ReportID, ViewID, ChartName, IsPreDefined, ChartDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, @bin0, GetDate()) "));
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataChartDetail, new LANRERIAQuery(" Update RptDataChartMaster Set ModifiedDate = GetDate() Where ID = {0} "));
 
