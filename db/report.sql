@@ -254,4 +254,18 @@ CREATE TABLE ConDefaultReportOverride (
     ReportID uniqueidentifier NULL,
     ViewID uniqueidentifier NULL
 );
+
+-- Print formats restricted by kind (ReportType): for everyone (NotApplicable), or for the users and
+-- divisions (RestrictDivision) mapped to them in ConReportFormatRestrictionMapping.
+CREATE TABLE ConReportFormatRestriction (
+    FormatID uniqueidentifier NOT NULL,
+    ReportType int NOT NULL,
+    NotApplicable bit NOT NULL DEFAULT 0,
+    RestrictDivision bit NOT NULL DEFAULT 0
+);
+
+CREATE TABLE ConReportFormatRestrictionMapping (
+    FormatID uniqueidentifier NOT NULL,
+    User_DivisionID uniqueidentifier NOT NULL
+);
 GO
