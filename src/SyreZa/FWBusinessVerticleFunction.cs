@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.ServiceModel.Web;
 using LANRERIAIntUtility;
 using static SyreZa.FCADBQueries;
@@ -39,6 +41,40 @@ namespace SyreZa
         {
             if (ret != null && ret.ReturnCode == LANRERIAServiceError.NoError) { ret.JsonDataTable = id; }
             return ret;
+        }
+
+        /// <summary>
+        /// Gives each member a request body left out the default its class declares: the DataContract deserializer makes
+        /// the body's objects without running their field initializers, so an omitted IDName, list or text would be null.
+        /// </summary>
+        private static void FillDefaults(object value)
+        {
+            if (value == null) { return; }
+            if (value is System.Collections.IList list)
+            {
+                foreach (object item in list) { FillDefaults(item); }
+                return;
+            }
+            Type type = value.GetType();
+            if (!Attribute.IsDefined(type, typeof(DataContractAttribute))) { return; }
+            object defaults = null;
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (field.FieldType.IsValueType) { continue; }
+                object current = field.GetValue(value);
+                if (current != null)
+                {
+                    FillDefaults(current);
+                    continue;
+                }
+                if (defaults == null)
+                {
+                    ConstructorInfo constructor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                    if (constructor == null) { return; }
+                    defaults = constructor.Invoke(null);
+                }
+                field.SetValue(value, field.GetValue(defaults));
+            }
         }
 
         private static LANRERIAServiceRetObject Failed(string message)
@@ -100,6 +136,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Create_Influencer(Influencer_Info info)
         {
             if (info == null) { return Invalid("Info"); }
+            FillDefaults(info);
             string err;
             APIExtendedData apiData = SetAPIDataForZennorexMassion(out err);
             if (!string.IsNullOrWhiteSpace(err)) { return new LANRERIAServiceRetObject(LANRERIAServiceError.NONE, err); }
@@ -120,6 +157,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_Influencer(APIExtendedData apiData, Influencer_Info info)
         {
             if (info == null) { return Invalid("Info"); }
+            FillDefaults(info);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(info.Influencer.id))) { return Invalid("Invalid Influencer ID"); }
             if (!LANRERIAValidateData.IsValidMobileNo(info.MobileNo)) { return Invalid("Invalid Mobile No"); }
 
@@ -163,6 +201,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveInfluencer_Purchase(Influencer_Purchase info)
         {
             if (info == null) { return Invalid("Info"); }
+            FillDefaults(info);
             string err;
             APIExtendedData apiData = SetAPIDataForZennorexMassion(out err);
             if (!string.IsNullOrWhiteSpace(err)) { return new LANRERIAServiceRetObject(LANRERIAServiceError.NONE, err); }
@@ -192,6 +231,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_FabricInspection(APIExtendedData apiData, LANRERIAWebFabricInspection info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateFabricInspection(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
 
@@ -240,6 +280,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_AccessoriesInspection(APIExtendedData apiData, LANRERIAWebAccessoriesInspection info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateAccessoriesInspection(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
 
@@ -278,6 +319,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_FabricShrinkage(APIExtendedData apiData, LANRERIAWebFabricShrinkage info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateFabricShrinkage(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
 
@@ -319,6 +361,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_SpreadingCutting(APIExtendedData apiData, LANRERIAWebSpreadingCutting info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateSpreadingCutting(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
 
@@ -367,6 +410,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarStyleVsColor_SizeMapping(APIExtendedData apiData, LANRERIAWebGarStyleVsColor_SizeMappingInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(info.StyleID))) { return Invalid("StyleID"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
             AddStyleMapping(lst, info.StyleID, LANRERIAMappingType.ColorDetail, info.ComboDetail);
@@ -393,6 +437,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarGarmentSizeSetMaster(APIExtendedData apiData, LANRERIAWebGarGarmentSizeSetMasterInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (string.IsNullOrWhiteSpace(info.Name)) { return Invalid("Name"); }
             if (info.SizeList == null || info.SizeList.Count == 0) { return Invalid("SizeList"); }
             bool new_mode;
@@ -413,6 +458,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarStyleFabricElementAnalysis(APIExtendedData apiData, bool NewMode, LANRERIAWebGarStyleFabricElementAnalysisInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(info.StyleID))) { return Invalid("StyleID"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
             if (!NewMode)
@@ -437,6 +483,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarMeasurementSheet(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebGarMeasurementSheetInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(info.StyleID))) { return Invalid("StyleID"); }
             DateTime effective_from = LANRERIAConvert.ToDateTimeFromString(info.EffectiveFrom);
             if (effective_from == LANRERIAConvert.DBMinimumDate) { return Invalid("EffectiveFrom"); }
@@ -456,6 +503,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarLineStyleCapacity(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string ProductionLineID, List<LANRERIAWebGarLineStyleCapacityInfo> info_list)
         {
             if (info_list == null) { return Invalid("info_list"); }
+            FillDefaults(info_list);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(ProductionLineID))) { return Invalid("ProductionLineID"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
             lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.DeleteGarMstLineStyleCapacity, P(ParamTypeML.Guid, ProductionLineID)));
@@ -473,6 +521,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarStylePacketDefination(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string StyleID, List<LANRERIAWebGarStylePacketDefinationInfo> info_list)
         {
             if (info_list == null) { return Invalid("info_list"); }
+            FillDefaults(info_list);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(StyleID))) { return Invalid("StyleID"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
             lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.DeleteSylePacketDefination, P(ParamTypeML.Guid, StyleID)));
@@ -494,6 +543,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarStyleBOM_SizeWise(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebGarStyleBOM_SizeWiseInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(info.FinishItemID))) { return Invalid("FinishItemID"); }
             if (info.FinishQty <= 0) { return Invalid("FinishQty"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
@@ -521,6 +571,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_GarStyleComponent(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebGarStyleComponentInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(info.StyleID))) { return Invalid("StyleID"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
             lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.DeleteSyleVsComponent, P(ParamTypeML.Guid, info.StyleID)));
@@ -542,6 +593,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_RateSaleSizeWise(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebRateSaleSizeWiseInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             if (string.IsNullOrWhiteSpace(info.CommonInfo.Name)) { return Invalid("Name"); }
             bool new_mode;
             info.CommonInfo.ID = NewOrExistingID(info.CommonInfo.ID, out new_mode);
@@ -571,6 +623,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_WDDieMaster(APIExtendedData apiData, LANRERIAWebWDDieMasterInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateWDDieMaster(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
             bool new_mode;
@@ -608,6 +661,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_MobPrdMobileTestingStages(APIExtendedData apiData, LANRERIAWebMobPrdMobileTestingStagesInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateMobPrdMobileTestingStages(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
             bool new_mode;
@@ -625,6 +679,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_MobPrdItemSerialNoPrefixMapping(APIExtendedData apiData, List<LANRERIAWebMobPrdItemSerialNoPrefixMappingInfo> info_list)
         {
             if (info_list == null) { return Invalid("info_list"); }
+            FillDefaults(info_list);
             HashSet<string> items = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             HashSet<string> prefixes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             List<SetDataInfo> lst = new List<SetDataInfo>();
@@ -645,6 +700,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_MobPrdMobileVersionMapping(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string ItemID, List<LANRERIAWebMobPrdMobileVersionMappingInfo> info_list)
         {
             if (info_list == null) { return Invalid("info_list"); }
+            FillDefaults(info_list);
             if (!LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(ItemID))) { return Invalid("ItemID"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
             lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.DeleteMobPrdMobileVersionMapping, P(ParamTypeML.Guid, ItemID)));
@@ -663,6 +719,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_ProjectGroupMaster(APIExtendedData apiData, LANRERIAWebProjectGroupMasterInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateProjectGroupMaster(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
             bool new_mode;
@@ -681,6 +738,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_ProjectMaster(APIExtendedData apiData, LANRERIAWebProjectMasterInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateProjectMaster(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
             bool new_mode;
@@ -723,6 +781,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_ProjectSiteMaster(APIExtendedData apiData, LANRERIAWebProjectSiteMasterInfo info)
         {
             if (info == null) { return Invalid("info"); }
+            FillDefaults(info);
             LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateProjectSiteMaster(apiData, info);
             if (ret.ReturnCode != LANRERIAServiceError.NoError) { return ret; }
             bool new_mode;
@@ -745,6 +804,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject SaveUpdate_ProjectTeamMappingMaster(APIExtendedData apiData, LANRERIAMenuMaster MasterType, IDName ProjectTeam, List<LANRERIAWebProjectTeamMappingMasterInfo> info_list)
         {
             if (info_list == null) { return Invalid("info_list"); }
+            FillDefaults(info_list);
             if (ProjectTeam == null || !LANRERIAValidateData.IsValidGUID(LANRERIAConvert.ToGuid(ProjectTeam.id))) { return Invalid("ProjectTeam"); }
             HashSet<Guid> employees = new HashSet<Guid>();
             List<SetDataInfo> lst = new List<SetDataInfo>();
