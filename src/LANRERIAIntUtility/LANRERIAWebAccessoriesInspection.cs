@@ -19,6 +19,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string GateEntryNo = string.Empty;
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebAccessoriesInspectionDetail> Detail = new List<LANRERIAWebAccessoriesInspectionDetail>();
     }
 }

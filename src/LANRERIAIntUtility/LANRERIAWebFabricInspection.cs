@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
     public partial class LANRERIAWebFabricInspection
     {
         [DataMember]
-        public List<object> Detail = new List<object>();
+        public List<LANRERIAWebFabricInspectionDetail> Detail = new List<LANRERIAWebFabricInspectionDetail>();
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
         [DataMember]

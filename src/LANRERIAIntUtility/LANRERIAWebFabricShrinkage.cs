@@ -31,6 +31,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string FabricQuality = string.Empty;
         [DataMember]
-        public List<object> lstDetail = new List<object>();
+        public List<LANRERIAWebFabricShrinkageDetail> lstDetail = new List<LANRERIAWebFabricShrinkageDetail>();
     }
 }
