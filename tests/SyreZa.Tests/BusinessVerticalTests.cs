@@ -91,14 +91,16 @@ namespace SyreZa.Tests
             Call("SaveInfluencer_Purchase", body: new { Influencer = new { id }, Stockist = new { id = stockist }, Item = new { id = NewID() }, Qty = 20, Pur_Date = "01/12/2026" }, headers: App());
 
             JArray purchases = (JArray)Data(Call("GetRetailerPurchase", "ID=" + stockist + "&From_Date=&To_Date=&Status=ALL", headers: App()));
+            // These lists come from GetMiscData(..., ConvertInLowerCase: true), which runs the query in lower case: its
+            // columns, and the text the query itself writes, come back in lower case.
             JToken purchase = Assert.Single(purchases);
-            Assert.Equal(10, (double)purchase["PointsEarned"]);
-            Assert.Equal("Pending", (string)purchase["Approve_Status"]);
+            Assert.Equal(10, (double)purchase["pointsearned"]);
+            Assert.Equal("pending", (string)purchase["approve_status"]);
 
             Call("InfluencerRequestRedeem", "ID=" + id + "&RedeemPoint=4", headers: App());
             JToken earning = ((JArray)Data(Call("GetInfluencerEarning", "ID=" + id, headers: App())))[0];
-            Assert.Equal(0, (double)earning["PointsEarned"]);   // the purchase is not approved yet
-            Assert.Equal(4, (double)earning["PointsRedeem"]);
+            Assert.Equal(0, (double)earning["pointsearned"]);   // the purchase is not approved yet
+            Assert.Equal(4, (double)earning["pointsredeem"]);
         }
 
         [Fact]
@@ -107,8 +109,8 @@ namespace SyreZa.Tests
             string id = Register(NewMobile());
 
             JToken scheme = ((JArray)Data(Call("DisplayInfluencer_Scheme", "ID=" + id, headers: App())))[0];
-            Assert.Equal(10, (double)scheme["Qty"]);
-            Assert.Equal(5, (double)scheme["Rate"]);
+            Assert.Equal(10, (double)scheme["qty"]);   // column names in lower case (GetMiscData(..., true))
+            Assert.Equal(5, (double)scheme["rate"]);
         }
         #endregion
 
@@ -265,7 +267,10 @@ namespace SyreZa.Tests
         [Fact]
         public void A_shade_analysis_line_without_yarn_or_fabric_is_left_out()
         {
-            Call("SaveUpdate_GarYarn_FabricShadeAnalysis", "StyleID=" + NewID(), new[] { new { ElementDetailID = NewID() } });
+            // The service reads each line's masters as the client sends them (a DataContract body leaves out no member).
+            var none = new { id = "", name = "" };
+            Call("SaveUpdate_GarYarn_FabricShadeAnalysis", "StyleID=" + NewID(), new[] { new { Combo = none, ElementDetailID = NewID(), FabricDetailID = "", YarnType = none, YarnShade = none,
+                FabricShade = none, FabricItem = none, Blend = none, FabricYarnType = none, FabricYarnShade = none, Count = none, Knit_Fabric = none, GSM = none } });
         }
 
         [Fact]
