@@ -298,6 +298,15 @@ CREATE TABLE Map_UserOtherData (
 );
 GO
 
+-- A user's data rights by kind (Type is a LANRERIAUserVsAllowedMaster, e.g. User_LocationIGST; ID the location
+-- mapped to the user): the division setup takes the GST state from the first location mapped for IGST.
+CREATE TABLE MapUserDataRights (
+    ID uniqueidentifier NOT NULL,
+    UserID uniqueidentifier NOT NULL,
+    Type int NOT NULL
+);
+GO
+
 -- Company and division setup values: Type 100 is the division setup, Subtype its setting
 -- (LANRERIACompanyDivisionSetupType), LANRERIAValue the stored text.
 CREATE TABLE CompanySetup (

@@ -47,7 +47,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetLoginOtherInfo, new LANRERIAQuery(" Select M.UserID, M.Type, M.ControlValue, D.Name As DivisionName, B.Name As BranchName "
                 + " From Map_UserOtherData M "
                 + " Left Outer Join MstDivision D On Convert(nvarchar(50), D.ID) = M.ControlValue "
-                + " Left Outer Join MstBranch B On Convert(nvarchar(50), B.ID) = M.ControlValue "
+                + " Left Outer Join MstBranchWarehouse B On Convert(nvarchar(50), B.ID) = M.ControlValue "
                 + " Where M.UserID In ('{0}', '{1}') "));
             #endregion
 

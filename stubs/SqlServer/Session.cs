@@ -109,6 +109,12 @@ SELECT CASE
   WHEN lower($1) IN ('millisecond', 'ms') THEN (extract(epoch FROM $3) - extract(epoch FROM $2)) * 1000
   ELSE $3::date - $2::date END::int
 $f$;
+-- sys.databases: one row per SQL Server database, which is a schema here (spelled as first created where known)
+CREATE SCHEMA IF NOT EXISTS sys;
+CREATE OR REPLACE VIEW sys.databases AS
+  SELECT coalesce(s.name, n.nspname)::citext AS name, n.oid::int AS database_id
+  FROM pg_namespace n LEFT JOIN public.sqlserver_names s ON s.lower_name = n.nspname
+  WHERE n.nspname NOT IN ('public', 'sys', 'information_schema') AND n.nspname NOT LIKE 'pg\_%';
 CREATE OR REPLACE FUNCTION convert_text(timestamp, int) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
 SELECT CASE $2
   WHEN 101 THEN to_char($1, 'MM/DD/YYYY') WHEN 103 THEN to_char($1, 'DD/MM/YYYY') WHEN 104 THEN to_char($1, 'DD.MM.YYYY')
@@ -300,6 +306,7 @@ $f$;
             if (first == "CREATE" && second == "DATABASE")
             {
                 Run("CREATE SCHEMA IF NOT EXISTS " + Schema(stmt[2].Name));
+                KeepSpellings(new Dictionary<string, string> { { stmt[2].Name.ToLowerInvariant(), stmt[2].Name } });   // for sys.databases
                 outcomes.Add(new Outcome());
                 return;
             }

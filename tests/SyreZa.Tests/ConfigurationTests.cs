@@ -28,15 +28,22 @@ namespace SyreZa.Tests
             return JArray.Parse((string)ret["JsonDataTable"]);
         }
 
+        // GetData sends the query in lower case (its ConvertInLowerCase default), so a column comes back named as
+        // the lowered select list writes it, as SQL Server names result columns: rows are read case-insensitively.
+        private static string Field(JToken row, string name)
+        {
+            return (string)((JObject)row).GetValue(name, System.StringComparison.OrdinalIgnoreCase);
+        }
+
         [Fact]
         public void The_user_sees_the_companies_mapped_to_him()
         {
             JArray companies = Rows(m_Host.Call(Service, "GetCompanyListforUser"));
 
             JToken company = Assert.Single(companies);
-            Assert.Equal(Headers.CompanyID, (string)company["ID"], true);
-            Assert.Equal("SyreZa Test Company", (string)company["CompanyName"]);
-            Assert.Equal(Headers.DBName, (string)company["DBName"]);
+            Assert.Equal(Headers.CompanyID, Field(company, "ID"), true);
+            Assert.Equal("SyreZa Test Company", Field(company, "CompanyName"));
+            Assert.Equal(Headers.DBName, Field(company, "DBName"));
         }
 
         [Fact]
@@ -44,7 +51,7 @@ namespace SyreZa.Tests
         {
             JArray companies = Rows(m_Host.Call(Service, "GetAllCompanyList"));
 
-            Assert.Contains(companies, c => string.Equals((string)c["ID"], Headers.CompanyID, System.StringComparison.OrdinalIgnoreCase));
+            Assert.Contains(companies, c => string.Equals(Field(c, "ID"), Headers.CompanyID, System.StringComparison.OrdinalIgnoreCase));
         }
 
         [Fact]
@@ -86,11 +93,13 @@ namespace SyreZa.Tests
             var template = new { ID = id, DocumentID = Sales, Name = "Order received", Subject = "Your order", Message = "Thank you.", MessageType = 0, SendTo = new int[0], SendToFix = new string[0], DivisionIDs = "" };
 
             Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MessageTemplate", body: template)["ReturnCode"]);
-            Assert.Contains(Rows(m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales")), t => (string)t["Name"] == "Order received");
+            Assert.Contains(Rows(m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales")), t => Field(t, "Name") == "Order received");
 
             Assert.Equal(NoError, (int)m_Host.Call(Service, "Delete_MessageTemplate", "ID=" + id)["ReturnCode"]);
             JObject after = m_Host.Call(Service, "GetMessageTemplateList", "ObjectID=Sales");
-            Assert.DoesNotContain(JArray.Parse((string)after["JsonDataTable"] ?? "[]"), t => (string)t["Name"] == "Order received");
+            // With no template left the list answers DataNotExists with an empty JsonDataTable.
+            string left = (string)after["JsonDataTable"];
+            Assert.DoesNotContain(JArray.Parse(string.IsNullOrEmpty(left) ? "[]" : left), t => Field(t, "Name") == "Order received");
         }
 
         [Fact]
