@@ -52,8 +52,10 @@ namespace SyreZa
             #endregion
 
             #region Company and division setup
-            // {0}, {1}: filters the caller builds (" And Type = 100 And DivisionID = '...' "); one row per setting.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanySetup, new LANRERIAQuery(" Select ID, Type, Subtype, LANRERIAValue, Description, DivisionID "
+            // {0}, {1}: filters the caller builds (" And Type = 100 And DivisionID = '...' "); one row per setting,
+            // each with the number of branches (MstBranchWarehouse rows of MasterType LANRERIAMenuMaster.MstBranchWarehouse).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanySetup, new LANRERIAQuery(" Select ID, Type, Subtype, LANRERIAValue, Description, DivisionID, "
+                + " (Select Count(1) From MstBranchWarehouse Where MasterType = " + LANRERIAMenuMaster.MstBranchWarehouse.GetHashCode() + ") As BranchCount "
                 + " From CompanySetup "
                 + " Where 1 = 1 {0} {1} "
                 + " Order By Subtype "));

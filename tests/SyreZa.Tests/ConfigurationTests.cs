@@ -129,7 +129,9 @@ namespace SyreZa.Tests
             JObject setup = JObject.Parse((string)shown["JsonDataTable"]);
 
             Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
-            JObject again = JObject.Parse((string)m_Host.Call(Service, "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            JObject shownAgain = m_Host.Call(Service, "Display_CompanyDivisionSetup");
+            Assert.True((int)shownAgain["ReturnCode"] == NoError, (string)shownAgain["Message"]);
+            JObject again = JObject.Parse((string)shownAgain["JsonDataTable"]);
             Assert.Equal(setup.ToString(), again.ToString());
         }
 
