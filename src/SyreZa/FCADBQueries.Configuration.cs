@@ -60,6 +60,12 @@ namespace SyreZa
                 + " Where 1 = 1 {0} {1} "
                 + " Order By Subtype "));
 
+            // {0}: a filter the caller builds (" And ID = '...' ", " And ISID = '...' " or none): the currencies with
+            // their decimal places and symbol.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCurrencyInfo, new LANRERIAQuery(" Select ID, Name, Code, ISID, DecimalPoint As DecimalPlaces, CurrencySymbol As Symbol "
+                + " From MstCurrency "
+                + " Where 1 = 1 {0} "));
+
             // {0} division id: the division's locked periods.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
 
