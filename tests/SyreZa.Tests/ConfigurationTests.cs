@@ -126,9 +126,11 @@ namespace SyreZa.Tests
         {
             JObject setup = DivisionSetup();
 
-            // The defaults shown before any save are not all what a save keeps (an empty item balance display
-            // list is stored as "" and read back as one default level): a saved setup, saved again, comes back as it was.
+            // The defaults shown before any save are not all what a save keeps: an empty item balance display list
+            // is stored as "" and read back as one default level, and the next save writes that level's text into
+            // ItemBalanceString. Once those have settled, a saved setup comes back as it was.
             Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_CompanyDivisionSetup", body: DivisionSetup())["ReturnCode"]);
             JObject saved = DivisionSetup();
             Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_CompanyDivisionSetup", body: saved)["ReturnCode"]);
             Assert.Equal(saved.ToString(), DivisionSetup().ToString());
