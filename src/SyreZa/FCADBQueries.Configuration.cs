@@ -47,16 +47,24 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetLoginOtherInfo, new LANRERIAQuery(" Select M.UserID, M.Type, M.ControlValue, D.Name As DivisionName, B.Name As BranchName "
                 + " From Map_UserOtherData M "
                 + " Left Outer Join MstDivision D On Convert(nvarchar(50), D.ID) = M.ControlValue "
-                + " Left Outer Join MstBranch B On Convert(nvarchar(50), B.ID) = M.ControlValue "
+                + " Left Outer Join MstBranchWarehouse B On Convert(nvarchar(50), B.ID) = M.ControlValue "
                 + " Where M.UserID In ('{0}', '{1}') "));
             #endregion
 
             #region Company and division setup
-            // {0}, {1}: filters the caller builds (" And Type = 100 And DivisionID = '...' "); one row per setting.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanySetup, new LANRERIAQuery(" Select ID, Type, Subtype, LANRERIAValue, Description, DivisionID "
+            // {0}, {1}: filters the caller builds (" And Type = 100 And DivisionID = '...' "); one row per setting,
+            // each with the number of branches (MstBranchWarehouse rows of MasterType LANRERIAMenuMaster.MstBranchWarehouse).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCompanySetup, new LANRERIAQuery(" Select ID, Type, Subtype, LANRERIAValue, Description, DivisionID, "
+                + " (Select Count(1) From MstBranchWarehouse Where MasterType = " + LANRERIAMenuMaster.MstBranchWarehouse.GetHashCode() + ") As BranchCount "
                 + " From CompanySetup "
                 + " Where 1 = 1 {0} {1} "
                 + " Order By Subtype "));
+
+            // {0}: a filter the caller builds (" And ID = '...' ", " And ISID = '...' " or none): the currencies with
+            // their decimal places and symbol.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCurrencyInfo, new LANRERIAQuery(" Select ID, Name, Code, ISID, DecimalPoint As DecimalPlaces, CurrencySymbol As Symbol "
+                + " From MstCurrency "
+                + " Where 1 = 1 {0} "));
 
             // {0} division id: the division's locked periods.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
