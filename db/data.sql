@@ -97,10 +97,10 @@ CREATE TABLE POSEtTenderHandover (
     VDate datetime NOT NULL,
     VType int NULL,
     TenderID uniqueidentifier NULL,
-    PostingGLID uniqueidentifier NULL,
-    PostingSLID uniqueidentifier NULL,
+    PostingGLID nvarchar(50) NULL,
+    PostingSLID nvarchar(50) NULL,
     Handover decimal(18, 2) NULL,
-    BankID uniqueidentifier NULL,
+    BankID nvarchar(50) NULL,
     Remark nvarchar(500) NULL,
     VID uniqueidentifier NULL
 );

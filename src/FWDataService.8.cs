@@ -370,7 +370,7 @@ namespace SyreZa
                     var response = new LANRERIAWebProcessRateDetailInfo();
                     response.Party.SetValue(LANRERIAConvert.ToString(row["ID"]), LANRERIAConvert.ToString(row["Name"]));
                     response.Rate = LANRERIAConvert.ToDouble(row["Rate"]);
-					response.ConsumableInclusive = LANRERIAConvert.ToBoolean(row["ConsumableInclusive"]) ? 1 : 0;
+					response.ConsumableInclusive = LANRERIAConvert.ToBoolean(row["ConsumableInclusive"]);
 
 					responselist.Add(response);
                 }

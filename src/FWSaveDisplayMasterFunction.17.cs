@@ -338,7 +338,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Decimal, 0),
                         new QueryParamML(ParamTypeML.Decimal, 0),
                         new QueryParamML(ParamTypeML.Decimal, 0),
-                        new QueryParamML(ParamTypeML.Int, (int)info.ConsumableInclusive),
+                        new QueryParamML(ParamTypeML.Int, info.ConsumableInclusive ? 1 : 0),
                         new QueryParamML(ParamTypeML.GUID, OperationID)
                         ));
                 }

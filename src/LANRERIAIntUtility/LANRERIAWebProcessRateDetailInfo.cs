@@ -13,6 +13,6 @@ namespace LANRERIAIntUtility
         [DataMember]
         public double Rate;
         [DataMember]
-        public int ConsumableInclusive;
+        public bool ConsumableInclusive;
     }
 }
