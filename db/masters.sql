@@ -649,6 +649,15 @@ CREATE TABLE MstBranchWarehouse (
     Latitude nvarchar(50) NULL,
     Longitude nvarchar(50) NULL
 );
+GO
+
+-- The code reads the same rows as MstBranch (branches) and MstGodown (godowns) too.
+CREATE VIEW MstBranch AS SELECT * FROM MstBranchWarehouse;
+GO
+CREATE VIEW MstGodown AS SELECT * FROM MstBranchWarehouse;
+GO
+
+USE LANRERIAData;
 
 -- GST registrations of a branch per division, with the e-way bill and e-invoice logins.
 CREATE TABLE MstBranchGSTIN (

@@ -46,7 +46,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLoanSchemeByID, new LANRERIAQuery(
                 "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, FLName, ISNULL(Inactive, 0) as Inactive, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestRate From PayMstLoanScheme Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommonByID, new LANRERIAQuery(
-                "Select ID, Name, Code, Prefix, Num, FLName, ISNULL(Inactive, 0) as Inactive, MasterType From PayMstCommon Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+                "Select ID, Name, Code, CodePrefix as Prefix, CodeNo as Num, FLName, ISNULL(Inactive, 0) as Inactive, MasterType From PayMstCommon Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployee, new LANRERIAQuery(
                 "Select * From PayMstEmployee Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployeeExperience, new LANRERIAQuery(
@@ -76,7 +76,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstCommon, new LANRERIAQuery(
                 "Select ID, Name, Code, FLName, ISNULL(Inactive, 0) as Inactive, Type, TypeName, ParentID, Misc1 From PayMstCommon Where MasterType = LANRERIA_QUERY_FORMATNUMBER({0}) And ISNULL(Inactive, 0) = 0 Order By Name"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstCommonByID, new LANRERIAQuery(
-                "Select C.ID, C.Name, C.Code, C.Prefix, C.Num, C.FLName, ISNULL(C.Inactive, 0) as Inactive, C.MasterType, C.Type, C.TypeName, C.Misc1, C.ParentID, P.Name as ParentName From PayMstCommon C LEFT OUTER JOIN PayMstCommon P ON P.ID = C.ParentID Where C.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+                "Select C.ID, C.Name, C.Code, C.CodePrefix as Prefix, C.CodeNo as Num, C.FLName, ISNULL(C.Inactive, 0) as Inactive, C.MasterType, C.Type, C.TypeName, C.Misc1, C.ParentID, P.Name as ParentName From PayMstCommon C LEFT OUTER JOIN PayMstCommon P ON P.ID = C.ParentID Where C.ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstESIDispensaryByID, new LANRERIAQuery(
                 "Select ID, Name, Code, Prefix, DirectAlphaNumericNumber, FLName, ISNULL(Inactive, 0) as Inactive, Address1, Address2, Address3 From PayMstESIDispensary Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstEmpSalary, new LANRERIAQuery(
@@ -336,7 +336,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayEtUpdateEmpStatus, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayEtUpdateEmpStatus Where ID = {0}) Update PayEtUpdateEmpStatus Set BranchID = {1}, DivisionID = {2}, Prefix = {3}, VNo = {4}, Suffix = {5}, VDate = {6}, VType = {7}, DocumentStatus = {8}, ApprovalStatus = {9}, CombinedVNo = {10}, EmpID = {11}, EffectiveFrom = {12}, Inactive = {13}, ConfirmationDate = {14}, Remark = {15} Where ID = {0} ELSE Insert Into PayEtUpdateEmpStatus (ID, BranchID, DivisionID, Prefix, VNo, Suffix, VDate, VType, DocumentStatus, ApprovalStatus, CombinedVNo, EmpID, EffectiveFrom, Inactive, ConfirmationDate, Remark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayMstCommon, new LANRERIAQuery(
-                "IF EXISTS (Select 1 From PayMstCommon Where ID = {0}) Update PayMstCommon Set MasterType = {1}, Name = {2}, Code = {3}, FLName = {4}, Inactive = {5}, Type = {6}, TypeName = {7}, Prefix = {8}, Num = {9}, ParentID = {10}, Misc1 = {11} Where ID = {0} ELSE Insert Into PayMstCommon (ID, MasterType, Name, Code, FLName, Inactive, Type, TypeName, Prefix, Num, ParentID, Misc1) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11})"));
+                "IF EXISTS (Select 1 From PayMstCommon Where ID = {0}) Update PayMstCommon Set MasterType = {1}, Name = {2}, Code = {3}, FLName = {4}, Inactive = {5}, Type = {6}, TypeName = {7}, CodePrefix = {8}, CodeNo = {9}, ParentID = {10}, Misc1 = {11} Where ID = {0} ELSE Insert Into PayMstCommon (ID, MasterType, Name, Code, FLName, Inactive, Type, TypeName, CodePrefix, CodeNo, ParentID, Misc1) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayMstESIDispensary, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayMstESIDispensary Where ID = {0}) Update PayMstESIDispensary Set MasterType = {1}, Name = {2}, Code = {3}, FLName = {4}, Inactive = {5}, Prefix = {6}, DirectAlphaNumericNumber = {7}, Address1 = {8}, Address2 = {9}, Address3 = {10} Where ID = {0} ELSE Insert Into PayMstESIDispensary (ID, MasterType, Name, Code, FLName, Inactive, Prefix, DirectAlphaNumericNumber, Address1, Address2, Address3) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayMstEmpSalary, new LANRERIAQuery(

@@ -27,7 +27,7 @@ namespace SyreZa.Tests
         public void Locked_periods_are_saved_and_read_back()
         {
             var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "01/04/2020", PeriodTo = "30/04/2020" } });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var periods = JArray.Parse((string)Data("Display_LockPeriod")["JsonDataTable"]);
             Assert.Single(periods);
@@ -45,7 +45,7 @@ namespace SyreZa.Tests
         public void A_generic_contact_is_saved_and_displayed()
         {
             var save = Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Asha Rao", EmailID = "asha@example.com", MobileNo = "9800000001" });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var contacts = JArray.Parse((string)Data("Display_GenericContacts")["JsonDataTable"]);
             Assert.Contains(contacts, c => (string)c["ID"] == (string)save["JsonDataTable"] && (string)c["EmailID"] == "asha@example.com");
@@ -74,7 +74,7 @@ namespace SyreZa.Tests
         {
             string item = Guid.NewGuid().ToString();
             var save = Data("SaveItemBarcode", "ItemID=" + item, new[] { new { barcode = "8901234567890", qty = 1.0 }, new { barcode = "8901234567891", qty = 6.0 } });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
         }
 
         [Fact]
@@ -131,7 +131,7 @@ namespace SyreZa.Tests
         {
             string gl = Guid.NewGuid().ToString();
             var save = Data("SaveUpdate_LedgerBasedDepreciationRate", "EffectiveFrom=01/04/2026", new[] { new { GL = new { id = gl, name = "" }, IT_SLM = 10.0, IT_WDM = 15.0, CA_SLM = 5.0, CA_WDM = 6.33 } });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var rates = JArray.Parse((string)Data("Display_LedgerBasedDepreciationRate", "EffectiveFrom=01/04/2026")["JsonDataTable"]);
             Assert.Equal(15.0, (double)rates[0]["IT_WDM"]);
@@ -143,11 +143,11 @@ namespace SyreZa.Tests
             string id = Guid.NewGuid().ToString();
             var save = Data("SaveUpdate_MaterialRequisition", body: new
             {
-                CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", Division = new { id = Headers.DivisionID }, Narration = "Shop floor" },
+                CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Shop floor" },
                 ConvRate = 1,
                 Detail = new[] { new { Item = new { id = Guid.NewGuid().ToString() }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } }
             });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var info = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Single((JArray)info["Detail"]);
@@ -158,8 +158,8 @@ namespace SyreZa.Tests
         public void A_received_post_dated_cheque_is_saved_and_read_back()
         {
             string id = Guid.NewGuid().ToString();
-            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", Division = new { id = Headers.DivisionID }, Narration = "Cheque 000123" } });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Cheque 000123", VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var info = JObject.Parse((string)Data("Display_PDCReceived", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Equal("Cheque 000123", (string)info["CommonInfo"]["Narration"]);
@@ -189,7 +189,7 @@ namespace SyreZa.Tests
             string query = "EffectiveFrom=01/06/2026&OperationID=" + operation;
             Data("SaveUpdate_ProcessRateMaster", query, new[] { new { Party = new { id = Guid.NewGuid().ToString() }, Rate = 9.0, ConsumableInclusive = false } });
             var save = Data("SaveUpdate_ProcessRateMaster", query, new[] { new { Party = new { id = party }, Rate = 12.5, ConsumableInclusive = true } });
-            Assert.Equal(OK, (int)save["ReturnCode"]);
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var rates = JArray.Parse((string)Data("Display_ProcessRateMaster", query)["JsonDataTable"]);
             Assert.Single(rates);

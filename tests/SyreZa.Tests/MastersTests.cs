@@ -24,7 +24,7 @@ namespace SyreZa.Tests
         {
             return new
             {
-                CommonInfo = new { ID = Guid.NewGuid().ToString(), Name = name, MasterType = ITDeductionSection, NewMode = true },
+                CommonInfo = new { ID = Guid.NewGuid().ToString(), Name = name, MasterType = ITDeductionSection, NewMode = true, Code = new { Prefix = "", Num = 0, Suffix = "" } },
                 SubType = 0,
                 SubTypeName = "",
                 Misc1 = ""
