@@ -20,6 +20,8 @@ namespace LANRERIAIntUtility
         public double ParentPendingQty;
         [DataMember]
         public double ParentTotalQty;
+        [DataMember]
+        public double ProcessedQty;
 
         /// <summary>Takes every value of another linkage (a copy, not a reference to it).</summary>
         public void CopyFrom(LinkageProperty Source)
@@ -31,6 +33,7 @@ namespace LANRERIAIntUtility
             VoucherDate = Source.VoucherDate;
             ParentPendingQty = Source.ParentPendingQty;
             ParentTotalQty = Source.ParentTotalQty;
+            ProcessedQty = Source.ProcessedQty;
         }
     }
 }

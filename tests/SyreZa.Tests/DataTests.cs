@@ -149,7 +149,9 @@ namespace SyreZa.Tests
             });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
-            var info = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
+            var shown = Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + id + "&CopyDocumentMode=false");
+            Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
+            var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Single((JArray)info["Detail"]);
             Assert.Equal(4.0, (double)info["Detail"][0]["StkQty"]);
         }

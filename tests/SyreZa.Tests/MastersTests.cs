@@ -27,6 +27,7 @@ namespace SyreZa.Tests
                 CommonInfo = new { ID = Guid.NewGuid().ToString(), Name = name, MasterType = ITDeductionSection, NewMode = true, Code = new { Prefix = "", Num = 0, Suffix = "" } },
                 SubType = 0,
                 SubTypeName = "",
+                Parent = new { id = "", name = "" },
                 Misc1 = ""
             };
         }
