@@ -24,7 +24,8 @@ namespace SyreZa.Tests
         {
             return new
             {
-                CommonInfo = new { ID = Guid.NewGuid().ToString(), Name = name, MasterType = ITDeductionSection, NewMode = true, Code = new { Prefix = "", Num = 0, Suffix = "" } },
+                CommonInfo = new { ID = Guid.NewGuid().ToString(), Name = name, MasterType = ITDeductionSection, NewMode = true, FLName = "", Code = new { Prefix = "", Num = 0, Suffix = "" },
+                    ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] },
                 SubType = 0,
                 SubTypeName = "",
                 Parent = new { id = "", name = "" },
