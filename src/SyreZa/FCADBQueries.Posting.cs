@@ -24,8 +24,8 @@ namespace SyreZa
                 "Select * From ConDocNumber Where 1 = 1 {0}"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstPrefixSuffix, new LANRERIAQuery(
                 "Select P.ID, P.Name, P.MasterType, P.DivisionID, D.Name as DivisionName, P.BranchID, B.Name as BranchName, P.GodownID, G.Name as GodownName, P.IsDefault " +
-                "From MstPrefixSuffix P Left Outer Join MstDivision D On D.ID = P.DivisionID Left Outer Join MstBranch B On B.ID = P.BranchID " +
-                "Left Outer Join MstGodown G On G.ID = P.GodownID Where P.ObjectID = {0} Order By P.MasterType, P.Name"));
+                "From MstPrefixSuffix P Left Outer Join MstDivision D On D.ID = P.DivisionID Left Outer Join MstBranchWarehouse B On B.ID = P.BranchID " +
+                "Left Outer Join MstBranchWarehouse G On G.ID = P.GodownID Where P.ObjectID = {0} Order By P.MasterType, P.Name"));
             // {0}: document type, {1}: prefix (0) or suffix (1), {2}: division; rows without a division serve every division.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.FillPrefixSuffix, new LANRERIAQuery(
                 "Select ID, Name, IsDefault From MstPrefixSuffix Where ObjectID = {0} And MasterType = {1} " +

@@ -96,7 +96,8 @@ namespace SyreZa.Tests
             Ok(m_Host.Call("FWConfigurationService", "SavePrefixSuffix", "ObjectID=" + SalesInvoice + "&PrefixSuffix=SI-A&PrefixSuffixType=0"));
 
             JToken prefixes = Data(m_Host.Call("FWConfigurationService", "FillPrefixSuffix", "ObjectID=" + SalesInvoice + "&PrefixSuffixType=0"));
-            Assert.Contains(prefixes, p => (string)p["Name"] == "SI-A");
+            // GetData lower-cases the query text by default, so the column names come back lower-case.
+            Assert.Contains(prefixes, p => (string)((JObject)p).GetValue("Name", StringComparison.OrdinalIgnoreCase) == "SI-A");
 
             JObject other = m_Host.Call("FWConfigurationService", "FillPrefixSuffix", "ObjectID=" + JournalVoucher + "&PrefixSuffixType=0");
             Assert.Equal(OK, (int)other["ReturnCode"]);
