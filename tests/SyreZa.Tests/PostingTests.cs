@@ -55,13 +55,13 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void Dashboard_data_of_a_user_with_no_saved_layout_has_the_administrator_widgets()
+        public void Dashboard_data_of_a_user_with_no_saved_layout_and_no_role_defaults_is_empty()
         {
             JToken dashboard = Data(m_Host.Call("FWDataService", "GetDashboardData"));
 
-            // The seeded user is in no user master, so the administrator's eight default widgets
-            // (and its key figure kinds, which carry no figures of their own) are shown.
-            Assert.Equal(8, dashboard["WidgetItems"].Count());
+            // The seeded user stands in UserMaster with UserType 0 (Anonymous), a role that has no
+            // default widgets or key figures; with nothing saved, the dashboard is empty.
+            Assert.Empty(dashboard["WidgetItems"]);
             Assert.Empty(dashboard["KeyFigures"]);
         }
 
