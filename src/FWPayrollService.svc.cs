@@ -250,7 +250,7 @@ namespace SyreZa
                 {
                     filter1 += " And EmpID IN (Select Emp.ID " +
                                                 " From PayMstEmployee Emp " +
-                                                " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = (Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID Order By EffectiveFrom Desc Limit 1) " +
+                                                " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = (Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID Order By EffectiveFrom Desc) " +
                                                 " Where 1=1 " + filter2 + ") ";
                 }
 
