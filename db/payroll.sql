@@ -13,6 +13,8 @@ CREATE TABLE PayMstCommon (
     TypeName nvarchar(500) NULL,
     Prefix nvarchar(500) NULL,
     Num int NULL,
+    CodePrefix nvarchar(500) NULL,
+    CodeNo int NULL,
     ParentID uniqueidentifier NULL,
     Misc1 nvarchar(max) NULL
 );
