@@ -43,6 +43,9 @@ namespace SyreZa.Tests
             m_SqlServer = Start("dotnet", "\"" + Path.Combine(Root, "stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll") + "\" --port " + SqlPort + " --pg \"" + pg + "\" " + scripts, Root);
             WaitFor(() => { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", SqlPort); } });
 
+            // The program caches settings in Redis under its instance prefix: a new database starts with none.
+            using (Process process = Process.Start(new ProcessStartInfo("bash", "-c \"redis-cli --scan --pattern 'SyreZa|*' | xargs -r -d '\\n' redis-cli DEL\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+                process.WaitForExit();
             // The sign-in service records sessions in Redis; the test user signs in here.
             string sessions = JsonConvert.SerializeObject(new[] { new { SessionID = Headers.SessionID, UserID = Headers.UserID, UserName = "admin", CompanyID = Headers.CompanyID, DBName = Headers.DBName, LogInTime = DateTime.Now, LastUsageTime = DateTime.Now } });
             using (Process process = Process.Start(new ProcessStartInfo("redis-cli", "SET \"SyreZa|AllSession\" \"" + sessions.Replace("\"", "\\\"") + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))

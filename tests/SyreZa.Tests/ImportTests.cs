@@ -78,7 +78,7 @@ namespace SyreZa.Tests
             JObject ret = Import("Area", new object[] { new { Name = name, Code = "" }, new { Name = "", Code = "" } });
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
-            Assert.Equal("Import Result: Success 1 Failed 1", (string)ret["Message"]);
+            Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["JsonDataTable"]);
             JToken failed = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
             Assert.Equal("Name cannot be left blank", (string)failed["Reason"]);
         }
