@@ -197,5 +197,23 @@ namespace SyreZa.Tests
             Assert.Single(rates);
             Assert.Equal(12.5, (double)rates[0]["Rate"]);
         }
+
+        [Fact]
+        public void A_tracked_point_is_stored_with_its_geocoded_address()
+        {
+            // The company's maps key, then a point with no address: the program asks the geocoding stand-in for it.
+            JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            setup["Integration"]["google_api_key"] = "test-maps-key";
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
+
+            string emp = Guid.NewGuid().ToString(), none = Guid.Empty.ToString();
+            long at = (long)(new DateTime(2026, 5, 15, 10, 30, 0) - new DateTime(1970, 1, 1)).TotalMilliseconds;
+            var save = Data("SaveUserTrackingData", body: new { Emp = new { id = emp }, Party = new { id = none }, SubParty = new { id = none }, Project = new { id = none }, Site = new { id = none },
+                DeviceID = at.ToString(), Latitude = 28.6139, Longitude = 77.209, Location = "", ImageData = "", Remark = "visit" });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var users = JArray.Parse((string)Data("GetUserTracking", "user_ids=" + emp + "&from_date=15/05/2026&to_date=15/05/2026")["JsonDataTable"]);
+            Assert.Equal("28°36'50.0\"N 77°12'32.4\"E", (string)Assert.Single(users)["location_detail"][0]["location"]);
+        }
     }
 }

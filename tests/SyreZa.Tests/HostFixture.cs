@@ -13,15 +13,17 @@ namespace SyreZa.Tests
 {
     /// <summary>
     /// Starts what the README's start command starts: the SQL Server stand-in (over the PostgreSQL
-    /// that .ci/run starts) with the schema in db/, and the program under Mono; then calls the
+    /// that .ci/run starts) with the schema in db/, the geocoding stand-in, and the program under Mono; then calls the
     /// services over HTTP with the request headers a signed-in client sends.
     /// </summary>
     public sealed class HostFixture : IDisposable
     {
         public const string BaseUrl = "http://localhost:8080/";
         public const int SqlPort = 14330;
+        public const int GeocodePort = 8091;
 
         private readonly Process m_SqlServer;
+        private readonly Process m_Geocode;
         private readonly Process m_Program;
         private readonly HttpClient m_Client = new HttpClient { Timeout = TimeSpan.FromMinutes(2) };
 
@@ -42,6 +44,10 @@ namespace SyreZa.Tests
                 .Select(f => "--script \"" + f + "\""));
             m_SqlServer = Start("dotnet", "\"" + Path.Combine(Root, "stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll") + "\" --port " + SqlPort + " --pg \"" + pg + "\" " + scripts, Root);
             WaitFor(() => { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", SqlPort); } });
+
+            // Reverse geocoding for field-staff tracking: the stand-in at the App.config setting GoogleGeocodeURL.
+            m_Geocode = Start("dotnet", "\"" + Path.Combine(Root, "stubs/Geocode/bin/Debug/net10.0/GeocodeStandIn.dll") + "\" --port " + GeocodePort, Root);
+            WaitFor(() => { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", GeocodePort); } });
 
             // The program caches settings in Redis under its instance prefix: a new database starts with none.
             using (Process process = Process.Start(new ProcessStartInfo("bash", "-c \"redis-cli --scan --pattern 'SyreZa|*' | xargs -r -d '\\n' redis-cli DEL\"") { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -109,7 +115,7 @@ namespace SyreZa.Tests
 
         public void Dispose()
         {
-            foreach (Process process in new[] { m_Program, m_SqlServer })
+            foreach (Process process in new[] { m_Program, m_SqlServer, m_Geocode })
             {
                 try { if (!process.HasExited) process.Kill(); } catch (InvalidOperationException) { }
             }
