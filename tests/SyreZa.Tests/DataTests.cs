@@ -197,5 +197,13 @@ namespace SyreZa.Tests
             Assert.Single(rates);
             Assert.Equal(12.5, (double)rates[0]["Rate"]);
         }
+
+        [Fact]
+        public void Terms_and_conditions_are_saved()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_TermsAndConditions", body: new { CommonInfo = new { ID = id, NewMode = true, Name = "Payment within 30 days", Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+        }
     }
 }
