@@ -205,5 +205,17 @@ namespace SyreZa.Tests
             var save = Data("SaveUpdate_TermsAndConditions", body: new { CommonInfo = new { ID = id, NewMode = true, Name = "Payment within 30 days", Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] } });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
         }
+
+        [Fact]
+        public void An_hsn_tariff_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_ItemTariff", body: new { CommonInfo = new { ID = id, NewMode = true, Name = "61091000", Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] }, SubHeading = "T-shirts", Description = "Of cotton" });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var shown = Data("Display_ItemTariff", "ID=" + id);
+            Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
+            Assert.Equal("Of cotton", (string)JObject.Parse((string)shown["JsonDataTable"])["Description"]);
+        }
     }
 }
