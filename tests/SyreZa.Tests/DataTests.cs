@@ -215,5 +215,25 @@ namespace SyreZa.Tests
             var users = JArray.Parse((string)Data("GetUserTracking", "user_ids=" + emp + "&from_date=15/05/2026&to_date=15/05/2026")["JsonDataTable"]);
             Assert.Equal("28°36'50.0\"N 77°12'32.4\"E", (string)Assert.Single(users)["location_detail"][0]["location"]);
         }
+
+        [Fact]
+        public void Terms_and_conditions_are_saved()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_TermsAndConditions", body: new { CommonInfo = new { ID = id, NewMode = true, Name = "Payment within 30 days", Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+        }
+
+        [Fact]
+        public void An_hsn_tariff_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_ItemTariff", body: new { CommonInfo = new { ID = id, NewMode = true, Name = "61091000", Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] }, SubHeading = "T-shirts", Description = "Of cotton" });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var shown = Data("Display_ItemTariff", "ID=" + id);
+            Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
+            Assert.Equal("Of cotton", (string)JObject.Parse((string)shown["JsonDataTable"])["Description"]);
+        }
     }
 }
