@@ -171,5 +171,16 @@ namespace SyreZa.Tests
             JArray briefcase = Rows(m_Host.Call(Service, "Display_ConfigureBriefcase"));
             Assert.Contains(briefcase, e => (int)e["ObjectType"] == Sales && (string)e["Caption"] == "Sales");
         }
+
+        [Fact]
+        public void The_user_master_is_displayed_with_its_group()
+        {
+            JObject ret = m_Host.Call(Service, "Display_UserInfo", "ID=" + Headers.UserID);
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject user = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("admin", (string)user["Basic"]["Name"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-000000000005", (string)user["Basic"]["UserGroupID"], true);
+        }
     }
 }
