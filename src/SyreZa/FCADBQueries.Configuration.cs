@@ -170,6 +170,10 @@ namespace SyreZa
                 + " Left Outer Join ConCommServerConfig SMSServer On Convert(nvarchar(50), SMSServer.ID) = UserMaster.SMSServer "
                 + " Where UserMaster.ID = '{0}' "));
 
+            // {0} user group id: the group with its admin and active flags.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUserGroup, new LANRERIAQuery(" Select ID, StringID, Description, IsAdmin, Active, OwnerShipID, UserType "
+                + " From UserGroupMaster Where ID = '{0}' "));
+
             // {0} user name: the user, his group and his default company's database.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.LoadUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.UserGroupID, UserMaster.UserType, UserMaster.DefCompany, CompanyMaster.DBName "
                 + " From UserMaster "

@@ -182,5 +182,17 @@ namespace SyreZa.Tests
             Assert.Equal("admin", (string)user["Basic"]["Name"]);
             Assert.Equal("5a7e0000-0000-4000-8000-000000000005", (string)user["Basic"]["UserGroupID"], true);
         }
+
+        [Fact]
+        public void A_user_group_is_displayed_with_its_rights()
+        {
+            JObject ret = m_Host.Call(Service, "Display_UserGroup", "ID=5a7e0000-0000-4000-8000-000000000005");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject group = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Administrators", (string)group["Name"]);
+            Assert.True((bool)group["IsAdmin"]);
+            Assert.True((bool)group["Active"]);
+        }
     }
 }
