@@ -194,5 +194,18 @@ namespace SyreZa.Tests
             Assert.True((bool)group["IsAdmin"]);
             Assert.True((bool)group["Active"]);
         }
+
+        [Fact]
+        public void The_document_numbering_comes_back_as_saved()
+        {
+            var numbering = new { CodeAutoMannual = 1, NoOfDigits = 5, DocumentID = Sales, Startfrom = 1 };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DocumentNumberingSetup", body: numbering);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_DocumentNumberingSetup", "ObjectID=Sales");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal(5, (int)JObject.Parse((string)ret["JsonDataTable"])["NoOfDigits"]);
+        }
     }
 }
