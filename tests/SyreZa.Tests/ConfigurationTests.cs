@@ -207,5 +207,14 @@ namespace SyreZa.Tests
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Equal(5, (int)JObject.Parse((string)ret["JsonDataTable"])["NoOfDigits"]);
         }
+
+        [Fact]
+        public void The_billing_setup_of_sales_invoices_is_displayed()
+        {
+            JObject ret = m_Host.Call(Service, "Display_BillingSetup", "DocumentType=SalesInvoice");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.NotNull(JToken.Parse((string)ret["JsonDataTable"]));
+        }
     }
 }
