@@ -171,5 +171,50 @@ namespace SyreZa.Tests
             JArray briefcase = Rows(m_Host.Call(Service, "Display_ConfigureBriefcase"));
             Assert.Contains(briefcase, e => (int)e["ObjectType"] == Sales && (string)e["Caption"] == "Sales");
         }
+
+        [Fact]
+        public void The_user_master_is_displayed_with_its_group()
+        {
+            JObject ret = m_Host.Call(Service, "Display_UserInfo", "ID=" + Headers.UserID);
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject user = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("admin", (string)user["Basic"]["Name"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-000000000005", (string)user["Basic"]["UserGroupID"], true);
+        }
+
+        [Fact]
+        public void A_user_group_is_displayed_with_its_rights()
+        {
+            JObject ret = m_Host.Call(Service, "Display_UserGroup", "ID=5a7e0000-0000-4000-8000-000000000005");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject group = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Administrators", (string)group["Name"]);
+            Assert.True((bool)group["IsAdmin"]);
+            Assert.True((bool)group["Active"]);
+        }
+
+        [Fact]
+        public void The_document_numbering_comes_back_as_saved()
+        {
+            var numbering = new { CodeAutoMannual = 1, NoOfDigits = 5, DocumentID = Sales, Startfrom = 1 };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DocumentNumberingSetup", body: numbering);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_DocumentNumberingSetup", "ObjectID=Sales");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal(5, (int)JObject.Parse((string)ret["JsonDataTable"])["NoOfDigits"]);
+        }
+
+        [Fact]
+        public void The_billing_setup_of_sales_invoices_is_displayed()
+        {
+            JObject ret = m_Host.Call(Service, "Display_BillingSetup", "DocumentType=SalesInvoice");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.NotNull(JToken.Parse((string)ret["JsonDataTable"]));
+        }
     }
 }
