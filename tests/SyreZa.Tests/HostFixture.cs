@@ -33,29 +33,24 @@ namespace SyreZa.Tests
         {
             Root = FindRoot();
             // Each run starts from an empty database: the stand-in creates the schema from db/.
-            var reset = new ProcessStartInfo("psql", "-h 127.0.0.1 -U syreza -d postgres -q -c \"DROP DATABASE IF EXISTS syreza_test\" -c \"CREATE DATABASE syreza_test\"") { UseShellExecute = false };
-            reset.EnvironmentVariables["PGPASSWORD"] = "syreza";
-            using (Process process = Process.Start(reset))
-                process.WaitForExit();
+            Run("psql", "-h 127.0.0.1 -U syreza -d postgres -q -c \"DROP DATABASE IF EXISTS syreza_test\" -c \"CREATE DATABASE syreza_test\"");
             string pg = "Host=127.0.0.1;Port=5432;Username=syreza;Password=syreza;Database=syreza_test";
             // The schema and a new installation's rows, then the test company, its user and their rows.
             string scripts = string.Join(" ", Directory.GetFiles(Path.Combine(Root, "db"), "*.sql").OrderBy(f => f)
                 .Concat(Directory.GetFiles(Path.Combine(Root, "tests/SyreZa.Tests/Seed"), "*.sql").OrderBy(f => f))
                 .Select(f => "--script \"" + f + "\""));
             m_SqlServer = Start("dotnet", "\"" + Path.Combine(Root, "stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll") + "\" --port " + SqlPort + " --pg \"" + pg + "\" " + scripts, Root);
-            WaitFor(() => { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", SqlPort); } });
+            WaitForPort(SqlPort);
 
             // Reverse geocoding for field-staff tracking: the stand-in at the App.config setting GoogleGeocodeURL.
             m_Geocode = Start("dotnet", "\"" + Path.Combine(Root, "stubs/Geocode/bin/Debug/net10.0/GeocodeStandIn.dll") + "\" --port " + GeocodePort, Root);
-            WaitFor(() => { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", GeocodePort); } });
+            WaitForPort(GeocodePort);
 
             // The program caches settings in Redis under its instance prefix: a new database starts with none.
-            using (Process process = Process.Start(new ProcessStartInfo("bash", "-c \"redis-cli --scan --pattern 'SyreZa|*' | xargs -r -d '\\n' redis-cli DEL\"") { UseShellExecute = false, RedirectStandardOutput = true }))
-                process.WaitForExit();
+            Run("bash", "-c \"redis-cli --scan --pattern 'SyreZa|*' | xargs -r -d '\\n' redis-cli DEL\"");
             // The sign-in service records sessions in Redis; the test user signs in here.
             string sessions = JsonConvert.SerializeObject(new[] { new { SessionID = Headers.SessionID, UserID = Headers.UserID, UserName = "admin", CompanyID = Headers.CompanyID, DBName = Headers.DBName, LogInTime = DateTime.Now, LastUsageTime = DateTime.Now } });
-            using (Process process = Process.Start(new ProcessStartInfo("redis-cli", "SET \"SyreZa|AllSession\" \"" + sessions.Replace("\"", "\\\"") + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
-                process.WaitForExit();
+            Run("redis-cli", "SET \"SyreZa|AllSession\" \"" + sessions.Replace("\"", "\\\"") + "\"");
 
             string bin = Path.Combine(Root, "src/bin/Debug/net48");
             m_Program = Start("mono", "\"" + Path.Combine(bin, "SyreZa.exe") + "\"", bin);
@@ -68,6 +63,20 @@ namespace SyreZa.Tests
             while (!File.Exists(Path.Combine(dir, "src", "SyreZa.csproj")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
             return dir;
+        }
+
+        /// <summary>Runs a one-shot command to its end (psql's password is the test database's).</summary>
+        private static void Run(string file, string args)
+        {
+            var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables["PGPASSWORD"] = "syreza";
+            using (Process process = Process.Start(info))
+                process.WaitForExit();
+        }
+
+        private static void WaitForPort(int port)
+        {
+            WaitFor(() => { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", port); } });
         }
 
         private static Process Start(string file, string args, string dir)
