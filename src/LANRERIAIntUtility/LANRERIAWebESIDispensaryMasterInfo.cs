@@ -16,6 +16,7 @@ namespace LANRERIAIntUtility
             input.MasterType = CommonInfo.MasterType;
             input.NewMode = CommonInfo.NewMode;
             input.VID = CommonInfo.ID;
+            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
             input.Prefix = CommonInfo.Code.Prefix;
             return input;
         }

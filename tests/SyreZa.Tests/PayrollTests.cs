@@ -97,6 +97,58 @@ namespace SyreZa.Tests
             Assert.StartsWith("InvalidInput", (string)ret["Message"]);
         }
 
+        /// <summary>The common part of a new master: its ID, a name and a typed code number from it, and the master type.</summary>
+        private static object Common(string id, int masterType)
+        {
+            return new { ID = id, Name = "N" + id.Substring(0, 8), MasterType = masterType, NewMode = true, FLName = "", DisplayJSON = "", Code = new { Prefix = "P", Num = System.Math.Abs(id.GetHashCode() % 100000) + 1, Suffix = "", DirectAlphaNumericNumber = "", CombineVoucherNumber = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
+        }
+
+        [Fact]
+        public void A_saved_shift_is_displayed_with_its_times()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Shift", body: new { CommonInfo = Common(id, 2078), SworkTime = "09:00", EWorkTime = "18:00", BreakFrom = "13:00", Breakupto = "13:30" }));
+
+            JToken shift = Data(m_Host.Call(Service, "Display_Shift", "ID=" + id));
+
+            Assert.Equal(id, (string)shift["CommonInfo"]["ID"]);
+            Assert.StartsWith("09:00", (string)shift["SworkTime"]);
+        }
+
+        [Fact]
+        public void A_saved_leave_is_displayed_with_its_yearly_numbers()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveMaster", body: new { CommonInfo = Common(id, 2054), Numbers = 12.0, LeaveApplicable = 1, Calculation = "Basic" }));
+
+            JToken leave = Data(m_Host.Call(Service, "Display_LeaveMaster", "ID=" + id));
+
+            Assert.Equal(12.0, (double)leave["Numbers"]);
+        }
+
+        [Fact]
+        public void A_saved_loan_scheme_is_displayed_with_its_limits()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanSchemes", body: new { CommonInfo = Common(id, 2080), MaxAmount = 50000.0, MaxPeriod = 12, InterestRate = 8.5 }));
+
+            JToken scheme = Data(m_Host.Call(Service, "Display_LoanSchemes", "ID=" + id));
+
+            Assert.Equal(50000.0, (double)scheme["MaxAmount"]);
+        }
+
+        [Fact]
+        public void A_saved_employee_is_displayed_with_the_joining_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+
+            JToken emp = Data(m_Host.Call(Service, "Display_EmployeeMaster", "ID=" + id));
+
+            Assert.Equal(id, (string)emp["CommonInfo"]["ID"]);
+            Assert.StartsWith("01/04/2026", (string)emp["JoiningInfo"]["JoiningDate"]);
+        }
+
         [Fact]
         public void An_unknown_shift_is_not_displayed()
         {
