@@ -251,7 +251,7 @@ namespace SyreZa
 				if (dr == null)
 					return FWUtilityFunction.ReturnWithQuery(obj);
 
-				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { LANRERIAMenuMaster.TERMSANDCONDITION.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
+				DataSet ds = LANRERIAWebDataUtility.GetData(EC.DisplayMstNarration, dr.db_name, new object[] { LANRERIAMenuMaster.TCSaleEnquiry.GetHashCode(), LANRERIAWebServerConfiguration.GetCompanyDBName(null), " And MstNarration.ID = '" + EscapeSqlValue(ID) + "'" }, false, out msg);
 				if (!string.IsNullOrWhiteSpace(msg))
 					return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Generic, msg));
 				if (LANRERIAValidateData.IsNotValidDataSet(ds))

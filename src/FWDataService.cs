@@ -230,28 +230,28 @@ namespace SyreZa
                     if (MasterType == LANRERIAMenuMaster.ITEM_SIZE) //special if for variants with size emebeded in column name with 'Sub' in the end. Only for Item Size
                     {
                         string columnNameW = columnName.Replace("Sub", "");
-                        Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnNameW + " = '" + (NewMasterParentID ?? "").Replace("'", "''") + "', " + columnName + " = '" + NewMasterID + "' Where " + columnNameW + " = '" + (OldMasterParentID ?? "").Replace("'", "''") + "' And " + columnName + " = '" + OldMasterID + "'")));
+                        Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnNameW + " = '" + (NewMasterParentID ?? "").Replace("'", "''") + "', " + columnName + " = '" + NewMasterID + "' Where " + columnNameW + " = '" + (OldMasterParentID ?? "").Replace("'", "''") + "' And " + columnName + " = '" + OldMasterID + "'")));
                     }
                     else
                     {
-                        Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnName + " = '" + NewMasterID + "' Where " + columnName + " = '" + OldMasterID + "'")));
+                        Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update " + LANRERIAConvert.ToString(drow["table_name"]) + " Set " + columnName + " = '" + NewMasterID + "' Where " + columnName + " = '" + OldMasterID + "'")));
                     }
 
                 }
 
-                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update MapCommon Set ID1 = '" + NewMasterID + "' Where ID1 = '" + OldMasterID + "'"))); //MapCommon
-                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update MapCommon Set ID2 = '" + NewMasterID + "' Where ID2 = '" + OldMasterID + "'")));
+                Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update MapCommon Set ID1 = '" + NewMasterID + "' Where ID1 = '" + OldMasterID + "'"))); //MapCommon
+                Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Update MapCommon Set ID2 = '" + NewMasterID + "' Where ID2 = '" + OldMasterID + "'")));
 
                 if (sTable == "MstItem")
                 {
-                    Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From MstItemExtin Where ItemID = '" + OldMasterID + "'")));
+                    Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From MstItemExtin Where ItemID = '" + OldMasterID + "'")));
                 }
                 else if (sTable == "MstBusinessPartner")
                 {
-                    Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From MstBusinessPartnerExtin Where ID = '" + OldMasterID + "'")));
+                    Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From MstBusinessPartnerExtin Where ID = '" + OldMasterID + "'")));
                 }
 
-                Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From " + sTable + " Where ID = '" + OldMasterID + "'")));//delete the master
+                Queries.Add(new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML(ParamTypeML.SQL, "Delete From " + sTable + " Where ID = '" + OldMasterID + "'")));//delete the master
 
                 Queries.Add(new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveLogMerge,
                     new QueryParamML(ParamTypeML.GD, Guid.NewGuid()),

@@ -51,7 +51,13 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Date, dtTo.Date)
                     }));
                 }
-                return LANRERIAWebDataUtility.SetData(apiData, lstSetData);
+                LANRERIAServiceRetObject ret = LANRERIAWebDataUtility.SetData(apiData, lstSetData);
+                // The division setup caches the locked periods that the voucher checks read.
+                if (ret.ReturnCode == LANRERIAServiceError.OK)
+                {
+                    LANRERIAWebServiceStaticData.ClearCompanyDivisionSetup(apiData);
+                }
+                return ret;
             }
             catch (Exception ex)
             {
@@ -146,7 +152,7 @@ namespace SyreZa
         private static LANRERIAServiceRetObject ChangeDocumentStatus(APIExtendedData apiData, LANRERIAInputForUpdateDocumentStatus info, List<SetDataInfo> lstSetData, LANRERIADocumentStatus[] AllowedFrom, LANRERIADocumentStatus NewStatus, string Action)
         {
             string strErrorInfo = string.Empty;
-            string sTable = LANRERIAQueryUtility.GetTableName(info.VType, LANRERIARetrievalInfoType.Transaction);
+            string sTable = LANRERIAQueryUtility.GetTableName(info.VType, LANRERIARetrievalInfoType.Table);
             if (string.IsNullOrWhiteSpace(sTable))
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Table Name not define for VType");

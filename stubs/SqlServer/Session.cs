@@ -115,6 +115,18 @@ CREATE OR REPLACE VIEW sys.databases AS
   SELECT coalesce(s.name, n.nspname)::citext AS name, n.oid::int AS database_id
   FROM pg_namespace n LEFT JOIN public.sqlserver_names s ON s.lower_name = n.nspname
   WHERE n.nspname NOT IN ('public', 'sys', 'information_schema') AND n.nspname NOT LIKE 'pg\_%';
+-- sysobjects, syscolumns: the tables of the current database and their columns, with SQL Server's type numbers (xtype)
+CREATE OR REPLACE VIEW public.sysobjects AS
+  SELECT c.oid::int AS id, coalesce(s.name, c.relname)::citext AS name, 'U'::citext AS xtype
+  FROM pg_class c LEFT JOIN public.sqlserver_names s ON s.lower_name = c.relname
+  WHERE c.relkind = 'r' AND c.relnamespace = (SELECT oid FROM pg_namespace WHERE nspname = current_schema());
+CREATE OR REPLACE VIEW public.syscolumns AS
+  SELECT a.attrelid::int AS id, coalesce(s.name, a.attname)::citext AS name,
+    (CASE format_type(a.atttypid, NULL) WHEN 'uuid' THEN 36 WHEN 'integer' THEN 56 WHEN 'bigint' THEN 127 WHEN 'smallint' THEN 52
+      WHEN 'sqlbit' THEN 104 WHEN 'sqltinyint' THEN 48 WHEN 'numeric' THEN 106 WHEN 'double precision' THEN 62
+      WHEN 'timestamp without time zone' THEN 61 WHEN 'date' THEN 40 WHEN 'bytea' THEN 165 ELSE 231 END)::int AS xtype
+  FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid LEFT JOIN public.sqlserver_names s ON s.lower_name = a.attname
+  WHERE a.attnum > 0 AND NOT a.attisdropped AND c.relkind = 'r';
 CREATE OR REPLACE FUNCTION convert_text(timestamp, int) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
 SELECT CASE $2
   WHEN 101 THEN to_char($1, 'MM/DD/YYYY') WHEN 103 THEN to_char($1, 'DD/MM/YYYY') WHEN 104 THEN to_char($1, 'DD.MM.YYYY')

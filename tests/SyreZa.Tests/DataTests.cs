@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -22,6 +23,38 @@ namespace SyreZa.Tests
         {
             return m_Host.Call("FWDataService", operation, query, body);
         }
+
+        /// <summary>
+        /// Rows of a query on the company's data (the ad-hoc query operation, which runs it in lower case). The host cuts
+        /// a query-string value at an '=', so the queries here compare with IN.
+        /// </summary>
+        private JArray Rows(string sql)
+        {
+            return JArray.Parse((string)Data("GetMiscData", "Query=" + Uri.EscapeDataString(sql) + "&IsCompanyDB=false")["JsonDataTable"]);
+        }
+
+        /// <summary>A new voucher's common part as the entry screens send it.</summary>
+        private static object Voucher(string id, int vtype, string date, string narration)
+        {
+            var none = new { id = "", name = "" };
+            return new { ID = id, VType = vtype, VDate = date, NewMode = true, Division = new { id = Headers.DivisionID, name = "" }, Branch = none, Classification = none, Narration = narration,
+                VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "", AttachmentDetail = new object[0] };
+        }
+
+        /// <summary>A new master's common part as the entry screens send it.</summary>
+        private static object Master(string id, string name, int masterType)
+        {
+            return new { ID = id, NewMode = true, Name = name, MasterType = masterType, Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
+        }
+
+        private static object Line(string ledger, double debit, double credit)
+        {
+            return new { Ledger = new { id = ledger }, DebitCredit = debit > 0 ? 0 : 1, DebitAmount = debit, CreditAmount = credit, ConversionRate = 1.0 };
+        }
+
+        // Seeded (Seed/data.sql): two ledgers, two currencies.
+        private const string RentLedger = "5a7e0000-0000-4000-8000-00000000da01", CashLedger = "5a7e0000-0000-4000-8000-00000000da02";
+        private const string Rupee = "5a7e0000-0000-4000-8000-00000000da11", Dollar = "5a7e0000-0000-4000-8000-00000000da12";
 
         [Fact]
         public void Locked_periods_are_saved_and_read_back()
@@ -217,11 +250,14 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void Terms_and_conditions_are_saved()
+        public void Terms_and_conditions_are_saved_and_displayed()
         {
             string id = Guid.NewGuid().ToString();
-            var save = Data("SaveUpdate_TermsAndConditions", body: new { CommonInfo = new { ID = id, NewMode = true, Name = "Payment within 30 days", Inactive = false, Code = new { Prefix = "", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] } });
+            var save = Data("SaveUpdate_TermsAndConditions", body: new { CommonInfo = Master(id, "Payment within 30 days", 1035) });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var shown = Data("Display_TermsAndConditions", "ID=" + id);
+            Assert.Equal("Payment within 30 days", (string)JObject.Parse((string)shown["JsonDataTable"])["CommonInfo"]["Name"]);
         }
 
         [Fact]
@@ -234,6 +270,144 @@ namespace SyreZa.Tests
             var shown = Data("Display_ItemTariff", "ID=" + id);
             Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
             Assert.Equal("Of cotton", (string)JObject.Parse((string)shown["JsonDataTable"])["Description"]);
+        }
+
+        [Fact]
+        public void A_journal_whose_debits_differ_from_its_credits_is_refused()
+        {
+            var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1315, "15/05/2026", "Rent"), Detail = new[] { Line(RentLedger, 50, 0), Line(CashLedger, 0, 40) } });
+            Assert.Equal("Debit total 50 does not match credit total 40", (string)save["Message"]);
+        }
+
+        [Fact]
+        public void Currency_rates_from_a_date_are_read_back()
+        {
+            string query = "EffectiveFrom=01/05/2026&CurrencyID=" + Rupee;
+            var save = Data("SaveUpdate_CurrencyConversionRate", query, new[] { new { Currency = new { id = Dollar, name = "" }, Rate = 83.25 } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var rates = JArray.Parse((string)Data("Display_CurrencyConversionRate", query)["JsonDataTable"]);
+            Assert.Equal(83.25, (double)Assert.Single(rates)["Rate"]);
+        }
+
+        [Fact]
+        public void A_bank_statement_line_reconciles_a_posting()
+        {
+            // A seeded cheque payment posted on the bank ledger (Seed/data.sql), cleared by the statement's line.
+            string bank = "5a7e0000-0000-4000-8000-00000000da03";
+            var line = new { trans_id = "R1", txn_date = "20/05/2026", value_date = "21/05/2026", amount = 300.0, debit_credit = 1, cheque_no = "000777", remark = "Chq", type = "D" };
+            Assert.Equal(OK, (int)Data("SaveBankStatement", "BankGLID=" + bank, new[] { line })["ReturnCode"]);
+            string statement = (string)Rows("Select ID From LogBankStatement Where BankID IN ('" + bank + "')")[0]["id"];
+
+            var reco = Data("SaveBankReconciliation", "ClearingDateType=1", new[] { new { transaction_id = "5a7e0000-0000-4000-8000-00000000da31", statement_id = statement } });
+            Assert.True(OK == (int)reco["ReturnCode"], (string)reco["Message"]);
+            Assert.Equal(new DateTime(2026, 5, 21), (DateTime)Rows("Select ClearingDate From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da31')")[0]["clearingdate"]);
+        }
+
+        [Fact]
+        public void A_sales_enquiry_is_saved_and_displayed()
+        {
+            string id = SaveEnquiry("Mehta Traders", "9800000002");
+            var shown = Data("Display_Enquiry", "Vtype=1437&ID=" + id + "&CopyDocumentMode=false");
+            Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
+            var info = JObject.Parse((string)shown["JsonDataTable"]);
+            Assert.Equal("Steel racks", (string)Assert.Single((JArray)info["DescriptionDetail"])["Description"]);
+        }
+
+        [Fact]
+        public void An_enquiry_without_prospect_mobile_or_mail_is_refused()
+        {
+            var save = Data("SaveUpdate_Enquiry", body: EnquiryInfo(Guid.NewGuid().ToString(), "", ""));
+            Assert.Equal("Prospect, mobile number or e-mail is required", (string)save["Message"]);
+        }
+
+        [Fact]
+        public void A_document_is_cancelled_once_restored_then_force_closed()
+        {
+            string id = SaveEnquiry("Rao Stores", "9800000003");
+            Func<string, JObject> status = op => Data(op, body: new { VID = id, VType = 1437, Remark = "by test", ActionDate = "" });
+            Func<int> stored = () => (int)Rows("Select Status From EtEnquiry Where ID IN ('" + id + "')")[0]["status"];
+
+            Assert.Equal(OK, (int)status("CancelDocument")["ReturnCode"]);
+            Assert.NotEqual(OK, (int)status("CancelDocument")["ReturnCode"]);
+            Assert.NotEqual(OK, (int)status("ForceCloseDocument")["ReturnCode"]);
+            Assert.Equal(OK, (int)status("RestoreDocument")["ReturnCode"]);
+            Assert.NotEqual(OK, (int)status("RestoreDocument")["ReturnCode"]);
+            Assert.Equal(OK, (int)status("ForceCloseDocument")["ReturnCode"]);
+            Assert.Equal(8, stored());   // LANRERIADocumentStatus.Short_Close
+            Assert.Equal(3, Rows("Select ID From LogCancelRestore Where VID IN ('" + id + "')").Count);
+        }
+
+        private object EnquiryInfo(string id, string prospect, string mobile)
+        {
+            var none = new { id = "", name = "" };
+            return new { CommonInfo = Voucher(id, 1437, "17/05/2026", "Lead"), ProspectCustomer = new { id = "", name = prospect }, SourceOfLead = none, TeamOwnership = none, City = none, State = none, Currency = none,
+                MobileNo = mobile, Email = "", DescriptionDetail = new[] { new { ID = "", Description = "Steel racks", ExpectedQty = 10.0, ExpectedAmount = 5000.0 } } };
+        }
+
+        private string SaveEnquiry(string prospect, string mobile)
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_Enquiry", body: EnquiryInfo(id, prospect, mobile));
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            return id;
+        }
+
+        [Fact]
+        public void A_budget_template_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_BudgetTemplate", body: new[] { new { RowStatus = 7, CommonInfo = Master(id, "Monthly", 0), XAxis = 1, BranchWise = 1 } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var shown = JArray.Parse((string)Data("Display_BudgetTemplate", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("Monthly", (string)Assert.Single(shown)["CommonInfo"]["Name"]);
+        }
+
+        [Fact]
+        public void A_party_credit_limit_change_is_stored()
+        {
+            string party = Guid.NewGuid().ToString();
+            var limit = new { ID = Guid.NewGuid().ToString(), CreditLimit = 50000.0, MaxLimit = 60000.0, CreditDays = 30, GraceDays = 5, DateFrom = "01/05/2026", DateTo = "31/05/2026", Brand = new { id = "", name = "" }, Remark = "festive" };
+            var save = Data("SaveUpdate_BPCreditLimitAlter", "PartyID=" + party + "&SubPartyID=", new[] { limit });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(50000.0, (double)Rows("Select CreditLimit From MstBPBrandCreditLimit Where PartyID IN ('" + party + "')")[0]["creditlimit"]);
+        }
+
+        [Fact]
+        public void Cash_discount_slabs_are_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_CashDiscountMaster", body: new { CommonInfo = Master(id, "Prompt payment", 0), Code = "CD1", DiscountOn = 0,
+                Detail = new[] { new { UptoDays = 7, DiscountPercentage = 2.0 }, new { UptoDays = 15, DiscountPercentage = 1.0 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var info = JObject.Parse((string)Data("Display_CashDiscountMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal(new[] { 2.0, 1.0 }, ((JArray)info["Detail"]).Select(d => (double)d["DiscountPercentage"]));
+        }
+
+        [Fact]
+        public void A_function_is_saved_and_listed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 7, CommonInfo = Master(id, "Wedding", 852), UnderDepartmentIDs = "" } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var functions = JArray.Parse((string)Data("Display_FinctionMaster")["JsonDataTable"]);
+            Assert.Contains(functions, f => (string)f["CommonInfo"]["ID"] == id);
+        }
+
+        [Fact]
+        public void Tax_code_overrides_of_a_state_are_read_back()
+        {
+            string query = "StateID=" + Guid.NewGuid() + "&OverrideType=1", item = Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var save = Data("SaveUpdate_TaxCodeOverride", query, new[] { new { RowStatus = 7, CommonInfo = Master(Guid.NewGuid().ToString(), "", 0), Item = new { id = item, name = "" }, SlabFrom = 0, SlabTo = 1000,
+                CST = none, VAT = none, CSTWithForm = none, VATWithForm = none, IBTLocal = none, IBTCentral = none, ImportExport = none } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var rows = JArray.Parse((string)Data("Display_TaxCodeOverride", query)["JsonDataTable"]);
+            Assert.Equal(1000, (int)Assert.Single(rows)["SlabTo"]);
         }
     }
 }

@@ -11,3 +11,28 @@ INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, 
 VALUES ('5a7e0000-0000-4000-8000-0000000000e1', 456, 'PDC Received', 0, '', 0, '', 1, 4, 0, 3, 0);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-0000000000e2', 506, 'Material Requisition', 0, '', 0, '', 1, 4, 0, 3, 0);
+
+-- Automatic numbering of journal vouchers (1315), cash payments (1523) and enquiries (1437), as above.
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-00000000da21', 1315, 'Journal Voucher', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-00000000da22', 1523, 'Cash Payment', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-00000000da23', 1437, 'Enquiry', 0, '', 0, '', 1, 4, 0, 3, 0);
+
+-- Two currencies for the rate master: rupee and dollar.
+INSERT INTO MstCurrency (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000da11', 'Rupee', 'INR');
+INSERT INTO MstCurrency (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000da12', 'Dollar', 'USD');
+
+-- Ledger codes are typed in (manual numbering of the ledger master, 2039).
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-00000000da24', 2039, 'Ledger', 0, '', 0, '', 1, 4, 0, 2, 0);
+
+-- Two ledgers, the first to be merged into the second.
+INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da01', 'L1', 'Office Rent', 2039);
+INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da02', 'L2', 'Rent', 2039);
+
+-- A bank ledger and a cheque payment of 300 posted on it (20/05/2026), not yet cleared.
+INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da03', 'L3', 'State Bank', 2039);
+INSERT INTO EtTransactionMaster (ID, VID, DivisionID, VDate, GLID, Amount, DebitCredit)
+VALUES ('5a7e0000-0000-4000-8000-00000000da31', '5a7e0000-0000-4000-8000-00000000da32', '5a7e0000-0000-4000-8000-000000000002', '20/05/2026', '5a7e0000-0000-4000-8000-00000000da03', 300, 1);
