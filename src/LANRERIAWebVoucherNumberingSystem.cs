@@ -108,7 +108,7 @@ namespace SyreZa
             strErrorInfo = string.Empty;
 
             // Without a table name for the type, the caller's number is returned unchanged.
-            string TableName = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.MS);
+            string TableName = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.Table);
 
             if (string.IsNullOrWhiteSpace(TableName))
             {
@@ -231,7 +231,7 @@ namespace SyreZa
             string[] types = null;
             string result = string.Empty;
             LANRERIAReinitializationType reinit_type = voucher_number_config.ReinitializationType;
-            string TableName = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.MS);
+            string TableName = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.Table);
             string idFilter = string.Empty;
 
             string queryFilter = string.Empty;
@@ -1266,7 +1266,7 @@ namespace SyreZa
         {
             string[] types = null;
             string result = string.Empty;
-            string TableName = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.MS);
+            string TableName = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.Table);
             string idFilter = string.Empty;
 
             string queryFilter = string.Empty;

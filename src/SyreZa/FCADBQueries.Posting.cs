@@ -18,6 +18,15 @@ namespace SyreZa
                 "Select * From ConDashboard Where WidgetType = {0}"));
             #endregion
 
+            #region Default ledgers
+            // FWConfigurationFunction.Display_DefaultGLSetup (GetDefaultAccount, which every financial posting reads):
+            // {0}: the default ledger types as a comma list, {1}: criteria text on MapItemGL.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMapItemSPGL, new LANRERIAQuery(
+                "Select MapItemGL.Type, MapItemGL.GLID, G.Name as GLName, MapItemGL.SLID, S.Name as SLName From MapItemGL " +
+                "Left Outer Join MstLedger G On G.ID = MapItemGL.GLID Left Outer Join MstSubLedger S On S.ID = MapItemGL.SLID " +
+                "Where MapItemGL.Type In ({0}) {1}"));
+            #endregion
+
             #region Numbering
             // {0}: criteria text (" And ObjectID = n").
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConDocNumber, new LANRERIAQuery(

@@ -547,5 +547,9 @@ namespace SyreZa
         [OperationContract]
         [WebGet(UriTemplate = "GetDashboardData", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject GetDashboardData();
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", UriTemplate = "SaveUpdate_UserDashboardMapping?UserID={UserID}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        LANRERIAServiceRetObject SaveUpdate_UserDashboardMapping(string UserID, LANRERIAWebUserDashboardMappingConfiguration info);
     }
 }

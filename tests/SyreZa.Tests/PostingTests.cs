@@ -15,6 +15,10 @@ namespace SyreZa.Tests
         private const int OK = 8000;
         private const int SalesInvoice = 2280;      // LANRERIAMenuMaster.frmSalesInvoice
         private const int JournalVoucher = 1315;    // LANRERIAMenuMaster.JournalVoucher
+        private const int DirectJournalVoucher = 1955;
+        private const string Ledger1 = "5a7e0000-0000-4000-8000-0000000000a1";   // Seed/posting.sql
+        private const string Ledger2 = "5a7e0000-0000-4000-8000-0000000000a2";
+        private const string TDSLedger = "5a7e0000-0000-4000-8000-0000000000a3";
         private readonly HostFixture m_Host;
 
         public PostingTests(HostFixture host)
@@ -24,7 +28,7 @@ namespace SyreZa.Tests
 
         private static void Ok(JObject ret)
         {
-            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.True(OK == (int?)ret["ReturnCode"], ret.ToString());
         }
 
         private static JToken Data(JObject ret)
@@ -133,5 +137,138 @@ namespace SyreZa.Tests
             Assert.True(string.IsNullOrEmpty((string)bands[1]["Level4"]["AuthGroup"]["id"]));
             Assert.Equal(999999999999d, (double)bands[1]["ToAmount"]);
         }
-    }
+    
+        private static object JournalVoucher_(string id, double debit, double credit, string ledgerDr, string ledgerCr, string date = "10/05/2026")
+        {
+            return new
+            {
+                CommonInfo = new { ID = id, VType = DirectJournalVoucher, VDate = date, NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Accrual" },
+                Detail = new[]
+                {
+                    new { Ledger = new { id = ledgerDr }, DebitCredit = 0, DebitAmount = debit, CreditAmount = 0.0 },
+                    new { Ledger = new { id = ledgerCr }, DebitCredit = 1, DebitAmount = 0.0, CreditAmount = credit }
+                }
+            };
+        }
+
+        /// <summary>Rows of a query on the company's data (GetMiscData: lower-case column names; the query string takes no '=').</summary>
+        private JArray Rows(string sql)
+        {
+            JObject ret = m_Host.Call("FWDataService", "GetMiscData", "Query=" + Uri.EscapeDataString(sql) + "&IsCompanyDB=false");
+            Ok(ret);
+            return string.IsNullOrEmpty((string)ret["JsonDataTable"]) ? new JArray() : JArray.Parse((string)ret["JsonDataTable"]);
+        }
+
+        [Fact]
+        public void A_saved_journal_voucher_posts_equal_debits_and_credits_to_the_ledgers()
+        {
+            string id = Guid.NewGuid().ToString();
+            Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: JournalVoucher_(id, 1500, 1500, Ledger1, Ledger2)));
+
+            JArray rows = Rows("Select GLID, DebitCredit, Amount From EtTransactionMaster Where VID In ('" + id + "')");
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(1500d, rows.Where(r => (int)r["debitcredit"] == 0).Sum(r => (double)r["amount"]));
+            Assert.Equal(1500d, rows.Where(r => (int)r["debitcredit"] == 1).Sum(r => (double)r["amount"]));
+        }
+
+        [Fact]
+        public void A_journal_voucher_whose_debits_and_credits_differ_is_not_posted()
+        {
+            string id = Guid.NewGuid().ToString();
+            JObject ret = m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: JournalVoucher_(id, 1500, 1000, Ledger1, Ledger2));
+
+            Assert.NotEqual(OK, (int)ret["ReturnCode"]);
+            Assert.Equal("Debit total 1500 does not match credit total 1000", (string)ret["Message"]);
+            Assert.Empty(Rows("Select ID From EtTransactionMaster Where VID In ('" + id + "')"));
+        }
+
+        [Fact]
+        public void The_tds_deducted_from_a_creditor_is_credited_to_the_tds_ledger_and_the_voucher_stays_balanced()
+        {
+            string id = Guid.NewGuid().ToString();
+            var jv = new
+            {
+                CommonInfo = new { ID = id, VType = DirectJournalVoucher, VDate = "11/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Contract work" },
+                Detail = new object[]
+                {
+                    new { Ledger = new { id = Ledger1 }, DebitCredit = 0, DebitAmount = 10000.0, CreditAmount = 0.0 },
+                    new { Ledger = new { id = Ledger2 }, DebitCredit = 1, DebitAmount = 0.0, CreditAmount = 10000.0,
+                          LedgerUIProperty = new { IsParty = true, LedgerGroupNature = "Sundry Creditors" },
+                          TDSInfo = new { TotalTDS = 1000.0, GrossAmount = 10000.0, TDSRate = 10.0, TDSLedger = new { id = TDSLedger } } }
+                }
+            };
+            Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: jv));
+
+            JArray rows = Rows("Select GLID, DebitCredit, Amount From EtTransactionMaster Where VID In ('" + id + "')");
+            JToken tds = Assert.Single(rows, r => (string)r["glid"] == TDSLedger);
+            Assert.Equal(1, (int)tds["debitcredit"]);
+            Assert.Equal(1000d, (double)tds["amount"]);
+            Assert.Equal(rows.Where(r => (int)r["debitcredit"] == 0).Sum(r => (double)r["amount"]), rows.Where(r => (int)r["debitcredit"] == 1).Sum(r => (double)r["amount"]));
+        }
+
+        [Fact]
+        public void Numbering_continues_the_series_within_a_month_and_restarts_it_in_the_next()
+        {
+            const int AdjustmentVoucher = 1954;
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: new
+            {
+                DocumentID = AdjustmentVoucher,
+                PrefixReq = 1,
+                AutoPrefixDetail = new[] { new { Prefix = "AV/", Component = 15, NameStyle = 0, NumberOfCharacter = 0 } },   // Date_YYYY
+                Suffixreq = 1,
+                AutoSuffixDetail = new[] { new { Prefix = "-", Component = 14, NameStyle = 0, NumberOfCharacter = 0 } },   // Date_MM
+                Startfrom = 1,
+                NoOfDigits = 3,
+                ReinitializationType = 2,           // Monthly
+                CodeAutoMannual = 3,                // Auto
+                SeriesDocument = AdjustmentVoucher
+            }));
+            string id = Guid.NewGuid().ToString();
+            var jv = new
+            {
+                CommonInfo = new { ID = id, VType = AdjustmentVoucher, VDate = "15/06/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Adjustment" },
+                Detail = new[]
+                {
+                    new { Ledger = new { id = Ledger1 }, DebitCredit = 0, DebitAmount = 50.0, CreditAmount = 0.0 },
+                    new { Ledger = new { id = Ledger2 }, DebitCredit = 1, DebitAmount = 0.0, CreditAmount = 50.0 }
+                }
+            };
+            Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: jv));
+            JToken saved = Assert.Single(Rows("Select Prefix, VNo, Suffix From EtJournalVoucher Where ID In ('" + id + "')"));
+            Assert.Equal("AV/2026", (string)saved["prefix"]);
+            Assert.Equal(1, (int)saved["vno"]);
+            Assert.Equal("-06", (string)saved["suffix"]);
+
+            Func<string, JToken> next = date => Data(m_Host.Call("FWConfigurationService", "GenerateDocumentNumber",
+                body: new { VoucherType = AdjustmentVoucher, VoucherDate = date, DivisionID = Headers.DivisionID, PrefixDependOnUIIndex = -1 }));
+            Assert.Equal(2, (int)next("20/06/2026")["Num"]);
+            JToken july = next("02/07/2026");
+            Assert.Equal(1, (int)july["Num"]);
+            Assert.Equal("-07", (string)july["Suffix"]);
+        }
+
+        [Fact]
+        public void A_saved_expense_widget_shows_this_months_posted_indirect_expenses_in_thousands()
+        {
+            const int DirectIndirectExpenses = 20;  // LANRERIADashboardWidgetType.Admin_DirectIndirectExpenses
+            Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID,
+                new { KeyFigureList = new object[0], WidgetList = new[] { new { WidgetType = DirectIndirectExpenses, DataType = 1, Sequence = 1 } } }));   // Chart
+            JToken dashboard;
+            try
+            {
+                Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: JournalVoucher_(Guid.NewGuid().ToString(), 2500, 2500, Ledger1, Ledger2, DateTime.Now.ToString("dd/MM/yyyy"))));
+                dashboard = Data(m_Host.Call("FWDataService", "GetDashboardData"));
+            }
+            finally
+            {
+                // The other dashboard tests expect the user without a saved layout.
+                Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID, new { KeyFigureList = new object[0], WidgetList = new object[0] }));
+            }
+
+            JToken widget = Assert.Single(dashboard["WidgetItems"]);
+            Assert.Equal("Indirect/Direct Expenses", (string)widget["Title"]);
+            JToken month = Assert.Single(JArray.Parse((string)widget["Data"]), m => (string)m["tmonth"] == DateTime.Now.ToString("MM - yyyy"));
+            Assert.Equal(2.5, (double)month["indirectexpense"]);
+        }
+}
 }
