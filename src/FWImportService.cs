@@ -56,12 +56,13 @@ namespace SyreZa
             if (formatDt == null) {
                 return FWUtilityFunction.ReturnWithQuery (new LANRERIAServiceRetObject (LANRERIAServiceError.UnknownError, "Unable to convert Data into Table"));
             }
-            // Column remapping happens only when the menu item is a master import and a saved
-            // layout name was given. In every other case colMapping stays empty and formatDt keeps
-            // the column names produced by the JSON conversion. The renaming changes formatDt
-            // only, so importers that receive the dynamic object never see the letter names.
-            if (LANRERIAWebServiceStaticData.GetMenuItemProperty (master_type).UICategory == FCAUICategory.MasterImport && !string.IsNullOrWhiteSpace(format_name)) {
-                // only for master import, we have custom excel mapping
+            // Column remapping happens when a saved layout name was given for anything but a
+            // master (masters are read by their column names). In every other case colMapping
+            // stays empty and formatDt keeps the column names produced by the JSON conversion. The
+            // renaming changes formatDt only, so importers that receive the dynamic object never
+            // see the letter names.
+            if (LANRERIAWebServiceStaticData.GetMenuItemProperty (master_type).UICategory != FCAUICategory.Master && !string.IsNullOrWhiteSpace(format_name)) {
+                // masters excepted, we have custom excel mapping
                 List<LANRERIAWebExcelColumnMapping> cols = FWImportFunction.GetExcelColumnMapping (extData, master_type, format_name, out debugInfo);
                 // An unknown layout name, or one with no columns, stops the import rather than
                 // falling back to the unmapped table.

@@ -5,7 +5,6 @@ namespace LANRERIAIntUtility
     public enum FCAUICategory
     {
         AuthorizationMaster = 1,
-        Vouchers = 2,
         SaveOnMasterUnsecured = 3,
         SaveOnMasterSecured = 4,
         MasterImport = 5,
@@ -15,6 +14,8 @@ namespace LANRERIAIntUtility
         Voucher = 9,
         Reports = 10,
         Transaction = 11,
-        InventoryChallan = 12
+        InventoryChallan = 12,
+        // Inventory vouchers: the challans (GetLinkageVouchers reads the parent documents only challans carry).
+        Vouchers = InventoryChallan
     }
 }

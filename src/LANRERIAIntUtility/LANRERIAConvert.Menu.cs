@@ -5,7 +5,8 @@ using System.Linq;
 namespace LANRERIAIntUtility
 {
     /// <summary>
-    /// What a menu item (document kind) is, worked out from its names: whether it is a master, a setup, a report,
+    /// What a menu item (document kind) is: its category as the program's code groups the kind (GetMainMenuType),
+    /// else worked out from its names; from its names: whether it is a master, a setup, a report,
     /// a voucher, a challan or another transaction; whether it sells or buys; whether stock comes in or goes out;
     /// and what follows from that (the party's side, the billing setup, the parent documents). A menu value
     /// stands under several names; all of them are read ("SalesReturn" is a sale and inward).
@@ -52,8 +53,119 @@ namespace LANRERIAIntUtility
             return MenuHas(menu, "payment", "bankreceipt", "cashreceipt", "chequesreceipt", "journal", "contra", "banktransfer");
         }
 
+        /// <summary>
+        /// The kinds of menu the program's own code groups, each under the category its callers need: the import
+        /// service hands each document kind to the importer of its kind, and each master to a master importer.
+        /// Orders, invoices, requisitions, production, stock adjustments and receipt/issue documents are
+        /// transactions (RightToEdit checks their Alter right, GetProcessedDocuments lists them); journal and
+        /// cash/bank vouchers are vouchers (their authorization goes by amount); deliveries, challans and goods
+        /// receipts are inventory challans (inventory vouchers: they carry their parent documents and the
+        /// receipt/issue setup); the import screens are master imports.
+        /// </summary>
+        private static readonly Dictionary<LANRERIAMenuMaster, FCAUICategory> m_MenuCategory = BuildMenuCategory();
+
+        private static Dictionary<LANRERIAMenuMaster, FCAUICategory> BuildMenuCategory()
+        {
+            Dictionary<LANRERIAMenuMaster, FCAUICategory> dicCategory = new Dictionary<LANRERIAMenuMaster, FCAUICategory>();
+            AddMenuCategory(dicCategory, FCAUICategory.MasterImport, LANRERIAMenuMaster.ImportExcel, LANRERIAMenuMaster.ImportData);
+            AddMenuCategory(dicCategory, FCAUICategory.Voucher,
+                LANRERIAMenuMaster.JournalVoucher, LANRERIAMenuMaster.CreditNote, LANRERIAMenuMaster.DebitNote, LANRERIAMenuMaster.AdjustVoucher,
+                LANRERIAMenuMaster.InterestVoucher, LANRERIAMenuMaster.TaxVoucher, LANRERIAMenuMaster.CashVoucher, LANRERIAMenuMaster.BankVoucher,
+                LANRERIAMenuMaster.PaymentVoucher, LANRERIAMenuMaster.ReceiptVoucher, LANRERIAMenuMaster.ServicePayments,
+                LANRERIAMenuMaster.ServiceReceipts, LANRERIAMenuMaster.BankStatement);
+            AddMenuCategory(dicCategory, FCAUICategory.InventoryChallan,
+                LANRERIAMenuMaster.DeliveryNote, LANRERIAMenuMaster.ShipmentNote, LANRERIAMenuMaster.SalesReturn, LANRERIAMenuMaster.PartyReturn,
+                LANRERIAMenuMaster.DeliveryChallan, LANRERIAMenuMaster.DeliveryChallanJW, LANRERIAMenuMaster.ReceiptNoteJW,
+                LANRERIAMenuMaster.GoodsReceiptNote, LANRERIAMenuMaster.DCRegister, LANRERIAMenuMaster.StoreIssueJW, LANRERIAMenuMaster.ServiceDCReceipt,
+                LANRERIAMenuMaster.ServiceDCDelivery, LANRERIAMenuMaster.JobDelivery, LANRERIAMenuMaster.JobWorkShopDelivery, LANRERIAMenuMaster.InOutPass,
+                LANRERIAMenuMaster.CapitalGoodsReceiptNote, LANRERIAMenuMaster.JWDeliveryGRN, LANRERIAMenuMaster.DefectiveSaleReceipt,
+                LANRERIAMenuMaster.WarrantyPendingClaims);
+            AddMenuCategory(dicCategory, FCAUICategory.Transaction,
+                LANRERIAMenuMaster.SalesOrder, LANRERIAMenuMaster.PurchaseOrder, LANRERIAMenuMaster.PurchaseReturn, LANRERIAMenuMaster.Quotation,
+                LANRERIAMenuMaster.SAO, LANRERIAMenuMaster.SalesOrderReturn, LANRERIAMenuMaster.SalesOrderCSR, LANRERIAMenuMaster.PreSales,
+                LANRERIAMenuMaster.PreSalesCSR, LANRERIAMenuMaster.Estimation, LANRERIAMenuMaster.EstimationCSR, LANRERIAMenuMaster.CommercialInvoice,
+                LANRERIAMenuMaster.CommercialInvoiceCSR, LANRERIAMenuMaster.InstallationOrder, LANRERIAMenuMaster.InstallationOrderCSR,
+                LANRERIAMenuMaster.ProdOrder, LANRERIAMenuMaster.ProdOrderRequest, LANRERIAMenuMaster.ProdOrderRequestCSR,
+                LANRERIAMenuMaster.RequisitionQuotation, LANRERIAMenuMaster.SupplierOfferAssessment, LANRERIAMenuMaster.ProdPlanning,
+                LANRERIAMenuMaster.ProdRouting, LANRERIAMenuMaster.ProdOrderSplit, LANRERIAMenuMaster.ProdPlanEntry, LANRERIAMenuMaster.EstimationTender,
+                LANRERIAMenuMaster.BOMHistory, LANRERIAMenuMaster.ProdOrderHistory, LANRERIAMenuMaster.WorkOrderHistory, LANRERIAMenuMaster.PaymentRequest,
+                LANRERIAMenuMaster.InterbranchIssue, LANRERIAMenuMaster.InterbranchReceipt, LANRERIAMenuMaster.InterbranchOrder,
+                LANRERIAMenuMaster.InterbranchTransfer, LANRERIAMenuMaster.InterbranchIssueReturn, LANRERIAMenuMaster.InterbranchReceiptReturn,
+                LANRERIAMenuMaster.Invoice, LANRERIAMenuMaster.InvoiceRegister, LANRERIAMenuMaster.TDSVoucher, LANRERIAMenuMaster.PayableVoucher,
+                LANRERIAMenuMaster.ReceivableVoucher, LANRERIAMenuMaster.Payable, LANRERIAMenuMaster.RetailBilling, LANRERIAMenuMaster.ParkedTrans,
+                LANRERIAMenuMaster.POSReturn, LANRERIAMenuMaster.InvRegRetInvType, LANRERIAMenuMaster.Receivable, LANRERIAMenuMaster.PartyReturnRegister,
+                LANRERIAMenuMaster.RetailerInvoiceSales, LANRERIAMenuMaster.RetailerInvoiceReturn, LANRERIAMenuMaster.ExportInvoice,
+                LANRERIAMenuMaster.RetPayablePayment, LANRERIAMenuMaster.RetPayable, LANRERIAMenuMaster.CreditRefund,
+                LANRERIAMenuMaster.StockWriteOff, LANRERIAMenuMaster.StockAdjustJW, LANRERIAMenuMaster.PhysicalStockVerification,
+                LANRERIAMenuMaster.ExpenseClaim, LANRERIAMenuMaster.EmpAdvance, LANRERIAMenuMaster.JobBookingRepair, LANRERIAMenuMaster.LeaveApplication,
+                LANRERIAMenuMaster.ProdMaterialConsumption, LANRERIAMenuMaster.ProductionIssue, LANRERIAMenuMaster.StdTransformation,
+                LANRERIAMenuMaster.ProdOutputReceipt, LANRERIAMenuMaster.LabourProdOutputReceipt, LANRERIAMenuMaster.SamplePreparationProcess,
+                LANRERIAMenuMaster.GRNIssueProcess, LANRERIAMenuMaster.ProdProgressMonitoring, LANRERIAMenuMaster.MRNIssue,
+                LANRERIAMenuMaster.ProdMaterialConfirmation, LANRERIAMenuMaster.ProdOperationConfirmation, LANRERIAMenuMaster.ProdPlanConfirmation,
+                LANRERIAMenuMaster.JobReceiptForRepair, LANRERIAMenuMaster.JobCardRepair, LANRERIAMenuMaster.JobPickingAndRepair,
+                LANRERIAMenuMaster.GatePass, LANRERIAMenuMaster.InspectionOut, LANRERIAMenuMaster.FAShiftAssetLocation,
+                LANRERIAMenuMaster.ServiceRepairReceiptIssue, LANRERIAMenuMaster.RMoveToJobReceipt, LANRERIAMenuMaster.RMoveToJobDelivery,
+                LANRERIAMenuMaster.CRoomToJobReceipt, LANRERIAMenuMaster.CRoomToJobDelivery, LANRERIAMenuMaster.JobReceiptAndRepair,
+                LANRERIAMenuMaster.RMReceiptIssueService, LANRERIAMenuMaster.ServMaterialModification, LANRERIAMenuMaster.SAOMaterialModification,
+                LANRERIAMenuMaster.PSMaterialModification, LANRERIAMenuMaster.WorkOrderCSR, LANRERIAMenuMaster.GarWorkOrder, LANRERIAMenuMaster.JobCard,
+                LANRERIAMenuMaster.GarJobCard, LANRERIAMenuMaster.TertiarySalesRegistration, LANRERIAMenuMaster.WorkOrder);
+            AddMenuCategory(dicCategory, FCAUICategory.Master,
+                LANRERIAMenuMaster.OpeningStock, LANRERIAMenuMaster.RetailMaster, LANRERIAMenuMaster.Division, LANRERIAMenuMaster.ESIDispMaster,
+                LANRERIAMenuMaster.LeaveMaster, LANRERIAMenuMaster.LoanScheme, LANRERIAMenuMaster.ITDeductionMaster, LANRERIAMenuMaster.TenderType,
+                LANRERIAMenuMaster.GL, LANRERIAMenuMaster.Employee, LANRERIAMenuMaster.Party, LANRERIAMenuMaster.CUSTOMER, LANRERIAMenuMaster.SUPPLIER,
+                LANRERIAMenuMaster.FA_OtherParty, LANRERIAMenuMaster.Lead, LANRERIAMenuMaster.Transporter, LANRERIAMenuMaster.Agent,
+                LANRERIAMenuMaster.Consignee, LANRERIAMenuMaster.ItemGroups, LANRERIAMenuMaster.ItemGroupLvl1, LANRERIAMenuMaster.ItemGroupLvl2,
+                LANRERIAMenuMaster.ItemGroupLvl3, LANRERIAMenuMaster.ItemGroupLvl4, LANRERIAMenuMaster.Item, LANRERIAMenuMaster.Composition,
+                LANRERIAMenuMaster.KITAssemblies, LANRERIAMenuMaster.ServiceActivities, LANRERIAMenuMaster.ItemSubGroup,
+                LANRERIAMenuMaster.ItemSubGroupLvl1, LANRERIAMenuMaster.ItemSubGroupLvl2, LANRERIAMenuMaster.ItemSubGroupLvl3,
+                LANRERIAMenuMaster.ItemSubGroupLvl4, LANRERIAMenuMaster.CashDiscount, LANRERIAMenuMaster.Bank, LANRERIAMenuMaster.Currency,
+                LANRERIAMenuMaster.HSNCodeMaster, LANRERIAMenuMaster.GSTTaxCode, LANRERIAMenuMaster.ProductGroupMaster,
+                LANRERIAMenuMaster.CustomerGroup, LANRERIAMenuMaster.SupplierGroup, LANRERIAMenuMaster.OtherPartyGroup, LANRERIAMenuMaster.Program,
+                LANRERIAMenuMaster.ESIZoneMaster, LANRERIAMenuMaster.ESIDivisionMaster, LANRERIAMenuMaster.ReligionMaster,
+                LANRERIAMenuMaster.EmpCasteMaster, LANRERIAMenuMaster.MaritalStatus, LANRERIAMenuMaster.ModeOfTravel, LANRERIAMenuMaster.EmpStateMaster,
+                LANRERIAMenuMaster.EmpNationMaster, LANRERIAMenuMaster.EmpZoneMaster, LANRERIAMenuMaster.EmpDivisionMaster,
+                LANRERIAMenuMaster.EmpFunctionMaster, LANRERIAMenuMaster.EmpResidentSt, LANRERIAMenuMaster.EmpFacility, LANRERIAMenuMaster.EmpAttendType,
+                LANRERIAMenuMaster.BloodGroup, LANRERIAMenuMaster.JobGroup, LANRERIAMenuMaster.BranchType, LANRERIAMenuMaster.PenaltyTypeMaster,
+                LANRERIAMenuMaster.FieldSalesPerson, LANRERIAMenuMaster.FA_GenCategory, LANRERIAMenuMaster.FA_BFlowCategory,
+                LANRERIAMenuMaster.FA_AccessCategory, LANRERIAMenuMaster.BarCoding, LANRERIAMenuMaster.BusinessType, LANRERIAMenuMaster.FiscalYear,
+                LANRERIAMenuMaster.Industry, LANRERIAMenuMaster.FA_AssetStatus, LANRERIAMenuMaster.EmployeeType, LANRERIAMenuMaster.AssetMaster,
+                LANRERIAMenuMaster.Area, LANRERIAMenuMaster.Region, LANRERIAMenuMaster.Territory, LANRERIAMenuMaster.Route,
+                LANRERIAMenuMaster.UnitOfMeasure, LANRERIAMenuMaster.Brand, LANRERIAMenuMaster.EmpGradeMaster, LANRERIAMenuMaster.EmpDepartmentMaster,
+                LANRERIAMenuMaster.EmpSubDepartmentMaster, LANRERIAMenuMaster.DesignationMaster, LANRERIAMenuMaster.SalaryCode,
+                LANRERIAMenuMaster.PayGroup, LANRERIAMenuMaster.EOLMaster, LANRERIAMenuMaster.TaxRegimeMaster, LANRERIAMenuMaster.EmpHierarchy,
+                LANRERIAMenuMaster.FitmentType, LANRERIAMenuMaster.VehicleCategory, LANRERIAMenuMaster.VehiclePStatus, LANRERIAMenuMaster.VehicleOwner,
+                LANRERIAMenuMaster.JobCategory, LANRERIAMenuMaster.ServiceCenter, LANRERIAMenuMaster.ExecutionType, LANRERIAMenuMaster.ECardType,
+                LANRERIAMenuMaster.AMCMaster, LANRERIAMenuMaster.VehicleMake, LANRERIAMenuMaster.VehicleModel, LANRERIAMenuMaster.VehicleColor,
+                LANRERIAMenuMaster.FuelType, LANRERIAMenuMaster.ServiceType, LANRERIAMenuMaster.InsuranceCompany, LANRERIAMenuMaster.SubLedger,
+                LANRERIAMenuMaster.ProjectMaster, LANRERIAMenuMaster.ProjectGroup, LANRERIAMenuMaster.SubParty, LANRERIAMenuMaster.SalesTeam,
+                LANRERIAMenuMaster.User, LANRERIAMenuMaster.PrintingPress, LANRERIAMenuMaster.BranchOutlet, LANRERIAMenuMaster.OtherBranch);
+            return dicCategory;
+        }
+
+        /// <summary>A menu value named under several spellings keeps the first category it is given.</summary>
+        private static void AddMenuCategory(Dictionary<LANRERIAMenuMaster, FCAUICategory> dicCategory, FCAUICategory category, params LANRERIAMenuMaster[] menus)
+        {
+            foreach (LANRERIAMenuMaster menu in menus)
+            {
+                if (!dicCategory.ContainsKey(menu))
+                {
+                    dicCategory.Add(menu, category);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The menu's category: the kinds the program's code groups (m_MenuCategory) as grouped there; any other
+        /// menu by the words of its names (designers, reports, setups, authorization groups, masters, challans,
+        /// finance vouchers, and transactions for the rest).
+        /// </summary>
         public static FCAUICategory GetMainMenuType(LANRERIAMenuMaster menu)
         {
+            FCAUICategory category;
+            if (m_MenuCategory.TryGetValue(menu, out category))
+            {
+                return category;
+            }
             if (MenuHas(menu, "designer"))
             {
                 return FCAUICategory.W_Report_Designer;
@@ -69,10 +181,6 @@ namespace LANRERIAIntUtility
             if (MenuHas(menu, "authorizationgroup", "authorizationmaster"))
             {
                 return FCAUICategory.AuthorizationMaster;
-            }
-            if (MenuHas(menu, "import"))
-            {
-                return FCAUICategory.MasterImport;
             }
             if (MenuHas(menu, "master", "mst", "category", "group", "pricelist"))
             {

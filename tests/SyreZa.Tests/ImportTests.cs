@@ -27,9 +27,19 @@ namespace SyreZa.Tests
             return new { Description = description, ExcelColumnNo = excelColumn, Remark = "" };
         }
 
-        private JObject Import(string masterType, object[] sheetRows)
+        private JObject Import(string masterType, object[] sheetRows, string formatName = "")
         {
-            return m_Host.Call(Service, "Import_Master", "master_type=" + masterType + "&format_name=&json_data=" + Uri.EscapeDataString(JsonConvert.SerializeObject(sheetRows)));
+            return m_Host.Call(Service, "Import_Master", "master_type=" + masterType + "&format_name=" + Uri.EscapeDataString(formatName) + "&json_data=" + Uri.EscapeDataString(JsonConvert.SerializeObject(sheetRows)));
+        }
+
+        /// <summary>Saves the format (fields in sheet columns A, B, C ...) and imports the rows, whose properties come in that order.</summary>
+        private JObject ImportWithFormat(string masterType, string[] fields, object[] sheetRows)
+        {
+            string format = masterType + " sheet";
+            JObject saved = m_Host.Call(Service, "SaveExcelColumnMapping", "vtype=" + masterType + "&format_name=" + Uri.EscapeDataString(format),
+                fields.Select((field, i) => Column(field, ((char)('A' + i)).ToString())).ToArray());
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            return Import(masterType, sheetRows, format);
         }
 
         [Fact]
@@ -91,6 +101,32 @@ namespace SyreZa.Tests
 
             JObject empty = Import("SalesOrder", new object[0]);
             Assert.Equal("No row to import", (string)empty["Message"]);
+        }
+
+        [Fact]
+        public void Each_kind_of_document_reads_its_sheet_through_the_saved_format()
+        {
+            // Orders, invoices, journal and cash/bank vouchers, deliveries, stock adjustment, production order,
+            // requisition, inter-branch and material issue: the format's VoucherNo column (C) is not in the sheet.
+            foreach (string kind in new[] { "SalesOrder", "Invoice", "JournalVoucher", "CashVoucher", "DeliveryNote", "StockWriteOff",
+                "ProdOrder", "ProdOrderRequest", "InterbranchIssue", "ProductionIssue" })
+            {
+                JObject ret = ImportWithFormat(kind, new[] { "Narration", "Party", "VoucherNo" }, new object[] { new { Narration = "From the sheet", Party = "Someone" } });
+                Assert.True("VoucherNo not exist " == (string)ret["Message"], kind + ": " + (string)ret["Message"]);
+            }
+        }
+
+        [Fact]
+        public void Document_rows_without_a_voucher_number_or_with_an_unknown_item_are_reported_failed()
+        {
+            JObject ret = ImportWithFormat("Invoice", new[] { "VoucherNo", "Item", "Qty" }, new object[] {
+                new { VoucherNo = "", Item = "Import Item", Qty = 1 },
+                new { VoucherNo = "INV-1", Item = "No such item", Qty = 1 } });
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JArray failed = JArray.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(new[] { "0:VoucherNo cannot be left blank", "1:Item Not Proper" },
+                failed.Take(2).Select(row => (string)row["RowNo"] + ":" + (string)row["Reason"]));
         }
     }
 }
