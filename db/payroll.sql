@@ -234,7 +234,7 @@ CREATE TABLE PayEtLoan (
     Suffix nvarchar(500) NULL,
     VDate datetime NULL,
     VType int NULL,
-    DocumentStatus int NULL,
+    Status int NULL,
     ApprovalStatus int NULL,
     CombinedVNo nvarchar(500) NULL,
     EmpID uniqueidentifier NULL,

@@ -261,8 +261,11 @@ namespace SyreZa
 
                 // The MySQL login-expiry update runs only after the primary voucher save succeeds,
                 // as a separate SetData call, so the two databases are not written in one
-                // transaction. When the list is empty, the result is whatever SetData and
-                // ReturnWithQuery give for no queries.
+                // transaction. With no login expiry to write, the voucher save's result stands.
+                if (lstqueryInfoMySql.Count == 0)
+                {
+                    return ro;
+                }
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, lstqueryInfoMySql));
             }
             catch (Exception ex)

@@ -700,6 +700,7 @@ namespace SyreZa
                         }
 
                         strQuery = strQuery.Replace("LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER", "GetRowsINList");
+                        if (strQuery.Contains("LANRERIA_QUERY_FORMAT")) strQuery = LANRERIAQueryUtility.BuildQuery(null, strQuery, out string[] _, null);
 
                         strQuery = ChangeQueryAsPerDBMode(strQuery);
 

@@ -149,6 +149,107 @@ namespace SyreZa.Tests
             Assert.StartsWith("01/04/2026", (string)emp["JoiningInfo"]["JoiningDate"]);
         }
 
+        private const string EmpID = "5a7e0000-0000-4000-8000-000000000a03";
+        private const string LeaveID = "5a7e0000-0000-4000-8000-000000000a02";
+        private const string NoTerminal = "00000000-0000-0000-0000-000000000000";
+        private static readonly object AllEmployees = new { SalaryWages = 1 };
+
+        /// <summary>The common part of a new document of the test division: its ID, type and date.</summary>
+        private static object Voucher(string id, int vtype, string vdate)
+        {
+            return new { ID = id, VType = vtype, VDate = vdate, NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "", AttachmentDetail = new object[0] };
+        }
+
+        [Fact]
+        public void A_days_attendance_is_shown_with_its_in_time()
+        {
+            var marks = new[] { new { EmpInfo = new { ID = EmpID }, Presence = 2, InDateTime = "10/02/2026 09:05:00", OutDateTime = "10/02/2026 18:00:00" } };
+            Ok(m_Host.Call(Service, "Save_DailyAttendance", "ForDate=10/02/2026&TerminalID=" + NoTerminal, marks));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=10/02/2026&InputType=0&TerminalID=" + NoTerminal, AllEmployees)));
+
+            Assert.Equal(2, (int)row["Presence"]);
+            Assert.Contains("09:05", (string)row["InDateTime"]);
+        }
+
+        [Fact]
+        public void A_leave_application_is_displayed_with_its_days()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var detail = new[] { new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = "02/03/2026", ToDate = "03/03/2026", Days = 2.0, Reason = "Family" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(id, 1348, "01/03/2026"), Employee = new { id = EmpID }, lstDetail = detail }));
+
+            JToken leave = Data(m_Host.Call(Service, "Display_LeaveApplication", "Vtype=LeaveApplication&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(2.0, (double)Assert.Single((JArray)leave["lstDetail"])["Days"]);
+        }
+
+        [Fact]
+        public void A_resignation_is_displayed_with_its_relieving_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Resignation", body: new { CommonInfo = Voucher(id, 1511, "01/06/2026"), Employee = new { id = EmpID }, Reason = "Higher studies", DesiredDate = "30/06/2026", ReleavingDate = "30/06/2026" }));
+
+            JToken resignation = Data(m_Host.Call(Service, "Display_Resignation", "ID=" + id));
+
+            Assert.StartsWith("30/06/2026", (string)resignation["ReleavingDate"]);
+        }
+
+        [Fact]
+        public void An_esi_challan_is_displayed_with_its_amounts()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ESIChallan", body: new { CommonInfo = Voucher(id, 2524, "15/02/2026"), Month = 1, Year = 2026, NoOfEmployee = 1, TotalWages = 20000.0, EmployeeAmount = 150.0, EmployerAmount = 650.0, Total = 800.0, Bank = new { id = "" } }));
+
+            JToken challan = Data(m_Host.Call(Service, "Display_ESIChallan", "ID=" + id));
+
+            Assert.Equal(800.0, (double)challan["Total"]);
+        }
+
+        [Fact]
+        public void A_pf_challan_is_displayed_with_its_wages()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PFChallan", body: new { CommonInfo = Voucher(id, 1513, "15/02/2026"), Month = 1, Year = 2026, AC1_Nos = 1, AC1_Wages = 15000.0, Bank = new { id = "" } }));
+
+            JToken challan = Data(m_Host.Call(Service, "Display_PFChallan", "ID=" + id));
+
+            Assert.Equal(15000.0, (double)challan["AC1_Wages"]);
+        }
+
+        [Fact]
+        public void A_loan_application_is_displayed_with_its_installments()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "01/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 12000.0, ApprovedAmount = 12000.0, TotalAmount = 12000.0, NoofInstallment = 12, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026", Purpose = "Medical" }));
+
+            JToken loan = Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(12, (int)loan["NoofInstallment"]);
+        }
+
+        [Fact]
+        public void A_recruitment_vacancy_is_displayed_with_its_openings()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentVacancy", body: new { CommonInfo = Voucher(id, 3090, "01/02/2026"), Nos = 3, JobDescription = "Accountant" }));
+
+            JToken vacancy = Data(m_Host.Call(Service, "Display_PayRecruitmentVacancy", "Vtype=RecruitVacancy&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(3, (int)vacancy["Nos"]);
+        }
+
+        [Fact]
+        public void A_full_and_final_settlement_is_displayed_with_its_net_payable()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_FullAndFinal", body: new { CommonInfo = Voucher(id, 1516, "05/07/2026"), Employee = new { id = EmpID }, ReleivingDate = "30/06/2026", SalaryDays = 30.0, SalaryAmount = 30000.0, NetPayable = 30000.0 }));
+
+            JToken settlement = Data(m_Host.Call(Service, "Display_FullAndFinal", "ID=" + id));
+
+            Assert.Equal(30000.0, (double)settlement["NetPayable"]);
+        }
+
         [Fact]
         public void An_unknown_shift_is_not_displayed()
         {

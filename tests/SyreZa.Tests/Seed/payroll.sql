@@ -3,3 +3,30 @@
 USE LANRERIAData;
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000000a91', 913, 'Area', 0, '', 0, '', 501, 0, 0, 3, 0);
+-- One employee of the test division, in service from 1 January 2026 with a posting from that day, and one leave
+-- (12 days a year) that the employee is entitled to.
+INSERT INTO PayMstEmployee (ID, Code, Name, Inactive, PayMode, JoiningDate, SalaryWages, MasterType)
+VALUES ('5a7e0000-0000-4000-8000-000000000a03', 'E001', 'Asha Rao', 0, 0, '01/01/2026', 1, 2041);
+INSERT INTO PayMstEmployeePosting (ID, EmpID, EffectiveFrom, DivisionID, WeeklyOff, SweeklyOff)
+VALUES ('5a7e0000-0000-4000-8000-000000000a04', '5a7e0000-0000-4000-8000-000000000a03', '01/01/2026', '5a7e0000-0000-4000-8000-000000000002', 0, 0);
+INSERT INTO PayMstLeave (ID, Name, Code, Type, LeaveType, Applicable, MasterType)
+VALUES ('5a7e0000-0000-4000-8000-000000000a02', 'Casual Leave', 'CL', 0, 0, 1, 2054);
+INSERT INTO PayMstEmployeeLeaveApplicable (ID, EmpID, LeaveID, Numbers)
+VALUES ('5a7e0000-0000-4000-8000-000000000a05', '5a7e0000-0000-4000-8000-000000000a03', '5a7e0000-0000-4000-8000-000000000a02', 12);
+-- The payroll documents the tests save are numbered automatically from 1.
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c01', 1348, 'Leave Application', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c02', 1511, 'Resignation', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c03', 1513, 'PF Challan', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c04', 2524, 'ESI Challan', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c05', 1345, 'Expense Claim', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c06', 1941, 'Loan', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c07', 3090, 'Recruitment Vacancy', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c08', 1516, 'Full and Final Settlement', 0, '', 0, '', 1, 4, 0, 3, 0);
