@@ -186,7 +186,7 @@ CREATE TABLE PayETFreezePayroll (
     UserID uniqueidentifier NULL
 );
 
-CREATE TABLE PayETPermitITDeclaration (
+CREATE TABLE PayPermitITDeclaration (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Month int NULL,
     Year int NULL,
@@ -1347,4 +1347,49 @@ CREATE TABLE PayEtArrear (
     NPSOn decimal(18, 4) NULL,
     NetPaid decimal(18, 4) NULL,
     PPDate datetime NULL
+);
+
+CREATE TABLE EtVoucherDetailExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL,
+    GLAttribID1 uniqueidentifier NULL,
+    GLAttribID2 uniqueidentifier NULL,
+    GLAttribID3 uniqueidentifier NULL,
+    GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL,
+    GLAttribID7 uniqueidentifier NULL,
+    GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL,
+    GLAttribID10 uniqueidentifier NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    BidderID uniqueidentifier NULL,
+    VendorID uniqueidentifier NULL,
+    VehNoID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    N1 decimal(18, 4) NULL,
+    N2 decimal(18, 4) NULL,
+    N3 decimal(18, 4) NULL,
+    N4 uniqueidentifier NULL,
+    N5 uniqueidentifier NULL,
+    N6 uniqueidentifier NULL,
+    ChequeNo nvarchar(500) NULL,
+    ChequeDate datetime NULL,
+    DespatchNo nvarchar(500) NULL,
+    DespatchThro nvarchar(500) NULL,
+    T5 nvarchar(500) NULL,
+    TDate1 datetime NULL,
+    PaymentTo nvarchar(500) NULL,
+    WCTGLID uniqueidentifier NULL,
+    WCTSLID uniqueidentifier NULL,
+    WCTAmount decimal(18, 4) NULL,
+    CDGLID uniqueidentifier NULL,
+    CDSLID uniqueidentifier NULL,
+    CashDiscount decimal(18, 4) NULL,
+    FluctuationGLID uniqueidentifier NULL,
+    FluctuationSLID uniqueidentifier NULL,
+    Fluctuation decimal(18, 4) NULL
 );

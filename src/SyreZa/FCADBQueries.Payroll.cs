@@ -92,7 +92,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayMstShiftByID, new LANRERIAQuery(
                 "Select ID, Name, Code, CodePrefix as Prefix, CodeNo as Num, SworkTime, EWorkTime, BreakFrom, Breakupto, BreakFrom2, Breakupto2, BreakFrom3, Breakupto3 From PayMstShift Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPermitITDeclaration, new LANRERIAQuery(
-                "Select Month, Year, FreezeOn From PayETPermitITDeclaration Order By Year, Month"));
+                "Select Month, Year, FreezeOn From PayPermitITDeclaration Order By Year, Month"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayRecruitCandidate, new LANRERIAQuery(
                 "Select H.ID, H.BranchID, H.DivisionID, H.Prefix, H.VNo, H.Suffix, H.VDate, H.VType, H.DocumentStatus, H.ApprovalStatus, H.CombinedVNo, H.VacancyID, J0.CombinedVNo as VacancyName, H.Name, H.PhoneNo, H.EMailID, H.Address, H.Qualification, H.ExperienceYears, H.ExpectedSalary, H.Remark From PayEtRecruitCandidate H LEFT OUTER JOIN PayEtRecruitVacancy J0 ON J0.ID = H.VacancyID Where H.ID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And LANRERIA_QUERY_FORMATNUMBER({1}) = 0"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayResignTerminate, new LANRERIAQuery(
@@ -228,7 +228,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayrollLWF, new LANRERIAQuery(
                 "Delete From PayMstLWF Where Year = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePermitITDeclarationNew, new LANRERIAQuery(
-                "Delete From PayETPermitITDeclaration"));
+                "Delete From PayPermitITDeclaration"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteProfessionalSlabNew, new LANRERIAQuery(
                 "Delete From PayMstIT_PTSlab Where Year = {0} And StateISID = {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteQualificationDetails, new LANRERIAQuery(
@@ -255,6 +255,9 @@ namespace SyreZa
                 "Insert Into PayEtEmployeePerquisite (EmpID, PerqIndex, Amount, Month, Year, LogID) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAccruedPerquisite, new LANRERIAQuery(
                 "Insert Into PayEtEmployeePerquisiteAccrual (ID, EmpID, PerqIndex, Month, Year, VDate, Amount, Taxable) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
+            // A voucher line's employee and analysis attributes (expense claim, loan disbursement, opening split).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtVoucherDetailExtin, new LANRERIAQuery(
+                "IF EXISTS (Select 1 From EtVoucherDetailExtin Where ID = {0}) Update EtVoucherDetailExtin Set VID = {1}, EmpID = {2}, GLAttribID1 = {3}, GLAttribID2 = {4}, GLAttribID3 = {5}, GLAttribID4 = {6}, GLAttribID5 = {7}, GLAttribID6 = {8}, GLAttribID7 = {9}, GLAttribID8 = {10}, GLAttribID9 = {11}, GLAttribID10 = {12}, VType = {13}, BranchID = {14}, DivisionID = {15}, BidderID = {16}, VendorID = {17}, VehNoID = {18}, HSNCodeID = {19}, N1 = {20}, N2 = {21}, N3 = {22}, N4 = {23}, N5 = {24}, N6 = {25}, ChequeNo = {26}, ChequeDate = {27}, DespatchNo = {28}, DespatchThro = {29}, T5 = {30}, TDate1 = {31}, PaymentTo = {32} Where ID = {0} ELSE Insert Into EtVoucherDetailExtin (ID, VID, EmpID, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, GLAttribID8, GLAttribID9, GLAttribID10, VType, BranchID, DivisionID, BidderID, VendorID, VehNoID, HSNCodeID, N1, N2, N3, N4, N5, N6, ChequeNo, ChequeDate, DespatchNo, DespatchThro, T5, TDate1, PaymentTo) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAttendance, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayEtAttendenceDaily Where ID = {0}) Update PayEtAttendenceDaily Set EmpID = {1}, InDateTime = {2}, OutDateTime = {3}, ShiftInDateTime = {4}, ShiftOutDateTime = {5}, ForDate = {6}, TotalHours = {7}, Type = {8}, LeaveID = {9}, TourID = {10}, TerminalID = {11}, InLongitude = {12}, InLatitude = {13}, InLocation = {14}, OutLongitude = {15}, OutLatitude = {16}, OutLocation = {17} Where ID = {0} ELSE Insert Into PayEtAttendenceDaily (ID, EmpID, InDateTime, OutDateTime, ShiftInDateTime, ShiftOutDateTime, ForDate, TotalHours, Type, LeaveID, TourID, TerminalID, InLongitude, InLatitude, InLocation, OutLongitude, OutLatitude, OutLocation) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtExpencesClaim, new LANRERIAQuery(
@@ -354,7 +357,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayrollLWF, new LANRERIAQuery(
                 "Insert Into PayMstLWF (ID, Year, StateISID, LWFEmployee, LWFEmployer) Values ({0}, {1}, {2}, {3}, {4})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePermitITDeclarationNew, new LANRERIAQuery(
-                "Insert Into PayETPermitITDeclaration (ID, Month, Year, FreezeOn, UserID) Values ({0}, {1}, {2}, {3}, {4})"));
+                "Insert Into PayPermitITDeclaration (ID, Month, Year, FreezeOn, UserID) Values ({0}, {1}, {2}, {3}, {4})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveRecruitCandidate, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayEtRecruitCandidate Where ID = {0}) Update PayEtRecruitCandidate Set BranchID = {1}, DivisionID = {2}, Prefix = {3}, VNo = {4}, Suffix = {5}, VDate = {6}, VType = {7}, DocumentStatus = {8}, ApprovalStatus = {9}, CombinedVNo = {10}, VacancyID = {11}, Name = {12}, PhoneNo = {13}, EMailID = {14}, Address = {15}, Qualification = {16}, ExperienceYears = {17}, ExpectedSalary = {18}, Remark = {19} Where ID = {0} ELSE Insert Into PayEtRecruitCandidate (ID, BranchID, DivisionID, Prefix, VNo, Suffix, VDate, VType, DocumentStatus, ApprovalStatus, CombinedVNo, VacancyID, Name, PhoneNo, EMailID, Address, Qualification, ExperienceYears, ExpectedSalary, Remark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveResignTerminate, new LANRERIAQuery(

@@ -229,6 +229,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_loan_disbursed_below_the_asked_amount_is_repaid_in_the_periods_installments()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "01/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 12000.0, TotalAmount = 12000.0, NoofInstallment = 12, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026" }));
+            var disbursement = new[] { new { ID = id, EmpInfo = new { ID = EmpID }, LoanAmount = 12000.0, ApprovalAmount = 6000.0, ForPeriod = 6, LoanStatus = 1, FirstInstallmentDate = "01/03/2026" } };
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: disbursement));
+
+            JToken loan = Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(6000.0, (double)loan["ApprovedAmount"]);
+            Assert.All((JArray)loan["Detail"], installment => Assert.Equal(1000.0, (double)installment["Amount"]));
+            Assert.Equal(6, ((JArray)loan["Detail"]).Count);
+        }
+
+        [Fact]
         public void A_recruitment_vacancy_is_displayed_with_its_openings()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -248,6 +263,30 @@ namespace SyreZa.Tests
             JToken settlement = Data(m_Host.Call(Service, "Display_FullAndFinal", "ID=" + id));
 
             Assert.Equal(30000.0, (double)settlement["NetPayable"]);
+        }
+
+        [Fact]
+        public void An_expense_claim_is_displayed_with_its_lines()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Amount = 450.0, Remark = "Taxi", InvoiceNo = "T-17", InvoiceDate = "03/02/2026" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2026"), ConversionRate = 1.0, lstDetail = lines }));
+
+            JToken claim = Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(450.0, (double)Assert.Single((JArray)claim["lstDetail"])["Amount"]);
+        }
+
+        [Fact]
+        public void An_it_declaration_is_taken_in_a_permitted_month_and_displayed()
+        {
+            Ok(m_Host.Call(Service, "SaveUpdate_PermitITDeclaration", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "30/04/2026" } }));
+            var declaration = new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = EmpID }, Year = 2026, VDate = "10/04/2026", TaxableIncome = 600000.0, PF = 21600.0 };
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: declaration));
+
+            JToken shown = Data(m_Host.Call(Service, "Display_IT_Declaration", "year=2026&employee_id=" + EmpID));
+
+            Assert.Equal(600000.0, (double)shown["TaxableIncome"]);
         }
 
         [Fact]
