@@ -14,7 +14,8 @@ CREATE TABLE PayMstCommon (
     CodePrefix nvarchar(500) NULL,
     CodeNo int NULL,
     ParentID uniqueidentifier NULL,
-    Misc1 nvarchar(max) NULL
+    Misc1 nvarchar(max) NULL,
+    ApprovalStatus int NULL
 );
 
 CREATE TABLE PayMstShift (
@@ -344,6 +345,7 @@ CREATE TABLE PayEtLeave (
     CombinedVNo nvarchar(500) NULL,
     EmpID uniqueidentifier NULL,
     ResumeDate datetime NULL,
+    ExpectedResumeDate datetime NULL,
     Remark nvarchar(500) NULL,
     PayOption int NULL,
     LeavePeriodType int NULL,

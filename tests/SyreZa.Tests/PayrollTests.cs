@@ -149,6 +149,46 @@ namespace SyreZa.Tests
             Assert.StartsWith("01/04/2026", (string)emp["JoiningInfo"]["JoiningDate"]);
         }
 
+        [Fact]
+        public void An_esi_dispensary_is_displayed_with_its_address()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ESIDispensaryMaster", body: new { CommonInfo = Common(id, 2070), Address1 = "12 Station Road" }));
+
+            Assert.Equal("12 Station Road", (string)Data(m_Host.Call(Service, "Display_ESIDispensaryMaster", "ID=" + id))["Address1"]);
+        }
+
+        [Fact]
+        public void An_it_deduction_head_is_displayed_with_its_section()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ITDeductionMaster", body: new { CommonInfo = Common(id, 2081), Section = 1, SubSection = 1 }));
+
+            Assert.Equal(1, (int)Data(m_Host.Call(Service, "Display_ITDeductionMaster", "ID=" + id))["Section"]);
+        }
+
+        [Fact]
+        public void A_payroll_category_is_displayed_with_its_name()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(id, 2219), Parent = new { id = "" }, Misc1 = "" }));
+
+            Assert.Equal("N" + id.Substring(0, 8), (string)Data(m_Host.Call(Service, "Display_PayCommonMaster", "ID=" + id))["CommonInfo"]["Name"]);
+        }
+
+        [Fact]
+        public void A_late_in_rule_is_displayed_with_its_slabs()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var slabs = new[] { new { LateUpto = 15, Points = 1 }, new { LateUpto = 60, Points = 2 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LateInEarlyOutRule", body: new { CommonInfo = Common(id, 2122), PointValue = 3.0, AllowedPoints = 2.0, Detail = slabs }));
+
+            JToken rule = Data(m_Host.Call(Service, "Display_LateInEarlyOutRule", "ID=" + id));
+
+            Assert.Equal(2, ((JArray)rule["Detail"]).Count);
+            Assert.Equal(3.0, (double)rule["PointValue"]);
+        }
+
         private const string EmpID = "5a7e0000-0000-4000-8000-000000000a03";
         private const string LeaveID = "5a7e0000-0000-4000-8000-000000000a02";
         private const string NoTerminal = "00000000-0000-0000-0000-000000000000";
@@ -287,6 +327,46 @@ namespace SyreZa.Tests
             JToken shown = Data(m_Host.Call(Service, "Display_IT_Declaration", "year=2026&employee_id=" + EmpID));
 
             Assert.Equal(600000.0, (double)shown["TaxableIncome"]);
+        }
+
+        private JObject ApplyLeave(string employeeID, params string[] periods)
+        {
+            var lines = new System.Collections.Generic.List<object>();
+            for (int i = 0; i < periods.Length; i += 2)
+                lines.Add(new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = periods[i], ToDate = periods[i + 1], Days = 1.0 });
+            return m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1348, "01/05/2026"), Employee = new { id = employeeID }, lstDetail = lines });
+        }
+
+        [Fact]
+        public void A_second_leave_while_the_first_is_not_resumed_is_refused()
+        {
+            string employee = System.Guid.NewGuid().ToString();
+            Ok(ApplyLeave(employee, "04/05/2026", "04/05/2026"));
+
+            JObject ret = ApplyLeave(employee, "11/05/2026", "11/05/2026");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("Employee already on leave", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void Leave_lines_with_a_gap_between_them_are_refused()
+        {
+            JObject ret = ApplyLeave(System.Guid.NewGuid().ToString(), "04/05/2026", "05/05/2026", "07/05/2026", "07/05/2026");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("Leave Period not in Continuaton", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_it_declaration_outside_a_permitted_month_is_refused()
+        {
+            var declaration = new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = EmpID }, Year = 2026, VDate = "10/09/2026" };
+
+            JObject ret = m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: declaration);
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("IT Declaration Not permitted for the Month: 09/2026", (string)ret["Message"]);
         }
 
         [Fact]
