@@ -449,7 +449,7 @@ CREATE TABLE PayEtESI_PF_TDSChallan (
     Suffix nvarchar(500) NULL,
     VDate datetime NULL,
     VType int NULL,
-    DocumentStatus int NULL,
+    Status int NULL,
     ApprovalStatus int NULL,
     CombinedVNo nvarchar(500) NULL,
     BankID uniqueidentifier NULL,

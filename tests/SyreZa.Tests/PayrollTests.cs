@@ -329,6 +329,65 @@ namespace SyreZa.Tests
             Assert.Equal(600000.0, (double)shown["TaxableIncome"]);
         }
 
+        [Fact]
+        public void A_travel_ticket_is_displayed_with_the_issue()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeTroubleTicket", body: new { CommonInfo = Voucher(id, 3081, "02/02/2026"), Employee = new { id = EmpID }, IssueCategory = new { id = "" }, IssueReported = "Ticket to Pune" }));
+
+            Assert.Equal("Ticket to Pune", (string)Data(m_Host.Call(Service, "Display_EmployeeTroubleTicket", "VType=EmployeeTravelTicket&ID=" + id))["IssueReported"]);
+        }
+
+        [Fact]
+        public void A_gate_pass_is_displayed_with_its_reason()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmpGatePassTroubleTicket", body: new { CommonInfo = Voucher(id, 3080, "02/02/2026"), Employee = new { id = EmpID }, PeriodFrom = "02/02/2026 15:00:00", PeriodTo = "02/02/2026 16:00:00", Reason = "Bank" }));
+
+            Assert.Equal("Bank", (string)Data(m_Host.Call(Service, "Display_EmpGatePassTroubleTicket", "Vtype=EmployeeGatePass&CopyDocumentMode=false&ID=" + id))["Reason"]);
+        }
+
+        [Fact]
+        public void A_tds_challan_is_displayed_with_its_total()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_TDSChallan", body: new { CommonInfo = Voucher(id, 1512, "07/02/2026"), Month = 1, Year = 2026, TDS = 5000, Total = 5000.0, Bank = new { id = "" } }));
+
+            Assert.Equal(5000.0, (double)Data(m_Host.Call(Service, "Display_TDSChallan", "ID=" + id))["Total"]);
+        }
+
+        [Fact]
+        public void A_leave_adjustment_is_displayed_with_its_days()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = EmpID }, Leave = new { id = LeaveID }, Days = 2.0, Remark = "Comp off" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(id, 1454, "09/02/2026"), lstDetail = lines }));
+
+            JToken adjustment = Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(2.0, (double)Assert.Single((JArray)adjustment["lstDetail"])["Days"]);
+        }
+
+        [Fact]
+        public void An_applicant_is_displayed_with_the_vacancy_applied_for()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentApplicant", body: new { CommonInfo = Voucher(id, 3089, "10/02/2026"), Vacancy = new { id = "" }, Name = "Ravi Kumar", Qualification = "B.Com", ExperienceYears = 3.0 }));
+
+            Assert.Equal("Ravi Kumar", (string)Data(m_Host.Call(Service, "Display_PayRecruitmentApplicant", "ID=" + id))["Name"]);
+        }
+
+        [Fact]
+        public void Position_types_are_listed_with_their_salary_band()
+        {
+            var types = new[] { new { ID = System.Guid.NewGuid().ToString(), Description = "Junior accountant", CTCMin = 300000.0, CTCMax = 450000.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayPositionTypeMaster", body: types));
+
+            JArray listed = (JArray)Data(m_Host.Call(Service, "Display_PayPositionTypeMaster"));
+
+            Assert.Contains(listed, t => (string)t["Description"] == "Junior accountant" && (double)t["CTCMax"] == 450000.0);
+        }
+
         private JObject ApplyLeave(string employeeID, params string[] periods)
         {
             var lines = new System.Collections.Generic.List<object>();

@@ -30,3 +30,11 @@ INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, 
 VALUES ('5a7e0000-0000-4000-8000-000000000c07', 3090, 'Recruitment Vacancy', 0, '', 0, '', 1, 4, 0, 3, 0);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000000c08', 1516, 'Full and Final Settlement', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c09', 1512, 'TDS Challan', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c10', 1454, 'Leave Adjustment', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c11', 3089, 'Recruitment Applicant', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c12', 3080, 'Employee Gate Pass', 0, '', 0, '', 1, 4, 0, 3, 0);
