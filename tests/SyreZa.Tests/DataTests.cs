@@ -409,5 +409,26 @@ namespace SyreZa.Tests
             var rows = JArray.Parse((string)Data("Display_TaxCodeOverride", query)["JsonDataTable"]);
             Assert.Equal(1000, (int)Assert.Single(rows)["SlabTo"]);
         }
+
+        [Fact]
+        public void Export_incentive_licences_are_saved_and_displayed()
+        {
+            string epcg = Guid.NewGuid().ToString(), ros = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_EPGCLicenseMaster", body: new { CommonInfo = Master(epcg, "EPCG-0001", 0), LicDate = "01/05/2026", AuthorisationDate = "02/05/2026", ValidUptoDate = "01/05/2032",
+                AuthorisationNo = "AUTH-1", DutySaveValueINR = 5000.0, DutySaveValueForeign = 60.0, PortNo = "INNSA1", Remark = "", Status = 0, Type = 0 });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            save = Data("SaveUpdate_ROSLicenseMaster", body: new { CommonInfo = Master(ros, "ROS-0001", 0), LicDate = "01/05/2026", FileNo = "F-9", PortNo = "INNSA1", Status = 0 });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            Assert.Equal(5000.0, (double)JObject.Parse((string)Data("Display_EPGCLicenseMaster", "ID=" + epcg)["JsonDataTable"])["DutySaveValueINR"]);
+            Assert.Equal("F-9", (string)JObject.Parse((string)Data("Display_ROSLicenseMaster", "ID=" + ros)["JsonDataTable"])["FileNo"]);
+        }
+
+        [Fact]
+        public void Garmero_is_refused_without_an_api_key_the_program_issues()
+        {
+            var ret = Data("SaveUpdate_GarmeroToGarmero", "UserName=admin&Password=x&api_key=" + Guid.NewGuid(), new { GarmeroRefNo = "G-1", Invoice = new { } });
+            Assert.Equal("Invalid api_key", (string)ret["Message"]);
+        }
     }
 }
