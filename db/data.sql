@@ -801,3 +801,15 @@ CREATE TABLE MobPrdEtExecutionOrderSerialNoDetail (
     CartonNo nvarchar(100) NULL
 );
 GO
+
+-- Tailoring alterations: the measurements taken for a customer on each point of measurement of a garment type (read
+-- back as the customer's measurement history).
+CREATE TABLE POSEtAlterationDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    GarmentTypeID uniqueidentifier NULL,
+    PointOfMeasurementID uniqueidentifier NULL,
+    Measurement nvarchar(100) NULL
+);
+GO

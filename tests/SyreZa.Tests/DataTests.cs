@@ -430,5 +430,25 @@ namespace SyreZa.Tests
             var ret = Data("SaveUpdate_GarmeroToGarmero", "UserName=admin&Password=x&api_key=" + Guid.NewGuid(), new { GarmeroRefNo = "G-1", Invoice = new { } });
             Assert.Equal("Invalid api_key", (string)ret["Message"]);
         }
+
+        [Fact]
+        public void A_printing_press_cartage_rate_is_kept_on_the_press()
+        {
+            string press = "5a7e0000-0000-4000-8000-00000000da41";   // seeded (Seed/data.sql)
+            var save = Data("SaveUpdate_PrintingPressCartageRate", body: new[] { new { Press = new { id = press, name = "" }, Rate = 12.5 } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var rates = JArray.Parse((string)Data("Display_PrintingPressCartageRate")["JsonDataTable"]);
+            Assert.Equal(12.5, (double)rates.Single(r => (string)r["Press"]["id"] == press)["Rate"]);
+        }
+
+        [Fact]
+        public void A_customers_measurements_of_a_garment_type_come_from_the_alteration_history()
+        {
+            // Seeded (Seed/data.sql): the shirt's garment type and the customer's chest measurement of 38.
+            var ret = Data("GetMeasurementFromHistory", "ItemID=5a7e0000-0000-4000-8000-00000000da52&PartyID=5a7e0000-0000-4000-8000-00000000da55");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("38", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTableExtn"]))["measurement"]);
+        }
     }
 }

@@ -36,3 +36,11 @@ INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8
 INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da03', 'L3', 'State Bank', 2039);
 INSERT INTO EtTransactionMaster (ID, VID, DivisionID, VDate, GLID, Amount, DebitCredit)
 VALUES ('5a7e0000-0000-4000-8000-00000000da31', '5a7e0000-0000-4000-8000-00000000da32', '5a7e0000-0000-4000-8000-000000000002', '20/05/2026', '5a7e0000-0000-4000-8000-00000000da03', 300, 1);
+
+-- A printing press (master type 1020) for the cartage rates.
+INSERT INTO MstCommon (ID, MasterType, Name, Code, Inactive) VALUES ('5a7e0000-0000-4000-8000-00000000da41', 1020, 'Offset Press', 'P1', 0);
+
+-- A shirt (garment type ...da51) and a customer's chest measurement (38) taken on an earlier alteration.
+INSERT INTO MstItem (ID, Name, GarmentTypeID) VALUES ('5a7e0000-0000-4000-8000-00000000da52', 'Formal Shirt', '5a7e0000-0000-4000-8000-00000000da51');
+INSERT INTO POSEtAlterationDetail (ID, VID, PartyID, GarmentTypeID, PointOfMeasurementID, Measurement)
+VALUES ('5a7e0000-0000-4000-8000-00000000da53', '5a7e0000-0000-4000-8000-00000000da54', '5a7e0000-0000-4000-8000-00000000da55', '5a7e0000-0000-4000-8000-00000000da51', '5a7e0000-0000-4000-8000-00000000da56', '38');
