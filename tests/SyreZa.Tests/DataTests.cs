@@ -450,5 +450,42 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal("38", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTableExtn"]))["measurement"]);
         }
+
+        [Fact]
+        public void A_journal_voucher_is_saved_posted_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(id, 1315, "15/05/2026", "May rent"), Detail = new[] { Line(RentLedger, 700, 0), Line(CashLedger, 0, 700) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(2, Rows("Select GLID From EtTransactionMaster Where VID IN ('" + id + "')").Count);
+
+            var shown = Data("Display_JournalVoucher", "Vtype=1315&ID=" + id + "&CopyDocumentMode=false");
+            Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
+            var info = JObject.Parse((string)shown["JsonDataTable"]);
+            Assert.Equal(new[] { 700.0, 0.0 }, ((JArray)info["Detail"]).Select(d => (double)d["DebitAmount"]));
+        }
+
+        [Fact]
+        public void A_journal_posting_preview_saves_nothing()
+        {
+            string id = Guid.NewGuid().ToString();
+            var preview = Data("GetFinancePosting_JournalVoucher", body: new { CommonInfo = Voucher(id, 1315, "15/05/2026", "Preview"), Detail = new[] { Line(RentLedger, 50, 0), Line(CashLedger, 0, 50) } });
+            Assert.True(OK == (int)preview["ReturnCode"], (string)preview["Message"]);
+            Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('" + id + "')"));
+            Assert.Empty(Rows("Select ID From EtTransactionMaster Where VID IN ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_cash_payment_is_saved_and_posted_against_the_cash_ledger()
+        {
+            string id = Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var save = Data("SaveUpdate_CashBankVoucher", body: new { CommonInfo = Voucher(id, 1060, "16/05/2026", "Office rent"), CBLedger = new { id = CashLedger, name = "" }, CBSubLedger = none,
+                OnBehalfOfBranch = none, OnBehalfOfDivision = none, ChequePrintFormat = none, BankPosting = 1, Detail = new[] { Line(RentLedger, 300, 0) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
+            Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
+        }
     }
 }
