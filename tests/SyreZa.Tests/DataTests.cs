@@ -487,5 +487,13 @@ namespace SyreZa.Tests
             var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
             Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
         }
+
+        [Fact]
+        public void Recurring_journals_are_not_listed_for_a_user_without_the_recurring_posting_right()
+        {
+            // The seeded user's authority setup grants no recurring postings.
+            var ret = Data("GetRecurringJournalOccurs", "Date=15/05/2026");
+            Assert.Equal(8093, (int)ret["ReturnCode"]);   // NoDBData
+        }
     }
 }
