@@ -16,8 +16,8 @@ namespace SyreZa
         /// credit total, otherwise nothing is queued and InvalidInformation names both totals. A
         /// row without a branch, division or currency takes the voucher's branch and division and
         /// keeps its currency empty. The save replaces the voucher's earlier rows
-        /// (EtTransactionMaster). DutyDrawBack is carried in the callers' form only; the rows do
-        /// not store it.
+        /// (EtTransactionMaster); the rows kept are also the result's JsonDataTable. DutyDrawBack
+        /// is carried in the callers' form only; the rows do not store it.
         /// </summary>
         internal static LANRERIAServiceRetObject FinalizePostingGrid(APIExtendedData apiData, LANRERIAWebTransactionCommonInfo CommonInfo, List<FinPostingInfo> lstPosting, List<SetDataInfo> lstSetData, string DutyDrawBack)
         {
@@ -51,7 +51,10 @@ namespace SyreZa
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInformation, strErrorInfo);
 
-            return new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "");
+            // The rows go back with the result: the GetFinancePosting_* previews answer with them.
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "");
+            ret.JsonDataTable = LANRERIAConvert.ClassToJson(lstFinal);
+            return ret;
         }
 
         /// <summary>

@@ -172,6 +172,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void The_posting_preview_of_a_journal_voucher_shows_its_rows_and_writes_none()
+        {
+            string id = Guid.NewGuid().ToString();
+            JArray rows = (JArray)Data(m_Host.Call("FWDataService", "GetFinancePosting_JournalVoucher", body: JournalVoucher_(id, 700, 700, Ledger1, Ledger2)));
+
+            Assert.Equal(new[] { Ledger1 + ":0:700", Ledger2 + ":1:700" },
+                rows.Select(r => (string)r["Ledger"]["Ledger"]["id"] + ":" + (int)r["DebitCredit"] + ":" + (double)r["Amount"]).ToArray());
+            Assert.Empty(Rows("Select ID From EtTransactionMaster Where VID In ('" + id + "')"));
+        }
+
+        [Fact]
         public void A_journal_voucher_whose_debits_and_credits_differ_is_not_posted()
         {
             string id = Guid.NewGuid().ToString();
