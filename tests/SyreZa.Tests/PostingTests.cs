@@ -259,11 +259,15 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void A_saved_expense_widget_shows_this_months_posted_indirect_expenses_in_thousands()
+        public void A_saved_dashboard_shows_this_months_posted_expenses_in_thousands_in_its_widget_and_key_figures()
         {
             const int DirectIndirectExpenses = 20;  // LANRERIADashboardWidgetType.Admin_DirectIndirectExpenses
-            Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID,
-                new { KeyFigureList = new object[0], WidgetList = new[] { new { WidgetType = DirectIndirectExpenses, DataType = 1, Sequence = 1 } } }));   // Chart
+            const int Accounting = 7;               // LANRERIADashboardKeyFigureType.Accounting
+            Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID, new
+            {
+                KeyFigureList = new[] { new { KeyFigureType = Accounting, IsApplicable = true } },
+                WidgetList = new[] { new { WidgetType = DirectIndirectExpenses, DataType = 1, Sequence = 1 } }     // Chart
+            }));
             JToken dashboard;
             try
             {
@@ -280,6 +284,7 @@ namespace SyreZa.Tests
             Assert.Equal("Indirect/Direct Expenses", (string)widget["Title"]);
             JToken month = Assert.Single(JArray.Parse((string)widget["Data"]), m => (string)m["tmonth"] == DateTime.Now.ToString("MM - yyyy"));
             Assert.Equal(2.5, (double)month["indirectexpense"]);
+            Assert.Equal("2.5", (string)dashboard["KeyFigures"].Single(k => (string)k["Description"] == "Expense MTD")["Data"]);
         }
-}
+    }
 }
