@@ -130,6 +130,9 @@ namespace LANRERIAIntUtility
         FixedSearch = 7
     }
 
+    // The stored key figure (ConUserDashboardKeyFigure.KeyFigureType) is one number read under both enums: the
+    // configuration shows it as FCADashboardKeyFigureType (SALES 1, PURCHASE 2, FINANCE 3, HR 4), GetDashboardData
+    // expands it as Sales, Purchase, Accounting, Payroll, and the role defaults name the same four numbers.
     public enum LANRERIADashboardKeyFigureType
     {
         None = 0,
@@ -137,10 +140,10 @@ namespace LANRERIAIntUtility
         Invoice = 2,
         Collected = 3,
         Unallocated = 4,
-        Sales = 5,
-        Purchase = 6,
-        Accounting = 7,
-        Payroll = 8
+        Sales = 1,
+        Purchase = 2,
+        Accounting = 3,
+        Payroll = 4
     }
 
     public enum LANRERIADashboardKeyFigures

@@ -262,17 +262,18 @@ namespace SyreZa.Tests
         public void A_saved_dashboard_shows_this_months_posted_expenses_in_thousands_in_its_widget_and_key_figures()
         {
             const int DirectIndirectExpenses = 20;  // LANRERIADashboardWidgetType.Admin_DirectIndirectExpenses
-            const int Accounting = 7;               // LANRERIADashboardKeyFigureType.Accounting
+            const int Finance = 3;                  // FCADashboardKeyFigureType.FINANCE, LANRERIADashboardKeyFigureType.Accounting
             Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID, new
             {
-                KeyFigureList = new[] { new { KeyFigureType = Accounting, IsApplicable = true } },
+                KeyFigureList = new[] { new { KeyFigureType = Finance, IsApplicable = true } },
                 WidgetList = new[] { new { WidgetType = DirectIndirectExpenses, DataType = 1, Sequence = 1 } }     // Chart
             }));
-            JToken dashboard;
+            JToken dashboard, config;
             try
             {
                 Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: JournalVoucher_(Guid.NewGuid().ToString(), 2500, 2500, Ledger1, Ledger2, DateTime.Now.ToString("dd/MM/yyyy"))));
                 dashboard = Data(m_Host.Call("FWDataService", "GetDashboardData"));
+                config = Data(m_Host.Call("FWDataService", "Display_UserDashboardMapping", "UserID=" + Headers.UserID + "&UserType=4"));
             }
             finally
             {
@@ -285,6 +286,9 @@ namespace SyreZa.Tests
             JToken month = Assert.Single(JArray.Parse((string)widget["Data"]), m => (string)m["tmonth"] == DateTime.Now.ToString("MM - yyyy"));
             Assert.Equal(2.5, (double)month["indirectexpense"]);
             Assert.Equal("2.5", (string)dashboard["KeyFigures"].Single(k => (string)k["Description"] == "Expense MTD")["Data"]);
+            // The configuration shows the same saved key figure and widget as chosen.
+            Assert.True((bool)config["KeyFigureList"].Single(k => (int)k["KeyFigureType"] == Finance)["IsApplicable"]);
+            Assert.Equal(1, (int)config["WidgetList"].Single(w => (string)w["Title"] == "Last 6 Months - Month wise Indirect/Direct Expenses")["DataType"]);
         }
     }
 }
