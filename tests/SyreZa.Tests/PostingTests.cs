@@ -19,6 +19,8 @@ namespace SyreZa.Tests
         private const string Ledger1 = "5a7e0000-0000-4000-8000-0000000000a1";   // Seed/posting.sql
         private const string Ledger2 = "5a7e0000-0000-4000-8000-0000000000a2";
         private const string TDSLedger = "5a7e0000-0000-4000-8000-0000000000a3";
+        private const string Bank = "5a7e0000-0000-4000-8000-0000000000a5", Commission = "5a7e0000-0000-4000-8000-0000000000a6";
+        private const string Debtors = "5a7e0000-0000-4000-8000-0000000000a7", Marketplace = "5a7e0000-0000-4000-8000-0000000000c1";
         private readonly HostFixture m_Host;
 
         public PostingTests(HostFixture host)
@@ -180,6 +182,26 @@ namespace SyreZa.Tests
             Assert.Equal(new[] { Ledger1 + ":0:700", Ledger2 + ":1:700" },
                 rows.Select(r => (string)r["Ledger"]["Ledger"]["id"] + ":" + (int)r["DebitCredit"] + ":" + (double)r["Amount"]).ToArray());
             Assert.Empty(Rows("Select ID From EtTransactionMaster Where VID In ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_marketplace_settlement_posts_the_bank_receipt_and_each_charge_against_the_party()
+        {
+            var settlement = new
+            {
+                CommonInfo = new { ID = "", VDate = "16/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Settlement",
+                                   VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { } },
+                BankGL = new { id = Bank }, BankSL = new { id = "" }, Party = new { id = Marketplace }, SubParty = new { id = "" },
+                Detail = new object[0], TotalBillAmount = 1000,
+                ProvisionalExpenseList = new[] { new { GL = new { id = Commission }, SL = new { id = "" }, Party = new { id = "" }, SubParty = new { id = "" },
+                                                       GLAttributes = new { }, DebitAmount = 150, CreditAmount = 0, Narration = "Commission" } }
+            };
+            JArray rows = (JArray)Data(m_Host.Call("FWDataService", "GetFinancePosting_MarketPlacePayment", body: settlement));
+
+            // The party is booked on its own ledger (the party master's), against the bank and against the charge.
+            Assert.Equal(new[] { Bank + ":0:1000", Debtors + ":1:1000", Commission + ":0:150", Debtors + ":1:150" },
+                rows.Select(r => (string)r["Ledger"]["Ledger"]["id"] + ":" + (int)r["DebitCredit"] + ":" + (double)r["Amount"]).ToArray());
+            Assert.All(rows.Where(r => (string)r["Ledger"]["Ledger"]["id"] == Debtors), r => Assert.Equal(Marketplace, (string)r["Ledger"]["Party_SubLedger"]["id"]));
         }
 
         [Fact]

@@ -9,3 +9,9 @@ INSERT INTO MstLedger (ID, Code, Name, Nature) VALUES ('5a7e0000-0000-4000-8000-
 INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-0000000000a2', 'CRD', 'Creditors');
 INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-0000000000a3', 'TDS', 'TDS Payable');
 INSERT INTO MapItemGL (ItemID, MapMasterID, GLID, Type, TypeName) VALUES (NULL, NULL, '5a7e0000-0000-4000-8000-0000000000a4', 3, 'RoundOffLedger');
+
+-- A bank, a marketplace commission and a debtors ledger, and a marketplace party booked to debtors.
+INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-0000000000a5', 'BNK', 'Bank');
+INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-0000000000a6', 'COM', 'Marketplace commission');
+INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-0000000000a7', 'DEB', 'Debtors');
+INSERT INTO MstBusinessPartner (ID, Name, GLID, MasterType) VALUES ('5a7e0000-0000-4000-8000-0000000000c1', 'Shopmart', '5a7e0000-0000-4000-8000-0000000000a7', 0);
