@@ -19,6 +19,8 @@ namespace SyreZa.Tests
         private const string Ledger1 = "5a7e0000-0000-4000-8000-0000000000a1";   // Seed/posting.sql
         private const string Ledger2 = "5a7e0000-0000-4000-8000-0000000000a2";
         private const string TDSLedger = "5a7e0000-0000-4000-8000-0000000000a3";
+        private const string Bank = "5a7e0000-0000-4000-8000-0000000000a5", Commission = "5a7e0000-0000-4000-8000-0000000000a6";
+        private const string Debtors = "5a7e0000-0000-4000-8000-0000000000a7", Marketplace = "5a7e0000-0000-4000-8000-0000000000c1";
         private readonly HostFixture m_Host;
 
         public PostingTests(HostFixture host)
@@ -172,6 +174,37 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void The_posting_preview_of_a_journal_voucher_shows_its_rows_and_writes_none()
+        {
+            string id = Guid.NewGuid().ToString();
+            JArray rows = (JArray)Data(m_Host.Call("FWDataService", "GetFinancePosting_JournalVoucher", body: JournalVoucher_(id, 700, 700, Ledger1, Ledger2)));
+
+            Assert.Equal(new[] { Ledger1 + ":0:700", Ledger2 + ":1:700" },
+                rows.Select(r => (string)r["Ledger"]["Ledger"]["id"] + ":" + (int)r["DebitCredit"] + ":" + (double)r["Amount"]).ToArray());
+            Assert.Empty(Rows("Select ID From EtTransactionMaster Where VID In ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_marketplace_settlement_posts_the_bank_receipt_and_each_charge_against_the_party()
+        {
+            var settlement = new
+            {
+                CommonInfo = new { ID = "", VDate = "16/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Settlement",
+                                   VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { } },
+                BankGL = new { id = Bank }, BankSL = new { id = "" }, Party = new { id = Marketplace }, SubParty = new { id = "" },
+                Detail = new object[0], TotalBillAmount = 1000,
+                ProvisionalExpenseList = new[] { new { GL = new { id = Commission }, SL = new { id = "" }, Party = new { id = "" }, SubParty = new { id = "" },
+                                                       GLAttributes = new { }, DebitAmount = 150, CreditAmount = 0, Narration = "Commission" } }
+            };
+            JArray rows = (JArray)Data(m_Host.Call("FWDataService", "GetFinancePosting_MarketPlacePayment", body: settlement));
+
+            // The party is booked on its own ledger (the party master's), against the bank and against the charge.
+            Assert.Equal(new[] { Bank + ":0:1000", Debtors + ":1:1000", Commission + ":0:150", Debtors + ":1:150" },
+                rows.Select(r => (string)r["Ledger"]["Ledger"]["id"] + ":" + (int)r["DebitCredit"] + ":" + (double)r["Amount"]).ToArray());
+            Assert.All(rows.Where(r => (string)r["Ledger"]["Ledger"]["id"] == Debtors), r => Assert.Equal(Marketplace, (string)r["Ledger"]["Party_SubLedger"]["id"]));
+        }
+
+        [Fact]
         public void A_journal_voucher_whose_debits_and_credits_differ_is_not_posted()
         {
             string id = Guid.NewGuid().ToString();
@@ -248,16 +281,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void A_saved_expense_widget_shows_this_months_posted_indirect_expenses_in_thousands()
+        public void A_saved_dashboard_shows_this_months_posted_expenses_in_thousands_in_its_widget_and_key_figures()
         {
             const int DirectIndirectExpenses = 20;  // LANRERIADashboardWidgetType.Admin_DirectIndirectExpenses
-            Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID,
-                new { KeyFigureList = new object[0], WidgetList = new[] { new { WidgetType = DirectIndirectExpenses, DataType = 1, Sequence = 1 } } }));   // Chart
-            JToken dashboard;
+            const int Finance = 3;                  // FCADashboardKeyFigureType.FINANCE, LANRERIADashboardKeyFigureType.Accounting
+            Ok(m_Host.Call("FWDataService", "SaveUpdate_UserDashboardMapping", "UserID=" + Headers.UserID, new
+            {
+                KeyFigureList = new[] { new { KeyFigureType = Finance, IsApplicable = true } },
+                WidgetList = new[] { new { WidgetType = DirectIndirectExpenses, DataType = 1, Sequence = 1 } }     // Chart
+            }));
+            JToken dashboard, config;
             try
             {
                 Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: JournalVoucher_(Guid.NewGuid().ToString(), 2500, 2500, Ledger1, Ledger2, DateTime.Now.ToString("dd/MM/yyyy"))));
                 dashboard = Data(m_Host.Call("FWDataService", "GetDashboardData"));
+                config = Data(m_Host.Call("FWDataService", "Display_UserDashboardMapping", "UserID=" + Headers.UserID + "&UserType=4"));
             }
             finally
             {
@@ -269,6 +307,10 @@ namespace SyreZa.Tests
             Assert.Equal("Indirect/Direct Expenses", (string)widget["Title"]);
             JToken month = Assert.Single(JArray.Parse((string)widget["Data"]), m => (string)m["tmonth"] == DateTime.Now.ToString("MM - yyyy"));
             Assert.Equal(2.5, (double)month["indirectexpense"]);
+            Assert.Equal("2.5", (string)dashboard["KeyFigures"].Single(k => (string)k["Description"] == "Expense MTD")["Data"]);
+            // The configuration shows the same saved key figure and widget as chosen.
+            Assert.True((bool)config["KeyFigureList"].Single(k => (int)k["KeyFigureType"] == Finance)["IsApplicable"]);
+            Assert.Equal(1, (int)config["WidgetList"].Single(w => (string)w["Title"] == "Last 6 Months - Month wise Indirect/Direct Expenses")["DataType"]);
         }
-}
+    }
 }
