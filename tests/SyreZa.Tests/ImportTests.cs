@@ -42,6 +42,19 @@ namespace SyreZa.Tests
             return Import(masterType, sheetRows, format);
         }
 
+        /// <summary>The first value the query gives in the test database (psql, as the fixture reaches it).</summary>
+        private static string Scalar(string sql)
+        {
+            var info = new System.Diagnostics.ProcessStartInfo("psql", "-h 127.0.0.1 -U syreza -d syreza_test -tAc \"" + sql + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables["PGPASSWORD"] = "syreza";
+            using (var process = System.Diagnostics.Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output.Split('\n')[0].Trim();
+            }
+        }
+
         [Fact]
         public void A_saved_format_is_read_back_in_its_order()
         {
@@ -127,6 +140,32 @@ namespace SyreZa.Tests
             JArray failed = JArray.Parse((string)ret["JsonDataTable"]);
             Assert.Equal(new[] { "0:VoucherNo cannot be left blank", "1:Item Not Proper" },
                 failed.Take(2).Select(row => (string)row["RowNo"] + ":" + (string)row["Reason"]));
+        }
+    
+    
+        [Fact]
+        public void A_requisition_sheet_saves_one_requisition_per_voucher_number_with_its_first_row_as_header()
+        {
+            string tag = "Req " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProdOrderRequest", new[] { "VoucherNo", "Date", "Narration", "PartyRefNo" }, new object[] {
+                new { VoucherNo = "R-1", Date = "02/05/2026", Narration = tag + " one", PartyRefNo = "REF-1" },
+                new { VoucherNo = "R-1", Date = "09/05/2026", Narration = tag + " again", PartyRefNo = "REF-9" },
+                new { VoucherNo = "R-2", Date = "03/05/2026", Narration = tag + " two", PartyRefNo = "REF-2" } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 2"), (string)ret["Message"]);
+            Assert.Equal("2", Scalar("select count(*) from lanreriadata.etrequisition where vtype = 1280 and narration like '" + tag + "%'"));
+            Assert.Equal("REF-1|2026-05-02", Scalar("select refdocno || '|' || to_char(vdate, 'YYYY-MM-DD') from lanreriadata.etrequisition where narration = '" + tag + " one'"));
+        }
+
+        [Fact]
+        public void A_material_issue_sheet_saves_its_documents()
+        {
+            string tag = "Issue " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProductionIssue", new[] { "VoucherNo", "Date", "FooterNarration", "PartyRefNo" }, new object[] {
+                new { VoucherNo = "MI-1", Date = "04/05/2026", FooterNarration = tag, PartyRefNo = "ISS-1" } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"]);
+            Assert.Equal("1350|ISS-1", Scalar("select vtype || '|' || refdocno from lanreriadata.etmaterialrecissue where narration = '" + tag + "'"));
         }
     }
 }
