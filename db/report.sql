@@ -173,22 +173,38 @@ CREATE TABLE RptDataChartMaster (
 );
 
 -- Document print formats (ObjectID is the document's menu) and the queries each runs.
+-- FileName is the layout in the DataReportRepository folder; a format with no CompanyID serves every company.
 CREATE TABLE RptDocReportMaster (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     ObjectID int NOT NULL,
     ReportName nvarchar(500) NULL,
+    FileName nvarchar(500) NULL,
     ReportFile varbinary(max) NULL,
+    CompanyID uniqueidentifier NULL,
+    IsPredefined int NOT NULL DEFAULT 0,
     IsDefault int NOT NULL DEFAULT 0,
     IsDefaultForAuthorization int NOT NULL DEFAULT 0,
+    Heading nvarchar(500) NULL,
+    SubHeading nvarchar(500) NULL,
+    FixLineInDetail int NOT NULL DEFAULT 0,
+    DefNoOfCopies int NOT NULL DEFAULT 1,
+    LineItemBased int NOT NULL DEFAULT 0,
+    NextAutoCallID uniqueidentifier NULL,
+    IsFreezed int NOT NULL DEFAULT 0,
+    BusinessVertical int NOT NULL DEFAULT 0,
     Inactive int NOT NULL DEFAULT 0
 );
 
+-- QueryExecutionType is LANRERIAReportDesignMode; WhereInColumn is the column the printed documents' IDs filter.
 CREATE TABLE RptDocReportDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     ReportID uniqueidentifier NOT NULL,
     TableName nvarchar(200) NULL,
     DesignerQueryID uniqueidentifier NULL,
     DataQueryID uniqueidentifier NULL,
+    QueryExecutionType int NOT NULL DEFAULT 3,
+    WhereInColumn nvarchar(200) NULL,
+    OrderByClause nvarchar(500) NULL,
     Sequence int NULL
 );
 

@@ -147,7 +147,7 @@ namespace SyreZa
                 fileName = master.FileName;
             }
 
-            string filePath = LANRERIAResourceUtility.GetPath(LANRERIAPath.FolderReports) + @"\" + fileName;
+            string filePath = LANRERIAResourceUtility.GetPath(LANRERIAPath.DataReportRepositoryPath) + @"\" + fileName;
             System.IO.Stream stream = new MemoryStream(info.RepxData);
             XtraReport report = DevExpress.XtraReports.UI.XtraReport.FromStream(stream, true);
             report.SaveLayout(filePath);

@@ -54,10 +54,10 @@ namespace SyreZa
         const string FunctionName = "LANRERIAAmountToWords";
 
         #region Variable
-        readonly static LANRERIAAmountToWordsFunction m_Instance = new LANRERIAAmountToWordsFunction();
         static string[] m_unitsString = new string[] { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
         static string[] m_tensString = new string[] { "Zero", "Ten", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninty" };
         static Dictionary<long, string> m_FactorWordMapping = new Dictionary<long, string>();
+        readonly static LANRERIAAmountToWordsFunction m_Instance = new LANRERIAAmountToWordsFunction();
         #endregion
 
         #region Constructor

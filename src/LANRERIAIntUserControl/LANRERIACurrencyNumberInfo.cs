@@ -46,6 +46,6 @@ namespace LANRERIAIntUserControl
     /// <summary>Settings every request shares, set once the first company's setup is read.</summary>
     public static class LANRERIAUserControlDefaultConstants
     {
-        public static LANRERIACurrencyNumberInfo CurrencyNumberInfo = null;
+        public static LANRERIACurrencyNumberInfo CurrencyNumberInfo = new LANRERIACurrencyNumberInfo();
     }
 }

@@ -32,6 +32,26 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.Display_ReportQuery, new LANRERIAQuery(" Select ID, QueryNameDescription, SelectClause, Query From RptDataQueryMaster Where ID = '{0}' "));
             #endregion
 
+            // {0} a filter the caller builds (or none): the item units with their decimal places, read with the
+            // currencies when a request first sets how amounts are written (APIExtendedData.SetCurrencyInfo).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemUnitInfo, new LANRERIAQuery(" Select ID, Name, Code, DecimalPoint As DecimalPlaces From MstItemUnit Where 1 = 1 {0} "));
+
+            // {0} user (or user group) id: the masters the user may see, by kind (LANRERIAUserVsAllowedMaster), and the
+            // user's defaults (UserWiseSetup); a report's where clause reads them (GetUserDataRights).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelRights, new LANRERIAQuery(" Select Type, ID As MapMasterID From MapUserDataRights Where UserID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelDefaultRights, new LANRERIAQuery(" Select Type, ControlValue From Map_UserOtherData Where UserID = '{0}' "));
+
+            #region Document print formats
+            // {0} extra filter (" and ... And ID = '...'"): the print formats.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.ReportDocReportObjectWiseReportName, new LANRERIAQuery(" Select ID, ObjectID, ReportName, FileName, IsDefault, IsPredefined, Heading, SubHeading, FixLineInDetail, Inactive, DefNoOfCopies, "
+                + " LineItemBased, IsDefaultForAuthorization, NextAutoCallID, IsFreezed, BusinessVertical From RptDocReportMaster Where 1 = 1 {0} Order By ReportName "));
+
+            // The query lines of every print format, with the names of their queries.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.ReportDocReportDetail, new LANRERIAQuery(" Select D.ID, D.ReportID, D.DesignerQueryID, Q1.QueryNameDescription As DesignerDescription, D.DataQueryID, Q2.QueryNameDescription As DataQueryDescription, "
+                + " D.TableName, D.QueryExecutionType, D.OrderByClause, D.WhereInColumn From RptDocReportDetail D Left Outer Join RptDocQueryMaster Q1 On Q1.ID = D.DesignerQueryID "
+                + " Left Outer Join RptDocQueryMaster Q2 On Q2.ID = D.DataQueryID Order By D.ReportID, D.Sequence "));
+            #endregion
+
             #region Views and charts
             // {0} extra filter (" And RptDataReportMaster.ObjectID = n" or empty): the views of the reports.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.ReportDataViewDetailForObject, new LANRERIAQuery(" Select V.ID, V.ReportID, V.ViewName, V.ViewClientType, V.IsDefault, V.IsPreDefined, RptDataReportMaster.ReportName "

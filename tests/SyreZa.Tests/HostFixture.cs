@@ -21,9 +21,11 @@ namespace SyreZa.Tests
         public const string BaseUrl = "http://localhost:8080/";
         public const int SqlPort = 14330;
         public const int GeocodePort = 8091;
+        public const string Display = ":99";
 
         private readonly Process m_SqlServer;
         private readonly Process m_Geocode;
+        private readonly Process m_Display;
         private readonly Process m_Program;
         private readonly HttpClient m_Client = new HttpClient { Timeout = TimeSpan.FromMinutes(2) };
 
@@ -33,7 +35,7 @@ namespace SyreZa.Tests
         {
             Root = FindRoot();
             // Each run starts from an empty database: the stand-in creates the schema from db/.
-            Run("psql", "-h 127.0.0.1 -U syreza -d postgres -q -c \"DROP DATABASE IF EXISTS syreza_test\" -c \"CREATE DATABASE syreza_test\"");
+            Run("psql", "-h 127.0.0.1 -U syreza -d postgres -q -c \"DROP DATABASE IF EXISTS syreza_test WITH (FORCE)\" -c \"CREATE DATABASE syreza_test\"");
             string pg = "Host=127.0.0.1;Port=5432;Username=syreza;Password=syreza;Database=syreza_test";
             // The schema and a new installation's rows, then the test company, its user and their rows.
             string scripts = string.Join(" ", Directory.GetFiles(Path.Combine(Root, "db"), "*.sql").OrderBy(f => f)
@@ -51,6 +53,9 @@ namespace SyreZa.Tests
             // The sign-in service records sessions in Redis; the test user signs in here.
             string sessions = JsonConvert.SerializeObject(new[] { new { SessionID = Headers.SessionID, UserID = Headers.UserID, UserName = "admin", CompanyID = Headers.CompanyID, DBName = Headers.DBName, LogInTime = DateTime.Now, LastUsageTime = DateTime.Now } });
             Run("redis-cli", "SET \"SyreZa|AllSession\" \"" + sessions.Replace("\"", "\\\"") + "\"");
+
+            // The report exports lay their grids out on a Windows Forms form, which Mono draws on an X display.
+            m_Display = Start("Xvfb", Display + " -nolisten tcp", Root);
 
             string bin = Path.Combine(Root, "src/bin/Debug/net48");
             m_Program = Start("mono", "\"" + Path.Combine(bin, "SyreZa.exe") + "\"", bin);
@@ -83,6 +88,7 @@ namespace SyreZa.Tests
         {
             var info = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["DISPLAY"] = Display;
             var process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
             process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.Error.WriteLine(e.Data); };
@@ -124,7 +130,7 @@ namespace SyreZa.Tests
 
         public void Dispose()
         {
-            foreach (Process process in new[] { m_Program, m_SqlServer, m_Geocode })
+            foreach (Process process in new[] { m_Program, m_SqlServer, m_Geocode, m_Display })
             {
                 try { if (!process.HasExited) process.Kill(); } catch (InvalidOperationException) { }
             }
