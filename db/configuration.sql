@@ -290,6 +290,31 @@ GO
 USE LANRERIAData;
 GO
 
+-- A division's mobile configuration: tracking interval, how items and quantities are entered, the attributes required.
+CREATE TABLE ConMobileConfig (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    TrackingTime int NULL,
+    ItemSelection int NULL,
+    QuantityInput int NULL,
+    ItemAttributeRequired bit NULL,
+    LedgerAttributeRequired bit NULL,
+    TimeSheetAttributeRequired bit NULL
+);
+GO
+
+-- The import formats saved for the grids: the grid (FCAUIGrid name), the column layout and the field an import is
+-- evaluated by; ImportType 2 marks a grid's format.
+CREATE TABLE ConImportData (
+    ID int NOT NULL PRIMARY KEY,
+    GridName nvarchar(100) NULL,
+    FormatName nvarchar(200) NULL,
+    FormatString nvarchar(max) NULL,
+    ImportType tinyint NULL,
+    EvaluationField nvarchar(200) NULL
+);
+GO
+
 CREATE TABLE Map_UserOtherData (
     ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
     UserID uniqueidentifier NOT NULL,
@@ -419,5 +444,48 @@ CREATE TABLE ConBriefcase (
     ImageName nvarchar(200) NULL,
     ToolTipText nvarchar(500) NULL,
     UserID uniqueidentifier NOT NULL
+);
+GO
+
+USE LANRERIACompany;
+GO
+
+-- The mobile devices registered for the companies: one row per device and user it serves (UserID empty: all).
+CREATE TABLE ConMobileDeviceData (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeviceID nvarchar(200) NOT NULL,
+    CompanyID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    WareHouseID uniqueidentifier NULL,
+    UserID uniqueidentifier NULL,
+    DeviceName nvarchar(200) NULL,
+    MasterType int NULL,
+    Prefix nvarchar(50) NULL,
+    ItemGroupID nvarchar(max) NULL,
+    TrackingTime int NULL,
+    PriceCategoryID uniqueidentifier NULL,
+    PrintAddress1 nvarchar(500) NULL,
+    PrintAddress2 nvarchar(500) NULL,
+    PrintTinNo nvarchar(100) NULL
+);
+GO
+
+-- The default column layouts of the grid groups (UpdateGridColumns.Update; the table of the grid field configuration,
+-- LANRERIAMenuMaster.GridFieldConfig): one row per column, in display order.
+CREATE TABLE ConUIGridColumn (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    GridGroup int NOT NULL,
+    Sequence int NULL,
+    DataField nvarchar(200) NULL,
+    Caption nvarchar(400) NULL,
+    ColumnType int NULL,
+    SubColumnType int NULL,
+    Width int NULL,
+    IsPercentage bit NULL,
+    Alignment int NULL,
+    Editable bit NULL,
+    DecimalDigit int NULL,
+    IsFreezed bit NULL
 );
 GO

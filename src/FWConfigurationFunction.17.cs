@@ -91,7 +91,7 @@ namespace SyreZa
 					// The delete is added to the list first. That way, when SetData runs the list
 					// in order, it removes the old rows for this device before the new ones are
 					// inserted. This makes a resave a full replacement rather than a merge.
-					listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.DeleteConMobileDeviceData
+					listInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteConMobileDeviceData
 																		 , new QueryParamML(ParamTypeML.UserDefinedID, info.DeviceID, 0)
 											));
 
@@ -110,7 +110,7 @@ namespace SyreZa
 
 							// One assignment row per user. Every row repeats the same device
 							// settings and gets its own new Guid.
-							listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
+							listInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
 														   , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 														   , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 														   , new QueryParamML(ParamTypeML.UserDefinedID, apiData.company_id, 0)
@@ -135,7 +135,7 @@ namespace SyreZa
 					// If no usable user ID was found, one row with a null user is still written.
 					// This keeps the device's settings stored after the delete above.
 					if (!isUserAdded)
-						listInfo.Add(new SetDataInfo(DatabaseType.ConnectionMaster, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
+						listInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveConMobileDeviceData
 																				 , new QueryParamML(ParamTypeML.UserDefinedID, Guid.NewGuid(), 0)
 																				 , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 																				 , new QueryParamML(ParamTypeML.UserDefinedID, apiData.company_id, 0)

@@ -543,7 +543,7 @@ namespace SyreZa
 
                     result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData,
                         new SetDataInfo(DatabaseType.CompanyDatabase,
-                    FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.String, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));
+                    FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));
                     if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
                 }
 

@@ -438,7 +438,7 @@ namespace SyreZa
                 // Quotes in the ID are doubled, because the value is placed inside a quoted SQL
                 // literal. A null ID becomes an empty string and so matches no row.
                 DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectDistributionList
-                    , LANRERIAWebServerConfiguration.GetCompanyDBName(), new object[] {
+                    , api_ext_data.db_name, new object[] {
                     @" and ID = '" + (ID ?? string.Empty).Replace("'", "''") + @"'"}, false, out SPError);
 
                 if (!string.IsNullOrWhiteSpace(SPError))

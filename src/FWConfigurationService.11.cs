@@ -20,7 +20,7 @@ namespace SyreZa
                 {
                     return FWUtilityFunction.ReturnWithQuery(obj2);
                 }
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.FCA, LANRERIASetQuerySubType.UpdateIntegrationConfigStatus, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, extendedData.division_id, 0), new QueryParamML(ParamTypeML.INT, bank_id, 0), new QueryParamML(ParamTypeML.INT, user_id, 0), new QueryParamML(ParamTypeML.TINYINT, IntType.GetHashCode(), 0), new QueryParamML(ParamTypeML.STRING, FCAICICI_Text.IntegrationConfig.ToString(), 0), new QueryParamML(ParamTypeML.STRING, Status, 0) })));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, new SetDataInfo(DatabaseType.FCA, LANRERIASetQuerySubType.UpdateIntegrationConfigStatus, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, extendedData.division_id, 0), new QueryParamML(ParamTypeML.INT, bank_id, 0), new QueryParamML(ParamTypeML.INT, user_id, 0), new QueryParamML(ParamTypeML.TINYINT, IntType.GetHashCode(), 0), new QueryParamML(ParamTypeML.STRING, FCAICICI_Text.IntegrationConfig.ToString(), 0), new QueryParamML(ParamTypeML.STRING, Status, 0) })));
             }
             catch (Exception exception)
             {
@@ -31,13 +31,14 @@ namespace SyreZa
         public LANRERIAServiceRetObject SaveGridImportFormat(FCAWebGridImportFormatInfo info)
         {
             LANRERIAServiceRetObject obj2 = new LANRERIAServiceRetObject(LANRERIAServiceError.ERROR, "Error");
-            if (APIExtendedData.GetExtendedData(obj2) == null)
+            APIExtendedData extendedData = APIExtendedData.GetExtendedData(obj2);
+            if (extendedData == null)
             {
                 return FWUtilityFunction.ReturnWithQuery(obj2);
             }
             try
             {
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.FCA, LANRERIASetQuerySubType.SaveConImportData, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, info.FormatID, 0), new QueryParamML(ParamTypeML.STRING, info.GridName, 0), new QueryParamML(ParamTypeML.STRING, info.FormatName, 0), new QueryParamML(ParamTypeML.STRING, info.FormatString, 0), new QueryParamML(ParamTypeML.TINYINT, 2, 0), new QueryParamML(ParamTypeML.STRING, info.EvaluationField, 0) })));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, new SetDataInfo(DatabaseType.FCA, LANRERIASetQuerySubType.SaveConImportData, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, info.FormatID, 0), new QueryParamML(ParamTypeML.STRING, info.GridName, 0), new QueryParamML(ParamTypeML.STRING, info.FormatName, 0), new QueryParamML(ParamTypeML.STRING, info.FormatString, 0), new QueryParamML(ParamTypeML.TINYINT, 2, 0), new QueryParamML(ParamTypeML.STRING, info.EvaluationField, 0) })));
             }
             catch (Exception exception)
             {

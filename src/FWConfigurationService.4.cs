@@ -91,7 +91,7 @@ namespace SyreZa
 
         public LANRERIAServiceRetObject ResetPassword(string UserID)
         {
-            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.Master, LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] {
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] {
                 new QueryParamML(ParamTypeML.Int, UserID), new QueryParamML(ParamTypeML.String, "")  })));
         }
 
@@ -121,8 +121,13 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.UnexpectedError, "UserID not found in database"));
             }
-            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.Master, LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] {
-                new QueryParamML(ParamTypeML.Int, LANRERIAConvert.ToGuid(dataSet.Tables[0].Rows[0]["ID"])), new QueryParamML(ParamTypeML.String, LANRERIAConvert.EncryptString(NewPassword))  })));
+            if (string.IsNullOrWhiteSpace(OTP) || OTP != LANRERIAWebServiceStaticData.GetChangePasswordOTP(UserName))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.CannotChangePasswordError, "OTP not Correct"));
+            }
+            LANRERIAWebServiceStaticData.ClearChangePasswordOTP(UserName);
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] {
+                new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(dataSet.Tables[0].Rows[0]["ID"])), new QueryParamML(ParamTypeML.String, LANRERIAConvert.EncryptString(NewPassword))  })));
         }
 
         public LANRERIAServiceRetObject ChangePasswordByOldPassword(string UserName, string NewPassword, string OldPassword)
@@ -157,8 +162,8 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.CannotChangePasswordError, "Old Password not Correct"));
             }
-            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.Master, LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] {
-                new QueryParamML(ParamTypeML.Int, LANRERIAConvert.ToGuid(dr["ID"])), new QueryParamML(ParamTypeML.String,LANRERIAConvert.EncryptString(NewPassword))  })));
+            return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(null, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] {
+                new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(dr["ID"])), new QueryParamML(ParamTypeML.String,LANRERIAConvert.EncryptString(NewPassword))  })));
         }
 
         public LANRERIAServiceRetObject GetDocumentSetupConfiguration(LANRERIAMenuMaster DocumentType)

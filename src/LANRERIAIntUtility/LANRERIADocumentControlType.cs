@@ -2,6 +2,7 @@ namespace LANRERIAIntUtility
 {
     /// <summary>
     /// Kind of a document setup row (Type): settings, user-wise settings, UDF, label, narration and configuration rows.
+    /// Document is the settings row as the save names it ("type,value|..."), the one the displays read as Setting.
     /// </summary>
     public enum LANRERIADocumentControlType
     {
@@ -12,6 +13,6 @@ namespace LANRERIAIntUtility
         Narration = 5,
         Configuration = 6,
         ConfigurationMM = 7,
-        Document = 8
+        Document = Setting
     }
 }

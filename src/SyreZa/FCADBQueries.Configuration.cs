@@ -1,3 +1,4 @@
+using System.Linq;
 using LANRERIAIntUtility;
 
 namespace SyreZa
@@ -174,14 +175,55 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUserGroup, new LANRERIAQuery(" Select ID, StringID, Description, IsAdmin, Active, OwnerShipID, UserType "
                 + " From UserGroupMaster Where ID = '{0}' "));
 
+            // {0} user name: where the user's one-time password goes (phone, e-mail).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPhoneForUser, new LANRERIAQuery(" Select Phone, EmailID From UserMaster Where UserName = '{0}' "));
+
             // {0} user name: the user, his group and his default company's database.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.LoadUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.UserGroupID, UserMaster.UserType, UserMaster.DefCompany, CompanyMaster.DBName "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.LoadUserInfo, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName, UserMaster.Password, UserMaster.UserGroupID, UserMaster.UserType, UserMaster.DefCompany, CompanyMaster.DBName "
                 + " From UserMaster "
                 + " Left Outer Join CompanyMaster On CompanyMaster.ID = UserMaster.DefCompany "
                 + " Where UserMaster.UserName = '{0}' "));
 
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayCommunicationConfig, new LANRERIAQuery(" Select ID, ServerDescription, ServerName_URL, PortNo, ServerType, ServerTypeName, SSLRequired, TimeOut "
                 + " From ConCommServerConfig Order By ServerDescription "));
+            #endregion
+
+            #region Document setup
+            // {0} division, {1} the combined division, {2} document (LANRERIAMenuMaster), {3} company database: the
+            // document's setup rows of both divisions, the user-wise ones with the user's name.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayDocumentSetup, new LANRERIAQuery(" Select ConDocumentSetup.ObjectID, ConDocumentSetup.Type, ConDocumentSetup.Value, "
+                + " Convert(nvarchar(36), ISNULL(ConDocumentSetup.UserID, '00000000-0000-0000-0000-000000000000')) As UserID, Convert(nvarchar(36), ConDocumentSetup.DivisionID) As DivisionID, UserMaster.UserName "
+                + " From ConDocumentSetup Left Outer Join {3}..UserMaster On UserMaster.ID = ConDocumentSetup.UserID "
+                + " Where ConDocumentSetup.ObjectID = {2} And ConDocumentSetup.DivisionID In ('{0}', '{1}') "));
+            #endregion
+
+            #region Mail distribution lists and notifications
+            // {0} filter (" and ID = '..'"): the distribution list, its members as "Name|MobileNo|Email|Fax|ID|Type#...".
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDistributionList, new LANRERIAQuery(" Select ID, Description, Detail From MstDistributionList Where 1 = 1 {0} "));
+
+            // {0} notification id.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConNotificationConfiguration, new LANRERIAQuery(" Select ID, NotificationDate, Subject, UserType, Description, Inactive "
+                + " From ConNotificationConfiguration Where ID = '{0}' "));
+            #endregion
+
+            #region Mobile devices
+            // {0} filter (" and ID = '<device id>'"): the device's registration, one row per user it serves.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConMobileDeviceData, new LANRERIAQuery(" Select * From (Select DeviceID As ID, CompanyID, BranchID, DivisionID, WareHouseID, UserID, DeviceName, "
+                + " MasterType, Prefix, ItemGroupID, TrackingTime, PriceCategoryID, PrintAddress1, PrintAddress2, PrintTinNo From ConMobileDeviceData) As Device Where 1 = 1 {0} "));
+            #endregion
+
+            #region Data-level rights
+            // {0} user (or user group) id: the masters the user may use, by kind (Type: LANRERIAUserVsAllowedMaster).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelRights, new LANRERIAQuery(" Select ID, UserID, MapMasterID, Type From MapUserData Where UserID = '{0}' "));
+
+            // {0} user (or user group) id: the user's defaults (Type: UserWiseSetup) with their values.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelDefaultRights, new LANRERIAQuery(" Select UserID, Type, ControlValue From Map_UserOtherData Where UserID = '{0}' "));
+            #endregion
+
+            #region Grid import formats
+            // {0} kind (2: a grid's import format), {1} grid (FCAUIGrid name): its saved import formats.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectImportDataConfigurationNew, new LANRERIAQuery(" Select ID As FormatID, GridName, FormatName, FormatString, EvaluationField "
+                + " From ConImportData Where ImportType = {0} And GridName = '{1}' Order By FormatName "));
             #endregion
 
             #region Briefcase
@@ -206,6 +248,9 @@ namespace SyreZa
 
             // {0}: a statement built by the caller (e.g. CreateDataDB's), run as it is.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMiscQuery, new LANRERIAQuery("{0}"));
+
+            // {0} user id, {1} the password, encrypted (empty: reset).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateApplicationObjects, new LANRERIAQuery(" Update UserMaster Set Password = {1} Where ID = {0} "));
             #endregion
 
             #region Company and division setup
@@ -332,6 +377,49 @@ namespace SyreZa
             // {10} mail password; the picture is the binary parameter (@bin0).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserProfile, new LANRERIAQuery(" Update UserMaster Set Address1 = {1}, Address2 = {2}, Address3 = {3}, City = {4}, StateID = {5}, CountryID = {6}, "
                 + " Phone = {7}, CellNo = {8}, EmailID = {9}, EmailPassword = {10}, UserImage = @bin0 Where ID = {0} "));
+            #endregion
+
+            #region Mobile devices
+            // {0} ID, {1} division, {2} tracking minutes, {3} item selection, {4} quantity input, {5} item, {6} ledger and
+            // {7} time-sheet attributes required: the division's mobile configuration.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMobileConfig, new LANRERIAQuery(" Delete From ConMobileConfig Where DivisionID = {1}; "
+                + " Insert Into ConMobileConfig (ID, DivisionID, TrackingTime, ItemSelection, QuantityInput, ItemAttributeRequired, LedgerAttributeRequired, TimeSheetAttributeRequired) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) "));
+
+            // {0} device id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConMobileDeviceData, new LANRERIAQuery(" Delete From ConMobileDeviceData Where DeviceID = {0} "));
+
+            // {0} ID, {1} device id, {2} company, {3} branch, {4} division, {5} warehouse, {6} user, {7} device name, {8} kind,
+            // {9} prefix, {10} item groups, {11} tracking minutes, {12} price category, {13}/{14} print address, {15} print TIN.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMobileDeviceData, new LANRERIAQuery(" Insert Into ConMobileDeviceData (ID, DeviceID, CompanyID, BranchID, DivisionID, WareHouseID, UserID, DeviceName, "
+                + " MasterType, Prefix, ItemGroupID, TrackingTime, PriceCategoryID, PrintAddress1, PrintAddress2, PrintTinNo) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}) "));
+            #endregion
+
+            #region Data-level rights
+            // {0} user (or user group) id: the allowed masters of the kinds the data-level rights keep.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapUserData, new LANRERIAQuery(" Delete From MapUserData Where UserID = {0} And Type In ("
+                + string.Join(", ", new[] { LANRERIAUserVsAllowedMaster.ATMSystemData_BranchMaster, LANRERIAUserVsAllowedMaster.ATMSystemData_ReportBranchMaster,
+                    LANRERIAUserVsAllowedMaster.ATMSystemData_DivisionMaster, LANRERIAUserVsAllowedMaster.ATMSystemData_BrandMaster, LANRERIAUserVsAllowedMaster.ATMSystemData_ProjectMaster,
+                    LANRERIAUserVsAllowedMaster.ATMSystemData_WarehouseMaster, LANRERIAUserVsAllowedMaster.ATMSystemData_ToWarehouseMaster, LANRERIAUserVsAllowedMaster.ATMSystemData_ItemGroup,
+                    LANRERIAUserVsAllowedMaster.ATMSystemData_PartyCategoryMaster }.Select(t => t.GetHashCode().ToString())) + ") "));
+
+            // {0} user (or user group) id: the defaults the data-level rights keep.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapUserDataRight, new LANRERIAQuery(" Delete From Map_UserOtherData Where UserID = {0} And Type In ("
+                + string.Join(", ", new[] { UserWiseSetup.DefaultBranchID, UserWiseSetup.DefaultBrandID, UserWiseSetup.DefaultDivisionID, UserWiseSetup.DefaultProjectID,
+                    UserWiseSetup.DefaultWarehouseID, UserWiseSetup.EmployeeData, UserWiseSetup.RestrictItemAttribute, UserWiseSetup.RestrictLedgerAttribute,
+                    UserWiseSetup.RestrictMDAttribute, UserWiseSetup.RestrictSDAttribute }.Select(t => t.GetHashCode().ToString())) + ") "));
+
+            // {0} user (or user group) id, {1} kind (UserWiseSetup), {2} its name, {3} value.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapUserOtherData, new LANRERIAQuery(" Insert Into Map_UserOtherData (ID, UserID, Type, ControlValue) Values (NEWID(), {0}, {1}, {3}) "));
+            #endregion
+
+            #region Grid import formats
+            // {0} format ID (a new format, not yet saved, takes the next one), {1} grid, {2} name, {3} column layout,
+            // {4} kind, {5} the field the import is evaluated by.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConImportData, new LANRERIAQuery(" Update ConImportData Set GridName = {1}, FormatName = {2}, FormatString = {3}, ImportType = {4}, EvaluationField = {5} Where ID = {0}; "
+                + " Insert Into ConImportData (ID, GridName, FormatName, FormatString, ImportType, EvaluationField) "
+                + " Select (Select ISNULL(Max(ID), 0) + 1 From ConImportData), {1}, {2}, {3}, {4}, {5} Where Not Exists (Select ID From ConImportData Where ID = {0}) "));
             #endregion
 
             #region Briefcase

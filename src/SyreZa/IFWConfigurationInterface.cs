@@ -1,3 +1,4 @@
+using FCAIntUtility;
 using Integration;
 using LANRERIAIntUtility;
 using System.Collections.Concurrent;
@@ -6,8 +7,10 @@ using System.ComponentModel;
 using System.Configuration;
 using System.Data.OleDb;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Net.Mail;
+using System.Reflection;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.ServiceModel.Activation;
@@ -267,11 +270,11 @@ namespace SyreZa
         LANRERIAServiceRetObject Display_MasterNumberingSetup(LANRERIAMenuMaster ObjectID);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "SavePrefixSuffix?ObjectID={ObjectID}&PrefixSuffix={PrefixSuffix}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "SavePrefixSuffix?ObjectID={ObjectID}&PrefixSuffix={PrefixSuffix}&PrefixSuffixType={PrefixSuffixType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject SavePrefixSuffix(LANRERIAMenuMaster ObjectID, string PrefixSuffix, LANRERIAPrefixSuffixType PrefixSuffixType);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "FillPrefixSuffix?ObjectID={ObjectID}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "FillPrefixSuffix?ObjectID={ObjectID}&PrefixSuffixType={PrefixSuffixType}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject FillPrefixSuffix(LANRERIAMenuMaster ObjectID, LANRERIAPrefixSuffixType PrefixSuffixType);
 
         [OperationContract]
@@ -637,6 +640,22 @@ namespace SyreZa
         [OperationContract]
         [WebGet(UriTemplate = "SaveUpdate_Integration_Config?bank_id={bank_id}&user_id={user_id}&IntType={IntType}&JSONData={JSONData}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject SaveUpdate_Integration_Config(string bank_id, string user_id, AbIntegrationType IntType, string JSONData);
+
+        [OperationContract]
+        [WebGet(UriTemplate = "Update_Integration_ConfigStatus?bank_id={bank_id}&user_id={user_id}&IntType={IntType}&Status={Status}", ResponseFormat = WebMessageFormat.Json)]
+        LANRERIAServiceRetObject Update_Integration_ConfigStatus(string bank_id, string user_id, AbIntegrationType IntType, string Status);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", UriTemplate = "SaveGridImportFormat", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        LANRERIAServiceRetObject SaveGridImportFormat(FCAWebGridImportFormatInfo info);
+
+        [OperationContract]
+        [WebGet(UriTemplate = "UpdateStructure?UpdateCompany={UpdateCompany}&UpdateData={UpdateData}&UpdateStatic={UpdateStatic}", ResponseFormat = WebMessageFormat.Json)]
+        LANRERIAServiceRetObject UpdateStructure(bool UpdateCompany, bool UpdateData, bool UpdateStatic);
+
+        [OperationContract]
+        [WebGet(UriTemplate = "GetServiceInfo", ResponseFormat = WebMessageFormat.Json)]
+        LANRERIAServiceRetObject GetServiceInfo();
 
         [OperationContract]
         [WebGet(UriTemplate = "GetEditListConfiguration?ObjectType={ObjectType}", ResponseFormat = WebMessageFormat.Json)]

@@ -115,6 +115,23 @@ CREATE OR REPLACE VIEW sys.databases AS
   SELECT coalesce(s.name, n.nspname)::citext AS name, n.oid::int AS database_id
   FROM pg_namespace n LEFT JOIN public.sqlserver_names s ON s.lower_name = n.nspname
   WHERE n.nspname NOT IN ('public', 'sys', 'information_schema') AND n.nspname NOT LIKE 'pg\_%';
+-- sys.tables, syscolumns, sys.indexes: the tables of the current database (schema) with their columns, each column's
+-- SQL Server type code (xtype) and the primary key, as SQL Server's catalog views give them
+CREATE OR REPLACE VIEW sys.tables AS
+  SELECT coalesce(s.name, c.relname)::citext AS name, c.oid::int AS object_id, 'U'::citext AS type
+  FROM pg_class c LEFT JOIN public.sqlserver_names s ON s.lower_name = c.relname
+  WHERE c.relkind = 'r' AND c.relnamespace = current_schema()::regnamespace;
+CREATE OR REPLACE VIEW public.syscolumns AS
+  SELECT a.attrelid::int AS id, coalesce(s.name, a.attname)::citext AS name, a.attnum::int AS colid,
+    (CASE t.typname WHEN 'uuid' THEN 36 WHEN 'date' THEN 40 WHEN 'sqltinyint' THEN 48 WHEN 'int2' THEN 52 WHEN 'int4' THEN 56
+      WHEN 'float4' THEN 59 WHEN 'timestamp' THEN 61 WHEN 'float8' THEN 62 WHEN 'sqlbit' THEN 104 WHEN 'numeric' THEN 108
+      WHEN 'int8' THEN 127 WHEN 'bytea' THEN 165 ELSE 231 END)::int AS xtype
+  FROM pg_attribute a JOIN pg_type t ON t.oid = a.atttypid LEFT JOIN public.sqlserver_names s ON s.lower_name = a.attname
+  WHERE a.attnum > 0 AND NOT a.attisdropped;
+CREATE OR REPLACE VIEW sys.indexes AS
+  SELECT i.indrelid::int AS object_id, row_number() OVER (PARTITION BY i.indrelid ORDER BY i.indisprimary DESC, i.indexrelid)::int AS index_id,
+    i.indisprimary AS is_primary_key
+  FROM pg_index i;
 CREATE OR REPLACE FUNCTION convert_text(timestamp, int) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
 SELECT CASE $2
   WHEN 101 THEN to_char($1, 'MM/DD/YYYY') WHEN 103 THEN to_char($1, 'DD/MM/YYYY') WHEN 104 THEN to_char($1, 'DD.MM.YYYY')

@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -215,6 +216,240 @@ namespace SyreZa.Tests
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.NotNull(JToken.Parse((string)ret["JsonDataTable"]));
+        }
+
+        private JArray CompanyDB(string query)
+        {
+            return Rows(m_Host.Call("FWDataService", "GetMiscData", "Query=" + System.Uri.EscapeDataString(query) + "&IsCompanyDB=true"));
+        }
+
+        private static string MariaDB(string sql)
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("mysql", "-h127.0.0.1 -P3306 -usyreza -psyreza -N -B -e \"" + sql + "\"")
+            { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, error);
+                return output.Trim();
+            }
+        }
+
+        [Fact]
+        public void The_structure_update_writes_the_default_grid_columns()
+        {
+            JObject ret = m_Host.Call(Service, "UpdateStructure", "UpdateCompany=false&UpdateData=false&UpdateStatic=true");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            // FCAUIGridGroup.LEDGER (1): its first column is the ledger, 200 wide.
+            JToken first = CompanyDB("Select DataField, Width From ConUIGridColumn Where GridGroup In (1) And Sequence In (1)").Single();
+            Assert.Equal("Ledger", Field(first, "DataField"));
+            Assert.Equal("200", Field(first, "Width"));
+        }
+
+        [Fact]
+        public void A_grid_import_format_is_saved_and_listed()
+        {
+            var format = new { FormatID = 0, GridName = "Grid_Sales", FormatName = "Sales lines", FormatString = "Item|Qty|Rate", EvaluationField = "Item" };
+
+            JObject saved = m_Host.Call(Service, "SaveGridImportFormat", body: format);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JArray formats = Rows(m_Host.Call(Service, "GetGridImportFormat", "GridType=Grid_Sales"));
+            Assert.Contains(formats, f => Field(f, "FormatName") == "Sales lines" && Field(f, "FormatString") == "Item|Qty|Rate");
+        }
+
+        [Fact]
+        public void The_service_info_names_the_program()
+        {
+            JObject ret = m_Host.Call(Service, "GetServiceInfo");
+
+            Assert.Equal(NoError, (int)ret["ReturnCode"]);
+            Assert.Contains("SyreZa.exe", (string)ret["JsonDataTable"]);
+        }
+
+        [Fact]
+        public void The_data_is_copied_from_SQL_Server_to_MySQL()
+        {
+            MariaDB("CREATE DATABASE IF NOT EXISTS syreza_transfer; CREATE TABLE IF NOT EXISTS syreza_transfer.MstTransferCheck "
+                + "(ID char(36) PRIMARY KEY, Name varchar(100), Amount decimal(18,2), VDate datetime); DELETE FROM syreza_transfer.MstTransferCheck;");
+            var info = new
+            {
+                SQLInfo = new { ServerName = "127.0.0.1," + HostFixture.SqlPort, UserName = "sa", Password = "syreza", DBName = "LANRERIATransfer" },
+                MySQLInfo = new { ServerName = "127.0.0.1", Port = "3306", UserName = "syreza", Password = "syreza", DBName = "syreza_transfer" }
+            };
+
+            JObject ret = m_Host.Call(Service, "TransferDataFromSQLToMySQL", body: info);
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("First\t12.50\nSecond\t7.00", MariaDB("SELECT Name, Amount FROM syreza_transfer.MstTransferCheck ORDER BY Name"));
+        }
+
+        private static readonly object Policy = new { MinimumLength = 6, MinimumUcaseChar = 1, MinimumLcaseChar = 1, MinimumNoOfDigits = 1, MaxLoginAttempts = 3 };
+
+        [Fact]
+        public void The_password_policy_is_saved_and_displayed()
+        {
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_PasswordAdministration", body: Policy)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_PasswordAdministration");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject policy = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(6, (int)policy["MinimumLength"]);
+            Assert.Equal(3, (int)policy["MaxLoginAttempts"]);
+        }
+
+        [Fact]
+        public void A_password_is_changed_by_giving_the_old_one()
+        {
+            JObject ret = m_Host.Call(Service, "ChangePasswordByOldPassword", "UserName=pwchange&NewPassword=Next%23456a&OldPassword=Start%23123");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            // SHA-256 of "Next#456a", as the password is kept.
+            Assert.Equal("383262a209d4d489f4a516768d325fe525f3c870c89d84a531ba3cb948dfff18",
+                Field(CompanyDB("Select Password From UserMaster Where UserName In ('pwchange')").Single(), "Password"));
+        }
+
+        [Fact]
+        public void A_password_is_reset()
+        {
+            JObject ret = m_Host.Call(Service, "ResetPassword", "UserID=5a7e0000-0000-4000-8000-0000000000a2");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("", Field(CompanyDB("Select Password From UserMaster Where UserName In ('pwreset')").Single(), "Password") ?? "");
+        }
+
+        [Theory]
+        [InlineData("Ab1", "InvalidInput: MsgMinimumCharacterMustRequireForAValidPassword")]
+        [InlineData("abcdef1", "InvalidInput: MsgMinimumUpperCaseMustRequire")]
+        [InlineData("ABCDEF1", "InvalidInput: MsgMinimumLowerCaseMustRequire")]
+        [InlineData("Abcdefg", "InvalidInput: MsgMinimumDigitsMustRequire")]
+        public void A_new_password_against_the_policy_is_refused(string password, string message)
+        {
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_PasswordAdministration", body: Policy)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "ChangePasswordByOldPassword", "UserName=pwchange&NewPassword=" + System.Uri.EscapeDataString(password) + "&OldPassword=x");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal(message, (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void A_password_change_without_the_right_old_password_or_OTP_is_refused()
+        {
+            JObject byOld = m_Host.Call(Service, "ChangePasswordByOldPassword", "UserName=pwreset&NewPassword=Other%23789b&OldPassword=Wrong%23000");
+            Assert.Equal("Old Password not Correct", (string)byOld["Message"]);
+
+            JObject byOtp = m_Host.Call(Service, "ChangePassword", "UserName=pwreset&NewPassword=Other%23789b&OTP=123456");
+            Assert.Equal("OTP not Correct", (string)byOtp["Message"]);
+
+            JObject otp = m_Host.Call(Service, "GenerateOTPForChangePassword", "UserName=pwreset");
+            Assert.Equal("Phone No. not define for the user", (string)otp["Message"]);
+        }
+
+        [Fact]
+        public void The_columns_of_a_grid_are_configured()
+        {
+            var columns = new[] { new { ID = "", Name = "Item", BandName = "", Caption = "Item name", Width = 180 } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DataGridViewConfiguration", "GridType=Grid_SalesReturn", columns);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JArray shown = Rows(m_Host.Call(Service, "Display_DataGridViewConfiguration", "VType=SalesReturn&GridType=Grid_SalesReturn"));
+            Assert.Contains(shown, c => (string)c["Name"] == "Item" && (string)c["Caption"] == "Item name" && (int)c["Width"] == 180);
+        }
+
+        [Fact]
+        public void A_mail_distribution_list_is_saved_and_displayed()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var list = new { ID = id, Name = "Accounts", Detail = new[] { new { Name = "Ravi", MobileNo = "9800000001", Email = "ravi@example.com", Fax = "", ID = "", Type = 0 } } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MailDistributionList", body: list)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_MailDistributionList", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("ravi@example.com", (string)JObject.Parse((string)ret["JsonDataTable"])["Detail"][0]["Email"]);
+        }
+
+        [Fact]
+        public void A_notification_is_configured()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var note = new { ID = id, Date = "14/12/2026", Subject = "Stock count", UserTypes = "0", Description = "Count on Friday" };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_NotificationConfiguration", body: note)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_NotificationConfiguration", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("Stock count", (string)JObject.Parse((string)ret["JsonDataTable"])["Subject"]);
+        }
+
+        [Fact]
+        public void A_mobile_device_is_registered_for_a_user()
+        {
+            var device = new { DeviceID = "van-001", DeviceName = "Van 1", TrackingTimeMinute = 5, UserIDs = Headers.UserID };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_MobileDeviceData", body: device);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_MobileDeviceData", "DeviceID=van-001");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Van 1", (string)shown["DeviceName"]);
+            Assert.StartsWith(Headers.UserID, (string)shown["UserIDs"], System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void The_rights_of_a_user_group_are_saved_and_displayed()
+        {
+            const string Managers = "UserGroupID=5a7e0000-0000-4000-8000-0000000000b1&ObjectGroupID=1";
+            var rights = new[] { new { ObjectID = Sales, Master_View = true, Transaction_New = true } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_UserGroupPermission", Managers, rights)["ReturnCode"]);
+
+            JToken sales = Rows(m_Host.Call(Service, "Display_UserGroupPermission", Managers)).Single(r => (int)r["ObjectID"] == Sales);
+            Assert.True((bool)sales["Transaction_New"]);
+            Assert.False((bool)sales["Transaction_Delete"]);
+        }
+
+        [Fact]
+        public void The_rights_of_an_unknown_user_group_are_refused()
+        {
+            JObject ret = m_Host.Call(Service, "Display_UserGroupPermission", "UserGroupID=5a7e0000-0000-4000-8000-0000000000ff&ObjectGroupID=1");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("Invalid UserGroupID", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void The_data_level_rights_of_a_user_are_saved_and_displayed()
+        {
+            const string Branch = "5a7e0000-0000-4000-8000-0000000000b7";
+            var rights = new { UserID = "5a7e0000-0000-4000-8000-0000000000a1", AllowedBranch = Branch, DefaultBranchID = Branch };
+
+            JObject saved = m_Host.Call(Service, "Save_UserDataLevelRight", body: rights);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            // A user-type session (5) reads the rights of the user asked for.
+            JObject ret = m_Host.Call(Service, "Display_UserDataLevelRight", "UserID=" + rights.UserID, headers: Headers.Seeded().With("user_type", "5"));
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Contains(Branch, (string)shown["AllowedBranch"]);
+            Assert.Equal(Branch, (string)shown["DefaultBranchID"]);
+        }
+
+        [Fact]
+        public void A_default_branch_outside_the_allowed_ones_is_refused()
+        {
+            var rights = new { UserID = "5a7e0000-0000-4000-8000-0000000000a2", AllowedBranch = "5a7e0000-0000-4000-8000-0000000000b8", DefaultBranchID = "5a7e0000-0000-4000-8000-0000000000b7" };
+
+            JObject ret = m_Host.Call(Service, "Save_UserDataLevelRight", body: rights);
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("Default Branch Not Selected In Allowed Branch", (string)ret["Message"]);
         }
     }
 }

@@ -1,0 +1,24 @@
+-- Test data of the configuration tests: a small SQL Server database that TransferDataFromSQLToMySQL copies into MariaDB.
+USE LANRERIATransfer;
+CREATE TABLE MstTransferCheck (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(100) NULL,
+    Amount decimal(18, 2) NULL,
+    VDate datetime NULL
+);
+INSERT INTO MstTransferCheck (ID, Name, Amount, VDate) VALUES ('5a7e0000-0000-4000-8000-0000000000c1', 'First', 12.5, '01/04/2026');
+INSERT INTO MstTransferCheck (ID, Name, Amount, VDate) VALUES ('5a7e0000-0000-4000-8000-0000000000c2', 'Second', 7, '02/04/2026');
+
+-- Two users whose passwords the tests change and reset (password "Start#123", kept as its SHA-256).
+USE LANRERIACompany;
+INSERT INTO UserMaster (ID, UserName, FullName, Password, UserGroupID, UserType, Status)
+VALUES ('5a7e0000-0000-4000-8000-0000000000a1', 'pwchange', 'Password change', '81f6152a0c3c313cdfeb6781aa313fa7b5c29318b608ad9f9cc9d62bdc459c12', '5a7e0000-0000-4000-8000-000000000005', 0, 1);
+INSERT INTO UserMaster (ID, UserName, FullName, Password, UserGroupID, UserType, Status)
+VALUES ('5a7e0000-0000-4000-8000-0000000000a2', 'pwreset', 'Password reset', '81f6152a0c3c313cdfeb6781aa313fa7b5c29318b608ad9f9cc9d62bdc459c12', '5a7e0000-0000-4000-8000-000000000005', 0, 1);
+
+
+-- A user group and one menu object (the sales document, 744, in menu group 1) for the group-permission tests.
+INSERT INTO UserGroupMaster (ID, StringID, Description, UserType, Active, IsAdmin)
+VALUES ('5a7e0000-0000-4000-8000-0000000000b1', 'Managers', 'Managers', 4, 1, 0);
+INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
+VALUES (744, 'Sales', 1, 0, 1, 'Menu', 0);
