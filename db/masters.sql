@@ -165,7 +165,7 @@ CREATE TABLE MstLedger (
     Attribute6 bit NULL, Attribute7 bit NULL, Attribute8 bit NULL, Attribute9 bit NULL, Attribute10 bit NULL,
     MasterType int NULL,
     MDAttribute1 bit NULL, MDAttribute2 bit NULL, MDAttribute3 bit NULL, MDAttribute4 bit NULL, MDAttribute5 bit NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     BranchName nvarchar(200) NULL,
     AccountNo nvarchar(100) NULL,
@@ -810,7 +810,7 @@ CREATE TABLE MstItem (
 );
 
 -- POS promotions: the criterion (bill value, quantity ...) and the offer.
-CREATE TABLE POSMstPromotion (
+CREATE TABLE POSMstPromotionMaster (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
@@ -2624,4 +2624,13 @@ CREATE TABLE EtChildPartProductionProcess (
 -- Daily sales limits from a date.
 CREATE TABLE MstPartyDailySalesLimit (
     ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, Sales decimal(18, 4) NULL
+);
+
+-- A finance voucher line's (ID) employee and ledger attributes, with its voucher, type, branch and division.
+CREATE TABLE EtVoucherDetailExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VType int NULL, BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL, EmpID uniqueidentifier NULL,
+    GLAttribID1 uniqueidentifier NULL, GLAttribID2 uniqueidentifier NULL, GLAttribID3 uniqueidentifier NULL, GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL, GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL
 );

@@ -41,7 +41,7 @@ namespace SyreZa
 
             // Display_Ledger: the ledger with its group's nature and the names of its depreciation ledgers.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstLedger, new LANRERIAQuery(
-                "Select MstLedger.*, MstLedgerGroup.Nature As MstLedgerGroupNature, " +
+                "Select MstLedger.*, MstLedger.CodePrefix As Prefix, MstLedgerGroup.Nature As MstLedgerGroupNature, " +
                 "DepGL.Name As DepreciationGLName, DepSL.Name As DepreciationSLName, AccGL.Name As AccumulatedDepreciationGLName, AccSL.Name As AccumulatedDepreciationSLName " +
                 "From MstLedger Left Outer Join MstLedgerGroup On MstLedgerGroup.ID = MstLedger.GLGroupID " +
                 "Left Outer Join MstLedger DepGL On DepGL.ID = MstLedger.DepreciationGL Left Outer Join MstSubLedger DepSL On DepSL.ID = MstLedger.DepreciationSL " +
@@ -66,7 +66,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPOSPromotionMaster, new LANRERIAQuery(
                 "Select P.ID, P.Name, P.Code, P.Prefix, P.CodeNo, P.Criterion, P.OfferType, P.MasterType, P.InActive, P.CampaignID, " +
                 "D.ID As MasterDetailsID, D.FromValue, D.ToValue, D.OfferValue, P.OfferType As Offer, D.FreeItemID, I.Name As FreeItemName, " +
-                "D.ValidFromDays, D.ValidUptoDays, D.GapDays, D.Nos From POSMstPromotion P " +
+                "D.ValidFromDays, D.ValidUptoDays, D.GapDays, D.Nos From POSMstPromotionMaster P " +
                 "Left Outer Join POSMstPromotionDetails D On D.MasterID = P.ID Left Outer Join MstItem I On I.ID = D.FreeItemID " +
                 "Where P.ID = '{0}' Order By D.FromValue"));
 
@@ -291,6 +291,15 @@ namespace SyreZa
                 "From EtFinanceDocumentExtin F Left Join PayMstEmployee Emp On Emp.ID = F.EmpID Left Join MstLedgerAttribute A1 On A1.ID = F.GLAttribID1 Left Join MstLedgerAttribute A2 On A2.ID = F.GLAttribID2 Left Join MstLedgerAttribute A3 On A3.ID = F.GLAttribID3 Left Join MstLedgerAttribute A4 On A4.ID = F.GLAttribID4 Left Join MstLedgerAttribute A5 On A5.ID = F.GLAttribID5 Left Join MstLedgerAttribute A6 On A6.ID = F.GLAttribID6 Left Join MstLedgerAttribute A7 On A7.ID = F.GLAttribID7 Left Join MstLedgerAttribute A8 On A8.ID = F.GLAttribID8 Left Join MstLedgerAttribute A9 On A9.ID = F.GLAttribID9 Left Join MstLedgerAttribute A10 On A10.ID = F.GLAttribID10 " +
                 "Where F.VID = '{0}'"));
 
+            // DisplayFinanceVoucherDetailExtin: {0} the voucher; per ledger line (ID) its employee and ledger attributes, with
+            // the works-contract tax, cash discount and currency fluctuation postings of the line (EtTDSDeduction).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtVoucherDetailExtin, new LANRERIAQuery(
+                "Select X.ID, X.EmpID, Emp.Name As EmpName, X.GLAttribID1, X.GLAttribID2, X.GLAttribID3, X.GLAttribID4, X.GLAttribID5, " +
+                "X.GLAttribID6, X.GLAttribID7, X.GLAttribID8, X.GLAttribID9, X.GLAttribID10, T.WCTGLID, T.WCTSLID, T.WCTAmount, " +
+                "T.CDGLID, T.CDSLID, T.CDAmount As CashDiscount, T.CurFluctGLID As FluctuationGLID, T.CurFluctSLID As FluctuationSLID, T.CurFluctAmount As Fluctuation " +
+                "From EtVoucherDetailExtin X Left Join PayMstEmployee Emp On Emp.ID = X.EmpID Left Join EtTDSDeduction T On T.DetailID = X.ID " +
+                "Where X.VID = '{0}'"));
+
             // DisplayRawFinishDetail: {0} the document; every raw material/finished good of its lines with the names of the
             // item, sub-item, group, sub-group, units and sub-detail attributes.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayRawFinishDetail, new LANRERIAQuery(
@@ -313,26 +322,26 @@ namespace SyreZa
                 "Update MstMasterNumber Set CodeNo = {0} Where MasterType = {1} And Prefix = '{2}' And CodeNo < {0}"));
 
             // SaveUpdate_Ledger: the ledger row, replaced as a whole on every save (parameters in the order of
-            // SaveUpdate_Ledger's list).
+            // SaveUpdate_Ledger's list). The flags come as the text of a bool (True/False), which a bit column takes.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedger, new LANRERIAQuery(
                 "Delete From MstLedger Where ID = '{0}'; " +
                 "Insert Into MstLedger (" +
                 "ID, Code, Name, IDName, FLName, GLGroupID, Inactive, Type, " +
                 "TypeName, LinkWithEmp, SLApplicable, Nature, Attribute1, Attribute2, Attribute3, Attribute4, " +
                 "Attribute5, Attribute6, Attribute7, Attribute8, Attribute9, Attribute10, MasterType, MDAttribute1, " +
-                "MDAttribute2, MDAttribute3, MDAttribute4, MDAttribute5, Prefix, CodeNo, BranchName, AccountNo, " +
+                "MDAttribute2, MDAttribute3, MDAttribute4, MDAttribute5, CodePrefix, CodeNo, BranchName, AccountNo, " +
                 "Address1, Address2, Address3, AccountType, Limit, ROI, MainGroupType, BudgetTemplateID, " +
                 "DepreciationGL, AccumulatedDepreciationGL, IsLoan, DepreciationSL, AccumulatedDepreciationSL, TDSapplicable, ChequeFormatID, IFSCCode, " +
                 "BankOnlinePayment) " +
                 "Values (" +
                 "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), " +
                 "{6}, {7}, N'{8}', {9}, {10}, {11}, " +
-                "{12}, {13}, {14}, {15}, {16}, {17}, " +
-                "{18}, {19}, {20}, {21}, {22}, {23}, " +
-                "{24}, {25}, {26}, {27}, N'{28}', {29}, " +
+                "Case When {12} In ('True', '1') Then 1 Else 0 End, Case When {13} In ('True', '1') Then 1 Else 0 End, Case When {14} In ('True', '1') Then 1 Else 0 End, Case When {15} In ('True', '1') Then 1 Else 0 End, Case When {16} In ('True', '1') Then 1 Else 0 End, Case When {17} In ('True', '1') Then 1 Else 0 End, " +
+                "Case When {18} In ('True', '1') Then 1 Else 0 End, Case When {19} In ('True', '1') Then 1 Else 0 End, Case When {20} In ('True', '1') Then 1 Else 0 End, Case When {21} In ('True', '1') Then 1 Else 0 End, {22}, Case When {23} In ('True', '1') Then 1 Else 0 End, " +
+                "Case When {24} In ('True', '1') Then 1 Else 0 End, Case When {25} In ('True', '1') Then 1 Else 0 End, Case When {26} In ('True', '1') Then 1 Else 0 End, Case When {27} In ('True', '1') Then 1 Else 0 End, N'{28}', {29}, " +
                 "N'{30}', N'{31}', N'{32}', N'{33}', N'{34}', {35}, " +
                 "{36}, {37}, {38}, CAST(NULLIF('{39}', '') AS uniqueidentifier), CAST(NULLIF('{40}', '') AS uniqueidentifier), CAST(NULLIF('{41}', '') AS uniqueidentifier), " +
-                "{42}, CAST(NULLIF('{43}', '') AS uniqueidentifier), CAST(NULLIF('{44}', '') AS uniqueidentifier), {45}, CAST(NULLIF('{46}', '') AS uniqueidentifier), N'{47}', " +
+                "Case When {42} In ('True', '1') Then 1 Else 0 End, CAST(NULLIF('{43}', '') AS uniqueidentifier), CAST(NULLIF('{44}', '') AS uniqueidentifier), {45}, CAST(NULLIF('{46}', '') AS uniqueidentifier), N'{47}', " +
                 "{48})"));
 
             // Users of a master: user, master, kind of master; the delete takes a further " And ..." condition.
@@ -464,8 +473,8 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePOSPromotionDetailsForMasterID, new LANRERIAQuery(
                 "Delete From POSMstPromotionDetails Where MasterID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionMaster, new LANRERIAQuery(
-                "Delete From POSMstPromotion Where ID = '{0}'; " +
-                "Insert Into POSMstPromotion (ID, Name, Code, Criterion, OfferType, MasterType, InActive, Prefix, CodeNo, CampaignID) " +
+                "Delete From POSMstPromotionMaster Where ID = '{0}'; " +
+                "Insert Into POSMstPromotionMaster (ID, Name, Code, Criterion, OfferType, MasterType, InActive, Prefix, CodeNo, CampaignID) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, N'{7}', {8}, '{9}')"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionDetails, new LANRERIAQuery(
                 "Insert Into POSMstPromotionDetails (ID, MasterID, FromValue, ToValue, OfferValue, FreeItemID, ValidFromDays, ValidUptoDays, GapDays, Nos) " +

@@ -1,4 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -13,6 +19,8 @@ namespace SyreZa.Tests
     {
         private const int NoError = 8000;
         private const int ITDeductionSection = 2222;   // LANRERIAMenuMaster.ITDeductionSection, kept in PayMstCommon
+        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, CashDiscountMaster = 1662, EmpSeparation = 1977, EmployeeTourRequest = 1971;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
+        private static readonly object NoID = new { id = "", name = "" };
         private readonly HostFixture m_Host;
 
         public MastersTests(HostFixture host)
@@ -33,6 +41,121 @@ namespace SyreZa.Tests
             };
         }
 
+        private static object Common(int type, string name, string id = null)
+        {
+            return new { ID = id ?? Guid.NewGuid().ToString(), Name = name, MasterType = type, NewMode = true, FLName = "", Code = new { Prefix = "", Num = 0, Suffix = "" },
+                ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
+        }
+
+        private static string Unique(string name)
+        {
+            return name + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+        }
+
+        private JObject Data(string operation, string query = null, object body = null)
+        {
+            return m_Host.Call("FWDataService", operation, query, body);
+        }
+
+        private JArray Rows(string sql)
+        {
+            JObject ret = Data("GetMiscData", "Query=" + Uri.EscapeDataString(sql) + "&IsCompanyDB=false");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            return JArray.Parse((string)ret["JsonDataTable"]);
+        }
+
+        private static void Saved(JObject ret)
+        {
+            Assert.True((int)ret["ReturnCode"] == NoError, ret.ToString());
+        }
+
+        [Fact]
+        public void A_ledger_is_saved_with_its_group_and_read_back()
+        {
+            string id = Guid.NewGuid().ToString(), group = Guid.NewGuid().ToString();
+            Saved(Data("SaveUpdate_Ledger", body: new
+            {
+                CommonInfo = Common(Ledger, Unique("Petty cash"), id), AttributeApplicable = new bool[10], MDAttributeApplicable = new bool[5], CurrencyIDs = "", IDName = "",
+                UnderGroup = new { id = group, name = "" }, BudgetTemplate = NoID, DepreciationGL = NoID, DepreciationSL = NoID, AccumulatedDepreciationGL = NoID, AccumulatedDepreciationSL = NoID,
+                Bank = new { Name = "", AccountNumber = "", IFSCCode = "", Address1 = "", Address2 = "", Address3 = "", ChequeFormat = NoID }
+            }));
+
+            JToken row = Assert.Single(Rows("Select GLGroupID From MstLedger Where ID In ('" + id + "')"));
+            Assert.Equal(group, ((string)row.First.First).ToLowerInvariant());
+        }
+
+        [Fact]
+        public void A_slab_promotion_is_saved_and_displayed_with_its_slabs()
+        {
+            string id = Guid.NewGuid().ToString();
+            var slabs = new[] { new { ID = Guid.NewGuid().ToString(), FromValue = 1000.0, ToValue = 4999.0, Offer = 5.0, FreeItem = NoID }, new { ID = Guid.NewGuid().ToString(), FromValue = 5000.0, ToValue = 0.0, Offer = 10.0, FreeItem = NoID } };
+            Saved(Data("SaveUpdate_PromotionMaster", body: new { CommonInfo = Common(POSPromotionMaster, Unique("Festive slabs"), id), CriterionType = 6, OfferType = 0, CampaignMasterID = "", FreeItem = NoID, SlabDetail = slabs }));
+
+            JObject shown = JObject.Parse((string)Data("Display_PromotionMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal(new[] { 5.0, 10.0 }, shown["SlabDetail"].Select(s => (double)s["Offer"]).OrderBy(o => o));
+        }
+
+        [Fact]
+        public void An_export_licence_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            Saved(Data("SaveUpdate_ExportLicenseMaster", body: new { CommonInfo = Common(License, Unique("Advance licence"), id), LicDate = "15/05/2026", FileNo = "F-77", Amount = 250000.0, PortNo = "INNSA1", SaleStatus = 0 }));
+
+            JObject shown = JObject.Parse((string)Data("Display_ExportLicenseMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("F-77", (string)shown["FileNo"]);
+            Assert.StartsWith("15/05/2026", (string)shown["LicDate"]);
+        }
+
+        [Fact]
+        public void Cash_discount_slabs_are_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var slabs = new[] { new { UptoDays = 7, DiscountPercentage = 2.0 }, new { UptoDays = 30, DiscountPercentage = 1.0 } };
+            Saved(Data("SaveUpdate_CashDiscountMaster", body: new { CommonInfo = Common(CashDiscountMaster, Unique("Prompt payment"), id), Code = "CD7", DiscountOn = 0, Detail = slabs }));
+
+            JObject shown = JObject.Parse((string)Data("Display_CashDiscountMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal(new[] { 7, 30 }, shown["Detail"].Select(d => (int)d["UptoDays"]).OrderBy(d => d));
+        }
+
+        [Fact]
+        public void A_document_dated_outside_the_financial_year_is_refused()
+        {
+            JObject ret = m_Host.Call("FWPayrollService", "SaveUpdate_EmpGatePassTroubleTicket", body: new
+            {
+                CommonInfo = new { ID = Guid.NewGuid().ToString(), VType = EmployeeTourRequest, VDate = "10/05/2025", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = NoID, Narration = "",
+                    VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" },
+                Employee = new { id = Guid.NewGuid().ToString(), name = "" }, PeriodFrom = "10/05/2025", PeriodTo = "12/05/2025", Reason = "Site visit", HRUpdate = ""
+            });
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Contains("Outside Financial Period", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void A_promotion_under_a_name_already_used_is_refused()
+        {
+            string name = Unique("Buy more");
+            Saved(Data("SaveUpdate_PromotionMaster", body: new { CommonInfo = Common(POSPromotionMaster, name), CriterionType = 5, OfferType = 0, CampaignMasterID = "", FreeItem = NoID, Value = 500.0, Offer = 5.0, SlabDetail = new object[0] }));
+
+            JObject second = Data("SaveUpdate_PromotionMaster", body: new { CommonInfo = Common(POSPromotionMaster, name), CriterionType = 5, OfferType = 0, CampaignMasterID = "", FreeItem = NoID, Value = 900.0, Offer = 9.0, SlabDetail = new object[0] });
+            Assert.Equal("Duplicate Record Exist", (string)second["Message"]);
+        }
+
+        [Fact]
+        public void A_second_resignation_of_an_employee_still_applied_for_is_refused()
+        {
+            string employee = Guid.NewGuid().ToString();
+            Func<JObject> resign = () => m_Host.Call("FWPayrollService", "SaveUpdate_Resignation", body: new
+            {
+                CommonInfo = new { ID = Guid.NewGuid().ToString(), VType = EmpSeparation, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = NoID, Narration = "",
+                    VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" },
+                Employee = new { id = employee, name = "" }, Reason = "Moving", DesiredDate = "31/05/2026", ReleavingDate = "", ResignTerminateStatus = 2, ResignTerminateType = 0
+            });
+            resign();   // saved, though it answers "Query List is empty": the save has no login-expiry update to make
+
+            Assert.Equal("Employee already apply for Resignation/Termination", (string)resign()["Message"]);
+        }
+
         [Fact]
         public void A_second_master_under_a_name_already_used_is_refused()
         {
@@ -45,6 +168,58 @@ namespace SyreZa.Tests
 
             Assert.NotEqual(NoError, (int)second["ReturnCode"]);
             Assert.Equal("Duplicate Record Exist", (string)second["Message"]);
+        }
+
+        [Fact]
+        public void A_saved_master_mails_its_automatic_alert_through_the_communication_server()
+        {
+            var smtp = new TcpListener(IPAddress.Loopback, 0);
+            smtp.Start();
+            Task<string> mail = Task.Run(() => ReceiveOneMail(smtp));
+            var server = new { ID = Guid.NewGuid().ToString(), ServerType = 0, ServerDescription = "Local mail", ServerName_URL = "127.0.0.1", PortNo = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString(), SSLRequired = false, TimeOut = 30 };
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { server }));
+            JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            setup["ServerMail"]["MailServer"] = "Local mail";
+            setup["ServerMail"]["SenderID"] = "erp@example.com";
+            Saved(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
+            string contact = (string)Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Accounts", EmailID = "accounts@example.com", MobileNo = "" })["JsonDataTable"];
+            string template = Guid.NewGuid().ToString();
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MessageTemplate", body: new { ID = template, DocumentID = ITDeductionSection, Name = "New section", Subject = "Section added",
+                Message = "A new IT deduction section was saved.", MessageType = 0, AutoFire = 1, SendTo = new int[0], SendToFix = new[] { contact }, DivisionIDs = "" }));
+
+            Saved(m_Host.Call("FWPayrollService", "SaveUpdate_PayCommonMaster", body: PayMaster(Unique("Section 80D"))));
+
+            bool received = mail.Wait(TimeSpan.FromSeconds(30));
+            m_Host.Call("FWConfigurationService", "Delete_MessageTemplate", "ID=" + template);
+            smtp.Stop();
+            Assert.True(received, "no mail reached the communication server");
+            Assert.Contains("RCPT TO:<accounts@example.com>", mail.Result);
+            Assert.Contains("Subject: Section added", mail.Result);
+        }
+
+        /// <summary>A local mail server for one message: answers SMTP and returns the whole conversation.</summary>
+        private static string ReceiveOneMail(TcpListener listener)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+            using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                var log = new StringBuilder();
+                writer.WriteLine("220 localhost");
+                for (string line; (line = reader.ReadLine()) != null;)
+                {
+                    log.AppendLine(line);
+                    if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
+                    {
+                        writer.WriteLine("354 go on");
+                        while ((line = reader.ReadLine()) != null && line != ".")
+                            log.AppendLine(line);
+                    }
+                    writer.WriteLine(line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase) ? "221 bye" : "250 ok");
+                    if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase)) break;
+                }
+                return log.ToString();
+            }
         }
     }
 }

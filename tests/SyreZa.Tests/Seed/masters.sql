@@ -2,3 +2,11 @@
 USE LANRERIAData;
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-0000000000e3', 2222, 'IT Deduction Section', 0, '', 0, '', 1, 3, 0, 3, 0);
+-- Automatic numbers of employee separations (resignation / termination, 1977), from 1.
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-0000000000e4', 1977, 'Separation', 0, '', 0, '', 1, 3, 0, 3, 0);
+-- Automatic codes of ledgers (2039), licences (2044) and promotions (2056), from 1.
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-0000000000e5', 2039, 'Ledger', 0, '', 0, '', 1, 3, 0, 3, 0),
+       ('5a7e0000-0000-4000-8000-0000000000e6', 2044, 'Licence', 0, '', 0, '', 1, 3, 0, 3, 0),
+       ('5a7e0000-0000-4000-8000-0000000000e7', 2056, 'Promotion', 0, '', 0, '', 1, 3, 0, 3, 0);
