@@ -140,6 +140,7 @@ namespace LANRERIAIntUtility
                 CombineVoucherNumber = DirectAlphaNumericNumber;
                 return;
             }
+            DirectAlphaNumericNumber = Num.ToString();
             CombineVoucherNumber = (Prefix ?? string.Empty) + Num.ToString("D" + (Setup == null ? 0 : Math.Max(0, Setup.NoOfDigits)));
         }
     }
