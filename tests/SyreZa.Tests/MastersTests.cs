@@ -19,8 +19,9 @@ namespace SyreZa.Tests
     {
         private const int NoError = 8000;
         private const int ITDeductionSection = 2222;   // LANRERIAMenuMaster.ITDeductionSection, kept in PayMstCommon
-        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, CashDiscountMaster = 1662, EmpSeparation = 1977, EmployeeTourRequest = 1971;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
+        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, CashDiscountMaster = 1662, EmpSeparation = 1977, EmployeeTourRequest = 1971, EPGCLicenseMaster = 3106, ROSCTLLicenseMaster = 3107;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
         private static readonly object NoID = new { id = "", name = "" };
+        private const string Rupee = "5a7e0000-0000-4000-8000-0000000000c1", Dollar = "5a7e0000-0000-4000-8000-0000000000c2";   // Seed/masters.sql
         private readonly HostFixture m_Host;
 
         public MastersTests(HostFixture host)
@@ -104,6 +105,52 @@ namespace SyreZa.Tests
             JObject shown = JObject.Parse((string)Data("Display_ExportLicenseMaster", "ID=" + id)["JsonDataTable"]);
             Assert.Equal("F-77", (string)shown["FileNo"]);
             Assert.StartsWith("15/05/2026", (string)shown["LicDate"]);
+        }
+
+        private JObject EPGCLicence(string id, string number)
+        {
+            return Data("SaveUpdate_EPGCLicenseMaster", body: new { CommonInfo = Common(EPGCLicenseMaster, number, id), LicDate = "15/05/2026", AuthorisationDate = "16/05/2026", ValidUptoDate = "15/05/2028",
+                AuthorisationNo = "A-1", DutySaveValueINR = 1000.0, DutySaveValueForeign = 12.0, PortNo = "INNSA1", Remark = "", Status = 0, Type = 0 });
+        }
+
+        [Fact]
+        public void An_EPCG_licence_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            Saved(EPGCLicence(id, Unique("EPCG")));
+
+            JObject shown = JObject.Parse((string)Data("Display_EPGCLicenseMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("A-1", (string)shown["AuthorisationNo"]);
+            Assert.StartsWith("15/05/2028", (string)shown["ValidUptoDate"]);
+        }
+
+        [Fact]
+        public void A_second_EPCG_licence_under_a_number_already_used_is_refused()
+        {
+            string number = Unique("EPCG");
+            Saved(EPGCLicence(Guid.NewGuid().ToString(), number));
+
+            Assert.StartsWith("Following Lic No '" + number + "' already exist.", (string)EPGCLicence(Guid.NewGuid().ToString(), number)["Message"]);
+        }
+
+        [Fact]
+        public void A_ROSCTL_licence_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            Saved(Data("SaveUpdate_ROSLicenseMaster", body: new { CommonInfo = Common(ROSCTLLicenseMaster, Unique("ROSCTL"), id), LicDate = "15/05/2026", FileNo = "R-9", DutySaveValueINR = 500.0, DutySaveValueForeign = 6.0, PortNo = "INNSA1", Status = 0 }));
+
+            JObject shown = JObject.Parse((string)Data("Display_ROSLicenseMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("R-9", (string)shown["FileNo"]);
+        }
+
+        [Fact]
+        public void Currency_conversion_rates_from_a_date_are_saved_and_displayed()
+        {
+            string query = "EffectiveFrom=01/06/2026&CurrencyID=" + Rupee;
+            Saved(Data("SaveUpdate_CurrencyConversionRate", query, new[] { new { Currency = new { id = Dollar, name = "" }, Rate = 83.25 } }));
+
+            JArray rates = JArray.Parse((string)Data("Display_CurrencyConversionRate", query)["JsonDataTable"]);
+            Assert.Contains(rates, r => (string)r["Currency"]["id"] == Dollar && (double)r["Rate"] == 83.25);
         }
 
         [Fact]

@@ -10,3 +10,7 @@ INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, 
 VALUES ('5a7e0000-0000-4000-8000-0000000000e5', 2039, 'Ledger', 0, '', 0, '', 1, 3, 0, 3, 0),
        ('5a7e0000-0000-4000-8000-0000000000e6', 2044, 'Licence', 0, '', 0, '', 1, 3, 0, 3, 0),
        ('5a7e0000-0000-4000-8000-0000000000e7', 2056, 'Promotion', 0, '', 0, '', 1, 3, 0, 3, 0);
+-- Two currencies for conversion rates: rupee and dollar.
+INSERT INTO MstCurrency (ID, Name, Code, ISID, DecimalPoint, Inactive, MasterType)
+VALUES ('5a7e0000-0000-4000-8000-0000000000c1', 'Rupee', 'INR', 'INR', 2, 0, 2051),
+       ('5a7e0000-0000-4000-8000-0000000000c2', 'Dollar', 'USD', 'USD', 2, 0, 2051);
