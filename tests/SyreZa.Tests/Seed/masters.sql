@@ -14,3 +14,6 @@ VALUES ('5a7e0000-0000-4000-8000-0000000000e5', 2039, 'Ledger', 0, '', 0, '', 1,
 INSERT INTO MstCurrency (ID, Name, Code, ISID, DecimalPoint, Inactive, MasterType)
 VALUES ('5a7e0000-0000-4000-8000-0000000000c1', 'Rupee', 'INR', 'INR', 2, 0, 2051),
        ('5a7e0000-0000-4000-8000-0000000000c2', 'Dollar', 'USD', 'USD', 2, 0, 2051);
+-- A printing press (single-line master, PrintingPressMaster 1020) whose cartage rate is kept in Misc1.
+INSERT INTO MstCommon (ID, MasterType, Name, Code, Inactive, Misc1)
+VALUES ('5a7e0000-0000-4000-8000-0000000000d1', 1020, 'City Press', 'CP', 0, 0);
