@@ -2626,11 +2626,3 @@ CREATE TABLE MstPartyDailySalesLimit (
     ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, Sales decimal(18, 4) NULL
 );
 
--- A finance voucher line's (ID) employee and ledger attributes, with its voucher, type, branch and division.
-CREATE TABLE EtVoucherDetailExtin (
-    ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, VType int NULL, BranchID uniqueidentifier NULL,
-    DivisionID uniqueidentifier NULL, EmpID uniqueidentifier NULL,
-    GLAttribID1 uniqueidentifier NULL, GLAttribID2 uniqueidentifier NULL, GLAttribID3 uniqueidentifier NULL, GLAttribID4 uniqueidentifier NULL,
-    GLAttribID5 uniqueidentifier NULL, GLAttribID6 uniqueidentifier NULL, GLAttribID7 uniqueidentifier NULL, GLAttribID8 uniqueidentifier NULL,
-    GLAttribID9 uniqueidentifier NULL, GLAttribID10 uniqueidentifier NULL
-);

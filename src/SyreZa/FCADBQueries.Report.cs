@@ -36,11 +36,6 @@ namespace SyreZa
             // currencies when a request first sets how amounts are written (APIExtendedData.SetCurrencyInfo).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemUnitInfo, new LANRERIAQuery(" Select ID, Name, Code, DecimalPoint As DecimalPlaces From MstItemUnit Where 1 = 1 {0} "));
 
-            // {0} user (or user group) id: the masters the user may see, by kind (LANRERIAUserVsAllowedMaster), and the
-            // user's defaults (UserWiseSetup); a report's where clause reads them (GetUserDataRights).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelRights, new LANRERIAQuery(" Select Type, ID As MapMasterID From MapUserDataRights Where UserID = '{0}' "));
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelDefaultRights, new LANRERIAQuery(" Select Type, ControlValue From Map_UserOtherData Where UserID = '{0}' "));
-
             #region Document print formats
             // {0} extra filter (" and ... And ID = '...'"): the print formats.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.ReportDocReportObjectWiseReportName, new LANRERIAQuery(" Select ID, ObjectID, ReportName, FileName, IsDefault, IsPredefined, Heading, SubHeading, FixLineInDetail, Inactive, DefNoOfCopies, "
