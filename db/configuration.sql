@@ -303,6 +303,17 @@ CREATE TABLE ConMobileConfig (
 );
 GO
 
+-- A user's shortcut keys: the object (LANRERIAMenuGroupMaster) a modifier and key open.
+CREATE TABLE UserShortCutKey (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserID uniqueidentifier NULL,
+    ObjectID int NULL,
+    ObjectName nvarchar(200) NULL,
+    Modifier int NULL,
+    ShortKeys int NULL
+);
+GO
+
 -- The import formats saved for the grids: the grid (FCAUIGrid name), the column layout and the field an import is
 -- evaluated by; ImportType 2 marks a grid's format.
 CREATE TABLE ConImportData (
@@ -468,6 +479,14 @@ CREATE TABLE ConMobileDeviceData (
     PrintAddress1 nvarchar(500) NULL,
     PrintAddress2 nvarchar(500) NULL,
     PrintTinNo nvarchar(100) NULL
+);
+GO
+
+-- The IP addresses each user may sign in from (IP restriction).
+CREATE TABLE MapUserVsIPAddress (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserID uniqueidentifier NULL,
+    IPAddress nvarchar(100) NULL
 );
 GO
 

@@ -359,10 +359,10 @@ namespace SyreZa
                 List<SetDataInfo> listDataItem = new List<SetDataInfo>();
                 // The delete takes no parameters and runs first in the batch. Passing an empty
                 // list therefore leaves no IP restrictions for any user.
-                listDataItem.Add(new SetDataInfo(DatabaseType.Master, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserVsIPAddress));
+                listDataItem.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteMapUserVsIPAddress));
                 foreach (var info in info_list)
                 {
-                    listDataItem.Add(new SetDataInfo(DatabaseType.Master, FCADBQueries.LANRERIASetQuerySubType.SaveMapUserVsIPAddress
+                    listDataItem.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMapUserVsIPAddress
                                 , new QueryParamML(ParamTypeML.ID, Guid.NewGuid(), 0)
                                 , new QueryParamML(ParamTypeML.ID, info.User.id, 0)
                                 , new QueryParamML(ParamTypeML.String, info.IPAddress, 0)));

@@ -201,6 +201,10 @@ namespace SyreZa
             // {0} filter (" and ID = '..'"): the distribution list, its members as "Name|MobileNo|Email|Fax|ID|Type#...".
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDistributionList, new LANRERIAQuery(" Select ID, Description, Detail From MstDistributionList Where 1 = 1 {0} "));
 
+            // {0} gallery image id: the image with its date, subject and the user types it is shown to.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConImageGallery, new LANRERIAQuery(" Select ID, NotificationDate, Subject, UserType, GalleryImage, Inactive "
+                + " From ConImageGallery Where ID = '{0}' "));
+
             // {0} notification id.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConNotificationConfiguration, new LANRERIAQuery(" Select ID, NotificationDate, Subject, UserType, Description, Inactive "
                 + " From ConNotificationConfiguration Where ID = '{0}' "));
@@ -210,6 +214,26 @@ namespace SyreZa
             // {0} filter (" and ID = '<device id>'"): the device's registration, one row per user it serves.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConMobileDeviceData, new LANRERIAQuery(" Select * From (Select DeviceID As ID, CompanyID, BranchID, DivisionID, WareHouseID, UserID, DeviceName, "
                 + " MasterType, Prefix, ItemGroupID, TrackingTime, PriceCategoryID, PrintAddress1, PrintAddress2, PrintTinNo From ConMobileDeviceData) As Device Where 1 = 1 {0} "));
+            #endregion
+
+            #region User profile
+            // {0} user name: the user's own profile (address, contact, mail and SMS servers).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDetailForUser, new LANRERIAQuery(" Select ID, UserName, FullName, UserGroupID, Address1, Address2, Address3, City, StateID, CountryID, "
+                + " Status, IsFixed, MailServer, SMSServer, Phone, CellNo, EmailID, EmailPassword From UserMaster Where UserName = '{0}' "));
+
+            // {0} user id: the user's picture.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserImage, new LANRERIAQuery(" Select ID, UserImage From UserMaster Where ID = '{0}' "));
+            #endregion
+
+            #region Shortcut keys
+            // {0} user id: the user's shortcut keys (ObjectID: LANRERIAMenuGroupMaster, Modifier and ShortKeys: key codes).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayShortCutKey, new LANRERIAQuery(" Select ID, UserID, ObjectID, ObjectName, Modifier, ShortKeys From UserShortCutKey Where UserID = '{0}' "));
+            #endregion
+
+            #region IP restriction
+            // The IP addresses each user may sign in from, with the user's name.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMapUserVsIPAddress, new LANRERIAQuery(" Select MapUserVsIPAddress.ID, MapUserVsIPAddress.UserID, UserMaster.UserName, MapUserVsIPAddress.IPAddress "
+                + " From MapUserVsIPAddress Left Outer Join UserMaster On UserMaster.ID = MapUserVsIPAddress.UserID Order By UserMaster.UserName "));
             #endregion
 
             #region Data-level rights
@@ -394,6 +418,18 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMobileDeviceData, new LANRERIAQuery(" Insert Into ConMobileDeviceData (ID, DeviceID, CompanyID, BranchID, DivisionID, WareHouseID, UserID, DeviceName, "
                 + " MasterType, Prefix, ItemGroupID, TrackingTime, PriceCategoryID, PrintAddress1, PrintAddress2, PrintTinNo) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}) "));
+            #endregion
+
+            #region Shortcut keys
+            // {0} ID, {1} user, {2} object, {3} its name, {4} modifier key, {5} key: one shortcut, replaced when it exists.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveShortCutKeys, new LANRERIAQuery(" Delete From UserShortCutKey Where ID = {0}; "
+                + " Insert Into UserShortCutKey (ID, UserID, ObjectID, ObjectName, Modifier, ShortKeys) Values ({0}, {1}, {2}, {3}, {4}, {5}) "));
+            #endregion
+
+            #region IP restriction
+            // The list is saved whole: every row goes, then {0} ID, {1} user, {2} IP address per row.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapUserVsIPAddress, new LANRERIAQuery(" Delete From MapUserVsIPAddress "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapUserVsIPAddress, new LANRERIAQuery(" Insert Into MapUserVsIPAddress (ID, UserID, IPAddress) Values ({0}, {1}, {2}) "));
             #endregion
 
             #region Data-level rights

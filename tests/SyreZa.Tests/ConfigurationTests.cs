@@ -451,5 +451,55 @@ namespace SyreZa.Tests
             Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
             Assert.Equal("Default Branch Not Selected In Allowed Branch", (string)ret["Message"]);
         }
+
+        [Fact]
+        public void A_communication_server_is_configured()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var servers = new[] { new { ID = id, ServerType = 0, ServerDescription = "Office mail", ServerName_URL = "127.0.0.1", PortNo = "2525", SSLRequired = false, TimeOut = 30 } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_CommunicationServerConfiguration", body: servers)["ReturnCode"]);
+
+            JArray shown = Rows(m_Host.Call(Service, "Display_CommunicationServerConfiguration"));
+            Assert.Contains(shown, c => string.Equals((string)c["ID"], id, System.StringComparison.OrdinalIgnoreCase) && (string)c["PortNo"] == "2525");
+        }
+
+        [Fact]
+        public void A_user_is_restricted_to_an_IP_address()
+        {
+            var restrictions = new[] { new { User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "pwchange" }, IPAddress = "10.0.0.7" } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UserIPRestriction", body: restrictions)["ReturnCode"]);
+
+            JArray shown = Rows(m_Host.Call(Service, "Display_UserIPRestriction"));
+            Assert.Contains(shown, r => (string)r["User"]["name"] == "pwchange" && (string)r["IPAddress"] == "10.0.0.7");
+        }
+
+        [Fact]
+        public void A_shortcut_key_of_the_user_is_saved_and_displayed()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            // RowStatus 1: a new row; modifier Ctrl (131072) with key S (83).
+            var keys = new[] { new { ID = id, ObjectType = 0, ModifierKey = 131072, ShortKeys = 83, RowStatus = 1 } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UserShortCutKeys", "MasterType=UserShortcutConfig", keys)["ReturnCode"]);
+
+            JArray shown = Rows(m_Host.Call(Service, "Display_UserShortCutKeys", "MasterType=UserShortcutConfig"));
+            Assert.Contains(shown, k => string.Equals((string)k["ID"], id, System.StringComparison.OrdinalIgnoreCase) && (int)k["ShortKeys"] == 83);
+        }
+
+        [Fact]
+        public void The_user_profile_is_saved_and_displayed()
+        {
+            var profile = new { Address1 = "12 Park Street", CityName = "Kolkata", Phone = "033-2200", Cell = "9800000002", Email = "admin@example.com", UserImage = "" };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UserProfile", body: profile)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_UserProfile");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("12 Park Street", (string)shown["Address1"]);
+            Assert.Equal("Kolkata", (string)shown["CityName"]);
+        }
     }
 }
