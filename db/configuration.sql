@@ -314,6 +314,17 @@ CREATE TABLE UserShortCutKey (
 );
 GO
 
+-- The tests a mobile product type goes through in production (TestType: LANRERIAMobileProductionTestType), with their values.
+CREATE TABLE MobPrdConfiguration (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ProductTypeID uniqueidentifier NULL,
+    TestType int NULL,
+    TestTypeName nvarchar(100) NULL,
+    TestValue nvarchar(500) NULL,
+    ProductTypeName nvarchar(200) NULL
+);
+GO
+
 -- The import formats saved for the grids: the grid (FCAUIGrid name), the column layout and the field an import is
 -- evaluated by; ImportType 2 marks a grid's format.
 CREATE TABLE ConImportData (

@@ -225,6 +225,12 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserImage, new LANRERIAQuery(" Select ID, UserImage From UserMaster Where ID = '{0}' "));
             #endregion
 
+            #region Mobile production configuration
+            // {0} product type: the tests a product type goes through, each with its value.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMobPrdConfiguration, new LANRERIAQuery(" Select ID, ProductTypeID, ProductTypeName, TestType, TestTypeName, TestValue "
+                + " From MobPrdConfiguration Where ProductTypeID = '{0}' Order By TestType "));
+            #endregion
+
             #region Shortcut keys
             // {0} user id: the user's shortcut keys (ObjectID: LANRERIAMenuGroupMaster, Modifier and ShortKeys: key codes).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayShortCutKey, new LANRERIAQuery(" Select ID, UserID, ObjectID, ObjectName, Modifier, ShortKeys From UserShortCutKey Where UserID = '{0}' "));
@@ -418,6 +424,15 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMobileDeviceData, new LANRERIAQuery(" Insert Into ConMobileDeviceData (ID, DeviceID, CompanyID, BranchID, DivisionID, WareHouseID, UserID, DeviceName, "
                 + " MasterType, Prefix, ItemGroupID, TrackingTime, PriceCategoryID, PrintAddress1, PrintAddress2, PrintTinNo) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}) "));
+            #endregion
+
+            #region Mobile production configuration
+            // {0} product type: its tests, before they are written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMobPrdConfiguration, new LANRERIAQuery(" Delete From MobPrdConfiguration Where ProductTypeID = {0} "));
+
+            // {0} ID, {1} product type, {2} test (LANRERIAMobileProductionTestType), {3} its name, {4} value, {5} product type name.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMobPrdConfiguration, new LANRERIAQuery(" Insert Into MobPrdConfiguration (ID, ProductTypeID, TestType, TestTypeName, TestValue, ProductTypeName) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}) "));
             #endregion
 
             #region Shortcut keys

@@ -501,5 +501,21 @@ namespace SyreZa.Tests
             Assert.Equal("12 Park Street", (string)shown["Address1"]);
             Assert.Equal("Kolkata", (string)shown["CityName"]);
         }
+
+        [Fact]
+        public void The_production_tests_of_a_mobile_product_type_are_configured()
+        {
+            string type = System.Guid.NewGuid().ToString();
+            // LANRERIAMobileProductionTestType.Common_Display (1) and FTP_Upload (11).
+            var config = new { ProductTypeID = type, ProductTypeName = "Feature phone", Common_Test = new[] { new { TestType = 1, Value = "Pass" } }, FTP_Test = new[] { new { TestType = 11, Value = "2 MB" } } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MobileProductionConfiguration", body: config)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_MobileProductionConfiguration", "ProductTypeID=" + type);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("2 MB", (string)shown["FTP_Test"][0]["Value"]);
+            Assert.Equal("Pass", (string)shown["Common_Test"][0]["Value"]);
+        }
     }
 }
