@@ -225,6 +225,19 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserImage, new LANRERIAQuery(" Select ID, UserImage From UserMaster Where ID = '{0}' "));
             #endregion
 
+            #region User and company mapping
+            // {0} user id: every company with the user's permission and report periods there (MapID empty: not mapped).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SeletCompanyListForUser, new LANRERIAQuery(" Select CompanyMaster.ID, CompanyMaster.CompanyName As Name, CompanyMaster.BookPerFrom, CompanyMaster.BookPerTo, "
+                + " M.ID As MapID, M.PermissionFrom, M.PermissionTo, M.ReportFrom, M.ReportTo "
+                + " From CompanyMaster Left Outer Join Mapping_User_Company M On M.CompanyID = CompanyMaster.ID And M.UserID = '{0}' Order By CompanyMaster.CompanyName "));
+
+            // {0} company id: every user with his permission and report periods in the company.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SeletUserListForCompany, new LANRERIAQuery(" Select UserMaster.ID, UserMaster.UserName As Name, C.BookPerFrom, C.BookPerTo, "
+                + " M.ID As MapID, M.PermissionFrom, M.PermissionTo, M.ReportFrom, M.ReportTo "
+                + " From UserMaster Inner Join CompanyMaster C On C.ID = '{0}' "
+                + " Left Outer Join Mapping_User_Company M On M.UserID = UserMaster.ID And M.CompanyID = C.ID Order By UserMaster.UserName "));
+            #endregion
+
             #region Mobile production configuration
             // {0} product type: the tests a product type goes through, each with its value.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMobPrdConfiguration, new LANRERIAQuery(" Select ID, ProductTypeID, ProductTypeName, TestType, TestTypeName, TestValue "
@@ -424,6 +437,16 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConMobileDeviceData, new LANRERIAQuery(" Insert Into ConMobileDeviceData (ID, DeviceID, CompanyID, BranchID, DivisionID, WareHouseID, UserID, DeviceName, "
                 + " MasterType, Prefix, ItemGroupID, TrackingTime, PriceCategoryID, PrintAddress1, PrintAddress2, PrintTinNo) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}) "));
+            #endregion
+
+            #region User and company mapping
+            // {0} user id / {0} company id: the mappings that are saved again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserCompanyPermission, new LANRERIAQuery(" Delete From Mapping_User_Company Where UserID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserCompanyPermissionByCompany, new LANRERIAQuery(" Delete From Mapping_User_Company Where CompanyID = {0} "));
+
+            // {0} company, {1} user, {2}/{3} permission period, {4}/{5} report period.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUserCompanyPermissions, new LANRERIAQuery(" Insert Into Mapping_User_Company (ID, CompanyID, UserID, PermissionFrom, PermissionTo, ReportFrom, ReportTo) "
+                + " Values (NEWID(), {0}, {1}, {2}, {3}, {4}, {5}) "));
             #endregion
 
             #region Mobile production configuration

@@ -517,5 +517,20 @@ namespace SyreZa.Tests
             Assert.Equal("2 MB", (string)shown["FTP_Test"][0]["Value"]);
             Assert.Equal("Pass", (string)shown["Common_Test"][0]["Value"]);
         }
+
+        [Fact]
+        public void A_user_is_mapped_to_a_company_for_a_period()
+        {
+            const string User = "5a7e0000-0000-4000-8000-0000000000a1";
+            var period = new { from_period = "01/04/2026", to_period = "31/03/2027" };
+            var mapping = new[] { new { User = new { id = User, name = "" }, Company = new { id = Headers.CompanyID, name = "" }, Allowed = true, PermissionPeriod = period, ReportPeriod = period } };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_UserCompanyMapping", "MasterType=UserMaster", mapping)["ReturnCode"]);
+
+            JToken company = Rows(m_Host.Call(Service, "Display_UserCompanyMapping", "MasterType=UserMaster&UserCompanyID=" + User))
+                .Single(c => string.Equals((string)c["Company"]["id"], Headers.CompanyID, System.StringComparison.OrdinalIgnoreCase));
+            Assert.True((bool)company["Allowed"]);
+            Assert.StartsWith("31/03/2027", (string)company["PermissionPeriod"]["to_period"]);
+        }
     }
 }
