@@ -14,7 +14,8 @@ CREATE TABLE PayMstCommon (
     CodePrefix nvarchar(500) NULL,
     CodeNo int NULL,
     ParentID uniqueidentifier NULL,
-    Misc1 nvarchar(max) NULL
+    Misc1 nvarchar(max) NULL,
+    ApprovalStatus int NULL
 );
 
 CREATE TABLE PayMstShift (
@@ -30,8 +31,8 @@ CREATE TABLE PayMstShift (
     BreakFrom3 nvarchar(500) NULL,
     Breakupto3 nvarchar(500) NULL,
     MasterType int NULL,
-    Prefix nvarchar(500) NULL,
-    DirectAlphaNumericNumber int NULL,
+    CodePrefix nvarchar(500) NULL,
+    CodeNo int NULL,
     Inactive int NULL
 );
 
@@ -48,8 +49,8 @@ CREATE TABLE PayMstLateRule (
     MasterTypeName nvarchar(500) NULL,
     Inactive int NULL,
     FY int NULL,
-    Prefix nvarchar(500) NULL,
-    Num int NULL,
+    CodePrefix nvarchar(500) NULL,
+    CodeNo int NULL,
     AllowedPoints decimal(18, 4) NULL
 );
 
@@ -68,8 +69,8 @@ CREATE TABLE PayMstLeave (
     SLID uniqueidentifier NULL,
     Inactive int NULL,
     MasterType int NULL,
-    Prefix nvarchar(500) NULL,
-    Num int NULL,
+    CodePrefix nvarchar(500) NULL,
+    CodeNo int NULL,
     IndemnityDetails nvarchar(max) NULL,
     EncashCalculation nvarchar(max) NULL,
     ResignationDetails nvarchar(max) NULL,
@@ -97,8 +98,8 @@ CREATE TABLE PayMstESIDispensary (
     Code nvarchar(500) NULL,
     FLName nvarchar(500) NULL,
     Inactive int NULL,
-    Prefix nvarchar(500) NULL,
-    DirectAlphaNumericNumber int NULL,
+    CodePrefix nvarchar(500) NULL,
+    CodeNo int NULL,
     Address1 nvarchar(500) NULL,
     Address2 nvarchar(500) NULL,
     Address3 nvarchar(500) NULL
@@ -120,8 +121,8 @@ CREATE TABLE PayMstLoanScheme (
     FLName nvarchar(500) NULL,
     Inactive int NULL,
     MasterType int NULL,
-    Prefix nvarchar(500) NULL,
-    DirectAlphaNumericNumber int NULL,
+    CodePrefix nvarchar(500) NULL,
+    CodeNo int NULL,
     MaxAmount decimal(18, 4) NULL,
     MaxPeriod decimal(18, 4) NULL,
     GrossPercetage decimal(18, 4) NULL,
@@ -186,7 +187,7 @@ CREATE TABLE PayETFreezePayroll (
     UserID uniqueidentifier NULL
 );
 
-CREATE TABLE PayETPermitITDeclaration (
+CREATE TABLE PayPermitITDeclaration (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Month int NULL,
     Year int NULL,
@@ -234,7 +235,7 @@ CREATE TABLE PayEtLoan (
     Suffix nvarchar(500) NULL,
     VDate datetime NULL,
     VType int NULL,
-    DocumentStatus int NULL,
+    Status int NULL,
     ApprovalStatus int NULL,
     CombinedVNo nvarchar(500) NULL,
     EmpID uniqueidentifier NULL,
@@ -344,6 +345,7 @@ CREATE TABLE PayEtLeave (
     CombinedVNo nvarchar(500) NULL,
     EmpID uniqueidentifier NULL,
     ResumeDate datetime NULL,
+    ExpectedResumeDate datetime NULL,
     Remark nvarchar(500) NULL,
     PayOption int NULL,
     LeavePeriodType int NULL,
@@ -447,7 +449,7 @@ CREATE TABLE PayEtESI_PF_TDSChallan (
     Suffix nvarchar(500) NULL,
     VDate datetime NULL,
     VType int NULL,
-    DocumentStatus int NULL,
+    Status int NULL,
     ApprovalStatus int NULL,
     CombinedVNo nvarchar(500) NULL,
     BankID uniqueidentifier NULL,
@@ -644,7 +646,7 @@ CREATE TABLE PayMstEmployee (
     Reference2 nvarchar(500) NULL,
     MotherName nvarchar(500) NULL,
     A_CHolderName nvarchar(500) NULL,
-    PositionCode decimal(18, 4) NULL,
+    PositionCode nvarchar(100) NULL,
     NIAApplicable int NULL,
     A_CHolderName2 nvarchar(500) NULL,
     AppointmentID uniqueidentifier NULL,
@@ -863,8 +865,8 @@ CREATE TABLE PayEtAttendenceDaily (
     ForDate datetime NULL,
     TotalHours decimal(18, 4) NULL,
     Type int NULL,
-    LeaveID uniqueidentifier NULL,
-    TourID uniqueidentifier NULL,
+    LeaveID nvarchar(500) NULL,
+    TourID nvarchar(500) NULL,
     TerminalID nvarchar(500) NULL,
     InLongitude nvarchar(500) NULL,
     InLatitude nvarchar(500) NULL,
@@ -1347,4 +1349,49 @@ CREATE TABLE PayEtArrear (
     NPSOn decimal(18, 4) NULL,
     NetPaid decimal(18, 4) NULL,
     PPDate datetime NULL
+);
+
+CREATE TABLE EtVoucherDetailExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL,
+    GLAttribID1 uniqueidentifier NULL,
+    GLAttribID2 uniqueidentifier NULL,
+    GLAttribID3 uniqueidentifier NULL,
+    GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL,
+    GLAttribID7 uniqueidentifier NULL,
+    GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL,
+    GLAttribID10 uniqueidentifier NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    BidderID uniqueidentifier NULL,
+    VendorID uniqueidentifier NULL,
+    VehNoID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    N1 decimal(18, 4) NULL,
+    N2 decimal(18, 4) NULL,
+    N3 decimal(18, 4) NULL,
+    N4 uniqueidentifier NULL,
+    N5 uniqueidentifier NULL,
+    N6 uniqueidentifier NULL,
+    ChequeNo nvarchar(500) NULL,
+    ChequeDate datetime NULL,
+    DespatchNo nvarchar(500) NULL,
+    DespatchThro nvarchar(500) NULL,
+    T5 nvarchar(500) NULL,
+    TDate1 datetime NULL,
+    PaymentTo nvarchar(500) NULL,
+    WCTGLID uniqueidentifier NULL,
+    WCTSLID uniqueidentifier NULL,
+    WCTAmount decimal(18, 4) NULL,
+    CDGLID uniqueidentifier NULL,
+    CDSLID uniqueidentifier NULL,
+    CashDiscount decimal(18, 4) NULL,
+    FluctuationGLID uniqueidentifier NULL,
+    FluctuationSLID uniqueidentifier NULL,
+    Fluctuation decimal(18, 4) NULL
 );

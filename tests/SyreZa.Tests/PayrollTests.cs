@@ -97,6 +97,337 @@ namespace SyreZa.Tests
             Assert.StartsWith("InvalidInput", (string)ret["Message"]);
         }
 
+        /// <summary>The common part of a new master: its ID, a name and a typed code number from it, and the master type.</summary>
+        private static object Common(string id, int masterType)
+        {
+            return new { ID = id, Name = "N" + id.Substring(0, 8), MasterType = masterType, NewMode = true, FLName = "", DisplayJSON = "", Code = new { Prefix = "P", Num = System.Math.Abs(id.GetHashCode() % 100000) + 1, Suffix = "", DirectAlphaNumericNumber = "", CombineVoucherNumber = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
+        }
+
+        [Fact]
+        public void A_saved_shift_is_displayed_with_its_times()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Shift", body: new { CommonInfo = Common(id, 2078), SworkTime = "09:00", EWorkTime = "18:00", BreakFrom = "13:00", Breakupto = "13:30" }));
+
+            JToken shift = Data(m_Host.Call(Service, "Display_Shift", "ID=" + id));
+
+            Assert.Equal(id, (string)shift["CommonInfo"]["ID"]);
+            Assert.StartsWith("09:00", (string)shift["SworkTime"]);
+        }
+
+        [Fact]
+        public void A_saved_leave_is_displayed_with_its_yearly_numbers()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveMaster", body: new { CommonInfo = Common(id, 2054), Numbers = 12.0, LeaveApplicable = 1, Calculation = "Basic" }));
+
+            JToken leave = Data(m_Host.Call(Service, "Display_LeaveMaster", "ID=" + id));
+
+            Assert.Equal(12.0, (double)leave["Numbers"]);
+        }
+
+        [Fact]
+        public void A_saved_loan_scheme_is_displayed_with_its_limits()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanSchemes", body: new { CommonInfo = Common(id, 2080), MaxAmount = 50000.0, MaxPeriod = 12, InterestRate = 8.5 }));
+
+            JToken scheme = Data(m_Host.Call(Service, "Display_LoanSchemes", "ID=" + id));
+
+            Assert.Equal(50000.0, (double)scheme["MaxAmount"]);
+        }
+
+        [Fact]
+        public void A_saved_employee_is_displayed_with_the_joining_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+
+            JToken emp = Data(m_Host.Call(Service, "Display_EmployeeMaster", "ID=" + id));
+
+            Assert.Equal(id, (string)emp["CommonInfo"]["ID"]);
+            Assert.StartsWith("01/04/2026", (string)emp["JoiningInfo"]["JoiningDate"]);
+        }
+
+        [Fact]
+        public void An_esi_dispensary_is_displayed_with_its_address()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ESIDispensaryMaster", body: new { CommonInfo = Common(id, 2070), Address1 = "12 Station Road" }));
+
+            Assert.Equal("12 Station Road", (string)Data(m_Host.Call(Service, "Display_ESIDispensaryMaster", "ID=" + id))["Address1"]);
+        }
+
+        [Fact]
+        public void An_it_deduction_head_is_displayed_with_its_section()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ITDeductionMaster", body: new { CommonInfo = Common(id, 2081), Section = 1, SubSection = 1 }));
+
+            Assert.Equal(1, (int)Data(m_Host.Call(Service, "Display_ITDeductionMaster", "ID=" + id))["Section"]);
+        }
+
+        [Fact]
+        public void A_payroll_category_is_displayed_with_its_name()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(id, 2219), Parent = new { id = "" }, Misc1 = "" }));
+
+            Assert.Equal("N" + id.Substring(0, 8), (string)Data(m_Host.Call(Service, "Display_PayCommonMaster", "ID=" + id))["CommonInfo"]["Name"]);
+        }
+
+        [Fact]
+        public void A_late_in_rule_is_displayed_with_its_slabs()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var slabs = new[] { new { LateUpto = 15, Points = 1 }, new { LateUpto = 60, Points = 2 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LateInEarlyOutRule", body: new { CommonInfo = Common(id, 2122), PointValue = 3.0, AllowedPoints = 2.0, Detail = slabs }));
+
+            JToken rule = Data(m_Host.Call(Service, "Display_LateInEarlyOutRule", "ID=" + id));
+
+            Assert.Equal(2, ((JArray)rule["Detail"]).Count);
+            Assert.Equal(3.0, (double)rule["PointValue"]);
+        }
+
+        private const string EmpID = "5a7e0000-0000-4000-8000-000000000a03";
+        private const string LeaveID = "5a7e0000-0000-4000-8000-000000000a02";
+        private const string NoTerminal = "00000000-0000-0000-0000-000000000000";
+        private static readonly object AllEmployees = new { SalaryWages = 1 };
+
+        /// <summary>The common part of a new document of the test division: its ID, type and date.</summary>
+        private static object Voucher(string id, int vtype, string vdate)
+        {
+            return new { ID = id, VType = vtype, VDate = vdate, NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "", AttachmentDetail = new object[0] };
+        }
+
+        [Fact]
+        public void A_days_attendance_is_shown_with_its_in_time()
+        {
+            var marks = new[] { new { EmpInfo = new { ID = EmpID }, Presence = 2, InDateTime = "10/02/2026 09:05:00", OutDateTime = "10/02/2026 18:00:00" } };
+            Ok(m_Host.Call(Service, "Save_DailyAttendance", "ForDate=10/02/2026&TerminalID=" + NoTerminal, marks));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=10/02/2026&InputType=0&TerminalID=" + NoTerminal, AllEmployees)));
+
+            Assert.Equal(2, (int)row["Presence"]);
+            Assert.Contains("09:05", (string)row["InDateTime"]);
+        }
+
+        [Fact]
+        public void A_leave_application_is_displayed_with_its_days()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var detail = new[] { new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = "02/03/2026", ToDate = "03/03/2026", Days = 2.0, Reason = "Family" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(id, 1348, "01/03/2026"), Employee = new { id = EmpID }, lstDetail = detail }));
+
+            JToken leave = Data(m_Host.Call(Service, "Display_LeaveApplication", "Vtype=LeaveApplication&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(2.0, (double)Assert.Single((JArray)leave["lstDetail"])["Days"]);
+        }
+
+        [Fact]
+        public void A_resignation_is_displayed_with_its_relieving_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Resignation", body: new { CommonInfo = Voucher(id, 1511, "01/06/2026"), Employee = new { id = EmpID }, Reason = "Higher studies", DesiredDate = "30/06/2026", ReleavingDate = "30/06/2026" }));
+
+            JToken resignation = Data(m_Host.Call(Service, "Display_Resignation", "ID=" + id));
+
+            Assert.StartsWith("30/06/2026", (string)resignation["ReleavingDate"]);
+        }
+
+        [Fact]
+        public void An_esi_challan_is_displayed_with_its_amounts()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ESIChallan", body: new { CommonInfo = Voucher(id, 2524, "15/02/2026"), Month = 1, Year = 2026, NoOfEmployee = 1, TotalWages = 20000.0, EmployeeAmount = 150.0, EmployerAmount = 650.0, Total = 800.0, Bank = new { id = "" } }));
+
+            JToken challan = Data(m_Host.Call(Service, "Display_ESIChallan", "ID=" + id));
+
+            Assert.Equal(800.0, (double)challan["Total"]);
+        }
+
+        [Fact]
+        public void A_pf_challan_is_displayed_with_its_wages()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PFChallan", body: new { CommonInfo = Voucher(id, 1513, "15/02/2026"), Month = 1, Year = 2026, AC1_Nos = 1, AC1_Wages = 15000.0, Bank = new { id = "" } }));
+
+            JToken challan = Data(m_Host.Call(Service, "Display_PFChallan", "ID=" + id));
+
+            Assert.Equal(15000.0, (double)challan["AC1_Wages"]);
+        }
+
+        [Fact]
+        public void A_loan_application_is_displayed_with_its_installments()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "01/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 12000.0, ApprovedAmount = 12000.0, TotalAmount = 12000.0, NoofInstallment = 12, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026", Purpose = "Medical" }));
+
+            JToken loan = Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(12, (int)loan["NoofInstallment"]);
+        }
+
+        [Fact]
+        public void A_loan_disbursed_below_the_asked_amount_is_repaid_in_the_periods_installments()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "01/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 12000.0, TotalAmount = 12000.0, NoofInstallment = 12, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026" }));
+            var disbursement = new[] { new { ID = id, EmpInfo = new { ID = EmpID }, LoanAmount = 12000.0, ApprovalAmount = 6000.0, ForPeriod = 6, LoanStatus = 1, FirstInstallmentDate = "01/03/2026" } };
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: disbursement));
+
+            JToken loan = Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(6000.0, (double)loan["ApprovedAmount"]);
+            Assert.All((JArray)loan["Detail"], installment => Assert.Equal(1000.0, (double)installment["Amount"]));
+            Assert.Equal(6, ((JArray)loan["Detail"]).Count);
+        }
+
+        [Fact]
+        public void A_recruitment_vacancy_is_displayed_with_its_openings()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentVacancy", body: new { CommonInfo = Voucher(id, 3090, "01/02/2026"), Nos = 3, JobDescription = "Accountant" }));
+
+            JToken vacancy = Data(m_Host.Call(Service, "Display_PayRecruitmentVacancy", "Vtype=RecruitVacancy&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(3, (int)vacancy["Nos"]);
+        }
+
+        [Fact]
+        public void A_full_and_final_settlement_is_displayed_with_its_net_payable()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_FullAndFinal", body: new { CommonInfo = Voucher(id, 1516, "05/07/2026"), Employee = new { id = EmpID }, ReleivingDate = "30/06/2026", SalaryDays = 30.0, SalaryAmount = 30000.0, NetPayable = 30000.0 }));
+
+            JToken settlement = Data(m_Host.Call(Service, "Display_FullAndFinal", "ID=" + id));
+
+            Assert.Equal(30000.0, (double)settlement["NetPayable"]);
+        }
+
+        [Fact]
+        public void An_expense_claim_is_displayed_with_its_lines()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Amount = 450.0, Remark = "Taxi", InvoiceNo = "T-17", InvoiceDate = "03/02/2026" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2026"), ConversionRate = 1.0, lstDetail = lines }));
+
+            JToken claim = Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(450.0, (double)Assert.Single((JArray)claim["lstDetail"])["Amount"]);
+        }
+
+        [Fact]
+        public void An_it_declaration_is_taken_in_a_permitted_month_and_displayed()
+        {
+            Ok(m_Host.Call(Service, "SaveUpdate_PermitITDeclaration", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "30/04/2026" } }));
+            var declaration = new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = EmpID }, Year = 2026, VDate = "10/04/2026", TaxableIncome = 600000.0, PF = 21600.0 };
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: declaration));
+
+            JToken shown = Data(m_Host.Call(Service, "Display_IT_Declaration", "year=2026&employee_id=" + EmpID));
+
+            Assert.Equal(600000.0, (double)shown["TaxableIncome"]);
+        }
+
+        [Fact]
+        public void A_travel_ticket_is_displayed_with_the_issue()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeTroubleTicket", body: new { CommonInfo = Voucher(id, 3081, "02/02/2026"), Employee = new { id = EmpID }, IssueCategory = new { id = "" }, IssueReported = "Ticket to Pune" }));
+
+            Assert.Equal("Ticket to Pune", (string)Data(m_Host.Call(Service, "Display_EmployeeTroubleTicket", "VType=EmployeeTravelTicket&ID=" + id))["IssueReported"]);
+        }
+
+        [Fact]
+        public void A_gate_pass_is_displayed_with_its_reason()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmpGatePassTroubleTicket", body: new { CommonInfo = Voucher(id, 3080, "02/02/2026"), Employee = new { id = EmpID }, PeriodFrom = "02/02/2026 15:00:00", PeriodTo = "02/02/2026 16:00:00", Reason = "Bank" }));
+
+            Assert.Equal("Bank", (string)Data(m_Host.Call(Service, "Display_EmpGatePassTroubleTicket", "Vtype=EmployeeGatePass&CopyDocumentMode=false&ID=" + id))["Reason"]);
+        }
+
+        [Fact]
+        public void A_tds_challan_is_displayed_with_its_total()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_TDSChallan", body: new { CommonInfo = Voucher(id, 1512, "07/02/2026"), Month = 1, Year = 2026, TDS = 5000, Total = 5000.0, Bank = new { id = "" } }));
+
+            Assert.Equal(5000.0, (double)Data(m_Host.Call(Service, "Display_TDSChallan", "ID=" + id))["Total"]);
+        }
+
+        [Fact]
+        public void A_leave_adjustment_is_displayed_with_its_days()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = EmpID }, Leave = new { id = LeaveID }, Days = 2.0, Remark = "Comp off" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(id, 1454, "09/02/2026"), lstDetail = lines }));
+
+            JToken adjustment = Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(2.0, (double)Assert.Single((JArray)adjustment["lstDetail"])["Days"]);
+        }
+
+        [Fact]
+        public void An_applicant_is_displayed_with_the_vacancy_applied_for()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentApplicant", body: new { CommonInfo = Voucher(id, 3089, "10/02/2026"), Vacancy = new { id = "" }, Name = "Ravi Kumar", Qualification = "B.Com", ExperienceYears = 3.0 }));
+
+            Assert.Equal("Ravi Kumar", (string)Data(m_Host.Call(Service, "Display_PayRecruitmentApplicant", "ID=" + id))["Name"]);
+        }
+
+        [Fact]
+        public void Position_types_are_listed_with_their_salary_band()
+        {
+            var types = new[] { new { ID = System.Guid.NewGuid().ToString(), Description = "Junior accountant", CTCMin = 300000.0, CTCMax = 450000.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayPositionTypeMaster", body: types));
+
+            JArray listed = (JArray)Data(m_Host.Call(Service, "Display_PayPositionTypeMaster"));
+
+            Assert.Contains(listed, t => (string)t["Description"] == "Junior accountant" && (double)t["CTCMax"] == 450000.0);
+        }
+
+        private JObject ApplyLeave(string employeeID, params string[] periods)
+        {
+            var lines = new System.Collections.Generic.List<object>();
+            for (int i = 0; i < periods.Length; i += 2)
+                lines.Add(new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = periods[i], ToDate = periods[i + 1], Days = 1.0 });
+            return m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1348, "01/05/2026"), Employee = new { id = employeeID }, lstDetail = lines });
+        }
+
+        [Fact]
+        public void A_second_leave_while_the_first_is_not_resumed_is_refused()
+        {
+            string employee = System.Guid.NewGuid().ToString();
+            Ok(ApplyLeave(employee, "04/05/2026", "04/05/2026"));
+
+            JObject ret = ApplyLeave(employee, "11/05/2026", "11/05/2026");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("Employee already on leave", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void Leave_lines_with_a_gap_between_them_are_refused()
+        {
+            JObject ret = ApplyLeave(System.Guid.NewGuid().ToString(), "04/05/2026", "05/05/2026", "07/05/2026", "07/05/2026");
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("Leave Period not in Continuaton", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_it_declaration_outside_a_permitted_month_is_refused()
+        {
+            var declaration = new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = EmpID }, Year = 2026, VDate = "10/09/2026" };
+
+            JObject ret = m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: declaration);
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("IT Declaration Not permitted for the Month: 09/2026", (string)ret["Message"]);
+        }
+
         [Fact]
         public void An_unknown_shift_is_not_displayed()
         {
