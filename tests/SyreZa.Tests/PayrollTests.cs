@@ -388,6 +388,50 @@ namespace SyreZa.Tests
             Assert.Contains(listed, t => (string)t["Description"] == "Junior accountant" && (double)t["CTCMax"] == 450000.0);
         }
 
+        [Fact]
+        public void A_confirmation_recorded_by_a_status_change_shows_on_the_employee()
+        {
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeStatus", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 2017, "01/07/2026"), Employee = new { id = EmpID }, EffectiveFrom = "01/07/2026", ConfirmationDate = "01/07/2026" }));
+
+            JToken emp = Data(m_Host.Call(Service, "Display_EmployeeMaster", "ID=" + EmpID));
+
+            Assert.StartsWith("01/07/2026", (string)emp["JoiningInfo"]["ConfirmationDate"]);
+        }
+
+        [Fact]
+        public void A_salary_hold_is_displayed_for_the_employee()
+        {
+            Ok(m_Host.Call(Service, "Save_EmployeeOnHold", "EmpID=" + EmpID, new[] { new { FromDate = "01/08/2026", ToDate = "31/08/2026", Reason = "Inquiry", HoldFor = 0 } }));
+
+            JToken hold = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_EmployeeOnHold", "ID=" + EmpID)));
+
+            Assert.Equal("Inquiry", (string)hold["Reason"]);
+        }
+
+        [Fact]
+        public void A_timesheet_is_displayed_with_its_hours()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "12/02/2026", NormalHours = 8.0, TotalHours = 8.0, Description = "Audit" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "12/02/2026"), Employee = new { id = EmpID }, ToDate = "12/02/2026", lstDetail = lines }));
+
+            JToken sheet = Data(m_Host.Call(Service, "Display_Timesheet", "Vtype=TimeSheet&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(8.0, (double)Assert.Single((JArray)sheet["lstDetail"])["NormalHours"]);
+        }
+
+        [Fact]
+        public void A_perquisite_claim_is_displayed_with_its_claims()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), PerqIndex = 1, Limit = 15000.0, Claim = 2500.0, Amount = 2500.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PerquisiteClaim", body: new { CommonInfo = Voucher(id, 1728, "15/02/2026"), Employee = new { id = EmpID }, Month = 2, Year = 2026, lstDetail = lines }));
+
+            JToken claim = Data(m_Host.Call(Service, "Display_PerquisiteClaim", "ID=" + id));
+
+            Assert.Equal(2500.0, (double)Assert.Single((JArray)claim["lstDetail"])["Amount"]);
+        }
+
         private JObject ApplyLeave(string employeeID, params string[] periods)
         {
             var lines = new System.Collections.Generic.List<object>();

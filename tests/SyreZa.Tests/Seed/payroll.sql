@@ -38,3 +38,9 @@ INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, 
 VALUES ('5a7e0000-0000-4000-8000-000000000c11', 3089, 'Recruitment Applicant', 0, '', 0, '', 1, 4, 0, 3, 0);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000000c12', 3080, 'Employee Gate Pass', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c13', 2017, 'Employee Status', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c14', 1980, 'Time Sheet', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c15', 1728, 'Perquisite Claim', 0, '', 0, '', 1, 4, 0, 3, 0);
