@@ -86,6 +86,21 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "Save_LeaveOpening", "LeaveID=5a7e0000-0000-4000-8000-000000000a02&EffectiveFrom=01/04/2026", request);
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken opening = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_LeaveOpening", "LeaveID=5a7e0000-0000-4000-8000-000000000a02&EffectiveFrom=01/04/2026", AllEmployees)), o => (string)o["EmpInfo"]["ID"] == "5a7e0000-0000-4000-8000-000000000a03");
+            Assert.Equal(12.5, (double)opening["BalanceLeave"]);
+        }
+
+        [Fact]
+        public void The_leave_balance_is_the_opening_less_the_days_applied_for()
+        {
+            const string employee = "5a7e0000-0000-4000-8000-000000000a06";
+            Ok(m_Host.Call(Service, "Save_LeaveOpening", "LeaveID=" + LeaveID + "&EffectiveFrom=01/04/2026", new { Filter = new { }, lstDetail = new[] { new { EmpInfo = new { ID = employee }, BalanceLeave = 12.5 } } }));
+            var days = new[] { new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = "06/04/2026", ToDate = "07/04/2026", Days = 2.0, LeavePeriodType = 4 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1348, "05/04/2026"), Employee = new { id = employee }, lstDetail = days }));
+
+            JObject ret = m_Host.Call(Service, "GetBalanceLeave", "EmployeeID=" + employee + "&LeaveID=" + LeaveID + "&VDate=10/04/2026&VoucherId=");
+
+            Assert.Equal(10.5, (double)Data(ret));
         }
 
         [Fact]
