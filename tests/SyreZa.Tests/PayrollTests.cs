@@ -447,6 +447,33 @@ namespace SyreZa.Tests
             Assert.Equal(2500.0, (double)Assert.Single((JArray)claim["lstDetail"])["Amount"]);
         }
 
+        [Fact]
+        public void A_recruitment_action_is_displayed_with_its_action()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentAction", body: new { CommonInfo = Voucher(id, 3088, "11/02/2026"), Vacancy = new { id = "" }, Candidate = new { id = "" }, Action = "Interview call", ActionDate = "14/02/2026" }));
+
+            Assert.Equal("Interview call", (string)Data(m_Host.Call(Service, "Display_PayRecruitmentAction", "Vtype=RecruitAction&CopyDocumentMode=false&ID=" + id))["Action"]);
+        }
+
+        [Fact]
+        public void A_candidate_evaluation_is_displayed_with_the_offered_salary()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitEvaluation", body: new { CommonInfo = Voucher(id, 3087, "14/02/2026"), Vacancy = new { id = "" }, Candidate = new { id = "" }, Reviewby = new { id = "" }, ReviewLevel = 1, OfferedSalary = 480000.0 }));
+
+            Assert.Equal(480000.0, (double)Data(m_Host.Call(Service, "Display_PayRecruitEvaluation", "Vtype=RecruitEvaluation&CopyDocumentMode=false&ID=" + id))["OfferedSalary"]);
+        }
+
+        [Fact]
+        public void An_appointment_is_displayed_with_the_joining_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayAppointment", body: new { CommonInfo = Voucher(id, 3086, "16/02/2026"), Candidate = new { id = "" }, JoiningDate = "02/03/2026", OfferedSalary = 480000.0 }));
+
+            Assert.StartsWith("02/03/2026", (string)Data(m_Host.Call(Service, "Display_PayAppointment", "Vtype=CandidateAppointment&CopyDocumentMode=false&ID=" + id))["JoiningDate"]);
+        }
+
         private JObject ApplyLeave(string employeeID, params string[] periods)
         {
             var lines = new System.Collections.Generic.List<object>();

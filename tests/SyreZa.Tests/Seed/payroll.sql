@@ -47,3 +47,9 @@ VALUES ('5a7e0000-0000-4000-8000-000000000c15', 1728, 'Perquisite Claim', 0, '',
 -- A second employee, in service from 1 March 2026, whose leave balance the tests follow.
 INSERT INTO PayMstEmployee (ID, Code, Name, Inactive, PayMode, JoiningDate, SalaryWages, MasterType)
 VALUES ('5a7e0000-0000-4000-8000-000000000a06', 'E002', 'Vikram Shah', 0, 0, '01/03/2026', 1, 2041);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c16', 3088, 'Recruitment Action', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c17', 3087, 'Recruitment Evaluation', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c18', 3086, 'Candidate Appointment', 0, '', 0, '', 1, 4, 0, 3, 0);
