@@ -86,6 +86,21 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "Save_LeaveOpening", "LeaveID=5a7e0000-0000-4000-8000-000000000a02&EffectiveFrom=01/04/2026", request);
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken opening = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_LeaveOpening", "LeaveID=5a7e0000-0000-4000-8000-000000000a02&EffectiveFrom=01/04/2026", AllEmployees)), o => (string)o["EmpInfo"]["ID"] == "5a7e0000-0000-4000-8000-000000000a03");
+            Assert.Equal(12.5, (double)opening["BalanceLeave"]);
+        }
+
+        [Fact]
+        public void The_leave_balance_is_the_opening_less_the_days_applied_for()
+        {
+            const string employee = "5a7e0000-0000-4000-8000-000000000a06";
+            Ok(m_Host.Call(Service, "Save_LeaveOpening", "LeaveID=" + LeaveID + "&EffectiveFrom=01/04/2026", new { Filter = new { }, lstDetail = new[] { new { EmpInfo = new { ID = employee }, BalanceLeave = 12.5 } } }));
+            var days = new[] { new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = "06/04/2026", ToDate = "07/04/2026", Days = 2.0, LeavePeriodType = 4 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1348, "05/04/2026"), Employee = new { id = employee }, lstDetail = days }));
+
+            JObject ret = m_Host.Call(Service, "GetBalanceLeave", "EmployeeID=" + employee + "&LeaveID=" + LeaveID + "&VDate=10/04/2026&VoucherId=");
+
+            Assert.Equal(10.5, (double)Data(ret));
         }
 
         [Fact]
@@ -386,6 +401,77 @@ namespace SyreZa.Tests
             JArray listed = (JArray)Data(m_Host.Call(Service, "Display_PayPositionTypeMaster"));
 
             Assert.Contains(listed, t => (string)t["Description"] == "Junior accountant" && (double)t["CTCMax"] == 450000.0);
+        }
+
+        [Fact]
+        public void A_confirmation_recorded_by_a_status_change_shows_on_the_employee()
+        {
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeStatus", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 2017, "01/07/2026"), Employee = new { id = EmpID }, EffectiveFrom = "01/07/2026", ConfirmationDate = "01/07/2026" }));
+
+            JToken emp = Data(m_Host.Call(Service, "Display_EmployeeMaster", "ID=" + EmpID));
+
+            Assert.StartsWith("01/07/2026", (string)emp["JoiningInfo"]["ConfirmationDate"]);
+        }
+
+        [Fact]
+        public void A_salary_hold_is_displayed_for_the_employee()
+        {
+            Ok(m_Host.Call(Service, "Save_EmployeeOnHold", "EmpID=" + EmpID, new[] { new { FromDate = "01/08/2026", ToDate = "31/08/2026", Reason = "Inquiry", HoldFor = 0 } }));
+
+            JToken hold = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_EmployeeOnHold", "ID=" + EmpID)));
+
+            Assert.Equal("Inquiry", (string)hold["Reason"]);
+        }
+
+        [Fact]
+        public void A_timesheet_is_displayed_with_its_hours()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "12/02/2026", NormalHours = 8.0, TotalHours = 8.0, Description = "Audit" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "12/02/2026"), Employee = new { id = EmpID }, ToDate = "12/02/2026", lstDetail = lines }));
+
+            JToken sheet = Data(m_Host.Call(Service, "Display_Timesheet", "Vtype=TimeSheet&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(8.0, (double)Assert.Single((JArray)sheet["lstDetail"])["NormalHours"]);
+        }
+
+        [Fact]
+        public void A_perquisite_claim_is_displayed_with_its_claims()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), PerqIndex = 1, Limit = 15000.0, Claim = 2500.0, Amount = 2500.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PerquisiteClaim", body: new { CommonInfo = Voucher(id, 1728, "15/02/2026"), Employee = new { id = EmpID }, Month = 2, Year = 2026, lstDetail = lines }));
+
+            JToken claim = Data(m_Host.Call(Service, "Display_PerquisiteClaim", "ID=" + id));
+
+            Assert.Equal(2500.0, (double)Assert.Single((JArray)claim["lstDetail"])["Amount"]);
+        }
+
+        [Fact]
+        public void A_recruitment_action_is_displayed_with_its_action()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentAction", body: new { CommonInfo = Voucher(id, 3088, "11/02/2026"), Vacancy = new { id = "" }, Candidate = new { id = "" }, Action = "Interview call", ActionDate = "14/02/2026" }));
+
+            Assert.Equal("Interview call", (string)Data(m_Host.Call(Service, "Display_PayRecruitmentAction", "Vtype=RecruitAction&CopyDocumentMode=false&ID=" + id))["Action"]);
+        }
+
+        [Fact]
+        public void A_candidate_evaluation_is_displayed_with_the_offered_salary()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitEvaluation", body: new { CommonInfo = Voucher(id, 3087, "14/02/2026"), Vacancy = new { id = "" }, Candidate = new { id = "" }, Reviewby = new { id = "" }, ReviewLevel = 1, OfferedSalary = 480000.0 }));
+
+            Assert.Equal(480000.0, (double)Data(m_Host.Call(Service, "Display_PayRecruitEvaluation", "Vtype=RecruitEvaluation&CopyDocumentMode=false&ID=" + id))["OfferedSalary"]);
+        }
+
+        [Fact]
+        public void An_appointment_is_displayed_with_the_joining_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayAppointment", body: new { CommonInfo = Voucher(id, 3086, "16/02/2026"), Candidate = new { id = "" }, JoiningDate = "02/03/2026", OfferedSalary = 480000.0 }));
+
+            Assert.StartsWith("02/03/2026", (string)Data(m_Host.Call(Service, "Display_PayAppointment", "Vtype=CandidateAppointment&CopyDocumentMode=false&ID=" + id))["JoiningDate"]);
         }
 
         private JObject ApplyLeave(string employeeID, params string[] periods)
