@@ -495,5 +495,21 @@ namespace SyreZa.Tests
             var ret = Data("GetRecurringJournalOccurs", "Date=15/05/2026");
             Assert.Equal(8093, (int)ret["ReturnCode"]);   // NoDBData
         }
+
+        [Fact]
+        public void A_marketplace_settlement_is_saved_posted_and_displayed()
+        {
+            // Seeded (Seed/data.sql): the marketplace ...da61 and the bank ledger ...da03.
+            string id = Guid.NewGuid().ToString(), bank = "5a7e0000-0000-4000-8000-00000000da03";
+            var none = new { id = "", name = "" };
+            var save = Data("SaveUpdate_MarketPlacePayment", body: new { CommonInfo = Voucher(id, 408, "18/05/2026", "Settlement"), BankGL = new { id = bank, name = "" }, BankSL = none,
+                Party = new { id = "5a7e0000-0000-4000-8000-00000000da61", name = "" }, SubParty = none, TotalBillAmount = 1000.0,
+                Detail = new[] { new { ID = Guid.NewGuid(), OrderID = "OD-1", InvoiceNo = "INV-1", DetailDate = "15/05/2026", SettlementAmount = 900.0, BillAmount = 1000.0, TotalCharges = 100.0 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(bank, (string)Rows("Select GLID From EtTransactionMaster Where VID IN ('" + id + "') And DebitCredit IN (0)")[0]["glid"]);
+
+            var shown = JObject.Parse((string)Data("Display_MarketPlacePayment", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
+            Assert.Equal("INV-1", (string)Assert.Single((JArray)shown["Detail"])["InvoiceNo"]);
+        }
     }
 }

@@ -44,3 +44,8 @@ INSERT INTO MstCommon (ID, MasterType, Name, Code, Inactive) VALUES ('5a7e0000-0
 INSERT INTO MstItem (ID, Name, GarmentTypeID) VALUES ('5a7e0000-0000-4000-8000-00000000da52', 'Formal Shirt', '5a7e0000-0000-4000-8000-00000000da51');
 INSERT INTO POSEtAlterationDetail (ID, VID, PartyID, GarmentTypeID, PointOfMeasurementID, Measurement)
 VALUES ('5a7e0000-0000-4000-8000-00000000da53', '5a7e0000-0000-4000-8000-00000000da54', '5a7e0000-0000-4000-8000-00000000da55', '5a7e0000-0000-4000-8000-00000000da51', '5a7e0000-0000-4000-8000-00000000da56', '38');
+
+-- A marketplace (a business partner on the ledger Rent) whose settlements come to the bank ledger State Bank.
+INSERT INTO MstBusinessPartner (ID, Name, GLID) VALUES ('5a7e0000-0000-4000-8000-00000000da61', 'ShopKart Marketplace', '5a7e0000-0000-4000-8000-00000000da02');
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-00000000da25', 408, 'Marketplace Payment', 0, '', 0, '', 1, 4, 0, 3, 0);
