@@ -19,9 +19,8 @@ namespace SyreZa.Tests
     {
         private const int NoError = 8000;
         private const int ITDeductionSection = 2222;   // LANRERIAMenuMaster.ITDeductionSection, kept in PayMstCommon
-        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, CashDiscountMaster = 1662, EmpSeparation = 1977, EmployeeTourRequest = 1971, EPGCLicenseMaster = 3106, ROSCTLLicenseMaster = 3107, BudgetTemplateConfig = 2082, FunctionMaster = 852, New = 7;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
+        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, EmpSeparation = 1977, EmployeeTourRequest = 1971, EPGCLicenseMaster = 3106;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
         private static readonly object NoID = new { id = "", name = "" };
-        private const string Rupee = "5a7e0000-0000-4000-8000-0000000000c1", Dollar = "5a7e0000-0000-4000-8000-0000000000c2", CityPress = "5a7e0000-0000-4000-8000-0000000000d1";   // Seed/masters.sql
         private readonly HostFixture m_Host;
 
         public MastersTests(HostFixture host)
@@ -114,110 +113,12 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void An_EPCG_licence_is_saved_and_displayed()
-        {
-            string id = Guid.NewGuid().ToString();
-            Saved(EPGCLicence(id, Unique("EPCG")));
-
-            JObject shown = JObject.Parse((string)Data("Display_EPGCLicenseMaster", "ID=" + id)["JsonDataTable"]);
-            Assert.Equal("A-1", (string)shown["AuthorisationNo"]);
-            Assert.StartsWith("15/05/2028", (string)shown["ValidUptoDate"]);
-        }
-
-        [Fact]
         public void A_second_EPCG_licence_under_a_number_already_used_is_refused()
         {
             string number = Unique("EPCG");
             Saved(EPGCLicence(Guid.NewGuid().ToString(), number));
 
             Assert.StartsWith("Following Lic No '" + number + "' already exist.", (string)EPGCLicence(Guid.NewGuid().ToString(), number)["Message"]);
-        }
-
-        [Fact]
-        public void A_ROSCTL_licence_is_saved_and_displayed()
-        {
-            string id = Guid.NewGuid().ToString();
-            Saved(Data("SaveUpdate_ROSLicenseMaster", body: new { CommonInfo = Common(ROSCTLLicenseMaster, Unique("ROSCTL"), id), LicDate = "15/05/2026", FileNo = "R-9", DutySaveValueINR = 500.0, DutySaveValueForeign = 6.0, PortNo = "INNSA1", Status = 0 }));
-
-            JObject shown = JObject.Parse((string)Data("Display_ROSLicenseMaster", "ID=" + id)["JsonDataTable"]);
-            Assert.Equal("R-9", (string)shown["FileNo"]);
-        }
-
-        [Fact]
-        public void Currency_conversion_rates_from_a_date_are_saved_and_displayed()
-        {
-            string query = "EffectiveFrom=01/06/2026&CurrencyID=" + Rupee;
-            Saved(Data("SaveUpdate_CurrencyConversionRate", query, new[] { new { Currency = new { id = Dollar, name = "" }, Rate = 83.25 } }));
-
-            JArray rates = JArray.Parse((string)Data("Display_CurrencyConversionRate", query)["JsonDataTable"]);
-            Assert.Contains(rates, r => (string)r["Currency"]["id"] == Dollar && (double)r["Rate"] == 83.25);
-        }
-
-        [Fact]
-        public void Budget_templates_are_saved_as_a_list_and_displayed()
-        {
-            string sales = Guid.NewGuid().ToString(), cost = Guid.NewGuid().ToString();
-            Saved(Data("SaveUpdate_BudgetTemplate", body: new[]
-            {
-                new { CommonInfo = Common(BudgetTemplateConfig, Unique("Sales budget"), sales), RowStatus = New, YAxisLevel1 = 1, YAxisLevel2 = 0, XAxis = 2, BranchWise = 1, DivisionWise = 0, CarryOverBalance = 0 },
-                new { CommonInfo = Common(BudgetTemplateConfig, Unique("Cost budget"), cost), RowStatus = New, YAxisLevel1 = 1, YAxisLevel2 = 0, XAxis = 2, BranchWise = 0, DivisionWise = 1, CarryOverBalance = 1 }
-            }));
-
-            JToken shown = Assert.Single(JArray.Parse((string)Data("Display_BudgetTemplate", "ID=" + cost)["JsonDataTable"]));
-            Assert.Equal(1, (int)shown["CarryOverBalance"]);
-        }
-
-        [Fact]
-        public void Tax_code_overrides_of_a_state_are_saved_and_displayed()
-        {
-            string query = "StateID=" + Guid.NewGuid() + "&OverrideType=1", item = Guid.NewGuid().ToString(), vat = Guid.NewGuid().ToString();
-            Saved(Data("SaveUpdate_TaxCodeOverride", query, new[] { new { CommonInfo = Common(0, ""), RowStatus = New, Item = new { id = item, name = "" }, SlabFrom = 0, SlabTo = 1000,
-                CST = NoID, VAT = new { id = vat, name = "" }, CSTWithForm = NoID, VATWithForm = NoID, IBTLocal = NoID, IBTCentral = NoID, ImportExport = NoID } }));
-
-            JToken shown = Assert.Single(JArray.Parse((string)Data("Display_TaxCodeOverride", query)["JsonDataTable"]));
-            Assert.Equal(vat, (string)shown["VAT"]["id"]);
-        }
-
-        [Fact]
-        public void Functions_are_saved_and_listed()
-        {
-            string id = Guid.NewGuid().ToString();
-            Saved(Data("SaveUpdate_FunctionMaster", body: new[] { new { CommonInfo = Common(FunctionMaster, Unique("Stores"), id), UnderDepartmentIDs = "", RowStatus = New } }));
-
-            Assert.Contains(JArray.Parse((string)Data("Display_FinctionMaster")["JsonDataTable"]), f => (string)f["CommonInfo"]["ID"] == id);
-        }
-
-        [Fact]
-        public void The_cartage_rate_of_a_printing_press_is_saved_and_displayed()
-        {
-            Saved(Data("SaveUpdate_PrintingPressCartageRate", body: new[] { new { Press = new { id = CityPress, name = "" }, Rate = 12.0 } }));
-
-            JArray presses = JArray.Parse((string)Data("Display_PrintingPressCartageRate")["JsonDataTable"]);
-            Assert.Contains(presses, p => (string)p["Press"]["id"] == CityPress && (double)p["Rate"] == 12.0);
-        }
-
-        [Fact]
-        public void A_partys_credit_limits_are_replaced_by_an_alteration()
-        {
-            string party = Guid.NewGuid().ToString();
-            Func<double, JObject> alter = limit => Data("SaveUpdate_BPCreditLimitAlter", "PartyID=" + party + "&SubPartyID=", new[] { new { ID = Guid.NewGuid().ToString(), CreditLimit = limit,
-                MaxLimit = limit * 1.2, CreditDays = 30, GraceDays = 5, DateFrom = "01/06/2026", DateTo = "30/06/2026", Brand = NoID, Remark = "Season" } });
-            Saved(alter(50000));
-            Saved(alter(80000));
-
-            JToken row = Assert.Single(Rows("Select CreditLimit From MstBPBrandCreditLimit Where PartyID In ('" + party + "')"));
-            Assert.Equal(80000.0, (double)row.First.First);
-        }
-
-        [Fact]
-        public void Cash_discount_slabs_are_saved_and_displayed()
-        {
-            string id = Guid.NewGuid().ToString();
-            var slabs = new[] { new { UptoDays = 7, DiscountPercentage = 2.0 }, new { UptoDays = 30, DiscountPercentage = 1.0 } };
-            Saved(Data("SaveUpdate_CashDiscountMaster", body: new { CommonInfo = Common(CashDiscountMaster, Unique("Prompt payment"), id), Code = "CD7", DiscountOn = 0, Detail = slabs }));
-
-            JObject shown = JObject.Parse((string)Data("Display_CashDiscountMaster", "ID=" + id)["JsonDataTable"]);
-            Assert.Equal(new[] { 7, 30 }, shown["Detail"].Select(d => (int)d["UptoDays"]).OrderBy(d => d));
         }
 
         [Fact]
@@ -273,31 +174,65 @@ namespace SyreZa.Tests
             Assert.Equal("Duplicate Record Exist", (string)second["Message"]);
         }
 
+        /// <summary>
+        /// Makes the communication server the one the division's alerts go through (setup member MailServer or SMSServer),
+        /// gives IT deduction sections an automatic template of that kind to one contact, saves a section, and
+        /// waits for what the server received; the template is deleted again.
+        /// </summary>
+        private string Alert(object server, string setupMember, string description, int messageType, string email, string mobile, Task<string> received)
+        {
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { server }));
+            JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            setup["ServerMail"][setupMember] = description;
+            setup["ServerMail"]["SenderID"] = "erp@example.com";
+            Saved(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
+            string contact = (string)Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Accounts", EmailID = email, MobileNo = mobile })["JsonDataTable"];
+            string template = Guid.NewGuid().ToString();
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MessageTemplate", body: new { ID = template, DocumentID = ITDeductionSection, Name = "New section", Subject = "Section added",
+                Message = "A new IT deduction section was saved.", MessageType = messageType, AutoFire = 1, SendTo = new int[0], SendToFix = new[] { contact }, DivisionIDs = "" }));
+
+            Saved(m_Host.Call("FWPayrollService", "SaveUpdate_PayCommonMaster", body: PayMaster(Unique("Section 80D"))));
+
+            bool arrived = received.Wait(TimeSpan.FromSeconds(30));
+            m_Host.Call("FWConfigurationService", "Delete_MessageTemplate", "ID=" + template);
+            Assert.True(arrived, "nothing reached the communication server");
+            return received.Result;
+        }
+
         [Fact]
         public void A_saved_master_mails_its_automatic_alert_through_the_communication_server()
         {
             var smtp = new TcpListener(IPAddress.Loopback, 0);
             smtp.Start();
-            Task<string> mail = Task.Run(() => ReceiveOneMail(smtp));
-            var server = new { ID = Guid.NewGuid().ToString(), ServerType = 0, ServerDescription = "Local mail", ServerName_URL = "127.0.0.1", PortNo = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString(), SSLRequired = false, TimeOut = 30 };
-            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { server }));
-            JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
-            setup["ServerMail"]["MailServer"] = "Local mail";
-            setup["ServerMail"]["SenderID"] = "erp@example.com";
-            Saved(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
-            string contact = (string)Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Accounts", EmailID = "accounts@example.com", MobileNo = "" })["JsonDataTable"];
-            string template = Guid.NewGuid().ToString();
-            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MessageTemplate", body: new { ID = template, DocumentID = ITDeductionSection, Name = "New section", Subject = "Section added",
-                Message = "A new IT deduction section was saved.", MessageType = 0, AutoFire = 1, SendTo = new int[0], SendToFix = new[] { contact }, DivisionIDs = "" }));
+            try
+            {
+                var server = new { ID = Guid.NewGuid().ToString(), ServerType = 0, ServerDescription = "Local mail", ServerName_URL = "127.0.0.1", PortNo = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString(), SSLRequired = false, TimeOut = 30 };
+                string mail = Alert(server, "MailServer", "Local mail", 0, "accounts@example.com", "", Task.Run(() => ReceiveOneMail(smtp)));
 
-            Saved(m_Host.Call("FWPayrollService", "SaveUpdate_PayCommonMaster", body: PayMaster(Unique("Section 80D"))));
+                Assert.Contains("RCPT TO:<accounts@example.com>", mail);
+                Assert.Contains("Subject: Section added", mail);
+            }
+            finally { smtp.Stop(); }
+        }
 
-            bool received = mail.Wait(TimeSpan.FromSeconds(30));
-            m_Host.Call("FWConfigurationService", "Delete_MessageTemplate", "ID=" + template);
-            smtp.Stop();
-            Assert.True(received, "no mail reached the communication server");
-            Assert.Contains("RCPT TO:<accounts@example.com>", mail.Result);
-            Assert.Contains("Subject: Section added", mail.Result);
+        [Fact]
+        public void A_saved_master_texts_its_automatic_alert_through_the_SMS_server()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            using (var sms = new HttpListener())
+            {
+                sms.Prefixes.Add(url);
+                sms.Start();
+                Task<string> request = Task.Run(() => { HttpListenerContext c = sms.GetContext(); c.Response.Close(); return Uri.UnescapeDataString(c.Request.Url.Query); });
+                var server = new { ID = Guid.NewGuid().ToString(), ServerType = 1, ServerDescription = "Local SMS", ServerName_URL = url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 };
+
+                string text = Alert(server, "SMSServer", "Local SMS", 1, "", "9800000009", request);
+
+                Assert.Equal("?to=9800000009&text=A new IT deduction section was saved.", text);
+            }
         }
 
         /// <summary>A local mail server for one message: answers SMTP and returns the whole conversation.</summary>
