@@ -409,5 +409,91 @@ namespace SyreZa.Tests
             var rows = JArray.Parse((string)Data("Display_TaxCodeOverride", query)["JsonDataTable"]);
             Assert.Equal(1000, (int)Assert.Single(rows)["SlabTo"]);
         }
+
+        [Fact]
+        public void Export_incentive_licences_are_saved_and_displayed()
+        {
+            string epcg = Guid.NewGuid().ToString(), ros = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_EPGCLicenseMaster", body: new { CommonInfo = Master(epcg, "EPCG-0001", 0), LicDate = "01/05/2026", AuthorisationDate = "02/05/2026", ValidUptoDate = "01/05/2032",
+                AuthorisationNo = "AUTH-1", DutySaveValueINR = 5000.0, DutySaveValueForeign = 60.0, PortNo = "INNSA1", Remark = "", Status = 0, Type = 0 });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            save = Data("SaveUpdate_ROSLicenseMaster", body: new { CommonInfo = Master(ros, "ROS-0001", 0), LicDate = "01/05/2026", FileNo = "F-9", PortNo = "INNSA1", Status = 0 });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            Assert.Equal(5000.0, (double)JObject.Parse((string)Data("Display_EPGCLicenseMaster", "ID=" + epcg)["JsonDataTable"])["DutySaveValueINR"]);
+            Assert.Equal("F-9", (string)JObject.Parse((string)Data("Display_ROSLicenseMaster", "ID=" + ros)["JsonDataTable"])["FileNo"]);
+        }
+
+        [Fact]
+        public void Garmero_is_refused_without_an_api_key_the_program_issues()
+        {
+            var ret = Data("SaveUpdate_GarmeroToGarmero", "UserName=admin&Password=x&api_key=" + Guid.NewGuid(), new { GarmeroRefNo = "G-1", Invoice = new { } });
+            Assert.Equal("Invalid api_key", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void A_printing_press_cartage_rate_is_kept_on_the_press()
+        {
+            string press = "5a7e0000-0000-4000-8000-00000000da41";   // seeded (Seed/data.sql)
+            var save = Data("SaveUpdate_PrintingPressCartageRate", body: new[] { new { Press = new { id = press, name = "" }, Rate = 12.5 } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var rates = JArray.Parse((string)Data("Display_PrintingPressCartageRate")["JsonDataTable"]);
+            Assert.Equal(12.5, (double)rates.Single(r => (string)r["Press"]["id"] == press)["Rate"]);
+        }
+
+        [Fact]
+        public void A_customers_measurements_of_a_garment_type_come_from_the_alteration_history()
+        {
+            // Seeded (Seed/data.sql): the shirt's garment type and the customer's chest measurement of 38.
+            var ret = Data("GetMeasurementFromHistory", "ItemID=5a7e0000-0000-4000-8000-00000000da52&PartyID=5a7e0000-0000-4000-8000-00000000da55");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("38", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTableExtn"]))["measurement"]);
+        }
+
+        [Fact]
+        public void A_journal_voucher_is_saved_posted_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(id, 1315, "15/05/2026", "May rent"), Detail = new[] { Line(RentLedger, 700, 0), Line(CashLedger, 0, 700) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(2, Rows("Select GLID From EtTransactionMaster Where VID IN ('" + id + "')").Count);
+
+            var shown = Data("Display_JournalVoucher", "Vtype=1315&ID=" + id + "&CopyDocumentMode=false");
+            Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
+            var info = JObject.Parse((string)shown["JsonDataTable"]);
+            Assert.Equal(new[] { 700.0, 0.0 }, ((JArray)info["Detail"]).Select(d => (double)d["DebitAmount"]));
+        }
+
+        [Fact]
+        public void A_journal_posting_preview_saves_nothing()
+        {
+            string id = Guid.NewGuid().ToString();
+            var preview = Data("GetFinancePosting_JournalVoucher", body: new { CommonInfo = Voucher(id, 1315, "15/05/2026", "Preview"), Detail = new[] { Line(RentLedger, 50, 0), Line(CashLedger, 0, 50) } });
+            Assert.True(OK == (int)preview["ReturnCode"], (string)preview["Message"]);
+            Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('" + id + "')"));
+            Assert.Empty(Rows("Select ID From EtTransactionMaster Where VID IN ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_cash_payment_is_saved_and_posted_against_the_cash_ledger()
+        {
+            string id = Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var save = Data("SaveUpdate_CashBankVoucher", body: new { CommonInfo = Voucher(id, 1060, "16/05/2026", "Office rent"), CBLedger = new { id = CashLedger, name = "" }, CBSubLedger = none,
+                OnBehalfOfBranch = none, OnBehalfOfDivision = none, ChequePrintFormat = none, BankPosting = 1, Detail = new[] { Line(RentLedger, 300, 0) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
+            Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
+        }
+
+        [Fact]
+        public void Recurring_journals_are_not_listed_for_a_user_without_the_recurring_posting_right()
+        {
+            // The seeded user's authority setup grants no recurring postings.
+            var ret = Data("GetRecurringJournalOccurs", "Date=15/05/2026");
+            Assert.Equal(8093, (int)ret["ReturnCode"]);   // NoDBData
+        }
     }
 }
