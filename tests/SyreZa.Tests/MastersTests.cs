@@ -19,7 +19,7 @@ namespace SyreZa.Tests
     {
         private const int NoError = 8000;
         private const int ITDeductionSection = 2222;   // LANRERIAMenuMaster.ITDeductionSection, kept in PayMstCommon
-        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, CashDiscountMaster = 1662, EmpSeparation = 1977, EmployeeTourRequest = 1971, EPGCLicenseMaster = 3106, ROSCTLLicenseMaster = 3107, BudgetTemplateConfig = 2082, FunctionMaster = 852, New = 7;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
+        private const int Ledger = 2039, POSPromotionMaster = 2056, License = 2044, EmpSeparation = 1977, EmployeeTourRequest = 1971, EPGCLicenseMaster = 3106;   // LedgerConfig, PromotionMasterConfig, LicensesAndCertificateConfig ...
         private static readonly object NoID = new { id = "", name = "" };
         private readonly HostFixture m_Host;
 
@@ -174,31 +174,65 @@ namespace SyreZa.Tests
             Assert.Equal("Duplicate Record Exist", (string)second["Message"]);
         }
 
+        /// <summary>
+        /// Makes the communication server the one the division's alerts go through (setup member MailServer or SMSServer),
+        /// gives IT deduction sections an automatic template of that kind to one contact, saves a section, and
+        /// waits for what the server received; the template is deleted again.
+        /// </summary>
+        private string Alert(object server, string setupMember, string description, int messageType, string email, string mobile, Task<string> received)
+        {
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { server }));
+            JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
+            setup["ServerMail"][setupMember] = description;
+            setup["ServerMail"]["SenderID"] = "erp@example.com";
+            Saved(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
+            string contact = (string)Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Accounts", EmailID = email, MobileNo = mobile })["JsonDataTable"];
+            string template = Guid.NewGuid().ToString();
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MessageTemplate", body: new { ID = template, DocumentID = ITDeductionSection, Name = "New section", Subject = "Section added",
+                Message = "A new IT deduction section was saved.", MessageType = messageType, AutoFire = 1, SendTo = new int[0], SendToFix = new[] { contact }, DivisionIDs = "" }));
+
+            Saved(m_Host.Call("FWPayrollService", "SaveUpdate_PayCommonMaster", body: PayMaster(Unique("Section 80D"))));
+
+            bool arrived = received.Wait(TimeSpan.FromSeconds(30));
+            m_Host.Call("FWConfigurationService", "Delete_MessageTemplate", "ID=" + template);
+            Assert.True(arrived, "nothing reached the communication server");
+            return received.Result;
+        }
+
         [Fact]
         public void A_saved_master_mails_its_automatic_alert_through_the_communication_server()
         {
             var smtp = new TcpListener(IPAddress.Loopback, 0);
             smtp.Start();
-            Task<string> mail = Task.Run(() => ReceiveOneMail(smtp));
-            var server = new { ID = Guid.NewGuid().ToString(), ServerType = 0, ServerDescription = "Local mail", ServerName_URL = "127.0.0.1", PortNo = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString(), SSLRequired = false, TimeOut = 30 };
-            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { server }));
-            JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
-            setup["ServerMail"]["MailServer"] = "Local mail";
-            setup["ServerMail"]["SenderID"] = "erp@example.com";
-            Saved(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
-            string contact = (string)Data("SaveUpdate_GenericContact", body: new { ID = "", Name = "Accounts", EmailID = "accounts@example.com", MobileNo = "" })["JsonDataTable"];
-            string template = Guid.NewGuid().ToString();
-            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MessageTemplate", body: new { ID = template, DocumentID = ITDeductionSection, Name = "New section", Subject = "Section added",
-                Message = "A new IT deduction section was saved.", MessageType = 0, AutoFire = 1, SendTo = new int[0], SendToFix = new[] { contact }, DivisionIDs = "" }));
+            try
+            {
+                var server = new { ID = Guid.NewGuid().ToString(), ServerType = 0, ServerDescription = "Local mail", ServerName_URL = "127.0.0.1", PortNo = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString(), SSLRequired = false, TimeOut = 30 };
+                string mail = Alert(server, "MailServer", "Local mail", 0, "accounts@example.com", "", Task.Run(() => ReceiveOneMail(smtp)));
 
-            Saved(m_Host.Call("FWPayrollService", "SaveUpdate_PayCommonMaster", body: PayMaster(Unique("Section 80D"))));
+                Assert.Contains("RCPT TO:<accounts@example.com>", mail);
+                Assert.Contains("Subject: Section added", mail);
+            }
+            finally { smtp.Stop(); }
+        }
 
-            bool received = mail.Wait(TimeSpan.FromSeconds(30));
-            m_Host.Call("FWConfigurationService", "Delete_MessageTemplate", "ID=" + template);
-            smtp.Stop();
-            Assert.True(received, "no mail reached the communication server");
-            Assert.Contains("RCPT TO:<accounts@example.com>", mail.Result);
-            Assert.Contains("Subject: Section added", mail.Result);
+        [Fact]
+        public void A_saved_master_texts_its_automatic_alert_through_the_SMS_server()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            using (var sms = new HttpListener())
+            {
+                sms.Prefixes.Add(url);
+                sms.Start();
+                Task<string> request = Task.Run(() => { HttpListenerContext c = sms.GetContext(); c.Response.Close(); return Uri.UnescapeDataString(c.Request.Url.Query); });
+                var server = new { ID = Guid.NewGuid().ToString(), ServerType = 1, ServerDescription = "Local SMS", ServerName_URL = url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 };
+
+                string text = Alert(server, "SMSServer", "Local SMS", 1, "", "9800000009", request);
+
+                Assert.Equal("?to=9800000009&text=A new IT deduction section was saved.", text);
+            }
         }
 
         /// <summary>A local mail server for one message: answers SMTP and returns the whole conversation.</summary>
