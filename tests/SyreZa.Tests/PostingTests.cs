@@ -139,7 +139,7 @@ namespace SyreZa.Tests
             Assert.True(string.IsNullOrEmpty((string)bands[1]["Level4"]["AuthGroup"]["id"]));
             Assert.Equal(999999999999d, (double)bands[1]["ToAmount"]);
         }
-    
+
         private static object JournalVoucher_(string id, double debit, double credit, string ledgerDr, string ledgerCr, string date = "10/05/2026")
         {
             return new
@@ -311,6 +311,38 @@ namespace SyreZa.Tests
             // The configuration shows the same saved key figure and widget as chosen.
             Assert.True((bool)config["KeyFigureList"].Single(k => (int)k["KeyFigureType"] == Finance)["IsApplicable"]);
             Assert.Equal(1, (int)config["WidgetList"].Single(w => (string)w["Title"] == "Last 6 Months - Month wise Indirect/Direct Expenses")["DataType"]);
+        }
+
+        [Fact]
+        public void Replacing_a_user_in_authorisation_groups_gives_the_new_user_his_place()
+        {
+            string group = Guid.NewGuid().ToString(), oldUser = Guid.NewGuid().ToString(), newUser = Guid.NewGuid().ToString();
+            var all = new { id = "All", name = "" };
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorizationGroup", body: new
+            {
+                ID = group, GroupName = "Approvers",
+                Detail = new[] { new { ID = Guid.NewGuid().ToString(), User = new { id = oldUser, name = "" }, Attribute1MappingIDs = all, Attribute2MappingIDs = all, Attribute3MappingIDs = all } }
+            }));
+            Ok(m_Host.Call("FWConfigurationService", "Update_AuthorizationGroupUser", "OldUserID=" + oldUser + "&NewUserID=" + newUser + "&GroupIDs=" + group));
+
+            JToken saved = Data(m_Host.Call("FWConfigurationService", "Display_AuthorizationGroup", "ID=" + group));
+            Assert.Equal("Approvers", (string)saved["GroupName"]);
+            Assert.Equal(newUser, (string)Assert.Single(saved["Detail"])["User"]["id"]);
+        }
+
+        [Fact]
+        public void An_authority_override_hands_a_users_approvals_to_another_for_a_period()
+        {
+            string id = Guid.NewGuid().ToString(), deputy = Guid.NewGuid().ToString();
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorityOverride", body: new
+            {
+                ID = id, FromUser = new { id = Headers.UserID, name = "" }, ToUser = new { id = deputy, name = "" }, FromPeriod = "01/06/2026", ToPeriod = "15/06/2026"
+            }));
+
+            JToken saved = Data(m_Host.Call("FWConfigurationService", "Display_AuthorityOverride", "ID=" + id));
+            Assert.Equal("admin", (string)saved["FromUser"]["name"]);
+            Assert.Equal(deputy, (string)saved["ToUser"]["id"]);
+            Assert.StartsWith("15/06/2026", (string)saved["ToPeriod"]);
         }
     }
 }
