@@ -97,6 +97,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_master_code_takes_its_prefix_from_the_description_and_starts_the_series_at_its_first_number()
+        {
+            const int Region = 1233;                // LANRERIAMenuMaster.Region
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new
+            {
+                DocumentID = Region, PrefixReq = 1, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 3,
+                AutoPrefixDetail = new[] { new { Prefix = "AR-", Component = 18, NameStyle = 0, NumberOfCharacter = 2 } }   // Description
+            }));
+
+            JToken code = Data(m_Host.Call("FWConfigurationService", "GenerateMasterNumber", body: new { MasterType = Region, Description = "North Zone" }));
+            Assert.Equal("AR-NZ", (string)code["Prefix"]);
+            Assert.Equal(1, (int)code["Num"]);
+            Assert.Equal("001", (string)code["CombineVoucherNumber"]);
+        }
+
+        [Fact]
         public void A_typed_prefix_is_listed_for_its_document_type_only()
         {
             Ok(m_Host.Call("FWConfigurationService", "SavePrefixSuffix", "ObjectID=" + SalesInvoice + "&PrefixSuffix=SI-A&PrefixSuffixType=0"));
