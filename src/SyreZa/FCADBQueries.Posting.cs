@@ -125,7 +125,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConImageGallery, new LANRERIAQuery(
                 "Delete From ConImageGallery Where ID = {0}; " +
                 "Insert Into ConImageGallery (ID, NotificationDate, Remark, UserType, Subject, CreatedBy, CreatedOn, Inactive, GalleryImage) " +
-                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})"));
+                "Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, BINARY_DATA_UPDATE_PARAMETERS0)"));
             #endregion
 
             #region Numbering

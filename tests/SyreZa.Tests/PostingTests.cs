@@ -72,6 +72,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_dashboard_gallery_image_is_stored_with_its_bytes()
+        {
+            string id = Guid.NewGuid().ToString(), image = Convert.ToBase64String(new byte[] { 71, 73, 70, 56, 57, 97, 1, 0 });
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_ImageGallaryConfiguration", body: new
+            {
+                ID = id, Date = "20/06/2026", Subject = "Store opening", UserTypes = "4", Inactive = false, ImageData = image
+            }));
+
+            JToken saved = Assert.Single(Rows("Select Subject, GalleryImage From ConImageGallery Where ID In ('" + id + "')"));
+            Assert.Equal("Store opening", (string)saved["subject"]);
+            Assert.Equal(image, (string)saved["galleryimage"]);
+        }
+
+        [Fact]
         public void Numbering_builds_the_prefix_from_the_year_and_starts_the_series_at_its_first_number()
         {
             var setup = new
