@@ -167,5 +167,28 @@ namespace SyreZa.Tests
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"]);
             Assert.Equal("1350|ISS-1", Scalar("select vtype || '|' || refdocno from lanreriadata.etmaterialrecissue where narration = '" + tag + "'"));
         }
+    
+        [Fact]
+        public void An_unknown_format_name_or_a_master_sheet_without_its_Name_column_is_refused()
+        {
+            JObject unknown = Import("SalesOrder", new object[] { new { VoucherNo = "SO-9" } }, "No such format");
+            Assert.Equal("Invalid Format", (string)unknown["Message"]);
+
+            JObject noName = Import("Area", new object[] { new { Code = "A-1" } });
+            Assert.Equal("Name column not define", (string)noName["Message"]);
+        }
+
+        [Fact]
+        public void The_menu_properties_class_the_imported_kinds_as_documents_masters_and_import_screens()
+        {
+            JArray menus = JArray.Parse((string)m_Host.Call("FWConfigurationService", "GetMenuItemProperty")["JsonDataTable"]);
+            Func<int, JToken> menu = vtype => menus.First(m => (int)m["VType"] == vtype);
+
+            // Invoice (register too): transaction; cash voucher: voucher; delivery note: challan after a sales order;
+            // Area: master; the Excel import screen: master import, the purchase of imported goods: none.
+            Assert.Equal(new[] { 11, 11, 9, 12, 6, 5 }, new[] { 792, 1299, 1320, 770, 913, 1922 }.Select(v => (int)menu(v)["UICategory"]));
+            Assert.Equal(new[] { 20 }, menu(770)["ParentDocumentList"].Select(p => (int)p));
+            Assert.NotEqual(5, (int)menu(2377)["UICategory"]);
+        }
     }
 }
