@@ -5,9 +5,8 @@ using System.Linq;
 namespace LANRERIAIntUtility
 {
     /// <summary>
-    /// What a menu item (document kind) is: its category as the program's code groups the kind (GetMainMenuType),
-    /// else worked out from its names; from its names: whether it is a master, a setup, a report,
-    /// a voucher, a challan or another transaction; whether it sells or buys; whether stock comes in or goes out;
+    /// What a menu item (document kind) is: its category (GetMainMenuType: as the program's code groups the kind,
+    /// else from its names); from its names: whether it sells or buys; whether stock comes in or goes out;
     /// and what follows from that (the party's side, the billing setup, the parent documents). A menu value
     /// stands under several names; all of them are read ("SalesReturn" is a sale and inward).
     /// </summary>
