@@ -532,5 +532,18 @@ namespace SyreZa.Tests
             Assert.True((bool)company["Allowed"]);
             Assert.StartsWith("31/03/2027", (string)company["PermissionPeriod"]["to_period"]);
         }
+
+        [Fact]
+        public void A_gallery_image_is_displayed_as_saved()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var image = new { ID = id, Date = "14/12/2026", Subject = "New showroom", UserTypes = "0", ImageData = "iVBORw0KGgo=", Inactive = false };
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ImageGallaryConfiguration", body: image)["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_ImageGallaryConfiguration", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("iVBORw0KGgo=", (string)JObject.Parse((string)ret["JsonDataTable"])["ImageData"]);
+        }
     }
 }
