@@ -511,5 +511,30 @@ namespace SyreZa.Tests
             var shown = JObject.Parse((string)Data("Display_MarketPlacePayment", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Equal("INV-1", (string)Assert.Single((JArray)shown["Detail"])["InvoiceNo"]);
         }
+
+        [Fact]
+        public void A_ledger_is_saved()
+        {
+            // Ledger codes are typed in (manual numbering of the ledger master, Seed/data.sql).
+            string id = Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var common = new { ID = id, NewMode = true, Name = "Telephone", MasterType = 2039, Code = new { Prefix = "", Num = 0, Suffix = "", DirectAlphaNumericNumber = "TEL" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
+            var save = Data("SaveUpdate_Ledger", body: new { CommonInfo = common, AttributeApplicable = new bool[10], MDAttributeApplicable = new bool[5], UnderGroup = none,
+                BudgetTemplate = none, DepreciationGL = none, DepreciationSL = none, AccumulatedDepreciationGL = none, AccumulatedDepreciationSL = none, Bank = new { ChequeFormat = none } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal("Telephone", (string)Assert.Single(Rows("Select Name From MstLedger Where ID IN ('" + id + "')"))["name"]);
+        }
+
+        [Fact]
+        public void A_pos_promotion_is_saved_and_displayed()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_PromotionMaster", body: new { CommonInfo = Master(id, "Festival 10%", 2056), Value = 1000.0, Offer = 10.0, FreeItem = new { id = "", name = "" },
+                ValidFromDays = 0, ValidUptoDays = 30, GapDays = 0, Nos = 1, CampaignMasterID = "", OfferType = 0, CriterionType = 0, SlabDetail = new object[0] });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var shown = JObject.Parse((string)Data("Display_PromotionMaster", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal(10.0, (double)shown["Offer"]);
+        }
     }
 }
