@@ -11,8 +11,6 @@ namespace LANRERIAIntUtility
         Normal = 4,
         Saved = 5,
         NotApplicable = 6,
-        Cancel = 7,
-        Short_Close = 8,
         Approved = 9,
         Checked = 10,
         Temporary = 11,
@@ -26,6 +24,9 @@ namespace LANRERIAIntUtility
         CLOSED = Closed,
         PARTIALLY_CLOSED = PartiallyClosed,
         Open = OPEN,
+        // A cancelled or force-closed document: the readers (read-only checks, pending lists) test Cancelled and Closed.
+        Cancel = Cancelled,
+        Short_Close = Closed,
         Pending = 19
     }
 }

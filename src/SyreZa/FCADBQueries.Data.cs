@@ -27,11 +27,11 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentThrough, new LANRERIAQuery(" Select Distinct DocumentThrough As Description From EtDocumentExtin Where ISNULL(DocumentThrough, '') <> '' Order By DocumentThrough "));
 
             // A received post-dated cheque.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
             // Company database: the users with a mobile app (a token), and whether each is tracked.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserListForTracking, new LANRERIAQuery(" Select ID, UserName, FullName, ISNULL(TrackingOn, 0) As TrackingOn From UserMaster Where ISNULL(MobileToken, '') <> '' Order By UserName "));
             // A party's received post-dated cheques.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingPDC_ForOrder, new LANRERIAQuery(" Select ID, CombineVNo, VDate, ChequeNo, ChequeDate, Amount From EtPDCCheque Where PartyID = '{0}' And ISNULL(Status, 0) = 0 Order By ChequeDate "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingPDC_ForOrder, new LANRERIAQuery(" Select ID, CombinedVNo, VDate, ChequeNo, ChequeDate, Amount From EtPDCCheque Where PartyID = '{0}' And ISNULL(Status, 0) = 0 Order By ChequeDate "));
             // Selection filters: the item groups, sub groups, items, parties and warehouses a list can be narrowed to; {0} is
             // the division/user restriction the operation adds.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectFilterItemGroupProperty, new LANRERIAQuery(" Select MstItemGroup.ID, MstItemGroup.Name, MstItemGroup.Code From MstItemGroup Where ISNULL(MstItemGroup.Inactive, 0) = 0 {0} Order By MstItemGroup.Name "));
@@ -76,7 +76,7 @@ namespace SyreZa
                 + " From EtRequisition R INNER JOIN EtRequisitionDetail D ON D.VID = R.ID Where R.ID = '{0}' Order By D.SNo "));
             // Journal voucher: the header repeated on each of its lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtJournalVoucher, new LANRERIAQuery(" Select JV.ID, JV.DivisionID, Cast('' As nvarchar(200)) As DivisionName, JV.BranchID, Cast('' As nvarchar(200)) As BranchName, "
-                + " JV.Prefix, JV.VNo As Num, JV.Suffix, JV.CombineVNo As VNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
+                + " JV.Prefix, JV.VNo As Num, JV.Suffix, JV.CombinedVNo As VNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
                 + " Det.ID As DetailID, Det.SNo, Det.GLID, Cast('' As nvarchar(200)) As GLName, Det.SLID, Cast('' As nvarchar(200)) As SLName, Det.PartyID, Cast('' As nvarchar(200)) As PartyName, "
                 + " Det.SubPartyID, Cast('' As nvarchar(200)) As SubPartyName, Det.Amount As DetailAmount, Det.DebitCredit, Det.ChequeNo, Det.ReferalBank, Det.BankRefID, Det.Benificiery, "
                 + " Det.Narration As DetailNarration, Det.CurrencyID, Det.ConvRate, Det.FCAmount, Det.BranchID As DetBranchID, Det.DivisionID As DetDivisionID, Det.ClearingDate, Det.AgainstOrderID "
@@ -104,7 +104,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserTracking, new LANRERIAQuery(" Select t.EmpID As user_id, Cast(t.EmpID As nvarchar(50)) As user_name, t.Location, t.UpdatedAt, t.Longitude, t.Latitude "
                 + " From EtGPSData t Where t.VDate >= Convert(datetime, '{0}', 103) And t.VDate <= Convert(datetime, '{1}', 103) {2} Order By t.EmpID, t.UpdatedAt "));
             // Sales enquiry: the header repeated on each description line.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.ID, E.DivisionID, E.BranchID, E.VType, E.Prefix, E.VNo As Num, E.Suffix, E.CombineVNo As VNo, E.VDate, E.ProspectID, E.ProspectName, E.SourceOfLeadID, E.OwnerID, E.CityID, E.StateID, "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.ID, E.DivisionID, E.BranchID, E.VType, E.Prefix, E.VNo As Num, E.Suffix, E.CombinedVNo As VNo, E.VDate, E.ProspectID, E.ProspectName, E.SourceOfLeadID, E.OwnerID, E.CityID, E.StateID, "
                 + " E.Email, E.MobileNo, E.CurrencyID, E.ConvRate, E.ExpectedAmount As TotalExpectedAmount, E.Narration, E.Status, E.ApprovalStatus, D.ID As DetailID, D.SNo, D.Description, D.ExpectedQty, D.ExpectedAmount "
                 + " From EtEnquiry E LEFT OUTER JOIN EtEnquiryDetail D ON D.VID = E.ID Where E.ID = '{0}' Order By D.SNo "));
             // Mobile attendance: the employee's punch of today, and the shift times of the employee's latest posting.
@@ -113,7 +113,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetEmpInfoForMarkAttendence, new LANRERIAQuery(" Select Top 1 S.SworkTime, S.EWorkTime From PayMstEmployeePosting P INNER JOIN PayMstShift S ON S.ID = P.ShiftID "
                 + " Where P.EmpID = '{0}' Order By P.EffectiveFrom Desc "));
             // Marketplace payment: the header repeated on each order line.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.ID, M.DivisionID, M.BranchID, M.VType, M.Prefix, M.VNo As Num, M.Suffix, M.CombineVNo As VNo, M.VDate, M.BankGLID, M.BankSLID, M.PartyID, M.SubPartyID, M.Amount, M.TotalBillAmount, "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.ID, M.DivisionID, M.BranchID, M.VType, M.Prefix, M.VNo As Num, M.Suffix, M.CombinedVNo As VNo, M.VDate, M.BankGLID, M.BankSLID, M.PartyID, M.SubPartyID, M.Amount, M.TotalBillAmount, "
                 + " M.Narration, M.Status, M.ApprovalStatus, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.SelfOfferValue, D.MPOfferValue, D.Remark "
                 + " From EtMarketPlacePayment M LEFT OUTER JOIN EtMarketPlacePaymentDetail D ON D.VID = M.ID Where M.ID = '{0}' Order By D.SNo "));
             // Unique serial numbers: the item's code, group and sub-group, and the next number of the kind for the code.
@@ -185,13 +185,13 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtTarget, new LANRERIAQuery(" Delete From EtTarget Where TemplateID = {0} And ({1}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTarget, new LANRERIAQuery(" Insert Into EtTarget (ID, TemplateID, Level1ID, Level2ID, Level3ID, Level5ID, Level6ID, Level7ID, Level8ID, FromDate, ToDate, Target, Level9ID, Level10ID, Level4ID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}) "));
             // Journal voucher header and lines.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtJournalVoucher, new LANRERIAQuery(" Delete From EtJournalVoucher Where ID = {0}; Insert Into EtJournalVoucher (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, VDate, Narration, Amount, Status, ApprovalStatus, CombineVNo, AutoEntry, ClassificationID, IsReversal, RefDate, ReversalDate, RecurringID, IsRecurring) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtJournalVoucher, new LANRERIAQuery(" Delete From EtJournalVoucher Where ID = {0}; Insert Into EtJournalVoucher (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, VDate, Narration, Amount, Status, ApprovalStatus, CombinedVNo, AutoEntry, ClassificationID, IsReversal, RefDate, ReversalDate, RecurringID, IsRecurring) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtJournalVoucherDetail, new LANRERIAQuery(" Delete From EtJournalVoucherDetail Where ID = {0}; Insert Into EtJournalVoucherDetail (ID, VID, SNo, GLID, SLID, PartyID, SubPartyID, Amount, DebitCredit, ChequeNo, ReferalBank, Benificiery, Narration, CurrencyID, ConvRate, FCAmount, ConsolConvRate, IsReversal, BranchID, DivisionID, VType, ClearingDate, InstrumentType, AgainstOrderID, ChequeDate, BankRefID, Remark, DueDate, TDSAmount, TDSApplicable) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtJournalVoucherDetail, new LANRERIAQuery(" Delete From EtJournalVoucherDetail Where VID = {0} "));
             // Cash/bank voucher header and lines (PaymentStatus 0 until a reconciliation marks the line).
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETCashBankVoucher, new LANRERIAQuery(" Delete From EtCBVoucherMaster Where ID = {0}; Insert Into EtCBVoucherMaster (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, CBGLID, CBSLID, OnBehalfOfBranchID, OnBehalfOfDivisionID, BankPosting, PaymentVoucherType, Amount, Narration, Status, ApprovalStatus, ChequePrintFormatID, ClassificationID) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETCashBankVoucher, new LANRERIAQuery(" Delete From EtCBVoucherMaster Where ID = {0}; Insert Into EtCBVoucherMaster (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, CBGLID, CBSLID, OnBehalfOfBranchID, OnBehalfOfDivisionID, BankPosting, PaymentVoucherType, Amount, Narration, Status, ApprovalStatus, ChequePrintFormatID, ClassificationID) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtCashBankVoucherDetails, new LANRERIAQuery(" Delete From EtCBVoucherDetail Where ID = {0}; Insert Into EtCBVoucherDetail (ID, VID, SNo, GLID, SLID, PartyID, SubPartyID, DebitCredit, Amount, FCAmount, CurrencyID, ConvRate, ChequeNo, ClearingDate, Narration, PaymentStatus, BranchID, DivisionID, VType) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}) "));
@@ -200,7 +200,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMobileGPSData, new LANRERIAQuery(" Insert Into EtGPSData (ID, VDate, DeviceID, Longitude, Latitude, Location, PartyID, SubPartyID, ProjectID, SiteID, EmpID, Remark, Distance, ImageData, UpdatedAt) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, BINARY_DATA_UPDATE_PARAMETERS0, GETDATE()) "));
             // Sales enquiry header and description lines.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtEnquiry, new LANRERIAQuery(" Delete From EtEnquiry Where ID = {0}; Insert Into EtEnquiry (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, ProspectID, ProspectName, SourceOfLeadID, OwnerID, CityID, StateID, Email, MobileNo, CurrencyID, ConvRate, ExpectedAmount, Narration, Status, ApprovalStatus) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtEnquiry, new LANRERIAQuery(" Delete From EtEnquiry Where ID = {0}; Insert Into EtEnquiry (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, ProspectID, ProspectName, SourceOfLeadID, OwnerID, CityID, StateID, Email, MobileNo, CurrencyID, ConvRate, ExpectedAmount, Narration, Status, ApprovalStatus) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtEnquiryDetail, new LANRERIAQuery(" Insert Into EtEnquiryDetail (ID, VID, SNo, Description, ExpectedQty, ExpectedAmount) Values ({0}, {1}, {2}, {3}, {4}, {5}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtEnquiryEntryDetail, new LANRERIAQuery(" Delete From EtEnquiryDetail Where VID = {0} "));
@@ -208,7 +208,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.MarkAttendenceInTime, new LANRERIAQuery(" Insert Into EtMobileAttendance (ID, EmpID, VDate, InDateTime, ShiftInDateTime, ShiftOutDateTime, InLongitude, InLatitude, InLocation) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.MarkAttendenceOutTime, new LANRERIAQuery(" Update EtMobileAttendance Set OutDateTime = {1}, OutLongitude = {2}, OutLatitude = {3}, OutLocation = {4} Where ID = {0} "));
             // Marketplace payment header and order lines.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePayment, new LANRERIAQuery(" Delete From EtMarketPlacePayment Where ID = {0}; Insert Into EtMarketPlacePayment (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, BankGLID, BankSLID, PartyID, SubPartyID, Amount, TotalBillAmount, Narration, Status, ApprovalStatus) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePayment, new LANRERIAQuery(" Delete From EtMarketPlacePayment Where ID = {0}; Insert Into EtMarketPlacePayment (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, BankGLID, BankSLID, PartyID, SubPartyID, Amount, TotalBillAmount, Narration, Status, ApprovalStatus) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMarketPlacePaymentDetail, new LANRERIAQuery(" Insert Into EtMarketPlacePaymentDetail (ID, VID, SNo, OrderNo, InvoiceNo, DetailDate, SettlementAmount, BillAmount, TotalCharges, SelfOfferValue, MPOfferValue, Reimbursement, FAFee, MarketingFee, CollectionFee, CourierFee, Commission, Misc, TDSReimbursement, TCS, Remark, PaymentType, FAType) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
@@ -223,7 +223,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionSecondary, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionPrimary, new LANRERIAQuery(" Delete From EtRequisition Where ID = {0} "));
             // Post-dated cheques received.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0}; Insert Into EtPDCCheque (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombineVNo, VDate, RefNo, RefDate, Narration, Status, ApprovalStatus) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0}; Insert Into EtPDCCheque (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, Narration, Status, ApprovalStatus) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0} "));
             // Deliveries (challans, inter-branch issues) and material receipts/issues: header and item lines; an edited

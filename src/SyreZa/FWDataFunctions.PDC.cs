@@ -104,7 +104,7 @@ namespace SyreZa
                 info.CommonInfo.VNo.Prefix = LANRERIAConvert.ToString(header["Prefix"]);
                 info.CommonInfo.VNo.Num = LANRERIAConvert.ToInt32(header["VNo"]);
                 info.CommonInfo.VNo.Suffix = LANRERIAConvert.ToString(header["Suffix"]);
-                info.CommonInfo.VNo.CombineVoucherNumber = LANRERIAConvert.ToString(header["CombineVNo"]);
+                info.CommonInfo.VNo.CombineVoucherNumber = LANRERIAConvert.ToString(header["CombinedVNo"]);
                 info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(header["VDate"]);
                 info.CommonInfo.ReferenceNo = LANRERIAConvert.ToString(header["RefNo"]);
                 info.CommonInfo.ReferenceDate = LANRERIAConvert.ToDateTimeString(header["RefDate"]);

@@ -334,7 +334,7 @@ namespace SyreZa.Tests
             Assert.Equal(OK, (int)status("RestoreDocument")["ReturnCode"]);
             Assert.NotEqual(OK, (int)status("RestoreDocument")["ReturnCode"]);
             Assert.Equal(OK, (int)status("ForceCloseDocument")["ReturnCode"]);
-            Assert.Equal(8, stored());   // LANRERIADocumentStatus.Short_Close
+            Assert.Equal(14, stored());   // LANRERIADocumentStatus.Closed
             Assert.Equal(3, Rows("Select ID From LogCancelRestore Where VID IN ('" + id + "')").Count);
         }
 
