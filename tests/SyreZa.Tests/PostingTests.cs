@@ -72,6 +72,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_dashboard_gallery_image_is_stored_with_its_bytes()
+        {
+            string id = Guid.NewGuid().ToString(), image = Convert.ToBase64String(new byte[] { 71, 73, 70, 56, 57, 97, 1, 0 });
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_ImageGallaryConfiguration", body: new
+            {
+                ID = id, Date = "20/06/2026", Subject = "Store opening", UserTypes = "4", Inactive = false, ImageData = image
+            }));
+
+            JToken saved = Assert.Single(Rows("Select Subject, GalleryImage From ConImageGallery Where ID In ('" + id + "')"));
+            Assert.Equal("Store opening", (string)saved["subject"]);
+            Assert.Equal(image, (string)saved["galleryimage"]);
+        }
+
+        [Fact]
         public void Numbering_builds_the_prefix_from_the_year_and_starts_the_series_at_its_first_number()
         {
             var setup = new
@@ -94,6 +108,22 @@ namespace SyreZa.Tests
             Assert.Equal("JV/2026", (string)number["Prefix"]);
             Assert.Equal(100, (int)number["Num"]);
             Assert.Equal("00100", (string)number["CombineVoucherNumber"]);
+        }
+
+        [Fact]
+        public void A_master_code_takes_its_prefix_from_the_description_and_starts_the_series_at_its_first_number()
+        {
+            const int Region = 1233;                // LANRERIAMenuMaster.Region
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new
+            {
+                DocumentID = Region, PrefixReq = 1, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 3,
+                AutoPrefixDetail = new[] { new { Prefix = "AR-", Component = 18, NameStyle = 0, NumberOfCharacter = 2 } }   // Description
+            }));
+
+            JToken code = Data(m_Host.Call("FWConfigurationService", "GenerateMasterNumber", body: new { MasterType = Region, Description = "North Zone" }));
+            Assert.Equal("AR-NZ", (string)code["Prefix"]);
+            Assert.Equal(1, (int)code["Num"]);
+            Assert.Equal("001", (string)code["CombineVoucherNumber"]);
         }
 
         [Fact]
@@ -139,7 +169,7 @@ namespace SyreZa.Tests
             Assert.True(string.IsNullOrEmpty((string)bands[1]["Level4"]["AuthGroup"]["id"]));
             Assert.Equal(999999999999d, (double)bands[1]["ToAmount"]);
         }
-    
+
         private static object JournalVoucher_(string id, double debit, double credit, string ledgerDr, string ledgerCr, string date = "10/05/2026")
         {
             return new
@@ -311,6 +341,38 @@ namespace SyreZa.Tests
             // The configuration shows the same saved key figure and widget as chosen.
             Assert.True((bool)config["KeyFigureList"].Single(k => (int)k["KeyFigureType"] == Finance)["IsApplicable"]);
             Assert.Equal(1, (int)config["WidgetList"].Single(w => (string)w["Title"] == "Last 6 Months - Month wise Indirect/Direct Expenses")["DataType"]);
+        }
+
+        [Fact]
+        public void Replacing_a_user_in_authorisation_groups_gives_the_new_user_his_place()
+        {
+            string group = Guid.NewGuid().ToString(), oldUser = Guid.NewGuid().ToString(), newUser = Guid.NewGuid().ToString();
+            var all = new { id = "All", name = "" };
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorizationGroup", body: new
+            {
+                ID = group, GroupName = "Approvers",
+                Detail = new[] { new { ID = Guid.NewGuid().ToString(), User = new { id = oldUser, name = "" }, Attribute1MappingIDs = all, Attribute2MappingIDs = all, Attribute3MappingIDs = all } }
+            }));
+            Ok(m_Host.Call("FWConfigurationService", "Update_AuthorizationGroupUser", "OldUserID=" + oldUser + "&NewUserID=" + newUser + "&GroupIDs=" + group));
+
+            JToken saved = Data(m_Host.Call("FWConfigurationService", "Display_AuthorizationGroup", "ID=" + group));
+            Assert.Equal("Approvers", (string)saved["GroupName"]);
+            Assert.Equal(newUser, (string)Assert.Single(saved["Detail"])["User"]["id"]);
+        }
+
+        [Fact]
+        public void An_authority_override_hands_a_users_approvals_to_another_for_a_period()
+        {
+            string id = Guid.NewGuid().ToString(), deputy = Guid.NewGuid().ToString();
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorityOverride", body: new
+            {
+                ID = id, FromUser = new { id = Headers.UserID, name = "" }, ToUser = new { id = deputy, name = "" }, FromPeriod = "01/06/2026", ToPeriod = "15/06/2026"
+            }));
+
+            JToken saved = Data(m_Host.Call("FWConfigurationService", "Display_AuthorityOverride", "ID=" + id));
+            Assert.Equal("admin", (string)saved["FromUser"]["name"]);
+            Assert.Equal(deputy, (string)saved["ToUser"]["id"]);
+            Assert.StartsWith("15/06/2026", (string)saved["ToPeriod"]);
         }
     }
 }
