@@ -1351,31 +1351,47 @@ CREATE TABLE PayEtArrear (
     PPDate datetime NULL
 );
 
--- The voucher-line extension (masters' EtVoucherDetailExtin) with the further values the payroll saves write and
--- the finance line display reads.
-ALTER TABLE EtVoucherDetailExtin ADD BidderID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD VendorID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD VehNoID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD HSNCodeID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD N1 decimal(18, 4) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD N2 decimal(18, 4) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD N3 decimal(18, 4) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD N4 uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD N5 uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD N6 uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD ChequeNo nvarchar(500) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD ChequeDate datetime NULL;
-ALTER TABLE EtVoucherDetailExtin ADD DespatchNo nvarchar(500) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD DespatchThro nvarchar(500) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD T5 nvarchar(500) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD TDate1 datetime NULL;
-ALTER TABLE EtVoucherDetailExtin ADD PaymentTo nvarchar(500) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD WCTGLID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD WCTSLID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD WCTAmount decimal(18, 4) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD CDGLID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD CDSLID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD CashDiscount decimal(18, 4) NULL;
-ALTER TABLE EtVoucherDetailExtin ADD FluctuationGLID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD FluctuationSLID uniqueidentifier NULL;
-ALTER TABLE EtVoucherDetailExtin ADD Fluctuation decimal(18, 4) NULL;
+CREATE TABLE EtVoucherDetailExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    EmpID uniqueidentifier NULL,
+    GLAttribID1 uniqueidentifier NULL,
+    GLAttribID2 uniqueidentifier NULL,
+    GLAttribID3 uniqueidentifier NULL,
+    GLAttribID4 uniqueidentifier NULL,
+    GLAttribID5 uniqueidentifier NULL,
+    GLAttribID6 uniqueidentifier NULL,
+    GLAttribID7 uniqueidentifier NULL,
+    GLAttribID8 uniqueidentifier NULL,
+    GLAttribID9 uniqueidentifier NULL,
+    GLAttribID10 uniqueidentifier NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    BidderID uniqueidentifier NULL,
+    VendorID uniqueidentifier NULL,
+    VehNoID uniqueidentifier NULL,
+    HSNCodeID uniqueidentifier NULL,
+    N1 decimal(18, 4) NULL,
+    N2 decimal(18, 4) NULL,
+    N3 decimal(18, 4) NULL,
+    N4 uniqueidentifier NULL,
+    N5 uniqueidentifier NULL,
+    N6 uniqueidentifier NULL,
+    ChequeNo nvarchar(500) NULL,
+    ChequeDate datetime NULL,
+    DespatchNo nvarchar(500) NULL,
+    DespatchThro nvarchar(500) NULL,
+    T5 nvarchar(500) NULL,
+    TDate1 datetime NULL,
+    PaymentTo nvarchar(500) NULL,
+    WCTGLID uniqueidentifier NULL,
+    WCTSLID uniqueidentifier NULL,
+    WCTAmount decimal(18, 4) NULL,
+    CDGLID uniqueidentifier NULL,
+    CDSLID uniqueidentifier NULL,
+    CashDiscount decimal(18, 4) NULL,
+    FluctuationGLID uniqueidentifier NULL,
+    FluctuationSLID uniqueidentifier NULL,
+    Fluctuation decimal(18, 4) NULL
+);
