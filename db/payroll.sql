@@ -874,9 +874,9 @@ CREATE TABLE PayEtAttendenceDaily (
     OutLongitude nvarchar(500) NULL,
     OutLatitude nvarchar(500) NULL,
     OutLocation nvarchar(500) NULL,
-    OTHours nvarchar(200) NULL,
-    ExtraDay nvarchar(200) NULL,
-    LateInEarlyOutDeduction nvarchar(200) NULL
+    OTHours decimal(18, 4) NULL,
+    ExtraDay decimal(18, 4) NULL,
+    LateInEarlyOutDeduction decimal(18, 4) NULL
 );
 
 CREATE TABLE PayEtAttendenceMonthly (
@@ -1394,4 +1394,31 @@ CREATE TABLE EtVoucherDetailExtin (
     FluctuationGLID uniqueidentifier NULL,
     FluctuationSLID uniqueidentifier NULL,
     Fluctuation decimal(18, 4) NULL
+);
+
+-- The company payroll setup (configuration service): the salary structure of a division, and its configuration
+-- rows, one per LANRERIAPayConSetup subtype, the settings packed '|'-separated in LANRERIAValue.
+CREATE TABLE PayConSalaryStructure (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Description nvarchar(500) NULL,
+    Alias nvarchar(500) NULL,
+    Calculation nvarchar(max) NULL,
+    RoundOff int NULL,
+    Editable int NULL,
+    Taxable int NULL,
+    PresenceDependent int NULL,
+    AddDeduct int NULL,
+    Seq int NULL,
+    DivisionID uniqueidentifier NULL,
+    ComponentType int NULL
+);
+
+CREATE TABLE PayConSetup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    Type int NULL,
+    Subtype int NULL,
+    LANRERIAValue nvarchar(max) NULL,
+    Description nvarchar(500) NULL,
+    DivisionID uniqueidentifier NULL,
+    PayrollLockUpto datetime NULL
 );

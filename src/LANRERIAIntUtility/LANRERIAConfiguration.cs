@@ -46,7 +46,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo ManageManpowerPlanning;
         [DataMember]
-        public List<LANRERIAMenuMaster> ManpowerKeyComponents;
+        public List<LANRERIAMenuMaster> ManpowerKeyComponents = new List<LANRERIAMenuMaster>();
         [DataMember]
         public int RecruitmentReviewLevel;
         [DataMember]

@@ -10,6 +10,12 @@ namespace SyreZa
         /// </summary>
         static partial void AddGetQueriesPayroll()
         {
+            // The company payroll setup of a division: its salary structure in order, and its configuration rows
+            // (Subtype a LANRERIAPayConSetup, LANRERIAValue the '|'-packed settings).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPaySalaryStructure, new LANRERIAQuery(
+                "Select ID, Description, Alias, Calculation, RoundOff, Editable, Taxable, PresenceDependent, AddDeduct, Seq, ComponentType From PayConSalaryStructure Where DivisionID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By Seq"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayConSetup, new LANRERIAQuery(
+                "Select ID, Type, Subtype, LANRERIAValue, Description, PayrollLockUpto From PayConSetup Where Type = 1 And DivisionID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By Subtype"));
             // The employee's postings on one ledger (the escrow deposit) within the period, for the monthly deduction process.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTransactionForEmpDeduction, new LANRERIAQuery(
                 "Select T.VID, T.VType, T.CombinedVNo, T.VDate, T.GLID, T.SLID, T.Amount, T.DebitCredit, T.Narration From EtTransactionMaster T Where T.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And T.GLID = LANRERIA_QUERY_FORMATUNIQUEID({1}) And T.VDate >= LANRERIA_QUERY_FORMATDATE({2}) And T.VDate <= LANRERIA_QUERY_FORMATDATE({3}) Order By T.VDate, T.CombinedVNo"));
@@ -159,6 +165,13 @@ namespace SyreZa
         /// </summary>
         static partial void AddSetQueriesPayroll()
         {
+            // The company payroll setup save: the division's rows are replaced.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayConSalaryStructure, new LANRERIAQuery(
+                "Delete From PayConSalaryStructure Where DivisionID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePaySalaryStructure, new LANRERIAQuery(
+                "Insert Into PayConSalaryStructure (ID, Description, Alias, Calculation, RoundOff, Editable, Taxable, PresenceDependent, AddDeduct, Seq, DivisionID, ComponentType) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11})"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayConSetup, new LANRERIAQuery(
+                "Delete From PayConSetup Where DivisionID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteAppointmentDetail, new LANRERIAQuery(
                 "Delete From PayEtAppointmentDetail Where MasterID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEmployeeAttendanceForDay, new LANRERIAQuery(

@@ -522,5 +522,26 @@ namespace SyreZa.Tests
             Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
             Assert.Equal("Data Not Exist", (string)ret["Message"]);
         }
+
+        [Fact]
+        public void The_monthly_attendance_process_gives_the_employee_his_days()
+        {
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_MonthlyAttendanceProcess", "Month=1&Year=2026&ProcessMonthlyAlso=false&IsProcess=true", AllEmployees));
+
+            JToken row = Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
+            Assert.Equal(31.0, (double)row["MonthDays"]);
+            Assert.Equal(27.0, (double)row["WorkingDays"]);
+        }
+
+        [Fact]
+        public void A_saved_monthly_attendance_is_shown_with_its_paid_days()
+        {
+            var line = new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = EmpID }, MonthDays = 28.0, WorkingDays = 24.0, Holidays = 4.0, PaidDays = 26.5, PaidFactor = 26.5 / 28 } };
+            Ok(m_Host.Call(Service, "Save_MonthlyAttendanceProcess", "Month=2&Year=2026", line));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_MonthlyAttendanceProcess", "Month=2&Year=2026&ProcessMonthlyAlso=false&IsProcess=false", AllEmployees));
+
+            Assert.Equal(26.5, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID)["PaidDays"]);
+        }
     }
 }

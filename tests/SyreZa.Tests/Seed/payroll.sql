@@ -53,3 +53,9 @@ INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, 
 VALUES ('5a7e0000-0000-4000-8000-000000000c17', 3087, 'Recruitment Evaluation', 0, '', 0, '', 1, 4, 0, 3, 0);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000000c18', 3086, 'Candidate Appointment', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- The test division's payroll setup: one salary component (Basic, the employee's first salary value, added) and
+-- the general settings (nothing statutory applicable, daily attendance, calendar month).
+INSERT INTO PayConSalaryStructure (ID, Description, Alias, Calculation, RoundOff, Editable, Taxable, PresenceDependent, AddDeduct, Seq, DivisionID, ComponentType)
+VALUES ('5a7e0000-0000-4000-8000-000000000d01', 'Basic', 'BASIC', '', 0, 1, 1, 1, 1, 1, '5a7e0000-0000-4000-8000-000000000002', 0);
+INSERT INTO PayConSetup (ID, Type, Subtype, LANRERIAValue, Description, DivisionID)
+VALUES ('5a7e0000-0000-4000-8000-000000000d02', 1, 1, '0|0|0|0|0|0|0|0|0|0|0', 'This value is for General', '5a7e0000-0000-4000-8000-000000000002');
