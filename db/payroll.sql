@@ -268,7 +268,7 @@ CREATE TABLE PayEtLoanDetail (
     Date datetime NULL,
     Amount decimal(18, 4) NULL,
     InstNo int NULL,
-    Status int NULL,
+    LoanStatus int NULL,
     EmpID uniqueidentifier NULL,
     DebitCredit int NULL,
     PayOption int NULL
@@ -1220,7 +1220,7 @@ CREATE TABLE PayEtEmpDebitDeductions (
     EmpID uniqueidentifier NULL,
     Month int NULL,
     Year int NULL,
-    Amount decimal(18, 4) NULL,
+    AdjustAmount decimal(18, 4) NULL,
     GLID uniqueidentifier NULL,
     SLID uniqueidentifier NULL,
     Remark nvarchar(500) NULL

@@ -99,6 +99,7 @@ namespace LANRERIAIntUtility
             + " LEFT OUTER JOIN PayMstCommon Cat ON Cat.ID = Posting.CategoryID "
             + " LEFT OUTER JOIN PayMstCommon Grade ON Grade.ID = Posting.GradeID "
             + " LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = Posting.BranchID "
+            + " LEFT OUTER JOIN MstState ON MstState.ID = MstBranch.StateID "
             + " LEFT OUTER JOIN MstDivision Division ON Division.ID = Posting.DivisionID "
             + " LEFT OUTER JOIN PayMstEmployee RepTo ON RepTo.ID = Posting.ParentID ";
     }

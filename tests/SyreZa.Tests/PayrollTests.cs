@@ -543,5 +543,14 @@ namespace SyreZa.Tests
 
             Assert.Equal(26.5, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID)["PaidDays"]);
         }
+
+        [Fact]
+        public void The_payroll_process_pays_the_basic_for_the_paid_days()
+        {
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=3&Year=2026&IsProcess=true", AllEmployees));
+
+            JToken row = Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
+            Assert.Equal(15500.0, (double)row["SalaryInfo"]["MiscValue1"]);
+        }
     }
 }

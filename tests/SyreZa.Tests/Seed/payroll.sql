@@ -59,3 +59,9 @@ INSERT INTO PayConSalaryStructure (ID, Description, Alias, Calculation, RoundOff
 VALUES ('5a7e0000-0000-4000-8000-000000000d01', 'Basic', 'BASIC', '', 0, 1, 1, 1, 1, 1, '5a7e0000-0000-4000-8000-000000000002', 0);
 INSERT INTO PayConSetup (ID, Type, Subtype, LANRERIAValue, Description, DivisionID)
 VALUES ('5a7e0000-0000-4000-8000-000000000d02', 1, 1, '0|0|0|0|0|0|0|0|0|0|0', 'This value is for General', '5a7e0000-0000-4000-8000-000000000002');
+-- The employee's salary: Basic (the first component) 31000 a month from 1 January 2026; and his March 2026
+-- attendance as processed: half the month paid.
+INSERT INTO PayMstEmployeeSalary (ID, EmpID, EffectiveFrom, Misc1)
+VALUES ('5a7e0000-0000-4000-8000-000000000d03', '5a7e0000-0000-4000-8000-000000000a03', '01/01/2026', '31000');
+INSERT INTO PayEtAttendenceMonthly (ID, EmpID, Month, Year, Holidays, PaidDays, PaidFactor)
+VALUES ('5a7e0000-0000-4000-8000-000000000d04', '5a7e0000-0000-4000-8000-000000000a03', 3, 2026, 5, 15.5, 0.5);
