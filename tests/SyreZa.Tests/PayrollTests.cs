@@ -552,5 +552,18 @@ namespace SyreZa.Tests
             JToken row = Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["MiscValue1"]);
         }
+
+        [Fact]
+        public void A_saved_payroll_is_shown_with_its_earnings()
+        {
+            var line = new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = EmpID }, PaidDays = 15.5, SalaryInfo = new { MiscValue1 = 15500.0, TotalEarning = 15500.0, NetPayable = 15500.0 } } };
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=3&Year=2026", line));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=3&Year=2026&IsProcess=false", AllEmployees));
+
+            JToken row = Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
+            Assert.Equal(15500.0, (double)row["SalaryInfo"]["MiscValue1"]);
+            Assert.Equal(15500.0, (double)row["SalaryInfo"]["TotalEarning"]);
+        }
     }
 }
