@@ -519,3 +519,20 @@ CREATE TABLE ConUIGridColumn (
     IsFreezed bit NULL
 );
 GO
+
+-- The master lists the Excel import looks names up in (FWImportFunction.GetID reads ID, Name, Code and, for items,
+-- MappingCode): ListKind 3 (LANRERIAListType.List, as the list data reads them), Type the LANRERIAMasterListType.
+INSERT INTO ConListView (ID, ListKind, Type, Name, IDColumn, AllColumn, FromClause, WhereClause, IsCompDB, TableName) VALUES
+    ('7e5d0000-0000-4000-8000-000000000055', 3, 55, 'Item', 'MstItem.ID', 'MstItem.Name, MstItem.Code, MstItem.MappingCode', 'From MstItem', 'Where 1 = 1', 0, 'MstItem'),
+    ('7e5d0000-0000-4000-8000-000000000059', 3, 59, 'Ledger', 'MstLedger.ID', 'MstLedger.Name, MstLedger.Code', 'From MstLedger', 'Where 1 = 1', 0, 'MstLedger'),
+    ('7e5d0000-0000-4000-8000-000000000061', 3, 61, 'Sub Ledger', 'MstSubLedger.ID', 'MstSubLedger.Name, MstSubLedger.Code', 'From MstSubLedger', 'Where 1 = 1', 0, 'MstSubLedger'),
+    ('7e5d0000-0000-4000-8000-000000000068', 3, 68, 'Sub Party', 'MstBusinessPartnerSub.ID', 'MstBusinessPartnerSub.Name, MstBusinessPartnerSub.Code', 'From MstBusinessPartnerSub', 'Where 1 = 1', 0, 'MstBusinessPartnerSub'),
+    ('7e5d0000-0000-4000-8000-000000000320', 3, 320, 'Party', 'MstBusinessPartner.ID', 'MstBusinessPartner.Name, MstBusinessPartner.Code', 'From MstBusinessPartner', 'Where 1 = 1', 0, 'MstBusinessPartner');
+GO
+INSERT INTO ConListViewColumn (ID, ListViewID, Name, Caption, Width, Sequence) VALUES
+    ('7e5d0001-0000-4000-8000-000000000055', '7e5d0000-0000-4000-8000-000000000055', 'Name', 'Item', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000059', '7e5d0000-0000-4000-8000-000000000059', 'Name', 'Ledger', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000061', '7e5d0000-0000-4000-8000-000000000061', 'Name', 'Sub Ledger', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000068', '7e5d0000-0000-4000-8000-000000000068', 'Name', 'Sub Party', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000320', '7e5d0000-0000-4000-8000-000000000320', 'Name', 'Party', 200, 1);
+GO

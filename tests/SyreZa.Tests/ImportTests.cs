@@ -190,5 +190,17 @@ namespace SyreZa.Tests
             Assert.Equal(new[] { 20 }, menu(770)["ParentDocumentList"].Select(p => (int)p));
             Assert.NotEqual(5, (int)menu(2377)["UICategory"]);
         }
+
+        [Fact]
+        public void A_journal_voucher_sheet_saves_one_voucher_with_its_ledger_lines()
+        {
+            string tag = "JV " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("JournalVoucher", new[] { "VoucherNo", "Date", "Narration", "LedgerName", "79", "80", "81" }, new object[] {
+                new { VoucherNo = "J-1", Date = "05/05/2026", Narration = tag, LedgerName = "Expenses", DrCr = 0, Dr = 100, Cr = 0 },
+                new { VoucherNo = "J-1", Date = "05/05/2026", Narration = tag, LedgerName = "CRD", DrCr = 1, Dr = 0, Cr = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.True("2" == Scalar("select count(*) from lanreriadata.etjournalvoucherdetail d join lanreriadata.etjournalvoucher v on v.id = d.vid where v.narration = '" + tag + "'"), (string)ret["JsonDataTable"]);
+        }
     }
 }
