@@ -233,12 +233,17 @@ CREATE TABLE ConSchedulerMaster (
     ReportParameter nvarchar(max) NULL,
     DLTApprovalID nvarchar(100) NULL,
     DBName nvarchar(100) NULL,
+    CompanyID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
     SendToField nvarchar(200) NULL
 );
 
 CREATE TABLE ConSchedulerDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     SchedulerID uniqueidentifier NOT NULL,
+    ScheduleTime datetime NULL,
+    Status int NULL,
+    ExecutionTime datetime NULL,
     PeriodFrom datetime NULL,
     PeriodTo datetime NULL
 );

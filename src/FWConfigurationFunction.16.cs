@@ -112,7 +112,7 @@ namespace SyreZa
                 // Parameter order must match the SaveDocReport query text. The header is written
                 // in its own call first, so detail rows are only sent once the header has been
                 // accepted.
-                result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveDocReport
+                result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveDocReport
                  , new QueryParamML(ParamTypeML.ID, info.ReportID, 0),
                  new QueryParamML(ParamTypeML.String, info.ReportName, 0),
                  new QueryParamML(ParamTypeML.String, info.FileName, 0),
@@ -138,7 +138,7 @@ namespace SyreZa
 
                 // Existing detail rows are deleted at the head of the same batch that reinserts
                 // them. Moving this after the inserts would wipe the new rows.
-                listData.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.DeleteDocReportDetail
+                listData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteDocReportDetail
                  , new QueryParamML(ParamTypeML.ID, info.ReportID, 0)
                  ));
 
@@ -148,7 +148,7 @@ namespace SyreZa
                 {
                     // The data query ID is kept only for Custom execution mode and is stored as
                     // null for any other mode.
-                    listData.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveDocReportDetail
+                    listData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveDocReportDetail
                     , new QueryParamML(ParamTypeML.ID, detail.ID, 0)
                     , new QueryParamML(ParamTypeML.ID, info.ReportID, 0)
                     , new QueryParamML(ParamTypeML.ID, detail.DesignerQuery.id, 0)
@@ -251,7 +251,7 @@ namespace SyreZa
                 }
                 // Parameter order must match the SaveSchSchedulerMaster query. The database name,
                 // company and division come from the caller, not from info.
-                listData.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveSchSchedulerMaster
+                listData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveSchSchedulerMaster
                 , new QueryParamML(ParamTypeML.ID, info.ID, 0)
                 , new QueryParamML(ParamTypeML.Date, info.Date, 0)
                 , new QueryParamML(ParamTypeML.String, info.Description, 0)
@@ -281,7 +281,7 @@ namespace SyreZa
 
                 // Planned run rows are deleted and regenerated on every save, so runs already
                 // listed for this scheduler are replaced by the list built below.
-                listData.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.DeleteSchSchedulerDetail
+                listData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteSchSchedulerDetail
                  , new QueryParamML(ParamTypeML.ID, info.ID, 0)));
 
                 // Mapping rows go into a separate list and are sent in a second call after the
@@ -316,7 +316,7 @@ namespace SyreZa
                 {
                     // Each generated run gets a new ID, starts as NotStarted, and has no actual
                     // run time yet. Only the date part of the report period bounds is stored.
-                    listData.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveSchSchedulerDetail
+                    listData.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveSchSchedulerDetail
                    , new QueryParamML(ParamTypeML.ID, Guid.NewGuid(), 0)
                    , new QueryParamML(ParamTypeML.ID, info.ID, 0)
                    , new QueryParamML(ParamTypeML.DateTime, detail.ActualExecutionTime, 0)

@@ -137,7 +137,7 @@ namespace SyreZa
                 var config = LANRERIAWebServiceStaticData.GetReportConfiguration(extnData, info.ObjectType, info.FormatID.ToGuid(), out error);
                 if (!string.IsNullOrWhiteSpace(error)) return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error);
 
-                fileName = info.ObjectType.ToString() + "_" + config.Basic.FileName;
+                fileName = config.Basic.ReportType.ToString() + "_" + config.Basic.FileName;
             }
             else
             {

@@ -178,6 +178,42 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteChart, new LANRERIAQuery(" Delete From RptDataChartMaster Where ID = {0} "));
             #endregion
 
+            #region Print formats and scheduled reports (saved by the configuration service, company database)
+            // {0} id, {1} name, {2} layout file, {3} menu, {4} predefined (0), {5} default, {6} heading, {7} sub-heading,
+            // {8} company (none: every company), {9} inactive, {10} copies, {11} line item based, {12} next auto call,
+            // {13} freezed, {14} business vertical, {15} fixed lines in the detail, {16} default for authorization;
+            // the caller's last value ({17}, always empty) has no column.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDocReport, new LANRERIAQuery(" Delete From RptDocReportMaster Where ID = {0}; Insert Into RptDocReportMaster (ID, ReportName, FileName, ObjectID, IsPredefined, IsDefault, Heading, SubHeading, CompanyID, Inactive, "
+                + " DefNoOfCopies, LineItemBased, NextAutoCallID, IsFreezed, BusinessVertical, FixLineInDetail, IsDefaultForAuthorization) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}) "));
+
+            // {0} format id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteDocReportDetail, new LANRERIAQuery(" Delete From RptDocReportDetail Where ReportID = {0} "));
+
+            // {0} id, {1} format id, {2} designer query, {3} data query, {4} table, {5} execution type (LANRERIAReportDesignMode),
+            // {8} where-in column, {9} order by; the caller's {6} and {7} (always empty) have no column.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDocReportDetail, new LANRERIAQuery(" Insert Into RptDocReportDetail (ID, ReportID, DesignerQueryID, DataQueryID, TableName, QueryExecutionType, WhereInColumn, OrderByClause) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {8}, {9}) "));
+
+            // {0} id, {1} creation date, {2} description, {3} inactive, {4} report menu, {5} report, {6} view, {7} frequency,
+            // {8} days ("1|3|"), {9} times ("...|"), {10} start, {11} end, {12} mail addresses, {13} period type, {14} days left
+            // out, {15} days reported, {16} subject, {17} body, {18} report parameters (JSON), {19} data database, {20} company,
+            // {21} division, {22} attachment type, {23} scheduler type, {24} DLT approval id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSchSchedulerMaster, new LANRERIAQuery(" Delete From ConSchedulerMaster Where ID = {0}; Insert Into ConSchedulerMaster (ID, CreationDate, Description, Inactive, ObjectID, ReportID, ViewID, ScheduleType, "
+                + " ScheduleDays, ScheduleDateTimes, StartDate, EndDate, EmailIds, ReportPeriodType, ReportPeriodLessDays, ReportPeriodForDays, EmailSubject, EmailBodyText, ReportParameter, "
+                + " DBName, CompanyID, DivisionID, AttachmentType, SchedulerType, DLTApprovalID) "
+                + " Values ({0}, {1}, {2}, Case When {3} In ('1', 'True') Then 1 Else 0 End, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}) "));
+
+            // {0} scheduler id.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteSchSchedulerMaster, new LANRERIAQuery(" Delete From ConSchedulerMaster Where ID = {0} "));
+
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteSchSchedulerDetail, new LANRERIAQuery(" Delete From ConSchedulerDetail Where SchedulerID = {0} "));
+
+            // {0} id, {1} scheduler id, {2} planned run time, {3} status (LANRERIASchedulerExecutionStatusType), {4} time it ran,
+            // {5} {6} the period the run reports.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSchSchedulerDetail, new LANRERIAQuery(" Insert Into ConSchedulerDetail (ID, SchedulerID, ScheduleTime, Status, ExecutionTime, PeriodFrom, PeriodTo) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
+            #endregion
+
             #region Ranges
             // {0} menu, {1} category.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConRange, new LANRERIAQuery(" Delete From ConRange Where ObjectID = {0} And IsNull(CategoryID, '') = IsNull({1}, '') "));
