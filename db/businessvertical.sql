@@ -422,7 +422,7 @@ GO
 CREATE TABLE WDMstDie (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Code nvarchar(100) NULL,
-    Prefix nvarchar(50) NULL,
+    CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     Name nvarchar(200) NOT NULL,
     Alias nvarchar(200) NULL,
@@ -459,7 +459,7 @@ GO
 CREATE TABLE MobPrdMstMobileTestingStages (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Code nvarchar(100) NULL,
-    Prefix nvarchar(50) NULL,
+    CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     Name nvarchar(200) NOT NULL,
     FLName nvarchar(200) NULL,
@@ -488,7 +488,7 @@ GO
 CREATE TABLE MstProjectGroup (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Code nvarchar(100) NULL,
-    Prefix nvarchar(50) NULL,
+    CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     Name nvarchar(200) NOT NULL,
     FLName nvarchar(200) NULL,
@@ -505,7 +505,7 @@ GO
 CREATE TABLE MstProject (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Code nvarchar(100) NULL,
-    Prefix nvarchar(50) NULL,
+    CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     Name nvarchar(200) NOT NULL,
     FLName nvarchar(200) NULL,
@@ -523,7 +523,7 @@ GO
 CREATE TABLE MstProjectSite (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Code nvarchar(100) NULL,
-    Prefix nvarchar(50) NULL,
+    CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     Name nvarchar(200) NOT NULL,
     Inactive int NOT NULL DEFAULT 0,

@@ -528,7 +528,7 @@ CREATE TABLE MstRate (
     BranchWise int NULL,
     PartyWise int NULL,
     CurrencyID uniqueidentifier NULL,
-    Prefix nvarchar(50) NULL,
+    CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     DivisionID uniqueidentifier NULL,
     Remark nvarchar(500) NULL

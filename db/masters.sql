@@ -116,7 +116,7 @@ CREATE TABLE MstLedgerGroup (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     FLName nvarchar(200) NULL,
     UnderID uniqueidentifier NULL,
@@ -138,7 +138,7 @@ CREATE TABLE MstSubLedger (
     Inactive bit NULL,
     FLName nvarchar(200) NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     IDName nvarchar(200) NULL,
     AccountNumber nvarchar(100) NULL,
@@ -200,7 +200,7 @@ CREATE TABLE MstState (
     ISID int NULL,
     Inactive bit NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     WayBill int NULL,
     UnderID uniqueidentifier NULL
@@ -265,7 +265,7 @@ CREATE TABLE MstCashDiscount (
     FLName nvarchar(200) NULL,
     Inactive bit NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     DiscountOn int NULL
 );
@@ -283,7 +283,7 @@ CREATE TABLE MstCommon (
     Inactive bit NULL,
     Type int NULL,
     TypeName nvarchar(100) NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     IDName nvarchar(200) NULL,
     UnderID uniqueidentifier NULL,
@@ -348,7 +348,7 @@ CREATE TABLE MstLicense (
     FLName nvarchar(200) NULL,
     Inactive bit NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     LicDate datetime NULL,
     FileNo nvarchar(100) NULL,
@@ -387,7 +387,7 @@ CREATE TABLE MstDivision (
     MasterType int NULL,
     PartyID uniqueidentifier NULL,
     SubPartyID uniqueidentifier NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     DivisionImage varbinary(max) NULL
 );
@@ -514,7 +514,7 @@ CREATE TABLE MstBusinessPartner (
     POSCardNo nvarchar(500) NULL,
     PaymentMode nvarchar(500) NULL,
     Code nvarchar(50) NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     CompleteType nvarchar(500) NULL,
     CurrencyType int NULL,
@@ -565,7 +565,7 @@ CREATE TABLE MstBusinessPartnerSub (
     DrugLicNo nvarchar(500) NULL,
     FoodLicNo nvarchar(500) NULL,
     MasterType int NULL,
-    Prefix nvarchar(500) NULL,
+    CodePrefix nvarchar(500) NULL,
     CodeNo int NULL,
     TerritoryID uniqueidentifier NULL,
     SalesmanID uniqueidentifier NULL,
@@ -636,7 +636,7 @@ CREATE TABLE MstBranchWarehouse (
     RegionID uniqueidentifier NULL,
     PartyID uniqueidentifier NULL,
     SubPartyID uniqueidentifier NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     SkipSerialBalance bit NULL,
     WHGroupID uniqueidentifier NULL,
@@ -803,7 +803,7 @@ CREATE TABLE MstItem (
     CustomerSpecific bit NULL,
     ProjectSpecific bit NULL,
     Code nvarchar(50) NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     TarrifID uniqueidentifier NULL,
     Exisable int NULL
@@ -818,7 +818,7 @@ CREATE TABLE POSMstPromotionMaster (
     OfferType int NULL,
     MasterType int NULL,
     InActive bit NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     CampaignID uniqueidentifier NULL
 );
@@ -861,7 +861,7 @@ CREATE TABLE MstSalesTeam (
     FaxNo nvarchar(50) NULL,
     Email nvarchar(200) NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     Rate decimal(18, 4) NULL,
     CommissionType int NULL,
@@ -883,7 +883,7 @@ CREATE TABLE POSMstTenderType (
     GLID uniqueidentifier NULL,
     SLID uniqueidentifier NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     GLID2 uniqueidentifier NULL,
     SLID2 uniqueidentifier NULL,
@@ -1717,7 +1717,7 @@ CREATE TABLE MstItemGroup (
     OrderMultiple float NULL,
     RateFactor float NULL,
     RateUnitID uniqueidentifier NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     Extra28 int NULL,
     Extra29 nvarchar(200) NULL,
@@ -1757,7 +1757,7 @@ CREATE TABLE MstItemSubGroup (
     OrderMultiple float NULL,
     RateFactor float NULL,
     RateUnitID uniqueidentifier NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     BrandID uniqueidentifier NULL,
     Extra28 int NULL,
@@ -1780,7 +1780,7 @@ CREATE TABLE MstItemUnit (
     DecimalPoint int NULL,
     FLName nvarchar(100) NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL
 );
 
@@ -1856,7 +1856,7 @@ CREATE TABLE MstItemSub (
     ItemID uniqueidentifier NOT NULL,
     Name nvarchar(300) NOT NULL,
     Code nvarchar(50) NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     FLName nvarchar(300) NULL,
     Inactive bit NULL,
@@ -1917,7 +1917,7 @@ CREATE TABLE MstCity (
     FLName nvarchar(200) NULL,
     Inactive bit NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     UnderID uniqueidentifier NULL
 );
@@ -1931,7 +1931,7 @@ CREATE TABLE MstCountry (
     ISID int NULL,
     Inactive bit NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL
 );
 
@@ -1944,7 +1944,7 @@ CREATE TABLE MstTerritory (
     FLName nvarchar(200) NULL,
     Inactive bit NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     TerritoryType int NULL,
     StateID uniqueidentifier NULL
@@ -1964,7 +1964,7 @@ CREATE TABLE MstTDSSection (
     GLID uniqueidentifier NULL,
     SLID uniqueidentifier NULL,
     MasterType int NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     Inactive bit NULL
 );
@@ -1975,7 +1975,7 @@ CREATE TABLE MstTradingPromtion (
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
     Inactive bit NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     VDate datetime NULL,
     PromotionFor int NULL,
@@ -2045,7 +2045,7 @@ CREATE TABLE MstVehicle (
     MasterType int NULL,
     VehicleType int NULL,
     VehicleTypeName nvarchar(50) NULL,
-    Prefix nvarchar(20) NULL,
+    CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     ChassisNo nvarchar(100) NULL,
     Capacity float NULL,
@@ -2068,14 +2068,14 @@ CREATE TABLE MstVehicle (
 CREATE TABLE MstReferenceBank (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL,
     Branch nvarchar(200) NULL, Swift nvarchar(50) NULL, Beneficiary nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL,
-    Prefix nvarchar(20) NULL, CodeNo int NULL, AccountNo nvarchar(100) NULL, PhoneNo nvarchar(100) NULL, IFSC_RTGS nvarchar(50) NULL,
+    CodePrefix nvarchar(20) NULL, CodeNo int NULL, AccountNo nvarchar(100) NULL, PhoneNo nvarchar(100) NULL, IFSC_RTGS nvarchar(50) NULL,
     MICRCode nvarchar(50) NULL, IntermediaryBank nvarchar(200) NULL, InterSwiftCode nvarchar(50) NULL, BankHoldingACNo nvarchar(100) NULL,
     Address nvarchar(1000) NULL
 );
 
 -- Machines (production equipment: type, asset number, capacity, condition, purchase and sale).
 CREATE TABLE MstMachine (
-    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL,
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL,
     FLName nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, MachineTypeID uniqueidentifier NULL, AssetNo nvarchar(100) NULL,
     Capacity float NULL, MachineCondition int NULL, SoldDate datetime NULL, PurchaseDate datetime NULL
 );
@@ -2083,7 +2083,7 @@ CREATE TABLE MstMachine (
 -- Specifications (of an item at an operation).
 CREATE TABLE MstSpecification (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL,
-    MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, SpecificationTypeID uniqueidentifier NULL,
+    MasterType int NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, SpecificationTypeID uniqueidentifier NULL,
     ItemID uniqueidentifier NULL, OperationID uniqueidentifier NULL
 );
 
@@ -2096,20 +2096,20 @@ CREATE TABLE MstQualityParameter (
 -- Slab discounts (header: what the slabs are based on, validity, the discount component, the document type).
 CREATE TABLE MstSlabDiscount (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, BasedOn int NULL, EffectiveFrom datetime NULL,
-    ValidUpto datetime NULL, Component int NULL, Inactive bit NULL, MasterType int NULL, DocumentType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+    ValidUpto datetime NULL, Component int NULL, Inactive bit NULL, MasterType int NULL, DocumentType int NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL
 );
 
 -- Item main groups (a tree through ParentID).
 CREATE TABLE MstItemMainGroup (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL,
-    ParentID uniqueidentifier NULL, Inactive bit NULL, MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+    ParentID uniqueidentifier NULL, Inactive bit NULL, MasterType int NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL
 );
 
 -- Loyalty card types (how points are earned and redeemed, the discounts a card gives).
 CREATE TABLE MstCardType (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, PointSystem int NULL, PointsRound int NULL, PerAmountFlat float NULL,
     PointsEarnFlat float NULL, RedeemAmount float NULL, PerPoints float NULL, CardDiscount float NULL, BirthSpecialDiscount float NULL,
-    MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AnniversarySpecialDiscount float NULL,
+    MasterType int NULL, Code nvarchar(50) NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, AnniversarySpecialDiscount float NULL,
     Inactive bit NULL, ValidUpto datetime NULL, ItemWiseCardDiscount int NULL, ItemSetID uniqueidentifier NULL
 );
 
@@ -2118,7 +2118,7 @@ CREATE TABLE MstCounter (
     ID uniqueidentifier NOT NULL PRIMARY KEY, StoreID uniqueidentifier NULL, Inactive bit NULL, Name nvarchar(200) NOT NULL,
     MachineNo nvarchar(100) NULL, DivisionID uniqueidentifier NULL, Preferences nvarchar(500) NULL, DefaultCustomerID uniqueidentifier NULL,
     DefaultBrandID uniqueidentifier NULL, LookupLength int NULL, MaxDiscount float NULL, CollectionBy int NULL, PartyID uniqueidentifier NULL,
-    Exchange int NULL, PrintCopies float NULL, PrintFormat int NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL,
+    Exchange int NULL, PrintCopies float NULL, PrintFormat int NULL, MasterType int NULL, Code nvarchar(50) NULL, CodePrefix nvarchar(20) NULL,
     CodeNo int NULL, Salesman int NULL, FootFallStartTime datetime NULL, IntervalMinutes float NULL
 );
 
@@ -2140,7 +2140,7 @@ CREATE TABLE MstItemUPC (
     Attribute8ID uniqueidentifier NULL,
     Attribute9ID uniqueidentifier NULL,
     Attribute10ID uniqueidentifier NULL,
-    Inactive bit NULL, CorrectionFactorID uniqueidentifier NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, MasterType int NULL,
+    Inactive bit NULL, CorrectionFactorID uniqueidentifier NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, MasterType int NULL,
     SubItemID uniqueidentifier NULL,
     MultiDet1Name nvarchar(200) NULL,
     MultiDet2Name nvarchar(200) NULL,
@@ -2169,7 +2169,7 @@ CREATE TABLE MstInactiveItem (
 CREATE TABLE MstCampaign (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Code nvarchar(50) NULL, Inactive bit NULL, FromDate datetime NULL,
     ToDate datetime NULL, FromTime datetime NULL, ToTime datetime NULL, MarkDown int NULL, PromotionPriority int NULL, DaysOn nvarchar(100) NULL,
-    MasterType int NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, Dated datetime NULL,
+    MasterType int NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, Description nvarchar(1000) NULL, Dated datetime NULL,
     CardTypeApplicable int NULL, CampaignType int NULL
 );
 CREATE TABLE MstCampaignDetail (
@@ -2196,21 +2196,21 @@ CREATE TABLE MstItemQualityParameter (
 -- Ledger attributes (the values of the attribute masters a ledger may carry, by sequence).
 CREATE TABLE MstLedgerAttribute (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
-    Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, AttributeMasterType int NULL,
+    Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, AttributeMasterType int NULL,
     DivisionID uniqueidentifier NULL
 );
 
 -- Item attributes (the values of the item attribute masters, by sequence; a value may sit under a parent value).
 CREATE TABLE MstItemAttribute (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
-    ItemID uniqueidentifier NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL,
+    ItemID uniqueidentifier NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL,
     AttributeMasterType int NULL, UnderParentID uniqueidentifier NULL
 );
 
 -- Branch user-defined fields (by sequence).
 CREATE TABLE MstBranchUDF (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, Code nvarchar(50) NULL,
-    FLName nvarchar(200) NULL, Inactive bit NULL, Prefix nvarchar(20) NULL, CodeNo int NULL
+    FLName nvarchar(200) NULL, Inactive bit NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL
 );
 
 -- Periods a loyalty card type earns nothing in.
@@ -2277,7 +2277,7 @@ CREATE TABLE MstHSNCodeDetail (
 -- POS promotion items (the item set a promotion offers on).
 CREATE TABLE POSMstPromotionItem (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, SelectedItem int NULL, SelectedItemName nvarchar(100) NULL, ItemID uniqueidentifier NULL,
-    Qty float NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL, CodeNo int NULL, Value1 float NULL, Value2 float NULL, Value3 float NULL,
+    Qty float NULL, MasterType int NULL, Code nvarchar(50) NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, Value1 float NULL, Value2 float NULL, Value3 float NULL,
     CampaignID uniqueidentifier NULL, ParentID uniqueidentifier NULL
 );
 
@@ -2321,7 +2321,7 @@ CREATE TABLE MstIndirectCostAllocation (
 
 -- Mark-up / mark-down sheets (new sales rates for items in a branch) and their rows.
 CREATE TABLE MstMarkUpMarkDown (
-    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, Code nvarchar(50) NULL, Prefix nvarchar(20) NULL,
+    ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NULL, Inactive bit NULL, MasterType int NULL, Code nvarchar(50) NULL, CodePrefix nvarchar(20) NULL,
     CodeNo int NULL, VDate datetime NULL, BranchID uniqueidentifier NULL, DivisionID uniqueidentifier NULL, ValidFrom datetime NULL, ValidUpto datetime NULL,
     BrandID uniqueidentifier NULL
 );

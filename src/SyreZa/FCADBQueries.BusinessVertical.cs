@@ -11,7 +11,7 @@ namespace SyreZa
     {
         // Columns a document's or master's number is displayed from.
         private const string VoucherNumberColumns = " H.Prefix, H.VNo, H.Suffix, H.CombinedVNo ";
-        private const string MasterCodeColumns = " Code, Prefix, CodeNo ";
+        private const string MasterCodeColumns = " Code, CodePrefix As Prefix, CodeNo ";
 
         static partial void AddGetQueriesBusinessVertical()
         {
@@ -401,7 +401,7 @@ namespace SyreZa
             #region Embroidery (WD) masters
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveWDMstDie, new LANRERIAQuery(
                 "Delete From WDMstDie Where ID = '{0}'; "
-                + "Insert Into WDMstDie (ID, Code, Prefix, CodeNo, Name, Alias, Inactive, DieSupplierID, SupplyDate, DieMakerID, MakingDate, DieCategoryID, DieSizeWidth, DieSizeThickness, "
+                + "Insert Into WDMstDie (ID, Code, CodePrefix, CodeNo, Name, Alias, Inactive, DieSupplierID, SupplyDate, DieMakerID, MakingDate, DieCategoryID, DieSizeWidth, DieSizeThickness, "
                 + "DieSizeID, SubItemID, MetalID, PalletSize, UnitID, PartyID, SizeFor, SizeObtainedWidth, SizeObtainedThickness, SizeObtainedRadius, Area, WidthThicknessRatio, "
                 + "DieWindowsWidth, DieWindowsThickness, Lead, Land, ShrinkageWidth, ShrinkageThickness) "
                 + "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', N'{5}', {6}, '{7}', '{8}', '{9}', '{10}', '{11}', {12}, {13}, '{14}', '{15}', '{16}', N'{17}', '{18}', '{19}', {20}, "
@@ -411,7 +411,7 @@ namespace SyreZa
             #region Mobile-phone production setup
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMobPrdMstMobileTestingStages, new LANRERIAQuery(
                 "Delete From MobPrdMstMobileTestingStages Where ID = '{0}'; "
-                + "Insert Into MobPrdMstMobileTestingStages (ID, Code, Prefix, CodeNo, Name, FLName, Inactive, IsManual) Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', N'{5}', {6}, {7})"));
+                + "Insert Into MobPrdMstMobileTestingStages (ID, Code, CodePrefix, CodeNo, Name, FLName, Inactive, IsManual) Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', N'{5}', {6}, {7})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMobPrdMstItemSerialNoPrefixMappingAll, new LANRERIAQuery("Delete From MobPrdMstItemSerialNoPrefixMapping"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMobPrdMstItemSerialNoPrefixMapping, new LANRERIAQuery(
                 "Insert Into MobPrdMstItemSerialNoPrefixMapping (ID, ItemID, Prefix) Values ('{0}', '{1}', N'{2}')"));
@@ -424,15 +424,15 @@ namespace SyreZa
             #region Project setup
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstProjectGroup, new LANRERIAQuery(
                 "Delete From MstProjectGroup Where ID = '{0}'; "
-                + "Insert Into MstProjectGroup (ID, Code, Prefix, CodeNo, Name, FLName, Inactive, GLID, SLID, GLIDRet, SLIDRet, UnbilledGLID, UnbilledSLID) "
+                + "Insert Into MstProjectGroup (ID, Code, CodePrefix, CodeNo, Name, FLName, Inactive, GLID, SLID, GLIDRet, SLIDRet, UnbilledGLID, UnbilledSLID) "
                 + "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', N'{5}', {6}, '{7}', '{8}', '{9}', '{10}', '{11}', '{12}')"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstProject, new LANRERIAQuery(
                 "Delete From MstProject Where ID = '{0}'; "
-                + "Insert Into MstProject (ID, Code, Prefix, CodeNo, Name, FLName, Inactive, ProjectGroupID, PartyID, BranchID, StartDate, EndDate, ProjectValue, Remark) "
+                + "Insert Into MstProject (ID, Code, CodePrefix, CodeNo, Name, FLName, Inactive, ProjectGroupID, PartyID, BranchID, StartDate, EndDate, ProjectValue, Remark) "
                 + "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', N'{5}', {6}, '{7}', '{8}', '{9}', '{10}', '{11}', {12}, N'{13}')"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstProjectSiteNew, new LANRERIAQuery(
                 "Delete From MstProjectSite Where ID = '{0}'; "
-                + "Insert Into MstProjectSite (ID, Code, Prefix, CodeNo, Name, Inactive, BranchID, ProjectID, SiteTypeID, Address1, Address2, Address3, Pin, CityID, StateID, CountryID, "
+                + "Insert Into MstProjectSite (ID, Code, CodePrefix, CodeNo, Name, Inactive, BranchID, ProjectID, SiteTypeID, Address1, Address2, Address3, Pin, CityID, StateID, CountryID, "
                 + "CellNo, PhoneNo, FaxNo, Email, Longitude, Latitude) "
                 + "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, '{6}', '{7}', '{8}', N'{9}', N'{10}', N'{11}', N'{12}', '{13}', '{14}', '{15}', N'{16}', N'{17}', N'{18}', N'{19}', N'{20}', N'{21}')"));
             // {0} project team.

@@ -58,7 +58,7 @@ namespace SyreZa
                 + (int)LANRERIAMenuMaster.M_PrintingPressMaster + ", " + (int)LANRERIAMenuMaster.PrintingPressMaster + ") And ISNULL(Inactive, 0) = 0 Order By Name "));
             // Billing charge rates: the rate master with each branch/party it applies to, and each party's rates ({1}: an
             // extra condition).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstRate, new LANRERIAQuery(" Select R.ID, R.Name, R.Code, R.Prefix, R.CodeNo As Num, R.MasterType, R.Inactive, R.BranchWise, R.PartyWise, R.CurrencyID, R.EffectiveFrom, R.ValidUpto, "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstRate, new LANRERIAQuery(" Select R.ID, R.Name, R.Code, R.CodePrefix As Prefix, R.CodeNo As Num, R.MasterType, R.Inactive, R.BranchWise, R.PartyWise, R.CurrencyID, R.EffectiveFrom, R.ValidUpto, "
                 + " M.BranchID, M.PartyID From MstRate R LEFT OUTER JOIN MstRateMapping M ON M.RateID = R.ID Where R.ID = '{0}' "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstRateDetailParty, new LANRERIAQuery(" Select D.PartyID, P.Name As PartyName, P.Code As PartyCode, D.SubPartyID, SP.Name As SubPartyName, D.MiscRate, D.MarginalRate, "
                 + " D.Misc1, D.Misc2, D.Misc3, D.Misc4, D.Misc5, D.Misc6, D.Misc7, D.Misc8, D.Misc9, D.Misc10, D.Disc1, D.Disc2, D.PromDisc1, D.PromDisc2, D.TCS "
@@ -142,7 +142,7 @@ namespace SyreZa
                 + " T.IBTCentralTaxCodeID, Cast('' As nvarchar(200)) As IBTCentralTaxCodeName, T.ImportExportTaxCodeID, Cast('' As nvarchar(200)) As ImportExportTaxCodeName "
                 + " From MstTaxCodeOverride T LEFT OUTER JOIN MstItem I ON I.ID = T.ItemID Where T.StateID = '{0}' And T.OverrideType = {1} Order By I.Name, T.SlabFrom "));
             // The masters of one kind kept in MstCommon (e.g. the function master), with their code parts.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommon, new LANRERIAQuery(" Select ID, Name, Code, FLName, Inactive, Prefix, CodeNo, Code As CombineVoucherNumber, MasterType From MstCommon Where MasterType = {0} Order By Name "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommon, new LANRERIAQuery(" Select ID, Name, Code, FLName, Inactive, CodePrefix As Prefix, CodeNo, Code As CombineVoucherNumber, MasterType From MstCommon Where MasterType = {0} Order By Name "));
             // The branches of a state.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectBranchIDforState, new LANRERIAQuery(" Select ID, Code, Name From MstBranchWarehouse Where StateID = '{0}' Order By Name "));
         }
@@ -248,7 +248,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAssetDepreciation, new LANRERIAQuery(" Insert Into EtAssetDepreciation (ID, AssetID, AssetNo, DepDate, DepAmount, EffectiveDate, VType, VID, JVID, Remark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}) "));
             // Billing charge rates (FWSaveDisplayMasterFunction.SaveUpdate_BPBillingChargesMaster). The mapping rows are built
             // as text (GetQuery): a branch or party is an id or NULL.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRate, new LANRERIAQuery(" Delete From MstRate Where ID = {0}; Insert Into MstRate (ID, Name, Code, MasterType, MasterTypeName, Inactive, PartyID, EffectiveFrom, ValidUpto, CalcOn, Rate, BranchWise, PartyWise, CurrencyID, Prefix, CodeNo, DivisionID, Remark) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRate, new LANRERIAQuery(" Delete From MstRate Where ID = {0}; Insert Into MstRate (ID, Name, Code, MasterType, MasterTypeName, Inactive, PartyID, EffectiveFrom, ValidUpto, CalcOn, Rate, BranchWise, PartyWise, CurrencyID, CodePrefix, CodeNo, DivisionID, Remark) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateMapping, new LANRERIAQuery(" Delete From MstRateMapping Where RateID = '{0}' "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateMapping, new LANRERIAQuery(" Insert Into MstRateMapping (ID, RateID, BranchID, PartyID) Values ('{0}', '{1}', CAST(NULLIF('{2}', 'NULL') AS uniqueidentifier), CAST(NULLIF('{3}', 'NULL') AS uniqueidentifier)) "));

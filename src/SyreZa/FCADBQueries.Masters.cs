@@ -64,7 +64,7 @@ namespace SyreZa
 
             // Display_PromotionMaster: the promotion with its slabs and their free items.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPOSPromotionMaster, new LANRERIAQuery(
-                "Select P.ID, P.Name, P.Code, P.Prefix, P.CodeNo, P.Criterion, P.OfferType, P.MasterType, P.InActive, P.CampaignID, " +
+                "Select P.ID, P.Name, P.Code, P.CodePrefix As Prefix, P.CodeNo, P.Criterion, P.OfferType, P.MasterType, P.InActive, P.CampaignID, " +
                 "D.ID As MasterDetailsID, D.FromValue, D.ToValue, D.OfferValue, P.OfferType As Offer, D.FreeItemID, I.Name As FreeItemName, " +
                 "D.ValidFromDays, D.ValidUptoDays, D.GapDays, D.Nos From POSMstPromotionMaster P " +
                 "Left Outer Join POSMstPromotionDetails D On D.MasterID = P.ID Left Outer Join MstItem I On I.ID = D.FreeItemID " +
@@ -166,7 +166,7 @@ namespace SyreZa
 
             // Display_SubItem: the sub-item in the column names the display reads, with its unit and correction names.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstItemSub, new LANRERIAQuery(
-                "Select S.ItemID, S.ID As SubID, S.Name As SubName, S.Prefix As SubCodePrefix, S.CodeNo As SubCodeNo, S.Code As SubCode, S.FLName As SubFLName, " +
+                "Select S.ItemID, S.ID As SubID, S.Name As SubName, S.CodePrefix As SubCodePrefix, S.CodeNo As SubCodeNo, S.Code As SubCode, S.FLName As SubFLName, " +
                 "S.Inactive As InactiveSub, S.Length As SubItemLength, S.Width As SubItemWidth, S.Height As SubItemHeight, S.Volume As SubItemVolume, " +
                 "S.Weight As SubItemWeight, S.WeightCBM As SubItemWeightCBM, S.PackVsStock, S.GPackVsPack, S.MappingCode As SubItemMappingCode, " +
                 "S.CorrectionFactorID, CF.Name As CorrectionFactor, S.PackUnitID As PackUnitIDSubItem, PU.Name As PackUnitNameSubItem, " +
@@ -216,7 +216,7 @@ namespace SyreZa
 
             // Display_State: {0} the company database (the states are kept in the data database), {1} " And S.ID = ...".
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstState, new LANRERIAQuery(
-                "Select S.ID, S.Name, S.Code, S.Prefix, S.CodeNo, S.FLName, S.Inactive, S.ISID, S.WayBill, S.UnderID From MstState S Where 1 = 1 {1}"));
+                "Select S.ID, S.Name, S.Code, S.CodePrefix As Prefix, S.CodeNo, S.FLName, S.Inactive, S.ISID, S.WayBill, S.UnderID From MstState S Where 1 = 1 {1}"));
 
             // DisplayTenderDetail: {0} the bill; its tender rows with the tender's kind, currency, bank and credit note.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtTenderDetail, new LANRERIAQuery(
@@ -354,7 +354,7 @@ namespace SyreZa
             // number, e-way bill, country.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstState, new LANRERIAQuery(
                 "Delete From MstState Where ID = '{0}'; " +
-                "Insert Into MstState (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo, WayBill, UnderID) " +
+                "Insert Into MstState (ID, Name, Code, FLName, ISID, Inactive, MasterType, CodePrefix, CodeNo, WayBill, UnderID) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_TaxCodeOverride: ID, state, override type, item, slab from/to, then the CST, VAT, CST-with-form,
@@ -381,14 +381,14 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstCashDiscount, new LANRERIAQuery(
                 "Delete From MstCashDiscount Where MasterID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCashDiscount, new LANRERIAQuery(
-                "Insert Into MstCashDiscount (ID, MasterID, Name, Code, UptoDays, DiscountPer, FLName, Inactive, MasterType, Prefix, CodeNo, DiscountOn) " +
+                "Insert Into MstCashDiscount (ID, MasterID, Name, Code, UptoDays, DiscountPer, FLName, Inactive, MasterType, CodePrefix, CodeNo, DiscountOn) " +
                 "Values ('{0}', '{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, {8}, N'{9}', {10}, {11})"));
 
             // Single-line masters: ID, master type, name, code, foreign-language name, inactive, type, type name, prefix,
             // number, ID name, parent.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCommon, new LANRERIAQuery(
                 "Delete From MstCommon Where ID = '{0}'; " +
-                "Insert Into MstCommon (ID, MasterType, Name, Code, FLName, Inactive, Type, TypeName, Prefix, CodeNo, IDName, UnderID) " +
+                "Insert Into MstCommon (ID, MasterType, Name, Code, FLName, Inactive, Type, TypeName, CodePrefix, CodeNo, IDName, UnderID) " +
                 "Values ('{0}', {1}, N'{2}', N'{3}', N'{4}', {5}, {6}, N'{7}', N'{8}', {9}, N'{10}', CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
             // SaveUpdate_PrintingPressCartageRate: the cartage rate of a press (a single-line master).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdatePressRate, new LANRERIAQuery(
@@ -422,13 +422,13 @@ namespace SyreZa
             // licence date, file number, amount, port, status.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLicense, new LANRERIAQuery(
                 "Delete From MstLicense Where ID = '{0}'; " +
-                "Insert Into MstLicense (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, LicDate, FileNo, Amount, PortNo, Status) " +
+                "Insert Into MstLicense (ID, Name, Code, FLName, Inactive, MasterType, CodePrefix, CodeNo, LicDate, FileNo, Amount, PortNo, Status) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, '{8}', N'{9}', {10}, N'{11}', {12})"));
 
             // SaveUpdate_Division: the division row (parameters in SaveUpdate_Division's order, the logo last as binary).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDivisionMasterNew, new LANRERIAQuery(
                 "Delete From MstDivision Where ID = '{0}'; " +
-                "Insert Into MstDivision (ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, EstCode, ESINo, PFNo, Inactive, MasterType, PartyID, SubPartyID, Prefix, CodeNo, DivisionImage) " +
+                "Insert Into MstDivision (ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, EstCode, ESINo, PFNo, Inactive, MasterType, PartyID, SubPartyID, CodePrefix, CodeNo, DivisionImage) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', '{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', {20}, {21}, '{22}', '{23}', N'{24}', {25}, BINARY_DATA_UPDATE_PARAMETERS0)"));
 
             // SaveUpdate_BranchWarehouse: the branch/warehouse row (parameters in SaveUpdate_BranchWarehouse's order).
@@ -438,7 +438,7 @@ namespace SyreZa
                 "ID, Name, Code, FLName, PrintName, Address1, Address2, Address3, PIN, CityID, " +
                 "StateID, CountryID, PhoneNo, CellNo, FaxNo, Email, HomePage, UDF1, UDF2, UDF3, " +
                 "UDF4, UDF5, UDF6, UDF7, UDF8, UDF9, UDF10, EstCode, ESINo, PFNo, " +
-                "Inactive, MasterType, WarehouseType, WarehouseTypeName, RegionID, PartyID, SubPartyID, Prefix, CodeNo, SkipSerialBalance, " +
+                "Inactive, MasterType, WarehouseType, WarehouseTypeName, RegionID, PartyID, SubPartyID, CodePrefix, CodeNo, SkipSerialBalance, " +
                 "WHGroupID, UDFID1, UDFID2, UDFID3, UDFID4, UDFID5, UDFID6, UDFID7, UDFID8, UDFID9, " +
                 "UDFID10, SkipChronology, SkipGateEntry, SkipForValuation, Remark, Latitude, Longitude) " +
                 "Values (" +
@@ -474,7 +474,7 @@ namespace SyreZa
                 "Delete From POSMstPromotionDetails Where MasterID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionMaster, new LANRERIAQuery(
                 "Delete From POSMstPromotionMaster Where ID = '{0}'; " +
-                "Insert Into POSMstPromotionMaster (ID, Name, Code, Criterion, OfferType, MasterType, InActive, Prefix, CodeNo, CampaignID) " +
+                "Insert Into POSMstPromotionMaster (ID, Name, Code, Criterion, OfferType, MasterType, InActive, CodePrefix, CodeNo, CampaignID) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, N'{7}', {8}, '{9}')"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePOSPromotionDetails, new LANRERIAQuery(
                 "Insert Into POSMstPromotionDetails (ID, MasterID, FromValue, ToValue, OfferValue, FreeItemID, ValidFromDays, ValidUptoDays, GapDays, Nos) " +
@@ -484,14 +484,14 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSalesTeam, new LANRERIAQuery(
                 "Delete From MstSalesTeam Where ID = '{0}'; " +
                 "Insert Into MstSalesTeam (ID, Name, Code, FLName, Inactive, EmpId, ParentID, Address1, Address2, Address3, PIN, CityID, StateID, CountryID, " +
-                "PhoneNo, CellNo, FaxNo, Email, MasterType, Prefix, CodeNo, Rate, CommissionType, CommissionTemplateID, SalesmanType, CircleID, ZoneID, LocationID) " +
+                "PhoneNo, CellNo, FaxNo, Email, MasterType, CodePrefix, CodeNo, Rate, CommissionType, CommissionTemplateID, SalesmanType, CircleID, ZoneID, LocationID) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, '{5}', '{6}', N'{7}', N'{8}', N'{9}', N'{10}', '{11}', '{12}', '{13}', " +
                 "N'{14}', N'{15}', N'{16}', N'{17}', {18}, N'{19}', {20}, {21}, {22}, '{23}', {24}, '{25}', '{26}', '{27}')"));
 
             // SaveUpdate_TenderTypeMaster: the tender type row (parameters in SaveUpdate_TenderTypeMaster's order).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTenderType, new LANRERIAQuery(
                 "Delete From POSMstTenderType Where ID = '{0}'; " +
-                "Insert Into POSMstTenderType (ID, Code, Inactive, Description, Type, TypeName, GLID, SLID, MasterType, Prefix, CodeNo, GLID2, SLID2, GLID3, SLID3, " +
+                "Insert Into POSMstTenderType (ID, Code, Inactive, Description, Type, TypeName, GLID, SLID, MasterType, CodePrefix, CodeNo, GLID2, SLID2, GLID3, SLID3, " +
                 "CardMaxDigit, RecoLevel, PineLabVerification, IsFinance, AllowedDBDPer, DBDItemID) " +
                 "Values ('{0}', N'{1}', {2}, N'{3}', {4}, N'{5}', '{6}', '{7}', {8}, N'{9}', {10}, '{11}', '{12}', '{13}', '{14}', {15}, {16}, {17}, {18}, {19}, '{20}')"));
 
@@ -729,28 +729,28 @@ namespace SyreZa
             // type, prefix, code number, state (UnderID).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCity, new LANRERIAQuery(
                 "Delete From MstCity Where ID = '{0}'; " +
-                "Insert Into MstCity (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, UnderID) " +
+                "Insert Into MstCity (ID, Name, Code, FLName, Inactive, MasterType, CodePrefix, CodeNo, UnderID) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_Country: ID, name, code, FL name, ISID (the country's code number), inactive, master type,
             // prefix, code number.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCountry, new LANRERIAQuery(
                 "Delete From MstCountry Where ID = '{0}'; " +
-                "Insert Into MstCountry (ID, Name, Code, FLName, ISID, Inactive, MasterType, Prefix, CodeNo) " +
+                "Insert Into MstCountry (ID, Name, Code, FLName, ISID, Inactive, MasterType, CodePrefix, CodeNo) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', {8})"));
 
             // SaveUpdate_Territory: ID, name, code, parent territory, FL name, inactive, master type, prefix, code
             // number, territory type, state.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTerritory, new LANRERIAQuery(
                 "Delete From MstTerritory Where ID = '{0}'; " +
-                "Insert Into MstTerritory (ID, Name, Code, ParentID, FLName, Inactive, MasterType, Prefix, CodeNo, TerritoryType, StateID) " +
+                "Insert Into MstTerritory (ID, Name, Code, ParentID, FLName, Inactive, MasterType, CodePrefix, CodeNo, TerritoryType, StateID) " +
                 "Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), N'{4}', {5}, {6}, N'{7}', {8}, {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_TDSSection: ID, name, code, form type (number and name), TDS, surcharge, education cess and
             // cess rates, TDS GL and SL, master type, prefix, code number, inactive.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTDSSection, new LANRERIAQuery(
                 "Delete From MstTDSSection Where ID = '{0}'; " +
-                "Insert Into MstTDSSection (ID, Name, Code, FormType, FormTypeName, TDSRate, SurchargeRate, EDUCess, CessRate, GLID, SLID, MasterType, Prefix, CodeNo, Inactive) " +
+                "Insert Into MstTDSSection (ID, Name, Code, FormType, FormTypeName, TDSRate, SurchargeRate, EDUCess, CessRate, GLID, SLID, MasterType, CodePrefix, CodeNo, Inactive) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, {7}, {8}, CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, N'{12}', {13}, {14})"));
 
             // SaveUpdate_TradingPromotion: ID, name, code, inactive, prefix, code number, date, promotion for, period
@@ -758,7 +758,7 @@ namespace SyreZa
             // return, consider short supply, bill discount reduced, scheme item.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtion, new LANRERIAQuery(
                 "Delete From MstTradingPromtion Where ID = '{0}'; " +
-                "Insert Into MstTradingPromtion (ID, Name, Code, Inactive, Prefix, CodeNo, VDate, PromotionFor, PeriodFrom, PeriodTo, ItemSetID, PromotionType, " +
+                "Insert Into MstTradingPromtion (ID, Name, Code, Inactive, CodePrefix, CodeNo, VDate, PromotionFor, PeriodFrom, PeriodTo, ItemSetID, PromotionType, " +
                 "IncentiveTerms, AmountType, QuantityType, MasterType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount, SchemeItemID) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, CAST(NULLIF('{6}', '') AS datetime), {7}, CAST(NULLIF('{8}', '') AS datetime), CAST(NULLIF('{9}', '') AS datetime), " +
                 "CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier))"));
@@ -792,7 +792,7 @@ namespace SyreZa
             // operator, transporter, fitness and insurance validity, owner type, vehicle category, delivery priority.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstVehicle, new LANRERIAQuery(
                 "Delete From MstVehicle Where ID = '{0}'; " +
-                "Insert Into MstVehicle (ID, Name, Code, FLName, Inactive, MasterType, VehicleType, VehicleTypeName, Prefix, CodeNo, ChassisNo, Capacity, ModelNo, " +
+                "Insert Into MstVehicle (ID, Name, Code, FLName, Inactive, MasterType, VehicleType, VehicleTypeName, CodePrefix, CodeNo, ChassisNo, Capacity, ModelNo, " +
                 "PurchaseDate, PurchaseAmount, FuelType, VehicleCondition, SoldDate, OperatorID, TransporterID, FitnessUpto, InsuranceUpto, OwnerType, VehicleCategoryID, DeliveryPriorityID) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, {6}, N'{7}', N'{8}', {9}, N'{10}', {11}, N'{12}', " +
                 "CAST(NULLIF('{13}', '') AS datetime), {14}, {15}, {16}, CAST(NULLIF('{17}', '') AS datetime), CAST(NULLIF('{18}', '') AS uniqueidentifier), CAST(NULLIF('{19}', '') AS uniqueidentifier), CAST(NULLIF('{20}', '') AS datetime), CAST(NULLIF('{21}', '') AS datetime), {22}, CAST(NULLIF('{23}', '') AS uniqueidentifier), CAST(NULLIF('{24}', '') AS uniqueidentifier))"));
@@ -801,41 +801,41 @@ namespace SyreZa
             // prefix, code number, order and level sequence, the main group type it falls under.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedgerGroup, new LANRERIAQuery(
                 "Delete From MstLedgerGroup Where ID = '{0}'; " +
-                "Insert Into MstLedgerGroup (ID, Name, Code, FLName, UnderID, Nature, NatureName, MasterType, Prefix, CodeNo, OrderSeq, LevelSeq, MainGroupType, Inactive) " +
+                "Insert Into MstLedgerGroup (ID, Name, Code, FLName, UnderID, Nature, NatureName, MasterType, CodePrefix, CodeNo, OrderSeq, LevelSeq, MainGroupType, Inactive) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, {10}, N'{11}', {12}, 0)"));
 
             // SaveUpdate_SubLedger (one row per sub-ledger of a ledger): ID, code, name, FL name, ledger, inactive,
             // master type, prefix, code number, ID name, account number, three address lines.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSubLedger, new LANRERIAQuery(
                 "Delete From MstSubLedger Where ID = '{0}'; " +
-                "Insert Into MstSubLedger (ID, Code, Name, FLName, LedgerID, Inactive, MasterType, Prefix, CodeNo, IDName, AccountNumber, Address1, Address2, Address3) " +
+                "Insert Into MstSubLedger (ID, Code, Name, FLName, LedgerID, Inactive, MasterType, CodePrefix, CodeNo, IDName, AccountNumber, Address1, Address2, Address3) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8}, N'{9}', N'{10}', N'{11}', N'{12}', N'{13}')"));
 
             // SaveUpdate_ItemUnit: ID, name, code, decimal places, FL name, inactive, master type, prefix, code number.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemUnit, new LANRERIAQuery(
                 "Delete From MstItemUnit Where ID = '{0}'; " +
-                "Insert Into MstItemUnit (ID, Name, Code, DecimalPoint, FLName, Inactive, MasterType, Prefix, CodeNo) " +
+                "Insert Into MstItemUnit (ID, Name, Code, DecimalPoint, FLName, Inactive, MasterType, CodePrefix, CodeNo) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, {6}, N'{7}', {8})"));
 
             // SaveUpdate_ReferenceBank: ID, name, code, FL name, branch, SWIFT, beneficiary, inactive, master type, prefix, code
             // number, account, phone, IFSC/RTGS, MICR, intermediary bank and its SWIFT code, holding account, address.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReferenceBank, new LANRERIAQuery(
                 "Delete From MstReferenceBank Where ID = '{0}'; " +
-                "Insert Into MstReferenceBank (ID, Name, Code, FLName, Branch, Swift, Beneficiary, Inactive, MasterType, Prefix, CodeNo, AccountNo, PhoneNo, IFSC_RTGS, MICRCode, IntermediaryBank, InterSwiftCode, BankHoldingACNo, Address) " +
+                "Insert Into MstReferenceBank (ID, Name, Code, FLName, Branch, Swift, Beneficiary, Inactive, MasterType, CodePrefix, CodeNo, AccountNo, PhoneNo, IFSC_RTGS, MICRCode, IntermediaryBank, InterSwiftCode, BankHoldingACNo, Address) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', {7}, {8}, N'{9}', {10}, N'{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}')"));
 
             // SaveUpdate_Machine: ID, name, code, prefix, code number, FL name, inactive, master type, machine type, asset
             // number, capacity, condition, sold and purchase dates.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstMachine, new LANRERIAQuery(
                 "Delete From MstMachine Where ID = '{0}'; " +
-                "Insert Into MstMachine (ID, Name, Code, Prefix, CodeNo, FLName, Inactive, MasterType, MachineTypeID, AssetNo, Capacity, MachineCondition, SoldDate, PurchaseDate) " +
+                "Insert Into MstMachine (ID, Name, Code, CodePrefix, CodeNo, FLName, Inactive, MasterType, MachineTypeID, AssetNo, Capacity, MachineCondition, SoldDate, PurchaseDate) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', {6}, {7}, CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', {10}, {11}, CAST(NULLIF('{12}', '') AS datetime), CAST(NULLIF('{13}', '') AS datetime))"));
 
             // SaveUpdate_Specification: ID, name, code, FL name, inactive, master type, prefix, code number, description,
             // specification type, item, operation.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSpecification, new LANRERIAQuery(
                 "Delete From MstSpecification Where ID = '{0}'; " +
-                "Insert Into MstSpecification (ID, Name, Code, FLName, Inactive, MasterType, Prefix, CodeNo, Description, SpecificationTypeID, ItemID, OperationID) " +
+                "Insert Into MstSpecification (ID, Name, Code, FLName, Inactive, MasterType, CodePrefix, CodeNo, Description, SpecificationTypeID, ItemID, OperationID) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, {5}, N'{6}', {7}, N'{8}', CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_QualityParameter: ID, name, code, inactive, master type, parameter type, unit.
@@ -848,13 +848,13 @@ namespace SyreZa
             // inactive, master type, document type, prefix, code number.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSlabDiscount, new LANRERIAQuery(
                 "Delete From MstSlabDiscount Where ID = '{0}'; " +
-                "Insert Into MstSlabDiscount (ID, Name, Code, BasedOn, EffectiveFrom, ValidUpto, Component, Inactive, MasterType, DocumentType, Prefix, CodeNo) " +
+                "Insert Into MstSlabDiscount (ID, Name, Code, BasedOn, EffectiveFrom, ValidUpto, Component, Inactive, MasterType, DocumentType, CodePrefix, CodeNo) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), {6}, {7}, {8}, {9}, N'{10}', {11})"));
 
             // SaveUpdate_ItemMainGroup: ID, name, code, FL name, parent group, inactive, master type, prefix, code number.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemMainGroup, new LANRERIAQuery(
                 "Delete From MstItemMainGroup Where ID = '{0}'; " +
-                "Insert Into MstItemMainGroup (ID, Name, Code, FLName, ParentID, Inactive, MasterType, Prefix, CodeNo) " +
+                "Insert Into MstItemMainGroup (ID, Name, Code, FLName, ParentID, Inactive, MasterType, CodePrefix, CodeNo) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8})"));
 
             // SaveUpdate_CardType (loyalty card types): ID, name, point system, rounding, flat per-amount and points earned,
@@ -862,7 +862,7 @@ namespace SyreZa
             // anniversary discount, inactive, valid up to, item-wise card discount and its item set.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCardType, new LANRERIAQuery(
                 "Delete From MstCardType Where ID = '{0}'; " +
-                "Insert Into MstCardType (ID, Name, PointSystem, PointsRound, PerAmountFlat, PointsEarnFlat, RedeemAmount, PerPoints, CardDiscount, BirthSpecialDiscount, MasterType, Code, Prefix, CodeNo, AnniversarySpecialDiscount, Inactive, ValidUpto, ItemWiseCardDiscount, ItemSetID) " +
+                "Insert Into MstCardType (ID, Name, PointSystem, PointsRound, PerAmountFlat, PointsEarnFlat, RedeemAmount, PerPoints, CardDiscount, BirthSpecialDiscount, MasterType, Code, CodePrefix, CodeNo, AnniversarySpecialDiscount, Inactive, ValidUpto, ItemWiseCardDiscount, ItemSetID) " +
                 "Values ('{0}', N'{1}', {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, N'{11}', N'{12}', {13}, {14}, {15}, CAST(NULLIF('{16}', '') AS datetime), {17}, CAST(NULLIF('{18}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_CounterMaster: ID, store, inactive, name, machine number, division, preferences ("n|n|"),
@@ -871,7 +871,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstCounter, new LANRERIAQuery(
                 "Delete From MstCounter Where ID = '{0}'; " +
                 "Insert Into MstCounter (ID, StoreID, Inactive, Name, MachineNo, DivisionID, Preferences, DefaultCustomerID, DefaultBrandID, LookupLength, MaxDiscount, " +
-                "CollectionBy, PartyID, Exchange, PrintCopies, PrintFormat, MasterType, Code, Prefix, CodeNo, Salesman, FootFallStartTime, IntervalMinutes) " +
+                "CollectionBy, PartyID, Exchange, PrintCopies, PrintFormat, MasterType, Code, CodePrefix, CodeNo, Salesman, FootFallStartTime, IntervalMinutes) " +
                 "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, N'{3}', N'{4}', CAST(NULLIF('{5}', '') AS uniqueidentifier), N'{6}', CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), {9}, {10}, " +
                 "{11}, CAST(NULLIF('{12}', '') AS uniqueidentifier), {13}, {14}, {15}, {16}, N'{17}', N'{18}', {19}, {20}, CAST(NULLIF('{21}', '') AS datetime), {22})"));
             // The counter's tenders are replaced in full: ID, counter, tender, minimum and maximum value, sequence.
@@ -886,7 +886,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemGroupMaster, new LANRERIAQuery(
                 "Delete From MstItemGroup Where ID = '{0}'; " +
                 "Insert Into MstItemGroup (ID, Name, Code, FLName, MainGroupID, Extra5, Extra6, Category, CategoryName, Extra9, Extra10, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, Inactive, MasterType, ValuationMethod, ValuationMethodName, " +
-                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, SubItemLevel, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, FinishAttribInBOMMatrix, BillOfMaterial, SubItemBasedOn, GroupImage) " +
+                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, CodePrefix, CodeNo, BrandID, Extra28, Extra29, SubItemLevel, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, FinishAttribInBOMMatrix, BillOfMaterial, SubItemBasedOn, GroupImage) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
                 "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, {36}, BINARY_DATA_UPDATE_PARAMETERS0)"));
 
@@ -894,7 +894,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemSubGroupMaster, new LANRERIAQuery(
                 "Delete From MstItemSubGroup Where ID = '{0}'; " +
                 "Insert Into MstItemSubGroup (ID, Name, Code, FLName, GroupID, Extra5, Extra6, Category, CategoryName, Extra9, Extra10, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, Inactive, MasterType, ValuationMethod, ValuationMethodName, " +
-                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, Prefix, CodeNo, BrandID, Extra28, Extra29, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, SubItemBasedOn, FinishAttribInBOMMatrix, BillOfMaterial, GroupImage) " +
+                "Quantity, DefaultLeadTime, OrderMultiple, RateFactor, RateUnitID, CodePrefix, CodeNo, BrandID, Extra28, Extra29, GarmentItemType, ItemDescAttributeBased, SubItemApplicable, SubItemBasedOn, FinishAttribInBOMMatrix, BillOfMaterial, GroupImage) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier), CAST(NULLIF('{15}', '') AS uniqueidentifier), {16}, {17}, {18}, N'{19}', " +
                 "{20}, {21}, {22}, {23}, CAST(NULLIF('{24}', '') AS uniqueidentifier), N'{25}', {26}, CAST(NULLIF('{27}', '') AS uniqueidentifier), {28}, N'{29}', {30}, {31}, {32}, {33}, {34}, {35}, BINARY_DATA_UPDATE_PARAMETERS0)"));
 
@@ -904,7 +904,7 @@ namespace SyreZa
             // number), weight, weight in CBM, inventory GL and SL.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemSub, new LANRERIAQuery(
                 "Delete From MstItemSub Where ID = '{0}'; " +
-                "Insert Into MstItemSub (ID, ItemID, Name, Code, FLName, MasterType, Inactive, PackUnitID, GrandPackUnitID, Prefix, CodeNo, MappingCode, Length, Width, " +
+                "Insert Into MstItemSub (ID, ItemID, Name, Code, FLName, MasterType, Inactive, PackUnitID, GrandPackUnitID, CodePrefix, CodeNo, MappingCode, Length, Width, " +
                 "Height, Volume, CorrectionFactorID, SubItemBasedOnID, PackVsStock, GPackVsPack, RequiredENCode, ENCode, ENCodePrefix, ENCodeNo, Weight, WeightCBM, InventoryGLID, InventorySLID) " +
                 "Values ('{0}', '{1}', N'{2}', N'{3}', N'{4}', {5}, {6}, CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', {10}, N'{11}', {12}, {13}, " +
                 "{14}, {15}, CAST(NULLIF('{16}', '') AS uniqueidentifier), CAST(NULLIF('{17}', '') AS uniqueidentifier), {18}, {19}, {20}, N'{21}', N'{22}', {23}, {24}, {25}, CAST(NULLIF('{26}', '') AS uniqueidentifier), CAST(NULLIF('{27}', '') AS uniqueidentifier))"));
@@ -915,7 +915,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstItemUPCNew, new LANRERIAQuery(
                 "Delete From MstItemUPC Where ID = '{0}'; " +
                 "Insert Into MstItemUPC (ID, Code, Name, ItemID, Attribute1ID, Attribute2ID, Attribute3ID, Attribute4ID, Attribute5ID, Attribute6ID, Attribute7ID, Attribute8ID, " +
-                "Attribute9ID, Attribute10ID, Inactive, CorrectionFactorID, Prefix, CodeNo, MasterType, SubItemID, MultiDet1Name, MultiDet2Name, MultiDet3Name, MultiDet4Name, MultiDet5Name, " +
+                "Attribute9ID, Attribute10ID, Inactive, CorrectionFactorID, CodePrefix, CodeNo, MasterType, SubItemID, MultiDet1Name, MultiDet2Name, MultiDet3Name, MultiDet4Name, MultiDet5Name, " +
                 "MultiDet1ID, MultiDet2ID, MultiDet3ID, MultiDet4ID, MultiDet5ID, MarketPlaceCode, BarcodePrefix, BarcodeNo, GenerateBarcode, Barcode) " +
                 "Values ('{0}', N'{1}', N'{2}', CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), CAST(NULLIF('{6}', '') AS uniqueidentifier), CAST(NULLIF('{7}', '') AS uniqueidentifier), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS uniqueidentifier), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), " +
                 "{14}, CAST(NULLIF('{15}', '') AS uniqueidentifier), N'{16}', {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier), N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', " +
@@ -938,7 +938,7 @@ namespace SyreZa
             // type; its rows (promotion item, promotion, discounted item, serial) are replaced in full.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCampaignMaster, new LANRERIAQuery(
                 "Delete From MstCampaign Where ID = '{0}'; " +
-                "Insert Into MstCampaign (ID, Name, Code, Inactive, FromDate, ToDate, FromTime, ToTime, MarkDown, PromotionPriority, DaysOn, MasterType, Prefix, CodeNo, " +
+                "Insert Into MstCampaign (ID, Name, Code, Inactive, FromDate, ToDate, FromTime, ToTime, MarkDown, PromotionPriority, DaysOn, MasterType, CodePrefix, CodeNo, " +
                 "Description, Dated, CardTypeApplicable, CampaignType) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, CAST(NULLIF('{4}', '') AS datetime), CAST(NULLIF('{5}', '') AS datetime), CAST(NULLIF('{6}', '') AS datetime), CAST(NULLIF('{7}', '') AS datetime), {8}, {9}, N'{10}', {11}, N'{12}', {13}, " +
                 "N'{14}', CAST(NULLIF('{15}', '') AS datetime), {16}, {17})"));
@@ -972,20 +972,20 @@ namespace SyreZa
             // own master type (none from the attribute master), specific division.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstLedgerAttribute, new LANRERIAQuery(
                 "Delete From MstLedgerAttribute Where ID = '{0}'; " +
-                "Insert Into MstLedgerAttribute (ID, Name, Sequence, MasterType, GroupID, Code, FLName, Inactive, Prefix, CodeNo, AttributeMasterType, DivisionID) " +
+                "Insert Into MstLedgerAttribute (ID, Name, Sequence, MasterType, GroupID, Code, FLName, Inactive, CodePrefix, CodeNo, AttributeMasterType, DivisionID) " +
                 "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), N'{5}', N'{6}', {7}, N'{8}', {9}, CAST(NULLIF('{10}', '') AS int), CAST(NULLIF('{11}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_ItemAttribute (three callers): ID, name, sequence, master type, group, item, code, FL name,
             // inactive, prefix, code number, the attribute's own master type, parent attribute value.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemAttibuteMaster, new LANRERIAQuery(
                 "Delete From MstItemAttribute Where ID = '{0}'; " +
-                "Insert Into MstItemAttribute (ID, Name, Sequence, MasterType, GroupID, ItemID, Code, FLName, Inactive, Prefix, CodeNo, AttributeMasterType, UnderParentID) " +
+                "Insert Into MstItemAttribute (ID, Name, Sequence, MasterType, GroupID, ItemID, Code, FLName, Inactive, CodePrefix, CodeNo, AttributeMasterType, UnderParentID) " +
                 "Values ('{0}', N'{1}', {2}, {3}, CAST(NULLIF('{4}', '') AS uniqueidentifier), CAST(NULLIF('{5}', '') AS uniqueidentifier), N'{6}', N'{7}', {8}, N'{9}', {10}, CAST(NULLIF('{11}', '') AS int), CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
 
             // SaveUpdate_BranchUDF: ID, name, sequence, master type, code, FL name, inactive, prefix, code number.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstBranchUDF, new LANRERIAQuery(
                 "Delete From MstBranchUDF Where ID = '{0}'; " +
-                "Insert Into MstBranchUDF (ID, Name, Sequence, MasterType, Code, FLName, Inactive, Prefix, CodeNo) " +
+                "Insert Into MstBranchUDF (ID, Name, Sequence, MasterType, Code, FLName, Inactive, CodePrefix, CodeNo) " +
                 "Values ('{0}', N'{1}', {2}, {3}, N'{4}', N'{5}', {6}, N'{7}', {8})"));
 
             // SaveUpdate_POSCard exclusion periods: ID, card type, from and to date; replaced in full.
@@ -1047,7 +1047,7 @@ namespace SyreZa
                 "DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, GLID, CategoryID, PriceCategoryID, TerritoryID, TransporterID, PANNo, " +
                 "TDSApplicable, TCSApplicable, WCTApplicable, MappingCode, Extin1, Extin2, Extin3, Extin4, Extin5, Extin6, Extin7, Extin8, " +
                 "Extin9, Extin10, SubParty, SalesmanID, AgentID, CreditLimit, MaxCredit, CreditDays, GracePeriod, Interest, ValidUpto, BankName, " +
-                "Branch, BankAcNo, SwiftCode, RTGSCode, Remark, MasterType, TDSSectionID, Prefix, CodeNo, CDOnPayment, FirmType, CurrencyType, " +
+                "Branch, BankAcNo, SwiftCode, RTGSCode, Remark, MasterType, TDSSectionID, CodePrefix, CodeNo, CDOnPayment, FirmType, CurrencyType, " +
                 "Latitude, EndUserReseller, Longitude, CreditLimitBasedOn, PartyType, DailySalesLimit, ESI_PFApplicable, AccessForPOS, DiscountCategoryID, PriceCategoryBasedOn, DiscountCategoryBasedOn, AllowSalesReturn, " +
                 "PrimaryBranchID, CommissionTemplateID, CommissionRate, CommissionType, CashDiscountID, ApprovalStatus, MultiCurrency, PriorityID, RatePolicy, SkipBillToBillOS, BankGuaranteeApplicable, BankID, " +
                 "GuaranteeAmount, ExpiryDate, ParentSignatureID, GSTIN, GSTEffectiveFrom, gst_category, Distance, PartyBankID, OnWatch, DelLongitude, DelLatitude, CreditDaysBasedOn, " +
@@ -1093,7 +1093,7 @@ namespace SyreZa
                 "Insert Into MstBusinessPartnerSub (" +
                 "ID, PartyID, Name, Code, IDName, Inactive, Address1, Address2, Address3, CityID, StateID, CountryID, PIN, CellNo, " +
                 "PhoneNo, FaxNo, Email, DelAddress1, DelAddress2, DelAddress3, DelCityID, DelStateID, DelCountryID, DelPIN, DelCellNo, DelPhoneNo, DelFax, DelEmail, " +
-                "TransportFrgtMode, BrokerName, BrokerAddress, PANNo, TINNo, CSTNo, STNo, ECCNo, DrugLicNo, FoodLicNo, MasterType, Prefix, CodeNo, TerritoryID, " +
+                "TransportFrgtMode, BrokerName, BrokerAddress, PANNo, TINNo, CSTNo, STNo, ECCNo, DrugLicNo, FoodLicNo, MasterType, CodePrefix, CodeNo, TerritoryID, " +
                 "SalesmanID, Latitude, Longitude, CreditLimit, MaxCredit, CreditDays, GracePeriod, MappingCode, PriceCategoryID, DiscountCategoryID, MultiCurrency, PriorityID, BankName, Branch, " +
                 "BankAcNo, SwiftCode, RTGSCode, Extin1, Extin2, Extin3, Extin4, Extin5, Extin6, Extin7, Extin8, Extin9, Extin10, SubPartyType, " +
                 "TransporterID, GSTIN, GSTEffectiveFrom, Distance) " +
@@ -1171,7 +1171,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePosPromotionItem, new LANRERIAQuery(
                 "Delete From POSMstPromotionItem Where ID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePromotionItem, new LANRERIAQuery(
-                "Insert Into POSMstPromotionItem (ID, Name, SelectedItem, SelectedItemName, ItemID, Qty, MasterType, Code, Prefix, CodeNo, Value1, Value2, Value3, CampaignID, ParentID) " +
+                "Insert Into POSMstPromotionItem (ID, Name, SelectedItem, SelectedItemName, ItemID, Qty, MasterType, Code, CodePrefix, CodeNo, Value1, Value2, Value3, CampaignID, ParentID) " +
                 "Values ('{0}', N'{1}', {2}, N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', N'{8}', {9}, {10}, {11}, {12}, " +
                 "CAST(NULLIF('{13}', '') AS uniqueidentifier), CAST(NULLIF('{14}', '') AS uniqueidentifier))"));
 
@@ -1228,7 +1228,7 @@ namespace SyreZa
             // are added, updated by row ID, or deleted by item, sub-item and UPC as each row's status says.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMarkUpMarkDown, new LANRERIAQuery(
                 "Delete From MstMarkUpMarkDown Where ID = '{0}'; " +
-                "Insert Into MstMarkUpMarkDown (ID, Name, Inactive, MasterType, Code, Prefix, CodeNo, VDate, BranchID, DivisionID, ValidFrom, ValidUpto, BrandID) " +
+                "Insert Into MstMarkUpMarkDown (ID, Name, Inactive, MasterType, Code, CodePrefix, CodeNo, VDate, BranchID, DivisionID, ValidFrom, ValidUpto, BrandID) " +
                 "Values ('{0}', N'{1}', {2}, {3}, N'{4}', N'{5}', {6}, CAST(NULLIF('{7}', '') AS datetime), CAST(NULLIF('{8}', '') AS uniqueidentifier), CAST(NULLIF('{9}', '') AS uniqueidentifier), CAST(NULLIF('{10}', '') AS datetime), CAST(NULLIF('{11}', '') AS datetime), CAST(NULLIF('{12}', '') AS uniqueidentifier))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMarkUpMarkDownDetail, new LANRERIAQuery(
                 "Insert Into MstMarkUpMarkDownDetail (ID, MasterID, ItemID, SubItemID, UPCID, SalesRate, Defective, Remark, IDMark1) " +
@@ -1263,7 +1263,7 @@ namespace SyreZa
                 "Exisable, TarrifID, GrandPackUnitID, PackUnitID, SalesUnitID, PurchaseUnitID, InventoryUnitID, RateFactor, " +
                 "ProcurementType, ValuationMethod, DefaultLeadTime, OrderMultiple, PhantomItem, Length, Height, Width, " +
                 "Volume, Weight, DepreciationMonth, SalesReturnDays, SubItem, Quantity, Remark, MasterType, " +
-                "RateUnitID, Prefix, CodeNo, BrandID, MappingCode, CustomerSpecific, VendorSpecific, ProjectGroupID, " +
+                "RateUnitID, CodePrefix, CodeNo, BrandID, MappingCode, CustomerSpecific, VendorSpecific, ProjectGroupID, " +
                 "ProjectSpecific, UPCApplicable, AdditionalPerAllowed, RateInclusiveOfTax, AutoRequisitionOnLevel, PackVsStock, GPackVsPack, MultiDetLength, " +
                 "ItemTypeID, JewelryType, FinishAttributeInBOMMatrix, ProcessID, UniqueSerialNo, AllowChangeInRate, SkipStockChecking, Stage, " +
                 "GarmentItemType, AlternateItemID, AlternateQty, AllowZeroRate, MinRate, MaxRate, GarmentTypeID, MarkupRatePer, " +
