@@ -106,6 +106,17 @@ namespace SyreZa.Tests
             Assert.StartsWith("15/05/2026", (string)shown["LicDate"]);
         }
 
+        [Fact]
+        public void A_licence_whose_automatic_code_another_licence_holds_is_refused()
+        {
+            // The seeded licence holds LX/001; the series of the prefix LX/ hands out 1 first.
+            JObject second = Data("SaveUpdate_ExportLicenseMaster", body: new { CommonInfo = new { ID = Guid.NewGuid().ToString(), Name = Unique("Advance licence"), MasterType = License, NewMode = true, FLName = "",
+                Code = new { Prefix = "LX/", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] }, LicDate = "15/05/2026", FileNo = "F-78", Amount = 1000.0, PortNo = "INNSA1", SaleStatus = 0 });
+
+            Assert.Equal("Duplicate Voucher No.", (string)second["Message"]);
+            Assert.Single(Rows("Select ID From MstLicense Where CodePrefix In ('LX/')"));
+        }
+
         private JObject EPGCLicence(string id, string number)
         {
             return Data("SaveUpdate_EPGCLicenseMaster", body: new { CommonInfo = Common(EPGCLicenseMaster, number, id), LicDate = "15/05/2026", AuthorisationDate = "16/05/2026", ValidUptoDate = "15/05/2028",
