@@ -565,5 +565,17 @@ namespace SyreZa.Tests
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["MiscValue1"]);
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["TotalEarning"]);
         }
+
+        [Fact]
+        public void An_employee_whose_salary_is_on_hold_is_left_out_of_the_payroll_process()
+        {
+            const string held = "5a7e0000-0000-4000-8000-000000000a06";
+            Ok(m_Host.Call(Service, "Save_EmployeeOnHold", "EmpID=" + held, new[] { new { FromDate = "01/04/2026", ToDate = "30/04/2026", Reason = "Inquiry", HoldFor = 0 } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=4&Year=2026&IsProcess=true", AllEmployees));
+
+            Assert.Contains(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
+            Assert.DoesNotContain(rows, r => (string)r["EmpInfo"]["ID"] == held);
+        }
     }
 }
