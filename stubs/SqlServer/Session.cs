@@ -115,17 +115,15 @@ CREATE OR REPLACE VIEW sys.databases AS
   SELECT coalesce(s.name, n.nspname)::citext AS name, n.oid::int AS database_id
   FROM pg_namespace n LEFT JOIN public.sqlserver_names s ON s.lower_name = n.nspname
   WHERE n.nspname NOT IN ('public', 'sys', 'information_schema') AND n.nspname NOT LIKE 'pg\_%';
--- sysobjects: the tables of the current database, as SQL Server's old catalog view gives them
-CREATE OR REPLACE VIEW public.sysobjects AS
-  SELECT c.oid::int AS id, coalesce(s.name, c.relname)::citext AS name, 'U'::citext AS xtype
-  FROM pg_class c LEFT JOIN public.sqlserver_names s ON s.lower_name = c.relname
-  WHERE c.relkind = 'r' AND c.relnamespace = (SELECT oid FROM pg_namespace WHERE nspname = current_schema());
 -- sys.tables, syscolumns, sys.indexes: the tables of the current database (schema) with their columns, each column's
 -- SQL Server type code (xtype) and the primary key, as SQL Server's catalog views give them
 CREATE OR REPLACE VIEW sys.tables AS
   SELECT coalesce(s.name, c.relname)::citext AS name, c.oid::int AS object_id, 'U'::citext AS type
   FROM pg_class c LEFT JOIN public.sqlserver_names s ON s.lower_name = c.relname
   WHERE c.relkind = 'r' AND c.relnamespace = current_schema()::regnamespace;
+-- sysobjects: the same tables, as SQL Server's old catalog view gives them
+CREATE OR REPLACE VIEW public.sysobjects AS
+  SELECT object_id AS id, name, type AS xtype FROM sys.tables;
 CREATE OR REPLACE VIEW public.syscolumns AS
   SELECT a.attrelid::int AS id, coalesce(s.name, a.attname)::citext AS name, a.attnum::int AS colid,
     (CASE t.typname WHEN 'uuid' THEN 36 WHEN 'date' THEN 40 WHEN 'sqltinyint' THEN 48 WHEN 'int2' THEN 52 WHEN 'int4' THEN 56
