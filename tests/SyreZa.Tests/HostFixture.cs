@@ -34,6 +34,9 @@ namespace SyreZa.Tests
         public HostFixture()
         {
             Root = FindRoot();
+            // A process left from an earlier run on one of these ports would answer in place of this run's own.
+            foreach (int port in new[] { SqlPort, GeocodePort, 8080 })
+                Assert.False(PortAnswers(port), "port " + port + " is held by another process");
             // Each run starts from an empty database: the stand-in creates the schema from db/.
             Run("psql", "-h 127.0.0.1 -U syreza -d postgres -q -c \"DROP DATABASE IF EXISTS syreza_test WITH (FORCE)\" -c \"CREATE DATABASE syreza_test\"");
             string pg = "Host=127.0.0.1;Port=5432;Username=syreza;Password=syreza;Database=syreza_test";
@@ -77,6 +80,12 @@ namespace SyreZa.Tests
             info.EnvironmentVariables["PGPASSWORD"] = "syreza";
             using (Process process = Process.Start(info))
                 process.WaitForExit();
+        }
+
+        private static bool PortAnswers(int port)
+        {
+            try { using (var c = new System.Net.Sockets.TcpClient()) { c.Connect("127.0.0.1", port); return true; } }
+            catch (System.Net.Sockets.SocketException) { return false; }
         }
 
         private static void WaitForPort(int port)
