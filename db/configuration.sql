@@ -162,8 +162,8 @@ CREATE TABLE PermissionMaster (
 );
 GO
 
--- Saved layouts of the master lists and edit lists (ListKind 1 master list, 2 edit list; Type the list or
--- document) and their columns.
+-- Saved layouts of the master lists and edit lists (ListKind: LANRERIAListType, 1 master list, 2 edit list;
+-- Type the list or document) and their columns.
 CREATE TABLE ConListView (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     ListKind int NOT NULL,
@@ -418,6 +418,16 @@ CREATE TABLE ConDocumentSetup (
 );
 GO
 
+-- The users alerted on the dashboard when a document (ObjectID) is entered (AlertType 0) or edited (1), per division.
+CREATE TABLE ConDashboardAlert (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    ObjectID int NOT NULL,
+    UserID uniqueidentifier NULL,
+    AlertType int NULL
+);
+GO
+
 -- A user's own (custom) menu.
 CREATE TABLE UserObject (
     ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
@@ -469,7 +479,38 @@ CREATE TABLE ConBriefcase (
 );
 GO
 
+-- Payroll posting ledgers (HR payroll GL setup): per pay component (CompIndex, LANRERIAPayExtraComponent) and master
+-- (branch, division or department, as the payroll setup's PostingGLBasedOn says), the salary and wages GL/SL.
+CREATE TABLE PayMapPostingGL (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    CompIndex int NOT NULL,
+    CompName nvarchar(200) NULL,
+    MapMasterID uniqueidentifier NULL,
+    SalGLID uniqueidentifier NULL,
+    SalSLID uniqueidentifier NULL,
+    WagGLID uniqueidentifier NULL,
+    WagSLID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL
+);
+GO
+
 USE LANRERIACompany;
+GO
+
+-- Report launchers of a document (ObjectID): a named link to a report (TargetObjectID, TargetReportID, TargetViewID),
+-- one row per document control whose value it passes (TargetControlName, ValueType/ValueTypeValue:
+-- LANRERIAReportLauncherValueType).
+CREATE TABLE ConReportLauncher (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    LauncherName nvarchar(200) NULL,
+    TargetObjectID int NULL,
+    TargetReportID uniqueidentifier NULL,
+    TargetViewID uniqueidentifier NULL,
+    TargetControlName nvarchar(200) NULL,
+    ValueType nvarchar(100) NULL,
+    ObjectID int NOT NULL,
+    ValueTypeValue int NULL
+);
 GO
 
 -- The mobile devices registered for the companies: one row per device and user it serves (UserID empty: all).
@@ -521,13 +562,13 @@ CREATE TABLE ConUIGridColumn (
 GO
 
 -- The master lists the Excel import looks names up in (FWImportFunction.GetID reads ID, Name, Code and, for items,
--- MappingCode): ListKind 3 (LANRERIAListType.List, as the list data reads them), Type the LANRERIAMasterListType.
+-- MappingCode): ListKind 1 (LANRERIAListType.List, as the list data reads them), Type the LANRERIAMasterListType.
 INSERT INTO ConListView (ID, ListKind, Type, Name, IDColumn, AllColumn, FromClause, WhereClause, IsCompDB, TableName) VALUES
-    ('7e5d0000-0000-4000-8000-000000000055', 3, 55, 'Item', 'MstItem.ID', 'MstItem.Name, MstItem.Code, MstItem.MappingCode', 'From MstItem', 'Where 1 = 1', 0, 'MstItem'),
-    ('7e5d0000-0000-4000-8000-000000000059', 3, 59, 'Ledger', 'MstLedger.ID', 'MstLedger.Name, MstLedger.Code', 'From MstLedger', 'Where 1 = 1', 0, 'MstLedger'),
-    ('7e5d0000-0000-4000-8000-000000000061', 3, 61, 'Sub Ledger', 'MstSubLedger.ID', 'MstSubLedger.Name, MstSubLedger.Code', 'From MstSubLedger', 'Where 1 = 1', 0, 'MstSubLedger'),
-    ('7e5d0000-0000-4000-8000-000000000068', 3, 68, 'Sub Party', 'MstBusinessPartnerSub.ID', 'MstBusinessPartnerSub.Name, MstBusinessPartnerSub.Code', 'From MstBusinessPartnerSub', 'Where 1 = 1', 0, 'MstBusinessPartnerSub'),
-    ('7e5d0000-0000-4000-8000-000000000320', 3, 320, 'Party', 'MstBusinessPartner.ID', 'MstBusinessPartner.Name, MstBusinessPartner.Code', 'From MstBusinessPartner', 'Where 1 = 1', 0, 'MstBusinessPartner');
+    ('7e5d0000-0000-4000-8000-000000000055', 1, 55, 'Item', 'MstItem.ID', 'MstItem.Name, MstItem.Code, MstItem.MappingCode', 'From MstItem', 'Where 1 = 1', 0, 'MstItem'),
+    ('7e5d0000-0000-4000-8000-000000000059', 1, 59, 'Ledger', 'MstLedger.ID', 'MstLedger.Name, MstLedger.Code', 'From MstLedger', 'Where 1 = 1', 0, 'MstLedger'),
+    ('7e5d0000-0000-4000-8000-000000000061', 1, 61, 'Sub Ledger', 'MstSubLedger.ID', 'MstSubLedger.Name, MstSubLedger.Code', 'From MstSubLedger', 'Where 1 = 1', 0, 'MstSubLedger'),
+    ('7e5d0000-0000-4000-8000-000000000068', 1, 68, 'Sub Party', 'MstBusinessPartnerSub.ID', 'MstBusinessPartnerSub.Name, MstBusinessPartnerSub.Code', 'From MstBusinessPartnerSub', 'Where 1 = 1', 0, 'MstBusinessPartnerSub'),
+    ('7e5d0000-0000-4000-8000-000000000320', 1, 320, 'Party', 'MstBusinessPartner.ID', 'MstBusinessPartner.Name, MstBusinessPartner.Code', 'From MstBusinessPartner', 'Where 1 = 1', 0, 'MstBusinessPartner');
 GO
 INSERT INTO ConListViewColumn (ID, ListViewID, Name, Caption, Width, Sequence) VALUES
     ('7e5d0001-0000-4000-8000-000000000055', '7e5d0000-0000-4000-8000-000000000055', 'Name', 'Item', 200, 1),

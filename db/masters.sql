@@ -2239,10 +2239,12 @@ CREATE TABLE MapItemStockLevel (
     Extra5 nvarchar(100) NULL, SubItemID uniqueidentifier NULL
 );
 
--- GL mapping of items (per branch or other master, by mapping type): the GL/SL sales or purchases post to, and for returns.
+-- GL mapping of items (per branch or other master, by mapping type): the GL/SL sales or purchases post to, and for returns;
+-- rows without item and master are the default ledgers (LANRERIADefaultLedger), by division when the setup says so.
 CREATE TABLE MapItemGL (
     ItemID uniqueidentifier NULL, MapMasterID uniqueidentifier NULL, GLID uniqueidentifier NULL, SLID uniqueidentifier NULL,
-    ReturnGLID uniqueidentifier NULL, ReturnSLID uniqueidentifier NULL, Type int NULL, TypeName nvarchar(100) NULL
+    ReturnGLID uniqueidentifier NULL, ReturnSLID uniqueidentifier NULL, Type int NULL, TypeName nvarchar(100) NULL,
+    DivisionID uniqueidentifier NULL
 );
 
 -- Key ratios (named calculations over ledger balances).
@@ -2571,10 +2573,14 @@ CREATE TABLE MstRateTransaction (
 );
 
 -- Attribute set-up: the caption each attribute slot (DocumentType: LANRERIADocumentBased.ItemAttrib1-10, ...) takes,
--- per item group (GroupID) and menu type (Type), in its Sequence.
+-- per item group (GroupID) and menu type (Type), in its Sequence; also a document's UDFs (Type the document, per
+-- DivisionID) and master UDFs. ParentID: the list a value is picked from (LANRERIAMasterListType).
 CREATE TABLE ConAttributeConfig (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Type int NULL, GroupID uniqueidentifier NULL, DocumentType int NULL,
-    Sequence int NULL, AttribCaption nvarchar(200) NULL
+    Sequence int NULL, AttribCaption nvarchar(200) NULL, DependOn int NULL, DependOnName nvarchar(100) NULL, ApplicableFor int NULL,
+    DocumentTypeName nvarchar(100) NULL, FieldType int NULL, AskInDoc int NULL, ApplicableInChild int NULL, AllowBlank int NULL,
+    Length float NULL, DivisionID uniqueidentifier NULL, Axis int NULL, OptionForMatrix int NULL, PartOfUPC int NULL,
+    ControlWidth int NULL, ParentID int NULL
 );
 
 -- Tax codes of an item for a branch/party/... (MapMasterID, Type: what the mapping is for), by form of sale.

@@ -51,7 +51,7 @@ namespace LANRERIAIntUtility
         EasyData = MainDatabase,
         FCA = MainDatabase,
         FCADB = MainDatabase,
-        FCAGLFetch_CORE = MainDatabase,
+        FCAGLFetch_CORE = CompanyDatabase,
         FC_Dynamic = MainDatabase,
         FC_Generic = MainDatabase,
         FWMasterDb = MainDatabase,

@@ -4,9 +4,9 @@ namespace LANRERIAIntUtility
 {
     public enum LANRERIAListType
     {
-        EditList = 1,
-        MasterList = 2,
-        List = 3,
-        Edit = 4
+        MasterList = 1,
+        EditList = 2,
+        List = MasterList,
+        Edit = EditList
     }
 }

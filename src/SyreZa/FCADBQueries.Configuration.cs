@@ -138,6 +138,23 @@ namespace SyreZa
                 + " Order By ConBillingSetup.Sequence "));
             #endregion
 
+            #region Default and payroll posting ledgers
+            // {0} division id: the payroll posting ledgers of each pay component and master, with their names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayPostingGLMapping, new LANRERIAQuery(" Select Mapping.CompIndex, Mapping.MapMasterID, Mapping.SalGLID, Mapping.SalSLID, Mapping.WagGLID, Mapping.WagSLID, "
+                + " SalLedger.Name As SalGLName, SalSubLedger.Name As SalSLName, WagLedger.Name As WagGLName, WagSubLedger.Name As WagSLName, "
+                + " ISNULL(MstBranch.Name, '') + ISNULL(MstDivision.Name, '') + ISNULL(MstDept.Name, '') As MapMasterName "
+                + " From PayMapPostingGL Mapping "
+                + " Left Outer Join MstLedger SalLedger On SalLedger.ID = Mapping.SalGLID "
+                + " Left Outer Join MstSubLedger SalSubLedger On SalSubLedger.ID = Mapping.SalSLID "
+                + " Left Outer Join MstLedger WagLedger On WagLedger.ID = Mapping.WagGLID "
+                + " Left Outer Join MstSubLedger WagSubLedger On WagSubLedger.ID = Mapping.WagSLID "
+                + " Left Outer Join MstBranchWarehouse MstBranch On MstBranch.ID = Mapping.MapMasterID "
+                + " Left Outer Join MstDivision On MstDivision.ID = Mapping.MapMasterID "
+                + " Left Outer Join PayMstCommon MstDept On MstDept.ID = Mapping.MapMasterID "
+                + " Where Mapping.DivisionID = '{0}' "
+                + " Order By Mapping.CompIndex, Mapping.MapMasterID "));
+            #endregion
+
             #region List views
             // {0} the list (LANRERIAMasterListType, or the document for an edit list), {1} its kind (LANRERIAListType):
             // the layout with one row per column.
@@ -195,6 +212,20 @@ namespace SyreZa
                 + " Convert(nvarchar(36), ISNULL(ConDocumentSetup.UserID, '00000000-0000-0000-0000-000000000000')) As UserID, Convert(nvarchar(36), ConDocumentSetup.DivisionID) As DivisionID, UserMaster.UserName "
                 + " From ConDocumentSetup Left Outer Join {3}..UserMaster On UserMaster.ID = ConDocumentSetup.UserID "
                 + " Where ConDocumentSetup.ObjectID = {2} And ConDocumentSetup.DivisionID In ('{0}', '{1}') "));
+
+            // {0} the document whose UDFs are kept (LANRERIAConvert.GetDocumentUDFBasedOnMenuItem), {1} division, {2} the
+            // document asked for: its UDF captions in order.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectEntryAttribute, new LANRERIAQuery(" Select ID, Sequence, AttribCaption, ApplicableInChild, FieldType, AllowBlank "
+                + " From ConAttributeConfig Where Type = {0} And DivisionID = '{1}' Order By Sequence "));
+
+            // {0} document: its report launchers, one row per control passed, with the report's and view's names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayReportLauncherConfiguration, new LANRERIAQuery(" Select ConReportLauncher.LauncherName, ConReportLauncher.TargetObjectID, "
+                + " ConReportLauncher.TargetReportID, RptDataReportMaster.ReportName As TargetReportName, ConReportLauncher.TargetViewID, RptDataViewDetail.ViewName As TargetViewName, "
+                + " ConReportLauncher.TargetControlName, ConReportLauncher.ValueTypeValue "
+                + " From ConReportLauncher "
+                + " Left Outer Join RptDataReportMaster On RptDataReportMaster.ID = ConReportLauncher.TargetReportID "
+                + " Left Outer Join RptDataViewDetail On RptDataViewDetail.ID = ConReportLauncher.TargetViewID "
+                + " Where ConReportLauncher.ObjectID = {0} Order By ConReportLauncher.LauncherName "));
             #endregion
 
             #region Mail distribution lists and notifications
@@ -344,6 +375,40 @@ namespace SyreZa
             // document's narration row.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateNarrationConfig, new LANRERIAQuery(" Delete From ConDocumentSetup Where ObjectID = {0} And Type = {1} And DivisionID = {3}; "
                 + " Insert Into ConDocumentSetup (ID, ObjectID, Type, Value, UserID, DivisionID) Values (NEWID(), {0}, {1}, {2}, '00000000-0000-0000-0000-000000000000', {3}) "));
+
+            // {0} document, {1} user (empty id: the document's own row), {2} value, {3} kind (LANRERIADocumentControlType),
+            // {4} division: one row per document, kind, user and division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDocumentSetup, new LANRERIAQuery(" Delete From ConDocumentSetup Where ObjectID = {0} And Type = {3} And DivisionID = {4} "
+                + " And ISNULL(UserID, '00000000-0000-0000-0000-000000000000') = {1}; "
+                + " Insert Into ConDocumentSetup (ID, ObjectID, Type, Value, UserID, DivisionID) Values (NEWID(), {0}, {3}, {2}, {1}, {4}) "));
+
+            // {0} division, {1} document: the users alerted on its new and edited entries.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteDashboardAlertConfig, new LANRERIAQuery(" Delete From ConDashboardAlert Where DivisionID = {0} And ObjectID = {1} "));
+
+            // {0} division, {1} document, {2} user, {3} 0 on a new entry, 1 on an edit.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDashboardAlertConfig, new LANRERIAQuery(" Insert Into ConDashboardAlert (ID, DivisionID, ObjectID, UserID, AlertType) Values (NEWID(), {0}, {1}, {2}, {3}) "));
+
+            // {0} menu type, {1} group: the attribute slots of a group.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteConAttributeConfig, new LANRERIAQuery(" Delete From ConAttributeConfig Where Type = {0} And ISNULL(GroupID, '00000000-0000-0000-0000-000000000000') = Convert(uniqueidentifier, ISNULL({1}, '00000000-0000-0000-0000-000000000000')) "));
+
+            // {0} menu type or document, {1} division (none: the rows kept for no division).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteGLConAttributeConfig, new LANRERIAQuery(" Delete From ConAttributeConfig Where Type = {0} And ISNULL(DivisionID, '00000000-0000-0000-0000-000000000000') = Convert(uniqueidentifier, ISNULL({1}, '00000000-0000-0000-0000-000000000000')) "));
+
+            // {0} ID, {1} menu type or document, {2} group, {3} sequence, {4} caption, {5} what it depends on, {6} its name,
+            // {7} applicable for, {8} document attribute slot, {9} its name, {10} field type, {11} asked in documents,
+            // {12} applicable in child, {13} blank allowed, {14} length, {15} division, {16} axis, {17} matrix option,
+            // {18} part of the UPC, {19} control width, {20} the list a value is picked from.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConAttributeConfig, new LANRERIAQuery(" Insert Into ConAttributeConfig (ID, Type, GroupID, Sequence, AttribCaption, DependOn, DependOnName, "
+                + " ApplicableFor, DocumentType, DocumentTypeName, FieldType, AskInDoc, ApplicableInChild, AllowBlank, Length, DivisionID, Axis, OptionForMatrix, PartOfUPC, ControlWidth, ParentID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}) "));
+
+            // {0} document: its report launchers.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteReportLauncherConfiguration, new LANRERIAQuery(" Delete From ConReportLauncher Where ObjectID = {0} "));
+
+            // {0} ID, {1} launcher, {2} target menu entry, {3} report, {4} view, {5} control passed, {6} value kind's name,
+            // {7} document, {8} value kind.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportLauncherConfiguration, new LANRERIAQuery(" Insert Into ConReportLauncher (ID, LauncherName, TargetObjectID, TargetReportID, TargetViewID, "
+                + " TargetControlName, ValueType, ObjectID, ValueTypeValue) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
             #endregion
 
             #region Menus and group permissions
@@ -371,6 +436,27 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBillingSetup, new LANRERIAQuery(" Insert Into ConBillingSetup (ID, DivisionID, Type, TypeName, Sequence, Component, CompAlias, CompIndex, ItemWise, RoundOff, "
                 + " DefRate, Calculation, AddDeduct, SepLedger, GLID, SLID, QtyAmt, UserWiseChange, RateDecimal, Description, CapitalGoodsGLID, CapitalGoodsSLID, InclusiveInRate) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
+            #endregion
+
+            #region Default and payroll posting ledgers
+            // {0} a division filter the caller builds (" And DivisionID = '..'", or nothing): the default ledgers, the
+            // rows of MapItemGL without item and master.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapDefaultGLMapping, new LANRERIAQuery(" Delete From MapItemGL Where ItemID Is Null And MapMasterID Is Null {0} "));
+
+            // {0} item, {1} master (empty: a default ledger, kept as no item and no master), {2} GL, {3} SL, {4} return GL,
+            // {5} return SL (empty ids: none), {6} the default ledger (LANRERIADefaultLedger), {7} its name, {8} division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDefaultGL, new LANRERIAQuery(" Insert Into MapItemGL (ItemID, MapMasterID, GLID, SLID, ReturnGLID, ReturnSLID, Type, TypeName, DivisionID) "
+                + " Values (Convert(uniqueidentifier, NullIf({0}, '00000000-0000-0000-0000-000000000000')), Convert(uniqueidentifier, NullIf({1}, '00000000-0000-0000-0000-000000000000')), "
+                + " Convert(uniqueidentifier, NullIf({2}, '')), Convert(uniqueidentifier, NullIf({3}, '')), "
+                + " Convert(uniqueidentifier, NullIf({4}, '00000000-0000-0000-0000-000000000000')), Convert(uniqueidentifier, NullIf({5}, '00000000-0000-0000-0000-000000000000')), {6}, {7}, {8}) "));
+
+            // {0} division id: its payroll posting ledgers.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayPostingGL, new LANRERIAQuery(" Delete From PayMapPostingGL Where DivisionID = {0} "));
+
+            // {0} ID, {1} pay component (LANRERIAPayExtraComponent), {2} its name, {3} master, {4} salary GL, {5} salary SL,
+            // {6} wages GL, {7} wages SL, {8} division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayPostingGL, new LANRERIAQuery(" Insert Into PayMapPostingGL (ID, CompIndex, CompName, MapMasterID, SalGLID, SalSLID, WagGLID, WagSLID, DivisionID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
             #endregion
 
             #region List views and grid columns

@@ -545,5 +545,80 @@ namespace SyreZa.Tests
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Equal("iVBORw0KGgo=", (string)JObject.Parse((string)ret["JsonDataTable"])["ImageData"]);
         }
+
+        // A layout saved as a master list (kind 1, LANRERIAMasterListType.MLT_Currency 17) or an edit list (kind 2,
+        // LANRERIAMenuMaster.Sales_Quotation 752) is what the list and edit-list reads give back.
+        [Theory]
+        [InlineData(1, 17, "DisplayListviewConfiguration", "listViewType=MLT_Currency")]
+        [InlineData(2, 752, "DisplayEditListConfiguration", "ObjectType=Sales_Quotation")]
+        public void A_list_layout_comes_back_as_saved(int kind, int list, string display, string query)
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var layout = new { ID = id, MasterList_EditList = kind, ListType = list, IDColumn = "ID", AllColumn = "Name", FromClause = "From MstCurrency", TransferColumn = "Name",
+                ColumnDetail = new[] { new { ID = System.Guid.NewGuid().ToString(), Name = "Name", Caption = "Currency", Width = 150 } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_ListViewConfiguration", body: layout);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, display, query);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(id, (string)shown["ID"], true);
+            Assert.Equal("Currency", (string)shown["ColumnDetail"][0]["Caption"]);
+            Assert.Equal("From MstCurrency", (string)shown["FromClause"]);
+        }
+
+        [Fact]
+        public void The_default_ledgers_come_back_as_saved()
+        {
+            JArray before = Rows(m_Host.Call(Service, "Display_DefaultGLSetup"));
+            JArray setup = (JArray)before.DeepClone();
+            // LANRERIADefaultLedger.Advance (1) on the seeded ledger Office Rent.
+            setup.Single(g => (int)g["GLType"] == 1)["GL"]["id"] = "5a7e0000-0000-4000-8000-00000000da01";
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DefaultGLSetup", body: setup);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            JArray shown = Rows(m_Host.Call(Service, "Display_DefaultGLSetup"));
+            Assert.Equal("Office Rent", (string)shown.Single(g => (int)g["GLType"] == 1)["GL"]["name"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_DefaultGLSetup", body: before)["ReturnCode"]);
+        }
+
+        [Fact]
+        public void The_payroll_posting_ledgers_come_back_as_saved()
+        {
+            // LANRERIAPayExtraComponent.EarnedAllowanceFour (4): salaries post to Office Rent, wages to Rent.
+            var none = new { id = "", name = "" };
+            var setup = new[] { new { Component = 4, ComponentName = "Allowance 4", MapMaster = none, SalaryGL = new { id = "5a7e0000-0000-4000-8000-00000000da01", name = "" }, SalarySL = none,
+                WagesGL = new { id = "5a7e0000-0000-4000-8000-00000000da02", name = "" }, WagesSL = none } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_HRPayrollGLSetup", body: setup);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            JToken shown = Rows(m_Host.Call(Service, "Display_HRPayrollGLSetup")).Single(c => (int)c["Component"] == 4);
+            Assert.Equal("Office Rent", (string)shown["SalaryGL"]["name"]);
+            Assert.Equal("Rent", (string)shown["WagesGL"]["name"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_HRPayrollGLSetup", body: new object[0])["ReturnCode"]);
+        }
+
+        [Fact]
+        public void A_document_UDF_and_report_launcher_come_back_as_saved()
+        {
+            var none = new { id = "", name = "" };
+            var setup = new
+            {
+                ListDocumentSetup = new object[0], ListUserSetup = new object[0],
+                ListDocumentUDFSetup = new[] { new { Index = 0, Applicable = true, Description = "Site", FieldType = 0, AllowBlank = false } },
+                ListReportLauncherSetup = new[] { new { Name = "Party ledger", TargetObject = Sales, TargetReport = none, TargetView = none, TargetControls = new[] { new { Name = "Party", ValueType = 0 } } } }
+            };
+
+            JObject saved = m_Host.Call(Service, "Save_DocumentSetup", "DocumentType=Sales_Quotation", setup);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_DocumentSetup", "DocumentType=Sales_Quotation");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Site", (string)shown["ListDocumentUDFSetup"][0]["Description"]);
+            Assert.True((bool)shown["ListDocumentUDFSetup"][0]["Applicable"]);
+            Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
+        }
     }
 }
