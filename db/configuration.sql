@@ -479,6 +479,19 @@ CREATE TABLE ConBriefcase (
 );
 GO
 
+-- Outside integrations (Type: AbIntegrationType) per division, bank and user: the settings JSON and whether it runs
+-- (Status: FCAICICI_Text Start/Stop). Bank and user are kept as text, empty when the setting is for none.
+CREATE TABLE ConIntegrationConfig (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    DivisionID nvarchar(50) NOT NULL,
+    BankID nvarchar(50) NULL,
+    UserID nvarchar(50) NULL,
+    IntType int NOT NULL,
+    ConfigValue nvarchar(max) NULL,
+    Status nvarchar(20) NULL
+);
+GO
+
 -- Payroll posting ledgers (HR payroll GL setup): per pay component (CompIndex, LANRERIAPayExtraComponent) and master
 -- (branch, division or department, as the payroll setup's PostingGLBasedOn says), the salary and wages GL/SL.
 CREATE TABLE PayMapPostingGL (

@@ -20,7 +20,7 @@ namespace SyreZa
                 {
                     return FWUtilityFunction.ReturnWithQuery(obj2);
                 }
-                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, new SetDataInfo(DatabaseType.FCA, LANRERIASetQuerySubType.UpdateIntegrationConfigStatus, new QueryParamML[] { new QueryParamML(ParamTypeML.INT, extendedData.division_id, 0), new QueryParamML(ParamTypeML.INT, bank_id, 0), new QueryParamML(ParamTypeML.INT, user_id, 0), new QueryParamML(ParamTypeML.TINYINT, IntType.GetHashCode(), 0), new QueryParamML(ParamTypeML.STRING, FCAICICI_Text.IntegrationConfig.ToString(), 0), new QueryParamML(ParamTypeML.STRING, Status, 0) })));
+                return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, new SetDataInfo(DatabaseType.FCA, LANRERIASetQuerySubType.UpdateIntegrationConfigStatus, new QueryParamML[] { new QueryParamML(ParamTypeML.STRING, extendedData.division_id, 0), new QueryParamML(ParamTypeML.STRING, bank_id, 0), new QueryParamML(ParamTypeML.STRING, user_id, 0), new QueryParamML(ParamTypeML.TINYINT, IntType.GetHashCode(), 0), new QueryParamML(ParamTypeML.STRING, FCAICICI_Text.IntegrationConfig.ToString(), 0), new QueryParamML(ParamTypeML.STRING, Status, 0) })));
             }
             catch (Exception exception)
             {

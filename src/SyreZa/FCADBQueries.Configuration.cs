@@ -226,6 +226,19 @@ namespace SyreZa
                 + " Left Outer Join RptDataReportMaster On RptDataReportMaster.ID = ConReportLauncher.TargetReportID "
                 + " Left Outer Join RptDataViewDetail On RptDataViewDetail.ID = ConReportLauncher.TargetViewID "
                 + " Where ConReportLauncher.ObjectID = {0} Order By ConReportLauncher.LauncherName "));
+
+            // The attribute and UDF set-ups kept in ConAttributeConfig, by menu type: {0} a filter the caller builds
+            // (" And Sequence = n", " And DocumentType In (..)"), or for master UDFs {0} the LANRERIAMasterUDFType.
+            const string AttributeColumns = " Select ID, GroupID, Sequence, AttribCaption, DependOn, ApplicableFor, DocumentType, FieldType, AskInDoc, AllowBlank, ParentID From ConAttributeConfig ";
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLedgerAttributeProperty, new LANRERIAQuery(AttributeColumns
+                + " Where Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_JOURNAL_ATTRIBUTE_DEFINITION.GetHashCode() + " {0} Order By Sequence "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectLedgerMDAttributeProperty, new LANRERIAQuery(AttributeColumns
+                + " Where Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_JAA_ATTRIBUTE_DEFINITION.GetHashCode() + " {0} Order By Sequence "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMasterUDFConfig, new LANRERIAQuery(AttributeColumns + " Where Type = {0} Order By Sequence "));
+
+            // {0} division, {1} integration (AbIntegrationType), {2} bank and user filter the caller builds.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayIntegrationConfig, new LANRERIAQuery(" Select ConfigValue, Status From ConIntegrationConfig "
+                + " Where DivisionID = '{0}' And IntType = {1} {2} "));
             #endregion
 
             #region Mail distribution lists and notifications
@@ -457,6 +470,18 @@ namespace SyreZa
             // {6} wages GL, {7} wages SL, {8} division.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayPostingGL, new LANRERIAQuery(" Insert Into PayMapPostingGL (ID, CompIndex, CompName, MapMasterID, SalGLID, SalSLID, WagGLID, WagSLID, DivisionID) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}) "));
+            #endregion
+
+            #region Integrations
+            // {0} division, {1} bank, {2} user, {3} integration (AbIntegrationType), {4} what is kept (FCAICICI_Text.ConfigJson:
+            // the settings; IntegrationConfig: the status), {5} its value.
+            const string IntegrationKey = " Where DivisionID = {0} And ISNULL(BankID, '') = ISNULL({1}, '') And ISNULL(UserID, '') = ISNULL({2}, '') And IntType = {3} ";
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveIntegrationConfig, new LANRERIAQuery(" Update ConIntegrationConfig Set ConfigValue = {5} " + IntegrationKey + "; "
+                + " Insert Into ConIntegrationConfig (ID, DivisionID, BankID, UserID, IntType, ConfigValue) Select NEWID(), {0}, ISNULL({1}, ''), ISNULL({2}, ''), {3}, {5} "
+                + " Where Not Exists (Select ID From ConIntegrationConfig " + IntegrationKey + ") "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateIntegrationConfigStatus, new LANRERIAQuery(" Update ConIntegrationConfig Set Status = {5} " + IntegrationKey + "; "
+                + " Insert Into ConIntegrationConfig (ID, DivisionID, BankID, UserID, IntType, Status) Select NEWID(), {0}, ISNULL({1}, ''), ISNULL({2}, ''), {3}, {5} "
+                + " Where Not Exists (Select ID From ConIntegrationConfig " + IntegrationKey + ") "));
             #endregion
 
             #region List views and grid columns

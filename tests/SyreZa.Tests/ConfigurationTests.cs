@@ -620,5 +620,49 @@ namespace SyreZa.Tests
             Assert.True((bool)shown["ListDocumentUDFSetup"][0]["Applicable"]);
             Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
         }
+
+        [Fact]
+        public void The_attendance_UDFs_come_back_as_saved()
+        {
+            var udfs = new[] { new { ID = System.Guid.NewGuid().ToString(), Sequence = 1, Description = "Shift", FieldType = 0, AllowBlank = true, AskInDoc = true } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_MasterUDF", "MasterUDFType=Attendance", udfs);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_MasterUDF", "MasterUDFType=Attendance")).Single();
+            Assert.Equal("Shift", (string)shown["Description"]);
+            Assert.True((bool)shown["AskInDoc"]);
+        }
+
+        [Fact]
+        public void The_ledger_attributes_come_back_as_saved()
+        {
+            var attributes = new[] { new { ID = System.Guid.NewGuid().ToString(), Sequence = 1, Description = "Cost centre", AllowBlank = true } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_GLAttributeSetup", body: attributes);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_GLAttributeSetup")).Single();
+            Assert.Equal("Cost centre", (string)shown["Description"]);
+            Assert.Equal(1, (int)shown["Sequence"]);
+        }
+
+        [Fact]
+        public void The_settings_and_status_of_an_integration_come_back_as_saved()
+        {
+            const string Shopify = "bank_id=&user_id=&IntType=SHOPIFY";
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_Integration_Config", Shopify + "&JSONData=" + System.Uri.EscapeDataString("{\"shop\":\"demo\"}"));
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            JObject started = m_Host.Call(Service, "Update_Integration_ConfigStatus", Shopify + "&Status=Start");
+            Assert.True((int)started["ReturnCode"] == NoError, (string)started["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_Integration_Config", Shopify);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("{\"shop\":\"demo\"}", (string)shown["config_value"]);
+            // LANRERIAIntegrationConfigStatus.start.
+            Assert.Contains((string)shown["status"], new[] { "2", "start" });
+        }
     }
 }
