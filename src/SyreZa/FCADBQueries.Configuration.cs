@@ -303,6 +303,13 @@ namespace SyreZa
             // {0} user (or user group) id: the masters the user may use, by kind (Type: LANRERIAUserVsAllowedMaster).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelRights, new LANRERIAQuery(" Select ID, UserID, MapMasterID, Type From MapUserData Where UserID = '{0}' "));
 
+            // {0} user (or user group) id: the divisions the login offers, those the data-level rights allow, or all
+            // when the user has none allowed.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetDivisionListforUser, new LANRERIAQuery(" Select MstDivision.ID, MstDivision.Name, MstDivision.Code From MstDivision "
+                + " Where Exists (Select ID From MapUserData Where UserID = '{0}' And Type = " + LANRERIAUserVsAllowedMaster.ATMSystemData_DivisionMaster.GetHashCode() + " And MapMasterID = MstDivision.ID) "
+                + " Or Not Exists (Select ID From MapUserData Where UserID = '{0}' And Type = " + LANRERIAUserVsAllowedMaster.ATMSystemData_DivisionMaster.GetHashCode() + ") "
+                + " Order By MstDivision.Name "));
+
             // {0} user (or user group) id: the user's defaults (Type: UserWiseSetup) with their values.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserDataLevelDefaultRights, new LANRERIAQuery(" Select UserID, Type, ControlValue From Map_UserOtherData Where UserID = '{0}' "));
             #endregion

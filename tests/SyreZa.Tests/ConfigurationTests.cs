@@ -664,5 +664,13 @@ namespace SyreZa.Tests
             // LANRERIAIntegrationConfigStatus.start.
             Assert.Contains((string)shown["status"], new[] { "2", "start" });
         }
+
+        [Fact]
+        public void The_login_offers_the_divisions_of_the_user()
+        {
+            JToken division = Rows(m_Host.Call(Service, "GetDivisionListforUser")).Single();
+
+            Assert.Equal("Head Office", Field(division, "Name"));
+        }
     }
 }

@@ -22,3 +22,7 @@ INSERT INTO UserGroupMaster (ID, StringID, Description, UserType, Active, IsAdmi
 VALUES ('5a7e0000-0000-4000-8000-0000000000b1', 'Managers', 'Managers', 4, 1, 0);
 INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
 VALUES (744, 'Sales', 1, 0, 1, 'Menu', 0);
+
+-- The test division, as the login's division list names it.
+USE LANRERIAData;
+INSERT INTO MstDivision (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000000002', 'Head Office', 'HO');
