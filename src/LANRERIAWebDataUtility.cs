@@ -700,6 +700,8 @@ namespace SyreZa
                         }
 
                         strQuery = strQuery.Replace("LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER", "GetRowsINList");
+                        // FCA_QUERY_FORMAT* is the other version's name of the same placeholders (report and attendance queries)
+                        strQuery = strQuery.Replace("FCA_QUERY_FORMAT", "LANRERIA_QUERY_FORMAT");
                         if (strQuery.Contains("LANRERIA_QUERY_FORMAT")) strQuery = LANRERIAQueryUtility.BuildQuery(null, strQuery, out string[] _, null);
 
                         strQuery = ChangeQueryAsPerDBMode(strQuery);
