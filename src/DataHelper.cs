@@ -52,7 +52,7 @@ namespace SyreZa
         internal object m_ParamValue = null;
         internal QueryParamML(LANRERIAIntUtility.ParamTypeML paramType, object paramValue, int MaxLength = 0)
         {
-            if (paramType == LANRERIAIntUtility.ParamTypeML.Varchar)
+            if (paramType == LANRERIAIntUtility.ParamTypeML.Varchar && !(paramValue is object[]))
             {
                 // Turns the literal text "u000du000a" (no backslash) back into a real CR LF pair,
                 // so a line break that arrived escaped is stored as a line break again. Other text

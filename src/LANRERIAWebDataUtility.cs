@@ -403,6 +403,8 @@ namespace SyreZa
                                         return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Empty Query for " + item.setQuerySubType.ToString());
                                 }
 
+                                // A parameter holding an array (ParamTypeML.ARRAY) stands for its items, which fill consecutive placeholders
+                                item.objParameters = item.objParameters?.SelectMany(p => p.m_ParamValue is object[] ? ((object[])p.m_ParamValue).Select(v => new QueryParamML(p.m_ParamType, v)) : new[] { p }).ToArray();
                                 int iRetval = CheckAndModifyParametersForQuery(item.objParameters);
                                 if (iRetval != 0)
                                 {

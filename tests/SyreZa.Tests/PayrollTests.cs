@@ -32,6 +32,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_saved_payroll_setup_is_displayed_for_its_division()
+        {
+            Headers division = Headers.Seeded().With("division_id", "5a7e0000-0000-4000-8000-000000000a0d");
+            JObject setup = (JObject)Data(m_Host.Call("FWConfigurationService", "Display_CompanyPayrollSetup"));
+            setup["Statutory"]["ProfessionalTax"] = "175";
+            setup["PerquisiteList"][2]["Description"] = "Fuel";
+            Ok(m_Host.Call("FWConfigurationService", "Save_CompanyPayrollSetup", body: setup, headers: division));
+
+            JToken saved = Data(m_Host.Call("FWConfigurationService", "Display_CompanyPayrollSetup", headers: division));
+
+            Assert.Equal("175", (string)saved["Statutory"]["ProfessionalTax"]);
+            Assert.Equal("Fuel", (string)saved["PerquisiteList"][2]["Description"]);
+            Assert.Equal("Basic", (string)Assert.Single((JArray)saved["SalaryStructure"])["Description"]);
+        }
+
+        [Fact]
         public void Locked_payroll_months_are_kept_and_listed()
         {
             Ok(m_Host.Call(Service, "SaveUpdate_LockPayroll", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "05/05/2026" }, new { Month = 5, Year = 2026, FreezeOn = "05/06/2026" } }));
@@ -564,6 +580,7 @@ namespace SyreZa.Tests
             JToken row = Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["MiscValue1"]);
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["TotalEarning"]);
+            Assert.Equal(15500.0, (double)row["SalaryInfo"]["NetPayable"]);
         }
 
         [Fact]
