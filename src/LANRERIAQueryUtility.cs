@@ -1427,11 +1427,13 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ReceiptVoucher:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.PaymentVoucher:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.AdjustmentVoucher:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.JournalVoucher:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.DirectJournalVoucher:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.InputMaterialHelper:
                     switch (RetrievalInfoType)
                     {
                         case LANRERIAIntUtility.LANRERIARetrievalInfoType.Table:
+                        case LANRERIAIntUtility.LANRERIARetrievalInfoType.HDR:
                             return "EtJournalVoucher";
 
                         case LANRERIAIntUtility.LANRERIARetrievalInfoType.DetailTable:

@@ -68,6 +68,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_journal_dated_in_a_locked_period_is_refused()
+        {
+            Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "20/07/2026", PeriodTo = "22/07/2026" } });
+            try
+            {
+                var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1315, "21/07/2026", "Locked"), Detail = new[] { Line(RentLedger, 10, 0), Line(CashLedger, 0, 10) } });
+                Assert.Contains("Lock Period", (string)save["Message"]);
+            }
+            finally
+            {
+                Data("SaveUpdate_LockPeriod", body: new object[0]);
+            }
+        }
+
+        [Fact]
         public void A_lock_period_ending_before_it_starts_is_refused()
         {
             var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "30/04/2020", PeriodTo = "01/04/2020" } });
