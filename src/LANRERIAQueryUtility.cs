@@ -1894,6 +1894,7 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ProjectConfig:
                     return RetrievalInfoType == LANRERIAIntUtility.LANRERIARetrievalInfoType.Table ? "MstProject" : "";
 
+                case LANRERIAIntUtility.LANRERIAMenuMaster.GLEDGER_UPDATION:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LedgerConfig:
                     return "MstLedger";
 

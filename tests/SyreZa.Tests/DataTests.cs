@@ -541,6 +541,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Merging_a_ledger_moves_its_postings_to_the_other_and_drops_it()
+        {
+            // Seeded (Seed/data.sql): ledger ...da04 with a posting, merged into ...da05 (873: general ledger).
+            string oldLedger = "5a7e0000-0000-4000-8000-00000000da04", newLedger = "5a7e0000-0000-4000-8000-00000000da05";
+            var ret = Data("MergeMaster", "MasterType=873&OldMasterID=" + oldLedger + "&OldMasterParentID=&NewMasterID=" + newLedger + "&NewMasterParentID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(newLedger, (string)Rows("Select GLID From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da33')")[0]["glid"]);
+            Assert.Empty(Rows("Select ID From MstLedger Where ID IN ('" + oldLedger + "')"));
+        }
+
+        [Fact]
         public void A_pos_promotion_is_saved_and_displayed()
         {
             string id = Guid.NewGuid().ToString();

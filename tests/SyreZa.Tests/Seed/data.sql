@@ -28,9 +28,15 @@ INSERT INTO MstCurrency (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-00000000da24', 2039, 'Ledger', 0, '', 0, '', 1, 4, 0, 2, 0);
 
--- Two ledgers, the first to be merged into the second.
+-- Two ledgers.
 INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da01', 'L1', 'Office Rent', 2039);
 INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da02', 'L2', 'Rent', 2039);
+
+-- Two more ledgers, the first (with a posting of 40) to be merged into the second.
+INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da04', 'L4', 'Phone', 2039);
+INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da05', 'L5', 'Telephone', 2039);
+INSERT INTO EtTransactionMaster (ID, VID, DivisionID, VDate, GLID, Amount, DebitCredit)
+VALUES ('5a7e0000-0000-4000-8000-00000000da33', '5a7e0000-0000-4000-8000-00000000da34', '5a7e0000-0000-4000-8000-000000000002', '02/05/2026', '5a7e0000-0000-4000-8000-00000000da04', 40, 0);
 
 -- A bank ledger and a cheque payment of 300 posted on it (20/05/2026), not yet cleared.
 INSERT INTO MstLedger (ID, Code, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000da03', 'L3', 'State Bank', 2039);
