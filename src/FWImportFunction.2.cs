@@ -67,6 +67,9 @@ namespace SyreZa
             LineDetail.ReversalDivision.SetValue(LedgerInfoInput.DivisionID);
             LineDetail.Currency.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Currency, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.FCCode).ToString()), out strErrorInfo));
             LineDetail.ConversionRate = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.ConversionRate).ToString()));
+            // A line without its own currency and rate is in the base currency at the caller's rate.
+            if (!LANRERIAValidateData.IsValidGUID(LineDetail.Currency.id)) LineDetail.Currency.id = CompanyDivisionSetup.General.BaseCurrencyID;
+            if (LineDetail.ConversionRate == 0) LineDetail.ConversionRate = ConvRate;
             LineDetail.TDSInfo.Section.SetValue(GetID(apiData, LANRERIAMenuMaster.TaxInit_TDSSection, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSSection).ToString()), out strErrorInfo));
             LineDetail.TDSInfo.TDSLedger.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSLedger).ToString()), out strErrorInfo));
             LineDetail.TDSInfo.TDSSubLedger.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSSubLedger).ToString()), out strErrorInfo));

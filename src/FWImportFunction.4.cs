@@ -94,6 +94,8 @@ namespace SyreZa
                     dataToSave.OnBehalfOfBranch.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfBranch"), out cmdTxt);
                     dataToSave.OnBehalfOfDivision.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfDivision"), out cmdTxt);
                     dataToSave.CommonInfo.Narration = GetValue(dr, dicExcelColumnMapping, "DocNarration");
+                    // Each line is posted against the cash/bank ledger of the header, as the bank's own receipts are.
+                    dataToSave.BankPosting = LANRERIAPostingOption.BankAndContra;
                     dicVoucherInfo.Add(strvcNo, dataToSave);
                 }
                 LANRERIAInputFor_GetLedgerInfo getLedgerInfoInput = new LANRERIAInputFor_GetLedgerInfo();

@@ -202,5 +202,19 @@ namespace SyreZa.Tests
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.True("2" == Scalar("select count(*) from lanreriadata.etjournalvoucherdetail d join lanreriadata.etjournalvoucher v on v.id = d.vid where v.narration = '" + tag + "'"), (string)ret["JsonDataTable"]);
         }
+    
+
+        [Fact]
+        public void A_cash_voucher_sheet_saves_a_voucher_posted_against_its_cash_ledger()
+        {
+            string tag = "CV " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("CashVoucher", new[] { "VoucherNo", "Date", "DocNarration", "CashBankLedger", "Ledger", "79", "80", "81" }, new object[] {
+                new { VoucherNo = "C-1", Date = "06/05/2026", DocNarration = tag, CashBankLedger = "Bank", Ledger = "Expenses", DrCr = 0, Dr = 250, Cr = 0 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            // The bank ledger (BNK) takes the other side of the expense line.
+            Assert.Equal("1320|250", Scalar("select m.vtype || '|' || t.amount::int from lanreriadata.etcbvouchermaster m join lanreriadata.ettransactionmaster t on t.vid = m.id"
+                + " where m.narration = '" + tag + "' and t.glid = '5a7e0000-0000-4000-8000-0000000000a5' and t.debitcredit = 1"));
+        }
     }
 }
