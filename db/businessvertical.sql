@@ -316,6 +316,14 @@ CREATE TABLE GarMstStyleElementDetail (
 );
 GO
 
+-- The blend of an element's fabric, in percent (read by the style KNP status report).
+CREATE TABLE GarMstStyleElementFabricDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DetailID uniqueidentifier NOT NULL,
+    Percentage decimal(18, 2) NULL
+);
+GO
+
 CREATE TABLE GarMstFabricShadeDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     StyleID uniqueidentifier NOT NULL,
