@@ -138,8 +138,8 @@ namespace SyreZa
                 // debit and anything else is subtracted. Example: 500 debit and 200 credit before
                 // the start gives Amount = 300.
                 strQuery = @" Select EtTransactionMaster.GLID, MstLedger.Name as GLName, '" + Guid.Empty + @"' as SLID, '' as SLName, EtTransactionMaster.CurID, MstCurrency.Name as CurName, " + strDivField +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
                                   @" From EtTransactionMaster " +
                                   @"  LEFT OUTER JOIN MstLedger ON MstLedger.ID = EtTransactionMaster.GLID " +
                                   @" LEFT OUTER JOIN MstCurrency ON MstCurrency.ID = EtTransactionMaster.CurID " +
@@ -153,8 +153,8 @@ namespace SyreZa
                 // the column names the same in every summary mode, so the loop below can read them
                 // without checks.
                 strQuery = @" Select EtTransactionMaster.GLID, MstLedger.Name as GLName, '" + Guid.Empty + @"' as SLID, '' as SLName, '" + Guid.Empty + @"' as CurID, '' as CurName, " + strDivField +
-                             @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
-                             @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
+                             @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                             @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
                              @" From EtTransactionMaster " +
                              @"  LEFT OUTER JOIN MstLedger ON MstLedger.ID = EtTransactionMaster.GLID " +
                              @" LEFT OUTER JOIN MstDivision ON MstDivision.ID = EtTransactionMaster.DivisionID " +
@@ -166,8 +166,8 @@ namespace SyreZa
                 // Sub-ledger mode groups by GLID and SLID. Each ledger can yield several opening
                 // rows, one per sub-ledger, including one for postings with no sub-ledger.
                 strQuery = @" Select EtTransactionMaster.GLID, MstLedger.Name as GLName, EtTransactionMaster.SLID as SLID, MstSubLedger.Name as SLName, '" + Guid.Empty + @"' as CurID, '' as CurName, " + strDivField +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount  " +
                                   @" From EtTransactionMaster " +
                                   @"  LEFT OUTER JOIN MstLedger ON MstLedger.ID = EtTransactionMaster.GLID " +
                                   @" LEFT OUTER JOIN MstSubLedger ON MstSubLedger.ID = EtTransactionMaster.SLID " +
@@ -312,8 +312,8 @@ namespace SyreZa
             if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == 1 || isShowIndisease)
             {
                 strQuery = @" Select TM.SLID, MstSubLedger.Name as SLName, TM.CurID, MstCurrency.Name as CurName, " +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount " +
                                   @" From EtTransactionMaster TM " +
                                 @" LEFT OUTER JOIN MstSubLedger ON MstSubLedger.ID = TM.SLID " +
                                   @" LEFT OUTER JOIN MstCurrency ON MstCurrency.ID = TM.CurID " +
@@ -325,8 +325,8 @@ namespace SyreZa
                 // Consolidated mode gives one balance per sub-ledger across all currencies. It
                 // selects no currency columns, and the loop does not read any.
                 strQuery = @" Select TM.SLID, MstSubLedger.Name as SLName, " +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
-                                @" Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then Amount else -Amount End) Else 0 End) as Amount, " +
+                                @" Sum(Case When VDate < FCA_QUERY_FORMATDATE(" + dtStartDate.Date + @") then (Case When DebitCredit = 0 then CurAmount else -CurAmount End) Else 0 End) as CurAmount " +
                                   @" From EtTransactionMaster TM " +
                                 @" LEFT OUTER JOIN MstSubLedger ON MstSubLedger.ID = TM.SLID " +
                                   @" Where ISNULL(Exclude,0) = 0 And TM.SLID IS NOT NULL " + strWhereCond +
