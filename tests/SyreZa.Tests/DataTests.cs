@@ -68,6 +68,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_journal_dated_in_a_locked_period_is_refused()
+        {
+            Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "20/07/2026", PeriodTo = "22/07/2026" } });
+            try
+            {
+                var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1315, "21/07/2026", "Locked"), Detail = new[] { Line(RentLedger, 10, 0), Line(CashLedger, 0, 10) } });
+                Assert.Contains("Lock Period", (string)save["Message"]);
+            }
+            finally
+            {
+                Data("SaveUpdate_LockPeriod", body: new object[0]);
+            }
+        }
+
+        [Fact]
         public void A_lock_period_ending_before_it_starts_is_refused()
         {
             var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "30/04/2020", PeriodTo = "01/04/2020" } });
@@ -523,6 +538,17 @@ namespace SyreZa.Tests
                 BudgetTemplate = none, DepreciationGL = none, DepreciationSL = none, AccumulatedDepreciationGL = none, AccumulatedDepreciationSL = none, Bank = new { ChequeFormat = none } });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
             Assert.Equal("Telephone", (string)Assert.Single(Rows("Select Name From MstLedger Where ID IN ('" + id + "')"))["name"]);
+        }
+
+        [Fact]
+        public void Merging_a_ledger_moves_its_postings_to_the_other_and_drops_it()
+        {
+            // Seeded (Seed/data.sql): ledger ...da04 with a posting, merged into ...da05 (873: general ledger).
+            string oldLedger = "5a7e0000-0000-4000-8000-00000000da04", newLedger = "5a7e0000-0000-4000-8000-00000000da05";
+            var ret = Data("MergeMaster", "MasterType=873&OldMasterID=" + oldLedger + "&OldMasterParentID=&NewMasterID=" + newLedger + "&NewMasterParentID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(newLedger, (string)Rows("Select GLID From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da33')")[0]["glid"]);
+            Assert.Empty(Rows("Select ID From MstLedger Where ID IN ('" + oldLedger + "')"));
         }
 
         [Fact]
