@@ -239,6 +239,14 @@ namespace SyreZa
             // {0} division, {1} integration (AbIntegrationType), {2} bank and user filter the caller builds.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayIntegrationConfig, new LANRERIAQuery(" Select ConfigValue, Status From ConIntegrationConfig "
                 + " Where DivisionID = '{0}' And IntType = {1} {2} "));
+
+            // {0} company database, {1} kind (LANRERIADocReportType: 0 print formats, 1 report views): the default format or
+            // view of each menu entry per user and division, with their names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConDefaultReportOverride, new LANRERIAQuery(" Select O.ID, O.ObjectID, O.UserID, U.UserName, O.DivisionID, D.Name As DivisionName, "
+                + " O.ReportID, R.ReportName, O.ViewID, V.ViewName From ConDefaultReportOverride O "
+                + " Left Outer Join {0}..UserMaster U On U.ID = O.UserID Left Outer Join MstDivision D On D.ID = O.DivisionID "
+                + " Left Outer Join {0}..RptDocReportMaster R On R.ID = O.ReportID Left Outer Join {0}..RptDataViewDetail V On V.ID = O.ViewID "
+                + " Where ({1} = 0 And O.ReportID Is Not Null) Or ({1} = 1 And O.ViewID Is Not Null) "));
             #endregion
 
             #region Mail distribution lists and notifications

@@ -672,5 +672,21 @@ namespace SyreZa.Tests
 
             Assert.Equal("Head Office", Field(division, "Name"));
         }
+
+        [Fact]
+        public void A_default_report_view_of_a_user_comes_back_as_saved()
+        {
+            string view = System.Guid.NewGuid().ToString();
+            var overrides = new[] { new { ID = "", ObjectID = 752, User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" },
+                Division = new { id = Headers.DivisionID, name = "" }, Report = new { id = "", name = "" }, View = new { id = view, name = "" } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DefaultReportOverride", "ReportType=Report", overrides);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_DefaultReportOverride", "ReportType=Report")).Single();
+            Assert.Equal(view, (string)shown["View"]["id"], true);
+            Assert.Equal("pwchange", (string)shown["User"]["name"]);
+            Assert.Equal("Head Office", (string)shown["Division"]["name"]);
+        }
     }
 }
