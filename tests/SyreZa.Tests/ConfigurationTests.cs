@@ -688,5 +688,58 @@ namespace SyreZa.Tests
             Assert.Equal("pwchange", (string)shown["User"]["name"]);
             Assert.Equal("Head Office", (string)shown["Division"]["name"]);
         }
+
+        [Fact]
+        public void An_authorisation_group_comes_back_with_its_users()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var all = new { id = "All", name = "" };
+            var group = new { ID = id, GroupName = "Approvers", UserAssignedBasedOn1 = 0, UserAssignedBasedOn2 = 0, UserAssignedBasedOn3 = 0,
+                Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" }, Attribute1MappingIDs = all, Attribute2MappingIDs = all, Attribute3MappingIDs = all } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_AuthorizationGroup", body: group);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_AuthorizationGroup", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Approvers", (string)shown["GroupName"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000a1", (string)shown["Detail"][0]["User"]["id"], true);
+        }
+
+        [Fact]
+        public void An_authorisation_matrix_comes_back_with_its_levels()
+        {
+            // LANRERIAMenuMaster.Purchase_Quotation (53), LANRERIAAuthorizationRequiredOption.Universal (3): one amount range
+            // approved by one group.
+            string group = System.Guid.NewGuid().ToString();
+            var matrix = new { ObjectID = 53, MatrixOption = 3, Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), FromAmount = 0.0, ToAmount = 5000.0,
+                Level1 = new { AuthGroup = new { id = group, name = "" }, ApprovalThrough = 0, Alert = 0, AttachPrintFormat = false } } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_AuthorizationMatrix", body: matrix);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_AuthorizationMatrix", "ObjectID=Purchase_Quotation&MatrixOption=Universal");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken range = JObject.Parse((string)ret["JsonDataTable"])["Detail"].Single();
+            Assert.Equal(group, (string)range["Level1"]["AuthGroup"]["id"], true);
+        }
+
+        [Fact]
+        public void An_authority_override_comes_back_as_saved()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var handover = new { ID = id, FromUser = new { id = Headers.UserID, name = "" }, ToUser = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" },
+                FromPeriod = "01/12/2026", ToPeriod = "31/12/2026" };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_AuthorityOverride", body: handover);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_AuthorityOverride", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000a1", (string)shown["ToUser"]["id"], true);
+            Assert.StartsWith("31/12/2026", (string)shown["ToPeriod"]);
+        }
     }
 }
