@@ -606,7 +606,8 @@ namespace SyreZa.Tests
             var setup = new
             {
                 ListDocumentSetup = new object[0], ListUserSetup = new object[0],
-                ListDocumentUDFSetup = new[] { new { Index = 0, Applicable = true, Description = "Site", FieldType = 0, AllowBlank = false } },
+                // A UDF row without a caption is not kept.
+                ListDocumentUDFSetup = new[] { new { Index = 0, Applicable = true, Description = "Site", FieldType = 0, AllowBlank = false }, new { Index = 1, Applicable = false, Description = "", FieldType = 0, AllowBlank = false } },
                 ListReportLauncherSetup = new[] { new { Name = "Party ledger", TargetObject = Sales, TargetReport = none, TargetView = none, TargetControls = new[] { new { Name = "Party", ValueType = 0 } } } }
             };
 
@@ -616,8 +617,9 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "Display_DocumentSetup", "DocumentType=Sales_Quotation");
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
-            Assert.Equal("Site", (string)shown["ListDocumentUDFSetup"][0]["Description"]);
-            Assert.True((bool)shown["ListDocumentUDFSetup"][0]["Applicable"]);
+            JToken udf = shown["ListDocumentUDFSetup"].Single();
+            Assert.Equal("Site", (string)udf["Description"]);
+            Assert.True((bool)udf["Applicable"]);
             Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
         }
 
@@ -740,6 +742,28 @@ namespace SyreZa.Tests
             JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
             Assert.Equal("5a7e0000-0000-4000-8000-0000000000a1", (string)shown["ToUser"]["id"], true);
             Assert.StartsWith("31/12/2026", (string)shown["ToPeriod"]);
+        }
+
+        [Fact]
+        public void A_default_report_override_without_its_view_is_refused()
+        {
+            var overrides = new[] { new { ID = "", ObjectID = 752, User = new { id = "", name = "" }, Division = new { id = "", name = "" }, Report = new { id = "", name = "" }, View = new { id = "", name = "" } } };
+
+            JObject ret = m_Host.Call(Service, "SaveUpdate_DefaultReportOverride", "ReportType=Report", overrides);
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("View is required", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_integration_never_configured_is_shown_as_not_set()
+        {
+            JObject ret = m_Host.Call(Service, "Display_Integration_Config", "bank_id=&user_id=&IntType=Amazon");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("", (string)shown["config_value"]);
+            Assert.Contains((string)shown["status"], new[] { "0", "none" });
         }
     }
 }
