@@ -9,9 +9,9 @@ namespace LANRERIAIntUtility
         DefaultAttributesForAllGroups = 1,
         OrderEntry_SkipOrDefaultAttributesForAllGroups = 2,
         None = 3,
-        AsPerMaster = 4,
-        HiddenOnAllItems = 5,
-        CustomOnSelectedItems = 6,
-        AsPerOverall = 7
+        AsPerMaster = Default,
+        HiddenOnAllItems = None,
+        CustomOnSelectedItems = OrderEntry_SkipOrDefaultAttributesForAllGroups,
+        AsPerOverall = DefaultAttributesForAllGroups
     }
 }

@@ -9,7 +9,7 @@ namespace LANRERIAIntUtility
         DefaultAllGroups = 1,
         OrderEntrySkipOrDefaultSDAttributesForAllGroups = 2,
         Hidden = 3,
-        CustomlySet = 4,
-        AsPerMaster = 5
+        CustomlySet = OrderEntrySkipOrDefaultSDAttributesForAllGroups,
+        AsPerMaster = DefaultAllGroups
     }
 }
