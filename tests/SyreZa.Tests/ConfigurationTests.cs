@@ -620,5 +620,73 @@ namespace SyreZa.Tests
             Assert.True((bool)shown["ListDocumentUDFSetup"][0]["Applicable"]);
             Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
         }
+
+        [Fact]
+        public void The_attendance_UDFs_come_back_as_saved()
+        {
+            var udfs = new[] { new { ID = System.Guid.NewGuid().ToString(), Sequence = 1, Description = "Shift", FieldType = 0, AllowBlank = true, AskInDoc = true } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_MasterUDF", "MasterUDFType=Attendance", udfs);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_MasterUDF", "MasterUDFType=Attendance")).Single();
+            Assert.Equal("Shift", (string)shown["Description"]);
+            Assert.True((bool)shown["AskInDoc"]);
+        }
+
+        [Fact]
+        public void The_ledger_attributes_come_back_as_saved()
+        {
+            var attributes = new[] { new { ID = System.Guid.NewGuid().ToString(), Sequence = 1, Description = "Cost centre", AllowBlank = true } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_GLAttributeSetup", body: attributes);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_GLAttributeSetup")).Single();
+            Assert.Equal("Cost centre", (string)shown["Description"]);
+            Assert.Equal(1, (int)shown["Sequence"]);
+        }
+
+        [Fact]
+        public void The_settings_and_status_of_an_integration_come_back_as_saved()
+        {
+            const string Shopify = "bank_id=&user_id=&IntType=SHOPIFY";
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_Integration_Config", Shopify + "&JSONData=" + System.Uri.EscapeDataString("{\"shop\":\"demo\"}"));
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            JObject started = m_Host.Call(Service, "Update_Integration_ConfigStatus", Shopify + "&Status=Start");
+            Assert.True((int)started["ReturnCode"] == NoError, (string)started["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_Integration_Config", Shopify);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("{\"shop\":\"demo\"}", (string)shown["config_value"]);
+            // LANRERIAIntegrationConfigStatus.start.
+            Assert.Contains((string)shown["status"], new[] { "2", "start" });
+        }
+
+        [Fact]
+        public void The_login_offers_the_divisions_of_the_user()
+        {
+            JToken division = Rows(m_Host.Call(Service, "GetDivisionListforUser")).Single();
+
+            Assert.Equal("Head Office", Field(division, "Name"));
+        }
+
+        [Fact]
+        public void A_default_report_view_of_a_user_comes_back_as_saved()
+        {
+            string view = System.Guid.NewGuid().ToString();
+            var overrides = new[] { new { ID = "", ObjectID = 752, User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" },
+                Division = new { id = Headers.DivisionID, name = "" }, Report = new { id = "", name = "" }, View = new { id = view, name = "" } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DefaultReportOverride", "ReportType=Report", overrides);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_DefaultReportOverride", "ReportType=Report")).Single();
+            Assert.Equal(view, (string)shown["View"]["id"], true);
+            Assert.Equal("pwchange", (string)shown["User"]["name"]);
+            Assert.Equal("Head Office", (string)shown["Division"]["name"]);
+        }
     }
 }
