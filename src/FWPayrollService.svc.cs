@@ -382,7 +382,7 @@ namespace SyreZa
                 record.CommonInfo.FLName = LANRERIAConvert.ToString(row["FLName"]);
                 record.CommonInfo.Inactive = LANRERIAConvert.ToBoolean(row["Inactive"]);
 
-                record.DesignationIDs = FWDataFunctions.GetCommonMappingString(ext_data, record.CommonInfo.ID, LANRERIAMappingType.ManpowerRequisitionDesignationID, out err_msg);
+                record.DesignationIDs = FWDataFunctions.GetCommonMappingString(ext_data, record.CommonInfo.ID, LANRERIAMappingType.ManpowerRequisitionLevel_WithDesignation, out err_msg);
                 LANRERIAWebSaveDisplayCommonFunction.DisplayMasterCommon(ext_data, record.CommonInfo, out err_msg);
                 if (!string.IsNullOrWhiteSpace(err_msg))
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Negative, err_msg));

@@ -42,7 +42,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayHolidaysForDivision, new LANRERIAQuery(
                 "Select FromDate, ISNULL(ToDate, FromDate) as ToDate, Type, StateID From PayMstHolidays Where DivisionID = LANRERIA_QUERY_FORMATUNIQUEID({0}) Order By FromDate"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayITDeclaration, new LANRERIAQuery(
-                "Select D.ID, D.VID, D.Date, D.Year, D.DeductionID, M.Name as Deduction, D.OtherIncome, D.Amount, D.Taxable, D.PF, D.TDS, D.Surcharge, D.EDUCess, D.HRAApr, D.HRAMay, D.HRAJun, D.HRAJul, D.HRAAug, D.HRASep, D.HRAOct, D.HRANov, D.HRADec, D.HRAJan, D.HRAFeb, D.HRAMar, D.EarningInterestOnSaving as EarningIntOnSaving, D.Approved, D.ApprovalRemark From PayEtEmpITDeclaration D LEFT OUTER JOIN PayMstITDeduction M ON M.ID = D.DeductionID Where D.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And D.Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
+                "Select D.ID, D.VID, D.Date, D.Year, D.DeductionID, M.Name as Deduction, D.OtherIncome, D.Amount, D.Taxable, D.PF, D.TDS, D.Surcharge, D.EDUCess, D.HRAApr, D.HRAMay, D.HRAJun, D.HRAJul, D.HRAAug, D.HRASep, D.HRAOct, D.HRANov, D.HRADec, D.HRAJan, D.HRAFeb, D.HRAMar, D.EarningIntOnSaving, D.Approved, D.ApprovalRemark From PayEtEmpITDeclaration D LEFT OUTER JOIN PayMstITDeduction M ON M.ID = D.DeductionID Where D.EmpID = LANRERIA_QUERY_FORMATUNIQUEID({0}) And D.Year = LANRERIA_QUERY_FORMATNUMBER({1})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayITDeductionByID, new LANRERIAQuery(
                 "Select ID, Name, Section, SubSection From PayMstITDeduction Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayITPTSlab, new LANRERIAQuery(
@@ -52,7 +52,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLoanSchemeByID, new LANRERIAQuery(
                 "Select ID, Name, Code, CodePrefix as Prefix, CodeNo as Num, FLName, ISNULL(Inactive, 0) as Inactive, MaxAmount, MaxPeriod, GrossPercetage, InterestType, InterestRate From PayMstLoanScheme Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCommonByID, new LANRERIAQuery(
-                "Select ID, Name, Code, CodePrefix as Prefix, CodeNo as Num, FLName, ISNULL(Inactive, 0) as Inactive, MasterType From PayMstCommon Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
+                "Select ID, Name, Code, CodePrefix as Prefix, CodeNo as Num, FLName, ISNULL(Inactive, 0) as Inactive, MasterType From MstCommon Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployee, new LANRERIAQuery(
                 "Select * From PayMstEmployee Where ID = LANRERIA_QUERY_FORMATUNIQUEID({0})"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstEmployeeExperience, new LANRERIAQuery(
@@ -301,7 +301,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveITDeduction, new LANRERIAQuery(
                 "IF EXISTS (Select 1 From PayMstITDeduction Where ID = {0}) Update PayMstITDeduction Set Name = {1}, Section = {2}, SectionName = {3}, SubSection = {4}, SubSectionName = {5} Where ID = {0} ELSE Insert Into PayMstITDeduction (ID, Name, Section, SectionName, SubSection, SubSectionName) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveITDescaration, new LANRERIAQuery(
-                "Insert Into PayEtEmpITDeclaration (ID, EmpID, Date, Year, DeductionID, OtherIncome, Amount, Taxable, PF, TDS, Surcharge, EDUCess, HRAApr, HRAMay, HRAJun, HRAJul, HRAAug, HRASep, HRAOct, HRANov, HRADec, HRAJan, HRAFeb, HRAMar, EarningInterestOnSaving, VID, Approved, ApprovalRemark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27})"));
+                "Insert Into PayEtEmpITDeclaration (ID, EmpID, Date, Year, DeductionID, OtherIncome, Amount, Taxable, PF, TDS, Surcharge, EDUCess, HRAApr, HRAMay, HRAJun, HRAJul, HRAAug, HRASep, HRAOct, HRANov, HRADec, HRAJan, HRAFeb, HRAMar, EarningIntOnSaving, VID, Approved, ApprovalRemark) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveITPTSlab, new LANRERIAQuery(
                 "Insert Into PayMstIT_PTSlab (ID, Year, FromAmount, ToAmount, TaxRate, Surcharge, Remark, StateISID, SpecialAmount, SpecialMonth) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveInsertInDailyAttendance, new LANRERIAQuery(

@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -237,7 +238,7 @@ namespace SyreZa.Tests
             var marks = new[] { new { EmpInfo = new { ID = EmpID }, Presence = 2, InDateTime = "10/02/2026 09:05:00", OutDateTime = "10/02/2026 18:00:00" } };
             Ok(m_Host.Call(Service, "Save_DailyAttendance", "ForDate=10/02/2026&TerminalID=" + NoTerminal, marks));
 
-            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=10/02/2026&InputType=0&TerminalID=" + NoTerminal, AllEmployees)));
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=10/02/2026&InputType=0&TerminalID=" + NoTerminal, AllEmployees)), r => (string)r["EmpInfo"]["ID"] == EmpID);
 
             Assert.Equal(2, (int)row["Presence"]);
             Assert.Contains("09:05", (string)row["InDateTime"]);
@@ -593,6 +594,104 @@ namespace SyreZa.Tests
 
             Assert.Contains(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
             Assert.DoesNotContain(rows, r => (string)r["EmpInfo"]["ID"] == held);
+        }
+
+        private const string PerqEmpID = "5a7e0000-0000-4000-8000-000000000a07";
+
+        [Fact]
+        public void A_joining_checklist_item_marked_received_is_listed_with_its_status()
+        {
+            const string document = "5a7e0000-0000-4000-8000-000000000d06";
+            Ok(m_Host.Call(Service, "Save_UpdateEmployeeJoiningCheckList", body: new[] { new { ID = EmpID, Document = new { id = document }, Status = 1 } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_UpdateEmployeeJoiningCheckList", "Status=1", AllEmployees));
+
+            Assert.Equal(EmpID, (string)Assert.Single(rows, r => (string)r["Document"]["id"] == document)["ID"]);
+        }
+
+        [Fact]
+        public void A_salary_review_shows_on_the_employee_from_its_date()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            Ok(m_Host.Call(Service, "Save_SalaryReview", "EffectiveFrom=01/05/2026", new[] { new { EmpInfo = new { ID = id }, SalaryInfo = new { Misc1 = "42000", MiscValue1 = 42000.0 } } }));
+
+            JToken emp = Data(m_Host.Call(Service, "Display_EmployeeMaster", "ID=" + id));
+
+            Assert.Equal("42000", (string)emp["BenefitInfo"]["SalaryInfo"]["Misc1"]);
+        }
+
+        [Fact]
+        public void A_grades_salary_calculator_is_kept_in_order_without_the_ctc_line()
+        {
+            string grade = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { Alias = "BASIC", Calculation = "CTC*0.4" }, new { Alias = "CTC", Calculation = "" }, new { Alias = "HRA", Calculation = "BASIC*0.5" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PaySalaryCalculator", "MasterType=2219&GradeID=" + grade, lines));
+
+            JArray saved = (JArray)Data(m_Host.Call(Service, "Get_PaySalaryCalculator", "GradeID=" + grade));
+
+            // The catalog read sends its query in lower case, so the columns come back so named.
+            Assert.Equal(new[] { "BASIC", "HRA" }, saved.Select(l => (string)l["alias"]));
+        }
+
+        [Fact]
+        public void A_manpower_requisition_level_is_displayed_with_its_designations()
+        {
+            string id = System.Guid.NewGuid().ToString(), designation = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ManpowerRequisitionLevelMaster", body: new { CommonInfo = Common(id, 2219), DesignationIDs = designation }));
+
+            Assert.Contains(designation, (string)Data(m_Host.Call(Service, "Display_ManpowerRequisitionLevelMaster", "ID=" + id))["DesignationIDs"]);
+        }
+
+        [Fact]
+        public void A_tour_cleared_in_trouble_shooting_is_listed_as_approved_with_the_remark()
+        {
+            Ok(m_Host.Call(Service, "Save_TroubleShooting", "EffectiveFrom=10/02/2026", new[] { new { ID = "5a7e0000-0000-4000-8000-000000000d05", ApprovalRemark = "Cleared by HR", ApprovalStatus = 2 } }));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_TroubleShooting", "Status=3&EffectiveFrom=10/02/2026", AllEmployees)));
+
+            Assert.Equal("Cleared by HR", (string)row["ApprovalRemark"]);
+        }
+
+        [Fact]
+        public void A_resumption_reported_after_leave_is_listed_for_its_month()
+        {
+            var filter = new { EmployeeIDs = PerqEmpID, SalaryWages = 1 };
+            JToken pending = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ReportAfterLeave", "PendingClearAll=0&Month=9&Year=2026", filter)));
+            Ok(m_Host.Call(Service, "Save_ReportAfterLeave", body: new[] { new { LeaveApplicationID = (string)pending["LeaveApplicationID"], EmpInfo = new { ID = PerqEmpID }, ResumeDate = "16/09/2026", SancTo = "15/09/2026" } }));
+
+            JToken resumed = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ReportAfterLeave", "PendingClearAll=1&Month=9&Year=2026", filter)));
+
+            Assert.StartsWith("16/09/2026", (string)resumed["ResumeDate"]);
+        }
+
+        [Fact]
+        public void The_it_declaration_permit_window_lists_its_months()
+        {
+            Ok(m_Host.Call(Service, "SaveUpdate_PermitITDeclaration", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "30/04/2026" }, new { Month = 5, Year = 2026, FreezeOn = "31/05/2026" } }));
+
+            JArray months = (JArray)Data(m_Host.Call(Service, "Display_PermitITDeclaration"));
+
+            Assert.Contains(months, m => (int)m["Month"] == 5 && (int)m["Year"] == 2026);
+        }
+
+        [Fact]
+        public void The_salary_arrear_process_lists_the_employee()
+        {
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_Arrear", "Month=3&Year=2026&IsProcess=true", AllEmployees));
+
+            Assert.Contains(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
+        }
+
+        [Fact]
+        public void A_processed_perquisite_is_shown_for_its_month()
+        {
+            var perquisites = Enumerable.Range(1, 20).Select(i => new { Amount = i == 1 ? 1200.0 : 0.0 }).ToArray();
+            Ok(m_Host.Call(Service, "Save_PerquisiteProcess", "Month=7&Year=2026", new[] { new { EmpInfo = new { ID = PerqEmpID }, lstPerquisite = perquisites } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_PerquisiteProcess", "Month=7&Year=2026&IsProcess=false", AllEmployees));
+
+            Assert.Equal(1200.0, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == PerqEmpID)["lstPerquisite"][0]["Amount"]);
         }
     }
 }

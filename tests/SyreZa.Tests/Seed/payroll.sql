@@ -65,3 +65,19 @@ INSERT INTO PayMstEmployeeSalary (ID, EmpID, EffectiveFrom, Misc1)
 VALUES ('5a7e0000-0000-4000-8000-000000000d03', '5a7e0000-0000-4000-8000-000000000a03', '01/01/2026', '31000');
 INSERT INTO PayEtAttendenceMonthly (ID, EmpID, Month, Year, Holidays, PaidDays, PaidFactor)
 VALUES ('5a7e0000-0000-4000-8000-000000000d04', '5a7e0000-0000-4000-8000-000000000a03', 3, 2026, 5, 15.5, 0.5);
+-- A tour asked for by the employee, awaiting HR in attendance trouble-shooting.
+INSERT INTO PayETEmpGP_TT_Tour (ID, VType, VDate, EmpID, ApprovalStatus, Reason_Issue, DivisionID)
+VALUES ('5a7e0000-0000-4000-8000-000000000d05', 1518, '09/02/2026', '5a7e0000-0000-4000-8000-000000000a03', 1, 'Client visit', '5a7e0000-0000-4000-8000-000000000002');
+-- An employee with perquisites, in service from 1 January 2026.
+INSERT INTO PayMstEmployee (ID, Code, Name, Inactive, PayMode, JoiningDate, SalaryWages, MasterType, Perquisite)
+VALUES ('5a7e0000-0000-4000-8000-000000000a07', 'E003', 'Meera Iyer', 0, 0, '01/01/2026', 1, 2041, 1);
+INSERT INTO PayMstEmployeePosting (ID, EmpID, EffectiveFrom, DivisionID, WeeklyOff, SweeklyOff)
+VALUES ('5a7e0000-0000-4000-8000-000000000a08', '5a7e0000-0000-4000-8000-000000000a07', '01/01/2026', '5a7e0000-0000-4000-8000-000000000002', 0, 0);
+-- A document of the joining checklist (the payroll common master of kind 1519).
+INSERT INTO PayMstCommon (ID, Name, MasterType)
+VALUES ('5a7e0000-0000-4000-8000-000000000d06', 'Address proof', 1519);
+-- An approved leave request of two days in September 2026, the employee not yet back.
+INSERT INTO PayEtLeave (ID, DivisionID, VDate, VType, ApprovalStatus, EmpID, Remark)
+VALUES ('5a7e0000-0000-4000-8000-000000000d07', '5a7e0000-0000-4000-8000-000000000002', '10/09/2026', 1517, 2, '5a7e0000-0000-4000-8000-000000000a07', 'Wedding');
+INSERT INTO PayEtLeaveDetail (ID, VID, LeaveID, FromDate, ToDate, Period, EmpID)
+VALUES ('5a7e0000-0000-4000-8000-000000000d08', '5a7e0000-0000-4000-8000-000000000d07', '5a7e0000-0000-4000-8000-000000000a02', '14/09/2026', '15/09/2026', 2, '5a7e0000-0000-4000-8000-000000000a07');
