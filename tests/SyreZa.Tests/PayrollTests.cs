@@ -693,5 +693,35 @@ namespace SyreZa.Tests
 
             Assert.Equal(1200.0, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == PerqEmpID)["lstPerquisite"][0]["Amount"]);
         }
+
+        [Fact]
+        public void The_payroll_payment_process_lists_the_net_salary_posted()
+        {
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_PayrollPaymentProcess", "Month=6&Year=2026", AllEmployees));
+
+            Assert.Equal(25000.0, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID)["NetSalary"]);
+        }
+
+        [Fact]
+        public void A_second_timesheet_for_the_same_day_is_flagged_but_the_sheet_itself_is_not()
+        {
+            string employee = System.Guid.NewGuid().ToString(), id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "18/02/2026"), Employee = new { id = employee }, ToDate = "18/02/2026", lstDetail = new object[0] }));
+
+            JObject other = m_Host.Call(Service, "IsTimeSheetAlreadyEntered", "employee_id=" + employee + "&vdate=18/02/2026&voucher_id=" + System.Guid.NewGuid());
+
+            Assert.Equal("Timesheet already entered for the employee", (string)other["Message"]);
+            Ok(m_Host.Call(Service, "IsTimeSheetAlreadyEntered", "employee_id=" + employee + "&vdate=18/02/2026&voucher_id=" + id));
+        }
+
+        [Fact]
+        public void Attendance_for_an_unknown_employee_code_or_a_disbursement_without_loans_is_refused()
+        {
+            JObject attendance = m_Host.Call(Service, "Save_DailyAttendance", "ForDate=11/02/2026&TerminalID=" + NoTerminal, new[] { new { EmpInfo = new { ID = "", Code = "E999" }, Presence = 2 } });
+            JObject disbursement = m_Host.Call(Service, "Save_LoanDisbursement", body: new object[0]);
+
+            Assert.Equal("Employee ID not found", (string)attendance["Message"]);
+            Assert.Equal("InvalidInput: lstDetail", (string)disbursement["Message"]);
+        }
     }
 }
