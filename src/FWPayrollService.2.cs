@@ -36,14 +36,10 @@ namespace SyreZa
                     // saved for any employee.
                     for (int i = 1; i <= 20; i++)
                     {
-                        // The index parameter is i + 1, so slots 1..20 are written with indexes
-                        // 2..21, while the display query reads PerqIndex 1..20 for
-                        // Amount1..Amount20; changing either side alone shifts which amount
-                        // appears in which column.
-                        lstSQLInfo.Add(new SetDataInfo(DatabaseType.MasterCloud, FCADBQueries.LANRERIASetQuerySubType.SaveBankReconciliation, new QueryParamML[]
+                        lstSQLInfo.Add(new SetDataInfo(DatabaseType.MasterCloud, FCADBQueries.LANRERIASetQuerySubType.SaveEmployeePerquisite, new QueryParamML[]
                         {
                             new QueryParamML(ParamTypeML.OBJECTID, objetempState.EmpInfo.ID),
-                            new QueryParamML(ParamTypeML.INT32, (i + 1)),
+                            new QueryParamML(ParamTypeML.INT32, i),
                             new QueryParamML(ParamTypeML.DOUBLE, objetempState.lstPerquisite[i - 1].Amount),
                             new QueryParamML(ParamTypeML.DATE, Date)
                         }));

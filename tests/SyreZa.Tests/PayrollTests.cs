@@ -723,5 +723,42 @@ namespace SyreZa.Tests
             Assert.Equal("Employee ID not found", (string)attendance["Message"]);
             Assert.Equal("InvalidInput: lstDetail", (string)disbursement["Message"]);
         }
+
+        [Fact]
+        public void Perquisite_limits_are_shown_by_slot_from_their_date()
+        {
+            var limits = Enumerable.Range(1, 20).Select(i => new { Amount = i * 100.0 }).ToArray();
+            Ok(m_Host.Call(Service, "Save_PerquisiteLimitMaster", "Date=01/06/2026", new[] { new { EmpInfo = new { ID = PerqEmpID }, lstPerquisite = limits } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_EmployeePerquisiteLimitMaster", "Month=6&Year=2026&Date=15/06/2026", new { EmployeeIDs = PerqEmpID, SalaryWages = 1 }));
+
+            JArray slots = (JArray)Assert.Single(rows)["lstPerquisite"];
+            Assert.Equal(100.0, (double)slots[0]["Amount"]);
+            Assert.Equal(2000.0, (double)slots[19]["Amount"]);
+        }
+
+        [Fact]
+        public void An_it_declaration_approved_in_the_process_moves_to_the_approved_list()
+        {
+            var filter = new { EmployeeIDs = PerqEmpID, SalaryWages = 1 };
+            JToken pending = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ITDeclarationProcess", "Status=0&Year=2026", filter)));
+            Ok(m_Host.Call(Service, "Save_ITDeclarationProcess", body: new[] { new { ID = (string)pending["ID"], Approved = true, ApprovalRemark = "Rent receipts seen" } }));
+
+            JToken approved = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ITDeclarationProcess", "Status=1&Year=2026", filter)));
+
+            Assert.Equal("Rent receipts seen", (string)approved["ApprovalRemark"]);
+        }
+
+        [Fact]
+        public void One_employees_attendance_is_shown_with_the_punch_times()
+        {
+            var punch = new { Date = "05/02/2026", DayType = 2, Employee = new { id = PerqEmpID }, in_info = new { date_time = "05/02/2026 09:10:00", location = "Gate 1" }, out_info = new { date_time = "05/02/2026 18:05:00" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_DailyAttendanceSingleEmployee", body: punch));
+
+            JToken shown = Data(m_Host.Call(Service, "Display_DailyAttendanceSingleEmployee", "emp_id=" + PerqEmpID + "&for_date=05/02/2026"));
+
+            Assert.Contains("09:10", (string)shown["in_info"]["date_time"]);
+            Assert.Equal("Gate 1", (string)shown["in_info"]["location"]);
+        }
     }
 }

@@ -86,3 +86,6 @@ INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
 VALUES ('5a7e0000-0000-4000-8000-000000000d09', 35, 'Net Salary', '5a7e0000-0000-4000-8000-000000000d0a');
 INSERT INTO PayEtPayPostingProcess (ID, EmpID, Month, Year, GLID, DebitCredit, Amount)
 VALUES ('5a7e0000-0000-4000-8000-000000000d0b', '5a7e0000-0000-4000-8000-000000000a03', 6, 2026, '5a7e0000-0000-4000-8000-000000000d0a', 1, 25000);
+-- The perquisite employee's declared rent income for 2026, awaiting approval.
+INSERT INTO PayEtEmpITDeclaration (ID, EmpID, Date, Year, OtherIncome, Amount, Approved)
+VALUES ('5a7e0000-0000-4000-8000-000000000d0c', '5a7e0000-0000-4000-8000-000000000a07', '10/04/2026', 2026, 'Rent', 120000, 0);
