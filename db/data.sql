@@ -32,6 +32,20 @@ GO
 
 USE LANRERIAData;
 
+-- Recurring journals: a journal voucher (JournalID) posted again every Frequency days from StartDate to EndDate;
+-- NextDate is the day it is due next (the journals it posts carry RecurringID).
+CREATE TABLE EtRecurringJournal (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    JournalID uniqueidentifier NULL,
+    Name nvarchar(200) NULL,
+    Frequency int NULL,
+    StartDate datetime NULL,
+    EndDate datetime NULL,
+    NextDate datetime NULL
+);
+
 -- Monthly depreciation rows of a fixed asset written by a revaluation (and the journal voucher behind them).
 CREATE TABLE EtAssetDepreciation (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -16,6 +16,10 @@ namespace SyreZa
                 + " From MstBusinessPartner P Left Join MstBusinessPartnerSub S On S.ID = '{1}' And S.PartyID = P.ID Where P.ID = '{0}' "));
             // Company database: the division's locked accounting periods.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
+            // Recurring journals due on a day ({0}) within their run, with the journal they repeat; {1} the branch and division filter.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectRecurringJournalForTheDay, new LANRERIAQuery(" Select EtRecurringJournal.ID, EtRecurringJournal.Name, EtRecurringJournal.JournalID, EtRecurringJournal.NextDate, J.CombinedVNo, J.Narration, J.Amount "
+                + " From EtRecurringJournal Left Join EtJournalVoucher J On J.ID = EtRecurringJournal.JournalID "
+                + " Where EtRecurringJournal.NextDate = '{0}' And '{0}' Between EtRecurringJournal.StartDate And EtRecurringJournal.EndDate {1} Order By EtRecurringJournal.Name "));
             // The ids mapped to a master under one mapping type.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapCommon, new LANRERIAQuery(" Select ID2 From MapCommon Where ID1 = '{0}' And Type = {1} Order By Sequence "));
             // The production order generated from a document (linked to it as parent).

@@ -512,6 +512,15 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Recurring_journals_due_on_a_day_are_listed_for_a_user_with_the_recurring_posting_right()
+        {
+            // Seeded (Seed/data.sql): the accountant ...da72 and the recurring journal due on 21/08/2026.
+            var ret = m_Host.Call("FWDataService", "GetRecurringJournalOccurs", "Date=21/08/2026", headers: Headers.Seeded().With("user_id", "5a7e0000-0000-4000-8000-00000000da72"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("Monthly rent", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["name"]);
+        }
+
+        [Fact]
         public void A_marketplace_settlement_is_saved_posted_and_displayed()
         {
             // Seeded (Seed/data.sql): the marketplace ...da61 and the bank ledger ...da03.

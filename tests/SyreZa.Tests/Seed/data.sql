@@ -55,3 +55,16 @@ VALUES ('5a7e0000-0000-4000-8000-00000000da53', '5a7e0000-0000-4000-8000-0000000
 INSERT INTO MstBusinessPartner (ID, Name, GLID) VALUES ('5a7e0000-0000-4000-8000-00000000da61', 'ShopKart Marketplace', '5a7e0000-0000-4000-8000-00000000da02');
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-00000000da25', 408, 'Marketplace Payment', 0, '', 0, '', 1, 4, 0, 3, 0);
+
+-- A monthly recurring journal of the test division's branch ...da73, due on 21/08/2026, and the accountant's
+-- right to that branch (13: user vs branch).
+INSERT INTO EtRecurringJournal (ID, DivisionID, BranchID, JournalID, Name, Frequency, StartDate, EndDate, NextDate)
+VALUES ('5a7e0000-0000-4000-8000-00000000da71', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000da73', NULL, 'Monthly rent', 30, '01/04/2026', '31/03/2027', '21/08/2026');
+INSERT INTO MapUserData (ID, UserID, MapMasterID, Type) VALUES ('5a7e0000-0000-4000-8000-00000000da74', '5a7e0000-0000-4000-8000-00000000da72', '5a7e0000-0000-4000-8000-00000000da73', 13);
+
+-- An accountant allowed recurring postings (authority setup, fifth value 1).
+USE LANRERIACompany;
+INSERT INTO Mapping_User_Company (CompanyID, UserID)
+VALUES ('5a7e0000-0000-4000-8000-000000000001', '5a7e0000-0000-4000-8000-00000000da72');
+INSERT INTO UserMaster (ID, UserName, FullName, UserGroupID, UserType, Status, WeekDays, FromTime, ToTime, ValidUpto, AuthoritySetup)
+VALUES ('5a7e0000-0000-4000-8000-00000000da72', 'accounts', 'Accountant', '5a7e0000-0000-4000-8000-000000000005', 0, 1, '1111111', '01/01/2000 00:00:00', '01/01/2000 23:59:59', '31/12/2099', '0|0|0|0|1');
