@@ -18,6 +18,12 @@ CREATE TABLE ConEmailIDs (
     MobileNo nvarchar(50) NULL
 );
 
+-- The kinds of right a user group is given on a menu object (PermissionMaster.PermissionTypeID: view, new, modify ...).
+CREATE TABLE PermissionTypeMaster (
+    ID int NOT NULL PRIMARY KEY,
+    Name nvarchar(100) NOT NULL
+);
+
 -- Masters merged into another (the old one's uses moved to the new one and the old one deleted).
 CREATE TABLE LogMerge (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

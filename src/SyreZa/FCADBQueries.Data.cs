@@ -16,6 +16,10 @@ namespace SyreZa
                 + " From MstBusinessPartner P Left Join MstBusinessPartnerSub S On S.ID = '{1}' And S.PartyID = P.ID Where P.ID = '{0}' "));
             // Company database: the division's locked accounting periods.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayLockPeriod, new LANRERIAQuery(" Select PeriodFrom, PeriodTo From CompLockPeriod Where DivisionID = '{0}' Order By PeriodFrom "));
+            // Company database: the kinds of right (PermissionMaster.PermissionTypeID).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPermissionType, new LANRERIAQuery(" Select ID, Name From PermissionTypeMaster Order By ID "));
+            // The document types that have journal vouchers, named by their menu object in the company database {0}.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentTypeInRevJournal, new LANRERIAQuery(" Select Distinct J.VType As ID, O.StringID As Name From EtJournalVoucher J Inner Join {0}..ObjectMaster O On O.ID = J.VType Order By Name "));
             // Recurring journals due on a day ({0}) within their run, with the journal they repeat; {1} the branch and division filter.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectRecurringJournalForTheDay, new LANRERIAQuery(" Select EtRecurringJournal.ID, EtRecurringJournal.Name, EtRecurringJournal.JournalID, EtRecurringJournal.NextDate, J.CombinedVNo, J.Narration, J.Amount "
                 + " From EtRecurringJournal Left Join EtJournalVoucher J On J.ID = EtRecurringJournal.JournalID "

@@ -521,6 +521,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void The_kinds_of_right_are_listed()
+        {
+            var kinds = JArray.Parse((string)Data("GetPermissionType")["JsonDataTable"]);
+            Assert.Equal(new[] { "Master View", "Master New" }, kinds.Select(k => (string)k["name"]));
+        }
+
+        [Fact]
+        public void The_reversal_journal_offers_the_document_types_that_have_journals()
+        {
+            var types = JArray.Parse((string)Data("GetDocumentTypeInReversalJournal")["JsonDataTable"]);
+            Assert.Contains(types, t => (int)t["id"] == 1315 && (string)t["name"] == "Journal Voucher");
+        }
+
+        [Fact]
         public void A_marketplace_settlement_is_saved_posted_and_displayed()
         {
             // Seeded (Seed/data.sql): the marketplace ...da61 and the bank ledger ...da03.
