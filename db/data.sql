@@ -18,6 +18,12 @@ CREATE TABLE ConEmailIDs (
     MobileNo nvarchar(50) NULL
 );
 
+-- The kinds of right a user group is given on a menu object (PermissionMaster.PermissionTypeID: view, new, modify ...).
+CREATE TABLE PermissionTypeMaster (
+    ID int NOT NULL PRIMARY KEY,
+    Name nvarchar(100) NOT NULL
+);
+
 -- Masters merged into another (the old one's uses moved to the new one and the old one deleted).
 CREATE TABLE LogMerge (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -31,6 +37,20 @@ CREATE TABLE LogMerge (
 GO
 
 USE LANRERIAData;
+
+-- Recurring journals: a journal voucher (JournalID) posted again every Frequency days from StartDate to EndDate;
+-- NextDate is the day it is due next (the journals it posts carry RecurringID).
+CREATE TABLE EtRecurringJournal (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    JournalID uniqueidentifier NULL,
+    Name nvarchar(200) NULL,
+    Frequency int NULL,
+    StartDate datetime NULL,
+    EndDate datetime NULL,
+    NextDate datetime NULL
+);
 
 -- Monthly depreciation rows of a fixed asset written by a revaluation (and the journal voucher behind them).
 CREATE TABLE EtAssetDepreciation (
