@@ -78,7 +78,7 @@ namespace SyreZa
 
                     order.CommonInfo.Division.id = apiData.division_id;
                     order.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.WarehouseName.ToString()), out query);
-                    order.Party.id = GetID(apiData, LANRERIAMenuMaster.Ledger, GetValue(row, dicExcelColumnMapping, "Party"), out query);
+                    order.Party.id = GetID(apiData, LANRERIAMenuMaster.Party, GetValue(row, dicExcelColumnMapping, "Party"), out query);
 
                     // Each GetID call overwrites query, so at this point it holds only the result
                     // of the Party lookup. Failures of the earlier Branch, Brand and Godown

@@ -975,7 +975,7 @@ namespace LANRERIAIntUtility
         PartyMaster = Party,
         Sub_Party_Master = SubParty,
         Warehouse = 970,
-        QuickMaterial = 971,
+        QuickMaterial = Item,
         FCBrand = 972,
         Godown_Master = 973,
         LedgerType_Master = 974,

@@ -87,7 +87,7 @@ namespace LANRERIAIntUtility
         Error_Internal = 8046,
         ExcelParameters = 8047,
         Exception = 8048,
-        ExceptionHandled = 8049,
+        ExceptionHandled = NoError,
         ExceptionMessage = 8050,
         FAILED_MANDATORY_VALIDATION = 8051,
         FAILURE = 8052,

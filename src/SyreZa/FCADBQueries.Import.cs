@@ -3,10 +3,28 @@ using LANRERIAIntUtility;
 namespace SyreZa
 {
     /// <summary>
-    /// Catalog entries of the import service: the saved Excel import formats (ConExcelFormat).
+    /// Catalog entries of the import service: the saved Excel import formats (ConExcelFormat), and the party
+    /// credit-limit reads the validation of the imported orders, invoices and challans runs.
     /// </summary>
     public partial class FCADBQueries
     {
+        static partial void AddGetQueriesImport()
+        {
+            // The party credit-limit check of the document validations (IsPartyCreditLimitExceed): {0} the party,
+            // {1} the voucher date, {2} the sub-party filter the check adds ("And EtOrderFile.SubPartyID = '..'").
+            // The orders of the party up to the date still open (neither cancelled nor closed).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPendingOrderAmountForCreditLimit, new LANRERIAQuery(
+                "Select IsNull(Sum(EtOrderFile.OrderAmount), 0) As PendingOrderAmount From EtOrderFile Where EtOrderFile.PartyID = '{0}' And EtOrderFile.VDate <= '{1}' " +
+                "And IsNull(EtOrderFile.Status, 0) Not In (12, 14) {2}"));
+            // The limit of a party ({0}) or sub-party ({0}) for a brand ({2}; the empty id for none) in force on {1}.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPartyCreditLimit, new LANRERIAQuery(
+                "Select CreditLimit, MaxLimit As MaxCredit, CreditDays, GraceDays As GracePeriod From MstBPBrandCreditLimit Where PartyID = '{0}' And SubPartyID Is Null " +
+                "And IsNull(BrandID, '00000000-0000-0000-0000-000000000000') = '{2}' And IsNull(DateFrom, '{1}') <= '{1}' And IsNull(DateTo, '{1}') >= '{1}'"));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectSubPartyCreditLimit, new LANRERIAQuery(
+                "Select CreditLimit, MaxLimit As MaxCredit, CreditDays, GraceDays As GracePeriod From MstBPBrandCreditLimit Where SubPartyID = '{0}' " +
+                "And IsNull(BrandID, '00000000-0000-0000-0000-000000000000') = '{2}' And IsNull(DateFrom, '{1}') <= '{1}' And IsNull(DateTo, '{1}') >= '{1}'"));
+        }
+
         static partial void AddSetQueriesImport()
         {
             // {0} the screen (menu value), {1} the format name: the whole saved format goes.

@@ -216,5 +216,29 @@ namespace SyreZa.Tests
             Assert.Equal("1320|250", Scalar("select m.vtype || '|' || t.amount::int from lanreriadata.etcbvouchermaster m join lanreriadata.ettransactionmaster t on t.vid = m.id"
                 + " where m.narration = '" + tag + "' and t.glid = '5a7e0000-0000-4000-8000-0000000000a5' and t.debitcredit = 1"));
         }
+    
+
+        [Fact]
+        public void A_delivery_note_sheet_saves_a_challan_for_its_party_with_its_item_lines()
+        {
+            string tag = "DN " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("DeliveryNote", new[] { "VoucherNo", "Date", "FooterNarration", "Party", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "D-1", Date = "08/05/2026", FooterNarration = tag, Party = "Shopmart", Item = "Formal Shirt", Qty = 3, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("770|5a7e0000-0000-4000-8000-0000000000c1|3", Scalar("select v.vtype || '|' || v.partyid || '|' || d.docqty::int from lanreriadata.etdelivery v"
+                + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id where v.narration = '" + tag + "'"));
+        }
+
+        [Fact]
+        public void An_inter_branch_issue_sheet_saves_its_issue()
+        {
+            string tag = "IB " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("InterbranchIssue", new[] { "VoucherNo", "Date", "Narration", "Party", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "I-1", Date = "09/05/2026", Narration = tag, Party = "Shopmart", Item = "Formal Shirt", Qty = 4, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1293", Scalar("select vtype from lanreriadata.etdelivery where narration = '" + tag + "'"));
+        }
     }
 }

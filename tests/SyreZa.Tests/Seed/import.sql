@@ -3,3 +3,13 @@
 USE LANRERIAData;
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000001e01', 1320, 'Cash Voucher', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- Sales orders (20).
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000001e02', 20, 'Sales Order', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- Stock write-offs (1342), invoices (792), delivery notes (770), production orders (1279), inter-branch issues (1293).
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000001e03', 1342, 'Stock Write Off', 0, '', 0, '', 1, 4, 0, 3, 0),
+       ('5a7e0000-0000-4000-8000-000000001e04', 792, 'Invoice', 0, '', 0, '', 1, 4, 0, 3, 0),
+       ('5a7e0000-0000-4000-8000-000000001e05', 770, 'Delivery Note', 0, '', 0, '', 1, 4, 0, 3, 0),
+       ('5a7e0000-0000-4000-8000-000000001e06', 1279, 'Production Order', 0, '', 0, '', 1, 4, 0, 3, 0),
+       ('5a7e0000-0000-4000-8000-000000001e07', 1293, 'Inter-branch Issue', 0, '', 0, '', 1, 4, 0, 3, 0);
