@@ -257,6 +257,16 @@ GO
 
 USE LANRERIAData;
 
+-- Receipts against a contract's bill lines (project management work report).
+CREATE TABLE ContEtPaymentDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    VDate datetime NULL,
+    BillDetailID uniqueidentifier NULL,
+    Amount decimal(18, 4) NULL,
+    CurAmount decimal(18, 4) NULL
+);
+
 -- Ageing buckets of a report menu (and category): From and To days.
 CREATE TABLE ConRange (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
