@@ -403,6 +403,8 @@ namespace SyreZa
                                         return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Empty Query for " + item.setQuerySubType.ToString());
                                 }
 
+                                // A parameter holding an array (ParamTypeML.ARRAY) stands for its items, which fill consecutive placeholders
+                                item.objParameters = item.objParameters?.SelectMany(p => p.m_ParamValue is object[] ? ((object[])p.m_ParamValue).Select(v => new QueryParamML(p.m_ParamType, v)) : new[] { p }).ToArray();
                                 int iRetval = CheckAndModifyParametersForQuery(item.objParameters);
                                 if (iRetval != 0)
                                 {
@@ -700,6 +702,8 @@ namespace SyreZa
                         }
 
                         strQuery = strQuery.Replace("LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER", "GetRowsINList");
+                        // FCA_QUERY_FORMAT* is the other version's name of the same placeholders (report and attendance queries)
+                        strQuery = strQuery.Replace("FCA_QUERY_FORMAT", "LANRERIA_QUERY_FORMAT");
                         if (strQuery.Contains("LANRERIA_QUERY_FORMAT")) strQuery = LANRERIAQueryUtility.BuildQuery(null, strQuery, out string[] _, null);
 
                         strQuery = ChangeQueryAsPerDBMode(strQuery);
