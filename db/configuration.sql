@@ -492,6 +492,39 @@ CREATE TABLE ConIntegrationConfig (
 );
 GO
 
+-- A document's item attribute behaviour per division (SetupType: LANRERIAAttributeBehaviourSetupType): the default
+-- attribute (AttribID) of an attribute slot (AttribIndex), per item group (GroupID) or for all groups, or the slot skipped.
+CREATE TABLE ConDefaultSDAttribute (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    DivisionID uniqueidentifier NULL,
+    GroupID uniqueidentifier NULL,
+    AttribIndex int NULL,
+    AttribID uniqueidentifier NULL,
+    SkipAttribute int NULL,
+    SetupType int NULL
+);
+GO
+
+-- A document's default sub-item of an item group, per division.
+CREATE TABLE ConDefaultSubItem (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    DivisionID uniqueidentifier NULL,
+    GroupID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL
+);
+GO
+
+-- The item extra fields (Sequence) of an item group that a document asks for.
+CREATE TABLE MapObjectItemExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    GroupID uniqueidentifier NULL,
+    Sequence int NULL,
+    ObjectID int NOT NULL
+);
+GO
+
 -- Payroll posting ledgers (HR payroll GL setup): per pay component (CompIndex, LANRERIAPayExtraComponent) and master
 -- (branch, division or department, as the payroll setup's PostingGLBasedOn says), the salary and wages GL/SL.
 CREATE TABLE PayMapPostingGL (

@@ -247,6 +247,21 @@ namespace SyreZa
                 + " Left Outer Join {0}..UserMaster U On U.ID = O.UserID Left Outer Join MstDivision D On D.ID = O.DivisionID "
                 + " Left Outer Join {0}..RptDocReportMaster R On R.ID = O.ReportID Left Outer Join {0}..RptDataViewDetail V On V.ID = O.ViewID "
                 + " Where ({1} = 0 And O.ReportID Is Not Null) Or ({1} = 1 And O.ViewID Is Not Null) "));
+
+            // {0} division, {1} the combined division, {2} a filter the caller builds (" And D.ObjectID = n"): the document's
+            // item attribute behaviour rows with the group's and attribute's names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayDocumentSetupDefaultSDAttribute, new LANRERIAQuery(" Select D.SetupType, D.GroupID, G.Name As GroupName, D.AttribIndex, "
+                + " D.AttribID, A.Name As AttribName, D.SkipAttribute From ConDefaultSDAttribute D "
+                + " Left Outer Join MstItemGroup G On G.ID = D.GroupID Left Outer Join MstItemAttribute A On A.ID = D.AttribID "
+                + " Where D.DivisionID In ('{0}', '{1}') {2} Order By D.AttribIndex "));
+
+            // {0} division, {1} a filter the caller builds (" And ObjectID = n"): the document's default sub-items by group.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDefaultSubItem, new LANRERIAQuery(" Select D.GroupID, G.Name As GroupName, D.SubItemID, S.Name As SubItemName "
+                + " From ConDefaultSubItem D Left Outer Join MstItemGroup G On G.ID = D.GroupID Left Outer Join MstItemSub S On S.ID = D.SubItemID "
+                + " Where D.DivisionID = '{0}' {1} "));
+
+            // {0} document: the item extra fields it asks for, by group.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapObjectItemExtin, new LANRERIAQuery(" Select GroupID, Sequence From MapObjectItemExtin Where ObjectID = {0} Order By Sequence "));
             #endregion
 
             #region Mail distribution lists and notifications
@@ -497,6 +512,23 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateIntegrationConfigStatus, new LANRERIAQuery(" Update ConIntegrationConfig Set Status = {5} " + IntegrationKey + "; "
                 + " Insert Into ConIntegrationConfig (ID, DivisionID, BankID, UserID, IntType, Status) Select NEWID(), {0}, ISNULL({1}, ''), ISNULL({2}, ''), {3}, {5} "
                 + " Where Not Exists (Select ID From ConIntegrationConfig " + IntegrationKey + ") "));
+            #endregion
+
+            #region Item attribute behaviour
+            // {0} document: the item extra fields it asks for.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapObjectItemExtin, new LANRERIAQuery(" Delete From MapObjectItemExtin Where ObjectID = {0} "));
+            // {0} ID, {1} group, {2} extra field (sequence), {3} document.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapObjectItemExtin, new LANRERIAQuery(" Insert Into MapObjectItemExtin (ID, GroupID, Sequence, ObjectID) Values ({0}, {1}, {2}, {3}) "));
+            // {0} document, {1} division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteDefaultSDAttribute, new LANRERIAQuery(" Delete From ConDefaultSDAttribute Where ObjectID = {0} And DivisionID = {1} "));
+            // {0} ID, {1} document, {2} division, {3} item group (none: all groups), {4} attribute slot, {5} attribute, {6} skipped,
+            // {7} kind (LANRERIAAttributeBehaviourSetupType).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDefaultSDAttribute, new LANRERIAQuery(" Insert Into ConDefaultSDAttribute (ID, ObjectID, DivisionID, GroupID, AttribIndex, AttribID, SkipAttribute, SetupType) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) "));
+            // {0} document, {1} division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteDefaultSubItem, new LANRERIAQuery(" Delete From ConDefaultSubItem Where ObjectID = {0} And DivisionID = {1} "));
+            // {0} ID, {1} document, {2} division, {3} item group, {4} sub-item.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDefaultSubItem, new LANRERIAQuery(" Insert Into ConDefaultSubItem (ID, ObjectID, DivisionID, GroupID, SubItemID) Values ({0}, {1}, {2}, {3}, {4}) "));
             #endregion
 
             #region List views and grid columns

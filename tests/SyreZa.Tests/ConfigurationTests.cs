@@ -765,5 +765,25 @@ namespace SyreZa.Tests
             Assert.Equal("", (string)shown["config_value"]);
             Assert.Contains((string)shown["status"], new[] { "0", "none" });
         }
+
+        [Fact]
+        public void The_item_attribute_behaviour_of_a_document_comes_back_as_saved()
+        {
+            // FCASDAttributeBehaviourForUI.CustomOnSelectedItems (2): the second attribute slot skipped on every item group.
+            var none = new { id = "", name = "" };
+            var behaviour = new { AttributeBehaviour = 2, DefaultSubItemListGroupwise = new object[0], ItemExtinList = new object[0], DefaultSDAttributeList_forGroup = new object[0],
+                SkipOrDefaultSDAttributeList_AllGroups = new[] { new { group = none, attribute = none, attribute_index = 2, skip = true } } };
+
+            JObject saved = m_Host.Call(Service, "Save_SDAttributeBehaviour", "DocumentType=Sales_Quotation", behaviour);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_SDAttributeBehaviour", "DocumentType=Sales_Quotation");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(2, (int)shown["AttributeBehaviour"]);
+            JToken slot = shown["SkipOrDefaultSDAttributeList_AllGroups"].Single();
+            Assert.Equal(2, (int)slot["attribute_index"]);
+            Assert.True((bool)slot["skip"]);
+        }
     }
 }
