@@ -543,6 +543,18 @@ GO
 USE LANRERIACompany;
 GO
 
+-- Label conversion: the text a user (UserID; none: every user) sees for a string (StringID) of a screen (UIID, a
+-- LANRERIAMenuMaster; Common: every screen) in a language.
+CREATE TABLE ConStringConversion (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    LanguageID int NULL,
+    UIID int NOT NULL,
+    StringID nvarchar(200) NOT NULL,
+    UserID uniqueidentifier NULL,
+    NewString nvarchar(500) NULL
+);
+GO
+
 -- Report launchers of a document (ObjectID): a named link to a report (TargetObjectID, TargetReportID, TargetViewID),
 -- one row per document control whose value it passes (TargetControlName, ValueType/ValueTypeValue:
 -- LANRERIAReportLauncherValueType).

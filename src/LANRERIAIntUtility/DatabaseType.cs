@@ -29,7 +29,7 @@ namespace LANRERIAIntUtility
         App = MainDatabase,
         CAMySql = MainDatabase,
         CVDB = MainDatabase,
-        CentralDB = MainDatabase,
+        CentralDB = CompanyDatabase,
         Client = MainDatabase,
         CloudMaster = MainDatabase,
         Company = MainDatabase,

@@ -262,6 +262,9 @@ namespace SyreZa
 
             // {0} document: the item extra fields it asks for, by group.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapObjectItemExtin, new LANRERIAQuery(" Select GroupID, Sequence From MapObjectItemExtin Where ObjectID = {0} Order By Sequence "));
+
+            // The label conversions of every screen, language and user.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectStringConversion, new LANRERIAQuery(" Select LanguageID, UIID, StringID, UserID, NewString From ConStringConversion Order By UIID, StringID "));
             #endregion
 
             #region Mail distribution lists and notifications
@@ -529,6 +532,14 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteDefaultSubItem, new LANRERIAQuery(" Delete From ConDefaultSubItem Where ObjectID = {0} And DivisionID = {1} "));
             // {0} ID, {1} document, {2} division, {3} item group, {4} sub-item.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveDefaultSubItem, new LANRERIAQuery(" Insert Into ConDefaultSubItem (ID, ObjectID, DivisionID, GroupID, SubItemID) Values ({0}, {1}, {2}, {3}, {4}) "));
+            #endregion
+
+            #region Label conversion
+            // {0} language, {1} screen (LANRERIAMenuMaster; Common: every screen), {2} string, {3} user (none: every user),
+            // {4} the text shown: one row per language, screen, string and user.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateStringConversion, new LANRERIAQuery(" Delete From ConStringConversion Where ISNULL(LanguageID, 0) = ISNULL({0}, 0) And UIID = {1} And StringID = {2} "
+                + " And ISNULL(UserID, '00000000-0000-0000-0000-000000000000') = Convert(uniqueidentifier, ISNULL({3}, '00000000-0000-0000-0000-000000000000')); "
+                + " Insert Into ConStringConversion (ID, LanguageID, UIID, StringID, UserID, NewString) Values (NEWID(), {0}, {1}, {2}, {3}, {4}) "));
             #endregion
 
             #region List views and grid columns

@@ -785,5 +785,17 @@ namespace SyreZa.Tests
             Assert.Equal(2, (int)slot["attribute_index"]);
             Assert.True((bool)slot["skip"]);
         }
+
+        [Fact]
+        public void A_label_converted_for_every_screen_and_user_is_listed()
+        {
+            JObject saved = m_Host.Call(Service, "UpdateStringConversion", "ForAllUI=true&ForAllUsers=true&uiId=Sales&StringID=Party&NewString=Customer");
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken label = Rows(m_Host.Call(Service, "GetStringConversion")).Single(l => Field(l, "StringID") == "Party");
+            Assert.Equal("Customer", Field(label, "NewString"));
+            // For every user: no user, or the empty id.
+            Assert.Equal(System.Guid.Empty, System.Guid.Parse(Field(label, "UserID") ?? System.Guid.Empty.ToString()));
+        }
     }
 }
