@@ -24,6 +24,7 @@ namespace SyreZa
             AddGetQueriesPosting();
             AddGetQueriesBusinessVertical();
             AddGetQueriesImport();
+            AddGetQueriesDocuments();
             AddGetQueriesReports();
             AddGetQueriesGST();
             AddGetQueriesIntegrations();
@@ -39,6 +40,7 @@ namespace SyreZa
             AddSetQueriesPosting();
             AddSetQueriesBusinessVertical();
             AddSetQueriesImport();
+            AddSetQueriesDocuments();
             AddSetQueriesReports();
             AddSetQueriesGST();
             AddSetQueriesIntegrations();
@@ -52,6 +54,7 @@ namespace SyreZa
         static partial void AddGetQueriesPosting();
         static partial void AddGetQueriesBusinessVertical();
         static partial void AddGetQueriesImport();
+        static partial void AddGetQueriesDocuments();
         static partial void AddGetQueriesReports();
         static partial void AddGetQueriesGST();
         static partial void AddGetQueriesIntegrations();
@@ -64,6 +67,7 @@ namespace SyreZa
         static partial void AddSetQueriesPosting();
         static partial void AddSetQueriesBusinessVertical();
         static partial void AddSetQueriesImport();
+        static partial void AddSetQueriesDocuments();
         static partial void AddSetQueriesReports();
         static partial void AddSetQueriesGST();
         static partial void AddSetQueriesIntegrations();
