@@ -1020,7 +1020,8 @@ CREATE TABLE PayEtRecruitVacancy (
     Nos int NULL,
     JobDescription nvarchar(500) NULL,
     Closed int NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    PositionCode nvarchar(100) NULL
 );
 
 CREATE TABLE PayEtRecruitCandidate (

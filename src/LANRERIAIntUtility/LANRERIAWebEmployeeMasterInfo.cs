@@ -62,7 +62,7 @@ namespace LANRERIAIntUtility
             public IDName LateIn = new IDName();
             public IDName Location = new IDName();
             public LANRERIAOffCompensation OffCompensate;
-            public IDName PositionCode = new IDName();
+            public string PositionCode = string.Empty;
             public IDName ReportingTo = new IDName();
             public int SecondWeeklyOff;
             public IDName Section = new IDName();

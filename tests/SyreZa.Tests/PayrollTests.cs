@@ -760,5 +760,20 @@ namespace SyreZa.Tests
             Assert.Contains("09:10", (string)shown["in_info"]["date_time"]);
             Assert.Equal("Gate 1", (string)shown["in_info"]["location"]);
         }
+
+        [Fact]
+        public void A_position_code_given_to_an_employee_is_no_longer_offered()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            var any = new { id = System.Guid.NewGuid().ToString() };
+            var posting = new { EffectiveFrom = "01/05/2026", PositionCode = "1001", Division = new { id = Headers.DivisionID }, ReportingTo = any, Designation = any, Department = any, Branch = any, Grade = any, Category = any, Shift = any, LateIn = any, EarlyOut = any, Section = any, Circle = any, Zone = any, Location = any };
+            Ok(m_Host.Call(Service, "Update_EmployeePosting", "EmpID=" + id, posting));
+            Ok(m_Host.Call(Service, "SaveUpdate_PayPositionTypeMaster", body: new[] { new { ID = "5a7e0000-0000-4000-8000-000000000d0d", Description = "Clerk" } }));
+
+            JArray codes = (JArray)Data(m_Host.Call(Service, "GetPostingCodeList", "VoucherID=" + System.Guid.NewGuid(), new { }));
+
+            Assert.Equal(new[] { "1002" }, codes.Select(c => (string)c["code"]));
+        }
     }
 }

@@ -89,3 +89,8 @@ VALUES ('5a7e0000-0000-4000-8000-000000000d0b', '5a7e0000-0000-4000-8000-0000000
 -- The perquisite employee's declared rent income for 2026, awaiting approval.
 INSERT INTO PayEtEmpITDeclaration (ID, EmpID, Date, Year, OtherIncome, Amount, Approved)
 VALUES ('5a7e0000-0000-4000-8000-000000000d0c', '5a7e0000-0000-4000-8000-000000000a07', '10/04/2026', 2026, 'Rent', 120000, 0);
+-- Two open position codes of the manpower plan, of a position type the test saves.
+INSERT INTO PayEtManpowerPositionCode (ID, Code, PositionTypeID, Status)
+VALUES ('5a7e0000-0000-4000-8000-000000000d0e', '1001', '5a7e0000-0000-4000-8000-000000000d0d', 0);
+INSERT INTO PayEtManpowerPositionCode (ID, Code, PositionTypeID, Status)
+VALUES ('5a7e0000-0000-4000-8000-000000000d0f', '1002', '5a7e0000-0000-4000-8000-000000000d0d', 0);
