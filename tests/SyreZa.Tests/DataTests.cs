@@ -575,6 +575,24 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_users_dashboard_widgets_are_saved_and_displayed()
+        {
+            string user = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_UserDashboardMapping", "UserID=" + user, new { KeyFigureList = new object[0], WidgetList = new[] { new { WidgetType = 53, DataType = 2, Sequence = 4 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var widgets = (JArray)JObject.Parse((string)Data("Display_UserDashboardMapping", "UserID=" + user + "&UserType=0")["JsonDataTable"])["WidgetList"];
+            Assert.Equal(4, (int)widgets.Single(w => (int)w["WidgetType"] == 53)["Sequence"]);
+        }
+
+        [Fact]
+        public void The_party_selection_filter_lists_the_parties_with_their_properties()
+        {
+            var parties = JArray.Parse((string)Data("PartyPropertyToFilterParty")["JsonDataTable"]);
+            Assert.Contains(parties, p => (string)p["name"] == "ShopKart Marketplace");
+        }
+
+        [Fact]
         public void A_pos_promotion_is_saved_and_displayed()
         {
             string id = Guid.NewGuid().ToString();
