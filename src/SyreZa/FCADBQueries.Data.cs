@@ -20,6 +20,11 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPermissionType, new LANRERIAQuery(" Select ID, Name From PermissionTypeMaster Order By ID "));
             // The document types that have journal vouchers, named by their menu object in the company database {0}.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentTypeInRevJournal, new LANRERIAQuery(" Select Distinct J.VType As ID, O.StringID As Name From EtJournalVoucher J Inner Join {0}..ObjectMaster O On O.ID = J.VType Order By Name "));
+            // Item lines of work orders, with the site (third sub-detail attribute) each is for; {0} the order and site filter.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectWorkOrderItems, new LANRERIAQuery(" Select EtOrderFileItems.ID, EtOrderFileItems.OrderID, EtOrderFile.CombinedVNo As WorkOrderNo, EtOrderFileItems.ItemID, MstItem.Code As ItemCode, MstItem.Name As ItemName, "
+                + " EtOrderFileItems.SubItemID, EtOrderFileItems.UnitID, EtOrderFileItems.DocQty, EtOrderFileItems.StockQty, EtOrderFileItems.Rate, EtDocumentDetailExtin.SubDetAttribID3 As SiteID "
+                + " From EtOrderFileItems Inner Join EtOrderFile On EtOrderFile.ID = EtOrderFileItems.OrderID Left Join EtDocumentDetailExtin On EtDocumentDetailExtin.ID = EtOrderFileItems.ID "
+                + " Left Join MstItem On MstItem.ID = EtOrderFileItems.ItemID Where 1 = 1 {0} Order By EtOrderFile.CombinedVNo, EtOrderFileItems.Sequence "));
             // Recurring journals due on a day ({0}) within their run, with the journal they repeat; {1} the branch and division filter.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectRecurringJournalForTheDay, new LANRERIAQuery(" Select EtRecurringJournal.ID, EtRecurringJournal.Name, EtRecurringJournal.JournalID, EtRecurringJournal.NextDate, J.CombinedVNo, J.Narration, J.Amount "
                 + " From EtRecurringJournal Left Join EtJournalVoucher J On J.ID = EtRecurringJournal.JournalID "

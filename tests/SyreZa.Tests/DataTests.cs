@@ -593,6 +593,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_work_orders_items_of_a_site_are_listed()
+        {
+            // Seeded (Seed/data.sql): work order WO/7 with 12 shirts for site ...da84 and 5 for another site.
+            var ret = Data("GetWorkOrderItemsForWorkorderAndSite", "WorkOrderIDs=5a7e0000-0000-4000-8000-00000000da81&siteIDs=5a7e0000-0000-4000-8000-00000000da84");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(12.0, (double)line["docqty"]);
+            Assert.Equal("Formal Shirt", (string)line["itemname"]);
+        }
+
+        [Fact]
         public void A_pos_promotion_is_saved_and_displayed()
         {
             string id = Guid.NewGuid().ToString();

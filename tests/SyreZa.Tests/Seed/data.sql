@@ -75,3 +75,10 @@ INSERT INTO PermissionTypeMaster (ID, Name) VALUES (3, 'Master New');
 INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, TypeName, Type) VALUES (1315, 'Journal Voucher', 1, 0, 'Menu', 0);
 USE LANRERIAData;
 INSERT INTO EtJournalVoucher (ID, VType, VDate, Narration) VALUES ('5a7e0000-0000-4000-8000-00000000da75', 1315, '03/05/2026', 'Seeded journal');
+
+-- A project work order (WO/7) with the shirt on two sites (...da84 and ...da85).
+INSERT INTO EtOrderFile (ID, VType, VDate, CombinedVNo, DivisionID) VALUES ('5a7e0000-0000-4000-8000-00000000da81', 754, '04/05/2026', 'WO/7', '5a7e0000-0000-4000-8000-000000000002');
+INSERT INTO EtOrderFileItems (ID, OrderID, ItemID, DocQty, StockQty, Rate, Sequence) VALUES ('5a7e0000-0000-4000-8000-00000000da82', '5a7e0000-0000-4000-8000-00000000da81', '5a7e0000-0000-4000-8000-00000000da52', 12, 12, 450, 1);
+INSERT INTO EtOrderFileItems (ID, OrderID, ItemID, DocQty, StockQty, Rate, Sequence) VALUES ('5a7e0000-0000-4000-8000-00000000da83', '5a7e0000-0000-4000-8000-00000000da81', '5a7e0000-0000-4000-8000-00000000da52', 5, 5, 450, 2);
+INSERT INTO EtDocumentDetailExtin (ID, VID, SubDetAttribID3) VALUES ('5a7e0000-0000-4000-8000-00000000da82', '5a7e0000-0000-4000-8000-00000000da81', '5a7e0000-0000-4000-8000-00000000da84');
+INSERT INTO EtDocumentDetailExtin (ID, VID, SubDetAttribID3) VALUES ('5a7e0000-0000-4000-8000-00000000da83', '5a7e0000-0000-4000-8000-00000000da81', '5a7e0000-0000-4000-8000-00000000da85');
