@@ -155,7 +155,7 @@ namespace SyreZa
                 return LANRERIAConvert.ToString(row[0]["id"]);
             }
 
-            // A fresh Guid becomes the new master's code. The row is then re-read by that code.
+            // A fresh Guid becomes the new master's ID (and its code). The row is then re-read by that ID.
             string newCode = Guid.NewGuid().ToString();
             parent = "";
             retObject = CreateNewMaster(apiData, newCode, MasterType, value, parent);

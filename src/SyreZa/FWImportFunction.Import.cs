@@ -174,17 +174,18 @@ namespace SyreZa
         #region "Masters"
 
         /// <summary>
-        /// Creates a single-line master of the type with the given code and name (under the
-        /// parent, where one is given) through the masters' own save.
+        /// Creates a single-line master of the type under the given ID (GetID re-reads it by that
+        /// ID) with the name and code (the ID where no code is given), under the parent where one
+        /// is given, through the masters' own save.
         /// </summary>
-        internal static LANRERIAServiceRetObject CreateNewMaster(APIExtendedData apiData, string code, LANRERIAMenuMaster MasterType, string name, string parent)
+        internal static LANRERIAServiceRetObject CreateNewMaster(APIExtendedData apiData, string id, LANRERIAMenuMaster MasterType, string name, string parent, string code = null)
         {
             LANRERIAWebSingleLineMasterInfo info = new LANRERIAWebSingleLineMasterInfo();
-            info.CommonInfo.ID = Guid.NewGuid().ToString();
+            info.CommonInfo.ID = id;
             info.CommonInfo.MasterType = MasterType;
             info.CommonInfo.NewMode = true;
             info.CommonInfo.Name = name;
-            info.CommonInfo.Code.CombineVoucherNumber = code;
+            info.CommonInfo.Code.CombineVoucherNumber = code ?? id;
             info.UnderID.id = parent;
             return FWSaveDisplayMasterFunction.SaveUpdate_CommonMaster(apiData, info);
         }
@@ -215,7 +216,7 @@ namespace SyreZa
                 string parent = GetID(apiData, master_type, GetDynamicValue(import_dynamic_object[iIndex], "Under"), out strErrorInfo);
                 if (string.IsNullOrWhiteSpace(strErrorInfo))
                 {
-                    LANRERIAServiceRetObject retObject = CreateNewMaster(apiData, string.IsNullOrWhiteSpace(code) ? Guid.NewGuid().ToString() : code, master_type, name, parent);
+                    LANRERIAServiceRetObject retObject = CreateNewMaster(apiData, Guid.NewGuid().ToString(), master_type, name, parent, string.IsNullOrWhiteSpace(code) ? Guid.NewGuid().ToString() : code);
                     if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError) strErrorInfo = retObject == null ? "Error" : retObject.Message;
                 }
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))

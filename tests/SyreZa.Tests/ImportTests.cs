@@ -240,5 +240,15 @@ namespace SyreZa.Tests
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("1293", Scalar("select vtype from lanreriadata.etdelivery where narration = '" + tag + "'"));
         }
+
+        [Fact]
+        public void A_cash_voucher_row_whose_ledger_is_not_found_is_reported_failed()
+        {
+            JObject ret = ImportWithFormat("CashVoucher", new[] { "VoucherNo", "Date", "CashBankLedger", "Ledger", "79", "80", "81" }, new object[] {
+                new { VoucherNo = "C-9", Date = "06/05/2026", CashBankLedger = "Bank", Ledger = "No such ledger", DrCr = 0, Dr = 10, Cr = 0 } });
+
+            JToken failed = JArray.Parse((string)ret["JsonDataTable"]).First;
+            Assert.True("0:Ledger Not Proper" == (string)failed["RowNo"] + ":" + (string)failed["Reason"], (string)ret["JsonDataTable"]);
+        }
     }
 }
