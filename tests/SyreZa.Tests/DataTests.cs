@@ -68,6 +68,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_journal_dated_in_a_locked_period_is_refused()
+        {
+            Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "20/07/2026", PeriodTo = "22/07/2026" } });
+            try
+            {
+                var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1315, "21/07/2026", "Locked"), Detail = new[] { Line(RentLedger, 10, 0), Line(CashLedger, 0, 10) } });
+                Assert.Contains("Lock Period", (string)save["Message"]);
+            }
+            finally
+            {
+                Data("SaveUpdate_LockPeriod", body: new object[0]);
+            }
+        }
+
+        [Fact]
         public void A_lock_period_ending_before_it_starts_is_refused()
         {
             var save = Data("SaveUpdate_LockPeriod", body: new[] { new { PeriodFrom = "30/04/2020", PeriodTo = "01/04/2020" } });
@@ -497,6 +512,29 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Recurring_journals_due_on_a_day_are_listed_for_a_user_with_the_recurring_posting_right()
+        {
+            // Seeded (Seed/data.sql): the accountant ...da72 and the recurring journal due on 21/08/2026.
+            var ret = m_Host.Call("FWDataService", "GetRecurringJournalOccurs", "Date=21/08/2026", headers: Headers.Seeded().With("user_id", "5a7e0000-0000-4000-8000-00000000da72"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("Monthly rent", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["name"]);
+        }
+
+        [Fact]
+        public void The_kinds_of_right_are_listed()
+        {
+            var kinds = JArray.Parse((string)Data("GetPermissionType")["JsonDataTable"]);
+            Assert.Equal(new[] { "Master View", "Master New" }, kinds.Select(k => (string)k["name"]));
+        }
+
+        [Fact]
+        public void The_reversal_journal_offers_the_document_types_that_have_journals()
+        {
+            var types = JArray.Parse((string)Data("GetDocumentTypeInReversalJournal")["JsonDataTable"]);
+            Assert.Contains(types, t => (int)t["id"] == 1315 && (string)t["name"] == "Journal Voucher");
+        }
+
+        [Fact]
         public void A_marketplace_settlement_is_saved_posted_and_displayed()
         {
             // Seeded (Seed/data.sql): the marketplace ...da61 and the bank ledger ...da03.
@@ -523,6 +561,17 @@ namespace SyreZa.Tests
                 BudgetTemplate = none, DepreciationGL = none, DepreciationSL = none, AccumulatedDepreciationGL = none, AccumulatedDepreciationSL = none, Bank = new { ChequeFormat = none } });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
             Assert.Equal("Telephone", (string)Assert.Single(Rows("Select Name From MstLedger Where ID IN ('" + id + "')"))["name"]);
+        }
+
+        [Fact]
+        public void Merging_a_ledger_moves_its_postings_to_the_other_and_drops_it()
+        {
+            // Seeded (Seed/data.sql): ledger ...da04 with a posting, merged into ...da05 (873: general ledger).
+            string oldLedger = "5a7e0000-0000-4000-8000-00000000da04", newLedger = "5a7e0000-0000-4000-8000-00000000da05";
+            var ret = Data("MergeMaster", "MasterType=873&OldMasterID=" + oldLedger + "&OldMasterParentID=&NewMasterID=" + newLedger + "&NewMasterParentID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(newLedger, (string)Rows("Select GLID From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da33')")[0]["glid"]);
+            Assert.Empty(Rows("Select ID From MstLedger Where ID IN ('" + oldLedger + "')"));
         }
 
         [Fact]
