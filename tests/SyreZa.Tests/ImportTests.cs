@@ -250,5 +250,13 @@ namespace SyreZa.Tests
             JToken failed = JArray.Parse((string)ret["JsonDataTable"]).First;
             Assert.True("0:Ledger Not Proper" == (string)failed["RowNo"] + ":" + (string)failed["Reason"], (string)ret["JsonDataTable"]);
         }
+
+        [Fact]
+        public void A_blank_sheet_or_one_that_holds_no_rows_is_refused()
+        {
+            Func<string, string> import = json => (string)m_Host.Call(Service, "Import_Master", "master_type=SalesOrder&format_name=&json_data=" + json)["Message"];
+            Assert.Equal("Invalid Input: json_data", import("%20"));
+            Assert.Equal("Invalid excel format", import("null"));
+        }
     }
 }
