@@ -775,5 +775,16 @@ namespace SyreZa.Tests
 
             Assert.Equal(new[] { "1002" }, codes.Select(c => (string)c["code"]));
         }
+
+        [Fact]
+        public void An_expense_claims_posting_preview_saves_nothing()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Amount = 300.0, Remark = "Meals" } };
+            JObject preview = m_Host.Call(Service, "GetFinancePosting_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "06/02/2026"), ConversionRate = 1.0, lstDetail = lines });
+
+            Ok(preview);
+            Assert.NotEqual(NoError, (int)m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id)["ReturnCode"]);
+        }
     }
 }
