@@ -3,7 +3,7 @@ namespace LANRERIAIntUtility
     /// <summary>
     /// Subtype of a payroll configuration row (PayConSetup.Subtype). General and OverTime are the
     /// names the saving side uses for PAYROLLSETTINGS and OVERTIME; PerquisiteAlias + i (i = 0..19) is
-    /// PERQUISITE(i+1).
+    /// PERQUISITE(i+1), at Subtype 18..37 (the first commit's queries read PerqIndex = Subtype - 17).
     /// </summary>
     public enum LANRERIAPayConSetup
     {
@@ -14,26 +14,26 @@ namespace LANRERIAIntUtility
         ESI = 3,
         NPS = 4,
         PF = 5,
-        PERQUISITE1 = 11,
+        PERQUISITE1 = 18,
         PerquisiteAlias = PERQUISITE1,
-        PERQUISITE2 = 12,
-        PERQUISITE3 = 13,
-        PERQUISITE4 = 14,
-        PERQUISITE5 = 15,
-        PERQUISITE6 = 16,
-        PERQUISITE7 = 17,
-        PERQUISITE8 = 18,
-        PERQUISITE9 = 19,
-        PERQUISITE10 = 20,
-        PERQUISITE11 = 21,
-        PERQUISITE12 = 22,
-        PERQUISITE13 = 23,
-        PERQUISITE14 = 24,
-        PERQUISITE15 = 25,
-        PERQUISITE16 = 26,
-        PERQUISITE17 = 27,
-        PERQUISITE18 = 28,
-        PERQUISITE19 = 29,
-        PERQUISITE20 = 30
+        PERQUISITE2 = 19,
+        PERQUISITE3 = 20,
+        PERQUISITE4 = 21,
+        PERQUISITE5 = 22,
+        PERQUISITE6 = 23,
+        PERQUISITE7 = 24,
+        PERQUISITE8 = 25,
+        PERQUISITE9 = 26,
+        PERQUISITE10 = 27,
+        PERQUISITE11 = 28,
+        PERQUISITE12 = 29,
+        PERQUISITE13 = 30,
+        PERQUISITE14 = 31,
+        PERQUISITE15 = 32,
+        PERQUISITE16 = 33,
+        PERQUISITE17 = 34,
+        PERQUISITE18 = 35,
+        PERQUISITE19 = 36,
+        PERQUISITE20 = 37
     }
 }
