@@ -604,6 +604,18 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_approved_service_requisition_line_keeps_its_quantity_and_a_rejected_one_none()
+        {
+            // Seeded (Seed/data.sql): requisition lines ...da91 (10) and ...da92 (4); 2 approved, 10 rejected.
+            var save = Data("Save_AdminPurchase_ServiceRequisitionProcess", body: new[] { new { ID = "5a7e0000-0000-4000-8000-00000000da91", ApprovedStatus = 2, ApprovedQty = 8.0, ApprovedRemark = "ok" },
+                new { ID = "5a7e0000-0000-4000-8000-00000000da92", ApprovedStatus = 10, ApprovedQty = 4.0, ApprovedRemark = "no budget" } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            var lines = Rows("Select ProcessQty, ProcessStatus From EtRequisitionDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000da90') Order By SNo");
+            Assert.Equal(new[] { 8.0, 0.0 }, lines.Select(l => (double)l["processqty"]));
+            Assert.Equal(new[] { 2, 10 }, lines.Select(l => (int)l["processstatus"]));
+        }
+
+        [Fact]
         public void A_pos_promotion_is_saved_and_displayed()
         {
             string id = Guid.NewGuid().ToString();
