@@ -220,7 +220,7 @@ CREATE TABLE PayEtEmpITDeclaration (
     HRAJan decimal(18, 4) NULL,
     HRAFeb decimal(18, 4) NULL,
     HRAMar decimal(18, 4) NULL,
-    EarningInterestOnSaving decimal(18, 4) NULL,
+    EarningIntOnSaving decimal(18, 4) NULL,
     VID uniqueidentifier NULL,
     Approved int NULL,
     ApprovalRemark nvarchar(500) NULL
@@ -1020,7 +1020,8 @@ CREATE TABLE PayEtRecruitVacancy (
     Nos int NULL,
     JobDescription nvarchar(500) NULL,
     Closed int NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    PositionCode nvarchar(100) NULL
 );
 
 CREATE TABLE PayEtRecruitCandidate (
@@ -1419,4 +1420,55 @@ CREATE TABLE PayConSetup (
     Description nvarchar(500) NULL,
     DivisionID uniqueidentifier NULL,
     PayrollLockUpto datetime NULL
+);
+
+-- The income-tax rules of a year (the configuration's IT setup): slabs, exemptions and deduction limits, read by
+-- the TDS process.
+CREATE TABLE PayConITSetup (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Year int NULL,
+    Exempted_Male float NULL,
+    Exempted_Female float NULL,
+    Exempted_TaxRate float NULL,
+    Slab1_Male float NULL,
+    Slab1_Female float NULL,
+    Slab1_TaxRate float NULL,
+    Slab2_Male float NULL,
+    Slab2_Female float NULL,
+    Slab2_TaxRate float NULL,
+    Slab3_Male float NULL,
+    Slab3_Female float NULL,
+    Slab3_TaxRate float NULL,
+    StandardDeduction float NULL,
+    Deduction80CAllowed float NULL,
+    Deduction80CCDAllowed float NULL,
+    Section24Deduction float NULL,
+    Ded80TTA float NULL,
+    Ded80CCG float NULL,
+    Ded80E float NULL,
+    Ded80U_Disabled float NULL,
+    Ded80U_SeverelyDisabled float NULL,
+    Ded80DD_DepDisabled float NULL,
+    Ded80DD_DepSeverelyDisabled float NULL,
+    Ded80D_Self_Premium_Limit float NULL,
+    Ded80D_Self_Checkup_Limit float NULL,
+    Ded80D_Self_Combined_Limit float NULL,
+    Ded80D_SelfSenior_Premium_Limit float NULL,
+    Ded80D_SelfSenior_Checkup_Limit float NULL,
+    Ded80D_SelfSenior_Combined_Limit float NULL,
+    Ded80D_Parent_Premium_Limit float NULL,
+    Ded80D_Parent_Checkup_Limit float NULL,
+    Ded80D_Parent_Combined_Limit float NULL,
+    Ded80D_ParentSenior_Premium_Limit float NULL,
+    Ded80D_ParentSenior_Checkup_Limit float NULL,
+    Ded80D_ParentSenior_Combined_Limit float NULL,
+    Ded80DDB_SpDisBelow60 float NULL,
+    Ded80DDB_SpDisSenior float NULL,
+    Ded80DDB_SpDisVerySenior float NULL,
+    SurchargeLimit float NULL,
+    SurchargePer float NULL,
+    ConveyanceExemption float NULL,
+    EduCess float NULL,
+    Deduction87ALimit float NULL,
+    Deduction87AAmount float NULL
 );

@@ -606,7 +606,8 @@ namespace SyreZa.Tests
             var setup = new
             {
                 ListDocumentSetup = new object[0], ListUserSetup = new object[0],
-                ListDocumentUDFSetup = new[] { new { Index = 0, Applicable = true, Description = "Site", FieldType = 0, AllowBlank = false } },
+                // A UDF row without a caption is not kept.
+                ListDocumentUDFSetup = new[] { new { Index = 0, Applicable = true, Description = "Site", FieldType = 0, AllowBlank = false }, new { Index = 1, Applicable = false, Description = "", FieldType = 0, AllowBlank = false } },
                 ListReportLauncherSetup = new[] { new { Name = "Party ledger", TargetObject = Sales, TargetReport = none, TargetView = none, TargetControls = new[] { new { Name = "Party", ValueType = 0 } } } }
             };
 
@@ -616,9 +617,185 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "Display_DocumentSetup", "DocumentType=Sales_Quotation");
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
-            Assert.Equal("Site", (string)shown["ListDocumentUDFSetup"][0]["Description"]);
-            Assert.True((bool)shown["ListDocumentUDFSetup"][0]["Applicable"]);
+            JToken udf = shown["ListDocumentUDFSetup"].Single();
+            Assert.Equal("Site", (string)udf["Description"]);
+            Assert.True((bool)udf["Applicable"]);
             Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
+        }
+
+        [Fact]
+        public void The_attendance_UDFs_come_back_as_saved()
+        {
+            var udfs = new[] { new { ID = System.Guid.NewGuid().ToString(), Sequence = 1, Description = "Shift", FieldType = 0, AllowBlank = true, AskInDoc = true } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_MasterUDF", "MasterUDFType=Attendance", udfs);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_MasterUDF", "MasterUDFType=Attendance")).Single();
+            Assert.Equal("Shift", (string)shown["Description"]);
+            Assert.True((bool)shown["AskInDoc"]);
+        }
+
+        [Fact]
+        public void The_ledger_attributes_come_back_as_saved()
+        {
+            var attributes = new[] { new { ID = System.Guid.NewGuid().ToString(), Sequence = 1, Description = "Cost centre", AllowBlank = true } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_GLAttributeSetup", body: attributes);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_GLAttributeSetup")).Single();
+            Assert.Equal("Cost centre", (string)shown["Description"]);
+            Assert.Equal(1, (int)shown["Sequence"]);
+        }
+
+        [Fact]
+        public void The_settings_and_status_of_an_integration_come_back_as_saved()
+        {
+            const string Shopify = "bank_id=&user_id=&IntType=SHOPIFY";
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_Integration_Config", Shopify + "&JSONData=" + System.Uri.EscapeDataString("{\"shop\":\"demo\"}"));
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            JObject started = m_Host.Call(Service, "Update_Integration_ConfigStatus", Shopify + "&Status=Start");
+            Assert.True((int)started["ReturnCode"] == NoError, (string)started["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_Integration_Config", Shopify);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("{\"shop\":\"demo\"}", (string)shown["config_value"]);
+            // LANRERIAIntegrationConfigStatus.start.
+            Assert.Contains((string)shown["status"], new[] { "2", "start" });
+        }
+
+        [Fact]
+        public void The_login_offers_the_divisions_of_the_user()
+        {
+            JToken division = Rows(m_Host.Call(Service, "GetDivisionListforUser")).Single();
+
+            Assert.Equal("Head Office", Field(division, "Name"));
+        }
+
+        [Fact]
+        public void A_default_report_view_of_a_user_comes_back_as_saved()
+        {
+            string view = System.Guid.NewGuid().ToString();
+            var overrides = new[] { new { ID = "", ObjectID = 752, User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" },
+                Division = new { id = Headers.DivisionID, name = "" }, Report = new { id = "", name = "" }, View = new { id = view, name = "" } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_DefaultReportOverride", "ReportType=Report", overrides);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_DefaultReportOverride", "ReportType=Report")).Single();
+            Assert.Equal(view, (string)shown["View"]["id"], true);
+            Assert.Equal("pwchange", (string)shown["User"]["name"]);
+            Assert.Equal("Head Office", (string)shown["Division"]["name"]);
+        }
+
+        [Fact]
+        public void An_authorisation_group_comes_back_with_its_users()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var all = new { id = "All", name = "" };
+            var group = new { ID = id, GroupName = "Approvers", UserAssignedBasedOn1 = 0, UserAssignedBasedOn2 = 0, UserAssignedBasedOn3 = 0,
+                Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" }, Attribute1MappingIDs = all, Attribute2MappingIDs = all, Attribute3MappingIDs = all } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_AuthorizationGroup", body: group);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_AuthorizationGroup", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Approvers", (string)shown["GroupName"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000a1", (string)shown["Detail"][0]["User"]["id"], true);
+        }
+
+        [Fact]
+        public void An_authorisation_matrix_comes_back_with_its_levels()
+        {
+            // LANRERIAMenuMaster.Purchase_Quotation (53), LANRERIAAuthorizationRequiredOption.Universal (3): one amount range
+            // approved by one group.
+            string group = System.Guid.NewGuid().ToString();
+            var matrix = new { ObjectID = 53, MatrixOption = 3, Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), FromAmount = 0.0, ToAmount = 5000.0,
+                Level1 = new { AuthGroup = new { id = group, name = "" }, ApprovalThrough = 0, Alert = 0, AttachPrintFormat = false } } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_AuthorizationMatrix", body: matrix);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_AuthorizationMatrix", "ObjectID=Purchase_Quotation&MatrixOption=Universal");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken range = JObject.Parse((string)ret["JsonDataTable"])["Detail"].Single();
+            Assert.Equal(group, (string)range["Level1"]["AuthGroup"]["id"], true);
+        }
+
+        [Fact]
+        public void An_authority_override_comes_back_as_saved()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var handover = new { ID = id, FromUser = new { id = Headers.UserID, name = "" }, ToUser = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" },
+                FromPeriod = "01/12/2026", ToPeriod = "31/12/2026" };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_AuthorityOverride", body: handover);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_AuthorityOverride", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000a1", (string)shown["ToUser"]["id"], true);
+            Assert.StartsWith("31/12/2026", (string)shown["ToPeriod"]);
+        }
+
+        [Fact]
+        public void A_default_report_override_without_its_view_is_refused()
+        {
+            var overrides = new[] { new { ID = "", ObjectID = 752, User = new { id = "", name = "" }, Division = new { id = "", name = "" }, Report = new { id = "", name = "" }, View = new { id = "", name = "" } } };
+
+            JObject ret = m_Host.Call(Service, "SaveUpdate_DefaultReportOverride", "ReportType=Report", overrides);
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Equal("View is required", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_integration_never_configured_is_shown_as_not_set()
+        {
+            JObject ret = m_Host.Call(Service, "Display_Integration_Config", "bank_id=&user_id=&IntType=Amazon");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("", (string)shown["config_value"]);
+            Assert.Contains((string)shown["status"], new[] { "0", "none" });
+        }
+
+        [Fact]
+        public void The_item_attribute_behaviour_of_a_document_comes_back_as_saved()
+        {
+            // FCASDAttributeBehaviourForUI.CustomOnSelectedItems (2): the second attribute slot skipped on every item group.
+            var none = new { id = "", name = "" };
+            var behaviour = new { AttributeBehaviour = 2, DefaultSubItemListGroupwise = new object[0], ItemExtinList = new object[0], DefaultSDAttributeList_forGroup = new object[0],
+                SkipOrDefaultSDAttributeList_AllGroups = new[] { new { group = none, attribute = none, attribute_index = 2, skip = true } } };
+
+            JObject saved = m_Host.Call(Service, "Save_SDAttributeBehaviour", "DocumentType=Sales_Quotation", behaviour);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_SDAttributeBehaviour", "DocumentType=Sales_Quotation");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(2, (int)shown["AttributeBehaviour"]);
+            JToken slot = shown["SkipOrDefaultSDAttributeList_AllGroups"].Single();
+            Assert.Equal(2, (int)slot["attribute_index"]);
+            Assert.True((bool)slot["skip"]);
+        }
+
+        [Fact]
+        public void A_label_converted_for_every_screen_and_user_is_listed()
+        {
+            JObject saved = m_Host.Call(Service, "UpdateStringConversion", "ForAllUI=true&ForAllUsers=true&uiId=Sales&StringID=Party&NewString=Customer");
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken label = Rows(m_Host.Call(Service, "GetStringConversion")).Single(l => Field(l, "StringID") == "Party");
+            Assert.Equal("Customer", Field(label, "NewString"));
+            // For every user: no user, or the empty id.
+            Assert.Equal(System.Guid.Empty, System.Guid.Parse(Field(label, "UserID") ?? System.Guid.Empty.ToString()));
         }
     }
 }

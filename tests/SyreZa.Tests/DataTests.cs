@@ -512,6 +512,29 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Recurring_journals_due_on_a_day_are_listed_for_a_user_with_the_recurring_posting_right()
+        {
+            // Seeded (Seed/data.sql): the accountant ...da72 and the recurring journal due on 21/08/2026.
+            var ret = m_Host.Call("FWDataService", "GetRecurringJournalOccurs", "Date=21/08/2026", headers: Headers.Seeded().With("user_id", "5a7e0000-0000-4000-8000-00000000da72"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("Monthly rent", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["name"]);
+        }
+
+        [Fact]
+        public void The_kinds_of_right_are_listed()
+        {
+            var kinds = JArray.Parse((string)Data("GetPermissionType")["JsonDataTable"]);
+            Assert.Equal(new[] { "Master View", "Master New" }, kinds.Select(k => (string)k["name"]));
+        }
+
+        [Fact]
+        public void The_reversal_journal_offers_the_document_types_that_have_journals()
+        {
+            var types = JArray.Parse((string)Data("GetDocumentTypeInReversalJournal")["JsonDataTable"]);
+            Assert.Contains(types, t => (int)t["id"] == 1315 && (string)t["name"] == "Journal Voucher");
+        }
+
+        [Fact]
         public void A_marketplace_settlement_is_saved_posted_and_displayed()
         {
             // Seeded (Seed/data.sql): the marketplace ...da61 and the bank ledger ...da03.
@@ -549,6 +572,35 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal(newLedger, (string)Rows("Select GLID From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da33')")[0]["glid"]);
             Assert.Empty(Rows("Select ID From MstLedger Where ID IN ('" + oldLedger + "')"));
+        }
+
+        [Fact]
+        public void A_users_dashboard_widgets_are_saved_and_displayed()
+        {
+            string user = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_UserDashboardMapping", "UserID=" + user, new { KeyFigureList = new object[0], WidgetList = new[] { new { WidgetType = 53, DataType = 2, Sequence = 4 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var widgets = (JArray)JObject.Parse((string)Data("Display_UserDashboardMapping", "UserID=" + user + "&UserType=0")["JsonDataTable"])["WidgetList"];
+            Assert.Equal(4, (int)widgets.Single(w => (int)w["WidgetType"] == 53)["Sequence"]);
+        }
+
+        [Fact]
+        public void The_party_selection_filter_lists_the_parties_with_their_properties()
+        {
+            var parties = JArray.Parse((string)Data("PartyPropertyToFilterParty")["JsonDataTable"]);
+            Assert.Contains(parties, p => (string)p["name"] == "ShopKart Marketplace");
+        }
+
+        [Fact]
+        public void A_work_orders_items_of_a_site_are_listed()
+        {
+            // Seeded (Seed/data.sql): work order WO/7 with 12 shirts for site ...da84 and 5 for another site.
+            var ret = Data("GetWorkOrderItemsForWorkorderAndSite", "WorkOrderIDs=5a7e0000-0000-4000-8000-00000000da81&siteIDs=5a7e0000-0000-4000-8000-00000000da84");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(12.0, (double)line["docqty"]);
+            Assert.Equal("Formal Shirt", (string)line["itemname"]);
         }
 
         [Fact]
