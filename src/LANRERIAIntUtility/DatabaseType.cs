@@ -53,7 +53,7 @@ namespace LANRERIAIntUtility
         FCADB = MainDatabase,
         FCAGLFetch_CORE = CompanyDatabase,
         FC_Dynamic = MainDatabase,
-        FC_Generic = MainDatabase,
+        FC_Generic = CompanyDatabase,
         FWMasterDb = MainDatabase,
         FinAcc = MainDatabase,
         ForTransaction = MainDatabase,

@@ -583,6 +583,10 @@ namespace SyreZa
 
             #region User profile
             // {0} user id; the image is the binary parameter (@bin0).
+            // A user's own preferences (company database): {0} user id, {1} the default company, the theme (menu value) or "font,size".
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserDefaultCompany, new LANRERIAQuery(" Update UserMaster Set DefCompany = {1} Where ID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpDateUserTheme, new LANRERIAQuery(" Update UserMaster Set ThemeID = {1} Where ID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserFont, new LANRERIAQuery(" Update UserMaster Set FontName = {1} Where ID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserMasterBackgroundImage, new LANRERIAQuery(" Update UserMaster Set BackgroundImage = @bin0 Where ID = {0} "));
 
             // {0} user id, {1}-{3} address, {4} city, {5} state, {6} country, {7} phone, {8} cell, {9} e-mail,

@@ -354,7 +354,7 @@ namespace SyreZa
         LANRERIAServiceRetObject UpdateUserTheme(LANRERIAMenuMaster ThemeMenu);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "UpdateUserFont?FontName={FontName}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebGet(UriTemplate = "UpdateUserFont?FontName={FontName}&FontSize={FontSize}", ResponseFormat = WebMessageFormat.Json)]
         LANRERIAServiceRetObject UpdateUserFont(String FontName, Double FontSize);
 
         [OperationContract]

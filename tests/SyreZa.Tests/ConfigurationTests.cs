@@ -489,6 +489,15 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_users_font_is_kept_with_its_size()
+        {
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "UpdateUserFont", "FontName=Verdana&FontSize=11")["ReturnCode"]);
+
+            JObject ret = m_Host.Call(Service, "Display_UserInfo", "ID=" + Headers.UserID);
+            Assert.Equal("Verdana,11", (string)JObject.Parse((string)ret["JsonDataTable"])["Basic"]["FontName"]);
+        }
+
+        [Fact]
         public void The_user_profile_is_saved_and_displayed()
         {
             var profile = new { Address1 = "12 Park Street", CityName = "Kolkata", Phone = "033-2200", Cell = "9800000002", Email = "admin@example.com", UserImage = "" };
