@@ -1,197 +1,63 @@
--- Documents part: the order (EtOrderFile, its lines EtOrderFileItems) and invoice (EtInvoice, EtInvoiceDetail) tables
--- that SaveUpdate_Order and SaveUpdate_Invoice write and the displays, reports and checks read.
+-- Documents part: the columns the order save (SaveUpdate_Order: SaveEtOrderFile, SaveEtOrderFileDetail) writes and the
+-- order display (DisplayEtOrder) reads, added to the order tables data keeps in db/data.sql.
 USE LANRERIAData;
 
-CREATE TABLE EtOrderFile (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    PartyID uniqueidentifier NULL,
-    SubPartyID uniqueidentifier NULL,
-    BranchID uniqueidentifier NULL,
-    DivisionID uniqueidentifier NULL,
-    Prefix nvarchar(200) NULL,
-    VNo nvarchar(200) NULL,
-    OrderVersion int NULL,
-    Suffix nvarchar(200) NULL,
-    VDate datetime NULL,
-    RefDocNo nvarchar(200) NULL,
-    RefDate datetime NULL,
-    VType int NULL,
-    SalesmanID uniqueidentifier NULL,
-    AgentID uniqueidentifier NULL,
-    ItemValue decimal(18, 4) NULL,
-    TaxableAmt decimal(18, 4) NULL,
-    TaxID uniqueidentifier NULL,
-    TaxAmount decimal(18, 4) NULL,
-    ChargeValue decimal(18, 4) NULL,
-    Discount1 decimal(18, 4) NULL,
-    Discount2 decimal(18, 4) NULL,
-    Misc1 decimal(18, 4) NULL,
-    Misc2 decimal(18, 4) NULL,
-    Misc3 decimal(18, 4) NULL,
-    Misc4 decimal(18, 4) NULL,
-    Misc5 decimal(18, 4) NULL,
-    Misc6 decimal(18, 4) NULL,
-    Misc7 decimal(18, 4) NULL,
-    Misc8 decimal(18, 4) NULL,
-    Misc9 decimal(18, 4) NULL,
-    Misc10 decimal(18, 4) NULL,
-    AssessibleValue decimal(18, 4) NULL,
-    MSME1Value decimal(18, 4) NULL,
-    MSME2Value decimal(18, 4) NULL,
-    MSME3Value decimal(18, 4) NULL,
-    MSME4Value decimal(18, 4) NULL,
-    TCS decimal(18, 4) NULL,
-    OrderAmount decimal(18, 4) NULL,
-    CurID uniqueidentifier NULL,
-    LocalConvRate decimal(18, 6) NULL,
-    CurAmount decimal(18, 4) NULL,
-    ConsolidatedConvRate decimal(18, 6) NULL,
-    RoundOff decimal(18, 4) NULL,
-    Narration nvarchar(max) NULL,
-    Status int NULL,
-    ApprovalStatus int NULL,
-    ApprovedBy uniqueidentifier NULL,
-    CombinedVNo nvarchar(200) NULL,
-    BrandID uniqueidentifier NULL,
-    ProjectID uniqueidentifier NULL,
-    OrderType int NULL,
-    StartDate datetime NULL,
-    PhysicalStockOrder nvarchar(200) NULL,
-    AdvanceAmount decimal(18, 4) NULL,
-    Description nvarchar(max) NULL,
-    PropertyMaintenanceID uniqueidentifier NULL,
-    AtTime datetime NULL,
-    ToTime datetime NULL,
-    Advance decimal(18, 4) NULL,
-    RetentionPAC decimal(18, 4) NULL,
-    RetentionFAC decimal(18, 4) NULL,
-    Progressive decimal(18, 4) NULL,
-    PeriodFrom decimal(18, 4) NULL,
-    PeriodTo decimal(18, 4) NULL,
-    LeasedArea decimal(18, 4) NULL,
-    PropertyTypeID uniqueidentifier NULL,
-    BlockTypeID uniqueidentifier NULL,
-    BlockNo int NULL,
-    POType int NULL,
-    DocReference uniqueidentifier NULL,
-    DueDate datetime NULL,
-    ChargeValue2 decimal(18, 4) NULL,
-    TolaretContactNo int NULL,
-    ScheduleType int NULL,
-    ServiceMaterial int NULL,
-    ForBranchID uniqueidentifier NULL,
-    PDCID uniqueidentifier NULL,
-    TransporterAmount decimal(18, 4) NULL,
-    TransporterAmount2 decimal(18, 4) NULL,
-    TransporterAmount3 decimal(18, 4) NULL,
-    RetentionOther decimal(18, 4) NULL,
-    FromGodownID uniqueidentifier NULL,
-    LeadTypeID uniqueidentifier NULL,
-    SampleTypeID uniqueidentifier NULL,
-    Billable int NULL,
-    OperationByCC uniqueidentifier NULL,
-    GodownID uniqueidentifier NULL,
-    PDCChequeNo nvarchar(200) NULL,
-    FreightCharge decimal(18, 4) NULL,
-    NonSchemeDisc decimal(18, 4) NULL,
-    BillWiseAdjustableBalance decimal(18, 4) NULL,
-    SchemeAmount decimal(18, 4) NULL,
-    HandlingCharge decimal(18, 4) NULL,
-    TotalQty decimal(18, 4) NULL,
-    PaymentDocID uniqueidentifier NULL,
-    ROForcedAmount decimal(18, 4) NULL,
-    POID uniqueidentifier NULL,
-    ToBranchID uniqueidentifier NULL,
-    AgainstWorkOrderID uniqueidentifier NULL,
-    ProjectSubTypeID uniqueidentifier NULL,
-    EndDate datetime NULL,
-    RevisionNo int NULL,
-    ExciseCalculation int NULL,
-    TaxCalculation int NULL,
-    RowVersion int NULL,
-    AED decimal(18, 4) NULL,
-    BED decimal(18, 4) NULL,
-    EDU decimal(18, 4) NULL,
-    SCess decimal(18, 4) NULL,
-    ServiceTax decimal(18, 4) NULL,
-    ServiceTaxEDU decimal(18, 4) NULL,
-    ServiceTaxSCess decimal(18, 4) NULL,
-    Surcharge decimal(18, 4) NULL
-);
-
-CREATE TABLE EtOrderFileItems (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    OrderID uniqueidentifier NOT NULL,
-    DivisionID uniqueidentifier NULL,
-    BranchID uniqueidentifier NULL,
-    Sequence int NULL,
-    ItemID uniqueidentifier NULL,
-    SubItemID uniqueidentifier NULL,
-    UPCID uniqueidentifier NULL,
-    DocQty decimal(18, 4) NULL,
-    StockQty decimal(18, 4) NULL,
-    GPQty decimal(18, 4) NULL,
-    PackQty decimal(18, 4) NULL,
-    Rate decimal(18, 6) NULL,
-    ItemValue decimal(18, 4) NULL,
-    TaxableAmt decimal(18, 4) NULL,
-    TaxID uniqueidentifier NULL,
-    TaxAmount decimal(18, 4) NULL,
-    ChargeValue decimal(18, 4) NULL,
-    Discount1 decimal(18, 4) NULL,
-    Discount2 decimal(18, 4) NULL,
-    Misc1 decimal(18, 4) NULL,
-    Misc2 decimal(18, 4) NULL,
-    Misc3 decimal(18, 4) NULL,
-    Misc4 decimal(18, 4) NULL,
-    Misc5 decimal(18, 4) NULL,
-    Misc6 decimal(18, 4) NULL,
-    Misc7 decimal(18, 4) NULL,
-    Misc8 decimal(18, 4) NULL,
-    Misc9 decimal(18, 4) NULL,
-    Misc10 decimal(18, 4) NULL,
-    OtherValue decimal(18, 4) NULL,
-    MSME1Value decimal(18, 4) NULL,
-    MSME2Value decimal(18, 4) NULL,
-    MSME3Value decimal(18, 4) NULL,
-    MSME4Value decimal(18, 4) NULL,
-    TCS decimal(18, 4) NULL,
-    MRP decimal(18, 4) NULL,
-    RowStatus int NULL,
-    VType int NULL,
-    UnitID uniqueidentifier NULL,
-    OverHeadValueDistributed decimal(18, 4) NULL,
-    AssessableAmount decimal(18, 4) NULL,
-    ExpiryDate datetime NULL,
-    MarketingDate datetime NULL,
-    BatchID uniqueidentifier NULL,
-    BatchNo nvarchar(200) NULL,
-    SerialNo nvarchar(200) NULL,
-    CostSheetID uniqueidentifier NULL,
-    AssessableRate decimal(18, 4) NULL,
-    AssessableAbatement decimal(18, 4) NULL,
-    AbatementValue decimal(18, 4) NULL,
-    ExtraTolerencePer decimal(18, 4) NULL,
-    ClientPO_WODetID uniqueidentifier NULL,
-    GarProcessLoss decimal(18, 4) NULL,
-    NoOfCopies decimal(18, 4) NULL,
-    ItemHSNSACCode nvarchar(200) NULL,
-    StartDate datetime NULL,
-    GrossWt decimal(18, 4) NULL,
-    TareWt decimal(18, 4) NULL,
-    NetWt decimal(18, 4) NULL,
-    RefItemID uniqueidentifier NULL,
-    ForceCloseQty decimal(18, 4) NULL,
-    ClientPO nvarchar(200) NULL,
-    EndDate datetime NULL,
-    GarmentMeasurementRemark nvarchar(max) NULL,
-    ProposalNo nvarchar(200) NULL,
-    AED decimal(18, 4) NULL,
-    BED decimal(18, 4) NULL,
-    EDU decimal(18, 4) NULL,
-    SCess decimal(18, 4) NULL,
-    ServiceTax decimal(18, 4) NULL,
-    ServiceTaxEDU decimal(18, 4) NULL,
-    ServiceTaxSCess decimal(18, 4) NULL,
-    Surcharge decimal(18, 4) NULL
-);
+ALTER TABLE EtOrderFile ADD ChargeValue decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD MSME1Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD MSME2Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD MSME3Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD MSME4Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD ApprovedBy uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD PhysicalStockOrder nvarchar(200) NULL;
+ALTER TABLE EtOrderFile ADD PropertyMaintenanceID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD AtTime datetime NULL;
+ALTER TABLE EtOrderFile ADD ToTime datetime NULL;
+ALTER TABLE EtOrderFile ADD PeriodFrom decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD PeriodTo decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD LeasedArea decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD PropertyTypeID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD BlockTypeID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD BlockNo int NULL;
+ALTER TABLE EtOrderFile ADD DocReference uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD ChargeValue2 decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD TolaretContactNo int NULL;
+ALTER TABLE EtOrderFile ADD ScheduleType int NULL;
+ALTER TABLE EtOrderFile ADD PDCID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD TransporterAmount decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD TransporterAmount2 decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD TransporterAmount3 decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD FromGodownID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD LeadTypeID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD OperationByCC uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD PDCChequeNo nvarchar(200) NULL;
+ALTER TABLE EtOrderFile ADD FreightCharge decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD NonSchemeDisc decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD BillWiseAdjustableBalance decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD SchemeAmount decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD HandlingCharge decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD TotalQty decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD PaymentDocID uniqueidentifier NULL;
+ALTER TABLE EtOrderFile ADD ROForcedAmount decimal(18, 4) NULL;
+ALTER TABLE EtOrderFile ADD POID uniqueidentifier NULL;
+ALTER TABLE EtOrderFileItems ADD DivisionID uniqueidentifier NULL;
+ALTER TABLE EtOrderFileItems ADD BranchID uniqueidentifier NULL;
+ALTER TABLE EtOrderFileItems ADD ChargeValue decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD OtherValue decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD MSME1Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD MSME2Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD MSME3Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD MSME4Value decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD OverHeadValueDistributed decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD ExpiryDate datetime NULL;
+ALTER TABLE EtOrderFileItems ADD MarketingDate datetime NULL;
+ALTER TABLE EtOrderFileItems ADD BatchID uniqueidentifier NULL;
+ALTER TABLE EtOrderFileItems ADD BatchNo nvarchar(200) NULL;
+ALTER TABLE EtOrderFileItems ADD SerialNo nvarchar(200) NULL;
+ALTER TABLE EtOrderFileItems ADD AbatementValue decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD NoOfCopies decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD ItemHSNSACCode nvarchar(200) NULL;
+ALTER TABLE EtOrderFileItems ADD GrossWt decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD TareWt decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD NetWt decimal(18, 4) NULL;
+ALTER TABLE EtOrderFileItems ADD RefItemID uniqueidentifier NULL;
+ALTER TABLE EtOrderFileItems ADD ForceCloseQty decimal(18, 4) NULL;
