@@ -531,7 +531,8 @@ namespace SyreZa
                                                                         }
                                                                         else
                                                                         {
-                                                                                objParam.Value = itemParam.m_ParamValue;
+                                                                                // A Guid passed under a text type goes in as its text, which SqlClient does not convert itself
+                                                                                objParam.Value = itemParam.m_ParamValue is Guid ? itemParam.m_ParamValue.ToString() : itemParam.m_ParamValue;
                                                                         }
                                                                 }
                                                                 objInsert.Parameters.Add(objParam);

@@ -44,10 +44,9 @@ namespace SyreZa.Tests
             }
         }
 
-        // Waits for data's mends (/work/wt/core/.owners): SaveInDocumentDetailExtin passes the document ID to
-        // DeleteEtDocumentDetailUDF as a Guid under ParamTypeML.Int (NVarChar), which SqlClient refuses, and then
-        // SaveEtDocumentDetailExtin sends an empty uuid; the order's own header and lines are written before that.
-        [Fact(Skip = "waits for the document line extin save (data, NEED in .owners)")]
+        // Waits for the line extin save (SaveEtDocumentDetailExtin sends an empty uuid); the order's own header and
+        // lines are written before that.
+        [Fact(Skip = "waits for the line extin save: SaveEtDocumentDetailExtin puts empty text in its uniqueidentifier columns")]
         public void A_sales_order_is_saved_with_its_lines()
         {
             string tag = "SO " + Guid.NewGuid().ToString("N").Substring(0, 8);
