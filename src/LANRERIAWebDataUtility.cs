@@ -262,6 +262,9 @@ namespace SyreZa
 
                                         switch (item.m_ParamType)
                                         {
+                                                case ParamTypeML.Int: // carries ids as well as numbers: an empty id goes as NULL, as under Guid
+                                                        if (string.IsNullOrWhiteSpace(strValue)) item.m_ParamValue = null;
+                                                        break;
                                                 case ParamTypeML.Boolean:
 
                                                         item.m_ParamType = ParamTypeML.Integer;

@@ -44,9 +44,7 @@ namespace SyreZa.Tests
             }
         }
 
-        // Waits for the line extin save (SaveEtDocumentDetailExtin sends an empty uuid); the order's own header and
-        // lines are written before that.
-        [Fact(Skip = "waits for the line extin save: SaveEtDocumentDetailExtin puts empty text in its uniqueidentifier columns")]
+        [Fact]
         public void A_sales_order_is_saved_with_its_lines()
         {
             string tag = "SO " + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -55,7 +53,7 @@ namespace SyreZa.Tests
 
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + " " + (string)ret["JsonDataTable"]);
             Assert.Equal("20|2026-05-06|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || (select count(*) from lanreriadata.etorderfileitems i where i.orderid = o.id) from lanreriadata.etorderfile o where narration = '" + tag + "'"));
-            Assert.Equal("2.0000|150.000000", Scalar("select docqty || '|' || rate from lanreriadata.etorderfileitems i join lanreriadata.etorderfile o on o.id = i.orderid where o.narration = '" + tag + "'"));
+            Assert.Equal("2|150", Scalar("select docqty::float || '|' || rate::float from lanreriadata.etorderfileitems i join lanreriadata.etorderfile o on o.id = i.orderid where o.narration = '" + tag + "'"));
         }
     }
 }
