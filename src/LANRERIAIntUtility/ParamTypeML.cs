@@ -182,7 +182,7 @@ namespace LANRERIAIntUtility
         NODB = String,
         NOSTR = String,
         NSTRING = String,
-        NVarChar = String,
+        NVarChar = Guid,
         Native = String,
         NewModeMultiVariant = String,
         Nvarchar = String,

@@ -74,5 +74,19 @@ namespace SyreZa.Tests
             Assert.Equal("792|2026-05-09|300|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || billamount::float || '|' || (select count(*) from lanreriadata.etinvoicedetail d where d.invoiceid = i.id) from lanreriadata.etinvoice i where narration = '" + tag + "'"));
             Assert.Equal("0:300,1:300", Scalar("select string_agg(debitcredit || ':' || amount::float, ',' order by debitcredit) from lanreriadata.ettransactionmaster where vid = '" + id + "'"));
         }
+
+        // Waits for data: SaveEtMaterialRecIssue's text follows the receipt/issue save's values, not the adjustment's.
+        [Fact(Skip = "waits for SaveEtMaterialRecIssue in the stock adjustment's order (NEED in .owners, data)")]
+        public void A_stock_write_off_is_saved_with_its_stock_posting()
+        {
+            // The adjustment's line reads quantity, rate and amount under their ItemEnumGrid numbers (29, 32, 34).
+            string tag = "WO " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = Import("StockWriteOff", new[] { "VoucherNo", "Date", "Narration", "Item", "29", "32", "34" }, new object[] {
+                new { VoucherNo = "W-1", Date = "10/05/2026", Narration = tag, Item = "Formal Shirt", Qty = 3, Rate = 100, Amount = 300 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + " " + (string)ret["JsonDataTable"]);
+            // The line's quantity is posted to stock.
+            Assert.Equal("3", Scalar("select stockqty::float from lanreriadata.etstocktransfile where vtype = 1342 and vdate = '2026-05-10'"));
+        }
     }
 }
