@@ -1590,7 +1590,9 @@ CREATE TABLE EtTDSDeduction (
     CDAmount decimal(18, 4) NULL,
     CurFluctGLID uniqueidentifier NULL,
     CurFluctSLID uniqueidentifier NULL,
-    CurFluctAmount decimal(18, 4) NULL
+    CurFluctAmount decimal(18, 4) NULL,
+    -- The employee whose salary tax the row holds (the payroll TDS process reads it per employee).
+    EmpIDDeductee uniqueidentifier NULL
 );
 GO
 

@@ -90,7 +90,7 @@ namespace LANRERIAIntUtility
         /// </summary>
         public const string strEmpColumn = " Emp.ID as EmpID, Emp.Code as EmpCode, Emp.Title as EmpTitle, Emp.Name as EmpName, Emp.CardNo, Emp.MappingCode, Emp.ESINo, Emp.PFNo, "
             + " Emp.JoiningDate, Emp.ConfirmationDate, Posting.DeptID, Dept.Name as DeptName, Posting.DesigID, Desig.Name as DesigName, "
-            + " Posting.CategoryID, Cat.Name as CategoryName, Posting.GradeID, Grade.Name as GradeName, Posting.BranchID, MstBranch.Name as BranchName, MstBranch.StateID, "
+            + " Posting.CategoryID, Cat.Name as CategoryName, Posting.GradeID, Grade.Name as GradeName, Posting.BranchID, MstBranch.Name as BranchName, MstBranch.StateID, MstState.ISID as StateISID, "
             + " Posting.DivisionID, Division.Name as DivisionName, Posting.ParentID as ReportingToID, RepTo.Name as ReportingToName, ";
 
         /// <summary>The joins strEmpColumn reads from, after the join of the employee's current posting (Posting).</summary>

@@ -69,7 +69,8 @@ namespace LANRERIAIntUtility
         public PayRollComponent Loan { get { return GetComponent("Loan"); } }
         public PayRollComponent NPS { get { return GetComponent("NPS"); } }
         public PayRollComponent NPSOn { get { return GetComponent("NPSOn"); } }
-        public PayRollComponent NetPayable { get { return GetComponent("NetPayable"); } }
+        // The net payable is the component the payroll process knows as NetAmount.
+        public PayRollComponent NetPayable { get { return GetComponent(gcPayProcess.NetAmount); } }
         public PayRollComponent NetSalary { get { return GetComponent("NetSalary"); } }
         public PayRollComponent OverTime { get { return GetComponent("OverTime"); } }
         public PayRollComponent PF { get { return GetComponent("PF"); } }

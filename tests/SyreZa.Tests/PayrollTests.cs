@@ -786,5 +786,45 @@ namespace SyreZa.Tests
             Ok(preview);
             Assert.NotEqual(NoError, (int)m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id)["ReturnCode"]);
         }
+    
+        [Fact]
+        public void The_tax_fixed_by_the_tds_process_is_deducted_in_the_next_payroll()
+        {
+            Assert.Contains((JArray)Data(m_Host.Call(Service, "Display_TDSProcess", "Month=8&Year=2026&IsProcess=true", AllEmployees)), r => (string)r["EmpInfo"]["ID"] == EmpID);
+            Ok(m_Host.Call(Service, "Save_TDSProcess", "Month=8&Year=2026", new[] { new { EmpInfo = new { ID = EmpID, Branch = new { id = "" } }, Deduct = 1500.0 } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=9&Year=2026&IsProcess=true", AllEmployees));
+
+            Assert.Equal(1500.0, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID)["SalaryInfo"]["TDSDeduction"]);
+        }
+
+        [Fact]
+        public void The_pf_and_esi_challans_take_their_figures_from_the_saved_payroll()
+        {
+            var line = new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = EmpID }, PaidDays = 31.0, SalaryInfo = new { PFValue = 1800.0, PFEmployeeOn = 15000.0, EmployerPFAc1 = 550.0, ESIValue = 150.0, ESIOn = 20000.0, EmployerESI = 650.0 } } };
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=10&Year=2026", line));
+
+            JToken pf = Data(m_Host.Call(Service, "GetPFChallanValueFromPayChart", "Month=10&Year=2026"));
+            JToken esi = Data(m_Host.Call(Service, "GetESIChallanValueFromPayChart", "Month=10&Year=2026"));
+
+            Assert.Equal(15000.0, (double)pf["AC1_Wages"]);
+            Assert.Equal(1800.0, (double)pf["PFDeduction"]);
+            Assert.Equal(800.0, (double)esi["Total"]);
+        }
+
+        [Fact]
+        public void A_settlement_offers_the_last_net_salary_and_keeps_its_paid_dates()
+        {
+            const string employee = "5a7e0000-0000-4000-8000-000000000a06";
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=11&Year=2026", new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = employee }, PaidDays = 30.0, SalaryInfo = new { NetPayable = 20000.0 } } }));
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_FullAndFinal", body: new { CommonInfo = Voucher(id, 1516, "05/12/2026"), Employee = new { id = employee }, ReleivingDate = "30/11/2026" }));
+            Ok(m_Host.Call(Service, "UpdatePaidDateInFullAndFinal", body: new { CommonInfo = Voucher(id, 1516, "05/12/2026"), Employee = new { id = employee }, LeavePaidDate = "10/12/2026" }));
+
+            JToken net = Data(m_Host.Call(Service, "GetNetPaidOnFullAndFinal", "EmpID=" + employee + "&ApplicationDate=30/11/2026"));
+
+            Assert.Equal(20000.0, (double)net["NetPaid"]);
+            Assert.StartsWith("10/12/2026", (string)Data(m_Host.Call(Service, "Display_FullAndFinal", "ID=" + id))["LeavePaidDate"]);
+        }
     }
 }
