@@ -249,6 +249,13 @@ CREATE TABLE EtRecurringJournal (
     NextDate datetime NULL
 );
 
+-- The fixed-asset register: a revaluation adds its change in value to AppericiationValue (as the first commit names it).
+CREATE TABLE EtAsset (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    AssetNo nvarchar(200) NULL,
+    AppericiationValue decimal(18, 4) NULL
+);
+
 -- Monthly depreciation rows of a fixed asset written by a revaluation (and the journal voucher behind them).
 CREATE TABLE EtAssetDepreciation (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

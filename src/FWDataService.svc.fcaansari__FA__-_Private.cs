@@ -262,6 +262,7 @@ namespace SyreZa
 									 new QueryParamML(ParamTypeML.GUID, null),
 									 new QueryParamML(ParamTypeML.GUID, null),
 									 new QueryParamML(ParamTypeML.GUID, null),
+									 new QueryParamML(ParamTypeML.GUID, null),
 									 new QueryParamML(ParamTypeML.String, transactionNo + "/" + effDay + "/" + effDate_MonthYear),
 									 new QueryParamML(ParamTypeML.Int, 0),
 									 new QueryParamML(ParamTypeML.String, null),

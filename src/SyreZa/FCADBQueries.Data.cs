@@ -39,6 +39,11 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMstMiscellaneous, new LANRERIAQuery(" Select ID, Description From MstMiscellaneous Where Type = {0} Order By Description "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDocumentThrough, new LANRERIAQuery(" Select Distinct DocumentThrough As Description From EtDocumentExtin Where ISNULL(DocumentThrough, '') <> '' Order By DocumentThrough "));
 
+            // Company database: the active print formats of a document type ({1}) for the company ({0}) or for every
+            // company, made for the company's business vertical ({2}) or for any.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPrintFormatListForVtype, new LANRERIAQuery(" Select ID, ReportName As Name, FileName, IsDefault, DefNoOfCopies From RptDocReportMaster "
+                + " Where (CompanyID Is Null Or CompanyID = '{0}') And ObjectID = {1} And (BusinessVertical = 0 Or BusinessVertical = {2}) And Inactive = 0 Order By IsDefault Desc, ReportName "));
+
             // A received post-dated cheque.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
             // Company database: the users with a mobile app (a token), and whether each is tracked.

@@ -626,5 +626,54 @@ namespace SyreZa.Tests
             var shown = JObject.Parse((string)Data("Display_PromotionMaster", "ID=" + id)["JsonDataTable"]);
             Assert.Equal(10.0, (double)shown["Offer"]);
         }
+
+        [Fact]
+        public void A_fixed_asset_revaluation_spreads_the_change_over_the_pending_months_and_posts_a_journal()
+        {
+            // Seeded (Seed/data.sql): asset FA-1 (...db01); 1000 left over 2 months, revalued to 1200.
+            var save = Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026", PostingBranchID = "", RevaluationGLID = RentLedger, RevaluationSLID = "" },
+                info_list = new[] { new { AssetNo = new { id = "5a7e0000-0000-4000-8000-00000000db01", name = "FA-1" }, NetValue = 1000.0, PendingMonth = 2.0, NewValue = 1200.0, NewPendingMonth = 2.0, InventoryGLID = CashLedger, InventorySLID = "" } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(new[] { 100.0, 100.0 }, Rows("Select DepAmount From EtAssetDepreciation Where AssetID IN ('5a7e0000-0000-4000-8000-00000000db01')").Select(r => (double)r["depamount"]));
+            Assert.Equal(200.0, (double)Rows("Select AppericiationValue From EtAsset Where ID IN ('5a7e0000-0000-4000-8000-00000000db01')")[0]["appericiationvalue"]);
+        }
+
+        [Fact]
+        public void The_print_formats_of_a_document_type_are_listed()
+        {
+            // Seeded (Seed/data.sql): print format "Journal A4" of journal vouchers (1315).
+            var ret = Data("GetPrintFormatListForVtype", "VType=1315");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), f => (string)f["name"] == "Journal A4");
+        }
+
+        [Fact]
+        public void The_ways_documents_were_sent_are_offered_in_the_entry_form_combo()
+        {
+            // Seeded (Seed/data.sql): a document sent by courier.
+            var ret = Data("GetMiscComboOption", "DescriptionType=1");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), r => (string)r["description"] == "Courier");
+        }
+
+        [Fact]
+        public void The_stock_of_an_item_left_in_a_rack_is_pending_for_issue()
+        {
+            // Seeded (Seed/data.sql): 10 received into rack ...db31 of godown ...db30 on 02/05/2026, 4 issued on 03/05/2026.
+            var ret = Data("GetPendingRackBinForIssue", "GodownID=5a7e0000-0000-4000-8000-00000000db30&ItemID=5a7e0000-0000-4000-8000-00000000db35&SubItemID=&VoucherID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(6.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["pendingqty"]);
+        }
+
+        [Fact]
+        public void Sales_targets_of_a_template_are_stored_one_row_a_period()
+        {
+            // Seeded (Seed/data.sql): template ...db11, items by quarter of the financial year.
+            string item = Guid.NewGuid().ToString();
+            var save = Data("SaveTargetData", body: new { filter = new { TemplateID = "5a7e0000-0000-4000-8000-00000000db11", ForYear = 2026, FromDate = "", ToDate = "" },
+                lstDetail = new[] { new { Level1 = new { id = item, name = "" }, Level2 = new { id = "", name = "" }, Target1 = 100.0, Target2 = 0.0, Target3 = 300.0 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(new[] { 100.0, 300.0 }, Rows("Select Target From EtTarget Where Level4ID IN ('" + item + "') Order By FromDate").Select(r => (double)r["target"]));
+        }
     }
 }

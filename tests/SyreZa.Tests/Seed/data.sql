@@ -86,3 +86,18 @@ INSERT INTO EtDocumentDetailExtin (ID, VID, SubDetAttribID3) VALUES ('5a7e0000-0
 -- Two lines of a service requisition (825) waiting for the purchase department's approval.
 INSERT INTO EtRequisitionDetail (ID, VID, SNo, VType, ItemID, StockQty, ProcessStatus) VALUES ('5a7e0000-0000-4000-8000-00000000da91', '5a7e0000-0000-4000-8000-00000000da90', 1, 825, '5a7e0000-0000-4000-8000-00000000da52', 10, 0);
 INSERT INTO EtRequisitionDetail (ID, VID, SNo, VType, ItemID, StockQty, ProcessStatus) VALUES ('5a7e0000-0000-4000-8000-00000000da92', '5a7e0000-0000-4000-8000-00000000da90', 2, 825, '5a7e0000-0000-4000-8000-00000000da52', 4, 0);
+
+-- A fixed asset (FA-1) to revalue, a sales-target template (items by quarter of the financial year), an entry-form
+-- combo value (documents sent by courier) and an item's stock in rack ...db31: 10 received, 4 issued.
+INSERT INTO EtAsset (ID, AssetNo) VALUES ('5a7e0000-0000-4000-8000-00000000db01', 'FA-1');
+INSERT INTO MstTargetTemplate (ID, Name, Level1, Level2, Periodicity) VALUES ('5a7e0000-0000-4000-8000-00000000db11', 'Item quarters', 4, 0, 2);
+INSERT INTO EtDocumentExtin (ID, DocumentThrough) VALUES ('5a7e0000-0000-4000-8000-00000000db21', 'Courier');
+INSERT INTO EtStockTransFile (ID, VID, VDate, ItemID, StockQty, RITag, GodownID, RackID, BinID)
+VALUES ('5a7e0000-0000-4000-8000-00000000db33', '5a7e0000-0000-4000-8000-00000000db34', '02/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 10, 1, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
+INSERT INTO EtStockTransFile (ID, VID, VDate, ItemID, StockQty, RITag, GodownID, RackID, BinID)
+VALUES ('5a7e0000-0000-4000-8000-00000000db36', '5a7e0000-0000-4000-8000-00000000db37', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 4, 2, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
+
+-- A print format of journal vouchers (1315) for every company.
+USE LANRERIACompany;
+INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName, FileName, IsDefault) VALUES ('5a7e0000-0000-4000-8000-00000000db41', 1315, 'Journal A4', 'JournalA4.repx', 1);
+USE LANRERIAData;
