@@ -32,7 +32,7 @@ namespace SyreZa
             for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
             {
                 // Blank names are recorded as failures against their row index and skipped.
-                if (string.IsNullOrWhiteSpace(import_dynamic_object[iIndex].Name))
+                if (string.IsNullOrWhiteSpace((string)import_dynamic_object[iIndex].Name))
                 {
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
                     continue;
@@ -48,7 +48,7 @@ namespace SyreZa
                     retObject = FWDataFunctions.SaveUpdate_Invoice(apiData, data, false, false, true, false);
                     if (retObject == null || (int)retObject.ReturnCode != (int)LANRERIAServiceError.NoError)
                     {
-                        LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, import_dynamic_object[iIndex].Name, retObject.Message);
+                        LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, (string)import_dynamic_object[iIndex].Name, retObject.Message);
                     }
                     else
                         success_count = success_count + 1;

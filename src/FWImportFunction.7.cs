@@ -23,7 +23,7 @@ namespace SyreZa
             {
                 // Rows without a name are reported and skipped; the row index r is the zero-based
                 // position in the import list.
-                if (string.IsNullOrWhiteSpace(import_dynamic_object[r].Name))
+                if (string.IsNullOrWhiteSpace((string)import_dynamic_object[r].Name))
                 {
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, r, "", "Name cannot be left blank");
                     continue;
@@ -43,7 +43,7 @@ namespace SyreZa
                 savesoret = FWDataFunctions.SaveUpdate_Invoice(apiData, salesorderinfo, false,false,true,false);
                 if ((savesoret == null) || (savesoret.ReturnCode != LANRERIAServiceError.OK))
                 {
-                    LANRERIAWebGenericFunction.AddInFail(dtFailed, r, import_dynamic_object[r].Name, savesoret.Message);
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, r, (string)import_dynamic_object[r].Name, savesoret.Message);
                     continue;
                 }
                 else

@@ -258,5 +258,17 @@ namespace SyreZa.Tests
             Assert.Equal("Invalid Input: json_data", import("%20"));
             Assert.Equal("Invalid excel format", import("null"));
         }
+
+        [Fact]
+        public void A_job_booking_sheet_reports_a_row_without_a_name_and_hands_each_named_row_to_the_save()
+        {
+            string name = "Job " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("JobBookingRepair", new object[] { new { Name = "" }, new { Name = name } });
+
+            JArray failed = JArray.Parse((string)ret["JsonDataTable"]);
+            Assert.True("0:Name cannot be left blank" == (string)failed[0]["RowNo"] + ":" + (string)failed[0]["Reason"], (string)ret["JsonDataTable"]);
+            // The named row reaches the save, which refuses a booking without its party.
+            Assert.Equal("1:" + name, (string)failed[1]["RowNo"] + ":" + (string)failed[1]["VoucherNo"]);
+        }
     }
 }
