@@ -6,7 +6,7 @@ namespace LANRERIAIntUtility
     {
         Receipt = 1,
         Issue = 2,
-        LANRERIAReceipt = 3,
+        LANRERIAReceipt = Receipt,
         ISSUE = Issue,
         RECEIPT = Receipt
     }

@@ -56,23 +56,41 @@ namespace SyreZa.Tests
             Assert.Equal("2|150", Scalar("select docqty::float || '|' || rate::float from lanreriadata.etorderfileitems i join lanreriadata.etorderfile o on o.id = i.orderid where o.narration = '" + tag + "'"));
         }
 
-        [Fact]
-        public void An_invoice_is_saved_with_its_lines_and_its_posting()
+        /// <summary>
+        /// Drops a Garmero dispatch invoice of one line (2 x 150 of Formal Shirt to Shopmart) as a file and saves it
+        /// through the data service's Garmero sync (AutoImportGarmero); the invoice's bill amount as given.
+        /// </summary>
+        private JObject SaveGarmeroInvoice(string tag, string id, double billAmount)
         {
-            // A Garmero dispatch dropped as a file is saved through the data service's Garmero sync (AutoImportGarmero).
-            string tag = "INV " + Guid.NewGuid().ToString("N").Substring(0, 8), id = Guid.NewGuid().ToString();
             var line = new { ID = Guid.NewGuid().ToString(), Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = 2, Rate = 150, Amount = 300, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = 300 } };
             var invoice = new { CommonInfo = new { ID = id, VType = "Invoice", NewMode = true, VDate = "09/05/2026", Narration = tag, Division = new { id = Headers.DivisionID } },
-                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, ConvRate = 1, Detail = new[] { line }, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = 300, BillNetAmount = 300 } };
+                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, ConvRate = 1, Detail = new[] { line }, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = billAmount, BillNetAmount = billAmount } };
             string folder = System.IO.Path.Combine(m_Host.Root, "src/bin/Debug/net48/TempFile/GarmeroImport");
             System.IO.Directory.CreateDirectory(folder);
             System.IO.File.WriteAllText(System.IO.Path.Combine(folder, tag.Replace(' ', '-') + ".json"), JsonConvert.SerializeObject(new { Kind = "DispatchToERP", Info = new { Invoice = invoice } }));
+            return m_Host.Call("FWDataService", "AutoImportGarmero", "UserName=admin&Password=x&api_key=" + Headers.ApiKey + "&fin_start_date=01/04/2026&fin_end_date=31/03/2027");
+        }
 
-            JObject ret = m_Host.Call("FWDataService", "AutoImportGarmero", "UserName=admin&Password=x&api_key=" + Headers.ApiKey + "&fin_start_date=01/04/2026&fin_end_date=31/03/2027");
+        [Fact]
+        public void An_invoice_is_saved_with_its_lines_and_its_posting()
+        {
+            string tag = "INV " + Guid.NewGuid().ToString("N").Substring(0, 8), id = Guid.NewGuid().ToString();
+            JObject ret = SaveGarmeroInvoice(tag, id, 300);
 
             Assert.True((int)ret["ReturnCode"] == 8000, (string)ret["Message"]);
             Assert.Equal("792|2026-05-09|300|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || billamount::float || '|' || (select count(*) from lanreriadata.etinvoicedetail d where d.invoiceid = i.id) from lanreriadata.etinvoice i where narration = '" + tag + "'"));
             Assert.Equal("0:300,1:300", Scalar("select string_agg(debitcredit || ':' || amount::float, ',' order by debitcredit) from lanreriadata.ettransactionmaster where vid = '" + id + "'"));
+        }
+
+        [Fact]
+        public void An_invoice_whose_posting_does_not_balance_is_refused_and_nothing_is_saved()
+        {
+            // The party is posted the bill amount (280), the sale its line value (300).
+            string tag = "INV " + Guid.NewGuid().ToString("N").Substring(0, 8), id = Guid.NewGuid().ToString();
+            JObject ret = SaveGarmeroInvoice(tag, id, 280);
+
+            Assert.Contains("Debit total 280 does not match credit total 300", (string)ret["Message"]);
+            Assert.Equal("0|0", Scalar("select (select count(*) from lanreriadata.etinvoice where id = '" + id + "') || '|' || (select count(*) from lanreriadata.ettransactionmaster where vid = '" + id + "')"));
         }
 
         // Waits for data: SaveEtMaterialRecIssue's text follows the receipt/issue save's values, not the adjustment's.
