@@ -108,6 +108,7 @@ namespace LANRERIAIntUtility
             input.SubPartyID = SubParty.id;
             input.ConvRate = ConvRate;
             input.CurrencyID = Currency.id;
+            input.TotalAmount = BillingInfo.BillAmount;
             return input;
         }
 

@@ -58,13 +58,13 @@ namespace SyreZa.Tests
 
         /// <summary>
         /// Drops a Garmero dispatch invoice of one line (2 x 150 of Formal Shirt to Shopmart) as a file and saves it
-        /// through the data service's Garmero sync (AutoImportGarmero); the invoice's bill amount as given.
+        /// through the data service's Garmero sync (AutoImportGarmero); its bill amount and pay type as given.
         /// </summary>
-        private JObject SaveGarmeroInvoice(string tag, string id, double billAmount)
+        private JObject SaveGarmeroInvoice(string tag, string id, double billAmount, string cashCredit = "Undefined")
         {
             var line = new { ID = Guid.NewGuid().ToString(), Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = 2, Rate = 150, Amount = 300, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = 300 } };
             var invoice = new { CommonInfo = new { ID = id, VType = "Invoice", NewMode = true, VDate = "09/05/2026", Narration = tag, Division = new { id = Headers.DivisionID } },
-                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, ConvRate = 1, Detail = new[] { line }, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = billAmount, BillNetAmount = billAmount } };
+                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, CashCredit = cashCredit, ConvRate = 1, Detail = new[] { line }, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = billAmount, BillNetAmount = billAmount } };
             string folder = System.IO.Path.Combine(m_Host.Root, "src/bin/Debug/net48/TempFile/GarmeroImport");
             System.IO.Directory.CreateDirectory(folder);
             System.IO.File.WriteAllText(System.IO.Path.Combine(folder, tag.Replace(' ', '-') + ".json"), JsonConvert.SerializeObject(new { Kind = "DispatchToERP", Info = new { Invoice = invoice } }));
@@ -80,6 +80,16 @@ namespace SyreZa.Tests
             Assert.True((int)ret["ReturnCode"] == 8000, (string)ret["Message"]);
             Assert.Equal("792|2026-05-09|300|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || billamount::float || '|' || (select count(*) from lanreriadata.etinvoicedetail d where d.invoiceid = i.id) from lanreriadata.etinvoice i where narration = '" + tag + "'"));
             Assert.Equal("0:300,1:300", Scalar("select string_agg(debitcredit || ':' || amount::float, ',' order by debitcredit) from lanreriadata.ettransactionmaster where vid = '" + id + "'"));
+        }
+
+        [Fact]
+        public void A_credit_invoice_leaves_the_party_its_bill_outstanding()
+        {
+            string tag = "INV " + Guid.NewGuid().ToString("N").Substring(0, 8), id = Guid.NewGuid().ToString();
+            JObject ret = SaveGarmeroInvoice(tag, id, 300, "Credit");
+
+            Assert.True((int)ret["ReturnCode"] == 8000, (string)ret["Message"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000c1|300", Scalar("select partyid || '|' || amount::float from lanreriadata.etbilloutstanding where vid = '" + id + "'"));
         }
 
         [Fact]
