@@ -1662,6 +1662,8 @@ namespace SyreZa
             SaveMstProjectGroup,
             InsertTaxpro_GSTR2A,
             SaveOrderExecutionActivities,
+            SaveEtMaterialReceiptIssueHeader,
+            SaveEtMaterialReceiptIssueLine,
         }
         #endregion
     }
