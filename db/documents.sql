@@ -1,215 +1,131 @@
--- Documents part: the invoice header EtInvoice and its lines EtInvoiceDetail, with the columns the invoice save
--- (SaveUpdate_Invoice: SaveEtInvoice, SaveEtInvoiceDetail) writes and the invoice display (DisplayEtInvoice) reads.
+-- Documents part: the columns the invoice save (SaveUpdate_Invoice: SaveEtInvoice, SaveEtInvoiceDetail) writes and the
+-- invoice display (DisplayEtInvoice) reads, added to the invoice tables data keeps in db/data.sql (EtBillFile and
+-- EtBillFileItems, as the first commit's SQL names them).
 USE LANRERIAData;
 
-CREATE TABLE EtInvoice (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    GLID uniqueidentifier NULL,
-    SLID uniqueidentifier NULL,
-    PartyID uniqueidentifier NULL,
-    SubPartyID uniqueidentifier NULL,
-    BranchID uniqueidentifier NULL,
-    ToBranchID uniqueidentifier NULL,
-    DivisionID uniqueidentifier NULL,
-    Prefix nvarchar(500) NULL,
-    VNo int NULL,
-    Suffix nvarchar(500) NULL,
-    VDate datetime NULL,
-    DueDate datetime NULL,
-    RefDocNo nvarchar(500) NULL,
-    RefDate datetime NULL,
-    VType int NULL,
-    DrCr int NULL,
-    SalesmanID uniqueidentifier NULL,
-    AgentID uniqueidentifier NULL,
-    SalesValue decimal(18, 4) NULL,
-    AmountClaimed decimal(18, 4) NULL,
-    TaxableAmt decimal(18, 4) NULL,
-    TaxID uniqueidentifier NULL,
-    TaxAmount decimal(18, 4) NULL,
-    VATValue decimal(18, 4) NULL,
-    Discount1 decimal(18, 4) NULL,
-    Discount2 decimal(18, 4) NULL,
-    PromDiscount1 decimal(18, 4) NULL,
-    PromDiscount2 decimal(18, 4) NULL,
-    Misc1 decimal(18, 4) NULL,
-    Misc2 decimal(18, 4) NULL,
-    Misc3 decimal(18, 4) NULL,
-    Misc4 decimal(18, 4) NULL,
-    Misc5 decimal(18, 4) NULL,
-    Misc6 decimal(18, 4) NULL,
-    Misc7 decimal(18, 4) NULL,
-    Misc8 decimal(18, 4) NULL,
-    Misc9 decimal(18, 4) NULL,
-    Misc10 decimal(18, 4) NULL,
-    AssessibleValue decimal(18, 4) NULL,
-    AccessFleet decimal(18, 4) NULL,
-    FreeFleet decimal(18, 4) NULL,
-    FCP decimal(18, 4) NULL,
-    AIDC decimal(18, 4) NULL,
-    TCS decimal(18, 4) NULL,
-    BillAmount decimal(18, 4) NULL,
-    CurID uniqueidentifier NULL,
-    LocalConvRate decimal(18, 6) NULL,
-    CurAmount decimal(18, 4) NULL,
-    ConsolidatedConvRate decimal(18, 6) NULL,
-    RoundOff decimal(18, 4) NULL,
-    Narration nvarchar(max) NULL,
-    PostBankAccountCode decimal(18, 4) NULL,
-    AdvanceAmount decimal(18, 4) NULL,
-    Retention1 decimal(18, 4) NULL,
-    Retention2 decimal(18, 4) NULL,
-    CashVoucherType decimal(18, 4) NULL,
-    CapitalVoucherCode decimal(18, 4) NULL,
-    Term decimal(18, 4) NULL,
-    TransportMode decimal(18, 4) NULL,
-    FleetAllocated decimal(18, 4) NULL,
-    Extra62 decimal(18, 4) NULL,
-    Extra63 decimal(18, 4) NULL,
-    Extra64 decimal(18, 4) NULL,
-    Status int NULL,
-    ApprovalStatus int NULL,
-    CombinedVNo nvarchar(500) NULL,
-    CommissionAmount decimal(18, 4) NULL,
-    SendOrSpendType decimal(18, 4) NULL,
-    OtherDeductionsType decimal(18, 4) NULL,
-    ToGodownID uniqueidentifier NULL,
-    PayType int NULL,
-    MultiPartType int NULL,
-    PriceBasis int NULL,
-    PriceExchangeRate decimal(18, 6) NULL,
-    BrandID uniqueidentifier NULL,
-    SalesWindowMode uniqueidentifier NULL,
-    LogisticsRoundOff decimal(18, 4) NULL,
-    InventoryGLID uniqueidentifier NULL,
-    InventorySLID uniqueidentifier NULL,
-    COSGLID uniqueidentifier NULL,
-    COSSLID uniqueidentifier NULL,
-    PostingDivisionID uniqueidentifier NULL,
-    BillNetAmount decimal(18, 4) NULL,
-    PressID uniqueidentifier NULL,
-    IsNewVoucher int NULL,
-    ParentDocument int NULL,
-    ApprovalExpiredStatus int NULL,
-    VATReturnType nvarchar(500) NULL,
-    PriceCategoryID uniqueidentifier NULL,
-    FY decimal(18, 4) NULL,
-    PartyProcessStatus int NULL,
-    RetentionOther decimal(18, 4) NULL,
-    EmployeeID uniqueidentifier NULL,
-    LCID uniqueidentifier NULL,
-    LCDate datetime NULL,
-    PartyStateID int NULL,
-    DutyDrawBack nvarchar(500) NULL,
-    Extra99 uniqueidentifier NULL,
-    Extra100 decimal(18, 4) NULL,
-    GSTType int NULL,
-    RCMApplicable int NULL,
-    Distance decimal(18, 4) NULL,
-    Reason int NULL,
-    ExchangeDocID uniqueidentifier NULL,
-    MarineInsuranceID uniqueidentifier NULL,
-    ECommPartyGST nvarchar(500) NULL,
-    ECommSubPartyID uniqueidentifier NULL,
-    ECommPincode decimal(18, 4) NULL,
-    GodownID uniqueidentifier NULL
-);
-
-CREATE TABLE EtInvoiceDetail (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    InvoiceID uniqueidentifier NULL,
-    DivisionID uniqueidentifier NULL,
-    BranchID uniqueidentifier NULL,
-    Sequence int NULL,
-    ItemID uniqueidentifier NULL,
-    SubItemID uniqueidentifier NULL,
-    UPCID uniqueidentifier NULL,
-    DocQty decimal(18, 4) NULL,
-    StockQty decimal(18, 4) NULL,
-    GPQty decimal(18, 4) NULL,
-    PackQty decimal(18, 4) NULL,
-    Rate decimal(18, 6) NULL,
-    ItemValue decimal(18, 4) NULL,
-    GodownID uniqueidentifier NULL,
-    TaxableAmt decimal(18, 4) NULL,
-    TaxID uniqueidentifier NULL,
-    TaxAmount decimal(18, 4) NULL,
-    VATValue decimal(18, 4) NULL,
-    Discount1 decimal(18, 4) NULL,
-    Discount2 decimal(18, 4) NULL,
-    Misc1 decimal(18, 4) NULL,
-    Misc2 decimal(18, 4) NULL,
-    Misc3 decimal(18, 4) NULL,
-    Misc4 decimal(18, 4) NULL,
-    Misc5 decimal(18, 4) NULL,
-    Misc6 decimal(18, 4) NULL,
-    Misc7 decimal(18, 4) NULL,
-    Misc8 decimal(18, 4) NULL,
-    Misc9 decimal(18, 4) NULL,
-    Misc10 decimal(18, 4) NULL,
-    Extra32 decimal(18, 4) NULL,
-    Extra33 decimal(18, 4) NULL,
-    Extra34 decimal(18, 4) NULL,
-    Extra35 decimal(18, 4) NULL,
-    Extra36 decimal(18, 4) NULL,
-    TCS decimal(18, 4) NULL,
-    MRP decimal(18, 4) NULL,
-    GrossWt decimal(18, 4) NULL,
-    TareWt decimal(18, 4) NULL,
-    NetWt decimal(18, 4) NULL,
-    Grade decimal(18, 4) NULL,
-    IndentedQty decimal(18, 4) NULL,
-    WarrantyQty decimal(18, 4) NULL,
-    ConcessionQty decimal(18, 4) NULL,
-    ReportedPerPackQty decimal(18, 4) NULL,
-    Extra47 decimal(18, 4) NULL,
-    Extra48 decimal(18, 4) NULL,
-    Extra49 decimal(18, 4) NULL,
-    GLID uniqueidentifier NULL,
-    SLID uniqueidentifier NULL,
-    PromDiscount1 decimal(18, 4) NULL,
-    PromDiscount2 decimal(18, 4) NULL,
-    UnitID uniqueidentifier NULL,
-    RowStatus int NULL,
-    VType int NULL,
-    ConsignmentRate decimal(18, 4) NULL,
-    GodownCharges decimal(18, 4) NULL,
-    Extra59 decimal(18, 4) NULL,
-    AmountClaimed decimal(18, 4) NULL,
-    AdvanceAmount decimal(18, 4) NULL,
-    Retention1 decimal(18, 4) NULL,
-    Retention2 decimal(18, 4) NULL,
-    ExtraAddlPer decimal(18, 4) NULL,
-    RoundOff decimal(18, 4) NULL,
-    LotTransferDocID nvarchar(500) NULL,
-    LinkageDocID uniqueidentifier NULL,
-    NumOfLots decimal(18, 4) NULL,
-    JVProcessDoneID uniqueidentifier NULL,
-    InventoryGLID uniqueidentifier NULL,
-    InventorySLID uniqueidentifier NULL,
-    COSGLID uniqueidentifier NULL,
-    COSSLID uniqueidentifier NULL,
-    AssetID uniqueidentifier NULL,
-    AssetNo nvarchar(500) NULL,
-    PurchaseItemID uniqueidentifier NULL,
-    GRNShortageItemID uniqueidentifier NULL,
-    ExcludeTDS nvarchar(500) NULL,
-    LPOTrimID uniqueidentifier NULL,
-    CostingCheck int NULL,
-    GarGrossWeight decimal(18, 4) NULL,
-    GarRateOnGross decimal(18, 4) NULL,
-    RetentionOther decimal(18, 4) NULL,
-    AdvancePercentage decimal(18, 4) NULL,
-    MDS decimal(18, 4) NULL,
-    AdditionalMargin decimal(18, 4) NULL,
-    EffectiveRate decimal(18, 6) NULL,
-    Extra88 decimal(18, 4) NULL,
-    Extra89 decimal(18, 4) NULL,
-    Extra90 decimal(18, 4) NULL,
-    Extra91 decimal(18, 4) NULL,
-    Extra92 decimal(18, 4) NULL,
-    Extra93 decimal(18, 4) NULL,
-    Extra94 decimal(18, 4) NULL,
-    Extra95 decimal(18, 4) NULL,
-    QualityCategoryID uniqueidentifier NULL
-);
+ALTER TABLE EtBillFile ADD GLID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD SLID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD ToBranchID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD RefDate datetime NULL;
+ALTER TABLE EtBillFile ADD DrCr int NULL;
+ALTER TABLE EtBillFile ADD AgentID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD AmountClaimed decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD TaxID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD TaxAmount decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD VATValue decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD PromDiscount1 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD PromDiscount2 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD AssessibleValue decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD AccessFleet decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD FreeFleet decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD FCP decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD AIDC decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD TCS decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD ConsolidatedConvRate decimal(18, 6) NULL;
+ALTER TABLE EtBillFile ADD PostBankAccountCode decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD Retention1 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD Retention2 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD CashVoucherType decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD CapitalVoucherCode decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD Term decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD TransportMode decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD FleetAllocated decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD Extra62 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD Extra63 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD Extra64 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD CommissionAmount decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD SendOrSpendType decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD OtherDeductionsType decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD ToGodownID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD PriceBasis int NULL;
+ALTER TABLE EtBillFile ADD PriceExchangeRate decimal(18, 6) NULL;
+ALTER TABLE EtBillFile ADD SalesWindowMode uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD LogisticsRoundOff decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD InventoryGLID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD InventorySLID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD COSGLID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD COSSLID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD PostingDivisionID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD PressID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD IsNewVoucher int NULL;
+ALTER TABLE EtBillFile ADD ParentDocument int NULL;
+ALTER TABLE EtBillFile ADD ApprovalExpiredStatus int NULL;
+ALTER TABLE EtBillFile ADD VATReturnType nvarchar(500) NULL;
+ALTER TABLE EtBillFile ADD PriceCategoryID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD FY decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD PartyProcessStatus int NULL;
+ALTER TABLE EtBillFile ADD RetentionOther decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD EmployeeID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD LCID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD LCDate datetime NULL;
+ALTER TABLE EtBillFile ADD PartyStateID int NULL;
+ALTER TABLE EtBillFile ADD DutyDrawBack nvarchar(500) NULL;
+ALTER TABLE EtBillFile ADD Extra99 uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD Extra100 decimal(18, 4) NULL;
+ALTER TABLE EtBillFile ADD ExchangeDocID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD MarineInsuranceID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD ECommSubPartyID uniqueidentifier NULL;
+ALTER TABLE EtBillFile ADD ECommPincode decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD BranchID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD UPCID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD GodownID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD TaxID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD VATValue decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra32 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra33 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra34 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra35 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra36 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD MRP decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD GrossWt decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD TareWt decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD NetWt decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Grade decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD IndentedQty decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD WarrantyQty decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD ConcessionQty decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD ReportedPerPackQty decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra47 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra48 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra49 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD GLID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD SLID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD PromDiscount1 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD PromDiscount2 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD RowStatus int NULL;
+ALTER TABLE EtBillFileItems ADD ConsignmentRate decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD GodownCharges decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra59 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD AmountClaimed decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD ExtraAddlPer decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD RoundOff decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD LotTransferDocID nvarchar(500) NULL;
+ALTER TABLE EtBillFileItems ADD LinkageDocID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD NumOfLots decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD JVProcessDoneID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD InventoryGLID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD InventorySLID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD COSGLID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD COSSLID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD AssetID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD AssetNo nvarchar(500) NULL;
+ALTER TABLE EtBillFileItems ADD PurchaseItemID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD GRNShortageItemID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD ExcludeTDS nvarchar(500) NULL;
+ALTER TABLE EtBillFileItems ADD LPOTrimID uniqueidentifier NULL;
+ALTER TABLE EtBillFileItems ADD CostingCheck int NULL;
+ALTER TABLE EtBillFileItems ADD GarGrossWeight decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD GarRateOnGross decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD AdvancePercentage decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD MDS decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD AdditionalMargin decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD EffectiveRate decimal(18, 6) NULL;
+ALTER TABLE EtBillFileItems ADD Extra88 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra89 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra90 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra91 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra92 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra93 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra94 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD Extra95 decimal(18, 4) NULL;
+ALTER TABLE EtBillFileItems ADD QualityCategoryID uniqueidentifier NULL;

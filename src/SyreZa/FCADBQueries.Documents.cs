@@ -4,7 +4,7 @@ namespace SyreZa
 {
     /// <summary>
     /// Catalog entries of the order and invoice documents (SaveUpdate_Order, SaveUpdate_Invoice): the order header
-    /// EtOrderFile and its lines EtOrderFileItems, the invoice header EtInvoice and its lines EtInvoiceDetail.
+    /// EtOrderFile and its lines EtOrderFileItems, the invoice header EtBillFile and its lines EtBillFileItems.
     /// </summary>
     public partial class FCADBQueries
     {
@@ -49,21 +49,22 @@ namespace SyreZa
                 "Cast(NullIf({42}, '') As datetime), Cast(NullIf({43}, '') As datetime), {44}, {45}, {46}, {47}, {48}, {49}, {50}, {51}, {52}, {53}, {54}, " +
                 "{55}, Cast(NullIf({56}, '') As datetime), {57}, {58}, {59}, {60}, {61})"));
 
-            // An invoice saved again: {0} its ID, {1} its VType. The header and its lines are written again whole.
+            // An invoice saved again: {0} its ID, {1} its VType. The header (EtBillFile, as the first commit's SQL names the
+            // invoice table) and its lines (EtBillFileItems) are written again whole.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtInvoiceSecondary, new LANRERIAQuery(
-                "Delete From EtInvoiceDetail Where InvoiceID = {0} And VType = {1}; Delete From EtInvoice Where ID = {0} And VType = {1}"));
+                "Delete From EtBillFileItems Where VID = {0} And VType = {1}; Delete From EtBillFile Where ID = {0} And VType = {1}"));
             // The lines removed on the screen: {0} their IDs (comma-separated), {1} the VType.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtInvoiceDetail, new LANRERIAQuery(
-                "Delete From EtInvoiceDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0})) And VType = {1}"));
+                "Delete From EtBillFileItems Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0})) And VType = {1}"));
             // The invoice header, in the order SaveUpdate_Invoice passes its 109 values.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtInvoice, new LANRERIAQuery(
-                "Insert Into EtInvoice (ID, GLID, SLID, PartyID, SubPartyID, BranchID, ToBranchID, DivisionID, Prefix, VNo, Suffix, VDate, DueDate, " +
-                "RefDocNo, RefDate, VType, DrCr, SalesmanID, AgentID, SalesValue, AmountClaimed, TaxableAmt, TaxID, TaxAmount, VATValue, Discount1, " +
+                "Insert Into EtBillFile (ID, GLID, SLID, PartyID, SubPartyID, BranchID, ToBranchID, DivisionID, Prefix, VNo, Suffix, VDate, DueDate, " +
+                "RefDocNo, RefDate, VType, DrCr, SalesmanID, AgentID, ItemValue, AmountClaimed, TaxableAmt, TaxID, TaxAmount, VATValue, Discount1, " +
                 "Discount2, PromDiscount1, PromDiscount2, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, Misc9, Misc10, AssessibleValue, " +
                 "AccessFleet, FreeFleet, FCP, AIDC, TCS, BillAmount, CurID, LocalConvRate, CurAmount, ConsolidatedConvRate, RoundOff, Narration, " +
                 "PostBankAccountCode, AdvanceAmount, Retention1, Retention2, CashVoucherType, CapitalVoucherCode, Term, TransportMode, FleetAllocated, " +
                 "Extra62, Extra63, Extra64, Status, ApprovalStatus, CombinedVNo, CommissionAmount, SendOrSpendType, OtherDeductionsType, ToGodownID, " +
-                "PayType, MultiPartType, PriceBasis, PriceExchangeRate, BrandID, SalesWindowMode, LogisticsRoundOff, InventoryGLID, InventorySLID, COSGLID, " +
+                "PayType, InvoiceType, PriceBasis, PriceExchangeRate, BrandID, SalesWindowMode, LogisticsRoundOff, InventoryGLID, InventorySLID, COSGLID, " +
                 "COSSLID, PostingDivisionID, BillNetAmount, PressID, IsNewVoucher, ParentDocument, ApprovalExpiredStatus, VATReturnType, PriceCategoryID, " +
                 "FY, PartyProcessStatus, RetentionOther, EmployeeID, LCID, LCDate, PartyStateID, DutyDrawBack, Extra99, Extra100, GSTType, RCMApplicable, " +
                 "Distance, Reason, ExchangeDocID, MarineInsuranceID, ECommPartyGST, ECommSubPartyID, ECommPincode) Values ({0}, {1}, {2}, {3}, {4}, {5}, " +
@@ -74,11 +75,11 @@ namespace SyreZa
                 "{98}, {99}, {100}, {101}, {102}, {103}, {104}, {105}, {106}, {107}, {108})"));
             // One invoice line, in the order SaveUpdate_Invoice passes its 96 values.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtInvoiceDetail, new LANRERIAQuery(
-                "Insert Into EtInvoiceDetail (ID, InvoiceID, DivisionID, BranchID, Sequence, ItemID, SubItemID, UPCID, DocQty, StockQty, GPQty, PackQty, " +
-                "Rate, ItemValue, GodownID, TaxableAmt, TaxID, TaxAmount, VATValue, Discount1, Discount2, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, " +
-                "Misc8, Misc9, Misc10, Extra32, Extra33, Extra34, Extra35, Extra36, TCS, MRP, GrossWt, TareWt, NetWt, Grade, IndentedQty, WarrantyQty, " +
+                "Insert Into EtBillFileItems (ID, VID, DivisionID, BranchID, Sequence, ItemID, SubItemID, UPCID, DocQty, StockQty, GPQty, PackQty, Rate, " +
+                "ItemValue, GodownID, TaxableAmt, TaxID, TaxAmount, VATValue, Discount1, Discount2, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, " +
+                "Misc9, Misc10, Extra32, Extra33, Extra34, Extra35, Extra36, TCS, MRP, GrossWt, TareWt, NetWt, Grade, IndentedQty, WarrantyQty, " +
                 "ConcessionQty, ReportedPerPackQty, Extra47, Extra48, Extra49, GLID, SLID, PromDiscount1, PromDiscount2, UnitID, RowStatus, VType, " +
-                "ConsignmentRate, GodownCharges, Extra59, AmountClaimed, AdvanceAmount, Retention1, Retention2, ExtraAddlPer, RoundOff, LotTransferDocID, " +
+                "ConsignmentRate, GodownCharges, Extra59, AmountClaimed, Advance, Retention1, Retention2, ExtraAddlPer, RoundOff, LotTransferDocID, " +
                 "LinkageDocID, NumOfLots, JVProcessDoneID, InventoryGLID, InventorySLID, COSGLID, COSSLID, AssetID, AssetNo, PurchaseItemID, " +
                 "GRNShortageItemID, ExcludeTDS, LPOTrimID, CostingCheck, GarGrossWeight, GarRateOnGross, RetentionOther, AdvancePercentage, MDS, " +
                 "AdditionalMargin, EffectiveRate, Extra88, Extra89, Extra90, Extra91, Extra92, Extra93, Extra94, Extra95, QualityCategoryID) Values ({0}, " +

@@ -78,7 +78,7 @@ namespace SyreZa.Tests
             JObject ret = SaveGarmeroInvoice(tag, id, 300);
 
             Assert.True((int)ret["ReturnCode"] == 8000, (string)ret["Message"]);
-            Assert.Equal("792|2026-05-09|300|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || billamount::float || '|' || (select count(*) from lanreriadata.etinvoicedetail d where d.invoiceid = i.id) from lanreriadata.etinvoice i where narration = '" + tag + "'"));
+            Assert.Equal("792|2026-05-09|300|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || billamount::float || '|' || (select count(*) from lanreriadata.etbillfileitems d where d.vid = i.id) from lanreriadata.etbillfile i where narration = '" + tag + "'"));
             Assert.Equal("0:300,1:300", Scalar("select string_agg(debitcredit || ':' || amount::float, ',' order by debitcredit) from lanreriadata.ettransactionmaster where vid = '" + id + "'"));
         }
 
@@ -100,7 +100,7 @@ namespace SyreZa.Tests
             JObject ret = SaveGarmeroInvoice(tag, id, 280);
 
             Assert.Contains("Debit total 280 does not match credit total 300", (string)ret["Message"]);
-            Assert.Equal("0|0", Scalar("select (select count(*) from lanreriadata.etinvoice where id = '" + id + "') || '|' || (select count(*) from lanreriadata.ettransactionmaster where vid = '" + id + "')"));
+            Assert.Equal("0|0", Scalar("select (select count(*) from lanreriadata.etbillfile where id = '" + id + "') || '|' || (select count(*) from lanreriadata.ettransactionmaster where vid = '" + id + "')"));
         }
 
         // Waits for data: SaveEtMaterialRecIssue's text follows the receipt/issue save's values, not the adjustment's.
