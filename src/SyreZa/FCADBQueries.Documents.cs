@@ -17,6 +17,9 @@ namespace SyreZa
             // An order saved again: {0} its ID, {1} its VType. The header and its lines are written again whole.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtOrderSecondary, new LANRERIAQuery(
                 "Delete From EtOrderFileItems Where OrderID = {0} And VType = {1}; Delete From EtOrderFile Where ID = {0} And VType = {1}"));
+            // A deleted order's header (Delete_Document, after DeleteEtOrderSecondary): {0} its ID, {1} its VType.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtOrderPrimary, new LANRERIAQuery(
+                "Delete From EtOrderFile Where ID = {0} And VType = {1}"));
             // The lines removed on the screen: {0} their IDs (comma-separated), {1} the VType.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtOrderDetail, new LANRERIAQuery(
                 "Delete From EtOrderFileItems Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0})) And VType = {1}"));
@@ -53,6 +56,9 @@ namespace SyreZa
             // invoice table) and its lines (EtBillFileItems) are written again whole.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtInvoiceSecondary, new LANRERIAQuery(
                 "Delete From EtBillFileItems Where VID = {0} And VType = {1}; Delete From EtBillFile Where ID = {0} And VType = {1}"));
+            // A deleted invoice's header (Delete_Document, after DeleteEtInvoiceSecondary): {0} its ID.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtInvoicePrimary, new LANRERIAQuery(
+                "Delete From EtBillFile Where ID = {0}"));
             // The lines removed on the screen: {0} their IDs (comma-separated), {1} the VType.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtInvoiceDetail, new LANRERIAQuery(
                 "Delete From EtBillFileItems Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0})) And VType = {1}"));
