@@ -268,7 +268,10 @@ CREATE TABLE UserMaster (
     MailServer nvarchar(50) NULL,
     SMSServer nvarchar(50) NULL,
     OTPBasedLogin tinyint NULL,
-    BackgroundImage varbinary(max) NULL
+    BackgroundImage varbinary(max) NULL,
+    -- Field-staff tracking: whether the user's phone reports its position, and the token pushes reach it by.
+    TrackingOn int NULL,
+    MobileToken nvarchar(500) NULL
 );
 GO
 
@@ -285,10 +288,49 @@ CREATE TABLE ConCommServerConfig (
 );
 GO
 
+-- Menu changes (menu configuration): an object's caption, parent and place, for every user (ForUserID null) or for one.
+CREATE TABLE ObjectMasterOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    NewParentID nvarchar(50) NULL,
+    NewSequence int NULL,
+    NewCaption nvarchar(200) NULL,
+    ForUserName nvarchar(100) NULL,
+    ForUserID uniqueidentifier NULL
+);
+GO
+
+-- A user's own (custom) menu, beside the users and the menu (ObjectMaster) it names.
+CREATE TABLE UserObject (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ObjectID int NOT NULL,
+    StringID nvarchar(200) NULL,
+    UserID uniqueidentifier NOT NULL,
+    Sequence int NULL
+);
+GO
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
 GO
+
+-- Opening duty-drawback receivables: one row a drawback claim (DutyDrawBack its number) of the opening voucher VID,
+-- against the receivable ledger GLID/SLID; the postings stand in EtTransactionMaster.
+CREATE TABLE EtDDBOpening (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VDate datetime NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    DutyDrawBack nvarchar(100) NULL,
+    BillNo nvarchar(100) NULL,
+    BillDate datetime NULL,
+    Amount float NULL,
+    VType int NULL
+);
 
 -- A division's mobile configuration: tracking interval, how items and quantities are entered, the attributes required.
 CREATE TABLE ConMobileConfig (
@@ -425,16 +467,6 @@ CREATE TABLE ConDashboardAlert (
     ObjectID int NOT NULL,
     UserID uniqueidentifier NULL,
     AlertType int NULL
-);
-GO
-
--- A user's own (custom) menu.
-CREATE TABLE UserObject (
-    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
-    ObjectID int NOT NULL,
-    StringID nvarchar(200) NULL,
-    UserID uniqueidentifier NOT NULL,
-    Sequence int NULL
 );
 GO
 

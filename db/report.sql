@@ -289,14 +289,19 @@ CREATE TABLE ConDefaultReportOverride (
 -- Print formats restricted by kind (ReportType): for everyone (NotApplicable), or for the users and
 -- divisions (RestrictDivision) mapped to them in ConReportFormatRestrictionMapping.
 CREATE TABLE ConReportFormatRestriction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NULL,
     FormatID uniqueidentifier NOT NULL,
+    Report_ViewName nvarchar(500) NULL,
     ReportType int NOT NULL,
     NotApplicable bit NOT NULL DEFAULT 0,
     RestrictDivision bit NOT NULL DEFAULT 0
 );
 
 CREATE TABLE ConReportFormatRestrictionMapping (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
     FormatID uniqueidentifier NOT NULL,
-    User_DivisionID uniqueidentifier NOT NULL
+    User_DivisionID uniqueidentifier NOT NULL,
+    Type int NULL
 );
 GO

@@ -506,7 +506,8 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.StringParam, info.CommonInfo.VNo.CombineVoucherNumber), //VID
                         new QueryParamML(ParamTypeML.IntParam, 1),
                         new QueryParamML(ParamTypeML.StringParam, null),//RefVno
-                        new QueryParamML(ParamTypeML.DateParam, null)//RefDate
+                        new QueryParamML(ParamTypeML.DateParam, null),//RefDate
+                        new QueryParamML(ParamTypeML.DateParam, null)//RefDueDate
                         ));
 
                     // Second leg of the pair for the same detail row, sharing JRef and MRef with

@@ -443,7 +443,7 @@ namespace SyreZa
                 //---------Get Extended Data------------
                 APIExtendedData data = APIExtendedData.GetExtendedData(ret_obj);
                 if (data == null) { return FWUtilityFunction.ReturnWithQuery(ret_obj); }
-                DataSet dsProcssLedgerData = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayShortCutKey, LANRERIAWebServerConfiguration.GetCompanyDBName(null),
+                DataSet dsProcssLedgerData = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.DisplayShortCutKey, data.db_name,
                     new object[1] { data.user_id }, false, out ErrMsg, true);
 
                 if (!string.IsNullOrWhiteSpace(ErrMsg)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ErrMsg)); }

@@ -248,10 +248,10 @@ namespace SyreZa
             List<SetDataInfo> list = new List<SetDataInfo>();
             try
             {
-                list.Add(new SetDataInfo(DatabaseType.MasterDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteUserObject, new QueryParamML(ParamTypeML.Guid, extendedData.user_id)));
+                list.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteUserObject, new QueryParamML(ParamTypeML.Guid, extendedData.user_id)));
                 foreach (LANRERIAMenuMaster lstMenuObjType in lstMenu)
                 {
-                    list.Add(new SetDataInfo(DatabaseType.MasterDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveUserObject, new QueryParamML(ParamTypeML.Integer, lstMenuObjType.GetHashCode()), new QueryParamML(ParamTypeML.String, lstMenuObjType.ToString()), new QueryParamML(ParamTypeML.Guid, extendedData.user_id), new QueryParamML(ParamTypeML.Integer, 0)));
+                    list.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveUserObject, new QueryParamML(ParamTypeML.Integer, lstMenuObjType.GetHashCode()), new QueryParamML(ParamTypeML.String, lstMenuObjType.ToString()), new QueryParamML(ParamTypeML.Guid, extendedData.user_id), new QueryParamML(ParamTypeML.Integer, 0)));
                 }
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extendedData, list));
             }

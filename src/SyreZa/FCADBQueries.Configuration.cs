@@ -350,6 +350,74 @@ namespace SyreZa
             // {0} user id: the objects in the user's briefcase.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConBriefcase, new LANRERIAQuery(" Select ID, ObjectID, ObjectName, Caption, ImageName, ToolTipText From ConBriefcase Where UserID = '{0}' Order By Caption "));
             #endregion
+
+            #region Report-format restriction
+            // {0}: the filter the caller builds (" and ID = '...'"): the restricted report formats.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUserReportFormatRestriction, new LANRERIAQuery(" Select ID, ObjectID, FormatID, ReportType, Report_ViewName, NotApplicable, RestrictDivision "
+                + " From ConReportFormatRestriction Where 1 = 1 {0} "));
+
+            // The users and divisions each restricted format is mapped to (Type: LANRERIAUserReportFormatRestrictionType).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectReportFormatRestrictionMapping, new LANRERIAQuery(" Select ID, FormatID, User_DivisionID, Type From ConReportFormatRestrictionMapping "));
+            #endregion
+
+            #region Custom report management
+            // The custom reports (objects 7001 to 8000) with the client each is viewed in.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.Display_ManageCustomReport, new LANRERIAQuery(" Select OM.ID, OM.StringID As ReportName, "
+                + " (Select Max(RM.ViewClientType) From RptDataReportMaster RM Where RM.ObjectID = OM.ID) As ViewClientType "
+                + " From ObjectMaster OM Where OM.ID >= 7001 And OM.ID <= 8000 Order By OM.ID "));
+            #endregion
+
+            #region Opening bank reconciliation
+            // {0} voucher id: its bank-side rows (SNo FCAOBDetailType.BankLedger), one a cheque, with the contra ledgers' names.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayOpeningBankReconciliation, new LANRERIAQuery(" Select T.ID, T.VID, T.VDetailID, T.BranchID, T.Prefix, T.VNo, T.Suffix, T.VDate, T.GLID, T.SLID, "
+                + " T.Amount, T.DebitCredit, T.ChequeNo, T.ClearingDate, T.ReferalBank As BankReference, T.Benificiery As Benificiary, T.Narration, "
+                + " T.ContraGLID, GL.Name As ContraLedgerName, T.ContraSLID, SL.Name As ContraSLName, T.ContraPartyID, P.Name As ContraPartyName, T.ContraSubPartyID, SP.Name As ContraSubPartyName "
+                + " From EtTransactionMaster T "
+                + " Left Outer Join MstLedger GL On GL.ID = T.ContraGLID "
+                + " Left Outer Join MstSubLedger SL On SL.ID = T.ContraSLID "
+                + " Left Outer Join MstLedger P On P.ID = T.ContraPartyID "
+                + " Left Outer Join MstSubLedger SP On SP.ID = T.ContraSubPartyID "
+                + " Where T.VID = '{0}' And T.SNo = " + FCAOBDetailType.BankLedger.GetHashCode() + " Order By T.VDetailID "));
+            #endregion
+
+            #region Opening duty-drawback receivables
+            // {0} voucher id: its drawback claims.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayOpeningDDB, new LANRERIAQuery(" Select ID, VID, DivisionID, BranchID, VDate, GLID, SLID, DutyDrawBack, BillNo, BillDate, Amount "
+                + " From EtDDBOpening Where VID = '{0}' Order By BillDate, DutyDrawBack "));
+            #endregion
+
+            #region User, employee and salesman mapping
+            // {0} the company's data database: every user with the employee (PayMstEmployee) and salesman (MstSalesTeam)
+            // mapped to him there (MapCommon ID1 the user, ID2 the employee or salesman).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayUserVsEmpVsSalesmanMappingNew, new LANRERIAQuery(" Select U.ID As UserID, U.UserName, ME.ID2 As EmpID, E.Name As EmpName, MS.ID2 As SalesmanID, S.Name As SalesmanName "
+                + " From UserMaster U "
+                + " Left Outer Join {0}..MapCommon ME On ME.ID1 = U.ID And ME.Type = " + LANRERIAMappingType.UserVsEmployee.GetHashCode()
+                + " Left Outer Join {0}..PayMstEmployee E On E.ID = ME.ID2 "
+                + " Left Outer Join {0}..MapCommon MS On MS.ID1 = U.ID And MS.Type = " + LANRERIAMappingType.UserVsSalesman.GetHashCode()
+                + " Left Outer Join {0}..MstSalesTeam S On S.ID = MS.ID2 "
+                + " Order By U.UserName "));
+            #endregion
+
+            #region Custom menu
+            // {0} user id: the objects of the user's own menu, with their captions and screens.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserObject, new LANRERIAQuery(" Select UO.ObjectID, UO.StringID, UO.Sequence, OM.UI, OM.image, OM.ToolTip "
+                + " From UserObject UO Left Outer Join ObjectMaster OM On OM.ID = UO.ObjectID Where UO.UserID = '{0}' Order By UO.Sequence, UO.StringID "));
+            #endregion
+
+            #region Menu configuration
+            // {0} a filter the caller builds (" And WebApp = 1 "), {1} user group, {2} "(licensed module ids)": the menu objects
+            // the group may open, with the caption, parent and place every user sees them in (the shared change, if any).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMenuForMenuConfig, new LANRERIAQuery(" Select ObjectMaster.ID, ObjectMaster.StringID, ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence, "
+                + " ObjectMaster.Type, ObjectMaster.image, ISNULL(O.NewCaption, ObjectMaster.StringID) As Caption, ISNULL(O.NewParentID, Convert(nvarchar(50), ObjectMaster.ParentID)) As NewParentID, "
+                + " ISNULL(O.NewSequence, ObjectMaster.Sequence) As NewSequence "
+                + " From ObjectMaster "
+                + " Left Outer Join ObjectMasterOverride O On O.ObjectID = ObjectMaster.ID And O.ForUserID Is Null "
+                + " Where Exists (Select 1 From PermissionMaster Where PermissionMaster.ObjectID = ObjectMaster.ID And PermissionMaster.UserGroupID = '{1}' And PermissionMaster.AcessAllowed = 1) "
+                + " And (Not Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID) "
+                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In {2})) "
+                + " {0} "
+                + " Order By ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -675,6 +743,79 @@ namespace SyreZa
 
             // {0} ID, {1} object, {2} its name, {3} caption, {4} image, {5} tool tip, {6} user id.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConBriefcase, new LANRERIAQuery(" Insert Into ConBriefcase (ID, ObjectID, ObjectName, Caption, ImageName, ToolTipText, UserID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
+            #endregion
+
+            #region Report-format restriction
+            // {0} ID, {1} object, {2} format, {3} report/view name, {4} not applicable, {5} restrict by division, {6} kind
+            // (LANRERIADocReportType): one restriction a format, replaced when saved again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveRestrictForamatDivison, new LANRERIAQuery(" Delete From ConReportFormatRestriction Where ID = {0} Or FormatID = {2}; "
+                + " Insert Into ConReportFormatRestriction (ID, ObjectID, FormatID, Report_ViewName, NotApplicable, RestrictDivision, ReportType) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
+
+            // {0} ID, {1} format, {2} user or division, {3} which (LANRERIAUserReportFormatRestrictionType).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveRestrictForamatDivisonMapping, new LANRERIAQuery(" Insert Into ConReportFormatRestrictionMapping (ID, FormatID, User_DivisionID, Type) Values ({0}, {1}, {2}, {3}) "));
+            #endregion
+
+            #region Custom report management
+            // {0} object (7001 to 8000), {1} report name, {2} view client (LANRERIADataReportViewClientType), {3} its viewer,
+            // {4} the default user group, {5} the user's group, {6} report ID: the report's object, the view, print and
+            // export rights of both groups, and its report master.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveCustomReport, new LANRERIAQuery(" Insert Into ObjectMaster (ID, StringID, UI, WebApp, UpdatedAt) Values ({0}, {1}, {3}, 1, GETDATE()); "
+                + " Insert Into PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed, UpdatedAt) "
+                + " Select NEWID(), G.ID, {0}, R.RightType, 1, GETDATE() From UserGroupMaster G, (Values (" + LANRERIARightTypeMaster.Report_View.GetHashCode() + "), ("
+                + LANRERIARightTypeMaster.Report_Print.GetHashCode() + "), (" + LANRERIARightTypeMaster.Report_Export.GetHashCode() + ")) R (RightType) "
+                + " Where G.ID In (Convert(uniqueidentifier, {4}), Convert(uniqueidentifier, {5})); "
+                + " Insert Into RptDataReportMaster (ID, ObjectID, ObjectName, ReportName, ViewClientType, IsDefault) Values ({6}, {0}, {1}, {1}, {2}, 1) "));
+
+            // {0} object, {1} report name, {2} view client, {3} its viewer.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateCustomReport, new LANRERIAQuery(" Update ObjectMaster Set StringID = {1}, UI = {3}, UpdatedAt = GETDATE() Where ID = {0}; "
+                + " Update RptDataReportMaster Set ObjectName = {1}, ReportName = {1}, ViewClientType = {2} Where ObjectID = {0} "));
+            #endregion
+
+            #region Opening bank reconciliation
+            // {0} voucher id, {1} its type: the voucher's ledger rows, before they are written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteOpeningBankReconciliationDetail, new LANRERIAQuery(" Delete From EtTransactionMaster Where VID = {0} And VType = {1} "));
+            #endregion
+
+            #region Opening duty-drawback receivables
+            // {0} ID, {1} voucher, {2} division, {3} branch, {4} date, {5}/{6} receivable ledger and sub-ledger, {7} drawback no,
+            // {8} bill no, {9} bill date, {10} amount, {11} voucher type: one claim, replaced when saved again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtDDBOpening, new LANRERIAQuery(" Delete From EtDDBOpening Where ID = {0}; "
+                + " Insert Into EtDDBOpening (ID, VID, DivisionID, BranchID, VDate, GLID, SLID, DutyDrawBack, BillNo, BillDate, Amount, VType) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}) "));
+
+            // {0} voucher id: its postings, written again with the claims.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteOpeningDDBReceivableSecondary, new LANRERIAQuery(" Delete From EtTransactionMaster Where VID = {0} "));
+
+            // {0} the claims taken out (comma-separated ids).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteOpeningDDBReceivableDetail, new LANRERIAQuery(" Delete From EtDDBOpening Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0})) "));
+            #endregion
+
+            #region User, employee and salesman mapping
+            // {0} the mapping kinds (LANRERIAMappingType, written into the query): their mappings, before they are saved again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMapCommonForType, new LANRERIAQuery(" Delete From MapCommon Where Type In ({0}) "));
+
+            // {0} employee, {1} user ({2} the company database, where UserMaster stands: the query runs in the data
+            // database and names it as the server configuration does).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserEmpCVID, new LANRERIAQuery(" Update [" + LANRERIAWebServerConfiguration.GetCompanyDBName() + "]..UserMaster Set EmpCVID = {0} Where ID = {1} "));
+            #endregion
+
+            #region User groups and the default division
+            // {0} ID, {1} name, {2} (always 0), {3} administrators, {4} description, {5} active, {6} owner group, {7} user type
+            // (LANRERIAServiceUserType): a group, updated when it exists.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUserGroup, new LANRERIAQuery(" Update UserGroupMaster Set StringID = {1}, IsAdmin = {3}, Description = {4}, Active = {5}, OwnerShipID = {6}, UserType = {7} Where ID = {0}; "
+                + " Insert Into UserGroupMaster (ID, StringID, IsAdmin, Description, Active, OwnerShipID, UserType) "
+                + " Select {0}, {1}, {3}, {4}, {5}, {6}, {7} Where Not Exists (Select ID From UserGroupMaster Where ID = {0}) "));
+
+            // {0} user id, {1} kind (UserWiseSetup.DivisionID), {2} its name, {3} division id: the user's default division.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserDefaultDivision, new LANRERIAQuery(" Delete From Map_UserOtherData Where UserID = Convert(uniqueidentifier, {0}) And Type = {1}; "
+                + " Insert Into Map_UserOtherData (ID, UserID, Type, ControlValue) Values (NEWID(), Convert(uniqueidentifier, {0}), {1}, {3}) "));
+            #endregion
+
+            #region Menu configuration
+            // {0} ID, {1} object, {2} new parent, {3} new place, {4} new caption, {5} user name and {6} user id (empty: for
+            // every user): the object's change for those users, replacing the one they had.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveObjectOverride, new LANRERIAQuery(" Delete From ObjectMasterOverride Where ObjectID = {1} And (ForUserID = {6} Or (ForUserID Is Null And {6} Is Null)); "
+                + " Insert Into ObjectMasterOverride (ID, ObjectID, NewParentID, NewSequence, NewCaption, ForUserName, ForUserID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
             #endregion
         }
     }

@@ -13,7 +13,57 @@ namespace SyreZa
             LANRERIAWebListViewConfigurationInfo info = LANRERIAWebEditListColumns.GetDefaultNameList(UsedAtServiceSide);
             info.MasterList_EditList = 1;
             info.ListType = (int)listViewType;
+
+            // The service reads the list from the table of the master it lists (the masters kept in MstCommon by
+            // their MasterType); without a table it has no list to read.
+            LANRERIAMenuMaster menu;
+            string table = GetListTable(listViewType, out menu);
+            info.AllColumn = string.Empty;
+            if (string.IsNullOrWhiteSpace(table))
+            {
+                return info;
+            }
+            info.TableName = table;
+            info.IDColumn = table + ".ID";
+            if (UsedAtServiceSide)
+            {
+                info.AllColumn = table + ".Name";
+                info.FromClause = " From " + table;
+                info.WhereClause = table == "MstCommon" ? " Where MstCommon.MasterType = " + menu.GetHashCode() : " Where 1 = 1 ";
+                info.OrderByClause = " Order By " + table + ".Name ";
+            }
             return info;
+        }
+
+        /// <summary>
+        /// The table of the master a list reads: the master its name names (GetMenuMasterType), or the master's
+        /// menu as the list's name gives it without its "List" / "MasterList" / "Master" ending, alone or with
+        /// "Config" (LedgerList reads LedgerConfig's MstLedger, ItemMaster ItemConfig's MstItem).
+        /// </summary>
+        private static string GetListTable(LANRERIAMasterListType listViewType, out LANRERIAMenuMaster menu)
+        {
+            string name = System.Text.RegularExpressions.Regex.Replace(listViewType.ToString(), "^(MLT_|LV_|LVT_)|All$", string.Empty);
+            name = System.Text.RegularExpressions.Regex.Replace(name, "(Master)?List$|Master$", string.Empty);
+            System.Collections.Generic.List<LANRERIAMenuMaster> candidates = new System.Collections.Generic.List<LANRERIAMenuMaster> { LANRERIAApplicationMethod.GetMenuMasterType(listViewType) };
+            foreach (string candidate in new string[] { name, name + "Config", name + "Master" })
+            {
+                LANRERIAMenuMaster found;
+                if (System.Enum.TryParse<LANRERIAMenuMaster>(candidate, true, out found))
+                {
+                    candidates.Add(found);
+                }
+            }
+            foreach (LANRERIAMenuMaster candidate in candidates)
+            {
+                string table = candidate == default(LANRERIAMenuMaster) ? string.Empty : LANRERIAQueryUtility.GetTableName(candidate, LANRERIARetrievalInfoType.HDR);
+                if (!string.IsNullOrWhiteSpace(table))
+                {
+                    menu = candidate;
+                    return table;
+                }
+            }
+            menu = default(LANRERIAMenuMaster);
+            return string.Empty;
         }
     }
 

@@ -150,6 +150,8 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "SaveCustomMenu", body: new[] { Sales, Purchase });
 
             Assert.Equal(NoError, (int)ret["ReturnCode"]);
+            JArray menu = Rows(m_Host.Call(Service, "GetCustomMenu"));
+            Assert.Equal(new[] { "Purchase", "Sales" }, menu.Select(m => Field(m, "StringID")).OrderBy(n => n));
         }
 
         [Fact]
@@ -805,6 +807,158 @@ namespace SyreZa.Tests
             Assert.Equal("Customer", Field(label, "NewString"));
             // For every user: no user, or the empty id.
             Assert.Equal(System.Guid.Empty, System.Guid.Parse(Field(label, "UserID") ?? System.Guid.Empty.ToString()));
+        }
+
+        [Fact]
+        public void A_report_format_restricted_to_a_user_comes_back_as_saved()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var restriction = new { ID = id, ObjectID = Sales, ReportID = System.Guid.NewGuid().ToString(), ReportName = "Invoice A5", ReportType = 0, RestrictUserIDs = Headers.UserID + "," };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_UserReportFormatRestriction", body: restriction);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_UserReportFormatRestriction", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal("Invoice A5", (string)shown["ReportName"]);
+            Assert.Equal(Headers.UserID, (string)shown["RestrictUserIDs"], true);
+        }
+
+        [Fact]
+        public void A_custom_report_is_added_renamed_and_listed()
+        {
+            // ObjectID 0: a new report, numbered from 7001.
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ManageCustomReport", body: new[] { new { ObjectID = 0, ReportName = "Margins", ViewClientType = 0 } })["ReturnCode"]);
+            JToken report = Rows(m_Host.Call(Service, "Display_ManageCustomReport")).Single();
+            Assert.Equal(7001, (int)report["ObjectID"]);
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ManageCustomReport", body: new[] { new { ObjectID = 7001, ReportName = "Gross margins", ViewClientType = 0 } })["ReturnCode"]);
+            Assert.Equal("Gross margins", (string)Rows(m_Host.Call(Service, "Display_ManageCustomReport")).Single()["ReportName"]);
+        }
+
+        [Fact]
+        public void An_opening_bank_reconciliation_comes_back_with_its_cheques()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var opening = new
+            {
+                CommonInfo = new { ID = id, VType = 741, VDate = "01/04/2026", Branch = new { id = "5a7e0000-0000-4000-8000-0000000000b7" }, Division = new { id = Headers.DivisionID }, VNo = new { }, VoucherStatusInfo = new { } },
+                BankAccount = new { id = System.Guid.NewGuid().ToString() }, SubAccount = new { },
+                Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), ContraGL = new { id = System.Guid.NewGuid().ToString() }, ContraSL = new { }, ContraParty = new { }, ContraSubParty = new { }, Amount = 500.0, DrCr = 1, ChequeNo = "000123", ClearingDate = "", Narration = "Uncleared" } }
+            };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_OpeningBankReconciliation", "NewMode=true", opening);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_OpeningBankReconciliation", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken cheque = JObject.Parse((string)ret["JsonDataTable"])["Detail"].Single();
+            Assert.Equal("000123", (string)cheque["ChequeNo"]);
+            Assert.Equal(500.0, (double)cheque["Amount"]);
+        }
+
+        [Fact]
+        public void An_opening_duty_drawback_receivable_comes_back_with_its_claims()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var opening = new
+            {
+                CommonInfo = new { ID = id, VType = 742, VDate = "01/04/2026", Branch = new { id = "5a7e0000-0000-4000-8000-0000000000b7" }, Division = new { id = Headers.DivisionID } },
+                DDBReceivableGL = new { id = System.Guid.NewGuid().ToString() }, DDBReceivableSL = new { },
+                Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), DDBNo = "DDB/7", BillNo = "SB-104", BillDate = "15/03/2026", Amount = 1250.0 } }
+            };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_OpeningDDBReceivable", "NewMode=true", opening);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_OpeningDDBReceivable", "ID=" + id);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken claim = JObject.Parse((string)ret["JsonDataTable"])["Detail"].Single();
+            Assert.Equal("DDB/7", (string)claim["DDBNo"]);
+            Assert.Equal(1250.0, (double)claim["Amount"]);
+        }
+
+        [Fact]
+        public void A_user_mapped_to_an_employee_and_a_salesman_is_listed_with_both()
+        {
+            const string User = "5a7e0000-0000-4000-8000-0000000000a1";
+            var mapping = new[] { new { User = new { id = User }, Employee = new { id = "5a7e0000-0000-4000-8000-000000000a03" }, Salesman = new { id = "5a7e0000-0000-4000-8000-0000000000c5" } } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_UserVsEmployeeVsSalesmanMapping", body: mapping);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken shown = Rows(m_Host.Call(Service, "Display_UserVsEmployeeVsSalesmanMapping")).Single(m => string.Equals((string)m["User"]["id"], User, System.StringComparison.OrdinalIgnoreCase));
+            Assert.Equal("Asha Rao", (string)shown["Employee"]["name"]);
+            Assert.Equal("Ravi Kumar", (string)shown["Salesman"]["name"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-000000000a03", (string)JObject.Parse((string)m_Host.Call(Service, "Display_UserInfo", "ID=" + User)["JsonDataTable"])["Basic"]["EmployeeCVID"], true);
+        }
+
+        [Fact]
+        public void A_new_user_group_comes_back_as_saved()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var group = new { ID = id, Name = "Storekeepers", Description = "Stores staff", IsAdmin = false, Active = true, OwnershipID = "", UserType = 0 };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_UserGroup", body: group);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject shown = JObject.Parse((string)m_Host.Call(Service, "Display_UserGroup", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("Storekeepers", (string)shown["Name"]);
+            Assert.True((bool)shown["Active"]);
+            Assert.False((bool)shown["IsAdmin"]);
+        }
+
+        [Fact]
+        public void The_default_division_of_the_user_is_kept()
+        {
+            JObject saved = m_Host.Call(Service, "UpdateUserDefaultDivision", "DivisionID=" + Headers.DivisionID);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_UserDataLevelRight", "UserID=" + Headers.UserID, headers: Headers.Seeded().With("user_type", "5"));
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal(Headers.DivisionID, (string)JObject.Parse((string)ret["JsonDataTable"])["DefaultDivisionID"], true);
+        }
+
+        [Fact]
+        public void A_user_with_a_mobile_token_is_listed_for_tracking()
+        {
+            const string User = "5a7e0000-0000-4000-8000-0000000000a2";
+            JObject token = m_Host.Call("FWDataService", "UpdateUserMobileToken", "UserID=" + User + "&Token=phone-7");
+            Assert.True((int)token["ReturnCode"] == NoError, (string)token["Message"]);
+            m_Host.Call("FWDataService", "StartStopUserTracking", "UserID=" + User + "&TrackingOn=true");
+
+            JToken user = Rows(m_Host.Call("FWDataService", "GetUserListForTracking")).Single(u => Field(u, "UserName") == "pwreset");
+            Assert.Equal(1, (int)((JObject)user).GetValue("TrackingOn", System.StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void A_menu_caption_changed_for_everyone_is_shown_in_the_menu()
+        {
+            JObject saved = m_Host.Call(Service, "SaveMenuConfiguration", body: new { MenuID = Purchase, NewCaption = "Buying", NewParentID = 0, NewSequence = 2, IsApplicableForAll = true });
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JToken purchase = Rows(m_Host.Call(Service, "GetMenuString")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
+            Assert.Equal("Buying", Field(purchase, "Description"));
+        }
+
+        [Fact]
+        public void A_master_list_never_configured_lists_the_masters_names()
+        {
+            JArray items = Rows(m_Host.Call("FWDataService", "Mobile_ShortList", "ListType=ItemMaster&ListSubType=None&VType=None&ID="));
+
+            Assert.Contains(items, i => Field(i, "Name") == "Formal Shirt");
+        }
+
+        [Fact]
+        public void A_posting_whose_project_does_not_match_its_site_is_repaired()
+        {
+            JObject ret = m_Host.Call(Service, "ClearMismatch", "MismatchType=ERPLinkMappingProjectData");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+
+            string query = System.Uri.EscapeDataString("Select GLAttribID1 From EtTransactionMaster Where ID In ('5a7e0000-0000-4000-8000-0000000000e0')");
+            JToken posting = Rows(m_Host.Call("FWDataService", "GetMiscData", "Query=" + query + "&IsCompanyDB=false")).Single();
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000e2", Field(posting, "GLAttribID1"), true);
         }
     }
 }

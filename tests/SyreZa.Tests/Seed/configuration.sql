@@ -22,7 +22,18 @@ INSERT INTO UserGroupMaster (ID, StringID, Description, UserType, Active, IsAdmi
 VALUES ('5a7e0000-0000-4000-8000-0000000000b1', 'Managers', 'Managers', 4, 1, 0);
 INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
 VALUES (744, 'Sales', 1, 0, 1, 'Menu', 0);
+-- A menu entry (Type 1) whose caption the menu configuration changes.
+INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
+VALUES (743, 'Purchase', 2, 0, 1, 'Menu', 1);
 
 -- The test division, as the login's division list names it.
 USE LANRERIAData;
 INSERT INTO MstDivision (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000000002', 'Head Office', 'HO');
+-- A salesman (the salesman master is MstSalesTeam) a user may be mapped to.
+INSERT INTO MstSalesTeam (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-0000000000c5', 'Ravi Kumar', 'S01');
+-- Database maintenance (mismatch repair): a posting whose project (GLAttribID1 ...e1) does not go with its site
+-- (GLAttribID2 ...e3), and the project-site mapping (ERPLinkMappingProjectData, 185) that puts the site under project ...e2.
+INSERT INTO EtTransactionMaster (ID, VID, VType, GLAttribID1, GLAttribID2)
+VALUES ('5a7e0000-0000-4000-8000-0000000000e0', '5a7e0000-0000-4000-8000-0000000000e4', 0, '5a7e0000-0000-4000-8000-0000000000e1', '5a7e0000-0000-4000-8000-0000000000e3');
+INSERT INTO EtDocumentDetailExtin (ID, VType, SubDetAttribID1, SubDetAttribID2)
+VALUES ('5a7e0000-0000-4000-8000-0000000000e5', 185, '5a7e0000-0000-4000-8000-0000000000e2', '5a7e0000-0000-4000-8000-0000000000e3');
