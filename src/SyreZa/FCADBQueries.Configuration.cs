@@ -418,6 +418,45 @@ namespace SyreZa
                 + " {0} "
                 + " Order By ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence "));
             #endregion
+
+            #region Common mappings
+            // {0} mapping kind (LANRERIAMappingType): its mappings (ID1 mapped to ID2).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectCommonMapping, new LANRERIAQuery(" Select ID, Type, TypeName, ID1, ID2, Sequence, Misc1, Misc2, Misc3 From MapCommon Where Type = {0} Order By Sequence "));
+            #endregion
+
+            #region Report launchers
+            // {0} document: the reports it launches, with the controls whose values they take.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectReportLauncher, new LANRERIAQuery(" Select ID, LauncherName, TargetObjectID, TargetReportID, TargetViewID, TargetControlName, ValueType, ValueTypeValue, ObjectID "
+                + " From ConReportLauncher Where ObjectID = {0} Order By LauncherName "));
+            #endregion
+
+            #region Document print formats
+            // {0} company, {1} document: its active print formats (those of every company or of this one).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetDocReportNameForObject, new LANRERIAQuery(" Select ID, ReportName From RptDocReportMaster "
+                + " Where ObjectID = {1} And (CompanyID Is Null Or CompanyID = '{0}') And ISNULL(Inactive, 0) = 0 Order By ReportName "));
+
+            // {0} the filter the caller builds (document, line-based, active, business vertical): the print formats.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.ObjectWiseDocReportName, new LANRERIAQuery(" Select ID, ObjectID, ReportName, IsDefault, DefNoOfCopies, LineItemBased, IsDefaultForAuthorization "
+                + " From RptDocReportMaster Where 1 = 1 {0} Order By ReportName "));
+            #endregion
+
+            #region Users of a document
+            // {0} document: the users (and groups) whose group may open it, with their status.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectUserIDNameStatusForUser, new LANRERIAQuery(" Select U.ID, U.UserName As Name, U.Status, U.UserType, U.UserGroupID From UserMaster U "
+                + " Where Exists (Select 1 From PermissionMaster P Where P.UserGroupID = U.UserGroupID And P.ObjectID = {0} And P.AcessAllowed = 1) Order By U.UserName "));
+
+            // {0} employee: the address and contacts a user made for him starts from.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetEmployeeInfoOnUserMaster, new LANRERIAQuery(" Select E.Name, E.Address1, E.Address2, E.Address3, C.Name As CityName, S.ISID As StateISID, N.ISID As CountryISID, "
+                + " E.PhoneNo, E.CellNo, E.Email From PayMstEmployee E "
+                + " Left Outer Join MstCity C On C.ID = E.CityID Left Outer Join MstState S On S.ID = E.StateID Left Outer Join MstCountry N On N.ID = E.CountryID "
+                + " Where E.ID = '{0}' "));
+            #endregion
+
+            #region Documents needing authorisation
+            // {0} division, {1} the combined division: each document's settings row (its "code,value|" list) there.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetDocumentForAuthrizationRequired, new LANRERIAQuery(" Select ObjectID, DivisionID, Value From ConDocumentSetup "
+                + " Where Type = " + LANRERIADocumentControlType.Document.GetHashCode() + " And DivisionID In ('{0}', '{1}') Order By ObjectID "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()

@@ -632,6 +632,7 @@ namespace SyreZa.Tests
             Assert.Equal("Site", (string)udf["Description"]);
             Assert.True((bool)udf["Applicable"]);
             Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
+            Assert.Contains(Rows(m_Host.Call(Service, "GetReportLauncherList", "VType=Sales_Quotation")), l => Field(l, "LauncherName") == "Party ledger");
         }
 
         [Fact]
@@ -959,6 +960,48 @@ namespace SyreZa.Tests
             string query = System.Uri.EscapeDataString("Select GLAttribID1 From EtTransactionMaster Where ID In ('5a7e0000-0000-4000-8000-0000000000e0')");
             JToken posting = Rows(m_Host.Call("FWDataService", "GetMiscData", "Query=" + query + "&IsCompanyDB=false")).Single();
             Assert.Equal("5a7e0000-0000-4000-8000-0000000000e2", Field(posting, "GLAttribID1"), true);
+        }
+
+        [Fact]
+        public void The_print_formats_of_a_document_are_offered()
+        {
+            Assert.Contains(Rows(m_Host.Call(Service, "GetObjectWiseDocReportName", "ObjectID=Sales&ApplyRestriction=false&isDetail=false")), f => Field(f, "ReportName") == "Sales invoice A4");
+
+            JObject ret = m_Host.Call(Service, "Display_MessageTemplate", "ID=" + System.Guid.Empty + "&ObjectID=Sales");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Contains(JObject.Parse((string)ret["JsonDataTable"])["ReportName"], f => (string)f["name"] == "Sales invoice A4");
+        }
+
+        [Fact]
+        public void The_user_mappings_are_read_as_common_mappings()
+        {
+            const string User = "5a7e0000-0000-4000-8000-0000000000a2";
+            var mapping = new[] { new { User = new { id = User }, Employee = new { id = "" }, Salesman = new { id = "5a7e0000-0000-4000-8000-0000000000c5" } } };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UserVsEmployeeVsSalesmanMapping", body: mapping)["ReturnCode"]);
+
+            JToken map = Rows(m_Host.Call(Service, "GetCommonMapping", "MappingType=UserVsSalesman")).Single();
+            Assert.Equal(User, Field(map, "ID1"), true);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000c5", Field(map, "ID2"), true);
+        }
+
+        [Fact]
+        public void A_user_made_for_an_employee_starts_from_his_contacts()
+        {
+            JObject ret = m_Host.Call(Service, "GetEmployeeInfoOnUserMaster", "EmpID=5a7e0000-0000-4000-8000-000000000a03");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("Asha Rao", (string)JObject.Parse((string)ret["JsonDataTable"])["UserName"]);
+        }
+
+        [Fact]
+        public void A_document_set_to_need_authorisation_is_listed()
+        {
+            var setup = new { ListDocumentSetup = new[] { new { PropertyType = 32, Value = "1" } }, ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            JObject saved = m_Host.Call(Service, "Save_DocumentSetup", "DocumentType=Purchase", setup);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JArray documents = JArray.Parse((string)m_Host.Call(Service, "GetDocumentForAuthrizationRequired")["JsonDataTable"]);
+            Assert.Contains(documents, d => (int)d == Purchase);
         }
     }
 }
