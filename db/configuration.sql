@@ -667,3 +667,62 @@ INSERT INTO ConListViewColumn (ID, ListViewID, Name, Caption, Width, Sequence) V
     ('7e5d0001-0000-4000-8000-000000000068', '7e5d0000-0000-4000-8000-000000000068', 'Name', 'Sub Party', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000320', '7e5d0000-0000-4000-8000-000000000320', 'Name', 'Party', 200, 1);
 GO
+
+-- The support database (LANRERIASupport, which the ticket numbering and the support lists (IsCompDB 2) name): the
+-- tickets customers raise, their history (who did what, in which status) and their attachments.
+USE LANRERIASupport;
+GO
+
+CREATE TABLE SupportTicket (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TicketNo int NULL,
+    TicketDate datetime NULL,
+    CompanyID uniqueidentifier NULL,
+    CompanyName nvarchar(200) NULL,
+    UserID uniqueidentifier NULL,
+    UserName nvarchar(100) NULL,
+    CellNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    DivisionID uniqueidentifier NULL,
+    DivisionName nvarchar(200) NULL,
+    ApplicationName nvarchar(200) NULL,
+    ApplicationVersion nvarchar(50) NULL,
+    ApplicationDate int NULL,
+    IssueType int NULL,
+    ModuleType int NULL,
+    ObjectName nvarchar(200) NULL,
+    Subject nvarchar(500) NULL,
+    TicketPriority int NULL,
+    Description nvarchar(max) NULL,
+    AssignedTo uniqueidentifier NULL,
+    AssignedBy uniqueidentifier NULL,
+    Status int NULL,
+    CustomerStatus int NULL,
+    Rating int NULL,
+    DBName nvarchar(200) NULL,
+    RegistrationID uniqueidentifier NULL,
+    Location nvarchar(200) NULL
+);
+GO
+
+CREATE TABLE SupportTicketDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TicketID uniqueidentifier NOT NULL,
+    EntryDate datetime NULL,
+    Remark nvarchar(max) NULL,
+    LoginType int NULL,
+    Status int NULL,
+    SupportUserID uniqueidentifier NULL,
+    UserName nvarchar(100) NULL
+);
+GO
+
+CREATE TABLE SupportTicketAttachment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TicketID uniqueidentifier NOT NULL,
+    DetailID uniqueidentifier NULL,
+    FileName nvarchar(500) NULL,
+    Attachment varbinary(max) NULL,
+    Thumbnail varbinary(max) NULL
+);
+GO

@@ -457,6 +457,16 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetDocumentForAuthrizationRequired, new LANRERIAQuery(" Select ObjectID, DivisionID, Value From ConDocumentSetup "
                 + " Where Type = " + LANRERIADocumentControlType.Document.GetHashCode() + " And DivisionID In ('{0}', '{1}') Order By ObjectID "));
             #endregion
+
+            #region Income-tax setup
+            // {0} year: the income-tax slabs, exemptions and deduction limits of the year.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPayConITSetup, new LANRERIAQuery(" Select * From PayConITSetup Where Year = {0} "));
+            #endregion
+
+            #region Support tickets
+            // {0} a filter the caller builds (" and ID = '...'"): the highest ticket number of the tickets it keeps.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTicketNo, new LANRERIAQuery(" Select Max(TicketNo) As TicketNo From SupportTicket Where 1 = 1 {0} "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()
@@ -855,6 +865,44 @@ namespace SyreZa
             // every user): the object's change for those users, replacing the one they had.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveObjectOverride, new LANRERIAQuery(" Delete From ObjectMasterOverride Where ObjectID = {1} And (ForUserID = {6} Or (ForUserID Is Null And {6} Is Null)); "
                 + " Insert Into ObjectMasterOverride (ID, ObjectID, NewParentID, NewSequence, NewCaption, ForUserName, ForUserID) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) "));
+            #endregion
+
+            #region Income-tax setup
+            // {0} year: its setup, before it is written again.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayConITSetup, new LANRERIAQuery(" Delete From PayConITSetup Where Year = {0} "));
+
+            // {0} ID, {1} year, {2}..{13} the exempted band and three slabs (male, female limits and tax rate; slab 3 has no
+            // limits), {14} 80C, {15} conveyance, {16} section 24, {17} 80CCD, {18}/{19} 87A limit and rebate, {20} standard
+            // deduction, {21} education cess, {22}/{23} surcharge limit and rate, {24}..{33} 80TTA, 80CCG, 80E, 80U, 80DDB and 80DD
+            // limits, {34}..{45} the 80D premium, check-up and combined limits (self, self senior, parents, parents senior).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePayConITSetup, new LANRERIAQuery(" Insert Into PayConITSetup (ID, Year, Exempted_Male, Exempted_Female, Exempted_TaxRate, "
+                + " Slab1_Male, Slab1_Female, Slab1_TaxRate, Slab2_Male, Slab2_Female, Slab2_TaxRate, Slab3_Male, Slab3_Female, Slab3_TaxRate, "
+                + " Deduction80CAllowed, ConveyanceExemption, Section24Deduction, Deduction80CCDAllowed, Deduction87ALimit, Deduction87AAmount, StandardDeduction, EduCess, "
+                + " SurchargeLimit, SurchargePer, Ded80TTA, Ded80CCG, Ded80E, Ded80U_Disabled, Ded80U_SeverelyDisabled, Ded80DDB_SpDisBelow60, Ded80DDB_SpDisSenior, "
+                + " Ded80DDB_SpDisVerySenior, Ded80DD_DepDisabled, Ded80DD_DepSeverelyDisabled, Ded80D_Self_Premium_Limit, Ded80D_Self_Checkup_Limit, Ded80D_Self_Combined_Limit, "
+                + " Ded80D_SelfSenior_Premium_Limit, Ded80D_SelfSenior_Checkup_Limit, Ded80D_SelfSenior_Combined_Limit, Ded80D_Parent_Premium_Limit, Ded80D_Parent_Checkup_Limit, "
+                + " Ded80D_Parent_Combined_Limit, Ded80D_ParentSenior_Premium_Limit, Ded80D_ParentSenior_Checkup_Limit, Ded80D_ParentSenior_Combined_Limit) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, "
+                + " {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {32}, {33}, {34}, {35}, {36}, {37}, {38}, {39}, {40}, {41}, {42}, {43}, {44}, {45}) "));
+            #endregion
+
+            #region Support tickets
+            // {0} ID, {1} ticket no, {2} date, {3}/{4} company, {5}/{6} user, {7} cell, {8} e-mail, {9}/{10} division,
+            // {11} application, {12} version, {13} its date, {14} issue, {15} module, {16} screen, {17} subject,
+            // {18} priority, {19} description, {20} assigned to, {21} assigned by, {22} status, {23} customer's status,
+            // {24} rating, {25} database, {26} registration, {27} location.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSupportTicket, new LANRERIAQuery(" Insert Into SupportTicket (ID, TicketNo, TicketDate, CompanyID, CompanyName, UserID, UserName, CellNo, Email, "
+                + " DivisionID, DivisionName, ApplicationName, ApplicationVersion, ApplicationDate, IssueType, ModuleType, ObjectName, Subject, TicketPriority, Description, "
+                + " AssignedTo, AssignedBy, Status, CustomerStatus, Rating, DBName, RegistrationID, Location) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}) "));
+
+            // {0} ID, {1} ticket, {2} date, {3} remark, {4} who (LANRERIASupportLoginType), {5} status, {6} support user, {7} user name.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSupportTicketDetail, new LANRERIAQuery(" Insert Into SupportTicketDetail (ID, TicketID, EntryDate, Remark, LoginType, Status, SupportUserID, UserName) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) "));
+
+            // {0} ID, {1} ticket, {2} history row, {3} file name; the file and its thumbnail as the binary parameters.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveSupportTicketAttachment, new LANRERIAQuery(" Insert Into SupportTicketAttachment (ID, TicketID, DetailID, FileName, Attachment, Thumbnail) "
+                + " Values ({0}, {1}, {2}, {3}, BINARY_DATA_UPDATE_PARAMETERS0, BINARY_DATA_UPDATE_PARAMETERS1) "));
             #endregion
         }
     }

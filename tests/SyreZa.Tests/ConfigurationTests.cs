@@ -1003,5 +1003,28 @@ namespace SyreZa.Tests
             JArray documents = JArray.Parse((string)m_Host.Call(Service, "GetDocumentForAuthrizationRequired")["JsonDataTable"]);
             Assert.Contains(documents, d => (int)d == Purchase);
         }
+
+        [Fact]
+        public void The_income_tax_setup_of_a_year_comes_back_as_saved()
+        {
+            var setup = new { ExemptedMale = 300000.0, Slab1TaxRate = 5.0, StandardDeduction = 75000.0, _87A_TaxRebate = 25000.0 };
+
+            JObject saved = m_Host.Call(Service, "Save_PayrollITSetup", "year=2026", setup);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject shown = JObject.Parse((string)m_Host.Call(Service, "Display_PayrollITSetup", "year=2026")["JsonDataTable"]);
+            Assert.Equal(300000.0, (double)shown["ExemptedMale"]);
+            Assert.Equal(75000.0, (double)shown["StandardDeduction"]);
+            Assert.Equal(25000.0, (double)shown["_87A_TaxRebate"]);
+        }
+
+        [Fact]
+        public void A_new_support_ticket_takes_the_next_number()
+        {
+            JObject ret = m_Host.Call(Service, "GetSupportTicketNumber");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal("42", (string)ret["IDValue"]);
+        }
     }
 }
