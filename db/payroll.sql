@@ -312,7 +312,10 @@ CREATE TABLE PayEtLeaveTransaction (
     Amount decimal(18, 4) NULL,
     VType int NULL,
     VDate datetime NULL,
-    FinancialExclude int NULL
+    FinancialExclude int NULL,
+    -- The year-end close (CloseLeaveBalance) writes its closing rows' number and exclusion under these names.
+    VNo nvarchar(50) NULL,
+    Exclude int NULL
 );
 
 CREATE TABLE PayEtLeaveDetail (
@@ -387,7 +390,9 @@ CREATE TABLE PMEtTimeSheet (
     CombinedVNo nvarchar(500) NULL,
     DocumentStatus int NULL,
     ApprovalStatus int NULL,
-    EmpID uniqueidentifier NULL,
+    -- the sheet's employee; each line names the employee worked for (EmpID) and his hours (Time), as the first
+    -- commit's timesheet queries and the attendance from timesheets read them
+    SupervisorID uniqueidentifier NULL,
     ToDate datetime NULL
 );
 
@@ -410,7 +415,7 @@ CREATE TABLE PMEtTimeSheetDetail (
     Description nvarchar(500) NULL,
     NormalHrs decimal(18, 4) NULL,
     OTHrs decimal(18, 4) NULL,
-    TotalHrs decimal(18, 4) NULL,
+    Time decimal(18, 4) NULL,
     SchDate datetime NULL,
     VType int NULL
 );

@@ -66,7 +66,8 @@ CREATE OR REPLACE FUNCTION round(double precision, int) RETURNS double precision
 CREATE OR REPLACE FUNCTION getrowsinlist(text) RETURNS SETOF citext LANGUAGE sql IMMUTABLE AS
   'SELECT trim(x)::citext FROM unnest(string_to_array($1, '','')) AS x WHERE trim(x) <> ''''';
 CREATE OR REPLACE FUNCTION object_id(text) RETURNS oid LANGUAGE sql STABLE AS
-  'SELECT to_regclass(replace(replace(replace(replace(lower($1), ''['', ''''), '']'', ''''), ''dbo.'', ''''), ''..'', ''.''))::oid';
+  'SELECT CASE WHEN lower($1) LIKE ''tempdb..#%'' THEN to_regclass(''pg_temp.""'' || substr(lower($1), 9) || ''""'')::oid
+   ELSE to_regclass(replace(replace(replace(replace(lower($1), ''['', ''''), '']'', ''''), ''dbo.'', ''''), ''..'', ''.''))::oid END';
 CREATE OR REPLACE FUNCTION col_length(text, text) RETURNS int LANGUAGE sql STABLE AS
   'SELECT attlen::int FROM pg_attribute WHERE attrelid = object_id($1) AND attname = lower($2) AND NOT attisdropped';
 CREATE OR REPLACE FUNCTION dateadd(text, numeric, timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $f$
@@ -247,8 +248,13 @@ $f$;
             List<List<Token>> statements = TSql.Split(TSql.Tokenize(tsql));
             bool skipNext = false;     // IF condition was false: skip the next statement (or BEGIN ... END block)
             bool? lastIf = null;       // result of the last IF, for ELSE
+            Dictionary<int, int> loops = new Dictionary<int, int>();   // last statement of a WHILE body -> the WHILE
+            // the batch's local variables (DECLARE @x) are read as its parameters are
+            parameters = parameters ?? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             for (int i = 0; i < statements.Count; i++)
             {
+                int loop;
+                if (i > 0 && loops.TryGetValue(i - 1, out loop)) { i = loop; }
                 List<Token> stmt = statements[i];
                 string first = stmt[0].Upper;
                 if (skipNext)
@@ -273,6 +279,28 @@ $f$;
                 if (first == "END" || (first == "BEGIN" && !TSql.IsTransactionWord(stmt))) { continue; }
                 try
                 {
+                    if (first == "WHILE")
+                    {
+                        string condition = TSql.ToPostgres(stmt.Skip(1).ToList(), parameters, Database);
+                        bool run = Convert.ToBoolean(Scalar("SELECT CASE WHEN " + condition + " THEN true ELSE false END"));
+                        int end = i + 1 < statements.Count && statements[i + 1][0].Upper == "BEGIN" && !TSql.IsTransactionWord(statements[i + 1]) ? SkipBlock(statements, i + 1) : i + 1;
+                        if (run) { loops[end] = i; }
+                        else { loops.Remove(end); i = end; }
+                        continue;
+                    }
+                    if (first == "DECLARE" && stmt.Count > 1 && stmt[1].Kind == TokenKind.Variable)
+                    {
+                        int eq = stmt.FindIndex(t => t.IsPunct("="));
+                        parameters[stmt[1].Text.TrimStart('@')] = eq < 0 ? null : Scalar("SELECT " + TSql.ToPostgres(stmt.Skip(eq + 1).ToList(), parameters, Database));
+                        outcomes.Add(new Outcome());
+                        continue;
+                    }
+                    if (first == "SET" && stmt.Count > 3 && stmt[1].Kind == TokenKind.Variable && stmt[2].IsPunct("="))
+                    {
+                        parameters[stmt[1].Text.TrimStart('@')] = Scalar("SELECT " + TSql.ToPostgres(stmt.Skip(3).ToList(), parameters, Database));
+                        outcomes.Add(new Outcome());
+                        continue;
+                    }
                     if (first == "IF")
                     {
                         string condition = TSql.ToPostgres(stmt.Skip(1).ToList(), parameters, Database);
@@ -373,6 +401,10 @@ $f$;
                 if ((t.Kind == TokenKind.Word || t.Kind == TokenKind.Quoted) && !spellings.ContainsKey(t.Name.ToLowerInvariant())) { spellings[t.Name.ToLowerInvariant()] = t.Name; }
             }
             string sql = TSql.ToPostgres(stmt, parameters, Database);
+            if (first == "CREATE" && second == "TABLE" && stmt.Count > 2 && stmt[2].Text.StartsWith("#"))
+            {
+                sql = System.Text.RegularExpressions.Regex.Replace(sql, @"^\s*CREATE\s+TABLE", "CREATE TEMP TABLE", System.Text.RegularExpressions.RegexOptions.IgnoreCase);   // #name: a table of the session
+            }
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, connection, transaction))
             using (NpgsqlDataReader reader = ExecuteReader(cmd))
             {

@@ -24,7 +24,7 @@ namespace SqlServerStandIn
     {
         private static readonly HashSet<string> Starters = new HashSet<string> {
             "SELECT", "INSERT", "UPDATE", "DELETE", "USE", "CREATE", "ALTER", "DROP", "DECLARE", "SET", "IF", "ELSE", "BEGIN", "END",
-            "EXEC", "EXECUTE", "TRUNCATE", "WITH", "COMMIT", "ROLLBACK", "MERGE", "PRINT", "RETURN" };
+            "EXEC", "EXECUTE", "TRUNCATE", "WITH", "COMMIT", "ROLLBACK", "MERGE", "PRINT", "RETURN", "WHILE" };
 
         // words PostgreSQL reserves that SQL Server code may use as plain column names
         private static readonly HashSet<string> PgReserved = new HashSet<string> {
@@ -163,7 +163,7 @@ namespace SqlServerStandIn
             string first = current[0].Upper;
             Token prev = current[current.Count - 1];
             Token next = i + 1 < tokens.Count ? tokens[i + 1] : null;
-            if (first == "IF" || first == "ELSE" || first == "BEGIN" && current.Count == 1 || first == "END")
+            if (first == "IF" || first == "WHILE" || first == "ELSE" || first == "BEGIN" && current.Count == 1 || first == "END")
             {
                 return w != "END" && w != "ELSE" || caseDepth == 0;
             }
@@ -525,7 +525,8 @@ namespace SqlServerStandIn
                     case TokenKind.String: sb.Append('\'').Append(k.Text.Replace("'", "''")).Append('\''); break;
                     case TokenKind.Quoted: sb.Append('"').Append(k.Text.ToLowerInvariant().Replace("\"", "\"\"")).Append('"'); break;
                     case TokenKind.Word:
-                        if (PgReserved.Contains(k.Upper) && !(i + 1 < t.Count && t[i + 1].IsPunct("("))) { sb.Append('"').Append(k.Text.ToLowerInvariant()).Append('"'); }
+                        // a #temporary table is a PostgreSQL temporary table of the same (quoted) name
+                        if (PgReserved.Contains(k.Upper) && !(i + 1 < t.Count && t[i + 1].IsPunct("(")) || k.Text.StartsWith("#")) { sb.Append('"').Append(k.Text.ToLowerInvariant()).Append('"'); }
                         else { sb.Append(k.Text); }
                         break;
                     case TokenKind.Variable:

@@ -826,5 +826,33 @@ namespace SyreZa.Tests
             Assert.Equal(20000.0, (double)net["NetPaid"]);
             Assert.StartsWith("10/12/2026", (string)Data(m_Host.Call(Service, "Display_FullAndFinal", "ID=" + id))["LeavePaidDate"]);
         }
+
+        [Fact]
+        public void The_year_end_close_clears_a_leave_balance_that_is_not_carried_over()
+        {
+            string query = "EmployeeID=5a7e0000-0000-4000-8000-000000000a0e&LeaveID=" + LeaveID + "&VDate=02/01/" + System.DateTime.Now.Year + "&VoucherId=";
+            Assert.Equal(3.0, (double)Data(m_Host.Call(Service, "GetBalanceLeave", query)));
+
+            Ok(m_Host.Call("FWDataService", "CloseLeaveBalance"));
+
+            Assert.Equal(0.0, (double)Data(m_Host.Call(Service, "GetBalanceLeave", query)));
+        }
+
+        [Fact]
+        public void Attendance_from_timesheets_lists_the_days_without_hours_until_they_are_marked_absent()
+        {
+            var attribute = Enumerable.Range(1, 10).ToDictionary(i => "Attribute" + i, i => (object)new { id = "" });
+            attribute["Employee"] = new { id = PerqEmpID };
+            var worked = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "18/02/2026", TotalHours = 8.0, Attribute = attribute } };
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1980, "18/02/2026"), Employee = new { id = PerqEmpID }, ToDate = "18/02/2026", lstDetail = worked }));
+            Ok(m_Host.Call(Service, "Save_PayAttendanceProcess_TimeSheet", "Month=2&Year=2026", new[] { new { EmpInfo = new { ID = PerqEmpID }, TimesheetMissing = "16/02/2026" } }));
+
+            JArray missing = (JArray)Data(m_Host.Call(Service, "Display_PayAttendanceProcess_TimeSheet", "Month=2&Year=2026", new { EmployeeIDs = PerqEmpID, SalaryWages = 1 }));
+
+            var days = missing.Select(r => ((string)r["TimesheetMissing"]).Substring(0, 10)).ToList();
+            Assert.Contains("17/02/2026", days);
+            Assert.DoesNotContain("16/02/2026", days);
+            Assert.DoesNotContain("18/02/2026", days);
+        }
     }
 }

@@ -94,3 +94,7 @@ INSERT INTO PayEtManpowerPositionCode (ID, Code, PositionTypeID, Status)
 VALUES ('5a7e0000-0000-4000-8000-000000000d0e', '1001', '5a7e0000-0000-4000-8000-000000000d0d', 0);
 INSERT INTO PayEtManpowerPositionCode (ID, Code, PositionTypeID, Status)
 VALUES ('5a7e0000-0000-4000-8000-000000000d0f', '1002', '5a7e0000-0000-4000-8000-000000000d0d', 0);
+-- Three days of casual leave (a leave whose balance is not carried over) credited in December 2025 to an employee
+-- the year-end close leaves at nothing.
+INSERT INTO PayEtLeaveTransaction (ID, EmpID, LeaveID, DebitCredit, LeaveNo, Rate, Amount, VType, VDate)
+VALUES ('5a7e0000-0000-4000-8000-000000000d10', '5a7e0000-0000-4000-8000-000000000a0e', '5a7e0000-0000-4000-8000-000000000a02', 1, 3, 0, 0, 1454, '15/12/2025');
