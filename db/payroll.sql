@@ -1477,3 +1477,12 @@ CREATE TABLE PayConITSetup (
     Deduction87ALimit float NULL,
     Deduction87AAmount float NULL
 );
+
+-- The recruitment panel: the users who review applicants, at which level, and which vacancies each sees
+-- (DataFilter: LANRERIARecruitmentFilter, by the user's department or the vacancies he raised; other values: all).
+CREATE TABLE ConRecruitmentPanel (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserID uniqueidentifier NULL,
+    RecuritmentLevel int NULL,
+    DataFilter int NULL
+);

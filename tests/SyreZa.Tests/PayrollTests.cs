@@ -854,5 +854,17 @@ namespace SyreZa.Tests
             Assert.DoesNotContain("16/02/2026", days);
             Assert.DoesNotContain("18/02/2026", days);
         }
+
+        [Fact]
+        public void An_open_vacancy_is_offered_to_the_recruitment_panel_at_its_level()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentVacancy", body: new { CommonInfo = Voucher(id, 3090, "03/02/2026"), Nos = 2, JobDescription = "Storekeeper" }));
+
+            JArray open = (JArray)Data(m_Host.Call(Service, "GetPayPendingRecruitVacancy", "VoucherID=" + System.Guid.NewGuid()));
+
+            // The plain query goes in lower case, so the columns come back so named.
+            Assert.Equal(1, (int)Assert.Single(open, v => (string)v["id"] == id)["recuritmentlevel"]);
+        }
     }
 }

@@ -98,3 +98,6 @@ VALUES ('5a7e0000-0000-4000-8000-000000000d0f', '1002', '5a7e0000-0000-4000-8000
 -- the year-end close leaves at nothing.
 INSERT INTO PayEtLeaveTransaction (ID, EmpID, LeaveID, DebitCredit, LeaveNo, Rate, Amount, VType, VDate)
 VALUES ('5a7e0000-0000-4000-8000-000000000d10', '5a7e0000-0000-4000-8000-000000000a0e', '5a7e0000-0000-4000-8000-000000000a02', 1, 3, 0, 0, 1454, '15/12/2025');
+-- The test user sits on the recruitment panel at the first level and sees every vacancy.
+INSERT INTO ConRecruitmentPanel (ID, UserID, RecuritmentLevel, DataFilter)
+VALUES ('5a7e0000-0000-4000-8000-000000000d11', '5a7e0000-0000-4000-8000-000000000003', 1, 2);
