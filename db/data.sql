@@ -755,7 +755,9 @@ CREATE TABLE MstRate (
     CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     DivisionID uniqueidentifier NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    PriceCatID uniqueidentifier NULL,
+    RateOthers int NULL
 );
 
 CREATE TABLE MstRateMapping (
@@ -934,7 +936,79 @@ CREATE TABLE EtMaterialRecIssueDetail (
     GrossWt decimal(18, 4) NULL,
     TareWt decimal(18, 4) NULL,
     NetWt decimal(18, 4) NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    ProductionItemID uniqueidentifier NULL
+);
+GO
+
+-- Production orders (header and lines): raw-material planning, the production serial checks and the garment
+-- reports read them; a line's BOMID is the bill of material it is made by.
+CREATE TABLE EtProductionOrder (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    OrderID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    Description nvarchar(500) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtProductionOrderDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    OrderID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    BOMID uniqueidentifier NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    ExtraTolerencePer decimal(18, 4) NULL,
+    RowStatus int NULL
+);
+GO
+
+-- Export shipping: forwarders' cargo receipts (against a proforma invoice), shipping instructions, and the
+-- challans of an individual dispatch.
+CREATE TABLE EtForwardersCargoReceipt (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ProformaInvoiceID uniqueidentifier NULL,
+    VesselAndVoyage nvarchar(200) NULL,
+    PlaceOfReceipt nvarchar(200) NULL,
+    PortOfLoading nvarchar(200) NULL,
+    PortOfDischarge nvarchar(200) NULL,
+    PlaceOfDelivery nvarchar(200) NULL
+);
+
+CREATE TABLE CRTextEtShippingDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    ShippingNo nvarchar(100) NULL,
+    VDate datetime NULL
+);
+
+CREATE TABLE EtExportIndividualDispatchDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    InvoiceID uniqueidentifier NULL
 );
 GO
 

@@ -1360,7 +1360,8 @@ CREATE TABLE EtLinkage (
     ParentVType int NULL,
     CancelFlag int NULL,
     ConsumedQty decimal(18, 4) NULL,
-    ParentTotalQty decimal(18, 4) NULL
+    ParentTotalQty decimal(18, 4) NULL,
+    VoucherID uniqueidentifier NULL
 );
 GO
 

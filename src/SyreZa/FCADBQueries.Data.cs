@@ -60,11 +60,11 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetWarehouseFilterProperty, new LANRERIAQuery(" Select ID, Name, Code, WarehouseType, RegionID From MstBranchWarehouse Where ISNULL(Inactive, 0) = 0 Order By Name "));
             // Stock of an item in a godown's racks and bins, and its unique serial numbers still in stock, up to a date
             // (the voucher being edited left out).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingRackBinForIssue, new LANRERIAQuery(" Select S.RackID, S.BinID, Sum(Case When S.RITag = 1 Then S.StockQty Else -S.StockQty End) As PendingQty From EtStockTransFile S "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingRackBinForIssue, new LANRERIAQuery(" Select S.RackID, S.BinID, Sum(Case When S.RITag = 0 Then S.StockQty Else -S.StockQty End) As PendingQty From EtStockTransFile S "
                 + " Where S.GodownID = '{0}' And S.ItemID = '{1}' And ISNULL(S.SubItemID, '00000000-0000-0000-0000-000000000000') = '{2}' And S.VID <> '{3}' And S.VDate <= Convert(datetime, '{4}', 103) And (S.RackID Is Not Null Or S.BinID Is Not Null) "
-                + " Group By S.RackID, S.BinID Having Sum(Case When S.RITag = 1 Then S.StockQty Else -S.StockQty End) > 0 "));
+                + " Group By S.RackID, S.BinID Having Sum(Case When S.RITag = 0 Then S.StockQty Else -S.StockQty End) > 0 "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingItemUniqueSerialNo, new LANRERIAQuery(" Select S.UniqueSerialNo From EtStockTransFile S Where S.BranchID = '{0}' And S.GodownID = '{1}' And S.ItemID = '{2}' And S.VID <> '{3}' And S.VDate <= Convert(datetime, '{4}', 103) "
-                + " And ISNULL(S.UniqueSerialNo, '') <> '' Group By S.UniqueSerialNo Having Sum(Case When S.RITag = 1 Then 1 Else -1 End) > 0 Order By S.UniqueSerialNo "));
+                + " And ISNULL(S.UniqueSerialNo, '') <> '' Group By S.UniqueSerialNo Having Sum(Case When S.RITag = 0 Then 1 Else -1 End) > 0 Order By S.UniqueSerialNo "));
             // A sold gift voucher or prepaid card by its number and kind ({2}: the store/brand restriction), and whether a
             // sale other than the one being edited issued it (and it was redeemed).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGiftVoucherDetail, new LANRERIAQuery(" Select C.Amount, ISNULL(POSEtGVPrepaidCardSNo.Balance, C.Amount) As Balance, C.ValidFrom, C.ValidUpto, C.VDate As CardSalesDate, "

@@ -675,5 +675,33 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
             Assert.Equal(new[] { 100.0, 300.0 }, Rows("Select Target From EtTarget Where Level4ID IN ('" + item + "') Order By FromDate").Select(r => (double)r["target"]));
         }
+
+        [Fact]
+        public void A_forwarders_cargo_receipt_offers_its_ports_and_places_for_the_next()
+        {
+            // Seeded (Seed/data.sql): a cargo receipt loaded at Chennai.
+            var ret = Data("GetUDFListInForwardCargoReceipt");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), u => (string)u["udf"] == "Chennai" && (int)u["udftype"] == 2);
+        }
+
+        [Fact]
+        public void A_challan_already_in_an_individual_dispatch_is_not_pending_for_another()
+        {
+            // Seeded (Seed/data.sql): challans DC/1 and DC/2 of branch ...db63; DC/2 is in a dispatch.
+            var ret = Data("GetPendingChallanOnIndividualDispatchDetail", "BranchID=5a7e0000-0000-4000-8000-00000000db63&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("DC/1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["combinedvno"]);
+        }
+
+        [Fact]
+        public void Billing_charge_rates_show_each_partys_charges()
+        {
+            // Seeded (Seed/data.sql): rates "Freight 2026", party ...db72 at 12.5 freight (Misc1).
+            var ret = Data("Display_BPBillingChargesMaster", "ID=5a7e0000-0000-4000-8000-00000000db71");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var rates = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(12.5, (double)Assert.Single(rates["RateDetail"])["Misc1"]);
+        }
     }
 }

@@ -88,16 +88,45 @@ INSERT INTO EtRequisitionDetail (ID, VID, SNo, VType, ItemID, StockQty, ProcessS
 INSERT INTO EtRequisitionDetail (ID, VID, SNo, VType, ItemID, StockQty, ProcessStatus) VALUES ('5a7e0000-0000-4000-8000-00000000da92', '5a7e0000-0000-4000-8000-00000000da90', 2, 825, '5a7e0000-0000-4000-8000-00000000da52', 4, 0);
 
 -- A fixed asset (FA-1) to revalue, a sales-target template (items by quarter of the financial year), an entry-form
--- combo value (documents sent by courier) and an item's stock in rack ...db31: 10 received, 4 issued.
+-- combo value (documents sent by courier) and an item's stock in rack ...db31: 10 received (RITag 0), 4 issued (1).
 INSERT INTO EtAsset (ID, AssetNo) VALUES ('5a7e0000-0000-4000-8000-00000000db01', 'FA-1');
 INSERT INTO MstTargetTemplate (ID, Name, Level1, Level2, Periodicity) VALUES ('5a7e0000-0000-4000-8000-00000000db11', 'Item quarters', 4, 0, 2);
 INSERT INTO EtDocumentExtin (ID, DocumentThrough) VALUES ('5a7e0000-0000-4000-8000-00000000db21', 'Courier');
 INSERT INTO EtStockTransFile (ID, VID, VDate, ItemID, StockQty, RITag, GodownID, RackID, BinID)
-VALUES ('5a7e0000-0000-4000-8000-00000000db33', '5a7e0000-0000-4000-8000-00000000db34', '02/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 10, 1, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
+VALUES ('5a7e0000-0000-4000-8000-00000000db33', '5a7e0000-0000-4000-8000-00000000db34', '02/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 10, 0, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
 INSERT INTO EtStockTransFile (ID, VID, VDate, ItemID, StockQty, RITag, GodownID, RackID, BinID)
-VALUES ('5a7e0000-0000-4000-8000-00000000db36', '5a7e0000-0000-4000-8000-00000000db37', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 4, 2, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
+VALUES ('5a7e0000-0000-4000-8000-00000000db36', '5a7e0000-0000-4000-8000-00000000db37', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 4, 1, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
 
 -- A print format of journal vouchers (1315) for every company.
 USE LANRERIACompany;
 INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName, FileName, IsDefault) VALUES ('5a7e0000-0000-4000-8000-00000000db41', 1315, 'Journal A4', 'JournalA4.repx', 1);
 USE LANRERIAData;
+
+-- Export shipping: a forwarder's cargo receipt, and two delivery challans (5) of branch ...db63, DC/2 already in an
+-- individual dispatch.
+INSERT INTO EtForwardersCargoReceipt (ID, VDate, VesselAndVoyage, PlaceOfReceipt, PortOfLoading, PortOfDischarge, PlaceOfDelivery)
+VALUES ('5a7e0000-0000-4000-8000-00000000db61', '05/05/2026', 'MSC Anna / 12E', 'Tirupur', 'Chennai', 'Hamburg', 'Berlin');
+INSERT INTO EtDelivery (ID, DivisionID, BranchID, VType, CombinedVNo, VDate, ItemValue, LocalConvRate)
+VALUES ('5a7e0000-0000-4000-8000-00000000db62', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000db63', 5, 'DC/1', '06/05/2026', 500, 1);
+INSERT INTO EtDelivery (ID, DivisionID, BranchID, VType, CombinedVNo, VDate, ItemValue, LocalConvRate)
+VALUES ('5a7e0000-0000-4000-8000-00000000db64', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000db63', 5, 'DC/2', '06/05/2026', 700, 1);
+INSERT INTO EtExportIndividualDispatchDetail (ID, VID, InvoiceID) VALUES ('5a7e0000-0000-4000-8000-00000000db65', '5a7e0000-0000-4000-8000-00000000db66', '5a7e0000-0000-4000-8000-00000000db64');
+
+-- Raw-material planning: production order PO/1 (833) for 20 power banks (...db53), needing 40 of cotton yarn (...db55),
+-- 2 a piece by the assembling BOM ...db59; 25 of the yarn in stock in warehouse ...db57.
+INSERT INTO MstItem (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000000db53', 'Power bank');
+INSERT INTO MstItem (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000000db55', 'Cotton yarn');
+INSERT INTO EtProductionOrder (ID, VType, CombinedVNo, VDate) VALUES ('5a7e0000-0000-4000-8000-00000000db51', 833, 'PO/1', '01/05/2026');
+INSERT INTO EtProductionOrderDetail (ID, OrderID, VType, ItemID, DocQty) VALUES ('5a7e0000-0000-4000-8000-00000000db52', '5a7e0000-0000-4000-8000-00000000db51', 833, '5a7e0000-0000-4000-8000-00000000db53', 20);
+INSERT INTO EtProductionOrderDetailRMRequisition (ID, OrderID, OrderItemID, ItemID, Qty, BranchID)
+VALUES ('5a7e0000-0000-4000-8000-00000000db54', '5a7e0000-0000-4000-8000-00000000db51', '5a7e0000-0000-4000-8000-00000000db52', '5a7e0000-0000-4000-8000-00000000db55', 40, '5a7e0000-0000-4000-8000-00000000db56');
+INSERT INTO MstItemBillOfMaterial (ID, MasterItemID, ItemID, Quantity, Type, MasterType)
+VALUES ('5a7e0000-0000-4000-8000-00000000db5a', '5a7e0000-0000-4000-8000-00000000db59', '5a7e0000-0000-4000-8000-00000000db53', 1, 0, 835);
+INSERT INTO MstItemBillOfMaterial (ID, MasterItemID, ItemID, Quantity, Type, MasterType, OperationID)
+VALUES ('5a7e0000-0000-4000-8000-00000000db5b', '5a7e0000-0000-4000-8000-00000000db59', '5a7e0000-0000-4000-8000-00000000db55', 2, 2, 835, 'd751af11-7feb-5461-8840-0703fc98f8c3');
+INSERT INTO EtStockTransFile (ID, VID, VDate, ItemID, StockQty, RITag, GodownID)
+VALUES ('5a7e0000-0000-4000-8000-00000000db58', '5a7e0000-0000-4000-8000-00000000db34', '02/05/2026', '5a7e0000-0000-4000-8000-00000000db55', 25, 0, '5a7e0000-0000-4000-8000-00000000db57');
+
+-- Billing charge rates "Freight 2026" (...db71): party ...db72 pays 12.5 freight (Misc1) and 0.1 TCS.
+INSERT INTO MstRate (ID, Name, Code, MasterType, Inactive, BranchWise, PartyWise, EffectiveFrom) VALUES ('5a7e0000-0000-4000-8000-00000000db71', 'Freight 2026', 'FR-1', 0, 0, 0, 0, '01/04/2026');
+INSERT INTO MstRateDetail (RateID, PartyID, Misc1, TCS) VALUES ('5a7e0000-0000-4000-8000-00000000db71', '5a7e0000-0000-4000-8000-00000000db72', 12.5, 0.1);
