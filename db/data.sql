@@ -329,6 +329,62 @@ CREATE TABLE POSEtTenderHandover (
     VID uniqueidentifier NULL
 );
 
+-- POS counter day start, shift handover and day end (VType): per tender the ledger balance, opening, sales, payments,
+-- closing and the amount the cashier declared (TenderDetails: denominations as "value,count|...").
+CREATE TABLE POSEtCounterStartEnd (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    CounterID uniqueidentifier NULL,
+    Time datetime NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE POSEtCounterStartEndDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    TenderID uniqueidentifier NULL,
+    GLBalance decimal(18, 4) NULL,
+    Opening decimal(18, 4) NULL,
+    Sales decimal(18, 4) NULL,
+    Payment decimal(18, 4) NULL,
+    Closing decimal(18, 4) NULL,
+    Declared decimal(18, 4) NULL,
+    TenderDetails nvarchar(max) NULL
+);
+
+-- Marine insurance policies of a branch (insurer VendorID, policy number, cover period and amount); an export invoice
+-- takes one up (EtInvoice.MarineInsuranceID).
+CREATE TABLE EtMarineInsurance (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    VendorID uniqueidentifier NULL,
+    InsuranceType int NULL,
+    PolicyNo nvarchar(100) NULL,
+    FromDate datetime NULL,
+    ExpiryDate datetime NULL,
+    Amount decimal(18, 4) NULL,
+    PremiumPaid decimal(18, 4) NULL,
+    Conditions nvarchar(max) NULL,
+    Remark nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
 -- Sales targets of a target template, one row per level combination and period.
 CREATE TABLE EtTarget (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -44,6 +44,28 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPrintFormatListForVtype, new LANRERIAQuery(" Select ID, ReportName As Name, FileName, IsDefault, DefNoOfCopies From RptDocReportMaster "
                 + " Where (CompanyID Is Null Or CompanyID = '{0}') And ObjectID = {1} And (BusinessVertical = 0 Or BusinessVertical = {2}) And Inactive = 0 Order By IsDefault Desc, ReportName "));
 
+            // The tenders a POS counter ({0}) of a store ({1}) takes, for a day ({2}, dd/MM/yyyy): the tender ledger's balance
+            // in the store up to the day, what the cashier declared at the last day end before the day and at the last
+            // shift handover up to it, the day's declared opening, its sales in the tender (taken less change given on the
+            // counter's bills) and the tender handed over from the store that day.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTenderOfCounter, new LANRERIAQuery(" Select CT.TenderID, T.Description As TenderName, T.Type, T.TypeName, "
+                + " ISNULL((Select Sum(Case When TM.DebitCredit = 0 Then TM.Amount Else -TM.Amount End) From EtTransactionMaster TM Where TM.GLID = T.GLID And TM.BranchID = '{1}' And TM.VDate < DATEADD(day, 1, Convert(datetime, '{2}', 103))), 0) As GLBalance, "
+                + " ISNULL((Select Top 1 D.Declared From POSEtCounterStartEndDetail D Inner Join POSEtCounterStartEnd H On H.ID = D.VID Where H.CounterID = CT.CounterID And D.TenderID = CT.TenderID And H.VType = " + (int)LANRERIAMenuMaster.POSDayEnd
+                + " And H.VDate < Convert(datetime, '{2}', 103) Order By H.VDate Desc, H.Time Desc), 0) As PrevDayClosingDeclared, "
+                + " ISNULL((Select Top 1 D.Declared From POSEtCounterStartEndDetail D Inner Join POSEtCounterStartEnd H On H.ID = D.VID Where H.CounterID = CT.CounterID And D.TenderID = CT.TenderID And H.VType = " + (int)LANRERIAMenuMaster.POSShiftHandover
+                + " And H.VDate < DATEADD(day, 1, Convert(datetime, '{2}', 103)) Order By H.VDate Desc, H.Time Desc), 0) As PrevShiftHandOverDeclared, "
+                + " ISNULL((Select Top 1 D.Declared From POSEtCounterStartEndDetail D Inner Join POSEtCounterStartEnd H On H.ID = D.VID Where H.CounterID = CT.CounterID And D.TenderID = CT.TenderID And H.VType = " + (int)LANRERIAMenuMaster.POSDayStart
+                + " And H.VDate >= Convert(datetime, '{2}', 103) And H.VDate < DATEADD(day, 1, Convert(datetime, '{2}', 103)) Order By H.Time Desc), 0) As OpeningForDay, "
+                + " ISNULL((Select Sum(ISNULL(BT.Taken, 0) - ISNULL(BT.Given, 0)) From EtBillFileTenderDetail BT Inner Join EtBillFile B On B.ID = BT.VID Where B.CounterID = CT.CounterID And BT.TenderID = CT.TenderID "
+                + " And B.VDate >= Convert(datetime, '{2}', 103) And B.VDate < DATEADD(day, 1, Convert(datetime, '{2}', 103))), 0) As SalesForDay, "
+                + " ISNULL((Select Sum(H.Handover) From POSEtTenderHandover H Where H.BranchID = '{1}' And H.TenderID = CT.TenderID And H.VDate >= Convert(datetime, '{2}', 103) And H.VDate < DATEADD(day, 1, Convert(datetime, '{2}', 103))), 0) As PaymentForDay "
+                + " From MstCounterTender CT Inner Join POSMstTenderType T On T.ID = CT.TenderID Where CT.CounterID = '{0}' Order By CT.Seq "));
+
+            // The marine insurance policies of a branch ({0}) that no export invoice other than the one being edited ({1}) has
+            // taken up.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingMarineInsuranceNo, new LANRERIAQuery(" Select M.ID, M.PolicyNo, M.CombinedVNo, M.VDate, M.FromDate, M.ExpiryDate, M.Amount From EtMarineInsurance M "
+                + " Where M.BranchID = '{0}' And M.ID Not In (Select I.MarineInsuranceID From EtInvoice I Where I.MarineInsuranceID Is Not Null And I.ID <> '{1}') Order By M.VDate, M.PolicyNo "));
+
             // A received post-dated cheque.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
             // Company database: the users with a mobile app (a token), and whether each is tracked.

@@ -703,5 +703,25 @@ namespace SyreZa.Tests
             var rates = JObject.Parse((string)ret["JsonDataTable"]);
             Assert.Equal(12.5, (double)Assert.Single(rates["RateDetail"])["Misc1"]);
         }
+
+        [Fact]
+        public void A_counters_day_end_closes_the_days_opening_plus_sales_less_handovers()
+        {
+            // Seeded (Seed/data.sql): counter ...db81 opened 10/05/2026 with 1500 cash, sold 400, handed over 300.
+            var ret = Data("GetTenderDetailForTheDay", "VType=849&CounterID=5a7e0000-0000-4000-8000-00000000db81&StoreID=5a7e0000-0000-4000-8000-00000000db84&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var cash = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(400.0, (double)cash["Sales"]);
+            Assert.Equal(1600.0, (double)cash["Closing"]);
+        }
+
+        [Fact]
+        public void A_marine_insurance_policy_taken_up_by_an_invoice_is_no_longer_pending()
+        {
+            // Seeded (Seed/data.sql): MI-1 and MI-2 of branch ...db91; invoice ...db94 took MI-2 up.
+            var ret = Data("GetPendingMarineInsuranceNo", "BranchID=5a7e0000-0000-4000-8000-00000000db91&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("MI-1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["policyno"]);
+        }
     }
 }
