@@ -385,6 +385,35 @@ CREATE TABLE EtMarineInsurance (
     ApprovalStatus int NULL
 );
 
+-- Mobile-phone production: execution orders of a production order line on a line (their unit serial numbers are in
+-- MobPrdEtExecutionOrderSerialNoDetail below), and the testing of each unit (ItemSerialNo, TRCFail a LANRERIAMobTRCStatus).
+CREATE TABLE MobPrdEtExecutionOrder (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    POItemID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    TargetQty int NULL,
+    Inactive int NULL
+);
+
+CREATE TABLE MobPrdEtTesting (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    ProcessComplete int NULL,
+    TRCFail int NULL
+);
+
 -- Sales targets of a target template, one row per level combination and period.
 CREATE TABLE EtTarget (
     ID uniqueidentifier NOT NULL PRIMARY KEY,

@@ -723,5 +723,24 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal("MI-1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["policyno"]);
         }
+
+        [Fact]
+        public void A_unit_whose_testing_is_complete_is_refused_at_testing()
+        {
+            // Seeded (Seed/data.sql): PT-0001 passed its testing.
+            var ret = Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-0001&ProductionLine=&TestingStageID=");
+            Assert.Equal("Process already complete for this PT No", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_execution_orders_serial_numbers_continue_the_months_series_with_extra_labels()
+        {
+            // Seeded (Seed/data.sql): serial 41 of May 2026 already given; line code L1.
+            var ret = Data("GetBOMSerialDetailOnMobPrdExecutionOrder", body: new { VType = 0, VoucherID = "", VDate = "10/05/2026", BranchID = "", WarehouseID = "", ItemID = "", PODetailID = "",
+                LineID = "5a7e0000-0000-4000-8000-00000000dba1", Qty = 2.0, ExtraLabelPer = 50.0, TargetStartDate = "10/05/2026" });
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var serials = JObject.Parse((string)ret["JsonDataTable"])["lstSerialDetail"].Select(d => (string)d["CombinedSerialNo"]);
+            Assert.Equal(new[] { "L1265100000042", "L1265100000043", "L1265100000044" }, serials);
+        }
     }
 }

@@ -145,3 +145,8 @@ INSERT INTO POSEtTenderHandover (ID, BranchID, VDate, TenderID, Handover) VALUES
 INSERT INTO EtMarineInsurance (ID, BranchID, VDate, PolicyNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000db92', '5a7e0000-0000-4000-8000-00000000db91', '01/05/2026', 'MI-1', 100000);
 INSERT INTO EtMarineInsurance (ID, BranchID, VDate, PolicyNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000db93', '5a7e0000-0000-4000-8000-00000000db91', '02/05/2026', 'MI-2', 50000);
 INSERT INTO EtInvoice (ID, BranchID, VDate, MarineInsuranceID) VALUES ('5a7e0000-0000-4000-8000-00000000db94', '5a7e0000-0000-4000-8000-00000000db91', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db93');
+
+-- Mobile production: unit PT-0001 passed its testing; serial 41 of May 2026 (prefix 265) already given; line L1 ...dba1.
+INSERT INTO MobPrdEtTesting (ID, VType, ItemSerialNo, ProcessComplete, TRCFail) VALUES ('5a7e0000-0000-4000-8000-00000000dba2', 410, 'PT-0001', 1, 0);
+INSERT INTO MobPrdEtExecutionOrderSerialNoDetail (ID, VID, Prefix, SerialNo, CombinedSerialNo) VALUES ('5a7e0000-0000-4000-8000-00000000dba3', '5a7e0000-0000-4000-8000-00000000dba4', '265', 41, 'L1265020000041');
+INSERT INTO MstCommon (ID, Name, Code, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000dba1', 'Line one', 'L1X', 0);
