@@ -742,5 +742,15 @@ namespace SyreZa.Tests
             var serials = JObject.Parse((string)ret["JsonDataTable"])["lstSerialDetail"].Select(d => (string)d["CombinedSerialNo"]);
             Assert.Equal(new[] { "L1265100000042", "L1265100000043", "L1265100000044" }, serials);
         }
+
+        [Fact]
+        public void Splitting_the_financial_year_deletes_the_periods_journals()
+        {
+            // Seeded (Seed/data.sql): journal ...dbb1 of 15/06/2019 with one line.
+            var ret = Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019") + "&ToDate=" + Uri.EscapeDataString("31/12/2019"));
+            Assert.DoesNotContain("From EtJournalVoucher", (string)ret["Message"]);
+            Assert.Empty(Rows("Select ID From EtJournalVoucherDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+            Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+        }
     }
 }

@@ -150,3 +150,7 @@ INSERT INTO EtInvoice (ID, BranchID, VDate, MarineInsuranceID) VALUES ('5a7e0000
 INSERT INTO MobPrdEtTesting (ID, VType, ItemSerialNo, ProcessComplete, TRCFail) VALUES ('5a7e0000-0000-4000-8000-00000000dba2', 410, 'PT-0001', 1, 0);
 INSERT INTO MobPrdEtExecutionOrderSerialNoDetail (ID, VID, Prefix, SerialNo, CombinedSerialNo) VALUES ('5a7e0000-0000-4000-8000-00000000dba3', '5a7e0000-0000-4000-8000-00000000dba4', '265', 41, 'L1265020000041');
 INSERT INTO MstCommon (ID, Name, Code, MasterType) VALUES ('5a7e0000-0000-4000-8000-00000000dba1', 'Line one', 'L1X', 0);
+
+-- A journal of 15/06/2019 with its line, for the split of the financial year.
+INSERT INTO EtJournalVoucher (ID, VType, VDate, Narration) VALUES ('5a7e0000-0000-4000-8000-00000000dbb1', 1315, '15/06/2019', 'Old year');
+INSERT INTO EtJournalVoucherDetail (ID, VID, SNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000dbb2', '5a7e0000-0000-4000-8000-00000000dbb1', 1, 10);
