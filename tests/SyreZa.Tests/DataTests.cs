@@ -675,5 +675,82 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
             Assert.Equal(new[] { 100.0, 300.0 }, Rows("Select Target From EtTarget Where Level4ID IN ('" + item + "') Order By FromDate").Select(r => (double)r["target"]));
         }
+
+        [Fact]
+        public void A_forwarders_cargo_receipt_offers_its_ports_and_places_for_the_next()
+        {
+            // Seeded (Seed/data.sql): a cargo receipt loaded at Chennai.
+            var ret = Data("GetUDFListInForwardCargoReceipt");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), u => (string)u["udf"] == "Chennai" && (int)u["udftype"] == 2);
+        }
+
+        [Fact]
+        public void A_challan_already_in_an_individual_dispatch_is_not_pending_for_another()
+        {
+            // Seeded (Seed/data.sql): challans DC/1 and DC/2 of branch ...db63; DC/2 is in a dispatch.
+            var ret = Data("GetPendingChallanOnIndividualDispatchDetail", "BranchID=5a7e0000-0000-4000-8000-00000000db63&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("DC/1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["combinedvno"]);
+        }
+
+        [Fact]
+        public void Billing_charge_rates_show_each_partys_charges()
+        {
+            // Seeded (Seed/data.sql): rates "Freight 2026", party ...db72 at 12.5 freight (Misc1).
+            var ret = Data("Display_BPBillingChargesMaster", "ID=5a7e0000-0000-4000-8000-00000000db71");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var rates = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(12.5, (double)Assert.Single(rates["RateDetail"])["Misc1"]);
+        }
+
+        [Fact]
+        public void A_counters_day_end_closes_the_days_opening_plus_sales_less_handovers()
+        {
+            // Seeded (Seed/data.sql): counter ...db81 opened 10/05/2026 with 1500 cash, sold 400, handed over 300.
+            var ret = Data("GetTenderDetailForTheDay", "VType=849&CounterID=5a7e0000-0000-4000-8000-00000000db81&StoreID=5a7e0000-0000-4000-8000-00000000db84&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var cash = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(400.0, (double)cash["Sales"]);
+            Assert.Equal(1600.0, (double)cash["Closing"]);
+        }
+
+        [Fact]
+        public void A_marine_insurance_policy_taken_up_by_an_invoice_is_no_longer_pending()
+        {
+            // Seeded (Seed/data.sql): MI-1 and MI-2 of branch ...db91; invoice ...db94 took MI-2 up.
+            var ret = Data("GetPendingMarineInsuranceNo", "BranchID=5a7e0000-0000-4000-8000-00000000db91&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("MI-1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["policyno"]);
+        }
+
+        [Fact]
+        public void A_unit_whose_testing_is_complete_is_refused_at_testing()
+        {
+            // Seeded (Seed/data.sql): PT-0001 passed its testing.
+            var ret = Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-0001&ProductionLine=&TestingStageID=");
+            Assert.Equal("Process already complete for this PT No", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_execution_orders_serial_numbers_continue_the_months_series_with_extra_labels()
+        {
+            // Seeded (Seed/data.sql): serial 41 of May 2026 already given; line code L1.
+            var ret = Data("GetBOMSerialDetailOnMobPrdExecutionOrder", body: new { VType = 0, VoucherID = "", VDate = "10/05/2026", BranchID = "", WarehouseID = "", ItemID = "", PODetailID = "",
+                LineID = "5a7e0000-0000-4000-8000-00000000dba1", Qty = 2.0, ExtraLabelPer = 50.0, TargetStartDate = "10/05/2026" });
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var serials = JObject.Parse((string)ret["JsonDataTable"])["lstSerialDetail"].Select(d => (string)d["CombinedSerialNo"]);
+            Assert.Equal(new[] { "L1265100000042", "L1265100000043", "L1265100000044" }, serials);
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_deletes_the_periods_journals()
+        {
+            // Seeded (Seed/data.sql): journal ...dbb1 of 15/06/2019 with one line.
+            var ret = Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019") + "&ToDate=" + Uri.EscapeDataString("31/12/2019"));
+            Assert.DoesNotContain("From EtJournalVoucher", (string)ret["Message"]);
+            Assert.Empty(Rows("Select ID From EtJournalVoucherDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+            Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+        }
     }
 }
