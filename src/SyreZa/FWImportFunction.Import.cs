@@ -231,7 +231,6 @@ namespace SyreZa
             return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
         }
 
-        internal static LANRERIAServiceRetObject Import_OpeningStock(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_RetailerMaster(APIExtendedData apiData, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, LANRERIAMenuMaster.RetailMaster, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_DivisionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ESIDispensaryMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
@@ -264,6 +263,84 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_UserMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_PrintingPressMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        #endregion
+
+        #region "Opening stock"
+
+        /// <summary>
+        /// Imports opening stock rows: each row's Item (required, found by name or code), Branch, Warehouse, Unit,
+        /// Qty, Rate, Date (the financial year's start where blank) and Remark. The rows of one branch and
+        /// warehouse make one opening stock voucher (VType OpeningStock), whose lines are received into stock
+        /// at their rate; each voucher saved counts once.
+        /// </summary>
+        internal static LANRERIAServiceRetObject Import_OpeningStock(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
+        {
+            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
+            if (first == null || first.Property("Item", StringComparison.OrdinalIgnoreCase) == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Item column not define");
+            }
+            string strErrorInfo;
+            Dictionary<string, LANRERIAWebMaterialReceiptIssueInfo> dicStock = new Dictionary<string, LANRERIAWebMaterialReceiptIssueInfo>();
+            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
+            {
+                dynamic row = import_dynamic_object[iIndex];
+                string item = GetDynamicValue(row, "Item");
+                if (string.IsNullOrWhiteSpace(item))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Item cannot be left blank");
+                    continue;
+                }
+                LANRERIAWebDocItemMaterialDetail line = new LANRERIAWebDocItemMaterialDetail();
+                line.Item.id = GetID(apiData, LANRERIAMenuMaster.Item, item, out strErrorInfo);
+                if (!LANRERIAValidateData.IsValidGUID(line.Item.id))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, item, "Item Not Proper");
+                    continue;
+                }
+                string branchID = GetID(apiData, LANRERIAMenuMaster.Branch, GetDynamicValue(row, "Branch"), out strErrorInfo);
+                string godownID = GetID(apiData, LANRERIAMenuMaster.Godown, GetDynamicValue(row, "Warehouse"), out strErrorInfo);
+                string key = branchID + "|" + godownID;
+                if (!dicStock.ContainsKey(key))
+                {
+                    LANRERIAWebMaterialReceiptIssueInfo info = new LANRERIAWebMaterialReceiptIssueInfo();
+                    info.CommonInfo.ID = Guid.NewGuid().ToString();
+                    info.CommonInfo.VType = master_type;
+                    info.CommonInfo.NewMode = true;
+                    info.CommonInfo.Branch.id = branchID;
+                    info.CommonInfo.Division.id = apiData.division_id;
+                    string date = GetDynamicValue(row, "Date");
+                    info.CommonInfo.VDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTimeFromString(string.IsNullOrWhiteSpace(date) ? apiData.fin_start_date : date));
+                    info.CommonInfo.VoucherProcessVariables.IsStockUpdate = true;
+                    info.Godown.id = godownID;
+                    dicStock.Add(key, info);
+                }
+                line.ID = Guid.NewGuid().ToString();
+                line.Godown.id = godownID;
+                line.ReceiptIssue = LANRERIAReceiptIssue.Receipt;
+                line.ItemUIProperty = LANRERIAWebGetItemInfo.DisplayItemUIProperty(apiData, master_type, line.Item.id, line.SubItem.id, out strErrorInfo);
+                line.DocUnit.id = GetID(apiData, LANRERIAMenuMaster.Setup_Unit, GetDynamicValue(row, "Unit"), out strErrorInfo);
+                line.DocQty = LANRERIAConvert.ToDouble(GetDynamicValue(row, "Qty"));
+                line.StkQty = line.DocQty;
+                line.Rate = LANRERIAConvert.ToDouble(GetDynamicValue(row, "Rate"));
+                line.ItemCostPrice = line.Rate;
+                line.Remark = GetDynamicValue(row, "Remark");
+                dicStock[key].Detail.Add(line);
+            }
+            foreach (LANRERIAWebMaterialReceiptIssueInfo info in dicStock.Values)
+            {
+                List<SetDataInfo> lstSetData = new List<SetDataInfo>();
+                LANRERIAServiceRetObject retObject = LANRERIAWebStockPosting.SaveStockPosting_MaterialReceiptIssue(apiData, info, lstSetData);
+                if (retObject.ReturnCode == LANRERIAServiceError.NoError) retObject = LANRERIAWebDataUtility.SetData(apiData, lstSetData);
+                if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, 1, info.CommonInfo.ID, retObject == null ? "Error" : retObject.Message);
+                    continue;
+                }
+                success_count++;
+            }
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+        }
         #endregion
 
         #region "Documents from the dynamic rows"

@@ -270,5 +270,18 @@ namespace SyreZa.Tests
             // The named row reaches the save, which refuses a booking without its party.
             Assert.Equal("1:" + name, (string)failed[1]["RowNo"] + ":" + (string)failed[1]["VoucherNo"]);
         }
+
+        // Waits for the stock posting's empty ids: SaveEtStockTrans sends "" for the ids a line lacks into uniqueidentifier columns.
+        [Fact(Skip = "waits for the stock posting: SaveEtStockTrans puts empty text in its uniqueidentifier columns")]
+        public void An_opening_stock_sheet_receives_its_items_into_stock_and_reports_a_row_without_an_item()
+        {
+            string tag = "OS " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = Import("OpeningStock", new object[] {
+                new { Item = "Formal Shirt", Qty = 5, Rate = 40, Date = "01/04/2026", Remark = tag }, new { Item = "", Qty = 1, Rate = 0, Date = "", Remark = "" } });
+
+            Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("782|5|0|200|2026-04-01", Scalar("select vtype || '|' || stockqty::int || '|' || ritag || '|' || itemvalue::int || '|' || to_char(vdate, 'YYYY-MM-DD')"
+                + " from lanreriadata.etstocktransfile where narration = '" + tag + "'"));
+        }
     }
 }
