@@ -283,5 +283,17 @@ namespace SyreZa.Tests
             Assert.Equal("782|5|0|200|2026-04-01", Scalar("select vtype || '|' || stockqty::int || '|' || ritag || '|' || itemvalue::int || '|' || to_char(vdate, 'YYYY-MM-DD')"
                 + " from lanreriadata.etstocktransfile where narration = '" + tag + "'"));
         }
+
+        [Fact]
+        public void A_production_order_sheet_saves_an_order_with_its_item_lines()
+        {
+            string tag = "PO " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProdOrder", new[] { "VoucherNo", "Date", "Narration", "Party", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "P-1", Date = "07/05/2026", Narration = tag, Party = "Shopmart", Item = "Formal Shirt", Qty = 6, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1279|2026-05-07|6", Scalar("select o.vtype || '|' || to_char(o.vdate, 'YYYY-MM-DD') || '|' || i.docqty::int from lanreriadata.etorderfile o"
+                + " join lanreriadata.etorderfileitems i on i.orderid = o.id where o.narration = '" + tag + "'"));
+        }
     }
 }
