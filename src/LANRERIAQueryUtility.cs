@@ -2139,6 +2139,7 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.StandardControlParameterBranchWiseConfig:
                     return "MstItem";
 
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartner:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartnerConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartnerTDSLimitConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.QCLab:

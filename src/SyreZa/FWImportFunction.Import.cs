@@ -240,7 +240,6 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_TenderTypeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_GeneralLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_EmployeeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_BusinessPartnerMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ItemGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_SubItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
@@ -263,6 +262,57 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_UserMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_PrintingPressMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        #endregion
+
+        #region "Business partners"
+
+        /// <summary>
+        /// Imports business partner rows through the partner master's own save: each row's Name (required), Code
+        /// (numbered by the master numbering where blank), Address1, City, State, PIN, Phone, Email and GL (the
+        /// partner's ledger, by name or code), saved as business partners (the save's BusinessPartner master). A row
+        /// the partner's checks refuse is reported failed with their message.
+        /// </summary>
+        internal static LANRERIAServiceRetObject Import_BusinessPartnerMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
+        {
+            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
+            if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
+            }
+            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
+            {
+                dynamic row = import_dynamic_object[iIndex];
+                string name = GetDynamicValue(row, "Name");
+                if (string.IsNullOrWhiteSpace(name))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
+                    continue;
+                }
+                string strErrorInfo;
+                LANRERIAWebBusinessPartnerMasterInfo info = new LANRERIAWebBusinessPartnerMasterInfo();
+                info.CommonInfo.ID = Guid.NewGuid().ToString();
+                info.CommonInfo.NewMode = true;
+                info.CommonInfo.Name = name;
+                info.CommonInfo.Code.CombineVoucherNumber = GetDynamicValue(row, "Code");
+                info.Basic.Address.Address1 = GetDynamicValue(row, "Address1");
+                info.Basic.Address.City.id = GetID(apiData, LANRERIAMenuMaster.City, GetDynamicValue(row, "City"), out strErrorInfo);
+                info.Basic.Address.State.id = GetID(apiData, LANRERIAMenuMaster.State, GetDynamicValue(row, "State"), out strErrorInfo);
+                info.Basic.Address.PIN = GetDynamicValue(row, "PIN");
+                info.Basic.Address.Phone = GetDynamicValue(row, "Phone");
+                info.Basic.Address.Email = GetDynamicValue(row, "Email");
+                info.GL.id = GetID(apiData, LANRERIAMenuMaster.GL, GetDynamicValue(row, "GL"), out strErrorInfo);
+                LANRERIAServiceRetObject retObject = FWSaveDisplayMasterFunction.SaveUpdate_BusinessPartner(apiData, info);
+                if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, retObject == null ? "Error" : retObject.Message);
+                    continue;
+                }
+                success_count++;
+            }
+            // The partners made here are not in the lists GetID keeps; they are read afresh next time.
+            if (dicSupportData != null) dicSupportData.Remove(apiData.company_id);
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+        }
         #endregion
 
         #region "Opening stock"

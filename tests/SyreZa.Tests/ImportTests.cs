@@ -295,5 +295,16 @@ namespace SyreZa.Tests
             Assert.Equal("1279|2026-05-07|6", Scalar("select o.vtype || '|' || to_char(o.vdate, 'YYYY-MM-DD') || '|' || i.docqty::int from lanreriadata.etorderfile o"
                 + " join lanreriadata.etorderfileitems i on i.orderid = o.id where o.narration = '" + tag + "'"));
         }
+
+        [Fact]
+        public void A_business_partner_sheet_saves_numbered_partners_and_reports_a_row_without_a_name()
+        {
+            string name = "Partner " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Party", new object[] { new { Name = name, Address1 = "12 Mill Road", Phone = "0221 5550" }, new { Name = "", Address1 = "", Phone = "" } });
+
+            Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1663|12 Mill Road|0221 5550", Scalar("select mastertype || '|' || address1 || '|' || phoneno from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
+            Assert.Matches("^[0-9]{4}$", Scalar("select code from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
+        }
     }
 }

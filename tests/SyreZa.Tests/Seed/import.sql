@@ -13,3 +13,6 @@ VALUES ('5a7e0000-0000-4000-8000-000000001e03', 1342, 'Stock Write Off', 0, '', 
        ('5a7e0000-0000-4000-8000-000000001e05', 770, 'Delivery Note', 0, '', 0, '', 1, 4, 0, 3, 0),
        ('5a7e0000-0000-4000-8000-000000001e06', 1279, 'Production Order', 0, '', 0, '', 1, 4, 0, 3, 0),
        ('5a7e0000-0000-4000-8000-000000001e07', 1293, 'Inter-branch Issue', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- Business partners (1663) the import saves, numbered automatically.
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000001e08', 1663, 'Business Partner', 0, '', 0, '', 1, 4, 0, 3, 0);
