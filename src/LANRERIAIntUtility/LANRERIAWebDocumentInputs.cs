@@ -329,6 +329,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = LANRERIAConvert.ToString(CommonInfo.Code.DirectAlphaNumericNumber);
             return input;
         }
 
@@ -348,6 +349,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = LANRERIAConvert.ToString(CommonInfo.Code.DirectAlphaNumericNumber);
             return input;
         }
     }
@@ -362,6 +364,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = LANRERIAConvert.ToString(CommonInfo.Code.DirectAlphaNumericNumber);
             return input;
         }
     }
@@ -376,6 +379,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = LANRERIAConvert.ToString(CommonInfo.Code.DirectAlphaNumericNumber);
             return input;
         }
     }
@@ -390,6 +394,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = LANRERIAConvert.ToString(CommonInfo.Code.DirectAlphaNumericNumber);
             return input;
         }
     }
@@ -404,6 +409,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = LANRERIAConvert.ToString(CommonInfo.Code.DirectAlphaNumericNumber);
             return input;
         }
     }
