@@ -1026,5 +1026,54 @@ namespace SyreZa.Tests
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Equal("42", (string)ret["IDValue"]);
         }
+
+        [Fact]
+        public void The_theme_and_default_company_of_the_user_are_kept()
+        {
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "UpdateUserTheme", "ThemeMenu=Purchase")["ReturnCode"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Update_UserDefaultCompany", "UserID=" + Headers.UserID + "&CompanyID=" + Headers.CompanyID)["ReturnCode"]);
+
+            JObject user = JObject.Parse((string)m_Host.Call(Service, "Display_UserInfo", "ID=" + Headers.UserID)["JsonDataTable"]);
+            Assert.Equal(Purchase, (int)user["Basic"]["Theme"]);
+            Assert.Equal(Headers.CompanyID, (string)user["Basic"]["DefCompanyID"], true);
+        }
+
+        [Fact]
+        public void The_print_setting_of_a_report_view_comes_back_as_saved()
+        {
+            string report = System.Guid.NewGuid().ToString(), view = System.Guid.NewGuid().ToString();
+            var setting = new { ReportID = report, ViewID = view, AutoFitToPagesWidth = 1, ScaleFactor = 80 };
+
+            JObject saved = m_Host.Call(Service, "SaveReportPrintSetting", body: setting);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "GetReportPrintSetting", "ReportID=" + report + "&ViewID=" + view);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal(80, (int)JObject.Parse((string)ret["JsonDataTable"])["ScaleFactor"]);
+        }
+
+        [Fact]
+        public void The_application_menu_offers_what_the_group_may_open()
+        {
+            JObject ret = m_Host.Call(Service, "GetApplicationMenu", "ApplicationType=Web");
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Contains("Sales", (string)ret["JsonDataTable"]);
+        }
+
+        [Fact]
+        public void A_billing_charge_comes_back_as_saved()
+        {
+            var none = new { id = "", name = "" };
+            var charges = new[] { new { Description = "Freight", Alias = "FRT", Component = "Freight", Calculation = "", DefaultRate = 2.5,
+                PostingLedger = new { Ledger = none, Party_SubLedger = none, SubParty = none }, CapitalGoodsLedger = new { Ledger = none, Party_SubLedger = none }, UserWiseChange = "" } };
+
+            JObject saved = m_Host.Call(Service, "Save_BillingSetup", "DocumentType=ServiceOutward", charges);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_BillingSetup", "DocumentType=ServiceOutward");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Contains("Freight", (string)ret["JsonDataTable"]);
+        }
     }
 }

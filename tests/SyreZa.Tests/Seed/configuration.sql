@@ -22,6 +22,9 @@ INSERT INTO UserGroupMaster (ID, StringID, Description, UserType, Active, IsAdmi
 VALUES ('5a7e0000-0000-4000-8000-0000000000b1', 'Managers', 'Managers', 4, 1, 0);
 INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
 VALUES (744, 'Sales', 1, 0, 1, 'Menu', 0);
+-- The administrators (the test user's group) may open the sales document.
+INSERT INTO PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed)
+VALUES ('5a7e0000-0000-4000-8000-0000000000f7', '5a7e0000-0000-4000-8000-000000000005', 744, 9, 1);
 -- A print format of the sales document.
 INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName) VALUES ('5a7e0000-0000-4000-8000-0000000000f1', 744, 'Sales invoice A4');
 -- A menu entry (Type 1) whose caption the menu configuration changes.
