@@ -467,6 +467,13 @@ namespace SyreZa
             // {0} a filter the caller builds (" and ID = '...'"): the highest ticket number of the tickets it keeps.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectTicketNo, new LANRERIAQuery(" Select Max(TicketNo) As TicketNo From SupportTicket Where 1 = 1 {0} "));
             #endregion
+
+            #region Item attributes
+            // {0} the filter the caller builds (group, document kinds): the item attributes (ConAttributeConfig rows of
+            // Type LANRERIA_MASTER_ITEM_ATTRIBUTE) in their order.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemAttributeProperty, new LANRERIAQuery(" Select ID, GroupID, Sequence, AttribCaption, AllowBlank, DocumentType, ParentID "
+                + " From ConAttributeConfig Where Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_ITEM_ATTRIBUTE.GetHashCode() + " {0} Order By GroupID, Sequence "));
+            #endregion
         }
 
         static partial void AddSetQueriesConfiguration()

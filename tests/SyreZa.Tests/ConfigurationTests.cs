@@ -1075,5 +1075,30 @@ namespace SyreZa.Tests
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Contains("Freight", (string)ret["JsonDataTable"]);
         }
+
+        [Fact]
+        public void The_background_image_of_the_user_comes_back_as_set()
+        {
+            JObject saved = m_Host.Call(Service, "SetUserBackgroundImage", body: new[] { 137, 80, 78, 71 });
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "GetUserBackgroundImage");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Equal(new[] { 137, 80, 78, 71 }, ret["DocumentFile"].Select(b => (int)b));
+        }
+
+        [Fact]
+        public void The_item_attributes_of_a_group_come_back_as_saved()
+        {
+            string group = System.Guid.NewGuid().ToString();
+            var attributes = new[] { new { ID = System.Guid.NewGuid().ToString(), ParentID = group, Sequence = 1, Description = "Colour", AllowBlank = false, DocumentType = 0, MasterListType_SubType = new { }, FilterBasedOn = 0 } };
+
+            JObject saved = m_Host.Call(Service, "SaveUpdate_ItemAttributeSetup", body: attributes);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_ItemAttributeSetup", "GroupID=" + group);
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), a => (string)a["Description"] == "Colour");
+        }
     }
 }
