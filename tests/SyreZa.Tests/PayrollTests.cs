@@ -866,5 +866,28 @@ namespace SyreZa.Tests
             // The plain query goes in lower case, so the columns come back so named.
             Assert.Equal(1, (int)Assert.Single(open, v => (string)v["id"] == id)["recuritmentlevel"]);
         }
+
+        [Fact]
+        public void Process_saves_without_their_lines_are_refused()
+        {
+            JObject tds = m_Host.Call(Service, "Save_TDSProcess", "Month=8&Year=2026", JValue.CreateNull());
+            JObject absent = m_Host.Call(Service, "Save_PayAttendanceProcess_TimeSheet", "Month=2&Year=2026", JValue.CreateNull());
+            JObject payment = m_Host.Call(Service, "Save_PayrollPaymentProcess", "Month=6&Year=2026&PostingBranchID=&CashBankGLID=&Dated=30/06/2026", JValue.CreateNull());
+
+            Assert.Equal("InvalidInput: lstDetail", (string)tds["Message"]);
+            Assert.Equal("InvalidInput: lstDetail", (string)absent["Message"]);
+            Assert.Equal("InvalidInput: lstDetail", (string)payment["Message"]);
+        }
+
+        [Fact]
+        public void A_calculation_pays_the_basic_by_the_paid_factor_and_totals_it_once()
+        {
+            var input = new { EmployeeID = EmpID, Date = "31/03/2026", PaidFactor = 0.5, Component = new { Components = new[] { new { Key = "AdditionMisc1", Value = new { Calculation = "31000" } } } } };
+
+            JToken components = Data(m_Host.Call(Service, "CalculatePayroll", body: input))["Component"]["Components"];
+
+            Assert.Equal(15500.0, (double)components["AdditionMisc1"]["Value"]);
+            Assert.Equal(15500.0, (double)components["TotalEarnings"]["Value"]);
+        }
     }
 }
