@@ -249,6 +249,13 @@ CREATE TABLE EtRecurringJournal (
     NextDate datetime NULL
 );
 
+-- The fixed-asset register: a revaluation adds its change in value to AppericiationValue (as the first commit names it).
+CREATE TABLE EtAsset (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    AssetNo nvarchar(200) NULL,
+    AppericiationValue decimal(18, 4) NULL
+);
+
 -- Monthly depreciation rows of a fixed asset written by a revaluation (and the journal voucher behind them).
 CREATE TABLE EtAssetDepreciation (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
@@ -320,6 +327,91 @@ CREATE TABLE POSEtTenderHandover (
     BankID nvarchar(50) NULL,
     Remark nvarchar(500) NULL,
     VID uniqueidentifier NULL
+);
+
+-- POS counter day start, shift handover and day end (VType): per tender the ledger balance, opening, sales, payments,
+-- closing and the amount the cashier declared (TenderDetails: denominations as "value,count|...").
+CREATE TABLE POSEtCounterStartEnd (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    CounterID uniqueidentifier NULL,
+    Time datetime NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE POSEtCounterStartEndDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    TenderID uniqueidentifier NULL,
+    GLBalance decimal(18, 4) NULL,
+    Opening decimal(18, 4) NULL,
+    Sales decimal(18, 4) NULL,
+    Payment decimal(18, 4) NULL,
+    Closing decimal(18, 4) NULL,
+    Declared decimal(18, 4) NULL,
+    TenderDetails nvarchar(max) NULL
+);
+
+-- Marine insurance policies of a branch (insurer VendorID, policy number, cover period and amount); an export invoice
+-- takes one up (EtInvoice.MarineInsuranceID).
+CREATE TABLE EtMarineInsurance (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    VendorID uniqueidentifier NULL,
+    InsuranceType int NULL,
+    PolicyNo nvarchar(100) NULL,
+    FromDate datetime NULL,
+    ExpiryDate datetime NULL,
+    Amount decimal(18, 4) NULL,
+    PremiumPaid decimal(18, 4) NULL,
+    Conditions nvarchar(max) NULL,
+    Remark nvarchar(max) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+-- Mobile-phone production: execution orders of a production order line on a line (their unit serial numbers are in
+-- MobPrdEtExecutionOrderSerialNoDetail below), and the testing of each unit (ItemSerialNo, TRCFail a LANRERIAMobTRCStatus).
+CREATE TABLE MobPrdEtExecutionOrder (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    POItemID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    TargetQty int NULL,
+    Inactive int NULL
+);
+
+CREATE TABLE MobPrdEtTesting (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    ProcessComplete int NULL,
+    TRCFail int NULL
 );
 
 -- Sales targets of a target template, one row per level combination and period.
@@ -748,7 +840,9 @@ CREATE TABLE MstRate (
     CodePrefix nvarchar(50) NULL,
     CodeNo int NULL,
     DivisionID uniqueidentifier NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    PriceCatID uniqueidentifier NULL,
+    RateOthers int NULL
 );
 
 CREATE TABLE MstRateMapping (
@@ -927,7 +1021,79 @@ CREATE TABLE EtMaterialRecIssueDetail (
     GrossWt decimal(18, 4) NULL,
     TareWt decimal(18, 4) NULL,
     NetWt decimal(18, 4) NULL,
-    Remark nvarchar(500) NULL
+    Remark nvarchar(500) NULL,
+    ProductionItemID uniqueidentifier NULL
+);
+GO
+
+-- Production orders (header and lines): raw-material planning, the production serial checks and the garment
+-- reports read them; a line's BOMID is the bill of material it is made by.
+CREATE TABLE EtProductionOrder (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    RefDocNo nvarchar(100) NULL,
+    OrderID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    Description nvarchar(500) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+
+CREATE TABLE EtProductionOrderDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    OrderID uniqueidentifier NOT NULL,
+    SNo int NULL,
+    VType int NULL,
+    BranchID uniqueidentifier NULL,
+    DivisionID uniqueidentifier NULL,
+    PartyID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    UnitID uniqueidentifier NULL,
+    BOMID uniqueidentifier NULL,
+    DocQty decimal(18, 4) NULL,
+    StockQty decimal(18, 4) NULL,
+    ExtraTolerencePer decimal(18, 4) NULL,
+    RowStatus int NULL
+);
+GO
+
+-- Export shipping: forwarders' cargo receipts (against a proforma invoice), shipping instructions, and the
+-- challans of an individual dispatch.
+CREATE TABLE EtForwardersCargoReceipt (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ProformaInvoiceID uniqueidentifier NULL,
+    VesselAndVoyage nvarchar(200) NULL,
+    PlaceOfReceipt nvarchar(200) NULL,
+    PortOfLoading nvarchar(200) NULL,
+    PortOfDischarge nvarchar(200) NULL,
+    PlaceOfDelivery nvarchar(200) NULL
+);
+
+CREATE TABLE CRTextEtShippingDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    ShippingNo nvarchar(100) NULL,
+    VDate datetime NULL
+);
+
+CREATE TABLE EtExportIndividualDispatchDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    InvoiceID uniqueidentifier NULL
 );
 GO
 

@@ -626,5 +626,131 @@ namespace SyreZa.Tests
             var shown = JObject.Parse((string)Data("Display_PromotionMaster", "ID=" + id)["JsonDataTable"]);
             Assert.Equal(10.0, (double)shown["Offer"]);
         }
+
+        [Fact]
+        public void A_fixed_asset_revaluation_spreads_the_change_over_the_pending_months_and_posts_a_journal()
+        {
+            // Seeded (Seed/data.sql): asset FA-1 (...db01); 1000 left over 2 months, revalued to 1200.
+            var save = Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026", PostingBranchID = "", RevaluationGLID = RentLedger, RevaluationSLID = "" },
+                info_list = new[] { new { AssetNo = new { id = "5a7e0000-0000-4000-8000-00000000db01", name = "FA-1" }, NetValue = 1000.0, PendingMonth = 2.0, NewValue = 1200.0, NewPendingMonth = 2.0, InventoryGLID = CashLedger, InventorySLID = "" } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(new[] { 100.0, 100.0 }, Rows("Select DepAmount From EtAssetDepreciation Where AssetID IN ('5a7e0000-0000-4000-8000-00000000db01')").Select(r => (double)r["depamount"]));
+            Assert.Equal(200.0, (double)Rows("Select AppericiationValue From EtAsset Where ID IN ('5a7e0000-0000-4000-8000-00000000db01')")[0]["appericiationvalue"]);
+        }
+
+        [Fact]
+        public void The_print_formats_of_a_document_type_are_listed()
+        {
+            // Seeded (Seed/data.sql): print format "Journal A4" of journal vouchers (1315).
+            var ret = Data("GetPrintFormatListForVtype", "VType=1315");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), f => (string)f["name"] == "Journal A4");
+        }
+
+        [Fact]
+        public void The_ways_documents_were_sent_are_offered_in_the_entry_form_combo()
+        {
+            // Seeded (Seed/data.sql): a document sent by courier.
+            var ret = Data("GetMiscComboOption", "DescriptionType=1");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), r => (string)r["description"] == "Courier");
+        }
+
+        [Fact]
+        public void The_stock_of_an_item_left_in_a_rack_is_pending_for_issue()
+        {
+            // Seeded (Seed/data.sql): 10 received into rack ...db31 of godown ...db30 on 02/05/2026, 4 issued on 03/05/2026.
+            var ret = Data("GetPendingRackBinForIssue", "GodownID=5a7e0000-0000-4000-8000-00000000db30&ItemID=5a7e0000-0000-4000-8000-00000000db35&SubItemID=&VoucherID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(6.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["pendingqty"]);
+        }
+
+        [Fact]
+        public void Sales_targets_of_a_template_are_stored_one_row_a_period()
+        {
+            // Seeded (Seed/data.sql): template ...db11, items by quarter of the financial year.
+            string item = Guid.NewGuid().ToString();
+            var save = Data("SaveTargetData", body: new { filter = new { TemplateID = "5a7e0000-0000-4000-8000-00000000db11", ForYear = 2026, FromDate = "", ToDate = "" },
+                lstDetail = new[] { new { Level1 = new { id = item, name = "" }, Level2 = new { id = "", name = "" }, Target1 = 100.0, Target2 = 0.0, Target3 = 300.0 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal(new[] { 100.0, 300.0 }, Rows("Select Target From EtTarget Where Level4ID IN ('" + item + "') Order By FromDate").Select(r => (double)r["target"]));
+        }
+
+        [Fact]
+        public void A_forwarders_cargo_receipt_offers_its_ports_and_places_for_the_next()
+        {
+            // Seeded (Seed/data.sql): a cargo receipt loaded at Chennai.
+            var ret = Data("GetUDFListInForwardCargoReceipt");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), u => (string)u["udf"] == "Chennai" && (int)u["udftype"] == 2);
+        }
+
+        [Fact]
+        public void A_challan_already_in_an_individual_dispatch_is_not_pending_for_another()
+        {
+            // Seeded (Seed/data.sql): challans DC/1 and DC/2 of branch ...db63; DC/2 is in a dispatch.
+            var ret = Data("GetPendingChallanOnIndividualDispatchDetail", "BranchID=5a7e0000-0000-4000-8000-00000000db63&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("DC/1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["combinedvno"]);
+        }
+
+        [Fact]
+        public void Billing_charge_rates_show_each_partys_charges()
+        {
+            // Seeded (Seed/data.sql): rates "Freight 2026", party ...db72 at 12.5 freight (Misc1).
+            var ret = Data("Display_BPBillingChargesMaster", "ID=5a7e0000-0000-4000-8000-00000000db71");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var rates = JObject.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(12.5, (double)Assert.Single(rates["RateDetail"])["Misc1"]);
+        }
+
+        [Fact]
+        public void A_counters_day_end_closes_the_days_opening_plus_sales_less_handovers()
+        {
+            // Seeded (Seed/data.sql): counter ...db81 opened 10/05/2026 with 1500 cash, sold 400, handed over 300.
+            var ret = Data("GetTenderDetailForTheDay", "VType=849&CounterID=5a7e0000-0000-4000-8000-00000000db81&StoreID=5a7e0000-0000-4000-8000-00000000db84&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var cash = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(400.0, (double)cash["Sales"]);
+            Assert.Equal(1600.0, (double)cash["Closing"]);
+        }
+
+        [Fact]
+        public void A_marine_insurance_policy_taken_up_by_an_invoice_is_no_longer_pending()
+        {
+            // Seeded (Seed/data.sql): MI-1 and MI-2 of branch ...db91; invoice ...db94 took MI-2 up.
+            var ret = Data("GetPendingMarineInsuranceNo", "BranchID=5a7e0000-0000-4000-8000-00000000db91&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("MI-1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["policyno"]);
+        }
+
+        [Fact]
+        public void A_unit_whose_testing_is_complete_is_refused_at_testing()
+        {
+            // Seeded (Seed/data.sql): PT-0001 passed its testing.
+            var ret = Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-0001&ProductionLine=&TestingStageID=");
+            Assert.Equal("Process already complete for this PT No", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_execution_orders_serial_numbers_continue_the_months_series_with_extra_labels()
+        {
+            // Seeded (Seed/data.sql): serial 41 of May 2026 already given; line code L1.
+            var ret = Data("GetBOMSerialDetailOnMobPrdExecutionOrder", body: new { VType = 0, VoucherID = "", VDate = "10/05/2026", BranchID = "", WarehouseID = "", ItemID = "", PODetailID = "",
+                LineID = "5a7e0000-0000-4000-8000-00000000dba1", Qty = 2.0, ExtraLabelPer = 50.0, TargetStartDate = "10/05/2026" });
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var serials = JObject.Parse((string)ret["JsonDataTable"])["lstSerialDetail"].Select(d => (string)d["CombinedSerialNo"]);
+            Assert.Equal(new[] { "L1265100000042", "L1265100000043", "L1265100000044" }, serials);
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_deletes_the_periods_journals()
+        {
+            // Seeded (Seed/data.sql): journal ...dbb1 of 15/06/2019 with one line.
+            var ret = Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019") + "&ToDate=" + Uri.EscapeDataString("31/12/2019"));
+            Assert.DoesNotContain("From EtJournalVoucher", (string)ret["Message"]);
+            Assert.Empty(Rows("Select ID From EtJournalVoucherDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+            Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+        }
     }
 }
