@@ -1103,7 +1103,7 @@ CREATE TABLE PayEtEmployeeEvaluation (
     Suffix nvarchar(50) NULL,
     VDate datetime NULL,
     VType int NULL,
-    DocumentStatus int NULL,
+    Status int NULL,
     ApprovalStatus int NULL,
     CombinedVNo nvarchar(100) NULL,
     EmpID uniqueidentifier NULL,

@@ -889,5 +889,17 @@ namespace SyreZa.Tests
             Assert.Equal(15500.0, (double)components["AdditionMisc1"]["Value"]);
             Assert.Equal(15500.0, (double)components["TotalEarnings"]["Value"]);
         }
+
+        [Fact]
+        public void An_employee_evaluation_is_displayed_with_its_scores()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var scores = new[] { new { ID = "", Criteria = new { id = System.Guid.NewGuid().ToString() }, Score = 4.5, Remark = "Punctual" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayEmployeeEvaluation", body: new { CommonInfo = Voucher(id, 1979, "30/06/2026"), Employee = new { id = EmpID }, Reviewby = new { id = PerqEmpID }, FromDate = "01/04/2026", ToDate = "30/06/2026", lstDetail = scores }));
+
+            JToken evaluation = Data(m_Host.Call(Service, "Display_PayEmployeeEvaluation", "Vtype=EmployeeEvaluation&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(4.5, (double)Assert.Single((JArray)evaluation["lstDetail"])["Score"]);
+        }
     }
 }

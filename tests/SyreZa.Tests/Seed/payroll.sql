@@ -101,3 +101,5 @@ VALUES ('5a7e0000-0000-4000-8000-000000000d10', '5a7e0000-0000-4000-8000-0000000
 -- The test user sits on the recruitment panel at the first level and sees every vacancy.
 INSERT INTO ConRecruitmentPanel (ID, UserID, RecuritmentLevel, DataFilter)
 VALUES ('5a7e0000-0000-4000-8000-000000000d11', '5a7e0000-0000-4000-8000-000000000003', 1, 2);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000000c19', 1979, 'Employee Evaluation', 0, '', 0, '', 1, 4, 0, 3, 0);
