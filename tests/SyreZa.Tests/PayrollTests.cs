@@ -866,5 +866,40 @@ namespace SyreZa.Tests
             // The plain query goes in lower case, so the columns come back so named.
             Assert.Equal(1, (int)Assert.Single(open, v => (string)v["id"] == id)["recuritmentlevel"]);
         }
+
+        [Fact]
+        public void Process_saves_without_their_lines_are_refused()
+        {
+            JObject tds = m_Host.Call(Service, "Save_TDSProcess", "Month=8&Year=2026", JValue.CreateNull());
+            JObject absent = m_Host.Call(Service, "Save_PayAttendanceProcess_TimeSheet", "Month=2&Year=2026", JValue.CreateNull());
+            JObject payment = m_Host.Call(Service, "Save_PayrollPaymentProcess", "Month=6&Year=2026&PostingBranchID=&CashBankGLID=&Dated=30/06/2026", JValue.CreateNull());
+
+            Assert.Equal("InvalidInput: lstDetail", (string)tds["Message"]);
+            Assert.Equal("InvalidInput: lstDetail", (string)absent["Message"]);
+            Assert.Equal("InvalidInput: lstDetail", (string)payment["Message"]);
+        }
+
+        [Fact]
+        public void A_calculation_pays_the_basic_by_the_paid_factor_and_totals_it_once()
+        {
+            var input = new { EmployeeID = EmpID, Date = "31/03/2026", PaidFactor = 0.5, Component = new { Components = new[] { new { Key = "AdditionMisc1", Value = new { Calculation = "31000" } } } } };
+
+            JToken components = Data(m_Host.Call(Service, "CalculatePayroll", body: input))["Component"]["Components"];
+
+            Assert.Equal(15500.0, (double)components["AdditionMisc1"]["Value"]);
+            Assert.Equal(15500.0, (double)components["TotalEarnings"]["Value"]);
+        }
+
+        [Fact]
+        public void An_employee_evaluation_is_displayed_with_its_scores()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var scores = new[] { new { ID = "", Criteria = new { id = System.Guid.NewGuid().ToString() }, Score = 4.5, Remark = "Punctual" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayEmployeeEvaluation", body: new { CommonInfo = Voucher(id, 1979, "30/06/2026"), Employee = new { id = EmpID }, Reviewby = new { id = PerqEmpID }, FromDate = "01/04/2026", ToDate = "30/06/2026", lstDetail = scores }));
+
+            JToken evaluation = Data(m_Host.Call(Service, "Display_PayEmployeeEvaluation", "Vtype=EmployeeEvaluation&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(4.5, (double)Assert.Single((JArray)evaluation["lstDetail"])["Score"]);
+        }
     }
 }
