@@ -752,5 +752,21 @@ namespace SyreZa.Tests
             Assert.Empty(Rows("Select ID From EtJournalVoucherDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
             Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
         }
+
+        [Fact]
+        public void A_revaluation_without_assets_a_target_of_an_unknown_template_and_a_split_from_a_dotted_database_are_refused()
+        {
+            Assert.Equal("InvalidInput: info_list", (string)Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026" } })["Message"]);
+            Assert.Equal("Invalid input TemplateID", (string)Data("SaveTargetData", body: new { filter = new { TemplateID = Guid.NewGuid().ToString(), ForYear = 2026 }, lstDetail = new object[0] })["Message"]);
+            Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=" + Uri.EscapeDataString("Other.dbo"))["Message"]);
+        }
+
+        [Fact]
+        public void A_counter_without_tenders_and_an_unknown_unit_serial_are_refused()
+        {
+            var tender = Data("GetTenderDetailForTheDay", "VType=847&CounterID=" + Guid.NewGuid() + "&StoreID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.NotEqual(OK, (int)tender["ReturnCode"]);
+            Assert.Equal("Invalid Seria No.", (string)Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-9999&ProductionLine=&TestingStageID=")["Message"]);
+        }
     }
 }
