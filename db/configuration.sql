@@ -268,7 +268,10 @@ CREATE TABLE UserMaster (
     MailServer nvarchar(50) NULL,
     SMSServer nvarchar(50) NULL,
     OTPBasedLogin tinyint NULL,
-    BackgroundImage varbinary(max) NULL
+    BackgroundImage varbinary(max) NULL,
+    -- Field-staff tracking: whether the user's phone reports its position, and the token pushes reach it by.
+    TrackingOn int NULL,
+    MobileToken nvarchar(500) NULL
 );
 GO
 
@@ -285,10 +288,49 @@ CREATE TABLE ConCommServerConfig (
 );
 GO
 
+-- Menu changes (menu configuration): an object's caption, parent and place, for every user (ForUserID null) or for one.
+CREATE TABLE ObjectMasterOverride (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ObjectID int NOT NULL,
+    NewParentID nvarchar(50) NULL,
+    NewSequence int NULL,
+    NewCaption nvarchar(200) NULL,
+    ForUserName nvarchar(100) NULL,
+    ForUserID uniqueidentifier NULL
+);
+GO
+
+-- A user's own (custom) menu, beside the users and the menu (ObjectMaster) it names.
+CREATE TABLE UserObject (
+    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
+    ObjectID int NOT NULL,
+    StringID nvarchar(200) NULL,
+    UserID uniqueidentifier NOT NULL,
+    Sequence int NULL
+);
+GO
+
 -- The company's data database: a user's defaults (Type is a UserWiseSetup kind, ControlValue its value,
 -- e.g. the default division's ID).
 USE LANRERIAData;
 GO
+
+-- Opening duty-drawback receivables: one row a drawback claim (DutyDrawBack its number) of the opening voucher VID,
+-- against the receivable ledger GLID/SLID; the postings stand in EtTransactionMaster.
+CREATE TABLE EtDDBOpening (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VDate datetime NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    DutyDrawBack nvarchar(100) NULL,
+    BillNo nvarchar(100) NULL,
+    BillDate datetime NULL,
+    Amount float NULL,
+    VType int NULL
+);
 
 -- A division's mobile configuration: tracking interval, how items and quantities are entered, the attributes required.
 CREATE TABLE ConMobileConfig (
@@ -425,16 +467,6 @@ CREATE TABLE ConDashboardAlert (
     ObjectID int NOT NULL,
     UserID uniqueidentifier NULL,
     AlertType int NULL
-);
-GO
-
--- A user's own (custom) menu.
-CREATE TABLE UserObject (
-    ID uniqueidentifier NOT NULL PRIMARY KEY DEFAULT NEWID(),
-    ObjectID int NOT NULL,
-    StringID nvarchar(200) NULL,
-    UserID uniqueidentifier NOT NULL,
-    Sequence int NULL
 );
 GO
 
@@ -634,4 +666,63 @@ INSERT INTO ConListViewColumn (ID, ListViewID, Name, Caption, Width, Sequence) V
     ('7e5d0001-0000-4000-8000-000000000061', '7e5d0000-0000-4000-8000-000000000061', 'Name', 'Sub Ledger', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000068', '7e5d0000-0000-4000-8000-000000000068', 'Name', 'Sub Party', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000320', '7e5d0000-0000-4000-8000-000000000320', 'Name', 'Party', 200, 1);
+GO
+
+-- The support database (LANRERIASupport, which the ticket numbering and the support lists (IsCompDB 2) name): the
+-- tickets customers raise, their history (who did what, in which status) and their attachments.
+USE LANRERIASupport;
+GO
+
+CREATE TABLE SupportTicket (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TicketNo int NULL,
+    TicketDate datetime NULL,
+    CompanyID uniqueidentifier NULL,
+    CompanyName nvarchar(200) NULL,
+    UserID uniqueidentifier NULL,
+    UserName nvarchar(100) NULL,
+    CellNo nvarchar(50) NULL,
+    Email nvarchar(200) NULL,
+    DivisionID uniqueidentifier NULL,
+    DivisionName nvarchar(200) NULL,
+    ApplicationName nvarchar(200) NULL,
+    ApplicationVersion nvarchar(50) NULL,
+    ApplicationDate int NULL,
+    IssueType int NULL,
+    ModuleType int NULL,
+    ObjectName nvarchar(200) NULL,
+    Subject nvarchar(500) NULL,
+    TicketPriority int NULL,
+    Description nvarchar(max) NULL,
+    AssignedTo uniqueidentifier NULL,
+    AssignedBy uniqueidentifier NULL,
+    Status int NULL,
+    CustomerStatus int NULL,
+    Rating int NULL,
+    DBName nvarchar(200) NULL,
+    RegistrationID uniqueidentifier NULL,
+    Location nvarchar(200) NULL
+);
+GO
+
+CREATE TABLE SupportTicketDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TicketID uniqueidentifier NOT NULL,
+    EntryDate datetime NULL,
+    Remark nvarchar(max) NULL,
+    LoginType int NULL,
+    Status int NULL,
+    SupportUserID uniqueidentifier NULL,
+    UserName nvarchar(100) NULL
+);
+GO
+
+CREATE TABLE SupportTicketAttachment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    TicketID uniqueidentifier NOT NULL,
+    DetailID uniqueidentifier NULL,
+    FileName nvarchar(500) NULL,
+    Attachment varbinary(max) NULL,
+    Thumbnail varbinary(max) NULL
+);
 GO
