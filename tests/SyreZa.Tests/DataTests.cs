@@ -768,5 +768,13 @@ namespace SyreZa.Tests
             Assert.NotEqual(OK, (int)tender["ReturnCode"]);
             Assert.Equal("Invalid Seria No.", (string)Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-9999&ProductionLine=&TestingStageID=")["Message"]);
         }
+
+        [Fact]
+        public void The_mobile_short_list_of_ledgers_holds_the_ledgers()
+        {
+            var ret = Data("Mobile_ShortList", "ListType=258&ListSubType=0&VType=0&ID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), l => (string)l["id"] == RentLedger);
+        }
     }
 }
