@@ -995,7 +995,35 @@ CREATE TABLE EtMaterialRecIssue (
     IssueToID nvarchar(100) NULL,
     Narration nvarchar(max) NULL,
     Status int NULL,
-    ApprovalStatus int NULL
+    ApprovalStatus int NULL,
+    ToDivisionID uniqueidentifier NULL,
+    Amount decimal(18, 4) NULL,
+    CurAmount decimal(18, 4) NULL,
+    ConsolConvRate float NULL,
+    ProductionType int NULL,
+    ProductionNoID uniqueidentifier NULL,
+    GLID uniqueidentifier NULL,
+    SLID uniqueidentifier NULL,
+    InventoryGLID uniqueidentifier NULL,
+    InventorySLID uniqueidentifier NULL,
+    SContraLedgerCashGLID uniqueidentifier NULL,
+    SContraLedgerID uniqueidentifier NULL,
+    SContraCashGLID uniqueidentifier NULL,
+    SContraCashSLID uniqueidentifier NULL,
+    FreezeNetCost int NULL,
+    Reason nvarchar(500) NULL,
+    NewRateType int NULL,
+    NewRateComponent int NULL,
+    CostCategory nvarchar(200) NULL,
+    FreezeNetCostDate datetime NULL,
+    CostSupplierID uniqueidentifier NULL,
+    CostBatchID uniqueidentifier NULL,
+    ProductionQty decimal(18, 4) NULL,
+    CostBatchValue decimal(18, 4) NULL,
+    SupervisorID uniqueidentifier NULL,
+    OperatorID uniqueidentifier NULL,
+    MachineID uniqueidentifier NULL,
+    ShiftID uniqueidentifier NULL
 );
 
 CREATE TABLE EtMaterialRecIssueDetail (
@@ -1022,7 +1050,21 @@ CREATE TABLE EtMaterialRecIssueDetail (
     TareWt decimal(18, 4) NULL,
     NetWt decimal(18, 4) NULL,
     Remark nvarchar(500) NULL,
-    ProductionItemID uniqueidentifier NULL
+    ProductionItemID uniqueidentifier NULL,
+    RowStatus int NULL,
+    PostingGLID uniqueidentifier NULL,
+    PostingSLID uniqueidentifier NULL,
+    InventoryGLID uniqueidentifier NULL,
+    InventorySLID uniqueidentifier NULL,
+    COGSGLID uniqueidentifier NULL,
+    COGSSLID uniqueidentifier NULL,
+    LinkGridItemID uniqueidentifier NULL,
+    ProductDetailedID uniqueidentifier NULL,
+    FreezeCost int NULL,
+    Reason nvarchar(500) NULL,
+    FreezeCostDate datetime NULL,
+    DriverID float NULL,
+    ProcessID uniqueidentifier NULL
 );
 GO
 

@@ -136,7 +136,7 @@ namespace SyreZa
                 {
                     lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteEtMaterialRecIssueDetail, new QueryParamML[] { new QueryParamML(ParamTypeML.Guid, vid) }));
                 }
-                lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveEtMaterialRecIssue, new QueryParamML[]
+                lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveEtMaterialReceiptIssueHeader, new QueryParamML[]
                 {
                     new QueryParamML(ParamTypeML.Guid, vid),
                     new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(info.CommonInfo.Division.id)),
@@ -175,7 +175,7 @@ namespace SyreZa
                         row.ID = Guid.NewGuid().ToString();
                     }
                     Guid godownID = LANRERIAConvert.ToGuid(row.Godown.id);
-                    lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveEtMaterialRecIssueDetail, new QueryParamML[]
+                    lstData.Add(new SetDataInfo(DatabaseType.MainDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveEtMaterialReceiptIssueLine, new QueryParamML[]
                     {
                         new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(row.ID)),
                         new QueryParamML(ParamTypeML.Guid, vid),
