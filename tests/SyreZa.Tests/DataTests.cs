@@ -641,10 +641,11 @@ namespace SyreZa.Tests
         [Fact]
         public void The_print_formats_of_a_document_type_are_listed()
         {
-            // Seeded (Seed/data.sql): print format "Journal A4" of journal vouchers (1315).
+            // Seeded (Seed/data.sql): print format "Journal A4" of journal vouchers (1315), and one of another company.
             var ret = Data("GetPrintFormatListForVtype", "VType=1315");
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), f => (string)f["name"] == "Journal A4");
+            Assert.DoesNotContain(JArray.Parse((string)ret["JsonDataTable"]), f => (string)f["name"] == "Other company's journal");
         }
 
         [Fact]
@@ -663,6 +664,10 @@ namespace SyreZa.Tests
             var ret = Data("GetPendingRackBinForIssue", "GodownID=5a7e0000-0000-4000-8000-00000000db30&ItemID=5a7e0000-0000-4000-8000-00000000db35&SubItemID=&VoucherID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal(6.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["pendingqty"]);
+
+            // The issue being edited (...db37) does not count against the rack.
+            ret = Data("GetPendingRackBinForIssue", "GodownID=5a7e0000-0000-4000-8000-00000000db30&ItemID=5a7e0000-0000-4000-8000-00000000db35&SubItemID=&VoucherID=5a7e0000-0000-4000-8000-00000000db37&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.Equal(10.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["pendingqty"]);
         }
 
         [Fact]

@@ -97,9 +97,10 @@ VALUES ('5a7e0000-0000-4000-8000-00000000db33', '5a7e0000-0000-4000-8000-0000000
 INSERT INTO EtStockTransFile (ID, VID, VDate, ItemID, StockQty, RITag, GodownID, RackID, BinID)
 VALUES ('5a7e0000-0000-4000-8000-00000000db36', '5a7e0000-0000-4000-8000-00000000db37', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db35', 4, 1, '5a7e0000-0000-4000-8000-00000000db30', '5a7e0000-0000-4000-8000-00000000db31', NULL);
 
--- A print format of journal vouchers (1315) for every company.
+-- A print format of journal vouchers (1315) for every company, and one of another company.
 USE LANRERIACompany;
 INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName, FileName, IsDefault) VALUES ('5a7e0000-0000-4000-8000-00000000db41', 1315, 'Journal A4', 'JournalA4.repx', 1);
+INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName, FileName, CompanyID) VALUES ('5a7e0000-0000-4000-8000-00000000db42', 1315, 'Other company''s journal', 'Other.repx', '5a7e0000-0000-4000-8000-00000000db43');
 USE LANRERIAData;
 
 -- Export shipping: a forwarder's cargo receipt, and two delivery challans (5) of branch ...db63, DC/2 already in an
