@@ -641,10 +641,11 @@ namespace SyreZa.Tests
         [Fact]
         public void The_print_formats_of_a_document_type_are_listed()
         {
-            // Seeded (Seed/data.sql): print format "Journal A4" of journal vouchers (1315).
+            // Seeded (Seed/data.sql): print format "Journal A4" of journal vouchers (1315), and one of another company.
             var ret = Data("GetPrintFormatListForVtype", "VType=1315");
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), f => (string)f["name"] == "Journal A4");
+            Assert.DoesNotContain(JArray.Parse((string)ret["JsonDataTable"]), f => (string)f["name"] == "Other company's journal");
         }
 
         [Fact]
@@ -663,6 +664,10 @@ namespace SyreZa.Tests
             var ret = Data("GetPendingRackBinForIssue", "GodownID=5a7e0000-0000-4000-8000-00000000db30&ItemID=5a7e0000-0000-4000-8000-00000000db35&SubItemID=&VoucherID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal(6.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["pendingqty"]);
+
+            // The issue being edited (...db37) does not count against the rack.
+            ret = Data("GetPendingRackBinForIssue", "GodownID=5a7e0000-0000-4000-8000-00000000db30&ItemID=5a7e0000-0000-4000-8000-00000000db35&SubItemID=&VoucherID=5a7e0000-0000-4000-8000-00000000db37&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.Equal(10.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["pendingqty"]);
         }
 
         [Fact]
@@ -751,6 +756,30 @@ namespace SyreZa.Tests
             Assert.DoesNotContain("From EtJournalVoucher", (string)ret["Message"]);
             Assert.Empty(Rows("Select ID From EtJournalVoucherDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
             Assert.Empty(Rows("Select ID From EtJournalVoucher Where ID IN ('5a7e0000-0000-4000-8000-00000000dbb1')"));
+        }
+
+        [Fact]
+        public void A_revaluation_without_assets_a_target_of_an_unknown_template_and_a_split_from_a_dotted_database_are_refused()
+        {
+            Assert.Equal("InvalidInput: info_list", (string)Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026" } })["Message"]);
+            Assert.Equal("Invalid input TemplateID", (string)Data("SaveTargetData", body: new { filter = new { TemplateID = Guid.NewGuid().ToString(), ForYear = 2026 }, lstDetail = new object[0] })["Message"]);
+            Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=" + Uri.EscapeDataString("Other.dbo"))["Message"]);
+        }
+
+        [Fact]
+        public void A_counter_without_tenders_and_an_unknown_unit_serial_are_refused()
+        {
+            var tender = Data("GetTenderDetailForTheDay", "VType=847&CounterID=" + Guid.NewGuid() + "&StoreID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
+            Assert.NotEqual(OK, (int)tender["ReturnCode"]);
+            Assert.Equal("Invalid Seria No.", (string)Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-9999&ProductionLine=&TestingStageID=")["Message"]);
+        }
+
+        [Fact]
+        public void The_mobile_short_list_of_ledgers_holds_the_ledgers()
+        {
+            var ret = Data("Mobile_ShortList", "ListType=258&ListSubType=0&VType=0&ID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), l => (string)l["id"] == RentLedger);
         }
     }
 }
