@@ -238,7 +238,6 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_LoanSchemes(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ITDeductionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_TenderTypeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_GeneralLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_EmployeeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ItemGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
@@ -262,6 +261,52 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_UserMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_PrintingPressMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        #endregion
+
+        #region "Ledgers"
+
+        /// <summary>
+        /// Imports general ledger rows through the ledger master's own save (as the ledger configuration screen
+        /// saves one): each row's Name (required), Code (numbered by the master numbering where blank) and Under
+        /// (the ledger group, by name or code). A row the ledger's checks refuse is reported failed with their message.
+        /// </summary>
+        internal static LANRERIAServiceRetObject Import_GeneralLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
+        {
+            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
+            if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
+            }
+            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
+            {
+                dynamic row = import_dynamic_object[iIndex];
+                string name = GetDynamicValue(row, "Name");
+                if (string.IsNullOrWhiteSpace(name))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
+                    continue;
+                }
+                string strErrorInfo;
+                LANRERIAWebLedgerMasterInfo info = new LANRERIAWebLedgerMasterInfo();
+                info.CommonInfo.ID = Guid.NewGuid().ToString();
+                info.CommonInfo.MasterType = LANRERIAMenuMaster.LedgerConfig;
+                info.CommonInfo.NewMode = true;
+                info.CommonInfo.Name = name;
+                // A code typed in the sheet stands as a manually numbered master's code.
+                info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
+                info.UnderGroup.id = GetID(apiData, LANRERIAMenuMaster.LedgerGroup, GetDynamicValue(row, "Under"), out strErrorInfo);
+                LANRERIAServiceRetObject retObject = FWSaveDisplayMasterFunction.SaveUpdate_Ledger(apiData, info);
+                // The ledger save answers a failed setup read or an exception with NoError and the error text.
+                if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError || !string.IsNullOrWhiteSpace(retObject.Message))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, retObject == null ? "Error" : retObject.Message);
+                    continue;
+                }
+                success_count++;
+            }
+            if (dicSupportData != null) dicSupportData.Remove(apiData.company_id);
+            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+        }
         #endregion
 
         #region "Business partners"
@@ -293,7 +338,8 @@ namespace SyreZa
                 info.CommonInfo.ID = Guid.NewGuid().ToString();
                 info.CommonInfo.NewMode = true;
                 info.CommonInfo.Name = name;
-                info.CommonInfo.Code.CombineVoucherNumber = GetDynamicValue(row, "Code");
+                // A code typed in the sheet stands as a manually numbered master's code.
+                info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
                 info.Basic.Address.Address1 = GetDynamicValue(row, "Address1");
                 info.Basic.Address.City.id = GetID(apiData, LANRERIAMenuMaster.City, GetDynamicValue(row, "City"), out strErrorInfo);
                 info.Basic.Address.State.id = GetID(apiData, LANRERIAMenuMaster.State, GetDynamicValue(row, "State"), out strErrorInfo);

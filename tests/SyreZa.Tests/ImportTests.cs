@@ -306,5 +306,15 @@ namespace SyreZa.Tests
             Assert.Equal("1663|12 Mill Road|0221 5550", Scalar("select mastertype || '|' || address1 || '|' || phoneno from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
             Assert.Matches("^[0-9]{4}$", Scalar("select code from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
         }
+
+        [Fact]
+        public void A_ledger_sheet_saves_its_ledgers_through_the_ledger_save()
+        {
+            string name = "Ledger " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("GL", new object[] { new { Name = name, Code = name.Substring(7), Under = "" } });
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2039", Scalar("select mastertype from lanreriadata.mstledger where name = '" + name + "'"));
+        }
     }
 }
