@@ -966,8 +966,8 @@ CREATE TABLE EtDeliveryDetail (
     RowStatus int NULL
 );
 
--- Material receipts and issues (each line says which).
-CREATE TABLE EtMaterialRecIssue (
+-- Material receipts and issues (each line says which), as the first commit's SQL names them.
+CREATE TABLE EtMaterialReceiptIssue (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     DivisionID uniqueidentifier NULL,
     BranchID uniqueidentifier NULL,
@@ -1026,7 +1026,7 @@ CREATE TABLE EtMaterialRecIssue (
     ShiftID uniqueidentifier NULL
 );
 
-CREATE TABLE EtMaterialRecIssueDetail (
+CREATE TABLE EtMaterialReceiptIssueDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     VID uniqueidentifier NOT NULL,
     SNo int NULL,

@@ -275,25 +275,25 @@ namespace SyreZa
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtDeliveryDetail, new LANRERIAQuery(" Delete From EtDeliveryDetail Where DeliveryID = {0} "));
             // Material receipt/issue (FWDataFunctions.Inventory.cs): its own header and lines.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialReceiptIssueHeader, new LANRERIAQuery(" Delete From EtMaterialRecIssue Where ID = {0}; Insert Into EtMaterialRecIssue (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefDocNo, RefDate, PartyID, SubPartyID, EmployeeID, GodownID, ToBranchID, ToGodownID, BrandID, "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialReceiptIssueHeader, new LANRERIAQuery(" Delete From EtMaterialReceiptIssue Where ID = {0}; Insert Into EtMaterialReceiptIssue (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefDocNo, RefDate, PartyID, SubPartyID, EmployeeID, GodownID, ToBranchID, ToGodownID, BrandID, "
                 + " CurID, ConvRate, IssueMode, MaterialType, ReturnableDate, CartonNo, IssueToID, Narration, Status, ApprovalStatus) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}) "));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialReceiptIssueLine, new LANRERIAQuery(" Insert Into EtMaterialRecIssueDetail (ID, VID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, ReceiptIssue, DocQty, StockQty, GPQty, PackQty, Rate, ItemValue, MRP, GodownID, GrossWt, TareWt, NetWt, Remark) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialReceiptIssueLine, new LANRERIAQuery(" Insert Into EtMaterialReceiptIssueDetail (ID, VID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, ReceiptIssue, DocQty, StockQty, GPQty, PackQty, Rate, ItemValue, MRP, GodownID, GrossWt, TareWt, NetWt, Remark) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}) "));
             // The stock adjustment's header and lines in the first commit's order (FWDataFunctions.6 SaveUpdate_MaterialAdjustment:
             // its slots 2 and 4 the 'to' branch and division, and its line's slot 18 no column).
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssue, new LANRERIAQuery(" Delete From EtMaterialRecIssue Where ID = {0}; Insert Into EtMaterialRecIssue (ID, BranchID, ToBranchID, DivisionID, ToDivisionID, GodownID, "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssue, new LANRERIAQuery(" Delete From EtMaterialReceiptIssue Where ID = {0}; Insert Into EtMaterialReceiptIssue (ID, BranchID, ToBranchID, DivisionID, ToDivisionID, GodownID, "
                 + " Prefix, VNo, Suffix, VDate, RefDocNo, RefDate, PartyID, SubPartyID, VType, Amount, CurID, ConvRate, CurAmount, ConsolConvRate, Narration, Status, ApprovalStatus, CombinedVNo, BrandID, "
                 + " ProductionType, ProductionNoID, GLID, SLID, InventoryGLID, InventorySLID, SContraLedgerCashGLID, SContraLedgerID, SContraCashGLID, SContraCashSLID, FreezeNetCost, Reason, NewRateType, "
                 + " NewRateComponent, CostCategory, FreezeNetCostDate, CostSupplierID, CostBatchID, ProductionQty, CostBatchValue, SupervisorID, OperatorID, MachineID, ShiftID) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, "
                 + " {30}, {31}, {32}, {33}, {34}, {35}, {36}, {37}, {38}, {39}, {40}, {41}, {42}, {43}, {44}, {45}, {46}, {47}, {48}) "));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssueDetail, new LANRERIAQuery(" Insert Into EtMaterialRecIssueDetail (ID, VID, DivisionID, BranchID, SNo, ItemID, SubItemID, UnitID, UPCID, "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtMaterialRecIssueDetail, new LANRERIAQuery(" Insert Into EtMaterialReceiptIssueDetail (ID, VID, DivisionID, BranchID, SNo, ItemID, SubItemID, UnitID, UPCID, "
                 + " DocQty, GPQty, PackQty, Rate, ItemValue, ReceiptIssue, RowStatus, VType, GodownID, PostingGLID, PostingSLID, InventoryGLID, InventorySLID, COGSGLID, COGSSLID, LinkGridItemID, "
                 + " GrossWt, TareWt, NetWt, MRP, ProductDetailedID, FreezeCost, Reason, FreezeCostDate, DriverID, ProcessID) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, "
                 + " {30}, {31}, {32}, {33}, {34}, {35}) "));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMaterialRecIssueDetail, new LANRERIAQuery(" Delete From EtMaterialRecIssueDetail Where VID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMaterialRecIssueDetail, new LANRERIAQuery(" Delete From EtMaterialReceiptIssueDetail Where VID = {0} "));
             // Company database: a merge of two masters; a user's mobile token and whether the user's position is tracked.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveLogMerge, new LANRERIAQuery(" Insert Into LogMerge (ID, MasterType, OldID, OldName, NewID, NewName, MergedOn) Values ({0}, {1}, {2}, {3}, {4}, {5}, GETDATE()) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserMobileToken, new LANRERIAQuery(" Update UserMaster Set MobileToken = {1} Where ID = {0} "));

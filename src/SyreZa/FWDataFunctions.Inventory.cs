@@ -7,7 +7,7 @@ namespace SyreZa
     /// <summary>
     /// Inventory document saves the import jobs call: delivery challans and inter-branch issues (EtDelivery with lines in
     /// EtDeliveryDetail, read back by Display_Challan through DisplayEtDelivery) and material receipts/issues
-    /// (EtMaterialRecIssue, EtMaterialRecIssueDetail). Each save validates, numbers the document, writes its rows and its
+    /// (EtMaterialReceiptIssue, EtMaterialReceiptIssueDetail). Each save validates, numbers the document, writes its rows and its
     /// stock postings (EtStockTransFile, when the document type updates stock) and, where asked, its financial postings,
     /// all in one batch with the document's authorisation rows.
     /// </summary>

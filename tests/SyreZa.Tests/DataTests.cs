@@ -700,6 +700,18 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Raw_material_planning_shows_a_production_orders_needs_against_stock()
+        {
+            // Seeded (Seed/data.sql): PO/1 needs 40 yarn, 2 a piece; 25 in stock: 12.5 kits can be made.
+            var ret = Data("Display_RMPlanning", body: new { BranchID = "5a7e0000-0000-4000-8000-00000000db56", ProdOrderItem = new { id = "5a7e0000-0000-4000-8000-00000000db52", name = "" },
+                StockWH = new { id = "5a7e0000-0000-4000-8000-00000000db57", name = "" }, ReserveWH = new { id = "", name = "" }, OperationType = 0, Status = 1, detail = new object[0] });
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = (JObject)Assert.Single(JObject.Parse((string)ret["JsonDataTable"])["detail"]);
+            Assert.Equal(25.0, (double)line["StockInHand"]);
+            Assert.Equal(12.5, (double)line["MaxAvailableKit"]);
+        }
+
+        [Fact]
         public void Billing_charge_rates_show_each_partys_charges()
         {
             // Seeded (Seed/data.sql): rates "Freight 2026", party ...db72 at 12.5 freight (Misc1).
