@@ -104,7 +104,7 @@ namespace SyreZa.Tests
         }
 
         // Waits for data: SaveEtMaterialRecIssue's text follows the receipt/issue save's values, not the adjustment's.
-        [Fact(Skip = "waits for SaveEtMaterialRecIssue in the stock adjustment's order (NEED in .owners, data)")]
+        [Fact]
         public void A_stock_write_off_is_saved_with_its_stock_posting()
         {
             // The adjustment's line reads quantity, rate and amount under their ItemEnumGrid numbers (29, 32, 34).

@@ -165,7 +165,7 @@ namespace SyreZa.Tests
                 new { VoucherNo = "MI-1", Date = "04/05/2026", FooterNarration = tag, PartyRefNo = "ISS-1" } });
 
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"]);
-            Assert.Equal("1350|ISS-1", Scalar("select vtype || '|' || refdocno from lanreriadata.etmaterialrecissue where narration = '" + tag + "'"));
+            Assert.Equal("1350|ISS-1", Scalar("select vtype || '|' || refdocno from lanreriadata.etmaterialreceiptissue where narration = '" + tag + "'"));
         }
     
         [Fact]
@@ -272,7 +272,7 @@ namespace SyreZa.Tests
         }
 
         // Waits for the stock posting's empty ids: SaveEtStockTrans sends "" for the ids a line lacks into uniqueidentifier columns.
-        [Fact(Skip = "waits for the stock posting: SaveEtStockTrans puts empty text in its uniqueidentifier columns")]
+        [Fact]
         public void An_opening_stock_sheet_receives_its_items_into_stock_and_reports_a_row_without_an_item()
         {
             string tag = "OS " + Guid.NewGuid().ToString("N").Substring(0, 8);
