@@ -489,6 +489,8 @@ namespace SyreZa.Tests
             Ok(m_Host.Call(Service, "SaveUpdate_PayAppointment", body: new { CommonInfo = Voucher(id, 3086, "16/02/2026"), Candidate = new { id = "" }, JoiningDate = "02/03/2026", OfferedSalary = 480000.0 }));
 
             Assert.StartsWith("02/03/2026", (string)Data(m_Host.Call(Service, "Display_PayAppointment", "Vtype=CandidateAppointment&CopyDocumentMode=false&ID=" + id))["JoiningDate"]);
+            // The employee master takes an appointment's details over (SetAppointmentInfo).
+            Assert.Equal(480000.0, (double)Assert.Single((JArray)Data(m_Host.Call(Service, "SetAppointmentInfo", "appointmentID=" + id)))["OfferedSalary"]);
         }
 
         private JObject ApplyLeave(string employeeID, params string[] periods)
