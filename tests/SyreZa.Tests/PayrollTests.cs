@@ -903,5 +903,18 @@ namespace SyreZa.Tests
 
             Assert.Equal(4.5, (double)Assert.Single((JArray)evaluation["lstDetail"])["Score"]);
         }
+
+        [Fact]
+        public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
+        {
+            string gl = System.Guid.NewGuid().ToString();
+            var line = new { GLID = gl, SLID = "", EmpID = EmpID, NetSalary = 1200, ChequeNo = 0, ChequeDate = "", EmpInfo = new { Name = "Payee" } };
+            Ok(m_Host.Call(Service, "Save_PayrollPaymentProcess", "Month=6&Year=2026&PostingBranchID=&CashBankGLID=5a7e0000-0000-4000-8000-00000000da02&Dated=30/06/2026", new[] { line }));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call("FWDataService", "GetMiscData", "IsCompanyDB=false&Query=" + System.Uri.EscapeDataString(
+                "Select Narration, Amount From EtCBVoucherMaster Where ID IN (Select VID From EtCBVoucherDetail Where GLID IN ('" + gl + "'))"))));
+            Assert.Equal("Auto Payroll Payment Process For the Month of 2026-06", (string)row["narration"]);
+            Assert.Equal(1200.0, (double)row["amount"]);
+        }
     }
 }
