@@ -916,5 +916,17 @@ namespace SyreZa.Tests
             Assert.Equal("Auto Payroll Payment Process For the Month of 2026-06", (string)row["narration"]);
             Assert.Equal(1200.0, (double)row["amount"]);
         }
+
+        [Fact(Skip = "the claim's line extension (SaveEtDocumentDetailExtin, 134 values) does not yet meet the catalog's 144-value form")]
+        public void An_expense_claims_taxed_item_lines_are_saved_as_a_bill_of_their_total_with_tax()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 100.0, Taxable = 100.0, TaxAmount = 18.0, InvoiceNo = "B-9", InvoiceDate = "04/02/2026", Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2026"), ConversionRate = 1.0, lstDetail = new[] { line } }));
+
+            JToken bill = Assert.Single((JArray)Data(m_Host.Call("FWDataService", "GetMiscData", "IsCompanyDB=false&Query=" + System.Uri.EscapeDataString("Select BillAmount, CurAmount From EtBillFile Where ID IN ('" + id + "')"))));
+            Assert.Equal(118.0, (double)bill["billamount"]);
+            Assert.Equal(118.0, (double)bill["curamount"]);
+        }
     }
 }
