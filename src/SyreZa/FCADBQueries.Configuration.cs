@@ -405,7 +405,7 @@ namespace SyreZa
             #endregion
 
             #region Menu configuration
-            // {0} a filter the caller builds (" And WebApp = 1 "), {1} user group, {2} "(licensed module ids)": the menu objects
+            // {0} a filter the caller builds (" And WebApp = 1 "), {1} user group, {2} licensed module ids: the menu objects
             // the group may open, with the caption, parent and place every user sees them in (the shared change, if any).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMenuForMenuConfig, new LANRERIAQuery(" Select ObjectMaster.ID, ObjectMaster.StringID, ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence, "
                 + " ObjectMaster.Type, ObjectMaster.image, ISNULL(O.NewCaption, ObjectMaster.StringID) As Caption, ISNULL(O.NewParentID, Convert(nvarchar(50), ObjectMaster.ParentID)) As NewParentID, "
@@ -414,7 +414,7 @@ namespace SyreZa
                 + " Left Outer Join ObjectMasterOverride O On O.ObjectID = ObjectMaster.ID And O.ForUserID Is Null "
                 + " Where Exists (Select 1 From PermissionMaster Where PermissionMaster.ObjectID = ObjectMaster.ID And PermissionMaster.UserGroupID = '{1}' And PermissionMaster.AcessAllowed = 1) "
                 + " And (Not Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID) "
-                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In {2})) "
+                + "      Or Exists (Select 1 From Mapping_ObjectModule Where Mapping_ObjectModule.ObjectID = ObjectMaster.ID And Mapping_ObjectModule.ModuleID In ({2}))) "
                 + " {0} "
                 + " Order By ObjectMaster.MainGroupID, ObjectMaster.ParentID, ObjectMaster.Sequence "));
             #endregion

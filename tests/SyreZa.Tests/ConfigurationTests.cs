@@ -941,6 +941,8 @@ namespace SyreZa.Tests
 
             JToken purchase = Rows(m_Host.Call(Service, "GetMenuString")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
             Assert.Equal("Buying", Field(purchase, "Description"));
+            JToken configured = Rows(m_Host.Call(Service, "GetMainGroupwiseAllMenu")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
+            Assert.Equal("Buying", Field(configured, "Caption"));
         }
 
         [Fact]

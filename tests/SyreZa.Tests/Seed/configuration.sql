@@ -28,8 +28,10 @@ VALUES ('5a7e0000-0000-4000-8000-0000000000f7', '5a7e0000-0000-4000-8000-0000000
 -- A print format of the sales document.
 INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName) VALUES ('5a7e0000-0000-4000-8000-0000000000f1', 744, 'Sales invoice A4');
 -- A menu entry (Type 1) whose caption the menu configuration changes.
-INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
-VALUES (743, 'Purchase', 2, 0, 1, 'Menu', 1);
+INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type, DTApp, WebApp, MobApp)
+VALUES (743, 'Purchase', 2, 0, 1, 'Menu', 1, 1, 1, 1);
+INSERT INTO PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed)
+VALUES ('5a7e0000-0000-4000-8000-0000000000f8', '5a7e0000-0000-4000-8000-000000000005', 743, 9, 1);
 
 -- The test division, as the login's division list names it.
 USE LANRERIAData;
