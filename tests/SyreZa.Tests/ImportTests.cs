@@ -270,5 +270,51 @@ namespace SyreZa.Tests
             // The named row reaches the save, which refuses a booking without its party.
             Assert.Equal("1:" + name, (string)failed[1]["RowNo"] + ":" + (string)failed[1]["VoucherNo"]);
         }
+
+        // Waits for the stock posting's empty ids: SaveEtStockTrans sends "" for the ids a line lacks into uniqueidentifier columns.
+        [Fact(Skip = "waits for the stock posting: SaveEtStockTrans puts empty text in its uniqueidentifier columns")]
+        public void An_opening_stock_sheet_receives_its_items_into_stock_and_reports_a_row_without_an_item()
+        {
+            string tag = "OS " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = Import("OpeningStock", new object[] {
+                new { Item = "Formal Shirt", Qty = 5, Rate = 40, Date = "01/04/2026", Remark = tag }, new { Item = "", Qty = 1, Rate = 0, Date = "", Remark = "" } });
+
+            Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("782|5|0|200|2026-04-01", Scalar("select vtype || '|' || stockqty::int || '|' || ritag || '|' || itemvalue::int || '|' || to_char(vdate, 'YYYY-MM-DD')"
+                + " from lanreriadata.etstocktransfile where narration = '" + tag + "'"));
+        }
+
+        [Fact]
+        public void A_production_order_sheet_saves_an_order_with_its_item_lines()
+        {
+            string tag = "PO " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProdOrder", new[] { "VoucherNo", "Date", "Narration", "Party", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "P-1", Date = "07/05/2026", Narration = tag, Party = "Shopmart", Item = "Formal Shirt", Qty = 6, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1279|2026-05-07|6", Scalar("select o.vtype || '|' || to_char(o.vdate, 'YYYY-MM-DD') || '|' || i.docqty::int from lanreriadata.etorderfile o"
+                + " join lanreriadata.etorderfileitems i on i.orderid = o.id where o.narration = '" + tag + "'"));
+        }
+
+        [Fact]
+        public void A_business_partner_sheet_saves_numbered_partners_and_reports_a_row_without_a_name()
+        {
+            string name = "Partner " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Party", new object[] { new { Name = name, Address1 = "12 Mill Road", Phone = "0221 5550" }, new { Name = "", Address1 = "", Phone = "" } });
+
+            Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1663|12 Mill Road|0221 5550", Scalar("select mastertype || '|' || address1 || '|' || phoneno from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
+            Assert.Matches("^[0-9]{4}$", Scalar("select code from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
+        }
+
+        [Fact]
+        public void A_ledger_sheet_saves_its_ledgers_through_the_ledger_save()
+        {
+            string name = "Ledger " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("GL", new object[] { new { Name = name, Code = name.Substring(7), Under = "" } });
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2039", Scalar("select mastertype from lanreriadata.mstledger where name = '" + name + "'"));
+        }
     }
 }
