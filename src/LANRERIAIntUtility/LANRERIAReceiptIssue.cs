@@ -4,8 +4,8 @@ namespace LANRERIAIntUtility
 {
     public enum LANRERIAReceiptIssue
     {
-        Receipt = 1,
-        Issue = 2,
+        Receipt = 0,
+        Issue = 1,
         LANRERIAReceipt = Receipt,
         ISSUE = Issue,
         RECEIPT = Receipt
