@@ -437,6 +437,10 @@ namespace SyreZa
                                         {
                                                 strDBName = apiData.db_name;
                                         }
+                                        else if (item.dbType == DatabaseType.SupportDatabase)
+                                        {
+                                                strDBName = "LANRERIASupport";
+                                        }
 
                                         SqlConnection coReportDB = GetConnectionObject(strDBName);
                                         if (coReportDB == null)

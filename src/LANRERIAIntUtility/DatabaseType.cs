@@ -12,6 +12,10 @@ namespace LANRERIAIntUtility
         LogDatabase = 2,
         CompanyDatabase = 3,
         IPDatabase = 4,
+        // The support desk's database ("LANRERIASupport", on the server the setting LANRERIASupportServer names).
+        SupportDatabase = 5,
+        UserData = SupportDatabase,
+        DALREVOStore = SupportDatabase,
         // The database of the company list and users (CompanyMaster, UserMaster, ConfigMaster, list views, communication servers ...).
         Program = CompanyDatabase,
         UserDB = CompanyDatabase,
@@ -38,7 +42,6 @@ namespace LANRERIAIntUtility
         ConnectionMaster = MainDatabase,
         Core = MainDatabase,
         Current = MainDatabase,
-        DALREVOStore = MainDatabase,
         DBI_MYSQL = MainDatabase,
         DataBase = MainDatabase,
         Database = MainDatabase,
@@ -110,7 +113,6 @@ namespace LANRERIAIntUtility
         TradeMaster = MainDatabase,
         Transaction = MainDatabase,
         TransactionDB = CompanyDatabase,
-        UserData = MainDatabase,
         UserDefined = MainDatabase,
         WEBDB = MainDatabase,
         Web = MainDatabase,

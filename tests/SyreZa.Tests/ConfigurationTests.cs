@@ -1030,6 +1030,16 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_support_ticket_is_raised_without_a_session_into_the_support_database()
+        {
+            var ticket = new { TicketNo = "1", Subject = "Printer", Company = new { id = Headers.CompanyID }, User = new { id = Headers.UserID } };
+            JObject ret = m_Host.Call(Service, "SaveSupportTicket", null, ticket, new Headers());
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.EndsWith("Ticket No.: 2", (string)ret["Message"]);
+        }
+
+        [Fact]
         public void The_theme_and_default_company_of_the_user_are_kept()
         {
             Assert.Equal(NoError, (int)m_Host.Call(Service, "UpdateUserTheme", "ThemeMenu=Purchase")["ReturnCode"]);
