@@ -361,7 +361,7 @@ CREATE TABLE POSEtCounterStartEndDetail (
 );
 
 -- Marine insurance policies of a branch (insurer VendorID, policy number, cover period and amount); an export invoice
--- takes one up (EtInvoice.MarineInsuranceID).
+-- takes one up (EtBillFile.MarineInsuranceID).
 CREATE TABLE EtMarineInsurance (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     DivisionID uniqueidentifier NULL,

@@ -129,12 +129,3 @@ ALTER TABLE EtBillFileItems ADD Extra93 decimal(18, 4) NULL;
 ALTER TABLE EtBillFileItems ADD Extra94 decimal(18, 4) NULL;
 ALTER TABLE EtBillFileItems ADD Extra95 decimal(18, 4) NULL;
 ALTER TABLE EtBillFileItems ADD QualityCategoryID uniqueidentifier NULL;
-
--- Kept only until data's marine-insurance pending list (FCADBQueries.Data.cs) and its seed row read the invoice table
--- EtBillFile (MarineInsuranceID above): the invoice save writes no row here.
-CREATE TABLE EtInvoice (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    BranchID uniqueidentifier NULL,
-    VDate datetime NULL,
-    MarineInsuranceID uniqueidentifier NULL
-);

@@ -64,7 +64,7 @@ namespace SyreZa
             // The marine insurance policies of a branch ({0}) that no export invoice other than the one being edited ({1}) has
             // taken up.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetPendingMarineInsuranceNo, new LANRERIAQuery(" Select M.ID, M.PolicyNo, M.CombinedVNo, M.VDate, M.FromDate, M.ExpiryDate, M.Amount From EtMarineInsurance M "
-                + " Where M.BranchID = '{0}' And M.ID Not In (Select I.MarineInsuranceID From EtInvoice I Where I.MarineInsuranceID Is Not Null And I.ID <> '{1}') Order By M.VDate, M.PolicyNo "));
+                + " Where M.BranchID = '{0}' And M.ID Not In (Select I.MarineInsuranceID From EtBillFile I Where I.MarineInsuranceID Is Not Null And I.ID <> '{1}') Order By M.VDate, M.PolicyNo "));
 
             // A received post-dated cheque.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtPDCCheque, new LANRERIAQuery(" Select ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, PartyID, ChequeNo, ChequeDate, Amount, Narration, Status, ApprovalStatus From EtPDCCheque Where ID = '{0}' "));
@@ -125,7 +125,7 @@ namespace SyreZa
             // Masters the data service's operations read (their saves are the masters part's).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTargetTemplate, new LANRERIAQuery(" Select ID, Name, Level1, Level2, Periodicity, TargetBasedOn, TargetFor From MstTargetTemplate Where ID = '{0}' "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayBudgetTemplate, new LANRERIAQuery(" Select ID, Name, Inactive, MasterType, YAxisLevel1, YAxisLevel2, XAxis, BranchWise, DivisionWise, CarryOverBalance From MstBudgetTemplate Where ('{0}' = '00000000-0000-0000-0000-000000000000' Or ID = '{0}') Order By Name "));
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTradingPromotion, new LANRERIAQuery(" Select P.*, D.ID As DetailID, D.UptoAmount, D.Incentive From MstTradingPromtion P LEFT OUTER JOIN MstTradingPromtionDetail D ON D.PromotionID = P.ID Where P.ID = '{0}' Order By D.UptoAmount "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTradingPromotion, new LANRERIAQuery(" Select P.*, D.ID As DetailID, D.UptoAmount, D.Incentive From MstTradingPromotion P LEFT OUTER JOIN MstTradingPromotionDetail D ON D.PromotionID = P.ID Where P.ID = '{0}' Order By D.UptoAmount "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstCounter, new LANRERIAQuery(" Select * From MstCounter Where ID = '{0}' "));
             // Kitties of a branch valid on a date: amount, used by the postings on the kitty's ledger (other vouchers), balance.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayPOSKitty, new LANRERIAQuery(" Select K.ID As KittyID, K.Name As KittyName, Cast(0 As float) As DiscountRate, KD.KittyAmount As DiscountValue, "

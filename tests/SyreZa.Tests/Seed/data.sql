@@ -145,7 +145,7 @@ INSERT INTO POSEtTenderHandover (ID, BranchID, VDate, TenderID, Handover) VALUES
 -- Marine insurance policies MI-1 and MI-2 of branch ...db91; an export invoice took MI-2 up.
 INSERT INTO EtMarineInsurance (ID, BranchID, VDate, PolicyNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000db92', '5a7e0000-0000-4000-8000-00000000db91', '01/05/2026', 'MI-1', 100000);
 INSERT INTO EtMarineInsurance (ID, BranchID, VDate, PolicyNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000db93', '5a7e0000-0000-4000-8000-00000000db91', '02/05/2026', 'MI-2', 50000);
-INSERT INTO EtInvoice (ID, BranchID, VDate, MarineInsuranceID) VALUES ('5a7e0000-0000-4000-8000-00000000db94', '5a7e0000-0000-4000-8000-00000000db91', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db93');
+INSERT INTO EtBillFile (ID, BranchID, VDate, MarineInsuranceID) VALUES ('5a7e0000-0000-4000-8000-00000000db94', '5a7e0000-0000-4000-8000-00000000db91', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db93');
 
 -- Mobile production: unit PT-0001 passed its testing; serial 41 of May 2026 (prefix 265) already given; line L1 ...dba1.
 INSERT INTO MobPrdEtTesting (ID, VType, ItemSerialNo, ProcessComplete, TRCFail) VALUES ('5a7e0000-0000-4000-8000-00000000dba2', 410, 'PT-0001', 1, 0);
