@@ -1973,7 +1973,7 @@ CREATE TABLE MstTDSSection (
 );
 
 -- Trading promotions (slab incentives on sales for a period) and their slabs.
-CREATE TABLE MstTradingPromtion (
+CREATE TABLE MstTradingPromotion (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
@@ -1996,7 +1996,7 @@ CREATE TABLE MstTradingPromtion (
     SchemeItemID uniqueidentifier NULL
 );
 
-CREATE TABLE MstTradingPromtionDetail (
+CREATE TABLE MstTradingPromotionDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     PromotionID uniqueidentifier NOT NULL,
     SNo int NULL,
@@ -2604,7 +2604,7 @@ CREATE TABLE EtFinanceDocumentExtin (
 );
 
 -- Raw materials (RawFinish 0) and finished goods (1) of a document line (DetailID), in serial order.
-CREATE TABLE EtRawFinishDetail (
+CREATE TABLE EtOrderFileItemsRMFinishDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NOT NULL, DetailID uniqueidentifier NOT NULL,
     DivisionID uniqueidentifier NULL, BranchID uniqueidentifier NULL, SNo int NULL, ItemID uniqueidentifier NULL,
     SubItemID uniqueidentifier NULL, GPQty decimal(18, 4) NULL, PackQty decimal(18, 4) NULL, Rate decimal(18, 4) NULL,

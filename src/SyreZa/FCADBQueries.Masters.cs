@@ -306,7 +306,7 @@ namespace SyreZa
                 "Select R.*, MstItem.Name As ItemName, MstItemSub.Name As SubItemName, MstItemSubGroup.GroupID, MstItemGroup.Name As GroupName, " +
                 "MstItem.SubGroupID, MstItemSubGroup.Name As SubGroupName, U.Name As UnitName, PU.Name As PackUnitName, GPU.Name As GPackUnitName, " +
                 "A1.Name As SubDetAttribName1, A2.Name As SubDetAttribName2, A3.Name As SubDetAttribName3, A4.Name As SubDetAttribName4, A5.Name As SubDetAttribName5, A6.Name As SubDetAttribName6, A7.Name As SubDetAttribName7, A8.Name As SubDetAttribName8, A9.Name As SubDetAttribName9, A10.Name As SubDetAttribName10 " +
-                "From EtRawFinishDetail R Left Join MstItem On MstItem.ID = R.ItemID Left Join MstItemSub On MstItemSub.ID = R.SubItemID " +
+                "From EtOrderFileItemsRMFinishDetail R Left Join MstItem On MstItem.ID = R.ItemID Left Join MstItemSub On MstItemSub.ID = R.SubItemID " +
                 "Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID Left Join MstItemGroup On MstItemGroup.ID = MstItemSubGroup.GroupID " +
                 "Left Join MstItemUnit U On U.ID = R.UnitID Left Join MstItemUnit PU On PU.ID = R.PackUnitID Left Join MstItemUnit GPU On GPU.ID = R.GPackUnitID " +
                 "Left Join MstItemAttribute A1 On A1.ID = R.SubDetAttribID1 Left Join MstItemAttribute A2 On A2.ID = R.SubDetAttribID2 Left Join MstItemAttribute A3 On A3.ID = R.SubDetAttribID3 Left Join MstItemAttribute A4 On A4.ID = R.SubDetAttribID4 Left Join MstItemAttribute A5 On A5.ID = R.SubDetAttribID5 Left Join MstItemAttribute A6 On A6.ID = R.SubDetAttribID6 Left Join MstItemAttribute A7 On A7.ID = R.SubDetAttribID7 Left Join MstItemAttribute A8 On A8.ID = R.SubDetAttribID8 Left Join MstItemAttribute A9 On A9.ID = R.SubDetAttribID9 Left Join MstItemAttribute A10 On A10.ID = R.SubDetAttribID10 " +
@@ -757,16 +757,19 @@ namespace SyreZa
             // from/to, item set, promotion type, incentive terms, amount type, quantity type, master type, consider
             // return, consider short supply, bill discount reduced, scheme item.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtion, new LANRERIAQuery(
-                "Delete From MstTradingPromtion Where ID = '{0}'; " +
-                "Insert Into MstTradingPromtion (ID, Name, Code, Inactive, CodePrefix, CodeNo, VDate, PromotionFor, PeriodFrom, PeriodTo, ItemSetID, PromotionType, " +
+                "Delete From MstTradingPromotion Where ID = '{0}'; " +
+                "Insert Into MstTradingPromotion (ID, Name, Code, Inactive, CodePrefix, CodeNo, VDate, PromotionFor, PeriodFrom, PeriodTo, ItemSetID, PromotionType, " +
                 "IncentiveTerms, AmountType, QuantityType, MasterType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount, SchemeItemID) " +
                 "Values ('{0}', N'{1}', N'{2}', {3}, N'{4}', {5}, CAST(NULLIF('{6}', '') AS datetime), {7}, CAST(NULLIF('{8}', '') AS datetime), CAST(NULLIF('{9}', '') AS datetime), " +
                 "CAST(NULLIF('{10}', '') AS uniqueidentifier), {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, CAST(NULLIF('{19}', '') AS uniqueidentifier))"));
+            // Deleting a trading promotion (FWDataFunctions.5 master delete): {0} the promotion; its slabs go by DeleteMstTradingPromtionDetail.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstTradingPromtion, new LANRERIAQuery(
+                "Delete From MstTradingPromotion Where ID = '{0}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstTradingPromtionDetail, new LANRERIAQuery(
-                "Delete From MstTradingPromtionDetail Where PromotionID = '{0}'"));
+                "Delete From MstTradingPromotionDetail Where PromotionID = '{0}'"));
             // A slab: ID, promotion, serial number, up-to amount, incentive.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTradingPromtionDetail, new LANRERIAQuery(
-                "Insert Into MstTradingPromtionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) Values ('{0}', '{1}', {2}, {3}, {4})"));
+                "Insert Into MstTradingPromotionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) Values ('{0}', '{1}', {2}, {3}, {4})"));
 
             // SaveUpdate_Kitty: ID, name, inactive, description, from/to date, promoted item, posting GL and SL,
             // master type; its branch amounts are replaced in full.
@@ -1565,8 +1568,8 @@ namespace SyreZa
             // positions 41-42 have no column) is written afresh; then the line's rows of that kind ({0} line, {2} kind)
             // that are not among those just written ({1}: their IDs, quoted and comma-separated) go.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtRawFinishDetail, new LANRERIAQuery(
-                "Delete From EtRawFinishDetail Where ID = '{0}'; " +
-                "Insert Into EtRawFinishDetail (" +
+                "Delete From EtOrderFileItemsRMFinishDetail Where ID = '{0}'; " +
+                "Insert Into EtOrderFileItemsRMFinishDetail (" +
                 "ID, VID, DetailID, DivisionID, BranchID, SNo, ItemID, SubItemID, GPQty, PackQty, " +
                 "Rate, ItemValue, RawFinish, DocQty, GPackUnitID, ItemUDF1, ItemUDF2, ItemUDF3, ItemUDF4, ItemUDF5, " +
                 "ItemUDF6, ItemUDF7, ItemUDF8, ItemUDF9, ItemUDF10, PackUnitID, PrintName, Remark, SubDetAttribID1, SubDetAttribID2, " +
@@ -1584,7 +1587,7 @@ namespace SyreZa
                 "CAST(NULLIF('{40}', '') AS uniqueidentifier)" +
                 ")"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRawFinishDetail, new LANRERIAQuery(
-                "Delete From EtRawFinishDetail Where DetailID = '{0}' And RawFinish = {2} And CHARINDEX(CONVERT(nvarchar(50), ID), N'{1}') = 0"));
+                "Delete From EtOrderFileItemsRMFinishDetail Where DetailID = '{0}' And RawFinish = {2} And CHARINDEX(CONVERT(nvarchar(50), ID), N'{1}') = 0"));
 
             // SaveProductionOrder (child parts made in house): ID, document, type, sales order, its line, number and date,
             // production order, its line, number and date, party, finished item and sub-item, parent quantity, item,

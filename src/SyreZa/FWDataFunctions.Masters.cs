@@ -69,7 +69,7 @@ namespace SyreZa
         }
 
         /// <summary>
-        /// A trading promotion (MstTradingPromtion) with its incentive slabs (MstTradingPromtionDetail, by UptoAmount)
+        /// A trading promotion (MstTradingPromotion) with its incentive slabs (MstTradingPromotionDetail, by UptoAmount)
         /// and its branch, division, area and party-type mappings; null with a message when it does not exist.
         /// </summary>
         internal static LANRERIAWebTradingPromotionMasterInfo Display_TradingPromotionMaster(APIExtendedData apiData, string PromotionID, out string strErrorInfo)

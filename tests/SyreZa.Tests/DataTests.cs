@@ -742,6 +742,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_trading_promotion_gives_its_slab_incentive_less_the_bill_discount()
+        {
+            // Seeded (Seed/data.sql): TP-1 ...dbc1, 5% up to 100000; a June bill of 2000 with discount 30.
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=5a7e0000-0000-4000-8000-00000000dbc1&BillWise=false");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var row = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(100.0, (double)row["IncentiveAmount"]);
+            Assert.Equal(70.0, (double)row["CreditNow"]);
+        }
+
+        [Fact]
         public void A_unit_whose_testing_is_complete_is_refused_at_testing()
         {
             // Seeded (Seed/data.sql): PT-0001 passed its testing.

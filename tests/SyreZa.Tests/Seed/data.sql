@@ -155,3 +155,15 @@ INSERT INTO MstCommon (ID, Name, Code, MasterType) VALUES ('5a7e0000-0000-4000-8
 -- A journal of 15/06/2019 with its line, for the split of the financial year.
 INSERT INTO EtJournalVoucher (ID, VType, VDate, Narration) VALUES ('5a7e0000-0000-4000-8000-00000000dbb1', 1315, '15/06/2019', 'Old year');
 INSERT INTO EtJournalVoucherDetail (ID, VID, SNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000dbb2', '5a7e0000-0000-4000-8000-00000000dbb1', 1, 10);
+
+-- Trading promotion TP-1 (June 2026, 5% on sales up to 100000, bill discount 1 reduces it) for division ...dbc4 and
+-- branch ...dbc6; a sales bill of customer ...dbc7 there: items 2000, discount 30.
+INSERT INTO MstTradingPromotion (ID, Name, MasterType, PromotionFor, PeriodFrom, PeriodTo, PromotionType, IncentiveTerms, AmountType, QuantityType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount)
+VALUES ('5a7e0000-0000-4000-8000-00000000dbc1', 'TP-1', 0, 0, '01/06/2026', '30/06/2026', 1, 0, 0, 0, 0, 0, 0);
+INSERT INTO MstTradingPromotionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) VALUES ('5a7e0000-0000-4000-8000-00000000dbc2', '5a7e0000-0000-4000-8000-00000000dbc1', 1, 100000, 5);
+INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbc3', 28, '5a7e0000-0000-4000-8000-00000000dbc1', '5a7e0000-0000-4000-8000-00000000dbc4');
+INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbc5', 29, '5a7e0000-0000-4000-8000-00000000dbc1', '5a7e0000-0000-4000-8000-00000000dbc6');
+INSERT INTO MstBranchWarehouse (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000000dbc6', 'Promotion branch');
+INSERT INTO MstBusinessPartner (ID, Name, Type) VALUES ('5a7e0000-0000-4000-8000-00000000dbc7', 'Promotion customer', 1);
+INSERT INTO EtBillFile (ID, BranchID, DivisionID, VType, VDate, PartyID, BillAmount) VALUES ('5a7e0000-0000-4000-8000-00000000dbc8', '5a7e0000-0000-4000-8000-00000000dbc6', '5a7e0000-0000-4000-8000-00000000dbc4', 901, '10/06/2026', '5a7e0000-0000-4000-8000-00000000dbc7', 1970);
+INSERT INTO EtBillFileItems (ID, VID, ItemValue, Discount1) VALUES ('5a7e0000-0000-4000-8000-00000000dbc9', '5a7e0000-0000-4000-8000-00000000dbc8', 2000, 30);
