@@ -1311,7 +1311,6 @@ USE LANRERIAData;
 CREATE TABLE EtLinkage (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     DetailID uniqueidentifier NULL,
-    VID uniqueidentifier NULL,
     VType int NULL,
     BranchID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL,

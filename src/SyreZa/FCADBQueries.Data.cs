@@ -32,7 +32,7 @@ namespace SyreZa
             // The ids mapped to a master under one mapping type.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMapCommon, new LANRERIAQuery(" Select ID2 From MapCommon Where ID1 = '{0}' And Type = {1} Order By Sequence "));
             // The production order generated from a document (linked to it as parent).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProductionOrderInfo, new LANRERIAQuery(" Select Top 1 VID As ID From EtLinkage Where ParentID = '{0}' And VType = {1} "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectProductionOrderInfo, new LANRERIAQuery(" Select Top 1 VoucherID As ID From EtLinkage Where ParentID = '{0}' And VType = {1} "));
             // Company database: the generic contacts; {0} is an extra condition.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectConEmailIDs, new LANRERIAQuery(" Select ID, Name, EmailID, MobileNo From ConEmailIDs Where 1 = 1 {0} Order By Name "));
             // Combo options: descriptions of one type, and the ways documents are sent.

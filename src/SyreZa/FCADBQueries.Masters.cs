@@ -110,7 +110,7 @@ namespace SyreZa
 
             // DisplayLinkage: the linkage rows of a document's lines.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtLinkage, new LANRERIAQuery(
-                "Select * From EtLinkage Where VID = '{0}'"));
+                "Select * From EtLinkage Where VoucherID = '{0}'"));
 
             // DisplayEtOrderScheduling: the schedule rows of an order with their branch and godown names.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtOrderScheduling, new LANRERIAQuery(
@@ -584,7 +584,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtLinkage, new LANRERIAQuery(
                 "Delete From EtLinkage Where DetailID = '{0}'; " +
                 "Insert Into EtLinkage (ID, " +
-                "DetailID, VID, VType, BranchID, DivisionID, ReqItemID, ReqID, ReqDate, ReqNo, OrderItemID, OrderID, OrderDate, " +
+                "DetailID, VoucherID, VType, BranchID, DivisionID, ReqItemID, ReqID, ReqDate, ReqNo, OrderItemID, OrderID, OrderDate, " +
                 "OrderNo, MRIItemID, MRIID, MRIDate, MRINo, DeliveryItemID, DeliveryID, DeliveryDate, DeliveryNo, ParentItemID, ParentID, ParentDate, " +
                 "ParentNo, BillItemID, BillID, BillDate, BillNo, Extra29, Extra30, Extra31, Extra32, Extra33, Extra34, Extra35, " +
                 "Extra36, DocQty, GPackQty, PackQty, IndentItemID, IndentID, IndentDate, IndentNo, VDate, Extra45, Extra46, ParentVType) " +

@@ -266,7 +266,7 @@ namespace SyreZa
                 return false;
             }
             string v = "'" + id + "'";
-            string sql = " Select (Case When Exists (Select ID From EtLinkage Where VID <> " + v + " And (ParentID = " + v + " Or ReqID = " + v + " Or OrderID = " + v + " Or DeliveryID = " + v + " Or MRIID = " + v + " Or BillID = " + v + " Or IndentID = " + v + ")) "
+            string sql = " Select (Case When Exists (Select ID From EtLinkage Where VoucherID <> " + v + " And (ParentID = " + v + " Or ReqID = " + v + " Or OrderID = " + v + " Or DeliveryID = " + v + " Or MRIID = " + v + " Or BillID = " + v + " Or IndentID = " + v + ")) "
                 + " Or Exists (Select ID From EtTransactionMaster Where VID <> " + v + " And (GLID = " + v + " Or SLID = " + v + " Or PartyID = " + v + " Or SubPartyID = " + v + " Or EmpID = " + v + " Or BranchID = " + v + " Or DivisionID = " + v + ")) "
                 + " Or Exists (Select ID From EtStockTransFile Where VID <> " + v + " And (ItemID = " + v + " Or SubItemID = " + v + " Or UPCID = " + v + " Or UnitID = " + v + " Or GodownID = " + v + " Or PartyID = " + v + ")) "
                 + " Then 1 Else 0 End) As Used ";
