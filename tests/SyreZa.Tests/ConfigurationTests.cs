@@ -941,6 +941,8 @@ namespace SyreZa.Tests
 
             JToken purchase = Rows(m_Host.Call(Service, "GetMenuString")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
             Assert.Equal("Buying", Field(purchase, "Description"));
+            JToken configured = Rows(m_Host.Call(Service, "GetMainGroupwiseAllMenu")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
+            Assert.Equal("Buying", Field(configured, "Caption"));
         }
 
         [Fact]
@@ -1025,6 +1027,16 @@ namespace SyreZa.Tests
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Equal("42", (string)ret["IDValue"]);
+        }
+
+        [Fact]
+        public void A_support_ticket_is_raised_without_a_session_into_the_support_database()
+        {
+            var ticket = new { TicketNo = "1", Subject = "Printer", Company = new { id = Headers.CompanyID }, User = new { id = Headers.UserID } };
+            JObject ret = m_Host.Call(Service, "SaveSupportTicket", null, ticket, new Headers());
+
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            Assert.EndsWith("Ticket No.: 2", (string)ret["Message"]);
         }
 
         [Fact]
