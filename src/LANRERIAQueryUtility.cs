@@ -524,6 +524,7 @@ namespace SyreZa
                     return "MstDivision";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CommonConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.HSNCodeMaster:
                     return "MstCommon";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmailSMSConfig:
@@ -1899,6 +1900,7 @@ namespace SyreZa
                     return "MstLedger";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SubLedgerConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SubLedger:
                     return "MstSubLedger";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmployeeConfig:
@@ -1932,6 +1934,7 @@ namespace SyreZa
                     return "MstProjectSite";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CurrencyConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Currency:
                     return "MstCurrency";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.IncrementalDiscountConfig:
@@ -2004,6 +2007,7 @@ namespace SyreZa
                     return "MstItemUnit";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ReferenceBankConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Bank:
                     return "MstReferenceBank";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LedgerGroupConfig:
@@ -2102,6 +2106,11 @@ namespace SyreZa
                     return "MstItemAttribute";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroups:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupLvl1:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupLvl2:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupLvl3:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupLvl4:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupSubConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LedgerGroupAttributesConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupAttributeConfig:
@@ -2109,6 +2118,11 @@ namespace SyreZa
                     return "MstItemGroup";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupLvl1:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupLvl2:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupLvl3:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupLvl4:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupLedgerConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupSubGroupConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupAttributesConfig:

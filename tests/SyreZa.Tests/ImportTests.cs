@@ -316,5 +316,15 @@ namespace SyreZa.Tests
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("2039", Scalar("select mastertype from lanreriadata.mstledger where name = '" + name + "'"));
         }
+
+        [Fact]
+        public void An_item_group_sheet_saves_numbered_groups()
+        {
+            string name = "Group " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("ItemGroups", new object[] { new { Name = name } });
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Matches("^1182\\|[0-9]{4}$", Scalar("select mastertype || '|' || code from lanreriadata.mstcommon where name = '" + name + "'"));
+        }
     }
 }

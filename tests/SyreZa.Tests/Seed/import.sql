@@ -16,3 +16,6 @@ VALUES ('5a7e0000-0000-4000-8000-000000001e03', 1342, 'Stock Write Off', 0, '', 
 -- Business partners (1663) the import saves, numbered automatically.
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000001e08', 1663, 'Business Partner', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- Item groups (1182) the import saves, numbered automatically.
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-000000001e09', 1182, 'Item Group', 0, '', 0, '', 1, 4, 0, 3, 0);
