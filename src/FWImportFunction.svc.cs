@@ -254,10 +254,12 @@ namespace SyreZa
                         dicVoucherToInvoice[VoucheNo].BillingInfo.SetAmount(k, dicVoucherToInvoice[VoucheNo].BillingInfo.GetAmount(k) + item.BillingInfo.GetAmount(k));
                     }
                 }
-                // Sale value and claimed amount are always accumulated from every line, whatever
-                // the rate-mapping mode of the charges.
+                // Sale value, claimed amount, taxable value and tax are always accumulated from every
+                // line, whatever the rate-mapping mode of the charges.
                 dicVoucherToInvoice[VoucheNo].BillingInfo.SaleValue += item.BillingInfo.SaleValue;
                 dicVoucherToInvoice[VoucheNo].BillingInfo.ClaimedAmount += item.BillingInfo.ClaimedAmount;
+                dicVoucherToInvoice[VoucheNo].BillingInfo.Taxable += item.BillingInfo.Taxable;
+                dicVoucherToInvoice[VoucheNo].BillingInfo.TaxAmount += item.BillingInfo.TaxAmount;
 
                 LANRERIAMessageLogger.LogMessage("AutoImportExcel", "Step 3.8", System.Diagnostics.EventLogEntryType.Information, true, "AutoImpExcel_");
                 // The line is added only after its charges have been folded into the header

@@ -126,7 +126,8 @@ namespace SyreZa
 
         /// <summary>
         /// One item line of a document from a sheet row: item, unit, quantities, rate and amount
-        /// (quantity times rate when the amount is blank), line charges, and the posting accounts
+        /// (quantity times rate when the amount is blank), line charges and the line's taxable value
+        /// and tax worked out from them, and the posting accounts
         /// (the item's own where the sheet names none).
         /// </summary>
         internal static LANRERIAWebDocItemDetail GetItemDetail(APIExtendedData apiData, LANRERIAMenuMaster VType, DataRow row,
@@ -157,6 +158,8 @@ namespace SyreZa
             LineDetail.Remark = GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Remark.ToString());
             LineDetail.BillingInfo = GetBillingCharges(apiData, DocumentSetup, false, row, dicExcelColumnMapping, dicBillCharges, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo)) return LineDetail;
+            LineDetail.BillingInfo.CalculateTaxable(dicBillCharges, VType, MultiPartType, ConvRate, LineDetail.DocQty, LineDetail.PackQty, LineDetail.GPackQty, LineDetail.Amount,
+                LineDetail.MRP, 0, DocumentSetup.PaymentTermsBasedPartialInvoicing, DocumentSetup.TaxCodeOverrideApplicable);
 
             LineDetail.LineLevelPostingGL.PostingGL.id = GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PostingGL.ToString()), out strErrorInfo);
             LineDetail.LineLevelPostingGL.PostingSL.id = GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PostingSL.ToString()), out strErrorInfo);

@@ -326,5 +326,17 @@ namespace SyreZa.Tests
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Matches("^1182\\|[0-9]{4}$", Scalar("select mastertype || '|' || code from lanreriadata.mstcommon where name = '" + name + "'"));
         }
+
+        [Fact]
+        public void An_invoice_sheet_saves_an_invoice_worth_its_lines_with_a_balanced_posting()
+        {
+            string tag = "SI " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("Invoice", new[] { "VoucherNo", "Date", "Narration", "Party", "Item", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "S-1", Date = "09/05/2026", Narration = tag, Party = "Shopmart", Item = "Formal Shirt", Qty = 3, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("300|0:300,1:300", Scalar("select i.billamount::float || '|' || (select string_agg(t.debitcredit || ':' || t.amount::float, ',' order by t.debitcredit)"
+                + " from lanreriadata.ettransactionmaster t where t.vid = i.id) from lanreriadata.etbillfile i where i.narration = '" + tag + "'"));
+        }
     }
 }
