@@ -238,8 +238,26 @@ namespace LANRERIAIntUtility
             strErrorInfo = string.Empty;
             if (apiData == null)
             {
-                strErrorInfo = "No company to read the communication server from";
-                return null;
+                // Before login (an OTP for a password reset) there is no company: the servers are the ones
+                // configured in the company database, a mail (SMTP) row and an SMS row.
+                DataSet dsServer = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, LANRERIAWebServerConfiguration.GetCompanyDBName(),
+                    new object[] { " Select ServerName_URL, PortNo, SSLRequired, TimeOut, ServerType From ConCommServerConfig " }, false, out strErrorInfo, true);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo)) return null;
+                LANRERIAServerMail serverMail = new LANRERIAServerMail();
+                if (LANRERIAValidateData.IsNotValidDataSet(dsServer)) return serverMail;
+                foreach (DataRow dr in dsServer.Tables[0].Rows)
+                {
+                    if (LANRERIAConvert.ToInt32(dr["ServerType"]) == (int)ServerType.SMS)
+                    {
+                        serverMail.SMSUrl = LANRERIAConvert.ToString(dr["ServerName_URL"]);
+                        continue;
+                    }
+                    serverMail.MailHost = LANRERIAConvert.ToString(dr["ServerName_URL"]);
+                    serverMail.MailPort = LANRERIAConvert.ToInt32(dr["PortNo"]);
+                    serverMail.MailSSLRequired = LANRERIAConvert.ToInt32(dr["SSLRequired"]) == 1;
+                    serverMail.MailTimeOut = LANRERIAConvert.ToInt32(dr["TimeOut"]);
+                }
+                return serverMail;
             }
             FCANCompanyDivisionSetup setup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             if (setup == null)

@@ -352,6 +352,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_password_is_reset_by_the_otp_sent_to_the_users_phone()
+        {
+            var sms = new[] { new { ID = System.Guid.NewGuid().ToString(), ServerType = 1, ServerDescription = "SMS gateway", ServerName_URL = "http://127.0.0.1:" + HostFixture.GeocodePort + "/maps/api/geocode/json", PortNo = "", SSLRequired = false, TimeOut = 30 } };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_CommunicationServerConfiguration", body: sms)["ReturnCode"]);
+
+            JObject otp = m_Host.Call(Service, "GenerateOTPForChangePassword", "UserName=otpreset");
+            Assert.True((int)otp["ReturnCode"] == NoError, (string)otp["Message"]);
+
+            JObject changed = m_Host.Call(Service, "ChangePassword", "UserName=otpreset&NewPassword=Other%23789b&OTP=" + (string)otp["JsonDataTable"]);
+            Assert.True((int)changed["ReturnCode"] == NoError, (string)changed["Message"]);
+        }
+
+        [Fact]
         public void The_columns_of_a_grid_are_configured()
         {
             var columns = new[] { new { ID = "", Name = "Item", BandName = "", Caption = "Item name", Width = 180 } };

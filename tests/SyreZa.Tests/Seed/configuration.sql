@@ -9,12 +9,14 @@ CREATE TABLE MstTransferCheck (
 INSERT INTO MstTransferCheck (ID, Name, Amount, VDate) VALUES ('5a7e0000-0000-4000-8000-0000000000c1', 'First', 12.5, '01/04/2026');
 INSERT INTO MstTransferCheck (ID, Name, Amount, VDate) VALUES ('5a7e0000-0000-4000-8000-0000000000c2', 'Second', 7, '02/04/2026');
 
--- Two users whose passwords the tests change and reset (password "Start#123", kept as its SHA-256).
+-- Users whose passwords the tests change and reset (the last by an OTP to his phone) (password "Start#123", kept as its SHA-256).
 USE LANRERIACompany;
 INSERT INTO UserMaster (ID, UserName, FullName, Password, UserGroupID, UserType, Status)
 VALUES ('5a7e0000-0000-4000-8000-0000000000a1', 'pwchange', 'Password change', '81f6152a0c3c313cdfeb6781aa313fa7b5c29318b608ad9f9cc9d62bdc459c12', '5a7e0000-0000-4000-8000-000000000005', 0, 1);
 INSERT INTO UserMaster (ID, UserName, FullName, Password, UserGroupID, UserType, Status)
 VALUES ('5a7e0000-0000-4000-8000-0000000000a2', 'pwreset', 'Password reset', '81f6152a0c3c313cdfeb6781aa313fa7b5c29318b608ad9f9cc9d62bdc459c12', '5a7e0000-0000-4000-8000-000000000005', 0, 1);
+INSERT INTO UserMaster (ID, UserName, FullName, Password, UserGroupID, UserType, Status, Phone)
+VALUES ('5a7e0000-0000-4000-8000-0000000000a3', 'otpreset', 'OTP reset', '81f6152a0c3c313cdfeb6781aa313fa7b5c29318b608ad9f9cc9d62bdc459c12', '5a7e0000-0000-4000-8000-000000000005', 0, 1, '9800000001');
 
 
 -- A user group and one menu object (the sales document, 744, in menu group 1) for the group-permission tests.
