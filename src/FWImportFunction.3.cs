@@ -197,10 +197,12 @@ namespace SyreZa
                     }
                 }
 
-                // Sale value and claimed amount accumulate across lines. For example, lines of 100
-                // and 250 give an order sale value of 350 before bill calculation.
+                // Sale value, claimed amount, taxable value and tax accumulate across lines. For example,
+                // lines of 100 and 250 give an order sale value of 350 before bill calculation.
                 orderList[VoucherNo].BillingInfo.SaleValue += detail.BillingInfo.SaleValue;
                 orderList[VoucherNo].BillingInfo.ClaimedAmount += detail.BillingInfo.ClaimedAmount;
+                orderList[VoucherNo].BillingInfo.Taxable += detail.BillingInfo.Taxable;
+                orderList[VoucherNo].BillingInfo.TaxAmount += detail.BillingInfo.TaxAmount;
 
                 orderList[VoucherNo].Detail.Add(detail);
             }

@@ -53,7 +53,7 @@ namespace SyreZa.Tests
 
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + " " + (string)ret["JsonDataTable"]);
             Assert.Equal("20|2026-05-06|1", Scalar("select vtype || '|' || to_char(vdate, 'YYYY-MM-DD') || '|' || (select count(*) from lanreriadata.etorderfileitems i where i.orderid = o.id) from lanreriadata.etorderfile o where narration = '" + tag + "'"));
-            Assert.Equal("2|150", Scalar("select docqty::float || '|' || rate::float from lanreriadata.etorderfileitems i join lanreriadata.etorderfile o on o.id = i.orderid where o.narration = '" + tag + "'"));
+            Assert.Equal("2|150|300", Scalar("select docqty::float || '|' || rate::float || '|' || o.orderamount::float from lanreriadata.etorderfileitems i join lanreriadata.etorderfile o on o.id = i.orderid where o.narration = '" + tag + "'"));
         }
 
         /// <summary>
