@@ -214,10 +214,12 @@ namespace SyreZa
                         }
                     }
 
-                    // Sale value and claimed amount are running totals across all lines of the
-                    // voucher. CalculateBillAmount below works from these sums.
+                    // Sale value, claimed amount, taxable value and tax are running totals across all
+                    // lines of the voucher. CalculateBillAmount below works from these sums.
                     dicChallanInfo[vchNo].BillingInfo.SaleValue += ipdDetail.BillingInfo.SaleValue;
                     dicChallanInfo[vchNo].BillingInfo.ClaimedAmount += ipdDetail.BillingInfo.ClaimedAmount;
+                    dicChallanInfo[vchNo].BillingInfo.Taxable += ipdDetail.BillingInfo.Taxable;
+                    dicChallanInfo[vchNo].BillingInfo.TaxAmount += ipdDetail.BillingInfo.TaxAmount;
 
                     dicChallanInfo[vchNo].Detail.Add(ipdDetail);                    
                 }

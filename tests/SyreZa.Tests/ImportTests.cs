@@ -226,7 +226,7 @@ namespace SyreZa.Tests
                 new { VoucherNo = "D-1", Date = "08/05/2026", FooterNarration = tag, Party = "Shopmart", Item = "Formal Shirt", Qty = 3, Rate = 100 } });
 
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Equal("770|5a7e0000-0000-4000-8000-0000000000c1|3", Scalar("select v.vtype || '|' || v.partyid || '|' || d.docqty::int from lanreriadata.etdelivery v"
+            Assert.Equal("770|5a7e0000-0000-4000-8000-0000000000c1|3|300", Scalar("select v.vtype || '|' || v.partyid || '|' || d.docqty::int || '|' || v.billamount::int from lanreriadata.etdelivery v"
                 + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id where v.narration = '" + tag + "'"));
         }
 
