@@ -201,6 +201,28 @@ namespace SyreZa
         /// </summary>
         private static LANRERIAServiceRetObject ImportMasterRows(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
         {
+            return ImportNamedRows(apiData, (object)import_dynamic_object, ref success_count, dtFailed, (row, name) =>
+            {
+                string code = GetDynamicValue(row, "Code");
+                string strErrorInfo;
+                string parent = GetID(apiData, master_type, GetDynamicValue(row, "Under"), out strErrorInfo);
+                if (string.IsNullOrWhiteSpace(strErrorInfo))
+                {
+                    LANRERIAServiceRetObject retObject = CreateNewMaster(apiData, Guid.NewGuid().ToString(), master_type, name, parent, string.IsNullOrWhiteSpace(code) ? Guid.NewGuid().ToString() : code);
+                    if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError) strErrorInfo = retObject == null ? "Error" : retObject.Message;
+                }
+                return string.IsNullOrWhiteSpace(strErrorInfo) ? null : strErrorInfo;
+            });
+        }
+
+        /// <summary>
+        /// The row loop of the master imports: a sheet without a Name column is refused, a row without a name is
+        /// reported failed, and saveRow saves each named row, giving null when saved or the text its row is
+        /// reported failed with. The masters made are not in the lists GetID keeps; they are read afresh next time.
+        /// </summary>
+        private static LANRERIAServiceRetObject ImportNamedRows(APIExtendedData apiData, object rows, ref int success_count, DataTable dtFailed, Func<dynamic, string, string> saveRow)
+        {
+            dynamic import_dynamic_object = rows;
             Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
             if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
             {
@@ -214,22 +236,14 @@ namespace SyreZa
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
                     continue;
                 }
-                string code = GetDynamicValue(import_dynamic_object[iIndex], "Code");
-                string strErrorInfo;
-                string parent = GetID(apiData, master_type, GetDynamicValue(import_dynamic_object[iIndex], "Under"), out strErrorInfo);
-                if (string.IsNullOrWhiteSpace(strErrorInfo))
-                {
-                    LANRERIAServiceRetObject retObject = CreateNewMaster(apiData, Guid.NewGuid().ToString(), master_type, name, parent, string.IsNullOrWhiteSpace(code) ? Guid.NewGuid().ToString() : code);
-                    if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError) strErrorInfo = retObject == null ? "Error" : retObject.Message;
-                }
-                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                string strErrorInfo = saveRow(import_dynamic_object[iIndex], name);
+                if (strErrorInfo != null)
                 {
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, strErrorInfo);
                     continue;
                 }
                 success_count++;
             }
-            // The masters made here are not in the lists GetID keeps; they are read afresh next time.
             if (dicSupportData != null) dicSupportData.Remove(apiData.company_id);
             return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
         }
@@ -275,20 +289,8 @@ namespace SyreZa
         /// </summary>
         internal static LANRERIAServiceRetObject Import_GeneralLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
         {
-            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
-            if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            return ImportNamedRows(apiData, (object)import_dynamic_object, ref success_count, dtFailed, (row, name) =>
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
-            }
-            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
-            {
-                dynamic row = import_dynamic_object[iIndex];
-                string name = GetDynamicValue(row, "Name");
-                if (string.IsNullOrWhiteSpace(name))
-                {
-                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
-                    continue;
-                }
                 string strErrorInfo;
                 LANRERIAWebLedgerMasterInfo info = new LANRERIAWebLedgerMasterInfo();
                 info.CommonInfo.ID = Guid.NewGuid().ToString();
@@ -302,13 +304,10 @@ namespace SyreZa
                 // The ledger save answers a failed setup read or an exception with NoError and the error text.
                 if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError || !string.IsNullOrWhiteSpace(retObject.Message))
                 {
-                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, retObject == null ? "Error" : retObject.Message);
-                    continue;
+                    return retObject == null ? "Error" : retObject.Message ?? "";
                 }
-                success_count++;
-            }
-            if (dicSupportData != null) dicSupportData.Remove(apiData.company_id);
-            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+                return null;
+            });
         }
         #endregion
 
@@ -322,20 +321,8 @@ namespace SyreZa
         /// </summary>
         internal static LANRERIAServiceRetObject Import_BusinessPartnerMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
         {
-            Newtonsoft.Json.Linq.JObject first = import_dynamic_object[0] as Newtonsoft.Json.Linq.JObject;
-            if (first == null || first.Property("Name", StringComparison.OrdinalIgnoreCase) == null)
+            return ImportNamedRows(apiData, (object)import_dynamic_object, ref success_count, dtFailed, (row, name) =>
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.Invalid_Param, "Name column not define");
-            }
-            for (int iIndex = 0; iIndex < import_dynamic_object.Count; iIndex++)
-            {
-                dynamic row = import_dynamic_object[iIndex];
-                string name = GetDynamicValue(row, "Name");
-                if (string.IsNullOrWhiteSpace(name))
-                {
-                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, "", "Name cannot be left blank");
-                    continue;
-                }
                 string strErrorInfo;
                 LANRERIAWebBusinessPartnerMasterInfo info = new LANRERIAWebBusinessPartnerMasterInfo();
                 info.CommonInfo.ID = Guid.NewGuid().ToString();
@@ -353,14 +340,10 @@ namespace SyreZa
                 LANRERIAServiceRetObject retObject = FWSaveDisplayMasterFunction.SaveUpdate_BusinessPartner(apiData, info);
                 if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
                 {
-                    LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, name, retObject == null ? "Error" : retObject.Message);
-                    continue;
+                    return retObject == null ? "Error" : retObject.Message ?? "";
                 }
-                success_count++;
-            }
-            // The partners made here are not in the lists GetID keeps; they are read afresh next time.
-            if (dicSupportData != null) dicSupportData.Remove(apiData.company_id);
-            return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
+                return null;
+            });
         }
         #endregion
 
