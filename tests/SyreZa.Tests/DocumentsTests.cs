@@ -3,6 +3,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static SyreZa.Tests.HostFixture;
 
 namespace SyreZa.Tests
 {
@@ -29,19 +30,6 @@ namespace SyreZa.Tests
                 fields.Select((field, i) => new { Description = field, ExcelColumnNo = ((char)('A' + i)).ToString(), Remark = "" }).ToArray());
             Assert.True((int)saved["ReturnCode"] == 8000, (string)saved["Message"]);
             return m_Host.Call(Service, "Import_Master", "master_type=" + kind + "&format_name=" + Uri.EscapeDataString(format) + "&json_data=" + Uri.EscapeDataString(JsonConvert.SerializeObject(sheetRows)));
-        }
-
-        /// <summary>The first value the query gives in the test database.</summary>
-        private static string Scalar(string sql)
-        {
-            var info = new System.Diagnostics.ProcessStartInfo("psql", "-h 127.0.0.1 -U syreza -d syreza_test -tAc \"" + sql + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            info.EnvironmentVariables["PGPASSWORD"] = "syreza";
-            using (var process = System.Diagnostics.Process.Start(info))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output.Split('\n')[0].Trim();
-            }
         }
 
         [Fact]

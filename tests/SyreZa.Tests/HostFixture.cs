@@ -73,13 +73,23 @@ namespace SyreZa.Tests
             return dir;
         }
 
-        /// <summary>Runs a one-shot command to its end (psql's password is the test database's).</summary>
-        private static void Run(string file, string args)
+        /// <summary>Runs a one-shot command to its end and gives its output (psql's password is the test database's).</summary>
+        private static string Run(string file, string args)
         {
             var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
             info.EnvironmentVariables["PGPASSWORD"] = "syreza";
             using (Process process = Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                return output;
+            }
+        }
+
+        /// <summary>The first value the query gives in the test database.</summary>
+        public static string Scalar(string sql)
+        {
+            return Run("psql", "-h 127.0.0.1 -U syreza -d syreza_test -tAc \"" + sql + "\"").Split('\n')[0].Trim();
         }
 
         private static bool PortAnswers(int port)

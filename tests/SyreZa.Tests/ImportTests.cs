@@ -3,6 +3,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static SyreZa.Tests.HostFixture;
 
 namespace SyreZa.Tests
 {
@@ -40,19 +41,6 @@ namespace SyreZa.Tests
                 fields.Select((field, i) => Column(field, ((char)('A' + i)).ToString())).ToArray());
             Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
             return Import(masterType, sheetRows, format);
-        }
-
-        /// <summary>The first value the query gives in the test database (psql, as the fixture reaches it).</summary>
-        private static string Scalar(string sql)
-        {
-            var info = new System.Diagnostics.ProcessStartInfo("psql", "-h 127.0.0.1 -U syreza -d syreza_test -tAc \"" + sql + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            info.EnvironmentVariables["PGPASSWORD"] = "syreza";
-            using (var process = System.Diagnostics.Process.Start(info))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output.Split('\n')[0].Trim();
-            }
         }
 
         [Fact]
