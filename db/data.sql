@@ -1227,6 +1227,42 @@ CREATE TABLE MobPrdEtExecutionOrderSerialNoDetail (
 );
 GO
 
+-- Tailoring alterations: the alteration of a customer's garment (item, serial), as the alteration display and the
+-- pending alteration list read it.
+CREATE TABLE POSEtAlteration (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    CounterID uniqueidentifier NULL,
+    VType int NULL,
+    Prefix nvarchar(50) NULL,
+    VNo int NULL,
+    Suffix nvarchar(50) NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    PartyID uniqueidentifier NULL,
+    FromWarehouseID uniqueidentifier NULL,
+    AlterWarehouseID uniqueidentifier NULL,
+    MerchandiserID uniqueidentifier NULL,
+    AlterationMasterID uniqueidentifier NULL,
+    DeliveryDate datetime NULL,
+    TrailDate datetime NULL,
+    DeliveryDescription nvarchar(500) NULL,
+    SalesmanID uniqueidentifier NULL,
+    CustInhouseType int NULL,
+    BasedOn int NULL,
+    Narration nvarchar(max) NULL,
+    VDetailID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SerialNo nvarchar(100) NULL,
+    Charges decimal(18, 4) NULL,
+    Advance decimal(18, 4) NULL,
+    ChargedInBill decimal(18, 4) NULL,
+    Status int NULL,
+    ApprovalStatus int NULL
+);
+GO
+
 -- Tailoring alterations: the measurements taken for a customer on each point of measurement of a garment type (read
 -- back as the customer's measurement history).
 CREATE TABLE POSEtAlterationDetail (

@@ -283,11 +283,11 @@ namespace SyreZa
                 APIExtendedData ExtendedData = APIExtendedData.GetExtendedDataCVSS(ret);
                 if (ExtendedData == null) return FWUtilityFunction.ReturnWithQuery(ret);
 
-                string sTable = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.Transaction);
+                string sTable = LANRERIAQueryUtility.GetTableName(VType, LANRERIARetrievalInfoType.DetailTable);
                 if (sTable == string.Empty) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Table Name not define for VType"));
 
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(ExtendedData,
-                    new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.UpdateGridRowStatus, new QueryParamML(ParamTypeML.SQL, sTable), new QueryParamML(ParamTypeML.I, NewStatus.GetHashCode()), new QueryParamML(ParamTypeML.GD, ID))));
+                    new SetDataInfo(DatabaseType.MainDatabase, LANRERIASetQuerySubType.UpdateGridRowStatus, new QueryParamML(ParamTypeML.SQL, sTable), new QueryParamML(ParamTypeML.I, NewStatus.GetHashCode()), new QueryParamML(ParamTypeML.GD, ID))));
             }
             catch (Exception ex)
             {

@@ -994,6 +994,7 @@ namespace SyreZa
                     }
                     break;
 
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Invoice:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SDTradingInvoice:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SDTradingInvoiceWithStyle:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SDTradingCreditNote:

@@ -1,17 +1,18 @@
 using System;
+using System.Collections.Generic;
 
 namespace LANRERIAIntUtility
 {
     /// <summary>
     /// An item line to check (FWDataFunctions.ValidateItemDetailInput) and what it is checked against: the document,
-    /// all its lines (lines of any item-line class), the line's position, and the document's warehouse, brand,
+    /// all its lines, the line's position, and the document's warehouse, brand,
     /// currency, party and POS counter.
     /// </summary>
     public class LANRERIAValidateItemDetailInput
     {
         public LANRERIAWebTransactionCommonInfo CommonInfo { get; set; }
-        public dynamic Detail { get; set; }
-        public dynamic ListDetail { get; set; }
+        public LANRERIAWebDocItemDetail Detail { get; set; }
+        public List<LANRERIAWebDocItemDetail> ListDetail { get; set; }
         public bool IsGridEdit { get; set; }
         public int ClickedRowSequence { get; set; }
         public InvoiceType InvType { get; set; }

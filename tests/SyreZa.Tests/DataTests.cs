@@ -353,6 +353,46 @@ namespace SyreZa.Tests
             Assert.Equal(3, Rows("Select ID From LogCancelRestore Where VID IN ('" + id + "')").Count);
         }
 
+        [Fact]
+        public void An_invoice_is_cancelled_and_a_line_of_it_closed()
+        {
+            // Seeded (Seed/data.sql): invoice IN/1 (792) ...dd01 with its line ...dd02.
+            const string invoice = "5a7e0000-0000-4000-8000-00000000dd01";
+            var cancel = Data("CancelDocument", body: new { VID = invoice, VType = 792, Remark = "by test", ActionDate = "" });
+            Assert.True(OK == (int)cancel["ReturnCode"], (string)cancel["Message"]);
+            var row = Data("UpdateGridRowStatus", "VType=Invoice&currentRowStatus=Normal&NewStatus=Closed&ID=5a7e0000-0000-4000-8000-00000000dd02");
+            Assert.True(OK == (int)row["ReturnCode"], (string)row["Message"]);
+            var stored = Rows("Select Status, (Select RowStatus From EtBillFileItems Where VID IN ('" + invoice + "')) As RowStatus From EtBillFile Where ID IN ('" + invoice + "')")[0];
+            Assert.Equal("12|14", (int)stored["status"] + "|" + (int)stored["rowstatus"]);   // Cancelled, Closed
+        }
+
+        [Fact]
+        public void A_ledger_line_with_both_a_debit_and_a_credit_is_refused()
+        {
+            var none = new { id = "", name = "" };
+            Func<double, double, JObject> check = (debit, credit) => Data("LedgerDetailInputIsValid", body: new { input = new { ClickedRowSequence = 2 },
+                detail = new { Ledger = new { id = RentLedger }, Party = none, SubParty = none, DebitAmount = debit, CreditAmount = credit } });
+            Assert.Equal(OK, (int)check(100, 0)["ReturnCode"]);
+            Assert.Equal("Row 2: Amount can be either debit or credit", (string)check(100, 50)["Message"]);
+        }
+
+        [Fact]
+        public void An_item_line_without_a_quantity_is_refused()
+        {
+            var ret = Data("ValidateItemDetailInput", body: new { CommonInfo = Voucher("", 792, "12/05/2026", ""), ClickedRowSequence = 3,
+                Detail = new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = 0, Rate = 10 } });
+            Assert.Equal("Row 3: Quantity is required", (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void A_customers_earlier_alterations_are_pending_but_the_one_being_altered()
+        {
+            // Seeded (Seed/data.sql): alterations ALT/1 and ALT/2 (...dd04) of customer ...dd05.
+            var ret = Data("GetPendingAlterationDetail", "BasedOn=Alteration&PartyID=5a7e0000-0000-4000-8000-00000000dd05&VoucherID=5a7e0000-0000-4000-8000-00000000dd04");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("ALT/1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["voucherno"]);
+        }
+
         private object EnquiryInfo(string id, string prospect, string mobile)
         {
             var none = new { id = "", name = "" };
