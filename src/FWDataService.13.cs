@@ -184,7 +184,6 @@ namespace SyreZa
                 // Deletes go first so that the freshly fetched opening entries are not among the
                 // rows removed by the date filter.
                 FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(rd, deletesList));
-                FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(rd, list));
                 
 
                 var Res = FWDataFunctions.SaveList(rd, list);
@@ -242,7 +241,6 @@ namespace SyreZa
                 deletesList.Add("Delete From EtVoucherDetailExtin Where VType = " + (int)LANRERIAMenuMaster.Journal + " And VID IN (Select ID From EtJournalVoucher Where VType = " + (int)LANRERIAMenuMaster.OpeningSettings + " And VDate " + DateFilter + ")");
                 deletesList.Add("Delete From EtJournalVoucher Where VType = " + (int)LANRERIAMenuMaster.Journal + " And VDate " + DateFilter);
 
-                FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(rd, list));
 
                 var Res = FWDataFunctions.SaveList(rd, list);
 

@@ -804,5 +804,41 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), l => (string)l["id"] == RentLedger);
         }
+
+        // Seeded (Seed/data.sql): capital ledger ...dd03 credit 5000 and sales-return ledger ...dd04 debit 5000, 10/03/2018.
+        private JArray SplitRows(int vtype, string ledger)
+        {
+            return Rows("Select Amount, DebitCredit, CombinedVNo From EtTransactionMaster Where VType IN (" + vtype + ") And GLID IN ('" + ledger + "')");
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_opens_the_new_year_with_the_balance_sheet_balances()
+        {
+            var ret = Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2018"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = Assert.Single(SplitRows(769, "5a7e0000-0000-4000-8000-00000000dd03"));
+            Assert.Equal(5000.0, (double)line["amount"]);
+            Assert.Equal(1, (int)line["debitcredit"]);
+            Assert.Equal("SPL-OP/1/31-3-2018", (string)line["combinedvno"]);
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_carries_the_profit_and_loss_balances()
+        {
+            var ret = Data("SplitFinancialYear_UpdateProfitLoss", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2018"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = Assert.Single(SplitRows(768, "5a7e0000-0000-4000-8000-00000000dd04"));
+            Assert.Equal(5000.0, (double)line["amount"]);
+            Assert.Equal(0, (int)line["debitcredit"]);
+        }
+
+        [Fact]
+        public void A_split_without_a_date_from_a_dotted_database_or_of_a_year_without_balances_is_refused()
+        {
+            Assert.Equal("InvalidInput: ToDate", (string)Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019"))["Message"]);
+            Assert.Equal("InvalidInput: Upto", (string)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData")["Message"]);
+            Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_UpdateProfitLoss", "DbName=" + Uri.EscapeDataString("Old.dbo") + "&Upto=" + Uri.EscapeDataString("31/03/2018"))["Message"]);
+            Assert.Equal("No Data To Update", (string)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2000"))["Message"]);
+        }
     }
 }

@@ -167,3 +167,13 @@ INSERT INTO MstBranchWarehouse (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000
 INSERT INTO MstBusinessPartner (ID, Name, Type) VALUES ('5a7e0000-0000-4000-8000-00000000dbc7', 'Promotion customer', 1);
 INSERT INTO EtBillFile (ID, BranchID, DivisionID, VType, VDate, PartyID, BillAmount) VALUES ('5a7e0000-0000-4000-8000-00000000dbc8', '5a7e0000-0000-4000-8000-00000000dbc6', '5a7e0000-0000-4000-8000-00000000dbc4', 901, '10/06/2026', '5a7e0000-0000-4000-8000-00000000dbc7', 1970);
 INSERT INTO EtBillFileItems (ID, VID, ItemValue, Discount1) VALUES ('5a7e0000-0000-4000-8000-00000000dbc9', '5a7e0000-0000-4000-8000-00000000dbc8', 2000, 30);
+
+-- Split financial year: a balance-sheet ledger (capital, credit 5000) and a profit-and-loss ledger (sales return, debit
+-- 5000) with one journal of 10/03/2018 on branch SPL.
+INSERT INTO MstLedgerGroup (ID, Name, MainGroupType) VALUES ('5a7e0000-0000-4000-8000-00000000dd01', 'Capital account', 1);
+INSERT INTO MstLedgerGroup (ID, Name, MainGroupType) VALUES ('5a7e0000-0000-4000-8000-00000000dd02', 'Sales accounts', 3);
+INSERT INTO MstLedger (ID, Code, Name, GLGroupID) VALUES ('5a7e0000-0000-4000-8000-00000000dd03', 'SP1', 'Partners capital', '5a7e0000-0000-4000-8000-00000000dd01');
+INSERT INTO MstLedger (ID, Code, Name, GLGroupID) VALUES ('5a7e0000-0000-4000-8000-00000000dd04', 'SP2', 'Sales return', '5a7e0000-0000-4000-8000-00000000dd02');
+INSERT INTO MstBranchWarehouse (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000dd05', 'Split branch', 'SPL');
+INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd06', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd03', 5000, 5000, 1);
+INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd07', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd04', 5000, 5000, 0);
