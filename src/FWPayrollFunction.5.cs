@@ -761,6 +761,7 @@ namespace SyreZa
                                 new QueryParamML(ParamTypeML.MyGUID, Guid.Empty),
                                 new QueryParamML(ParamTypeML.MyGUID, Guid.Empty),
                                 new QueryParamML(ParamTypeML.Native, ""),
+                                new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), // the catalog takes 144 values: ConvRate, ItemCostPrice
                                 new QueryParamML(ParamTypeML.Double, 0),
                                 new QueryParamML(ParamTypeML.Double, 0),
                                 new QueryParamML(ParamTypeML.Double, 0),
@@ -792,6 +793,7 @@ namespace SyreZa
                                 new QueryParamML(ParamTypeML.Double, 0),
                                 new QueryParamML(ParamTypeML.Double, 0),
                                 new QueryParamML(ParamTypeML.Double, 0),
+                                new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), new QueryParamML(ParamTypeML.Double, 0), // and eight more of the serial-number figures
                                 new QueryParamML(ParamTypeML.MyGUID, Guid.Empty),
                                 new QueryParamML(ParamTypeML.MyGUID, null),
                                 new QueryParamML(ParamTypeML.Double, 0),

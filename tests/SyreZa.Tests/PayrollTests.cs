@@ -917,7 +917,7 @@ namespace SyreZa.Tests
             Assert.Equal(1200.0, (double)row["amount"]);
         }
 
-        [Fact(Skip = "the claim's line extension (SaveEtDocumentDetailExtin, 134 values) does not yet meet the catalog's 144-value form")]
+        [Fact]
         public void An_expense_claims_taxed_item_lines_are_saved_as_a_bill_of_their_total_with_tax()
         {
             string id = System.Guid.NewGuid().ToString();
