@@ -477,7 +477,7 @@ namespace SyreZa.Tests
         public void A_candidate_evaluation_is_displayed_with_the_offered_salary()
         {
             string id = System.Guid.NewGuid().ToString();
-            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitEvaluation", body: new { CommonInfo = Voucher(id, 3087, "14/02/2026"), Vacancy = new { id = "" }, Candidate = new { id = "" }, Reviewby = new { id = "" }, ReviewLevel = 1, OfferedSalary = 480000.0 }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitEvaluation", body: new { CommonInfo = Voucher(id, 3087, "14/02/2026"), Vacancy = new { id = "" }, Candidate = new { id = System.Guid.NewGuid().ToString() }, Reviewby = new { id = "" }, ReviewLevel = 1, OfferedSalary = 480000.0 }));
 
             Assert.Equal(480000.0, (double)Data(m_Host.Call(Service, "Display_PayRecruitEvaluation", "Vtype=RecruitEvaluation&CopyDocumentMode=false&ID=" + id))["OfferedSalary"]);
         }
@@ -486,7 +486,7 @@ namespace SyreZa.Tests
         public void An_appointment_is_displayed_with_the_joining_date()
         {
             string id = System.Guid.NewGuid().ToString();
-            Ok(m_Host.Call(Service, "SaveUpdate_PayAppointment", body: new { CommonInfo = Voucher(id, 3086, "16/02/2026"), Candidate = new { id = "" }, JoiningDate = "02/03/2026", OfferedSalary = 480000.0 }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PayAppointment", body: new { CommonInfo = Voucher(id, 3086, "16/02/2026"), Candidate = new { id = System.Guid.NewGuid().ToString() }, JoiningDate = "02/03/2026", OfferedSalary = 480000.0 }));
 
             Assert.StartsWith("02/03/2026", (string)Data(m_Host.Call(Service, "Display_PayAppointment", "Vtype=CandidateAppointment&CopyDocumentMode=false&ID=" + id))["JoiningDate"]);
             // The employee master takes an appointment's details over (SetAppointmentInfo).
@@ -599,6 +599,7 @@ namespace SyreZa.Tests
         }
 
         private const string PerqEmpID = "5a7e0000-0000-4000-8000-000000000a07";
+        private const string PayrollBranchID = "5a7e0000-0000-4000-8000-000000000f01";
 
         [Fact]
         public void A_joining_checklist_item_marked_received_is_listed_with_its_status()
@@ -902,6 +903,90 @@ namespace SyreZa.Tests
             JToken evaluation = Data(m_Host.Call(Service, "Display_PayEmployeeEvaluation", "Vtype=EmployeeEvaluation&CopyDocumentMode=false&ID=" + id));
 
             Assert.Equal(4.5, (double)Assert.Single((JArray)evaluation["lstDetail"])["Score"]);
+        }
+
+        [Fact]
+        public void An_employee_is_found_by_his_aadhar_number_from_another_record_only()
+        {
+            string id = System.Guid.NewGuid().ToString(), aadhar = "9" + id.Substring(0, 8);
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, IdentificationInfo = new { CivilIdNo = aadhar }, EmpImage = "" }));
+
+            JToken other = Assert.Single((JArray)Data(m_Host.Call(Service, "GetEmployeeInfoByAadharCard", "aadhar_card=" + aadhar + "&voucher_id=" + System.Guid.NewGuid())));
+            JObject own = m_Host.Call(Service, "GetEmployeeInfoByAadharCard", "aadhar_card=" + aadhar + "&voucher_id=" + id);
+
+            Assert.Equal(id, (string)other["id"]);
+            Ok(own);
+            Assert.True(string.IsNullOrEmpty((string)own["JsonDataTable"]));
+            Assert.StartsWith("01/04/2026", (string)Data(m_Host.Call(Service, "GetEmployeeInfo", "employee_id=" + id + "&vdate=01/05/2026"))["JoiningInfo"]["JoiningDate"]);
+        }
+
+        [Fact]
+        public void An_employee_is_offered_his_applicable_leaves_and_his_leave_days_in_a_period_are_counted()
+        {
+            JArray offered = (JArray)Data(m_Host.Call(Service, "GetLeaveApplicableForEmployee", "emp_id=" + EmpID));
+            JArray master = (JArray)Data(m_Host.Call(Service, "GetLeaveInEmployeeMaster"));
+            JObject days = m_Host.Call(Service, "GetLeaveInPeriod", "employeeID=" + PerqEmpID + "&leaveID=" + LeaveID + "&voucherid=" + System.Guid.NewGuid(), new { from_period = "01/09/2026", to_period = "30/09/2026" });
+
+            Assert.Contains(offered, l => (string)l["id"] == LeaveID);
+            Assert.Contains(master, l => (string)l["empid"] == EmpID && (string)l["leaveid"] == LeaveID);
+            Assert.Equal(2.0, (double)Data(days));
+        }
+
+        [Fact]
+        public void The_tax_slabs_of_a_year_and_the_welfare_fund_of_a_branchs_state_are_read()
+        {
+            Ok(m_Host.Call(Service, "SaveUpdate_ProfessionalTaxSlabMaster", "StateISID=29&Year=2027", new[] { new { ID = System.Guid.NewGuid().ToString(), FromAmount = 0.0, ToAmount = 999999.0, TaxRate = 150.0 } }));
+            Ok(m_Host.Call(Service, "SaveUpdate_LWFSlabMaster", "Year=2027", new[] { new { StateISID = 29, LWFEmployee = 20.0, LWFEmployer = 40.0 } }));
+
+            JArray slabs = (JArray)Data(m_Host.Call(Service, "GetProfessionalTaxSlab", "year=2027"));
+            JToken lwf = Data(m_Host.Call(Service, "GetLWFDetail", "BranchID=" + PayrollBranchID + "&Year=2027"));
+
+            Assert.Equal(150.0, (double)Assert.Single(slabs)["taxrate"]);
+            Assert.Equal(40.0, (double)lwf["LWFEmployer"]);
+        }
+
+        [Fact]
+        public void Evaluation_criteria_are_listed_each_followed_by_its_components()
+        {
+            const string criterion = "5a7e0000-0000-4000-8000-000000000f03", component = "5a7e0000-0000-4000-8000-000000000f04";
+            JArray criteria = (JArray)Data(m_Host.Call(Service, "GetPayCommonMasterList", "MasterType=Evaluation_Criteria"));
+
+            var listed = ((JArray)Data(m_Host.Call(Service, "GetEvaluationCriteria"))).Select(c => (string)c["id"]).ToList();
+
+            Assert.Contains(criteria, c => (string)c["id"] == criterion);
+            Assert.Equal(listed.IndexOf(criterion) + 1, listed.IndexOf(component));
+        }
+
+        [Fact]
+        public void An_applicant_awaits_evaluation_until_selected_and_then_awaits_his_appointment()
+        {
+            string vacancy = System.Guid.NewGuid().ToString(), candidate = System.Guid.NewGuid().ToString(), evaluation = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitmentApplicant", body: new { CommonInfo = Voucher(candidate, 3089, "10/03/2026"), Vacancy = new { id = vacancy }, Name = "Leela Das" }));
+            string pending = "ReviewLevel=1&VacancyID=" + vacancy + "&VoucherID=";
+            Assert.Equal(candidate, (string)Assert.Single((JArray)Data(m_Host.Call(Service, "GetPayPendingRecruitApplicant", pending + System.Guid.NewGuid())))["id"]);
+
+            Ok(m_Host.Call(Service, "SaveUpdate_PayRecruitEvaluation", body: new { CommonInfo = Voucher(evaluation, 3087, "12/03/2026"), Vacancy = new { id = vacancy }, Candidate = new { id = candidate }, Reviewby = new { id = "" }, ReviewLevel = 1, Result = 1, OfferedSalary = 510000.0 }));
+
+            Assert.NotEqual(NoError, (int)m_Host.Call(Service, "GetPayPendingRecruitApplicant", pending + System.Guid.NewGuid())["ReturnCode"]);
+            Assert.Single((JArray)Data(m_Host.Call(Service, "GetPayPendingRecruitApplicant", pending + evaluation)));
+            JToken selected = Assert.Single((JArray)Data(m_Host.Call(Service, "GetPayPendingRecruitApplicantAtAppointment", "VoucherID=" + System.Guid.NewGuid())), c => (string)c["id"] == candidate);
+            Assert.Equal(510000.0, (double)selected["offeredsalary"]);
+        }
+
+        [Fact]
+        public void A_perquisite_claimed_in_a_month_leaves_the_rest_of_its_limit()
+        {
+            string employee = System.Guid.NewGuid().ToString();
+            var limits = Enumerable.Range(1, 20).Select(i => new { Amount = i == 1 ? 5000.0 : 0.0 }).ToArray();
+            Ok(m_Host.Call(Service, "Save_PerquisiteLimitMaster", "Date=01/10/2026", new[] { new { EmpInfo = new { ID = employee }, lstPerquisite = limits } }));
+            var claim = new[] { new { ID = System.Guid.NewGuid().ToString(), PerqIndex = 1, Limit = 5000.0, Claim = 1200.0, Amount = 1200.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PerquisiteClaim", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1728, "15/10/2026"), Employee = new { id = employee }, Month = 10, Year = 2026, lstDetail = claim }));
+
+            JArray slots = (JArray)Data(m_Host.Call(Service, "GetPerquisiteLimit", "EmpID=" + employee + "&VDate=20/10/2026&Month=10&Year=2026&VID=" + System.Guid.NewGuid()));
+
+            JToken first = slots.First(s => (int)s["PerqIndex"] == 1);
+            Assert.Equal(5000.0, (double)first["Limit"]);
+            Assert.Equal(3800.0, (double)first["Amount"]);
         }
 
         [Fact]

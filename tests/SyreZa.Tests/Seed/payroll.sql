@@ -73,6 +73,12 @@ INSERT INTO PayMstEmployee (ID, Code, Name, Inactive, PayMode, JoiningDate, Sala
 VALUES ('5a7e0000-0000-4000-8000-000000000a07', 'E003', 'Meera Iyer', 0, 0, '01/01/2026', 1, 2041, 1);
 INSERT INTO PayMstEmployeePosting (ID, EmpID, EffectiveFrom, DivisionID, WeeklyOff, SweeklyOff)
 VALUES ('5a7e0000-0000-4000-8000-000000000a08', '5a7e0000-0000-4000-8000-000000000a07', '01/01/2026', '5a7e0000-0000-4000-8000-000000000002', 0, 0);
+-- A branch in the state of ISID 29, whose welfare fund the tests read.
+INSERT INTO MstState (ID, Name, ISID) VALUES ('5a7e0000-0000-4000-8000-000000000f02', 'Karnataka', 29);
+INSERT INTO MstBranchWarehouse (ID, Name, StateID) VALUES ('5a7e0000-0000-4000-8000-000000000f01', 'Payroll branch', '5a7e0000-0000-4000-8000-000000000f02');
+-- An evaluation criterion (1514) with one component (1515) under it.
+INSERT INTO PayMstCommon (ID, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-000000000f03', 'Punctuality', 1514);
+INSERT INTO PayMstCommon (ID, Name, MasterType, ParentID) VALUES ('5a7e0000-0000-4000-8000-000000000f04', 'Arrives on time', 1515, '5a7e0000-0000-4000-8000-000000000f03');
 -- A document of the joining checklist (the payroll common master of kind 1519).
 INSERT INTO PayMstCommon (ID, Name, MasterType)
 VALUES ('5a7e0000-0000-4000-8000-000000000d06', 'Address proof', 1519);
