@@ -990,6 +990,49 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_employees_escrow_postings_of_a_period_and_his_finance_debits_are_read()
+        {
+            JToken escrow = Assert.Single((JArray)Data(m_Host.Call(Service, "GetMonthlyDeductionProcessDetail", "EmpID=" + EmpID + "&FromDate=01/05/2026&ToDate=31/05/2026")));
+            JToken debits = Data(m_Host.Call(Service, "GetFinanceDebitsAmount", "EmployeeID=" + EmpID + "&VDate=31/05/2026"));
+
+            Assert.Equal(700.0, (double)escrow["amount"]);
+            Assert.Equal(900.0, (double)debits);
+        }
+
+        [Fact]
+        public void An_expense_claim_edited_without_a_line_keeps_the_other_and_a_default_narration()
+        {
+            string id = System.Guid.NewGuid().ToString(), taxi = System.Guid.NewGuid().ToString(), meals = System.Guid.NewGuid().ToString();
+            var both = new[] { new { ID = taxi, Amount = 450.0, Remark = "Taxi" }, new { ID = meals, Amount = 300.0, Remark = "Meals" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "07/02/2026"), ConversionRate = 1.0, lstDetail = both }));
+            var edited = JObject.FromObject(new { CommonInfo = Voucher(id, 1345, "07/02/2026"), ConversionRate = 1.0, lstDetail = new[] { both[1] } });
+            edited["CommonInfo"]["NewMode"] = false;
+            edited["CommonInfo"]["DetailDeleteIDs"] = taxi;
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: edited));
+
+            JToken claim = Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(meals, (string)Assert.Single((JArray)claim["lstDetail"])["ID"]);
+            Assert.False(string.IsNullOrWhiteSpace((string)claim["CommonInfo"]["Narration"]));
+        }
+
+        [Fact]
+        public void Lookups_given_a_bad_employee_year_or_month_or_a_state_without_a_rate_are_refused()
+        {
+            JObject leaves = m_Host.Call(Service, "GetLeaveApplicableForEmployee", "emp_id=E001");
+            JObject slabs = m_Host.Call(Service, "GetProfessionalTaxSlab", "year=1999");
+            JObject debits = m_Host.Call(Service, "GetFinanceDebitsAmount", "EmployeeID=&VDate=31/05/2026");
+            JObject limit = m_Host.Call(Service, "GetPerquisiteLimit", "EmpID=" + PerqEmpID + "&VDate=20/10/2026&Month=13&Year=2026&VID=");
+            JObject lwf = m_Host.Call(Service, "GetLWFDetail", "BranchID=" + PayrollBranchID + "&Year=2031");
+
+            Assert.Equal("Invalid Input: emp_id", (string)leaves["Message"]);
+            Assert.Equal("InvalidInput: year", (string)slabs["Message"]);
+            Assert.Equal("InvalidInput", (string)debits["Message"]);
+            Assert.NotEqual(NoError, (int)limit["ReturnCode"]);
+            Assert.Equal("Data Not Exist", (string)lwf["Message"]);
+        }
+
+        [Fact]
         public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
         {
             string gl = System.Guid.NewGuid().ToString();

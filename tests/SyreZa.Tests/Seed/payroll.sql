@@ -79,6 +79,13 @@ INSERT INTO MstBranchWarehouse (ID, Name, StateID) VALUES ('5a7e0000-0000-4000-8
 -- An evaluation criterion (1514) with one component (1515) under it.
 INSERT INTO PayMstCommon (ID, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-000000000f03', 'Punctuality', 1514);
 INSERT INTO PayMstCommon (ID, Name, MasterType, ParentID) VALUES ('5a7e0000-0000-4000-8000-000000000f04', 'Arrives on time', 1515, '5a7e0000-0000-4000-8000-000000000f03');
+-- The escrow-deposit (39) and general knock-off (40) posting ledgers, and the first employee's May 2026 debits on them.
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID) VALUES ('5a7e0000-0000-4000-8000-000000000f05', 39, 'Escrow Deposit', '5a7e0000-0000-4000-8000-000000000f07');
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID) VALUES ('5a7e0000-0000-4000-8000-000000000f06', 40, 'General Knock-off', '5a7e0000-0000-4000-8000-000000000f08');
+INSERT INTO EtTransactionMaster (ID, VID, VType, VDate, GLID, Amount, DebitCredit, EmpID, CombinedVNo, Narration)
+VALUES ('5a7e0000-0000-4000-8000-000000000f09', '5a7e0000-0000-4000-8000-000000000f0a', 1315, '10/05/2026', '5a7e0000-0000-4000-8000-000000000f07', 700, 0, '5a7e0000-0000-4000-8000-000000000a03', 'JV-0001', 'Escrow');
+INSERT INTO EtTransactionMaster (ID, VID, VType, VDate, GLID, Amount, DebitCredit, EmpID, CombinedVNo, Narration)
+VALUES ('5a7e0000-0000-4000-8000-000000000f0b', '5a7e0000-0000-4000-8000-000000000f0a', 1315, '10/05/2026', '5a7e0000-0000-4000-8000-000000000f08', 900, 0, '5a7e0000-0000-4000-8000-000000000a03', 'JV-0001', 'Advance');
 -- A document of the joining checklist (the payroll common master of kind 1519).
 INSERT INTO PayMstCommon (ID, Name, MasterType)
 VALUES ('5a7e0000-0000-4000-8000-000000000d06', 'Address proof', 1519);
