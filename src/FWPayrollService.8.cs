@@ -374,7 +374,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.UniqueID, null),
                         new QueryParamML(ParamTypeML.String, StartDate.Month.ToString("D2") + "/" + StartDate.Year),
                         new QueryParamML(ParamTypeML.Date, StartDate.Date),
-                        new QueryParamML(ParamTypeML.Integer, LANRERIAMenuMaster.JournalVoucher.GetHashCode()),
+                        new QueryParamML(ParamTypeML.Integer, LANRERIAMenuMaster.PayrollTDSProcess.GetHashCode()),
                         new QueryParamML(ParamTypeML.UniqueID, objSalGl.Ledger.id),
                         new QueryParamML(ParamTypeML.UniqueID, objSalGl.Party_SubLedger.id),
                         new QueryParamML(ParamTypeML.UniqueID, null),
@@ -389,6 +389,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Number, 0), // AmountFund5
                         new QueryParamML(ParamTypeML.Number, 0), // AmountDimension1
                         new QueryParamML(ParamTypeML.Number, 0), // AmountDimension2
+                        new QueryParamML(ParamTypeML.Number, 0), // SurchargeAmount
                         new QueryParamML(ParamTypeML.UniqueID, objTdsGl.Ledger.id),
                         new QueryParamML(ParamTypeML.UniqueID, objTdsGl.Party_SubLedger.id),
                         new QueryParamML(ParamTypeML.UniqueID, LANRERIAConvert.ToGuid(ObjDetail.EmpInfo.Branch.id)),
@@ -407,7 +408,15 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Number, 0), // Amount Fund1 Applied
                         new QueryParamML(ParamTypeML.UniqueID, null), // Dimension1_2
                         new QueryParamML(ParamTypeML.UniqueID, null), // Dimension2_2
-                        new QueryParamML(ParamTypeML.Number, 0) // Amount Fund 2 Applied
+                        new QueryParamML(ParamTypeML.Number, 0), // Amount Fund 2 Applied
+                        new QueryParamML(ParamTypeML.Number, 0), // PFRate
+                        new QueryParamML(ParamTypeML.Number, 0), // PFAmount
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CDGLID
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CDSLID
+                        new QueryParamML(ParamTypeML.Number, 0), // CDAmount
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CurFluctGLID
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CurFluctSLID
+                        new QueryParamML(ParamTypeML.Number, 0) // CurFluctAmount
                         ));
                         #endregion
                         #region Step 2
@@ -417,7 +426,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.UniqueID, null),
                         new QueryParamML(ParamTypeML.String, StartDate.Month.ToString("D2") + "/" + StartDate.Year),
                         new QueryParamML(ParamTypeML.Date, StartDate.Date),
-                        new QueryParamML(ParamTypeML.Integer, LANRERIAMenuMaster.JournalVoucher.GetHashCode()),
+                        new QueryParamML(ParamTypeML.Integer, LANRERIAMenuMaster.PayrollTDSProcess.GetHashCode()),
                         new QueryParamML(ParamTypeML.UniqueID, objTdsGl.Ledger.id),
                         new QueryParamML(ParamTypeML.UniqueID, objTdsGl.Party_SubLedger.id),
                         new QueryParamML(ParamTypeML.UniqueID, LANRERIAConvert.ToGuid(ObjDetail.EmpInfo.Branch.id)),
@@ -432,6 +441,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Number, 0), // AmountFund5
                         new QueryParamML(ParamTypeML.Number, 0), // AmountDimension1
                         new QueryParamML(ParamTypeML.Number, 0), // AmountDimension2
+                        new QueryParamML(ParamTypeML.Number, 0), // SurchargeAmount
                         new QueryParamML(ParamTypeML.UniqueID, objSalGl.Ledger.id),
                         new QueryParamML(ParamTypeML.UniqueID, objSalGl.Party_SubLedger.id),
                         new QueryParamML(ParamTypeML.UniqueID, null),
@@ -450,7 +460,15 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Number, 0), // Amount Fund1 Applied
                         new QueryParamML(ParamTypeML.UniqueID, null), // Dimension1_2
                         new QueryParamML(ParamTypeML.UniqueID, null), // Dimension2_2
-                        new QueryParamML(ParamTypeML.Number, 0) // Amount Fund 2 Applied
+                        new QueryParamML(ParamTypeML.Number, 0), // Amount Fund 2 Applied
+                        new QueryParamML(ParamTypeML.Number, 0), // PFRate
+                        new QueryParamML(ParamTypeML.Number, 0), // PFAmount
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CDGLID
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CDSLID
+                        new QueryParamML(ParamTypeML.Number, 0), // CDAmount
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CurFluctGLID
+                        new QueryParamML(ParamTypeML.UniqueID, null), // CurFluctSLID
+                        new QueryParamML(ParamTypeML.Number, 0) // CurFluctAmount
                         ));
                         #endregion
                         #endregion

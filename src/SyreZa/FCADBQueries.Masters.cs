@@ -650,10 +650,11 @@ namespace SyreZa
                 "Values ('{0}', '{1}', '{2}', N'{3}', '{4}', {5}, '{6}', '{7}', '{8}', '{9}', '{10}', N'{11}', '{12}', {13}, {14}, " +
                 "'{15}', {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, N'{28}', '{29}')"));
 
-            // SaveEtTDSDetail: the deductions of a line (parameters in SaveEtTDSDetail's order; amounts in base currency).
+            // SaveEtTDSDetail: the deductions of a line (parameters in SaveEtTDSDetail's order; amounts in base currency); {10} is
+            // the employee whose salary tax the payroll TDS process writes (EmpIDDeductee, as its display reads it; null for a document).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtTDSInfo, new LANRERIAQuery(
                 "Insert Into EtTDSDeduction (" +
-                "ID, VID, DetailID, DocNo, DocDate, VType, GLID, SLID, PartyID, SubPartyID, ChallanID, SectionID, " +
+                "ID, VID, DetailID, DocNo, DocDate, VType, GLID, SLID, PartyID, SubPartyID, EmpIDDeductee, SectionID, " +
                 "GrossAmount, TDSRate, TDSAmount, EDURate, EDUAmount, CessRate, CessAmount, SurchargeRate, SurchargeAmount, TDSGLID, TDSSLID, BranchID, " +
                 "DivisionID, Advance, NetAmount, WCTGLID, WCTSLID, WCTGrossAmount, WCTRate, WCTAmount, ESIGLID, ESISLID, ESIGrossAmount, ESIRate, " +
                 "ESIAmount, PFGLID, PFSLID, PFGrossAmount, PFRate, PFAmount, CDGLID, CDSLID, CDAmount, CurFluctGLID, CurFluctSLID, CurFluctAmount) " +

@@ -222,9 +222,9 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtEmpTDS, new LANRERIAQuery(
                 "Delete From PayEtEmpTDS Where EmpID = {0} And TDSDate >= {1}"));
             // The TDS rows the TDS process wrote for the employee's month (DocDate = the month's first day; the employee
-            // is the process's eleventh SaveEtTDSInfo parameter, ChallanID in that query's column list).
+            // is the process's eleventh SaveEtTDSInfo parameter, EmpIDDeductee).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTDSInPayEmployeeTDSProcess, new LANRERIAQuery(
-                "Delete From EtTDSDeduction Where ChallanID = {0} And DocDate = {1}"));
+                "Delete From EtTDSDeduction Where EmpIDDeductee = {0} And DocDate = {1}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveDetail, new LANRERIAQuery(
                 "Delete From PayEtLeaveDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0}))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeletePayEtLeaveSecondary, new LANRERIAQuery(

@@ -928,5 +928,18 @@ namespace SyreZa.Tests
             Assert.Equal(118.0, (double)bill["billamount"]);
             Assert.Equal(118.0, (double)bill["curamount"]);
         }
+
+        [Fact]
+        public void A_resaved_tds_process_shows_the_last_deduction_from_its_journal_rows()
+        {
+            var detail = new[] { new { EmpInfo = new { ID = EmpID, Branch = new { id = "" } }, Deduct = 700.0 } };
+            Ok(m_Host.Call(Service, "Save_TDSProcess", "Month=1&Year=2027", detail));
+            detail[0] = new { EmpInfo = detail[0].EmpInfo, Deduct = 900.0 };
+            Ok(m_Host.Call(Service, "Save_TDSProcess", "Month=1&Year=2027", detail));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_TDSProcess", "Month=1&Year=2027&IsProcess=false", AllEmployees));
+
+            Assert.Equal(900.0, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID)["Deduct"]);
+        }
     }
 }

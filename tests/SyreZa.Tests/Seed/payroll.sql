@@ -103,3 +103,8 @@ INSERT INTO ConRecruitmentPanel (ID, UserID, RecuritmentLevel, DataFilter)
 VALUES ('5a7e0000-0000-4000-8000-000000000d11', '5a7e0000-0000-4000-8000-000000000003', 1, 2);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000000c19', 1979, 'Employee Evaluation', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- The TDS process's posting ledgers (PF-year salary ledger 41, TDS payable 42): its journal part runs when they are mapped.
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
+VALUES ('5a7e0000-0000-4000-8000-000000000e01', 41, 'PF Year', '5a7e0000-0000-4000-8000-000000000e02');
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
+VALUES ('5a7e0000-0000-4000-8000-000000000e03', 42, 'TDS', '5a7e0000-0000-4000-8000-000000000e04');
