@@ -38,6 +38,120 @@ GO
 
 USE LANRERIAData;
 
+-- Mobile-phone production, the documents the serial checks read: job cards of a production order line (operations
+-- in sequence), assembling, IMEI/serial burning, packaging serials, finishing and packaging, cartons and bins
+-- (MobPrdEtMobileProduction: one header for carton, bin, QC and transfer documents), transfer to finish and the
+-- mobile data checks. TRCFail is a LANRERIAMobTRCStatus.
+CREATE TABLE MobPrdEtProductionJobCard (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    POItemID uniqueidentifier NULL,
+    PCBItemID uniqueidentifier NULL,
+    IsChecksum int NULL,
+    IsCheckSoftVer int NULL,
+    SoftwareVersion nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtProductionJobCardDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    OperationID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    Sequence int NULL
+);
+
+CREATE TABLE MobPrdEtAssembling (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    ChildPartSerialNo nvarchar(100) NULL,
+    Sequence int NULL,
+    ProcessComplete int NULL,
+    TRCFail int NULL
+);
+
+CREATE TABLE MobPrdEtFinishingAndPackaging (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    ChildPartSerialNo nvarchar(100) NULL,
+    Sequence int NULL,
+    ProcessComplete int NULL,
+    TRCFail int NULL
+);
+
+CREATE TABLE MobPrdEtIMEAndSerialBurningDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    InputIMEI1 nvarchar(100) NULL,
+    InputIMEI2 nvarchar(100) NULL,
+    InputCSN nvarchar(100) NULL,
+    InputSerialNo nvarchar(100) NULL,
+    TRCFail int NULL
+);
+
+CREATE TABLE MobPrdEtPackagingSerialNo (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtMobileProduction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    CartonNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtMasterCartonCreationDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtBinCreationDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtTransferToFinishDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    CartonNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtMobileDataCheck (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    IMEINo nvarchar(100) NULL,
+    SoftwareVersion nvarchar(100) NULL
+);
+
+
 -- Orders (sales, purchase, work and project orders, proforma invoices: VType tells them apart) and their item lines,
 -- with the columns the order lookups and pending lists read.
 CREATE TABLE EtOrderFile (
@@ -411,7 +525,9 @@ CREATE TABLE MobPrdEtTesting (
     ItemID uniqueidentifier NULL,
     ItemSerialNo nvarchar(100) NULL,
     ProcessComplete int NULL,
-    TRCFail int NULL
+    TRCFail int NULL,
+    Sequence int NULL,
+    Result int NULL
 );
 
 -- Sales targets of a target template, one row per level combination and period.

@@ -19,8 +19,11 @@ namespace LANRERIAIntUtility
     /// <summary>Which bill component a promotion's incentive reduces.</summary>
     public enum LANRERIAPromotionReduceBillComponent { Discount1 = 0, Discount2 = 1 }
 
-    /// <summary>Test (TRC) result of a mobile-phone unit in production.</summary>
-    public enum LANRERIAMobTRCStatus { NONE = 0, TRCPass = 1, TRCFail = 2, FAIL = 3 }
+    /// <summary>
+    /// Test (TRC) state of a mobile-phone unit in production: no failure (a pass) or failed and waiting for a TRC action.
+    /// The checks name each state two ways (NONE/TRCPass, FAIL/TRCFail) for the one stored value.
+    /// </summary>
+    public enum LANRERIAMobTRCStatus { NONE = 0, TRCPass = NONE, FAIL = 1, TRCFail = FAIL }
 
     /// <summary>Kind of unique number an item unit carries.</summary>
     public enum LANRERIAUniqueNumberType { SerialNo = 0 }

@@ -761,6 +761,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_assembled_unit_passes_testing_and_burning_checks_and_a_burned_one_the_packing_check()
+        {
+            // Seeded (Seed/data.sql): PT-0002 assembled, PT-0003 also tested and burned, on line ...dba1.
+            string line = "5a7e0000-0000-4000-8000-00000000dba1";
+            var testing = Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-0002&ProductionLine=" + line + "&TestingStageID=5a7e0000-0000-4000-8000-0000000d2a0a");
+            Assert.True(OK == (int)testing["ReturnCode"], (string)testing["Message"]);
+            Assert.Equal("PCB-0002", (string)JObject.Parse((string)testing["JsonDataTable"])["PCBNo"]);
+            var burning = Data("MobileProductionSerialNoValidationOnSerialBurning", "SerialNo=PT-0002&ProductionLineID=" + line);
+            Assert.True(OK == (int)burning["ReturnCode"], (string)burning["Message"]);
+            Assert.Equal("PX1", (string)JObject.Parse((string)burning["JsonDataTable"])["ItemCode"]);
+            var packing = Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=PT-0003&ProductionLine=" + line + "&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=");
+            Assert.True(OK == (int)packing["ReturnCode"], (string)packing["Message"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000d2a04", (string)JObject.Parse((string)packing["JsonDataTable"])["ExecutionOrderID"]);
+        }
+
+        [Fact]
         public void An_execution_orders_serial_numbers_continue_the_months_series_with_extra_labels()
         {
             // Seeded (Seed/data.sql): serial 41 of May 2026 already given; line code L1.
@@ -795,6 +811,8 @@ namespace SyreZa.Tests
             var tender = Data("GetTenderDetailForTheDay", "VType=847&CounterID=" + Guid.NewGuid() + "&StoreID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
             Assert.NotEqual(OK, (int)tender["ReturnCode"]);
             Assert.Equal("Invalid Seria No.", (string)Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-9999&ProductionLine=&TestingStageID=")["Message"]);
+            Assert.Equal("Process already complete for this PT No", (string)Data("MobileProductionSerialNoValidationOnSerialBurning", "SerialNo=PT-0003&ProductionLineID=")["Message"]);
+            Assert.Equal("Finish Serial No. Not found", ((string)Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=PT-0002&ProductionLine=&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=")["Message"]).Trim());
         }
 
         [Fact]

@@ -5,6 +5,25 @@ VALUES ('5a7e0000-0000-4000-8000-0000000000d1', 850, '01/04/2026', 500, 0, 0, '0
 INSERT INTO POSEtGVPrepaidCardSNo (ID, VID, Type, SNO, Redeemed, Balance)
 VALUES ('5a7e0000-0000-4000-8000-0000000000d2', '5a7e0000-0000-4000-8000-0000000000d1', 850, 'GV-0001', 0, 120);
 
+-- Mobile production (data2): phone X1 (...d2a02) of production order line ...d2a03, execution order ...d2a04 on line
+-- ...dba1 with units PT-0002 (assembled) and PT-0003 (assembled, tested, burned with IMEI 356000000000031, packaging
+-- serial); its job card ...d2a07 (PCB ...d2a08): assembling, testing stage ...d2a0a and packaging, one step each.
+INSERT INTO MstItem (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-0000000d2a02', 'Phone X1', 'PX1');
+INSERT INTO EtProductionOrderDetail (ID, OrderID, ItemID) VALUES ('5a7e0000-0000-4000-8000-0000000d2a03', '5a7e0000-0000-4000-8000-0000000d2a01', '5a7e0000-0000-4000-8000-0000000d2a02');
+INSERT INTO MobPrdEtExecutionOrder (ID, POItemID, ProductionLineID, TargetQty) VALUES ('5a7e0000-0000-4000-8000-0000000d2a04', '5a7e0000-0000-4000-8000-0000000d2a03', '5a7e0000-0000-4000-8000-00000000dba1', 10);
+INSERT INTO MobPrdEtExecutionOrderSerialNoDetail (ID, VID, CombinedSerialNo) VALUES ('5a7e0000-0000-4000-8000-0000000d2a05', '5a7e0000-0000-4000-8000-0000000d2a04', 'PT-0002'), ('5a7e0000-0000-4000-8000-0000000d2a06', '5a7e0000-0000-4000-8000-0000000d2a04', 'PT-0003');
+INSERT INTO MobPrdEtProductionJobCard (ID, POItemID, PCBItemID) VALUES ('5a7e0000-0000-4000-8000-0000000d2a07', '5a7e0000-0000-4000-8000-0000000d2a03', '5a7e0000-0000-4000-8000-0000000d2a08');
+INSERT INTO MobPrdEtProductionJobCardDetail (ID, VID, OperationID, ItemID, Sequence) VALUES
+    ('5a7e0000-0000-4000-8000-0000000d2a09', '5a7e0000-0000-4000-8000-0000000d2a07', 'd751af11-7feb-5461-8840-0703fc98f8c3', '5a7e0000-0000-4000-8000-0000000d2a08', 1),
+    ('5a7e0000-0000-4000-8000-0000000d2a0b', '5a7e0000-0000-4000-8000-0000000d2a07', '2f8bd9d7-68a3-5883-bef6-cb9805e3e6d6', '5a7e0000-0000-4000-8000-0000000d2a0a', 1),
+    ('5a7e0000-0000-4000-8000-0000000d2a0c', '5a7e0000-0000-4000-8000-0000000d2a07', '0b4aed2c-0291-515b-ad49-8d25949e31bd', '5a7e0000-0000-4000-8000-0000000d2a08', 1);
+INSERT INTO MobPrdEtAssembling (ID, VType, ExecutionOrderID, ItemSerialNo, ItemID, ChildPartSerialNo, ProcessComplete, TRCFail) VALUES
+    ('5a7e0000-0000-4000-8000-0000000d2a0d', 838, '5a7e0000-0000-4000-8000-0000000d2a04', 'PT-0002', '5a7e0000-0000-4000-8000-0000000d2a08', 'PCB-0002', 1, 0),
+    ('5a7e0000-0000-4000-8000-0000000d2a0e', 838, '5a7e0000-0000-4000-8000-0000000d2a04', 'PT-0003', '5a7e0000-0000-4000-8000-0000000d2a08', 'PCB-0003', 1, 0);
+INSERT INTO MobPrdEtTesting (ID, VType, ExecutionOrderID, ItemID, ItemSerialNo, ProcessComplete, TRCFail, Sequence, Result) VALUES ('5a7e0000-0000-4000-8000-0000000d2a0f', 842, '5a7e0000-0000-4000-8000-0000000d2a04', '5a7e0000-0000-4000-8000-0000000d2a0a', 'PT-0003', 1, 0, 1, 1);
+INSERT INTO MobPrdEtIMEAndSerialBurningDetail (ID, VID, ItemSerialNo, InputIMEI1, TRCFail) VALUES ('5a7e0000-0000-4000-8000-0000000d2a10', '5a7e0000-0000-4000-8000-0000000d2a11', 'PT-0003', '356000000000031', 0);
+INSERT INTO MobPrdEtPackagingSerialNo (ID, ExecutionOrderID, SerialNo) VALUES ('5a7e0000-0000-4000-8000-0000000d2a12', '5a7e0000-0000-4000-8000-0000000d2a04', 'PT-0003');
+
 -- Automatic numbering of received post-dated cheques (456) and material requisitions (506): no prefix or suffix,
 -- from 1, four digits, never restarted.
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
