@@ -73,6 +73,19 @@ INSERT INTO PayMstEmployee (ID, Code, Name, Inactive, PayMode, JoiningDate, Sala
 VALUES ('5a7e0000-0000-4000-8000-000000000a07', 'E003', 'Meera Iyer', 0, 0, '01/01/2026', 1, 2041, 1);
 INSERT INTO PayMstEmployeePosting (ID, EmpID, EffectiveFrom, DivisionID, WeeklyOff, SweeklyOff)
 VALUES ('5a7e0000-0000-4000-8000-000000000a08', '5a7e0000-0000-4000-8000-000000000a07', '01/01/2026', '5a7e0000-0000-4000-8000-000000000002', 0, 0);
+-- A branch in the state of ISID 29, whose welfare fund the tests read.
+INSERT INTO MstState (ID, Name, ISID) VALUES ('5a7e0000-0000-4000-8000-000000000f02', 'Karnataka', 29);
+INSERT INTO MstBranchWarehouse (ID, Name, StateID) VALUES ('5a7e0000-0000-4000-8000-000000000f01', 'Payroll branch', '5a7e0000-0000-4000-8000-000000000f02');
+-- An evaluation criterion (1514) with one component (1515) under it.
+INSERT INTO PayMstCommon (ID, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-000000000f03', 'Punctuality', 1514);
+INSERT INTO PayMstCommon (ID, Name, MasterType, ParentID) VALUES ('5a7e0000-0000-4000-8000-000000000f04', 'Arrives on time', 1515, '5a7e0000-0000-4000-8000-000000000f03');
+-- The escrow-deposit (39) and general knock-off (40) posting ledgers, and the first employee's May 2026 debits on them.
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID) VALUES ('5a7e0000-0000-4000-8000-000000000f05', 39, 'Escrow Deposit', '5a7e0000-0000-4000-8000-000000000f07');
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID) VALUES ('5a7e0000-0000-4000-8000-000000000f06', 40, 'General Knock-off', '5a7e0000-0000-4000-8000-000000000f08');
+INSERT INTO EtTransactionMaster (ID, VID, VType, VDate, GLID, Amount, DebitCredit, EmpID, CombinedVNo, Narration)
+VALUES ('5a7e0000-0000-4000-8000-000000000f09', '5a7e0000-0000-4000-8000-000000000f0a', 1315, '10/05/2026', '5a7e0000-0000-4000-8000-000000000f07', 700, 0, '5a7e0000-0000-4000-8000-000000000a03', 'JV-0001', 'Escrow');
+INSERT INTO EtTransactionMaster (ID, VID, VType, VDate, GLID, Amount, DebitCredit, EmpID, CombinedVNo, Narration)
+VALUES ('5a7e0000-0000-4000-8000-000000000f0b', '5a7e0000-0000-4000-8000-000000000f0a', 1315, '10/05/2026', '5a7e0000-0000-4000-8000-000000000f08', 900, 0, '5a7e0000-0000-4000-8000-000000000a03', 'JV-0001', 'Advance');
 -- A document of the joining checklist (the payroll common master of kind 1519).
 INSERT INTO PayMstCommon (ID, Name, MasterType)
 VALUES ('5a7e0000-0000-4000-8000-000000000d06', 'Address proof', 1519);
@@ -103,3 +116,8 @@ INSERT INTO ConRecruitmentPanel (ID, UserID, RecuritmentLevel, DataFilter)
 VALUES ('5a7e0000-0000-4000-8000-000000000d11', '5a7e0000-0000-4000-8000-000000000003', 1, 2);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000000c19', 1979, 'Employee Evaluation', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- The TDS process's posting ledgers (PF-year salary ledger 41, TDS payable 42): its journal part runs when they are mapped.
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
+VALUES ('5a7e0000-0000-4000-8000-000000000e01', 41, 'PF Year', '5a7e0000-0000-4000-8000-000000000e02');
+INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
+VALUES ('5a7e0000-0000-4000-8000-000000000e03', 42, 'TDS', '5a7e0000-0000-4000-8000-000000000e04');
