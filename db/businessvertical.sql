@@ -114,6 +114,7 @@ CREATE TABLE GarEtFabricInspection (
     ReqInch decimal(18, 3) NULL,
     YarnFabAvg decimal(18, 3) NULL,
     Narration nvarchar(max) NULL,
+    Status int NULL,
     ApprovalStatus int NULL
 );
 GO

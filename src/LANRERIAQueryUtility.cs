@@ -496,6 +496,11 @@ namespace SyreZa
             {
                 return "";
             }
+            // The header (HDR) of a document is its main table.
+            if (RetrievalInfoType == LANRERIAIntUtility.LANRERIARetrievalInfoType.HDR)
+            {
+                RetrievalInfoType = LANRERIAIntUtility.LANRERIARetrievalInfoType.Table;
+            }
 
             switch (EntryType)
             {
@@ -735,6 +740,7 @@ namespace SyreZa
                     return "EtTelrerexVehicleGateEntry";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.FabricIssue:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FabricInspection:
                     switch (RetrievalInfoType)
                     {
                         case LANRERIAIntUtility.LANRERIARetrievalInfoType.Table:
@@ -790,7 +796,6 @@ namespace SyreZa
                     }
                     break;
 
-                case LANRERIAIntUtility.LANRERIAMenuMaster.FabricInspection:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.FabricStriking:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CuttingIssue:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.StichingIssue:
@@ -1435,7 +1440,6 @@ namespace SyreZa
                     switch (RetrievalInfoType)
                     {
                         case LANRERIAIntUtility.LANRERIARetrievalInfoType.Table:
-                        case LANRERIAIntUtility.LANRERIARetrievalInfoType.HDR:
                             return "EtJournalVoucher";
 
                         case LANRERIAIntUtility.LANRERIARetrievalInfoType.DetailTable:

@@ -354,6 +354,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_cancelled_enquiry_is_displayed_read_only()
+        {
+            string id = SaveEnquiry("Iyer Traders", "9800000004");
+            Assert.Equal(OK, (int)Data("CancelDocument", body: new { VID = id, VType = 1437, Remark = "", ActionDate = "" })["ReturnCode"]);
+            var shown = Data("Display_Enquiry", "Vtype=1437&ID=" + id + "&CopyDocumentMode=false");
+            var status = JObject.Parse((string)shown["JsonDataTable"])["CommonInfo"]["VoucherStatusInfo"];
+            Assert.True((bool)status["isDocumentReadOnly"], (string)shown["Message"]);
+            Assert.Contains("Cancelled", (string)status["ReadOnlyReason"]);
+        }
+
+        [Fact]
         public void An_invoice_is_cancelled_and_a_line_of_it_closed()
         {
             // Seeded (Seed/data.sql): invoice IN/1 (792) ...dd01 with its line ...dd02.
