@@ -385,12 +385,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void A_customers_earlier_alterations_are_pending_but_the_one_being_altered()
+        public void A_customers_invoice_lines_and_earlier_alterations_but_the_one_being_altered_are_pending()
         {
-            // Seeded (Seed/data.sql): alterations ALT/1 and ALT/2 (...dd04) of customer ...dd05.
-            var ret = Data("GetPendingAlterationDetail", "BasedOn=Alteration&PartyID=5a7e0000-0000-4000-8000-00000000dd05&VoucherID=5a7e0000-0000-4000-8000-00000000dd04");
-            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
-            Assert.Equal("ALT/1", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["voucherno"]);
+            // Seeded (Seed/data.sql): invoice IN/1 of customer ...dd05, alterations ALT/1 and ALT/2 (...dd04) of that customer.
+            Func<string, JToken> pending = basedOn => Assert.Single(JArray.Parse((string)Data("GetPendingAlterationDetail", "BasedOn=" + basedOn +
+                "&PartyID=5a7e0000-0000-4000-8000-00000000dd05&VoucherID=5a7e0000-0000-4000-8000-00000000dd04")["JsonDataTable"]));
+            Assert.Equal("IN/1", (string)pending("Invoice")["voucherno"]);
+            Assert.Equal("ALT/1", (string)pending("Alteration")["voucherno"]);
+        }
+
+        [Fact]
+        public void A_master_merged_into_itself_and_a_row_status_of_a_type_without_lines_are_refused()
+        {
+            const string ledger = "5a7e0000-0000-4000-8000-00000000da05";
+            Assert.Equal("Invalid Input: From and To Master cannot be same", (string)Data("MergeMaster", "MasterType=873&OldMasterID=" + ledger + "&OldMasterParentID=&NewMasterID=" + ledger + "&NewMasterParentID=")["Message"]);
+            Assert.Equal("Table Name not define for VType", (string)Data("UpdateGridRowStatus", "VType=AlertAddDayConfig&currentRowStatus=Normal&NewStatus=Closed&ID=" + ledger)["Message"]);
         }
 
         private object EnquiryInfo(string id, string prospect, string mobile)

@@ -166,9 +166,10 @@ INSERT INTO EtMarineInsurance (ID, BranchID, VDate, PolicyNo, Amount) VALUES ('5
 INSERT INTO EtMarineInsurance (ID, BranchID, VDate, PolicyNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000db93', '5a7e0000-0000-4000-8000-00000000db91', '02/05/2026', 'MI-2', 50000);
 INSERT INTO EtBillFile (ID, BranchID, VDate, MarineInsuranceID) VALUES ('5a7e0000-0000-4000-8000-00000000db94', '5a7e0000-0000-4000-8000-00000000db91', '03/05/2026', '5a7e0000-0000-4000-8000-00000000db93');
 
--- Invoice IN/1 (792) ...dd01 with its line ...dd02; alterations ALT/1 ...dd03 and ALT/2 ...dd04 of customer ...dd05's shirt.
-INSERT INTO EtBillFile (ID, VType, VDate, CombinedVNo, Status) VALUES ('5a7e0000-0000-4000-8000-00000000dd01', 792, '12/05/2026', 'IN/1', 4);
-INSERT INTO EtBillFileItems (ID, VID, ItemID, DocQty, RowStatus) VALUES ('5a7e0000-0000-4000-8000-00000000dd02', '5a7e0000-0000-4000-8000-00000000dd01', '5a7e0000-0000-4000-8000-00000000da52', 1, 4);
+-- Invoice IN/1 (792) ...dd01 of customer ...dd05 with its sales (744) line ...dd02; alterations ALT/1 ...dd03 and ALT/2
+-- ...dd04 of that customer's shirt.
+INSERT INTO EtBillFile (ID, VType, VDate, CombinedVNo, PartyID, Status) VALUES ('5a7e0000-0000-4000-8000-00000000dd01', 792, '12/05/2026', 'IN/1', '5a7e0000-0000-4000-8000-00000000dd05', 4);
+INSERT INTO EtBillFileItems (ID, VID, VType, ItemID, DocQty, RowStatus) VALUES ('5a7e0000-0000-4000-8000-00000000dd02', '5a7e0000-0000-4000-8000-00000000dd01', 744, '5a7e0000-0000-4000-8000-00000000da52', 1, 4);
 INSERT INTO POSEtAlteration (ID, CombinedVNo, VDate, PartyID, ItemID) VALUES ('5a7e0000-0000-4000-8000-00000000dd03', 'ALT/1', '02/05/2026', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000da52');
 INSERT INTO POSEtAlteration (ID, CombinedVNo, VDate, PartyID, ItemID) VALUES ('5a7e0000-0000-4000-8000-00000000dd04', 'ALT/2', '09/05/2026', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000da52');
 
