@@ -1113,6 +1113,7 @@ USE LANRERIAData;
 -- analysis attributes, custom fields and GST split. ExtraN columns are values the save writes without a name.
 CREATE TABLE EtDocumentDetailExtin (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DocID uniqueidentifier NULL,
     VID uniqueidentifier NULL,
     ItemUDF1 nvarchar(500) NULL,
     ItemUDF2 nvarchar(500) NULL,

@@ -276,6 +276,7 @@ CREATE TABLE PayEtLoanDetail (
 
 CREATE TABLE PayEtLeaveAdjustment (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Status int NULL,
     BranchID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL,
     Prefix nvarchar(500) NULL,
@@ -380,6 +381,7 @@ CREATE TABLE PayETEmpGP_TT_Tour (
 
 CREATE TABLE PMEtTimeSheet (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Status int NULL,
     BranchID uniqueidentifier NULL,
     DivisionID uniqueidentifier NULL,
     Prefix nvarchar(500) NULL,
@@ -422,6 +424,7 @@ CREATE TABLE PMEtTimeSheetDetail (
 
 CREATE TABLE PayEtEmployeePerquisiteClaim (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Status int NULL,
     DivisionID uniqueidentifier NULL,
     BranchID uniqueidentifier NULL,
     VType int NULL,
@@ -984,6 +987,7 @@ CREATE TABLE PayEtEmployeePerquisite (
 
 CREATE TABLE PayEtEmpTDS (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Date datetime NULL,
     EmpID uniqueidentifier NULL,
     Month int NULL,
     Year int NULL,
@@ -1174,6 +1178,7 @@ CREATE TABLE PayEtUpdateEmpStatus (
 
 CREATE TABLE EtExpenseClaim (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Status int NULL,
     DivisionID uniqueidentifier NULL,
     BranchID uniqueidentifier NULL,
     VType int NULL,
