@@ -941,5 +941,47 @@ namespace SyreZa.Tests
 
             Assert.Equal(900.0, (double)Assert.Single(rows, r => (string)r["EmpInfo"]["ID"] == EmpID)["Deduct"]);
         }
+
+        private const string PendingLoanID = "5a7e0000-0000-4000-8000-000000000e05";
+
+        [Fact]
+        public void A_loan_awaiting_disbursement_is_listed_and_once_approved_moves_to_the_approved_list()
+        {
+            Assert.Equal(24000.0, (double)Assert.Single((JArray)Data(m_Host.Call(Service, "Display_LoanDisbursement", "EffectiveFrom=01/03/2026&Status=1", AllEmployees)), r => (string)r["ID"] == PendingLoanID)["LoanAmount"]);
+            var line = new { ID = PendingLoanID, EmpInfo = new { ID = EmpID }, LoanAmount = 24000.0, ApprovalAmount = 18000.0, ApprovalRemark = "Capped", ForPeriod = 9, LoanStatus = 2, FirstInstallmentDate = "01/04/2026" };
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: new[] { line }));
+
+            JToken approved = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_LoanDisbursement", "EffectiveFrom=01/03/2026&Status=2", AllEmployees)), r => (string)r["ID"] == PendingLoanID);
+
+            Assert.Equal(18000.0, (double)approved["ApprovalAmount"]);
+            Assert.Equal(2000.0, (double)approved["InstallmentAmount"]);
+            Assert.Equal("Capped", (string)approved["ApprovalRemark"]);
+        }
+
+        [Fact]
+        public void Disbursement_lines_rejected_or_without_an_approved_amount_leave_the_loan_as_applied()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "02/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 6000.0, TotalAmount = 6000.0, NoofInstallment = 6, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026", Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), Date = "01/03/2026", Amount = 6000.0, InstallmentNo = 1 } } }));
+            var rejected = new { ID = id, EmpInfo = new { ID = EmpID }, LoanAmount = 6000.0, ApprovalAmount = 3000.0, ForPeriod = 3, LoanStatus = 0, FirstInstallmentDate = "01/03/2026" };
+            var unapproved = new { ID = id, EmpInfo = new { ID = EmpID }, LoanAmount = 6000.0, ApprovalAmount = 0.0, ForPeriod = 3, LoanStatus = 2, FirstInstallmentDate = "01/03/2026" };
+            // Both lines are passed over, so there is nothing to save.
+            Assert.Equal("Query List is empty", (string)m_Host.Call(Service, "Save_LoanDisbursement", body: new[] { rejected, unapproved })["Message"]);
+
+            JToken loan = Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id));
+
+            Assert.Equal(0.0, (double)loan["ApprovedAmount"]);
+            Assert.Equal(6000.0, (double)Assert.Single((JArray)loan["Detail"])["Amount"]);
+        }
+
+        [Fact]
+        public void Loan_requests_without_their_input_or_for_an_unknown_loan_are_refused()
+        {
+            Assert.Equal("InvalidInput: info", (string)m_Host.Call(Service, "SaveUpdate_LoanApplication", body: JValue.CreateNull())["Message"]);
+            Assert.Equal("InvalidInput: Filter", (string)m_Host.Call(Service, "Display_LoanDisbursement", "EffectiveFrom=01/03/2026&Status=1", JValue.CreateNull())["Message"]);
+            Assert.Equal("Data Not Exist", (string)m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + System.Guid.NewGuid())["Message"]);
+            Assert.Equal("InvalidInput", (string)m_Host.Call(Service, "GetPendingLoan", "EmployeeID=E-1")["Message"]);
+        }
+
     }
 }

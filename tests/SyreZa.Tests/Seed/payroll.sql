@@ -108,3 +108,7 @@ INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
 VALUES ('5a7e0000-0000-4000-8000-000000000e01', 41, 'PF Year', '5a7e0000-0000-4000-8000-000000000e02');
 INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID)
 VALUES ('5a7e0000-0000-4000-8000-000000000e03', 42, 'TDS', '5a7e0000-0000-4000-8000-000000000e04');
+-- A loan application awaiting its disbursement (ApprovalStatus 1 = Pending, LoanStatus 1 = Pending), as the disbursement lists them:
+-- no save in the build writes ApprovalStatus Pending (a loan is not a document that authorisation applies to).
+INSERT INTO PayEtLoan (ID, DivisionID, VDate, VType, Status, ApprovalStatus, CombinedVNo, EmpID, Amount, Period, TotalAmount, NoofInst, InstAmount, FirstInstallment, Purpose, LoanStatus)
+VALUES ('5a7e0000-0000-4000-8000-000000000e05', '5a7e0000-0000-4000-8000-000000000002', '05/02/2026', 1941, 0, 1, 'LN-P1', '5a7e0000-0000-4000-8000-000000000a03', 24000, 12, 24000, 12, 2000, '01/04/2026', 'Housing', 1);
