@@ -38,6 +38,120 @@ GO
 
 USE LANRERIAData;
 
+-- Mobile-phone production, the documents the serial checks read: job cards of a production order line (operations
+-- in sequence), assembling, IMEI/serial burning, packaging serials, finishing and packaging, cartons and bins
+-- (MobPrdEtMobileProduction: one header for carton, bin, QC and transfer documents), transfer to finish and the
+-- mobile data checks. TRCFail is a LANRERIAMobTRCStatus.
+CREATE TABLE MobPrdEtProductionJobCard (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    POItemID uniqueidentifier NULL,
+    PCBItemID uniqueidentifier NULL,
+    IsChecksum int NULL,
+    IsCheckSoftVer int NULL,
+    SoftwareVersion nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtProductionJobCardDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    OperationID uniqueidentifier NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    Sequence int NULL
+);
+
+CREATE TABLE MobPrdEtAssembling (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    ChildPartSerialNo nvarchar(100) NULL,
+    Sequence int NULL,
+    ProcessComplete int NULL,
+    TRCFail int NULL
+);
+
+CREATE TABLE MobPrdEtFinishingAndPackaging (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    ProductionLineID uniqueidentifier NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    ItemID uniqueidentifier NULL,
+    SubItemID uniqueidentifier NULL,
+    ChildPartSerialNo nvarchar(100) NULL,
+    Sequence int NULL,
+    ProcessComplete int NULL,
+    TRCFail int NULL
+);
+
+CREATE TABLE MobPrdEtIMEAndSerialBurningDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    ItemSerialNo nvarchar(100) NULL,
+    InputIMEI1 nvarchar(100) NULL,
+    InputIMEI2 nvarchar(100) NULL,
+    InputCSN nvarchar(100) NULL,
+    InputSerialNo nvarchar(100) NULL,
+    TRCFail int NULL
+);
+
+CREATE TABLE MobPrdEtPackagingSerialNo (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtMobileProduction (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DivisionID uniqueidentifier NULL,
+    BranchID uniqueidentifier NULL,
+    VType int NULL,
+    CombinedVNo nvarchar(100) NULL,
+    VDate datetime NULL,
+    ExecutionOrderID uniqueidentifier NULL,
+    CartonNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtMasterCartonCreationDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtBinCreationDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    SerialNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtTransferToFinishDetail (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    VID uniqueidentifier NOT NULL,
+    CartonNo nvarchar(100) NULL
+);
+
+CREATE TABLE MobPrdEtMobileDataCheck (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    IMEINo nvarchar(100) NULL,
+    SoftwareVersion nvarchar(100) NULL
+);
+
+
 -- Orders (sales, purchase, work and project orders, proforma invoices: VType tells them apart) and their item lines,
 -- with the columns the order lookups and pending lists read.
 CREATE TABLE EtOrderFile (
@@ -411,7 +525,9 @@ CREATE TABLE MobPrdEtTesting (
     ItemID uniqueidentifier NULL,
     ItemSerialNo nvarchar(100) NULL,
     ProcessComplete int NULL,
-    TRCFail int NULL
+    TRCFail int NULL,
+    Sequence int NULL,
+    Result int NULL
 );
 
 -- Sales targets of a target template, one row per level combination and period.
@@ -1238,3 +1354,163 @@ CREATE TABLE POSEtAlterationDetail (
     Measurement nvarchar(100) NULL
 );
 GO
+
+-- Split financial year (SplitFinancialYear_DeleteAllTransaction): the tables its deletes name, with the columns they
+-- read (the date each is split by and the keys to their parent rows), as the first commit's SQL names them.
+CREATE TABLE EtVoucherMultiDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE LogLCOpening (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE LoginLog (ID uniqueidentifier NOT NULL PRIMARY KEY, DateTimeIn datetime NULL, UserID uniqueidentifier NULL);
+CREATE TABLE LogMessage (ID uniqueidentifier NOT NULL PRIMARY KEY, Date datetime NULL);
+CREATE TABLE TimeLog (ID uniqueidentifier NOT NULL PRIMARY KEY, EndTime datetime NULL);
+CREATE TABLE EtCustomDutyItems (ID uniqueidentifier NOT NULL PRIMARY KEY, CDRID uniqueidentifier NULL);
+CREATE TABLE EtCustomDuty (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtSalesOrderTransfer (ID uniqueidentifier NOT NULL PRIMARY KEY, FromSalesOrderItemID uniqueidentifier NULL);
+CREATE TABLE EtOrderBOMForMRPItems (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtOrderFileItemsPriority (ID uniqueidentifier NOT NULL PRIMARY KEY, OrderID uniqueidentifier NULL);
+CREATE TABLE EtPackingDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtPackingMultiDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtPackingMultiSubDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtTransporterBillDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtSPJournalDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtCartonUnpackingDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtCartonUnpacking (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtBOMProductionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtBOMProduction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtChequeReceiptDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtChequeReceipt (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtConsignSalesConfirmDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtConsignSalesConfirm (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDailyProductionProcessDataDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtDailyProductionProcessData (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDailySalesReportDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtDailySalesReport (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDocumentTaskDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, TaskID uniqueidentifier NULL);
+CREATE TABLE EtDocumentTask (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtExciseAdjustmentDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtExciseAdjustment (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtExpenseBudgetRequestDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtExpenseBudgetRequest (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtGateEntryDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtGateEntry (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtInternalQualityCheckingDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtInternalQualityChecking (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtLoadingSlipDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtLoadingSlip (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtLogisticRequestDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtLogisticRequest (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtPhysicalStockDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtPhysicalStock (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtPrjManpowerRequisitionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtPrjManpowerRequisition (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtPrjManpowerSchedule (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtProjectActivityBudgetDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtProjectActivityBudget (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE ETSecondaryCustomerStockDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE ETSecondaryCustomerStock (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE ETSecondaryCustomerStockMultiDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtSecondarySalesUploadDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtSecondarySalesUpload (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtTDSPaymentDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtTDSPayment (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtUnBilledRevenueDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtUnBilledRevenue (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtWayFormDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtWayFormMaster (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtPurchaseIMEIDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE EtPurchaseIMEI (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDocumentMeeting (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDocumentGateEntry (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDocumentDetailTrackChanges (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtCancelRestoreRemark (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtShippingInvoice (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDocumentNotes (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtCRMCommunication (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtVehicleGateEntryInOut (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE ETSecondarySalesMultiDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtCustomerComplaint (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE ETSecondarySales (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDashboardUserAlert (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtProduction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtOrderSchedulingMaster (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtEPPProduction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtOrderBOMForMRP (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtJobStatus (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtJobBooking (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtVisitorsGateEntry (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE EtDocumentDraft (ID uniqueidentifier NOT NULL PRIMARY KEY, Date datetime NULL);
+CREATE TABLE EtDocumentStatus (ID uniqueidentifier NOT NULL PRIMARY KEY, StatusDateTime datetime NULL);
+CREATE TABLE EtBranchReplenishment (ID uniqueidentifier NOT NULL PRIMARY KEY, AsOn datetime NULL);
+CREATE TABLE EtEnquiryLeadStage (ID uniqueidentifier NOT NULL PRIMARY KEY, UpdateOn datetime NULL);
+CREATE TABLE EtPrjManpowerRelease (ID uniqueidentifier NOT NULL PRIMARY KEY, ScheduleDate datetime NULL);
+CREATE TABLE EtRoutePlan (ID uniqueidentifier NOT NULL PRIMARY KEY, RouteDate datetime NULL);
+CREATE TABLE GarEtIssueToCutterDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtIssueToCutter (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtLayerCardDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtLayerCard (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtProductionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtProduction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL, VID uniqueidentifier NULL);
+CREATE TABLE GarEtProductionOrderCompActivity (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtProductionInvoiceDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtProductionInvoice (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQCReport_AQLPackingAuditDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtQCReport_AQLPackingAudit (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQCReport_InProcessInspectionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtQCReport_InProcessInspection (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtStyleOCNTransferDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtStyleOCNTransfer (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtWovenProductionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE GarEtWovenProduction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQcReport_Fabric (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQCReport_SizeSetInspection (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQcReport_CuttingAudit (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQcReport_PreProductionMeeting (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtWoovenPrdDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQCReport_EndOfLineDHU_Percentage (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtQcReport_FinishingQualityAudit (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE GarEtOrderActivityExecutionPlan (ID uniqueidentifier NOT NULL PRIMARY KEY, ActualDate datetime NULL);
+CREATE TABLE GarEtOrderActivityExecutionPlanHistory (ID uniqueidentifier NOT NULL PRIMARY KEY, OrderItemID uniqueidentifier NULL);
+CREATE TABLE GarMstKNPPurchaseRequirement (ID uniqueidentifier NOT NULL PRIMARY KEY, POID uniqueidentifier NULL);
+CREATE TABLE GarKNPDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, POItemID uniqueidentifier NULL);
+CREATE TABLE GarKNPService (ID uniqueidentifier NOT NULL PRIMARY KEY, POItemID uniqueidentifier NULL);
+CREATE TABLE GarMstKNPAverageDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, POID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtChildPartTRCActionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtChildPartTRCAction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtExecutionOrderBOMDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtO_QualityCheckingDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtTRCActionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtTRCAction (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtTRCRecords (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtBoxWeighment (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobDailySales (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtBoxWeighmentReject (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtTRCRMConfirmation (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtMasterCartonWeighment (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtReceivedInSFG (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE MobPrdEtOrderExtin (ID uniqueidentifier NOT NULL PRIMARY KEY, SOID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtTRCRMConfirmationDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtIMEReleaseDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE MobPrdEtReceivedInSFGDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE POSEtAlteration (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtCreditCardRealizationDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE POSEtCreditCardRealization (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtCreditCardRealizationSubDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE POSEtCustomerFeedbackDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, MasterID uniqueidentifier NULL);
+CREATE TABLE POSEtCustomerFeedback (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtExpenseByHeadOfficeDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE POSEtExpenseByHeadOffice (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtMarkDownDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
+CREATE TABLE POSEtMarkDown (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtAlterationDelivery (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtBillPromotionDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtBillFreeBee (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtCounterStartEndStatus (ID uniqueidentifier NOT NULL PRIMARY KEY, Date datetime NULL);
+CREATE TABLE POSEtCashRefund (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE POSEtCollectionDeliveryLog (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE PayEtRecruitVacancyDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, MasterID uniqueidentifier NULL);
+CREATE TABLE JwlEtPhysicalStockTaking (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE JwlEtPriceTag (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE JwlEtJobCard (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE JwlEtJobberStock (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+CREATE TABLE JwlEtDismantling (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
+ALTER TABLE MstRateDetail ADD MasterID uniqueidentifier NULL;
+ALTER TABLE MstRateMapping ADD MasterID uniqueidentifier NULL;

@@ -761,6 +761,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_assembled_unit_passes_testing_and_burning_checks_and_a_burned_one_the_packing_check()
+        {
+            // Seeded (Seed/data.sql): PT-0002 assembled, PT-0003 also tested and burned, on line ...dba1.
+            string line = "5a7e0000-0000-4000-8000-00000000dba1";
+            var testing = Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-0002&ProductionLine=" + line + "&TestingStageID=5a7e0000-0000-4000-8000-0000000d2a0a");
+            Assert.True(OK == (int)testing["ReturnCode"], (string)testing["Message"]);
+            Assert.Equal("PCB-0002", (string)JObject.Parse((string)testing["JsonDataTable"])["PCBNo"]);
+            var burning = Data("MobileProductionSerialNoValidationOnSerialBurning", "SerialNo=PT-0002&ProductionLineID=" + line);
+            Assert.True(OK == (int)burning["ReturnCode"], (string)burning["Message"]);
+            Assert.Equal("PX1", (string)JObject.Parse((string)burning["JsonDataTable"])["ItemCode"]);
+            var packing = Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=PT-0003&ProductionLine=" + line + "&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=");
+            Assert.True(OK == (int)packing["ReturnCode"], (string)packing["Message"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000d2a04", (string)JObject.Parse((string)packing["JsonDataTable"])["ExecutionOrderID"]);
+        }
+
+        [Fact]
         public void An_execution_orders_serial_numbers_continue_the_months_series_with_extra_labels()
         {
             // Seeded (Seed/data.sql): serial 41 of May 2026 already given; line code L1.
@@ -795,6 +811,8 @@ namespace SyreZa.Tests
             var tender = Data("GetTenderDetailForTheDay", "VType=847&CounterID=" + Guid.NewGuid() + "&StoreID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026"));
             Assert.NotEqual(OK, (int)tender["ReturnCode"]);
             Assert.Equal("Invalid Seria No.", (string)Data("MobileProductionSerialNoValidationOnTesting", "SerialNo=PT-9999&ProductionLine=&TestingStageID=")["Message"]);
+            Assert.Equal("Process already complete for this PT No", (string)Data("MobileProductionSerialNoValidationOnSerialBurning", "SerialNo=PT-0003&ProductionLineID=")["Message"]);
+            Assert.Equal("Finish Serial No. Not found", ((string)Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=PT-0002&ProductionLine=&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=")["Message"]).Trim());
         }
 
         [Fact]
@@ -803,6 +821,42 @@ namespace SyreZa.Tests
             var ret = Data("Mobile_ShortList", "ListType=258&ListSubType=0&VType=0&ID=");
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), l => (string)l["id"] == RentLedger);
+        }
+
+        // Seeded (Seed/data.sql): capital ledger ...dd03 credit 5000 and sales-return ledger ...dd04 debit 5000, 10/03/2018.
+        private JArray SplitRows(int vtype, string ledger)
+        {
+            return Rows("Select Amount, DebitCredit, CombinedVNo From EtTransactionMaster Where VType IN (" + vtype + ") And GLID IN ('" + ledger + "')");
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_opens_the_new_year_with_the_balance_sheet_balances()
+        {
+            var ret = Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2018"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = Assert.Single(SplitRows(769, "5a7e0000-0000-4000-8000-00000000dd03"));
+            Assert.Equal(5000.0, (double)line["amount"]);
+            Assert.Equal(1, (int)line["debitcredit"]);
+            Assert.Equal("SPL-OP/1/31-3-2018", (string)line["combinedvno"]);
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_carries_the_profit_and_loss_balances()
+        {
+            var ret = Data("SplitFinancialYear_UpdateProfitLoss", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2018"));
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var line = Assert.Single(SplitRows(768, "5a7e0000-0000-4000-8000-00000000dd04"));
+            Assert.Equal(5000.0, (double)line["amount"]);
+            Assert.Equal(0, (int)line["debitcredit"]);
+        }
+
+        [Fact]
+        public void A_split_without_a_date_from_a_dotted_database_or_of_a_year_without_balances_is_refused()
+        {
+            Assert.Equal("InvalidInput: ToDate", (string)Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019"))["Message"]);
+            Assert.Equal("InvalidInput: Upto", (string)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData")["Message"]);
+            Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_UpdateProfitLoss", "DbName=" + Uri.EscapeDataString("Old.dbo") + "&Upto=" + Uri.EscapeDataString("31/03/2018"))["Message"]);
+            Assert.Equal("No Data To Update", (string)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2000"))["Message"]);
         }
     }
 }
