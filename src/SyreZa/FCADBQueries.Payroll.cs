@@ -378,8 +378,9 @@ namespace SyreZa
                 "IF EXISTS (Select 1 From PayEtEmpResignTermination Where ID = {0}) Update PayEtEmpResignTermination Set BranchID = {1}, DivisionID = {2}, Prefix = {3}, VNo = {4}, Suffix = {5}, VDate = {6}, VType = {7}, DocumentStatus = {8}, ApprovalStatus = {9}, CombinedVNo = {10}, EmpID = {11}, Type = {12}, Reason = {13}, DesiredDate = {14}, Acceptance = {15}, ReleivingDate = {16} Where ID = {0} ELSE Insert Into PayEtEmpResignTermination (ID, BranchID, DivisionID, Prefix, VNo, Suffix, VDate, VType, DocumentStatus, ApprovalStatus, CombinedVNo, EmpID, Type, Reason, DesiredDate, Acceptance, ReleivingDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateITDeclarationProcess, new LANRERIAQuery(
                 "Update PayEtEmpITDeclaration Set Approved = {1}, ApprovalRemark = {2} Where ID = {0}"));
+            // {8} is CalculateLoanAmounts' TotalAmount (the approved amount with its interest), the total the loan displays read.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateLoanDisbursement, new LANRERIAQuery(
-                "Update PayEtLoan Set PaidBy = {1}, ChequeNo = {2}, ChequeDate = {3}, BankID = {4}, ApprovedAmount = {5}, ApprovalRemark = {6}, InterestAmount = {7}, PrincipleAmount = {8}, InstAmount = {9}, LoanStatus = {10} Where ID = {0}"));
+                "Update PayEtLoan Set PaidBy = {1}, ChequeNo = {2}, ChequeDate = {3}, BankID = {4}, ApprovedAmount = {5}, ApprovalRemark = {6}, InterestAmount = {7}, TotalAmount = {8}, InstAmount = {9}, LoanStatus = {10} Where ID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateMstEmployeeExperience, new LANRERIAQuery(
                 "Update PayMstEmployeeExperience Set EmpID = {1}, CompanyName = {2}, Designation = {3}, Place = {4}, PeriodYear = {5}, ReasonofLeaving = {6}, PeriodMonth = {7}, FromDate = {8}, ToDate = {9} Where ID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateMstEmployeeNominee, new LANRERIAQuery(

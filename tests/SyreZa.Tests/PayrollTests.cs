@@ -1082,6 +1082,7 @@ namespace SyreZa.Tests
             JToken approved = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_LoanDisbursement", "EffectiveFrom=01/03/2026&Status=2", AllEmployees)), r => (string)r["ID"] == PendingLoanID);
 
             Assert.Equal(18000.0, (double)approved["ApprovalAmount"]);
+            Assert.Equal(18000.0, (double)approved["TotalAmount"]);
             Assert.Equal(2000.0, (double)approved["InstallmentAmount"]);
             Assert.Equal("Capped", (string)approved["ApprovalRemark"]);
         }
@@ -1103,13 +1104,25 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void Loan_requests_without_their_input_or_for_an_unknown_loan_are_refused()
+        public void Loan_and_tds_requests_without_their_input_or_for_an_unknown_loan_are_refused()
         {
+            Assert.Equal("InvalidInput: Filter", (string)m_Host.Call(Service, "Display_TDSProcess", "Month=1&Year=2027&IsProcess=false", JValue.CreateNull())["Message"]);
             Assert.Equal("InvalidInput: info", (string)m_Host.Call(Service, "SaveUpdate_LoanApplication", body: JValue.CreateNull())["Message"]);
             Assert.Equal("InvalidInput: Filter", (string)m_Host.Call(Service, "Display_LoanDisbursement", "EffectiveFrom=01/03/2026&Status=1", JValue.CreateNull())["Message"]);
             Assert.Equal("Data Not Exist", (string)m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + System.Guid.NewGuid())["Message"]);
             Assert.Equal("InvalidInput", (string)m_Host.Call(Service, "GetPendingLoan", "EmployeeID=E-1")["Message"]);
         }
 
+        [Fact]
+        public void A_loan_type_offers_its_schemes_limits_for_an_application()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanSchemes", body: new { CommonInfo = Common(id, 2080), MaxAmount = 75000.0, MaxPeriod = 24, InterestRate = 6.0 }));
+
+            JObject scheme = (JObject)Assert.Single((JArray)Data(m_Host.Call(Service, "GetLoanTypeInfo", "LoanTypeID=" + id)));
+
+            Assert.Equal(75000.0, (double)scheme.GetValue("MaxAmount", System.StringComparison.OrdinalIgnoreCase));
+            Assert.Equal(24, (int)scheme.GetValue("MaxPeriod", System.StringComparison.OrdinalIgnoreCase));
+        }
     }
 }
