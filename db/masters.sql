@@ -1554,7 +1554,6 @@ CREATE TABLE EtTDSDeduction (
     SLID uniqueidentifier NULL,
     PartyID uniqueidentifier NULL,
     SubPartyID uniqueidentifier NULL,
-    ChallanID uniqueidentifier NULL,
     SectionID uniqueidentifier NULL,
     GrossAmount decimal(18, 4) NULL,
     TDSRate decimal(18, 4) NULL,

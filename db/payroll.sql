@@ -258,8 +258,7 @@ CREATE TABLE PayEtLoan (
     BankID uniqueidentifier NULL,
     ApprovedAmount decimal(18, 4) NULL,
     LoanStatus int NULL,
-    ApprovalRemark nvarchar(500) NULL,
-    PrincipleAmount decimal(18, 4) NULL
+    ApprovalRemark nvarchar(500) NULL
 );
 
 CREATE TABLE PayEtLoanDetail (
