@@ -144,7 +144,8 @@ CREATE TABLE MstSubLedger (
     AccountNumber nvarchar(100) NULL,
     Address1 nvarchar(500) NULL,
     Address2 nvarchar(500) NULL,
-    Address3 nvarchar(500) NULL
+    Address3 nvarchar(500) NULL,
+    UpdatedAt datetime NULL, GLID uniqueidentifier NULL, AccountNo nvarchar(100) NULL
 );
 
 -- Ledger master (SaveUpdate_Ledger / Display_Ledger).
@@ -185,7 +186,8 @@ CREATE TABLE MstLedger (
     TDSapplicable bit NULL,
     ChequeFormatID uniqueidentifier NULL,
     IFSCCode nvarchar(50) NULL,
-    BankOnlinePayment int NULL
+    BankOnlinePayment int NULL,
+    UpdatedAt datetime NULL, ApprovalStatus int NULL
 );
 GO
 
@@ -521,7 +523,32 @@ CREATE TABLE MstBusinessPartner (
     EndUserReseller int NULL,
     AccessForPOS int NULL,
     ApprovalStatus int NULL,
-    ParentSignatureID uniqueidentifier NULL
+    ParentSignatureID uniqueidentifier NULL,
+    UpdatedAt datetime NULL, TypeName nvarchar(200) NULL, STNo nvarchar(500) NULL, TINNo nvarchar(500) NULL, CSTNo nvarchar(500) NULL, ServiceTaxRegNo nvarchar(500) NULL,
+    CERegNo nvarchar(500) NULL, CEECCNo nvarchar(500) NULL, CERange nvarchar(500) NULL, CEDivision nvarchar(500) NULL, CEJurisdiction nvarchar(500) NULL, CECommissionerate nvarchar(500) NULL,
+    RebatForm bit NULL, OLD_CODE nvarchar(50) NULL, JobberType int NULL
+);
+
+-- A business partner's personal details (one row per partner, ID = the partner), as the customer display joins them
+-- and the split year's master copy copies them; Nationality is a country, POSCardType a POS card.
+CREATE TABLE MstBusinessPartnerExtin (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    UpdatedAt datetime NULL,
+    FatherName nvarchar(500) NULL,
+    MaritalStatus int NULL,
+    Gender int NULL,
+    DateOfBirth datetime NULL,
+    Anniversary datetime NULL,
+    PreferredAddress int NULL,
+    Occupation int NULL,
+    CompanyName nvarchar(500) NULL,
+    Nationality uniqueidentifier NULL,
+    CINNo nvarchar(500) NULL,
+    ResidentStatus int NULL,
+    IDProof int NULL,
+    POSCurve int NULL,
+    POSCardType uniqueidentifier NULL,
+    POSCardNo nvarchar(500) NULL
 );
 
 -- Sub-parties (delivery points, branches) of a business partner.
@@ -599,7 +626,9 @@ CREATE TABLE MstBusinessPartnerSub (
     TransporterID uniqueidentifier NULL,
     GSTIN nvarchar(500) NULL,
     GSTEffectiveFrom datetime NULL,
-    Distance float NULL
+    Distance float NULL,
+    UpdatedAt datetime NULL, Fax nvarchar(500) NULL, ServiceTaxRegNo nvarchar(500) NULL, CERegNo nvarchar(500) NULL, CEECCNo nvarchar(500) NULL, CERange nvarchar(500) NULL,
+    CEDivision nvarchar(500) NULL, CEJurisdiction nvarchar(500) NULL, CECommissionarate nvarchar(500) NULL, OLD_CODE nvarchar(50) NULL
 );
 GO
 
@@ -806,7 +835,9 @@ CREATE TABLE MstItem (
     CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     TarrifID uniqueidentifier NULL,
-    Exisable int NULL
+    Exisable int NULL,
+    UpdatedAt datetime NULL, Type int NULL, TypeName nvarchar(200) NULL, CategoryName nvarchar(200) NULL, ProcurementTypeName nvarchar(200) NULL, ValuationMethodName nvarchar(200) NULL,
+    BaseQuantity decimal(18, 4) NULL, OverHead decimal(18, 4) NULL, JewelryTypeName nvarchar(200) NULL, PurityID uniqueidentifier NULL, ThumbnailImage varbinary(max) NULL, ApprovalStatus int NULL
 );
 
 -- POS promotions: the criterion (bill value, quantity ...) and the offer.
@@ -1730,7 +1761,9 @@ CREATE TABLE MstItemGroup (
     FinishAttribInBOMMatrix int NULL,
     BillOfMaterial int NULL,
     SubItemBasedOn int NULL,
-    GroupImage varbinary(max) NULL
+    GroupImage varbinary(max) NULL,
+    UpdatedAt datetime NULL, Type int NULL, TypeName nvarchar(200) NULL, Exisable int NULL, TarrifID uniqueidentifier NULL, JewelryType int NULL,
+    JewelryTypeName nvarchar(200) NULL, SubItem bit NULL
 );
 
 CREATE TABLE MstItemSubGroup (
@@ -1770,7 +1803,9 @@ CREATE TABLE MstItemSubGroup (
     SubItemBasedOn int NULL,
     FinishAttribInBOMMatrix int NULL,
     BillOfMaterial int NULL,
-    GroupImage varbinary(max) NULL
+    GroupImage varbinary(max) NULL,
+    UpdatedAt datetime NULL, Type int NULL, TypeName nvarchar(200) NULL, Exisable int NULL, TarrifID uniqueidentifier NULL, JewelryType int NULL,
+    JewelryTypeName nvarchar(200) NULL, SubItem bit NULL
 );
 
 -- Units of measure.
@@ -1783,7 +1818,8 @@ CREATE TABLE MstItemUnit (
     FLName nvarchar(100) NULL,
     MasterType int NULL,
     CodePrefix nvarchar(20) NULL,
-    CodeNo int NULL
+    CodeNo int NULL,
+    UpdatedAt datetime NULL
 );
 
 -- An item's attributes, extra fields, sub-detail/multi-detail applicability and warranty.
@@ -1838,7 +1874,8 @@ CREATE TABLE MstItemExtin (
     WarrantyPeriod int NULL,
     WarrantyTypeID uniqueidentifier NULL,
     WarrantyTerms nvarchar(500) NULL,
-    WarrantyServiceType int NULL
+    WarrantyServiceType int NULL,
+    UpdatedAt datetime NULL
 );
 
 -- Parties an item is mapped to (PartyType: customer, vendor ...).
@@ -1883,7 +1920,8 @@ CREATE TABLE MstItemSub (
     ENCodeNo int NULL,
     MasterType int NULL,
     InventoryGLID uniqueidentifier NULL,
-    InventorySLID uniqueidentifier NULL
+    InventorySLID uniqueidentifier NULL,
+    UpdatedAt datetime NULL
 );
 GO
 
@@ -1921,7 +1959,8 @@ CREATE TABLE MstCity (
     MasterType int NULL,
     CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
-    UnderID uniqueidentifier NULL
+    UnderID uniqueidentifier NULL,
+    UpdatedAt datetime NULL
 );
 
 -- Countries (ISID the country's code number).
@@ -2154,7 +2193,9 @@ CREATE TABLE MstItemUPC (
     MultiDet3ID uniqueidentifier NULL,
     MultiDet4ID uniqueidentifier NULL,
     MultiDet5ID uniqueidentifier NULL,
-    MarketPlaceCode nvarchar(100) NULL, BarcodePrefix nvarchar(20) NULL, BarcodeNo int NULL, GenerateBarcode int NULL, Barcode nvarchar(100) NULL
+    MarketPlaceCode nvarchar(100) NULL, BarcodePrefix nvarchar(20) NULL, BarcodeNo int NULL, GenerateBarcode int NULL, Barcode nvarchar(100) NULL,
+    UpdatedAt datetime NULL, AttribID1 uniqueidentifier NULL, AttribID2 uniqueidentifier NULL, AttribID3 uniqueidentifier NULL, AttribID4 uniqueidentifier NULL, AttribID5 uniqueidentifier NULL,
+    AttribID6 uniqueidentifier NULL, AttribID7 uniqueidentifier NULL, AttribID8 uniqueidentifier NULL, AttribID9 uniqueidentifier NULL, AttribID10 uniqueidentifier NULL
 );
 
 -- Unit conversions (Unit1 = ConvFactor x Unit2).
@@ -2199,14 +2240,16 @@ CREATE TABLE MstItemQualityParameter (
 CREATE TABLE MstLedgerAttribute (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
     Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL, AttributeMasterType int NULL,
-    DivisionID uniqueidentifier NULL
+    DivisionID uniqueidentifier NULL,
+    UpdatedAt datetime NULL, GLID uniqueidentifier NULL, DocumentType int NULL
 );
 
 -- Item attributes (the values of the item attribute masters, by sequence; a value may sit under a parent value).
 CREATE TABLE MstItemAttribute (
     ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(200) NOT NULL, Sequence int NULL, MasterType int NULL, GroupID uniqueidentifier NULL,
     ItemID uniqueidentifier NULL, Code nvarchar(50) NULL, FLName nvarchar(200) NULL, Inactive bit NULL, CodePrefix nvarchar(20) NULL, CodeNo int NULL,
-    AttributeMasterType int NULL, UnderParentID uniqueidentifier NULL
+    AttributeMasterType int NULL, UnderParentID uniqueidentifier NULL,
+    UpdatedAt datetime NULL, DocumentType int NULL
 );
 
 -- Branch user-defined fields (by sequence).

@@ -851,12 +851,26 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void A_split_without_a_date_from_a_dotted_database_or_of_a_year_without_balances_is_refused()
+        public void A_split_without_a_date_or_a_database_name_from_a_dotted_database_or_of_a_year_without_balances_is_refused()
         {
             Assert.Equal("InvalidInput: ToDate", (string)Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019"))["Message"]);
             Assert.Equal("InvalidInput: Upto", (string)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData")["Message"]);
             Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_UpdateProfitLoss", "DbName=" + Uri.EscapeDataString("Old.dbo") + "&Upto=" + Uri.EscapeDataString("31/03/2018"))["Message"]);
             Assert.Equal("No Data To Update", (string)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2000"))["Message"]);
+            Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB")["Message"]);
+        }
+
+        [Fact]
+        public void Splitting_the_financial_year_copies_the_old_years_masters_once()
+        {
+            // Seeded (Seed/data.sql): database LANRERIAOldYear with city ...dde1 and a partner's details ...dde2 this year lacks.
+            for (int i = 0; i < 2; i++)
+            {
+                var ret = Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=LANRERIAOldYear");
+                Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            }
+            Assert.Equal("Old town", (string)Assert.Single(Rows("Select Name From MstCity Where ID IN ('5a7e0000-0000-4000-8000-00000000dde1')"))["name"]);
+            Assert.Equal("Old father", (string)Assert.Single(Rows("Select FatherName From MstBusinessPartnerExtin Where ID IN ('5a7e0000-0000-4000-8000-00000000dde2')"))["fathername"]);
         }
     }
 }

@@ -196,3 +196,24 @@ INSERT INTO MstLedger (ID, Code, Name, GLGroupID) VALUES ('5a7e0000-0000-4000-80
 INSERT INTO MstBranchWarehouse (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000dd05', 'Split branch', 'SPL');
 INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd06', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd03', 5000, 5000, 1);
 INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd07', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd04', 5000, 5000, 0);
+
+-- Split financial year: the old year's database LANRERIAOldYear, its masters with this year's columns, and a city and
+-- a partner's personal details that this year lacks.
+CREATE DATABASE LANRERIAOldYear;
+SELECT * INTO LANRERIAOldYear..MstLedger FROM MstLedger WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstSubLedger FROM MstSubLedger WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstLedgerAttribute FROM MstLedgerAttribute WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstCity FROM MstCity WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstBusinessPartner FROM MstBusinessPartner WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstBusinessPartnerExtin FROM MstBusinessPartnerExtin WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstBusinessPartnerSub FROM MstBusinessPartnerSub WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemUnit FROM MstItemUnit WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemGroup FROM MstItemGroup WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemSubGroup FROM MstItemSubGroup WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItem FROM MstItem WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemExtin FROM MstItemExtin WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemAttribute FROM MstItemAttribute WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemSub FROM MstItemSub WHERE 1 = 0;
+SELECT * INTO LANRERIAOldYear..MstItemUPC FROM MstItemUPC WHERE 1 = 0;
+INSERT INTO LANRERIAOldYear..MstCity (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000dde1', 'Old town', 'OT');
+INSERT INTO LANRERIAOldYear..MstBusinessPartnerExtin (ID, FatherName, Gender) VALUES ('5a7e0000-0000-4000-8000-00000000dde2', 'Old father', 1);
