@@ -134,18 +134,18 @@ CREATE TABLE MstSubLedger (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(200) NOT NULL,
     Code nvarchar(50) NULL,
-    LedgerID uniqueidentifier NULL,
+    GLID uniqueidentifier NULL,
     Inactive bit NULL,
     FLName nvarchar(200) NULL,
     MasterType int NULL,
     CodePrefix nvarchar(20) NULL,
     CodeNo int NULL,
     IDName nvarchar(200) NULL,
-    AccountNumber nvarchar(100) NULL,
+    AccountNo nvarchar(100) NULL,
     Address1 nvarchar(500) NULL,
     Address2 nvarchar(500) NULL,
     Address3 nvarchar(500) NULL,
-    UpdatedAt datetime NULL, GLID uniqueidentifier NULL, AccountNo nvarchar(100) NULL
+    UpdatedAt datetime NULL
 );
 
 -- Ledger master (SaveUpdate_Ledger / Display_Ledger).

@@ -812,7 +812,7 @@ namespace SyreZa
             // master type, prefix, code number, ID name, account number, three address lines.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstSubLedger, new LANRERIAQuery(
                 "Delete From MstSubLedger Where ID = '{0}'; " +
-                "Insert Into MstSubLedger (ID, Code, Name, FLName, LedgerID, Inactive, MasterType, CodePrefix, CodeNo, IDName, AccountNumber, Address1, Address2, Address3) " +
+                "Insert Into MstSubLedger (ID, Code, Name, FLName, GLID, Inactive, MasterType, CodePrefix, CodeNo, IDName, AccountNo, Address1, Address2, Address3) " +
                 "Values ('{0}', N'{1}', N'{2}', N'{3}', CAST(NULLIF('{4}', '') AS uniqueidentifier), {5}, {6}, N'{7}', {8}, N'{9}', N'{10}', N'{11}', N'{12}', N'{13}')"));
 
             // SaveUpdate_ItemUnit: ID, name, code, decimal places, FL name, inactive, master type, prefix, code number.
