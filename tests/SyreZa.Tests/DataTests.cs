@@ -440,10 +440,12 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void Garmero_is_refused_without_an_api_key_the_program_issues()
+        public void Garmero_is_refused_without_an_api_key_the_program_issues_or_for_another_user()
         {
             var ret = Data("SaveUpdate_GarmeroToGarmero", "UserName=admin&Password=x&api_key=" + Guid.NewGuid(), new { GarmeroRefNo = "G-1", Invoice = new { } });
             Assert.Equal("Invalid api_key", (string)ret["Message"]);
+            ret = Data("SaveUpdate_GarmeroToGarmero", "UserName=someone&Password=x&api_key=" + Headers.ApiKey, new { GarmeroRefNo = "G-1", Invoice = new { } });
+            Assert.Equal("User someone does not own this session", (string)ret["Message"]);
         }
 
         [Fact]
@@ -774,6 +776,34 @@ namespace SyreZa.Tests
             var packing = Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=PT-0003&ProductionLine=" + line + "&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=");
             Assert.True(OK == (int)packing["ReturnCode"], (string)packing["Message"]);
             Assert.Equal("5a7e0000-0000-4000-8000-0000000d2a04", (string)JObject.Parse((string)packing["JsonDataTable"])["ExecutionOrderID"]);
+        }
+
+        [Fact]
+        public void A_purchase_order_taken_from_a_requisition_is_linked_to_it_and_the_requisition_shows_the_quantity_processed()
+        {
+            // Purchase orders (500) are made against material requisitions (506: the parent document, setup 303).
+            var setup = new { ListDocumentSetup = new[] { new { PropertyType = 303, Value = "506" } }, ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=M_PurchaseOrder", setup)["ReturnCode"]);
+            string req = Guid.NewGuid().ToString(), reqLine = Guid.NewGuid().ToString(), po = Guid.NewGuid().ToString(), shirt = "5a7e0000-0000-4000-8000-00000000da52";
+            var save = Data("SaveUpdate_MaterialRequisition", body: new { CommonInfo = new { ID = req, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "For PO" }, ConvRate = 1,
+                Detail = new[] { new { ID = reqLine, Item = new { id = shirt }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100, RowStatus = 13 } } });   // 13: a line not yet processed (Unspecified)
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            // Garmero drops the order as a file (AutoImportGarmero); its line names the requisition's line as its parent.
+            var order = new { CommonInfo = new { ID = po, VType = 500, NewMode = true, VDate = "12/05/2026", Narration = "Against requisition", Division = new { id = Headers.DivisionID } },
+                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, ConvRate = 1, Detail = new[] { new { ID = Guid.NewGuid().ToString(), Item = new { id = shirt }, DocQty = 3, StkQty = 3, Rate = 25, Amount = 75,
+                LinkageInfo = new { DetailID = reqLine, VoucherID = req, VoucherDate = "10/05/2026", VoucherNo = "" } } }, BillingInfo = new { SaleValue = 75, Taxable = 75, BillAmount = 75 } };
+            string folder = System.IO.Path.Combine(m_Host.Root, "src/bin/Debug/net48/TempFile/GarmeroImport");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "PO-" + po + ".json"), Newtonsoft.Json.JsonConvert.SerializeObject(new { Kind = "PurchaseOrder", Info = new { GarmeroRefNo = "G-PO-1", Order = order } }));
+            save = Data("AutoImportGarmero", "UserName=admin&Password=x&api_key=" + Headers.ApiKey + "&fin_start_date=01/04/2026&fin_end_date=31/03/2027");
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            Assert.Equal("G-PO-1", (string)Rows("Select RefDocNo From EtOrderFile Where ID IN ('" + po + "')")[0]["refdocno"]);
+            Assert.Equal(po, (string)Assert.Single(Rows("Select VoucherID From EtLinkage Where ParentID IN ('" + req + "')"))["voucherid"]);
+
+            var shown = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + req + "&CopyDocumentMode=false")["JsonDataTable"]);
+            Assert.Equal(3.0, (double)shown["Detail"][0]["LinkageInfo"]["ProcessedQty"]);
+            Assert.Equal(15, (int)shown["CommonInfo"]["VoucherStatusInfo"]["DocumentStatus"]);   // Opened
         }
 
         [Fact]

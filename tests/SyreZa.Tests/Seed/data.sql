@@ -24,6 +24,10 @@ INSERT INTO MobPrdEtTesting (ID, VType, ExecutionOrderID, ItemID, ItemSerialNo, 
 INSERT INTO MobPrdEtIMEAndSerialBurningDetail (ID, VID, ItemSerialNo, InputIMEI1, TRCFail) VALUES ('5a7e0000-0000-4000-8000-0000000d2a10', '5a7e0000-0000-4000-8000-0000000d2a11', 'PT-0003', '356000000000031', 0);
 INSERT INTO MobPrdEtPackagingSerialNo (ID, ExecutionOrderID, SerialNo) VALUES ('5a7e0000-0000-4000-8000-0000000d2a12', '5a7e0000-0000-4000-8000-0000000d2a04', 'PT-0003');
 
+-- Automatic numbering of purchase orders (500), as below (data2).
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-0000000d2a20', 500, 'Purchase Order', 0, '', 0, '', 1, 4, 0, 3, 0);
+
 -- Automatic numbering of received post-dated cheques (456) and material requisitions (506): no prefix or suffix,
 -- from 1, four digits, never restarted.
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
