@@ -807,6 +807,30 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_unit_serial_number_received_and_not_issued_is_pending_in_its_godown()
+        {
+            // Seeded (Seed/data.sql): SN-001 and SN-002 received, SN-002 issued by ...d2a37.
+            string query = "BranchID=5a7e0000-0000-4000-8000-0000000d2a30&GodownID=5a7e0000-0000-4000-8000-0000000d2a31&ItemID=5a7e0000-0000-4000-8000-0000000d2a32&VoucherDate=" + Uri.EscapeDataString("10/05/2026");
+            var ret = Data("GetPendingItemUniqueSerialNo", query + "&VoucherID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal("SN-001", (string)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["uniqueserialno"]);
+
+            // The issue being edited does not take its serial out.
+            ret = Data("GetPendingItemUniqueSerialNo", query + "&VoucherID=5a7e0000-0000-4000-8000-0000000d2a37");
+            Assert.Equal(2, JArray.Parse((string)ret["JsonDataTable"]).Count);
+        }
+
+        [Fact]
+        public void A_pos_kittys_balance_is_its_amount_less_its_postings()
+        {
+            // Seeded (Seed/data.sql): kitty of 1000 on item ...d2a41 for branch ...d2a44, 150 used.
+            var ret = Data("GetPOSKittyBalance", "BranchID=5a7e0000-0000-4000-8000-0000000d2a44&ItemID=5a7e0000-0000-4000-8000-0000000d2a41&VoucherID=&VoucherDate=" + Uri.EscapeDataString("10/05/2026") + "&POSSalesMode=Normal");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var kitty = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal(850.0, (double)kitty["balance"]);
+        }
+
+        [Fact]
         public void An_execution_orders_serial_numbers_continue_the_months_series_with_extra_labels()
         {
             // Seeded (Seed/data.sql): serial 41 of May 2026 already given; line code L1.

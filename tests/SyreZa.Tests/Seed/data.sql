@@ -28,6 +28,18 @@ INSERT INTO MobPrdEtPackagingSerialNo (ID, ExecutionOrderID, SerialNo) VALUES ('
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-0000000d2a20', 500, 'Purchase Order', 0, '', 0, '', 1, 4, 0, 3, 0);
 
+-- Unit serial numbers in godown ...d2a31 of branch ...d2a30 (data2): SN-001 and SN-002 received on 02/05/2026 (...d2a34),
+-- SN-002 issued on 03/05/2026 (...d2a37).
+INSERT INTO EtStockTransFile (ID, VID, BranchID, GodownID, ItemID, VDate, StockQty, RITag, UniqueSerialNo) VALUES
+    ('5a7e0000-0000-4000-8000-0000000d2a33', '5a7e0000-0000-4000-8000-0000000d2a34', '5a7e0000-0000-4000-8000-0000000d2a30', '5a7e0000-0000-4000-8000-0000000d2a31', '5a7e0000-0000-4000-8000-0000000d2a32', '02/05/2026', 1, 0, 'SN-001'),
+    ('5a7e0000-0000-4000-8000-0000000d2a35', '5a7e0000-0000-4000-8000-0000000d2a34', '5a7e0000-0000-4000-8000-0000000d2a30', '5a7e0000-0000-4000-8000-0000000d2a31', '5a7e0000-0000-4000-8000-0000000d2a32', '02/05/2026', 1, 0, 'SN-002'),
+    ('5a7e0000-0000-4000-8000-0000000d2a36', '5a7e0000-0000-4000-8000-0000000d2a37', '5a7e0000-0000-4000-8000-0000000d2a30', '5a7e0000-0000-4000-8000-0000000d2a31', '5a7e0000-0000-4000-8000-0000000d2a32', '03/05/2026', 1, 1, 'SN-002');
+
+-- A POS kitty (data2) of 1000 for branch ...d2a44 on item ...d2a41 this year, posted on ledger ...d2a42; 150 used on 05/05/2026.
+INSERT INTO MstKitty (ID, Name, Inactive, FromDate, ToDate, PromotedItemID, PostingGLID) VALUES ('5a7e0000-0000-4000-8000-0000000d2a40', 'Festive kitty', 0, '01/04/2026', '31/03/2027', '5a7e0000-0000-4000-8000-0000000d2a41', '5a7e0000-0000-4000-8000-0000000d2a42');
+INSERT INTO MstKittyDetail (ID, KittyID, BranchID, KittyAmount) VALUES ('5a7e0000-0000-4000-8000-0000000d2a43', '5a7e0000-0000-4000-8000-0000000d2a40', '5a7e0000-0000-4000-8000-0000000d2a44', 1000);
+INSERT INTO EtTransactionMaster (ID, VID, BranchID, VDate, GLID, Amount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-0000000d2a45', '5a7e0000-0000-4000-8000-0000000d2a46', '5a7e0000-0000-4000-8000-0000000d2a44', '05/05/2026', '5a7e0000-0000-4000-8000-0000000d2a42', 150, 0);
+
 -- Automatic numbering of received post-dated cheques (456) and material requisitions (506): no prefix or suffix,
 -- from 1, four digits, never restarted.
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
