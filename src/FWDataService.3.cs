@@ -101,9 +101,10 @@ namespace SyreZa
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, " Finish Serial No. Not found ", LANRERIASubErrorCode.Ok));
             }
 
-            // SerialNoDetail.SerialNo holds the resolved item serial. The checks below still
-            // filter on the value that was scanned.
+            // SerialNoDetail.SerialNo holds the resolved item serial. The checks below filter on
+            // it, so a unit scanned by IMEI or input serial is checked as its item serial.
             SerialNoDetail.SerialNo = LANRERIAConvert.ToString(ds.Tables[0].Rows[0]["ItemSerialNo"]);
+            serialNoSql = SerialNoDetail.SerialNo.Replace("'", "''");
             // IMEI1 is kept for the checksum and software data lookup further down.
             IMEI1 = LANRERIAConvert.ToString(ds.Tables[0].Rows[0]["IMEI1"]);
 

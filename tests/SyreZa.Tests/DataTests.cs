@@ -773,9 +773,12 @@ namespace SyreZa.Tests
             var burning = Data("MobileProductionSerialNoValidationOnSerialBurning", "SerialNo=PT-0002&ProductionLineID=" + line);
             Assert.True(OK == (int)burning["ReturnCode"], (string)burning["Message"]);
             Assert.Equal("PX1", (string)JObject.Parse((string)burning["JsonDataTable"])["ItemCode"]);
-            var packing = Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=PT-0003&ProductionLine=" + line + "&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=");
+            // Packing scans the unit's IMEI.
+            var packing = Data("MobileProductionSerialNoValidationOnFinishingAndPack", "SerialNo=356000000000031&ProductionLine=" + line + "&ExeOrderID=&ProdOrdDetail=&ItemID_ExecOrder=");
             Assert.True(OK == (int)packing["ReturnCode"], (string)packing["Message"]);
-            Assert.Equal("5a7e0000-0000-4000-8000-0000000d2a04", (string)JObject.Parse((string)packing["JsonDataTable"])["ExecutionOrderID"]);
+            var unit = JObject.Parse((string)packing["JsonDataTable"]);
+            Assert.Equal("PT-0003", (string)unit["SerialNo"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000d2a04", (string)unit["ExecutionOrderID"]);
         }
 
         [Fact]
