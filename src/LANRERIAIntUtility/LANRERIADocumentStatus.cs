@@ -15,7 +15,7 @@ namespace LANRERIAIntUtility
         Checked = 10,
         Temporary = 11,
         Cancelled = 12,
-        Unspecified = 13,
+        Unspecified = NA,
         Closed = 14,
         Opened = 15,
         PartiallyClosed = 16,

@@ -789,7 +789,7 @@ namespace SyreZa.Tests
             Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=M_PurchaseOrder", setup)["ReturnCode"]);
             string req = Guid.NewGuid().ToString(), reqLine = Guid.NewGuid().ToString(), po = Guid.NewGuid().ToString(), shirt = "5a7e0000-0000-4000-8000-00000000da52";
             var save = Data("SaveUpdate_MaterialRequisition", body: new { CommonInfo = new { ID = req, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "For PO" }, ConvRate = 1,
-                Detail = new[] { new { ID = reqLine, Item = new { id = shirt }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100, RowStatus = 13 } } });   // 13: a line not yet processed (Unspecified)
+                Detail = new[] { new { ID = reqLine, Item = new { id = shirt }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } } });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             // Garmero drops the order as a file (AutoImportGarmero); its line names the requisition's line as its parent.
