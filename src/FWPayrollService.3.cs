@@ -329,7 +329,7 @@ namespace SyreZa
 
                 " LEFT OUTER JOIN PayMstShift ON PayMstShift.ID = Posting.ShiftID " +
 
-                " LEFT OUTER JOIN PayEtAttendenceDaily Att ON (Att.EmpID = Emp.ID " +
+                " LEFT OUTER JOIN PayEtAttendenceDaily Att ON (Att.EmpID = Emp.ID And Att.ForDate = LANRERIA_QUERY_FORMATDATE(" + forDateTime + ") " +
                 " And ISNULL(Att.TerminalID, '" + Guid.Empty + "') = '" + LANRERIAConvert.ToGuid(TerminalID) + "') " +
 
                 " Where ISNULL(Emp.Inactive, 0) = 0 And ISNULL(Emp.PayMode, 0) <> " + LANRERIAEmployeePaymentMode.Contract.GetHashCode() + " " +

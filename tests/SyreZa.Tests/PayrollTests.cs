@@ -1033,6 +1033,34 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_employee_ticket_answered_by_hr_shows_the_reply_under_its_own_kind_only()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var ticket = JObject.FromObject(new { CommonInfo = Voucher(id, 3081, "03/02/2026"), Employee = new { id = EmpID }, IssueCategory = new { id = "" }, IssueReported = "Ticket to Goa", HRUpdate = "" });
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeTroubleTicket", body: ticket));
+            ticket["CommonInfo"]["NewMode"] = false;
+            ticket["HRUpdate"] = "Booked for the 12th";
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeTroubleTicket", body: ticket));
+
+            JToken shown = Data(m_Host.Call(Service, "Display_EmployeeTroubleTicket", "VType=EmployeeTravelTicket&ID=" + id));
+
+            Assert.Equal("Booked for the 12th", (string)shown["HRUpdate"]);
+            Assert.Equal("Ticket to Goa", (string)shown["IssueReported"]);
+            Assert.Equal("Data Not Exist", (string)m_Host.Call(Service, "Display_EmployeeTroubleTicket", "VType=EmployeeGatePass&ID=" + id)["Message"]);
+        }
+
+        [Fact]
+        public void Attendance_taken_by_employee_code_shows_on_its_own_day_only()
+        {
+            foreach (string day in new[] { "12/02/2026", "13/02/2026" })
+                Ok(m_Host.Call(Service, "Save_DailyAttendance", "ForDate=" + day + "&TerminalID=" + NoTerminal, new[] { new { EmpInfo = new { ID = "", Code = "E003" }, Presence = 2, InDateTime = day + " 09:30:00", OutDateTime = day + " 18:00:00" } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=12/02/2026&InputType=0&TerminalID=" + NoTerminal, new { EmployeeIDs = PerqEmpID, SalaryWages = 1 }));
+
+            Assert.StartsWith("12/02/2026 09:30", (string)Assert.Single(rows)["InDateTime"]);
+        }
+
+        [Fact]
         public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
         {
             string gl = System.Guid.NewGuid().ToString();
