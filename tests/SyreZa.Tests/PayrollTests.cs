@@ -1061,6 +1061,34 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_day_of_leave_or_of_the_weekly_off_is_offered_as_such_in_the_days_attendance()
+        {
+            string day = "ForDate={0}&InputType=0&TerminalID=" + NoTerminal;
+            JToken leave = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", string.Format(day, "14/09/2026"), new { EmployeeIDs = PerqEmpID, SalaryWages = 1 })));
+            JToken sunday = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", string.Format(day, "15/02/2026"), new { EmployeeIDs = EmpID, SalaryWages = 1 })));
+
+            Assert.Equal(1, (int)leave["Presence"]);
+            Assert.Equal(LeaveID, (string)leave["LeaveCodeID"]);
+            Assert.Equal(4, (int)sunday["Presence"]);
+        }
+
+        [Fact]
+        public void An_employee_posted_to_a_shift_is_offered_its_times_in_the_days_attendance()
+        {
+            string shift = System.Guid.NewGuid().ToString(), id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Shift", body: new { CommonInfo = Common(shift, 2078), SworkTime = "07:00", EWorkTime = "15:00", BreakFrom = "11:00", Breakupto = "11:30" }));
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            var any = new { id = System.Guid.NewGuid().ToString() };
+            Ok(m_Host.Call(Service, "Update_EmployeePosting", "EmpID=" + id, new { EffectiveFrom = "01/05/2026", Division = new { id = Headers.DivisionID }, ReportingTo = any, Designation = any, Department = any, Branch = any, Grade = any, Category = any, Shift = new { id = shift }, LateIn = any, EarlyOut = any, Section = any, Circle = any, Zone = any, Location = any }));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=05/05/2026&InputType=1&TerminalID=" + NoTerminal, new { EmployeeIDs = id, SalaryWages = 1 })));
+
+            Assert.Contains("07:00", (string)row["ShiftInDateTime"]);
+            Assert.Contains("15:00", (string)row["ShiftOutDateTime"]);
+            Assert.Contains("07:00", (string)row["InDateTime"]);
+        }
+
+        [Fact]
         public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
         {
             string gl = System.Guid.NewGuid().ToString();
