@@ -1089,6 +1089,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_claim_line_is_displayed_with_the_employee_it_is_for_and_its_tax_rate()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var attribute = Enumerable.Range(1, 10).ToDictionary(i => "Attribute" + i, i => (object)new { id = "" });
+            attribute["Employee"] = new { id = EmpID };
+            var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 118.0, Taxable = 100.0, TaxRate = 18.0, TaxAmount = 18.0, Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() }, Attribute = attribute };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "08/02/2026"), ConversionRate = 1.0, lstDetail = new[] { line } }));
+
+            JToken shown = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id))["lstDetail"]);
+
+            Assert.Equal("Asha Rao", (string)shown["Attribute"]["Employee"]["name"]);
+            Assert.Equal(18.0, (double)shown["TaxRate"]);
+        }
+
+        [Fact]
         public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
         {
             string gl = System.Guid.NewGuid().ToString();
