@@ -1104,6 +1104,18 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Attendance_of_one_employee_without_employee_or_date_and_a_balance_of_a_bad_leave_are_refused()
+        {
+            JObject noEmployee = m_Host.Call(Service, "SaveUpdate_DailyAttendanceSingleEmployee", body: new { Date = "05/02/2026", DayType = 2, Employee = new { id = "" } });
+            JObject noDate = m_Host.Call(Service, "SaveUpdate_DailyAttendanceSingleEmployee", body: new { Date = "", DayType = 2, Employee = new { id = PerqEmpID } });
+            JObject badLeave = m_Host.Call(Service, "GetBalanceLeave", "EmployeeID=" + EmpID + "&LeaveID=CL&VDate=10/04/2026&VoucherId=");
+
+            Assert.Equal("InvalidInput: Employee", (string)noEmployee["Message"]);
+            Assert.Equal("InvalidInput: Date", (string)noDate["Message"]);
+            Assert.Equal("LeaveID: CL", (string)badLeave["Message"]);
+        }
+
+        [Fact]
         public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
         {
             string gl = System.Guid.NewGuid().ToString();
