@@ -11,7 +11,6 @@ namespace LANRERIAIntUtility
         FinalApproved = 4,
         Disapproved = 5,
         UnApproved = 6,
-        Approve = 7,
         NotAuthorized = 8,
         Authorized = 9,
         Rejected = 10,
@@ -20,6 +19,7 @@ namespace LANRERIAIntUtility
         Queried = 13,
         PreApproved = 14,
         PendingForApproval = 15,
+        Approve = Approved,
         APPROVED = Approved,
         PENDING = Pending,
         REJECTED = Rejected

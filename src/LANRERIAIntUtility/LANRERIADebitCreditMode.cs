@@ -9,12 +9,12 @@ namespace LANRERIAIntUtility
         Debit = 0,
         Credit = 1,
         SalesAdvance = 2,
-        Auto = 3,
         DebitEntry = 4,
         DebitGiven = 5,
         CreditGiven = 6,
         CREDIT = Credit,
         DEBIT = Debit,
-        DebitMode = Debit
+        DebitMode = Debit,
+        Auto = Debit
     }
 }

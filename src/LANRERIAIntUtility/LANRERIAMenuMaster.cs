@@ -1513,7 +1513,7 @@ namespace LANRERIAIntUtility
         mnuCostCenter = 1506,
         mnuPayLeaveApplication = 1507,
         POSCashExpense = 1508,
-        frmPayrollProcessDaily = 1509,
+        frmPayrollProcessDaily = Payroll_Display_Of_Payroll_Process,
         frmArrearSalaryProcess = 1510,
         Resignation = 1511,
         TDSChallan = 1512,

@@ -7,6 +7,6 @@ namespace LANRERIAIntUtility
     public enum LoanPayoption
     {
         InSalary = 0,
-        MonthlyInstallment = 1,
+        MonthlyInstallment = InSalary,
     }
 }

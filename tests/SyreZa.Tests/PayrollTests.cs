@@ -1124,5 +1124,22 @@ namespace SyreZa.Tests
             Assert.Equal(75000.0, (double)scheme.GetValue("MaxAmount", System.StringComparison.OrdinalIgnoreCase));
             Assert.Equal(24, (int)scheme.GetValue("MaxPeriod", System.StringComparison.OrdinalIgnoreCase));
         }
+
+        [Fact]
+        public void A_disbursed_loans_instalment_is_deducted_in_the_payroll_of_its_month_and_then_no_longer_due()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "02/01/2027"), Employee = new { id = PerqEmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 6000.0, TotalAmount = 6000.0, FirstInstallmentDate = "01/02/2027", Detail = new object[0] }));
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: new[] { new { ID = id, EmpInfo = new { ID = PerqEmpID }, LoanAmount = 6000.0, ApprovalAmount = 3000.0, ForPeriod = 3, LoanStatus = 2, FirstInstallmentDate = "01/02/2027" } }));
+            Assert.Equal(3000.0, (double)Data(m_Host.Call(Service, "GetPendingLoan", "EmployeeID=" + PerqEmpID)));
+
+            JToken february = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=2&Year=2027&IsProcess=true", AllEmployees)), r => (string)r["EmpInfo"]["ID"] == PerqEmpID);
+            Assert.Equal(1000.0, (double)february["SalaryInfo"]["LoanDeduction"]);
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=2&Year=2027", new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = PerqEmpID }, PaidDays = 28.0, SalaryInfo = new { LoanDeduction = 1000.0 } } }));
+
+            // March owes its own instalment only: February's is repaid.
+            JToken march = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=3&Year=2027&IsProcess=true", AllEmployees)), r => (string)r["EmpInfo"]["ID"] == PerqEmpID);
+            Assert.Equal(1000.0, (double)march["SalaryInfo"]["LoanDeduction"]);
+        }
     }
 }
