@@ -1526,7 +1526,6 @@ CREATE TABLE MobPrdEtOrderExtin (ID uniqueidentifier NOT NULL PRIMARY KEY, SOID 
 CREATE TABLE MobPrdEtTRCRMConfirmationDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
 CREATE TABLE MobPrdEtIMEReleaseDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
 CREATE TABLE MobPrdEtReceivedInSFGDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
-CREATE TABLE POSEtAlteration (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
 CREATE TABLE POSEtCreditCardRealizationDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
 CREATE TABLE POSEtCreditCardRealization (ID uniqueidentifier NOT NULL PRIMARY KEY, VDate datetime NULL);
 CREATE TABLE POSEtCreditCardRealizationSubDetail (ID uniqueidentifier NOT NULL PRIMARY KEY, VID uniqueidentifier NULL);
