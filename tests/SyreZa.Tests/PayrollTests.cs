@@ -1033,6 +1033,89 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_employee_ticket_answered_by_hr_shows_the_reply_under_its_own_kind_only()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var ticket = JObject.FromObject(new { CommonInfo = Voucher(id, 3081, "03/02/2026"), Employee = new { id = EmpID }, IssueCategory = new { id = "" }, IssueReported = "Ticket to Goa", HRUpdate = "" });
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeTroubleTicket", body: ticket));
+            ticket["CommonInfo"]["NewMode"] = false;
+            ticket["HRUpdate"] = "Booked for the 12th";
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeTroubleTicket", body: ticket));
+
+            JToken shown = Data(m_Host.Call(Service, "Display_EmployeeTroubleTicket", "VType=EmployeeTravelTicket&ID=" + id));
+
+            Assert.Equal("Booked for the 12th", (string)shown["HRUpdate"]);
+            Assert.Equal("Ticket to Goa", (string)shown["IssueReported"]);
+            Assert.Equal("Data Not Exist", (string)m_Host.Call(Service, "Display_EmployeeTroubleTicket", "VType=EmployeeGatePass&ID=" + id)["Message"]);
+        }
+
+        [Fact]
+        public void Attendance_taken_by_employee_code_shows_on_its_own_day_only()
+        {
+            foreach (string day in new[] { "12/02/2026", "13/02/2026" })
+                Ok(m_Host.Call(Service, "Save_DailyAttendance", "ForDate=" + day + "&TerminalID=" + NoTerminal, new[] { new { EmpInfo = new { ID = "", Code = "E003" }, Presence = 2, InDateTime = day + " 09:30:00", OutDateTime = day + " 18:00:00" } }));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=12/02/2026&InputType=0&TerminalID=" + NoTerminal, new { EmployeeIDs = PerqEmpID, SalaryWages = 1 }));
+
+            Assert.StartsWith("12/02/2026 09:30", (string)Assert.Single(rows)["InDateTime"]);
+        }
+
+        [Fact]
+        public void A_day_of_leave_or_of_the_weekly_off_is_offered_as_such_in_the_days_attendance()
+        {
+            string day = "ForDate={0}&InputType=0&TerminalID=" + NoTerminal;
+            JToken leave = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", string.Format(day, "14/09/2026"), new { EmployeeIDs = PerqEmpID, SalaryWages = 1 })));
+            JToken sunday = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", string.Format(day, "15/02/2026"), new { EmployeeIDs = EmpID, SalaryWages = 1 })));
+
+            Assert.Equal(1, (int)leave["Presence"]);
+            Assert.Equal(LeaveID, (string)leave["LeaveCodeID"]);
+            Assert.Equal(4, (int)sunday["Presence"]);
+        }
+
+        [Fact]
+        public void An_employee_posted_to_a_shift_is_offered_its_times_in_the_days_attendance()
+        {
+            string shift = System.Guid.NewGuid().ToString(), id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_Shift", body: new { CommonInfo = Common(shift, 2078), SworkTime = "07:00", EWorkTime = "15:00", BreakFrom = "11:00", Breakupto = "11:30" }));
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            var any = new { id = System.Guid.NewGuid().ToString() };
+            Ok(m_Host.Call(Service, "Update_EmployeePosting", "EmpID=" + id, new { EffectiveFrom = "01/05/2026", Division = new { id = Headers.DivisionID }, ReportingTo = any, Designation = any, Department = any, Branch = any, Grade = any, Category = any, Shift = new { id = shift }, LateIn = any, EarlyOut = any, Section = any, Circle = any, Zone = any, Location = any }));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_DailyAttendance", "ForDate=05/05/2026&InputType=1&TerminalID=" + NoTerminal, new { EmployeeIDs = id, SalaryWages = 1 })));
+
+            Assert.Contains("07:00", (string)row["ShiftInDateTime"]);
+            Assert.Contains("15:00", (string)row["ShiftOutDateTime"]);
+            Assert.Contains("07:00", (string)row["InDateTime"]);
+        }
+
+        [Fact]
+        public void A_claim_line_is_displayed_with_the_employee_it_is_for_and_its_tax_rate()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var attribute = Enumerable.Range(1, 10).ToDictionary(i => "Attribute" + i, i => (object)new { id = "" });
+            attribute["Employee"] = new { id = EmpID };
+            var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 118.0, Taxable = 100.0, TaxRate = 18.0, TaxAmount = 18.0, Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() }, Attribute = attribute };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "08/02/2026"), ConversionRate = 1.0, lstDetail = new[] { line } }));
+
+            JToken shown = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id))["lstDetail"]);
+
+            Assert.Equal("Asha Rao", (string)shown["Attribute"]["Employee"]["name"]);
+            Assert.Equal(18.0, (double)shown["TaxRate"]);
+        }
+
+        [Fact]
+        public void Attendance_of_one_employee_without_employee_or_date_and_a_balance_of_a_bad_leave_are_refused()
+        {
+            JObject noEmployee = m_Host.Call(Service, "SaveUpdate_DailyAttendanceSingleEmployee", body: new { Date = "05/02/2026", DayType = 2, Employee = new { id = "" } });
+            JObject noDate = m_Host.Call(Service, "SaveUpdate_DailyAttendanceSingleEmployee", body: new { Date = "", DayType = 2, Employee = new { id = PerqEmpID } });
+            JObject badLeave = m_Host.Call(Service, "GetBalanceLeave", "EmployeeID=" + EmpID + "&LeaveID=CL&VDate=10/04/2026&VoucherId=");
+
+            Assert.Equal("InvalidInput: Employee", (string)noEmployee["Message"]);
+            Assert.Equal("InvalidInput: Date", (string)noDate["Message"]);
+            Assert.Equal("LeaveID: CL", (string)badLeave["Message"]);
+        }
+
+        [Fact]
         public void A_payroll_payment_is_saved_as_a_bank_payment_of_the_net_salaries()
         {
             string gl = System.Guid.NewGuid().ToString();
@@ -1123,6 +1206,23 @@ namespace SyreZa.Tests
 
             Assert.Equal(75000.0, (double)scheme.GetValue("MaxAmount", System.StringComparison.OrdinalIgnoreCase));
             Assert.Equal(24, (int)scheme.GetValue("MaxPeriod", System.StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void A_disbursed_loans_instalment_is_deducted_in_the_payroll_of_its_month_and_then_no_longer_due()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "02/01/2027"), Employee = new { id = PerqEmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 6000.0, TotalAmount = 6000.0, FirstInstallmentDate = "01/02/2027", Detail = new object[0] }));
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: new[] { new { ID = id, EmpInfo = new { ID = PerqEmpID }, LoanAmount = 6000.0, ApprovalAmount = 3000.0, ForPeriod = 3, LoanStatus = 2, FirstInstallmentDate = "01/02/2027" } }));
+            Assert.Equal(3000.0, (double)Data(m_Host.Call(Service, "GetPendingLoan", "EmployeeID=" + PerqEmpID)));
+
+            JToken february = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=2&Year=2027&IsProcess=true", AllEmployees)), r => (string)r["EmpInfo"]["ID"] == PerqEmpID);
+            Assert.Equal(1000.0, (double)february["SalaryInfo"]["LoanDeduction"]);
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=2&Year=2027", new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = PerqEmpID }, PaidDays = 28.0, SalaryInfo = new { LoanDeduction = 1000.0 } } }));
+
+            // March owes its own instalment only: February's is repaid.
+            JToken march = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=3&Year=2027&IsProcess=true", AllEmployees)), r => (string)r["EmpInfo"]["ID"] == PerqEmpID);
+            Assert.Equal(1000.0, (double)march["SalaryInfo"]["LoanDeduction"]);
         }
     }
 }
