@@ -341,8 +341,8 @@ namespace SyreZa.Tests
         public void An_expense_claim_is_displayed_with_its_lines()
         {
             string id = System.Guid.NewGuid().ToString();
-            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Amount = 450.0, Remark = "Taxi", InvoiceNo = "T-17", InvoiceDate = "03/02/2026" } };
-            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2026"), ConversionRate = 1.0, lstDetail = lines }));
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Amount = 450.0, Remark = "Taxi", InvoiceNo = "T-17", InvoiceDate = "03/02/2027" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2027"), ConversionRate = 1.0, lstDetail = lines }));
 
             JToken claim = Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id));
 
@@ -393,7 +393,7 @@ namespace SyreZa.Tests
         {
             string id = System.Guid.NewGuid().ToString();
             var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = EmpID }, Leave = new { id = LeaveID }, Days = 2.0, Remark = "Comp off" } };
-            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(id, 1454, "09/02/2026"), lstDetail = lines }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(id, 1454, "09/02/2027"), lstDetail = lines }));
 
             JToken adjustment = Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + id));
 
@@ -444,8 +444,8 @@ namespace SyreZa.Tests
         public void A_timesheet_is_displayed_with_its_hours()
         {
             string id = System.Guid.NewGuid().ToString();
-            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "12/02/2026", NormalHours = 8.0, TotalHours = 8.0, Description = "Audit" } };
-            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "12/02/2026"), Employee = new { id = EmpID }, ToDate = "12/02/2026", lstDetail = lines }));
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "12/02/2027", NormalHours = 8.0, TotalHours = 8.0, Description = "Audit" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "12/02/2027"), Employee = new { id = EmpID }, ToDate = "12/02/2027", lstDetail = lines }));
 
             JToken sheet = Data(m_Host.Call(Service, "Display_Timesheet", "Vtype=TimeSheet&CopyDocumentMode=false&ID=" + id));
 
@@ -709,12 +709,12 @@ namespace SyreZa.Tests
         public void A_second_timesheet_for_the_same_day_is_flagged_but_the_sheet_itself_is_not()
         {
             string employee = System.Guid.NewGuid().ToString(), id = System.Guid.NewGuid().ToString();
-            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "18/02/2026"), Employee = new { id = employee }, ToDate = "18/02/2026", lstDetail = new object[0] }));
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(id, 1980, "18/02/2027"), Employee = new { id = employee }, ToDate = "18/02/2027", lstDetail = new object[0] }));
 
-            JObject other = m_Host.Call(Service, "IsTimeSheetAlreadyEntered", "employee_id=" + employee + "&vdate=18/02/2026&voucher_id=" + System.Guid.NewGuid());
+            JObject other = m_Host.Call(Service, "IsTimeSheetAlreadyEntered", "employee_id=" + employee + "&vdate=18/02/2027&voucher_id=" + System.Guid.NewGuid());
 
             Assert.Equal("Timesheet already entered for the employee", (string)other["Message"]);
-            Ok(m_Host.Call(Service, "IsTimeSheetAlreadyEntered", "employee_id=" + employee + "&vdate=18/02/2026&voucher_id=" + id));
+            Ok(m_Host.Call(Service, "IsTimeSheetAlreadyEntered", "employee_id=" + employee + "&vdate=18/02/2027&voucher_id=" + id));
         }
 
         [Fact]
@@ -846,16 +846,16 @@ namespace SyreZa.Tests
         {
             var attribute = Enumerable.Range(1, 10).ToDictionary(i => "Attribute" + i, i => (object)new { id = "" });
             attribute["Employee"] = new { id = PerqEmpID };
-            var worked = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "18/02/2026", TotalHours = 8.0, Attribute = attribute } };
-            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1980, "18/02/2026"), Employee = new { id = PerqEmpID }, ToDate = "18/02/2026", lstDetail = worked }));
-            Ok(m_Host.Call(Service, "Save_PayAttendanceProcess_TimeSheet", "Month=2&Year=2026", new[] { new { EmpInfo = new { ID = PerqEmpID }, TimesheetMissing = "16/02/2026" } }));
+            var worked = new[] { new { ID = System.Guid.NewGuid().ToString(), ScheduleDate = "18/02/2027", TotalHours = 8.0, Attribute = attribute } };
+            Ok(m_Host.Call(Service, "SaveUpdate_Timesheet", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1980, "18/02/2027"), Employee = new { id = PerqEmpID }, ToDate = "18/02/2027", lstDetail = worked }));
+            Ok(m_Host.Call(Service, "Save_PayAttendanceProcess_TimeSheet", "Month=2&Year=2027", new[] { new { EmpInfo = new { ID = PerqEmpID }, TimesheetMissing = "16/02/2027" } }));
 
-            JArray missing = (JArray)Data(m_Host.Call(Service, "Display_PayAttendanceProcess_TimeSheet", "Month=2&Year=2026", new { EmployeeIDs = PerqEmpID, SalaryWages = 1 }));
+            JArray missing = (JArray)Data(m_Host.Call(Service, "Display_PayAttendanceProcess_TimeSheet", "Month=2&Year=2027", new { EmployeeIDs = PerqEmpID, SalaryWages = 1 }));
 
             var days = missing.Select(r => ((string)r["TimesheetMissing"]).Substring(0, 10)).ToList();
-            Assert.Contains("17/02/2026", days);
-            Assert.DoesNotContain("16/02/2026", days);
-            Assert.DoesNotContain("18/02/2026", days);
+            Assert.Contains("17/02/2027", days);
+            Assert.DoesNotContain("16/02/2027", days);
+            Assert.DoesNotContain("18/02/2027", days);
         }
 
         [Fact]
@@ -1004,8 +1004,8 @@ namespace SyreZa.Tests
         {
             string id = System.Guid.NewGuid().ToString(), taxi = System.Guid.NewGuid().ToString(), meals = System.Guid.NewGuid().ToString();
             var both = new[] { new { ID = taxi, Amount = 450.0, Remark = "Taxi" }, new { ID = meals, Amount = 300.0, Remark = "Meals" } };
-            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "07/02/2026"), ConversionRate = 1.0, lstDetail = both }));
-            var edited = JObject.FromObject(new { CommonInfo = Voucher(id, 1345, "07/02/2026"), ConversionRate = 1.0, lstDetail = new[] { both[1] } });
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "07/02/2027"), ConversionRate = 1.0, lstDetail = both }));
+            var edited = JObject.FromObject(new { CommonInfo = Voucher(id, 1345, "07/02/2027"), ConversionRate = 1.0, lstDetail = new[] { both[1] } });
             edited["CommonInfo"]["NewMode"] = false;
             edited["CommonInfo"]["DetailDeleteIDs"] = taxi;
             Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: edited));
@@ -1095,7 +1095,7 @@ namespace SyreZa.Tests
             var attribute = Enumerable.Range(1, 10).ToDictionary(i => "Attribute" + i, i => (object)new { id = "" });
             attribute["Employee"] = new { id = EmpID };
             var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 118.0, Taxable = 100.0, TaxRate = 18.0, TaxAmount = 18.0, Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() }, Attribute = attribute };
-            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "08/02/2026"), ConversionRate = 1.0, lstDetail = new[] { line } }));
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "08/02/2027"), ConversionRate = 1.0, lstDetail = new[] { line } }));
 
             JToken shown = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id))["lstDetail"]);
 
@@ -1132,8 +1132,8 @@ namespace SyreZa.Tests
         public void An_expense_claims_taxed_item_lines_are_saved_as_a_bill_of_their_total_with_tax()
         {
             string id = System.Guid.NewGuid().ToString();
-            var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 100.0, Taxable = 100.0, TaxAmount = 18.0, InvoiceNo = "B-9", InvoiceDate = "04/02/2026", Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() } };
-            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2026"), ConversionRate = 1.0, lstDetail = new[] { line } }));
+            var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 100.0, Taxable = 100.0, TaxAmount = 18.0, InvoiceNo = "B-9", InvoiceDate = "04/02/2027", Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() } };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2027"), ConversionRate = 1.0, lstDetail = new[] { line } }));
 
             JToken bill = Assert.Single((JArray)Data(m_Host.Call("FWDataService", "GetMiscData", "IsCompanyDB=false&Query=" + System.Uri.EscapeDataString("Select BillAmount, CurAmount From EtBillFile Where ID IN ('" + id + "')"))));
             Assert.Equal(118.0, (double)bill["billamount"]);
