@@ -734,7 +734,7 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteBudgetTemplate, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case LANRERIAMenuMaster.ShortCutKeys:
-                        UserDBsetData_ArrList.Add(new SetDataInfo(DatabaseType.UserDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUserShortCutKeys, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteUserShortCutKeys, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         break;
                     case LANRERIAMenuMaster.Briefcase:
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteConBriefcase, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));

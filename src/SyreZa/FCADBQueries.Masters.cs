@@ -1608,6 +1608,25 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdatePartyGLInTransaction, new LANRERIAQuery(
                 "Update EtTransactionMaster Set GLID = '{2}' Where PartyID = '{0}' And GLID = '{1}'; " +
                 "Update EtTransactionMaster Set ContraGLID = '{2}' Where ContraPartyID = '{0}' And ContraGLID = '{1}'"));
+
+            // Delete_Document (a grid row saved with RowStatus delete): {0} the row's ID in each entry below.
+            // The cleanup every delete runs first, for a master and for a transaction: the record's attachments.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCommonTablesForMaster, new LANRERIAQuery(
+                "Delete From EtDocumentAttachment Where DocumentID = {0}"));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteCommonTablesForTransaction, new LANRERIAQuery(
+                "Delete From EtDocumentAttachment Where DocumentID = {0}"));
+            // A master kept in MstCommon (SaveUpdate_FunctionMaster).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstCommon, new LANRERIAQuery(
+                "Delete From MstCommon Where ID = {0}"));
+            // SaveUpdate_BudgetTemplate (MasterType BudgetTemplateNew).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBudgetTemplate, new LANRERIAQuery(
+                "Delete From MstBudgetTemplate Where ID = {0}"));
+            // SaveUpdate_TaxCodeOverride (MasterType TaxCodeOverride).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteTaxCodeOverride, new LANRERIAQuery(
+                "Delete From MstTaxCodeOverride Where ID = {0}"));
+            // SaveUpdate_UserShortCutKeys (MasterType ShortCutKeys).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteUserShortCutKeys, new LANRERIAQuery(
+                "Delete From UserShortCutKey Where ID = {0}"));
         }
     }
 }

@@ -270,5 +270,45 @@ namespace SyreZa.Tests
                 return log.ToString();
             }
         }
+
+        // Grid saves delete a row through Delete_Document: RowStatus 3/4 (Delete/Deleted) after a save (1/7: Active/New).
+        [Fact(Skip = "LANRERIAQueryUtility.GetTableName names no table for FunctionMaster (852), so Delete_Document queues no MstCommon delete (NEED to data3)")]
+        public void A_function_saved_again_as_deleted_is_removed()
+        {
+            string id = Guid.NewGuid().ToString();
+            Saved(Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 7, CommonInfo = Common(852, Unique("Engagement"), id), UnderDepartmentIDs = "" } }));
+            Saved(Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 3, CommonInfo = Common(852, "", id), UnderDepartmentIDs = "" } }));
+            Assert.Empty(Rows("Select ID From MstCommon Where ID IN ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_budget_template_saved_again_as_deleted_is_removed()
+        {
+            string id = Guid.NewGuid().ToString();
+            Saved(Data("SaveUpdate_BudgetTemplate", body: new[] { new { RowStatus = 7, CommonInfo = Common(3180, Unique("Quarterly"), id), XAxis = 1, BranchWise = 1 } }));
+            Saved(Data("SaveUpdate_BudgetTemplate", body: new[] { new { RowStatus = 4, CommonInfo = Common(3180, "", id), XAxis = 1, BranchWise = 1 } }));
+            Assert.Empty(Rows("Select ID From MstBudgetTemplate Where ID IN ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_tax_code_override_saved_again_as_deleted_is_removed()
+        {
+            string id = Guid.NewGuid().ToString(), query = "StateID=" + Guid.NewGuid() + "&OverrideType=1";
+            Func<int, object[]> row = status => new object[] { new { RowStatus = status, CommonInfo = Common(2088, "", id), Item = new { id = Guid.NewGuid().ToString(), name = "" }, SlabFrom = 0, SlabTo = 500,
+                CST = NoID, VAT = NoID, CSTWithForm = NoID, VATWithForm = NoID, IBTLocal = NoID, IBTCentral = NoID, ImportExport = NoID } };
+            Saved(Data("SaveUpdate_TaxCodeOverride", query, row(7)));
+            Saved(Data("SaveUpdate_TaxCodeOverride", query, row(4)));
+            Assert.Empty(Rows("Select ID From MstTaxCodeOverride Where ID IN ('" + id + "')"));
+        }
+
+        [Fact]
+        public void A_shortcut_key_saved_again_as_deleted_is_removed()
+        {
+            string id = Guid.NewGuid().ToString();
+            Func<int, object[]> key = status => new object[] { new { ID = id, ObjectType = 0, ModifierKey = 131072, ShortKeys = 68, RowStatus = status } };
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_UserShortCutKeys", "MasterType=ShortCutKeys", key(1)));
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_UserShortCutKeys", "MasterType=ShortCutKeys", key(3)));
+            Assert.Empty(Rows("Select ID From UserShortCutKey Where ID IN ('" + id + "')"));
+        }
     }
 }
