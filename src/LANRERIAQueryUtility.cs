@@ -530,6 +530,7 @@ namespace SyreZa
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CommonConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.HSNCodeMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FunctionMaster:
                     return "MstCommon";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmailSMSConfig:

@@ -272,7 +272,7 @@ namespace SyreZa.Tests
         }
 
         // Grid saves delete a row through Delete_Document: RowStatus 3/4 (Delete/Deleted) after a save (1/7: Active/New).
-        [Fact(Skip = "LANRERIAQueryUtility.GetTableName names no table for FunctionMaster (852), so Delete_Document queues no MstCommon delete (NEED to data3)")]
+        [Fact]
         public void A_function_saved_again_as_deleted_is_removed()
         {
             string id = Guid.NewGuid().ToString();
