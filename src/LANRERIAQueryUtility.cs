@@ -2276,6 +2276,8 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ChequeNumberConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ITDeductionSection:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ITExemptionSection:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Evaluation_Criteria:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Evaluation_Component:
                     return "PayMstCommon";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.PetticoatTapingConfig:

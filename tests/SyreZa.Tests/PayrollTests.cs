@@ -948,7 +948,9 @@ namespace SyreZa.Tests
         [Fact]
         public void Evaluation_criteria_are_listed_each_followed_by_its_components()
         {
-            const string criterion = "5a7e0000-0000-4000-8000-000000000f03", component = "5a7e0000-0000-4000-8000-000000000f04";
+            string criterion = System.Guid.NewGuid().ToString(), component = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(criterion, 1514), Parent = new { id = "" }, Misc1 = "" }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(component, 1515), Parent = new { id = criterion }, Misc1 = "" }));
             JArray criteria = (JArray)Data(m_Host.Call(Service, "GetPayCommonMasterList", "MasterType=Evaluation_Criteria"));
 
             var listed = ((JArray)Data(m_Host.Call(Service, "GetEvaluationCriteria"))).Select(c => (string)c["id"]).ToList();

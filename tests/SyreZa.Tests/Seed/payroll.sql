@@ -77,8 +77,6 @@ VALUES ('5a7e0000-0000-4000-8000-000000000a08', '5a7e0000-0000-4000-8000-0000000
 INSERT INTO MstState (ID, Name, ISID) VALUES ('5a7e0000-0000-4000-8000-000000000f02', 'Karnataka', 29);
 INSERT INTO MstBranchWarehouse (ID, Name, StateID) VALUES ('5a7e0000-0000-4000-8000-000000000f01', 'Payroll branch', '5a7e0000-0000-4000-8000-000000000f02');
 -- An evaluation criterion (1514) with one component (1515) under it.
-INSERT INTO PayMstCommon (ID, Name, MasterType) VALUES ('5a7e0000-0000-4000-8000-000000000f03', 'Punctuality', 1514);
-INSERT INTO PayMstCommon (ID, Name, MasterType, ParentID) VALUES ('5a7e0000-0000-4000-8000-000000000f04', 'Arrives on time', 1515, '5a7e0000-0000-4000-8000-000000000f03');
 -- The escrow-deposit (39) and general knock-off (40) posting ledgers, and the first employee's May 2026 debits on them.
 INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID) VALUES ('5a7e0000-0000-4000-8000-000000000f05', 39, 'Escrow Deposit', '5a7e0000-0000-4000-8000-000000000f07');
 INSERT INTO PayMapPostingGL (ID, CompIndex, CompName, SalGLID) VALUES ('5a7e0000-0000-4000-8000-000000000f06', 40, 'General Knock-off', '5a7e0000-0000-4000-8000-000000000f08');
