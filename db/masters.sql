@@ -1014,7 +1014,7 @@ CREATE TABLE EtDocumentExtin (
     DivisionID uniqueidentifier NULL,
     PromDisc1Per decimal(18, 4) NULL,
     PromDisc2Per decimal(18, 4) NULL,
-    TotalDocQty decimal(18, 4) NULL,
+    DocQty decimal(18, 4) NULL,
     TotalStkQty decimal(18, 4) NULL,
     TotalGPackQty decimal(18, 4) NULL,
     TotalPackQty decimal(18, 4) NULL,

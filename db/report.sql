@@ -57,7 +57,7 @@ CREATE TABLE RptDataReportMaster (
 
 -- The queries of a report: the designer query, the data query and how they run.
 CREATE TABLE RptDataReportDetail (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ID uniqueidentifier NOT NULL,
     ReportID uniqueidentifier NOT NULL,
     ReportName nvarchar(500) NULL,
     DesignerQueryID uniqueidentifier NULL,
@@ -67,7 +67,8 @@ CREATE TABLE RptDataReportDetail (
     OrderByClause nvarchar(max) NULL,
     GroupByClause nvarchar(max) NULL,
     WhereInColumn nvarchar(500) NULL,
-    ForDocumentPrint int NOT NULL DEFAULT 0
+    ForDocumentPrint int NOT NULL DEFAULT 0,
+    PRIMARY KEY (ReportID, ID)
 );
 
 -- The columns of a report, in display order (Sequence).
@@ -197,7 +198,7 @@ CREATE TABLE RptDocReportMaster (
 
 -- QueryExecutionType is LANRERIAReportDesignMode; WhereInColumn is the column the printed documents' IDs filter.
 CREATE TABLE RptDocReportDetail (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ID uniqueidentifier NOT NULL,
     ReportID uniqueidentifier NOT NULL,
     TableName nvarchar(200) NULL,
     DesignerQueryID uniqueidentifier NULL,
@@ -205,7 +206,8 @@ CREATE TABLE RptDocReportDetail (
     QueryExecutionType int NOT NULL DEFAULT 3,
     WhereInColumn nvarchar(200) NULL,
     OrderByClause nvarchar(500) NULL,
-    Sequence int NULL
+    Sequence int NULL,
+    PRIMARY KEY (ReportID, ID)
 );
 
 -- Scheduled reports (sent by e-mail or SMS) and their runs.

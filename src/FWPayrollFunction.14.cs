@@ -591,7 +591,7 @@ namespace SyreZa
                     NoOfInstallments = period / 3;
                     break;
                 case LoanPayable.HalfYearly:
-                    NoOfInstallments = period / 2;
+                    NoOfInstallments = period / 6;
                     break;
                 case LoanPayable.Lumpsum:
                     NoOfInstallments = 1;

@@ -2278,6 +2278,11 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ITExemptionSection:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.Evaluation_Criteria:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.Evaluation_Component:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Payroll_SetUp_EmployeeJoiningCheckListMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.DesignationMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpDepartmentMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpSubDepartmentMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpGradeMaster:
                     return "PayMstCommon";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.PetticoatTapingConfig:

@@ -588,7 +588,7 @@ namespace SyreZa
                     row.Benificiery = String.Empty;
                     row.ContraLedger.CopyFrom(atLedger);
 
-                    ledger.CopyFrom(taxCodeInfo.InputCGST_GL, taxCodeInfo.InputCGST_SL);
+                    ledger.CopyFrom(taxCodeInfo.InputSGST_GL, taxCodeInfo.InputSGST_SL);
 
                     // The second part is the remainder rather than its own rounded share. For
                     // example, 180.25 minus 90.13 gives 90.12, so the two parts always add up to

@@ -4,7 +4,7 @@ namespace LANRERIAIntUtility
 {
     public enum LANRERIAMappingType
     {
-        StyleVsSize = 1,
+        StyleVsSize = SizeDetail,
         ColorDetail = 2,
         ShadeDetail = 3,
         SizeDetail = 4,
@@ -132,7 +132,7 @@ namespace LANRERIAIntUtility
         LEDGER_CURRENCY = 126,
         SUB_LEDGER_DIVISION = 127,
         BRAND_DIVISION = 128,
-        FUNCTION_DEPARTMENTS = 129,
+        FUNCTION_DEPARTMENTS = FunctionVsDepartment,
         WarehouseGroupToBranchs = 130,
         ProductionRoutingToOperations = 131,
         UnderFunctionIDs = 132,

@@ -473,6 +473,10 @@ namespace SyreZa
             // Type LANRERIA_MASTER_ITEM_ATTRIBUTE) in their order.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemAttributeProperty, new LANRERIAQuery(" Select ID, GroupID, Sequence, AttribCaption, AllowBlank, DocumentType, ParentID "
                 + " From ConAttributeConfig Where Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_ITEM_ATTRIBUTE.GetHashCode() + " {0} Order By GroupID, Sequence "));
+            // {0} the filter the caller builds (group, document kinds): the item multi-detail attributes (the rows
+            // SaveUpdate_ItemMultiDetailAttributeSetup writes, Type meSalesStockWiseLevelSetupVariantDetail) in their order.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemMultiDetAttribProperty, new LANRERIAQuery(" Select ID, GroupID, Sequence, AttribCaption, AllowBlank, DependOn, ApplicableFor, DocumentType, Axis, ControlWidth, ParentID, Length, OptionForMatrix, FieldType "
+                + " From ConAttributeConfig Where Type = " + LANRERIAMenuMaster.meSalesStockWiseLevelSetupVariantDetail.GetHashCode() + " {0} Order By Sequence "));
             #endregion
         }
 

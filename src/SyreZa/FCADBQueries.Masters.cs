@@ -506,7 +506,7 @@ namespace SyreZa
                 "Extra36, Extra37, Extra38, Extra39, TCSPer, WayFormOrigin, Extra42, Extra43, Extra44, DTTimePreparation, DtTimeRemoval, ShipDocNo, " +
                 "ShipDocDate, ShipCompID, VehicleNo, DocumentThrough, Destination, GLAttribID1, GLAttribID2, GLAttribID3, GLAttribID4, GLAttribID5, GLAttribID6, GLAttribID7, " +
                 "GLAttribID8, GLAttribID9, GLAttribID10, VType, ClaimPer, AdvancePer, Retention1Per, Retention2Per, Extra68, Extra69, Extra70, Extra71, " +
-                "Extra72, Extra73, Extra74, BranchID, DivisionID, PromDisc1Per, PromDisc2Per, TotalDocQty, TotalStkQty, TotalGPackQty, TotalPackQty, Extra83, " +
+                "Extra72, Extra73, Extra74, BranchID, DivisionID, PromDisc1Per, PromDisc2Per, DocQty, TotalStkQty, TotalGPackQty, TotalPackQty, Extra83, " +
                 "Extra84, Extra85, Extra86, Extra87, Extra88, Extra89, Extra90, Extra91, Extra92, AgGENo, AgGEDate, AgAlertNo, " +
                 "AgAlertDate, Extra97, Extra98, Extra99, AgGEID, AgAlertID, AgBillID, EmpID, Extra104, Extra105, Extra106, Extra107, " +
                 "Extra108, Extra109, TransportationCharges, Amount, DocGateEntryID, PostingOption, BankRefID, DeliveryAddress, ExpiredOn, AdvanceCreditDays, ProgressiveCreditDays, RetentionPACCreditDays, " +

@@ -106,7 +106,7 @@ namespace SyreZa
                 + " DistinctRecord, DesignPrintFormat, IsFreezed, IsLANRERIAPivot, ExcludeSubHeaderInPrint, PrintUserName, PrintDateTime, SMSMobileColumn, SMSMessage, ValuationLevelinPL, DrillType) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}) "));
 
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportDetail, new LANRERIAQuery(" Delete From RptDataReportDetail Where ID = {0}; Insert Into RptDataReportDetail (ID, ReportID, ReportName, DesignerQueryID, DataQueryID, ExtraWhere, QueryExecutionType, OrderByClause, GroupByClause, WhereInColumn, ForDocumentPrint) "
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportDetail, new LANRERIAQuery(" Delete From RptDataReportDetail Where ID = {0} And ReportID = {1}; Insert Into RptDataReportDetail (ID, ReportID, ReportName, DesignerQueryID, DataQueryID, ExtraWhere, QueryExecutionType, OrderByClause, GroupByClause, WhereInColumn, ForDocumentPrint) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}) "));
 
             // {0} menu, {1} report id.

@@ -106,7 +106,6 @@ namespace SyreZa.Tests
         private static Process Start(string file, string args, string dir)
         {
             var info = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["DISPLAY"] = Display;
             var process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
