@@ -9,7 +9,8 @@ namespace SyreZa
     {
         /// <summary>
         /// The application menu: its top-level groups, each holding its items, sub-groups and separators. The
-        /// sources define no group beyond MenuGroupNone (LANRERIAMenuGroupMaster), so the list starts empty.
+        /// sources define no group beyond MenuGroupNone (LANRERIAMenuGroupMaster), so the list starts empty: each
+        /// LANRERIAMenuMaster item's ObjectMaster row, in that group, ships in db/configuration.sql.
         /// </summary>
         internal static List<MenuObject> lstMenu = new List<MenuObject>();
 

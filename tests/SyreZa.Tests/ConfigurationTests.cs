@@ -440,6 +440,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void The_rights_of_a_group_of_users_are_displayed()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var group = new { ID = id, Name = "Cashiers", Description = "Cash counter", IsAdmin = false, Active = true, OwnershipID = "", UserType = 5 };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_UserGroup", body: group)["ReturnCode"]);
+            string cashiers = "UserGroupID=" + id + "&ObjectGroupID=1";
+            var rights = new[] { new { ObjectID = Sales, Transaction_View = true, Transaction_New = true, Transaction_Delete = false },
+                new { ObjectID = Purchase, Transaction_View = true, Transaction_New = false, Transaction_Delete = true } };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_UserGroupPermission", cashiers, rights)["ReturnCode"]);
+
+            JArray shown = Rows(m_Host.Call(Service, "Display_UserGroupPermission", cashiers));
+            Assert.True((bool)shown.Single(r => (int)r["ObjectID"] == Sales)["Transaction_New"]);
+            Assert.True((bool)shown.Single(r => (int)r["ObjectID"] == Purchase)["Transaction_Delete"]);
+        }
+
+        [Fact]
         public void The_data_level_rights_of_a_user_are_saved_and_displayed()
         {
             const string Branch = "5a7e0000-0000-4000-8000-0000000000b7";
@@ -1084,6 +1100,18 @@ namespace SyreZa.Tests
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Contains("Sales", (string)ret["JsonDataTable"]);
+        }
+
+        [Fact]
+        public void The_shipped_menu_offers_the_journal_voucher_once_the_group_is_granted_it()
+        {
+            // The administrators (the test user's group) get the journal voucher (1315), in the menu's one group (0).
+            var rights = new[] { new { ObjectID = 1315, Transaction_View = true } };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_UserGroupPermission", "UserGroupID=5a7e0000-0000-4000-8000-000000000005&ObjectGroupID=0", rights)["ReturnCode"]);
+
+            JArray menu = Rows(m_Host.Call(Service, "GetApplicationMenu", "ApplicationType=DesktopApplication", headers: Headers.Seeded().With("user_type", "5")));
+            JToken journal = menu.Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == 1315);
+            Assert.Equal("Journal Voucher", Field(journal, "Name"));
         }
 
         [Fact]

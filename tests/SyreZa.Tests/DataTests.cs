@@ -592,6 +592,9 @@ namespace SyreZa.Tests
         [Fact]
         public void The_reversal_journal_offers_the_document_types_that_have_journals()
         {
+            var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1315, "12/06/2026", "Freight"), Detail = new[] { Line(RentLedger, 250, 0), Line(CashLedger, 0, 250) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
             var types = JArray.Parse((string)Data("GetDocumentTypeInReversalJournal")["JsonDataTable"]);
             Assert.Contains(types, t => (int)t["id"] == 1315 && (string)t["name"] == "Journal Voucher");
         }

@@ -19,19 +19,17 @@ INSERT INTO UserMaster (ID, UserName, FullName, Password, UserGroupID, UserType,
 VALUES ('5a7e0000-0000-4000-8000-0000000000a3', 'otpreset', 'OTP reset', '81f6152a0c3c313cdfeb6781aa313fa7b5c29318b608ad9f9cc9d62bdc459c12', '5a7e0000-0000-4000-8000-000000000005', 0, 1, '9800000001');
 
 
--- A user group and one menu object (the sales document, 744, in menu group 1) for the group-permission tests.
+-- A user group and one menu object (the sales document, 744, put in menu group 1) for the group-permission tests.
 INSERT INTO UserGroupMaster (ID, StringID, Description, UserType, Active, IsAdmin)
 VALUES ('5a7e0000-0000-4000-8000-0000000000b1', 'Managers', 'Managers', 4, 1, 0);
-INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type)
-VALUES (744, 'Sales', 1, 0, 1, 'Menu', 0);
+UPDATE ObjectMaster SET Sequence = 1, MainGroupID = 1 WHERE ID = 744;
 -- The administrators (the test user's group) may open the sales document.
 INSERT INTO PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed)
 VALUES ('5a7e0000-0000-4000-8000-0000000000f7', '5a7e0000-0000-4000-8000-000000000005', 744, 9, 1);
 -- A print format of the sales document.
 INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName) VALUES ('5a7e0000-0000-4000-8000-0000000000f1', 744, 'Sales invoice A4');
 -- A menu entry (Type 1) whose caption the menu configuration changes.
-INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, MainGroupID, TypeName, Type, DTApp, WebApp, MobApp)
-VALUES (743, 'Purchase', 2, 0, 1, 'Menu', 1, 1, 1, 1);
+UPDATE ObjectMaster SET Sequence = 2, MainGroupID = 1, Type = 1 WHERE ID = 743;
 INSERT INTO PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed)
 VALUES ('5a7e0000-0000-4000-8000-0000000000f8', '5a7e0000-0000-4000-8000-000000000005', 743, 9, 1);
 

@@ -104,12 +104,10 @@ VALUES ('5a7e0000-0000-4000-8000-000000000001', '5a7e0000-0000-4000-8000-0000000
 INSERT INTO UserMaster (ID, UserName, FullName, UserGroupID, UserType, Status, WeekDays, FromTime, ToTime, ValidUpto, AuthoritySetup)
 VALUES ('5a7e0000-0000-4000-8000-00000000da72', 'accounts', 'Accountant', '5a7e0000-0000-4000-8000-000000000005', 0, 1, '1111111', '01/01/2000 00:00:00', '01/01/2000 23:59:59', '31/12/2099', '0|0|0|0|1');
 
--- Two kinds of right, and the journal voucher's menu object (1315) for the reversal journal's document types.
+-- Two kinds of right.
 INSERT INTO PermissionTypeMaster (ID, Name) VALUES (2, 'Master View');
 INSERT INTO PermissionTypeMaster (ID, Name) VALUES (3, 'Master New');
-INSERT INTO ObjectMaster (ID, StringID, Sequence, ParentID, TypeName, Type) VALUES (1315, 'Journal Voucher', 1, 0, 'Menu', 0);
 USE LANRERIAData;
-INSERT INTO EtJournalVoucher (ID, VType, VDate, Narration) VALUES ('5a7e0000-0000-4000-8000-00000000da75', 1315, '03/05/2026', 'Seeded journal');
 
 -- A project work order (WO/7) with the shirt on two sites (...da84 and ...da85).
 INSERT INTO EtOrderFile (ID, VType, VDate, CombinedVNo, DivisionID) VALUES ('5a7e0000-0000-4000-8000-00000000da81', 754, '04/05/2026', 'WO/7', '5a7e0000-0000-4000-8000-000000000002');
