@@ -92,7 +92,7 @@ namespace SyreZa
 					// in order, it removes the old rows for this device before the new ones are
 					// inserted. This makes a resave a full replacement rather than a merge.
 					listInfo.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteConMobileDeviceData
-																		 , new QueryParamML(ParamTypeML.UserDefinedID, info.DeviceID, 0)
+																		 , new QueryParamML(ParamTypeML.String, info.DeviceID, 0)
 											));
 
 					bool isUserAdded = false;

@@ -279,7 +279,7 @@ namespace SyreZa
                         foreach (string SendTo in strSendToFixIDs)
                             info.SendToFix.Add(SendTo);
 
-                        info.DivisionIDs = FWDataFunctions.GetCommonMappingString(ExtendedData, ID, LANRERIAMappingType.Division, out strErrorMessage);
+                        info.DivisionIDs = FWDataFunctions.GetCommonMappingString(ExtendedData, ID, LANRERIAMappingType.EmailSMSTemplates, out strErrorMessage);
 
                         if (!string.IsNullOrWhiteSpace(strErrorMessage))
                             return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Not_OK, strErrorMessage));

@@ -349,7 +349,7 @@ namespace SyreZa
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.DefaultError, msg).ReturnWithQuery();
                     }
 
-                    return new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Support Ticket successfully generated with Ticket No.: " + count).ReturnWithQuery();
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "Support Ticket successfully generated with Ticket No.: " + (count - 1)).ReturnWithQuery();
                 }
 
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.DefaultError, msg).ReturnWithQuery();

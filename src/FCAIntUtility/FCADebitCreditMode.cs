@@ -7,8 +7,8 @@ namespace FCAIntUtility
         Credit_Cr = 1,
         Dr = 2,
         Cr = 3,
-        Debit = 4,
-        Credit = 5,
+        Debit = 0,
+        Credit = 1,
         DebitMode = 6
     }
 }

@@ -4,7 +4,7 @@ namespace LANRERIAIntUtility
 {
     public enum LANRERIAWebMessageType
     {
-        Email = 1,
-        SMS = 2
+        Email = 0,
+        SMS = 1
     }
 }

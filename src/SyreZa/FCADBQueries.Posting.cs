@@ -77,13 +77,20 @@ namespace SyreZa
                 "Inner Join ConAuthorizationMatrixDetail On ConAuthorizationMatrixDetail.MasterID = ConAuthorizationMatrix.ID " +
                 "Where ConAuthorizationMatrix.VType = {0} And ConAuthorizationMatrix.MatrixFor = {1} {2} " +
                 "Order By ConAuthorizationMatrix.AmountFrom, ConAuthorizationMatrixDetail.AuthLevel"));
-            // The users of a group with the attribute values each authorises; {1} is the company database (user names).
+            // The users of a group with the attribute values each authorises; {1} is the company database (user names). An
+            // attribute value is named from its master, by its type (LANRERIAAuthorizationAttribute): branch and godown
+            // MstBranchWarehouse, division MstDivision, project MstProject, item group MstItemGroup, department, brand and
+            // classification MstCommon.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayConAuthorizationGroup, new LANRERIAQuery(
                 "Select G.ID as DetailID, G.MasterID, G.Description, G.UserID, U.UserName, G.AttributeOption1, G.AttributeOption2, G.AttributeOption3, " +
                 "G.AttributeOption1 as UserAssignedBasedOn1, G.AttributeOption2 as UserAssignedBasedOn2, G.AttributeOption3 as UserAssignedBasedOn3, " +
                 "G.AllAttribute1, G.AllAttribute2, G.AllAttribute3, G.AllAttribute1 as Attribute1All, G.AllAttribute2 as Attribute2All, G.AllAttribute3 as Attribute3All, " +
-                "M.AttributeType, M.AttributeID, M.AttributeTypeName as AttributeName From ConAuthorizationGroup G " +
+                "M.AttributeType, M.AttributeID, (Case When M.AttributeType In (1, 4) Then BW.Name When M.AttributeType = 2 Then D.Name When M.AttributeType = 6 Then P.Name " +
+                "When M.AttributeType = 7 Then IG.Name When M.AttributeType In (3, 5, 8) Then C.Name End) as AttributeName From ConAuthorizationGroup G " +
                 "Left Outer Join {1}..UserMaster U On U.ID = G.UserID Left Outer Join ConAuthorizationGroupMapping M On M.DetailID = G.ID " +
+                "Left Outer Join MstBranchWarehouse BW On BW.ID = M.AttributeID Left Outer Join MstDivision D On D.ID = M.AttributeID " +
+                "Left Outer Join MstProject P On P.ID = M.AttributeID Left Outer Join MstItemGroup IG On IG.ID = M.AttributeID " +
+                "Left Outer Join MstCommon C On C.ID = M.AttributeID " +
                 "Where G.MasterID = '{0}' Order By G.ID"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectAuthorizationForDocument, new LANRERIAQuery(
                 "Select ID, AuthLevel, Status From ETAuthorizationStatus Where DocumentID = '{0}'"));

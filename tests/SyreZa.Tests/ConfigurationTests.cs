@@ -104,6 +104,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_message_template_comes_back_with_its_divisions()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var template = new { ID = id, DocumentID = Sales, Name = "Order shipped", Subject = "Shipped", Message = "On its way.", MessageType = 0, SendTo = new int[0], SendToFix = new string[0], DivisionIDs = Headers.DivisionID };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MessageTemplate", body: template)["ReturnCode"]);
+
+            JObject shown = JObject.Parse((string)m_Host.Call(Service, "Display_MessageTemplate", "ID=" + id + "&ObjectID=Sales")["JsonDataTable"]);
+            Assert.Contains(Headers.DivisionID, (string)shown["DivisionIDs"], System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
         public void UI_control_validation_is_saved_and_displayed()
         {
             var rule = new[] { new { ControlName = DateControl, action = 0, AllowBlank = false, TabStop = true, MinDate = "", MaxDate = "", MinValue = 0.0, MaxValue = 0.0 } };
@@ -415,6 +426,17 @@ namespace SyreZa.Tests
             JObject shown = JObject.Parse((string)ret["JsonDataTable"]);
             Assert.Equal("Van 1", (string)shown["DeviceName"]);
             Assert.StartsWith(Headers.UserID, (string)shown["UserIDs"], System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void A_mobile_device_saved_again_keeps_only_its_new_users()
+        {
+            const string Clerk = "5a7e0000-0000-4000-8000-0000000000a1", Auditor = "5a7e0000-0000-4000-8000-0000000000a2";
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MobileDeviceData", body: new { DeviceID = "IMEI-356938035643809", DeviceName = "Counter", UserIDs = Clerk + "," + Auditor })["ReturnCode"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_MobileDeviceData", body: new { DeviceID = "IMEI-356938035643809", DeviceName = "Counter", UserIDs = Auditor })["ReturnCode"]);
+
+            JObject shown = JObject.Parse((string)m_Host.Call(Service, "Display_MobileDeviceData", "DeviceID=IMEI-356938035643809")["JsonDataTable"]);
+            Assert.Equal(Auditor + ",", (string)shown["UserIDs"], true);
         }
 
         [Fact]
@@ -751,6 +773,36 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_print_format_is_copied_with_its_query_lines()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var format = new { ReportID = id, ReportName = "Tax invoice A4", FileName = "TaxInvoiceA4.repx", ObjectType = Sales, DefaultNoOfCopies = 1, QueryDetail = new[] {
+                new { ID = System.Guid.NewGuid().ToString(), DesignerQuery = none, TableName = "Invoice", QueryExecutionType = 3, WhereInColumn = "ID" },
+                new { ID = System.Guid.NewGuid().ToString(), DesignerQuery = none, TableName = "Lines", QueryExecutionType = 3, WhereInColumn = "VID" } } };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_DocumentPrintConfiguration", body: format)["ReturnCode"]);
+
+            JObject copied = m_Host.Call(Service, "Copy_DocumentPrintConfiguration", "ObjectID=Sales&ReportName=Tax%20invoice%20A5%20copy&CopyFromReportID=" + id);
+            Assert.True((int)copied["ReturnCode"] == NoError, (string)copied["Message"]);
+            Assert.Equal(new[] { "Invoice", "Lines" }, CompanyDB("Select TableName From RptDocReportDetail Where ReportID In (Select ID From RptDocReportMaster Where ReportName In ('Tax invoice A5 copy'))")
+                .Select(d => Field(d, "TableName")).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void An_authorisation_group_by_division_names_the_divisions()
+        {
+            // LANRERIAAuthorizationAttribute.Division (2): the user may approve for the seeded division Head Office.
+            string id = System.Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var group = new { ID = id, GroupName = "Purchase approvers", UserAssignedBasedOn1 = 2, UserAssignedBasedOn2 = 0, UserAssignedBasedOn3 = 0,
+                Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), User = new { id = "5a7e0000-0000-4000-8000-0000000000a1", name = "" }, Attribute1MappingIDs = new { id = Headers.DivisionID, name = "" }, Attribute2MappingIDs = none, Attribute3MappingIDs = none } } };
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_AuthorizationGroup", body: group)["ReturnCode"]);
+
+            JObject shown = JObject.Parse((string)m_Host.Call(Service, "Display_AuthorizationGroup", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("Head Office,", (string)shown["Detail"][0]["Attribute1MappingIDs"]["name"]);
+        }
+
+        [Fact]
         public void An_authorisation_matrix_comes_back_with_its_levels()
         {
             // LANRERIAMenuMaster.Purchase_Quotation (53), LANRERIAAuthorizationRequiredOption.Universal (3): one amount range
@@ -910,6 +962,32 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Opening_duty_drawback_claims_are_posted_as_a_debit_to_the_receivable()
+        {
+            // LANRERIADefaultLedger.DutyDrawBack_Ledger (92) on the seeded ledger Rent, the income side.
+            JArray before = Rows(m_Host.Call(Service, "Display_DefaultGLSetup"));
+            JArray setup = (JArray)before.DeepClone();
+            setup.Single(g => (int)g["GLType"] == 92)["GL"]["id"] = "5a7e0000-0000-4000-8000-00000000da02";
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_DefaultGLSetup", body: setup)["ReturnCode"]);
+            string id = System.Guid.NewGuid().ToString(), receivable = System.Guid.NewGuid().ToString();
+            var opening = new
+            {
+                CommonInfo = new { ID = id, VType = 742, VDate = "01/04/2026", Branch = new { id = "5a7e0000-0000-4000-8000-0000000000b7" }, Division = new { id = Headers.DivisionID } },
+                DDBReceivableGL = new { id = receivable }, DDBReceivableSL = new { },
+                Detail = new[] { new { ID = System.Guid.NewGuid().ToString(), DDBNo = "DDB/8", BillNo = "SB-105", BillDate = "16/03/2026", Amount = 3150.75 },
+                    new { ID = System.Guid.NewGuid().ToString(), DDBNo = "DDB/9", BillNo = "SB-106", BillDate = "17/03/2026", Amount = 980.0 } }
+            };
+            // Sent for a division whose default ledgers are not cached yet: a save of the setup leaves the cache as it was.
+            JObject saved = m_Host.Call(Service, "SaveUpdate_OpeningDDBReceivable", "NewMode=true", opening, Headers.Seeded().With("division_id", System.Guid.NewGuid().ToString()));
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_DefaultGLSetup", body: before)["ReturnCode"]);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            // Dr 0, Cr 1, as the balances read EtTransactionMaster.DebitCredit.
+            string balance = System.Uri.EscapeDataString("Select Sum(Case DebitCredit When 0 Then Amount Else -Amount End) As Balance From EtTransactionMaster Where VID In ('" + id + "') And GLID In ('" + receivable + "')");
+            Assert.Equal(4130.75, (double)Rows(m_Host.Call("FWDataService", "GetMiscData", "Query=" + balance + "&IsCompanyDB=false")).Single()["balance"]);
+        }
+
+        [Fact]
         public void A_user_mapped_to_an_employee_and_a_salesman_is_listed_with_both()
         {
             const string User = "5a7e0000-0000-4000-8000-0000000000a1";
@@ -1065,7 +1143,7 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "SaveSupportTicket", null, ticket, new Headers());
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
-            Assert.EndsWith("Ticket No.: 2", (string)ret["Message"]);
+            Assert.EndsWith("Ticket No.: 1", (string)ret["Message"]);
         }
 
         [Fact]
