@@ -296,8 +296,8 @@ namespace SyreZa
 
                 // Rows that have a DeductionID are deduction lines. Rows without one are read as
                 // other-income lines only when OtherIncome is non-empty, so a row with neither
-                // contributes to no list.
-                var deductions = ds.Tables[0].Select("DeductionID is not NULL");
+                // contributes to no list. GetData has given a NULL DeductionID the empty id.
+                var deductions = ds.Tables[0].Select("DeductionID <> '00000000-0000-0000-0000-000000000000'");
                 if (deductions != null && deductions.Length >= 0)
                 {
                     foreach (var drResult in deductions)
@@ -313,7 +313,7 @@ namespace SyreZa
 
                 // In DataTable.Select syntax, a NULL OtherIncome does not satisfy the <> ''
                 // comparison, so only rows with actual income text are kept.
-                var Incomes = ds.Tables[0].Select("DeductionID IS NULL And OtherIncome <> ''");
+                var Incomes = ds.Tables[0].Select("DeductionID = '00000000-0000-0000-0000-000000000000' And OtherIncome <> ''");
                 if (Incomes != null && Incomes.Length >= 0)
                 {
                     foreach (var drResult in Incomes)

@@ -400,6 +400,9 @@ namespace SyreZa
                 "Update PayEtLeave Set ResumeDate = {1} Where ID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateTroubleShooting, new LANRERIAQuery(
                 "Update PayETEmpGP_TT_Tour Set HRUpdate = {1}, ApprovalStatus = {2}, ApprovalDate = {3}, ApprovedBy = {4} Where ID = {0}"));
+            // The login of the users linked to an employee ({0}) ends on the relieving date ({1}); the users are in the company database.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserValidUpto, new LANRERIAQuery(
+                "Update [" + LANRERIAWebServerConfiguration.GetCompanyDBName() + "]..UserMaster Set ValidUpto = {1} Where EmpCVID = {0}"));
         }
     }
 }

@@ -209,6 +209,15 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_designation_is_saved_as_a_payroll_common_master()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(id, 1240), Parent = new { id = "" }, Misc1 = "" }));
+
+            Assert.Equal("N" + id.Substring(0, 8), (string)Data(m_Host.Call(Service, "Display_PayCommonMaster", "ID=" + id))["CommonInfo"]["Name"]);
+        }
+
+        [Fact]
         public void A_late_in_rule_is_displayed_with_its_slabs()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -268,6 +277,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_valid_resignation_ends_the_login_of_the_employees_user_on_the_relieving_date()
+        {
+            const string User = "5a7e0000-0000-4000-8000-0000000000a1";
+            string emp = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(emp, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_UserVsEmployeeVsSalesmanMapping", body: new[] { new { User = new { id = User }, Employee = new { id = emp }, Salesman = new { id = "" } } }));
+
+            Ok(m_Host.Call(Service, "SaveUpdate_Resignation", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1511, "01/11/2026"), Employee = new { id = emp }, Reason = "Relocating", DesiredDate = "30/11/2026", ResignTerminateStatus = 1, ReleavingDate = "30/11/2026" }));
+
+            Assert.StartsWith("30/11/2026", (string)Data(m_Host.Call("FWConfigurationService", "Display_UserInfo", "ID=" + User))["Basic"]["UserValidUpto"]);
+        }
+
+        [Fact]
         public void An_esi_challan_is_displayed_with_its_amounts()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -316,6 +338,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_loan_payable_half_yearly_is_repaid_in_two_installments_a_year()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "01/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 12000.0, TotalAmount = 12000.0, NoofInstallment = 12, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026" }));
+            var disbursement = new[] { new { ID = id, EmpInfo = new { ID = EmpID }, LoanAmount = 12000.0, ApprovalAmount = 10000.0, ForPeriod = 12, Payable = 2, LoanStatus = 1, FirstInstallmentDate = "01/03/2026" } };
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: disbursement));
+
+            JArray installments = (JArray)Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id))["Detail"];
+
+            Assert.Equal(new[] { 5000.0, 5000.0 }, installments.Select(i => (double)i["Amount"]));
+        }
+
+        [Fact]
         public void A_recruitment_vacancy_is_displayed_with_its_openings()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -359,6 +394,22 @@ namespace SyreZa.Tests
             JToken shown = Data(m_Host.Call(Service, "Display_IT_Declaration", "year=2026&employee_id=" + EmpID));
 
             Assert.Equal(600000.0, (double)shown["TaxableIncome"]);
+        }
+
+        [Fact]
+        public void An_it_declarations_other_income_is_displayed_apart_from_its_deductions()
+        {
+            string deduction = System.Guid.NewGuid().ToString(), emp = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_ITDeductionMaster", body: new { CommonInfo = Common(deduction, 2081), Section = 1, SubSection = 1 }));
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(emp, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PermitITDeclaration", body: new[] { new { Month = 4, Year = 2026, FreezeOn = "30/04/2026" } }));
+            var declaration = new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = emp }, Year = 2026, VDate = "10/04/2026", DeductionDetail = new[] { new { Deduction = new { id = deduction }, Amount = 60000.0 } }, IncomeDetail = new[] { new { Description = "Rent from flat", Amount = 96000.0 } } };
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: declaration));
+
+            JToken shown = Data(m_Host.Call(Service, "Display_IT_Declaration", "year=2026&employee_id=" + emp));
+
+            Assert.Equal(deduction, (string)Assert.Single((JArray)shown["DeductionDetail"])["Deduction"]["id"], true);
+            Assert.Equal(96000.0, (double)Assert.Single((JArray)shown["IncomeDetail"], i => (string)i["Description"] == "Rent from flat")["Amount"]);
         }
 
         [Fact]
@@ -788,6 +839,17 @@ namespace SyreZa.Tests
 
             Ok(preview);
             Assert.NotEqual(NoError, (int)m_Host.Call(Service, "Display_ExpenseClaim", "Vtype=ExpenseClaim&CopyDocumentMode=false&ID=" + id)["ReturnCode"]);
+        }
+
+        [Fact]
+        public void An_expense_claims_gst_preview_splits_the_tax_between_input_cgst_and_input_sgst()
+        {
+            const string TaxCode = "5a7e0000-0000-4000-8000-000000000241";
+            var lines = new[] { 120.0, 60.5 }.Select(tax => new { ID = System.Guid.NewGuid().ToString(), Amount = tax * 100 / 12, Taxable = tax * 100 / 12, TaxAmount = tax, Taxcode = new { id = TaxCode } }).ToArray();
+            JArray rows = (JArray)Data(m_Host.Call(Service, "GetFinancePosting_ExpenseClaim", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1345, "06/02/2026"), ConversionRate = 1.0, GSTType = 2, lstDetail = lines }));
+
+            Assert.Equal(90.25, (double)Assert.Single(rows, r => (string)r["Ledger"]["Ledger"]["id"] == "5a7e0000-0000-4000-8000-000000000242")["Amount"]);
+            Assert.Equal(90.25, (double)Assert.Single(rows, r => (string)r["Ledger"]["Ledger"]["id"] == "5a7e0000-0000-4000-8000-000000000243")["Amount"]);
         }
     
         [Fact]

@@ -123,3 +123,9 @@ VALUES ('5a7e0000-0000-4000-8000-000000000e03', 42, 'TDS', '5a7e0000-0000-4000-8
 -- no save in the build writes ApprovalStatus Pending (a loan is not a document that authorisation applies to).
 INSERT INTO PayEtLoan (ID, DivisionID, VDate, VType, Status, ApprovalStatus, CombinedVNo, EmpID, Amount, Period, TotalAmount, NoofInst, InstAmount, FirstInstallment, Purpose, LoanStatus)
 VALUES ('5a7e0000-0000-4000-8000-000000000e05', '5a7e0000-0000-4000-8000-000000000002', '05/02/2026', 1941, 0, 1, 'LN-P1', '5a7e0000-0000-4000-8000-000000000a03', 24000, 12, 24000, 12, 2000, '01/04/2026', 'Housing', 1);
+-- A 12 % GST tax code (CGST 6 + SGST 6) with separate Input CGST and Input SGST ledgers, for the expense-claim posting
+-- preview: no save in the build writes a tax code's rates and ledgers.
+INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-000000000242', 'ICGST', 'Input CGST');
+INSERT INTO MstLedger (ID, Code, Name) VALUES ('5a7e0000-0000-4000-8000-000000000243', 'ISGST', 'Input SGST');
+INSERT INTO MstTaxCode (ID, Name, Code, Inactive, TaxRate, CGSTRate, SGSTRate, InputCGSTGLID, InputSGSTGLID)
+VALUES ('5a7e0000-0000-4000-8000-000000000241', 'GST 12%', 'GST12', 0, 12, 6, 6, '5a7e0000-0000-4000-8000-000000000242', '5a7e0000-0000-4000-8000-000000000243');
