@@ -845,6 +845,7 @@ namespace SyreZa.Tests
         public void An_expense_claims_gst_preview_splits_the_tax_between_input_cgst_and_input_sgst()
         {
             const string TaxCode = "5a7e0000-0000-4000-8000-000000000241";
+            // GSTType 2 is the value the claim's posting compares with GST.
             var lines = new[] { 120.0, 60.5 }.Select(tax => new { ID = System.Guid.NewGuid().ToString(), Amount = tax * 100 / 12, Taxable = tax * 100 / 12, TaxAmount = tax, Taxcode = new { id = TaxCode } }).ToArray();
             JArray rows = (JArray)Data(m_Host.Call(Service, "GetFinancePosting_ExpenseClaim", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1345, "06/02/2026"), ConversionRate = 1.0, GSTType = 2, lstDetail = lines }));
 
