@@ -1035,7 +1035,7 @@ namespace SyreZa
                     var valArr = Times.Split('|');
                     if (valArr != null && valArr.Length > 0)
                     {
-                        if ((info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.PerWeek || info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.PerMonth) && !string.IsNullOrWhiteSpace(valArr[0]))
+                        if ((info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.Weekly || info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.Monthly) && !string.IsNullOrWhiteSpace(valArr[0]))
                         {
                             info.SingleScheduleTime = valArr[0].ToDateTimeFromString().ToDateTimeString();
                         }
@@ -1064,11 +1064,11 @@ namespace SyreZa
                         {
                             if (string.IsNullOrWhiteSpace(val)) continue;
 
-                            if (info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.PerWeek)
+                            if (info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.Weekly)
                             {
                                 info.Weekdays.Add((DayOfWeek)val.ToInt32());
                             }
-                            else if (info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.PerMonth)
+                            else if (info.FrequencyType == LANRERIASchedulerFrequencyTypeEnum.Monthly)
                             {
                                 info.MonthDays.Add(val.ToInt32());
                             }
