@@ -80,16 +80,15 @@ namespace SyreZa
                         ));
 
                     // Every detail row also posts a leave transaction. A Credit adjustment is
-                    // posted as Debit, and any other type as Credit, so the transaction side is
-                    // the opposite of the adjustment type. Each run creates a new transaction ID
-                    // with Guid.NewGuid.
+                    // posted as Credit, and any other type as Debit. Each run creates a new
+                    // transaction ID with Guid.NewGuid.
                     lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtLeaveTransaction,
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Guid, Guid.NewGuid()),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Guid, item.Employee.id),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Guid, item.Leave.id),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Guid, info.CommonInfo.ID),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_VarChar, info.CommonInfo.VNo.CombineVoucherNumber),
-                                                new QueryParamML(ParamTypeML.MySQLParameter_Int, item.AdjustmentType == LANRERIALeaveAdjustmentType.Credit ? (int)LANRERIADebitCreditMode.Debit : (int)LANRERIADebitCreditMode.Credit),
+                                                new QueryParamML(ParamTypeML.MySQLParameter_Int, item.AdjustmentType == LANRERIALeaveAdjustmentType.Credit ? (int)LANRERIADebitCreditMode.Credit : (int)LANRERIADebitCreditMode.Debit),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Decimal, item.Days),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Decimal, item.Rate),
                                                 new QueryParamML(ParamTypeML.MySQLParameter_Decimal, item.Amount),
@@ -315,7 +314,7 @@ namespace SyreZa
         }
         /// <summary>
         /// Counts leave days that fall inside the period. When dsLeave is passed in, its rows are
-        /// filtered by employee only. The leaveID and voucherid filters apply only when this method
+        /// filtered by employee and leaveID. The voucherid filter applies only when this method
         /// queries the data itself.
         /// </summary>
         internal static double GetLeaveInPeriod(APIExtendedData apiData, string employeeID, string leaveID, string voucherid, LANRERIAPeriod period, DataSet dsLeave, out string strErrorInfo)
@@ -345,7 +344,7 @@ namespace SyreZa
             }
             else
             {
-                drLeaves = dsLeave.Tables[0].Select("EmpID = '" + employeeID + "'");
+                drLeaves = dsLeave.Tables[0].Select("EmpID = '" + employeeID + "'" + (LANRERIAValidateData.IsValidGUID(leaveID) ? " And LeaveID = '" + leaveID + "'" : ""));
             }
 
             if (drLeaves == null || drLeaves.Length == 0)

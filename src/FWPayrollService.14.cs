@@ -401,31 +401,31 @@ namespace SyreZa
                 // in a single SetData call, so both are applied through the same save.
                 listSetDataInfo.Add(new SetDataInfo(DatabaseType.Core, FCADBQueries.LANRERIASetQuerySubType.SavePayMstEmployeePosting,
                     new QueryParamML[] {
-                            new QueryParamML(ParamTypeML.String, Guid.NewGuid(), 0),
-                            new QueryParamML(ParamTypeML.String, EmpID, 0),
+                            new QueryParamML(ParamTypeML.Guid, Guid.NewGuid(), 0),
+                            new QueryParamML(ParamTypeML.Guid, EmpID, 0),
                             new QueryParamML(ParamTypeML.Date, input.EffectiveFrom, 0),
-                            new QueryParamML(ParamTypeML.String, input.ReportingTo.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Designation.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Department.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Division.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Branch.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Grade.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Category.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Shift.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.ReportingTo.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Designation.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Department.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Division.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Branch.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Grade.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Category.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Shift.id, 0),
                             new QueryParamML(ParamTypeML.Integer, input.WeeklyOff, 0),
                             new QueryParamML(ParamTypeML.Integer, input.SecondWeeklyOff, 0),
                             new QueryParamML(ParamTypeML.Integer, input.OffCompensate.GetHashCode(), 0),
-                            new QueryParamML(ParamTypeML.String, input.LateIn.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.EarlyOut.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Section.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Circle.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Zone.id, 0),
-                            new QueryParamML(ParamTypeML.String, input.Location.id, 0)
+                            new QueryParamML(ParamTypeML.Guid, input.LateIn.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.EarlyOut.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Section.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Circle.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Zone.id, 0),
+                            new QueryParamML(ParamTypeML.Guid, input.Location.id, 0)
                     }));
                 listSetDataInfo.Add(new SetDataInfo(DatabaseType.Core, FCADBQueries.LANRERIASetQuerySubType.UpdatePayMstEmployeePositionCode,
                     new QueryParamML[] {
                             new QueryParamML(ParamTypeML.String, EmpID, 0),
-                            new QueryParamML(ParamTypeML.Decimal, input.PositionCode, 0)
+                            new QueryParamML(ParamTypeML.String, input.PositionCode, 0)
                     }));
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(oAPIExtendedData, listSetDataInfo));
             }

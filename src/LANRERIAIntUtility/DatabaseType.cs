@@ -114,7 +114,7 @@ namespace LANRERIAIntUtility
         Transaction = MainDatabase,
         TransactionDB = CompanyDatabase,
         UserDefined = MainDatabase,
-        WEBDB = MainDatabase,
+        WEBDB = CompanyDatabase,
         Web = MainDatabase,
         WmsDatabase = MainDatabase,
         currentDBType = MainDatabase,

@@ -182,6 +182,23 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_employee_saved_again_from_the_same_dates_shows_the_new_salary_and_shift()
+        {
+            string id = System.Guid.NewGuid().ToString(), night = System.Guid.NewGuid().ToString();
+            var employee = JObject.FromObject(new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, BenefitInfo = new { SalaryInfo = new { EffectiveFrom = "01/04/2026", Misc1 = "32000" } }, PostingInfo = new { EffectiveFrom = "01/04/2026", Shift = new { id = System.Guid.NewGuid().ToString() } }, EmpImage = "" });
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: employee));
+            employee["CommonInfo"]["NewMode"] = false;
+            employee["BenefitInfo"]["SalaryInfo"]["Misc1"] = "34000";
+            employee["PostingInfo"]["Shift"]["id"] = night;
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: employee));
+
+            JToken emp = Data(m_Host.Call(Service, "Display_EmployeeMaster", "ID=" + id));
+
+            Assert.Equal("34000", (string)emp["BenefitInfo"]["SalaryInfo"]["Misc1"]);
+            Assert.Equal(night, (string)emp["PostingInfo"]["Shift"]["id"]);
+        }
+
+        [Fact]
         public void An_esi_dispensary_is_displayed_with_its_address()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -224,6 +241,8 @@ namespace SyreZa.Tests
         private const string EmpID = "5a7e0000-0000-4000-8000-000000000a03";
         private const string LeaveID = "5a7e0000-0000-4000-8000-000000000a02";
         private const string NoTerminal = "00000000-0000-0000-0000-000000000000";
+        /// <summary>The unpaid leave the program keeps by a fixed ID (LANRERIAGuidConstants.DefUnpaidLeaveID).</summary>
+        private const string UnpaidLeaveID = "5b2dd671-b1b9-5811-bc60-28e7c46529ba";
         private static readonly object AllEmployees = new { SalaryWages = 1 };
 
         /// <summary>The common part of a new document of the test division: its ID, type and date.</summary>
@@ -401,6 +420,16 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_leave_adjustment_adds_its_credit_and_takes_off_its_debit_from_the_balance()
+        {
+            string employee = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = employee }, Leave = new { id = LeaveID }, AdjustmentType = 0, Days = 3.0 }, new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = employee }, Leave = new { id = LeaveID }, AdjustmentType = 1, Days = 1.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(System.Guid.NewGuid().ToString(), 1454, "10/02/2027"), lstDetail = lines }));
+
+            Assert.Equal(2.0, (double)Data(m_Host.Call(Service, "GetBalanceLeave", "EmployeeID=" + employee + "&LeaveID=" + LeaveID + "&VDate=11/02/2027&VoucherId=")));
+        }
+
+        [Fact]
         public void An_applicant_is_displayed_with_the_vacancy_applied_for()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -553,6 +582,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void The_monthly_attendance_process_tells_the_unpaid_leave_days_from_the_paid_ones()
+        {
+            string id = System.Guid.NewGuid().ToString(), leave = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = UnpaidLeaveID }, FromDate = "24/08/2026", ToDate = "25/08/2026", Days = 2.0 }, new { ID = System.Guid.NewGuid().ToString(), LeaveCode = new { id = LeaveID }, FromDate = "26/08/2026", ToDate = "28/08/2026", Days = 3.0 } };
+            Ok(m_Host.Call(Service, "SaveUpdate_LeaveApplication", body: new { CommonInfo = Voucher(leave, 1348, "20/08/2026"), Employee = new { id = id }, lstDetail = lines }));
+            // Back on time: no days of absence are added after the leave.
+            Ok(m_Host.Call(Service, "Save_ReportAfterLeave", body: new[] { new { LeaveApplicationID = leave, EmpInfo = new { ID = id }, ResumeDate = "29/08/2026", SancTo = "28/08/2026" } }));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_MonthlyAttendanceProcess", "Month=8&Year=2026&ProcessMonthlyAlso=false&IsProcess=true", new { EmployeeIDs = id, SalaryWages = 1 })));
+
+            Assert.Equal(2.0, (double)row["LeaveWithoutPay"]);
+            Assert.Equal(3.0, (double)row["LeaveWithPay"]);
+        }
+
+        [Fact]
         public void A_saved_monthly_attendance_is_shown_with_its_paid_days()
         {
             var line = new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = EmpID }, MonthDays = 28.0, WorkingDays = 24.0, Holidays = 4.0, PaidDays = 26.5, PaidFactor = 26.5 / 28 } };
@@ -604,7 +649,8 @@ namespace SyreZa.Tests
         [Fact]
         public void A_joining_checklist_item_marked_received_is_listed_with_its_status()
         {
-            const string document = "5a7e0000-0000-4000-8000-000000000d06";
+            string document = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(document, 1519), Parent = new { id = "" }, Misc1 = "" }));
             Ok(m_Host.Call(Service, "Save_UpdateEmployeeJoiningCheckList", body: new[] { new { ID = EmpID, Document = new { id = document }, Status = 1 } }));
 
             JArray rows = (JArray)Data(m_Host.Call(Service, "Display_UpdateEmployeeJoiningCheckList", "Status=1", AllEmployees));
@@ -679,11 +725,18 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void The_salary_arrear_process_lists_the_employee()
+        public void The_salary_arrear_process_gives_the_difference_a_raise_makes_to_a_paid_month()
         {
-            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_Arrear", "Month=3&Year=2026&IsProcess=true", AllEmployees));
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
+            Ok(m_Host.Call(Service, "Save_SalaryReview", "EffectiveFrom=01/04/2026", new[] { new { EmpInfo = new { ID = id }, SalaryInfo = new { Misc1 = "30000", MiscValue1 = 30000.0 } } }));
+            Ok(m_Host.Call(Service, "Save_MonthlyAttendanceProcess", "Month=8&Year=2026", new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = id }, MonthDays = 31.0, PaidDays = 31.0, PaidFactor = 1.0 } }));
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=8&Year=2026", new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = id }, PaidDays = 31.0, SalaryInfo = new { MiscValue1 = 30000.0, TotalEarning = 30000.0, NetPayable = 30000.0 } } }));
+            Ok(m_Host.Call(Service, "Save_SalaryReview", "EffectiveFrom=15/08/2026", new[] { new { EmpInfo = new { ID = id }, SalaryInfo = new { Misc1 = "36000", MiscValue1 = 36000.0 } } }));
 
-            Assert.Contains(rows, r => (string)r["EmpInfo"]["ID"] == EmpID);
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_Arrear", "Month=8&Year=2026&IsProcess=true", new { EmployeeIDs = id, SalaryWages = 1 })));
+
+            Assert.Equal(6000.0, (double)row["SalaryInfo"]["TotalEarning"]);
         }
 
         [Fact]
@@ -770,13 +823,14 @@ namespace SyreZa.Tests
             string id = System.Guid.NewGuid().ToString();
             Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, EmpImage = "" }));
             var any = new { id = System.Guid.NewGuid().ToString() };
-            var posting = new { EffectiveFrom = "01/05/2026", PositionCode = "1001", Division = new { id = Headers.DivisionID }, ReportingTo = any, Designation = any, Department = any, Branch = any, Grade = any, Category = any, Shift = any, LateIn = any, EarlyOut = any, Section = any, Circle = any, Zone = any, Location = any };
+            var none = new { id = "" };
+            var posting = new { EffectiveFrom = "01/05/2026", PositionCode = "PC-101", Division = new { id = Headers.DivisionID }, ReportingTo = none, Designation = none, Department = none, Branch = none, Grade = none, Category = none, Shift = any, LateIn = any, EarlyOut = none, Section = none, Circle = none, Zone = none, Location = none };
             Ok(m_Host.Call(Service, "Update_EmployeePosting", "EmpID=" + id, posting));
             Ok(m_Host.Call(Service, "SaveUpdate_PayPositionTypeMaster", body: new[] { new { ID = "5a7e0000-0000-4000-8000-000000000d0d", Description = "Clerk" } }));
 
             JArray codes = (JArray)Data(m_Host.Call(Service, "GetPostingCodeList", "VoucherID=" + System.Guid.NewGuid(), new { }));
 
-            Assert.Equal(new[] { "1002" }, codes.Select(c => (string)c["code"]));
+            Assert.Equal(new[] { "PC-102" }, codes.Select(c => (string)c["code"]));
         }
 
         [Fact]

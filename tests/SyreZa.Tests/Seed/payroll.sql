@@ -84,9 +84,6 @@ INSERT INTO EtTransactionMaster (ID, VID, VType, VDate, GLID, Amount, DebitCredi
 VALUES ('5a7e0000-0000-4000-8000-000000000f09', '5a7e0000-0000-4000-8000-000000000f0a', 1315, '10/05/2026', '5a7e0000-0000-4000-8000-000000000f07', 700, 0, '5a7e0000-0000-4000-8000-000000000a03', 'JV-0001', 'Escrow');
 INSERT INTO EtTransactionMaster (ID, VID, VType, VDate, GLID, Amount, DebitCredit, EmpID, CombinedVNo, Narration)
 VALUES ('5a7e0000-0000-4000-8000-000000000f0b', '5a7e0000-0000-4000-8000-000000000f0a', 1315, '10/05/2026', '5a7e0000-0000-4000-8000-000000000f08', 900, 0, '5a7e0000-0000-4000-8000-000000000a03', 'JV-0001', 'Advance');
--- A document of the joining checklist (the payroll common master of kind 1519).
-INSERT INTO PayMstCommon (ID, Name, MasterType)
-VALUES ('5a7e0000-0000-4000-8000-000000000d06', 'Address proof', 1519);
 -- An approved leave request of two days in September 2026, the employee not yet back.
 INSERT INTO PayEtLeave (ID, DivisionID, VDate, VType, ApprovalStatus, EmpID, Remark)
 VALUES ('5a7e0000-0000-4000-8000-000000000d07', '5a7e0000-0000-4000-8000-000000000002', '10/09/2026', 1517, 2, '5a7e0000-0000-4000-8000-000000000a07', 'Wedding');
@@ -102,9 +99,9 @@ INSERT INTO PayEtEmpITDeclaration (ID, EmpID, Date, Year, OtherIncome, Amount, A
 VALUES ('5a7e0000-0000-4000-8000-000000000d0c', '5a7e0000-0000-4000-8000-000000000a07', '10/04/2026', 2026, 'Rent', 120000, 0);
 -- Two open position codes of the manpower plan, of a position type the test saves.
 INSERT INTO PayEtManpowerPositionCode (ID, Code, PositionTypeID, Status)
-VALUES ('5a7e0000-0000-4000-8000-000000000d0e', '1001', '5a7e0000-0000-4000-8000-000000000d0d', 0);
+VALUES ('5a7e0000-0000-4000-8000-000000000d0e', 'PC-101', '5a7e0000-0000-4000-8000-000000000d0d', 0);
 INSERT INTO PayEtManpowerPositionCode (ID, Code, PositionTypeID, Status)
-VALUES ('5a7e0000-0000-4000-8000-000000000d0f', '1002', '5a7e0000-0000-4000-8000-000000000d0d', 0);
+VALUES ('5a7e0000-0000-4000-8000-000000000d0f', 'PC-102', '5a7e0000-0000-4000-8000-000000000d0d', 0);
 -- Three days of casual leave (a leave whose balance is not carried over) credited in December 2025 to an employee
 -- the year-end close leaves at nothing.
 INSERT INTO PayEtLeaveTransaction (ID, EmpID, LeaveID, DebitCredit, LeaveNo, Rate, Amount, VType, VDate)
