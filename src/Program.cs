@@ -321,9 +321,28 @@ namespace SyreZa
             public void ApplyDispatchBehavior(ServiceDescription description, ServiceHostBase host)
             {
                 foreach (ChannelDispatcher channel in host.ChannelDispatchers)
+                {
+                    channel.ErrorHandlers.Add(new BadRequestHandler());
                     foreach (EndpointDispatcher endpoint in channel.Endpoints)
                         foreach (DispatchOperation operation in endpoint.DispatchRuntime.Operations)
                             operation.Invoker = new OperationNameInvoker(operation.Invoker, operation.Name);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A request that can not be read (a query value that does not parse, an enum by name in a body) faults
+        /// before its operation; Mono can not write that fault and the process ends. WCF on .NET answers it with
+        /// 400 Bad Request and goes on: the fault is given here as that answer.
+        /// </summary>
+        private class BadRequestHandler : IErrorHandler
+        {
+            public bool HandleError(Exception error) { return false; }
+
+            public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
+            {
+                fault = Message.CreateMessage(version, null);
+                fault.Properties.Add(HttpResponseMessageProperty.Name, new HttpResponseMessageProperty { StatusCode = System.Net.HttpStatusCode.BadRequest });
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Net.Http;
 using Xunit;
 
 namespace SyreZa.Tests
@@ -27,6 +28,16 @@ namespace SyreZa.Tests
 
             Assert.Equal(ApiKeyMissingOrInvalid, (int)ret["ReturnCode"]);
             Assert.Equal(message, (string)ret["Message"]);
+        }
+
+        [Fact]
+        public void An_unreadable_request_is_answered_and_the_next_is_served()
+        {
+            using (var client = new HttpClient())
+            using (HttpResponseMessage response = client.GetAsync(HostFixture.BaseUrl + "FWPayrollService.svc/Display_Holidays?Year=abc&StateID=x").Result)
+                Assert.False(response.IsSuccessStatusCode);
+
+            Assert.Equal(8000, (int)m_Host.Call("FWConfigurationService", "GetAllCompanyList")["ReturnCode"]);
         }
     }
 }
