@@ -19,6 +19,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }
@@ -62,6 +63,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }
@@ -105,6 +107,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }
@@ -133,6 +136,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }
@@ -193,6 +197,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }
@@ -230,6 +235,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }

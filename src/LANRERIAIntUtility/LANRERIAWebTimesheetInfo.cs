@@ -29,6 +29,7 @@ namespace LANRERIAIntUtility
             input.BranchID = CommonInfo.Branch.id;
             input.DivisonID = CommonInfo.Division.id;
             input.Prefix = CommonInfo.VNo.Prefix;
+            input.Num = CommonInfo.VNo.Num;
             input.Suffix = CommonInfo.VNo.Suffix;
             return input;
         }

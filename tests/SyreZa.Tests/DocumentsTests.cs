@@ -48,10 +48,10 @@ namespace SyreZa.Tests
         /// Drops a Garmero dispatch invoice of one line (2 x 150 of Formal Shirt to Shopmart) as a file and saves it
         /// through the data service's Garmero sync (AutoImportGarmero); its bill amount and pay type as given.
         /// </summary>
-        private JObject SaveGarmeroInvoice(string tag, string id, double billAmount, string cashCredit = "Undefined")
+        private JObject SaveGarmeroInvoice(string tag, string id, double billAmount, string cashCredit = "Undefined", int typedNumber = 0)
         {
             var line = new { ID = Guid.NewGuid().ToString(), Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = 2, Rate = 150, Amount = 300, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = 300 } };
-            var invoice = new { CommonInfo = new { ID = id, VType = "Invoice", NewMode = true, VDate = "09/05/2026", Narration = tag, Division = new { id = Headers.DivisionID } },
+            var invoice = new { CommonInfo = new { ID = id, VType = "Invoice", NewMode = true, VDate = "09/05/2026", Narration = tag, Division = new { id = Headers.DivisionID }, VNo = new { Num = typedNumber } },
                 Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, CashCredit = cashCredit, ConvRate = 1, Detail = new[] { line }, BillingInfo = new { SaleValue = 300, Taxable = 300, BillAmount = billAmount, BillNetAmount = billAmount } };
             string folder = System.IO.Path.Combine(m_Host.Root, "src/bin/Debug/net48/TempFile/GarmeroImport");
             System.IO.Directory.CreateDirectory(folder);
@@ -78,6 +78,17 @@ namespace SyreZa.Tests
 
             Assert.True((int)ret["ReturnCode"] == 8000, (string)ret["Message"]);
             Assert.Equal("5a7e0000-0000-4000-8000-0000000000c1|300", Scalar("select partyid || '|' || amount::float from lanreriadata.etbilloutstanding where vid = '" + id + "'"));
+        }
+
+        [Fact]
+        public void An_invoice_whose_number_was_typed_is_saved_under_that_number()
+        {
+            // The company has no numbering setup for invoices.
+            string tag = "INV " + Guid.NewGuid().ToString("N").Substring(0, 8), id = Guid.NewGuid().ToString();
+            JObject ret = SaveGarmeroInvoice(tag, id, 300, typedNumber: 4711);
+
+            Assert.True((int)ret["ReturnCode"] == 8000, (string)ret["Message"]);
+            Assert.Equal("4711", Scalar("select vno from lanreriadata.etbillfile where id = '" + id + "'"));
         }
 
         [Fact]
