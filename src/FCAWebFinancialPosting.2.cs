@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using FCAIntUtility; using LANRERIAIntUtility;
-using static FCAIntUtility.FCAApplicationClass;
+using static LANRERIAIntUtility.LANRERIAApplicationClass;
 
 namespace SyreZa
 {
-    partial class FCAWebFinancialPosting
+    partial class LANRERIAWebFinancialPosting
     {
         #region Challan
         /// <summary>
@@ -14,7 +14,7 @@ namespace SyreZa
         /// pair and any provisional expenses follow, and FinalizePostingGrid builds the result. A
         /// voucher type not named in the switch adds no per-line rows.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveFinancialPosting_Challan(APIExtendedData apiData, FCAWebChallanInfo info, List<SetDataInfo> lstSetData)
+        internal static LANRERIAServiceRetObject SaveFinancialPosting_Challan(APIExtendedData apiData, LANRERIAWebChallanInfo info, List<SetDataInfo> lstSetData)
         {
             string errMsg = "";
             // A null document is rejected before any setup lookup.
@@ -32,7 +32,7 @@ namespace SyreZa
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, errMsg);
             }
 
-            Dictionary<FCADefaultLedger, FCALedger> dicDefLedger = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out errMsg);
+            Dictionary<LANRERIADefaultLedger, LANRERIALedger> dicDefLedger = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out errMsg);
             FCANDocumentSetupForUse info_DocSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, info.CommonInfo.VType, out errMsg);
 
             List<FinPostingInfo> targetList = new List<FinPostingInfo>();
@@ -55,15 +55,15 @@ namespace SyreZa
             }
 
             int rowIndex = -1;
-            FCADebitCreditMode oDrCrForInventory = LANRERIAConvert.GetPartyDebitCreditForInventoryVouchers(info.CommonInfo.VType);
+            LANRERIADebitCreditMode oDrCrForInventory = LANRERIAConvert.GetPartyDebitCreditForInventoryVouchers(info.CommonInfo.VType);
 
             bool postTransportationChargeSeparately = false;
             // A transport charge is posted on its own only for ChallanIn. Both default transport
             // ledgers must be non-empty, the charge must be invoiced separately, and the amount
             // must be non-zero. Inventory_Production_FG_In never qualifies, even though it shares
             // the ChallanIn posting path.
-            if (info.CommonInfo.VType == FCAMenuMaster.ChallanIn && LANRERIAConvert.ToGuid(dicDefLedger[FCADefaultLedger.TransportationExpense].Ledger.id) != Guid.Empty && LANRERIAConvert.ToGuid(dicDefLedger[FCADefaultLedger.TransportationSupplierAdditional].Ledger.id) != Guid.Empty &&
-                info.LogisticInfo.TransportationChargesType == FCATransportationCharges.SeparateInvoice && info.LogisticInfo.TransportationAmount != 0)
+            if (info.CommonInfo.VType == LANRERIAMenuMaster.ChallanIn && LANRERIAConvert.ToGuid(dicDefLedger[LANRERIADefaultLedger.TransportationExpense].Ledger.id) != Guid.Empty && LANRERIAConvert.ToGuid(dicDefLedger[LANRERIADefaultLedger.TransportationSupplierAdditional].Ledger.id) != Guid.Empty &&
+                info.LogisticInfo.TransportationChargesType == LANRERIATransportationCharges.SeparateInvoice && info.LogisticInfo.TransportationAmount != 0)
             {
                 postTransportationChargeSeparately = true;
             }
@@ -71,7 +71,7 @@ namespace SyreZa
             // This early exit uses the document-setup flag. The per-line inventory postings below
             // are gated separately by the company-level Finance flag. So when this returns early,
             // nothing is posted. When it does not, the lines still follow the company flag.
-            if (info_DocSetup.PostFinancialsForInventory == FCAYesNo.No && !postTransportationChargeSeparately)
+            if (info_DocSetup.PostFinancialsForInventory == LANRERIAYesNo.No && !postTransportationChargeSeparately)
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.FinancialPostingForDocStopped, "");
             }
@@ -80,16 +80,16 @@ namespace SyreZa
             // Both ledger holders are reused for every line and every case. Each branch must
             // overwrite both with CopyFrom before posting, or values from the previous line or
             // case would leak into this one.
-            FCALedger eachPostingLedger = new FCALedger();
-            FCALedger contraLedger = new FCALedger();
+            LANRERIALedger eachPostingLedger = new LANRERIALedger();
+            LANRERIALedger contraLedger = new LANRERIALedger();
             // This party ledger is used only as the consumption fallback and for provisional
             // expenses. The other branches rebuild the party side from default ledgers with the
             // document party.
-            FCALedger partyLedger = GetPartyLedger(apiData, info.Party, info.SubParty, out errMsg);
+            LANRERIALedger partyLedger = GetPartyLedger(apiData, info.Party, info.SubParty, out errMsg);
             List<CommonAttribute> lstAttribute = null;
             double dAmount = 0;
 
-            foreach (FCAWebDocItemDetail eachItem in info.Detail)
+            foreach (LANRERIAWebDocItemDetail eachItem in info.Detail)
             {
                 // This is computed for every line, including the voucher types whose branches
                 // never read it.
@@ -99,18 +99,18 @@ namespace SyreZa
                 {
 
                     #region Challan Out
-                    case FCAMenuMaster.ChallanOut:
-                    case FCAMenuMaster.ChallanVendor:
+                    case LANRERIAMenuMaster.ChallanOut:
+                    case LANRERIAMenuMaster.ChallanVendor:
                         #region Party - Debit, ContraLedger - Credit
-                        eachPostingLedger.CopyFrom(dicDefLedger[FCADefaultLedger.Party].Ledger, null, info.Party, info.SubParty);
-                        contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ContraLedger]);
+                        eachPostingLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.Party].Ledger, null, info.Party, info.SubParty);
+                        contraLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.ContraLedger]);
                         dAmount = saleAmount;
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         // rowIndex comes out of this call and must be what SetFinGridAmount
                         // receives, so the amount lands on the row that was returned.
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied); ;
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied); ;
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -123,7 +123,7 @@ namespace SyreZa
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -131,7 +131,7 @@ namespace SyreZa
                         oPostingInfo.ContraLedger.CopyFrom(eachPostingLedger);
                         oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == FCAYesNo.Yes)
+                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == LANRERIAYesNo.Yes)
                         {
                             eachPostingLedger.CopyFrom(eachItem.LineLevelPostingGL.COGSGL, eachItem.LineLevelPostingGL.COGSSL);
                             contraLedger.CopyFrom(eachItem.LineLevelPostingGL.InventoryGL, eachItem.LineLevelPostingGL.InventorySL);
@@ -142,7 +142,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -152,7 +152,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -165,15 +165,15 @@ namespace SyreZa
 
                     // This mirrors ChallanOut with every side reversed. The party is credited and
                     // the contra ledger debited. COGS is credited and inventory debited.
-                    case FCAMenuMaster.Sales_OrderBook_Delivery:
+                    case LANRERIAMenuMaster.Sales_OrderBook_Delivery:
                         #region Party - Credit, ContraLedger - Debit
-                        eachPostingLedger.CopyFrom(dicDefLedger[FCADefaultLedger.Party].Ledger, null, info.Party, info.SubParty);
-                        contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ContraLedger]);
+                        eachPostingLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.Party].Ledger, null, info.Party, info.SubParty);
+                        contraLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.ContraLedger]);
                         dAmount = saleAmount;
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -183,7 +183,7 @@ namespace SyreZa
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -191,7 +191,7 @@ namespace SyreZa
                         oPostingInfo.ContraLedger.CopyFrom(eachPostingLedger);
                         oPostingInfo.SetCommonAttributeInRow(lstAttribute);
 
-                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == FCAYesNo.Yes)
+                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == LANRERIAYesNo.Yes)
                         {
                             eachPostingLedger.CopyFrom(eachItem.LineLevelPostingGL.COGSGL, eachItem.LineLevelPostingGL.COGSSL);
                             contraLedger.CopyFrom(eachItem.LineLevelPostingGL.InventoryGL, eachItem.LineLevelPostingGL.InventorySL);
@@ -199,7 +199,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -209,7 +209,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -223,20 +223,20 @@ namespace SyreZa
                     #endregion
 
                     #region Challan In
-                    case FCAMenuMaster.ChallanIn:
-                    case FCAMenuMaster.Inventory_Production_FG_In:
-                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == FCAYesNo.Yes)
+                    case LANRERIAMenuMaster.ChallanIn:
+                    case LANRERIAMenuMaster.Inventory_Production_FG_In:
+                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == LANRERIAYesNo.Yes)
                         {
                             #region Inventory - Debit, Party - Credit
                             eachPostingLedger.CopyFrom(eachItem.LineLevelPostingGL.PostingGL, eachItem.LineLevelPostingGL.PostingSL);
-                            contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.Supplier].Ledger, null, info.Party, info.SubParty);
+                            contraLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.Supplier].Ledger, null, info.Party, info.SubParty);
                             // Inventory is valued at StkQty * EffectiveRate, e.g. 10 * 5 = 50, and
                             // debited to the line's posting ledger.
                             dAmount = eachItem.StkQty * eachItem.EffectiveRate;
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -255,7 +255,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -267,15 +267,15 @@ namespace SyreZa
                             // ChallanOut_Process parent and the line carries a valid linked detail
                             // id. It is valued at the sale/purchase value, not the rate-based
                             // amount.
-                            if (info.ParentDocumentOnUI == FCAMenuMaster.ChallanOut_Process && LANRERIAValidateData.IsValidGUID(eachItem.LinkageInfo.DetailID))
+                            if (info.ParentDocumentOnUI == LANRERIAMenuMaster.ChallanOut_Process && LANRERIAValidateData.IsValidGUID(eachItem.LinkageInfo.DetailID))
                             {
-                                eachPostingLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ProcessPairParty].Ledger, null, info.Party, info.SubParty);
-                                contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.ProcessParty]);
+                                eachPostingLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.ProcessPairParty].Ledger, null, info.Party, info.SubParty);
+                                contraLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.ProcessParty]);
                                 dAmount = saleAmount;
 
                                 lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                                 oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                                oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                                oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                                 oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                                 oPostingInfo.ChequeNo = string.Empty;
                                 oPostingInfo.ReferalBank = string.Empty;
@@ -285,7 +285,7 @@ namespace SyreZa
 
                                 lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                                 oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                                oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                                oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                                 oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                                 oPostingInfo.ChequeNo = string.Empty;
                                 oPostingInfo.ReferalBank = string.Empty;
@@ -297,12 +297,12 @@ namespace SyreZa
                         }
                         break;
 
-                    case FCAMenuMaster.ChallanVendor_Process:
-                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == FCAYesNo.Yes)
+                    case LANRERIAMenuMaster.ChallanVendor_Process:
+                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == LANRERIAYesNo.Yes)
                         {
                             #region Inventory - Credit, Party - Debit
                             eachPostingLedger.CopyFrom(eachItem.LineLevelPostingGL.PostingGL, eachItem.LineLevelPostingGL.PostingSL);
-                            contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.Supplier].Ledger, null, info.Party, info.SubParty);
+                            contraLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.Supplier].Ledger, null, info.Party, info.SubParty);
                             // Short or excess quantity is taken out before valuing, e.g. (10 - 2)
                             // * 5 = 40. As in ChallanIn, the opposite side uses saleAmount only
                             // when ShortExcess is 0.
@@ -310,7 +310,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -325,7 +325,7 @@ namespace SyreZa
 
                             lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                             oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                            oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                            oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                             oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                             oPostingInfo.ChequeNo = string.Empty;
                             oPostingInfo.ReferalBank = string.Empty;
@@ -342,9 +342,9 @@ namespace SyreZa
                     // credit ledger changes: the line's fourth ledger when enabled, the resolved
                     // party ledger otherwise. The amount is the line Amount, not quantity times
                     // rate.
-                    case FCAMenuMaster.Challan_Consume:
+                    case LANRERIAMenuMaster.Challan_Consume:
                         #region Consume Challan
-                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == FCAYesNo.Yes)
+                        if (info_CompanyDivisionSetup.Finance.PostFinancialsForInventory == LANRERIAYesNo.Yes)
                         {
                             eachPostingLedger.CopyFrom(eachItem.LineLevelPostingGL.FourthGL, eachItem.LineLevelPostingGL.FourthSL);
                         }
@@ -357,7 +357,7 @@ namespace SyreZa
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -367,7 +367,7 @@ namespace SyreZa
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -379,15 +379,15 @@ namespace SyreZa
 
                     // Finished-goods lines always post, with no check on the inventory flag. They
                     // are valued at cost, e.g. StkQty 4 * ItemCostPrice 12.5 = 50.
-                    case FCAMenuMaster.Inventory_Production_FG_Finished:
+                    case LANRERIAMenuMaster.Inventory_Production_FG_Finished:
                         #region Party - Debit, Fourth Ledger - Credit
-                        eachPostingLedger.CopyFrom(dicDefLedger[FCADefaultLedger.Supplier].Ledger, null, info.Party, info.SubParty);
+                        eachPostingLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.Supplier].Ledger, null, info.Party, info.SubParty);
                         contraLedger.CopyFrom(eachItem.LineLevelPostingGL.FourthGL, eachItem.LineLevelPostingGL.FourthSL);
                         dAmount = eachItem.StkQty * eachItem.ItemCostPrice;
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(eachPostingLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -397,7 +397,7 @@ namespace SyreZa
 
                         lstAttribute = GetCommonAttributeList(apiData, info.CommonInfo.VType, LANRERIAConvert.ToGuid(contraLedger.Ledger.id), LANRERIAConvert.ToGuid(eachItem.Item.id), eachItem, out errMsg, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, lstAttribute, 1, out rowIndex);
-                        oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                        oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                         oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                         oPostingInfo.ChequeNo = string.Empty;
                         oPostingInfo.ReferalBank = string.Empty;
@@ -416,14 +416,14 @@ namespace SyreZa
             // to the transport expense ledger.
             if (postTransportationChargeSeparately)
             {
-                eachPostingLedger.CopyFrom(dicDefLedger[FCADefaultLedger.TransportationSupplierAdditional]);
-                contraLedger.CopyFrom(dicDefLedger[FCADefaultLedger.TransportationExpense]);
+                eachPostingLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.TransportationSupplierAdditional]);
+                contraLedger.CopyFrom(dicDefLedger[LANRERIADefaultLedger.TransportationExpense]);
                 dAmount = info.LogisticInfo.TransportationAmount;
 
                 // This overload takes no attribute list, so transport rows carry no common
                 // attributes, unlike the per-line rows.
                 oPostingInfo = GetFinGridRowWith(targetList, eachPostingLedger, oCurrencyId, 1, out rowIndex);
-                oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Dr, dAmount, dConversionFactorApplied);
+                oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Debit, dAmount, dConversionFactorApplied);
                 oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                 oPostingInfo.ChequeNo = string.Empty;
                 oPostingInfo.ReferalBank = string.Empty;
@@ -431,7 +431,7 @@ namespace SyreZa
                 oPostingInfo.ContraLedger.CopyFrom(contraLedger);
 
                 oPostingInfo = GetFinGridRowWith(targetList, contraLedger, oCurrencyId, 1, out rowIndex);
-                oPostingInfo.SetFinGridAmount(rowIndex, FCADebitCreditMode.Cr, dAmount, dConversionFactorApplied);
+                oPostingInfo.SetFinGridAmount(rowIndex, LANRERIADebitCreditMode.Credit, dAmount, dConversionFactorApplied);
                 oPostingInfo.Currency.SetValue(oCurrencyId.ToString(), oCurrencyName);
                 oPostingInfo.ChequeNo = string.Empty;
                 oPostingInfo.ReferalBank = string.Empty;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace SyreZa
 {
-    internal static partial class FCAWebFinancialPosting
+    internal static partial class LANRERIAWebFinancialPosting
     {
         #region Financial Posting : Invetory Sale Purchase
         /// <summary>
@@ -13,7 +13,7 @@ namespace SyreZa
         /// VType, whose contra ledger is then passed with it to AddContraRow. Any early return
         /// means nothing is finalized.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveFinancialPosting_MaterialReceiptIssue(APIExtendedData apiData, FCAWebMaterialReceiptIssueInfo info, List<SetDataInfo> lstSetData)
+        internal static LANRERIAServiceRetObject SaveFinancialPosting_MaterialReceiptIssue(APIExtendedData apiData, LANRERIAWebMaterialReceiptIssueInfo info, List<SetDataInfo> lstSetData)
         {
             string errorMessage = "";
 
@@ -37,7 +37,7 @@ namespace SyreZa
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrorPosting, errorMessage);
             }
-            Dictionary<FCADefaultLedger, FCALedger> dicDefaultAccount = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out errorMessage);
+            Dictionary<LANRERIADefaultLedger, LANRERIALedger> dicDefaultAccount = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, out errorMessage);
 
             List<FinPostingInfo> grid = new List<FinPostingInfo>();
             FinPostingInfo r = null;
@@ -63,24 +63,24 @@ namespace SyreZa
 
             // The party ledger is resolved once and shared by every line as posting or contra
             // ledger.
-            FCALedger ledgerPartyGLSL = GetPartyLedger(apiData, info.Party, info.SubParty, out errorMessage);
+            LANRERIALedger ledgerPartyGLSL = GetPartyLedger(apiData, info.Party, info.SubParty, out errorMessage);
 
             // Reassigned in every case before use. The same list must go to GetFinGridRowWith and
             // SetCommonAttributeInRow so the row and its attributes agree.
-            List<FCAApplicationClass.CommonAttribute> objCommonAttributeList = null;
+            List<LANRERIAApplicationClass.CommonAttribute> objCommonAttributeList = null;
 
 
             // One row plus its contra per detail line. An empty Detail list still goes on to
             // FinalizePostingGrid with no rows.
-            foreach (FCAWebDocItemMaterialDetail detail in info.Detail)
+            foreach (LANRERIAWebDocItemMaterialDetail detail in info.Detail)
             {
                 // Ledgers are rebuilt for every line, so one line's GL/SL never carries over to
                 // the next.
-                FCALedger dtlLedgerGLSL = new FCALedger();
+                LANRERIALedger dtlLedgerGLSL = new LANRERIALedger();
                 dtlLedgerGLSL.CopyFrom(detail.LineLevelPostingGL.InventoryGL, detail.LineLevelPostingGL.InventorySL);
-                FCALedger dtlLedgerGLSlBin = new FCALedger();
+                LANRERIALedger dtlLedgerGLSlBin = new LANRERIALedger();
                 dtlLedgerGLSlBin.CopyFrom(detail.LineLevelPostingGL.FourthGL, detail.LineLevelPostingGL.FourthSL);
-                FCALedger ledgerCOGSOrMiscGLSL = new FCALedger();
+                LANRERIALedger ledgerCOGSOrMiscGLSL = new LANRERIALedger();
                 dtlLedgerGLSlBin.CopyFrom(detail.LineLevelPostingGL.COGSGL, detail.LineLevelPostingGL.COGSSL);
 
                 double amount = 0;
@@ -90,8 +90,8 @@ namespace SyreZa
                 switch (info.CommonInfo.VType)
                 {
 
-                    case FCAMenuMaster.CommercialMaterialReceiptAcceptance:
-                    case FCAMenuMaster.CommercialMaterialReceiptAcceptance_Lite:
+                    case LANRERIAMenuMaster.CommercialMaterialReceiptAcceptance:
+                    case LANRERIAMenuMaster.CommercialMaterialReceiptAcceptance_Lite:
 
                         #region comm. mmr
 
@@ -104,7 +104,7 @@ namespace SyreZa
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         // Bank fields are set to empty strings, not left unset, on every row this
@@ -123,8 +123,8 @@ namespace SyreZa
                         #endregion
                         break;
 
-                    case FCAMenuMaster.CommercialMaterialIssueVoucher:
-                    case FCAMenuMaster.CommercialMaterialIssueVoucher_Lite:
+                    case LANRERIAMenuMaster.CommercialMaterialIssueVoucher:
+                    case LANRERIAMenuMaster.CommercialMaterialIssueVoucher_Lite:
                         #region comm miv
 
                         // Issues are valued at document quantity times cost price, not at
@@ -135,7 +135,7 @@ namespace SyreZa
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -149,7 +149,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.CommercialIncomeVoucher:
+                    case LANRERIAMenuMaster.CommercialIncomeVoucher:
                         #region comm income voucher
 
                         if (LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
@@ -165,7 +165,7 @@ namespace SyreZa
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
                         // Income voucher: debit the inventory ledger, party as contra.
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -177,7 +177,7 @@ namespace SyreZa
                         AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         #endregion
                         break;
-                    case FCAMenuMaster.CommercialExpenseVoucher:
+                    case LANRERIAMenuMaster.CommercialExpenseVoucher:
                         #region comm expense voucher
 
                         if (LANRERIAConvert.ToGuid(dtlLedgerGLSL.Ledger.id) == Guid.Empty)
@@ -193,7 +193,7 @@ namespace SyreZa
 
                         // Expense voucher mirrors the income voucher: the inventory ledger is
                         // credited, party as contra.
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Credit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -205,7 +205,7 @@ namespace SyreZa
                         AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo:
+                    case LANRERIAMenuMaster.DebitCreditMemo:
                         #region for debit/credit invoice
 
                         amount = detail.Amount;
@@ -215,7 +215,7 @@ namespace SyreZa
                         // Debit the party, inventory ledger as contra.
                         r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -229,7 +229,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo_Purc:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Purc:
                         #region for debit/credit invoice
 
                         amount = detail.Amount;
@@ -240,7 +240,7 @@ namespace SyreZa
                         // contra.
                         r = GetFinGridRowWith(grid, dtlLedgerGLSlBin, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -254,7 +254,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo_Sale:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Sale:
                         #region for debit/credit note
 
                         amount = detail.Amount;
@@ -265,7 +265,7 @@ namespace SyreZa
 
                         // Sale memo is the purchase memo's mirror: credit the FourthGL/FourthSL
                         // ledger, party as contra.
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Credit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -278,7 +278,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo_Sale_Without_Dtl:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Sale_Without_Dtl:
                         #region for debit/credit invoice
 
                         amount = detail.Amount;
@@ -289,7 +289,7 @@ namespace SyreZa
                         // FourthGL/FourthSL ledger as contra.
                         r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -303,7 +303,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo_Purc_Without_Dtl:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Purc_Without_Dtl:
                         #region for debit/credit note
 
                         amount = detail.Amount;
@@ -314,7 +314,7 @@ namespace SyreZa
                         // sale case.
                         r = GetFinGridRowWith(grid, ledgerPartyGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Credit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -328,9 +328,9 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo_Sale_Without_Dtl_With_SepStkTrans:
-                    case FCAMenuMaster.DebitCreditMemo_Purc_Without_Dtl_With_SepStkTrans:
-                    case FCAMenuMaster.DebitCreditMemo_Purc_Lite_Without_Dtl_With_SepStkTrans:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Sale_Without_Dtl_With_SepStkTrans:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Purc_Without_Dtl_With_SepStkTrans:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Purc_Lite_Without_Dtl_With_SepStkTrans:
                         #region for debit/credit note
 
                         // These three memo types value the line at stock quantity times cost
@@ -341,7 +341,7 @@ namespace SyreZa
 
                         r = GetFinGridRowWith(grid, ledgerCOGSOrMiscGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -355,7 +355,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.DebitCreditMemo_Sale_Lite_Without_Dtl_With_SepStkTrans:
+                    case LANRERIAMenuMaster.DebitCreditMemo_Sale_Lite_Without_Dtl_With_SepStkTrans:
                         #region for debit/credit note
 
                         // Unlike the other separate-stock-transaction memo types, this one uses
@@ -366,7 +366,7 @@ namespace SyreZa
 
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Credit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -380,7 +380,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.PhySt_SrAdj:
+                    case LANRERIAMenuMaster.PhySt_SrAdj:
                         #region for physical stock sur advj
                         amount = detail.StkQty * detail.ItemCostPrice;
 
@@ -390,7 +390,7 @@ namespace SyreZa
 
                         // A surplus credits ledgerCOGSOrMiscGLSL with the inventory ledger as
                         // contra.
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Credit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Credit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -403,7 +403,7 @@ namespace SyreZa
 
                         #endregion
                         break;
-                    case FCAMenuMaster.PhySt_DedAdj:
+                    case LANRERIAMenuMaster.PhySt_DedAdj:
                         #region for physical stock ded advj
                         amount = detail.StkQty * detail.ItemCostPrice;
 
@@ -414,7 +414,7 @@ namespace SyreZa
                         // ItemCostPrice.
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;
@@ -426,7 +426,7 @@ namespace SyreZa
                         AddContraRow(apiData, grid, r, info.CommonInfo.VType, LANRERIAConvert.ToGuid(detail.Item.id), detail, out errorMessage, info.CommonInfo.PostingGLLedgerAttributes.Employee);
                         #endregion
                         break;
-                    case FCAMenuMaster.CostCenterTransactionJournalBetweenLedger:
+                    case LANRERIAMenuMaster.CostCenterTransactionJournalBetweenLedger:
                         #region Cost Center Transaction Journal
 
                         amount = detail.Amount;
@@ -437,7 +437,7 @@ namespace SyreZa
                         // ledgerCOGSOrMiscGLSL.
                         r = GetFinGridRowWith(grid, dtlLedgerGLSL, partyCurrencyID, objCommonAttributeList, 1, out rowNo);
 
-                        r.SetFinGridAmount(rowNo, FCADebitCreditMode.Debit, amount, convRate, 0);
+                        r.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, amount, convRate, 0);
                         r.Currency.SetValue(partyCurrencyID.ToString(), partyCurrencyName);
 
                         r.ChequeNo = string.Empty;

@@ -19,7 +19,7 @@ namespace SyreZa
         /// (EtTransactionMaster); the rows kept are also the result's JsonDataTable. DutyDrawBack
         /// is carried in the callers' form only; the rows do not store it.
         /// </summary>
-        internal static LANRERIAServiceRetObject FinalizePostingGrid(APIExtendedData apiData, LANRERIAWebTransactionCommonInfo CommonInfo, List<FinPostingInfo> lstPosting, List<SetDataInfo> lstSetData, string DutyDrawBack)
+        internal static LANRERIAServiceRetObject FinalizePostingGrid(APIExtendedData apiData, LANRERIAWebTransactionCommonInfo CommonInfo, List<FinPostingInfo> lstPosting, List<SetDataInfo> lstSetData, string DutyDrawBack = "")
         {
             string strErrorInfo = string.Empty;
             if (CommonInfo == null || lstPosting == null || lstSetData == null)

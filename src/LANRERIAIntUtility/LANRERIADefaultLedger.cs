@@ -122,6 +122,13 @@ namespace LANRERIAIntUtility
         BankExpenses = 116,
         SalesReturnAccount = 117,
         PurchaseReturnAccount = 118,
-        PurchaseAccount = 119
+        PurchaseAccount = 119,
+        Party = 120,
+        ContraLedger = 121,
+        Supplier = 122,
+        ProcessPairParty = 123,
+        ProcessParty = 124,
+        TransportationExpense = 125,
+        TransportationSupplierAdditional = 126
     }
 }

@@ -14,6 +14,7 @@ namespace LANRERIAIntUtility
         AddLess = 7,
         ON_BILLED_QTY = 8,
         AtActual = 9,
-        PerBoxOrPacket = 10
+        PerBoxOrPacket = 10,
+        SeparateInvoice = 11
     }
 }

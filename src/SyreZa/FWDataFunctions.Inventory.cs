@@ -14,8 +14,8 @@ namespace SyreZa
     internal static partial class FWDataFunctions
     {
         /// <summary>
-        /// Saves a delivery challan with its stock postings. Challans get no financial postings here: the only
-        /// challan posting (FCAWebFinancialPosting) takes the older version's FCAWebChallanInfo and is not built.
+        /// Saves a delivery challan with its stock postings and, with GetFinancePosting, its financial postings
+        /// (the document setup may still say none).
         /// </summary>
         internal static LANRERIAServiceRetObject SaveUpdate_Challan(APIExtendedData apiData, LANRERIAWebChallanInfo info, bool GetFinancePosting = false)
         {
@@ -45,6 +45,15 @@ namespace SyreZa
                 if (ret.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return ret;
+                }
+                if (GetFinancePosting)
+                {
+                    ret = LANRERIAWebFinancialPosting.SaveFinancialPosting_Challan(apiData, info, lstData);
+                    // A document setup without financial postings is no failure.
+                    if (ret.ReturnCode != LANRERIAServiceError.OK && ret.ReturnCode != LANRERIAServiceError.FinancialPostingForDocStopped)
+                    {
+                        return ret;
+                    }
                 }
                 return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuth, lstData);
             }
@@ -105,8 +114,8 @@ namespace SyreZa
         }
 
         /// <summary>
-        /// Saves a material receipt or issue (each line says which) with its stock postings. As with challans, its
-        /// financial posting exists only in the older version's FCAWebFinancialPosting, which is not built.
+        /// Saves a material receipt or issue (each line says which) with its stock postings and, with
+        /// GetFinancePosting, its financial postings (none for a document type not integrated with finance).
         /// </summary>
         internal static LANRERIAServiceRetObject SaveUpdate_MaterialReceiptIssue(APIExtendedData apiData, LANRERIAWebMaterialReceiptIssueInfo info, bool GetFinancePosting = false)
         {
@@ -207,6 +216,15 @@ namespace SyreZa
                 if (ret.ReturnCode != LANRERIAServiceError.OK)
                 {
                     return ret;
+                }
+                if (GetFinancePosting)
+                {
+                    ret = LANRERIAWebFinancialPosting.SaveFinancialPosting_MaterialReceiptIssue(apiData, info, lstData);
+                    // A document type not integrated with finance is no failure.
+                    if (ret.ReturnCode != LANRERIAServiceError.OK && ret.ReturnCode != LANRERIAServiceError.FinancialAccountNotDefined)
+                    {
+                        return ret;
+                    }
                 }
                 return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuth, lstData);
             }
