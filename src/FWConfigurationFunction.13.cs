@@ -149,49 +149,49 @@ namespace SyreZa
                     // numeric value and its enum name are stored. For example, if the type code
                     // were 12 and Yes were 1, the entry would be "12^1;Yes|".
                     StringBuilder QuerySetupArguments = new StringBuilder(string.Empty);
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowExtraItem.GetHashCode() + "^" + NewDocUserSetUp.AllowExtraItem.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowAdditionalItem.GetHashCode() + "^" + NewDocUserSetUp.AllowExtraItem.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowExtraItem.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.ExtraQtyOption.GetHashCode() + "^" + NewDocUserSetUp.ExtraQtyOption.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowedExtraQty.GetHashCode() + "^" + NewDocUserSetUp.ExtraQtyOption.GetHashCode() + @";"
                                                + NewDocUserSetUp.ExtraQtyOption.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeItemAttribute.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeItemAttribute.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeItemAttribute.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeItemAttribute.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeItemAttribute.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangePostingGL.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangePostingGL.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangePostingGL.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangePostingGL.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangePostingGL.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeTax.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeTax.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeTax.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeTax.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeTax.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeRate.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeRate.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeRate.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeRate.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeRate.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeBillCharges.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeBillCharges.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeBillCharges.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeBillCharges.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeBillCharges.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeItemCharges.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeItemCharges.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeItemCharges.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeItemCharges.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeItemCharges.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeAttributeTotalQty.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeAttributeTotalQty.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeAttributeTotalQty.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeAttributeTotalQty.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeAttributeTotalQty.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowToChangeUIControlValidation.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeUIControlValidation.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowToChangeUIControlValidation.GetHashCode() + "^" + NewDocUserSetUp.AllowToChangeUIControlValidation.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowToChangeUIControlValidation.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowDataTransfer.GetHashCode() + "^" + NewDocUserSetUp.AllowDataTransfer.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowDataTransfer.GetHashCode() + "^" + NewDocUserSetUp.AllowDataTransfer.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowDataTransfer.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowNarrationConfiguration.GetHashCode() + "^" + NewDocUserSetUp.AllowNarrationConfiguration.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowNarrationConfiguration.GetHashCode() + "^" + NewDocUserSetUp.AllowNarrationConfiguration.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowNarrationConfiguration.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowFinancialReposting.GetHashCode() + "^" + NewDocUserSetUp.AllowFinancialReposting.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowFinancialReposting.GetHashCode() + "^" + NewDocUserSetUp.AllowFinancialReposting.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowFinancialReposting.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.AllowZeroItemRate.GetHashCode() + "^" + NewDocUserSetUp.AllowZeroItemRate.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_AllowZeroItemRate.GetHashCode() + "^" + NewDocUserSetUp.AllowZeroItemRate.GetHashCode() + @";"
                                                + NewDocUserSetUp.AllowZeroItemRate.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.RateDeviationAllowed.GetHashCode() + "^" + NewDocUserSetUp.RateDeviationAllowed.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_RateDeviationAllowed.GetHashCode() + "^" + NewDocUserSetUp.RateDeviationAllowed.GetHashCode() + @";"
                                                + NewDocUserSetUp.RateDeviationAllowed.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.DashboardAlertForNew.GetHashCode() + "^" + NewDocUserSetUp.DashboardAlertForNew.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_DashboardAlertForNew.GetHashCode() + "^" + NewDocUserSetUp.DashboardAlertForNew.GetHashCode() + @";"
                                                + NewDocUserSetUp.DashboardAlertForNew.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.DashboardAlertForEdit.GetHashCode() + "^" + NewDocUserSetUp.DashboardAlertForEdit.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_DashboardAlertForEdit.GetHashCode() + "^" + NewDocUserSetUp.DashboardAlertForEdit.GetHashCode() + @";"
                                                + NewDocUserSetUp.DashboardAlertForEdit.ToString() + "|");
                     // ExtraQtyAllowed and the two RMConsumption variance fields are written as raw
                     // values on both sides of the semicolon, not as enum code and name.
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.ExtraQtyAllowed.GetHashCode() + "^" + NewDocUserSetUp.ExtraQtyAllowed + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_UserExtraQty.GetHashCode() + "^" + NewDocUserSetUp.ExtraQtyAllowed + @";"
                                                + NewDocUserSetUp.ExtraQtyAllowed + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.RMConsumptionAdditionalItem.GetHashCode() + "^" + NewDocUserSetUp.RMConsumptionAdditionalItem.GetHashCode() + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_UserRMCAdditionalItem.GetHashCode() + "^" + NewDocUserSetUp.RMConsumptionAdditionalItem.GetHashCode() + @";"
                                                 + NewDocUserSetUp.RMConsumptionAdditionalItem.ToString() + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.RMConsumptionQtyPositiveVariance.GetHashCode() + "^" + NewDocUserSetUp.RMConsumptionQtyPositiveVariance + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_UserRMCPositiveVariance.GetHashCode() + "^" + NewDocUserSetUp.RMConsumptionQtyPositiveVariance + @";"
                                                + NewDocUserSetUp.RMConsumptionQtyPositiveVariance + "|");
-                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.RMConsumptionQtyNegativeVariance.GetHashCode() + "^" + NewDocUserSetUp.RMConsumptionQtyNegativeVariance + @";"
+                    QuerySetupArguments.Append(LANRERIAIntUtility.LANRERIADocumentSetupType.UserWise_UserRMCNegtiveVariance.GetHashCode() + "^" + NewDocUserSetUp.RMConsumptionQtyNegativeVariance + @";"
                                                + NewDocUserSetUp.RMConsumptionQtyNegativeVariance + "|");
 
                     // This reuses the variable that held the document-level string. That string

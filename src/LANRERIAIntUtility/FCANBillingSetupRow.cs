@@ -42,7 +42,6 @@ namespace LANRERIAIntUtility
         public LANRERIALedger PostingLedger = new LANRERIALedger();
         [DataMember]
         public LANRERIACapitalGoodsLedger CapitalGoodsLedger = new LANRERIACapitalGoodsLedger();
-        [DataMember]
-        public string UserWiseChange = string.Empty;
+        public LANRERIAYesNo UserWiseChange { get { return ApplyUserRights; } }
     }
 }

@@ -473,6 +473,14 @@ namespace SyreZa
             // Type LANRERIA_MASTER_ITEM_ATTRIBUTE) in their order.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemAttributeProperty, new LANRERIAQuery(" Select ID, GroupID, Sequence, AttribCaption, AllowBlank, DocumentType, ParentID "
                 + " From ConAttributeConfig Where Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_ITEM_ATTRIBUTE.GetHashCode() + " {0} Order By GroupID, Sequence "));
+            // The item extra fields of every group (the rows SaveUpdate_ItemExtraFieldsSetup writes, Type
+            // LANRERIA_MASTER_ITEM_EXTRA_FIELDS) with the name of their group or sub-group; the caller picks the group.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemExtinProperty, new LANRERIAQuery(" Select C.ID, C.GroupID, C.Sequence, C.AttribCaption, C.AllowBlank, C.FieldType, C.AskInDoc, G.Name As GroupName, S.Name As SubGroupName, "
+                + " Case When G.ID Is Null Then 0 Else 1 End As IsGroup From ConAttributeConfig C Left Join MstItemGroup G On G.ID = C.GroupID Left Join MstItemSubGroup S On S.ID = C.GroupID "
+                + " Where C.Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_ITEM_EXTRA_FIELDS.GetHashCode() + " Order By C.Sequence "));
+            // {0} the attribute type (LANRERIAMenuMaster): its ConAttributeConfig rows of every group.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetItemAttributeSetupForAllGroup, new LANRERIAQuery(" Select ID, GroupID, Sequence, AttribCaption, AllowBlank, DocumentType, ParentID "
+                + " From ConAttributeConfig Where Type = {0} Order By GroupID, Sequence "));
             // {0} the filter the caller builds (group, document kinds): the item multi-detail attributes (the rows
             // SaveUpdate_ItemMultiDetailAttributeSetup writes, Type meSalesStockWiseLevelSetupVariantDetail) in their order.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemMultiDetAttribProperty, new LANRERIAQuery(" Select ID, GroupID, Sequence, AttribCaption, AllowBlank, DependOn, ApplicableFor, DocumentType, Axis, ControlWidth, ParentID, Length, OptionForMatrix, FieldType "
@@ -499,6 +507,26 @@ namespace SyreZa
 
             // {0} user id, {1} the password, encrypted (empty: reset).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateApplicationObjects, new LANRERIAQuery(" Update UserMaster Set Password = {1} Where ID = {0} "));
+
+            // Save_UserInfo: {0} ID, {1} user name, {2} full name, {3} group, {4}-{6} address, {7} city, {8} state,
+            // {9} country, {10} phone, {11} cell, {12} e-mail, {13} from time, {14} to time, {15} week days,
+            // {16} password expiry days, {17} valid up to, {18} status, {19} default company, {20} authority setup,
+            // {21} fixed, {25} mail password, {26} mail server, {27} SMS server, {28} user type, {29} employee,
+            // {30} web, {31} desktop, {32} mobile access, {34} theme, {35} font, {36} auto-launch screen,
+            // {38} OTP-based login ({22}-{24}, {33}, {37} hold places); signature and picture are the binary
+            // parameters (@bin0, @bin1).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveUserMaster, new LANRERIAQuery(" Insert Into UserMaster (ID, UserName, FullName, UserGroupID, Address1, Address2, Address3, City, StateID, CountryID, Phone, CellNo, EmailID, "
+                + " FromTime, ToTime, WeekDays, PassExpDays, ValidUpto, Status, DefCompany, AuthoritySetup, IsFixed, EmailPassword, MailServer, SMSServer, UserType, EmpCVID, "
+                + " WebAccess, DTAccess, MobileAccess, ThemeID, FontName, AutoLaunchUIID, OTPBasedLogin, SignatureImage, UserImage) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {25}, {26}, {27}, {28}, {29}, "
+                + " {30}, {31}, {32}, {34}, {35}, {36}, {38}, @bin0, @bin1) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateUserDetails, new LANRERIAQuery(" Update UserMaster Set UserName = {1}, FullName = {2}, UserGroupID = {3}, Address1 = {4}, Address2 = {5}, Address3 = {6}, City = {7}, "
+                + " StateID = {8}, CountryID = {9}, Phone = {10}, CellNo = {11}, EmailID = {12}, FromTime = {13}, ToTime = {14}, WeekDays = {15}, PassExpDays = {16}, ValidUpto = {17}, "
+                + " Status = {18}, DefCompany = {19}, AuthoritySetup = {20}, IsFixed = {21}, EmailPassword = {25}, MailServer = {26}, SMSServer = {27}, UserType = {28}, EmpCVID = {29}, "
+                + " WebAccess = {30}, DTAccess = {31}, MobileAccess = {32}, ThemeID = {34}, FontName = {35}, AutoLaunchUIID = {36}, OTPBasedLogin = {38}, SignatureImage = @bin0, UserImage = @bin1 "
+                + " Where ID = {0} "));
+            // {0} user id: unlocks the user.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateLoginAttempt, new LANRERIAQuery(" Update UserMaster Set LoginAttempt = 0 Where ID = {0} "));
             #endregion
 
             #region Company and division setup

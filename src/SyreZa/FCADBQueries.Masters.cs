@@ -280,10 +280,11 @@ namespace SyreZa
                 "Inner Join MstItem On MstItem.ID = MstItemUPC.ItemID Left Join MstItemSubGroup On MstItemSubGroup.ID = MstItem.SubGroupID " +
                 "Where 1 = 1 {0}"));
 
-            // SaveUpdate_ItemGroup (its attribute slots) and the attribute set-up display: {0} the condition the caller
-            // builds (document types, group, sequence).
+            // SaveUpdate_ItemGroup (its attribute slots) and the attribute set-up display: the item sub-detail attributes
+            // (Type LANRERIA_MASTER_ITEM_ADA_ATTRIBUTE); {0} the condition the caller builds (document types, group, sequence).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectItemSubDetAttibProperty, new LANRERIAQuery(
-                "Select ID, Type, GroupID, DocumentType, Sequence, AttribCaption From ConAttributeConfig Where 1 = 1 {0} Order By Sequence"));
+                "Select ID, Type, GroupID, DocumentType, Sequence, AttribCaption, AllowBlank, DependOn, ApplicableFor, PartOfUPC, ParentID From ConAttributeConfig " +
+                "Where Type = " + LANRERIAMenuMaster.LANRERIA_MASTER_ITEM_ADA_ATTRIBUTE.GetHashCode() + " {0} Order By Sequence"));
 
             // DisplayFinanceDocumentExtin: {0} the document; its employee and ledger attributes with their names.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtFinanceDocumentExtin, new LANRERIAQuery(

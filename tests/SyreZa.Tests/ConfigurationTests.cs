@@ -1091,14 +1091,14 @@ namespace SyreZa.Tests
         {
             var none = new { id = "", name = "" };
             var charges = new[] { new { Description = "Freight", Alias = "FRT", Component = "Freight", Calculation = "", DefaultRate = 2.5,
-                PostingLedger = new { Ledger = none, Party_SubLedger = none, SubParty = none }, CapitalGoodsLedger = new { Ledger = none, Party_SubLedger = none }, UserWiseChange = "" } };
+                PostingLedger = new { Ledger = none, Party_SubLedger = none, SubParty = none }, CapitalGoodsLedger = new { Ledger = none, Party_SubLedger = none }, ApplyUserRights = 1, UserWiseChange = "" } };
 
             JObject saved = m_Host.Call(Service, "Save_BillingSetup", "DocumentType=ServiceOutward", charges);
             Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
 
-            JObject ret = m_Host.Call(Service, "Display_BillingSetup", "DocumentType=ServiceOutward");
-            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
-            Assert.Contains("Freight", (string)ret["JsonDataTable"]);
+            JToken shown = Rows(m_Host.Call(Service, "Display_BillingSetup", "DocumentType=ServiceOutward")).Single();
+            Assert.Equal("Freight", (string)shown["Description"]);
+            Assert.Equal(1, (int)shown["ApplyUserRights"]);
         }
 
         [Fact]
@@ -1124,6 +1124,74 @@ namespace SyreZa.Tests
             JObject ret = m_Host.Call(Service, "Display_ItemAttributeSetup", "GroupID=" + group);
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), a => (string)a["Description"] == "Colour");
+        }
+
+        [Fact]
+        public void The_item_sub_detail_multi_detail_and_extra_field_setups_of_a_group_come_back_as_saved()
+        {
+            string group = System.Guid.NewGuid().ToString();
+            var sizes = new[] { "Size", "Shade" }.Select((d, i) => new { ID = System.Guid.NewGuid().ToString(), ParentID = group, Sequence = i + 1, Description = d, AllowBlank = true, DependentType = 0, ApplicableFor = 0, DocumentType = 0, PartOfUPC = true, FilterBasedOn = 0 });
+            var batches = new { Length = 12, MultiDetailOption = 0, OutwardSelection = 0, Detail = new[] { "Batch no", "Expiry" }.Select((d, i) => new { ID = System.Guid.NewGuid().ToString(), ParentID = group, Sequence = i + 1, Description = d, AllowBlank = false, DependentType = 0, ApplicableFor = 0, DocumentType = 0, Axis = 0, ControlWidth = 80, FilterBasedOn = 0 }) };
+            var fields = new[] { "Shelf life days", "Origin" }.Select((d, i) => new { ID = System.Guid.NewGuid().ToString(), Parent = new { id = group, name = "" }, Sequence = i + 1, Description = d, AllowBlank = true, FieldType = 0, AskInDoc = 0 });
+
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ItemSubDetailAttributeSetup", body: sizes.ToArray())["ReturnCode"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ItemMultiDetailAttributeSetup", body: batches)["ReturnCode"]);
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_ItemExtraFieldsSetup", body: fields.ToArray())["ReturnCode"]);
+
+            // The group's multi-detail rows and extra fields are not sub-detail attributes.
+            JArray shownSizes = Rows(m_Host.Call(Service, "Display_ItemSubDetailAttributeSetup", "GroupID=" + group));
+            Assert.Equal(new[] { "Size", "Shade" }, shownSizes.Select(a => (string)a["Description"]));
+            Assert.True((bool)shownSizes[0]["AllowBlank"] && (bool)shownSizes[0]["PartOfUPC"]);
+
+            JObject shownBatches = m_Host.Call(Service, "Display_ItemMultiDetailAttributeSetup", "GroupID=" + group);
+            Assert.True((int)shownBatches["ReturnCode"] == NoError, (string)shownBatches["Message"]);
+            JObject multi = JObject.Parse((string)shownBatches["JsonDataTable"]);
+            Assert.Equal(12, (int)multi["Length"]);
+            Assert.Equal(new[] { "Batch no", "Expiry" }, multi["Detail"].Select(d => (string)d["Description"]));
+
+            JArray shownFields = Rows(m_Host.Call(Service, "Display_ItemExtraFieldsSetup", "GroupID=" + group));
+            Assert.Equal(new[] { "Shelf life days", "Origin" }, shownFields.Select(f => (string)f["Description"]));
+
+            JArray allGroups = Rows(m_Host.Call(Service, "GetItemAttributeSetupForAllGroup", "AttributeType=LANRERIA_MASTER_ITEM_EXTRA_FIELDS_SETUP"));
+            Assert.Equal(new[] { "Shelf life days", "Origin" }, allGroups.Where(f => string.Equals(Field(f, "GroupID"), group, System.StringComparison.OrdinalIgnoreCase)).Select(f => Field(f, "AttribCaption")));
+        }
+
+        [Fact]
+        public void The_rights_of_a_user_in_a_document_come_back_as_saved()
+        {
+            var owner = new { User = new { id = Headers.UserID, name = "admin" }, AllowExtraItem = 1, ExtraQtyAllowed = 5.0, AllowToChangeRate = 1, AllowZeroItemRate = 1 };
+            var setup = new { ListDocumentSetup = new object[0], ListUserSetup = new[] { owner }, ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            JObject saved = m_Host.Call(Service, "Save_DocumentSetup", "DocumentType=SalesProformaInvoice", setup);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+
+            JObject ret = m_Host.Call(Service, "Display_DocumentSetup", "DocumentType=SalesProformaInvoice");
+            Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"]);
+            JToken shown = JObject.Parse((string)ret["JsonDataTable"])["ListUserSetup"].Single(u => string.Equals((string)u["User"]["id"], Headers.UserID, System.StringComparison.OrdinalIgnoreCase));
+            Assert.Equal(1, (int)shown["AllowExtraItem"]);
+            Assert.Equal(5.0, (double)shown["ExtraQtyAllowed"]);
+            Assert.Equal(1, (int)shown["AllowToChangeRate"]);
+            Assert.Equal(1, (int)shown["AllowZeroItemRate"]);
+        }
+
+        [Fact]
+        public void A_new_user_made_from_the_owners_record_is_saved_and_edited()
+        {
+            JObject user = JObject.Parse((string)m_Host.Call(Service, "Display_UserInfo", "ID=" + Headers.UserID)["JsonDataTable"]);
+            string id = System.Guid.NewGuid().ToString();
+            user["Basic"]["ID"] = id;
+            user["Basic"]["Name"] = "meera";
+            user["Basic"]["Password"] = "";
+
+            JObject saved = m_Host.Call(Service, "Save_UserInfo", "new_mode=true", user);
+            Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
+            user["Basic"]["FullName"] = "Meera Nair";
+            JObject edited = m_Host.Call(Service, "Save_UserInfo", "new_mode=false", user);
+            Assert.True((int)edited["ReturnCode"] == NoError, (string)edited["Message"]);
+
+            JObject shown = JObject.Parse((string)m_Host.Call(Service, "Display_UserInfo", "ID=" + id)["JsonDataTable"]);
+            Assert.Equal("meera", (string)shown["Basic"]["Name"]);
+            Assert.Equal("Meera Nair", (string)shown["Basic"]["FullName"]);
+            Assert.Equal((string)user["Basic"]["UserGroupID"], (string)shown["Basic"]["UserGroupID"], true);
         }
     }
 }
