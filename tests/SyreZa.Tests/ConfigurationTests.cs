@@ -1185,6 +1185,7 @@ namespace SyreZa.Tests
             JObject saved = m_Host.Call(Service, "Save_UserInfo", "new_mode=true", user);
             Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
             user["Basic"]["FullName"] = "Meera Nair";
+            user["Basic"]["Unlock"] = true;
             JObject edited = m_Host.Call(Service, "Save_UserInfo", "new_mode=false", user);
             Assert.True((int)edited["ReturnCode"] == NoError, (string)edited["Message"]);
 
