@@ -17,7 +17,7 @@ namespace LANRERIAIntUtility
     public enum LANRERIAPromotionQuantityType { StockQty = 0, PackQty = 1, GPQty = 2 }
 
     /// <summary>Which bill component a promotion's incentive reduces.</summary>
-    public enum LANRERIAPromotionReduceBillComponent { Discount1 = 0, Discount2 = 1 }
+    public enum LANRERIAPromotionReduceBillComponent { Discount1 = 0, Discount2 = 12 }
 
     /// <summary>
     /// Test (TRC) state of a mobile-phone unit in production: no failure (a pass) or failed and waiting for a TRC action.

@@ -9,6 +9,6 @@ namespace LANRERIAIntUtility
         Consolidated = 2,
         ONLY_PARTY_ACCOUNT = 3,
         EACH_AGAINST_REF = 4,
-        normal = NA
+        normal = BankAndContra
     }
 }

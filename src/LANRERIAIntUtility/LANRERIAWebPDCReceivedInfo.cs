@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using FCAIntUtility;
 
 namespace LANRERIAIntUtility
 {
@@ -9,6 +10,14 @@ namespace LANRERIAIntUtility
     {
         [DataMember]
         public LANRERIAWebTransactionCommonInfo CommonInfo = new LANRERIAWebTransactionCommonInfo();
+        [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
+        public string ChequeNo;
+        [DataMember]
+        public string ChequeDate;
+        [DataMember]
+        public double Amount;
 
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {

@@ -107,20 +107,26 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayProcessRateMasterNew, new LANRERIAQuery(" Select R.PartyID As ID, P.Name, R.Rate, R.ConsumableInclusive From MstProcessRate R LEFT OUTER JOIN MstBusinessPartner P ON P.ID = R.PartyID "
                 + " Where R.EffectiveFrom = Convert(datetime, '{0}', 103) And R.OperationID = '{1}' Order By P.Name "));
             // Material requisition: the header repeated on each of its item lines.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Cast('' As nvarchar(200)) As DivisionName, R.BranchID, Cast('' As nvarchar(200)) As BranchName, R.VType, R.Prefix, R.VNo As Num, R.Suffix, R.CombinedVNo As VNo, "
-                + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Cast('' As nvarchar(200)) As DeptName, R.PartyID, Cast('' As nvarchar(200)) As PartyName, R.ToBranchID, Cast('' As nvarchar(200)) As ToBranchName, "
-                + " R.CurID, Cast('' As nvarchar(200)) As CurName, R.ConvRate, R.BrandID, Cast('' As nvarchar(200)) As BrandName, R.GodownID, R.UserID, Cast('' As nvarchar(200)) As UserName, R.Narration, R.Status, R.ApprovalStatus, "
-                + " D.ID As DetailID, D.SNo, D.ItemID, Cast('' As nvarchar(200)) As ItemName, D.SubItemID, Cast('' As nvarchar(200)) As SubItemName, D.UnitID, Cast('' As nvarchar(200)) As UnitName, D.UPCID, Cast('' As nvarchar(200)) As UPCName, "
-                + " D.StockQty, D.GPQty, D.PackQty, D.Rate, D.ItemValue, D.GodownID As DetGodownID, Cast('' As nvarchar(200)) As DetGodownName, D.ForceCloseQty, D.POItemID, D.ParentReqDetID, D.RowStatus, "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtRequisition, new LANRERIAQuery(" Select R.ID, R.DivisionID, Div.Name As DivisionName, R.BranchID, Br.Name As BranchName, R.VType, R.Prefix, R.VNo As Num, R.Suffix, R.CombinedVNo As VNo, "
+                + " R.VDate, R.RefDocNo, R.RefDate, R.DeptID, Dept.Name As DeptName, R.PartyID, P.Name As PartyName, R.ToBranchID, ToBr.Name As ToBranchName, "
+                + " R.CurID, Cur.Name As CurName, R.ConvRate, R.BrandID, Brand.Name As BrandName, R.GodownID, R.UserID, Cast('' As nvarchar(200)) As UserName, R.Narration, R.Status, R.ApprovalStatus, "
+                + " D.ID As DetailID, D.SNo, D.ItemID, I.Name As ItemName, D.SubItemID, SI.Name As SubItemName, D.UnitID, Un.Name As UnitName, D.UPCID, UPC.Name As UPCName, "
+                + " D.StockQty, D.GPQty, D.PackQty, D.Rate, D.ItemValue, D.GodownID As DetGodownID, G.Name As DetGodownName, D.ForceCloseQty, D.POItemID, D.ParentReqDetID, D.RowStatus, "
                 + " D.ProcessQty, D.ProcessDate, D.ProcessStatus, D.ProcessBy, D.ProcessRemark, D.GarBuyerOrderID, D.CS_CurrencyID, D.CS_ConvRate, D.CS_CurRate, D.CS_CDPer, D.GarMainItemID, D.GarMainSubItemID, D.GarProcessID, D.GarProcessRate, D.GarMainQty "
-                + " From EtRequisition R INNER JOIN EtRequisitionDetail D ON D.VID = R.ID Where R.ID = '{0}' Order By D.SNo "));
+                + " From EtRequisition R INNER JOIN EtRequisitionDetail D ON D.VID = R.ID "
+                + " LEFT OUTER JOIN MstDivision Div ON Div.ID = R.DivisionID LEFT OUTER JOIN MstBranchWarehouse Br ON Br.ID = R.BranchID LEFT OUTER JOIN PayMstCommon Dept ON Dept.ID = R.DeptID "
+                + " LEFT OUTER JOIN MstBusinessPartner P ON P.ID = R.PartyID LEFT OUTER JOIN MstBranchWarehouse ToBr ON ToBr.ID = R.ToBranchID LEFT OUTER JOIN MstCurrency Cur ON Cur.ID = R.CurID "
+                + " LEFT OUTER JOIN MstCommon Brand ON Brand.ID = R.BrandID LEFT OUTER JOIN MstItem I ON I.ID = D.ItemID LEFT OUTER JOIN MstItemSub SI ON SI.ID = D.SubItemID "
+                + " LEFT OUTER JOIN MstItemUnit Un ON Un.ID = D.UnitID LEFT OUTER JOIN MstItemUPC UPC ON UPC.ID = D.UPCID LEFT OUTER JOIN MstBranchWarehouse G ON G.ID = D.GodownID Where R.ID = '{0}' Order By D.SNo "));
             // Journal voucher: the header repeated on each of its lines.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtJournalVoucher, new LANRERIAQuery(" Select JV.ID, JV.DivisionID, Cast('' As nvarchar(200)) As DivisionName, JV.BranchID, Cast('' As nvarchar(200)) As BranchName, "
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtJournalVoucher, new LANRERIAQuery(" Select JV.ID, JV.DivisionID, Div.Name As DivisionName, JV.BranchID, Br.Name As BranchName, "
                 + " JV.Prefix, JV.VNo As Num, JV.Suffix, JV.CombinedVNo As VNo, JV.VDate, JV.RefDate, JV.ClassificationID, JV.Narration, JV.Amount, JV.Status, JV.ApprovalStatus, "
-                + " Det.ID As DetailID, Det.SNo, Det.GLID, Cast('' As nvarchar(200)) As GLName, Det.SLID, Cast('' As nvarchar(200)) As SLName, Det.PartyID, Cast('' As nvarchar(200)) As PartyName, "
-                + " Det.SubPartyID, Cast('' As nvarchar(200)) As SubPartyName, Det.Amount As DetailAmount, Det.DebitCredit, Det.ChequeNo, Det.ReferalBank, Det.BankRefID, Det.Benificiery, "
+                + " Det.ID As DetailID, Det.SNo, Det.GLID, GL.Name As GLName, Det.SLID, SL.Name As SLName, Det.PartyID, P.Name As PartyName, "
+                + " Det.SubPartyID, SP.Name As SubPartyName, Det.Amount As DetailAmount, Det.DebitCredit, Det.ChequeNo, Det.ReferalBank, Det.BankRefID, Det.Benificiery, "
                 + " Det.Narration As DetailNarration, Det.CurrencyID, Det.ConvRate, Det.FCAmount, Det.BranchID As DetBranchID, Det.DivisionID As DetDivisionID, Det.ClearingDate, Det.AgainstOrderID "
                 + " From EtJournalVoucher JV LEFT OUTER JOIN EtJournalVoucherDetail Det ON Det.VID = JV.ID "
+                + " LEFT OUTER JOIN MstDivision Div ON Div.ID = JV.DivisionID LEFT OUTER JOIN MstBranchWarehouse Br ON Br.ID = JV.BranchID LEFT OUTER JOIN MstLedger GL ON GL.ID = Det.GLID "
+                + " LEFT OUTER JOIN MstSubLedger SL ON SL.ID = Det.SLID LEFT OUTER JOIN MstBusinessPartner P ON P.ID = Det.PartyID LEFT OUTER JOIN MstBusinessPartner SP ON SP.ID = Det.SubPartyID "
                 + " Where JV.ID = '{0}' Order By Det.SNo "));
             // Masters the data service's operations read (their saves are the masters part's).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTargetTemplate, new LANRERIAQuery(" Select ID, Name, Level1, Level2, Periodicity, TargetBasedOn, TargetFor From MstTargetTemplate Where ID = '{0}' "));
@@ -154,7 +160,7 @@ namespace SyreZa
                 + " Where P.EmpID = '{0}' Order By P.EffectiveFrom Desc "));
             // Marketplace payment: the header repeated on each order line.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtMarketPlacePayment, new LANRERIAQuery(" Select M.ID, M.DivisionID, M.BranchID, M.VType, M.Prefix, M.VNo As Num, M.Suffix, M.CombinedVNo As VNo, M.VDate, M.BankGLID, M.BankSLID, M.PartyID, M.SubPartyID, M.Amount, M.TotalBillAmount, "
-                + " M.Narration, M.Status, M.ApprovalStatus, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.SelfOfferValue, D.MPOfferValue, D.Remark "
+                + " M.Narration, M.Status, M.ApprovalStatus, D.ID As DetailID, D.SNo, D.OrderNo, D.InvoiceNo, D.DetailDate, D.SettlementAmount, D.BillAmount, D.TotalCharges, D.SelfOfferValue, D.MPOfferValue, D.Remark "
                 + " From EtMarketPlacePayment M LEFT OUTER JOIN EtMarketPlacePaymentDetail D ON D.VID = M.ID Where M.ID = '{0}' Order By D.SNo "));
             // Unique serial numbers: the item's code, group and sub-group, and the next number of the kind for the code.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectGetUniqueNumberByItemID, new LANRERIAQuery(" Select I.Code, SG.GroupID, I.SubGroupID, Cast(0 As int) As MultiDetLength, "
@@ -259,14 +265,14 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtReuisition, new LANRERIAQuery(" Delete From EtRequisition Where ID = {0}; Insert Into EtRequisition (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefDocNo, RefDate, DeptID, PartyID, ToBranchID, CurID, ConvRate, BrandID, GodownID, UserID, Narration, Status, ApprovalStatus) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtRequisitionDetail, new LANRERIAQuery(" Insert Into EtRequisitionDetail (ID, VID, SNo, BranchID, DivisionID, VType, ItemID, SubItemID, UnitID, UPCID, StockQty, GPQty, PackQty, Rate, ItemValue, GodownID, ForceCloseQty, POItemID, ParentReqDetID, RowStatus, "
-                + " GarBuyerOrderID, CS_CurrencyID, CS_ConvRate, CS_CurRate, CS_CDPer, GarMainItemID, GarMainSubItemID, GarProcessID, GarProcessRate, GarMainQty) "
-                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}) "));
+                + " GarBuyerOrderID, CS_CurrencyID, CS_ConvRate, CS_CurRate, CS_CDPer, GarMainItemID, GarMainSubItemID, GarProcessID, GarProcessRate, GarMainQty, ProcessStatus) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionDetail, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionSecondary, new LANRERIAQuery(" Delete From EtRequisitionDetail Where VID = {0} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtRequisitionPrimary, new LANRERIAQuery(" Delete From EtRequisition Where ID = {0} "));
             // Post-dated cheques received.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0}; Insert Into EtPDCCheque (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, Narration, Status, ApprovalStatus) "
-                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0}; Insert Into EtPDCCheque (ID, DivisionID, BranchID, VType, Prefix, VNo, Suffix, CombinedVNo, VDate, RefNo, RefDate, Narration, Status, ApprovalStatus, PartyID, ChequeNo, ChequeDate, Amount) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtPDCCheque, new LANRERIAQuery(" Delete From EtPDCCheque Where ID = {0} "));
             // Deliveries (challans, inter-branch issues) and material receipts/issues: header and item lines; an edited
             // document's lines are written anew.
@@ -307,11 +313,11 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRate, new LANRERIAQuery(" Delete From MstRate Where ID = {0}; Insert Into MstRate (ID, Name, Code, MasterType, MasterTypeName, Inactive, PartyID, EffectiveFrom, ValidUpto, CalcOn, Rate, BranchWise, PartyWise, CurrencyID, CodePrefix, CodeNo, DivisionID, Remark) "
                 + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}) "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateMapping, new LANRERIAQuery(" Delete From MstRateMapping Where RateID = '{0}' "));
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateMapping, new LANRERIAQuery(" Insert Into MstRateMapping (ID, RateID, BranchID, PartyID) Values ('{0}', '{1}', CAST(NULLIF('{2}', 'NULL') AS uniqueidentifier), CAST(NULLIF('{3}', 'NULL') AS uniqueidentifier)) "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateMapping, new LANRERIAQuery(" Insert Into MstRateMapping (ID, RateID, BranchID, PartyID, MasterID) Values ('{0}', '{1}', CAST(NULLIF('{2}', 'NULL') AS uniqueidentifier), CAST(NULLIF('{3}', 'NULL') AS uniqueidentifier), '{1}') "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteMstRateDetail, new LANRERIAQuery(" Delete From MstRateDetail Where RateID = {0} {1} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstRateDetail, new LANRERIAQuery(" Insert Into MstRateDetail (RateID, RateOthers, ItemID, PartyID, SubItemID, UPCID, ItemGroupID, Rate, MRP, Misc1, Misc2, Misc3, Misc4, Misc5, Misc6, Misc7, Misc8, Misc9, Misc10, "
-                + " Disc1, Disc2, PromDisc1, PromDisc2, CurrencyID, MiscRate, MarginalRate, MinQty, MaxQty, FreeQty, TCS, PromDisc3, SubPartyID) "
-                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}) "));
+                + " Disc1, Disc2, PromDisc1, PromDisc2, CurrencyID, MiscRate, MarginalRate, MinQty, MaxQty, FreeQty, TCS, PromDisc3, SubPartyID, MasterID) "
+                + " Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25}, {26}, {27}, {28}, {29}, {30}, {31}, {0}) "));
             // Process rates (SaveUpdate_ProcessRateMaster): the operation's rates of a date are written anew.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteProcessRateMaster, new LANRERIAQuery(" Delete From MstProcessRate Where EffectiveFrom = {0} And OperationID = {1} "));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveProcessRateMaster, new LANRERIAQuery(" Insert Into MstProcessRate (ID, RateType, EffectiveFrom, PartyID, ItemID, Rate, Rate2, Rate3, Rate4, Rate5, Rate6, ConsumableInclusive, OperationID) "

@@ -158,6 +158,7 @@ namespace SyreZa
                 detail.DetailDate = LANRERIAConvert.ToDateTimeString(row["DetailDate"]);
                 detail.SettlementAmount = LANRERIAConvert.ToDouble(row["SettlementAmount"]);
                 detail.BillAmount = LANRERIAConvert.ToDouble(row["BillAmount"]);
+                detail.TotalCharges = LANRERIAConvert.ToDouble(row["TotalCharges"]);
                 detail.SelfOfferValue = LANRERIAConvert.ToDouble(row["SelfOfferValue"]);
                 detail.MPOfferValue = LANRERIAConvert.ToDouble(row["MPOfferValue"]);
                 detail.Remark = LANRERIAConvert.ToString(row["Remark"]);

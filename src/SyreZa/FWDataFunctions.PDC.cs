@@ -6,7 +6,7 @@ using LANRERIAIntUtility;
 namespace SyreZa
 {
     /// <summary>
-    /// Post-dated cheques received: one row per document (EtPDCCheque) with its number, date, reference and narration.
+    /// Post-dated cheques received: one row per document (EtPDCCheque) with its number, date, reference, narration, party, cheque number, cheque date and amount.
     /// A sales order's cheque number updates the row of that party and cheque (FWDataFunctions.7).
     /// </summary>
     internal static partial class FWDataFunctions
@@ -67,7 +67,11 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.Date, LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.ReferenceDate)),
                     new QueryParamML(ParamTypeML.String, info.CommonInfo.Narration),
                     new QueryParamML(ParamTypeML.Int, LANRERIAConvert.ToInt32(info.CommonInfo.VoucherStatusInfo.DocumentStatus)),
-                    new QueryParamML(ParamTypeML.Int, LANRERIAConvert.ToInt32(info.CommonInfo.VoucherStatusInfo.ApprovalStatus))
+                    new QueryParamML(ParamTypeML.Int, LANRERIAConvert.ToInt32(info.CommonInfo.VoucherStatusInfo.ApprovalStatus)),
+                    new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(info.Party.id)),
+                    new QueryParamML(ParamTypeML.String, info.ChequeNo),
+                    new QueryParamML(ParamTypeML.Date, LANRERIAConvert.ToDateTimeFromString(info.ChequeDate)),
+                    new QueryParamML(ParamTypeML.Double, info.Amount)
                 }));
                 return LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, voucherAuth, lstData);
             }
@@ -109,6 +113,10 @@ namespace SyreZa
                 info.CommonInfo.ReferenceNo = LANRERIAConvert.ToString(header["RefNo"]);
                 info.CommonInfo.ReferenceDate = LANRERIAConvert.ToDateTimeString(header["RefDate"]);
                 info.CommonInfo.Narration = LANRERIAConvert.ToString(header["Narration"]);
+                info.Party.SetValue(LANRERIAConvert.ToString(header["PartyID"]));
+                info.ChequeNo = LANRERIAConvert.ToString(header["ChequeNo"]);
+                info.ChequeDate = LANRERIAConvert.ToDateTimeString(header["ChequeDate"]);
+                info.Amount = LANRERIAConvert.ToDouble(header["Amount"]);
                 if (CopyDocumentMode)
                 {
                     info.CommonInfo.ID = Guid.NewGuid().ToString();

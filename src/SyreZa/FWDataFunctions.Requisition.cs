@@ -144,7 +144,8 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(custom.MainSubItemID)),
                         new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(custom.ProcessID)),
                         new QueryParamML(ParamTypeML.Double, custom.ProcessRate),
-                        new QueryParamML(ParamTypeML.Double, custom.MainQty)
+                        new QueryParamML(ParamTypeML.Double, custom.MainQty),
+                        new QueryParamML(ParamTypeML.Int, LANRERIAApprovalStatus.New.GetHashCode())
                     }));
                     iSNo++;
                 }

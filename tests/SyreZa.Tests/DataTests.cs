@@ -193,7 +193,7 @@ namespace SyreZa.Tests
             {
                 CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Shop floor" },
                 ConvRate = 1,
-                Detail = new[] { new { Item = new { id = Guid.NewGuid().ToString() }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } }
+                Detail = new[] { new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } }
             });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
@@ -202,17 +202,24 @@ namespace SyreZa.Tests
             var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Single((JArray)info["Detail"]);
             Assert.Equal(4.0, (double)info["Detail"][0]["StkQty"]);
+            Assert.Equal("Formal Shirt", (string)info["Detail"][0]["Item"]["name"]);
         }
 
         [Fact]
         public void A_received_post_dated_cheque_is_saved_and_read_back()
         {
             string id = Guid.NewGuid().ToString();
-            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Cheque 000123", VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" } });
+            string party = "5a7e0000-0000-4000-8000-00000000da61";
+            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Cheque 000123", VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" },
+                Party = new { id = party, name = "" }, ChequeNo = "000123", ChequeDate = "15/08/2026", Amount = 4500.0 });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var info = JObject.Parse((string)Data("Display_PDCReceived", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Equal("Cheque 000123", (string)info["CommonInfo"]["Narration"]);
+            Assert.Equal(4500.0, (double)info["Amount"]);
+            // The cheque is pending for its party's sales order.
+            var pending = JArray.Parse((string)Data("GetPendingPDC_ForOrder", "VType=0&PartyID=" + party + "&VoucherID=")["JsonDataTable"]);
+            Assert.Equal("000123", (string)Assert.Single(pending)["chequeno"]);
         }
 
         [Fact]
@@ -320,6 +327,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_bank_statement_line_without_a_posting_gets_a_bank_payment_cleared_by_it()
+        {
+            string bank = "5a7e0000-0000-4000-8000-00000000da03", statement = Guid.NewGuid().ToString();
+            var numbering = new { DocumentID = 2293, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 4, SeriesDocument = 2293 };   // bank payment vouchers, automatic
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: numbering)["ReturnCode"]);
+            var save = Data("SaveRecoAdditionalVoucher", body: new { statement_id = statement, vdate = "28/06/2026", bank_gl_id = bank, bank_sl_id = "", party_id = "", sub_party_id = "", ledger_id = RentLedger, debit_credit = 0, cheque_no = "", amount = 118.0 });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            var posting = Assert.Single(Rows("Select Amount, DebitCredit From EtTransactionMaster Where BankStatementID IN ('" + statement + "')"));
+            Assert.Equal(118.0, (double)posting["amount"]);
+            Assert.Equal(1, (int)posting["debitcredit"]);
+        }
+
+        [Fact]
         public void A_sales_enquiry_is_saved_and_displayed()
         {
             string id = SaveEnquiry("Mehta Traders", "9800000002");
@@ -327,6 +347,15 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
             var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Equal("Steel racks", (string)Assert.Single((JArray)info["DescriptionDetail"])["Description"]);
+        }
+
+        [Fact]
+        public void An_enquiry_takes_its_number_from_the_automatic_numbering()
+        {
+            // Enquiries are numbered automatically (Seed/data.sql).
+            var saved = Rows("Select VNo, CombinedVNo From EtEnquiry Where ID IN ('" + SaveEnquiry("Sundaram Textiles", "9800000005") + "')")[0];
+            Assert.True((int)saved["vno"] > 0);
+            Assert.NotEmpty((string)saved["combinedvno"]);
         }
 
         [Fact]
@@ -540,6 +569,7 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
             var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Equal(new[] { 700.0, 0.0 }, ((JArray)info["Detail"]).Select(d => (double)d["DebitAmount"]));
+            Assert.Equal(new[] { "Office Rent", "Rent" }, ((JArray)info["Detail"]).Select(d => (string)d["Ledger"]["name"]));
         }
 
         [Fact]
@@ -563,6 +593,16 @@ namespace SyreZa.Tests
 
             var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
             Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
+        }
+
+        [Fact]
+        public void A_cash_payment_dated_outside_the_year_is_refused()
+        {
+            var none = new { id = "", name = "" };
+            var year = Headers.Seeded().With("fin_start_date", "01/04/2026").With("fin_end_date", "31/03/2027");
+            var save = m_Host.Call("FWDataService", "SaveUpdate_CashBankVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1060, "20/03/2026", "Last year's rent"), CBLedger = new { id = CashLedger, name = "" },
+                CBSubLedger = none, OnBehalfOfBranch = none, OnBehalfOfDivision = none, ChequePrintFormat = none, BankPosting = 1, Detail = new[] { Line(RentLedger, 300, 0) } }, headers: year);
+            Assert.Contains("Outside Financial Period", (string)save["Message"]);
         }
 
         [Fact]
@@ -609,7 +649,9 @@ namespace SyreZa.Tests
             Assert.Equal(bank, (string)Rows("Select GLID From EtTransactionMaster Where VID IN ('" + id + "') And DebitCredit IN (0)")[0]["glid"]);
 
             var shown = JObject.Parse((string)Data("Display_MarketPlacePayment", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
-            Assert.Equal("INV-1", (string)Assert.Single((JArray)shown["Detail"])["InvoiceNo"]);
+            var line = Assert.Single((JArray)shown["Detail"]);
+            Assert.Equal("INV-1", (string)line["InvoiceNo"]);
+            Assert.Equal(100.0, (double)line["TotalCharges"]);
         }
 
         [Fact]
@@ -675,6 +717,20 @@ namespace SyreZa.Tests
             var lines = Rows("Select ProcessQty, ProcessStatus From EtRequisitionDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000da90') Order By SNo");
             Assert.Equal(new[] { 8.0, 0.0 }, lines.Select(l => (double)l["processqty"]));
             Assert.Equal(new[] { 2, 10 }, lines.Select(l => (int)l["processstatus"]));
+        }
+
+        [Fact]
+        public void A_new_service_requisition_is_offered_for_approval_with_its_quantity()
+        {
+            var numbering = new { DocumentID = 825, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 4, SeriesDocument = 825 };   // requisitions, automatic
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: numbering)["ReturnCode"]);
+            var save = Data("SaveUpdate_MaterialRequisition", body: new { CommonInfo = new { ID = Guid.NewGuid().ToString(), VType = 825, VDate = "17/07/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Packing" }, ConvRate = 1,
+                Detail = new[] { new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = "12", StkQty = 12, Rate = 0, Amount = 0 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var ret = Data("Display_AdminPurchase_ServiceRequisitionProcess", body: new { BranchIDs = "", RegionIDs = "", FromDate = "17/07/2026", ToDate = "17/07/2026", Status = 3 });   // New
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(12.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["ApprovedQty"]);
         }
 
         [Fact]
@@ -812,6 +868,17 @@ namespace SyreZa.Tests
             var row = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
             Assert.Equal(100.0, (double)row["IncentiveAmount"]);
             Assert.Equal(70.0, (double)row["CreditNow"]);
+        }
+
+        [Fact]
+        public void A_trading_promotion_evaluated_bill_by_bill_gives_each_bill_its_incentive_less_its_discount_2()
+        {
+            // Seeded (Seed/data.sql): TP-2 ...dbca, reduced by bill discount 2; the June bill ...dbc8 with discount 2 of 20.
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=5a7e0000-0000-4000-8000-00000000dbca&BillWise=true");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var row = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal("5a7e0000-0000-4000-8000-00000000dbc8", (string)row["billid"]);
+            Assert.Equal(80.0, (double)row["CreditNow"]);
         }
 
         [Fact]
@@ -955,6 +1022,10 @@ namespace SyreZa.Tests
             Assert.Equal(5000.0, (double)line["amount"]);
             Assert.Equal(1, (int)line["debitcredit"]);
             Assert.Equal("SPL-OP/1/31-3-2018", (string)line["combinedvno"]);
+
+            // A second run replaces the first's entries (its amount counts them too: the year is carried from this database).
+            Assert.Equal(OK, (int)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2018"))["ReturnCode"]);
+            Assert.Single(SplitRows(769, "5a7e0000-0000-4000-8000-00000000dd03"));
         }
 
         [Fact]
@@ -980,7 +1051,7 @@ namespace SyreZa.Tests
         [Fact]
         public void Splitting_the_financial_year_copies_the_old_years_masters_once()
         {
-            // Seeded (Seed/data.sql): database LANRERIAOldYear with city ...dde1 and a partner's details ...dde2 this year lacks.
+            // Seeded (Seed/data.sql): database LANRERIAOldYear with city ...dde1, a partner's details ...dde2 and an item's extra fields ...dde3 this year lacks.
             for (int i = 0; i < 2; i++)
             {
                 var ret = Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=LANRERIAOldYear");
@@ -988,6 +1059,7 @@ namespace SyreZa.Tests
             }
             Assert.Equal("Old town", (string)Assert.Single(Rows("Select Name From MstCity Where ID IN ('5a7e0000-0000-4000-8000-00000000dde1')"))["name"]);
             Assert.Equal("Old father", (string)Assert.Single(Rows("Select FatherName From MstBusinessPartnerExtin Where ID IN ('5a7e0000-0000-4000-8000-00000000dde2')"))["fathername"]);
+            Assert.Equal("Jute", (string)Assert.Single(Rows("Select Extin1 From MstItemExtin Where ItemID IN ('5a7e0000-0000-4000-8000-00000000dde3')"))["extin1"]);
         }
     }
 }

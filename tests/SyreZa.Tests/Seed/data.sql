@@ -199,7 +199,8 @@ INSERT INTO EtJournalVoucher (ID, VType, VDate, Narration) VALUES ('5a7e0000-000
 INSERT INTO EtJournalVoucherDetail (ID, VID, SNo, Amount) VALUES ('5a7e0000-0000-4000-8000-00000000dbb2', '5a7e0000-0000-4000-8000-00000000dbb1', 1, 10);
 
 -- Trading promotion TP-1 (June 2026, 5% on sales up to 100000, bill discount 1 reduces it) for division ...dbc4 and
--- branch ...dbc6; a sales bill of customer ...dbc7 there: items 2000, discount 30.
+-- branch ...dbc6; a sales bill of customer ...dbc7 there: items 2000, discount 30, discount 2 of 20. TP-2 is TP-1 reduced by
+-- bill discount 2 (12).
 INSERT INTO MstTradingPromotion (ID, Name, MasterType, PromotionFor, PeriodFrom, PeriodTo, PromotionType, IncentiveTerms, AmountType, QuantityType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount)
 VALUES ('5a7e0000-0000-4000-8000-00000000dbc1', 'TP-1', 0, 0, '01/06/2026', '30/06/2026', 1, 0, 0, 0, 0, 0, 0);
 INSERT INTO MstTradingPromotionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) VALUES ('5a7e0000-0000-4000-8000-00000000dbc2', '5a7e0000-0000-4000-8000-00000000dbc1', 1, 100000, 5);
@@ -208,7 +209,12 @@ INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-0000
 INSERT INTO MstBranchWarehouse (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000000dbc6', 'Promotion branch');
 INSERT INTO MstBusinessPartner (ID, Name, Type) VALUES ('5a7e0000-0000-4000-8000-00000000dbc7', 'Promotion customer', 1);
 INSERT INTO EtBillFile (ID, BranchID, DivisionID, VType, VDate, PartyID, BillAmount) VALUES ('5a7e0000-0000-4000-8000-00000000dbc8', '5a7e0000-0000-4000-8000-00000000dbc6', '5a7e0000-0000-4000-8000-00000000dbc4', 901, '10/06/2026', '5a7e0000-0000-4000-8000-00000000dbc7', 1970);
-INSERT INTO EtBillFileItems (ID, VID, ItemValue, Discount1) VALUES ('5a7e0000-0000-4000-8000-00000000dbc9', '5a7e0000-0000-4000-8000-00000000dbc8', 2000, 30);
+INSERT INTO EtBillFileItems (ID, VID, ItemValue, Discount1, Discount2) VALUES ('5a7e0000-0000-4000-8000-00000000dbc9', '5a7e0000-0000-4000-8000-00000000dbc8', 2000, 30, 20);
+INSERT INTO MstTradingPromotion (ID, Name, MasterType, PromotionFor, PeriodFrom, PeriodTo, PromotionType, IncentiveTerms, AmountType, QuantityType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount)
+VALUES ('5a7e0000-0000-4000-8000-00000000dbca', 'TP-2', 0, 0, '01/06/2026', '30/06/2026', 1, 0, 0, 0, 0, 0, 12);
+INSERT INTO MstTradingPromotionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) VALUES ('5a7e0000-0000-4000-8000-00000000dbcb', '5a7e0000-0000-4000-8000-00000000dbca', 1, 100000, 5);
+INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbcc', 28, '5a7e0000-0000-4000-8000-00000000dbca', '5a7e0000-0000-4000-8000-00000000dbc4');
+INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbcd', 29, '5a7e0000-0000-4000-8000-00000000dbca', '5a7e0000-0000-4000-8000-00000000dbc6');
 
 -- Split financial year: a balance-sheet ledger (capital, credit 5000) and a profit-and-loss ledger (sales return, debit
 -- 5000) with one journal of 10/03/2018 on branch SPL.
@@ -220,8 +226,8 @@ INSERT INTO MstBranchWarehouse (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000
 INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd06', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd03', 5000, 5000, 1);
 INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd07', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd04', 5000, 5000, 0);
 
--- Split financial year: the old year's database LANRERIAOldYear, its masters with this year's columns, and a city and
--- a partner's personal details that this year lacks.
+-- Split financial year: the old year's database LANRERIAOldYear, its masters with this year's columns, and a city,
+-- a partner's personal details and an item's extra fields that this year lacks.
 CREATE DATABASE LANRERIAOldYear;
 SELECT * INTO LANRERIAOldYear..MstLedger FROM MstLedger WHERE 1 = 0;
 SELECT * INTO LANRERIAOldYear..MstSubLedger FROM MstSubLedger WHERE 1 = 0;
@@ -240,3 +246,4 @@ SELECT * INTO LANRERIAOldYear..MstItemSub FROM MstItemSub WHERE 1 = 0;
 SELECT * INTO LANRERIAOldYear..MstItemUPC FROM MstItemUPC WHERE 1 = 0;
 INSERT INTO LANRERIAOldYear..MstCity (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000dde1', 'Old town', 'OT');
 INSERT INTO LANRERIAOldYear..MstBusinessPartnerExtin (ID, FatherName, Gender) VALUES ('5a7e0000-0000-4000-8000-00000000dde2', 'Old father', 1);
+INSERT INTO LANRERIAOldYear..MstItemExtin (ItemID, Extin1) VALUES ('5a7e0000-0000-4000-8000-00000000dde3', 'Jute');
