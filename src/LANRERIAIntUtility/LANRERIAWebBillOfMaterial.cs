@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
         ByProduct = 3,
         AlternateBOM = 4,
         BillOfMaterial = 5,
-        MainInformation = 6,
+        MainInformation = Finish,
         PartOf = 7,
         FinishGood = Finish,
         FIN = Finish,

@@ -210,6 +210,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_garment_bill_of_material_shows_its_header_with_its_raw_materials()
+        {
+            string bomID = NewID(), item = NewID();
+            Call("SaveUpdate_GarmentBillOfMaterial", body: new { CommonInfo = new { ID = bomID, Name = "Polo 901 BOM", NewMode = true, MasterType = 23 }, Item = new { id = item }, Quantity = 12,
+                OverheadPercentageOnRMCost = 8, FixCostPerUnit = 4.5, EffectiveFrom = "01/12/2026",
+                RawMaterialDetail = new[] { new { ID = NewID(), Item = new { id = NewID() }, Quantity = 2 }, new { ID = NewID(), Item = new { id = NewID() }, Quantity = 3 } } });
+
+            JToken bom = Data(Call("Display_GarmentBillOfMaterial", "ID=" + bomID));
+            Assert.Equal(2, ((JArray)bom["RawMaterialDetail"]).Count);
+            Assert.Equal(new object[] { item, 12.0, 8.0, 4.5, "Polo 901 BOM" },
+                new object[] { (string)bom["Item"]["id"], (double)bom["Quantity"], (double)bom["OverheadPercentageOnRMCost"], (double)bom["FixCostPerUnit"], (string)bom["CommonInfo"]["Name"] });
+            Assert.StartsWith("01/12/2026", (string)bom["EffectiveFrom"]);
+        }
+
+        [Fact]
         public void A_style_bill_of_material_keeps_each_materials_quantity_per_size()
         {
             string style = NewID();
