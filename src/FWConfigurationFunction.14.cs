@@ -510,13 +510,11 @@ namespace SyreZa
                             objUsable.AllowChangeInCurrencyConversion = (LANRERIAYesNo)LANRERIAConvert.ToInt32(setup.Value);
                             break;
 
-                        // Read as a yes/no flag, not as a group code, although the key names an
-                        // item group.
                         case LANRERIADocumentSetupType.DefaultSubFabricItemGroup:
-                            objUsable.DefaultKnittedFabricSubGroup = (LANRERIAYesNo)LANRERIAConvert.ToInt32(setup.Value);
+                            objUsable.DefaultKnittedFabricSubGroup = setup.Value;
                             break;
 
-                        // Read as a yes/no flag, like DefaultSubFabricItemGroup above.
+                        // Read as a yes/no flag, although the key names an item group.
                         case LANRERIADocumentSetupType.DefaultYarnItemGroup:
                             objUsable.DefaultYarnItem = (LANRERIAYesNo)LANRERIAConvert.ToInt32(setup.Value);
                             break;

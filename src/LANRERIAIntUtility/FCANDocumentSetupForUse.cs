@@ -11,7 +11,7 @@ namespace LANRERIAIntUtility
         [DataMember]
         public LANRERIAYesNo PostFinancialsForInventory;
         [DataMember]
-        public LANRERIAYesNo DefaultKnittedFabricSubGroup;
+        public string DefaultKnittedFabricSubGroup = string.Empty;
         [DataMember]
         public LANRERIAYesNo MobProdValidateTesting;
         [DataMember]

@@ -289,6 +289,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_shade_analysis_line_makes_its_fabric_item_under_the_default_knitted_fabric_sub_group()
+        {
+            const string knittedFabric = "b7000000-0000-4000-8000-000000000020";   // Seed: item sub-group
+            var setup = new { ListDocumentSetup = new[] { new { PropertyType = 366, Value = knittedFabric } }, ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            Assert.Equal(NoError, (int)m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=LANRERIAMenuMasterYarn_FabricElementAnalysis", setup)["ReturnCode"]);
+
+            var none = new { id = "", name = "" };
+            Call("SaveUpdate_GarYarn_FabricShadeAnalysis", "StyleID=" + NewID(), new[] { new { Combo = none, ElementDetailID = NewID(), FabricDetailID = "", YarnType = none, YarnShade = none,
+                FabricShade = none, FabricItem = none, Blend = new { id = NewID(), name = "100% Cotton" }, FabricYarnType = none, FabricYarnShade = none,
+                Count = new { id = NewID(), name = "30s" }, Knit_Fabric = new { id = NewID(), name = "Pique knit" }, GSM = new { id = NewID(), name = "180 GSM" } } });
+
+            Assert.Equal(knittedFabric, HostFixture.Scalar("select subgroupid from lanreriadata.mstitem where name = '30s 100% Cotton Pique knit 180 GSM'"));
+        }
+
+        [Fact]
         public void A_size_wise_rate_list_is_saved()
         {
             JObject saved = Call("SaveUpdate_RateSaleSizeWise", "MasterType=PriceCategory", new { CommonInfo = new { Name = "Summer" },
