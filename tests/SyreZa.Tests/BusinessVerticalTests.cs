@@ -262,12 +262,14 @@ namespace SyreZa.Tests
         [Fact]
         public void A_styles_colours_and_sizes_are_mapped()
         {
-            string style = NewID();
-            Call("SaveUpdate_GarStyleVsColor_SizeMapping", body: new { StyleID = style, ComboDetail = new[] { new { id = NewID() } }, SizeDetail = new[] { new { id = NewID() }, new { id = NewID() } } });
+            string style = NewID(), medium = NewID(), large = NewID();
+            Call("SaveUpdate_GarStyleVsColor_SizeMapping", body: new { StyleID = style, ComboDetail = new[] { new { id = NewID() } }, SizeDetail = new[] { new { id = medium }, new { id = large } } });
 
             JToken shown = Data(Call("Display_GarStyleVsColor_SizeMapping", "StyleID=" + style));
             Assert.Single((JArray)shown["ComboDetail"]);
             Assert.Equal(2, ((JArray)shown["SizeDetail"]).Count);
+            // The measurement sheet offers the style's sizes in their order.
+            Assert.Equal(new[] { medium, large }, ((JArray)Data(Call("GetSizeForStyle", "style_id=" + style))).Select(s => (string)((JObject)s).GetValue("SizeID", StringComparison.OrdinalIgnoreCase)).ToArray());
         }
 
         [Fact]
