@@ -19,7 +19,7 @@ namespace SyreZa
         /// by one call. The multi-detail UPC refresh runs as a second, separate call afterwards.
         /// Returns NoError, or the first error met; a null info is rejected before any lookup.
         /// </summary>
-        internal static LANRERIAServiceRetObject SaveUpdate_Item(APIExtendedData apiData,FCAWebItemMasterInfo info)
+        internal static LANRERIAServiceRetObject SaveUpdate_Item(APIExtendedData apiData,LANRERIAWebItemMasterInfo info)
         {
             if (info == null)
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: info");
@@ -44,7 +44,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject (LANRERIAServiceError.Error, strErr));
 
                 //cr20210405_1612 - validation moved into validation function.
-                ret = FCAWebDocumentValidation.ValidateItemMaster(apiData, info);
+                ret = LANRERIAWebDocumentValidation.ValidateItemMaster(apiData, info);
                 // Validation must pass before numbering, so a rejected item never reaches
                 // SetMasterNumber.
                 if (ret.ReturnCode != LANRERIAServiceError.NoError)
@@ -52,18 +52,18 @@ namespace SyreZa
 
 
                 //cr20210405_1613 - clean-up code. Moved to SetMasterNumber function.
-                ret = FCAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
+                ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 // Numbering runs before the insert is built, because the Prefix, Num and
                 // CombineVoucherNumber of the code are written into SaveMstItem below.
                 if(ret.ReturnCode != LANRERIAServiceError.NoError)
                     return ret;
 
                 //cr20210405_1614 - clean-up code. Moved out to new funtion
-                FCAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
+                LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
                 
                 //cr20210405_1617 - removed bool variable to get IsApproved and used ref variable value to validate in the code.
                 //No changes in code, just refectoring
-                FCAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out strErr);
+                LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out strErr);
 
                 // The JSON snapshot is taken after numbering and the authorization step. It
                 // therefore holds whatever those calls set on info, and it is taken before the
@@ -81,7 +81,7 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Int, info.CommonInfo.Inactive ? 1 : 0)
                     , new QueryParamML(ParamTypeML.String, info.CommonInfo.Name)
                     , new QueryParamML(ParamTypeML.String, info.CommonInfo.Code.CombineVoucherNumber)
-                    , new QueryParamML(ParamTypeML.String, ds.General.MultiLanguageApplicable != FCAYesNo.Yes ? string.Empty : info.CommonInfo.FLName)
+                    , new QueryParamML(ParamTypeML.String, ds.General.MultiLanguageApplicable != LANRERIAYesNo.Yes ? string.Empty : info.CommonInfo.FLName)
                     , new QueryParamML(ParamTypeML.String, info.PrintName)
                     , new QueryParamML(ParamTypeML.Guid, info.SubGroup.id)
                     , new QueryParamML(ParamTypeML.Int, 0)
@@ -136,9 +136,9 @@ namespace SyreZa
                     , new QueryParamML(ParamTypeML.Guid, null)
                     , new QueryParamML(ParamTypeML.Int, info.Garment.FinishAttributeInBOMMatrix.GetHashCode())
                     , new QueryParamML(ParamTypeML.Guid, info.MiscInfo.Process.id)
-                    , new QueryParamML(ParamTypeML.Int, info.Properties.GenerateUniqueSerialNo)
-                    , new QueryParamML(ParamTypeML.Int, info.Properties.AllowChangeInRate)
-                    , new QueryParamML(ParamTypeML.Int, info.Properties.SkipStockChecking)
+                    , new QueryParamML(ParamTypeML.Bool, info.Properties.GenerateUniqueSerialNo)
+                    , new QueryParamML(ParamTypeML.Bool, info.Properties.AllowChangeInRate)
+                    , new QueryParamML(ParamTypeML.Bool, info.Properties.SkipStockChecking)
                     , new QueryParamML(ParamTypeML.Int, info.MiscInfo.Stage.GetHashCode())
                     , new QueryParamML(ParamTypeML.Int, (int)info.Garment.GarmentItemType)
                     , new QueryParamML(ParamTypeML.Guid, info.MiscInfo.AlternateItem.id)
@@ -245,7 +245,7 @@ namespace SyreZa
 
                 // Division mapping is queued into the same list, so it is saved or rejected
                 // together with the item rows.
-                SaveDivisionMapping(apiData, info.CommonInfo.ID.ToGuid(), FCAMappingType.ItemUnderDivision, LANRERIAConvert.ToString(info.Properties.UnderDivisionIDs), sqlDataSetQuery);
+                SaveDivisionMapping(apiData, info.CommonInfo.ID.ToGuid(), LANRERIAMappingType.UnderDivisionWise, LANRERIAConvert.ToString(info.Properties.UnderDivisionIDs), sqlDataSetQuery);
 
                 #region Item Customer Vendor Mapping
 
@@ -347,18 +347,18 @@ namespace SyreZa
                 // A single BOM is generated only for the BillOfMaterial option. When the alternate
                 // item is missing or its quantity is zero, no BOM is deleted or written, so any
                 // existing BOM stays as it is.
-                if (info.Properties.BillOfMaterialOption == FCABillOfMaterialOption.BillOfMaterial)
+                if (info.Properties.BillOfMaterialOption == LANRERIABillOfMaterialOption.BillOfMaterial)
                 {
                     if (LANRERIAValidateData.IsValidGUID(info.MiscInfo.AlternateItem.id) && info.MiscInfo.AlternateQty != 0)
                     {
                         // The same menu value is used for both the delete and the saves, so the
                         // rows removed are the ones this block writes.
-                        FCAMenuMaster mnubom = FCAMenuMaster.MstBOM;
+                        LANRERIAMenuMaster mnubom = LANRERIAMenuMaster.MstBOM;
 
                         // Garment and Liquor businesses keep their BOM under the rerouted menu, so
                         // other verticals' BOM rows are not touched by this save.
-                        if (ds.General.BusinessVertical == FCABusinessVertical.Garment || ds.General.BusinessVertical == FCABusinessVertical.Liquor)
-                            mnubom = FCAMenuMaster.MstBOMReRoute;
+                        if (ds.General.BusinessVertical == LANRERIABusinessVertical.Garment || ds.General.BusinessVertical == LANRERIABusinessVertical.Liquor)
+                            mnubom = LANRERIAMenuMaster.MstBOMReRoute;
 
                         // The item's old BOM under this menu is removed before the two new rows
                         // are queued, so a re-save does not leave duplicate lines.
@@ -482,16 +482,16 @@ namespace SyreZa
 
                 // Size mapping applies only to plain items in Garment or Liquor businesses that
                 // have a size set and the WelvoRix customization. All four conditions must hold.
-                if (info.CommonInfo.MasterType == FCAMasterType.Item
-                    && (ds.General.BusinessVertical == FCABusinessVertical.Garment || ds.General.BusinessVertical == FCABusinessVertical.Liquor)
+                if (info.CommonInfo.MasterType == LANRERIAMenuMaster.ItemConfig
+                    && (ds.General.BusinessVertical == LANRERIABusinessVertical.Garment || ds.General.BusinessVertical == LANRERIABusinessVertical.Liquor)
                     && LANRERIAConvert.ToGuid(info.Garment.SizeSet.id) != Guid.Empty
-                    && ds.General.CustomizationFor == FCACustomizationFor.WelvoRix)
+                    && ds.General.CustomizationFor == LANRERIACustomizationFor.WelvoRix)
                 {
                     // Existing size mappings are cleared first. If the size set has no rows, the
                     // item ends up with no size mappings.
                     sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.DeleteMapCommon
                                                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
-                                                    , new QueryParamML(ParamTypeML.Int, FCAMappingType.ItmItemSize.GetHashCode())));
+                                                    , new QueryParamML(ParamTypeML.Int, LANRERIAMappingType.GarItemVsSize.GetHashCode())));
 
                     // Sizes are read now, outside the queued batch, so that their order by
                     // Sequence can be copied into the mapping rows.
@@ -505,19 +505,19 @@ namespace SyreZa
                         // Each size keeps the Sequence it has in the size set, so display order
                         // follows the set.
                         foreach (DataRow dtrow in dsTmp.Tables[0].Rows)
-                            SaveMapping(FCAMappingType.ItmItemSize, info.CommonInfo.ID.ToGuid(), LANRERIAConvert.ToGuid(dtrow["SizeID"]), sqlDataSetQuery, LANRERIAConvert.ToInt32(dtrow["Sequence"]));
+                            SaveMapping(LANRERIAMappingType.GarItemVsSize, info.CommonInfo.ID.ToGuid(), LANRERIAConvert.ToGuid(dtrow["SizeID"]), sqlDataSetQuery, LANRERIAConvert.ToInt32(dtrow["Sequence"]));
                     }
                     // A default colour mapping is added only when the item has no colour mapping
                     // yet, so colours that were set up earlier are kept on re-save.
                     sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery
-                                                    , new QueryParamML(ParamTypeML.Text, " If Not Exists (Select ID From MapCommon Where Type = " + FCAMappingType.ItmItemColor.GetHashCode() + " And ID1 = '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "' ) "
-                                                        + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + FCAMappingType.ItmItemColor.GetHashCode() + ", '" + FCAMappingType.ItmItemColor.ToString() + "', '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "', '" + LANRERIAGuidConstants.DefGarColor_Assort + "', 1) ")));
+                                                    , new QueryParamML(ParamTypeML.Text, " If Not Exists (Select ID From MapCommon Where Type = " + LANRERIAMappingType.ColorDetail.GetHashCode() + " And ID1 = '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "' ) "
+                                                        + " Insert Into MapCommon (UpdatedAt, ID, Type, TypeName, ID1, ID2, Sequence) Values (GetDate(), '" + Guid.NewGuid() + "', " + LANRERIAMappingType.ColorDetail.GetHashCode() + ", '" + LANRERIAMappingType.ColorDetail.ToString() + "', '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "', '" + LANRERIAGuidConstants.DefGarColor_Assort + "', 1) ")));
                 }
 
                 #endregion Item Size Standard Mapping
 
                 //cr20210405_1619 - clean-up logic to save details. Please refer to FCAWebSaveDisplayCommonFunction.SaveMaster() function
-                ret = FCAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, auth, sqlDataSetQuery);
+                ret = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, auth, sqlDataSetQuery);
                 // On failure the UPC refresh is skipped and the cached master is not cleared.
                 if (ret.ReturnCode != LANRERIAServiceError.NoError)
                     return ret;
@@ -530,7 +530,7 @@ namespace SyreZa
 
                 // The UPC refresh is a separate SetData call. If it fails, the item rows saved
                 // above stay saved.
-                if (ds.Garment.GenerateMultiDetailUPC == FCAYesNo.Yes)
+                if (ds.Garment.GenerateMultiDetailUPC == LANRERIAYesNo.Yes)
                 {
                     sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateGarMstMultiDetailUPCCode
                                                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));

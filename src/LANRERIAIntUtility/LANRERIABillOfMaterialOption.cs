@@ -1,7 +1,8 @@
 namespace LANRERIAIntUtility
 {
-    /// <summary>Stored as its number; the files in the build only convert it from and to that number.</summary>
+    /// <summary>Stored as its number (MstItem.PhantomItem); the item save generates a single BOM for BillOfMaterial.</summary>
     public enum LANRERIABillOfMaterialOption
     {
+        BillOfMaterial = 1
     }
 }

@@ -14,6 +14,8 @@ namespace LANRERIAIntUtility
         SERVICE = 7,
         Import = 8,
         Apparel = 9,
-        Manufacturing = 10
+        Manufacturing = 10,
+        Garment = 11,
+        Liquor = 12
     }
 }

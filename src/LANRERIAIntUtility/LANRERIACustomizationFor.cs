@@ -6,6 +6,7 @@ namespace LANRERIAIntUtility
     {
         None = 0,
         Garmero = 1,
-        ValviZo_Nepal = 2
+        ValviZo_Nepal = 2,
+        WelvoRix = 3
     }
 }

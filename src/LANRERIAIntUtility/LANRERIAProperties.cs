@@ -38,6 +38,10 @@ namespace LANRERIAIntUtility
         [DataMember]
         public string ENCode = string.Empty;
         [DataMember]
+        public string ENCodePrefix = string.Empty;
+        [DataMember]
+        public int ENCodeNo;
+        [DataMember]
         public string CostSheetID = string.Empty;
         [DataMember]
         public LANRERIAItemMasterCategory Category;

@@ -3,8 +3,9 @@ using LANRERIAIntUtility;
 namespace SyreZa
 {
     /// <summary>
-    /// Catalog entries of the import service: the saved Excel import formats (ConExcelFormat), and the party
-    /// credit-limit reads the validation of the imported orders, invoices and challans runs.
+    /// Catalog entries of the import service: the saved Excel import formats (ConExcelFormat), the party
+    /// credit-limit reads the validation of the imported orders, invoices and challans runs, and the item
+    /// party mappings of the imported items' save.
     /// </summary>
     public partial class FCADBQueries
     {
@@ -33,6 +34,12 @@ namespace SyreZa
             // {0} ID, {1} screen, {2} format name, {3} field, {4} sheet column, {5} remark.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveConExcelFormat, new LANRERIAQuery(
                 "Insert Into ConExcelFormat (ID, ObjectID, FormatName, ColumnName, ExcelColumn, Remark) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
+            // The item save the item import runs (SaveUpdate_Item): {0} the item, whose party and project mappings all go.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteItemPartyMappingBasedOnItemID, new LANRERIAQuery(
+                "Delete From MstItemPartyMapping Where ItemID = {0}"));
+            // {0} ID, {1} the item, {2} the customer, vendor or project, {3} its PartyType.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemPartyMapping, new LANRERIAQuery(
+                "Insert Into MstItemPartyMapping (ID, ItemID, MasterID, PartyType) Values ({0}, {1}, {2}, {3})"));
         }
     }
 }

@@ -257,7 +257,6 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_TenderTypeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_EmployeeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ItemGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_SubItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ServiceActivityMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ItemSubGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
@@ -278,6 +277,36 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_UserMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_PrintingPressMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+        #endregion
+
+        #region "Items"
+
+        /// <summary>
+        /// Imports item rows through the item master's own save (as the item configuration screen saves one): each
+        /// row's Name (required), Code (numbered by the master numbering where blank) and Under (the item's sub-group,
+        /// by name or code). A row the item's checks refuse is reported failed with their message.
+        /// </summary>
+        internal static LANRERIAServiceRetObject Import_ItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic import_dynamic_object, ref int success_count, DataTable dtFailed)
+        {
+            return ImportNamedRows(apiData, (object)import_dynamic_object, ref success_count, dtFailed, (row, name) =>
+            {
+                string strErrorInfo;
+                LANRERIAWebItemMasterInfo info = new LANRERIAWebItemMasterInfo();
+                info.CommonInfo.ID = Guid.NewGuid().ToString();
+                info.CommonInfo.MasterType = LANRERIAMenuMaster.ItemConfig;
+                info.CommonInfo.NewMode = true;
+                info.CommonInfo.Name = name;
+                // A code typed in the sheet stands as a manually numbered master's code.
+                info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
+                info.SubGroup.id = GetID(apiData, LANRERIAMenuMaster.ItemSubGroup, GetDynamicValue(row, "Under"), out strErrorInfo);
+                LANRERIAServiceRetObject retObject = FWSaveDisplayMasterFunction.SaveUpdate_Item(apiData, info);
+                if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
+                {
+                    return retObject == null ? "Error" : retObject.Message ?? "";
+                }
+                return null;
+            });
+        }
         #endregion
 
         #region "Ledgers"

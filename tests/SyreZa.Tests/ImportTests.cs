@@ -306,6 +306,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_item_sheet_saves_its_items_through_the_item_master()
+        {
+            // Item codes are typed in (manual numbering of the item master, 2124).
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Item", new object[] { new { Name = "Steel Jug " + tag, Code = "SJ" + tag }, new { Name = "Steel Mug " + tag, Code = "SM" + tag } });
+
+            Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2124|SJ" + tag + ",2124|SM" + tag, Scalar("select string_agg(mastertype || '|' || code, ',' order by code) from lanreriadata.mstitem where name like 'Steel %" + tag + "'"));
+        }
+
+        [Fact]
         public void An_item_group_sheet_saves_numbered_groups()
         {
             string name = "Group " + Guid.NewGuid().ToString("N").Substring(0, 6);
