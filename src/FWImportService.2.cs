@@ -291,7 +291,7 @@ namespace SyreZa
                 return FWUtilityFunction.ReturnWithQuery(return_object);
             }
             //--------------------------------------------------------------------------------
-            string filepath = LANRERIAResourceUtility.GetPath(LANRERIAPath.RootPathExcelImportFormat) + "\\" + filename;
+            string filepath = Path.Combine(LANRERIAResourceUtility.GetPath(LANRERIAPath.RootPathExcelImportFormat), filename);
             // A mapped name whose file is not on disk is reported with the full path, so a missing
             // template can be told apart from an unmapped type.
             if (File.Exists(filepath) == false) 

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Xml.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -316,6 +319,23 @@ namespace SyreZa.Tests
 
             Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("2124|SJ" + tag + ",2124|SM" + tag, Scalar("select string_agg(mastertype || '|' || code, ',' order by code) from lanreriadata.mstitem where name like 'Steel %" + tag + "'"));
+        }
+
+        [Fact]
+        public void A_downloaded_import_format_filled_in_with_two_rows_imports_them()
+        {
+            JObject format = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=CustomerMaster&format_id=");
+            Assert.True((int)format["ReturnCode"] == NoError, (string)format["Message"]);
+            string[] header;
+            using (var workbook = new ZipArchive(new MemoryStream(JsonConvert.DeserializeObject<byte[]>((string)format["JsonDataTable"]))))
+                header = XDocument.Load(workbook.GetEntry("xl/worksheets/sheet1.xml").Open()).Descendants().Where(e => e.Name.LocalName == "t").Select(e => e.Value).ToArray();
+
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Func<string, object> row = name => header.ToDictionary(column => column, column => column == "Name" ? name : "");
+            JObject ret = Import("Party", new[] { row("Partner A " + tag), row("Partner B " + tag) });
+
+            Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2", Scalar("select count(*) from lanreriadata.mstbusinesspartner where name like 'Partner _ " + tag + "'"));
         }
 
         [Fact]
