@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Xml.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -303,6 +306,36 @@ namespace SyreZa.Tests
 
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("2039", Scalar("select mastertype from lanreriadata.mstledger where name = '" + name + "'"));
+        }
+
+        [Fact]
+        public void An_item_sheet_saves_its_items_through_the_item_master()
+        {
+            // Item codes are typed in (manual numbering of the item master, 2124).
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Item", new object[] { new { Name = "Steel Jug " + tag, Code = "SJ" + tag }, new { Name = "Steel Mug " + tag, Code = "SM" + tag } });
+
+            Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2124|SJ" + tag + ",2124|SM" + tag, Scalar("select string_agg(mastertype || '|' || code, ',' order by code) from lanreriadata.mstitem where name like 'Steel %" + tag + "'"));
+        }
+
+        [Fact]
+        public void A_downloaded_import_format_filled_in_with_two_rows_imports_them()
+        {
+            JObject format = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=CustomerMaster&format_id=");
+            Assert.True((int)format["ReturnCode"] == NoError, (string)format["Message"]);
+            string[] header;
+            using (var workbook = new ZipArchive(new MemoryStream(JsonConvert.DeserializeObject<byte[]>((string)format["JsonDataTable"]))))
+                header = XDocument.Load(workbook.GetEntry("xl/worksheets/sheet1.xml").Open()).Descendants().Where(e => e.Name.LocalName == "t").Select(e => e.Value).ToArray();
+
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Func<string, object> row = name => header.ToDictionary(column => column, column => column == "Name" ? name : "");
+            JObject ret = Import("Party", new[] { row("Partner A " + tag), row("Partner B " + tag) });
+
+            Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2", Scalar("select count(*) from lanreriadata.mstbusinesspartner where name like 'Partner _ " + tag + "'"));
         }
 
         [Fact]
