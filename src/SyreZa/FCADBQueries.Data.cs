@@ -140,9 +140,10 @@ namespace SyreZa
                 + " Where Iss.RITag = 1 And Iss.VID = (Select Top 1 P.VID From EtStockTransFile P Where P.VType = {2} And P.RITag = 0 And P.ItemID = '{0}' And ISNULL(P.SubItemID, '00000000-0000-0000-0000-000000000000') = '{1}' Order By P.VDate Desc) "
                 + " Group By Iss.VID, Iss.ItemID, Iss.SubItemID, Iss.UnitID "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtTDSInformation, new LANRERIAQuery(" Select * From EtTDSInfo Where VID = '{0}' "));
-            // Field-staff GPS points between two dates (the caller adds its own filter in {2}).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserTracking, new LANRERIAQuery(" Select t.EmpID As user_id, Cast(t.EmpID As nvarchar(50)) As user_name, t.Location, t.UpdatedAt, t.Longitude, t.Latitude "
-                + " From EtGPSData t Where t.VDate >= Convert(datetime, '{0}', 103) And t.VDate <= Convert(datetime, '{1}', 103) {2} Order By t.EmpID, t.UpdatedAt "));
+            // Field-staff GPS points between two dates (the caller adds its own filter in {2}), with the name of the user
+            // (UserMaster stands in the company database, named as the server configuration names it).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.GetUserTracking, new LANRERIAQuery(" Select t.EmpID As user_id, U.UserName As user_name, t.Location, t.UpdatedAt, t.Longitude, t.Latitude "
+                + " From EtGPSData t Left Outer Join [" + LANRERIAWebServerConfiguration.GetCompanyDBName() + "]..UserMaster U On U.ID = t.EmpID Where t.VDate >= Convert(datetime, '{0}', 103) And t.VDate <= Convert(datetime, '{1}', 103) {2} Order By t.EmpID, t.UpdatedAt "));
             // Sales enquiry: the header repeated on each description line.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtEnquiryEntry, new LANRERIAQuery(" Select E.ID, E.DivisionID, E.BranchID, E.VType, E.Prefix, E.VNo As Num, E.Suffix, E.CombinedVNo As VNo, E.VDate, E.ProspectID, E.ProspectName, E.SourceOfLeadID, E.OwnerID, E.CityID, E.StateID, "
                 + " E.Email, E.MobileNo, E.CurrencyID, E.ConvRate, E.ExpectedAmount As TotalExpectedAmount, E.Narration, E.Status, E.ApprovalStatus, D.ID As DetailID, D.SNo, D.Description, D.ExpectedQty, D.ExpectedAmount "
@@ -172,7 +173,7 @@ namespace SyreZa
             // Masters of the export and tax screens kept by the masters part, read back here.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstNarration, new LANRERIAQuery(" Select MstNarration.ID, MstNarration.Name, MstNarration.Inactive From MstNarration Where MstNarration.MasterType = {0} {2} Order By MstNarration.Name "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstTariff, new LANRERIAQuery(" Select ID, Name As TariffName, SubHeading, Description, Inactive From MstItemTariff Where ID = '{0}' "));
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstLicenseMaster, new LANRERIAQuery(" Select ID, Name, FLName, Inactive, LicDate, FileNo, Amount, PortNo, Status As SaleStatus From MstLicense Where 1 = 1 {0} "));
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMstLicenseMaster, new LANRERIAQuery(" Select ID, Name, Code, CodePrefix As Prefix, CodeNo As Num, FLName, Inactive, LicDate, FileNo, Amount, PortNo, Status As SaleStatus From MstLicense Where 1 = 1 {0} "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMst_EPGCLicenseMaster, new LANRERIAQuery(" Select ID, Name, Inactive, LicDate, AuthorisationNo, AuthorisationDate, DutySaveValueINR As DutySavedValueINR, DutySaveValueForeign As DutySavedValueForeign, "
                 + " PortNo As PortName, Status As LicStatus, Type As LicType, ValidUptoDate As LicValidUpto, Remark From MstEPGCLicense Where ID = '{0}' "));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayMst_ROSCTLLicenseMaster, new LANRERIAQuery(" Select ID, Name, Inactive, LicDate, FileNo, DutySaveValueINR As DutySavedValueINR, DutySaveValueForeign As DutySavedValueForeign, "
