@@ -526,6 +526,7 @@ namespace SyreZa
                     return "ConAuthorizationGroup";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.DivisionConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.DIVISION:
                     return "MstDivision";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CommonConfig:
@@ -633,6 +634,8 @@ namespace SyreZa
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BranchWarehouseConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BranchConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BRANCH:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.GODOWN:
                     return "MstBranchWarehouse";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmployeePerquisiteClaim:
@@ -1907,10 +1910,16 @@ namespace SyreZa
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SubLedgerConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SubLedger:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SUBLEDGER_UPDATION:
                     return "MstSubLedger";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmployeeConfig:
                     return "PayMstEmployee";
+
+                // MergeMaster's employees (GetMaster) only: as a list's master they would keep the list to final-approved masters
+                // (FWListFunction.ApprovalStatusInMasterTable), which the masters saved here are not.
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EMPLOYEE:
+                    return RetrievalInfoType == LANRERIAIntUtility.LANRERIARetrievalInfoType.GetMaster ? "PayMstEmployee" : "";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.VehicleNoConfig:
                     return "MstVehicle";
@@ -1931,6 +1940,7 @@ namespace SyreZa
                     return "POSMstCounter";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ShipToAddressConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SUBPARTY_UPDATION:
                     return "MstBusinessPartnerSub";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.TenderTypeConfig:
@@ -1947,6 +1957,8 @@ namespace SyreZa
                     return "MstSlabDiscount";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.TaxCodeConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.TAX:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.IGST:
                     return "MstTaxCode";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LeaveConfig:
@@ -1959,15 +1971,19 @@ namespace SyreZa
                     return "POSMstPromotionMaster";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CityConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.CITY:
                     return "MstCity";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.StateConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.STATE:
                     return "MstState";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CountryConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.COUNTRY:
                     return "MstCountry";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupSubConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM_SIZE:
                     return "MstItemSub";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.MachineConfig:
@@ -2010,6 +2026,7 @@ namespace SyreZa
                     return "MstTerritory";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.AttributeConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.UNIT:
                     return "MstItemUnit";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ReferenceBankConfig:
@@ -2026,9 +2043,11 @@ namespace SyreZa
                     return "MstTDSSection";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ShiftConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SHIFT:
                     return "PayMstShift";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemUPCConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.UPC:
                     return "MstItemUPC";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LoanSchemeConfig:
@@ -2100,6 +2119,7 @@ namespace SyreZa
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SalesTeamConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.SalesTeamForMappingConfig:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SALESMAN:
                     return "MstSalesTeam";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LedgerAttributeConfig:
@@ -2121,6 +2141,7 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.LedgerGroupAttributesConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemGroupAttributeConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.AssetGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM_GROUP:
                     return "MstItemGroup";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.ItemSubGroupConfig:
@@ -2159,6 +2180,16 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.StandardControlParameterBranchWiseConfig:
                     return "MstItem";
 
+                // MergeMaster's items (GetMaster) only: as a list's master they would keep the list to final-approved masters
+                // (FWListFunction.ApprovalStatusInMasterTable), which the masters saved here are not.
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.STYLE:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM_UPDATION:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM_PANTONE_ISSUE_RECEIVE:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM_PANTONE_ISSUE_RETURN:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ITEM_PANTONE_RECEIVE_ISSUE:
+                    return RetrievalInfoType == LANRERIAIntUtility.LANRERIARetrievalInfoType.GetMaster ? "MstItem" : "";
+
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartner:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartnerConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartnerTDSLimitConfig:
@@ -2168,6 +2199,17 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessPartnerConfigUpdate:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.TaxRegistrationConfig:
                     return "MstBusinessPartner";
+
+                // MergeMaster's parties (GetMaster) only: as a list's master they would keep the list to final-approved masters
+                // (FWListFunction.ApprovalStatusInMasterTable), which the masters saved here are not.
+                case LANRERIAIntUtility.LANRERIAMenuMaster.CUSTOMER:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VENDOR:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BUYER:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.AGENT:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ACCOUNT_RECEIVABLE:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ACCOUNT_PAYABLE:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.PARTY_UPDATION:
+                    return RetrievalInfoType == LANRERIAIntUtility.LANRERIARetrievalInfoType.GetMaster ? "MstBusinessPartner" : "";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CashFlowHeadConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BookHeadWiseConfig:
