@@ -38,7 +38,8 @@ namespace SyreZa
         /// <summary>
         /// The table of the master a list reads: the master its name names (GetMenuMasterType), or the master's
         /// menu as the list's name gives it without its "List" / "MasterList" / "Master" ending, alone or with
-        /// "Config" (LedgerList reads LedgerConfig's MstLedger, ItemMaster ItemConfig's MstItem).
+        /// "Config" (LedgerList reads LedgerConfig's MstLedger, ItemMaster ItemConfig's MstItem); the party and
+        /// warehouse lists, whose names name no master with a table, read the partners' and the branches' tables.
         /// </summary>
         private static string GetListTable(LANRERIAMasterListType listViewType, out LANRERIAMenuMaster menu)
         {
@@ -61,6 +62,15 @@ namespace SyreZa
                     menu = candidate;
                     return table;
                 }
+            }
+            switch (listViewType)
+            {
+                case LANRERIAMasterListType.PartyMasterList:
+                    menu = LANRERIAMenuMaster.Party;
+                    return "MstBusinessPartner";
+                case LANRERIAMasterListType.Warehouse:
+                    menu = LANRERIAMenuMaster.Warehouse;
+                    return "MstBranchWarehouse";
             }
             menu = default(LANRERIAMenuMaster);
             return string.Empty;
