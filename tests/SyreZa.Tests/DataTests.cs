@@ -254,14 +254,16 @@ namespace SyreZa.Tests
             setup["Integration"]["google_api_key"] = "test-maps-key";
             Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
 
-            string emp = Guid.NewGuid().ToString(), none = Guid.Empty.ToString();
+            // The point is the seeded accountant's (Seed/data.sql), listed under the user's name.
+            string emp = "5a7e0000-0000-4000-8000-00000000da72", none = Guid.Empty.ToString();
             long at = (long)(new DateTime(2026, 5, 15, 10, 30, 0) - new DateTime(1970, 1, 1)).TotalMilliseconds;
             var save = Data("SaveUserTrackingData", body: new { Emp = new { id = emp }, Party = new { id = none }, SubParty = new { id = none }, Project = new { id = none }, Site = new { id = none },
                 DeviceID = at.ToString(), Latitude = 28.6139, Longitude = 77.209, Location = "", ImageData = "", Remark = "visit" });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
-            var users = JArray.Parse((string)Data("GetUserTracking", "user_ids=" + emp + "&from_date=15/05/2026&to_date=15/05/2026")["JsonDataTable"]);
-            Assert.Equal("28°36'50.0\"N 77°12'32.4\"E", (string)Assert.Single(users)["location_detail"][0]["location"]);
+            var user = Assert.Single(JArray.Parse((string)Data("GetUserTracking", "user_ids=" + emp + "&from_date=15/05/2026&to_date=15/05/2026")["JsonDataTable"]));
+            Assert.Equal("28°36'50.0\"N 77°12'32.4\"E", (string)user["location_detail"][0]["location"]);
+            Assert.Equal("accounts", (string)user["user_name"]);
         }
 
         [Fact]
@@ -465,11 +467,13 @@ namespace SyreZa.Tests
         public void A_function_is_saved_and_listed()
         {
             string id = Guid.NewGuid().ToString();
-            var save = Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 7, CommonInfo = Master(id, "Wedding", 852), UnderDepartmentIDs = "" } });
+            string[] departments = { Guid.NewGuid().ToString(), Guid.NewGuid().ToString() };
+            var save = Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 7, CommonInfo = Master(id, "Wedding", 852), UnderDepartmentIDs = string.Join(",", departments) } });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var functions = JArray.Parse((string)Data("Display_FinctionMaster")["JsonDataTable"]);
-            Assert.Contains(functions, f => (string)f["CommonInfo"]["ID"] == id);
+            var function = functions.Single(f => (string)f["CommonInfo"]["ID"] == id);
+            Assert.Equal(departments.OrderBy(d => d), ((string)function["UnderDepartmentIDs"]).Split(',').OrderBy(d => d));
         }
 
         [Fact]
@@ -634,6 +638,23 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal(newLedger, (string)Rows("Select GLID From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da33')")[0]["glid"]);
             Assert.Empty(Rows("Select ID From MstLedger Where ID IN ('" + oldLedger + "')"));
+        }
+
+        [Fact]
+        public void Merging_a_duplicate_customer_moves_its_documents_to_the_other_and_drops_it()
+        {
+            // Two partners made through the import, a journal line of the duplicate, merged as customers (1405).
+            string kept = "Kept " + Guid.NewGuid().ToString("N").Substring(0, 6), duplicate = "Duplicate " + Guid.NewGuid().ToString("N").Substring(0, 6), jv = Guid.NewGuid().ToString();
+            m_Host.Call("FWImportService", "Import_Master", "master_type=Party&format_name=&json_data=" + Uri.EscapeDataString(JArray.FromObject(new[] { new { Name = kept }, new { Name = duplicate } }).ToString(Newtonsoft.Json.Formatting.None)));
+            var ids = Rows("Select ID, Name From MstBusinessPartner Where Name IN ('" + kept + "', '" + duplicate + "')").ToDictionary(r => (string)r["name"], r => (string)r["id"]);
+            var line = new { Ledger = new { id = RentLedger }, Party = new { id = ids[duplicate] }, DebitCredit = 0, DebitAmount = 10.0, CreditAmount = 0.0, ConversionRate = 1.0 };
+            var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(jv, 1315, "15/05/2026", "Merge"), Detail = new object[] { line, Line(CashLedger, 0, 10) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var ret = Data("MergeMaster", "MasterType=1405&OldMasterID=" + ids[duplicate] + "&OldMasterParentID=&NewMasterID=" + ids[kept] + "&NewMasterParentID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(ids[kept], (string)Rows("Select PartyID From EtJournalVoucherDetail Where VID IN ('" + jv + "') And DebitCredit IN (0)")[0]["partyid"]);
+            Assert.Empty(Rows("Select ID From MstBusinessPartner Where ID IN ('" + ids[duplicate] + "')"));
         }
 
         [Fact]
@@ -938,6 +959,27 @@ namespace SyreZa.Tests
             var ret = Data("Mobile_ShortList", "ListType=258&ListSubType=0&VType=0&ID=");
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), l => (string)l["id"] == RentLedger);
+        }
+
+        [Fact]
+        public void The_mobile_short_lists_of_parties_and_warehouses_hold_them()
+        {
+            // Seeded (Seed/data.sql): partner ShopKart Marketplace, warehouse Main godown of the test user.
+            Func<int, string> list = type => (string)Data("Mobile_ShortList", "ListType=" + type + "&ListSubType=0&VType=0&ID=")["JsonDataTable"];
+            Assert.Contains("\"ShopKart Marketplace\"", list(259));
+            Assert.Contains("\"Main godown\"", list(289));
+        }
+
+        [Fact]
+        public void Serial_numbers_are_given_for_an_item_under_a_multi_detail_attribute_setup()
+        {
+            // Seeded (Seed/data.sql): item PS2 (...e264) of sub-group ...e263, whose attributes are set up here.
+            var setup = m_Host.Call("FWConfigurationService", "SaveUpdate_ItemMultiDetailAttributeSetup", body: new { Length = 8, Detail = new[] { new { ID = Guid.NewGuid().ToString(), ParentID = "5a7e0000-0000-4000-8000-00000000e263", Sequence = 1, Description = "Colour" } } });
+            Assert.True(OK == (int)setup["ReturnCode"], (string)setup["Message"]);
+
+            var ret = Data("GenerateSerialNo", "ItemID=5a7e0000-0000-4000-8000-00000000e264&Qty=3");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(new[] { "PS200001", "PS200002", "PS200003" }, JArray.Parse((string)ret["JsonDataTable"]).Select(n => (string)n));
         }
 
         // Seeded (Seed/data.sql): capital ledger ...dd03 credit 5000 and sales-return ledger ...dd04 debit 5000, 10/03/2018.

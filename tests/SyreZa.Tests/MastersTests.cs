@@ -99,9 +99,12 @@ namespace SyreZa.Tests
         public void An_export_licence_is_saved_and_displayed()
         {
             string id = Guid.NewGuid().ToString();
-            Saved(Data("SaveUpdate_ExportLicenseMaster", body: new { CommonInfo = Common(License, Unique("Advance licence"), id), LicDate = "15/05/2026", FileNo = "F-77", Amount = 250000.0, PortNo = "INNSA1", SaleStatus = 0 }));
+            Saved(Data("SaveUpdate_ExportLicenseMaster", body: new { CommonInfo = new { ID = id, Name = Unique("Advance licence"), MasterType = License, NewMode = true, FLName = "",
+                Code = new { Prefix = "AA/", Num = 0, Suffix = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] }, LicDate = "15/05/2026", FileNo = "F-77", Amount = 250000.0, PortNo = "INNSA1", SaleStatus = 0 }));
 
             JObject shown = JObject.Parse((string)Data("Display_ExportLicenseMaster", "ID=" + id)["JsonDataTable"]);
+            JToken code = shown["CommonInfo"]["Code"];
+            Assert.Equal("AA/001|AA/|1", (string)code["CombineVoucherNumber"] + "|" + (string)code["Prefix"] + "|" + (int)code["Num"]);
             Assert.Equal("F-77", (string)shown["FileNo"]);
             Assert.StartsWith("15/05/2026", (string)shown["LicDate"]);
         }

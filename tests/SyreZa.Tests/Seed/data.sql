@@ -220,6 +220,14 @@ INSERT INTO MstBranchWarehouse (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000
 INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd06', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd03', 5000, 5000, 1);
 INSERT INTO EtTransactionMaster (ID, VID, VDate, DivisionID, BranchID, GLID, Amount, CurAmount, DebitCredit) VALUES ('5a7e0000-0000-4000-8000-00000000dd07', '5a7e0000-0000-4000-8000-00000000dd08', '10/03/2018', '5a7e0000-0000-4000-8000-000000000002', '5a7e0000-0000-4000-8000-00000000dd05', '5a7e0000-0000-4000-8000-00000000dd04', 5000, 5000, 0);
 
+-- A warehouse the test user may use (20: user vs warehouse): no operation here writes that right.
+INSERT INTO MstBranchWarehouse (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000000e261', 'Main godown');
+INSERT INTO MapUserData (ID, UserID, MapMasterID, Type) VALUES ('5a7e0000-0000-4000-8000-00000000e262', '5a7e0000-0000-4000-8000-000000000003', '5a7e0000-0000-4000-8000-00000000e261', 20);
+
+-- An item in a sub-group (no operation here saves items into MstItem): phone PS2 of sub-group Smart phones.
+INSERT INTO MstItemSubGroup (ID, Name) VALUES ('5a7e0000-0000-4000-8000-00000000e263', 'Smart phones');
+INSERT INTO MstItem (ID, Name, Code, SubGroupID) VALUES ('5a7e0000-0000-4000-8000-00000000e264', 'Phone S2', 'PS2', '5a7e0000-0000-4000-8000-00000000e263');
+
 -- Split financial year: the old year's database LANRERIAOldYear, its masters with this year's columns, and a city and
 -- a partner's personal details that this year lacks.
 CREATE DATABASE LANRERIAOldYear;
