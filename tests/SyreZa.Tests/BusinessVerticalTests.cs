@@ -210,6 +210,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_garment_bill_of_material_shows_its_header_with_its_raw_materials()
+        {
+            string bomID = NewID(), item = NewID();
+            Call("SaveUpdate_GarmentBillOfMaterial", body: new { CommonInfo = new { ID = bomID, Name = "Polo 901 BOM", NewMode = true, MasterType = 23 }, Item = new { id = item }, Quantity = 12,
+                OverheadPercentageOnRMCost = 8, FixCostPerUnit = 4.5, EffectiveFrom = "01/12/2026",
+                RawMaterialDetail = new[] { new { ID = NewID(), Item = new { id = NewID() }, Quantity = 2 }, new { ID = NewID(), Item = new { id = NewID() }, Quantity = 3 } } });
+
+            JToken bom = Data(Call("Display_GarmentBillOfMaterial", "ID=" + bomID));
+            Assert.Equal(2, ((JArray)bom["RawMaterialDetail"]).Count);
+            Assert.Equal(new object[] { item, 12.0, 8.0, 4.5, "Polo 901 BOM" },
+                new object[] { (string)bom["Item"]["id"], (double)bom["Quantity"], (double)bom["OverheadPercentageOnRMCost"], (double)bom["FixCostPerUnit"], (string)bom["CommonInfo"]["Name"] });
+            Assert.StartsWith("01/12/2026", (string)bom["EffectiveFrom"]);
+        }
+
+        [Fact]
         public void A_style_bill_of_material_keeps_each_materials_quantity_per_size()
         {
             string style = NewID();
@@ -247,12 +262,14 @@ namespace SyreZa.Tests
         [Fact]
         public void A_styles_colours_and_sizes_are_mapped()
         {
-            string style = NewID();
-            Call("SaveUpdate_GarStyleVsColor_SizeMapping", body: new { StyleID = style, ComboDetail = new[] { new { id = NewID() } }, SizeDetail = new[] { new { id = NewID() }, new { id = NewID() } } });
+            string style = NewID(), medium = NewID(), large = NewID();
+            Call("SaveUpdate_GarStyleVsColor_SizeMapping", body: new { StyleID = style, ComboDetail = new[] { new { id = NewID() } }, SizeDetail = new[] { new { id = medium }, new { id = large } } });
 
             JToken shown = Data(Call("Display_GarStyleVsColor_SizeMapping", "StyleID=" + style));
             Assert.Single((JArray)shown["ComboDetail"]);
             Assert.Equal(2, ((JArray)shown["SizeDetail"]).Count);
+            // The measurement sheet offers the style's sizes in their order.
+            Assert.Equal(new[] { medium, large }, ((JArray)Data(Call("GetSizeForStyle", "style_id=" + style))).Select(s => (string)((JObject)s).GetValue("SizeID", StringComparison.OrdinalIgnoreCase)).ToArray());
         }
 
         [Fact]
@@ -271,6 +288,21 @@ namespace SyreZa.Tests
             var none = new { id = "", name = "" };
             Call("SaveUpdate_GarYarn_FabricShadeAnalysis", "StyleID=" + NewID(), new[] { new { Combo = none, ElementDetailID = NewID(), FabricDetailID = "", YarnType = none, YarnShade = none,
                 FabricShade = none, FabricItem = none, Blend = none, FabricYarnType = none, FabricYarnShade = none, Count = none, Knit_Fabric = none, GSM = none } });
+        }
+
+        [Fact]
+        public void A_shade_analysis_line_makes_its_fabric_item_under_the_default_knitted_fabric_sub_group()
+        {
+            const string knittedFabric = "b7000000-0000-4000-8000-000000000020";   // Seed: item sub-group
+            var setup = new { ListDocumentSetup = new[] { new { PropertyType = 366, Value = knittedFabric } }, ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            Assert.Equal(NoError, (int)m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=LANRERIAMenuMasterYarn_FabricElementAnalysis", setup)["ReturnCode"]);
+
+            var none = new { id = "", name = "" };
+            Call("SaveUpdate_GarYarn_FabricShadeAnalysis", "StyleID=" + NewID(), new[] { new { Combo = none, ElementDetailID = NewID(), FabricDetailID = "", YarnType = none, YarnShade = none,
+                FabricShade = none, FabricItem = none, Blend = new { id = NewID(), name = "100% Cotton" }, FabricYarnType = none, FabricYarnShade = none,
+                Count = new { id = NewID(), name = "30s" }, Knit_Fabric = new { id = NewID(), name = "Pique knit" }, GSM = new { id = NewID(), name = "180 GSM" } } });
+
+            Assert.Equal(knittedFabric, HostFixture.Scalar("select subgroupid from lanreriadata.mstitem where name = '30s 100% Cotton Pique knit 180 GSM'"));
         }
 
         [Fact]

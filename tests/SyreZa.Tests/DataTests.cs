@@ -193,7 +193,7 @@ namespace SyreZa.Tests
             {
                 CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Shop floor" },
                 ConvRate = 1,
-                Detail = new[] { new { Item = new { id = Guid.NewGuid().ToString() }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } }
+                Detail = new[] { new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = "4", StkQty = 4, Rate = 25, Amount = 100 } }
             });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
@@ -202,17 +202,24 @@ namespace SyreZa.Tests
             var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Single((JArray)info["Detail"]);
             Assert.Equal(4.0, (double)info["Detail"][0]["StkQty"]);
+            Assert.Equal("Formal Shirt", (string)info["Detail"][0]["Item"]["name"]);
         }
 
         [Fact]
         public void A_received_post_dated_cheque_is_saved_and_read_back()
         {
             string id = Guid.NewGuid().ToString();
-            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Cheque 000123", VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" } });
+            string party = "5a7e0000-0000-4000-8000-00000000da61";
+            var save = Data("SaveUpdate_PDCReceived", body: new { CommonInfo = new { ID = id, VType = 456, VDate = "12/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Branch = new { id = "" }, Narration = "Cheque 000123", VNo = new { Prefix = "", Num = 0, Suffix = "" }, VoucherProcessVariables = new { }, VoucherStatusInfo = new { }, ReferenceNo = "", ReferenceDate = "" },
+                Party = new { id = party, name = "" }, ChequeNo = "000123", ChequeDate = "15/08/2026", Amount = 4500.0 });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var info = JObject.Parse((string)Data("Display_PDCReceived", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Equal("Cheque 000123", (string)info["CommonInfo"]["Narration"]);
+            Assert.Equal(4500.0, (double)info["Amount"]);
+            // The cheque is pending for its party's sales order.
+            var pending = JArray.Parse((string)Data("GetPendingPDC_ForOrder", "VType=0&PartyID=" + party + "&VoucherID=")["JsonDataTable"]);
+            Assert.Equal("000123", (string)Assert.Single(pending)["chequeno"]);
         }
 
         [Fact]
@@ -254,14 +261,16 @@ namespace SyreZa.Tests
             setup["Integration"]["google_api_key"] = "test-maps-key";
             Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup)["ReturnCode"]);
 
-            string emp = Guid.NewGuid().ToString(), none = Guid.Empty.ToString();
+            // The point is the seeded accountant's (Seed/data.sql), listed under the user's name.
+            string emp = "5a7e0000-0000-4000-8000-00000000da72", none = Guid.Empty.ToString();
             long at = (long)(new DateTime(2026, 5, 15, 10, 30, 0) - new DateTime(1970, 1, 1)).TotalMilliseconds;
             var save = Data("SaveUserTrackingData", body: new { Emp = new { id = emp }, Party = new { id = none }, SubParty = new { id = none }, Project = new { id = none }, Site = new { id = none },
                 DeviceID = at.ToString(), Latitude = 28.6139, Longitude = 77.209, Location = "", ImageData = "", Remark = "visit" });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
-            var users = JArray.Parse((string)Data("GetUserTracking", "user_ids=" + emp + "&from_date=15/05/2026&to_date=15/05/2026")["JsonDataTable"]);
-            Assert.Equal("28°36'50.0\"N 77°12'32.4\"E", (string)Assert.Single(users)["location_detail"][0]["location"]);
+            var user = Assert.Single(JArray.Parse((string)Data("GetUserTracking", "user_ids=" + emp + "&from_date=15/05/2026&to_date=15/05/2026")["JsonDataTable"]));
+            Assert.Equal("28°36'50.0\"N 77°12'32.4\"E", (string)user["location_detail"][0]["location"]);
+            Assert.Equal("accounts", (string)user["user_name"]);
         }
 
         [Fact]
@@ -320,6 +329,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_bank_statement_line_without_a_posting_gets_a_bank_payment_cleared_by_it()
+        {
+            string bank = "5a7e0000-0000-4000-8000-00000000da03", statement = Guid.NewGuid().ToString();
+            var numbering = new { DocumentID = 2293, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 4, SeriesDocument = 2293 };   // bank payment vouchers, automatic
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: numbering)["ReturnCode"]);
+            var save = Data("SaveRecoAdditionalVoucher", body: new { statement_id = statement, vdate = "28/06/2026", bank_gl_id = bank, bank_sl_id = "", party_id = "", sub_party_id = "", ledger_id = RentLedger, debit_credit = 0, cheque_no = "", amount = 118.0 });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            var posting = Assert.Single(Rows("Select Amount, DebitCredit From EtTransactionMaster Where BankStatementID IN ('" + statement + "')"));
+            Assert.Equal(118.0, (double)posting["amount"]);
+            Assert.Equal(1, (int)posting["debitcredit"]);
+        }
+
+        [Fact]
         public void A_sales_enquiry_is_saved_and_displayed()
         {
             string id = SaveEnquiry("Mehta Traders", "9800000002");
@@ -327,6 +349,15 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
             var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Equal("Steel racks", (string)Assert.Single((JArray)info["DescriptionDetail"])["Description"]);
+        }
+
+        [Fact]
+        public void An_enquiry_takes_its_number_from_the_automatic_numbering()
+        {
+            // Enquiries are numbered automatically (Seed/data.sql).
+            var saved = Rows("Select VNo, CombinedVNo From EtEnquiry Where ID IN ('" + SaveEnquiry("Sundaram Textiles", "9800000005") + "')")[0];
+            Assert.True((int)saved["vno"] > 0);
+            Assert.NotEmpty((string)saved["combinedvno"]);
         }
 
         [Fact]
@@ -465,11 +496,13 @@ namespace SyreZa.Tests
         public void A_function_is_saved_and_listed()
         {
             string id = Guid.NewGuid().ToString();
-            var save = Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 7, CommonInfo = Master(id, "Wedding", 852), UnderDepartmentIDs = "" } });
+            string[] departments = { Guid.NewGuid().ToString(), Guid.NewGuid().ToString() };
+            var save = Data("SaveUpdate_FunctionMaster", body: new[] { new { RowStatus = 7, CommonInfo = Master(id, "Wedding", 852), UnderDepartmentIDs = string.Join(",", departments) } });
             Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
 
             var functions = JArray.Parse((string)Data("Display_FinctionMaster")["JsonDataTable"]);
-            Assert.Contains(functions, f => (string)f["CommonInfo"]["ID"] == id);
+            var function = functions.Single(f => (string)f["CommonInfo"]["ID"] == id);
+            Assert.Equal(departments.OrderBy(d => d), ((string)function["UnderDepartmentIDs"]).Split(',').OrderBy(d => d));
         }
 
         [Fact]
@@ -540,6 +573,7 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)shown["ReturnCode"], (string)shown["Message"]);
             var info = JObject.Parse((string)shown["JsonDataTable"]);
             Assert.Equal(new[] { 700.0, 0.0 }, ((JArray)info["Detail"]).Select(d => (double)d["DebitAmount"]));
+            Assert.Equal(new[] { "Office Rent", "Rent" }, ((JArray)info["Detail"]).Select(d => (string)d["Ledger"]["name"]));
         }
 
         [Fact]
@@ -563,6 +597,16 @@ namespace SyreZa.Tests
 
             var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
             Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
+        }
+
+        [Fact]
+        public void A_cash_payment_dated_outside_the_year_is_refused()
+        {
+            var none = new { id = "", name = "" };
+            var year = Headers.Seeded().With("fin_start_date", "01/04/2026").With("fin_end_date", "31/03/2027");
+            var save = m_Host.Call("FWDataService", "SaveUpdate_CashBankVoucher", body: new { CommonInfo = Voucher(Guid.NewGuid().ToString(), 1060, "20/03/2026", "Last year's rent"), CBLedger = new { id = CashLedger, name = "" },
+                CBSubLedger = none, OnBehalfOfBranch = none, OnBehalfOfDivision = none, ChequePrintFormat = none, BankPosting = 1, Detail = new[] { Line(RentLedger, 300, 0) } }, headers: year);
+            Assert.Contains("Outside Financial Period", (string)save["Message"]);
         }
 
         [Fact]
@@ -612,7 +656,9 @@ namespace SyreZa.Tests
             Assert.Equal(bank, (string)Rows("Select GLID From EtTransactionMaster Where VID IN ('" + id + "') And DebitCredit IN (0)")[0]["glid"]);
 
             var shown = JObject.Parse((string)Data("Display_MarketPlacePayment", "ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
-            Assert.Equal("INV-1", (string)Assert.Single((JArray)shown["Detail"])["InvoiceNo"]);
+            var line = Assert.Single((JArray)shown["Detail"]);
+            Assert.Equal("INV-1", (string)line["InvoiceNo"]);
+            Assert.Equal(100.0, (double)line["TotalCharges"]);
         }
 
         [Fact]
@@ -637,6 +683,23 @@ namespace SyreZa.Tests
             Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
             Assert.Equal(newLedger, (string)Rows("Select GLID From EtTransactionMaster Where ID IN ('5a7e0000-0000-4000-8000-00000000da33')")[0]["glid"]);
             Assert.Empty(Rows("Select ID From MstLedger Where ID IN ('" + oldLedger + "')"));
+        }
+
+        [Fact]
+        public void Merging_a_duplicate_customer_moves_its_documents_to_the_other_and_drops_it()
+        {
+            // Two partners made through the import, a journal line of the duplicate, merged as customers (1405).
+            string kept = "Kept " + Guid.NewGuid().ToString("N").Substring(0, 6), duplicate = "Duplicate " + Guid.NewGuid().ToString("N").Substring(0, 6), jv = Guid.NewGuid().ToString();
+            m_Host.Call("FWImportService", "Import_Master", "master_type=Party&format_name=&json_data=" + Uri.EscapeDataString(JArray.FromObject(new[] { new { Name = kept }, new { Name = duplicate } }).ToString(Newtonsoft.Json.Formatting.None)));
+            var ids = Rows("Select ID, Name From MstBusinessPartner Where Name IN ('" + kept + "', '" + duplicate + "')").ToDictionary(r => (string)r["name"], r => (string)r["id"]);
+            var line = new { Ledger = new { id = RentLedger }, Party = new { id = ids[duplicate] }, DebitCredit = 0, DebitAmount = 10.0, CreditAmount = 0.0, ConversionRate = 1.0 };
+            var save = Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = Voucher(jv, 1315, "15/05/2026", "Merge"), Detail = new object[] { line, Line(CashLedger, 0, 10) } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var ret = Data("MergeMaster", "MasterType=1405&OldMasterID=" + ids[duplicate] + "&OldMasterParentID=&NewMasterID=" + ids[kept] + "&NewMasterParentID=");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(ids[kept], (string)Rows("Select PartyID From EtJournalVoucherDetail Where VID IN ('" + jv + "') And DebitCredit IN (0)")[0]["partyid"]);
+            Assert.Empty(Rows("Select ID From MstBusinessPartner Where ID IN ('" + ids[duplicate] + "')"));
         }
 
         [Fact]
@@ -678,6 +741,20 @@ namespace SyreZa.Tests
             var lines = Rows("Select ProcessQty, ProcessStatus From EtRequisitionDetail Where VID IN ('5a7e0000-0000-4000-8000-00000000da90') Order By SNo");
             Assert.Equal(new[] { 8.0, 0.0 }, lines.Select(l => (double)l["processqty"]));
             Assert.Equal(new[] { 2, 10 }, lines.Select(l => (int)l["processstatus"]));
+        }
+
+        [Fact]
+        public void A_new_service_requisition_is_offered_for_approval_with_its_quantity()
+        {
+            var numbering = new { DocumentID = 825, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 4, SeriesDocument = 825 };   // requisitions, automatic
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "SaveUpdate_DocumentNumberingSetup", body: numbering)["ReturnCode"]);
+            var save = Data("SaveUpdate_MaterialRequisition", body: new { CommonInfo = new { ID = Guid.NewGuid().ToString(), VType = 825, VDate = "17/07/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "Packing" }, ConvRate = 1,
+                Detail = new[] { new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = "12", StkQty = 12, Rate = 0, Amount = 0 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var ret = Data("Display_AdminPurchase_ServiceRequisitionProcess", body: new { BranchIDs = "", RegionIDs = "", FromDate = "17/07/2026", ToDate = "17/07/2026", Status = 3 });   // New
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(12.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["ApprovedQty"]);
         }
 
         [Fact]
@@ -818,6 +895,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_trading_promotion_evaluated_bill_by_bill_gives_each_bill_its_incentive_less_its_discount_2()
+        {
+            // Seeded (Seed/data.sql): TP-2 ...dbca, reduced by bill discount 2; the June bill ...dbc8 with discount 2 of 20.
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=5a7e0000-0000-4000-8000-00000000dbca&BillWise=true");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var row = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
+            Assert.Equal("5a7e0000-0000-4000-8000-00000000dbc8", (string)row["billid"]);
+            Assert.Equal(80.0, (double)row["CreditNow"]);
+        }
+
+        [Fact]
         public void A_unit_whose_testing_is_complete_is_refused_at_testing()
         {
             // Seeded (Seed/data.sql): PT-0001 passed its testing.
@@ -943,6 +1031,27 @@ namespace SyreZa.Tests
             Assert.Contains(JArray.Parse((string)ret["JsonDataTable"]), l => (string)l["id"] == RentLedger);
         }
 
+        [Fact]
+        public void The_mobile_short_lists_of_parties_and_warehouses_hold_them()
+        {
+            // Seeded (Seed/data.sql): partner ShopKart Marketplace, warehouse Main godown of the test user.
+            Func<int, string> list = type => (string)Data("Mobile_ShortList", "ListType=" + type + "&ListSubType=0&VType=0&ID=")["JsonDataTable"];
+            Assert.Contains("\"ShopKart Marketplace\"", list(259));
+            Assert.Contains("\"Main godown\"", list(289));
+        }
+
+        [Fact]
+        public void Serial_numbers_are_given_for_an_item_under_a_multi_detail_attribute_setup()
+        {
+            // Seeded (Seed/data.sql): item PS2 (...e264) of sub-group ...e263, whose attributes are set up here.
+            var setup = m_Host.Call("FWConfigurationService", "SaveUpdate_ItemMultiDetailAttributeSetup", body: new { Length = 8, Detail = new[] { new { ID = Guid.NewGuid().ToString(), ParentID = "5a7e0000-0000-4000-8000-00000000e263", Sequence = 1, Description = "Colour" } } });
+            Assert.True(OK == (int)setup["ReturnCode"], (string)setup["Message"]);
+
+            var ret = Data("GenerateSerialNo", "ItemID=5a7e0000-0000-4000-8000-00000000e264&Qty=3");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(new[] { "PS200001", "PS200002", "PS200003" }, JArray.Parse((string)ret["JsonDataTable"]).Select(n => (string)n));
+        }
+
         // Seeded (Seed/data.sql): capital ledger ...dd03 credit 5000 and sales-return ledger ...dd04 debit 5000, 10/03/2018.
         private JArray SplitRows(int vtype, string ledger)
         {
@@ -958,6 +1067,10 @@ namespace SyreZa.Tests
             Assert.Equal(5000.0, (double)line["amount"]);
             Assert.Equal(1, (int)line["debitcredit"]);
             Assert.Equal("SPL-OP/1/31-3-2018", (string)line["combinedvno"]);
+
+            // A second run replaces the first's entries (its amount counts them too: the year is carried from this database).
+            Assert.Equal(OK, (int)Data("SplitFinancialYear_UpdateBalanceSheet", "DbName=LANRERIAData&Upto=" + Uri.EscapeDataString("31/03/2018"))["ReturnCode"]);
+            Assert.Single(SplitRows(769, "5a7e0000-0000-4000-8000-00000000dd03"));
         }
 
         [Fact]
@@ -983,7 +1096,7 @@ namespace SyreZa.Tests
         [Fact]
         public void Splitting_the_financial_year_copies_the_old_years_masters_once()
         {
-            // Seeded (Seed/data.sql): database LANRERIAOldYear with city ...dde1 and a partner's details ...dde2 this year lacks.
+            // Seeded (Seed/data.sql): database LANRERIAOldYear with city ...dde1, a partner's details ...dde2 and an item's extra fields ...dde3 this year lacks.
             for (int i = 0; i < 2; i++)
             {
                 var ret = Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=LANRERIAOldYear");
@@ -991,6 +1104,7 @@ namespace SyreZa.Tests
             }
             Assert.Equal("Old town", (string)Assert.Single(Rows("Select Name From MstCity Where ID IN ('5a7e0000-0000-4000-8000-00000000dde1')"))["name"]);
             Assert.Equal("Old father", (string)Assert.Single(Rows("Select FatherName From MstBusinessPartnerExtin Where ID IN ('5a7e0000-0000-4000-8000-00000000dde2')"))["fathername"]);
+            Assert.Equal("Jute", (string)Assert.Single(Rows("Select Extin1 From MstItemExtin Where ItemID IN ('5a7e0000-0000-4000-8000-00000000dde3')"))["extin1"]);
         }
     }
 }
