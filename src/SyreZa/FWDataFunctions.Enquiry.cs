@@ -35,18 +35,7 @@ namespace SyreZa
                 LANRERIAServiceRetObject ret = LANRERIAWebDocumentValidation.ValidateEnquiry(apiData, info);
                 if (ret.ReturnCode != LANRERIAServiceError.OK) return ret;
 
-                LANRERIAInputFor_GetVoucherNumber numberInput = new LANRERIAInputFor_GetVoucherNumber();
-                numberInput.VType = info.CommonInfo.VType;
-                numberInput.VID = LANRERIAConvert.ToString(info.CommonInfo.ID);
-                numberInput.VDate = LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate);
-                numberInput.NewMode = info.CommonInfo.NewMode;
-                numberInput.Prefix = info.CommonInfo.VNo.Prefix;
-                numberInput.Num = info.CommonInfo.VNo.Num;
-                numberInput.Suffix = info.CommonInfo.VNo.Suffix;
-                numberInput.VoucherNumberAlphaNumeric = info.CommonInfo.VNo.DirectAlphaNumericNumber;
-                numberInput.DivisonID = LANRERIAConvert.ToString(info.CommonInfo.Division.id);
-                numberInput.BranchID = LANRERIAConvert.ToString(info.CommonInfo.Branch.id);
-                ret = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, numberInput, info.CommonInfo.VNo);
+                ret = LANRERIAWebVoucherNumberingSystem.SetVoucherNumber(apiData, info.CommonInfo.InputFor_GetVoucherNumber(), info.CommonInfo.VNo);
                 if (ret.ReturnCode != LANRERIAServiceError.OK) return ret;
 
                 LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
