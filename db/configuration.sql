@@ -669,11 +669,11 @@ INSERT INTO ConListViewColumn (ID, ListViewID, Name, Caption, Width, Sequence) V
 GO
 
 -- The application menu (as UpdateMenu writes an item): one object per LANRERIAMenuMaster item, in the one menu group
--- the sources define (MenuGroupNone, 0) and in the enum's order, named by the item in words; a menu (Type 0) of the
+-- the sources define (MenuGroupNone, 0) and in the enum's order, named by the item in words; a menu (Type 1) of the
 -- desktop, web and mobile applications that a user group may be granted (LTypeUser).
 INSERT INTO ObjectMaster (ID, StringID, Sequence, Remark, ParentID, MainGroupID, TypeName, Type, image, UI, ShowModel, ToolTip, DTApp, HHDApp,
     LTypeCustomer, LTypeEmp, LTypeUser, LTypeVendor, MobApp, WebApp, StockInOrOut, SaleOrPurchase, UIString, UpdatedAt)
-SELECT ID, StringID, ID, '', 0, 0, 'Menu', 0, '', '', 0, '', 1, 0, 0, 0, 1, 0, 1, 1, 0, 0, StringID, GETDATE() FROM (VALUES
+SELECT ID, StringID, ID, '', 0, 0, 'Menu', 1, '', '', 0, '', 1, 0, 0, 0, 1, 0, 1, 1, 0, 0, StringID, GETDATE() FROM (VALUES
     (1, 'SALES ESTIMATE'),
     (2, 'SERVICE SALES BILL'),
     (3, 'Sales Invoice'),

@@ -5,7 +5,7 @@ namespace LANRERIAIntUtility
     /// </summary>
     public enum LANRERIAMenuType
     {
-        Menu = 0,
-        LineSeperator = 1
+        Menu = 1,
+        LineSeperator = 2
     }
 }
