@@ -265,7 +265,7 @@ namespace SyreZa
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEmployeeLeaveApplicable, new LANRERIAQuery(
                 "Insert Into PayMstEmployeeLeaveApplicable (ID, EmpID, LeaveID, Numbers, SOPYears, BeforeSOP, AfterSOP) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEmployeePerquisite, new LANRERIAQuery(
-                "Insert Into PayMstEmployeePerquisite (EmpID, PerqIndex, Amount, EffectiveFrom) Values ({0}, {1}, {2}, {3})"));
+                "Delete From PayMstEmployeePerquisite Where EmpID = {0} And PerqIndex = {1} And EffectiveFrom = {3}; Insert Into PayMstEmployeePerquisite (EmpID, PerqIndex, Amount, EffectiveFrom) Values ({0}, {1}, {2}, {3})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEmployeePerquisiteMonthly, new LANRERIAQuery(
                 "Insert Into PayEtEmployeePerquisite (EmpID, PerqIndex, Amount, Month, Year, LogID) Values ({0}, {1}, {2}, {3}, {4}, {5})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveEtAccruedPerquisite, new LANRERIAQuery(

@@ -845,6 +845,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_employee_saved_again_from_the_same_date_shows_the_new_perquisite_limit()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var employee = JObject.FromObject(new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, BenefitInfo = new { PerquisiteApplicable = true, PerquisiteEffectiveFrom = "01/04/2026", PerqusiteDetail = new[] { new { PerqIndex = 1, Limit = 1200.0 } } }, EmpImage = "" });
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: employee));
+            employee["CommonInfo"]["NewMode"] = false;
+            employee["BenefitInfo"]["PerqusiteDetail"][0]["Limit"] = 1800.0;
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: employee));
+
+            JArray rows = (JArray)Data(m_Host.Call(Service, "Display_EmployeePerquisiteLimitMaster", "Month=6&Year=2026&Date=15/06/2026", new { EmployeeIDs = id, SalaryWages = 1 }));
+
+            Assert.Equal(1800.0, (double)Assert.Single(rows)["lstPerquisite"][0]["Amount"]);
+        }
+
+        [Fact]
         public void An_it_declaration_approved_in_the_process_moves_to_the_approved_list()
         {
             var filter = new { EmployeeIDs = PerqEmpID, SalaryWages = 1 };
