@@ -102,7 +102,7 @@ namespace LANRERIAIntUtility
         MapSeqAllcomm = 96,
         MapStyleColor = 97,
         MapStyleShade = 98,
-        SchedulerSMSDistributionMapping = 99,
+        SchedulerSMSDistributionMapping = SCHScheduler,
         User_ItemGroup_Menus = 100,
         User_ItemSubGroup_Menus = 101,
         Store_Counter_Warehouse = 102,

@@ -138,7 +138,7 @@ namespace LANRERIAIntUtility
                     sb.Append(' ');
                     continue;
                 }
-                if (i > 0 && char.IsUpper(ch) && !char.IsUpper(strKey[i - 1]) && strKey[i - 1] != '_')
+                if (i > 0 && char.IsUpper(ch) && !char.IsUpper(strKey[i - 1]) && strKey[i - 1] != '_' && strKey[i - 1] != ' ')
                 {
                     sb.Append(' ');
                 }

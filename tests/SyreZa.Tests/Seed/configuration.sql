@@ -28,8 +28,8 @@ INSERT INTO PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, Acess
 VALUES ('5a7e0000-0000-4000-8000-0000000000f7', '5a7e0000-0000-4000-8000-000000000005', 744, 9, 1);
 -- A print format of the sales document.
 INSERT INTO RptDocReportMaster (ID, ObjectID, ReportName) VALUES ('5a7e0000-0000-4000-8000-0000000000f1', 744, 'Sales invoice A4');
--- A menu entry (Type 1) whose caption the menu configuration changes.
-UPDATE ObjectMaster SET Sequence = 2, MainGroupID = 1, Type = 1 WHERE ID = 743;
+-- A menu entry whose caption the menu configuration changes.
+UPDATE ObjectMaster SET Sequence = 2, MainGroupID = 1 WHERE ID = 743;
 INSERT INTO PermissionMaster (ID, UserGroupID, ObjectID, PermissionTypeID, AcessAllowed)
 VALUES ('5a7e0000-0000-4000-8000-0000000000f8', '5a7e0000-0000-4000-8000-000000000005', 743, 9, 1);
 
