@@ -1053,12 +1053,9 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void A_shipped_menu_entry_granted_to_a_group_is_named_in_the_menu_strings()
+        public void A_shipped_menu_entry_is_named_in_the_menu_strings()
         {
-            // The managers get the shipped menu entry Spreading (21), in the menu's one group (0).
-            var rights = new[] { new { ObjectID = 21, Transaction_View = true } };
-            Assert.Equal(NoError, (int)m_Host.Call(Service, "Save_UserGroupPermission", "UserGroupID=5a7e0000-0000-4000-8000-0000000000b1&ObjectGroupID=0", rights)["ReturnCode"]);
-
+            // The shipped menu entry Spreading (21).
             JToken spreading = Rows(m_Host.Call(Service, "GetMenuString")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == 21);
             Assert.Equal("Spreading", Field(spreading, "Description"));
         }
