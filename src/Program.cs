@@ -333,7 +333,9 @@ namespace SyreZa
         /// <summary>
         /// A request that can not be read (a query value that does not parse, an enum by name in a body) faults
         /// before its operation; Mono can not write that fault and the process ends. WCF on .NET answers it with
-        /// 400 Bad Request and goes on: the fault is given here as that answer.
+        /// 400 Bad Request and goes on: the fault is given here as that answer, with the exception's message.
+        /// An operation's own exception comes here while its request is still served (OperationContext.Current
+        /// set) and is left to WCF's own answer: 500 with its message, as serviceDebug in App.config asks.
         /// </summary>
         private class BadRequestHandler : IErrorHandler
         {
@@ -341,7 +343,9 @@ namespace SyreZa
 
             public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
             {
-                fault = Message.CreateMessage(version, null);
+                if (OperationContext.Current != null)
+                    return;
+                fault = Message.CreateMessage(version, null, (object)error.Message);
                 fault.Properties.Add(HttpResponseMessageProperty.Name, new HttpResponseMessageProperty { StatusCode = System.Net.HttpStatusCode.BadRequest });
             }
         }

@@ -39,5 +39,22 @@ namespace SyreZa.Tests
 
             Assert.Equal(8000, (int)m_Host.Call("FWConfigurationService", "GetAllCompanyList")["ReturnCode"]);
         }
+
+        [Fact]
+        public void An_operations_own_exception_answers_500_with_its_message_and_the_next_is_served()
+        {
+            // No licence ships: GetAboutInfo reads the modules of the licence it could not load.
+            var request = new HttpRequestMessage(HttpMethod.Get, HostFixture.BaseUrl + "FWConfigurationService.svc/GetAboutInfo");
+            foreach (var header in Headers.Seeded().Values)
+                request.Headers.Add(header.Key, header.Value);
+            using (var client = new HttpClient())
+            using (HttpResponseMessage response = client.SendAsync(request).Result)
+            {
+                Assert.Equal(500, (int)response.StatusCode);
+                Assert.Contains("Object reference not set to an instance of an object", response.Content.ReadAsStringAsync().Result);
+            }
+
+            Assert.Equal(8000, (int)m_Host.Call("FWConfigurationService", "GetAllCompanyList")["ReturnCode"]);
+        }
     }
 }
