@@ -304,6 +304,14 @@ CREATE TABLE GarMstSizeSet (
 );
 GO
 
+-- The UPC codes of an item's multi-detail rows, refreshed by the item save (UpdateGarMstMultiDetailUPCCode).
+CREATE TABLE GarMstMultiDetailUPCCode (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ItemID uniqueidentifier NOT NULL,
+    UPCCode nvarchar(50) NULL
+);
+GO
+
 CREATE TABLE GarMstStyleElementDetail (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     StyleID uniqueidentifier NOT NULL,

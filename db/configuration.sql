@@ -654,17 +654,27 @@ GO
 -- The master lists the Excel import looks names up in (FWImportFunction.GetID reads ID, Name, Code and, for items,
 -- MappingCode): ListKind 1 (LANRERIAListType.List, as the list data reads them), Type the LANRERIAMasterListType.
 INSERT INTO ConListView (ID, ListKind, Type, Name, IDColumn, AllColumn, FromClause, WhereClause, IsCompDB, TableName) VALUES
+    ('7e5d0000-0000-4000-8000-000000000010', 1, 10, 'Branch', 'MstBranchWarehouse.ID', 'MstBranchWarehouse.Name, MstBranchWarehouse.Code', 'From MstBranchWarehouse', 'Where 1 = 1', 0, 'MstBranchWarehouse'),
+    ('7e5d0000-0000-4000-8000-000000000011', 1, 11, 'Warehouse', 'MstBranchWarehouse.ID', 'MstBranchWarehouse.Name, MstBranchWarehouse.Code', 'From MstBranchWarehouse', 'Where 1 = 1', 0, 'MstBranchWarehouse'),
+    ('7e5d0000-0000-4000-8000-000000000017', 1, 17, 'Currency', 'MstCurrency.ID', 'MstCurrency.Name, MstCurrency.Code', 'From MstCurrency', 'Where 1 = 1', 0, 'MstCurrency'),
     ('7e5d0000-0000-4000-8000-000000000055', 1, 55, 'Item', 'MstItem.ID', 'MstItem.Name, MstItem.Code, MstItem.MappingCode', 'From MstItem', 'Where 1 = 1', 0, 'MstItem'),
+    ('7e5d0000-0000-4000-8000-000000000056', 1, 56, 'Item Sub Group', 'MstItemSubGroup.ID', 'MstItemSubGroup.Name, MstItemSubGroup.Code', 'From MstItemSubGroup', 'Where 1 = 1', 0, 'MstItemSubGroup'),
     ('7e5d0000-0000-4000-8000-000000000059', 1, 59, 'Ledger', 'MstLedger.ID', 'MstLedger.Name, MstLedger.Code', 'From MstLedger', 'Where 1 = 1', 0, 'MstLedger'),
     ('7e5d0000-0000-4000-8000-000000000061', 1, 61, 'Sub Ledger', 'MstSubLedger.ID', 'MstSubLedger.Name, MstSubLedger.Code', 'From MstSubLedger', 'Where 1 = 1', 0, 'MstSubLedger'),
     ('7e5d0000-0000-4000-8000-000000000068', 1, 68, 'Sub Party', 'MstBusinessPartnerSub.ID', 'MstBusinessPartnerSub.Name, MstBusinessPartnerSub.Code', 'From MstBusinessPartnerSub', 'Where 1 = 1', 0, 'MstBusinessPartnerSub'),
+    ('7e5d0000-0000-4000-8000-000000000279', 1, 279, 'Salesman', 'MstSalesTeam.ID', 'MstSalesTeam.Name, MstSalesTeam.Code', 'From MstSalesTeam', 'Where 1 = 1', 0, 'MstSalesTeam'),
     ('7e5d0000-0000-4000-8000-000000000320', 1, 320, 'Party', 'MstBusinessPartner.ID', 'MstBusinessPartner.Name, MstBusinessPartner.Code', 'From MstBusinessPartner', 'Where 1 = 1', 0, 'MstBusinessPartner');
 GO
 INSERT INTO ConListViewColumn (ID, ListViewID, Name, Caption, Width, Sequence) VALUES
+    ('7e5d0001-0000-4000-8000-000000000010', '7e5d0000-0000-4000-8000-000000000010', 'Name', 'Branch', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000011', '7e5d0000-0000-4000-8000-000000000011', 'Name', 'Warehouse', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000017', '7e5d0000-0000-4000-8000-000000000017', 'Name', 'Currency', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000055', '7e5d0000-0000-4000-8000-000000000055', 'Name', 'Item', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000056', '7e5d0000-0000-4000-8000-000000000056', 'Name', 'Item Sub Group', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000059', '7e5d0000-0000-4000-8000-000000000059', 'Name', 'Ledger', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000061', '7e5d0000-0000-4000-8000-000000000061', 'Name', 'Sub Ledger', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000068', '7e5d0000-0000-4000-8000-000000000068', 'Name', 'Sub Party', 200, 1),
+    ('7e5d0001-0000-4000-8000-000000000279', '7e5d0000-0000-4000-8000-000000000279', 'Name', 'Salesman', 200, 1),
     ('7e5d0001-0000-4000-8000-000000000320', '7e5d0000-0000-4000-8000-000000000320', 'Name', 'Party', 200, 1);
 GO
 

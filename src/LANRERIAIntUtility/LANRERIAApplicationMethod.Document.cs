@@ -59,7 +59,7 @@ namespace LANRERIAIntUtility
 
     public static partial class LANRERIAConvert
     {
-        /// <summary>The master lists that read a master (menu item); a list holding only None when there is none.</summary>
+        /// <summary>The master lists that read a master (menu item); a list holding only Invalid_All_Zero when there is none.</summary>
         public static List<LANRERIAMasterListType> GetAllMasterListType(LANRERIAMenuMaster menu)
         {
             List<LANRERIAMasterListType> lstTypes = Enum.GetValues(typeof(LANRERIAMasterListType)).Cast<LANRERIAMasterListType>()
@@ -67,7 +67,7 @@ namespace LANRERIAIntUtility
                 .Distinct().ToList();
             if (lstTypes.Count == 0)
             {
-                lstTypes.Add(LANRERIAMasterListType.None);
+                lstTypes.Add(LANRERIAMasterListType.Invalid_All_Zero);
             }
             return lstTypes;
         }

@@ -5,7 +5,7 @@ namespace SyreZa
     /// <summary>
     /// Catalog entries of the import service: the saved Excel import formats (ConExcelFormat), the party
     /// credit-limit reads the validation of the imported orders, invoices and challans runs, and the item
-    /// party mappings of the imported items' save.
+    /// party mappings and multi-detail UPC refresh of the imported items' save.
     /// </summary>
     public partial class FCADBQueries
     {
@@ -40,6 +40,10 @@ namespace SyreZa
             // {0} ID, {1} the item, {2} the customer, vendor or project, {3} its PartyType.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveItemPartyMapping, new LANRERIAQuery(
                 "Insert Into MstItemPartyMapping (ID, ItemID, MasterID, PartyType) Values ({0}, {1}, {2}, {3})"));
+            // The item save's UPC refresh when the division's garment setting GenerateMultiDetailUPC is Yes: {0} the item,
+            // whose multi-detail UPC codes take its code.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateGarMstMultiDetailUPCCode, new LANRERIAQuery(
+                "Update GarMstMultiDetailUPCCode Set UPCCode = (Select Code From MstItem Where ID = {0}) Where ItemID = {0}"));
         }
     }
 }

@@ -43,9 +43,9 @@ namespace SyreZa
             // prefix in the period the filter {3} selects.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectVoucherNumber, new LANRERIAQuery(
                 "Select ISNULL(Max(VNo), 0) + 1 as VNo From EtVoucherNumber Where VType = {0} And DivisionID = '{1}' And Prefix = '{2}' {3}"));
-            // {0}: the document's table, {2}: division, {3}: filter (own row excluded, period, number), {4}: column returned.
+            // {0}: the document's table, {1}: document type, {2}: division, {3}: filter (own row excluded, period, number), {4}: column returned.
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicateVoucherNumber, new LANRERIAQuery(
-                "Select ID, {4} From {0} Where DivisionID = '{2}' {3}"));
+                "Select ID, {4} From {0} Where VType = {1} And DivisionID = '{2}' {3}"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicateMasterNumberNever, new LANRERIAQuery(
                 "Select ID, {3} From {0} Where 1 = 1 {2}"));
             // Hands out the next code number of a master type and prefix: the counter moves on by one, and

@@ -160,6 +160,19 @@ namespace SyreZa.Tests
         }
     
         [Fact]
+        public void A_material_issue_row_naming_a_party_and_an_item_saves_them()
+        {
+            // The line's quantity, rate and amount are mapped by their ItemEnumGrid numbers, as the material line reads them.
+            string tag = "Issue " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProductionIssue", new[] { "VoucherNo", "Date", "FooterNarration", "Branch", "Party", "ItemName", "29", "32", "34" }, new object[] {
+                new { VoucherNo = "MI-2", Date = "04/05/2026", FooterNarration = tag, Branch = "Split branch", Party = "Shopmart", ItemName = "Formal Shirt", Qty = 2, Rate = 50, Amount = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-0000000000c1|5a7e0000-0000-4000-8000-00000000da52", Scalar("select m.partyid || '|' || d.itemid from lanreriadata.etmaterialreceiptissue m"
+                + " join lanreriadata.etmaterialreceiptissuedetail d on d.vid = m.id where m.narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void An_unknown_format_name_or_a_master_sheet_without_its_Name_column_is_refused()
         {
             JObject unknown = Import("SalesOrder", new object[] { new { VoucherNo = "SO-9" } }, "No such format");
@@ -219,6 +232,22 @@ namespace SyreZa.Tests
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("770|5a7e0000-0000-4000-8000-0000000000c1|3|300", Scalar("select v.vtype || '|' || v.partyid || '|' || d.docqty::int || '|' || v.billamount::int from lanreriadata.etdelivery v"
                 + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id where v.narration = '" + tag + "'"));
+        }
+
+        [Fact]
+        public void A_delivery_challan_takes_the_number_of_an_existing_delivery_note()
+        {
+            string tag = "DC " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject note = ImportWithFormat("DeliveryNote", new[] { "VoucherNo", "Date", "FooterNarration", "Party", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "N-1", Date = "10/05/2026", FooterNarration = tag + " note", Party = "Shopmart", Item = "Formal Shirt", Qty = 1, Rate = 100 } });
+            Assert.True(((string)note["Message"]).StartsWith("Import Result: Success 1"), (string)note["Message"] + (string)note["JsonDataTable"]);
+            string number = Scalar("select vno from lanreriadata.etdelivery where narration = '" + tag + " note'");
+
+            // Numbers are handed out per document type: the challan (5) may carry the delivery note's (770) number.
+            JObject challan = ImportWithFormat("DeliveryChallan", new[] { "VoucherNo", "VNo", "Date", "FooterNarration", "Party", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "C-1", VNo = number, Date = "10/05/2026", FooterNarration = tag + " challan", Party = "Shopmart", Item = "Formal Shirt", Qty = 1, Rate = 100 } });
+            Assert.True(((string)challan["Message"]).StartsWith("Import Result: Success 1"), (string)challan["Message"] + (string)challan["JsonDataTable"]);
+            Assert.Equal("5|" + number, Scalar("select vtype || '|' || vno from lanreriadata.etdelivery where narration = '" + tag + " challan'"));
         }
 
         [Fact]
@@ -319,6 +348,44 @@ namespace SyreZa.Tests
 
             Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("2124|SJ" + tag + ",2124|SM" + tag, Scalar("select string_agg(mastertype || '|' || code, ',' order by code) from lanreriadata.mstitem where name like 'Steel %" + tag + "'"));
+        }
+
+        [Fact]
+        public void An_item_row_that_names_its_sub_group_under_Under_is_saved_in_it()
+        {
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Item", new object[] { new { Name = "Phone " + tag, Code = "PH" + tag, Under = "Smart phones" } });
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-00000000e263", Scalar("select subgroupid from lanreriadata.mstitem where code = 'PH" + tag + "'"));
+        }
+
+        [Fact]
+        public void With_multi_detail_UPCs_generated_an_imported_item_is_reported_saved()
+        {
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            Func<int, JObject> generateUPC = yesNo =>
+            {
+                JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
+                setup["Garment"]["GenerateMultiDetailUPC"] = yesNo;
+                return m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup);
+            };
+            Assert.Equal(NoError, (int)generateUPC(1)["ReturnCode"]);
+            try
+            {
+                string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+                JObject ret = Import("Item", new object[] { new { Name = "Denim Jacket " + tag, Code = "DJ" + tag } });
+
+                Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+                Assert.Equal("2124", Scalar("select mastertype from lanreriadata.mstitem where code = 'DJ" + tag + "'"));
+            }
+            finally
+            {
+                generateUPC(0);
+            }
         }
 
         [Fact]
