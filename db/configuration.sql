@@ -1641,8 +1641,6 @@ SELECT ID, StringID, ID, '', 0, 0, 'Menu', 1, '', '', 0, '', 1, 0, 0, 0, 1, 0, 1
     (970, 'Warehouse'),
     (972, 'FCBrand'),
     (973, 'Godown Master'),
-    (974, 'Ledger Type Master'),
-    (975, 'Ledger Sub Type Master'),
     (976, 'Entry Classification'),
     (977, 'Employee Master'),
     (978, 'Ledger Attribute Master'),
