@@ -36,6 +36,13 @@ namespace SyreZa.Tests
             return m_Host.Call(Service, "Import_Master", "master_type=" + masterType + "&format_name=" + Uri.EscapeDataString(formatName) + "&json_data=" + Uri.EscapeDataString(JsonConvert.SerializeObject(sheetRows)));
         }
 
+        /// <summary>Item codes are typed in (manual numbering of the item master, 2124).</summary>
+        private void TypeItemCodesIn()
+        {
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+        }
+
         /// <summary>Saves the format (fields in sheet columns A, B, C ...) and imports the rows, whose properties come in that order.</summary>
         private JObject ImportWithFormat(string masterType, string[] fields, object[] sheetRows)
         {
@@ -340,9 +347,7 @@ namespace SyreZa.Tests
         [Fact]
         public void An_item_sheet_saves_its_items_through_the_item_master()
         {
-            // Item codes are typed in (manual numbering of the item master, 2124).
-            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
-            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            TypeItemCodesIn();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
             JObject ret = Import("Item", new object[] { new { Name = "Steel Jug " + tag, Code = "SJ" + tag }, new { Name = "Steel Mug " + tag, Code = "SM" + tag } });
 
@@ -353,8 +358,7 @@ namespace SyreZa.Tests
         [Fact]
         public void An_item_row_that_names_its_sub_group_under_Under_is_saved_in_it()
         {
-            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
-            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            TypeItemCodesIn();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
             JObject ret = Import("Item", new object[] { new { Name = "Phone " + tag, Code = "PH" + tag, Under = "Smart phones" } });
 
@@ -365,8 +369,7 @@ namespace SyreZa.Tests
         [Fact]
         public void With_multi_detail_UPCs_generated_an_imported_item_is_reported_saved()
         {
-            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
-            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            TypeItemCodesIn();
             Func<int, JObject> generateUPC = yesNo =>
             {
                 JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
