@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Xml;
 
@@ -11,12 +12,15 @@ namespace LANRERIAIntUtility
     /// The program's folders and its message texts. Folders stand under the program's folder (or under the
     /// folder the appSetting "ResourcePath" names) and are made on first use. Message texts are read from
     /// Config\LANRERIAStrings.xml (&lt;Strings&gt;&lt;String Key="..." Module="..." Type="..."&gt;text&lt;/String&gt;);
-    /// a key that is not there reads as the key itself in words ("MsgNoRecord" gives "No Record").
+    /// a key that is not there reads as the key itself in words ("MsgNoRecord" gives "No Record"), a name of a
+    /// LANRERIAMenuMaster value as the name the enum declares first for that value ("FORM_LM_MST_6" gives "Party"),
+    /// and a report heading (string type "ReportHeading") as typed.
     /// </summary>
     public static class LANRERIAResourceUtility
     {
         private static readonly object m_Lock = new object();
         private static Dictionary<string, string> m_Strings = null;
+        private static readonly Dictionary<string, string> m_MenuNames = LoadMenuNames();
 
         public static string GetRootPath()
         {
@@ -115,7 +119,28 @@ namespace LANRERIAIntUtility
             {
                 return strValue;
             }
-            return KeyToWords(key);
+            if (stringType == "ReportHeading")
+            {
+                return key;
+            }
+            return KeyToWords(m_MenuNames.TryGetValue(key, out strValue) ? strValue : key);
+        }
+
+        /// <summary>Each name of LANRERIAMenuMaster with the name the enum declares first for its value.</summary>
+        private static Dictionary<string, string> LoadMenuNames()
+        {
+            Dictionary<int, string> dicFirst = new Dictionary<int, string>();
+            Dictionary<string, string> dicNames = new Dictionary<string, string>();
+            foreach (FieldInfo field in typeof(LANRERIAMenuMaster).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                int iValue = (int)field.GetRawConstantValue();
+                if (!dicFirst.ContainsKey(iValue))
+                {
+                    dicFirst[iValue] = field.Name;
+                }
+                dicNames[field.Name] = dicFirst[iValue];
+            }
+            return dicNames;
         }
 
         private static string KeyToWords(string key)

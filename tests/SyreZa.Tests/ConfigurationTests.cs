@@ -12,9 +12,11 @@ namespace SyreZa.Tests
     {
         private const int NoError = 8000;
         private const string Service = "FWConfigurationService";
-        // LANRERIAMenuMaster.Sales / .Purchase and LANRERIAControlNames.Date, as a JSON body carries them.
+        // LANRERIAMenuMaster.Sales / .Purchase / .Party / .Item and LANRERIAControlNames.Date, as a JSON body carries them.
         private const int Sales = 744;
         private const int Purchase = 743;
+        private const int Party = 908;
+        private const int Item = 914;
         private const int DateControl = 2;
         private readonly HostFixture m_Host;
 
@@ -670,7 +672,11 @@ namespace SyreZa.Tests
                 ListDocumentSetup = new object[0], ListUserSetup = new object[0],
                 // A UDF row without a caption is not kept.
                 ListDocumentUDFSetup = new[] { new { Index = 0, Applicable = true, Description = "Site", FieldType = 0, AllowBlank = false }, new { Index = 1, Applicable = false, Description = "", FieldType = 0, AllowBlank = false } },
-                ListReportLauncherSetup = new[] { new { Name = "Party ledger", TargetObject = Sales, TargetReport = none, TargetView = none, TargetControls = new[] { new { Name = "Party", ValueType = 0 } } } }
+                ListReportLauncherSetup = new[]
+                {
+                    new { Name = "Party ledger", TargetObject = Party, TargetReport = none, TargetView = none, TargetControls = new[] { new { Name = "Party", ValueType = 0 } } },
+                    new { Name = "Item stock", TargetObject = Item, TargetReport = none, TargetView = none, TargetControls = new[] { new { Name = "Item", ValueType = 0 } } }
+                }
             };
 
             JObject saved = m_Host.Call(Service, "Save_DocumentSetup", "DocumentType=Sales_Quotation", setup);
@@ -682,7 +688,11 @@ namespace SyreZa.Tests
             JToken udf = shown["ListDocumentUDFSetup"].Single();
             Assert.Equal("Site", (string)udf["Description"]);
             Assert.True((bool)udf["Applicable"]);
-            Assert.Equal("Party", (string)shown["ListReportLauncherSetup"][0]["TargetControls"][0]["Name"]);
+            JToken party = shown["ListReportLauncherSetup"].Single(l => (string)l["Name"] == "Party ledger");
+            Assert.Equal("Party", (string)party["TargetControls"][0]["Name"]);
+            // Captioned by the name LANRERIAMenuMaster declares first for the value (908 is also FORM_LM_MST_6, PartyMasterId ...).
+            Assert.Equal("Party", (string)party["TargetObjectName"]);
+            Assert.Equal("Item", (string)shown["ListReportLauncherSetup"].Single(l => (string)l["Name"] == "Item stock")["TargetObjectName"]);
             Assert.Contains(Rows(m_Host.Call(Service, "GetReportLauncherList", "VType=Sales_Quotation")), l => Field(l, "LauncherName") == "Party ledger");
         }
 
