@@ -90,6 +90,14 @@ namespace SyreZa
             {
                 lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(col.ToString(), ColNo++));
             }
+            // The importers other than the order's read the item as ItemCode, Item or ItemName and some the narration as
+            // FooterNarration: those names read the sheet columns of POItemID and Narration, which the workbooks head.
+            string itemColumn = lstExcelColumnMapping.Find(c => c.Description == ItemEnumGrid.POItemID.ToString()).ExcelColumnNo;
+            foreach (string colname in new[] { "ItemCode", "Item", "ItemName" })
+            {
+                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(colname, itemColumn, string.Empty));
+            }
+            lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping("FooterNarration", lstExcelColumnMapping.Find(c => c.Description == "Narration").ExcelColumnNo, string.Empty));
             AddBillingColumns(apiData, vtype, lstExcelColumnMapping, ref ColNo, out strErrorInfo);
             return lstExcelColumnMapping;
         }

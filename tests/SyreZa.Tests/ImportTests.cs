@@ -409,6 +409,26 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_goods_receipt_note_filled_in_from_its_downloaded_format_imports_its_two_lines_with_the_Default_format()
+        {
+            JObject format = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=GoodsReceiptNote&format_id=");
+            Assert.True((int)format["ReturnCode"] == NoError, (string)format["Message"]);
+            string[] header;
+            using (var workbook = new ZipArchive(new MemoryStream(JsonConvert.DeserializeObject<byte[]>((string)format["JsonDataTable"]))))
+                header = XDocument.Load(workbook.GetEntry("xl/worksheets/sheet1.xml").Open()).Descendants().Where(e => e.Name.LocalName == "t").Select(e => e.Value).ToArray();
+
+            // The workbook heads the item column POItemID; the goods receipt note reads its item as ItemCode and its narration as FooterNarration.
+            string tag = "GRN " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Func<string, int, object> row = (item, qty) => header.ToDictionary(column => column, column => column == "VoucherNo" ? "G-1" : column == "Date" ? "11/05/2026"
+                : column == "Narration" ? tag : column == "Party" ? "Shopmart" : column == "POItemID" ? item : column == "Qty" ? qty.ToString() : column == "Rate" ? "100" : "");
+            JObject ret = Import("GoodsReceiptNote", new[] { row("Formal Shirt", 2), row("Power bank", 3) }, "Default");
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1128|Formal Shirt:2,Power bank:3", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::int, ',' order by i.name) from lanreriadata.etdelivery v"
+                + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id join lanreriadata.mstitem i on i.id = d.itemid where v.narration = '" + tag + "' group by v.vtype"));
+        }
+
+        [Fact]
         public void An_item_group_sheet_saves_numbered_groups()
         {
             string name = "Group " + Guid.NewGuid().ToString("N").Substring(0, 6);
