@@ -391,14 +391,19 @@ namespace SyreZa.Tests
             }
         }
 
+        /// <summary>The header row of the import format workbook that DownloadExcelImportFormat gives for the type.</summary>
+        private string[] DownloadedHeader(string masterType)
+        {
+            JObject format = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=" + masterType + "&format_id=");
+            Assert.True((int)format["ReturnCode"] == NoError, (string)format["Message"]);
+            using (var workbook = new ZipArchive(new MemoryStream(JsonConvert.DeserializeObject<byte[]>((string)format["JsonDataTable"]))))
+                return XDocument.Load(workbook.GetEntry("xl/worksheets/sheet1.xml").Open()).Descendants().Where(e => e.Name.LocalName == "t").Select(e => e.Value).ToArray();
+        }
+
         [Fact]
         public void A_downloaded_import_format_filled_in_with_two_rows_imports_them()
         {
-            JObject format = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=CustomerMaster&format_id=");
-            Assert.True((int)format["ReturnCode"] == NoError, (string)format["Message"]);
-            string[] header;
-            using (var workbook = new ZipArchive(new MemoryStream(JsonConvert.DeserializeObject<byte[]>((string)format["JsonDataTable"]))))
-                header = XDocument.Load(workbook.GetEntry("xl/worksheets/sheet1.xml").Open()).Descendants().Where(e => e.Name.LocalName == "t").Select(e => e.Value).ToArray();
+            string[] header = DownloadedHeader("CustomerMaster");
 
             string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
             Func<string, object> row = name => header.ToDictionary(column => column, column => column == "Name" ? name : "");
@@ -411,11 +416,7 @@ namespace SyreZa.Tests
         [Fact]
         public void A_goods_receipt_note_filled_in_from_its_downloaded_format_imports_its_two_lines_with_the_Default_format()
         {
-            JObject format = m_Host.Call(Service, "DownloadExcelImportFormat", "master_type=GoodsReceiptNote&format_id=");
-            Assert.True((int)format["ReturnCode"] == NoError, (string)format["Message"]);
-            string[] header;
-            using (var workbook = new ZipArchive(new MemoryStream(JsonConvert.DeserializeObject<byte[]>((string)format["JsonDataTable"]))))
-                header = XDocument.Load(workbook.GetEntry("xl/worksheets/sheet1.xml").Open()).Descendants().Where(e => e.Name.LocalName == "t").Select(e => e.Value).ToArray();
+            string[] header = DownloadedHeader("GoodsReceiptNote");
 
             // The workbook heads the item column POItemID; the goods receipt note reads its item as ItemCode and its narration as FooterNarration.
             string tag = "GRN " + Guid.NewGuid().ToString("N").Substring(0, 8);
