@@ -771,7 +771,7 @@ namespace SyreZa
                 // its text. Override captions go through the same lookup.
                 foreach (DataRow dr in dsMenu.Tables[0].Rows)
                 {
-                    dr["Description"] = LANRERIAResourceUtility.GetStringValue(LANRERIAConvert.ToString(dr["Description"]));
+                    dr["Description"] = LANRERIAResourceUtility.GetStringValue(string.Empty, LANRERIAConvert.ToString(dr["Description"]), "MenuCaption");
                 }
 
                 retValue.JsonDataTable = LANRERIAConvert.DataTableToJSon(dsMenu.Tables[0]);

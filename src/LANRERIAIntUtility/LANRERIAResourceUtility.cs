@@ -14,7 +14,7 @@ namespace LANRERIAIntUtility
     /// Config\LANRERIAStrings.xml (&lt;Strings&gt;&lt;String Key="..." Module="..." Type="..."&gt;text&lt;/String&gt;);
     /// a key that is not there reads as the key itself in words ("MsgNoRecord" gives "No Record"), a name of a
     /// LANRERIAMenuMaster value as the name the enum declares first for that value ("FORM_LM_MST_6" gives "Party"),
-    /// and a report heading (string type "ReportHeading") as typed.
+    /// and a report heading (string type "ReportHeading") or a menu caption (string type "MenuCaption") as typed.
     /// </summary>
     public static class LANRERIAResourceUtility
     {
@@ -119,7 +119,7 @@ namespace LANRERIAIntUtility
             {
                 return strValue;
             }
-            if (stringType == "ReportHeading")
+            if (stringType == "ReportHeading" || stringType == "MenuCaption")
             {
                 return key;
             }

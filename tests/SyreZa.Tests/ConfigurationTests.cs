@@ -1053,13 +1053,13 @@ namespace SyreZa.Tests
         [Fact]
         public void A_menu_caption_changed_for_everyone_is_shown_in_the_menu()
         {
-            JObject saved = m_Host.Call(Service, "SaveMenuConfiguration", body: new { MenuID = Purchase, NewCaption = "Buying", NewParentID = 0, NewSequence = 2, IsApplicableForAll = true });
+            JObject saved = m_Host.Call(Service, "SaveMenuConfiguration", body: new { MenuID = Purchase, NewCaption = "Vendor", NewParentID = 0, NewSequence = 2, IsApplicableForAll = true });
             Assert.True((int)saved["ReturnCode"] == NoError, (string)saved["Message"]);
 
             JToken purchase = Rows(m_Host.Call(Service, "GetMenuString")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
-            Assert.Equal("Buying", Field(purchase, "Description"));
+            Assert.Equal("Vendor", Field(purchase, "Description"));
             JToken configured = Rows(m_Host.Call(Service, "GetMainGroupwiseAllMenu")).Single(m => (int)((JObject)m).GetValue("ID", System.StringComparison.OrdinalIgnoreCase) == Purchase);
-            Assert.Equal("Buying", Field(configured, "Caption"));
+            Assert.Equal("Vendor", Field(configured, "Caption"));
         }
 
         [Fact]
