@@ -154,6 +154,7 @@ namespace SyreZa
             LineDetail.DocUnit.id = GetID(apiData, LANRERIAMenuMaster.Setup_Unit, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.DocUnitMtrCode.ToString()), out strErrorInfo);
             LineDetail.PrintName = GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PrintName.ToString());
             LineDetail.DocQty = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Qty.ToString()));
+            LineDetail.StkQty = LineDetail.DocQty;
             LineDetail.PackQty = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.PackQty.ToString()));
             LineDetail.GPackQty = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.GPackQty.ToString()));
             LineDetail.Rate = LANRERIAConvert.ToDouble(GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Rate.ToString()));

@@ -425,7 +425,7 @@ namespace SyreZa.Tests
             JObject ret = Import("GoodsReceiptNote", new[] { row("Formal Shirt", 2), row("Power bank", 3) }, "Default");
 
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Equal("1128|Formal Shirt:2,Power bank:3", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::int, ',' order by i.name) from lanreriadata.etdelivery v"
+            Assert.Equal("1128|Formal Shirt:2:2,Power bank:3:3", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::int || ':' || d.stockqty::int, ',' order by i.name) from lanreriadata.etdelivery v"
                 + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id join lanreriadata.mstitem i on i.id = d.itemid where v.narration = '" + tag + "' group by v.vtype"));
         }
 
