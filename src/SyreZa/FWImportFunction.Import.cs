@@ -288,6 +288,18 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         #endregion
 
+        /// <summary>
+        /// A new master's common fields from a sheet row of the item, ledger and partner imports: a new ID, the name,
+        /// and the Code typed in the sheet as a manually numbered master's code.
+        /// </summary>
+        private static void SetNewMasterCommonInfo(LANRERIAWebMasterCommonInfo CommonInfo, string name, dynamic row)
+        {
+            CommonInfo.ID = Guid.NewGuid().ToString();
+            CommonInfo.NewMode = true;
+            CommonInfo.Name = name;
+            CommonInfo.Code.CombineVoucherNumber = CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
+        }
+
         #region "Items"
 
         /// <summary>
@@ -301,12 +313,8 @@ namespace SyreZa
             {
                 string strErrorInfo;
                 LANRERIAWebItemMasterInfo info = new LANRERIAWebItemMasterInfo();
-                info.CommonInfo.ID = Guid.NewGuid().ToString();
+                SetNewMasterCommonInfo(info.CommonInfo, name, row);
                 info.CommonInfo.MasterType = LANRERIAMenuMaster.ItemConfig;
-                info.CommonInfo.NewMode = true;
-                info.CommonInfo.Name = name;
-                // A code typed in the sheet stands as a manually numbered master's code.
-                info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
                 info.SubGroup.id = GetID(apiData, LANRERIAMenuMaster.ItemSubGroup, GetDynamicValue(row, "Under"), out strErrorInfo);
                 LANRERIAServiceRetObject retObject = FWSaveDisplayMasterFunction.SaveUpdate_Item(apiData, info);
                 if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
@@ -331,12 +339,8 @@ namespace SyreZa
             {
                 string strErrorInfo;
                 LANRERIAWebLedgerMasterInfo info = new LANRERIAWebLedgerMasterInfo();
-                info.CommonInfo.ID = Guid.NewGuid().ToString();
+                SetNewMasterCommonInfo(info.CommonInfo, name, row);
                 info.CommonInfo.MasterType = LANRERIAMenuMaster.LedgerConfig;
-                info.CommonInfo.NewMode = true;
-                info.CommonInfo.Name = name;
-                // A code typed in the sheet stands as a manually numbered master's code.
-                info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
                 info.UnderGroup.id = GetID(apiData, LANRERIAMenuMaster.LedgerGroup, GetDynamicValue(row, "Under"), out strErrorInfo);
                 LANRERIAServiceRetObject retObject = FWSaveDisplayMasterFunction.SaveUpdate_Ledger(apiData, info);
                 // The ledger save answers a failed setup read or an exception with NoError and the error text.
@@ -363,11 +367,7 @@ namespace SyreZa
             {
                 string strErrorInfo;
                 LANRERIAWebBusinessPartnerMasterInfo info = new LANRERIAWebBusinessPartnerMasterInfo();
-                info.CommonInfo.ID = Guid.NewGuid().ToString();
-                info.CommonInfo.NewMode = true;
-                info.CommonInfo.Name = name;
-                // A code typed in the sheet stands as a manually numbered master's code.
-                info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = GetDynamicValue(row, "Code");
+                SetNewMasterCommonInfo(info.CommonInfo, name, row);
                 info.Basic.Address.Address1 = GetDynamicValue(row, "Address1");
                 info.Basic.Address.City.id = GetID(apiData, LANRERIAMenuMaster.City, GetDynamicValue(row, "City"), out strErrorInfo);
                 info.Basic.Address.State.id = GetID(apiData, LANRERIAMenuMaster.State, GetDynamicValue(row, "State"), out strErrorInfo);
