@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace LANRERIAIntUtility
 {
@@ -485,7 +486,20 @@ namespace LANRERIAIntUtility
             {
                 return new DataTable();
             }
-            return JsonConvert.DeserializeObject<DataTable>(json) ?? new DataTable();
+            // The table types a column from its first row (a whole number gives Int64) and rounds later values into
+            // that type, so the whole numbers of a column that holds a fraction in any row are read as doubles.
+            JArray rows = JsonConvert.DeserializeObject(json) as JArray;
+            if (rows == null)
+            {
+                return JsonConvert.DeserializeObject<DataTable>(json) ?? new DataTable();
+            }
+            List<JProperty> cells = rows.OfType<JObject>().SelectMany(row => row.Properties()).ToList();
+            HashSet<string> fractions = new HashSet<string>(cells.Where(cell => cell.Value.Type == JTokenType.Float).Select(cell => cell.Name), StringComparer.OrdinalIgnoreCase);
+            foreach (JProperty cell in cells.Where(cell => cell.Value.Type == JTokenType.Integer && fractions.Contains(cell.Name)))
+            {
+                cell.Value = new JValue((double)cell.Value);
+            }
+            return rows.ToObject<DataTable>() ?? new DataTable();
         }
 
         public static DataSet RowsToDataSet(DataRow[] rows)

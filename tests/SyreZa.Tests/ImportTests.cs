@@ -420,12 +420,13 @@ namespace SyreZa.Tests
 
             // The workbook heads the item column POItemID; the goods receipt note reads its item as ItemCode and its narration as FooterNarration.
             string tag = "GRN " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Func<string, int, object> row = (item, qty) => header.ToDictionary(column => column, column => column == "VoucherNo" ? "G-1" : column == "Date" ? "11/05/2026"
-                : column == "Narration" ? tag : column == "Party" ? "Shopmart" : column == "POItemID" ? item : column == "Qty" ? qty.ToString() : column == "Rate" ? "100" : "");
-            JObject ret = Import("GoodsReceiptNote", new[] { row("Formal Shirt", 2), row("Power bank", 3) }, "Default");
+            // The quantities go as JSON numbers, as a sheet reader gives them: a whole one, then a fraction in the same column.
+            Func<string, object, object> row = (item, qty) => header.ToDictionary(column => column, column => column == "VoucherNo" ? "G-1" : column == "Date" ? "11/05/2026"
+                : column == "Narration" ? tag : column == "Party" ? "Shopmart" : column == "POItemID" ? item : column == "Qty" ? qty : column == "Rate" ? "100" : "");
+            JObject ret = Import("GoodsReceiptNote", new[] { row("Formal Shirt", 2), row("Power bank", 2.75) }, "Default");
 
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Equal("1128|Formal Shirt:2:2,Power bank:3:3", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::int || ':' || d.stockqty::int, ',' order by i.name) from lanreriadata.etdelivery v"
+            Assert.Equal("1128|Formal Shirt:2:2,Power bank:2.75:2.75", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::float || ':' || d.stockqty::float, ',' order by i.name) from lanreriadata.etdelivery v"
                 + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id join lanreriadata.mstitem i on i.id = d.itemid where v.narration = '" + tag + "' group by v.vtype"));
         }
 
