@@ -327,10 +327,11 @@ namespace SyreZa.Tests
         public void A_business_partner_sheet_saves_numbered_partners_and_reports_a_row_without_a_name()
         {
             string name = "Partner " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            JObject ret = Import("Party", new object[] { new { Name = name, Address1 = "12 Mill Road", Phone = "0221 5550" }, new { Name = "", Address1 = "", Phone = "" } });
+            JObject ret = Import("Party", new object[] { new { Name = name, Address1 = "12 Mill Road", Phone = "0221 5550", City = "Pune", State = "Maharashtra" }, new { Name = "", Address1 = "", Phone = "", City = "", State = "" } });
 
             Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Equal("1663|12 Mill Road|0221 5550", Scalar("select mastertype || '|' || address1 || '|' || phoneno from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
+            Assert.Equal("1663|12 Mill Road|0221 5550|Pune|Maharashtra", Scalar("select p.mastertype || '|' || p.address1 || '|' || p.phoneno || '|' || c.name || '|' || s.name from lanreriadata.mstbusinesspartner p"
+                + " join lanreriadata.mstcity c on c.id = p.cityid join lanreriadata.mststate s on s.id = p.stateid where p.name = '" + name + "'"));
             Assert.Matches("^[0-9]{4}$", Scalar("select code from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
         }
 
@@ -338,10 +339,10 @@ namespace SyreZa.Tests
         public void A_ledger_sheet_saves_its_ledgers_through_the_ledger_save()
         {
             string name = "Ledger " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            JObject ret = Import("GL", new object[] { new { Name = name, Code = name.Substring(7), Under = "" } });
+            JObject ret = Import("GL", new object[] { new { Name = name, Code = name.Substring(7), Under = "Indirect Expenses" } });
 
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Equal("2039", Scalar("select mastertype from lanreriadata.mstledger where name = '" + name + "'"));
+            Assert.Equal("2039|Indirect Expenses", Scalar("select l.mastertype || '|' || g.name from lanreriadata.mstledger l join lanreriadata.mstledgergroup g on g.id = l.glgroupid where l.name = '" + name + "'"));
         }
 
         [Fact]

@@ -19,3 +19,7 @@ VALUES ('5a7e0000-0000-4000-8000-000000001e08', 1663, 'Business Partner', 0, '',
 -- Item groups (1182) the import saves, numbered automatically.
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-000000001e09', 1182, 'Item Group', 0, '', 0, '', 1, 4, 0, 3, 0);
+-- A ledger group, a city and a state that the ledger and partner sheets name (no operation here saves them).
+INSERT INTO MstLedgerGroup (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e10', 'Indirect Expenses', 'IE');
+INSERT INTO MstCity (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e11', 'Pune', 'PNQ');
+INSERT INTO MstState (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e12', 'Maharashtra', 'MH');
