@@ -487,13 +487,19 @@ namespace LANRERIAIntUtility
                 return new DataTable();
             }
             // The table types a column from its first row (a whole number gives Int64) and rounds later values into
-            // that type, so the whole numbers of a column that holds a fraction in any row are read as doubles.
+            // that type, so the numbers of a column that holds text in any row are read as text, and the whole numbers
+            // of a column that holds a fraction in any row are read as doubles.
             JArray rows = JsonConvert.DeserializeObject(json) as JArray;
             if (rows == null)
             {
                 return JsonConvert.DeserializeObject<DataTable>(json) ?? new DataTable();
             }
             List<JProperty> cells = rows.OfType<JObject>().SelectMany(row => row.Properties()).ToList();
+            HashSet<string> texts = new HashSet<string>(cells.Where(cell => cell.Value.Type == JTokenType.String).Select(cell => cell.Name), StringComparer.OrdinalIgnoreCase);
+            foreach (JProperty cell in cells.Where(cell => (cell.Value.Type == JTokenType.Integer || cell.Value.Type == JTokenType.Float) && texts.Contains(cell.Name)))
+            {
+                cell.Value = new JValue((string)cell.Value);
+            }
             HashSet<string> fractions = new HashSet<string>(cells.Where(cell => cell.Value.Type == JTokenType.Float).Select(cell => cell.Name), StringComparer.OrdinalIgnoreCase);
             foreach (JProperty cell in cells.Where(cell => cell.Value.Type == JTokenType.Integer && fractions.Contains(cell.Name)))
             {

@@ -180,6 +180,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_stock_write_off_row_naming_a_ledger_attribute_is_saved()
+        {
+            string tag = "SW " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("StockWriteOff", new[] { "VoucherNo", "Date", "Narration", "LedgerAttribute1", "Item", "29", "32", "34" }, new object[] {
+                new { VoucherNo = "W-1", Date = "12/05/2026", Narration = tag, LedgerAttribute1 = "North zone", Item = "Formal Shirt", Qty = 1, Rate = 50, Amount = 50 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            // The document save writes no header ledger attribute (EtDocumentExtin.GLAttribID1 stays empty): the saved write-off is checked by its line.
+            Assert.Equal("1342|5a7e0000-0000-4000-8000-00000000da52", Scalar("select m.vtype || '|' || d.itemid from lanreriadata.etmaterialreceiptissue m"
+                + " join lanreriadata.etmaterialreceiptissuedetail d on d.vid = m.id where m.narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void An_unknown_format_name_or_a_master_sheet_without_its_Name_column_is_refused()
         {
             JObject unknown = Import("SalesOrder", new object[] { new { VoucherNo = "SO-9" } }, "No such format");
@@ -421,13 +434,16 @@ namespace SyreZa.Tests
 
             // The workbook heads the item column POItemID; the goods receipt note reads its item as ItemCode and its narration as FooterNarration.
             string tag = "GRN " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            // The quantities go as JSON numbers, as a sheet reader gives them: a whole one, then a fraction in the same column.
+            // The quantities go as JSON numbers, as a sheet reader gives them: a whole one, then a fraction in the same column;
+            // in a second sheet a whole one, then one kept as text in the sheet.
             Func<string, object, object> row = (item, qty) => header.ToDictionary(column => column, column => column == "VoucherNo" ? "G-1" : column == "Date" ? "11/05/2026"
                 : column == "Narration" ? tag : column == "Party" ? "Shopmart" : column == "POItemID" ? item : column == "Qty" ? qty : column == "Rate" ? "100" : "");
             JObject ret = Import("GoodsReceiptNote", new[] { row("Formal Shirt", 2), row("Power bank", 2.75) }, "Default");
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            ret = Import("GoodsReceiptNote", new[] { row("Formal Shirt", 2), row("Power bank", "3.5") }, "Default");
 
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Equal("1128|Formal Shirt:2:2,Power bank:2.75:2.75", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::float || ':' || d.stockqty::float, ',' order by i.name) from lanreriadata.etdelivery v"
+            Assert.Equal("1128|Formal Shirt:2:2,Formal Shirt:2:2,Power bank:2.75:2.75,Power bank:3.5:3.5", Scalar("select v.vtype || '|' || string_agg(i.name || ':' || d.docqty::float || ':' || d.stockqty::float, ',' order by i.name, d.docqty) from lanreriadata.etdelivery v"
                 + " join lanreriadata.etdeliverydetail d on d.deliveryid = v.id join lanreriadata.mstitem i on i.id = d.itemid where v.narration = '" + tag + "' group by v.vtype"));
         }
 

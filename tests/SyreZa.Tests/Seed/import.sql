@@ -23,3 +23,5 @@ VALUES ('5a7e0000-0000-4000-8000-000000001e09', 1182, 'Item Group', 0, '', 0, ''
 INSERT INTO MstLedgerGroup (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e10', 'Indirect Expenses', 'IE');
 INSERT INTO MstCity (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e11', 'Pune', 'PNQ');
 INSERT INTO MstState (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e12', 'Maharashtra', 'MH');
+-- A ledger attribute (the first) that the stock write-off sheet names (no operation here saves one).
+INSERT INTO MstLedgerAttribute (ID, Name, Sequence, MasterType, Code) VALUES ('5a7e0000-0000-4000-8000-000000001e13', 'North zone', 0, 939, 'NZ');
