@@ -21,6 +21,7 @@ namespace LANRERIAIntUtility
             input.VID = CommonInfo.ID;
             input.VDate = CommonInfo.VDate;
             input.DocumentUDF = DocumentUDF ?? new LANRERIAWebDocumentUDF();
+            input.DocLedgerAttributes = CommonInfo.PostingGLLedgerAttributes;
             return input;
         }
 

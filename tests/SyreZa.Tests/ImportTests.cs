@@ -187,9 +187,8 @@ namespace SyreZa.Tests
                 new { VoucherNo = "W-1", Date = "12/05/2026", Narration = tag, LedgerAttribute1 = "North zone", Item = "Formal Shirt", Qty = 1, Rate = 50, Amount = 50 } });
 
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            // The document save writes no header ledger attribute (EtDocumentExtin.GLAttribID1 stays empty): the saved write-off is checked by its line.
-            Assert.Equal("1342|5a7e0000-0000-4000-8000-00000000da52", Scalar("select m.vtype || '|' || d.itemid from lanreriadata.etmaterialreceiptissue m"
-                + " join lanreriadata.etmaterialreceiptissuedetail d on d.vid = m.id where m.narration = '" + tag + "'"));
+            Assert.Equal("1342|5a7e0000-0000-4000-8000-000000001e13", Scalar("select m.vtype || '|' || x.glattribid1 from lanreriadata.etmaterialreceiptissue m"
+                + " join lanreriadata.etdocumentextin x on x.id = m.id where m.narration = '" + tag + "'"));
         }
 
         [Fact]
