@@ -532,6 +532,60 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.CommonConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.HSNCodeMaster:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.FunctionMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ProductGroupMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.CustomerGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SupplierGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.OtherPartyGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Program:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ESIZoneMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ESIDivisionMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ReligionMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpCasteMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.MaritalStatus:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ModeOfTravel:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpStateMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpNationMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpZoneMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpDivisionMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpFunctionMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpResidentSt:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpFacility:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpAttendType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BloodGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.JobGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BranchType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.PenaltyTypeMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FieldSalesPerson:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FA_GenCategory:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FA_BFlowCategory:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FA_AccessCategory:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BarCoding:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BusinessType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FiscalYear:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Industry:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FA_AssetStatus:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmployeeType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.AssetMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Region:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Route:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.UnitOfMeasure:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.Brand:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EmpHierarchy:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FitmentType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VehicleCategory:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VehiclePStatus:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VehicleOwner:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.JobCategory:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ServiceCenter:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ExecutionType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ECardType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.AMCMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VehicleMake:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VehicleModel:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.VehicleColor:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.FuelType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.ServiceType:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.InsuranceCompany:
                     return "MstCommon";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmailSMSConfig:

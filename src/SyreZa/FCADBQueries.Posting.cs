@@ -47,7 +47,7 @@ namespace SyreZa
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicateVoucherNumber, new LANRERIAQuery(
                 "Select ID, {4} From {0} Where VType = {1} And DivisionID = '{2}' {3}"));
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectDuplicateMasterNumberNever, new LANRERIAQuery(
-                "Select ID, {3} From {0} Where 1 = 1 {2}"));
+                "Select ID, {3} From {0} Where MasterType = {1} {2}"));
             // Hands out the next code number of a master type and prefix: the counter moves on by one, and
             // not below the type's first number (ConDocNumber.Startfrom).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectMasterNumberNever, new LANRERIAQuery(

@@ -197,7 +197,7 @@ namespace SyreZa
             info.CommonInfo.MasterType = MasterType;
             info.CommonInfo.NewMode = true;
             info.CommonInfo.Name = name;
-            info.CommonInfo.Code.CombineVoucherNumber = code ?? id;
+            info.CommonInfo.Code.CombineVoucherNumber = info.CommonInfo.Code.DirectAlphaNumericNumber = code ?? id;
             info.UnderID.id = parent;
             return FWSaveDisplayMasterFunction.SaveUpdate_CommonMaster(apiData, info);
         }

@@ -39,7 +39,13 @@ namespace SyreZa.Tests
         /// <summary>Item codes are typed in (manual numbering of the item master, 2124).</summary>
         private void TypeItemCodesIn()
         {
-            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2124, CodeAutoMannual = 2 });
+            NumberMasters(2124, 2);
+        }
+
+        /// <summary>The master numbering setup of a master type: codes typed in (2) or numbered automatically (3).</summary>
+        private void NumberMasters(int masterType, int codeAutoManual)
+        {
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = masterType, CodeAutoMannual = codeAutoManual });
             Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
         }
 
@@ -333,6 +339,34 @@ namespace SyreZa.Tests
             Assert.Equal("1663|12 Mill Road|0221 5550|Pune|Maharashtra", Scalar("select p.mastertype || '|' || p.address1 || '|' || p.phoneno || '|' || c.name || '|' || s.name from lanreriadata.mstbusinesspartner p"
                 + " join lanreriadata.mstcity c on c.id = p.cityid join lanreriadata.mststate s on s.id = p.stateid where p.name = '" + name + "'"));
             Assert.Matches("^[0-9]{4}$", Scalar("select code from lanreriadata.mstbusinesspartner where name = '" + name + "'"));
+        }
+
+        [Fact]
+        public void Regions_with_typed_codes_are_listed_with_their_codes()
+        {
+            NumberMasters(1233, 2);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Region", new object[] { new { Name = "West Region " + tag, Code = "WR" + tag }, new { Name = "East Region " + tag, Code = "ER" + tag } });
+
+            Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            JArray regions = JArray.Parse((string)m_Host.Call("FWDataService", "Mobile_ShortList", "ListType=13&ListSubType=0&VType=0&ID=")["JsonDataTable"]);
+            Assert.Equal(new[] { "East Region " + tag + ":ER" + tag, "West Region " + tag + ":WR" + tag },
+                regions.Where(r => ((string)r["name"]).EndsWith(tag)).Select(r => (string)r["name"] + ":" + (string)r["code"]).OrderBy(r => r));
+        }
+
+        [Fact]
+        public void Masters_of_two_common_types_are_numbered_each_from_its_own_counter()
+        {
+            // Blood groups (1218) and HSN codes (1197), both kept in MstCommon, numbered automatically.
+            NumberMasters(1218, 3);
+            NumberMasters(1197, 3);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject groups = Import("BloodGroup", new object[] { new { Name = "A+ " + tag }, new { Name = "B+ " + tag } });
+            Assert.True("Import Result: Success 2" == (string)groups["Message"], (string)groups["Message"] + (string)groups["JsonDataTable"]);
+
+            JObject hsn = Import("HSNCodeMaster", new object[] { new { Name = "HSN " + tag } });
+            Assert.True("Import Result: Success 1" == (string)hsn["Message"], (string)hsn["Message"] + (string)hsn["JsonDataTable"]);
+            Assert.Equal("1197:1,1218:1,1218:2", Scalar("select string_agg(mastertype || ':' || code, ',' order by mastertype, code) from lanreriadata.mstcommon where name like '% " + tag + "'"));
         }
 
         [Fact]
