@@ -203,8 +203,8 @@ namespace SyreZa
         }
 
         /// <summary>
-        /// Imports master rows: each row's Name (required), Code and Under (the parent's name or
-        /// code, found or created as GetID does). Each row is saved as a new master; a row the
+        /// Imports rows of the master types the program keeps in MstCommon: each row's Name (required), Code and Under (the
+        /// parent's name or code, found or created as GetID does). Each row is saved as a new single-line master; a row the
         /// master's own checks refuse (a name or code already there) is reported failed with their
         /// message.
         /// </summary>
@@ -257,39 +257,195 @@ namespace SyreZa
             return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "");
         }
 
-        internal static LANRERIAServiceRetObject Import_RetailerMaster(APIExtendedData apiData, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, LANRERIAMenuMaster.RetailMaster, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_DivisionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ESIDispensaryMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_LeaveMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_LoanSchemes(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ITDeductionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_TenderTypeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_EmployeeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ItemGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_SubItemMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_ServiceActivityMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ItemSubGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_CashDiscountMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_BankMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_CurrencyMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_HSNCodeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_GSTTaxCodeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_CommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_PayCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_HRCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_GarCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_SubLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ProjectMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_ProjectGroup(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_SubPartyMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_SalesTeamMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_UserMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
         internal static LANRERIAServiceRetObject Import_PrintingPressMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
-        internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed) { return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed); }
+
+        /// <summary>
+        /// Imports master rows through the master's own save, as the master's configuration screen saves one: each
+        /// row's Name (required) and Code (numbered by the master numbering where blank) go into a new info of the
+        /// master type (SetNewMasterCommonInfo), and save fills what else the master takes (its parent from the row's
+        /// Under, by name or code) and saves it. A row the master's checks refuse is reported failed with their message.
+        /// </summary>
+        private static LANRERIAServiceRetObject ImportOwnMasterRows<T>(APIExtendedData apiData, LANRERIAMenuMaster masterType, object rows, ref int success_count, DataTable dtFailed,
+            Func<T, LANRERIAWebMasterCommonInfo> commonInfo, Func<T, string, LANRERIAServiceRetObject> save) where T : new()
+        {
+            return ImportNamedRows(apiData, rows, ref success_count, dtFailed, (row, name) =>
+            {
+                T info = new T();
+                LANRERIAWebMasterCommonInfo CommonInfo = commonInfo(info);
+                SetNewMasterCommonInfo(CommonInfo, name, row);
+                CommonInfo.MasterType = masterType;
+                LANRERIAServiceRetObject retObject = save(info, GetDynamicValue(row, "Under"));
+                if (retObject == null || retObject.ReturnCode != LANRERIAServiceError.NoError)
+                {
+                    return retObject == null ? "Error" : retObject.Message ?? "";
+                }
+                return null;
+            });
+        }
+
+        /// <summary>The ID of the master of the type named (or coded) under, as GetID finds or makes it; empty when under is blank.</summary>
+        private static string GetParentID(APIExtendedData apiData, LANRERIAMenuMaster MasterType, string under)
+        {
+            string strErrorInfo;
+            return GetID(apiData, MasterType, under, out strErrorInfo);
+        }
+
+        internal static LANRERIAServiceRetObject Import_RetailerMaster(APIExtendedData apiData, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebRetailerMasterInfo>(apiData, LANRERIAMenuMaster.BusinessPartnerConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => { info.Party.id = GetParentID(apiData, LANRERIAMenuMaster.Party, under); return FWSaveDisplayMasterFunction.SaveUpdate_RetailerMaster(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_DivisionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebDivisionMasterInfo>(apiData, LANRERIAMenuMaster.DivisionConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_Division(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_ESIDispensaryMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebESIDispensaryMasterInfo>(apiData, LANRERIAMenuMaster.ESIDispensaryConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWPayrollFunction.SaveUpdate_ESIDispensaryMaster(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_LeaveMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebLeaveMasterInfo>(apiData, LANRERIAMenuMaster.LeaveConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWPayrollFunction.SaveUpdate_LeaveMaster(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_LoanSchemes(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebLoanSchemesMasterInfo>(apiData, LANRERIAMenuMaster.LoanSchemeConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWPayrollFunction.SaveUpdate_LoanSchemes(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_ITDeductionMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebITDeductionMasterInfo>(apiData, LANRERIAMenuMaster.ITDeductionConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWPayrollFunction.SaveUpdate_ITDeductionMaster(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_TenderTypeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebTenderTypeMasterInfo>(apiData, LANRERIAMenuMaster.TenderTypeConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_TenderTypeMaster(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_EmployeeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebEmployeeMasterInfo>(apiData, LANRERIAMenuMaster.EmployeeConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWPayrollFunction.SaveUpdate_EmployeeMaster(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_ItemGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebItemGroup_SubGroupMasterInfo>(apiData, LANRERIAMenuMaster.ItemGroupConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_ItemGroup(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_ItemSubGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebItemGroup_SubGroupMasterInfo>(apiData, LANRERIAMenuMaster.ItemSubGroupConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_ItemSubGroup(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_CashDiscountMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            // The save writes one row per slab (the list reads them): a row is saved with one empty slab.
+            return ImportOwnMasterRows<LANRERIAWebCashDiscountMasterInfo>(apiData, LANRERIAMenuMaster.CashDiscountConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => { info.Code = info.CommonInfo.Code.CombineVoucherNumber; info.Detail.Add(new LANRERIAWebCashDiscountDetail()); return FWSaveDisplayMasterFunction.SaveUpdate_CashDiscountMaster(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_BankMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebReferenceBankMasterInfo>(apiData, LANRERIAMenuMaster.ReferenceBankConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_ReferenceBank(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_CurrencyMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebCurrencyMasterInfo>(apiData, LANRERIAMenuMaster.CurrencyConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_Currency(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_GSTTaxCodeMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebTaxCodeMasterInfo>(apiData, LANRERIAMenuMaster.TaxCodeConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_TaxCode(apiData, info));
+        }
+
+        /// <summary>
+        /// Territories and areas go through their own saves (MstTerritory; PayMstCommon, as the payroll masters); the
+        /// other types, which the program keeps in MstCommon, are saved as single-line masters.
+        /// </summary>
+        internal static LANRERIAServiceRetObject Import_CommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            if (master_type == LANRERIAMenuMaster.Territory)
+            {
+                return ImportOwnMasterRows<LANRERIAWebTerritoryMasterInfo>(apiData, LANRERIAMenuMaster.TerritoryConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                    (info, under) => { info.Parent.id = GetParentID(apiData, LANRERIAMenuMaster.Territory, under); return FWSaveDisplayMasterFunction.SaveUpdate_Territory(apiData, info); });
+            }
+            if (master_type == LANRERIAMenuMaster.Area)
+            {
+                return Import_PayCommonMaster(apiData, master_type, (object)rows, ref success_count, dtFailed);
+            }
+            return ImportMasterRows(apiData, master_type, rows, ref success_count, dtFailed);
+        }
+
+        internal static LANRERIAServiceRetObject Import_PayCommonMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebPayCommonMasterInfo>(apiData, master_type, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => { info.Parent.id = GetParentID(apiData, master_type, under); return FWPayrollFunction.SaveUpdate_PayCommonMaster(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_SubLedger(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebSubLedgerMasterInfo>(apiData, LANRERIAMenuMaster.SubLedgerConfig, (object)rows, ref success_count, dtFailed,
+                info => { info.lstDetail.Add(new LANRERIAWebSubLedgerMasterInfo.LANRERIAWebSubLedgerMasterDetailInfo()); return info.lstDetail[0].CommonInfo; },
+                (info, under) => { info.LedgerID = GetParentID(apiData, LANRERIAMenuMaster.GL, under); return FWSaveDisplayMasterFunction.SaveUpdate_SubLedger(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_ProjectMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebProjectMasterInfo>(apiData, LANRERIAMenuMaster.ProjectConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => { info.ProjectGroup.id = GetParentID(apiData, LANRERIAMenuMaster.ProjectGroup, under); return FWBusinessVerticleFunction.SaveUpdate_ProjectMaster(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_ProjectGroup(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebProjectGroupMasterInfo>(apiData, master_type, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWBusinessVerticleFunction.SaveUpdate_ProjectGroupMaster(apiData, info));
+        }
+
+        internal static LANRERIAServiceRetObject Import_SubPartyMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebBusinessPartnerSubMasterInfo>(apiData, LANRERIAMenuMaster.ShipToAddressConfig, (object)rows, ref success_count, dtFailed,
+                info => { info.lstDetail.Add(new LANRERIAWebBusinessPartnerSubMasterInfo.LANRERIAWebBusinessPartnerSubMasterDetailInfo()); return info.lstDetail[0].CommonInfo; },
+                (info, under) => { info.PartyID = GetParentID(apiData, LANRERIAMenuMaster.Party, under); return FWSaveDisplayMasterFunction.SaveUpdate_BusinessPartnerSub(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_SalesTeamMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebSalesTeamMasterInfo>(apiData, LANRERIAMenuMaster.SalesTeamConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => { info.ReportingTo.id = GetParentID(apiData, LANRERIAMenuMaster.SalesTeam, under); return FWSaveDisplayMasterFunction.SaveUpdate_SalesTeam(apiData, info); });
+        }
+
+        internal static LANRERIAServiceRetObject Import_BranchMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
+        {
+            return ImportOwnMasterRows<LANRERIAWebBranchWarehouseMasterInfo>(apiData, LANRERIAMenuMaster.BranchMaster, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
+                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_BranchWarehouse(apiData, info));
+        }
         #endregion
 
         /// <summary>
-        /// A new master's common fields from a sheet row of the item, ledger and partner imports: a new ID, the name,
+        /// A new master's common fields from a sheet row of the master imports: a new ID, the name,
         /// and the Code typed in the sheet as a manually numbered master's code.
         /// </summary>
         private static void SetNewMasterCommonInfo(LANRERIAWebMasterCommonInfo CommonInfo, string name, dynamic row)

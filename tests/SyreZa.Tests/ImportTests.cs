@@ -102,6 +102,8 @@ namespace SyreZa.Tests
             Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["JsonDataTable"]);
             JToken failed = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
             Assert.Equal("Name cannot be left blank", (string)failed["Reason"]);
+            // An area is a payroll common master (the area save writes PayMstCommon).
+            Assert.Equal("913", Scalar("select mastertype from lanreriadata.paymstcommon where name = '" + name + "'"));
         }
 
         [Fact]
@@ -434,11 +436,29 @@ namespace SyreZa.Tests
         [Fact]
         public void An_item_group_sheet_saves_numbered_groups()
         {
+            // Item group codes are numbered (automatic numbering of the item group master, 2102, four digits).
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 2102, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 4 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
             string name = "Group " + Guid.NewGuid().ToString("N").Substring(0, 6);
             JObject ret = Import("ItemGroups", new object[] { new { Name = name } });
 
             Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            Assert.Matches("^1182\\|[0-9]{4}$", Scalar("select mastertype || '|' || code from lanreriadata.mstcommon where name = '" + name + "'"));
+            Assert.Matches("^2102\\|[0-9]{4}$", Scalar("select mastertype || '|' || code from lanreriadata.mstitemgroup where name = '" + name + "'"));
+        }
+
+        [Fact]
+        public void Divisions_imported_after_their_numbering_setup_are_in_the_division_list()
+        {
+            // Division codes are typed in (manual numbering of the division master, 1697).
+            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 1697, CodeAutoMannual = 2 });
+            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            JObject ret = Import("Division", new object[] { new { Name = "North Division " + tag, Code = "N" + tag, Under = "" }, new { Name = "South Division " + tag, Code = "S" + tag, Under = "" } });
+
+            Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            JArray divisions = JArray.Parse((string)m_Host.Call("FWDataService", "Mobile_ShortList", "ListType=12&ListSubType=0&VType=0&ID=")["JsonDataTable"]);
+            Assert.Equal(new[] { "N" + tag + " North Division " + tag, "S" + tag + " South Division " + tag },
+                divisions.Where(d => ((string)d["name"]).EndsWith(tag)).Select(d => (string)d["code"] + " " + (string)d["name"]).OrderBy(d => d));
         }
 
         [Fact]
