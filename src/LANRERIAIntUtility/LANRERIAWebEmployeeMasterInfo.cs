@@ -231,6 +231,7 @@ namespace LANRERIAIntUtility
             input.VID = CommonInfo.ID;
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
             input.Prefix = CommonInfo.Code.Prefix;
+            input.VoucherNumberAlphaNumeric = CommonInfo.Code.DirectAlphaNumericNumber;
             return input;
         }
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()

@@ -72,6 +72,7 @@ namespace LANRERIAIntUtility
             input.NewMode = CommonInfo.NewMode;
             input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
             input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
+            input.VoucherNumberAlphaNumeric = CommonInfo.Code.DirectAlphaNumericNumber;
             return input;
         }
 

@@ -446,9 +446,9 @@ namespace SyreZa
                 "'{0}', N'{1}', N'{2}', N'{3}', N'{4}', N'{5}', N'{6}', N'{7}', N'{8}', '{9}', " +
                 "'{10}', '{11}', N'{12}', N'{13}', N'{14}', N'{15}', N'{16}', N'{17}', N'{18}', N'{19}', " +
                 "N'{20}', N'{21}', N'{22}', N'{23}', N'{24}', N'{25}', N'{26}', N'{27}', N'{28}', N'{29}', " +
-                "{30}, {31}, {32}, N'{33}', '{34}', '{35}', '{36}', N'{37}', {38}, {39}, " +
+                "{30}, {31}, {32}, N'{33}', '{34}', '{35}', '{36}', N'{37}', {38}, Case When {39} In ('True', '1') Then 1 Else 0 End, " +
                 "'{40}', '{41}', '{42}', '{43}', '{44}', '{45}', '{46}', '{47}', '{48}', '{49}', " +
-                "'{50}', {51}, {52}, {53}, N'{54}', N'{55}', N'{56}')"));
+                "'{50}', Case When {51} In ('True', '1') Then 1 Else 0 End, Case When {52} In ('True', '1') Then 1 Else 0 End, Case When {53} In ('True', '1') Then 1 Else 0 End, N'{54}', N'{55}', N'{56}')"));
             // The GST registrations of the branch are replaced as a whole.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteBranchGSTIN, new LANRERIAQuery(
                 "Delete From MstBranchGSTIN Where BranchID = '{0}'"));
@@ -676,7 +676,8 @@ namespace SyreZa
                 "N'{12}', '{13}', {14}, {15}, {16}, {17}, '{18}', '{19}', {20}, '{21}', '{22}', '{23}', " +
                 "'{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}')"));
 
-            // SaveUpdate_TaxCode: the tax code row (parameters in SaveUpdate_TaxCode's order).
+            // SaveUpdate_TaxCode: the tax code row (parameters in SaveUpdate_TaxCode's order; its two empty GUIDs, {13} and
+            // {14}, fill no column).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMstTaxCode, new LANRERIAQuery(
                 "Delete From MstTaxCode Where ID = '{0}'; " +
                 "Insert Into MstTaxCode (" +
@@ -686,9 +687,9 @@ namespace SyreZa
                 "RevChargeSGSTSLID, RevChargeIGSTGLID, RevChargeIGSTSLID, BondedExpHouseRate) " +
                 "Values (" +
                 "'{0}', N'{1}', N'{2}', {3}, {4}, {5}, {6}, {7}, {8}, N'{9}', {10}, N'{11}', " +
-                "{12}, {13}, N'{14}', {15}, {16}, N'{17}', {18}, '{19}', '{20}', {21}, '{22}', '{23}', " +
-                "{24}, '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}', '{35}', " +
-                "'{36}', '{37}', '{38}', {39})"));
+                "{12}, {15}, N'{16}', {17}, {18}, N'{19}', {20}, '{21}', '{22}', {23}, '{24}', '{25}', " +
+                "{26}, '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}', '{35}', '{36}', '{37}', " +
+                "'{38}', '{39}', '{40}', {41})"));
 
             // SaveMapping: ID, type, type name, first ID, second ID, sequence, three figures.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveMapCommon, new LANRERIAQuery(
@@ -1149,7 +1150,7 @@ namespace SyreZa
                 "Delete From MstCurrency Where ID = '{0}'; " +
                 "Insert Into MstCurrency (ID, Name, Code, HunderedName, DecimalPoint, ISID, Suffix, FLName, Inactive, MasterType, DecimalSymbol, DigitGroupingSymbol, " +
                 "DigitGrouping, CurrencySymbol, ShowSymbolInAllCurrency, Prefix, VNo, CurrencyWordFormat) " +
-                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', N'{6}', N'{7}', {8}, {9}, N'{10}', N'{11}', {12}, N'{13}', {14}, N'{15}', {16}, {17})"));
+                "Values ('{0}', N'{1}', N'{2}', N'{3}', {4}, N'{5}', N'{6}', N'{7}', {8}, {9}, N'{10}', N'{11}', {12}, N'{13}', Case When {14} In ('True', '1') Then 1 Else 0 End, N'{15}', {16}, {17})"));
 
             // SaveUpdate_VoucherDraft: a document kept as a draft (ID, document type, description, the document as JSON).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveVoucherDraft, new LANRERIAQuery(

@@ -353,7 +353,7 @@ namespace SyreZa
         internal static LANRERIAServiceRetObject Import_ItemSubGroupMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)
         {
             return ImportOwnMasterRows<LANRERIAWebItemGroup_SubGroupMasterInfo>(apiData, LANRERIAMenuMaster.ItemSubGroupConfig, (object)rows, ref success_count, dtFailed, info => info.CommonInfo,
-                (info, under) => FWSaveDisplayMasterFunction.SaveUpdate_ItemSubGroup(apiData, info));
+                (info, under) => { info.MainGroup.id = GetParentID(apiData, LANRERIAMenuMaster.ItemGroup, under); return FWSaveDisplayMasterFunction.SaveUpdate_ItemSubGroup(apiData, info); });
         }
 
         internal static LANRERIAServiceRetObject Import_CashDiscountMaster(APIExtendedData apiData, LANRERIAMenuMaster master_type, dynamic rows, ref int success_count, DataTable dtFailed)

@@ -496,18 +496,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void Divisions_imported_after_their_numbering_setup_are_in_the_division_list()
+        public void Territories_imported_after_their_numbering_setup_are_in_the_territory_list()
         {
-            // Division codes are typed in (manual numbering of the division master, 1697).
-            JObject numbering = m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = 1697, CodeAutoMannual = 2 });
-            Assert.True((int)numbering["ReturnCode"] == NoError, (string)numbering["Message"]);
+            // Territory codes are typed in (manual numbering of the territory master, 2072).
+            NumberMasters(2072, 2);
             string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
-            JObject ret = Import("Division", new object[] { new { Name = "North Division " + tag, Code = "N" + tag, Under = "" }, new { Name = "South Division " + tag, Code = "S" + tag, Under = "" } });
+            JObject ret = Import("Territory", new object[] { new { Name = "North Territory " + tag, Code = "N" + tag, Under = "" }, new { Name = "South Territory " + tag, Code = "S" + tag, Under = "" } });
 
             Assert.True("Import Result: Success 2" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
-            JArray divisions = JArray.Parse((string)m_Host.Call("FWDataService", "Mobile_ShortList", "ListType=12&ListSubType=0&VType=0&ID=")["JsonDataTable"]);
-            Assert.Equal(new[] { "N" + tag + " North Division " + tag, "S" + tag + " South Division " + tag },
-                divisions.Where(d => ((string)d["name"]).EndsWith(tag)).Select(d => (string)d["code"] + " " + (string)d["name"]).OrderBy(d => d));
+            JArray territories = JArray.Parse((string)m_Host.Call("FWDataService", "Mobile_ShortList", "ListType=30&ListSubType=0&VType=0&ID=")["JsonDataTable"]);
+            Assert.Equal(new[] { "N" + tag + " North Territory " + tag, "S" + tag + " South Territory " + tag },
+                territories.Where(d => ((string)d["name"]).EndsWith(tag)).Select(d => (string)d["code"] + " " + (string)d["name"]).OrderBy(d => d));
         }
 
         [Fact]
