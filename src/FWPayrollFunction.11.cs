@@ -294,8 +294,6 @@ namespace SyreZa
                 #endregion Auth
 
                 #region master
-                // This row stores Code.DirectAlphaNumericNumber, where the common master above
-                // stores Code.Num.
                 dataToSave.Add(new SetDataInfo(DatabaseType.Standard, FCADBQueries.LANRERIASetQuerySubType.SavePayMstESIDispensary, new QueryParamML[]
                 {
                     new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
@@ -305,7 +303,7 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.String, compDivSetup.General.MultiLanguageApplicable == LANRERIAYesNo.Yes ? info.CommonInfo.FLName : string.Empty),
                     new QueryParamML(ParamTypeML.Int, (info.CommonInfo.Inactive?1:0)),
                     new QueryParamML(ParamTypeML.String, info.CommonInfo.Code.Prefix),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.Num),
                     new QueryParamML(ParamTypeML.String, info.Address1),
                     new QueryParamML(ParamTypeML.String, info.Address2),
                     new QueryParamML(ParamTypeML.String, info.Address3),

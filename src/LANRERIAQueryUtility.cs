@@ -690,6 +690,7 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BranchConfig:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.BRANCH:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.GODOWN:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.BranchMaster:
                     return "MstBranchWarehouse";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmployeePerquisiteClaim:
@@ -2379,6 +2380,10 @@ namespace SyreZa
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmpDepartmentMaster:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmpSubDepartmentMaster:
                 case LANRERIAIntUtility.LANRERIAMenuMaster.EmpGradeMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.SalaryCode:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.PayGroup:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.EOLMaster:
+                case LANRERIAIntUtility.LANRERIAMenuMaster.TaxRegimeMaster:
                     return "PayMstCommon";
 
                 case LANRERIAIntUtility.LANRERIAMenuMaster.PetticoatTapingConfig:

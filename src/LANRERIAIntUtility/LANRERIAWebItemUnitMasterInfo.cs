@@ -15,13 +15,7 @@ namespace LANRERIAIntUtility
 
         public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
         {
-            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
-            input.MasterType = (LANRERIAMenuMaster)(int)CommonInfo.MasterType;
-            input.VID = LANRERIAConvert.ToString(CommonInfo.ID);
-            input.NewMode = CommonInfo.NewMode;
-            input.Prefix = LANRERIAConvert.ToString(CommonInfo.Code.Prefix);
-            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
-            return input;
+            return CommonInfo.InputFor_GetMasterNumber();
         }
 
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()

@@ -10,13 +10,7 @@ namespace LANRERIAIntUtility
         public string DesignationIDs = string.Empty;
         public LANRERIAInputFor_GetMasterNumber InputFor_GetMasterNumber()
         {
-            LANRERIAInputFor_GetMasterNumber input = new LANRERIAInputFor_GetMasterNumber();
-            input.MasterType = CommonInfo.MasterType;
-            input.NewMode = CommonInfo.NewMode;
-            input.VID = CommonInfo.ID;
-            input.Num = LANRERIAConvert.ToInt32(CommonInfo.Code.Num);
-            input.Prefix = CommonInfo.Code.Prefix;
-            return input;
+            return CommonInfo.InputFor_GetMasterNumber();
         }
         public LANRERIAWebVoucherAuthorizationInfo InputFor_VoucherAuthorizationInfo()
         {

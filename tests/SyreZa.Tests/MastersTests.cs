@@ -41,9 +41,9 @@ namespace SyreZa.Tests
             };
         }
 
-        private static object Common(int type, string name, string id = null)
+        private static object Common(int type, string name, string id = null, string code = null)
         {
-            return new { ID = id ?? Guid.NewGuid().ToString(), Name = name, MasterType = type, NewMode = true, FLName = "", Code = new { Prefix = "", Num = 0, Suffix = "" },
+            return new { ID = id ?? Guid.NewGuid().ToString(), Name = name, MasterType = type, NewMode = true, FLName = "", Code = new { Prefix = "", Num = 0, Suffix = "", DirectAlphaNumericNumber = code },
                 ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
         }
 
@@ -118,6 +118,28 @@ namespace SyreZa.Tests
 
             Assert.Equal("Duplicate Voucher No.", (string)second["Message"]);
             Assert.Single(Rows("Select ID From MstLicense Where CodePrefix In ('LX/')"));
+        }
+
+        [Fact]
+        public void Licences_keep_the_codes_typed_in_and_a_code_already_used_is_refused()
+        {
+            // Licence codes typed in (manual numbering, 2); the seeded automatic setup is put back afterwards.
+            Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = License, CodeAutoMannual = 2 }));
+            try
+            {
+                string id = Guid.NewGuid().ToString(), code = new Random().Next(100000, 999999).ToString();
+                Func<string, JObject> licence = licenceID => Data("SaveUpdate_ExportLicenseMaster", body: new { CommonInfo = Common(License, Unique("Advance licence"), licenceID, code),
+                    LicDate = "15/05/2026", FileNo = "F-79", Amount = 1000.0, PortNo = "INNSA1", SaleStatus = 0 });
+                Saved(licence(id));
+
+                JObject shown = JObject.Parse((string)Data("Display_ExportLicenseMaster", "ID=" + id)["JsonDataTable"]);
+                Assert.Equal(code, (string)shown["CommonInfo"]["Code"]["CombineVoucherNumber"]);
+                Assert.Equal("Duplicate Voucher No.", (string)licence(Guid.NewGuid().ToString())["Message"]);
+            }
+            finally
+            {
+                Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = License, CodeAutoMannual = 3, Startfrom = 1, NoOfDigits = 3 }));
+            }
         }
 
         private JObject EPGCLicence(string id, string number)

@@ -129,10 +129,10 @@ namespace SyreZa.Tests
             Assert.StartsWith("InvalidInput", (string)ret["Message"]);
         }
 
-        /// <summary>The common part of a new master: its ID, a name and a typed code number from it, and the master type.</summary>
-        private static object Common(string id, int masterType)
+        /// <summary>The common part of a new master: its ID, a name and a typed code number from it, the master type, and a code typed in.</summary>
+        private static object Common(string id, int masterType, string code = "")
         {
-            return new { ID = id, Name = "N" + id.Substring(0, 8), MasterType = masterType, NewMode = true, FLName = "", DisplayJSON = "", Code = new { Prefix = "P", Num = System.Math.Abs(id.GetHashCode() % 100000) + 1, Suffix = "", DirectAlphaNumericNumber = "", CombineVoucherNumber = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
+            return new { ID = id, Name = "N" + id.Substring(0, 8), MasterType = masterType, NewMode = true, FLName = "", DisplayJSON = "", Code = new { Prefix = "P", Num = System.Math.Abs(id.GetHashCode() % 100000) + 1, Suffix = "", DirectAlphaNumericNumber = code, CombineVoucherNumber = "" }, ProcessVariables = new { }, VoucherStatusInfo = new { }, AttachmentDetail = new object[0] };
         }
 
         [Fact]
@@ -205,6 +205,29 @@ namespace SyreZa.Tests
             Ok(m_Host.Call(Service, "SaveUpdate_ESIDispensaryMaster", body: new { CommonInfo = Common(id, 2070), Address1 = "12 Station Road" }));
 
             Assert.Equal("12 Station Road", (string)Data(m_Host.Call(Service, "Display_ESIDispensaryMaster", "ID=" + id))["Address1"]);
+        }
+
+        [Fact]
+        public void A_pay_group_and_an_esi_dispensary_keep_the_codes_typed_in()
+        {
+            // Codes typed in (manual numbering, 2) of pay groups (1242) and ESI dispensaries (2070); afterwards no setup chosen (0), as before.
+            int[] types = { 1242, 2070 };
+            foreach (int type in types)
+                Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = type, CodeAutoMannual = 2 }));
+            try
+            {
+                string group = System.Guid.NewGuid().ToString(), dispensary = System.Guid.NewGuid().ToString(), code = "PG-" + group.Substring(0, 6);
+                Ok(m_Host.Call(Service, "SaveUpdate_PayCommonMaster", body: new { CommonInfo = Common(group, 1242, code), Parent = new { id = "" }, Misc1 = "" }));
+                Ok(m_Host.Call(Service, "SaveUpdate_ESIDispensaryMaster", body: new { CommonInfo = Common(dispensary, 2070, "ED1"), Address1 = "12 Station Road" }));
+
+                Assert.Equal(code, (string)Data(m_Host.Call(Service, "Display_PayCommonMaster", "ID=" + group))["CommonInfo"]["Code"]["CombineVoucherNumber"]);
+                Assert.Equal("ED1", (string)Data(m_Host.Call(Service, "Display_ESIDispensaryMaster", "ID=" + dispensary))["CommonInfo"]["Code"]["CombineVoucherNumber"]);
+            }
+            finally
+            {
+                foreach (int type in types)
+                    Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = type, CodeAutoMannual = 0 }));
+            }
         }
 
         [Fact]
