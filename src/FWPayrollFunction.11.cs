@@ -368,7 +368,7 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.Time, info.Breakupto3 ),
                     new QueryParamML(ParamTypeML.Int, info.CommonInfo.MasterType.GetHashCode()),
                     new QueryParamML(ParamTypeML.String, info.CommonInfo.Code.Prefix),
-                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.DirectAlphaNumericNumber),
+                    new QueryParamML(ParamTypeML.Int, info.CommonInfo.Code.Num),
                 }));
                 #endregion master
 

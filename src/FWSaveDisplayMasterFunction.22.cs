@@ -141,7 +141,7 @@ namespace SyreZa
                                   new QueryParamML( ParamTypeML.Int ,info.CommonInfo.MasterType.GetHashCode()),
                                   /*******   Code  *******/
                                   new QueryParamML( ParamTypeML.String,info.CommonInfo.Code.Prefix),
-                                  new QueryParamML( ParamTypeML.Int ,info.CommonInfo.Code.DirectAlphaNumericNumber),
+                                  new QueryParamML( ParamTypeML.Int ,info.CommonInfo.Code.Num),
                                   /*******   Code  *******/
                                   new QueryParamML( ParamTypeML.DateTime,  info.LicDate),
                                   new QueryParamML( ParamTypeML.String,  info.FileNo),
@@ -360,7 +360,7 @@ namespace SyreZa
                                   new QueryParamML( ParamTypeML.Int ,info.CommonInfo.Inactive ? 1:0),
                                   new QueryParamML( ParamTypeML.Int ,info.CommonInfo.MasterType.GetHashCode()),
                                   new QueryParamML( ParamTypeML.String,info.CommonInfo.Code.Prefix),
-                                  new QueryParamML( ParamTypeML.Int ,info.CommonInfo.Code.DirectAlphaNumericNumber),
+                                  new QueryParamML( ParamTypeML.Int ,info.CommonInfo.Code.Num),
                                }));
                 return LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, auth, arrQuery);
             }

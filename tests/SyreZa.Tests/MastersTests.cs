@@ -127,7 +127,7 @@ namespace SyreZa.Tests
             Saved(m_Host.Call("FWConfigurationService", "SaveUpdate_MasterNumberingSetup", body: new { DocumentID = License, CodeAutoMannual = 2 }));
             try
             {
-                string id = Guid.NewGuid().ToString(), code = new Random().Next(100000, 999999).ToString();
+                string id = Guid.NewGuid().ToString(), code = "AL-" + id.Substring(0, 6);
                 Func<string, JObject> licence = licenceID => Data("SaveUpdate_ExportLicenseMaster", body: new { CommonInfo = Common(License, Unique("Advance licence"), licenceID, code),
                     LicDate = "15/05/2026", FileNo = "F-79", Amount = 1000.0, PortNo = "INNSA1", SaleStatus = 0 });
                 Saved(licence(id));
