@@ -59,9 +59,30 @@ namespace LANRERIAIntUtility
 
     public static partial class LANRERIAConvert
     {
-        /// <summary>The master lists that read a master (menu item); a list holding only Invalid_All_Zero when there is none.</summary>
+        /// <summary>
+        /// The menu values under which the importers look a master up by another name than the one its list bears, each
+        /// with the menu value whose name the list bears (LedgerAttribute1 with LedgerAttribute, Godown with Warehouse).
+        /// </summary>
+        private static readonly Dictionary<LANRERIAMenuMaster, LANRERIAMenuMaster> dicListMenu = new Dictionary<LANRERIAMenuMaster, LANRERIAMenuMaster>
+        {
+            { LANRERIAMenuMaster.LedgerAttribute1, LANRERIAMenuMaster.LedgerAttribute }, { LANRERIAMenuMaster.LedgerAttribute_Master, LANRERIAMenuMaster.LedgerAttribute }, { LANRERIAMenuMaster.Setup_LedgerAttribute, LANRERIAMenuMaster.LedgerAttribute },
+            { LANRERIAMenuMaster.ItemAttribute1, LANRERIAMenuMaster.ItemAttribute }, { LANRERIAMenuMaster.SDAttribute1, LANRERIAMenuMaster.ItemAttribute }, { LANRERIAMenuMaster.SDAttribute_Master, LANRERIAMenuMaster.ItemAttribute }, { LANRERIAMenuMaster.NU_ITEM_ATTRIBUTE, LANRERIAMenuMaster.ItemAttribute },
+            { LANRERIAMenuMaster.Godown, LANRERIAMenuMaster.Warehouse }, { LANRERIAMenuMaster.Godown_Master, LANRERIAMenuMaster.Warehouse }, { LANRERIAMenuMaster.GodownMasterId, LANRERIAMenuMaster.Warehouse }, { LANRERIAMenuMaster.NU_GODOWN, LANRERIAMenuMaster.Warehouse },
+            { LANRERIAMenuMaster.BranchMaster, LANRERIAMenuMaster.Branch }, { LANRERIAMenuMaster.BranchRetailMasterId, LANRERIAMenuMaster.Branch }, { LANRERIAMenuMaster.NU_BRANCH, LANRERIAMenuMaster.Branch },
+            { LANRERIAMenuMaster.Employee_Master, LANRERIAMenuMaster.Employee }, { LANRERIAMenuMaster.General_Employee, LANRERIAMenuMaster.Employee },
+            { LANRERIAMenuMaster.Currency_Master, LANRERIAMenuMaster.Currency }, { LANRERIAMenuMaster.CurrencyMasterId, LANRERIAMenuMaster.Currency }, { LANRERIAMenuMaster.Setup_Currency, LANRERIAMenuMaster.Currency }, { LANRERIAMenuMaster.NL_CURRENCY, LANRERIAMenuMaster.Currency },
+            { LANRERIAMenuMaster.ItemBrand, LANRERIAMenuMaster.Brand }, { LANRERIAMenuMaster.FCBrand, LANRERIAMenuMaster.Brand }, { LANRERIAMenuMaster.BrandMasterId, LANRERIAMenuMaster.Brand }, { LANRERIAMenuMaster.NL_BRANDS, LANRERIAMenuMaster.Brand },
+            { LANRERIAMenuMaster.StateMasterId, LANRERIAMenuMaster.State }, { LANRERIAMenuMaster.SalesmanMasterId, LANRERIAMenuMaster.Salesman }
+        };
+
+        /// <summary>
+        /// The master lists that read a master (menu item), matched by name (GetMenuMasterType); a menu value of dicListMenu
+        /// reads the lists of the menu value it is mapped to. A list holding only Invalid_All_Zero when there is none.
+        /// </summary>
         public static List<LANRERIAMasterListType> GetAllMasterListType(LANRERIAMenuMaster menu)
         {
+            LANRERIAMenuMaster listMenu;
+            if (dicListMenu.TryGetValue(menu, out listMenu)) menu = listMenu;
             List<LANRERIAMasterListType> lstTypes = Enum.GetValues(typeof(LANRERIAMasterListType)).Cast<LANRERIAMasterListType>()
                 .Where(listType => listType != LANRERIAMasterListType.None && LANRERIAApplicationMethod.GetMenuMasterType(listType) == menu && menu != default(LANRERIAMenuMaster))
                 .Distinct().ToList();

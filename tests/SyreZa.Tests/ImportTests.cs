@@ -200,6 +200,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_sales_order_row_naming_a_warehouse_and_a_ledger_attribute_saves_both_on_the_order()
+        {
+            // The order looks them up as Godown and LedgerAttribute1: warehouse Main godown (Seed/data.sql) and ledger
+            // attribute North zone (Seed/import.sql); no operation here saves either (the branch import saves branches).
+            string tag = "SO " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("SalesOrder", new[] { "VoucherNo", "Date", "Narration", "Party", "WarehouseName", "LedgerAttribute1", "POItemID", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "O-1", Date = "13/05/2026", Narration = tag, Party = "Shopmart", WarehouseName = "Main godown", LedgerAttribute1 = "North zone", Item = "Formal Shirt", Qty = 2, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("20|5a7e0000-0000-4000-8000-00000000e261|5a7e0000-0000-4000-8000-000000001e13", Scalar("select o.vtype || '|' || o.godownid || '|' || x.glattribid1 from lanreriadata.etorderfile o"
+                + " join lanreriadata.etdocumentextin x on x.id = o.id where o.narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void An_unknown_format_name_or_a_master_sheet_without_its_Name_column_is_refused()
         {
             JObject unknown = Import("SalesOrder", new object[] { new { VoucherNo = "SO-9" } }, "No such format");
