@@ -72,6 +72,15 @@ namespace SyreZa
             ItemEnumGrid.Qty, ItemEnumGrid.Rate, ItemEnumGrid.Amount, ItemEnumGrid.MRP, ItemEnumGrid.PrintName, ItemEnumGrid.Remark
         };
 
+        /// <summary>Other names under which the importers read a column of the default format.</summary>
+        private static readonly Dictionary<string, string[]> m_DefaultColumnAliases = new Dictionary<string, string[]>
+        {
+            { ItemEnumGrid.POItemID.ToString(), new[] { "ItemCode", "Item", "ItemName" } },
+            { ItemEnumGrid.WarehouseName.ToString(), new[] { ItemEnumGrid.Warehouse.ToString(), ItemEnumGrid.ItemWarehouseCode.ToString(), ItemEnumGrid.godown_id.ToString() } },
+            { ItemEnumGrid.UPC.ToString(), new[] { ItemEnumGrid.UPCCode.ToString(), ItemEnumGrid.ItemUPC.ToString() } },
+            { "Narration", new[] { "FooterNarration" } }
+        };
+
         /// <summary>
         /// The format used when no saved format is named: the document header columns from column
         /// A on, then the item line columns, then the billing columns the type's billing setup
@@ -90,14 +99,17 @@ namespace SyreZa
             {
                 lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(col.ToString(), ColNo++));
             }
-            // The importers other than the order's read the item as ItemCode, Item or ItemName and some the narration as
-            // FooterNarration: those names read the sheet columns of POItemID and Narration, which the workbooks head.
-            string itemColumn = lstExcelColumnMapping.Find(c => c.Description == ItemEnumGrid.POItemID.ToString()).ExcelColumnNo;
-            foreach (string colname in new[] { "ItemCode", "Item", "ItemName" })
+            // The importers other than the order's read the item as ItemCode, Item or ItemName, the warehouse as Warehouse,
+            // ItemWarehouseCode or godown_id, the UPC as UPCCode or ItemUPC and some the narration as FooterNarration: those
+            // names read the sheet columns of POItemID, WarehouseName, UPC and Narration, which the workbooks head.
+            foreach (KeyValuePair<string, string[]> alias in m_DefaultColumnAliases)
             {
-                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(colname, itemColumn, string.Empty));
+                string excelColumn = lstExcelColumnMapping.Find(c => c.Description == alias.Key).ExcelColumnNo;
+                foreach (string colname in alias.Value)
+                {
+                    lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(colname, excelColumn, string.Empty));
+                }
             }
-            lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping("FooterNarration", lstExcelColumnMapping.Find(c => c.Description == "Narration").ExcelColumnNo, string.Empty));
             AddBillingColumns(apiData, vtype, lstExcelColumnMapping, ref ColNo, out strErrorInfo);
             return lstExcelColumnMapping;
         }

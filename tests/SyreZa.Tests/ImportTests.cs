@@ -497,6 +497,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_delivery_note_filled_in_from_its_downloaded_format_keeps_its_warehouse_with_the_Default_format()
+        {
+            // The Delivery workbook (given for the outward types) heads the warehouse column WarehouseName; the delivery note reads it
+            // as Warehouse (Main godown, Seed/data.sql).
+            string[] header = DownloadedHeader("CustomerSalesInvoice");
+            string tag = "DW " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = Import("DeliveryNote", new[] { header.ToDictionary(column => column, column => column == "VoucherNo" ? "W-1" : column == "Date" ? "12/05/2026"
+                : column == "Narration" ? tag : column == "Party" ? "Shopmart" : column == "POItemID" ? "Formal Shirt" : column == "WarehouseName" ? "Main godown"
+                : column == "Qty" ? "1" : column == "Rate" ? "100" : "") }, "Default");
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("770|5a7e0000-0000-4000-8000-00000000e261", Scalar("select vtype || '|' || godownid from lanreriadata.etdelivery where narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void An_item_group_sheet_saves_numbered_groups()
         {
             // Item group codes are numbered (automatic numbering of the item group master, 2102, four digits).
