@@ -95,9 +95,11 @@ namespace SyreZa
             {
                 lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(colname, ColNo++));
             }
+            // The material line of adjustments and receipt/issues reads the item line columns under their ItemEnumGrid numbers.
             foreach (ItemEnumGrid col in m_DocumentItemColumns)
             {
-                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(col.ToString(), ColNo++));
+                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(col.ToString(), ColNo));
+                lstExcelColumnMapping.Add(new LANRERIAWebExcelColumnMapping(((int)col).ToString(), ColNo++));
             }
             // The importers other than the order's read the item as ItemCode, Item or ItemName, the warehouse as Warehouse,
             // ItemWarehouseCode or godown_id, the UPC as UPCCode or ItemUPC and some the narration as FooterNarration: those

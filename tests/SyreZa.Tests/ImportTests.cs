@@ -512,6 +512,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_stock_write_off_filled_in_from_its_downloaded_format_posts_its_quantity_with_the_Default_format()
+        {
+            // The Material Adjustment workbook heads the line columns Qty, Rate and Amount; the adjustment's material line reads them
+            // under their ItemEnumGrid numbers.
+            string[] header = DownloadedHeader("AdjustmentOut");
+            string tag = "WD " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = Import("StockWriteOff", new[] { header.ToDictionary(column => column, column => column == "VoucherNo" ? "WD-1" : column == "Date" ? "13/05/2026"
+                : column == "Narration" ? tag : column == "POItemID" ? "Formal Shirt" : column == "Qty" ? "3" : column == "Rate" ? "100" : "") }, "Default");
+
+            Assert.True("Import Result: Success 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("1342|3", Scalar("select m.vtype || '|' || s.stockqty::float from lanreriadata.etmaterialreceiptissue m"
+                + " join lanreriadata.etstocktransfile s on s.vid = m.id where m.narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void An_item_group_sheet_saves_numbered_groups()
         {
             // Item group codes are numbered (automatic numbering of the item group master, 2102, four digits).
