@@ -313,6 +313,13 @@ namespace SyreZa
 
                 if (mExtendedData != null)
                 {
+                    if ((!LANRERIAValidateData.IsValidGUID(vHeaderInfo.session_id)) || (!LANRERIAWebSessionManager.IsValidSession(LANRERIAConvert.ToGuid(vHeaderInfo.session_id), mExtendedData.db_name)))
+                    {
+                        retObject.Message = "InvalidHeader - session_id";
+                        retObject.ReturnCode = LANRERIAServiceError.ApiKeyMissingOrInvalid;
+                        return null;
+                    }
+
                     return mExtendedData;
                 }
                 else
