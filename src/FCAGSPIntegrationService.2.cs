@@ -120,14 +120,9 @@ namespace SyreZa
                     objToJson.igstValue = bill.igstValue;					
                     objToJson.cessValue = bill.cessValue;
 
-                    // The list is set as a marked string so it serialises as one escaped JSON
-                    // string value.
-                    objToJson.itemList = "AB_CLASS_START" + JsonConvert.SerializeObject(objgen) + "AB_CLASS_END";
+                    // The list is set as a JSON array so it serialises as a raw array value.
+                    objToJson.itemList = JArray.FromObject(objgen);
                     json = objToJson.ToString(Newtonsoft.Json.Formatting.None);
-                    // Dropping every backslash unescapes the list's quotes, and dropping each
-                    // marker with its adjacent quote leaves a raw array, e.g.
-                    // "AB_CLASS_START[...]AB_CLASS_END" becomes [...].
-                    json = json.Replace(@"\", "").Replace(@"""AB_CLASS_START", "").Replace(@"AB_CLASS_END""", "");
 
                     return json;
                 }
