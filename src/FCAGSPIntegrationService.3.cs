@@ -242,11 +242,11 @@ namespace SyreZa
                     }
                     else if (VType == LANRERIAMenuMaster.MaterialIssueReceipt)
                     {
-                        // Top 1 returns only the first row after the ordering, so only one line of
-                        // one document is read. RoundOff, gst_type and TCS are fixed at 0 for
+                        // Every line of every selected document is read, in the given order.
+                        // RoundOff, gst_type and TCS are fixed at 0 for
                         // material issues. Quantity is the stock quantity, not the document
                         // quantity.
-                        sQry = @" Select Top 1 B.id, 0 as RoundOff, B.ItemValue as bill_amount, B.distance, BGSTIN.GSTIN as location_gst_no, 
+                        sQry = @" Select B.id, 0 as RoundOff, B.ItemValue as bill_amount, B.distance, BGSTIN.GSTIN as location_gst_no, 
                         MstBranch.PrintName as location_name, MstBranch.Address1 as location_address_1, MstBranch.Address2 as location_address_2, 
                         BranchState.Name as location_state_name, BranchCity.Name as location_city_name, 
                         MstBranch.PIN as location_pin, BranchState.Code as location_state_code, 0 as gst_type, B.vtype,  
@@ -315,7 +315,7 @@ namespace SyreZa
                     try
                     {
                         // The same per-line dataset is used, so a document with several item lines
-                        // adds one detail entry per line.
+                        // returns several rows, but only one detail entry is added per document.
                         ds = GetEWayBillDataset(apiData, VType, bill_ids);
 
                         if (LANRERIAValidateData.IsNotValidDataSet(ds))
@@ -339,6 +339,8 @@ namespace SyreZa
                         {
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
+                                if (ewayInput.detail.Any(d => d.vid == LANRERIAConvert.ToString(dr["id"])))
+                                    continue;
                                 Integration.GSPIntegrationService.TaxPro.EWay.CancelEWayInput.DetailInfo detInfo = new Integration.GSPIntegrationService.TaxPro.EWay.CancelEWayInput.DetailInfo();
                                 detInfo.eway_bill_no = LANRERIAConvert.ToString(dr["EWayBillNo"]);
                                 // The stored cancellation date is sent as read. For a document
