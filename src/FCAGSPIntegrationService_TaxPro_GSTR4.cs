@@ -443,7 +443,7 @@ namespace SyreZa
                     }
                     // The log stores the exact JSON that was uploaded, together with the parsed
                     // period bounds.
-                    SaveGSTRFilingLog(apiData, Integration.GSPIntegrationService.GSTRFilingType.GSTR3, gstin, LANRERIAConvert.ToDateTimeFromString(from_date), LANRERIAConvert.ToDateTimeFromString(to_date), returnToSend.JsonDataTable);
+                    SaveGSTRFilingLog(apiData, Integration.GSPIntegrationService.GSTRFilingType.GSTR4, gstin, LANRERIAConvert.ToDateTimeFromString(from_date), LANRERIAConvert.ToDateTimeFromString(to_date), returnToSend.JsonDataTable);
 
                     return FWDataFunctions.ReturnFromIntegration(integrationReturn);
                 }
