@@ -50,7 +50,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1) return type == typeof(string);
+            if (operandIndex == 0) return type == typeof(string);
             return false;
         }
 
