@@ -81,7 +81,7 @@ namespace SyreZa
                 LANRERIALedger dtlLedgerGLSlBin = new LANRERIALedger();
                 dtlLedgerGLSlBin.CopyFrom(detail.LineLevelPostingGL.FourthGL, detail.LineLevelPostingGL.FourthSL);
                 LANRERIALedger ledgerCOGSOrMiscGLSL = new LANRERIALedger();
-                dtlLedgerGLSlBin.CopyFrom(detail.LineLevelPostingGL.COGSGL, detail.LineLevelPostingGL.COGSSL);
+                ledgerCOGSOrMiscGLSL.CopyFrom(detail.LineLevelPostingGL.COGSGL, detail.LineLevelPostingGL.COGSSL);
 
                 double amount = 0;
 
