@@ -149,20 +149,24 @@ namespace SyreZa
 
                     if (LANRERIAValidateData.IsValidString(row.Suffix)) MarkAsPaidBillRefNo += "/" + row.Suffix;
 
-                    // A zero foreign-currency amount is derived from Amount, the row's rate and
-                    // the header currency. A nonzero value supplied by the caller is kept as
-                    // given.
-                    double FCAmount = row.FC_Amount;
-                    if (FCAmount == 0) FCAmount = LANRERIAConvert.ToTransCurrency(row.Amount, row.ConversionRate, LANRERIAConvert.ToGuid(info.CurrencyID));
                     // A zero rate is treated as 1. This keeps the base amounts below equal to
                     // Amount instead of being zeroed out.
                     double ConversionRate = row.ConversionRate;
                     if (ConversionRate == 0) ConversionRate = 1;
+                    // A zero foreign-currency amount is derived from Amount, the row's rate and
+                    // the header currency. A nonzero value supplied by the caller is kept as
+                    // given.
+                    double FCAmount = row.FC_Amount;
+                    if (FCAmount == 0) FCAmount = LANRERIAConvert.ToTransCurrency(row.Amount, ConversionRate, LANRERIAConvert.ToGuid(info.CurrencyID));
 
                     // This rate is looked up separately for each row's bill date. It is
                     // independent of the row's own ConversionRate.
                     double BaseConversionRate = LANRERIAWebGenericUtility.GetCurrencyConversionRate(apiData,
                         LANRERIAConvert.ToDateTimeFromString(row.BillDate), out errMessage);
+                    if (!string.IsNullOrWhiteSpace(errMessage))
+                    {
+                        return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.FWError, errMessage));
+                    }
 
                     // The invoice header is keyed by row.ID. The outstanding record, the line and
                     // the extension record all reuse that id, which is what ties the four records
