@@ -653,6 +653,8 @@ namespace SyreZa
 
                         INFO.SetDefaultValuesAndCleanData();
 
+                        setQueries.Clear();
+
                         setQueries.Add(new SetDataInfo(DatabaseType.Client, LANRERIASetQuerySubType.SaveShortCutKeys
                             , new QueryParamML(ParamTypeML.ID, INFO.ID)
                             , new QueryParamML(ParamTypeML.ID, apiData.user_id)
