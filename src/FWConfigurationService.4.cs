@@ -80,7 +80,7 @@ namespace SyreZa
                 }
                 //set otp in static class
                 LANRERIAWebServiceStaticData.SetChangePasswordOTP(UserName, otp);
-                ret_object.JsonDataTable = otp;
+                ret_object.JsonDataTable = string.Empty;
                 return LANRERIAWebGenericFunction.ReturnOK(ret_object);
             }
             catch (System.Exception ex)

@@ -238,6 +238,17 @@ namespace SyreZa.Tests
             return Rows(m_Host.Call("FWDataService", "GetMiscData", "Query=" + System.Uri.EscapeDataString(query) + "&IsCompanyDB=true"));
         }
 
+        private static string Redis(string command)
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("redis-cli", command) { RedirectStandardOutput = true, UseShellExecute = false };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output.Trim();
+            }
+        }
+
         private static string MariaDB(string sql)
         {
             var psi = new System.Diagnostics.ProcessStartInfo("mysql", "-h127.0.0.1 -P3306 -usyreza -psyreza -N -B -e \"" + sql + "\"")
@@ -372,8 +383,11 @@ namespace SyreZa.Tests
 
             JObject otp = m_Host.Call(Service, "GenerateOTPForChangePassword", "UserName=otpreset");
             Assert.True((int)otp["ReturnCode"] == NoError, (string)otp["Message"]);
+            // The OTP goes to the phone only, never back to the caller: the test reads the one the program keeps in Redis.
+            Assert.True(string.IsNullOrEmpty((string)otp["JsonDataTable"]), "the OTP came back to the caller");
+            string sent = Redis("GET SyreZa|otpreset|ChangePasswordOTP");
 
-            JObject changed = m_Host.Call(Service, "ChangePassword", "UserName=otpreset&NewPassword=Other%23789b&OTP=" + (string)otp["JsonDataTable"]);
+            JObject changed = m_Host.Call(Service, "ChangePassword", "UserName=otpreset&NewPassword=Other%23789b&OTP=" + sent);
             Assert.True((int)changed["ReturnCode"] == NoError, (string)changed["Message"]);
         }
 
