@@ -196,6 +196,13 @@ namespace SyreZa
 
         public LANRERIAServiceRetObject Update_AuthorizationGroupUser(string OldUserID, string NewUserID, string GroupIDs)
         {
+            LANRERIAServiceRetObject ret = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
+            APIExtendedData apiInfo = APIExtendedData.GetExtendedData(ret);
+            if (apiInfo == null)
+            {
+                return FWUtilityFunction.ReturnWithQuery(ret);
+            }
+
             return FWUtilityFunction.ReturnWithQuery(LANRERIAWebAuthorization.Update_AuthorizationGroupUser(OldUserID, NewUserID, GroupIDs));
         }
 
