@@ -271,7 +271,15 @@ namespace SyreZa
             }
             string rFailureReason = "";
             FCANCompanyDivisionSetup companyDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(extendedData, out rFailureReason);
+            if (!string.IsNullOrWhiteSpace(rFailureReason))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, rFailureReason));
+            }
             FCANCompanyInfo companyInfo = LANRERIAWebServiceStaticData.GetCompanyInfo(extendedData, out rFailureReason);
+            if (!string.IsNullOrWhiteSpace(rFailureReason))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, rFailureReason));
+            }
             FCANDocumentSetupForUse documentSetup = LANRERIAWebServiceStaticData.GetDocumentSetup(extendedData, ObjectType, out rFailureReason);
             List<LANRERIAControlNames> list = new List<LANRERIAControlNames>();
             if (companyInfo.DivisionApplicable)
