@@ -97,6 +97,7 @@ namespace SyreZa
                 if (ret.ReturnCode != LANRERIAServiceError.NONE) { return ret; }
                 LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, auth, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Exception, strErrorInfo); }
                 // The JSON snapshot is taken after numbering and authorization have changed info,
                 // so it holds the final voucher number.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -338,6 +339,10 @@ namespace SyreZa
             StringBuilder InQuery = new StringBuilder();
             // Every line is posted against the default PROFIT ledger as its contra account.
             LANRERIALedger pGLDetail = LANRERIAWebServiceStaticData.GetDefaultAccount(apiData, LANRERIADefaultLedger.PROFIT, out strErrorInfo);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo) || pGLDetail == null)
+            {
+                throw new Exception(string.IsNullOrWhiteSpace(strErrorInfo) ? "Default PROFIT ledger not found" : strErrorInfo);
+            }
             List<string> lstIteratedBranches = new List<string>();
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
