@@ -33,8 +33,8 @@ namespace SyreZa
             }
 
             LANRERIADocumentProperty eProperty = LANRERIAWebServiceStaticData.GetMenuItemProperty(VType);
-            // OUT documents skip the check entirely.
-            if (eProperty.InOutType == LANRERIADocMovement.OUT)
+            // IN documents skip the check entirely.
+            if (eProperty.InOutType == LANRERIADocMovement.Inward)
             {
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.DoNotCheckStock, "");
             }
