@@ -47,9 +47,10 @@ namespace SyreZa
 
                 // == == == == == == 3. Create / Achieve Authorization Information == == == == == == 
                 LANRERIAWebVoucherAuthorizationInfo datVoucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
-                // The error text from this call is not checked, and the variable is reused by
-                // later calls.
+                // A non-blank error text from this call stops the save.
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, datVoucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
 
                 // == == == == == == 4. Processing and Get Setup / Other Document Detail == == == == == == 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -163,9 +164,11 @@ namespace SyreZa
 
                 // == == == == == == 3. Create / Achieve Authorization Information == == == == == == 
                 LANRERIAWebVoucherAuthorizationInfo datVoucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
-                // The error text from this call and from the helpers below is overwritten without
-                // being checked. Only the stock and financial posting results can stop the save.
+                // A non-blank error text from this call stops the save. The error text from the
+                // processing helpers below is overwritten without being checked.
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, datVoucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
 
                 // == == == == == == 4. Processing and Get Setup / Other Document Detail == == == == == ==
 
@@ -288,6 +291,8 @@ namespace SyreZa
 
                 // == == == == == == 5.2. Save in Document Detail Extended == == == ==
                 LANRERIAWebSaveDisplayCommonFunction.SaveInDocumentExtin(apiData, info.InputFor_SaveInDocumentExtin(), lstData, out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
 
                 // Serial numbers start at 0 and follow the order of info.Detail, so a reordered
                 // list renumbers the lines on every save.
@@ -359,10 +364,16 @@ namespace SyreZa
                 // == == == == == == 5. Save Others == == == == == == 
                 // == save multi-detail
                 LANRERIAWebSaveDisplayCommonFunction.SaveMultiDetail(apiData, info.InputFor_SaveInMultiDetail(), lstData, out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
                 // == save batch  
                 LANRERIAWebSaveDisplayCommonFunction.SaveBatch(apiData, info.InputFor_SaveInBatch(), lstData, out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
                 // == == == == == 5.3.3. Document Detail Extn == == == ==
                 LANRERIAWebSaveDisplayCommonFunction.SaveInDocumentDetailExtin(apiData, info.InputFor_SaveInDocumentDetailExtin(), lstData, out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
 
 
                 // == == == == == == 5.3. Save Stock Posting == == == ==
