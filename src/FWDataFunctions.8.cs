@@ -55,6 +55,8 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo authDT = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authDT, info.CommonInfo, info.InputFor_GetVoucherException(), out strRetMsg);
+                if (!String.IsNullOrWhiteSpace(strRetMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strRetMsg);
                 // The JSON snapshot is taken after the voucher number and the authorization fields
                 // have been set on CommonInfo, so the stored display copy includes them.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -154,6 +156,8 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo authDT = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authDT, info.CommonInfo, info.InputFor_GetVoucherException(), out strRetMsg);
+                if (!String.IsNullOrWhiteSpace(strRetMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strRetMsg);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 //save details
                 foreach (LANRERIAWebMobProductionFinishingAndPackagingDetail det in info.ScanNow)
@@ -195,8 +199,8 @@ namespace SyreZa
                         , new QueryParamML(ParamTypeML.Integer, det.LastStep, 0)
                         , new QueryParamML(ParamTypeML.Uuid, info.ProdLineID.id, 0)
                         , new QueryParamML(ParamTypeML.Uuid, info.ExecOrder.id, 0)
-                        , new QueryParamML(ParamTypeML.DateTime, GuidCombinedSerailNo, 0)
-                        , new QueryParamML(ParamTypeML.Uuid, DateTime.Now, 0)
+                        , new QueryParamML(ParamTypeML.Uuid, GuidCombinedSerailNo, 0)
+                        , new QueryParamML(ParamTypeML.DateTime, DateTime.Now, 0)
                         , new QueryParamML(ParamTypeML.Uuid, info.ProdLineID.id, 0)
                         , new QueryParamML(ParamTypeML.Uuid, apiData.session_id, 0)
                         , new QueryParamML(ParamTypeML.Uuid, Guid.Empty, 0)
@@ -231,7 +235,7 @@ namespace SyreZa
                     else if (info.AlreadyScanned.Count > 0)
                         lstDet = info.AlreadyScanned;
 
-                    if (lstDet != null)
+                    if (lstDet != null && lstDet.Count > 0)
                     {
                         // Only the last detail of the chosen list is used for this extra record.
                         LANRERIAWebMobProductionFinishingAndPackagingDetail det = lstDet[lstDet.Count - 1];
@@ -290,6 +294,8 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo authDT = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authDT, info.CommonInfo, info.InputFor_GetVoucherException(), out strRetMsg);
+                if (!String.IsNullOrWhiteSpace(strRetMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strRetMsg);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 Guid GuidCombinedSerailNo = Guid.Empty;
 
@@ -389,6 +395,8 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo authDT = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authDT, info.CommonInfo, info.InputFor_GetVoucherException(), out strRetMsg);
+                if (!String.IsNullOrWhiteSpace(strRetMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strRetMsg);
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 // The record key is the voucher ID itself. No operation ID is passed, unlike the
