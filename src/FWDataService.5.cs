@@ -211,6 +211,7 @@ namespace SyreZa
             else
             {
                 LANRERIAIntUtility.FCANUserInfo userInfo = LANRERIAWebServiceStaticData.GetUserMasterInfo(extData, out sql);
+                if (!string.IsNullOrWhiteSpace(sql)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAIntUtility.LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.Error, sql)); }
                 FilterQuery = FilterQuery + " And Exists (Select ID From MapUserData Where UserID = '" + userInfo.Basic.UserGroupID + "' And Type = " + LANRERIAIntUtility.LANRERIAUserVsAllowedMaster.ItemGroup.GetHashCode() + " And MapMasterID = MstItemGroup.ID)";
             }
             System.Data.DataSet ds = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectFilterItemProperty,
@@ -360,6 +361,7 @@ namespace SyreZa
                     BOMInfo.IssueToWIPMode = LANRERIAIntUtility.LANRERIAMobileIssueMode.IssuedQtyMode;
                 }
                 res.lstBOM = FWDataFunctions.GetBillofMaterial(extData, BOMInfo, out sql);
+                if (!string.IsNullOrWhiteSpace(sql)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAIntUtility.LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.Error, sql)); }
 
                 DateTime Dt = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(input.TargetStartDate);
                 string Prefix = Dt.ToString("yy") + FWDataFunctions.GetGDNMonthCode(Dt.ToString("MM")) + Dt.ToString("dd");
