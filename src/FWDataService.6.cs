@@ -211,10 +211,9 @@ namespace SyreZa
                 // serves as the header and every row, including the first, becomes a line item.
                 DataRow header = data.Tables[0].Rows[0];
                 Guid currencyID = Guid.Empty;
-                // info was just constructed, so ConvRate is normally its default; if that is zero
-                // the rate falls back to 1, keeping the rate and amount conversions below from
-                // dividing or multiplying by zero.
-                double convRate = info.ConvRate != 0d ? info.ConvRate : 1d;
+                // The rate is read from the stored header; if that is zero the rate falls back to 1,
+                // keeping the rate and amount conversions below from dividing or multiplying by zero.
+                double convRate = LANRERIAConvert.ToDouble(header["ConvRate"]) != 0d ? LANRERIAConvert.ToDouble(header["ConvRate"]) : 1d;
 
                 info.CommonInfo.ID = ID;
                 info.CommonInfo.VType = Vtype;
