@@ -198,6 +198,8 @@ namespace SyreZa
                 string sError = string.Empty;
                 var dsData = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.GetUserTracking, info.db_name, new object[] {
                 from_date, to_date, sFilter}, false, out sError, true);
+                if (!string.IsNullOrWhiteSpace(sError))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sError);
 
                 if (LANRERIAValidateData.IsNotValidDataSet(dsData))
                     return new LANRERIAServiceRetObject(LANRERIAServiceError.SuccessfullyCompleted, "");
@@ -355,6 +357,8 @@ namespace SyreZa
                         lstBOMData = FWDataFunctions.GetBillofMaterial(info, InputBOMParam, out sErr);
                     else if (eBOMBasedOn == LANRERIASaveRawMaterialReqBasedOn.ProdSpecification || eBOMBasedOn == LANRERIASaveRawMaterialReqBasedOn.ProdSpecificationHistory)
                         lstBOMData = FWDataFunctions.GetFromProductionHistory(info, InputBOMParam, out sErr);
+                    if (!string.IsNullOrWhiteSpace(sErr))
+                        return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sErr));
                     if (lstBOMData != null && lstBOMData.Count > 0)
                     {
                         foreach (var obj in lstBOMData)
