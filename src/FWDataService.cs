@@ -107,7 +107,7 @@ namespace SyreZa
                         }
                     case LANRERIAMenuMaster.SUBLEDGER_UPDATION:
                         {
-                            sFilter += " and (((c.name like '%sl%' or c.name like '%subledger%') and c.name not like '%subledger%') or c.name like '%attrib%') ";
+                            sFilter += " and (c.name like '%sl%' or c.name like '%subledger%' or c.name like '%attrib%') ";
                             break;
                         }
                     case LANRERIAMenuMaster.BRAND:
