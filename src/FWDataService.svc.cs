@@ -186,9 +186,8 @@ namespace SyreZa
 
                 String pidsCondi                                       =  string.Empty;
 
-                // Only an empty string skips the party filter. A null PartyIDs passes this test
-                // and then throws at Split, and the catch below returns that as an Error reply.
-                if (info.PartyIDs != "")
+                // A null or empty PartyIDs skips the party filter, so every party is listed.
+                if (!string.IsNullOrEmpty(info.PartyIDs))
                 {
                     List<String> pids                                  = new List<String>();
                     foreach (String pid in info.PartyIDs.Split(','))
