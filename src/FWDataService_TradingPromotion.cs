@@ -261,7 +261,7 @@ namespace SyreZa
                     // The party's incentive is split across its rows in proportion to each row's
                     // amount. For example, with an incentive of 100 and row amounts of 300 and 100
                     // out of 400, the rows get 75 and 25.
-                    dr["IncentiveAmount"] = Cols[ID] * (dr["Amount"].ToDouble() / ColAmount[ID]);
+                    dr["IncentiveAmount"] = ColAmount[ID] == 0 ? 0.0 : Cols[ID] * (dr["Amount"].ToDouble() / ColAmount[ID]);
                 }
                 // CreditNow can come out negative when the discount already given is larger than
                 // the incentive.
