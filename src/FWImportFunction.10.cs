@@ -68,15 +68,15 @@ namespace SyreZa
                     fcawProductionOrderInfo.CommonInfo.VType = vtype;
                     fcawProductionOrderInfo.CommonInfo.NewMode = true;
 
-                    // error_String is overwritten by every GetID call, so only the Party lookup
-                    // result is tested; failures for Branch, Brand, Godown and the rest are not
-                    // caught here.
-                    fcawProductionOrderInfo.CommonInfo.Branch.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Branch, GetValue(dr, dicExcelColumnMapping, "Branch"), out error_String);
-                    fcawProductionOrderInfo.Brand.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Brand, GetValue(dr, dicExcelColumnMapping, "Brand"), out error_String);
+                    // HeaderErr collects the Branch, Brand and Godown lookup errors, which are
+                    // tested with the Party lookup's.
+                    string HeaderErr = "";
+                    fcawProductionOrderInfo.CommonInfo.Branch.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Branch, GetValue(dr, dicExcelColumnMapping, "Branch"), out error_String); HeaderErr += error_String + " ";
+                    fcawProductionOrderInfo.Brand.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Brand, GetValue(dr, dicExcelColumnMapping, "Brand"), out error_String); HeaderErr += error_String + " ";
                     fcawProductionOrderInfo.CommonInfo.Division.id = apiData.division_id;
-                    fcawProductionOrderInfo.Godown.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemWarehouseCode.ToString()), out error_String);
-                    fcawProductionOrderInfo.Party.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Party, GetValue(dr, dicExcelColumnMapping, "Party"), out error_String);
-                    // A failed Party lookup skips the row before the order is added to the
+                    fcawProductionOrderInfo.Godown.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemWarehouseCode.ToString()), out error_String); HeaderErr += error_String + " ";
+                    fcawProductionOrderInfo.Party.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Party, GetValue(dr, dicExcelColumnMapping, "Party"), out error_String); error_String = (HeaderErr + error_String).Trim();
+                    // A failed lookup skips the row before the order is added to the
                     // dictionary, so the next row with the same voucher number tries again to
                     // build the header.
                     if(!string.IsNullOrWhiteSpace(error_String))
@@ -163,15 +163,20 @@ namespace SyreZa
                 inputForItem.SDAttribute.Attribute8.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.ItemSDAttribute1, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemSDAttribute8.ToString()), out error_String);
                 inputForItem.SDAttribute.Attribute9.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.ItemSDAttribute1, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemSDAttribute9.ToString()), out error_String);
                 inputForItem.SDAttribute.Attribute10.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.ItemSDAttribute1, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemSDAttribute10.ToString()), out error_String);
-                // UPC and warehouse codes are looked up against the Item master.
+                // UPC codes are looked up against the Item master and warehouse codes against the Godown master.
                 inputForItem.UPCID = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Item, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemUPC.ToString()), out error_String);
-                inputForItem.WarehouseID = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Item, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemWarehouseCode.ToString()), out error_String);
+                inputForItem.WarehouseID = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.ItemWarehouseCode.ToString()), out error_String);
 
                 // The last two arguments are passed as zero, and the conversion rate comes from
-                // the order header; error_String from this call is not checked, so the returned
-                // line is added whatever the outcome.
+                // the order header; a row whose line cannot be built is recorded as failed and
+                // not added.
                 LANRERIAIntUtility.LANRERIAWebDocItemDetail docItemDetail = GetItemDetail(apiData, vtype, dr, dicExcelColumnMapping, dicApplicableBillingSetup,
                     docSetupForUse, inputForItem, LANRERIAIntUtility.InvoiceType.Normal, dicVoucherNoProductionOrderInfo[salesInVoucherNumber].ConvRate, 0, 0, out error_String);
+                if (docItemDetail == null || !string.IsNullOrWhiteSpace(error_String))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, int_RowNumber, salesInVoucherNumber, "Error in Item Detail: " + error_String);
+                    continue;
+                }
                 
                 dicVoucherNoProductionOrderInfo[salesInVoucherNumber].Detail.Add(docItemDetail);
 
