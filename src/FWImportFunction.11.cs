@@ -74,21 +74,22 @@ namespace SyreZa
                     ObjInfo1.CommonInfo.ID = Guid.NewGuid().ToString();
                     ObjInfo1.CommonInfo.VType = vtype;
                     ObjInfo1.CommonInfo.NewMode = true;
-                    ObjInfo1.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_201, GetValue(dr, dicExcelColumnMapping, "Branch"), out ErrMsg);
-                    ObjInfo1.OnBranch.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_201, GetValue(dr, dicExcelColumnMapping, "RequestOnBranch"), out ErrMsg);
-                    ObjInfo1.Brand.id = GetID(apiData, LANRERIAMenuMaster.FORM_B_4, GetValue(dr, dicExcelColumnMapping, "Brand"), out ErrMsg);
+                    string HeaderErr = "";
+                    ObjInfo1.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_201, GetValue(dr, dicExcelColumnMapping, "Branch"), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.OnBranch.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_201, GetValue(dr, dicExcelColumnMapping, "RequestOnBranch"), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.Brand.id = GetID(apiData, LANRERIAMenuMaster.FORM_B_4, GetValue(dr, dicExcelColumnMapping, "Brand"), out ErrMsg); HeaderErr += ErrMsg + " ";
                     ObjInfo1.CommonInfo.Division.id = apiData.division_id;
-                    ObjInfo1.Godown.id = GetID(apiData, LANRERIAMenuMaster.BANK, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.godown_id.ToString()), out ErrMsg);
-                    ObjInfo1.Party.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_6, GetValue(dr, dicExcelColumnMapping, "Party"), out ErrMsg);
-                    ObjInfo1.RequisitionBy.id = GetID(apiData, LANRERIAMenuMaster.FORM_LP_MST_7, GetValue(dr, dicExcelColumnMapping, "RequisitionBy"), out ErrMsg);
-                    ObjInfo1.Party.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_6, GetValue(dr, dicExcelColumnMapping, "Party"), out ErrMsg);
-                    ObjInfo1.SuggestedVendor.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_6, GetValue(dr, dicExcelColumnMapping, "Party"), out ErrMsg);
-                    ObjInfo1.Department.id = GetID(apiData, LANRERIAMenuMaster.BANK, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.godown_id.ToString()), out ErrMsg);
-                    // ErrMsg holds only the result of the last GetID call above, so an error from
-                    // an earlier lookup in this block is overwritten and does not stop the row.
-                    if (!string.IsNullOrWhiteSpace(ErrMsg))
+                    ObjInfo1.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.godown_id.ToString()), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.Party.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_6, GetValue(dr, dicExcelColumnMapping, "Party"), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.RequisitionBy.id = GetID(apiData, LANRERIAMenuMaster.FORM_LP_MST_7, GetValue(dr, dicExcelColumnMapping, "RequisitionBy"), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.Party.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_6, GetValue(dr, dicExcelColumnMapping, "Party"), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.SuggestedVendor.id = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_6, GetValue(dr, dicExcelColumnMapping, "Party"), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    ObjInfo1.Department.id = GetID(apiData, LANRERIAMenuMaster.BANK, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.godown_id.ToString()), out ErrMsg); HeaderErr += ErrMsg + " ";
+                    // HeaderErr collects the results of every GetID call above, so an error from
+                    // any lookup in this block stops the row.
+                    if (!string.IsNullOrWhiteSpace(HeaderErr))
                     {
-                        LANRERIAWebGenericFunction.AddInFail(dtFailed, i, VNo, "Error in Party Creation: " + ErrMsg);
+                        LANRERIAWebGenericFunction.AddInFail(dtFailed, i, VNo, "Error in Party Creation: " + HeaderErr.Trim());
                         // The voucher was never added to dic, so the next row with the same number
                         // starts a new header from that row.
                         continue;
@@ -157,11 +158,16 @@ namespace SyreZa
 
 
                 Input_GetItemInfo.UPCID = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_7, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.upc.ToString()), out ErrMsg);
-                Input_GetItemInfo.WarehouseID = GetID(apiData, LANRERIAMenuMaster.FORM_LM_MST_7, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.godown_id.ToString()), out ErrMsg);
+                Input_GetItemInfo.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.godown_id.ToString()), out ErrMsg);
 
                 // The line is built as a regular invoice, using the header's conversion rate and
                 // zero for both trailing numeric arguments.
                 LANRERIAWebDocItemDetail ObjItemDetail = GetItemDetail(apiData, vtype, dr, dicExcelColumnMapping, ApplicableFeatureInThisDen, DocSetup, Input_GetItemInfo, InvoiceType.RegularInvoice, dic[VNo].ConvRate, 0, 0, out ErrMsg);
+                if (!string.IsNullOrWhiteSpace(ErrMsg) || ObjItemDetail == null)
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, i, VNo, ErrMsg);
+                    continue;
+                }
                 dic[VNo].Detail.Add(ObjItemDetail);
             }
             // Vouchers are numbered and saved only after every row has been read, so each voucher
@@ -186,7 +192,7 @@ namespace SyreZa
                 // whatever number was returned.
                 LANRERIAWebVoucherNumberInfo VNo = LANRERIAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, IGetDocNo, out ErrMsg);
                 dic[itemname].CommonInfo.VNo.CopyFrom(VNo);
-                Ret_Obj = FWDataFunctions.SaveUpdate_MaterialRequisition(apiData, dic[itemname]);
+                Ret_Obj = FWDataFunctions.SaveUpdate_MaterialRequisition(apiData, dic[itemname]) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Save returned no result");
                 // Only a Save return code counts as success. Any other code, or a null result, is
                 // treated as a failure for this voucher while the loop goes on to the next one.
                 if (Ret_Obj == null || Ret_Obj.ReturnCode != LANRERIAServiceError.Save)
