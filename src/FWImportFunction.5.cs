@@ -65,7 +65,7 @@ namespace SyreZa
             {
                 DataRow drCurr = dtData.Rows[i];
 
-                if (drCurr[dicExcelColumnMapping["VoucherNo"]] == null)
+                if (drCurr[dicExcelColumnMapping["VoucherNo"]] == null || string.IsNullOrWhiteSpace(Convert.ToString(drCurr[dicExcelColumnMapping["VoucherNo"]])))
                 {
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, i, "", "VoucherNo cannot be left blank");
                     continue;
@@ -90,14 +90,15 @@ namespace SyreZa
                         newChallan.CommonInfo.VType = vtype;
                         newChallan.CommonInfo.NewMode = true;
 
-                        newChallan.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.BranchRetailMasterId, GetValue(drCurr, dicExcelColumnMapping, "Branch"), out sError);
-                        newChallan.Brand.id = GetID(apiData, LANRERIAMenuMaster.BrandMasterId, GetValue(drCurr, dicExcelColumnMapping, "Brand"), out sError);
+                        string HeaderErr = "";
+                        newChallan.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.BranchRetailMasterId, GetValue(drCurr, dicExcelColumnMapping, "Branch"), out sError); HeaderErr += sError + " ";
+                        newChallan.Brand.id = GetID(apiData, LANRERIAMenuMaster.BrandMasterId, GetValue(drCurr, dicExcelColumnMapping, "Brand"), out sError); HeaderErr += sError + " ";
                         newChallan.CommonInfo.Division.id = apiData.division_id;
-                        newChallan.Godown.id = GetID(apiData, LANRERIAMenuMaster.GodownMasterId, GetValue(drCurr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out sError);
-                        newChallan.Party.id = GetID(apiData, LANRERIAMenuMaster.PartyMasterId, GetValue(drCurr, dicExcelColumnMapping, "Party"), out sError);                       
+                        newChallan.Godown.id = GetID(apiData, LANRERIAMenuMaster.GodownMasterId, GetValue(drCurr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out sError); HeaderErr += sError + " ";
+                        newChallan.Party.id = GetID(apiData, LANRERIAMenuMaster.PartyMasterId, GetValue(drCurr, dicExcelColumnMapping, "Party"), out sError); sError = (HeaderErr + sError).Trim();                       
                         // sError is overwritten by every GetID call, so this check must stay right
-                        // after the Party lookup. It reflects only that lookup; errors from the
-                        // other master lookups in this block are not checked.
+                        // after the Party lookup. It holds that lookup's result with the Branch,
+                        // Brand and Godown lookups' errors.
                         if (!string.IsNullOrWhiteSpace(sError))
                         {
                             LANRERIAWebGenericFunction.AddInFail(dtFailed, i,vchNo, "Error in Party Creation: " + sError);
@@ -196,11 +197,12 @@ namespace SyreZa
                     getItemInput.SDAttribute.Attribute10.id = GetID(apiData, LANRERIAMenuMaster.SizeMasterId, GetValue(drCurr, dicExcelColumnMapping, ItemEnumGrid.SD_Attribute10.ToString()), out sError);
 
                     getItemInput.UPCID = GetID(apiData, LANRERIAMenuMaster.ItemMasterId, GetValue(drCurr, dicExcelColumnMapping, ItemEnumGrid.UPCCode.ToString()), out sError);
-                    getItemInput.WarehouseID = GetID(apiData, LANRERIAMenuMaster.ItemMasterId, GetValue(drCurr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out sError);                   
+                    getItemInput.WarehouseID = GetID(apiData, LANRERIAMenuMaster.GodownMasterId, GetValue(drCurr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out sError);                   
 
                     // Each line is priced with the conversion rate and GST type taken from the
                     // header, that is, from the voucher's first row, not from this row.
                     LANRERIAWebDocItemDetail ipdDetail = GetItemDetail(apiData, vtype, drCurr, dicExcelColumnMapping, dicBillSetup, docSetup, getItemInput, InvoiceType.RetailSales, dicChallanInfo[vchNo].ConvRate, 0, dicChallanInfo[vchNo].GSTType, out sError);
+                    if (ipdDetail == null || !string.IsNullOrWhiteSpace(sError)) { LANRERIAWebGenericFunction.AddInFail(dtFailed, i, vchNo, "Error in Item Detail: " + sError); continue; }
                     
                     // Only charges mapped before or after discount are item-level, so only those
                     // are rolled up from the line into the header. For example, freight of 10 and
