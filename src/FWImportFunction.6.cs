@@ -61,14 +61,15 @@ namespace SyreZa
                     add.CommonInfo.VType = vtype;
                     add.CommonInfo.NewMode = true;
 
-                    add.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.NU_BRANCH, GetValue(dr, dicExcelColumnMapping, "Branch"), out errorMsg);
-                    add.Brand.id = GetID(apiData, LANRERIAMenuMaster.NL_BRANDS, GetValue(dr, dicExcelColumnMapping, "Brand"), out errorMsg);
+                    string HeaderErr = "";
+                    add.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.NU_BRANCH, GetValue(dr, dicExcelColumnMapping, "Branch"), out errorMsg); HeaderErr += errorMsg + " ";
+                    add.Brand.id = GetID(apiData, LANRERIAMenuMaster.NL_BRANDS, GetValue(dr, dicExcelColumnMapping, "Brand"), out errorMsg); HeaderErr += errorMsg + " ";
                     add.CommonInfo.Division.id = apiData.division_id;
-                    add.Godown.id = GetID(apiData, LANRERIAMenuMaster.NU_GODOWN, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out errorMsg);                    
-                    add.Party.id = GetID(apiData, LANRERIAMenuMaster.NL_PARTY, GetValue(dr, dicExcelColumnMapping, "Party"), out errorMsg);
-                    // errorMsg is checked only after the party lookup, so it holds whatever the
-                    // latest lookup left behind. Failed branch, brand or warehouse lookups that
-                    // run earlier are overwritten by it. When this check fails the voucher is not
+                    add.Godown.id = GetID(apiData, LANRERIAMenuMaster.NU_GODOWN, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out errorMsg); HeaderErr += errorMsg + " ";                    
+                    add.Party.id = GetID(apiData, LANRERIAMenuMaster.NL_PARTY, GetValue(dr, dicExcelColumnMapping, "Party"), out errorMsg); errorMsg = (HeaderErr + errorMsg).Trim();
+                    // errorMsg is checked only after the party lookup, where it holds that
+                    // lookup's result with the branch, brand and warehouse lookups' errors
+                    // gathered in HeaderErr. When this check fails the voucher is not
                     // added, and the next row with the same number starts a fresh header attempt.
                     if (!String.IsNullOrWhiteSpace(errorMsg)) { LANRERIAWebGenericFunction.AddInFail(dtFailed, i, vno, "Error in Party Creation: " + errorMsg); continue; }
                     add.SubParty.id = GetID(apiData, LANRERIAMenuMaster.NL_SUBPARTY, GetValue(dr, dicExcelColumnMapping, "SubParty"), out errorMsg);
@@ -166,11 +167,12 @@ namespace SyreZa
                 inp_iteminfo.SDAttribute.Attribute9.id = GetID(apiData, LANRERIAMenuMaster.NU_ITEM_ATTRIBUTE, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.ItemAttribute9.ToString()), out errorMsg);
                 inp_iteminfo.SDAttribute.Attribute10.id = GetID(apiData, LANRERIAMenuMaster.NU_ITEM_ATTRIBUTE, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.ItemAttribute10.ToString()), out errorMsg);
                 inp_iteminfo.UPCID = GetID(apiData, LANRERIAMenuMaster.NL_ITEM, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.UPC.ToString()), out errorMsg);
-                inp_iteminfo.WarehouseID = GetID(apiData, LANRERIAMenuMaster.NL_ITEM, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out errorMsg);
+                inp_iteminfo.WarehouseID = GetID(apiData, LANRERIAMenuMaster.NU_GODOWN, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out errorMsg);
                                 
                 // Line detail is priced using the voucher's conversion rate, fixed by the first
                 // row.
                 LANRERIAWebDocItemDetail detinfo = GetItemDetail(apiData, vtype, dr, dicExcelColumnMapping, billsetup_type, docsetup,inp_iteminfo, InvoiceType.TaxablePurchase, dicInput[vno].ConvRate, 0, 0, out errorMsg);
+                if (detinfo == null || !String.IsNullOrWhiteSpace(errorMsg)) { LANRERIAWebGenericFunction.AddInFail(dtFailed, i, vno, "Error in Item Detail: " + errorMsg); continue; }
 
                 // Only charges mapped on DISCOUNT or GROSS are rolled up from lines into the
                 // header. For example, if the first row sets a discount of 5 and two lines carry
