@@ -101,17 +101,19 @@ namespace SyreZa
 
                     matAdjust.CommonInfo.NewMode = true;
 
-                    matAdjust.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.BranchMaster, GetValue(row, dicExcelColumnMapping, "Branch"), out error);
+                    string HeaderErr = "";
+                    matAdjust.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.BranchMaster, GetValue(row, dicExcelColumnMapping, "Branch"), out error); HeaderErr += error + " ";
 
-                    matAdjust.Brand.id = GetID(apiData, ComMaster.Brand, GetValue(row, dicExcelColumnMapping, "Brand"), out error);
+                    matAdjust.Brand.id = GetID(apiData, ComMaster.Brand, GetValue(row, dicExcelColumnMapping, "Brand"), out error); HeaderErr += error + " ";
 
                     matAdjust.CommonInfo.Division.id = apiData.division_id;
 
-                    matAdjust.Godown.id = GetID(apiData, LANRERIAMenuMaster.Warehouse, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out error);
+                    matAdjust.Godown.id = GetID(apiData, LANRERIAMenuMaster.Warehouse, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out error); HeaderErr += error + " ";
 
-                    // error holds only the result of the most recent GetID call. This check must
-                    // follow the Party lookup directly, or a later lookup would overwrite it.
-                    matAdjust.Party.id = GetID(apiData, ComMaster.Party, GetValue(row, dicExcelColumnMapping, "Party"), out error);
+                    // error holds the Party lookup's result with the Branch, Brand and Godown
+                    // lookups' errors. This check must follow the Party lookup directly, or a
+                    // later lookup would overwrite it.
+                    matAdjust.Party.id = GetID(apiData, ComMaster.Party, GetValue(row, dicExcelColumnMapping, "Party"), out error); error = (HeaderErr + error).Trim();
 
                     if (!string.IsNullOrWhiteSpace(error))
                     {
@@ -228,11 +230,16 @@ namespace SyreZa
 
                 query.UPCID = GetID(apiData, LANRERIAMenuMaster.QuickMaterial, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.UPC.ToString()), out error);
 
-                query.WarehouseID = GetID(apiData, LANRERIAMenuMaster.QuickMaterial, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out error);
+                query.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Warehouse, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out error);
 
                 // The voucher's conversion rate from the header is passed to every detail line of
                 // that voucher.
                 LANRERIAWebDocItemMaterialDetail row_data = GetItemMaterialDetail(apiData, vtype, row, dicExcelColumnMapping, dsu, query, InvoiceType.None, dicAdjust[keyName].ConvRate,  0, out error);
+                if (row_data == null || !string.IsNullOrWhiteSpace(error))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, indData, keyName, "Error in Item Detail: " + error);
+                    goto enditeration;
+                }
 
                 dicAdjust[keyName].Detail.Add(row_data);
 
@@ -283,6 +290,11 @@ namespace SyreZa
 
                 if (retObj == null || retObj.ReturnCode !=  LANRERIAServiceError.RecordSaved)
                 {
+                    if (retObj == null)
+                    {
+                        retObj = new LANRERIAServiceRetObject(LANRERIAServiceError.CriticalErrorFromServer, "Error");
+                    }
+
                     // Save failures are recorded under the combined voucher number rather than a
                     // VoucherNo key.
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, 1, dicAdjust[keyName].CommonInfo.VNo.CombineVoucherNumber, retObj.Message);
