@@ -95,16 +95,18 @@ namespace SyreZa
 
                     LANRERIAMessageLogger.LogMessage("AutoImportExcel", "Step 3.2", System.Diagnostics.EventLogEntryType.Information, true, "AutoImpExcel_");
                     //REad Header information
-                    inv.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.Branch, GetValue(dr, dicExcelColumnMapping, "Branch"), out Query);
-                    inv.Brand.id = GetID(apiData, LANRERIAMenuMaster.Brand, GetValue(dr, dicExcelColumnMapping, "Brand"), out Query);
+                    string HeaderErr = "";
+                    inv.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.Branch, GetValue(dr, dicExcelColumnMapping, "Branch"), out Query); HeaderErr += Query + " ";
+                    inv.Brand.id = GetID(apiData, LANRERIAMenuMaster.Brand, GetValue(dr, dicExcelColumnMapping, "Brand"), out Query); HeaderErr += Query + " ";
                     // Division always comes from the API context, never from the sheet.
                     inv.CommonInfo.Division.id = apiData.division_id;
-                    inv.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out Query);
-                    // Query is reset by each GetID call, so this check sees only the party lookup.
+                    inv.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out Query); HeaderErr += Query + " ";
+                    // Query is reset by each GetID call, so the branch, brand and godown lookups'
+                    // errors are gathered in HeaderErr and checked with the party lookup's.
                     // When it fails, the voucher is never added to the dictionary. The next row
                     // with the same voucher number will therefore try to build the header again
                     // from that row.
-                    inv.Party.id = GetID(apiData, LANRERIAMenuMaster.Party, GetValue(dr, dicExcelColumnMapping, "Party"), out Query);
+                    inv.Party.id = GetID(apiData, LANRERIAMenuMaster.Party, GetValue(dr, dicExcelColumnMapping, "Party"), out Query); Query = (HeaderErr + Query).Trim();
                     if (!string.IsNullOrWhiteSpace(Query))
                     {
                         LANRERIAWebGenericFunction.AddInFail(dtFailed, row, VoucheNo, "Error in Party Creation: " + Query);
@@ -236,11 +238,16 @@ namespace SyreZa
                 infr.SDAttribute.Attribute9.id = GetID(apiData, LANRERIAMenuMaster.SDAttribute1, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.SDAttribute9.ToString()), out Query);
                 infr.SDAttribute.Attribute10.id = GetID(apiData, LANRERIAMenuMaster.SDAttribute1, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.SDAttribute10.ToString()), out Query);
                 infr.UPCID = GetID(apiData, LANRERIAMenuMaster.Item, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.UPC.ToString()), out Query);
-                infr.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Item, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out Query);
+                infr.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(dr, dicExcelColumnMapping, ItemEnumGrid.Warehouse.ToString()), out Query);
 
                 // The line is built with the invoice's conversion rate and GST type, both read
                 // from the header row. The value 0 is passed as a fixed argument for every line.
                 LANRERIAWebDocItemDetail item = GetItemDetail(apiData, vtype, dr, dicExcelColumnMapping, dicBillingSetup, docset, infr, dicVoucherToInvoice[VoucheNo].MultiPartType, dicVoucherToInvoice[VoucheNo].ConvRate, 0,dicVoucherToInvoice[VoucheNo].GSTType, out Query);
+                if (item == null || !string.IsNullOrWhiteSpace(Query))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, row, VoucheNo, "Error in Item Detail: " + Query);
+                    continue;
+                }
 
                 foreach (LANRERIAMiscCharges k in dicBillingSetup.Keys)
                 {
@@ -303,6 +310,8 @@ namespace SyreZa
                 LANRERIAMessageLogger.LogMessage("AutoImportExcel", "Step 3.11", System.Diagnostics.EventLogEntryType.Information, true, "AutoImpExcel_");
                 if (sro == null || sro.ReturnCode != LANRERIAServiceError.Save_Success)
                 {
+                    if (sro == null)
+                        sro = new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
                     LANRERIAMessageLogger.LogMessage("AutoImportExcel", "Step 3.13 Error: " + (sro.Message), System.Diagnostics.EventLogEntryType.Information, true, "AutoImpExcel_");
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, 1, dicVoucherToInvoice[VoucheNo].CommonInfo.VNo.CombineVoucherNumber, sro.Message);
                 }
