@@ -1286,7 +1286,7 @@ namespace SyreZa
             }
 
             // Get the basic query
-            string strQry = "Select " + configInfo.AllColumn + " " + configInfo.FromClause + " " + configInfo.WhereClause;
+            string strQry = "Select " + configInfo.AllColumn + " " + configInfo.FromClause + " " + (LANRERIAValidateData.IsValidString(configInfo.WhereClause) ? LANRERIAConvert.ToString(configInfo.WhereClause) : " Where 1=1 ");
 
             // Replace LANRERIA Parm filter on Where Clause           
             int LANRERIAParamNo = 1;
