@@ -55,7 +55,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, ex.Message);
             }
         }
 
@@ -114,7 +114,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, ex.Message);
             }
         }
     }
