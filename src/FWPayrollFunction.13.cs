@@ -386,7 +386,8 @@ namespace SyreZa {
                 }
                
                 return objMaster;
-            } catch (Exception) {
+            } catch (Exception ex) {
+                strErrorInfo = ex.Message;
                 return null;
             }
         }
