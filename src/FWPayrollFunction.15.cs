@@ -32,9 +32,8 @@ namespace SyreZa
                     monthsDurationBetInstallment = 2;
                     break;
                 case LoanPayable.Yearly:
-                    // For yearly repayment the gap in months equals the instalment count, so 12
-                    // instalments fall 12 months apart.
-                    monthsDurationBetInstallment = NoofInstallment;
+                    // For yearly repayment the instalments fall 12 months apart.
+                    monthsDurationBetInstallment = 12;
                     break;
                 case LoanPayable.Quarterly:
                     monthsDurationBetInstallment = 3;
