@@ -202,16 +202,16 @@ namespace SyreZa
                         dicPayPosting[strKey].Division.SetValue(LANRERIAConvert.ToString(drdpr["DivisionID"]), LANRERIAConvert.ToString(drdpr["DivisionName"]));
                         dicPayPosting[strKey].Branch.SetValue(LANRERIAConvert.ToString(drdpr["BranchID"]), LANRERIAConvert.ToString(drdpr["BranchName"]));
                         dicPayPosting[strKey].Employee.SetValue(LANRERIAConvert.ToString(drdpr["EmpID"]), LANRERIAConvert.ToString(drdpr["EmpName"]));
-                        dicPayPosting[strKey].Attribute1.SetValue(DicAttrForKey[0].ToString());
-                        dicPayPosting[strKey].Attribute2.SetValue(DicAttrForKey[1].ToString());
-                        dicPayPosting[strKey].Attribute3.SetValue(DicAttrForKey[2].ToString());
-                        dicPayPosting[strKey].Attribute4.SetValue(DicAttrForKey[3].ToString());
-                        dicPayPosting[strKey].Attribute5.SetValue(DicAttrForKey[4].ToString());
-                        dicPayPosting[strKey].Attribute6.SetValue(DicAttrForKey[5].ToString());
-                        dicPayPosting[strKey].Attribute7.SetValue(DicAttrForKey[6].ToString());
-                        dicPayPosting[strKey].Attribute8.SetValue(DicAttrForKey[7].ToString());
-                        dicPayPosting[strKey].Attribute9.SetValue(DicAttrForKey[8].ToString());
-                        dicPayPosting[strKey].Attribute10.SetValue(DicAttrForKey[9].ToString());
+                        if (DicAttrForKey.ContainsKey(0)) dicPayPosting[strKey].Attribute1.SetValue(DicAttrForKey[0].ToString());
+                        if (DicAttrForKey.ContainsKey(1)) dicPayPosting[strKey].Attribute2.SetValue(DicAttrForKey[1].ToString());
+                        if (DicAttrForKey.ContainsKey(2)) dicPayPosting[strKey].Attribute3.SetValue(DicAttrForKey[2].ToString());
+                        if (DicAttrForKey.ContainsKey(3)) dicPayPosting[strKey].Attribute4.SetValue(DicAttrForKey[3].ToString());
+                        if (DicAttrForKey.ContainsKey(4)) dicPayPosting[strKey].Attribute5.SetValue(DicAttrForKey[4].ToString());
+                        if (DicAttrForKey.ContainsKey(5)) dicPayPosting[strKey].Attribute6.SetValue(DicAttrForKey[5].ToString());
+                        if (DicAttrForKey.ContainsKey(6)) dicPayPosting[strKey].Attribute7.SetValue(DicAttrForKey[6].ToString());
+                        if (DicAttrForKey.ContainsKey(7)) dicPayPosting[strKey].Attribute8.SetValue(DicAttrForKey[7].ToString());
+                        if (DicAttrForKey.ContainsKey(8)) dicPayPosting[strKey].Attribute9.SetValue(DicAttrForKey[8].ToString());
+                        if (DicAttrForKey.ContainsKey(9)) dicPayPosting[strKey].Attribute10.SetValue(DicAttrForKey[9].ToString());
                     }
 
                     // Pass 1 (accumulated depreciation) adds to the credit side and pass 2 adds to
@@ -459,7 +459,7 @@ namespace SyreZa
             det.TDSByPrevEmp = LANRERIAConvert.ToDouble(dr["TDSByPrevEmployer"]);
             det.TDSAlreadyDeducted = LANRERIAConvert.ToDouble(dr["TDSDeduction"]);
 
-            det.NetTax = det.TotalTax - det.Ded87A - det.TDSByPrevEmp - det.TDSAlreadyDeducted;
+            det.NetTax = det.TotalTax - det.TDSByPrevEmp - det.TDSAlreadyDeducted;
 
 
             // Previous-employer TDS and TDS already deducted can exceed the year's liability. The
