@@ -312,9 +312,8 @@ namespace SyreZa {
 
         outPayrollComponent.Component.ESIOn.Value = esiOnValue;
         employeeESIValue = esiOnValue * companyPayrollSetup.Statutory.ESI.EmployeeRate / 100;
-        // The minimum applies after the rate. A zeroed base still gives MinAmount as the employee
-        // share.
-        if (employeeESIValue < companyPayrollSetup.Statutory.ESI.MinAmount) {
+        // The minimum applies after the rate. A zeroed base gives no employee share.
+        if (esiOnValue > 0 && employeeESIValue < companyPayrollSetup.Statutory.ESI.MinAmount) {
           employeeESIValue = companyPayrollSetup.Statutory.ESI.MinAmount;
         }
         employeeESIValue = LANRERIAConvert.ToRoundOff(employeeESIValue, companyPayrollSetup.Statutory.ESI.RoundOff);
@@ -322,7 +321,7 @@ namespace SyreZa {
         outPayrollComponent.Component.ESI.Value = employeeESIValue;
 
         employeeESIValueActual = esiOnValueActual * companyPayrollSetup.Statutory.ESI.EmployeeRate / 100;
-        if (employeeESIValueActual < companyPayrollSetup.Statutory.ESI.MinAmount) {
+        if (esiOnValueActual > 0 && employeeESIValueActual < companyPayrollSetup.Statutory.ESI.MinAmount) {
           employeeESIValueActual = companyPayrollSetup.Statutory.ESI.MinAmount;
         }
         employeeESIValueActual = LANRERIAConvert.ToRoundOff(employeeESIValueActual, companyPayrollSetup.Statutory.ESI.RoundOff);
