@@ -409,9 +409,8 @@ namespace SyreZa
                     // Every "0" in fieldName is replaced by the component's 1-based position, so a
                     // field name with other zeros would be altered too.
                     strComponents += " ISNULL(" + tableName + "." + fieldName.Replace("0", index.ToString()) + ", 0)";
-                    // Only the first setup row of the given type is used. With no match the result
+                    // Every setup row of the given type is used. With no match the result
                     // is "(0)".
-                    break;
                 }
 
                 index++;
@@ -567,7 +566,7 @@ namespace SyreZa
 
             double taxable = LANRERIAConvert.ToDouble(dr["NetSalary"]) - LANRERIAConvert.ToDouble(dr["DeductionChapter24"]) - LANRERIAConvert.ToDouble(dr["Deduction80CCC"])
                 - LANRERIAConvert.ToDouble(dr["Deduction80CCD"]) - LANRERIAConvert.ToDouble(dr["Deduction80E"]) - LANRERIAConvert.ToDouble(dr["Deduction80G"])
-                - LANRERIAConvert.ToDouble(dr["Deduction80DD"]) - LANRERIAConvert.ToDouble(dr["Deduction80CCD"]) - LANRERIAConvert.ToDouble(dr["Deduction80DDB"])
+                - LANRERIAConvert.ToDouble(dr["Deduction80DD"]) - LANRERIAConvert.ToDouble(dr["Deduction80DDB"])
                 - LANRERIAConvert.ToDouble(dr["StandardDeduction"]) + LANRERIAConvert.ToDouble(dr["OtherIncome"]) + LANRERIAConvert.ToDouble(dr["PerquisiteTaxable"]);
 
             dr["Taxable"] = taxable;
@@ -646,8 +645,6 @@ namespace SyreZa
             {
                 dr["Deduct"] = LANRERIAConvert.ToRoundOff(LANRERIAConvert.ToDouble(dr["TDSAmount"]), roundOff);
             }
-
-            dr["Deduct"] = months;
         }
 
 
