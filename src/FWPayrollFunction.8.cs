@@ -74,7 +74,7 @@ namespace SyreZa
                 lvDet.Rate = LANRERIAConvert.ToDouble(LANRERIAApplicationMethod.StringEvaluation(LANRERIAConvert.ToString(dr["FullFinalCalculation"]), output.dicAliasValues));
                 // Amount is balance times day rate times the state-specific payment factor, so 10
                 // days at 500 with factor 1 gives 5000.
-                lvDet.Amount = lvDet.Leaves * lvDet.Rate * GetLeavePaymentRateFactor(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAConvert.ToGuid(PayRollInputInformation.StateID), LANRERIAConvert.ToGuid(dr["id"]), null, out strErrMess);
+                lvDet.Amount = lvDet.Leaves * lvDet.Rate * GetLeavePaymentRateFactor(apiData, LANRERIAConvert.ToGuid(info.Employee.id), LANRERIAConvert.ToGuid(PayRollInputInformation.StateID), LANRERIAConvert.ToGuid(dr["id"]), null, out strErrMess);
                 // Add throws if the same leave ID comes back twice from the query.
                 dicRate.Add(LANRERIAConvert.ToGuid(dr["id"]), lvDet);
             }
@@ -238,7 +238,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.None, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, ex.Message);
             }
 
             return serviceRet;
@@ -282,7 +282,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.None, ex.Message);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, ex.Message);
             }
 
             return serviceRet;
