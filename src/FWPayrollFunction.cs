@@ -85,9 +85,9 @@ namespace SyreZa
                     // "Misc0" with the third row matching gives " ISNULL(T.Misc3, 0)"; a field
                     // name holding other zeros would have those replaced too.
                     ReturnValue += " ISNULL(" + tableName + "." + fieldName.Replace("0", SerialNo.ToString()) + ", 0)";
-                    // Only the first matching row is used, so the result is at most one signed
-                    // term, for example "(0 +  ISNULL(T.Misc2, 0))".
-                    break;
+                    // Every matching row adds one signed term, for example
+                    // "(0 +  ISNULL(T.Misc2, 0) +  ISNULL(T.Misc4, 0))".
+                    SerialNo = SerialNo + 1;
                 }
                 else
                 {
