@@ -284,7 +284,7 @@ namespace SyreZa
                     return FWUtilityFunction.ReturnWithQuery(retobj);
                 }
 
-                string safeEmpID = (emp_id ?? string.Empty).Replace("'", "''");
+                string safeEmpID = (emp_id ?? string.Empty).Replace("\\", "\\\\").Replace("'", "''");
 
                 DataSet ds = FWDataFunctions.GetMiscData(" Select " + LANRERIAGuidConstants.strEmpColumn +
 
