@@ -224,9 +224,13 @@ namespace SyreZa
             {
                 return FWUtilityFunction.ReturnWithQuery(retObj);
             }
-            // ErrMessage is ignored, so a failure inside GetBalanceLeave still returns OK with
-            // whatever number came back.
+            // A failure inside GetBalanceLeave is reported through ErrMessage and returned as an
+            // error.
             double OutData = FWPayrollFunction.GetBalanceLeave(oAPIExtendedData, EmployeeID, LeaveID, VDate, VoucherId, out ErrMessage);
+            if (!string.IsNullOrWhiteSpace(ErrMessage))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ErrMessage));
+            }
             // The balance is sent as plain text from double.ToString, which follows the server
             // culture, rather than as JSON.
             retObj.JsonDataTable = OutData.ToString();
@@ -265,8 +269,11 @@ namespace SyreZa
             // Approved value count toward the balance.
             Query += " Where Det.EmpID = '" + LANRERIAConvert.ToGuid(EmployeeID) + "' And PayEtLoan.LoanStatus = " + LANRERIAApprovalStatus.Approved.GetHashCode();
             DataSet ds = FWDataFunctions.GetMiscData(Query, oAPIExtendedData.db_name, out ErrMessage, true);
-            // Any ErrMessage from the query is not checked here, so a failed query also reports a
-            // balance of 0.
+            // Any ErrMessage from the query is returned as an error before the balance is read.
+            if (!string.IsNullOrWhiteSpace(ErrMessage))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ErrMessage));
+            }
             double Bal = 0;
             // When no row comes back, or Sum yields NULL because there are no matching rows, the
             // balance stays 0 and the call still returns OK.
@@ -304,6 +311,10 @@ namespace SyreZa
             // passed on as whatever ToDateTimeFromString returns for bad input.
             double Bal = FWDataFunctions.GetLedgerBalance(oAPIExtendedData, GetBalanceType.Misc, LANRERIAConvert.ToGuid(ledger.Ledger.id),
                 "", "", LANRERIAConvert.ToDateTimeFromString(VDate), Guid.Empty, out ErrMessage, "", BalanceDisplayMode.FullCurrencyWithColAC, "And EmpID = '" + EmployeeID + "'", false);
+            if (!string.IsNullOrWhiteSpace(ErrMessage))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ErrMessage));
+            }
             retObj.JsonDataTable = Bal.ToString();
             return LANRERIAWebGenericFunction.ReturnOK(retObj);
         }
@@ -319,8 +330,12 @@ namespace SyreZa
             }
 
             // No input is validated here. A null period is handed straight to the LANRERIAPeriod
-            // constructor, and ErrMessage is ignored.
+            // constructor.
             double OutData = FWPayrollFunction.GetLeaveInPeriod(oAPIExtendedData, employeeID, leaveID, voucherid, new LANRERIAPeriod(period), null, out ErrMessage);
+            if (!string.IsNullOrWhiteSpace(ErrMessage))
+            {
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ErrMessage));
+            }
             retObj.JsonDataTable = OutData.ToString();
             return LANRERIAWebGenericFunction.ReturnOK(retObj);
         }
