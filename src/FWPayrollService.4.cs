@@ -137,10 +137,18 @@ namespace SyreZa
                 //BEGIN GET DETAILS
                 LANRERIAPeriod objMonPeriod = FWPayrollFunction.GetPayrollMonthPeriod(setting_data, Month, Year, true);
                 Dictionary<Guid, double> dclTotalHoliday = FWPayrollFunction.GetTotalHolidays(setting_data, objMonPeriod, out strError);
+                if (!String.IsNullOrWhiteSpace(strError))
+                {
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.GeneralError, strError));
+                }
 
                 Dictionary<DayOfWeek, int> dclTotalWeekOffDays = new Dictionary<DayOfWeek, int>();
 
                 DataSet objDSLeave = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectLeaveForEmployee, setting_data.db_name, new object[] { string.Empty }, false, out strError, true);
+                if (!String.IsNullOrWhiteSpace(strError))
+                {
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.GeneralError, strError));
+                }
 
                 for (DateTime objDate = objMonPeriod.FromDate; objDate <= objMonPeriod.ToDate; objDate = objDate.AddDays(1))
                 {
