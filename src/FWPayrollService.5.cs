@@ -178,7 +178,7 @@ namespace SyreZa
                 foreach (LANRERIAPayrollProcessDetail detail in lstDetail)
                 {
                     lstData.Add(new SetDataInfo(DatabaseType.PayDB, FCADBQueries.LANRERIASetQuerySubType.SavePayEtPayProcess, new QueryParamML(ParamTypeML.Guid, detail.ID), new QueryParamML(ParamTypeML.Guid, detail.EmpInfo.ID), new QueryParamML(ParamTypeML.Double, detail.PaidDays),
-                        new QueryParamML(ParamTypeML.Integer, detail.SalaryInfo.GrossSalaryValue), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.CTCValue),
+                        new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.GrossSalaryValue), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.CTCValue),
                         new QueryParamML(ParamTypeML.Integer, Month), new QueryParamML(ParamTypeML.Integer, Year), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue1),
                         new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue2), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue3), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue4),
                         new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue5), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue6), new QueryParamML(ParamTypeML.Double, detail.SalaryInfo.MiscValue7),
