@@ -159,7 +159,7 @@ namespace SyreZa
                         objClass.SalaryInfo.NetPayable = LANRERIAConvert.ToDouble(drwCurrentRow["NetPaid"]);
 
                         objClass.SalaryInfo.EmployerESI = LANRERIAConvert.ToDouble(drwCurrentRow["EmployerESI"]);
-                        objClass.SalaryInfo.NPSValue = LANRERIAConvert.ToDouble(drwCurrentRow["EmployerNPS"]);
+                        objClass.SalaryInfo.EmployerNPS = LANRERIAConvert.ToDouble(drwCurrentRow["EmployerNPS"]);
 
                         objClass.SalaryInfo.EmployerPF = LANRERIAConvert.ToDouble(drwCurrentRow["EmployerPFTotal"]);
                         objClass.SalaryInfo.EmployerPFAc1 = LANRERIAConvert.ToDouble(drwCurrentRow["EmployerPFAc1"]);
