@@ -297,7 +297,7 @@ namespace SyreZa
             }
             catch (Exception exception)
             {
-                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, exception.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, exception.Message));
             }
 
         }
@@ -346,7 +346,7 @@ namespace SyreZa
                 PaymentRecordsset = FWDataFunctions.GetMiscData(strQuery, xtraData.db_name, out strError, true);
                 if (!string.IsNullOrWhiteSpace(strError))
                 {
-                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, strError));
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, strError));
                 }
 
                
@@ -384,7 +384,7 @@ namespace SyreZa
             }
             catch (Exception exception)
             {
-                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, exception.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, exception.Message));
             }
         }
 
