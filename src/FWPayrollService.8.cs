@@ -141,7 +141,7 @@ namespace SyreZa
                     "(Case When Emp.JoiningDate IS NULL OR Emp.JoiningDate > #TMP.tempDate then 1 else 0 End) as NotJoin,  " +
                     "(Case When Posting.WeeklyOff = DatePart(dw, #TMP.tempDate) then 1 When Posting.SweeklyOff = DatePart(dw, #TMP.tempDate) then 2 else 0 end) as WeeklyOff   " +
                     " From PayMstEmployee Emp   " +
-                    " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = (Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID Order By EffectiveFrom Desc Limit 1) " + LANRERIAGuidConstants.strEmpJoining +
+                    " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = (Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID And EffectiveFrom <= @ToDate Order By EffectiveFrom Desc Limit 1) " + LANRERIAGuidConstants.strEmpJoining +
                     " CROSS JOIN #TMP   " +
                     " Where Emp.ID NOT IN (Select EmpID From PayEtEmpResignTermination Where Acceptance = 0 And ReleivingDate <= @ToDate) " + strFilter + 
                     " ) As A   " +
