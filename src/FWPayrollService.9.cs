@@ -302,7 +302,7 @@ namespace SyreZa
                     "And Emp.JoiningDate <= LANRERIA_QUERY_FORMATDATE(" + PayrollMonthPeriodAloneDate.ToDate + ") " + EmpFilter + @" Order By Emp.Name, Emp.ID ";
                   
                 DataSet dsRes = FWDataFunctions.GetMiscData(sQuery, drCred.db_name, out ErrMsg, true);
-                if (!string.IsNullOrWhiteSpace(ErrMsg)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ErrMsg));
+                if (!string.IsNullOrWhiteSpace(ErrMsg)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OtherSystemError, ErrMsg));
 
                 if (LANRERIAValidateData.IsNotValidDataSet(dsRes)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OtherSystemError, ""));
 
@@ -310,7 +310,7 @@ namespace SyreZa
                 DateTime StartMonthDate = PayrollMonthPeriodAloneDate.ToDate;
 
                 int EndMonthDateCount = 0;
-                for (DateTime edate = StartMonthDate; edate <= ToPeriodForCompany; edate = edate.AddMonths(1).AddDays(3))
+                for (DateTime edate = StartMonthDate; edate <= ToPeriodForCompany; edate = edate.AddMonths(1))
                     EndMonthDateCount += 1;
 
                 double Amount = 0;
@@ -335,7 +335,7 @@ namespace SyreZa
             }
             catch (Exception ex)
             {
-                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, ex.Message));
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OtherSystemError, ex.Message));
             }
         }
     }
