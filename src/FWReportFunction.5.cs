@@ -23,6 +23,9 @@ namespace SyreZa
             // untouched, since no delete is queued.
             if(dynamiResponse!=null && dynamiResponse.b2b!=null && dynamiResponse.b2b.Count > 0)
             {
+                var userDataRights = LANRERIAWebServiceStaticData.GetUserDataRights(apiData, out strErrorInfo);
+                if (!string.IsNullOrEmpty(strErrorInfo))
+                    return;
                 List<SetDataInfo> lstSetDataInfo = new List<SetDataInfo>();
                 // The delete goes first in the batch so the inserts that follow rebuild the period
                 // from scratch; reversing the order would remove the new rows.
@@ -35,12 +38,12 @@ namespace SyreZa
                         {
                             // One row per item, so an invoice with three items is stored three
                             // times, repeating its value, number, date and checksum on each row.
-                            // The user's rights are fetched again for every item, and strErrorInfo
-                            // keeps only the last call's result.
+                            // The branch comes from the user's rights, fetched once before the
+                            // loop.
                             lstSetDataInfo.Add(new SetDataInfo(DatabaseType.Current, LANRERIASetQuerySubType.InsertTaxpro_GSTR2A,
                                 new QueryParamML(ParamTypeML.Guid, Guid.NewGuid()),
                                 new QueryParamML(ParamTypeML.Guid, apiData.division_id),
-                                new QueryParamML(ParamTypeML.Guid, LANRERIAWebServiceStaticData.GetUserDataRights(apiData, out strErrorInfo).DefaultBranchID),
+                                new QueryParamML(ParamTypeML.Guid, userDataRights.DefaultBranchID),
                                 new QueryParamML(ParamTypeML.String, LANRERIAConvert.ToString(itter.ctin)),
                                 new QueryParamML(ParamTypeML.Double, LANRERIAConvert.ToDouble(itms.itm_det.csamt)),
                                 new QueryParamML(ParamTypeML.Double, LANRERIAConvert.ToDouble(itms.itm_det.samt)),
