@@ -328,7 +328,7 @@ namespace SyreZa
                 }
 
                 LANRERIAServiceUserType LoginUserType = apiData.user_type;
-                if (!string.IsNullOrWhiteSpace(reportParameters.UserType))
+                if (!string.IsNullOrWhiteSpace(reportParameters.UserType) && apiData.user_type != LANRERIAServiceUserType.Party_Customer && apiData.user_type != LANRERIAServiceUserType.Party_Vendor && apiData.user_type != LANRERIAServiceUserType.Employee)
                 {
                     LoginUserType = (LANRERIAServiceUserType)LANRERIAConvert.ToInt32(reportParameters.UserType);
                 }
@@ -524,7 +524,7 @@ namespace SyreZa
                                                 }
                                             }
                                         }
-                                        if (!string.IsNullOrWhiteSpace(WhereClause))
+                                        if (queryParameters.Count > queryParameterCnt)
                                         {
                                             queryParameterCnt = queryParameterCnt + 1;
                                         }
@@ -611,6 +611,10 @@ namespace SyreZa
                                             {
                                                 queryParameters.Add(Value);
                                             }
+                                            else
+                                            {
+                                                continue;
+                                            }
                                         }
                                         else
                                         {
@@ -618,6 +622,10 @@ namespace SyreZa
                                             if (!string.IsNullOrWhiteSpace(Value))
                                             {
                                                 queryParameters.Add("'" + EscapeQuotes(Value) + "'");
+                                            }
+                                            else
+                                            {
+                                                continue;
                                             }
                                         }
                                         WhereClause = WhereClause + " And " + filterDetail.FilterFieldName + " " + op + " " + "{" + queryParameterCnt.ToString() + "}";
