@@ -461,8 +461,12 @@ namespace SyreZa
                 }
             }
 
-            // A view type outside grid, pivot and tree falls through to here and returns the path
-            // even though no file was written.
+            else
+            {
+                return string.Empty;
+            }
+
+            // Only reached once the grid, pivot or tree view has exported the file.
             return strOutFilePath;
         }
 
