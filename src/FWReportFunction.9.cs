@@ -109,8 +109,8 @@ namespace SyreZa
                 case ReportCustomFunctionType.GetAuthSign:
                     documentID = LANRERIAConvert.ToGuid(ParameterList[0]);
                     // Reads a second parameter. The list check at the top only guarantees one
-                    // entry, so a one-item list throws here.
-                    int columDisplayName = LANRERIAConvert.ToInt32(ParameterList[1]);
+                    // entry, so a one-item list gives level 0, which the range check rejects.
+                    int columDisplayName = ParameterList.Count > 1 ? LANRERIAConvert.ToInt32(ParameterList[1]) : 0;
                     if (Guid.Empty == documentID)
                     {
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.OK, "");
