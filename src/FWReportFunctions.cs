@@ -153,7 +153,7 @@ namespace SyreZa
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData,  (LANRERIAIntUtility.LANRERIADefaultLedger)LANRERIADefaultLedger.Stock_in_hand, out strErrorInfo).Ledger.id, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, LANRERIAGuidConstants.DefClosingStockTransactionMasterID, 0),
                                                    new QueryParamML(ParamTypeML.eInt, 0, 0),
-                                                   new QueryParamML(ParamTypeML.efloat, Total, 0),
+                                                   new QueryParamML(ParamTypeML.efloat, Total.Value, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, setup.General.BaseCurrencyID, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, DivisionID, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, BranchID, 0),
@@ -182,7 +182,7 @@ namespace SyreZa
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, LANRERIAWebServiceStaticData.GetDefaultAccount(apiData,  (LANRERIAIntUtility.LANRERIADefaultLedger)LANRERIADefaultLedger.Stock_in_hand_LastYear, out strErrorInfo).Ledger.id, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, LANRERIAGuidConstants.DefClosingStockTransactionMasterID, 0),
                                                    new QueryParamML(ParamTypeML.eInt, 1, 0),
-                                                   new QueryParamML(ParamTypeML.efloat, LastYearTotal, 0),
+                                                   new QueryParamML(ParamTypeML.efloat, LastYearTotal.Value, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, setup.General.BaseCurrencyID, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, DivisionID, 0),
                                                    new QueryParamML(ParamTypeML.eGuidNotNull, BranchID, 0),
@@ -270,8 +270,8 @@ namespace SyreZa
                                                                     Filter.BranchIDs.id, string.Empty, string.Empty, Filter.DivisionIDs.id,
                                                                     StockValuationLevel,
                                                                     out strErrorInfo);
-                    if (Total.Value == 0)
-                        return;
+                    if (Total.Value == dclosingStock)
+                        continue;
 
                     lstSetClosingQueryInfo.Add(new SetDataInfo(DatabaseType.LANRERIADatabase, FCADBQueries.LANRERIASetQuerySubType.SaveClosingStockGL,
                    new QueryParamML[]
