@@ -826,6 +826,8 @@ namespace SyreZa
         /// </summary>
         void Customize_SlabBasedLeaveSummary()
         {
+            if (m_dsToModify.Tables[0].Rows.Count == 0)
+            { return; }
             DataRow row = m_dsToModify.Tables[0].Rows[0];
             Double syntTotalLeave = 0;
             // With no slab text, the total stays 0 and Pending becomes the negative of Taken.
