@@ -235,7 +235,7 @@ namespace SyreZa
                     DataRow[] _rowsToConsume = null;
                     if (pStockValuation == LANRERIAStockValuation.FIFOBILL)
                     {
-                        _rowsToConsume = dsTransactionData.Tables[0].Select(strValuationKey, "VDate DESC, CombinedVNo ");    //Transaction Data Attached To Key
+                        _rowsToConsume = dsTransactionData.Tables[0].Select(strValuationKey, "VDate DESC, CombinedVNo DESC ");    //Transaction Data Attached To Key
                     }
                     else
                     {
@@ -493,10 +493,11 @@ namespace SyreZa
                 strItemParam += " And EtTransactionMaster.PartyID IN (" + FCADBQueries.CommaSeperatedIDs(vParam_Party.Value, ref iCounter, lstDBParams) + ") ";
             }
 
-            // The query has no date limit, so transactions of any date count toward the balance.
+            // Only transactions up to the as-on date count toward the balance.
             string strQuery = @" Select DebitCredit, Amount, VDate, PartyID, SubPartyID 
  From EtTransactionMaster 
  Where 1=1 " + strItemParam + @" 
+ And VDate <= Convert(DateTime, '" + vAsOnDate + @"', 103) 
  Order By DebitCredit, VDate ";
 
             String[] _dbTableName = null;
