@@ -107,6 +107,7 @@ namespace SyreZa
                 }
 
                 lstStyle.Add(guidStyleID);
+                dictSize.Clear();
 
                 //1.Buyer Wash Inst.
                 drNew = dtCustom.NewRow();
@@ -237,10 +238,10 @@ namespace SyreZa
                             dtCustom.Rows.Add(drNew);
                         }
 
-                        // A new element row starts only when the element ID changes; the query
+                        // A new element row starts when the element ID or the PO changes; the query
                         // orders by style, PO, element and sequence so rows of one element are
                         // adjacent.
-                        if (LANRERIAConvert.ToString(drElement["ID"]) != strKNPElementID)
+                        if (LANRERIAConvert.ToString(drElement["ID"]) != strKNPElementID || LANRERIAConvert.ToString(drElement["POID"]) != strPOID)
                         {
                             drNew = dtCustom.NewRow();
                             drNew["StyleName"] = dr["StyleName"];
