@@ -139,9 +139,9 @@ namespace SyreZa
                 if (LANRERIAConvert.ToString(subRow["Description"]) != "Inventory")
                     continue;
 
-                // The valuation date is the day before To_Period, and no branch, warehouse, item
+                // The valuation date is To_Period, and no branch, warehouse, item
                 // or category filter is passed.
-                StockValuationInfo info = FWReportFunction.GetTotalStockValuation(m_apiData, fromDate.Date.AddDays(-1), string.Empty, string.Empty, string.Empty, string.Empty, StockValuationLevelinProfitLoss.BranchZero, out strErrorInfo);
+                StockValuationInfo info = FWReportFunction.GetTotalStockValuation(m_apiData, fromDate.Date, string.Empty, string.Empty, string.Empty, string.Empty, StockValuationLevelinProfitLoss.BranchZero, out strErrorInfo);
                 subRow["AsOn_Amount"] = info.Value;
                 break;
             }
@@ -286,6 +286,8 @@ namespace SyreZa
                                 || !dt.Columns.Contains(docSetup.ToString()))
                                 continue;
 
+                            strValue = LANRERIAConvert.ToString(drRow[docSetup.ToString()]);
+
                             Type addClass = LANRERIAApplicationEnum.GetDocumentSetupAttributeValueEnumType(docSetup);
                             LANRERIATypeOfDocumentSetupType type = LANRERIAApplicationMethod.GetTypeofDocumentSetupType(docSetup);
                             if (addClass != null)
@@ -411,10 +413,10 @@ namespace SyreZa
                         if (LANRERIAConvert.ToDouble(subRow["TaxRate"]) != 0)
                         {
                             UpdateColumn(subRow, "PNBVat31_InvoiceValue", LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
-                            UpdateColumn(subRow, "PNBVat31_ExpOutofIndiaValVAT", LANRERIAConvert.ToDouble(subRow["TaxRate"]));
+                            UpdateColumn(subRow, "PNBVat31_ExpOutofIndiaVATPer", LANRERIAConvert.ToDouble(subRow["TaxRate"]));
                         }
                         else
-                            UpdateColumn(subRow, "PNBVat31_ExpOutofIndiaVATPer", LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
+                            UpdateColumn(subRow, "PNBVat31_ExpOutofIndiaValVAT", LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
                     }
 
                     // A row counts as interstate when its use is interstate sale or its tax type
