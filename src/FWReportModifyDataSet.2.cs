@@ -283,7 +283,7 @@ namespace SyreZa
                     ledgerIndex = index;
                     partyId = LANRERIAConvert.ToGuid(arrsledgerids[index]);
                 }
-                UpdateDataset(dtBills, "");
+                UpdateDataset(dtBills, oLANRERIADataReportParameterInfo_Party.SelectedItemCount > 0 ? "PartyID = '" + partyId + "'" : "");
             }
         }
 
@@ -420,7 +420,7 @@ namespace SyreZa
                 }
             }
 
-            UpdateDataset(dtBills, "");
+            UpdateDataset(dtBills, oLANRERIADataReportParameterInfo_Party.SelectedItemCount > 0 ? "PartyID = '" + partyId + "'" : "");
 
             return "";
         }
