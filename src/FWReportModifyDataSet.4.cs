@@ -133,11 +133,11 @@ namespace SyreZa
                 {
                     String strSearchString = String.Empty;
                     // The search keys must match the query's grouping. GLID is only selected when
-                    // CheckID is 2, and CurID only under 1, 2 or the sales module, so reading
-                    // those columns in other modes would fail.
+                    // CheckID is 2 outside the sales module, and CurID only under 1, 2 or the sales
+                    // module, so reading those columns in other modes would fail.
                     strSearchString = strSearchString + " FSubPartyID = '" + LANRERIAConvert.ToGuid(drRow["SubPartyID"]) + "'";
 
-                    if (LANRERIAConvert.ToInt32(pCheckID.Value) == 2)
+                    if (LANRERIAConvert.ToInt32(pCheckID.Value) == 2 && !isSalesModule)
                         strSearchString = strSearchString + " And FGLID = '" + LANRERIAConvert.ToGuid(drRow["GLID"]) + "'";
 
                     if(LANRERIAConvert.ToInt32(pCheckID.Value) == 1 || LANRERIAConvert.ToInt32(pCheckID.Value) == 2 | isSalesModule)
@@ -176,7 +176,7 @@ namespace SyreZa
                 else
                     UpdateColumn(drNewRow, "ContraLedgerName", "   Opening");
 
-                if (LANRERIAConvert.ToInt32(pCheckID.Value) == 2)
+                if (LANRERIAConvert.ToInt32(pCheckID.Value) == 2 && !isSalesModule)
                 {
                     UpdateColumn(drNewRow, "FGLID", drRow["GLID"]);
                     UpdateColumn(drNewRow, "LedgerName", drRow["GLName"]);
@@ -551,7 +551,7 @@ namespace SyreZa
                 else
                 {
                     UpdateColumn(drNewRow, "IssueStockQuantity", -dAmount);
-                    UpdateColumn(drNewRow, "IssueAmount", dFCAmount);
+                    UpdateColumn(drNewRow, "IssueAmount", -dFCAmount);
                 }
 
                 dtbl.Rows.Add(drNewRow);
