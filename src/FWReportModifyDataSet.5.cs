@@ -135,14 +135,13 @@ namespace SyreZa
                     " Group By MstItemSubGroup.Name,ST.JweleryLotCode, ST.ItemID, MstItem.Name, (MstItem.Code + '-' + MstItem.Name), MstItem.Code ";
             }
 
-            // The HAVING clause drops a group only when its opening quantity is 0 and the Count
-            // subquery finds no row between sDate and eDate. That subquery is not tied to the
-            // group, so it counts rows across every item that matches the filters. It is appended
-            // after the Group By of whichever type was built.
+            // The HAVING clause drops a group only when its opening quantity is 0 and the group
+            // has no row between sDate and eDate. It is appended after the Group By of whichever
+            // type was built.
             if (objParamShowNonZeroInventory.Value == "True")
             {
                 strQuery += " Having Not(Sum(Case When VDate < LANRERIA_QUERY_FORMATDATE(" + sDate + ") then (Case When RITag = 0 then StockQty else -StockQty End) Else 0 End) = 0 " +
-                    " And (Select Count(*) From EtStockTransFile ST LEFT OUTER JOIN MstItem ON MstItem.ID = ST.ItemID LEFT OUTER JOIN MstItemSubGroup ON MstItemSubGroup.ID = MstItem.SubGroupID Where ISNULL(ST.Exclude,0) = 0 And VDate >= LANRERIA_QUERY_FORMATDATE(" + sDate + ") And VDate <= LANRERIA_QUERY_FORMATDATE(" + eDate + ") " + sFilterSQL + ") = 0) ";
+                    " And Sum(Case When ST.VDate >= LANRERIA_QUERY_FORMATDATE(" + sDate + ") And ST.VDate <= LANRERIA_QUERY_FORMATDATE(" + eDate + ") then 1 Else 0 End) = 0) ";
             }
 
             // If ReportTypeSL is not 0, 1 or 2, strQuery reaches this point empty, apart from any
