@@ -254,9 +254,9 @@ namespace SyreZa
                     string strFilter = "FPartyID = '" + LANRERIAConvert.ToGuid(rowTxnSummary["PartyID"]) + "'";
 
                     // Every grouping except Party selects TM.GLID, so the ledger is part of the
-                    // key. This includes the report ids at the top, whose query has no GLID
+                    // key. The report ids at the top are left out, since their query has no GLID
                     // column.
-                    if (LANRERIAConvert.ToInt32(paramGroupByID.Value) != (int)ETTransactionGrouping.Party)
+                    if (!bIsCatology && LANRERIAConvert.ToInt32(paramGroupByID.Value) != (int)ETTransactionGrouping.Party)
                     {
                         strFilter += " And FGLID = '" + LANRERIAConvert.ToGuid(rowTxnSummary["GLID"]) + "'";
                     }
@@ -324,7 +324,7 @@ namespace SyreZa
                     UpdateColumn(row, "CreditAmount", -dlfAmount);
                     UpdateColumn(row, "FCCreditAmount", -dlfCurAmount);
                 }
-                if (LANRERIAConvert.ToInt32(paramGroupByID.Value) != (int)ETTransactionGrouping.Party)
+                if (!bIsCatology && LANRERIAConvert.ToInt32(paramGroupByID.Value) != (int)ETTransactionGrouping.Party)
                 {
                     UpdateColumn(row, "FGLID", rowTxnSummary["GLID"]);
                     UpdateColumn(row, "LedgerName", rowTxnSummary["GLName"]);
