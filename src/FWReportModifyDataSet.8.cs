@@ -165,7 +165,7 @@ namespace SyreZa
                 days = 0;
 
                 // To show the cumulative outstanding in single report row
-                if (PartyID != LANRERIAConvert.ToGuid(drData["PartyID"]) || IsDetail)
+                if (PartyID != LANRERIAConvert.ToGuid(drData["PartyID"]) || IsDetail || (drNew != null && LANRERIAConvert.ToGuid(drNew["CurID"]) != LANRERIAConvert.ToGuid(drData["CurID"])))
                 {
                     isFirst = true;
                     PartyID = LANRERIAConvert.ToGuid(drData["PartyID"]);
@@ -409,7 +409,7 @@ namespace SyreZa
                 days = 0;
 
                 // To show the cumulative outstanding in single report row
-                if ((PartyID != LANRERIAConvert.ToGuid(drData["PartyID"]) || ProjectId != LANRERIAConvert.ToGuid(drData["ProjectID"])) || IsDetail)
+                if ((PartyID != LANRERIAConvert.ToGuid(drData["PartyID"]) || ProjectId != LANRERIAConvert.ToGuid(drData["ProjectID"])) || IsDetail || (drNew != null && LANRERIAConvert.ToGuid(drNew["CurID"]) != LANRERIAConvert.ToGuid(drData["CurID"])))
                 {
                     isFirst = true;
                     PartyID = LANRERIAConvert.ToGuid(drData["PartyID"]);
