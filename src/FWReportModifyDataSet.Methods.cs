@@ -381,8 +381,8 @@ Where C.VType = " + (int)LANRERIAMenuMaster.ProductionOrderFirst + " And C.Style
 
             #region Jobwork Order Status
 
-            // This query is always filtered by PODet.ID. When no production order is chosen, the
-            // filter compares against Guid.Empty.
+            // This query is filtered by PODet.ID. When no production order is chosen, it is
+            // filtered by the style instead.
             QueryStr = @" Select MstItem.Name as ItemName, MstItemSub.Name as SubItemName, 
 (Case When ISNULL(DetExt.JwlMetalWeight,0) = 0 then 1 else DetExt.JwlMetalWeight End) as AvgQty,
 PODet.DocQty as BuyerOrderQty, ODet.DocQty as ReqQty, 
@@ -395,7 +395,7 @@ LEFT OUTER JOIN MstItemSub ON MstItemSub.ID = ODet.SubItemID " + Environment.New
 LEFT OUTER JOIN EtDocumentDetailExtin DetExt ON DetExt.ID = ODet.ID " + Environment.NewLine + @"
 LEFT OUTER JOIN EtProductionOrder PO ON PO.ID = DetExt.SubDetAttribID2 " + Environment.NewLine + @"
 LEFT OUTER JOIN EtProductionOrderDetail PODet ON PODet.ID = (Select Top 1 ID From EtProductionOrderDetail Where OrderID = PO.ID) " + Environment.NewLine + @"
-Where ODet.VType = " + (int)LANRERIAMenuMaster.JobOrderFile + Environment.NewLine + @" And PODet.ID = '" + ProductOrderID + @"' ";
+Where ODet.VType = " + (int)LANRERIAMenuMaster.JobOrderFile + Environment.NewLine + (ProductOrderID != Guid.Empty ? @" And PODet.ID = '" + ProductOrderID + @"' " : @" And DetExt.SubDetAttribID1 = '" + StyleID + @"' ");
 
             QueryStr = FCADBQueries.GetQuery(FCADBQueries.LANRERIAGetQuerySubType.SelectMiscQuery, out nullArr, QueryStr);
             DataSet JobOrderStatusDS = LANRERIAWebDataUtility.GetData(QueryStr, m_apiData.db_name, ParamNames.ToArray(), true, out strErrorInfo, true);
