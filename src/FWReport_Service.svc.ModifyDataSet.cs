@@ -526,6 +526,7 @@ namespace SyreZa
                     // The colour is reset so that the first colour of each new detail always
                     // starts a new sub row, even if it matches the previous detail's last colour.
                     colorID = Guid.Empty;
+                    drSub = null;
                 }
 
                 int sequence = LANRERIAConvert.ToInt32(drCopy["Sequence"]);
@@ -533,7 +534,7 @@ namespace SyreZa
                 // Sequence picks the size column. For example, Sequence 2 writes into SizeCol2.
                 drMain["SizeCol" + sequence] = drCopy["SizeName"];
 
-                if (LANRERIAConvert.ToGuid(drCopy["ColorID"]) != colorID)
+                if (drSub == null || LANRERIAConvert.ToGuid(drCopy["ColorID"]) != colorID)
                 {
                     colorID = LANRERIAConvert.ToGuid(drCopy["ColorID"]);
                     drSub = m_dsToModify.Tables[0].NewRow();
