@@ -408,6 +408,11 @@ namespace SyreZa
                     return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: BranchIDs");
                 }
 
+                if (!LANRERIAValidateData.IsValidGUID(info.CommonInfo.ID))
+                {
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.InvalidInput, "InvalidInput: ID");
+                }
+
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
                 // The existing mappings for this master are deleted first, in the same batch, so a
