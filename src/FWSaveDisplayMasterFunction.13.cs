@@ -436,6 +436,7 @@ namespace SyreZa
                                     principalGroupType = LANRERIAConvert.ToInt32(dsTemp.Tables[0].Rows[0]["MainGroupType"]);
                             }
 
+                            SaveDataList.Clear();
                             SaveDataList.Add(new SetDataInfo(DatabaseType.TradeMaster, LANRERIASetQuerySubType.SaveMstLedgerGroup,
                                                         new QueryParamML[] {
                                                             new QueryParamML(ParamTypeML.CHAR, info.CommonInfo.ID),
