@@ -35,6 +35,7 @@ namespace SyreZa
                 if (retObj.ReturnCode != LANRERIAServiceError.Success) { return retObj; }
                 LANRERIAWebVoucherAuthorizationInfo voucherAuthInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, voucherAuthInfo, info.CommonInfo, out errorString);
+                if (!string.IsNullOrWhiteSpace(errorString)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errorString)); }
                 #endregion
 
                 #region Save Master
