@@ -635,9 +635,9 @@ namespace SyreZa
             lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveMapCommonTransaction,
                 new QueryParamML[] {
                     new QueryParamML(ParamTypeML.Int, (int)mappingType),
-                    new QueryParamML(ParamTypeML.Int, mappingType.ToString()),
-                    new QueryParamML(ParamTypeML.Int, FirstID),
-                    new QueryParamML(ParamTypeML.Int, SecondID)
+                    new QueryParamML(ParamTypeML.Text, mappingType.ToString()),
+                    new QueryParamML(ParamTypeML.Guid, FirstID),
+                    new QueryParamML(ParamTypeML.Guid, SecondID)
                 }));
         }
 
