@@ -34,6 +34,7 @@ namespace SyreZa
                         // Defaults and cleanup run before the parameters are built, so the query
                         // sees the normalised values.
                         info.SetDefaultValuesAndCleanData();
+                        dataList.Clear();
                         // The parameter order must match the SaveMstBudgetTemplate query: ID,
                         // Name, Inactive, MasterType, the two Y-axis levels, X-axis, BranchWise,
                         // DivisionWise, CarryOverBalance. Booleans and enums are sent as Int32.
@@ -44,9 +45,8 @@ namespace SyreZa
                         // NewMode has to be set before SaveMaster so that the common save can tell
                         // an insert from an update of the same ID.
                         info.CommonInfo.NewMode = (info.RowStatus == LANRERIARowStatus.New);
-                        // dataList is created once outside the loop and is never cleared, so each
-                        // later SaveMaster call receives the SetDataInfo entries of every earlier
-                        // New or Modified row as well as its own.
+                        // dataList is created once outside the loop and cleared for each row, so
+                        // each SaveMaster call receives only the SetDataInfo entry of its own row.
                         saveRet = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, dataList);
                         // The first failed save ends the loop and its result is returned as is;
                         // rows already saved stay saved and later rows are not processed.
