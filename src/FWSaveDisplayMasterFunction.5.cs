@@ -106,8 +106,8 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.ByType_Bool, info.SkipGateEntry),//@SkipGateEntry
                     new QueryParamML(ParamTypeML.ByType_Bool, info.SkipForValuation),//@SkipForValuation
                     new QueryParamML(ParamTypeML.ByType_String, ""),//@SVrsion
-                    new QueryParamML(ParamTypeML.ByType_Bool, info.Address.Latitude),//@Latitude
-                    new QueryParamML(ParamTypeML.ByType_Bool, info.Address.Longitude)//@Longitude
+                    new QueryParamML(ParamTypeML.ByType_String, info.Address.Latitude),//@Latitude
+                    new QueryParamML(ParamTypeML.ByType_String, info.Address.Longitude)//@Longitude
                 ));
 
                 string divisionIDs = info.UnderDivisionIDs;

@@ -19,7 +19,7 @@ namespace LANRERIAIntUtility
         DateTime = 9,
         FormatSPString = 10,
         // Kinds outside GetSQLDataType's switch: sent as NVarChar, its default (Int and Long carry line and
-        // document ids as well as numbers; ByType_Bool carries flags and map co-ordinates).
+        // document ids as well as numbers; ByType_Bool carries flags).
         Int = 11,
         Long = 12,
         ByType_Bool = 13,
