@@ -289,11 +289,11 @@ namespace SyreZa
                 // Division mappings are queued before the user mappings. Everything is saved
                 // together by SaveMaster at the end.
                 SaveDivisionMapping(apiData, LANRERIAConvert.ToGuid(info.CommonInfo.ID), LANRERIAMappingType.BRAND_DIVISION, info.DivisionIDs, dataList);
-                // The user mapping is rebuilt only when UserIDs is null or whitespace. In that
-                // case the old rows within the division filter are deleted and the super admin is
-                // the only user mapped. When UserIDs holds a value, the existing user mappings are
-                // left as they are.
-                if (string.IsNullOrWhiteSpace(info.UserIDs))
+                // The user mapping is rebuilt whenever UserIDs is sent. The old rows within the
+                // division filter are deleted and the listed users plus the super admin are
+                // mapped, so an empty list leaves only the super admin. When UserIDs is null, the
+                // existing user mappings are left as they are.
+                if (info.UserIDs != null)
                 {
                     string whereCondition_MapData = string.Empty;
                     // Outside the combined division, the delete and the inserts are limited to
@@ -381,6 +381,7 @@ namespace SyreZa
                     // passed over without a query.
                     if (item.RowStatus == LANRERIARowStatus.NEW || item.RowStatus == LANRERIARowStatus.EDIT)
                     {
+                        dataList.Clear();
                         item.SetDefaultValuesAndCleanData();
                         // The same positional layout as the brand master is used, with unused
                         // slots filled by 0 and empty strings.
