@@ -239,13 +239,15 @@ namespace SyreZa
                 if (result.ReturnCode != LANRERIAServiceError.OperationCompletedSuccessfully)
                     return result;
 
-                List<string> qList = new List<string>();
                 if (!info.NewMode)
                 {
                     // Editing an existing flow builds a statement that deletes the stored rows for
                     // this ID, so the output and input rows below can be written as a full
                     // replacement rather than merged with old rows.
-                    qList.Add(FCADBQueries.GetQuery(FCADBQueries.LANRERIASetQuerySubType.DeleteFinProdProcessFlow, new object[] { info.ID }));
+                    dataList.Add(new SetDataInfo(DatabaseType.ActiveDB, FCADBQueries.LANRERIASetQuerySubType.DeleteFinProdProcessFlow, new QueryParamML[]
+                        {
+                    new QueryParamML(ParamTypeML.Guid, info.ID)
+                        }));
                 }
 
                 // Serial numbers start at 1 and count only output rows, so they follow the order
@@ -338,6 +340,7 @@ namespace SyreZa
                         // values are the cleaned ones, not the raw input.
                         info.SetDefaultValuesAndCleanData();
 
+                        dataList = new List<SetDataInfo>();
                         dataList.Add(new SetDataInfo(DatabaseType.ActiveDB, FCADBQueries.LANRERIASetQuerySubType.SaveMstCommon, new QueryParamML[]
                         {
                             new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID),
@@ -360,9 +363,8 @@ namespace SyreZa
                         // taken from the row status here instead of trusting the value sent by the
                         // client.
                         info.CommonInfo.NewMode = info.RowStatus == LANRERIARowStatus.Added;
-                        // dataList is not cleared between rows, so each SaveMaster call receives
-                        // every statement added so far in this request, including those of earlier
-                        // rows.
+                        // dataList is started afresh for each row, so each SaveMaster call receives
+                        // only the statements of the current row.
                         result = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, dataList);
                         // The first failing row stops the loop. Rows before it have already been
                         // saved through SaveMaster, and rows after it are not touched.
