@@ -213,18 +213,21 @@ namespace SyreZa
                         // NewMode is true only for New rows, so Edited rows are saved as updates.
                         info.CommonInfo.NewMode = info.RowStatus == LANRERIARowStatus.New;
                         result = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lstSetData);
+                        lstSetData.Clear();
+                        if (result.ReturnCode != LANRERIAServiceError.Success) { return result; }
                     }
                     else if (info.RowStatus == LANRERIARowStatus.Deleted)
                     {
                         // Deleted rows are removed with the current server time as the deletion
                         // timestamp.
-                        FWDataFunctions.Delete_Document(apiData, MasterType, info.CommonInfo.ID, LANRERIAConvert.ToDateTimeString(DateTime.Now), "");
+                        result = FWDataFunctions.Delete_Document(apiData, MasterType, info.CommonInfo.ID, LANRERIAConvert.ToDateTimeString(DateTime.Now), "");
+                        if (result.ReturnCode != LANRERIAServiceError.Success) { return result; }
                     }
                 }
 
 
 
-                // The result returned is the one from the last SaveMaster call in the loop.
+                // The result returned is the one from the last save or delete call in the loop.
                 return result;
             }
             catch (Exception ex) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, ex.Message)); }
@@ -460,6 +463,7 @@ namespace SyreZa
                         // record.
                         info.CommonInfo.NewMode = info.RowStatus == LANRERIARowStatus.New;
                         result = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, null, lstSetData);
+                        lstSetData.Clear();
                         // Processing stops at the first failed save. Rows saved earlier in the
                         // loop are not rolled back here.
                         if (result.ReturnCode != LANRERIAServiceError.Success) { return result; }
@@ -468,6 +472,7 @@ namespace SyreZa
                     {
                         // Deletion uses the row's own MasterType and the current server time.
                         result = FWDataFunctions.Delete_Document(apiData, info.CommonInfo.MasterType, info.CommonInfo.ID, LANRERIAConvert.ToDateTimeString(DateTime.Now), "");
+                        if (result.ReturnCode != LANRERIAServiceError.Success) { return result; }
                     }
                 }
             }
