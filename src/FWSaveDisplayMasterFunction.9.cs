@@ -249,6 +249,7 @@ namespace SyreZa
                     if (info.RowStatus == LANRERIARowStatus.NewRow || info.RowStatus == LANRERIARowStatus.ModifiedRow)
                     {
                         info.SetDefaultValuesAndCleanData();
+                        listQueries = new List<SetDataInfo>();
                         listQueries.Add(new SetDataInfo(DatabaseType.MasterDb,
                                 LANRERIASetQuerySubType.SavePartyWiseCarton,
                                 new QueryParamML[]
