@@ -41,9 +41,10 @@ namespace SyreZa
                 if (ret.ReturnCode != LANRERIAServiceError.Success) return ret;
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                // The error from this call is not checked, so the save goes on even when setting
-                // the approval requirement reports a problem.
+                // The error from this call is checked, so the save stops when setting the
+                // approval requirement reports a problem.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out error);
+                if (!String.IsNullOrWhiteSpace(error)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 // The JSON snapshot is taken only after numbering and the approval check, so it
                 // holds the final code and authorization values.
