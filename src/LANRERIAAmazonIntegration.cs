@@ -78,7 +78,6 @@ namespace SyreZa
             LANRERIAServiceRetObject retObj = new LANRERIAServiceRetObject(LANRERIAServiceError.Failed_Unknown, "Error");
             string err = "";
             string strParams = "";
-            LANRERIAMenuMaster VType = LANRERIAMenuMaster.SalesInvoice;
             DataTable dtOrder = new DataTable();
 
             try
@@ -138,7 +137,7 @@ namespace SyreZa
                     invInfo.GSTType = SalesGSTType.GSTApplicabe.GetHashCode();
                     invInfo.RCMApplicable = false;
 
-                    if (VType == LANRERIAMenuMaster.SalesReturn && ToDateTime(dr["Credit_Note_Date"]) != DBMinimumDate && ToDateTime(dr["Credit_Note_Date"]).Month != ToDateTime(dr["Invoice_Date"]).Month)
+                    if (vMenu == LANRERIAMenuMaster.SalesReturn && ToDateTime(dr["Credit_Note_Date"]) != DBMinimumDate && ToDateTime(dr["Credit_Note_Date"]).Month != ToDateTime(dr["Invoice_Date"]).Month)
                         invInfo.CommonInfo.VDate = ToDateTimeString(dr["Credit_Note_Date"]);
                     else
                         invInfo.CommonInfo.VDate = ToDateTimeString(dr["Invoice_Date"]);
@@ -919,7 +918,7 @@ namespace SyreZa
             else if (pending_clear == LANRERIAPendingClear.Cleared)
                 strWhere = strWhere + $" and Invoice_Number in (select ref_vno from tr_invoice where ref_vno is not null and vtype in ({vType}))";
 
-            strWhere = strWhere + $" and (     (Invoice_Date >= '{dtFrom.ToString("yyyy-MM-dd 00:00:00")}' and Invoice_Date <= '{dtTo.ToString("yyyy-MM-dd 00:00:00")}')  OR (Credit_Note_Date >= '{dtFrom.ToString("yyyy-MM-dd 00:00:00")}' and Credit_Note_Date <= '{dtTo.ToString("yyyy-MM-dd 00:00:00")}')  ) ";
+            strWhere = strWhere + $" and (     (Invoice_Date >= '{dtFrom.ToString("yyyy-MM-dd 00:00:00")}' and Invoice_Date <= '{dtTo.ToString("yyyy-MM-dd 23:59:59")}')  OR (Credit_Note_Date >= '{dtFrom.ToString("yyyy-MM-dd 00:00:00")}' and Credit_Note_Date <= '{dtTo.ToString("yyyy-MM-dd 23:59:59")}')  ) ";
 
             string strParams = "";
             var dtvw = FWDataFunctions.GetMiscData("select *  from amazon_report_data " +
