@@ -181,14 +181,13 @@ namespace SyreZa
         /// </summary>
         private LANRERIAWebDataGridViewConfigurationInfo AddShortest(Dictionary<string, LANRERIAWebDataGridViewConfigurationInfo> info_dic)
         {
-            string key = "";
-            // Sequences of 9999 or above are never picked by the loop, which leaves key as "" and
-            // makes the lookup below throw KeyNotFoundException. Display_DataGridViewConfiguration
-            // catches that and returns it as an UnExpectedError.
+            string key = null;
+            // The first key enumerated is always taken as the starting candidate, so sequences of
+            // 9999 or above are still picked when no lower sequence remains.
             int minSeq = 9999;
             foreach (string randKey in info_dic.Keys)
             {
-                if (info_dic[randKey].Sequence < minSeq)
+                if (key == null || info_dic[randKey].Sequence < minSeq)
                 {
                     minSeq = info_dic[randKey].Sequence;
                     key = randKey;
