@@ -101,6 +101,8 @@ namespace SyreZa
             // GetSetup returns null when the integration config is absent or unparsable, and
             // strError then holds the reason.
             IntegrationSetup info = GetSetup(apiData,out strError);
+            if (info == null)
+                return new LANRERIAServiceRetObject( LANRERIAServiceError.Error, strError);
             // Logs in on every call; the token is not cached between requests.
             Integration.IntegrationRetObject r = Integration.ExpressTDSIntegration.Login(info.mobile_no, info.password);
             if(r.ReturnCode != 0)
