@@ -54,8 +54,11 @@ namespace SyreZa
                 }));
                 LANRERIAWebDataUtility.SetData(apiData, qList);
 
-                vRetVal.Success = true;
-                vRetVal.short_url = retVal.Message;
+                vRetVal.Success = retVal.ReturnCode == IntegrationReturnCode.success;
+                if (vRetVal.Success)
+                    vRetVal.short_url = retVal.Message;
+                else
+                    vRetVal.ErrorMessage = retVal.Message;
                 return vRetVal;
             }
             catch (Exception ex)
