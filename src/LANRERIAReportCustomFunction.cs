@@ -324,7 +324,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Double) || type == typeof(Int32) || type == typeof(Single) || type == typeof(Int64) || type == typeof(UInt32))
                 {
@@ -335,7 +335,7 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (operandIndex == 2)
+            else if (operandIndex == 1)
             {
                 if (type == typeof(Guid))
                 {
@@ -346,7 +346,7 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (operandIndex == 3)
+            else if (operandIndex == 2)
             {
                 if (type == typeof(Double) || type == typeof(Int32) || type == typeof(Single) || type == typeof(Int64) || type == typeof(UInt32))
                 {
@@ -475,7 +475,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Guid))
                 {
@@ -592,7 +592,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Guid))
                 {
@@ -709,7 +709,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Guid))
                 {
@@ -826,7 +826,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Guid))
                 {
@@ -837,7 +837,7 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (operandIndex == 2)
+            else if (operandIndex == 1)
             {
                 if (type == typeof(int))
                 {
@@ -960,7 +960,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Guid))
                 {
@@ -971,7 +971,7 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (operandIndex == 2)
+            else if (operandIndex == 1)
             {
                 if (type == typeof(string))
                 {
@@ -982,7 +982,7 @@ namespace SyreZa
                     return false;
                 }
             }
-            else if (operandIndex == 3)
+            else if (operandIndex == 2)
             {
                 if (type == typeof(string))
                 {
@@ -1119,7 +1119,7 @@ namespace SyreZa
 
         public bool IsValidOperandType(int operandIndex, int operandCount, Type type)
         {
-            if (operandIndex == 1)
+            if (operandIndex == 0)
             {
                 if (type == typeof(Guid))
                 {
