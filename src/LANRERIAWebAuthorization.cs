@@ -1080,6 +1080,9 @@ namespace SyreZa
                         case "ProjectID": VoucherAuthorizationInfo.Project.id = LANRERIAConvert.ToGuid(ArrInputRow[1]).ToString(); break;
                         case "EmployeeID": VoucherAuthorizationInfo.Employee.id = LANRERIAConvert.ToGuid(ArrInputRow[1]).ToString(); break;
                         case "PartyID": VoucherAuthorizationInfo.Party.id = LANRERIAConvert.ToGuid(ArrInputRow[1]).ToString(); break;
+                        case "classificationCodeID": VoucherAuthorizationInfo.Classification.id = LANRERIAConvert.ToGuid(ArrInputRow[1]).ToString(); break;
+                        case "ItemGroupID": VoucherAuthorizationInfo.Top1ItemGroup.id = LANRERIAConvert.ToGuid(ArrInputRow[1]).ToString(); break;
+                        case "GodownID": VoucherAuthorizationInfo.Godown.id = LANRERIAConvert.ToGuid(ArrInputRow[1]).ToString(); break;
 
                         case "UAuthLevel": userAuthorizationLevel = LANRERIAConvert.ToInt32(ArrInputRow[1]); break;
                         case "TotalLevel": VoucherAuthorizationInfo.NoOfLevel = LANRERIAConvert.ToInt32(ArrInputRow[1]); break;
