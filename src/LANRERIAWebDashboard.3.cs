@@ -67,9 +67,9 @@ namespace SyreZa
                     strColumnItems = strColumnItems + "[" + colItem.name + "|" + colItem.caption + "|" + (colItem.column_type.GetHashCode()).ToString() + "|" + colItem.width.ToString() + "|" + colItem.total_type.ToString() + "],";
                 }
                 // Each item adds a trailing comma, and this drops the last one. With an empty
-                // ColumnConfiguration the string is empty, and Remove(-1) throws, so a save with
-                // no columns ends in the catch with an internal error.
-                strColumnItems = strColumnItems.Remove(strColumnItems.Length - 1);
+                // ColumnConfiguration the string stays empty and is saved as "".
+                if (!string.IsNullOrEmpty(strColumnItems))
+                    strColumnItems = strColumnItems.Remove(strColumnItems.Length - 1);
 
                 //Query
                 string strQuery = info.Query.Replace("'", "''");
