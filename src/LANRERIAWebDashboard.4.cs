@@ -117,7 +117,7 @@ namespace SyreZa
                     {
                         AllBrands += "'" + LANRERIAConvert.ToString(dr["ID"]) + "',";
                     }
-                    AllBrands = AllBrands.Remove(AllBrands.Length - 1);
+                    AllBrands = AllBrands.TrimEnd(',');
                     query = query.Replace("@AllBrands", AllBrands);
 
 
