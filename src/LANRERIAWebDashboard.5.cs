@@ -261,7 +261,7 @@ namespace SyreZa
 							break;
 						case LANRERIADashboardKeyFigures.CurrentAsset:
 							fInfo.Description = "Current Asset";
-							sQuery = " Select Sum(Case When DebitCredit = 1 Then Amount Else - Amount End)/1000.0 as Value " +
+							sQuery = " Select Sum(Case When DebitCredit = 0 Then Amount Else - Amount End)/1000.0 as Value " +
 										" From EtTransactionMaster TM " +
 										" LEFT OUTER JOIN MstLedger ON MstLedger.ID = TM.GLID " +
 										" Where MstLedger.Nature = " + GLNatureType.CurrentAssets.GetHashCode() + " And ISNULL(TM.Exclude,0) = 0 ";
