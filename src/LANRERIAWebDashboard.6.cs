@@ -13,7 +13,7 @@ namespace SyreZa
     {
         /// <summary>
         /// Builds the ageing table for one widget. Each party's net outstanding balance is spread
-        /// over that party's same-side transactions in the order they are returned, and each
+        /// over that party's same-side transactions, newest first, and each
         /// allocated part goes into a band by the transaction's age.
         /// </summary>
         private static DataSet GetDashboardAgeingSummary(LANRERIADashboardWidgetType WidgetType, APIExtendedData apiData, out string strErrorInfo)
@@ -44,7 +44,7 @@ namespace SyreZa
 
             // Loads only same-side rows. Opposite-side amounts were already netted into the
             // balance above, so they are not aged again.
-            strQuery = " Select TM.PartyID, TM.Amount, TM.VDate  From EtTransactionMaster TM  LEFT OUTER JOIN MstBusinessPartner MstParty ON MstParty.ID = TM.PartyID  LEFT OUTER JOIN MstLedger ON MstLedger.ID = MstParty.GLID  Where MstLedger.Nature = " + intLedgerNature + " And ISNULL(TM.Exclude,0) = 0 " + strUserQuery + " And DebitCredit = " + intDebitCredit;
+            strQuery = " Select TM.PartyID, TM.Amount, TM.VDate  From EtTransactionMaster TM  LEFT OUTER JOIN MstBusinessPartner MstParty ON MstParty.ID = TM.PartyID  LEFT OUTER JOIN MstLedger ON MstLedger.ID = MstParty.GLID  Where MstLedger.Nature = " + intLedgerNature + " And ISNULL(TM.Exclude,0) = 0 " + strUserQuery + " And DebitCredit = " + intDebitCredit + " Order By TM.VDate Desc";
 
             DataSet dsDetails = FWDataFunctions.GetMiscData(strQuery, apiData.db_name, out strErrorInfo, true);
             if (!string.IsNullOrWhiteSpace(strErrorInfo))
@@ -178,7 +178,7 @@ namespace SyreZa
                     return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Invalid UserID");
 
                 serviceRet.JsonDataTable = LANRERIAConvert.DataTableToJSon(dsOrderSummary.Tables[0]);
-                return serviceRet;
+                return LANRERIAWebGenericFunction.ReturnOK(serviceRet);
             }
             catch { }
 
