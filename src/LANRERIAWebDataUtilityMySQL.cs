@@ -170,6 +170,11 @@ namespace SyreZa
                     if (currentQuery.Trim().StartsWith("if not exists", StringComparison.CurrentCultureIgnoreCase))
                     {
                         currentQuery = GetInsertOrUpdateQuery(currentQuery, sqlConnection, sqlTransaction);
+                        if (string.IsNullOrWhiteSpace(currentQuery))
+                        {
+                            strErrorInfo = "Unable to resolve if not exists query for Index " + (index - 1) + Environment.NewLine + "Query: " + sqlQuery;
+                            return 0;
+                        }
                     }
 
                     MySqlCommand sqlCommand = new MySqlCommand(currentQuery, sqlConnection, sqlTransaction);
@@ -304,8 +309,8 @@ namespace SyreZa
 
                 DataSet ds = new DataSet();
                 adapter.Fill(ds);
-                // Any parse or query failure returns an empty string, which the caller then runs
-                // as a command.
+                // Any parse or query failure returns an empty string, which the caller reports
+                // as an error.
                 if (ds == null)
                 {
                     return string.Empty;
