@@ -119,11 +119,11 @@ namespace SyreZa
             LANRERIAServiceRetObject toReturn = new LANRERIAServiceRetObject(LANRERIAServiceError.UnknownError, "");
             LANRERIAWebPrintInfo printInfo = new LANRERIAWebPrintInfo();
 
-            // A null data set is returned with the NoError code, and the error text goes in the
+            // A null data set is returned as an error, and the error text goes in the
             // message.
             if (ds == null)
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, strErrorInfo);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.UnknownError, strErrorInfo);
             }
 
             if (!(LANRERIAValidateData.IsNotValidDataSet(ds)))
@@ -135,12 +135,12 @@ namespace SyreZa
             LANRERIAWebReportConfigInfo objReport = LANRERIAWebServiceStaticData.GetReportConfiguration(apiData, ReportType, LANRERIAConvert.ToGuid(ReportID), out strErrorMessage);
             if (!string.IsNullOrWhiteSpace(strErrorMessage))
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, strErrorMessage);
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.UnknownError, strErrorMessage);
             }
 
             if (objReport == null)
             {
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "GetReportConfiguration is NULL");
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.UnknownError, "GetReportConfiguration is NULL");
             }
 
 
@@ -161,7 +161,10 @@ namespace SyreZa
             // deleted once its bytes have been read.
             string reportPrintPdfPath = LANRERIAResourceUtility.GetPath(LANRERIAPath.TempFile) + "\\ReportPrint" + Guid.NewGuid() + ".repx";
 
-            PerformExportPrint(apiData, xtraReport, LANRERIAFileTypes.LANRERIAErp, reportPrintPdfPath, 1, out strErrorMessage);
+            if (!PerformExportPrint(apiData, xtraReport, LANRERIAFileTypes.LANRERIAErp, reportPrintPdfPath, 1, out strErrorMessage))
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.UnknownError, strErrorMessage);
+            }
 
             bool IsFileTooBig = false;
             printInfo.RepxData = LANRERIAConvert.FileToByteArray(reportPrintPdfPath, LANRERIAWebGenericFunction.GetMaxArrayLength(), out IsFileTooBig);
@@ -250,11 +253,11 @@ namespace SyreZa
                 }
 
                 mds = LANRERIAWebDataUtility.GetData(strQuery, apiData.db_name, new string[]{voucherID.ToString()}, true, out strErrorInfo); 
-                // A failing query is skipped. The error text is overwritten later by the export
-                // call, so a query error does not reach the caller.
+                // A failing query stops the build, and its error text is returned to the
+                // caller.
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                 {
-                    continue;
+                    return null;
                 }
 
                 if (mds == null)
@@ -434,7 +437,7 @@ namespace SyreZa
                         }
 
                         ds.Tables[0].TableName = strTableName;
-                        reportQuery = tempQuery;
+                        reportQuery = newQuery;
                     }
 
                     if (!string.IsNullOrWhiteSpace(reportDetail.WhereInColumn))
@@ -442,7 +445,7 @@ namespace SyreZa
                         // The IN filter takes its values from the list parameter. At execution,
                         // the values array passed to GetData, which here holds the voucher ID,
                         // fills that parameter.
-                        reportQuery = reportQuery + " Where " + reportDetail.WhereInColumn + " IN (Select * From LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER(@LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0))";
+                        reportQuery = reportQuery + (reportQuery.ToUpper().Contains("Where".ToUpper()) ? " And " : " Where ") + reportDetail.WhereInColumn + " IN (Select * From LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER(@LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0))";
                     }
 
                     if (!string.IsNullOrWhiteSpace(reportDetail.OrderByClause))
@@ -577,7 +580,8 @@ namespace SyreZa
 
                     string strWhere = string.Empty;
                     // If the placeholder is present, the IN filter goes inline in place of it.
-                    // Otherwise a Where clause is appended, and only when WhereInColumn is set.
+                    // Otherwise the filter is appended, with And when s already has a Where, and
+                    // only when WhereInColumn is set.
                     string s = LANRERIAConvert.ToString(mds.Tables[0].Rows[0]["Query"]);
                     if (s.Contains("LANRERIA_REPORT_PARAM1"))
                     {
@@ -585,7 +589,7 @@ namespace SyreZa
                     }
                     else if (!string.IsNullOrWhiteSpace(queryDetail.WhereInColumn))
                     {
-                        strWhere = strWhere + " Where " + queryDetail.WhereInColumn + " IN (Select * From LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER(@LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0))";
+                        strWhere = strWhere + (s.ToUpper().Contains("Where".ToUpper()) ? " And " : " Where ") + queryDetail.WhereInColumn + " IN (Select * From LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER(@LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0))";
                     }
 
                     if (!string.IsNullOrWhiteSpace(queryDetail.OrderByClause))
@@ -669,7 +673,7 @@ namespace SyreZa
                     {
                         if (!string.IsNullOrWhiteSpace(queryDetail.WhereInColumn))
                         {
-                            reportQuery = reportQuery + " Where " + queryDetail.WhereInColumn + " IN (Select * From LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER(@LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0))";
+                            reportQuery = reportQuery + (reportQuery.ToUpper().Contains("Where".ToUpper()) ? " And " : " Where ") + queryDetail.WhereInColumn + " IN (Select * From LANRERIA_QUERY_SERVER_IN_FUNCTION_HANDLER(@LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0))";
                         }
 
                         if (!string.IsNullOrWhiteSpace(queryDetail.OrderByClause))
@@ -791,6 +795,7 @@ namespace SyreZa
             catch (Exception ex)
             {
                 LANRERIAMessageLogger.LogMessage("LANRERIASoftReportUtility.PerformExportPrint", ex.Message, EventLogEntryType.Error);
+                strErrorInfo = ex.Message;
                 return false;
             }
 
