@@ -32,15 +32,19 @@ namespace SyreZa
             // This needs MasterSetup loaded first. A currency id that is not a valid GUID falls
             // back to the company's base currency, and each item line below then receives this id.
             if (!LANRERIAValidateData.IsValidGUID(info.Currency.id)) info.Currency.id = MasterSetup.General.BaseCurrencyID;
-            // This rate is looked up from the voucher date alone. The ErrMsg it sets is
-            // overwritten by the next call.
+            // This rate is looked up from the voucher date alone. A failed lookup stops
+            // validation here.
             info.CommonInfo.VoucherProcessVariables.ConsolConvRate = LANRERIAWebGenericUtility.GetCurrencyConversionRate(apiData,
                                                                                                                 LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate),
                                                                                                                 out ErrMsg);
 
+            if (!string.IsNullOrWhiteSpace(ErrMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrNotDefined, ErrMsg);
             // New or edit mode is settled before DocumentCommonValidation, which receives
             // CommonInfo and so sees this value.
             info.CommonInfo.NewMode = SetNewMode(apiData, info.CommonInfo.VType, info.CommonInfo.ID, info.CommonInfo.NewMode, out ErrMsg);
+            if (!string.IsNullOrWhiteSpace(ErrMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrNotDefined, ErrMsg);
             // A blank or whitespace reference number takes the combined voucher number.
             if (string.IsNullOrWhiteSpace(info.CommonInfo.ReferenceNo)) info.CommonInfo.ReferenceNo = info.CommonInfo.VNo.CombineVoucherNumber;
             // A reference date equal to the database minimum date counts as unset and takes the
@@ -148,8 +152,12 @@ namespace SyreZa
             info.CommonInfo.VoucherProcessVariables.ConsolConvRate = LANRERIAWebGenericUtility.GetCurrencyConversionRate(apiData,
                                                                                                                 LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate),
                                                                                                                 out ErrMsg);
+            if (!string.IsNullOrWhiteSpace(ErrMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrNotDefined, ErrMsg);
 
             info.CommonInfo.NewMode = SetNewMode(apiData, info.CommonInfo.VType, info.CommonInfo.ID, info.CommonInfo.NewMode, out ErrMsg);
+            if (!string.IsNullOrWhiteSpace(ErrMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrNotDefined, ErrMsg);
             if (string.IsNullOrWhiteSpace(info.CommonInfo.ReferenceNo)) info.CommonInfo.ReferenceNo = info.CommonInfo.VNo.CombineVoucherNumber;
             if ((LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.ReferenceDate) == LANRERIAConvert.DBMinimumDate)) info.CommonInfo.ReferenceDate = info.CommonInfo.VDate;
 
@@ -234,8 +242,12 @@ namespace SyreZa
             info.CommonInfo.VoucherProcessVariables.ConsolConvRate = LANRERIAWebGenericUtility.GetCurrencyConversionRate(apiData,
                                                                                                                 LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate),
                                                                                                                 out ErrMsg);
+            if (!string.IsNullOrWhiteSpace(ErrMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrNotDefined, ErrMsg);
 
             info.CommonInfo.NewMode = SetNewMode(apiData, info.CommonInfo.VType, info.CommonInfo.ID, info.CommonInfo.NewMode, out ErrMsg);
+            if (!string.IsNullOrWhiteSpace(ErrMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ErrNotDefined, ErrMsg);
             if (string.IsNullOrWhiteSpace(info.CommonInfo.ReferenceNo)) info.CommonInfo.ReferenceNo = info.CommonInfo.VNo.CombineVoucherNumber;
             if ((LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.ReferenceDate) == LANRERIAConvert.DBMinimumDate)) info.CommonInfo.ReferenceDate = info.CommonInfo.VDate;
 
