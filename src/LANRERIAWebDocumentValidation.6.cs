@@ -44,6 +44,10 @@ namespace SyreZa
             }
 
             info.CommonInfo.VoucherProcessVariables.ConsolConvRate = LANRERIAWebGenericUtility.GetCurrencyConversionRate(apiData, LANRERIAConvert.ToDateTimeFromString(info.CommonInfo.VDate), out errMsg);
+            if (!string.IsNullOrWhiteSpace(errMsg))
+            {
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errMsg);
+            }
             info.CommonInfo.NewMode = SetNewMode(apiData, info.CommonInfo.VType, info.CommonInfo.ID, info.CommonInfo.NewMode, out errMsg);
 
             // Reference number and date are filled in before the common validation, so that
