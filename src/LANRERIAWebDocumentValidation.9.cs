@@ -264,7 +264,7 @@ namespace SyreZa
 
             DataSet dataSet;
             string retMessage;
-            dataSet = FWDataFunctions.GetMiscData("select * from MstSubLedger where GLID = '" + EscapeSqlText(LedgerID) + "' and name = '" + EscapeSqlText(info.CommonInfo.Name) + "'", apiData.db_name, out retMessage);
+            dataSet = FWDataFunctions.GetMiscData("select * from MstSubLedger where GLID = '" + EscapeSqlText(LedgerID) + "' and name = '" + EscapeSqlText(info.CommonInfo.Name) + "' and ID <> '" + LANRERIAConvert.ToGuid(info.CommonInfo.ID) + "'", apiData.db_name, out retMessage);
             if (LANRERIAValidateData.IsValidDataSet(dataSet)) 
 
             {
