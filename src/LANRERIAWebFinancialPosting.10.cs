@@ -50,8 +50,8 @@ namespace SyreZa
             {
                 return null;
             }
-            Guid subGroupOrItemId = LANRERIAConvert.ToGuid(FCANDivisionSetup.Inventory.SetItemSubDetailAttributeAtLevel == LANRERIAItemPropertyAtLevel.Item ? (objLANRERIAWebItemMasterInfo.Group.id) : (objLANRERIAWebItemMasterInfo.SubGroup.id));
-            // Without a group or sub-group id no sub-detail setup can be found, so the whole list
+            Guid subGroupOrItemId = LANRERIAConvert.ToGuid(FCANDivisionSetup.Inventory.SetItemSubDetailAttributeAtLevel == LANRERIAItemPropertyAtLevel.Item ? ((object)ItemID) : (objLANRERIAWebItemMasterInfo.SubGroup.id));
+            // Without an item or sub-group id no sub-detail setup can be found, so the whole list
             // is abandoned.
             if (subGroupOrItemId == Guid.Empty)
             {
