@@ -83,7 +83,7 @@ namespace SyreZa
                     if (row.DebitCredit == LANRERIADebitCreditMode.Debit)
                         isContra = isNature;
                 }
-                if (info.CommonInfo.VType == LANRERIAMenuMaster.Bank_Receipt_Voucher || info.CommonInfo.VType == LANRERIAMenuMaster.Cash_Receipt_Voucher)
+                else if (info.CommonInfo.VType == LANRERIAMenuMaster.Bank_Receipt_Voucher || info.CommonInfo.VType == LANRERIAMenuMaster.Cash_Receipt_Voucher)
                 {
                     if (row.DebitCredit == LANRERIADebitCreditMode.Credit)
                         isContra = isNature;
@@ -427,8 +427,9 @@ namespace SyreZa
 
 
 
-            // The consolidated bank posting puts one clearing-account debit for the whole voucher
-            // in base currency. It is skipped when bank vouchers are treated as journals.
+            // The consolidated bank posting puts one clearing-account row for the whole voucher
+            // in base currency, debited for receipts and credited for payments. It is skipped
+            // when bank vouchers are treated as journals.
             if ((info.CommonInfo.VType == LANRERIAMenuMaster.Bank_Receipt_Voucher || info.CommonInfo.VType == LANRERIAMenuMaster.Bank_Payment_Voucher) && info.BankPosting == LANRERIAPostingOption.Consolidated && (setupInfo.Finance.UseBankReceiptPaymentAsJournal != LANRERIAYesNo.Yes))
             {
                 // The cheque, clearing date and narration are taken from the first detail row, so
@@ -449,7 +450,7 @@ namespace SyreZa
                 dataGridRow.DetailID = detail.ID;
                 dataGridRow.Branch.SetValue(info.CommonInfo.Branch);
                 dataGridRow.Division.SetValue(info.CommonInfo.Division);
-                dataGridRow.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Debit, rowCurrencyAmt, bankDivConversionRate, 0);
+                dataGridRow.SetFinGridAmount(rowNo, (info.CommonInfo.VType == LANRERIAMenuMaster.Bank_Payment_Voucher) ? LANRERIADebitCreditMode.Credit : LANRERIADebitCreditMode.Debit, rowCurrencyAmt, bankDivConversionRate, 0);
                 dataGridRow.Currency.SetValue(bankDivCurrency);
                 dataGridRow.ChequeNo = detail.ChequeNo;
                 dataGridRow.ClearingDate = detail.ClearingDate;
@@ -461,13 +462,13 @@ namespace SyreZa
 
                 if (postBankBranchSideOB || postBankDivSideOB)
                 {
-                    // The on-behalf ledger is credited for the same total, which balances the
-                    // consolidated clearing debit.
+                    // The on-behalf ledger takes the opposite side for the same total, which
+                    // balances the consolidated clearing row.
                     dataGridRow = GetFinGridRowWith(gridRows, bankDivisionBankConfig, LANRERIAConvert.ToGuid(bankDivCurrency.id), -1, out rowNo, clearingAc);
                     dataGridRow.DetailID = detail.ID;
                     dataGridRow.Branch.SetValue(info.CommonInfo.Branch);
                     dataGridRow.Division.SetValue(info.CommonInfo.Division);
-                    dataGridRow.SetFinGridAmount(rowNo, LANRERIADebitCreditMode.Credit, rowCurrencyAmt, bankDivConversionRate, 0);
+                    dataGridRow.SetFinGridAmount(rowNo, (info.CommonInfo.VType == LANRERIAMenuMaster.Bank_Payment_Voucher) ? LANRERIADebitCreditMode.Debit : LANRERIADebitCreditMode.Credit, rowCurrencyAmt, bankDivConversionRate, 0);
                     dataGridRow.Currency.SetValue(bankDivCurrency);
                     dataGridRow.ChequeNo = detail.ChequeNo;
                     dataGridRow.ClearingDate = detail.ClearingDate;
