@@ -198,9 +198,9 @@ namespace SyreZa
                         fpi.Benificiery = string.Empty;
                         fpi.ContraLedger.CopyFrom(AgainstOnlyParty);
 
-                        // With EACH_AGAINST_REF every tax row gets a matching party row on the
-                        // voucher side, each naming the other as contra.
-                        if (info.PostingOption == LANRERIAPostingOption.EACH_AGAINST_REF)
+                        // With EACH_AGAINST_REF or ONLY_PARTY_ACCOUNT every tax row gets a matching
+                        // party row on the voucher side, each naming the other as contra.
+                        if (info.PostingOption == LANRERIAPostingOption.EACH_AGAINST_REF || info.PostingOption == LANRERIAPostingOption.ONLY_PARTY_ACCOUNT)
                         {
                             fpi = GetFinGridRowWith(lstPosting, AgainstOnlyParty, LANRERIAConvert.ToGuid(divSetup.General.BaseCurrencyID), 1, out rowNo, null);
                             fpi.SetFinGridAmount(rowNo, AgainstDebitCredit, amt, 1, 0);
