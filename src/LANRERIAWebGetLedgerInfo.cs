@@ -40,7 +40,8 @@ namespace SyreZa
                 }
 
                 // Needs the setup loaded above, because it reads the base currency ID from it.
-                LANRERIAWebServiceStaticData.GetCurrencyMasterInfo(apiData, FCANCompanyDivisionSetup.General.BaseCurrencyID, out strErrorInfo);
+                if (string.IsNullOrWhiteSpace(strErrorInfo))
+                    LANRERIAWebServiceStaticData.GetCurrencyMasterInfo(apiData, FCANCompanyDivisionSetup.General.BaseCurrencyID, out strErrorInfo);
                 fcaoutputFor_GetLedgerInfo.LedgerBalance = num;
                 return fcaoutputFor_GetLedgerInfo;
             }
