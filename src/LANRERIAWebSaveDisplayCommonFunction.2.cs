@@ -30,7 +30,7 @@ namespace SyreZa
             // same call had just queued for saving.
             lstSetData.Add(new SetDataInfo(DatabaseType.currentDBType, FCADBQueries.LANRERIASetQuerySubType.DeleteEtDocumentDetailUDF, new QueryParamML[]
             {
-                new QueryParamML(ParamTypeML.Int, LANRERIAConvert.ToGuid(Info.VID))
+                new QueryParamML(ParamTypeML.Int, Info.VID)
             }));
             // There is one Extin and one UDF command per line, in line order, so for n lines the
             // list grows by 2n + 1 entries (including the delete). For example, 3 lines give 7
