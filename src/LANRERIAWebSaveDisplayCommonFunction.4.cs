@@ -19,9 +19,9 @@ namespace SyreZa
             strErrorInfo = "";
             FCANCompanyDivisionSetup CompanyDivisionSetup = LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo);
             if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return; }
-            // An error from the rate lookup is not checked here, so any message left in
-            // strErrorInfo reaches the caller only when the party lookup below does not run.
+            // An error from the rate lookup stops the method before any row is queued.
             double ConversionRate = LANRERIAWebGenericUtility.GetCurrencyConversionRate(apiData, LANRERIAConvert.ToDateTimeFromString(InputFor_BillOutstanding.VDate), out strErrorInfo);
+            if (!string.IsNullOrWhiteSpace(strErrorInfo)) { return; }
             double NetAmountDrCr = 0;
             Guid tFetchBranchID = Guid.Empty;
             Guid tFetchDivisionID = Guid.Empty;
@@ -116,8 +116,7 @@ namespace SyreZa
             if (LANRERIAApplicationMethod.IsBillReverseTypeDoc(InputFor_BillOutstanding.VType)) { tOutstandingType = LANRERIABillOutstandingType.BillAdjustment; }
             else
             {
-                // An error from this lookup overwrites strErrorInfo, which also still holds any
-                // error from the rate lookup above. The method does not stop on either one.
+                // An error from this lookup is left in strErrorInfo. The method does not stop on it.
                 LANRERIAWebBusinessPartnerMasterInfo tPartyInfo = LANRERIAWebServiceStaticData.GetPartyMasterInfo(apiData, InputFor_BillOutstanding.PartyID, out strErrorInfo);
                 if (tPartyInfo != null)
                 {
