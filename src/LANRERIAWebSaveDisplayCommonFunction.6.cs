@@ -161,7 +161,7 @@ namespace SyreZa
                 objTenderDetail.Given = LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(dr["Given"]), dblCurConvRate, LANRERIAConvert.ToGuid(dr["CurrencyID"]));
                 // NetAmount is the converted Taken minus Given. For example, taken 500 and given
                 // 120 gives 380.
-                objTenderDetail.NetAmount = LANRERIAConvert.ToTransCurrency(objTenderDetail.Taken - objTenderDetail.Given, dblCurConvRate, LANRERIAConvert.ToGuid(dr["CurrencyID"]));
+                objTenderDetail.NetAmount = objTenderDetail.Taken - objTenderDetail.Given;
                 // AmountFC and ConvRate are copied as stored, with no conversion.
                 objTenderDetail.AmountFC = LANRERIAConvert.ToDouble(dr["AmountFC"]);
                 objTenderDetail.ConvRate = LANRERIAConvert.ToDouble(dr["ConvRate"]);
