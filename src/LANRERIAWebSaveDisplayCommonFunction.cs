@@ -60,25 +60,6 @@ namespace SyreZa
             // The date row is queued after the number update and before the batch runs, so all of
             // them are written by the single SetData call below.
             SaveEtVDate(CommonInfo.VType, CommonInfo.ID, CommonInfo.VDate, lstSetData);
-            // A voucher with no combined number gets no document-based attribute, because the
-            // attribute name and code are built from that number.
-            if (!string.IsNullOrWhiteSpace(CommonInfo.VNo.CombineVoucherNumber))
-            {
-                //Based on Attribute Types using Document Number fill {Attribute Type 01,  Document Number from Voucher},
-                Dictionary<LANRERIAMenuMaster, LANRERIAWebGenericUtility.ApplicableAttribute> dictAttributeTypes = LANRERIAWebGenericUtility.GetAttributeTypes(apiData, CommonInfo.VType, out strErrInfo);
-                if (dictAttributeTypes.Count > 0)
-                {
-                    LANRERIAInputFor_SaveAsAttribute info1 = new LANRERIAInputFor_SaveAsAttribute();
-                    info1.AttributeID = CommonInfo.ID;
-                    info1.AttributeName = CommonInfo.VNo.CombineVoucherNumber;
-                    info1.AttributeCode = CommonInfo.VNo.CombineVoucherNumber;
-                    info1.MasterType = CommonInfo.VType;
-                    info1.Prefix = CommonInfo.VNo.Prefix;
-                    info1.VNo = CommonInfo.VNo.Num;
-                    info1.Suffix = CommonInfo.VNo.Suffix;
-                    SaveDocumentBasedAttribute(apiData, info1, out strErrInfo);
-                }
-            }
             // The caller's rows and the rows queued above are executed together here. If this
             // fails, the method returns at once and no attachment, log, authorization or
             // notification step runs.
@@ -89,6 +70,8 @@ namespace SyreZa
             }
             else
             {
+                // A voucher with no combined number gets no document-based attribute, because the
+                // attribute name and code are built from that number.
                 if (!string.IsNullOrWhiteSpace(CommonInfo.VNo.CombineVoucherNumber))
                 {
                     //Based on Attribute Types using Document Number fill {Attribute Type 01,  Document Number from Voucher},
@@ -347,7 +330,7 @@ namespace SyreZa
             lstSetData.Add(new SetDataInfo(DatabaseType.DatabaseName,
                                             LANRERIASetQuerySubType.DeleteAttachmentForIDs,
                                             new QueryParamML(ParamTypeML.ID, info.VID),
-                                            new QueryParamML(ParamTypeML.Null, IDs)
+                                            new QueryParamML(ParamTypeML.InClause, IDs)
                                             )
             );
             if ((info.AttachmentDetail != null) && (info.AttachmentDetail.Count > 0))
@@ -378,10 +361,10 @@ namespace SyreZa
                                             new QueryParamML(ParamTypeML.Binary, LANRERIAConvert.ToImageThumbnailArray(item.Attachment)) // Thumnail Image
                                             )
                         );
-                        LANRERIAServiceRetObject retObj = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, lstSetData));
                     }
                 }
             }
+            LANRERIAServiceRetObject retObj = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, lstSetData));
         }
         /// <summary>
         /// Add or Update Attribute, the following steps are performed,
