@@ -84,7 +84,13 @@ namespace SyreZa
                 {
                     if (voucher_number_config.CodeAutoMannual == LANRERIACodeAutoMannual.Auto)
                     {
-                        VoucherNumber = GetVoucherNumber(apiData, info, voucher_number_config, out strErrorInfo);
+                        info.Prefix = VoucherNumber.Prefix;
+                        VoucherNumber.Num = GenerateVoucherNumber(apiData, info, voucher_number_config, out strErrorInfo);
+                        if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                        {
+                            return new LANRERIAServiceRetObject(LANRERIAServiceError.ReturnWithNoError, strErrorInfo);
+                        }
+                        VoucherNumber.GenerateCombinedVNo(voucher_number_config, info.NewMode, info.VType, info.VoucherNumberAlphaNumeric);
                     }
                     else
                     {
@@ -984,8 +990,8 @@ namespace SyreZa
 
         #region Save/Fill Prefix/Suffix
         /// <summary>
-        /// Adds one manual prefix row (MasterType 0) for the current division, with no branch or
-        /// godown and not marked as default.
+        /// Adds one manual prefix or suffix row (MasterType from PrefixSuffixType) for the current
+        /// division, with no branch or godown and not marked as default.
         /// </summary>
         internal static LANRERIAServiceRetObject SavePrefixSuffix(LANRERIAMenuMaster ObjectID, string PrefixSuffix, LANRERIAPrefixSuffixType PrefixSuffixType)
         {
@@ -1007,7 +1013,7 @@ namespace SyreZa
                         new QueryParamML(ParamTypeML.Guid, Guid.NewGuid()),
                         new QueryParamML(ParamTypeML.String, PrefixSuffix), 
                         new QueryParamML(ParamTypeML.Int, (int)(ObjectID)), 
-                        new QueryParamML(ParamTypeML.Int, 0), 
+                        new QueryParamML(ParamTypeML.Int, (int)(PrefixSuffixType)), 
                         new QueryParamML(ParamTypeML.Guid, apiData.division_id), 
                         new QueryParamML(ParamTypeML.Guid, Guid.Empty), 
                         new QueryParamML(ParamTypeML.Guid, Guid.Empty),
