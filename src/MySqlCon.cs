@@ -80,9 +80,9 @@ namespace SyreZa
         /// </summary>
         internal static bool SetConnectionObject(bool explicitly)
         {
-            // When explicitly is false, an existing connection is reused as is. When it is true, a
+            // When explicitly is false, an existing open connection is reused as is. When it is true, a
             // new connection is always built and opened.
-            if (!explicitly && retConnection != null)
+            if (!explicitly && retConnection != null && retConnection.State == System.Data.ConnectionState.Open)
             {
                 return true;
             }
