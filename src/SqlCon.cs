@@ -20,7 +20,7 @@ namespace SyreZa
         {
             // When explicitly is false, an existing connection is reused; when true, a new one is
             // always opened.
-            if (!explicitly && retConnection != null) { return true; }
+            if (!explicitly && retConnection != null && retConnection.State == ConnectionState.Open) { return true; }
             string connString = string.Format("User ID={0};Password={1};Server={2};Initial Catalog={3};", UserName, Password, ServerAddress, DBName);
             try
             {
@@ -50,6 +50,7 @@ namespace SyreZa
                 dSet = new DataSet();
                 try
                 {
+                    retConnection.EnlistTransaction(Transaction.Current);
                     adapter.Fill(dSet);
                     return dSet;
                 }
