@@ -28,7 +28,7 @@ namespace SyreZa
                         return ret_obj;
 
                     LANRERIAIntUtility.LANRERIAMessageLogger.LogMessage(System.Reflection.MethodBase.GetCurrentMethod().Name,
-                            "gstin: " + gstin + " UploadGSTR1 Token Received: " + ret_obj.Message, System.Diagnostics.EventLogEntryType.Information);
+                            "gstin: " + gstin + " UploadGSTR1 Token Received", System.Diagnostics.EventLogEntryType.Information);
 
                     LANRERIAIntUtility.LANRERIAServiceRetObject ret_json = GetGSTR1Json(apiData, gstin, from_date, to_date, gt, cur_gt, use_iff);
                     if (ret_json == null || ret_json.ReturnCode != LANRERIAIntUtility.LANRERIAServiceError.Err8000)
@@ -339,7 +339,7 @@ namespace SyreZa
                     if (ret_obj_integration == null || ret_obj_integration.ReturnCode != Integration.IntegrationServiceError.Err8000)
                         return FWDataFunctions.ReturnFromIntegration(ret_obj_integration);
 
-                    LANRERIAWebServiceStaticData.SetTaxProAccessToken(gst_no, "gstn_gstr2b", ret_obj_integration.Message);
+                    LANRERIAWebServiceStaticData.SetTaxProAccessToken(gst_no, "gstn_gstr2b", ret_obj.Message);
 
                     return FWDataFunctions.ReturnFromIntegration(ret_obj_integration);
                 }
