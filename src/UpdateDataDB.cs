@@ -23,6 +23,7 @@ namespace SyreZa
         {
             string strErrorInfo = "";
 
+            lstQuery.Clear();
             lstQuery.Add(new LANRERIAQuery(" alter table PayConITSetup add Deduction87AAmount float null; "));
 
             foreach (var item in lstQuery)
