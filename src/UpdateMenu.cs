@@ -104,9 +104,9 @@ namespace SyreZa
                 Seq = 1;
                 foreach (MenuObject dr in menuObj.lstChilds)
                 {
-                    // Each child gets its own group value as ParentID, not this group's ID. Item
-                    // children carry MenuGroupNone there, so their ParentID is that enum's value.
-                    AddChildInTable(dr, dr.GroupID.GetHashCode(), MainGroupID, Seq);
+                    // Each child gets this group's ID as ParentID, so items and subgroups
+                    // both point to the group that contains them.
+                    AddChildInTable(dr, Index, MainGroupID, Seq);
                     Seq += 1;
                 }
             }
