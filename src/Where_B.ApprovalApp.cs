@@ -345,7 +345,7 @@ namespace SyreZa
                             objEInv.export_transporter_doc_no = LANRERIAConvert.ToString(dr["BillofEntryNo"]);
                             objEInv.export_transporter_doc_date =LANRERIAConvert.ToDateTime( LANRERIAConvert.ToString(dr["BillofEntryDate"]));
 
-                            objEInv.port_of_discharge = LANRERIAConvert.ToString(dr["PortOfLoading"]);
+                            objEInv.port_of_discharge = LANRERIAConvert.ToString(dr["PortOfDischarge"]);
                             objEInv.currency_code = LANRERIAConvert.ToString(dr["currency_code"]);
                             objEInv.party_country = LANRERIAConvert.ToString(dr["party_Bill_country"]);
                         }
