@@ -14,6 +14,7 @@ namespace SyreZa
         {
             string strErrorInfo = "";
 
+            lstQuery.Clear();
             lstQuery.Add(new LANRERIAQuery(" Alter Table UserMaster Add OTPBasedLogin Tinyint NULL; "));
 
             foreach (var item in lstQuery)
