@@ -34,9 +34,9 @@ namespace SyreZa
                 if (!string.IsNullOrWhiteSpace(errorMsg))
                     return new LANRERIAServiceRetObject(LANRERIAServiceError.NoRecords_AffectedInDB, errorMsg);
 
-                // Only errors from the company division setup stop the save. The errorMsg values
-                // set by this lookup and by every later helper are overwritten by the next call
-                // and never checked.
+                // Errors from the company division setup, the authorization setup and the multi-detail
+                // helper stop the save. The errorMsg values set by this lookup and by the other
+                // helpers are overwritten by the next call and never checked.
                 LANRERIAWebBranchWarehouseMasterInfo warehouse = LANRERIAWebServiceStaticData.GetBranchWarehouseMasterInfo(apiData, info.ToBranch.id, out errorMsg);
                 // When the destination branch has a warehouse record, its posting party and sub
                 // party replace whatever the caller sent. If no record is found, the caller's
@@ -64,6 +64,8 @@ namespace SyreZa
                 }
                 LANRERIAWebVoucherAuthorizationInfo voucherAuth = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, voucherAuth, info.CommonInfo, info.InputFor_GetVoucherException(), out errorMsg);
+                if (!string.IsNullOrWhiteSpace(errorMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errorMsg);
 
                 // Set before the advance row, which stores VoucherDebitCredit as its debit or
                 // credit side.
@@ -306,6 +308,8 @@ namespace SyreZa
                 // These run after the loop, so they come after every detail row in lstQuery.
                 LANRERIAWebSaveDisplayCommonFunction.SaveInDocumentDetailExtin(apiData, info.InputFor_SaveInDocumentDetailExtin(), lstQuery, out errorMsg);
                 LANRERIAWebSaveDisplayCommonFunction.SaveMultiDetail(apiData, info.InputFor_SaveInMultiDetail(), lstQuery, out errorMsg);
+                if (!string.IsNullOrWhiteSpace(errorMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errorMsg);
 
                 // The advance outstanding row is added only when the advance is positive and the
                 // default advance ledger id resolves to Guid.Empty. The lookup result is used
