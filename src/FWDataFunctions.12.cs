@@ -77,6 +77,8 @@ namespace SyreZa
                 else
                 {
                     LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, webVAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrMsg);
+                    if (!string.IsNullOrWhiteSpace(strErrMsg))
+                        return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrMsg);
                 }
                 // The stock-update flag and the debit/credit side are computed before the postings
                 // that read them from VoucherProcessVariables. The side is also written into the
@@ -803,8 +805,12 @@ namespace SyreZa
                 LANRERIAWebSaveDisplayCommonFunction.SaveLinkage(apiData, info.InputFor_SaveInLinkage(), listSDInfo, out strErrMsg);
                 //...Batch
                 LANRERIAWebSaveDisplayCommonFunction.SaveBatch(apiData, info.InputFor_SaveInBatch(), listSDInfo, out strErrMsg);
+                if (!string.IsNullOrWhiteSpace(strErrMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrMsg);
                 //...Multi Detail Info
                 LANRERIAWebSaveDisplayCommonFunction.SaveMultiDetail(apiData, info.InputFor_SaveInMultiDetail(), listSDInfo, out strErrMsg);
+                if (!string.IsNullOrWhiteSpace(strErrMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrMsg);
                 //...Insert into Comparision
                 LANRERIAWebSaveDisplayCommonFunction.SaveInDocumentDetailExtin(apiData, info.InputFor_SaveInDocumentDetailExtin(), listSDInfo, out strErrMsg);
                 //...Insert into Last Rate tables
