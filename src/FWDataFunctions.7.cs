@@ -33,6 +33,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo auths = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, auths, info.CommonInfo, info.InputFor_GetVoucherException(), out errMsg);
+                if (!string.IsNullOrWhiteSpace(errMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errMsg);
 
                 info.CommonInfo.VoucherProcessVariables.VoucherDebitCredit = LANRERIAConvert.GetPartyDebitCreditForInventoryVouchers(info.CommonInfo.VType);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -266,6 +268,8 @@ namespace SyreZa
 
                 LANRERIAWebSaveDisplayCommonFunction.SaveLinkage(apiData, info.InputFor_SaveInLinkage(), queries, out errMsg, false);
                 LANRERIAWebSaveDisplayCommonFunction.SaveMultiDetail(apiData, info.InputFor_SaveInMultiDetail(), queries, out errMsg);
+                if (!string.IsNullOrWhiteSpace(errMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errMsg);
                 LANRERIAWebSaveDisplayCommonFunction.SaveRawFinishDetail(apiData, info.InputFor_SaveInRawFinish(), queries, out errMsg);
 
                 dt = LANRERIAWebSaveDisplayCommonFunction.SaveVoucher(apiData, info.CommonInfo, auths, queries, true);
