@@ -42,6 +42,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo datVoucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, datVoucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 if (!info.CommonInfo.NewMode)
