@@ -44,6 +44,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo datVoucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, datVoucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out StrgErrorInfo);
+                if (!string.IsNullOrWhiteSpace(StrgErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, StrgErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // An edited voucher's lines are written anew.
