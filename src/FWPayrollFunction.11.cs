@@ -42,6 +42,8 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out stEr);
+                if (!string.IsNullOrWhiteSpace(stEr))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr);
                 // The display snapshot is serialized after the voucher number and auth settings
                 // have been applied to info, so the stored JSON carries the assigned number.
                 // Moving this line earlier would lose that.
