@@ -41,6 +41,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo VRH = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, VRH, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
 
                 //----Header
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
