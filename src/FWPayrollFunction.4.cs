@@ -34,8 +34,10 @@ namespace SyreZa
                 //Authorization
                 LANRERIAWebVoucherAuthorizationInfo auditInfo = info.InputFor_VoucherAuthorizationInfo();
                 // Sets approval needs and exceptions on auditInfo before it is passed to the save;
-                // errLogID is not read afterwards.
+                // a non-blank errLogID stops the save.
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, auditInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out errLogID);
+                if (!string.IsNullOrWhiteSpace(errLogID))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errLogID);
 
                 // The JSON snapshot is taken after numbering and authorization, so it holds the
                 // final voucher number and status.
