@@ -56,6 +56,8 @@ namespace SyreZa
                 // The approval requirement is set here, before DisplayJSON is built, so the stored
                 // JSON snapshot reflects the claim after numbering and the authorization step.
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out message);
+                if (!string.IsNullOrWhiteSpace(message))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message);
                 // The whole claim is serialized after numbering and authorization. Moving this
                 // line earlier would store a snapshot without those changes.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
