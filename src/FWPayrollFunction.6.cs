@@ -46,6 +46,8 @@ namespace SyreZa
                 // It also sets the document and approval status that the master row below writes.
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                if (!string.IsNullOrWhiteSpace(sSerialNo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sSerialNo);
                 // DisplayJSON is serialized only after the voucher number and the authorization
                 // status have been set. The stored snapshot then carries the final number and
                 // status. Moving this line earlier would store the values as they were before
@@ -154,6 +156,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                if (!string.IsNullOrWhiteSpace(sSerialNo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 //Save the perquisiteClaim master
@@ -226,6 +230,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                if (!string.IsNullOrWhiteSpace(sSerialNo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // ESI and TDS challans share one query with a fixed positional parameter list. The
@@ -299,6 +305,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out sSerialNo);
+                if (!string.IsNullOrWhiteSpace(sSerialNo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sSerialNo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // This is the same shared challan query as the ESI save. The TDS components fill
