@@ -40,10 +40,12 @@ namespace SyreZa
                 }
 
                 LANRERIAWebVoucherAuthorizationInfo voucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
-                // strErrMsg is filled here but not read afterwards in this method. Authorisation
+                // A non-blank strErrMsg from this call stops the save. Authorisation
                 // requirements are set on voucherAuthorizationInfo and CommonInfo before they are
                 // serialised and saved.
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, voucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrMsg);
+                if (!string.IsNullOrWhiteSpace(strErrMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrMsg);
 
                 // Serialised after numbering and authorisation, so the stored JSON holds the final
                 // voucher number and status.
@@ -177,6 +179,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo voucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, voucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrMsg);
+                if (!string.IsNullOrWhiteSpace(strErrMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrMsg);
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -304,6 +308,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo voucherAuthorizationInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, voucherAuthorizationInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrMsg);
+                if (!string.IsNullOrWhiteSpace(strErrMsg))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrMsg);
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
