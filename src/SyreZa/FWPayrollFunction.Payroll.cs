@@ -816,6 +816,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitVacancy,
@@ -936,6 +938,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveRecruitCandidate,
@@ -1050,6 +1054,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitAction,
@@ -1156,6 +1162,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtRecruitEvaluation,
@@ -1293,6 +1301,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveEmployeeEvaluation,
@@ -1424,6 +1434,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveCandidateAppointment,
@@ -1565,6 +1577,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SaveEmpGatePass,
@@ -1671,6 +1685,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo);
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.SystemDefault, LANRERIASetQuerySubType.SavePayEtUpdateEmpStatus,
