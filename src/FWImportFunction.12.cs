@@ -48,7 +48,7 @@ namespace SyreZa
                     retObject = FWDataFunctions.SaveUpdate_Invoice(apiData, data, false, false, true, false);
                     if (retObject == null || (int)retObject.ReturnCode != (int)LANRERIAServiceError.NoError)
                     {
-                        LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, (string)import_dynamic_object[iIndex].Name, retObject.Message);
+                        LANRERIAWebGenericFunction.AddInFail(dtFailed, iIndex, (string)import_dynamic_object[iIndex].Name, retObject == null ? "Error" : retObject.Message);
                     }
                     else
                         success_count = success_count + 1;
