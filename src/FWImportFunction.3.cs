@@ -54,7 +54,7 @@ namespace SyreZa
             {
                 DataRow row = dtData.Rows[i];
 
-                if (row[dicExcelColumnMapping["VoucherNo"]] == null)
+                if (row[dicExcelColumnMapping["VoucherNo"]] == null || string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(row[dicExcelColumnMapping["VoucherNo"]])))
                 {
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, i, "", "VoucherNo cannot be left blank");
                     continue;
@@ -73,16 +73,16 @@ namespace SyreZa
 
                     order.CommonInfo.VType = vtype;
                     order.CommonInfo.NewMode = true;
-                    order.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.Branch, GetValue(row, dicExcelColumnMapping, "Branch"), out query);
-                    order.Brand.id = GetID(apiData, LANRERIAMenuMaster.Brand, GetValue(row, dicExcelColumnMapping, "Brand"), out query);
+                    string HeaderErr = "";
+                    order.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.Branch, GetValue(row, dicExcelColumnMapping, "Branch"), out query); HeaderErr += query + " ";
+                    order.Brand.id = GetID(apiData, LANRERIAMenuMaster.Brand, GetValue(row, dicExcelColumnMapping, "Brand"), out query); HeaderErr += query + " ";
 
                     order.CommonInfo.Division.id = apiData.division_id;
-                    order.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.WarehouseName.ToString()), out query);
-                    order.Party.id = GetID(apiData, LANRERIAMenuMaster.Party, GetValue(row, dicExcelColumnMapping, "Party"), out query);
+                    order.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.WarehouseName.ToString()), out query); HeaderErr += query + " ";
+                    order.Party.id = GetID(apiData, LANRERIAMenuMaster.Party, GetValue(row, dicExcelColumnMapping, "Party"), out query); query = (HeaderErr + query).Trim();
 
-                    // Each GetID call overwrites query, so at this point it holds only the result
-                    // of the Party lookup. Failures of the earlier Branch, Brand and Godown
-                    // lookups do not stop the row here.
+                    // query holds the Party lookup's result with the Branch, Brand and Godown
+                    // lookups' errors, so a failure of any of them stops the row here.
                     if (!string.IsNullOrWhiteSpace(query))
                     {
                         // add error in dtfaile for the row
@@ -181,11 +181,16 @@ namespace SyreZa
                 input.SDAttribute.Attribute10.id = GetID(apiData, LANRERIAMenuMaster.ItemAttribute1, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.ItemAttribute10.ToString()), out query);
                 input.UPCID = GetID(apiData, LANRERIAMenuMaster.Item, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.UPC.ToString()), out query);
 
-                input.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Item, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.WarehouseName.ToString()), out query);
+                input.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Godown, GetValue(row, dicExcelColumnMapping, ItemEnumGrid.WarehouseName.ToString()), out query);
 
                 // The conversion rate and GST type come from the order header, so every line of a
                 // voucher uses the first row's values.
                 LANRERIAWebDocItemDetail detail = GetItemDetail(apiData, vtype, row, dicExcelColumnMapping, dicBillCharges, docSetupForUse, input, InvoiceType.GSTInvoice, orderList[VoucherNo].ConvRate, 0,orderList[VoucherNo].GSTType, out query);
+                if (detail == null || !string.IsNullOrWhiteSpace(query))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, i, VoucherNo, "Error in Item Detail: " + query);
+                    continue;
+                }
 
                 // Only FIXED and OTHER charges are summed line by line into the order. Other
                 // charge types are left for CalculateBillAmount to derive from the totals.
@@ -240,7 +245,7 @@ namespace SyreZa
                 // order's VNo before saving.
                 LANRERIAWebVoucherNumberInfo voucherNo = LANRERIAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, inputinfo, out query);
                 orderList[voucher].CommonInfo.VNo.CopyFrom(voucherNo);
-                retobj = FWDataFunctions.SaveUpdate_Order(apiData, orderList[voucher]);
+                retobj = FWDataFunctions.SaveUpdate_Order(apiData, orderList[voucher]) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
                 // A return code of 8000 is treated as a successful save. Any other code, or a null
                 // result, counts as a failure.
                 if ((retobj == null) || ((int)retobj.ReturnCode != 8000))
