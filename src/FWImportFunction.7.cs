@@ -43,7 +43,7 @@ namespace SyreZa
                 savesoret = FWDataFunctions.SaveUpdate_Invoice(apiData, salesorderinfo, false,false,true,false);
                 if ((savesoret == null) || (savesoret.ReturnCode != LANRERIAServiceError.OK))
                 {
-                    LANRERIAWebGenericFunction.AddInFail(dtFailed, r, (string)import_dynamic_object[r].Name, savesoret.Message);
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, r, (string)import_dynamic_object[r].Name, savesoret == null ? "Error" : savesoret.Message);
                     continue;
                 }
                 else
@@ -98,7 +98,7 @@ namespace SyreZa
             for (int r = 0; r < dtData.Rows.Count; r++)
             {
                 DataRow dr = dtData.Rows[r];
-                if (dr[dicExcelColumnMapping["VoucherNo"]] == null)
+                if (dr[dicExcelColumnMapping["VoucherNo"]] == null || string.IsNullOrWhiteSpace(LANRERIAConvert.ToString(dr[dicExcelColumnMapping["VoucherNo"]])))
                 {
                     LANRERIAWebGenericFunction.AddInFail(dtFailed, r, "", "VoucherNo cannot be left blank");
                     continue;
@@ -182,7 +182,7 @@ namespace SyreZa
                 LANRERIAWebVoucherNumberInfo numberingret = LANRERIAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, p, out errmsg);
                 dicwebjournalvoucherinfo[documentno].CommonInfo.VNo.CopyFrom(numberingret);
 
-                savejournalvoucherret = FWDataFunctions.SaveUpdate_JournalVoucher(apiData, dicwebjournalvoucherinfo[documentno], false);
+                savejournalvoucherret = FWDataFunctions.SaveUpdate_JournalVoucher(apiData, dicwebjournalvoucherinfo[documentno], false) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 
                 if ((savejournalvoucherret == null) || (savejournalvoucherret.ReturnCode != LANRERIAServiceError.OK))
                 {
