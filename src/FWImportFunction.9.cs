@@ -87,15 +87,15 @@ namespace SyreZa
                     inv.CommonInfo.ID = System.Guid.NewGuid().ToString();
                     inv.CommonInfo.VType = vtype;
                     inv.CommonInfo.NewMode = true;
-                    inv.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.Branch_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, "Branch"), out spError);
-                    inv.Brand.id = GetID(apiData, LANRERIAMenuMaster.FCBrand, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, "Brand"), out spError);
+                    string HeaderErr = "";
+                    inv.CommonInfo.Branch.id = GetID(apiData, LANRERIAMenuMaster.Branch_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, "Branch"), out spError); HeaderErr += spError + " ";
+                    inv.Brand.id = GetID(apiData, LANRERIAMenuMaster.FCBrand, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, "Brand"), out spError); HeaderErr += spError + " ";
                     // The division always comes from the request context, never from the sheet.
                     inv.CommonInfo.Division.id = apiData.division_id;
-                    inv.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.Warehouse.ToString()), out spError);
-                    inv.Party.id = GetID(apiData, LANRERIAMenuMaster.LedgerType_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, "Party"), out spError);
-                    // spError is overwritten by every GetID call, so at this point it reflects
-                    // only the Party lookup. Branch, Brand and Warehouse lookup errors are lost,
-                    // and only a Party error rejects the voucher here.
+                    inv.Godown.id = GetID(apiData, LANRERIAMenuMaster.Godown_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.Warehouse.ToString()), out spError); HeaderErr += spError + " ";
+                    inv.Party.id = GetID(apiData, LANRERIAMenuMaster.LedgerType_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, "Party"), out spError); spError = (HeaderErr + spError).Trim();
+                    // spError holds the Party lookup's result with the Branch, Brand and
+                    // Warehouse lookups' errors, and any of them rejects the voucher here.
                     if (!string.IsNullOrWhiteSpace(spError))
                     {
                         LANRERIAWebGenericFunction.AddInFail(dtFailed, i, VoucherNo, "Error in Party Creation: " + spError);
@@ -187,13 +187,16 @@ namespace SyreZa
                 input.SDAttribute.Attribute9.id = GetID(apiData, LANRERIAMenuMaster.SDAttribute_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.MainItemAttribute9.ToString()), out spError);
                 input.SDAttribute.Attribute10.id = GetID(apiData, LANRERIAMenuMaster.SDAttribute_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.MainItemAttribute10.ToString()), out spError);
                 input.UPCID = GetID(apiData, LANRERIAMenuMaster.Item_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.UPC.ToString()), out spError); ;
-                // The warehouse here is looked up against Item_Master, while the header's Godown
-                // uses Godown_Master for the same column.
-                input.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Item_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.Warehouse.ToString()), out spError);
+                input.WarehouseID = GetID(apiData, LANRERIAMenuMaster.Godown_Master, GetValue(((DataRow)dtData.Rows[i]), dicExcelColumnMapping, LANRERIAIntUtility.ItemEnumGrid.Warehouse.ToString()), out spError);
 
                 // The conversion rate passed here is the voucher's rate, taken from the first row
                 // of that voucher.
                 LANRERIAWebDocItemMaterialDetail item = GetItemMaterialDetail(apiData, vtype, ((DataRow)dtData.Rows[i]), dicExcelColumnMapping, documentSetup, input, LANRERIAIntUtility.InvoiceType.RegularInvoice, VouchersNoInvoice[VoucherNo].ConvRate, 0, out spError);
+                if (item == null || !string.IsNullOrWhiteSpace(spError))
+                {
+                    LANRERIAWebGenericFunction.AddInFail(dtFailed, i, VoucherNo, "Error in Item Detail: " + spError);
+                    continue;
+                }
 
                 VouchersNoInvoice[VoucherNo].Detail.Add(item);
             }
@@ -223,7 +226,7 @@ namespace SyreZa
                 VouchersNoInvoice[kk].CommonInfo.VNo.CopyFrom(voucher_number_auto);
                 // Whether the save also posts financial entries depends only on the document setup
                 // for this voucher type, never on sheet data.
-                retrun_val = SyreZa.FWDataFunctions.SaveUpdate_MaterialReceiptIssue(apiData, VouchersNoInvoice[kk], documentSetup.PostFinancialsForInventory == LANRERIAIntUtility.LANRERIAYesNo.Yes ? true : false);
+                retrun_val = SyreZa.FWDataFunctions.SaveUpdate_MaterialReceiptIssue(apiData, VouchersNoInvoice[kk], documentSetup.PostFinancialsForInventory == LANRERIAIntUtility.LANRERIAYesNo.Yes ? true : false) ?? new LANRERIAIntUtility.LANRERIAServiceRetObject(LANRERIAIntUtility.LANRERIAServiceError.Error, "Error");
                 if (retrun_val != null && retrun_val.ReturnCode == LANRERIAIntUtility.LANRERIAServiceError.SusscesFullySave)
                 {
                     success_count += 1;
