@@ -137,7 +137,7 @@ namespace SyreZa
                 // spreadsheet, and its result replaces VNo before saving.
                 LANRERIAWebVoucherNumberInfo vcnoData = LANRERIAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, input, out cmdTxt);
                 dicVoucherInfo[key].CommonInfo.VNo.CopyFrom(vcnoData);
-                retObject = FWDataFunctions.SaveUpdate_CashBankVoucher(apiData, dicVoucherInfo[key], false);
+                retObject = FWDataFunctions.SaveUpdate_CashBankVoucher(apiData, dicVoucherInfo[key], false) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
                 if (retObject==null ||retObject.ReturnCode != LANRERIAServiceError.DATA_SAVED)
                 {
                     // Voucher-level failures are recorded with the combined voucher number so they
