@@ -206,6 +206,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_material_requisition_in_a_foreign_currency_is_displayed_at_its_own_rate()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_MaterialRequisition", body: new { CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "In dollars" },
+                Currency = new { id = Dollar }, ConvRate = 80, Detail = new[] { new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = "4", StkQty = 4, Rate = 2.5, Amount = 10 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var info = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
+            Assert.Equal(80.0, (double)info["ConvRate"]);
+            Assert.Equal(2.5, (double)info["Detail"][0]["Rate"]);
+            Assert.Equal(10.0, (double)info["Detail"][0]["Amount"]);
+        }
+
+        [Fact]
         public void A_received_post_dated_cheque_is_saved_and_read_back()
         {
             string id = Guid.NewGuid().ToString();
@@ -903,6 +917,17 @@ namespace SyreZa.Tests
             var row = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
             Assert.Equal("5a7e0000-0000-4000-8000-00000000dbc8", (string)row["billid"]);
             Assert.Equal(80.0, (double)row["CreditNow"]);
+        }
+
+        [Fact]
+        public void A_customer_whose_sales_and_returns_net_to_nothing_gets_no_incentive_on_either_bill()
+        {
+            // Seeded (Seed/data.sql): TP-3 ...dbce is TP-1 counting returns; a June POS credit note ...dbd2 of 2000 offsets the bill ...dbc8.
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=5a7e0000-0000-4000-8000-00000000dbce&BillWise=true");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var rows = JArray.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(2, rows.Count);
+            Assert.All(rows, row => Assert.Equal(0.0, (double)row["IncentiveAmount"]));
         }
 
         [Fact]

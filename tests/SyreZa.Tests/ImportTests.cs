@@ -276,6 +276,23 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_delivery_note_line_keeps_the_warehouse_its_row_names_and_a_row_without_a_voucher_number_is_reported_failed()
+        {
+            // The second line's warehouse is Main godown (Seed/data.sql), the header's (the first row's) none; the third
+            // row's voucher number cell is empty.
+            string tag = "DG " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("DeliveryNote", new[] { "VoucherNo", "Date", "FooterNarration", "Party", "ItemCode", "Warehouse", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "G-1", Date = "08/05/2026", FooterNarration = tag, Party = "Shopmart", Item = "Power bank", Warehouse = "", Qty = 1, Rate = 100 },
+                new { VoucherNo = "G-1", Date = "08/05/2026", FooterNarration = tag, Party = "Shopmart", Item = "Formal Shirt", Warehouse = "Main godown", Qty = 1, Rate = 100 },
+                new { VoucherNo = (string)null, Date = "08/05/2026", FooterNarration = tag, Party = "Shopmart", Item = "Formal Shirt", Warehouse = "", Qty = 1, Rate = 100 } });
+
+            Assert.True("Import Result: Success 1 Failed 1" == (string)ret["Message"], (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2:VoucherNo cannot be left blank", JArray.Parse((string)ret["JsonDataTable"]).Select(row => (string)row["RowNo"] + ":" + (string)row["Reason"]).Single());
+            Assert.Equal("1", Scalar("select count(*) from lanreriadata.etdelivery v join lanreriadata.etdeliverydetail d on d.deliveryid = v.id"
+                + " where v.narration = '" + tag + "' and d.godownid = '5a7e0000-0000-4000-8000-00000000e261'"));
+        }
+
+        [Fact]
         public void A_delivery_challan_takes_the_number_of_an_existing_delivery_note()
         {
             string tag = "DC " + Guid.NewGuid().ToString("N").Substring(0, 8);

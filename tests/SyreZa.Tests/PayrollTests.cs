@@ -393,6 +393,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_loan_payable_yearly_falls_due_a_year_apart()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_LoanApplication", body: new { CommonInfo = Voucher(id, 1941, "01/02/2026"), Employee = new { id = EmpID }, LoanType = new { id = "" }, Bank = new { id = "" }, Amount = 12000.0, TotalAmount = 12000.0, NoofInstallment = 12, InstallmentAmount = 1000.0, FirstInstallmentDate = "01/03/2026" }));
+            var disbursement = new[] { new { ID = id, EmpInfo = new { ID = EmpID }, LoanAmount = 12000.0, ApprovalAmount = 9000.0, ForPeriod = 3, Payable = 3, LoanStatus = 1, FirstInstallmentDate = "01/03/2026" } };
+            Ok(m_Host.Call(Service, "Save_LoanDisbursement", body: disbursement));
+
+            JArray installments = (JArray)Data(m_Host.Call(Service, "Display_LoanApplication", "Vtype=Loan&CopyDocumentMode=false&ID=" + id))["Detail"];
+
+            Assert.Equal(new[] { "01/03/2026", "01/03/2027", "01/03/2028" }, installments.Select(i => ((string)i["Date"]).Substring(0, 10)).OrderBy(d => d));
+        }
+
+        [Fact]
         public void A_recruitment_vacancy_is_displayed_with_its_openings()
         {
             string id = System.Guid.NewGuid().ToString();
@@ -703,6 +716,18 @@ namespace SyreZa.Tests
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["MiscValue1"]);
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["TotalEarning"]);
             Assert.Equal(15500.0, (double)row["SalaryInfo"]["NetPayable"]);
+        }
+
+        [Fact]
+        public void A_saved_payroll_shows_the_employee_and_employer_nps_apart()
+        {
+            var line = new[] { new { ID = System.Guid.NewGuid().ToString(), EmpInfo = new { ID = EmpID }, PaidDays = 31.0, SalaryInfo = new { NPSValue = 500.0, EmployerNPS = 700.0 } } };
+            Ok(m_Host.Call(Service, "Save_PayrollProcess", "Month=12&Year=2026", line));
+
+            JToken row = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayrollProcess", "Month=12&Year=2026&IsProcess=false", AllEmployees)), r => (string)r["EmpInfo"]["ID"] == EmpID);
+
+            Assert.Equal(500.0, (double)row["SalaryInfo"]["NPSValue"]);
+            Assert.Equal(700.0, (double)row["SalaryInfo"]["EmployerNPS"]);
         }
 
         [Fact]

@@ -213,6 +213,14 @@ VALUES ('5a7e0000-0000-4000-8000-00000000dbca', 'TP-2', 0, 0, '01/06/2026', '30/
 INSERT INTO MstTradingPromotionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) VALUES ('5a7e0000-0000-4000-8000-00000000dbcb', '5a7e0000-0000-4000-8000-00000000dbca', 1, 100000, 5);
 INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbcc', 28, '5a7e0000-0000-4000-8000-00000000dbca', '5a7e0000-0000-4000-8000-00000000dbc4');
 INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbcd', 29, '5a7e0000-0000-4000-8000-00000000dbca', '5a7e0000-0000-4000-8000-00000000dbc6');
+-- TP-3 is TP-1 counting returns; a POS credit note of the same customer returns the 2000 of the bill.
+INSERT INTO MstTradingPromotion (ID, Name, MasterType, PromotionFor, PeriodFrom, PeriodTo, PromotionType, IncentiveTerms, AmountType, QuantityType, ConsiderReturn, ConsiderShortSupply, ReduceBillDiscount)
+VALUES ('5a7e0000-0000-4000-8000-00000000dbce', 'TP-3', 0, 0, '01/06/2026', '30/06/2026', 1, 0, 0, 0, 1, 0, 0);
+INSERT INTO MstTradingPromotionDetail (ID, PromotionID, SNo, UptoAmount, Incentive) VALUES ('5a7e0000-0000-4000-8000-00000000dbcf', '5a7e0000-0000-4000-8000-00000000dbce', 1, 100000, 5);
+INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbd0', 28, '5a7e0000-0000-4000-8000-00000000dbce', '5a7e0000-0000-4000-8000-00000000dbc4');
+INSERT INTO MapCommon (ID, Type, ID1, ID2) VALUES ('5a7e0000-0000-4000-8000-00000000dbd1', 29, '5a7e0000-0000-4000-8000-00000000dbce', '5a7e0000-0000-4000-8000-00000000dbc6');
+INSERT INTO EtBillFile (ID, BranchID, DivisionID, VType, VDate, PartyID, BillAmount) VALUES ('5a7e0000-0000-4000-8000-00000000dbd2', '5a7e0000-0000-4000-8000-00000000dbc6', '5a7e0000-0000-4000-8000-00000000dbc4', 903, '20/06/2026', '5a7e0000-0000-4000-8000-00000000dbc7', 2000);
+INSERT INTO EtBillFileItems (ID, VID, ItemValue, Discount1, Discount2) VALUES ('5a7e0000-0000-4000-8000-00000000dbd3', '5a7e0000-0000-4000-8000-00000000dbd2', 2000, 0, 0);
 
 -- Split financial year: a balance-sheet ledger (capital, credit 5000) and a profit-and-loss ledger (sales return, debit
 -- 5000) with one journal of 10/03/2018 on branch SPL.
