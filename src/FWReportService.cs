@@ -57,6 +57,10 @@ namespace SyreZa
                         response.PDFData = OutputPrintResult.ExportPath.FileToByteArray(LANRERIAWebGenericFunction.GetMaxArrayLength(), out IsFileSizeExceeded);
                         File.Delete(OutputPrintResult.ExportPath);
                     }
+                    else
+                    {
+                        return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, exception));
+                    }
                 }
                 if (OutputPrintResult.report != null)
                 {
