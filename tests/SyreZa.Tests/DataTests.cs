@@ -591,6 +591,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_attachment_taken_off_a_voucher_is_deleted_when_it_is_saved_again()
+        {
+            string id = Guid.NewGuid().ToString();
+            JObject common = JObject.FromObject(Voucher(id, 1315, "15/05/2026", "Rent with receipt"));
+            common["AttachmentDetail"] = JArray.FromObject(new[] { new { FileName = "receipt.txt", Description = "Receipt", Attachment = new[] { 82, 101 } } });
+            var detail = new[] { Line(RentLedger, 70, 0), Line(CashLedger, 0, 70) };
+            Assert.True(OK == (int)Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = common, Detail = detail })["ReturnCode"]);
+            Assert.Single(Rows("Select ID From EtDocumentAttachment Where DocumentID IN ('" + id + "')"));
+
+            common["NewMode"] = false;
+            common["AttachmentDetail"] = new JArray();
+            Assert.True(OK == (int)Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = common, Detail = detail })["ReturnCode"]);
+            Assert.Empty(Rows("Select ID From EtDocumentAttachment Where DocumentID IN ('" + id + "')"));
+        }
+
+        [Fact]
         public void A_journal_posting_preview_saves_nothing()
         {
             string id = Guid.NewGuid().ToString();
@@ -611,6 +627,19 @@ namespace SyreZa.Tests
 
             var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
             Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
+        }
+
+        [Fact]
+        public void A_bank_payment_posted_as_one_consolidated_row_credits_the_bank()
+        {
+            string id = Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var save = Data("SaveUpdate_CashBankVoucher", body: new { CommonInfo = Voucher(id, 2293, "16/05/2026", "Rent by cheque"), CBLedger = new { id = CashLedger, name = "" }, CBSubLedger = none,
+                OnBehalfOfBranch = none, OnBehalfOfDivision = none, ChequePrintFormat = none, BankPosting = 2, Detail = new[] { Line(RentLedger, 300, 0) } });   // Bank_Payment_Voucher, Consolidated
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "')");
+            Assert.Equal(new[] { RentLedger + ":0", CashLedger + ":1" }, postings.Select(p => (string)p["glid"] + ":" + (int)p["debitcredit"]).OrderBy(p => p.EndsWith(":1")));
         }
 
         [Fact]

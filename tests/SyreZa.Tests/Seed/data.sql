@@ -47,13 +47,16 @@ VALUES ('5a7e0000-0000-4000-8000-0000000000e1', 456, 'PDC Received', 0, '', 0, '
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-0000000000e2', 506, 'Material Requisition', 0, '', 0, '', 1, 4, 0, 3, 0);
 
--- Automatic numbering of journal vouchers (1315), cash payment vouchers (1060) and enquiries (1437), as above.
+-- Automatic numbering of journal vouchers (1315), cash payment vouchers (1060), enquiries (1437) and bank payment
+-- vouchers (2293), as above.
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-00000000da21', 1315, 'Journal Voucher', 0, '', 0, '', 1, 4, 0, 3, 0);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-00000000da22', 1060, 'Cash Payment', 0, '', 0, '', 1, 4, 0, 3, 0);
 INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
 VALUES ('5a7e0000-0000-4000-8000-00000000da23', 1437, 'Enquiry', 0, '', 0, '', 1, 4, 0, 3, 0);
+INSERT INTO ConDocNumber (ID, ObjectID, VoucherHeading, PrefixReq, ValuePrefix, SuffixReq, ValueSuffix, Startfrom, NoofDigits, Reinit, AutoVno, SeriesDocument)
+VALUES ('5a7e0000-0000-4000-8000-00000000da26', 2293, 'Bank Payment', 0, '', 0, '', 1, 4, 0, 3, 0);
 
 -- Two currencies for the rate master: rupee and dollar.
 INSERT INTO MstCurrency (ID, Name, Code) VALUES ('5a7e0000-0000-4000-8000-00000000da11', 'Rupee', 'INR');
