@@ -41,6 +41,7 @@ namespace SyreZa
 
             LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strLog);
+            if (!string.IsNullOrWhiteSpace(strLog)) return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strLog);
 
             #endregion
 
@@ -127,6 +128,7 @@ namespace SyreZa
 
             LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strLog);
+            if (!string.IsNullOrWhiteSpace(strLog)) return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strLog);
 
             //Set in Info
             info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -444,6 +446,7 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out errMsg);
+                if (!string.IsNullOrWhiteSpace(errMsg)) return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errMsg);
 
                 //Set in Info
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);

@@ -168,6 +168,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -292,6 +293,7 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -351,6 +353,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -407,6 +410,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -465,6 +469,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 

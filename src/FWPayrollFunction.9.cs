@@ -60,6 +60,8 @@ namespace SyreZa {
                 // before the snapshot and the approval status parameter are read.
                 LANRERIAWebVoucherAuthorizationInfo authorizationInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authorizationInfo, info.CommonInfo, out authTypeType);
+                if (!string.IsNullOrWhiteSpace(authTypeType))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, authTypeType);
                 #endregion [Authentication requirement]
 
                 // The JSON snapshot is taken after numbering and the authorization step, so it

@@ -69,6 +69,7 @@ namespace SyreZa
                                                              authInfo, 
                                                              info.CommonInfo, 
                                                              out serviceError);
+                if (!string.IsNullOrWhiteSpace(serviceError)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, serviceError)); }
 
                 // The snapshot is taken after numbering and the authorisation setup, so the stored
                 // JSON includes the code assigned by SetMasterNumber.
@@ -291,6 +292,7 @@ namespace SyreZa
                                                              authInfo, 
                                                              info.CommonInfo, 
                                                              out serviceError);
+                if (!string.IsNullOrWhiteSpace(serviceError)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, serviceError)); }
 
                 // The snapshot is taken after numbering and the authorisation setup, so the stored
                 // JSON includes the assigned code.
@@ -446,6 +448,7 @@ namespace SyreZa
                                                                  authInfo,
                                                                  detail.CommonInfo,
                                                                  out serviceError);
+                    if (!string.IsNullOrWhiteSpace(serviceError)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, serviceError)); }
 
                     // The whole parent info is serialised into each detail's DisplayJSON, not just
                     // the detail itself.
@@ -678,6 +681,7 @@ namespace SyreZa
                                                              authInfo, 
                                                              info.CommonInfo, 
                                                              out serviceError);
+                if (!string.IsNullOrWhiteSpace(serviceError)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, serviceError)); }
 
                 // The snapshot is taken after numbering and the authorisation setup, so the stored
                 // JSON includes the assigned code.

@@ -74,6 +74,8 @@ namespace SyreZa
 
                 LANRERIAIntUtility.LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -149,6 +151,8 @@ namespace SyreZa
                 if(s.ReturnCode != LANRERIAServiceError.OK_8000) { return s; }
                 LANRERIAIntUtility.LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -251,6 +255,8 @@ namespace SyreZa
 
                 LANRERIAIntUtility.LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 lstSetDataInfo.Add(new SetDataInfo(DatabaseType.GalderaCommonAsset,FCADBQueries.LANRERIASetQuerySubType.SaveCardType,
@@ -337,6 +343,8 @@ namespace SyreZa
 
                 LANRERIAIntUtility.LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strErrorInfo);
+                if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo));
                 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 

@@ -51,8 +51,9 @@ namespace SyreZa
                 // built before the save.
                 LANRERIAWebVoucherAuthorizationInfo vchAuthInfo = info.InputFor_VoucherAuthorizationInfo();
 
-                // Any warning text from the authorization check is not returned to the caller.
+                // Any error text from the authorization check is returned to the caller.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vchAuthInfo, info.CommonInfo, out strWarningInfo);
+                if (!string.IsNullOrWhiteSpace(strWarningInfo)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strWarningInfo)); }
                 #endregion
 
                 // The JSON snapshot is taken after numbering and authorization, so it holds the
@@ -262,6 +263,7 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo vchAuthInfo = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vchAuthInfo, info.CommonInfo, out strWarningInfo);
+                if (!string.IsNullOrWhiteSpace(strWarningInfo)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strWarningInfo)); }
                 #endregion
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -572,6 +574,7 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo vchAuthInfo = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vchAuthInfo, info.CommonInfo, out strWarningInfo);
+                if (!string.IsNullOrWhiteSpace(strWarningInfo)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strWarningInfo)); }
                 #endregion
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);

@@ -334,6 +334,8 @@ namespace SyreZa
                 var authInfo = info.InputFor_VoucherAuthorizationInfo();
 
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out errStr);
+                if (!string.IsNullOrWhiteSpace(errStr))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errStr));
                 // Serialized after numbering and the authorization step so the snapshot holds the
                 // final code and authorization state.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
@@ -418,6 +420,8 @@ namespace SyreZa
                             var authInfo = info.InputFor_VoucherAuthorizationInfo();
 
                             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out errStr);
+                            if (!string.IsNullOrWhiteSpace(errStr))
+                                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errStr));
                             // The display snapshot is taken after the authorization requirement is
                             // set on CommonInfo, so the stored JSON carries that state.
                             info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);

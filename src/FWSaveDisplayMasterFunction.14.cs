@@ -108,6 +108,8 @@ namespace SyreZa
                 // This sets the approval requirement on CommonInfo. It runs before DisplayJSON is
                 // built, so the stored JSON already contains that state.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vai, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 // The JSON is a snapshot of info taken at this point; later changes to info are
                 // not in it.
@@ -220,6 +222,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo vai = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vai, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -282,6 +286,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo vai = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vai, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 

@@ -57,9 +57,10 @@ namespace SyreZa
                     #region Authorization
 
                     LANRERIAWebVoucherAuthorizationInfo voucherAuthInfo = x.InputFor_VoucherAuthorizationInfo();
-                    // Any message written to sError here is not checked. Authorization setup
-                    // problems do not stop the save.
+                    // Any message written to sError here is checked. Authorization setup
+                    // problems stop the save.
                     LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, voucherAuthInfo, x.CommonInfo, out sError);
+                    if (!string.IsNullOrWhiteSpace(sError)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sError)); }
 
                     #endregion
                     // The whole info object is serialized here, not just the current detail. Each
@@ -235,8 +236,9 @@ namespace SyreZa
                 #region Authorization
 
                 LANRERIAWebVoucherAuthorizationInfo voucherAuthInfo = info.InputFor_VoucherAuthorizationInfo();
-                // As in the sub-party save, the sError output here is ignored.
+                // As in the sub-party save, the sError output here is checked.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, voucherAuthInfo, info.CommonInfo, out sError);
+                if (!string.IsNullOrWhiteSpace(sError)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, sError)); }
 
                 #endregion
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);

@@ -102,6 +102,8 @@ namespace SyreZa
                 // snapshot for those changes to be captured.
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strErrorInfo);
+                if (!String.IsNullOrWhiteSpace(strErrorInfo))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo));
 
                 // The JSON is taken after authorisation has been set and before the row is queued,
                 // so the stored snapshot matches the values written.
@@ -282,6 +284,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strErrorInfo);
+                if (!String.IsNullOrWhiteSpace(strErrorInfo))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErrorInfo));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 

@@ -34,6 +34,8 @@ namespace SyreZa
                 LANRERIAWebVoucherAuthorizationInfo vAuthInfo = info.InputFor_VoucherAuthorizationInfo();
                 vAuthInfo.Division.id = apiData.division_id;
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vAuthInfo, info.CommonInfo, out status);
+                if (!string.IsNullOrWhiteSpace(status))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, status));
 
                 // The whole master is serialized into DisplayJSON after cleaning and the
                 // authorization step, so the snapshot holds the values that are actually being

@@ -47,10 +47,12 @@ namespace SyreZa
 
                 // The voucher's division is forced to the caller's division before the
                 // authorization requirement is applied to CommonInfo. The masterData output from
-                // this call is not examined.
+                // this call is checked, so a problem in the lookup stops the save.
                 LANRERIAWebVoucherAuthorizationInfo vai= info.InputFor_VoucherAuthorizationInfo();
                 vai.Division.id=apiData.division_id;
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vai, info.CommonInfo, out masterData);
+                if (!string.IsNullOrWhiteSpace(masterData))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, masterData));
 
                 // The JSON snapshot is taken after numbering and authorization, so it carries the
                 // assigned code. It is taken before the default branch and base currency are added

@@ -414,6 +414,7 @@ namespace SyreZa
                 // This sets the authorization requirement on CommonInfo before serialization, so
                 // the stored state reflects it.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out by);
+                if (!string.IsNullOrWhiteSpace(by)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, by));
 
                 // The snapshot is taken after numbering and authorization, so it contains both.
                 // Changes made to info after this line do not appear in DisplayJSON.

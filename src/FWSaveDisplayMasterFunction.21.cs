@@ -55,8 +55,9 @@ namespace SyreZa
                     return ret;
                 }
                 LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
-                // The message written here is not checked, so the save goes on whatever it says.
+                // The message written here is checked, so the save stops when it is not blank.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                if (!String.IsNullOrWhiteSpace(message)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message)); }
                 // The snapshot is taken after numbering and authorisation so the stored JSON
                 // carries the assigned code and authorisation state. Moving this line earlier
                 // would store the record without them.
@@ -197,6 +198,7 @@ namespace SyreZa
                 }
                 LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                if (!string.IsNullOrWhiteSpace(message)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message)); }
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -263,6 +265,7 @@ namespace SyreZa
                 }
                 LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                if (!string.IsNullOrWhiteSpace(message)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message)); }
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -341,6 +344,7 @@ namespace SyreZa
                 }
                 LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                if (!string.IsNullOrWhiteSpace(message)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message)); }
                 // Snapshot taken after numbering and authorisation so it holds the final code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -401,6 +405,7 @@ namespace SyreZa
                 }
                 LANRERIAWebVoucherAuthorizationInfo vaInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vaInfo, info.CommonInfo, out message);
+                if (!string.IsNullOrWhiteSpace(message)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, message)); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 lstSetData.Add(new SetDataInfo(DatabaseType.PostgreSQL, FCADBQueries.LANRERIASetQuerySubType.SaveCurrencyDetails,

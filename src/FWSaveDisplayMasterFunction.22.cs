@@ -47,9 +47,10 @@ namespace SyreZa
             ret = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
             if (ret.ReturnCode != LANRERIAServiceError.Success) return ret;
             LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
-            // The query_res returned here is not checked, so a failure in the authorization lookup
-            // does not stop the save.
+            // The query_res returned here is checked, so a failure in the authorization lookup
+            // stops the save.
             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out query_res);
+            if (!string.IsNullOrWhiteSpace(query_res)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, query_res));
             // The whole info object, including the code just assigned, is serialized into
             // DisplayJSON. This must happen after numbering and authorization have updated
             // CommonInfo.
@@ -124,6 +125,7 @@ namespace SyreZa
             if (ret.ReturnCode != LANRERIAServiceError.Success) return ret;
             LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out query_res);
+            if (!string.IsNullOrWhiteSpace(query_res)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, query_res));
             info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
             try
@@ -347,6 +349,7 @@ namespace SyreZa
                 if (ret.ReturnCode != LANRERIAServiceError.Success) return ret;
                 LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out query_res);
+                if (!string.IsNullOrWhiteSpace(query_res)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, query_res));
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
 
@@ -392,6 +395,7 @@ namespace SyreZa
                 if (ret.ReturnCode != LANRERIAServiceError.Success) return ret;
                 LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out query_res);
+                if (!string.IsNullOrWhiteSpace(query_res)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, query_res));
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 arrQuery.Add(new SetDataInfo(DatabaseType.MySql, FCADBQueries.LANRERIASetQuerySubType.SaveMstCommon, new[]
@@ -469,6 +473,7 @@ namespace SyreZa
                 // CommonInfo.Code is left as supplied.
                 LANRERIAWebVoucherAuthorizationInfo auth = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out query_res);
+                if (!string.IsNullOrWhiteSpace(query_res)) return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, query_res));
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
                 // Clears this kitty's existing detail rows before the master and the new details

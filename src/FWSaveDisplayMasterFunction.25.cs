@@ -43,9 +43,10 @@ namespace SyreZa
                 retObj = LANRERIAWebVoucherNumberingSystem.SetMasterNumber(apiData, info.InputFor_GetMasterNumber(), info.CommonInfo.Code);
                 if (retObj.ReturnCode != LANRERIAServiceError.NoError) { return retObj; }
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
-                // strMasterAuthCode is filled here but not read again in this method; authInfo is
+                // strMasterAuthCode is filled here and checked below; authInfo is
                 // what goes on to SaveMaster.
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out strMasterAuthCode);
+                if (!string.IsNullOrWhiteSpace(strMasterAuthCode)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strMasterAuthCode)); }
                 // The JSON snapshot is taken after numbering and authorization have updated info,
                 // so it holds the assigned code.
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);

@@ -64,6 +64,8 @@ namespace SyreZa
                 //cr20210405_1617 - removed bool variable to get IsApproved and used ref variable value to validate in the code.
                 //No changes in code, just refectoring
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, auth, info.CommonInfo, out strErr);
+                if (!string.IsNullOrWhiteSpace(strErr))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, strErr));
 
                 // The JSON snapshot is taken after numbering and the authorization step. It
                 // therefore holds whatever those calls set on info, and it is taken before the

@@ -44,6 +44,8 @@ namespace SyreZa
             //set Vouchers for Approvals (Editable only if approval is not done)
             LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out errorInfo);
+            if (!string.IsNullOrWhiteSpace(errorInfo))
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errorInfo));
 
             info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 

@@ -185,6 +185,7 @@ namespace SyreZa
 
                     LANRERIAWebVoucherAuthorizationInfo authInfo = item.InputFor_VoucherAuthorizationInfo();
                     LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, item.CommonInfo, out err);
+                    if (!string.IsNullOrWhiteSpace(err)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, err)); }
 
                     item.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                     // The foreign-language name is stored only when multi-language is on.
@@ -267,6 +268,7 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out err);
+                if (!string.IsNullOrWhiteSpace(err)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, err)); }
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 // SaveMstCommon takes positional parameters. The fixed 0 and empty strings fill

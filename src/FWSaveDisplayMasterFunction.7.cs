@@ -53,6 +53,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo vAuthInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vAuthInfo, info.CommonInfo, out dfltMessage);
+                if (!string.IsNullOrWhiteSpace(dfltMessage))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, dfltMessage));
 
                 #endregion
 
@@ -125,6 +127,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo vAuthInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vAuthInfo, info.CommonInfo, out dfltMessage);
+                if (!string.IsNullOrWhiteSpace(dfltMessage))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, dfltMessage));
 
                 #endregion
 
@@ -191,6 +195,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo vAuthInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vAuthInfo, info.CommonInfo, out dfltMessage);
+                if (!string.IsNullOrWhiteSpace(dfltMessage))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, dfltMessage));
 
                 #endregion
 
@@ -467,6 +473,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo vAuthInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, vAuthInfo, info.CommonInfo, out dfltMessage);
+                if (!string.IsNullOrWhiteSpace(dfltMessage))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, dfltMessage));
 
                 #endregion
 

@@ -85,6 +85,7 @@ namespace SyreZa
                 // again in SaveMaster.
                 LANRERIAWebVoucherAuthorizationInfo mstInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, mstInfo, info.CommonInfo, out msg);
+                if (!string.IsNullOrWhiteSpace(msg)) { return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, msg)); }
 
                 // The JSON snapshot is taken after numbering, so it holds the code that was just
                 // assigned.

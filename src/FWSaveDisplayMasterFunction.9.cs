@@ -31,6 +31,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo autoInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, autoInfo, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -366,6 +368,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo autoInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, autoInfo, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
