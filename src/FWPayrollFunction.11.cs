@@ -42,6 +42,8 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetVoucherAuthRequirementAndException(apiData, authInfo, info.CommonInfo, info.InputFor_GetVoucherException(), out stEr);
+                if (!string.IsNullOrWhiteSpace(stEr))
+                    return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr);
                 // The display snapshot is serialized after the voucher number and auth settings
                 // have been applied to info, so the stored JSON carries the assigned number.
                 // Moving this line earlier would lose that.
@@ -166,6 +168,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -290,6 +293,7 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -349,6 +353,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -405,6 +410,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 
@@ -463,6 +469,7 @@ namespace SyreZa
                 #region Auth
                 LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out stEr);
+                if (!(string.IsNullOrWhiteSpace(stEr))) { return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, stEr); }
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
                 #endregion Auth
 

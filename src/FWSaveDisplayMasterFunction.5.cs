@@ -44,6 +44,8 @@ namespace SyreZa
             //set Vouchers for Approvals (Editable only if approval is not done)
             LANRERIAWebVoucherAuthorizationInfo authInfo = info.InputFor_VoucherAuthorizationInfo();
             LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, authInfo, info.CommonInfo, out errorInfo);
+            if (!string.IsNullOrWhiteSpace(errorInfo))
+                return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, errorInfo));
 
             info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -106,8 +108,8 @@ namespace SyreZa
                     new QueryParamML(ParamTypeML.ByType_Bool, info.SkipGateEntry),//@SkipGateEntry
                     new QueryParamML(ParamTypeML.ByType_Bool, info.SkipForValuation),//@SkipForValuation
                     new QueryParamML(ParamTypeML.ByType_String, ""),//@SVrsion
-                    new QueryParamML(ParamTypeML.ByType_Bool, info.Address.Latitude),//@Latitude
-                    new QueryParamML(ParamTypeML.ByType_Bool, info.Address.Longitude)//@Longitude
+                    new QueryParamML(ParamTypeML.ByType_String, info.Address.Latitude),//@Latitude
+                    new QueryParamML(ParamTypeML.ByType_String, info.Address.Longitude)//@Longitude
                 ));
 
                 string divisionIDs = info.UnderDivisionIDs;

@@ -31,6 +31,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo autoInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, autoInfo, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 
@@ -249,6 +251,7 @@ namespace SyreZa
                     if (info.RowStatus == LANRERIARowStatus.NewRow || info.RowStatus == LANRERIARowStatus.ModifiedRow)
                     {
                         info.SetDefaultValuesAndCleanData();
+                        listQueries = new List<SetDataInfo>();
                         listQueries.Add(new SetDataInfo(DatabaseType.MasterDb,
                                 LANRERIASetQuerySubType.SavePartyWiseCarton,
                                 new QueryParamML[]
@@ -365,6 +368,8 @@ namespace SyreZa
 
                 LANRERIAWebVoucherAuthorizationInfo autoInfo = info.InputFor_VoucherAuthorizationInfo();
                 LANRERIAWebAuthorization.SetMasterAuthRequirement(apiData, autoInfo, info.CommonInfo, out error);
+                if (!string.IsNullOrWhiteSpace(error))
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, error));
 
                 info.CommonInfo.DisplayJSON = LANRERIAConvert.ClassToJson(info);
 

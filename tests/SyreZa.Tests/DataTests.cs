@@ -206,6 +206,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_material_requisition_in_a_foreign_currency_is_displayed_at_its_own_rate()
+        {
+            string id = Guid.NewGuid().ToString();
+            var save = Data("SaveUpdate_MaterialRequisition", body: new { CommonInfo = new { ID = id, VType = 506, VDate = "10/05/2026", NewMode = true, Division = new { id = Headers.DivisionID }, Narration = "In dollars" },
+                Currency = new { id = Dollar }, ConvRate = 80, Detail = new[] { new { Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = "4", StkQty = 4, Rate = 2.5, Amount = 10 } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var info = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + id + "&CopyDocumentMode=false")["JsonDataTable"]);
+            Assert.Equal(80.0, (double)info["ConvRate"]);
+            Assert.Equal(2.5, (double)info["Detail"][0]["Rate"]);
+            Assert.Equal(10.0, (double)info["Detail"][0]["Amount"]);
+        }
+
+        [Fact]
         public void A_received_post_dated_cheque_is_saved_and_read_back()
         {
             string id = Guid.NewGuid().ToString();
@@ -577,6 +591,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_attachment_taken_off_a_voucher_is_deleted_when_it_is_saved_again()
+        {
+            string id = Guid.NewGuid().ToString();
+            JObject common = JObject.FromObject(Voucher(id, 1315, "15/05/2026", "Rent with receipt"));
+            common["AttachmentDetail"] = JArray.FromObject(new[] { new { FileName = "receipt.txt", Description = "Receipt", Attachment = new[] { 82, 101 } } });
+            var detail = new[] { Line(RentLedger, 70, 0), Line(CashLedger, 0, 70) };
+            Assert.True(OK == (int)Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = common, Detail = detail })["ReturnCode"]);
+            Assert.Single(Rows("Select ID From EtDocumentAttachment Where DocumentID IN ('" + id + "')"));
+
+            common["NewMode"] = false;
+            common["AttachmentDetail"] = new JArray();
+            Assert.True(OK == (int)Data("SaveUpdate_JournalVoucher", body: new { CommonInfo = common, Detail = detail })["ReturnCode"]);
+            Assert.Empty(Rows("Select ID From EtDocumentAttachment Where DocumentID IN ('" + id + "')"));
+        }
+
+        [Fact]
         public void A_journal_posting_preview_saves_nothing()
         {
             string id = Guid.NewGuid().ToString();
@@ -597,6 +627,19 @@ namespace SyreZa.Tests
 
             var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "') Order By DebitCredit");
             Assert.Equal(new[] { RentLedger, CashLedger }, postings.Select(p => (string)p["glid"]));
+        }
+
+        [Fact]
+        public void A_bank_payment_posted_as_one_consolidated_row_credits_the_bank()
+        {
+            string id = Guid.NewGuid().ToString();
+            var none = new { id = "", name = "" };
+            var save = Data("SaveUpdate_CashBankVoucher", body: new { CommonInfo = Voucher(id, 2293, "16/05/2026", "Rent by cheque"), CBLedger = new { id = CashLedger, name = "" }, CBSubLedger = none,
+                OnBehalfOfBranch = none, OnBehalfOfDivision = none, ChequePrintFormat = none, BankPosting = 2, Detail = new[] { Line(RentLedger, 300, 0) } });   // Bank_Payment_Voucher, Consolidated
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            var postings = Rows("Select GLID, DebitCredit From EtTransactionMaster Where VID IN ('" + id + "')");
+            Assert.Equal(new[] { RentLedger + ":0", CashLedger + ":1" }, postings.Select(p => (string)p["glid"] + ":" + (int)p["debitcredit"]).OrderBy(p => p.EndsWith(":1")));
         }
 
         [Fact]
@@ -903,6 +946,17 @@ namespace SyreZa.Tests
             var row = Assert.Single(JArray.Parse((string)ret["JsonDataTable"]));
             Assert.Equal("5a7e0000-0000-4000-8000-00000000dbc8", (string)row["billid"]);
             Assert.Equal(80.0, (double)row["CreditNow"]);
+        }
+
+        [Fact]
+        public void A_customer_whose_sales_and_returns_net_to_nothing_gets_no_incentive_on_either_bill()
+        {
+            // Seeded (Seed/data.sql): TP-3 ...dbce is TP-1 counting returns; a June POS credit note ...dbd2 of 2000 offsets the bill ...dbc8.
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=5a7e0000-0000-4000-8000-00000000dbce&BillWise=true");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            var rows = JArray.Parse((string)ret["JsonDataTable"]);
+            Assert.Equal(2, rows.Count);
+            Assert.All(rows, row => Assert.Equal(0.0, (double)row["IncentiveAmount"]));
         }
 
         [Fact]
