@@ -5,7 +5,7 @@ namespace SyreZa
     /// <summary>
     /// Fills the web set-query catalog (m_ListWebSetSubQuery) once, from the static constructor in
     /// LANRERIAWebDBQueries.cs. As with FCADBQueries, each part writes the body of its partial method in its own
-    /// file (LANRERIAWebDBQueries.&lt;Part&gt;.cs); the get catalog is filled in LANRERIAWebDBQueries.2.cs.
+    /// file (LANRERIAWebDBQueries.&lt;Part&gt;.cs); the get catalog is filled in LANRERIAWebDBQueries.SubQueries.cs.
     /// </summary>
     public partial class LANRERIAWebDBQueries
     {
