@@ -138,7 +138,7 @@ namespace SyreZa
                 LANRERIAWebVoucherNumberInfo vcnoData = LANRERIAWebVoucherNumberingSystem.GenerateVoucher_Prefix_VNo_Suffix(apiData, input, out cmdTxt);
                 dicVoucherInfo[key].CommonInfo.VNo.CopyFrom(vcnoData);
                 retObject = FWDataFunctions.SaveUpdate_CashBankVoucher(apiData, dicVoucherInfo[key], false) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
-                if (retObject==null ||retObject.ReturnCode != LANRERIAServiceError.DATA_SAVED)
+                if (retObject.ReturnCode != LANRERIAServiceError.DATA_SAVED)
                 {
                     // Voucher-level failures are recorded with the combined voucher number so they
                     // can be told apart from row failures.

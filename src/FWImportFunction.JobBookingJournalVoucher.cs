@@ -184,7 +184,7 @@ namespace SyreZa
 
                 savejournalvoucherret = FWDataFunctions.SaveUpdate_JournalVoucher(apiData, dicwebjournalvoucherinfo[documentno], false) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
 
-                if ((savejournalvoucherret == null) || (savejournalvoucherret.ReturnCode != LANRERIAServiceError.OK))
+                if (savejournalvoucherret.ReturnCode != LANRERIAServiceError.OK)
                 {
                     // Failures here are reported under row index 1 with the combined voucher
                     // number, because a voucher spans several spreadsheet rows.

@@ -248,7 +248,7 @@ namespace SyreZa
                 retobj = FWDataFunctions.SaveUpdate_Order(apiData, orderList[voucher]) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Error");
                 // A return code of 8000 is treated as a successful save. Any other code, or a null
                 // result, counts as a failure.
-                if ((retobj == null) || ((int)retobj.ReturnCode != 8000))
+                if ((int)retobj.ReturnCode != 8000)
                 {
                     // The failed entry is keyed by the combined voucher number. It holds the save
                     // result's message.

@@ -195,7 +195,7 @@ namespace SyreZa
                 Ret_Obj = FWDataFunctions.SaveUpdate_MaterialRequisition(apiData, dic[itemname]) ?? new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Save returned no result");
                 // Only a Save return code counts as success. Any other code, or a null result, is
                 // treated as a failure for this voucher while the loop goes on to the next one.
-                if (Ret_Obj == null || Ret_Obj.ReturnCode != LANRERIAServiceError.Save)
+                if (Ret_Obj.ReturnCode != LANRERIAServiceError.Save)
                 {
                     // Voucher-level failures are logged with a fixed row index of 1 rather than
                     // the row the voucher came from.
