@@ -527,6 +527,14 @@ namespace SyreZa
                     }
                 }
 
+                // A new user's password is checked against the policy before the insert, so a refused
+                // password leaves no user row behind.
+                if (!string.IsNullOrWhiteSpace(userInfo.Basic.Password) && new_mode)
+                {
+                    result = VerifyPasswordAsPerPolicy(userInfo.Basic.Password);
+                    if(result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
+                }
+
                 result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, mySet));
 
                 // A failed insert or update stops the save before any password, attachment or log
@@ -534,13 +542,10 @@ namespace SyreZa
                 if (result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
 
                 // The password is stored only for new users and only after the user row exists,
-                // because the update is keyed by that user ID. It is checked against the policy
-                // first and stored encrypted. Edits never change the password here.
+                // because the update is keyed by that user ID. It was checked against the policy
+                // before the insert and is stored encrypted. Edits never change the password here.
                 if (!string.IsNullOrWhiteSpace(userInfo.Basic.Password) && new_mode)
                 {
-                    result = VerifyPasswordAsPerPolicy(userInfo.Basic.Password);
-                    if(result.ReturnCode != LANRERIAServiceError.APISuccess) { return result; }
-
                     result = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData,
                         new SetDataInfo(DatabaseType.CompanyDatabase,
                     FCADBQueries.LANRERIASetQuerySubType.UpdateApplicationObjects, new QueryParamML[] { new QueryParamML(ParamTypeML.Guid, LANRERIAConvert.ToGuid(userInfo.Basic.ID), 0), new QueryParamML(ParamTypeML.ProcInput, LANRERIAConvert.EncryptString(userInfo.Basic.Password), 0) })));

@@ -363,6 +363,21 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_new_user_whose_password_is_against_the_policy_is_not_saved()
+        {
+            Assert.Equal(NoError, (int)m_Host.Call(Service, "SaveUpdate_PasswordAdministration", body: Policy)["ReturnCode"]);
+            JObject user = JObject.Parse((string)m_Host.Call(Service, "Display_UserInfo", "ID=" + Headers.UserID)["JsonDataTable"]);
+            user["Basic"]["ID"] = System.Guid.NewGuid().ToString();
+            user["Basic"]["Name"] = "pwpolicy";
+            user["Basic"]["Password"] = "Ab1";
+
+            JObject ret = m_Host.Call(Service, "Save_UserInfo", "new_mode=true", user);
+
+            Assert.Equal("InvalidInput: MsgMinimumCharacterMustRequireForAValidPassword", (string)ret["Message"]);
+            Assert.Empty(CompanyDB("Select ID From UserMaster Where UserName In ('pwpolicy')"));
+        }
+
+        [Fact]
         public void A_password_change_without_the_right_old_password_or_OTP_is_refused()
         {
             JObject byOld = m_Host.Call(Service, "ChangePasswordByOldPassword", "UserName=pwreset&NewPassword=Other%23789b&OldPassword=Wrong%23000");
