@@ -166,9 +166,11 @@ namespace SyreZa
             {
                 LineDetail.Amount = LineDetail.DocQty * LineDetail.Rate;
                 // The derived amount is written back into the caller's DataRow, so later readers
-                // of the row see 50 rather than the blank cell. The dictionary indexer throws
-                // KeyNotFoundException if the Amount column is not mapped.
-                importRow[dicExcelColumnMapping[((int)ItemEnumGrid.Amount).ToString()]] = LineDetail.Amount;
+                // of the row see 50 rather than the blank cell. A sheet without a mapped Amount
+                // column keeps the derived amount on the line only.
+                string amountColumn;
+                if (dicExcelColumnMapping.TryGetValue(((int)ItemEnumGrid.Amount).ToString(), out amountColumn) && !string.IsNullOrWhiteSpace(amountColumn) && importRow.Table.Columns.Contains(amountColumn))
+                    importRow[amountColumn] = LineDetail.Amount;
             }
             // SD attributes are copied from the input rather than read from the row.
             LineDetail.ItemSDAttributes.CopyFrom(ItemInfoInput.SDAttribute);

@@ -188,6 +188,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_material_issue_sheet_without_an_Amount_column_saves_its_line_at_quantity_times_rate()
+        {
+            // Quantity (29) and rate (32) are mapped, the amount (34) is not: the line's amount is derived from them.
+            string tag = "Issue " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProductionIssue", new[] { "VoucherNo", "Date", "FooterNarration", "Branch", "Party", "ItemName", "29", "32" }, new object[] {
+                new { VoucherNo = "MI-3", Date = "04/05/2026", FooterNarration = tag, Branch = "Split branch", Party = "Shopmart", ItemName = "Formal Shirt", Qty = 2, Rate = 50 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("2|100", Scalar("select d.docqty::float || '|' || d.itemvalue::float from lanreriadata.etmaterialreceiptissue m"
+                + " join lanreriadata.etmaterialreceiptissuedetail d on d.vid = m.id where m.narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void A_stock_write_off_row_naming_a_ledger_attribute_is_saved()
         {
             string tag = "SW " + Guid.NewGuid().ToString("N").Substring(0, 8);
