@@ -440,6 +440,7 @@ namespace SyreZa
             }
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         internal static LANRERIAServiceRetObject GetReport(APIExtendedData apiData, AmazonReportRequestMode mode, string req_id)
         {
             string strParams = "";
@@ -450,6 +451,8 @@ namespace SyreZa
                 Integration.AmazonIntegration.m_SellerID = setup.seller_id;
                 Integration.AmazonIntegration.m_AuthTokenForABSellerToABDeveloper = setup.auth_token;
             }
+            else
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Failed_Unknown, strParams);
 
             string strWhere = "";
 
