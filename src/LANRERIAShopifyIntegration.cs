@@ -42,7 +42,7 @@ namespace SyreZa
             catch (Exception e)
             {
                 LANRERIAMessageLogger.LogMessageException(MethodBase.GetCurrentMethod().ToString(), e);
-                return new LANRERIAServiceRetObject(LANRERIAServiceError.NoError, "API: ShopifyAlignbookIntergrationCallback" + Environment.NewLine + e.Message.ToString());
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "API: ShopifyAlignbookIntergrationCallback" + Environment.NewLine + e.Message.ToString());
 
             }
 
