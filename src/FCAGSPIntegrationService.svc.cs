@@ -311,7 +311,7 @@ namespace SyreZa {
                         if ((gst_type == SalesGSTType.ExportWithIGST || gst_type == SalesGSTType.ExportWithUT) && dsExportPort != null) {
                             DataRow[] rnsExportPort = dsExportPort.Tables[0].Select("PortCode = '" + LANRERIAConvert.ToString(rn["PortOfLoading"]) + "'");
                             if (rnsExportPort != null && rnsExportPort.Length > 0) {
-                                info.port_state_code = LANRERIAConvert.ToInt32(rnsExportPort[0]["PortCode"]);
+                                info.port_state_code = LANRERIAConvert.ToInt32(LANRERIAConvert.ToStateCode(LANRERIAConvert.ToString(rnsExportPort[0]["StateName"])));
                                 info.party_address1 = LANRERIAConvert.ToString(rnsExportPort[0]["PortName"]);
                                 info.destination = LANRERIAConvert.ToString(rnsExportPort[0]["StateName"]);
                                 info.party_pin = LANRERIAConvert.ToInt32(rnsExportPort[0]["Pincode"]);
