@@ -169,7 +169,7 @@ namespace SyreZa
                 // of the row see 50 rather than the blank cell. A sheet without a mapped Amount
                 // column keeps the derived amount on the line only.
                 string amountColumn;
-                if (dicExcelColumnMapping.TryGetValue(((int)ItemEnumGrid.Amount).ToString(), out amountColumn) && !string.IsNullOrWhiteSpace(amountColumn) && importRow.Table.Columns.Contains(amountColumn))
+                if (dicExcelColumnMapping.TryGetValue(((int)ItemEnumGrid.Amount).ToString(), out amountColumn))
                     importRow[amountColumn] = LineDetail.Amount;
             }
             // SD attributes are copied from the input rather than read from the row.
