@@ -424,7 +424,7 @@ namespace SyreZa
             }
 
             string vSessionID = Guid.NewGuid().ToString();
-            Guid vSession = Guid.Empty;
+            Guid vSession = LANRERIAConvert.ToGuid(vSessionID);
             if (vSession == Guid.Empty)
             {
                 retObject.Message = retObject.ReturnCode.ToString() + " Session Error";
