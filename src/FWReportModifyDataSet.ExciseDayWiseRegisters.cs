@@ -161,7 +161,7 @@ namespace SyreZa
             {
                 strLevelID = "ItemID";
             }
-            else if (m_ReportID == LANRERIAGuidConstants.RptDataRG23APart1ItemLevel)
+            else if (m_ReportID == LANRERIAGuidConstants.RptDataRG23APart1SubItemLevel)
             {
                 strLevelID = "SubItemID";
             }
