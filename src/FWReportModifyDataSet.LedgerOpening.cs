@@ -233,12 +233,14 @@ namespace SyreZa
                     UpdateColumn(dr, "FCCreditAmount", -dbOpeningBalanceFC);
                 }
 
-                if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise)
+                // The columns filled follow the query's grouping: a month-style report groups by
+                // currency whatever summary option is chosen.
+                if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.SubLedgerWise && !isShowIndisease)
                 {
                     UpdateColumn(dr, "FSLID", drOpening["SLID"]);
                     UpdateColumn(dr, "SubLedgerName", drOpening["SLName"]);
                 }
-                else if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise)
+                else if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == (Int32)ReportSummaryDetailsEnum.CurrecnyWise || isShowIndisease)
                 {
                     UpdateColumn(dr, "FCurID", drOpening["CurID"]);
                     UpdateColumn(dr, "CurrencyName", drOpening["CurName"]);
@@ -380,10 +382,9 @@ namespace SyreZa
                     UpdateColumn(dr, "FCCreditAmount", -dbOpeningBalanceFC);
                 }
 
-                // This checks the summary value only, not the month-style report flag. A
-                // month-style report with another summary value keeps the currency columns empty,
-                // even though its query grouped by currency.
-                if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == 1)
+                // The currency columns are filled whenever the query grouped by currency: summary
+                // value 1 or a month-style report.
+                if (LANRERIAConvert.ToInt32(oSummaryInfo.Value) == 1 || isShowIndisease)
                 {
                     UpdateColumn(dr, "FCurID", drOpening["CurID"]);
                     UpdateColumn(dr, "CurrencyName", drOpening["CurName"]);
