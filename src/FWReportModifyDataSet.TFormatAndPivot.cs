@@ -190,17 +190,16 @@ namespace SyreZa
             {
                 AgeingInDays = BaseDt.Date.Subtract(
                     LANRERIAConvert.ToDateTime(drOrder["DueDate"])).Days;
-                // Check for Due Date '0' and '1'
+                // The sign is flipped so that the days still to go before the due date count as
+                // positive. For example, a row due 10 days after BaseDt gives -10 and then 10,
+                // which falls in the range that holds 10. A row 5 days overdue becomes -5 and goes
+                // to NotDue.
+                AgeingInDays = -1 * AgeingInDays;
+                // Check for Due Date '0' and '1': a row whose Type is not 1 goes to NotDue.
                 if (LANRERIAConvert.ToInt32(drOrder["Type"]) != 1)
                 {
                     AgeingInDays = -1;
                 }
-                // The sign is flipped so that the days still to go before the due date count as
-                // positive. For example, a row due 10 days after BaseDt gives -10 and then 10,
-                // which falls in the range that holds 10. A row 5 days overdue becomes -5 and goes
-                // to NotDue. A row whose Type is not 1 is set to -1 above and becomes 1 here, so
-                // it falls in the range that holds day 1 instead of NotDue.
-                AgeingInDays = -1 * AgeingInDays;
                 // A change of party closes the running row, as in the ageing summary. Guid.Empty
                 // marks the state before the first row.
                 if (LANRERIAConvert.ToGuid(drOrder["PartyID"]) != PartyID)
