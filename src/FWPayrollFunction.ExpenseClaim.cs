@@ -236,8 +236,9 @@ namespace SyreZa
                     }
 
                     // One invoice, one document extension and per-line detail rows are queued for
-                    // each group. Every invoice is stored under the claim's ID and voucher number,
-                    // not under an ID of its own.
+                    // each group, all under the claim's voucher number. Each invoice keeps a row
+                    // of its own: the first group takes the claim's ID, each further group a new ID.
+                    string InvoiceID = info.CommonInfo.ID;
                     foreach (string key in dicExpns.Keys)
                     {
                         // Totals for one invoice. For example, lines (Amount 100, Tax 18) and
@@ -266,7 +267,7 @@ namespace SyreZa
                         // field is a fixed default.
                         list.Add(new SetDataInfo(DatabaseType.ORMysql, FCADBQueries.LANRERIASetQuerySubType.SaveEtInvoice, new QueryParamML[]
                         {
-                            new QueryParamML(ParamTypeML.MyGUID, info.CommonInfo.ID),
+                            new QueryParamML(ParamTypeML.MyGUID, InvoiceID),
                             new QueryParamML(ParamTypeML.MyGUID, Guid.Empty),
                             new QueryParamML(ParamTypeML.MyGUID, Guid.Empty),
                             new QueryParamML(ParamTypeML.MyGUID, info.Party.id),
@@ -377,12 +378,12 @@ namespace SyreZa
                             new QueryParamML(ParamTypeML.Double, 0),
                         }));
 
-                        // Document extension for the invoice, keyed by the claim ID. The line
+                        // Document extension for the invoice, keyed by the invoice's ID. The line
                         // count is sent in two positions, and VDate fills CustInvoiceDate. All
                         // other fields are defaults.
                         list.Add(new SetDataInfo(DatabaseType.ORMysql, FCADBQueries.LANRERIASetQuerySubType.SaveEtDocumentExtin, new QueryParamML[]
                         {
-                            new QueryParamML(ParamTypeML.MyGUID, info.CommonInfo.ID),
+                            new QueryParamML(ParamTypeML.MyGUID, InvoiceID),
                             new QueryParamML(ParamTypeML.Native, string.Empty),
                             new QueryParamML(ParamTypeML.Native, string.Empty),
                             new QueryParamML(ParamTypeML.Native, string.Empty),
@@ -594,7 +595,7 @@ namespace SyreZa
                             list.Add(new SetDataInfo(DatabaseType.ORMysql, FCADBQueries.LANRERIASetQuerySubType.SaveEtInvoiceDetail, new QueryParamML[]
                             {
                                 new QueryParamML(ParamTypeML.MyGUID, DetailId),
-                                new QueryParamML(ParamTypeML.MyGUID, info.CommonInfo.ID),
+                                new QueryParamML(ParamTypeML.MyGUID, InvoiceID),
                                 new QueryParamML(ParamTypeML.MyGUID, info.CommonInfo.Division.id),
                                 new QueryParamML(ParamTypeML.MyGUID, info.CommonInfo.Branch.id),
                                 new QueryParamML(ParamTypeML.Integer, 1),
@@ -696,7 +697,7 @@ namespace SyreZa
                             list.Add(new SetDataInfo(DatabaseType.ORMysql, FCADBQueries.LANRERIASetQuerySubType.SaveEtDocumentDetailExtin, new QueryParamML[]
                             {
                                 new QueryParamML(ParamTypeML.MyGUID, DetailId), //rowid,
-                                new QueryParamML(ParamTypeML.MyGUID, info.CommonInfo.ID), //documentid,
+                                new QueryParamML(ParamTypeML.MyGUID, InvoiceID), //documentid,
                                 new QueryParamML(ParamTypeML.Native, string.Empty),
                                 new QueryParamML(ParamTypeML.Native, string.Empty),
                                 new QueryParamML(ParamTypeML.Native, string.Empty),
@@ -834,6 +835,7 @@ namespace SyreZa
                             }));
                         }
                         #endregion
+                        InvoiceID = Guid.NewGuid().ToString();
                     }
 
                 }

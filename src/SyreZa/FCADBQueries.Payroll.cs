@@ -188,8 +188,11 @@ namespace SyreZa
                 "Delete From PayMstEmployeePerquisite Where ISNULL(Amount, 0) = 0"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtAccruedPerquisite, new LANRERIAQuery(
                 "Delete From PayEtEmployeePerquisiteAccrual Where EmpID = {0} And Month = {1} And Year = {2}"));
+            // A claim's lines, and the bills made of its taxed item lines (found by their lines, which take the claim lines' IDs): {0} the claim's ID.
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtExpencesClaimSecondary, new LANRERIAQuery(
-                "Delete From EtExpenseClaimDetail Where VID = {0}"));
+                "Delete From EtDocumentExtin Where ID In (Select VID From EtBillFileItems Where ID In (Select ID From EtExpenseClaimDetail Where VID = {0})); " +
+                "Delete From EtBillFile Where ID In (Select VID From EtBillFileItems Where ID In (Select ID From EtExpenseClaimDetail Where VID = {0})); " +
+                "Delete From EtBillFileItems Where ID In (Select ID From EtExpenseClaimDetail Where VID = {0}); Delete From EtExpenseClaimDetail Where VID = {0}"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtExpencesClaimdetail, new LANRERIAQuery(
                 "Delete From EtExpenseClaimDetail Where CONVERT(nvarchar(50), ID) IN (Select * From GetRowsINList({0}))"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteEtMonthlyAttendance, new LANRERIAQuery(

@@ -1323,6 +1323,34 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void An_expense_claims_item_lines_of_two_invoices_are_saved_as_two_bills_each_with_its_own_lines()
+        {
+            string id = System.Guid.NewGuid().ToString(), taxi = System.Guid.NewGuid().ToString(), hotel = System.Guid.NewGuid().ToString();
+            var lines = new[]
+            {
+                new { ID = taxi, Amount = 100.0, Taxable = 100.0, TaxAmount = 18.0, InvoiceNo = "B-10", InvoiceDate = "04/02/2027", Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() } },
+                new { ID = hotel, Amount = 200.0, Taxable = 200.0, TaxAmount = 36.0, InvoiceNo = "B-11", InvoiceDate = "04/02/2027", Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() } }
+            };
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: new { CommonInfo = Voucher(id, 1345, "05/02/2027"), ConversionRate = 1.0, lstDetail = lines }));
+
+            Assert.Equal("118:1,236:1", HostFixture.Scalar("select string_agg(b.billamount::float || ':' || (select count(*) from lanreriadata.etbillfileitems d where d.vid = b.id), ',' order by b.billamount) from lanreriadata.etbillfile b where b.id in (select vid from lanreriadata.etbillfileitems where id in ('" + taxi + "', '" + hotel + "'))"));
+        }
+
+        [Fact]
+        public void An_expense_claim_with_a_taxed_item_line_saved_again_keeps_one_bill()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var line = new { ID = System.Guid.NewGuid().ToString(), Amount = 100.0, Taxable = 100.0, TaxAmount = 18.0, InvoiceNo = "B-12", InvoiceDate = "04/02/2027", Item = new { id = System.Guid.NewGuid().ToString() }, Taxcode = new { id = System.Guid.NewGuid().ToString() } };
+            var claim = JObject.FromObject(new { CommonInfo = Voucher(id, 1345, "05/02/2027"), ConversionRate = 1.0, lstDetail = new[] { line } });
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: claim));
+            claim["CommonInfo"]["NewMode"] = false;
+            claim["lstDetail"][0]["Amount"] = 150.0;
+            Ok(m_Host.Call(Service, "SaveUpdate_ExpenseClaim", body: claim));
+
+            Assert.Equal("168:1", HostFixture.Scalar("select string_agg(b.billamount::float || ':' || (select count(*) from lanreriadata.etbillfileitems d where d.vid = b.id), ',') from lanreriadata.etbillfile b where b.id in (select vid from lanreriadata.etbillfileitems where id = '" + line.ID + "')"));
+        }
+
+        [Fact]
         public void A_resaved_tds_process_shows_the_last_deduction_from_its_journal_rows()
         {
             var detail = new[] { new { EmpInfo = new { ID = EmpID, Branch = new { id = "" } }, Deduct = 700.0 } };
