@@ -464,10 +464,12 @@ namespace SyreZa {
                 // together to SaveMaster, along with the authorization info built earlier.
                 serviceRetObject = LANRERIAWebSaveDisplayCommonFunction.SaveMaster(apiData, info.CommonInfo, authorizationInfo, info1);
                 if (serviceRetObject.ReturnCode == LANRERIAServiceError.OK) {
+                    // The cached master data for this employee ID is cleared after a successful
+                    // save, new or edit, so later reads do not serve the old values.
+                    LANRERIAWebServiceStaticData.ClearEmployeeMasterInfo(info.CommonInfo.ID);
                     // For an existing employee, the matching user profile in the web database is
                     // updated with the name and present-address contact fields. The result of that
-                    // update becomes the return value, and the method returns here. The
-                    // ClearEmployeeMasterInfo call below is therefore reached only in new mode.
+                    // update becomes the return value, and the method returns here.
                     if (!info.CommonInfo.NewMode)
                         return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.WEBDB, LANRERIASetQuerySubType.SaveCVEmpInfoInUserMaster
                                                                                       , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)
@@ -478,10 +480,6 @@ namespace SyreZa {
                                                                                       , new QueryParamML(ParamTypeML.String, info.BasicInfo.PresentAddress.Phone)
                                                                                       , new QueryParamML(ParamTypeML.String, info.BasicInfo.PresentAddress.Cell)
                                                                                       , new QueryParamML(ParamTypeML.String, info.BasicInfo.PresentAddress.Email))));
-
-                    // The cached master data for this employee ID is cleared after a successful
-                    // save, so later reads do not serve the old values.
-                    LANRERIAWebServiceStaticData.ClearEmployeeMasterInfo(info.CommonInfo.ID);
                 }
                 // On a failed save, this is SaveMaster's own result, returned unchanged.
                 return serviceRetObject;

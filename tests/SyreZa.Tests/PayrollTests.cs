@@ -1351,6 +1351,23 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_payroll_calculation_after_an_employee_is_saved_again_takes_his_new_gross()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var employee = JObject.FromObject(new { CommonInfo = Common(id, 2041), JoiningInfo = new { JoiningDate = "01/04/2026" }, BenefitInfo = new { SalaryInfo = new { EffectiveFrom = "01/04/2026", Gross = 20000.0 } }, EmpImage = "" });
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: employee));
+            var input = new { EmployeeID = id, Date = "30/04/2026", PaidFactor = 1.0, Component = new { Components = new[] { new { Key = "AdditionMisc1", Value = new { Calculation = "GR" } } } } };
+            Assert.Equal(20000.0, (double)Data(m_Host.Call(Service, "CalculatePayroll", body: input))["Component"]["Components"]["AdditionMisc1"]["Value"]);
+            employee["CommonInfo"]["NewMode"] = false;
+            employee["BenefitInfo"]["SalaryInfo"]["Gross"] = 30000.0;
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: employee));
+
+            JToken components = Data(m_Host.Call(Service, "CalculatePayroll", body: input))["Component"]["Components"];
+
+            Assert.Equal(30000.0, (double)components["AdditionMisc1"]["Value"]);
+        }
+
+        [Fact]
         public void A_resaved_tds_process_shows_the_last_deduction_from_its_journal_rows()
         {
             var detail = new[] { new { EmpInfo = new { ID = EmpID, Branch = new { id = "" } }, Deduct = 700.0 } };
