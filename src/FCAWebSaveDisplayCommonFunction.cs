@@ -218,7 +218,7 @@ namespace SyreZa
                             toDate = LANRERIAConvert.ToDateTimeFromString(item.ScheduleDate);
                             break;
                         case LANRERIAOrderScheduling.USE_MONTHWISE:
-                            fromDate = new DateTime(item.Year, item.Month, 1).AddMonths(1).AddDays(-1);
+                            fromDate = new DateTime(item.Year, item.Month, 1);
                             toDate = fromDate.AddMonths(1).AddDays(-1);
                             break;
                     }

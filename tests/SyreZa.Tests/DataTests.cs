@@ -1015,6 +1015,25 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_month_wise_delivery_schedule_runs_from_the_first_to_the_last_day_of_its_month()
+        {
+            // Purchase orders (8) are scheduled month by month (setup 86: 3).
+            var setup = new { ListDocumentSetup = new[] { new { PropertyType = 86, Value = "3" } }, ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=PurchaseOrder", setup)["ReturnCode"]);
+            string po = Guid.NewGuid().ToString(), line = Guid.NewGuid().ToString();
+            var order = new { CommonInfo = new { ID = po, VType = 8, NewMode = true, VDate = "12/05/2026", Narration = "Month-wise", Division = new { id = Headers.DivisionID }, VNo = new { Num = 1 } },
+                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, ConvRate = 1, Detail = new[] { new { ID = line, Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = 5, StkQty = 5, Rate = 20, Amount = 100,
+                SchedulingDetail = new[] { new { Month = 6, Year = 2026, Qty = 5.0 } } } }, BillingInfo = new { SaleValue = 100, Taxable = 100, BillAmount = 100 } };
+            string folder = System.IO.Path.Combine(m_Host.Root, "src/bin/Debug/net48/TempFile/GarmeroImport");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "PO-" + po + ".json"), Newtonsoft.Json.JsonConvert.SerializeObject(new { Kind = "PurchaseOrder", Info = new { GarmeroRefNo = "G-PO-M", Order = order } }));
+            var save = Data("AutoImportGarmero", "UserName=admin&Password=x&api_key=" + Headers.ApiKey + "&fin_start_date=01/04/2026&fin_end_date=31/03/2027");
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            Assert.Equal("2026-06-01|2026-06-30", HostFixture.Scalar("select to_char(fromdate, 'YYYY-MM-DD') || '|' || to_char(todate, 'YYYY-MM-DD') from lanreriadata.etorderscheduling where detailid = '" + line + "'"));
+        }
+
+        [Fact]
         public void A_unit_serial_number_received_and_not_issued_is_pending_in_its_godown()
         {
             // Seeded (Seed/data.sql): SN-001 and SN-002 received, SN-002 issued by ...d2a37.
