@@ -111,7 +111,8 @@ namespace SyreZa
                 }
                 else if (info.AmountType == LANRERIAPromotionAmountType.MarginAmount)
                 {
-                    TAmount = " Sum(Case When B.VType in (" + ((int)LANRERIAMenuMaster.SalesBill).GetHashCode() + ", " + ((int)LANRERIAMenuMaster.POSBill).GetHashCode() + ") then BI.ItemValue else -BI.ItemValue End) ";
+                    // The margin is the item value less the line's cost (stock quantity times its cost price).
+                    TAmount = " Sum(Case When B.VType in (" + ((int)LANRERIAMenuMaster.SalesBill).GetHashCode() + ", " + ((int)LANRERIAMenuMaster.POSBill).GetHashCode() + ") then BI.ItemValue - BI.StockQty * ISNULL(DetExt.ItemCostPrice, 0) else -(BI.ItemValue - BI.StockQty * ISNULL(DetExt.ItemCostPrice, 0)) End) ";
                 }
                 else if (info.AmountType == LANRERIAPromotionAmountType.TaxableAmount)
                 {
@@ -151,6 +152,7 @@ namespace SyreZa
  + " From EtBillFileItems BI "
  + " LEFT OUTER JOIN EtBillFile B ON B.ID = BI.VID "
  + " LEFT OUTER JOIN EtDocumentExtin DocExt ON DocExt.ID = B.ID "
+ + " LEFT OUTER JOIN EtDocumentDetailExtin DetExt ON DetExt.ID = BI.ID "
  + " LEFT OUTER JOIN MstBusinessPartner MstParty ON MstParty.ID = B.PartyID "
  + " LEFT OUTER JOIN MstBusinessPartnerSub MstSubParty ON MstSubParty.ID = B.SubPartyID "
  + " LEFT OUTER JOIN MstBranchWarehouse MstBranch ON MstBranch.ID = B.BranchID "

@@ -960,6 +960,26 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_trading_promotion_on_margin_pays_its_incentive_on_the_margin_not_on_the_sales()
+        {
+            // A SKU-wise promotion on margin (amount type 2), 5% up to 100000, for its own division and branch; a June bill
+            // of a customer there: 10 pieces sold for 2000 that cost 150 each, a margin of 500.
+            string[] id = Enumerable.Range(0, 9).Select(i => Guid.NewGuid().ToString()).ToArray();
+            HostFixture.Scalar("insert into lanreriadata.msttradingpromotion (id, name, mastertype, promotionfor, periodfrom, periodto, promotiontype, incentiveterms, amounttype, quantitytype, considerreturn, considershortsupply, reducebilldiscount) "
+                + "values ('" + id[0] + "', 'TP-M', 0, 0, '2026-06-01', '2026-06-30', 1, 0, 2, 0, 0, 0, 0); "
+                + "insert into lanreriadata.msttradingpromotiondetail (id, promotionid, sno, uptoamount, incentive) values ('" + id[1] + "', '" + id[0] + "', 1, 100000, 5); "
+                + "insert into lanreriadata.mapcommon (id, type, id1, id2) values ('" + id[2] + "', 28, '" + id[0] + "', '" + id[3] + "'), ('" + id[4] + "', 29, '" + id[0] + "', '" + id[5] + "'); "
+                + "insert into lanreriadata.mstbusinesspartner (id, name, type) values ('" + id[6] + "', 'Margin customer', 1); "
+                + "insert into lanreriadata.etbillfile (id, branchid, divisionid, vtype, vdate, partyid, billamount) values ('" + id[7] + "', '" + id[5] + "', '" + id[3] + "', 901, '2026-06-10', '" + id[6] + "', 2000); "
+                + "insert into lanreriadata.etbillfileitems (id, vid, stockqty, itemvalue) values ('" + id[8] + "', '" + id[7] + "', 10, 2000); "
+                + "insert into lanreriadata.etdocumentdetailextin (id, itemcostprice) values ('" + id[8] + "', 150)");
+
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=" + id[0] + "&BillWise=false");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(25.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["IncentiveAmount"]);
+        }
+
+        [Fact]
         public void A_unit_whose_testing_is_complete_is_refused_at_testing()
         {
             // Seeded (Seed/data.sql): PT-0001 passed its testing.
