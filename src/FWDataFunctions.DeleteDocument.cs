@@ -98,9 +98,9 @@ namespace SyreZa
                 // production-order steps added.
                 if ((MasterType == LANRERIAMenuMaster.SalesOrderVoyager || MasterType == LANRERIAMenuMaster.SalesOrderNavigator || MasterType == LANRERIAMenuMaster.SalesOrderSailor) && LANRERIAWebServiceStaticData.GetDocumentSetup(apiData, MasterType, out strError).AutoGenerateProductionOrder == LANRERIAYesNo.Yes)
                 {
-                    // The four production-order steps below are keyed by an empty Guid, not by
-                    // selectedId.
-                    Guid id = Guid.Empty;
+                    // The four production-order steps below are keyed by the production order
+                    // linked to this sales order, not by selectedId.
+                    Guid id = LANRERIAConvert.ToGuid(GetProductionOrderID(apiData, selectedId, out strError));
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = id } }));
                     setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB,
                         FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] {
