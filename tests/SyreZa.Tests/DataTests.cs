@@ -960,6 +960,26 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_trading_promotion_on_margin_pays_its_incentive_on_the_margin_not_on_the_sales()
+        {
+            // A SKU-wise promotion on margin (amount type 2), 5% up to 100000, for its own division and branch; a June bill
+            // of a customer there: 10 pieces sold for 2000 that cost 150 each, a margin of 500.
+            string[] id = Enumerable.Range(0, 9).Select(i => Guid.NewGuid().ToString()).ToArray();
+            HostFixture.Scalar("insert into lanreriadata.msttradingpromotion (id, name, mastertype, promotionfor, periodfrom, periodto, promotiontype, incentiveterms, amounttype, quantitytype, considerreturn, considershortsupply, reducebilldiscount) "
+                + "values ('" + id[0] + "', 'TP-M', 0, 0, '2026-06-01', '2026-06-30', 1, 0, 2, 0, 0, 0, 0); "
+                + "insert into lanreriadata.msttradingpromotiondetail (id, promotionid, sno, uptoamount, incentive) values ('" + id[1] + "', '" + id[0] + "', 1, 100000, 5); "
+                + "insert into lanreriadata.mapcommon (id, type, id1, id2) values ('" + id[2] + "', 28, '" + id[0] + "', '" + id[3] + "'), ('" + id[4] + "', 29, '" + id[0] + "', '" + id[5] + "'); "
+                + "insert into lanreriadata.mstbusinesspartner (id, name, type) values ('" + id[6] + "', 'Margin customer', 1); "
+                + "insert into lanreriadata.etbillfile (id, branchid, divisionid, vtype, vdate, partyid, billamount) values ('" + id[7] + "', '" + id[5] + "', '" + id[3] + "', 901, '2026-06-10', '" + id[6] + "', 2000); "
+                + "insert into lanreriadata.etbillfileitems (id, vid, stockqty, itemvalue) values ('" + id[8] + "', '" + id[7] + "', 10, 2000); "
+                + "insert into lanreriadata.etdocumentdetailextin (id, itemcostprice) values ('" + id[8] + "', 150)");
+
+            var ret = Data("Display_TradingPromotionEvaluation", "PromotionID=" + id[0] + "&BillWise=false");
+            Assert.True(OK == (int)ret["ReturnCode"], (string)ret["Message"]);
+            Assert.Equal(25.0, (double)Assert.Single(JArray.Parse((string)ret["JsonDataTable"]))["IncentiveAmount"]);
+        }
+
+        [Fact]
         public void A_unit_whose_testing_is_complete_is_refused_at_testing()
         {
             // Seeded (Seed/data.sql): PT-0001 passed its testing.
@@ -1012,6 +1032,25 @@ namespace SyreZa.Tests
             var shown = JObject.Parse((string)Data("Display_MaterialRequisition", "Vtype=M_PurchaseRequisition&ID=" + req + "&CopyDocumentMode=false")["JsonDataTable"]);
             Assert.Equal(3.0, (double)shown["Detail"][0]["LinkageInfo"]["ProcessedQty"]);
             Assert.Equal(15, (int)shown["CommonInfo"]["VoucherStatusInfo"]["DocumentStatus"]);   // Opened
+        }
+
+        [Fact]
+        public void A_month_wise_delivery_schedule_runs_from_the_first_to_the_last_day_of_its_month()
+        {
+            // Purchase orders (8) are scheduled month by month (setup 86: 3).
+            var setup = new { ListDocumentSetup = new[] { new { PropertyType = 86, Value = "3" } }, ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] };
+            Assert.Equal(OK, (int)m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=PurchaseOrder", setup)["ReturnCode"]);
+            string po = Guid.NewGuid().ToString(), line = Guid.NewGuid().ToString();
+            var order = new { CommonInfo = new { ID = po, VType = 8, NewMode = true, VDate = "12/05/2026", Narration = "Month-wise", Division = new { id = Headers.DivisionID }, VNo = new { Num = 1 } },
+                Party = new { id = "5a7e0000-0000-4000-8000-0000000000c1" }, ConvRate = 1, Detail = new[] { new { ID = line, Item = new { id = "5a7e0000-0000-4000-8000-00000000da52" }, DocQty = 5, StkQty = 5, Rate = 20, Amount = 100,
+                SchedulingDetail = new[] { new { Month = 6, Year = 2026, Qty = 5.0 } } } }, BillingInfo = new { SaleValue = 100, Taxable = 100, BillAmount = 100 } };
+            string folder = System.IO.Path.Combine(m_Host.Root, "src/bin/Debug/net48/TempFile/GarmeroImport");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "PO-" + po + ".json"), Newtonsoft.Json.JsonConvert.SerializeObject(new { Kind = "PurchaseOrder", Info = new { GarmeroRefNo = "G-PO-M", Order = order } }));
+            var save = Data("AutoImportGarmero", "UserName=admin&Password=x&api_key=" + Headers.ApiKey + "&fin_start_date=01/04/2026&fin_end_date=31/03/2027");
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+
+            Assert.Equal("2026-06-01|2026-06-30", HostFixture.Scalar("select to_char(fromdate, 'YYYY-MM-DD') || '|' || to_char(todate, 'YYYY-MM-DD') from lanreriadata.etorderscheduling where detailid = '" + line + "'"));
         }
 
         [Fact]
