@@ -92,7 +92,7 @@ namespace SyreZa
                     dataToSave.CBLedger.id = GetID(apiData, LANRERIAMenuMaster.MM_CBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankLedger"), out cmdTxt);
                     dataToSave.CBSubLedger.id = GetID(apiData, LANRERIAMenuMaster.MM_SUBLEDGER, GetValue(dr, dicExcelColumnMapping, "CashBankSubLedger"), out cmdTxt);
                     dataToSave.OnBehalfOfBranch.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfBranch"), out cmdTxt);
-                    dataToSave.OnBehalfOfDivision.id = GetID(apiData, LANRERIAMenuMaster.MM_BRANCH, GetValue(dr, dicExcelColumnMapping, "OnBehalfDivision"), out cmdTxt);
+                    dataToSave.OnBehalfOfDivision.id = GetID(apiData, LANRERIAMenuMaster.Division, GetValue(dr, dicExcelColumnMapping, "OnBehalfDivision"), out cmdTxt);
                     dataToSave.CommonInfo.Narration = GetValue(dr, dicExcelColumnMapping, "DocNarration");
                     // Each line is posted against the cash/bank ledger of the header, as the bank's own receipts are.
                     dataToSave.BankPosting = LANRERIAPostingOption.BankAndContra;

@@ -274,6 +274,18 @@ namespace SyreZa.Tests
             Assert.Equal("1320|250", Scalar("select m.vtype || '|' || t.amount::int from lanreriadata.etcbvouchermaster m join lanreriadata.ettransactionmaster t on t.vid = m.id"
                 + " where m.narration = '" + tag + "' and t.glid = '5a7e0000-0000-4000-8000-0000000000a5' and t.debitcredit = 1"));
         }
+
+        [Fact]
+        public void A_cash_voucher_row_naming_an_on_behalf_division_by_its_code_saves_that_division()
+        {
+            // HO is the code of the division Head Office (Seed/configuration.sql).
+            string tag = "CD " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("CashVoucher", new[] { "VoucherNo", "Date", "DocNarration", "CashBankLedger", "OnBehalfDivision", "Ledger", "79", "80", "81" }, new object[] {
+                new { VoucherNo = "C-2", Date = "06/05/2026", DocNarration = tag, CashBankLedger = "Bank", OnBehalfDivision = "HO", Ledger = "Expenses", DrCr = 0, Dr = 50, Cr = 0 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("5a7e0000-0000-4000-8000-000000000002", Scalar("select onbehalfofdivisionid from lanreriadata.etcbvouchermaster where narration = '" + tag + "'"));
+        }
     
 
         [Fact]
