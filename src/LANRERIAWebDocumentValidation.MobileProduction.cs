@@ -333,13 +333,14 @@ namespace SyreZa
 
             double mPcbSerialNoCount = 0;
 
-            String sqlcmd = " Select isnull(Count(*),0) as AssemblyRecords " +
+            String sqlcmd = " Select isnull(Count(*),0) as AssemblyRecords, " +
+                            " (Select Count(*) From MobPrdEtAssembling Where ExecutionOrderID = '" + LANRERIAConvert.ToGuid(info.ExecOrder.id) + "' And ItemID = '" + LANRERIAConvert.ToGuid(info.PCBItem.id) + "') as OrderPCBRecords " +
                             " from MobPrdEtAssembling Where ChildPartSerialNo = '" + (info.PCBAno ?? "").Replace("'", "''") + "'";
 
             System.Data.DataSet dsData = FWDataFunctions.GetMiscData(sqlcmd, apiData.db_name, out mErrorString, true);
             if (!LANRERIAValidateData.IsNotValidDataSet(dsData))
             {
-                mPcbSerialNoCount = LANRERIAConvert.ToInt32(dsData.Tables[0].Rows[0]["AssemblyRecords"]);
+                mPcbSerialNoCount = LANRERIAConvert.ToInt32(dsData.Tables[0].Rows[0]["OrderPCBRecords"]);
                 if (LANRERIAConvert.ToInt32(dsData.Tables[0].Rows[0]["AssemblyRecords"]) > 0)
                 {
                     return new LANRERIAServiceRetObject( LANRERIAServiceError.SERVICE_ERROR, "PCB No Already Exists in Database");
