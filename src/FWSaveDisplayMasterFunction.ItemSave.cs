@@ -312,7 +312,7 @@ namespace SyreZa
                                                       , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
                                                       , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID) // itemid
                                                       , new QueryParamML(ParamTypeML.Guid, s) // customer vendor erquipmentid
-                                                      , new QueryParamML(ParamTypeML.Int, FCAItemMapping.Customer.GetHashCode())
+                                                      , new QueryParamML(ParamTypeML.Int, LANRERIABusinessPartnerType.Vendor.GetHashCode())
                                                       ));
                         }
                     }
