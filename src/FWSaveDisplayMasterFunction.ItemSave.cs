@@ -334,7 +334,7 @@ namespace SyreZa
 
                             sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveItemPartyMapping
                                                       , new QueryParamML(ParamTypeML.Guid, Guid.NewGuid())
-                                                      , new QueryParamML(ParamTypeML.String, info.Contract.MappedProjectIDs)
+                                                      , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID) // itemid
                                                       , new QueryParamML(ParamTypeML.Guid, s) // customer vendor erquipmentid
                                                       , new QueryParamML(ParamTypeML.Int, FCAItemMapping.Project.GetHashCode())
                                                       ));
