@@ -198,8 +198,8 @@ namespace SyreZa
 
                 LANRERIAWebTaxCodeMasterInfo info = new LANRERIAWebTaxCodeMasterInfo();
 
-                // Header fields and every ledger account are read from the first row only. Any
-                // further rows are treated as calculation lines.
+                // Header fields and every ledger account are read from the first row only. Each
+                // row that holds a calculation is added to CalculationDetail.
                 DataRow dr = ds.Tables[0].Rows[0];
                 info.CommonInfo.Code.CombineVoucherNumber = LANRERIAConvert.ToString(dr["Code"]);
                 info.CommonInfo.Name = LANRERIAConvert.ToString(dr["Name"]);
@@ -248,6 +248,8 @@ namespace SyreZa
                     detail.ApplicableIn = (LANRERIABillSetupDocumentType)LANRERIAConvert.ToInt32(SRows["CalApplicableIn"]);
                     detail.Calculation = LANRERIAConvert.ToString(SRows["Calculation"]);
                     detail.Division.id = LANRERIAConvert.ToString(SRows["DivisionID"]);
+                    if (!String.IsNullOrWhiteSpace(detail.Calculation))
+                        info.CalculationDetail.Add(detail);
                 }
 
                 return info;

@@ -54,5 +54,7 @@ namespace LANRERIAIntUtility
         public IDName RevChargeIGST_SL = new IDName();
         [DataMember]
         public double BondedExpHouseRate;
+        [DataMember]
+        public List<LANRERIAWebTaxCodeMasterCalculationDetail> CalculationDetail = new List<LANRERIAWebTaxCodeMasterCalculationDetail>();
     }
 }
