@@ -442,6 +442,8 @@ namespace SyreZa
             // Provisional expenses are appended to the same target list, in the same currency and
             // at the same factor, so they are finalised together with the line postings.
             SaveFinancialPosting_ProvisionalExpense(apiData, info.ProvisionalExpenseList, oCurrencyId, oCurrencyName, dConversionFactorApplied, partyLedger, targetList, out errMsg);
+            if (!string.IsNullOrWhiteSpace(errMsg))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.DataError, errMsg);
 
 
             // The duty drawback value from the logistic info is passed through to finalisation

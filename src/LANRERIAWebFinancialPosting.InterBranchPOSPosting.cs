@@ -370,6 +370,8 @@ namespace SyreZa
             // with the item entries.
             SaveFinancialPosting_ProvisionalExpense(apiData, info.ProvisionalExpenseList,
                                                     baseCurrID, baseCurrName, curRate, objPartyGl, lstDetailsInfo, out strSQL);
+            if (!string.IsNullOrWhiteSpace(strSQL))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.SERVICE_WEB_EXCEPTION, strSQL);
 
             return FinalizePostingGrid(apiData, info.CommonInfo, lstDetailsInfo, lstSetData, info.LogisticInfo.DutyDrawBack);
         }

@@ -878,6 +878,8 @@ namespace SyreZa
             // Provisional expense rows are posted here with the invoice rate, separate from the
             // share added to item values above.
             SaveFinancialPosting_ProvisionalExpense(apiData, info.ProvisionalExpenseList, BaseCurrencyID, BaseCurrencyName, rate, lparty, finGridRows, out strError);
+            if (!String.IsNullOrWhiteSpace(strError))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.dataNotFound, strError);
 
             //Very Important For DN Auto From Invoice CheckServiceType
             if ((info.CommonInfo.VType == LANRERIAMenuMaster.SalesInvoice || info.CommonInfo.VType == LANRERIAMenuMaster.ServiceInvoice) && info.MultiPartType == InvoiceType.TaxableInvoice)

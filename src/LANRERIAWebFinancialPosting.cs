@@ -92,6 +92,8 @@ namespace SyreZa
             // Provisional expenses are added to the same list, against the party ledger, before
             // the grid is finalized.
             SaveFinancialPosting_ProvisionalExpense(apiData, info.ProvisionalExpenseList, currencyID, currencyName, exchangeRate, partyLedger, lstFinPosting, out errorMessage);
+            if (!(String.IsNullOrWhiteSpace(errorMessage)))
+                return new LANRERIAServiceRetObject(LANRERIAServiceError.ArgumentError, errorMessage);
             return FinalizePostingGrid(apiData, info.CommonInfo, lstFinPosting, lstSetData, "");
         }
         #endregion
