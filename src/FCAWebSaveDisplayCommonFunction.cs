@@ -82,9 +82,11 @@ namespace SyreZa
                         EffectiveFrom = LANRERIAConvert.ToDateTimeFromString(Info.CommonInfo.VDate),
                         CurrencyID = LANRERIAConvert.ToGuid(LANRERIAWebServiceStaticData.GetCompanyDivisionSetup(apiData, out strErrorInfo).General.BaseCurrencyID),
                     };
-                    // Whatever this returns is used as the rate in the issue row below, even if
-                    // the lookup reports an error through strErrorInfo.
+                    // A lookup that reports an error through strErrorInfo ends the method with
+                    // that error, so no issue row is queued at a wrong rate.
                     double Rate = LANRERIAWebGetItemInfo.GetItemRateAsPerValuation(apiData, fCAItemRateValuationInput, out strErrorInfo);
+                    if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                        return;
 
                     // The issue row's amount is Qty times Rate. For example, 4 units at 12.5 give
                     // 50. Its date is the voucher date moved forward by the row's LeadDays, so 3
