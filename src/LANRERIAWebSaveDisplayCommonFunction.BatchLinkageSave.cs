@@ -231,9 +231,8 @@ namespace SyreZa
             if(!LANRERIAConvert.IsBatchPanelApplicable(Info.VType)) { return; }
             if (!LANRERIAWebGenericUtility.IsStockUpdate(apiData, Info.VType, out strErrorInfo)) { return; }
 
-            // Outward stock movement maps to Receipt and anything else maps to Issue, exactly as
-            // written.
-            LANRERIAReceiptIssue tReceiptIssue = (LANRERIAConvert.StockInOrOut(Info.VType) == LANRERIADocMovement.Outward ? LANRERIAReceiptIssue.Receipt : LANRERIAReceiptIssue.Issue);
+            // Outward stock movement is an Issue and inward movement a Receipt.
+            LANRERIAReceiptIssue tReceiptIssue = (LANRERIAConvert.StockInOrOut(Info.VType) == LANRERIADocMovement.Outward ? LANRERIAReceiptIssue.Issue : LANRERIAReceiptIssue.Receipt);
             foreach (LANRERIAInputFor_SaveInBatchDetail tBatchInfo in Info.Detail)
             {
                 // Lines with no batch number or a zero quantity are skipped.
