@@ -205,7 +205,7 @@ namespace SyreZa
 
         #region Fetch 
         /// <summary>
-        /// Fills extra line data (employee, GL attributes, WCT, cash discount, fluctuation) into
+        /// Fills extra line data (employee, against-order, GL attributes, WCT, cash discount, fluctuation) into
         /// the given ledger lines from one query for the whole voucher.
         /// </summary>
         internal static void DisplayFinanceVoucherDetailExtin(APIExtendedData apiData, string VID, List<LANRERIAWebDocLedgerDetail> lstDetail, out string strErrorInfo)
@@ -224,7 +224,7 @@ namespace SyreZa
                 DataRow ldrdata = ldrfilter[0];
 
                 dr.Attribute.Employee.SetValue(LANRERIAConvert.ToString(ldrdata["EmpID"]), LANRERIAConvert.ToString(ldrdata["EmpName"]));
-                dr.AgainstOrder.SetValue(LANRERIAConvert.ToString(ldrdata["EmpID"]), LANRERIAConvert.ToString(ldrdata["EmpName"]));
+                dr.AgainstOrder.SetValue(LANRERIAConvert.ToString(ldrdata["AgainstOrderID"]));
 
                 dr.Attribute.Attribute1.SetValue(LANRERIAConvert.ToString(ldrdata["GLAttribID1"]));
                 dr.Attribute.Attribute2.SetValue(LANRERIAConvert.ToString(ldrdata["GLAttribID2"]));

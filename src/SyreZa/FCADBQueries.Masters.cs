@@ -293,12 +293,13 @@ namespace SyreZa
                 "Where F.VID = '{0}'"));
 
             // DisplayFinanceVoucherDetailExtin: {0} the voucher; per ledger line (ID) its employee and ledger attributes, with
-            // the works-contract tax, cash discount and currency fluctuation postings of the line (EtTDSDeduction).
+            // the works-contract tax, cash discount and currency fluctuation postings of the line (EtTDSDeduction) and the
+            // order the journal line is against (EtJournalVoucherDetail).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayEtVoucherDetailExtin, new LANRERIAQuery(
                 "Select X.ID, X.EmpID, Emp.Name As EmpName, X.GLAttribID1, X.GLAttribID2, X.GLAttribID3, X.GLAttribID4, X.GLAttribID5, " +
                 "X.GLAttribID6, X.GLAttribID7, X.GLAttribID8, X.GLAttribID9, X.GLAttribID10, T.WCTGLID, T.WCTSLID, T.WCTAmount, " +
-                "T.CDGLID, T.CDSLID, T.CDAmount As CashDiscount, T.CurFluctGLID As FluctuationGLID, T.CurFluctSLID As FluctuationSLID, T.CurFluctAmount As Fluctuation " +
-                "From EtVoucherDetailExtin X Left Join PayMstEmployee Emp On Emp.ID = X.EmpID Left Join EtTDSDeduction T On T.DetailID = X.ID " +
+                "T.CDGLID, T.CDSLID, T.CDAmount As CashDiscount, T.CurFluctGLID As FluctuationGLID, T.CurFluctSLID As FluctuationSLID, T.CurFluctAmount As Fluctuation, J.AgainstOrderID " +
+                "From EtVoucherDetailExtin X Left Join PayMstEmployee Emp On Emp.ID = X.EmpID Left Join EtTDSDeduction T On T.DetailID = X.ID Left Join EtJournalVoucherDetail J On J.ID = X.ID " +
                 "Where X.VID = '{0}'"));
 
             // DisplayRawFinishDetail: {0} the document; every raw material/finished good of its lines with the names of the
