@@ -661,7 +661,7 @@ namespace SyreZa
 
                         // The opening subquery is linked to the outer row at the level the report
                         // groups by.
-                        if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.ItemID = MstItem.ID "); }
+                        if (ReportID == LANRERIAGuidConstants.RptDataRG1ItemLevel || ReportID == Guid.Empty) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.ItemID = MstItem.ID "); }
                         else if (ReportID == LANRERIAGuidConstants.RptDataRG1SubGroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STItem.SubGroupID = MstItemSubGroup.ID "); }
                         else if (ReportID == LANRERIAGuidConstants.RptDataRG1GroupLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And STSubGroup.GroupID = MstItemGroup.ID "); }
                         else if (ReportID == LANRERIAGuidConstants.RptDataRG1SubItemLevel) { strQuery = strQuery.Replace("FCA_REPORT_PARAM3", " And ST.SubItemID = MstItemSub.ID "); }
