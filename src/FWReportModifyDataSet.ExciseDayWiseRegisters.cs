@@ -368,7 +368,6 @@ namespace SyreZa
             // The source rows are copied before the table is cleared. This lets the loop rebuild
             // the output in the same table while reading the original rows.
             DataTable dtTabCopy = m_dsToModify.Tables[0].Copy();
-            m_dsToModify.Tables[0].Clear();
 
             string strBranchDivQuery = string.Empty;
 
@@ -425,9 +424,10 @@ namespace SyreZa
 
             if (!string.IsNullOrWhiteSpace(strErrorInfo)) return;
 
-            // This check comes after both queries, so an empty bill result leaves the table
-            // holding no rows even when delivery notes exist, because the table was cleared above.
-            if (LANRERIAValidateData.IsNotValidDataSet(dtRMList)) return;
+            // The table is cleared only once both queries have run and found bills or delivery
+            // notes, so an error or an empty result leaves the work order rows as they came.
+            if (LANRERIAValidateData.IsNotValidDataSet(dtRMList) && LANRERIAValidateData.IsNotValidDataSet(dsDN)) return;
+            m_dsToModify.Tables[0].Clear();
 
             foreach (DataRow dr in dtTabCopy.Rows)
             {
