@@ -381,6 +381,8 @@ namespace SyreZa
                     dicBalances.Add(strKey, balance);
                     input.balance = balance.ToString();
                     rate = LANRERIAWebGetItemInfo.GetItemRateAsPerValuation(m_apiData, input, out strErrorInfo);
+                    if (!string.IsNullOrWhiteSpace(strErrorInfo))
+                        return;
                     dicRates.Add(strKey, rate);
                 }
                 // Stock value is closing quantity times the cached or computed rate. For example,
