@@ -114,6 +114,8 @@ namespace SyreZa
         /// <summary>
         /// Loads a leave adjustment voucher. It returns null and sets strErrorInfo on a query
         /// error, on no rows ("Data not Exist"), on a common display error, or on an exception.
+        /// In copy mode the voucher and its lines come with new IDs and no number, so saving
+        /// the copy makes a new voucher.
         /// </summary>
         internal static LANRERIAPayLeaveAdjustmentInfo Display_PayLeaveAdjustment(APIExtendedData apiData, LANRERIAMenuMaster Vtype, string ID, bool CopyDocumentMode, out string strErrorInfo)
         {
@@ -149,7 +151,7 @@ namespace SyreZa
                 foreach (DataRow item in dsDoc.Tables[0].Rows)
                 {
                     LANRERIAPayLeaveAdjustmentDetail infoDetail = new LANRERIAPayLeaveAdjustmentDetail();
-                    infoDetail.ID = LANRERIAConvert.ToString(item["DetailID"]);
+                    infoDetail.ID = CopyDocumentMode ? Guid.NewGuid().ToString() : LANRERIAConvert.ToString(item["DetailID"]);
                     infoDetail.Employee.SetValue(LANRERIAConvert.ToString(item["EmpID"]), LANRERIAConvert.ToString(item["EmployeeName"]));
                     infoDetail.Leave.SetValue(LANRERIAConvert.ToString(item["LeaveID"]), LANRERIAConvert.ToString(item["LeaveName"]));
                     infoDetail.AdjustmentType = (LANRERIALeaveAdjustmentType)LANRERIAConvert.ToInt32(item["AdjustmentType"]);
@@ -165,6 +167,12 @@ namespace SyreZa
                 LANRERIAWebSaveDisplayCommonFunction.DisplayVoucherCommon(apiData, infoWebEmployee.InputFor_VoucherAuthorizationInfo(), infoWebEmployee.CommonInfo, out strErrorInfo);
                 if (!string.IsNullOrWhiteSpace(strErrorInfo))
                     return null;
+                if (CopyDocumentMode)
+                {
+                    infoWebEmployee.CommonInfo.ID = Guid.NewGuid().ToString();
+                    infoWebEmployee.CommonInfo.NewMode = true;
+                    infoWebEmployee.CommonInfo.VNo = new LANRERIAWebVoucherNumberInfo();
+                }
 
                 return infoWebEmployee;
             }

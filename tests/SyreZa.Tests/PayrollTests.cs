@@ -507,6 +507,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_leave_adjustment_copied_and_saved_leaves_the_original_as_it_was()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = EmpID }, Leave = new { id = LeaveID }, Days = 2.0, Remark = "Comp off" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(id, 1454, "12/02/2027"), lstDetail = lines }));
+            JObject copy = (JObject)Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=true&ID=" + id));
+            copy["lstDetail"][0]["Days"] = 5.0;
+
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: copy));
+
+            JToken original = Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + id));
+            Assert.Equal(2.0, (double)Assert.Single((JArray)original["lstDetail"])["Days"]);
+            Assert.Equal(5.0, (double)Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + (string)copy["CommonInfo"]["ID"]))["lstDetail"])["Days"]);
+        }
+
+        [Fact]
         public void A_leave_adjustment_adds_its_credit_and_takes_off_its_debit_from_the_balance()
         {
             string employee = System.Guid.NewGuid().ToString();
