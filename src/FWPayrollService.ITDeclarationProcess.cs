@@ -80,9 +80,9 @@ namespace SyreZa
                     " LEFT OUTER JOIN PayMstEmployee Emp ON Emp.ID = D.EmpID " +
                     " LEFT OUTER JOIN PayMstITDeduction ON PayMstITDeduction.ID = D.DeductionID " +
                     " LEFT OUTER JOIN PayMstEmployeePosting Posting ON Posting.ID = (Select Top 1 ID From PayMstEmployeePosting Where EmpID = Emp.ID Order By EffectiveFrom Desc Limit 1) " +
-                    " Where 1=1 " + sWhere2 + " Order By Name, EmpID ";
+                    " Where 1=1 And D.Year = @LANRERIA_QUERY_SERVER_COMMA_SEPERATED_LIST0 " + sWhere2 + " Order By Name, EmpID ";
 
-                DataSet ds = FWDataFunctions.GetMiscData(sQuery, eData.db_name, out sQuery, true);
+                DataSet ds = LANRERIAWebDataUtility.GetData(sQuery, eData.db_name, new string[] { Year.ToString() }, false, out sQuery, true);
                 if (!string.IsNullOrWhiteSpace(sQuery))
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OK, sQuery));
 

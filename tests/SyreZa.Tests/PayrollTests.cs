@@ -936,6 +936,20 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void The_it_declaration_process_lists_the_declarations_of_the_year_asked_for()
+        {
+            string emp = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(emp, 2041), JoiningInfo = new { JoiningDate = "01/04/2024" }, EmpImage = "" }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PermitITDeclaration", body: new[] { new { Month = 4, Year = 2025, FreezeOn = "30/04/2025" }, new { Month = 4, Year = 2026, FreezeOn = "30/04/2026" } }));
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = emp }, Year = 2025, VDate = "10/04/2025", TaxableIncome = 500000.0 }));
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = emp }, Year = 2026, VDate = "10/04/2026", TaxableIncome = 600000.0 }));
+
+            JArray listed = (JArray)Data(m_Host.Call(Service, "Display_ITDeclarationProcess", "Status=0&Year=2026", new { EmployeeIDs = emp, SalaryWages = 1 }));
+
+            Assert.Equal(600000.0, (double)Assert.Single(listed)["Taxable"]);
+        }
+
+        [Fact]
         public void One_employees_attendance_is_shown_with_the_punch_times()
         {
             var punch = new { Date = "05/02/2026", DayType = 2, Employee = new { id = PerqEmpID }, in_info = new { date_time = "05/02/2026 09:10:00", location = "Gate 1" }, out_info = new { date_time = "05/02/2026 18:05:00" } };
