@@ -403,6 +403,7 @@ namespace SyreZa
                                 if (string.IsNullOrWhiteSpace(strQuery))
                                 {
                                         LANRERIAMessageLogger.LogMessage("SetData", retObject.Message, EventLogEntryType.Error);
+                                        foreach (var opened in DBWiseQuery.Values) { opened.trans?.Rollback(); CloseConnectionObject(opened.connection); }
                                         return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Empty Query for " + item.setQuerySubType.ToString());
                                 }
 
@@ -412,6 +413,7 @@ namespace SyreZa
                                 if (iRetval != 0)
                                 {
                                         LANRERIAMessageLogger.LogMessage("SetData", retObject.Message, EventLogEntryType.Error);
+                                        foreach (var opened in DBWiseQuery.Values) { opened.trans?.Rollback(); CloseConnectionObject(opened.connection); }
                                         return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Problem with input parameters for " + item.setQuerySubType.ToString() + ", Seq: " + iRetval);
                                 }
 
@@ -446,6 +448,7 @@ namespace SyreZa
                                         if (coReportDB == null)
                                         {
                                                 LANRERIAMessageLogger.LogMessage("SetData", retObject.Message, EventLogEntryType.Error);
+                                                foreach (var opened in DBWiseQuery.Values) { opened.trans?.Rollback(); CloseConnectionObject(opened.connection); }
                                                 return new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Unable to connect to data base " + item.dbType.ToString());
                                         }
 
