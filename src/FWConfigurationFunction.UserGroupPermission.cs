@@ -320,7 +320,11 @@ namespace SyreZa
                     strTableName = LANRERIAQueryUtility.GetTableName(info.DocumentID, LANRERIARetrievalInfoType.Transaction);
                     if (!String.IsNullOrWhiteSpace(info.Query) && !String.IsNullOrWhiteSpace(strTableName))
                     {
-                        FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMessageQuery, new QueryParamML(ParamTypeML.Id, info.QueryID), new QueryParamML(ParamTypeML.String, strTableName), new QueryParamML(ParamTypeML.String, info.Query), new QueryParamML(ParamTypeML.String, info.WhereClause), new QueryParamML(ParamTypeML.String, info.IDColumn), new QueryParamML(ParamTypeML.Bool, info.IsFreezed))));
+                        objRet = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, LANRERIASetQuerySubType.SaveMessageQuery, new QueryParamML(ParamTypeML.Id, info.QueryID), new QueryParamML(ParamTypeML.String, strTableName), new QueryParamML(ParamTypeML.String, info.Query), new QueryParamML(ParamTypeML.String, info.WhereClause), new QueryParamML(ParamTypeML.String, info.IDColumn), new QueryParamML(ParamTypeML.Bool, info.IsFreezed))));
+                        if (objRet.ReturnCode != LANRERIAServiceError.OK)
+                        {
+                            return objRet;
+                        }
                     }
                     return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.OK, ""));
                 }
