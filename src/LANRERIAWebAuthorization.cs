@@ -406,6 +406,8 @@ namespace SyreZa
 
                     if (approvalType == LANRERIAApprovalThrough.SMS || alert == LANRERIAAuthorizationAlert.SMS)
                     {
+                        // The SMS is a message of its own, apart from the mail above.
+                        objMessageDetail = new AuthorizationMessageDetail();
                         DataRow[] drUserEmail = dsEmails.Tables[0].Select("ID = '" + ActualUser + "'");
                         if (drUserEmail.Count() > 0)
                         {
@@ -451,7 +453,8 @@ namespace SyreZa
                     foreach (AuthorizationMessageDetail msg in lstMessageDetail)
                     {
                         EmailSMSMessageDetails EmailSMSDetail = new EmailSMSMessageDetails();
-                        if (msg.alretOption == LANRERIAAuthorizationAlert.Email || msg.approvalThrough == LANRERIAApprovalThrough.Email)
+                        // The SMS message is the one that carries the mobile numbers.
+                        if (string.IsNullOrEmpty(msg.MobileNos) && (msg.alretOption == LANRERIAAuthorizationAlert.Email || msg.approvalThrough == LANRERIAApprovalThrough.Email))
                         {
                             EmailSMSDetail.EmailSMS = LANRERIAWebMessageType.Email;
                         }
@@ -461,12 +464,13 @@ namespace SyreZa
                         }
 
                         EmailSMSDetail.AttachmentFilePaths = msg.attachPrintFormat && attachmentCreated ? new List<string> { attachmentFilePath } : null;
-                        EmailSMSDetail.MessageBody = msg.Message;
+                        EmailSMSDetail.MessageBody = EmailSMSDetail.EmailSMS == LANRERIAWebMessageType.SMS ? msg.SMSMessage : msg.Message;
                         EmailSMSDetail.MessageSubject = subject;
                         EmailSMSDetail.MessageRecipients = new List<EmailSMSRecipientDetails>();
 
                         EmailSMSRecipientDetails detail = new EmailSMSRecipientDetails();
                         detail.EmailID = msg.EmailID;
+                        detail.MobileNo = msg.MobileNos;
 
                         EmailSMSDetail.MessageRecipients.Add(detail);
 
