@@ -507,6 +507,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_leave_adjustment_copied_and_saved_leaves_the_original_as_it_was()
+        {
+            string id = System.Guid.NewGuid().ToString();
+            var lines = new[] { new { ID = System.Guid.NewGuid().ToString(), Employee = new { id = EmpID }, Leave = new { id = LeaveID }, Days = 2.0, Remark = "Comp off" } };
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: new { CommonInfo = Voucher(id, 1454, "12/02/2027"), lstDetail = lines }));
+            JObject copy = (JObject)Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=true&ID=" + id));
+            copy["lstDetail"][0]["Days"] = 5.0;
+
+            Ok(m_Host.Call(Service, "SaveUpdate_PayLeaveAdjustment", body: copy));
+
+            JToken original = Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + id));
+            Assert.Equal(2.0, (double)Assert.Single((JArray)original["lstDetail"])["Days"]);
+            Assert.Equal(5.0, (double)Assert.Single((JArray)Data(m_Host.Call(Service, "Display_PayLeaveAdjustment", "Vtype=LeaveAdjustment&CopyDocumentMode=false&ID=" + (string)copy["CommonInfo"]["ID"]))["lstDetail"])["Days"]);
+        }
+
+        [Fact]
         public void A_leave_adjustment_adds_its_credit_and_takes_off_its_debit_from_the_balance()
         {
             string employee = System.Guid.NewGuid().ToString();
@@ -917,6 +933,20 @@ namespace SyreZa.Tests
             JToken approved = Assert.Single((JArray)Data(m_Host.Call(Service, "Display_ITDeclarationProcess", "Status=1&Year=2026", filter)));
 
             Assert.Equal("Rent receipts seen", (string)approved["ApprovalRemark"]);
+        }
+
+        [Fact]
+        public void The_it_declaration_process_lists_the_declarations_of_the_year_asked_for()
+        {
+            string emp = System.Guid.NewGuid().ToString();
+            Ok(m_Host.Call(Service, "SaveUpdate_EmployeeMaster", body: new { CommonInfo = Common(emp, 2041), JoiningInfo = new { JoiningDate = "01/04/2024" }, EmpImage = "" }));
+            Ok(m_Host.Call(Service, "SaveUpdate_PermitITDeclaration", body: new[] { new { Month = 4, Year = 2025, FreezeOn = "30/04/2025" }, new { Month = 4, Year = 2026, FreezeOn = "30/04/2026" } }));
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = emp }, Year = 2025, VDate = "10/04/2025", TaxableIncome = 500000.0 }));
+            Ok(m_Host.Call(Service, "SaveUpdate_IT_Declaration", body: new { CommonInfo = Common(System.Guid.NewGuid().ToString(), 0), Employee = new { id = emp }, Year = 2026, VDate = "10/04/2026", TaxableIncome = 600000.0 }));
+
+            JArray listed = (JArray)Data(m_Host.Call(Service, "Display_ITDeclarationProcess", "Status=0&Year=2026", new { EmployeeIDs = emp, SalaryWages = 1 }));
+
+            Assert.Equal(600000.0, (double)Assert.Single(listed)["Taxable"]);
         }
 
         [Fact]
