@@ -69,10 +69,11 @@ namespace LANRERIAIntUtility
 
         /// <summary>
         /// The authorization input of a document or master: its common fields (division, branch,
-        /// party ...), its ID as DocID and its type as DocType.
+        /// party ...), its ID as DocID and its type as DocType, awaiting the first approval level.
         /// </summary>
         public LANRERIAWebVoucherAuthorizationInfo(object CommonInfo) : this()
         {
+            currentLevel = 1;
             if (CommonInfo == null) return;
             LANRERIAInfoCleaner.CopyMatching(CommonInfo, this);
             Type type = CommonInfo.GetType();

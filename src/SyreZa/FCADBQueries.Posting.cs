@@ -200,7 +200,7 @@ namespace SyreZa
                 "Delete From ConAuthorityOverride Where ID = {0}; Insert Into ConAuthorityOverride (ID, UserFromID, UserToID, PeriodFrom, PeriodTo) Values ({0}, {1}, {2}, {3}, {4})"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveAuthorizationAttachment, new LANRERIAQuery(
                 "Delete From ETAuthorizationAttachment Where DocumentID = {1}; " +
-                "Insert Into ETAuthorizationAttachment (ID, DocumentID, VType, FileName, Subject, MailBody, SMSBody, Attachment) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
+                "Insert Into ETAuthorizationAttachment (ID, DocumentID, VType, FileName, Subject, MailBody, SMSBody, Attachment) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, @bin0)"));
             // {4}: valid until, {5}: status, {7}: when it was used (none yet).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveETAuthorizationURL, new LANRERIAQuery(
                 "Insert Into ETAuthorizationURL (ID, DocumentID, VType, AuthDate, ExpiryDate, Status, URLParameters, ActionDate) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7})"));
