@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -341,6 +344,53 @@ namespace SyreZa.Tests
             // The configuration shows the same saved key figure and widget as chosen.
             Assert.True((bool)config["KeyFigureList"].Single(k => (int)k["KeyFigureType"] == Finance)["IsApplicable"]);
             Assert.Equal(1, (int)config["WidgetList"].Single(w => (string)w["Title"] == "Last 6 Months - Month wise Indirect/Direct Expenses")["DataType"]);
+        }
+
+        [Fact]
+        public void An_authorisation_level_with_an_sms_alert_texts_the_sms_to_the_authorisers_mobile()
+        {
+            const int InterestVoucher = 1318;       // a finance voucher no other test saves
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            using (var sms = new HttpListener())
+            {
+                sms.Prefixes.Add(url);
+                sms.Start();
+                Task<string> request = Task.Run(() => { HttpListenerContext c = sms.GetContext(); c.Response.Close(); return Uri.UnescapeDataString(c.Request.Url.Query); });
+                Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { new { ID = Guid.NewGuid().ToString(), ServerType = 1,
+                    ServerDescription = "Local SMS", ServerName_URL = url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 } }));
+                JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
+                setup["ServerMail"]["SMSServer"] = "Local SMS";
+                Ok(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
+                // The authoriser (the seeded user) has a mobile number; the document's SMS text comes from its automatic SMS template.
+                Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_UserProfile", body: new { Address1 = "", CityName = "", Phone = "", Cell = "9800000044", Email = "", UserImage = "" }));
+                string contact = (string)m_Host.Call("FWDataService", "SaveUpdate_GenericContact", body: new { ID = "", Name = "Accounts", EmailID = "accounts@example.com", MobileNo = "" })["JsonDataTable"];
+                Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_MessageTemplate", body: new { ID = Guid.NewGuid().ToString(), DocumentID = InterestVoucher, Name = "Interest", Subject = "Interest voucher",
+                    Message = "An interest voucher waits for you.", MessageType = 1, AutoFire = 1, SendTo = new int[0], SendToFix = new[] { contact }, DivisionIDs = "" }));
+                var all = new { id = "All", name = "" };
+                string group = Guid.NewGuid().ToString();
+                Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorizationGroup", body: new { ID = group, GroupName = "Interest approvers",
+                    Detail = new[] { new { ID = Guid.NewGuid().ToString(), User = new { id = Headers.UserID, name = "" }, Attribute1MappingIDs = all, Attribute2MappingIDs = all, Attribute3MappingIDs = all } } }));
+                Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_AuthorizationMatrix", body: new { ObjectID = InterestVoucher, MatrixOption = 3, Detail = new[] { new { ID = Guid.NewGuid().ToString(), FromAmount = 0, ToAmount = 1000,
+                    Level1 = new { AuthGroup = new { id = group, name = "" }, ApprovalThrough = 0, Alert = 2, AttachPrintFormat = false } } } }));   // LANRERIAAuthorizationAlert.SMS
+                Ok(m_Host.Call("FWConfigurationService", "Save_DocumentSetup", "DocumentType=" + InterestVoucher, new { ListDocumentSetup = new[] { new { PropertyType = 328, Value = "3" } },   // TransactionAuthorisationRequired: Universal
+                    ListUserSetup = new object[0], ListDocumentUDFSetup = new object[0], ListReportLauncherSetup = new object[0] }));
+
+                Ok(m_Host.Call("FWDataService", "SaveUpdate_JournalVoucher", body: new
+                {
+                    CommonInfo = new { ID = Guid.NewGuid().ToString(), VType = InterestVoucher, VDate = "12/05/2026", NewMode = true, VNo = new { Prefix = "", Num = 1, Suffix = "" }, Division = new { id = Headers.DivisionID }, Narration = "Interest" },
+                    Detail = new[]
+                    {
+                        new { Ledger = new { id = Ledger1 }, DebitCredit = 0, DebitAmount = 90.0, CreditAmount = 0.0 },
+                        new { Ledger = new { id = Ledger2 }, DebitCredit = 1, DebitAmount = 0.0, CreditAmount = 90.0 }
+                    }
+                }));
+
+                Assert.True(request.Wait(TimeSpan.FromSeconds(10)), "nothing reached the SMS server");
+                Assert.Equal("?to=9800000044&text=An interest voucher waits for you.", request.Result);
+            }
         }
 
         [Fact]
