@@ -34,8 +34,8 @@ namespace SyreZa
             // The stored query holds these literal dates as markers. They are swapped for the
             // schedule detail's period bounds, written day/month/year whatever the thread's
             // culture, as style 103 reads them.
-            strquery = strquery.Replace("'01/01/1753'", "Convert(DateTime, '" + LANRERIAConvert.ToDateTime(dr["PeriodFrom"]).ToString(LANRERIAConvert.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) + "', 103)");
-            strquery = strquery.Replace("'01/01/1754'", "Convert(DateTime, '" + LANRERIAConvert.ToDateTime(dr["PeriodTo"]).ToString(LANRERIAConvert.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) + "', 103)");
+            strquery = strquery.Replace("'01/01/1753'", "Convert(DateTime, '" + LANRERIAConvert.ToDateTimeString(dr["PeriodFrom"]) + "', 103)");
+            strquery = strquery.Replace("'01/01/1754'", "Convert(DateTime, '" + LANRERIAConvert.ToDateTimeString(dr["PeriodTo"]) + "', 103)");
 
             DataSet ds2 = FWDataFunctions.GetMiscData(strquery, LANRERIAConvert.ToString(dr["DBName"]), out strmsg, true);
             if (LANRERIAValidateData.IsNotValidDataSet(ds2))//Validation for DataSet
