@@ -187,6 +187,30 @@ namespace SyreZa.Tests
         }
     }
 
+    /// <summary>
+    /// A local SMS gateway for one text, on a free port: Url is its base address, Received the query string of the
+    /// first request it gets (unescaped).
+    /// </summary>
+    public sealed class LocalSmsGateway : IDisposable
+    {
+        private readonly System.Net.HttpListener m_Listener = new System.Net.HttpListener();
+        public readonly string Url;
+        public readonly System.Threading.Tasks.Task<string> Received;
+
+        public LocalSmsGateway()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            Url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            m_Listener.Prefixes.Add(Url);
+            m_Listener.Start();
+            Received = System.Threading.Tasks.Task.Run(() => { System.Net.HttpListenerContext c = m_Listener.GetContext(); c.Response.Close(); return Uri.UnescapeDataString(c.Request.Url.Query); });
+        }
+
+        public void Dispose() { ((IDisposable)m_Listener).Dispose(); }
+    }
+
     [CollectionDefinition("host")]
     public class HostCollection : ICollectionFixture<HostFixture> { }
 }

@@ -254,18 +254,11 @@ namespace SyreZa.Tests
         [Fact]
         public void A_saved_master_texts_its_automatic_alert_through_the_SMS_server()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-            free.Stop();
-            using (var sms = new HttpListener())
+            using (var sms = new LocalSmsGateway())
             {
-                sms.Prefixes.Add(url);
-                sms.Start();
-                Task<string> request = Task.Run(() => { HttpListenerContext c = sms.GetContext(); c.Response.Close(); return Uri.UnescapeDataString(c.Request.Url.Query); });
-                var server = new { ID = Guid.NewGuid().ToString(), ServerType = 1, ServerDescription = "Local SMS", ServerName_URL = url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 };
+                var server = new { ID = Guid.NewGuid().ToString(), ServerType = 1, ServerDescription = "Local SMS", ServerName_URL = sms.Url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 };
 
-                string text = Alert(server, "SMSServer", "Local SMS", 1, "", "9800000009", request);
+                string text = Alert(server, "SMSServer", "Local SMS", 1, "", "9800000009", sms.Received);
 
                 Assert.Equal("?to=9800000009&text=A new IT deduction section was saved.", text);
             }

@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -350,17 +347,10 @@ namespace SyreZa.Tests
         public void An_authorisation_level_with_an_sms_alert_texts_the_sms_to_the_authorisers_mobile()
         {
             const int InterestVoucher = 1318;       // a finance voucher no other test saves
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-            free.Stop();
-            using (var sms = new HttpListener())
+            using (var sms = new LocalSmsGateway())
             {
-                sms.Prefixes.Add(url);
-                sms.Start();
-                Task<string> request = Task.Run(() => { HttpListenerContext c = sms.GetContext(); c.Response.Close(); return Uri.UnescapeDataString(c.Request.Url.Query); });
                 Ok(m_Host.Call("FWConfigurationService", "SaveUpdate_CommunicationServerConfiguration", body: new[] { new { ID = Guid.NewGuid().ToString(), ServerType = 1,
-                    ServerDescription = "Local SMS", ServerName_URL = url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 } }));
+                    ServerDescription = "Local SMS", ServerName_URL = sms.Url + "send?to={0}&text={1}", PortNo = "", SSLRequired = false, TimeOut = 30 } }));
                 JObject setup = JObject.Parse((string)m_Host.Call("FWConfigurationService", "Display_CompanyDivisionSetup")["JsonDataTable"]);
                 setup["ServerMail"]["SMSServer"] = "Local SMS";
                 Ok(m_Host.Call("FWConfigurationService", "Save_CompanyDivisionSetup", body: setup));
@@ -388,8 +378,8 @@ namespace SyreZa.Tests
                     }
                 }));
 
-                Assert.True(request.Wait(TimeSpan.FromSeconds(10)), "nothing reached the SMS server");
-                Assert.Equal("?to=9800000044&text=An interest voucher waits for you.", request.Result);
+                Assert.True(sms.Received.Wait(TimeSpan.FromSeconds(10)), "nothing reached the SMS server");
+                Assert.Equal("?to=9800000044&text=An interest voucher waits for you.", sms.Received.Result);
             }
         }
 
