@@ -282,11 +282,11 @@ namespace SyreZa
                     EInvoiceUpload.TranDtls.RegRev = "N";
                 }
 
-                // For B2C large bills the party GSTIN is sent as the e-commerce GSTIN. It may be
+                // For B2C large bills the e-commerce operator's GSTIN is sent as the e-commerce GSTIN. It may be
                 // blank, but if given it must be 15 characters.
                 if (gst_type == SalesGSTType.B2C_large)
                 {
-                    EInvoiceUpload.TranDtls.EcmGstin = LANRERIAConvert.ToString(dd["party_gst_no"]);
+                    EInvoiceUpload.TranDtls.EcmGstin = LANRERIAConvert.ToString(dd["ecomm_gst_no"]);
                     if (!string.IsNullOrWhiteSpace(EInvoiceUpload.TranDtls.EcmGstin) && EInvoiceUpload.TranDtls.EcmGstin.Length != 15)
                     {
                         errorString = errorString + "ECommPartyGST No. Length should be 15 only" + System.Environment.NewLine;
@@ -400,7 +400,7 @@ namespace SyreZa
                 {
                     errorString = errorString + "Location Phone length should between 6 to 12 only " + System.Environment.NewLine;
                 }
-                else
+                else if (string.IsNullOrWhiteSpace(EInvoiceUpload.SellerDtls.Ph))
                 {
                     EInvoiceUpload.SellerDtls.Ph = null;
                 }
@@ -411,7 +411,7 @@ namespace SyreZa
                 {
                     errorString = errorString + "Location Email length should between 6 to 100 only " + System.Environment.NewLine;
                 }
-                else
+                else if (string.IsNullOrWhiteSpace(EInvoiceUpload.SellerDtls.Em))
                 {
                     EInvoiceUpload.SellerDtls.Em = null;
                 }
@@ -495,7 +495,7 @@ namespace SyreZa
                 {
                     errorString = errorString + "Party Phone length should between 6 to 12 only " + System.Environment.NewLine;
                 }
-                else
+                else if (string.IsNullOrWhiteSpace(EInvoiceUpload.BuyerDtls.Ph))
                 {
                     EInvoiceUpload.BuyerDtls.Ph = null;
                 }
@@ -504,7 +504,7 @@ namespace SyreZa
                 {
                     errorString = errorString + "Party Email length should between 6 to 100 only " + System.Environment.NewLine;
                 }
-                else
+                else if (string.IsNullOrWhiteSpace(EInvoiceUpload.BuyerDtls.Em))
                 {
                     EInvoiceUpload.BuyerDtls.Em = null;
                 }
