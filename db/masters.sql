@@ -2674,6 +2674,6 @@ CREATE TABLE EtChildPartProductionProcess (
 
 -- Daily sales limits from a date.
 CREATE TABLE MstPartyDailySalesLimit (
-    ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, Sales decimal(18, 4) NULL
+    ID uniqueidentifier NOT NULL PRIMARY KEY, EffectiveFrom datetime NULL, PartyID uniqueidentifier NULL, Sales decimal(18, 4) NULL
 );
 

@@ -455,6 +455,7 @@ namespace SyreZa
                 {
                     list.Add(new SetDataInfo(DatabaseType.MasterSQL, FCADBQueries.LANRERIASetQuerySubType.SavePartyDailySalesLimit,
                         new QueryParamML(ParamTypeML.DateTime, EffectiveFrom),
+                        new QueryParamML(ParamTypeML.GUID, info.Party.id),
                         new QueryParamML(ParamTypeML.Decimal, info.Sales)
                         ));
                 }

@@ -8,6 +8,8 @@ namespace LANRERIAIntUtility
     public class LANRERIAWebPartyDailySalesLimitDetailInfo
     {
         [DataMember]
+        public IDName Party = new IDName();
+        [DataMember]
         public double Sales;
     }
 }

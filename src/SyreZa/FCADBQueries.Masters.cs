@@ -1602,9 +1602,9 @@ namespace SyreZa
                 "Values ('{0}', CAST(NULLIF('{1}', '') AS uniqueidentifier), {2}, CAST(NULLIF('{3}', '') AS uniqueidentifier), CAST(NULLIF('{4}', '') AS uniqueidentifier), N'{5}', CAST(NULLIF('{6}', '') AS datetime), CAST(NULLIF('{7}', '') AS uniqueidentifier), " +
                 "CAST(NULLIF('{8}', '') AS uniqueidentifier), N'{9}', CAST(NULLIF('{10}', '') AS datetime), CAST(NULLIF('{11}', '') AS uniqueidentifier), CAST(NULLIF('{12}', '') AS uniqueidentifier), CAST(NULLIF('{13}', '') AS uniqueidentifier), {14}, CAST(NULLIF('{15}', '') AS uniqueidentifier), CAST(NULLIF('{16}', '') AS uniqueidentifier), {17}, CAST(NULLIF('{20}', '') AS uniqueidentifier), CAST(NULLIF('{21}', '') AS uniqueidentifier))"));
 
-            // SaveUpdate_PartyDailySalesLimit: per entry, the date ({0}) and the sales limit ({1}).
+            // SaveUpdate_PartyDailySalesLimit: per entry, the date ({0}), the party ({1}) and the sales limit ({2}).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SavePartyDailySalesLimit, new LANRERIAQuery(
-                "Insert Into MstPartyDailySalesLimit (ID, EffectiveFrom, Sales) Values (NEWID(), CAST(NULLIF('{0}', '') AS datetime), {1})"));
+                "Insert Into MstPartyDailySalesLimit (ID, EffectiveFrom, PartyID, Sales) Values (NEWID(), CAST(NULLIF('{0}', '') AS datetime), CAST(NULLIF('{1}', '') AS uniqueidentifier), {2})"));
 
             // SaveUpdate_BusinessPartner (the party's ledger changed): the party's ({0}) postings, and the postings that
             // have it as contra party, move from its old ledger ({1}) to the new one ({2}) (posting's EtTransactionMaster).
