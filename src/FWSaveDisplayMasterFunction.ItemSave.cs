@@ -537,6 +537,7 @@ namespace SyreZa
                     sqlDataSetQuery.Add(new SetDataInfo(DatabaseType.WmsDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateGarMstMultiDetailUPCCode
                                                     , new QueryParamML(ParamTypeML.Guid, info.CommonInfo.ID)));
 
+                    LANRERIAWebServiceStaticData.ClearItemMasterInfo(info.CommonInfo.ID);
                     // On this path the result of the UPC update is returned directly.
                     return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(apiData, sqlDataSetQuery));
                 }
