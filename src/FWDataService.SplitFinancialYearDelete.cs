@@ -113,12 +113,12 @@ namespace SyreZa
                 DBDataList.Add("Delete From EtBillOutstanding Where VDate " + SQLDateCondition);
                 DBDataList.Add("Delete From EtDocumentDetailExtin Where EXISTS (Select ID From EtDocumentExtin where ID = EtDocumentDetailExtin.DocID And VDate " + SQLDateCondition + ")");
                 DBDataList.Add("Delete From EtStockTransMultiDetail Where NOT EXISTS (Select ID from EtStockTransFile Where ID = EtStockTransMultiDetail.StockTransID)");
-                // The outer delete has no date test. Every row of a card is removed, whatever its
-                // date, when that card's rows inside the period do not net to zero. DebitCredit =
-                // 0 counts as negative and any other value as positive. For example, rows (1, 500)
-                // and (0, 200) net to 300, so all rows of that card go; rows (1, 500) and (0, 500)
-                // net to 0, so the card is kept.
-                DBDataList.Add("Delete From POSEtPrepaidCardTransaction Where CardNo in (Select CardNo from POSEtPrepaidCardTransaction where VDate " + SQLDateCondition + " Group by CardNo having Sum(case when DebitCredit=0 then -Amount else amount end) <> 0 ) ");
+                // A card's rows inside the period are removed only when they net to zero, so no
+                // card's balance changes and rows outside the period stay. DebitCredit = 0 counts
+                // as negative and any other value as positive. For example, rows (1, 500) and
+                // (0, 500) net to 0, so both go; rows (1, 500) and (0, 200) net to 300, so the
+                // card's rows are kept.
+                DBDataList.Add("Delete From POSEtPrepaidCardTransaction Where VDate " + SQLDateCondition + " And CardNo in (Select CardNo from POSEtPrepaidCardTransaction where VDate " + SQLDateCondition + " Group by CardNo having Sum(case when DebitCredit=0 then -Amount else amount end) = 0 ) ");
                 DBDataList.Add("Delete From EtDocumentExtin Where VDate " + SQLDateCondition);
                 DBDataList.Add("Delete From EtCustomDutyItems Where EXISTS (Select ID from EtCustomDuty where ID = EtCustomDutyItems.CDRID And VDate " + SQLDateCondition + ")");
                 DBDataList.Add("Delete From EtDocumentMultiDetail Where VDate " + SQLDateCondition);

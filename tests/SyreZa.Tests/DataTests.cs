@@ -1099,6 +1099,22 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void Splitting_the_financial_year_keeps_a_prepaid_card_with_a_balance_and_purges_only_the_periods_movements_of_a_settled_one()
+        {
+            // Card LIVE: 500 loaded in 2018, 200 spent in 2019, so 300 is left on it. Card SETTLED: 100 loaded in 2018,
+            // then 300 loaded and 300 spent in 2019 (DebitCredit 1 loads, 0 spends).
+            string live = "LIVE-" + Guid.NewGuid().ToString("N"), settled = "SETTLED-" + Guid.NewGuid().ToString("N");
+            Func<string, int, int, string, string> row = (card, dc, amount, date) => "('" + Guid.NewGuid() + "', '" + card + "', " + dc + ", " + amount + ", '" + date + "')";
+            HostFixture.Scalar("insert into lanreriadata.posetprepaidcardtransaction (id, cardno, debitcredit, amount, vdate) values "
+                + row(live, 1, 500, "2018-05-01") + ", " + row(live, 0, 200, "2019-05-01") + ", "
+                + row(settled, 1, 100, "2018-05-01") + ", " + row(settled, 1, 300, "2019-05-01") + ", " + row(settled, 0, 300, "2019-06-01"));
+
+            Data("SplitFinancialYear_DeleteAllTransaction", "FromDate=" + Uri.EscapeDataString("01/01/2019") + "&ToDate=" + Uri.EscapeDataString("31/12/2019"));
+            Assert.Equal("2", HostFixture.Scalar("select count(*) from lanreriadata.posetprepaidcardtransaction where cardno = '" + live + "'"));
+            Assert.Equal("100", HostFixture.Scalar("select string_agg(amount::int::text, ',') from lanreriadata.posetprepaidcardtransaction where cardno = '" + settled + "'"));
+        }
+
+        [Fact]
         public void A_revaluation_without_assets_a_target_of_an_unknown_template_and_a_split_from_a_dotted_database_are_refused()
         {
             Assert.Equal("InvalidInput: info_list", (string)Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026" } })["Message"]);
