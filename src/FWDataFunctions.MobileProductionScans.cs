@@ -237,14 +237,15 @@ namespace SyreZa
 
                     if (lstDet != null && lstDet.Count > 0)
                     {
-                        // Only the last detail of the chosen list is used for this extra record.
+                        // Only the last detail of the chosen list has its packaging row marked as
+                        // sent to TRC (item, execution order and finished serial).
                         LANRERIAWebMobProductionFinishingAndPackagingDetail det = lstDet[lstDet.Count - 1];
                         if (det != null)
                         {
-                            lstSetQuery.Add(new SetDataInfo(DatabaseType.MySQL, LANRERIASetQuerySubType.SaveMobPrdEtTRCRecords,
+                            lstSetQuery.Add(new SetDataInfo(DatabaseType.MySQL, LANRERIASetQuerySubType.UpdateMobPrdEtFinishingAndPackagingTRCStatus,
                                 new QueryParamML(ParamTypeML.Uuid, det.Item.id, 0)
                                 , new QueryParamML(ParamTypeML.Uuid, info.ExecOrder.id, 0)
-                                , new QueryParamML(ParamTypeML.Uuid, info.FinishSerialNo, 0)
+                                , new QueryParamML(ParamTypeML.Text, info.FinishSerialNo, 0)
                                 ));
                         }
                     }
