@@ -807,7 +807,7 @@ namespace SyreZa
 
                         strQuery = LANRERIAQueryUtility.BuildQuery(string.Empty, LANRERIAServerQueries.GetServerSubQueryForGet(strSubQuery), out inCommandParamsArrayCommaSeperated, objParameters);
 
-                        return GetData(strQuery, strDBName, null, bFillSchema, out strErrorInfo);
+                        return GetData(strQuery, strDBName, inCommandParamsArrayCommaSeperated, bFillSchema, out strErrorInfo);
                 }
 
                 internal static DataSet GetData(FCADBQueries.LANRERIAGetQuerySubType subQueryType, string strDBName, object[] objParameters, bool bFillSchema, out string strErrorInfo, bool ConvertInLowerCase = true)
