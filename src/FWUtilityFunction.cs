@@ -19,7 +19,7 @@ namespace SyreZa
         /// <summary>
         /// Copies every user table from SQL Server into MySQL, table by table: each target table is
         /// emptied and then refilled row by row. Row errors are collected, and copying continues
-        /// after them.
+        /// after them; a table whose delete fails is not refilled, and its error is collected too.
         /// </summary>
         internal static LANRERIAServiceRetObject TransferDataFromSQLToMySQL(FCASQLConnectionInfo SQLInfo, FCAMySQLConnectionInfo MySQLInfo)
         {
@@ -93,7 +93,8 @@ namespace SyreZa
                 strMySQLDestFields = strMySQLDestFields.Remove(strMySQLDestFields.Length - 1);
                 strMySQLDestFieldsParam = strMySQLDestFieldsParam.Remove(strMySQLDestFieldsParam.Length - 1);
 
-                MySqlCon.ExecuteCommands("Delete From " + strTableName, null);
+                string delErr = MySqlCon.ExecuteCommands("Delete From " + strTableName, null);
+                if (!string.IsNullOrWhiteSpace(delErr)) { lstErrorList.Add(delErr); continue; }
 
                 string sqlInsert = "Insert Into " + strTableName + "(" + strMySQLDestFields + ") Values (" + strMySQLDestFieldsParam + ")";
                 foreach (DataRow dtblSourceRow in dsSave.Tables[0].Rows)

@@ -313,6 +313,29 @@ namespace SyreZa.Tests
             Assert.Equal("First\t12.50\nSecond\t7.00", MariaDB("SELECT Name, Amount FROM syreza_transfer.MstTransferCheck ORDER BY Name"));
         }
 
+        [Fact]
+        public void A_MySQL_table_that_cannot_be_emptied_is_reported_and_not_refilled()
+        {
+            // The old row is still referenced from another MySQL table, so the delete before the copy fails.
+            MariaDB("CREATE DATABASE IF NOT EXISTS syreza_transfer_kept; DROP TABLE IF EXISTS syreza_transfer_kept.TrnTransferCheckUse; "
+                + "DROP TABLE IF EXISTS syreza_transfer_kept.MstTransferCheck; CREATE TABLE syreza_transfer_kept.MstTransferCheck "
+                + "(ID char(36) PRIMARY KEY, Name varchar(100), Amount decimal(18,2), VDate datetime) ENGINE=InnoDB; "
+                + "INSERT INTO syreza_transfer_kept.MstTransferCheck VALUES ('5a7e0000-0000-4000-8000-0000000000c9', 'Old', 1, NULL); "
+                + "CREATE TABLE syreza_transfer_kept.TrnTransferCheckUse (CheckID char(36), FOREIGN KEY (CheckID) REFERENCES syreza_transfer_kept.MstTransferCheck (ID)) ENGINE=InnoDB; "
+                + "INSERT INTO syreza_transfer_kept.TrnTransferCheckUse VALUES ('5a7e0000-0000-4000-8000-0000000000c9');");
+            var info = new
+            {
+                SQLInfo = new { ServerName = "127.0.0.1," + HostFixture.SqlPort, UserName = "sa", Password = "syreza", DBName = "LANRERIATransfer" },
+                MySQLInfo = new { ServerName = "127.0.0.1", Port = "3306", UserName = "syreza", Password = "syreza", DBName = "syreza_transfer_kept" }
+            };
+
+            JObject ret = m_Host.Call(Service, "TransferDataFromSQLToMySQL", body: info);
+
+            Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
+            Assert.Contains("Delete From MstTransferCheck", (string)ret["JsonDataTable"]);
+            Assert.Equal("Old", MariaDB("SELECT Name FROM syreza_transfer_kept.MstTransferCheck ORDER BY Name"));
+        }
+
         private static readonly object Policy = new { MinimumLength = 6, MinimumUcaseChar = 1, MinimumLcaseChar = 1, MinimumNoOfDigits = 1, MaxLoginAttempts = 3 };
 
         [Fact]
