@@ -425,12 +425,17 @@ namespace SyreZa
                 sheet_info.GarmentTypeID = GarmentTypeID;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
+                    if (LANRERIAConvert.ToGuid(row["GarmentTypeID"]) != LANRERIAConvert.ToGuid(GarmentTypeID)) { continue; }
                     LANRERIAWebGarMeasurementSheetDetail detail = new LANRERIAWebGarMeasurementSheetDetail();
                     detail.PointOfMeasurementID = LANRERIAConvert.ToGuid(row["PointOfMeasurementID"]).ToString();
                     detail.SizeID = LANRERIAConvert.ToGuid(row["SizeID"]).ToString();
                     detail.Actual = LANRERIAConvert.ToString(row["Actual"]);
                     detail.Tolerance = LANRERIAConvert.ToString(row["Tolerance"]);
                     sheet_info.Detail.Add(detail);
+                }
+                if (sheet_info.Detail.Count == 0)
+                {
+                    return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.Error, "Data Not Exist"));
                 }
                 service_ret_obj.JsonDataTable = LANRERIAConvert.ClassToJson(sheet_info);
 

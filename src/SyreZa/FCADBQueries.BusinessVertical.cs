@@ -121,14 +121,14 @@ namespace SyreZa
                 + " Where M.ID1 = '{0}' And M.Type In (" + (int)LANRERIAMappingType.ColorDetail + ", " + (int)LANRERIAMappingType.ShadeDetail + ", " + (int)LANRERIAMappingType.SizeDetail + ") "
                 + " Order By M.Type, M.Sequence "));
 
-            // {0} style, {1} date: the measurement sheet in force on the date (the latest from that date or before).
+            // {0} style, {1} date: each garment type's measurement sheet in force on the date (its latest from that date or before).
             m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.DisplayGarMstMeasurementSheet, new LANRERIAQuery(" Select M.StyleID, M.GarmentTypeID, M.EffectiveFrom, M.PointOfMeasurementID, POM.Name As PointOfMeasurementName, "
                 + " M.SizeID, MstSize.Name As SizeName, M.Actual, M.Tolerance "
                 + " From GarMstMeasurementSheet M "
                 + " Left Outer Join MstCommon POM On POM.ID = M.PointOfMeasurementID "
                 + " Left Outer Join MstCommon MstSize On MstSize.ID = M.SizeID "
                 + " Where M.StyleID = '{0}' "
-                + " And M.EffectiveFrom = (Select Max(EffectiveFrom) From GarMstMeasurementSheet Where StyleID = '{0}' And EffectiveFrom <= '{1}') "
+                + " And M.EffectiveFrom = (Select Max(EffectiveFrom) From GarMstMeasurementSheet Where StyleID = '{0}' And GarmentTypeID = M.GarmentTypeID And EffectiveFrom <= '{1}') "
                 + " Order By M.Sequence "));
 
             // {0} production line.

@@ -203,6 +203,19 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_garment_types_measurement_sheet_is_shown_when_another_garment_type_has_a_later_one()
+        {
+            string style = NewID(), shirt = NewID(), trouser = NewID();
+            Call("SaveUpdate_GarMeasurementSheet", "MasterType=LANRERIAMenuMasterStyle", new { StyleID = style, GarmentTypeID = shirt, EffectiveFrom = "01/11/2026",
+                Detail = new[] { new { PointOfMeasurementID = NewID(), SizeID = NewID(), Actual = "40", Tolerance = "0.5" } } });
+            Call("SaveUpdate_GarMeasurementSheet", "MasterType=LANRERIAMenuMasterStyle", new { StyleID = style, GarmentTypeID = trouser, EffectiveFrom = "01/12/2026",
+                Detail = new[] { new { PointOfMeasurementID = NewID(), SizeID = NewID(), Actual = "32", Tolerance = "1" } } });
+
+            JToken sheet = Data(Call("Display_GarMeasurementSheet", "MasterType=LANRERIAMenuMasterStyle&StyleID=" + style + "&GarmentTypeID=" + shirt + "&EffectiveFrom=" + Uri.EscapeDataString("31/12/2026")));
+            Assert.Equal("40", (string)Assert.Single((JArray)sheet["Detail"])["Actual"]);
+        }
+
+        [Fact]
         public void A_garment_bill_of_material_not_saved_is_not_shown()
         {
             JObject ret = m_Host.Call(Service, "Display_GarmentBillOfMaterial", "ID=" + NewID());
