@@ -359,8 +359,8 @@ namespace SyreZa
                 "Insert Into GarMstFabricShadeDetail (ID, StyleID, ComboID, ElementDetailID, FabricDetailID, YarnTypeID, YarnShadeID, FabricShadeID, FabricItemID, BlendID, FabricYarnTypeID, FabricYarnShadeID) "
                 + "Values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}')"));
 
-            // {0} style, {1} effective from.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteGarMstMeasurementSheet, new LANRERIAQuery("Delete From GarMstMeasurementSheet Where StyleID = '{0}' And EffectiveFrom = '{1}'"));
+            // {0} style, {1} effective from, {2} garment type.
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteGarMstMeasurementSheet, new LANRERIAQuery("Delete From GarMstMeasurementSheet Where StyleID = '{0}' And EffectiveFrom = '{1}' And GarmentTypeID = '{2}'"));
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveGarMstMeasurementSheet, new LANRERIAQuery(
                 "Insert Into GarMstMeasurementSheet (ID, StyleID, GarmentTypeID, EffectiveFrom, PointOfMeasurementID, SizeID, Actual, Tolerance, Sequence) "
                 + "Values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', N'{6}', N'{7}', (Select Count(*) + 1 From GarMstMeasurementSheet Where StyleID = '{1}' And EffectiveFrom = '{3}'))"));

@@ -479,7 +479,7 @@ namespace SyreZa
             return LANRERIAWebDataUtility.SetData(apiData, lst);
         }
 
-        /// <summary>A style's measurement sheet from a date replaces the one it had from that date.</summary>
+        /// <summary>A style's measurement sheet of a garment type from a date replaces the one that garment type had from that date.</summary>
         internal static LANRERIAServiceRetObject SaveUpdate_GarMeasurementSheet(APIExtendedData apiData, LANRERIAMenuMaster MasterType, LANRERIAWebGarMeasurementSheetInfo info)
         {
             if (info == null) { return Invalid("info"); }
@@ -488,7 +488,7 @@ namespace SyreZa
             DateTime effective_from = LANRERIAConvert.ToDateTimeFromString(info.EffectiveFrom);
             if (effective_from == LANRERIAConvert.DBMinimumDate) { return Invalid("EffectiveFrom"); }
             List<SetDataInfo> lst = new List<SetDataInfo>();
-            lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.DeleteGarMstMeasurementSheet, P(ParamTypeML.Guid, info.StyleID), P(ParamTypeML.DateTime, effective_from)));
+            lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.DeleteGarMstMeasurementSheet, P(ParamTypeML.Guid, info.StyleID), P(ParamTypeML.DateTime, effective_from), P(ParamTypeML.Guid, info.GarmentTypeID)));
             foreach (LANRERIAWebGarMeasurementSheetDetail d in info.Detail)
             {
                 lst.Add(new SetDataInfo(DatabaseType.Platform, LANRERIASetQuerySubType.SaveGarMstMeasurementSheet,

@@ -210,6 +210,9 @@ namespace SyreZa.Tests
                 Detail = new[] { new { PointOfMeasurementID = NewID(), SizeID = NewID(), Actual = "40", Tolerance = "0.5" } } });
             Call("SaveUpdate_GarMeasurementSheet", "MasterType=LANRERIAMenuMasterStyle", new { StyleID = style, GarmentTypeID = trouser, EffectiveFrom = "01/12/2026",
                 Detail = new[] { new { PointOfMeasurementID = NewID(), SizeID = NewID(), Actual = "32", Tolerance = "1" } } });
+            // The trouser's sheet from the shirt's date leaves the shirt's sheet of that date as it is.
+            Call("SaveUpdate_GarMeasurementSheet", "MasterType=LANRERIAMenuMasterStyle", new { StyleID = style, GarmentTypeID = trouser, EffectiveFrom = "01/11/2026",
+                Detail = new[] { new { PointOfMeasurementID = NewID(), SizeID = NewID(), Actual = "31", Tolerance = "1" } } });
 
             JToken sheet = Data(Call("Display_GarMeasurementSheet", "MasterType=LANRERIAMenuMasterStyle&StyleID=" + style + "&GarmentTypeID=" + shirt + "&EffectiveFrom=" + Uri.EscapeDataString("31/12/2026")));
             Assert.Equal("40", (string)Assert.Single((JArray)sheet["Detail"])["Actual"]);
