@@ -45,34 +45,35 @@ namespace SyreZa
             LineDetail.SubLedger.SetValue(LedgerInfoInput.SubLedgerID);
             LineDetail.Party.SetValue(LedgerInfoInput.PartyID);
             LineDetail.SubParty.SetValue(LedgerInfoInput.SubPartyID);
-            // Each GetID call below writes strErrorInfo again. After this method returns, the out
-            // value reflects only the last lookup made, which is the cash-discount sub-ledger.
-            LineDetail.Salesman.SetValue(GetID(apiData, LANRERIAMenuMaster.General_Employee, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Salesman).ToString()), out strErrorInfo));
+            // Each GetID call below writes strErrorInfo again, so LookupErr collects their errors
+            // and the out value returns them all.
+            string LookupErr = "";
+            LineDetail.Salesman.SetValue(GetID(apiData, LANRERIAMenuMaster.General_Employee, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Salesman).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             // The employee attribute is filled from the same Salesman cell as the line above, so
             // the two always resolve to the same identifier.
-            LineDetail.Attribute.Employee.SetValue(GetID(apiData, LANRERIAMenuMaster.General_Employee, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Salesman).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute1.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute1).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute2.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute2).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute3.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute3).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute4.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute4).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute5.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute5).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute6.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute6).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute7.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute7).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute8.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute8).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute9.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute9).ToString()), out strErrorInfo));
-            LineDetail.Attribute.Attribute10.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute10).ToString()), out strErrorInfo));
+            LineDetail.Attribute.Employee.SetValue(GetID(apiData, LANRERIAMenuMaster.General_Employee, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Salesman).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute1.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute1).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute2.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute2).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute3.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute3).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute4.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute4).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute5.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute5).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute6.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute6).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute7.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute7).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute8.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute8).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute9.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute9).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.Attribute.Attribute10.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_LedgerAttribute, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.Attribute10).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             // Reversal branch and division are taken from the resolved header input, not from the
             // row.
             LineDetail.ReversalBranch.SetValue(LedgerInfoInput.BranchID);
             LineDetail.ReversalDivision.SetValue(LedgerInfoInput.DivisionID);
-            LineDetail.Currency.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Currency, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.FCCode).ToString()), out strErrorInfo));
+            LineDetail.Currency.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Currency, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.FCCode).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             LineDetail.ConversionRate = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.ConversionRate).ToString()));
             // A line without its own currency and rate is in the base currency at the caller's rate.
             if (!LANRERIAValidateData.IsValidGUID(LineDetail.Currency.id)) LineDetail.Currency.id = CompanyDivisionSetup.General.BaseCurrencyID;
             if (LineDetail.ConversionRate == 0) LineDetail.ConversionRate = ConvRate;
-            LineDetail.TDSInfo.Section.SetValue(GetID(apiData, LANRERIAMenuMaster.TaxInit_TDSSection, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSSection).ToString()), out strErrorInfo));
-            LineDetail.TDSInfo.TDSLedger.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSLedger).ToString()), out strErrorInfo));
-            LineDetail.TDSInfo.TDSSubLedger.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSSubLedger).ToString()), out strErrorInfo));
+            LineDetail.TDSInfo.Section.SetValue(GetID(apiData, LANRERIAMenuMaster.TaxInit_TDSSection, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSSection).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.TDSInfo.TDSLedger.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSLedger).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.TDSInfo.TDSSubLedger.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSSubLedger).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             LineDetail.TDSInfo.GrossAmount = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSGrossAmount).ToString()));
             LineDetail.TDSInfo.Advance = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSAdvance).ToString()));
             LineDetail.TDSInfo.TDSNetAmount = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSNetAmount).ToString()));
@@ -86,17 +87,17 @@ namespace SyreZa
             LineDetail.TDSInfo.CessRate = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSCessRate).ToString()));
             LineDetail.TDSInfo.CessAmount = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TDSCessAmount).ToString()));
             LineDetail.TDSInfo.TotalTDS = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.TotalTDSAmount).ToString()));
-            LineDetail.TDSInfo.WCT.PostingGL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.WCTPostingGL).ToString()), out strErrorInfo));
-            LineDetail.TDSInfo.WCT.PostingSL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.WCTPostingSL).ToString()), out strErrorInfo));
+            LineDetail.TDSInfo.WCT.PostingGL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.WCTPostingGL).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.TDSInfo.WCT.PostingSL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.WCTPostingSL).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             LineDetail.TDSInfo.WCT.Ded_Amount = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.WCTAmount).ToString()));
             // The BillFullAmount column feeds the currency-fluctuation deduction amount.
             LineDetail.TDSInfo.CurrencyFluctuation.Ded_Amount = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.BillFullAmount).ToString()));
-            LineDetail.TDSInfo.CurrencyFluctuation.PostingGL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CurrFlucPostingGL).ToString()), out strErrorInfo));
-            LineDetail.TDSInfo.CurrencyFluctuation.PostingSL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CurrFlucPostingSL).ToString()), out strErrorInfo));
+            LineDetail.TDSInfo.CurrencyFluctuation.PostingGL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CurrFlucPostingGL).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.TDSInfo.CurrencyFluctuation.PostingSL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CurrFlucPostingSL).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             LineDetail.TDSInfo.CashDiscount.Ded_Amount = LANRERIAConvert.ToDouble(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CashDiscAmount).ToString()));
-            LineDetail.TDSInfo.CashDiscount.PostingGL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CashDiscPostingGL).ToString()), out strErrorInfo));
-            LineDetail.TDSInfo.CashDiscount.PostingSL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CashDiscPostingSL).ToString()), out strErrorInfo));
-            LineDetail.BankRef.SetValue(GetID(apiData, LANRERIAMenuMaster.General_BankName, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.BankName).ToString()), out strErrorInfo));
+            LineDetail.TDSInfo.CashDiscount.PostingGL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_Ledger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CashDiscPostingGL).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.TDSInfo.CashDiscount.PostingSL.SetValue(GetID(apiData, LANRERIAMenuMaster.Setup_SubLedger, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.CashDiscPostingSL).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
+            LineDetail.BankRef.SetValue(GetID(apiData, LANRERIAMenuMaster.General_BankName, GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.BankName).ToString()), out strErrorInfo)); LookupErr += strErrorInfo + " ";
             LineDetail.ChequeNo = LANRERIAConvert.ToString(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.ChqNo).ToString()));
             // The cheque date string is passed straight to the string formatter. The claim, advice
             // and receipt dates below are first converted to DateTime and then formatted.
@@ -114,6 +115,7 @@ namespace SyreZa
             LineDetail.ChequeReceipt.VoucherNo = LANRERIAConvert.ToString(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.ChequeReceiptNo).ToString()));
             LineDetail.ChequeReceipt.VoucherID = LANRERIAConvert.ToString(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.ChequeReceiptNo).ToString()));
             LineDetail.ChequeReceipt.VoucherDate = LANRERIAConvert.ToDateTimeString(LANRERIAConvert.ToDateTime(GetValue(importRow, dicExcelColumnMapping, ((int)LedgerEnumGridInt.ChequeReceiptDate).ToString())));
+            strErrorInfo = LookupErr.Trim();
             return LineDetail;
         }
         #endregion
