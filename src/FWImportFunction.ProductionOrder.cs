@@ -96,12 +96,11 @@ namespace SyreZa
                     fcawProductionOrderInfo.CommonInfo.ReferenceDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeString(LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "PartyRefDate")));
                     
                     fcawProductionOrderInfo.ConvRate = LANRERIAIntUtility.LANRERIAConvert.ToDouble(GetValue(dr, dicExcelColumnMapping, "ConvRate"));
-                    // This assignment happens after ReferenceDate is taken from PartyRefDate, and
-                    // the OrderDate assignment below sets ReferenceDate again, so OrderDate is the
-                    // value that remains.
+                    // The order has no field of its own for the order date: it is the reference
+                    // date only when the row gives no party reference date.
                     fcawProductionOrderInfo.ParentDocumentOnUI = LANRERIAIntUtility.LANRERIAMenuMaster.EntryLevel;
                     fcawProductionOrderInfo.OrderNo.name = GetValue(dr, dicExcelColumnMapping, "OrderNo");
-                    fcawProductionOrderInfo.CommonInfo.ReferenceDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeString(LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "OrderDate")));
+                    if (string.IsNullOrWhiteSpace(fcawProductionOrderInfo.CommonInfo.ReferenceDate)) fcawProductionOrderInfo.CommonInfo.ReferenceDate = LANRERIAIntUtility.LANRERIAConvert.ToDateTimeString(LANRERIAIntUtility.LANRERIAConvert.ToDateTimeFromString(GetValue(dr, dicExcelColumnMapping, "OrderDate")));
 
                     fcawProductionOrderInfo.LogisticInfo.Transporter.id = GetID(apiData, LANRERIAIntUtility.LANRERIAMenuMaster.Transporter, GetValue(dr, dicExcelColumnMapping, "TransporterName"), out error_String);
                     fcawProductionOrderInfo.LogisticInfo.TransporterRecpNo = GetValue(dr, dicExcelColumnMapping, "TransporterRecpNo");

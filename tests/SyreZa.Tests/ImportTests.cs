@@ -400,6 +400,17 @@ namespace SyreZa.Tests
         }
 
         [Fact]
+        public void A_production_order_row_with_a_party_reference_date_and_an_order_date_keeps_the_party_reference_date()
+        {
+            string tag = "PO " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("ProdOrder", new[] { "VoucherNo", "Date", "Narration", "Party", "PartyRefNo", "PartyRefDate", "OrderNo", "OrderDate", "ItemCode", "Qty", "Rate" }, new object[] {
+                new { VoucherNo = "P-2", Date = "07/05/2026", Narration = tag, Party = "Shopmart", PartyRefNo = "PR-7", PartyRefDate = "01/05/2026", OrderNo = "SO-7", OrderDate = "03/05/2026", Item = "Formal Shirt", Qty = 1, Rate = 100 } });
+
+            Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
+            Assert.Equal("PR-7|2026-05-01", Scalar("select refdocno || '|' || to_char(refdate, 'YYYY-MM-DD') from lanreriadata.etorderfile where narration = '" + tag + "'"));
+        }
+
+        [Fact]
         public void A_business_partner_sheet_saves_numbered_partners_and_reports_a_row_without_a_name()
         {
             string name = "Partner " + Guid.NewGuid().ToString("N").Substring(0, 6);
