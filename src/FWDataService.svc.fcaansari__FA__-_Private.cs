@@ -315,7 +315,7 @@ namespace SyreZa
 					setDataInfo.Add(new SetDataInfo(DatabaseType.Transaction, FCADBQueries.LANRERIASetQuerySubType.SaveEtTransactionMaster,
 									 new QueryParamML(ParamTypeML.GUID, Guid.NewGuid()),
 									 new QueryParamML(ParamTypeML.GUID, jvID),
-									 new QueryParamML(ParamTypeML.GUID, jvID),
+									 new QueryParamML(ParamTypeML.GUID, jvdID),
 									 new QueryParamML(ParamTypeML.Int, serialNo),
 									 new QueryParamML(ParamTypeML.GUID, eData.division_id),
 									 new QueryParamML(ParamTypeML.GUID, branchID),

@@ -1199,5 +1199,17 @@ namespace SyreZa.Tests
             Assert.Equal("Old father", (string)Assert.Single(Rows("Select FatherName From MstBusinessPartnerExtin Where ID IN ('5a7e0000-0000-4000-8000-00000000dde2')"))["fathername"]);
             Assert.Equal("Jute", (string)Assert.Single(Rows("Select Extin1 From MstItemExtin Where ItemID IN ('5a7e0000-0000-4000-8000-00000000dde3')"))["extin1"]);
         }
+
+        [Fact]
+        public void A_fixed_asset_revaluations_posting_on_the_revaluation_ledger_points_to_its_journal_line()
+        {
+            // Ledgers of its own, so the journal line and the posting on the revaluation ledger are this revaluation's.
+            string revaluation = Guid.NewGuid().ToString();
+            var save = Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026", PostingBranchID = "", RevaluationGLID = revaluation, RevaluationSLID = "" },
+                info_list = new[] { new { AssetNo = new { id = Guid.NewGuid().ToString(), name = "FA-2" }, NetValue = 500.0, PendingMonth = 1.0, NewValue = 600.0, NewPendingMonth = 1.0, InventoryGLID = Guid.NewGuid().ToString(), InventorySLID = "" } } });
+            Assert.True(OK == (int)save["ReturnCode"], (string)save["Message"]);
+            string line = (string)Assert.Single(Rows("Select ID From EtJournalVoucherDetail Where GLID IN ('" + revaluation + "')"))["id"];
+            Assert.Equal(line, (string)Assert.Single(Rows("Select VDetailID From EtTransactionMaster Where GLID IN ('" + revaluation + "')"))["vdetailid"]);
+        }
     }
 }
