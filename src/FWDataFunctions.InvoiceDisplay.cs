@@ -342,9 +342,9 @@ namespace SyreZa
                     LANRERIAWebDocItemDetail.BillingInfo.Misc10Value = LANRERIAConvert.ToTransCurrency(
                         LANRERIAConvert.ToDouble(drDetail["Misc10Det"]), ConvRate, CurID);
                     LANRERIAWebDocItemDetail.BillingInfo.CardDiscount = LANRERIAConvert.ToTransCurrency(
-                        LANRERIAConvert.ToDouble(drDetail["PromDiscount1"]), ConvRate, CurID);
-                    LANRERIAWebDocItemDetail.BillingInfo.PromDiscount1 = LANRERIAConvert.ToTransCurrency(
                         LANRERIAConvert.ToDouble(drDetail["PromDiscount2"]), ConvRate, CurID);
+                    LANRERIAWebDocItemDetail.BillingInfo.PromDiscount1 = LANRERIAConvert.ToTransCurrency(
+                        LANRERIAConvert.ToDouble(drDetail["PromDiscount1"]), ConvRate, CurID);
 
                     LANRERIAWebDocItemDetail.MRP =
                         LANRERIAConvert.ToTransCurrency(LANRERIAConvert.ToDouble(drDetail["MRP"]), ConvRate, CurID);
