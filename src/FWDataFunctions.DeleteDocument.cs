@@ -1047,9 +1047,9 @@ namespace SyreZa
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteCommonTables, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstLedgerAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteMstItemAttributeMaster, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderSecondary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteOrderAmendment, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
-                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId } }));
+                        setData_ArrList.Add(new SetDataInfo(DatabaseType.MasterDB, FCADBQueries.LANRERIASetQuerySubType.DeleteEtOrderPrimary, new QueryParamML[] { new QueryParamML { paramType = ParamTypeML.Text, param1 = selectedId }, new QueryParamML { paramType = ParamTypeML.Int, param1 = MasterType.GetHashCode() } }));
                         break;
                     case LANRERIAMenuMaster.DebitNote:
                     case LANRERIAMenuMaster.CreditNote:
