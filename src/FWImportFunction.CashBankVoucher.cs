@@ -115,6 +115,7 @@ namespace SyreZa
                     continue;
                 }
                 LANRERIAWebDocLedgerDetail detail = GetLedgerDetail(apiData, vtype, dr, dicExcelColumnMapping, docSetupData, getLedgerInfoInput, InvoiceType.Cr, 1, 0, 0, out cmdTxt);
+                if (detail == null || !string.IsNullOrWhiteSpace(cmdTxt)) { LANRERIAWebGenericFunction.AddInFail(dtFailed, i, strvcNo, "Error in Ledger Detail: " + cmdTxt); continue; }
 
                 dicVoucherInfo[strvcNo].Detail.Add(detail);
 

@@ -160,6 +160,7 @@ namespace SyreZa
                 {
                     webinvoicedrow = GetLedgerDetail(apiData, vtype, dr, dicExcelColumnMapping, documentsetupparams, ledgerparams, InvoiceType.Automatic, 1, 0, 0, out errmsg);
                 }
+                if (webinvoicedrow == null || !string.IsNullOrWhiteSpace(errmsg)) { LANRERIAWebGenericFunction.AddInFail(dtFailed, r, documentno, "Error in Ledger Detail: " + errmsg); continue; }
 
                 dicwebjournalvoucherinfo[documentno].Detail.Add(webinvoicedrow);
             }

@@ -286,6 +286,17 @@ namespace SyreZa.Tests
             Assert.True(((string)ret["Message"]).StartsWith("Import Result: Success 1"), (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("5a7e0000-0000-4000-8000-000000000002", Scalar("select onbehalfofdivisionid from lanreriadata.etcbvouchermaster where narration = '" + tag + "'"));
         }
+
+        [Fact]
+        public void A_cash_voucher_row_whose_tds_ledger_cannot_be_made_is_reported_failed_though_later_lookups_succeed()
+        {
+            // Column 67 is the TDS ledger (a ledger is not made by a name alone) and 49 the bank name, looked up after it.
+            string tag = "CT " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            JObject ret = ImportWithFormat("CashVoucher", new[] { "VoucherNo", "Date", "DocNarration", "CashBankLedger", "Ledger", "79", "80", "81", "67", "49" }, new object[] {
+                new { VoucherNo = "C-3", Date = "06/05/2026", DocNarration = tag, CashBankLedger = "Bank", Ledger = "Expenses", DrCr = 0, Dr = 50, Cr = 0, TDSLedger = "TDS " + tag, BankName = "HDFC" } });
+
+            Assert.Contains("\"RowNo\":0,\"VoucherNo\":\"C-3\",\"Reason\":\"Error in Ledger Detail", (string)ret["Message"] + (string)ret["JsonDataTable"]);
+        }
     
 
         [Fact]
