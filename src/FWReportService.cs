@@ -622,7 +622,9 @@ namespace SyreZa
                 else
                 {
                     lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewDetail,
-                        new QueryParamML(ParamTypeML.AutoRecordType, info.ID)));
+                        new QueryParamML(ParamTypeML.AutoRecordType, info.ID),
+                        new QueryParamML(ParamTypeML.string_type, info.ViewName),
+                        new QueryParamML(ParamTypeML.image_non, info.ViewDetail)));
                 }
 
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, lstQueryMaster));
@@ -657,7 +659,9 @@ namespace SyreZa
                 else
                 {
                     lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataViewSubDetail,
-                        new QueryParamML(ParamTypeML.AutoRecordType, info.ID)));
+                        new QueryParamML(ParamTypeML.AutoRecordType, info.ID),
+                        new QueryParamML(ParamTypeML.string_type, info.ViewName),
+                        new QueryParamML(ParamTypeML.image_non, info.ViewDetail)));
                 }
 
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, lstQueryMaster));
@@ -1127,7 +1131,9 @@ namespace SyreZa
                 else
                 {
                     lstQueryMaster.Add(new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.UpdateRptDataChartDetail,
-                        new QueryParamML(ParamTypeML.AutoRecordType, info.ID)));
+                        new QueryParamML(ParamTypeML.AutoRecordType, info.ID),
+                        new QueryParamML(ParamTypeML.string_type, info.ChartName),
+                        new QueryParamML(ParamTypeML.image_non, info.ChartDetail)));
                 }
 
                 return FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(extnData, lstQueryMaster));

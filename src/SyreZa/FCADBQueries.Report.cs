@@ -149,8 +149,8 @@ namespace SyreZa
             // {0} id, {1} report id, {2} name, {3} client type, {4} default flag; the layout is the binary parameter (@bin0).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportView, new LANRERIAQuery(" Insert Into RptDataViewDetail (ID, ReportID, ViewName, ViewClientType, IsDefault, ViewDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, @bin0, GetDate()) "));
 
-            // {0} view id: the caller sends only the id, so only the modification time is stamped.
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewDetail, new LANRERIAQuery(" Update RptDataViewDetail Set ModifiedDate = GetDate() Where ID = {0} "));
+            // {0} view id, {1} name; the layout is the binary parameter (@bin0).
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewDetail, new LANRERIAQuery(" Update RptDataViewDetail Set ViewName = {1}, ViewDetail = @bin0, ModifiedDate = GetDate() Where ID = {0} "));
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteView, new LANRERIAQuery(" Delete From RptDataViewDetail Where ID = {0} "));
 
@@ -159,7 +159,7 @@ namespace SyreZa
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportViewSubDetail, new LANRERIAQuery(" Insert Into RptDataViewSubDetail (ID, ReportID, ViewName, ViewClientType, IsDefault, ViewDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, @bin0, GetDate()) "));
 
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewSubDetail, new LANRERIAQuery(" Update RptDataViewSubDetail Set ModifiedDate = GetDate() Where ID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataViewSubDetail, new LANRERIAQuery(" Update RptDataViewSubDetail Set ViewName = {1}, ViewDetail = @bin0, ModifiedDate = GetDate() Where ID = {0} "));
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteSubView, new LANRERIAQuery(" Delete From RptDataViewSubDetail Where ID = {0} "));
 
@@ -173,7 +173,7 @@ namespace SyreZa
             // {0} id, {1} report id, {2} view id, {3} name, {4} predefined flag; the layout is the binary parameter (@bin0).
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.SaveReportDataChartDetail, new LANRERIAQuery(" Insert Into RptDataChartMaster (ID, ReportID, ViewID, ChartName, IsPreDefined, ChartDetail, ModifiedDate) Values ({0}, {1}, {2}, {3}, {4}, @bin0, GetDate()) "));
 
-            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataChartDetail, new LANRERIAQuery(" Update RptDataChartMaster Set ModifiedDate = GetDate() Where ID = {0} "));
+            m_ListSetSubQuery.Add(LANRERIASetQuerySubType.UpdateRptDataChartDetail, new LANRERIAQuery(" Update RptDataChartMaster Set ChartName = {1}, ChartDetail = @bin0, ModifiedDate = GetDate() Where ID = {0} "));
 
             m_ListSetSubQuery.Add(LANRERIASetQuerySubType.DeleteChart, new LANRERIAQuery(" Delete From RptDataChartMaster Where ID = {0} "));
             #endregion
