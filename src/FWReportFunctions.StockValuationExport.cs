@@ -436,6 +436,7 @@ namespace SyreZa
             LANRERIAServiceRetObject retObject = new LANRERIAServiceRetObject(LANRERIAServiceError.None, "Error");
             string strErrorInfo = "";
             double step = 1;
+            Form frmReport = null;
             try
             {
                 //Check Permission
@@ -532,7 +533,7 @@ namespace SyreZa
                     step = 6.054;
                     // The controls are hosted on a Form that is never shown; the DevExpress views
                     // need a parent container to lay out and print.
-                    Form frmReport = new Form();
+                    frmReport = new Form();
                     step = 6.055;
                     if ((reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressView) || (reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressViewEx) || (reportConfig.Basic.ViewClientType == LANRERIADataReportViewClientType.DevExpressNewView))
                     {
@@ -629,6 +630,11 @@ namespace SyreZa
                 // Exceptions are returned with LANRERIAServiceError.None and the step number in the
                 // message, not rethrown.
                 return new LANRERIAServiceRetObject(LANRERIAServiceError.None, "Exception in ExportReport (" + step + "): " + ex.Message);
+            }
+            finally
+            {
+                // The hidden form is disposed with the report control on it, whichever way the export ends.
+                if (frmReport != null) frmReport.Dispose();
             }
             return new LANRERIAServiceRetObject(LANRERIAServiceError.GenericFail, "");
         }
