@@ -212,8 +212,9 @@ namespace SyreZa
                     case LANRERIAMenuMaster.ReportProductionSchedulerProductionOrder:
 
                         // Rows with no remark date, or a date in the placeholder range, count as
-                        // unscheduled.
-                        if (Filter.Check1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And (H.RemarkDate IS NULL OR (H.RemarkDate >= '01/01/1753' And H.RemarkDate <= '01/01/1754'))"); }
+                        // unscheduled. The range is written as yyyyMMdd, so the step after the
+                        // switch does not take it for the From and To tokens.
+                        if (Filter.Check1) { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", " And (H.RemarkDate IS NULL OR (H.RemarkDate >= '17530101' And H.RemarkDate <= '17540101'))"); }
                         else { strQuery = strQuery.Replace("FCA_REPORT_PARAM2", ""); }
                         break;
 
