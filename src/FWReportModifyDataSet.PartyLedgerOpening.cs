@@ -237,6 +237,7 @@ namespace SyreZa
             }
             DataRow row = null;
             Guid tempRowGuid = Guid.Empty;
+            Guid tempRowGuidPDC = Guid.Empty;
             double dlfAmount = 0;
             double dlfCurAmount = 0;
             foreach (DataRow rowTxnSummary in dsTxnSummary.Tables[0].Rows)
@@ -357,10 +358,8 @@ namespace SyreZa
                 // sub-ledger or currency keys and add only to the debit side.
                 if (bChkPostDatedCheque && dsPendingPDC != null)
                 {
-                    // tempRowGuid is shared by both cheque blocks, and this block sets it to the
-                    // current party. So when both cheque sets are loaded, the second block's check
-                    // at the party test below sees the same party and never runs. In practice only
-                    // the cheques-in-hand list is appended.
+                    // tempRowGuid holds the last party whose cheques in hand were looked up, so a
+                    // party with several summary rows gets its cheques once.
                     if (tempRowGuid != LANRERIAConvert.ToGuid(rowTxnSummary["PartyID"]))
                     {
                         DataRow[] rows = dsPendingPDC.Tables[0].Select("PartyID = '" + rowTxnSummary["PartyID"] + "'");
@@ -392,13 +391,12 @@ namespace SyreZa
                 }
                 if (bChkPostDatedCheque && dsPendingPDC123 != null)
                 {
-                    // This only runs when the first block was skipped, that is when dsPendingPDC
-                    // is null. Otherwise tempRowGuid already equals this party from the block
-                    // above.
-                    if (tempRowGuid != LANRERIAConvert.ToGuid(rowTxnSummary["PartyID"]))
+                    // This block keeps its own last party (tempRowGuidPDC), so it runs whether or
+                    // not the cheques in hand were looked up for this party above.
+                    if (tempRowGuidPDC != LANRERIAConvert.ToGuid(rowTxnSummary["PartyID"]))
                     {
                         DataRow[] rows = dsPendingPDC123.Tables[0].Select("PartyID = '" + rowTxnSummary["PartyID"] + "'");
-                        tempRowGuid = LANRERIAConvert.ToGuid(rowTxnSummary["PartyID"]);
+                        tempRowGuidPDC = LANRERIAConvert.ToGuid(rowTxnSummary["PartyID"]);
                         if (rows != null && rows.Length != 0)
                         {
                             double dblSumAmount = 0;
