@@ -430,9 +430,8 @@ namespace SyreZa
                     if (usedFor == TaxUsedfor.StockTransfer)
                     {
                         UpdateColumn(subRow, "PNBVat31_ConOfBrTransferValVAT", LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
-                        // Both branch-transfer columns start at TaxableAmt. The later step adds
-                        // them, so ConOfBrTransferTax ends at twice TaxableAmt. Example: 1000
-                        // gives 2000.
+                        // ConOfBrTransferTax starts at TaxableAmt here. The later step sets it to
+                        // the row's TaxAmount.
                         UpdateColumn(subRow, "PNBVat31_ConOfBrTransferTax", LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
                     }
 
@@ -453,14 +452,14 @@ namespace SyreZa
 
                     if (usedFor == TaxUsedfor.InterStateSales || taxType == LANRERIATaxType.CST)
                     {
-                        // This adds to the zero-rate column set above, which already equals
-                        // TaxableAmt. Example: 1000 gives 2000.
-                        UpdateColumn(subRow, "PNBVat31_InterStateSaleTotalSale", LANRERIAConvert.ToDouble(subRow["PNBVat31_ExpOutofIndia0RateSale"]) + LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
+                        // The total sale is the sale value with its tax. Example: 1000 with a tax of
+                        // 20 gives 1020.
+                        UpdateColumn(subRow, "PNBVat31_InterStateSaleTotalSale", LANRERIAConvert.ToDouble(subRow["TaxAmount"]) + LANRERIAConvert.ToDouble(subRow["TaxableAmt"]));
                     }
 
                     if (usedFor == TaxUsedfor.StockTransfer)
                     {
-                        UpdateColumn(subRow, "PNBVat31_ConOfBrTransferTax", LANRERIAConvert.ToDouble(subRow["PNBVat31_ConOfBrTransferTax"]) + LANRERIAConvert.ToDouble(subRow["PNBVat31_ConOfBrTransferValVAT"]));
+                        UpdateColumn(subRow, "PNBVat31_ConOfBrTransferTax", LANRERIAConvert.ToDouble(subRow["TaxAmount"]));
                     }
                 }
                 else
