@@ -182,8 +182,8 @@ namespace SyreZa
                     itemDetail.BillingInfo.Misc8Value = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["Misc8Det"]), exchRate, baseCurID);
                     itemDetail.BillingInfo.Misc9Value = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["Misc9Det"]), exchRate, baseCurID);
                     itemDetail.BillingInfo.Misc10Value = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["Misc10Det"]), exchRate, baseCurID);
-                    itemDetail.BillingInfo.CardDiscount = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["PromDiscount1"]), exchRate, baseCurID);
-                    itemDetail.BillingInfo.PromDiscount1 = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["PromDiscount2"]), exchRate, baseCurID);
+                    itemDetail.BillingInfo.CardDiscount = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["PromDiscount2"]), exchRate, baseCurID);
+                    itemDetail.BillingInfo.PromDiscount1 = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["PromDiscount1"]), exchRate, baseCurID);
                     itemDetail.MRP = LANRERIAIntUtility.LANRERIAConvert.ToTransCurrency(LANRERIAIntUtility.LANRERIAConvert.ToDouble(dr1["MRP"]), exchRate, baseCurID);
                     // This is computed from the stored MRP and DocQty columns directly, not from
                     // the converted itemDetail.MRP above. For example, MRP 250 and DocQty 2 give
