@@ -95,15 +95,16 @@ namespace SyreZa
             #endregion
 
             #region Cheques received, added to party ledgers and outstandings
-            // The pending (Status 0) cheques of EtPDCCheque whose cheque date has come: the cheques in hand.
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPendingChequesInHand, new LANRERIAQuery(" Select P.PartyID, P.ChequeDate As PresentDate, P.CombinedVNo As VNo, P.ChequeNo, P.Amount, MstParty.Name As PartyName, MstParty.IDName, MstLedger.Name As GLName "
+            // The pending (Status 0) cheques of EtPDCCheque, with the columns every caller of both entries reads.
+            const string PendingCheques = " Select P.PartyID, P.ChequeDate As PresentDate, P.CombinedVNo As VNo, P.ChequeNo, P.Amount, MstParty.Name As PartyName, MstParty.IDName, MstLedger.Name As GLName "
                 + " From EtPDCCheque P Left Outer Join MstBusinessPartner MstParty On MstParty.ID = P.PartyID Left Outer Join MstLedger On MstLedger.ID = MstParty.GLID "
-                + " Where ISNULL(P.Status, 0) = 0 And P.ChequeDate <= GetDate() Order By P.ChequeDate "));
+                + " Where ISNULL(P.Status, 0) = 0 ";
 
-            // {0} as-on date: the pending cheques received by that date whose cheque date is still to come (the others are in hand).
-            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPendingPDCNew, new LANRERIAQuery(" Select P.PartyID, P.ChequeDate As PresentDate, P.CombinedVNo As VNo, P.ChequeNo, P.Amount, MstParty.Name As PartyName, MstParty.IDName, MstLedger.Name As GLName "
-                + " From EtPDCCheque P Left Outer Join MstBusinessPartner MstParty On MstParty.ID = P.PartyID Left Outer Join MstLedger On MstLedger.ID = MstParty.GLID "
-                + " Where ISNULL(P.Status, 0) = 0 And P.VDate <= LANRERIA_QUERY_FORMATDATE({0}) And P.ChequeDate > GetDate() Order By P.ChequeDate "));
+            // Those whose cheque date has come: the cheques in hand.
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPendingChequesInHand, new LANRERIAQuery(PendingCheques + " And P.ChequeDate <= GetDate() Order By P.ChequeDate "));
+
+            // {0} as-on date: those received by that date whose cheque date is still to come (the others are in hand).
+            m_ListGetSubQuery.Add(LANRERIAGetQuerySubType.SelectPendingPDCNew, new LANRERIAQuery(PendingCheques + " And P.VDate <= LANRERIA_QUERY_FORMATDATE({0}) And P.ChequeDate > GetDate() Order By P.ChequeDate "));
             #endregion
         }
 
