@@ -45,7 +45,7 @@ namespace SyreZa
                         return new LANRERIAServiceRetObject(LANRERIAServiceError.ServerError, "Not permitted for the company");                        
                     }
                     FCANCompanyMasterInfo companyInfo = new FCANCompanyMasterInfo();
-                    companyInfo.Basic.ID = apiData.company_id;
+                    companyInfo.Basic.ID = LANRERIAConvert.ToString(drCompany["ID"]);
                     companyInfo.Basic.Name = LANRERIAConvert.ToString(drCompany["CompanyName"]);
                     companyInfo.Basic.PrintName = LANRERIAConvert.ToString(drCompany["PrnHeader"]);
                     companyInfo.Basic.Alias = LANRERIAConvert.ToString(drCompany["Alias"]);
@@ -332,7 +332,8 @@ namespace SyreZa
                 }
                 else if (new_mode)
                 {
-                    LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[] { new QueryParamML(ParamTypeML.NoEval, strInput,0) }));
+                    lanreriaRet = LANRERIAWebDataUtility.SetData(apiData, new SetDataInfo(DatabaseType.CompanyDatabase, FCADBQueries.LANRERIASetQuerySubType.SaveMiscQuery, new QueryParamML[] { new QueryParamML(ParamTypeML.NoEval, strInput,0) }));
+                    if (lanreriaRet.ReturnCode != LANRERIAServiceError.OK) { return FWUtilityFunction.ReturnWithQuery(lanreriaRet); }
                 }
 
                 LANRERIAWebServiceStaticData.ClearCompanyInfo(apiData);//for clearing company information in cache

@@ -78,6 +78,14 @@ namespace SyreZa.Tests
             JObject info = JObject.Parse((string)ret["JsonDataTable"]);
             Assert.Equal("SyreZa Test Company", (string)info["Basic"]["Name"]);
             Assert.Equal(Headers.DBName, (string)info["Basic"]["DBName"]);
+
+            // Another company is displayed under its own ID, which a save of the record updates.
+            string other = "5a7e0000-0000-4000-8000-0000000000fe";
+            HostFixture.Scalar("insert into lanreriacompany.companymaster (id, companyname, dbname) values ('" + other + "', 'Other Company', 'LANRERIAData')");
+            JObject shown = m_Host.Call(Service, "Display_CompanyInfo", "ID=" + other);
+            HostFixture.Scalar("delete from lanreriacompany.companymaster where id = '" + other + "'");
+            Assert.True((int)shown["ReturnCode"] == NoError, (string)shown["Message"]);
+            Assert.Equal(other, (string)JObject.Parse((string)shown["JsonDataTable"])["Basic"]["ID"], ignoreCase: true);
         }
 
         [Fact]
