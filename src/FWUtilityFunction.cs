@@ -68,9 +68,10 @@ namespace SyreZa
                 lstTablesDone.Add(strTableName);
 
                 DataSet dsSave = SqlCon.GetData("Select * from " + strTableName, out strErrorInfo);
-                // Tables that return no rows are skipped before the delete, so their MySQL copies
-                // keep their old data.
-                if (LANRERIAValidateData.IsNotValidDataSet(dsSave)) { continue; }
+                // A table whose select fails is reported and left as it is; an empty one is still
+                // emptied in MySQL.
+                if (!string.IsNullOrWhiteSpace(strErrorInfo)) { lstErrorList.Add(strErrorInfo); continue; }
+                if (dsSave == null || dsSave.Tables.Count == 0) { continue; }
 
                 // Takes the column rows for this table from the metadata already loaded, rather
                 // than running another query.

@@ -308,7 +308,9 @@ namespace SyreZa.Tests
         public void The_data_is_copied_from_SQL_Server_to_MySQL()
         {
             MariaDB("CREATE DATABASE IF NOT EXISTS syreza_transfer; CREATE TABLE IF NOT EXISTS syreza_transfer.MstTransferCheck "
-                + "(ID char(36) PRIMARY KEY, Name varchar(100), Amount decimal(18,2), VDate datetime); DELETE FROM syreza_transfer.MstTransferCheck;");
+                + "(ID char(36) PRIMARY KEY, Name varchar(100), Amount decimal(18,2), VDate datetime); DELETE FROM syreza_transfer.MstTransferCheck; "
+                + "CREATE TABLE IF NOT EXISTS syreza_transfer.MstTransferEmpty (ID char(36) PRIMARY KEY, Name varchar(100)); "
+                + "REPLACE INTO syreza_transfer.MstTransferEmpty VALUES ('5a7e0000-0000-4000-8000-0000000000ca', 'Stale');");
             var info = new
             {
                 SQLInfo = new { ServerName = "127.0.0.1," + HostFixture.SqlPort, UserName = "sa", Password = "syreza", DBName = "LANRERIATransfer" },
@@ -319,6 +321,8 @@ namespace SyreZa.Tests
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("First\t12.50\nSecond\t7.00", MariaDB("SELECT Name, Amount FROM syreza_transfer.MstTransferCheck ORDER BY Name"));
+            // A table emptied in SQL Server is emptied in MySQL too.
+            Assert.Equal("0", MariaDB("SELECT COUNT(*) FROM syreza_transfer.MstTransferEmpty"));
         }
 
         [Fact]

@@ -8,6 +8,7 @@ CREATE TABLE MstTransferCheck (
 );
 INSERT INTO MstTransferCheck (ID, Name, Amount, VDate) VALUES ('5a7e0000-0000-4000-8000-0000000000c1', 'First', 12.5, '01/04/2026');
 INSERT INTO MstTransferCheck (ID, Name, Amount, VDate) VALUES ('5a7e0000-0000-4000-8000-0000000000c2', 'Second', 7, '02/04/2026');
+CREATE TABLE MstTransferEmpty (ID uniqueidentifier NOT NULL PRIMARY KEY, Name nvarchar(100) NULL);
 
 -- Users whose passwords the tests change and reset (the last by an OTP to his phone) (password "Start#123", kept as its SHA-256).
 USE LANRERIACompany;
