@@ -112,13 +112,15 @@ namespace SyreZa
                 " Where A.ID not in (Select ID from MstItemUPC) "));
 
                 // Each statement is sent in its own SetData call, so each master table is copied
-                // as a separate step rather than as one batch.
+                // as a separate step rather than as one batch; the first that fails ends the copy
+                // with its error.
                 foreach (var ft in q)
                 {
                     List<SetDataInfo> li = new List<SetDataInfo>();
                     li.Add(ft);
 
-                    FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(rd, li));                   
+                    ro = FWUtilityFunction.ReturnWithQuery(LANRERIAWebDataUtility.SetData(rd, li));
+                    if (ro.ReturnCode != LANRERIAServiceError.OK) { return ro; }
                 }
                 return FWUtilityFunction.ReturnWithQuery(new LANRERIAServiceRetObject(LANRERIAServiceError.None, ""));
             }

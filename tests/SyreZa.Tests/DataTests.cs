@@ -1115,11 +1115,13 @@ namespace SyreZa.Tests
         }
 
         [Fact]
-        public void A_revaluation_without_assets_a_target_of_an_unknown_template_and_a_split_from_a_dotted_database_are_refused()
+        public void A_revaluation_without_assets_a_target_of_an_unknown_template_and_a_split_from_a_dotted_or_missing_database_are_refused()
         {
             Assert.Equal("InvalidInput: info_list", (string)Data("Save_AssetRevaluation", body: new { filter = new { EffectiveFrom = "01/04/2026" } })["Message"]);
             Assert.Equal("Invalid input TemplateID", (string)Data("SaveTargetData", body: new { filter = new { TemplateID = Guid.NewGuid().ToString(), ForYear = 2026 }, lstDetail = new object[0] })["Message"]);
             Assert.Equal("InvalidInput: DbName", (string)Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=" + Uri.EscapeDataString("Other.dbo"))["Message"]);
+            // The masters can't be copied from a year's database that isn't there.
+            Assert.NotEqual(OK, (int)Data("SplitFinancialYear_SyncBasicMastersToFetchFinancialsFromOtherDB", "DbName=LANRERIANoSuchYear")["ReturnCode"]);
         }
 
         [Fact]
