@@ -129,14 +129,14 @@ namespace SyreZa
                 return string.Empty;
 
             // Quotes are doubled for the DataTable.Select literal, e.g. O'Hara becomes 'O''Hara'.
-            value = LANRERIAConvert.ToString(value).Replace("'", "''");
+            string literal = LANRERIAConvert.ToString(value).Replace("'", "''");
 
-            string searchExpression = "(name = '" + value + "' or code = '" + value + "')";
+            string searchExpression = "(name = '" + literal + "' or code = '" + literal + "')";
             // Items also match on mapping code when the list has that column. DataTable column
             // lookup ignores case.
             if (MasterType == LANRERIAMenuMaster.Item && dataTable.Columns.Contains("mappingcode"))
             {
-                searchExpression = "(name = '" + value + "' or code = '" + value + "' or MappingCode = '" + value + "')";
+                searchExpression = "(name = '" + literal + "' or code = '" + literal + "' or MappingCode = '" + literal + "')";
             }
             // A parent narrows the match: ItemID for item sub-ledgers, GLID for bins. This applies
             // only when the parent parses to a non-empty Guid.
@@ -157,7 +157,6 @@ namespace SyreZa
 
             // A fresh Guid becomes the new master's ID (and its code). The row is then re-read by that ID.
             string newCode = Guid.NewGuid().ToString();
-            parent = "";
             retObject = CreateNewMaster(apiData, newCode, MasterType, value, parent);
             if (retObject.ReturnCode != LANRERIAServiceError.NoError)
             {
