@@ -80,9 +80,8 @@ namespace SyreZa
 
         internal static Dictionary<DateTime, Guid> GetListTours(APIExtendedData apiData, Guid employeeID, LANRERIAPeriod period, out string strErrorInfo)
         {
-            // The where clause is left empty, so the query is not filtered by employee here; every
-            // returned tour row is expanded.
             string strWhereClause = string.Empty;
+            strWhereClause += " And PayETEmpGP_TT_Tour.EmpID = '" + employeeID + "' ";
             DataSet dsTours = LANRERIAWebDataUtility.GetData(FCADBQueries.LANRERIAGetQuerySubType.SelectTourList,
                                     apiData.db_name, new Object[] { strWhereClause }, false, out strErrorInfo, true);
             if (LANRERIAValidateData.IsNotValidDataSet(dsTours))
