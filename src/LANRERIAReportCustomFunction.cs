@@ -10,10 +10,15 @@ namespace SyreZa
 {
     internal static class LANRERIAWebReportCustomFunction
     {
+        // Each request thread sets its own report data, so concurrent prints keep their own company.
+        [ThreadStatic]
         internal static Guid BaseCurrencyISID;
+        [ThreadStatic]
         internal static string DBName;
+        [ThreadStatic]
         internal static string CompanyDBName;
-        internal static APIExtendedData apiData = null;
+        [ThreadStatic]
+        internal static APIExtendedData apiData;
 
         internal static void SetData(APIExtendedData _apiData)
         {
