@@ -61,7 +61,8 @@ namespace SyreZa
         #region Variable
         static string[] m_unitsString = new string[] { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
         static string[] m_tensString = new string[] { "Zero", "Ten", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninty" };
-        static Dictionary<long, string> m_FactorWordMapping = new Dictionary<long, string>();
+        [ThreadStatic]
+        static Dictionary<long, string> m_FactorWordMapping;
         readonly static LANRERIAAmountToWordsFunction m_Instance = new LANRERIAAmountToWordsFunction();
         #endregion
 
@@ -75,7 +76,7 @@ namespace SyreZa
         #region Method
         public void FillFactorWordMapping(LANRERIACurrencyWordMapping wordMapping)
         {
-            m_FactorWordMapping.Clear();
+            m_FactorWordMapping = new Dictionary<long, string>();
             switch (wordMapping)
             {
                 case LANRERIACurrencyWordMapping.PakistanIndianRegionalFormat:
