@@ -304,6 +304,17 @@ namespace SyreZa.Tests
             Assert.Contains("SyreZa.exe", (string)ret["JsonDataTable"]);
         }
 
+        /// <summary>Copies the seeded SQL Server database LANRERIATransfer into the MariaDB database named.</summary>
+        private JObject TransferTo(string mySqlDBName)
+        {
+            var info = new
+            {
+                SQLInfo = new { ServerName = "127.0.0.1," + HostFixture.SqlPort, UserName = "sa", Password = "syreza", DBName = "LANRERIATransfer" },
+                MySQLInfo = new { ServerName = "127.0.0.1", Port = "3306", UserName = "syreza", Password = "syreza", DBName = mySqlDBName }
+            };
+            return m_Host.Call(Service, "TransferDataFromSQLToMySQL", body: info);
+        }
+
         [Fact]
         public void The_data_is_copied_from_SQL_Server_to_MySQL()
         {
@@ -311,13 +322,7 @@ namespace SyreZa.Tests
                 + "(ID char(36) PRIMARY KEY, Name varchar(100), Amount decimal(18,2), VDate datetime); DELETE FROM syreza_transfer.MstTransferCheck; "
                 + "CREATE TABLE IF NOT EXISTS syreza_transfer.MstTransferEmpty (ID char(36) PRIMARY KEY, Name varchar(100)); "
                 + "REPLACE INTO syreza_transfer.MstTransferEmpty VALUES ('5a7e0000-0000-4000-8000-0000000000ca', 'Stale');");
-            var info = new
-            {
-                SQLInfo = new { ServerName = "127.0.0.1," + HostFixture.SqlPort, UserName = "sa", Password = "syreza", DBName = "LANRERIATransfer" },
-                MySQLInfo = new { ServerName = "127.0.0.1", Port = "3306", UserName = "syreza", Password = "syreza", DBName = "syreza_transfer" }
-            };
-
-            JObject ret = m_Host.Call(Service, "TransferDataFromSQLToMySQL", body: info);
+            JObject ret = TransferTo("syreza_transfer");
 
             Assert.True((int)ret["ReturnCode"] == NoError, (string)ret["Message"] + (string)ret["JsonDataTable"]);
             Assert.Equal("First\t12.50\nSecond\t7.00", MariaDB("SELECT Name, Amount FROM syreza_transfer.MstTransferCheck ORDER BY Name"));
@@ -335,13 +340,7 @@ namespace SyreZa.Tests
                 + "INSERT INTO syreza_transfer_kept.MstTransferCheck VALUES ('5a7e0000-0000-4000-8000-0000000000c9', 'Old', 1, NULL); "
                 + "CREATE TABLE syreza_transfer_kept.TrnTransferCheckUse (CheckID char(36), FOREIGN KEY (CheckID) REFERENCES syreza_transfer_kept.MstTransferCheck (ID)) ENGINE=InnoDB; "
                 + "INSERT INTO syreza_transfer_kept.TrnTransferCheckUse VALUES ('5a7e0000-0000-4000-8000-0000000000c9');");
-            var info = new
-            {
-                SQLInfo = new { ServerName = "127.0.0.1," + HostFixture.SqlPort, UserName = "sa", Password = "syreza", DBName = "LANRERIATransfer" },
-                MySQLInfo = new { ServerName = "127.0.0.1", Port = "3306", UserName = "syreza", Password = "syreza", DBName = "syreza_transfer_kept" }
-            };
-
-            JObject ret = m_Host.Call(Service, "TransferDataFromSQLToMySQL", body: info);
+            JObject ret = TransferTo("syreza_transfer_kept");
 
             Assert.NotEqual(NoError, (int)ret["ReturnCode"]);
             Assert.Contains("Delete From MstTransferCheck", (string)ret["JsonDataTable"]);
